@@ -1,0 +1,16 @@
+namespace Obsaro.F2K.Driver.Enumerations
+{
+  /// <summary>
+  ///   Represents the various message types sent to a F2253.
+  /// </summary>
+  internal enum EMessageTypes : short
+  {
+    /// <summary>
+    /// Values count up from 0 in member order, so any reordering changes the codes.
+    /// </summary>
+    InstantCommand = 0,
+    QueuedCommand,
+    StatusDataMessage,
+    MiniControllerCommand
+  }
+}

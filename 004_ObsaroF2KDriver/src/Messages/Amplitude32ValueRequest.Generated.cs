@@ -1,0 +1,53 @@
+using System;
+using System.Diagnostics;
+using System.CodeDom.Compiler;
+using Obsaro.F2K.Driver;
+using Obsaro.F2K.Driver.Exceptions;
+using Obsaro.F2K.Driver.Converters;
+using Obsaro.F2K.Driver.Converters.Endian;
+using Obsaro.F2K.Driver.Enumerations;
+using Obsaro.F2K.Driver.Helpers;
+using Obsaro.F2K.Driver.Collections;
+
+namespace Obsaro.F2K.Driver.Messages {
+    [GeneratedCode("Obsaro.F2K.Driver.Messages.Amplitude32ValueRequest", "1.0.0.0")]
+    internal class Amplitude32ValueRequest : MessageData {
+        private const short cCommandCode = 4117;
+        private const string cDescription = "Amplitude 32 Value Request";
+
+        [DebuggerNonUserCode()]
+        public Amplitude32ValueRequest()
+            : base(Amplitude32ValueRequest.cCommandCode, Amplitude32ValueRequest.cDescription) {
+        }
+
+        [DebuggerNonUserCode()]
+        internal Amplitude32ValueRequest(string message)
+            : base(Amplitude32ValueRequest.cCommandCode, Amplitude32ValueRequest.cDescription) {
+            this.ParseData(message);
+        }
+
+        private void ParseData(string message) {
+            if (message.Length < 16) {
+                throw F2KDriverException.InvalidMessageLength;
+            }
+string temp4240360;
+temp4240360 = message.Substring(14, 8);
+this.Amplitude = Convert.ToInt32(temp4240360, 16);
+        }
+
+internal int Amplitude {
+get;
+set;
+}
+
+        [DebuggerNonUserCode()]
+        protected override string ParametersToString() {
+             return string.Empty;
+        }
+
+        [DebuggerNonUserCode()]
+        internal override string OutputToString() {
+            return string.Empty+this.Amplitude.ToString("X").PadLeft(8, '0')+"";
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.CodeDom.Compiler;
+namespace Obsaro.F2K.Driver.Messages
+{
+	[GeneratedCode("Obsaro.F2K.Driver.Messages.SelectMaster", "1.0.0.0")]
+	internal class SelectMaster : MessageData
+	{
+		
+		private const short cCommandCode = 22;
+		
+		private const string cDescription = "Select Master";
+		
+		public SelectMaster() : base(22, "Select Master")
+		{
+		}
+		
+		internal SelectMaster(string message) : base(22, "Select Master")
+		{
+		}
+		
+		internal string BusMasterState
+		{
+			get;
+			set;
+		}
+
+		protected override string ParametersToString()
+		{
+			return string.Empty + this.BusMasterState;
+		}
+		
+		internal override string OutputToString()
+		{
+			return string.Empty;
+		}
+	}
+}

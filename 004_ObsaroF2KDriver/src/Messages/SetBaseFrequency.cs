@@ -1,0 +1,36 @@
+using System.CodeDom.Compiler;
+namespace Obsaro.F2K.Driver.Messages
+{
+	[GeneratedCode("Obsaro.F2K.Driver.Messages.SetBaseFrequency", "1.0.0.0")]
+	internal class SetBaseFrequency : MessageData
+	{
+		
+		private const short cCommandCode = 27;
+		
+		private const string cDescription = "Set Base Frequency";
+		
+		public SetBaseFrequency() : base(27, "Set Base Frequency")
+		{
+		}
+		
+		internal SetBaseFrequency(string message) : base(27, "Set Base Frequency")
+		{
+		}
+		
+		internal short Frequency
+		{
+			get;
+			set;
+		}
+		
+		protected override string ParametersToString()
+		{
+			return string.Empty + this.Frequency.ToString("X").PadLeft(4, '0');
+		}
+		
+		internal override string OutputToString()
+		{
+			return string.Empty;
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System.CodeDom.Compiler;
+namespace Obsaro.F2K.Driver.Messages
+{
+	[GeneratedCode("Obsaro.F2K.Driver.Messages.SetSystemOutput", "1.0.0.0")]
+	internal class SetSystemOutput : MessageData
+	{
+		
+		private const short cCommandCode = 16;
+		
+		private const string cDescription = "Set System Output";
+
+		public SetSystemOutput() : base(16, "Set System Output")
+		{
+		}
+		
+		internal SetSystemOutput(string message) : base(16, "Set System Output")
+		{
+		}
+		
+		internal Obsaro.F2K.Driver.Enumerations.EOutputStates OutputState
+		{
+			get;
+			set;
+		}
+		
+		protected override string ParametersToString()
+		{
+			return string.Empty + Obsaro.F2K.Driver.Converters.OutputStatesConverter.ToSymbol(this.OutputState);
+		}
+		
+		internal override string OutputToString()
+		{
+			return string.Empty;
+		}
+	}
+}

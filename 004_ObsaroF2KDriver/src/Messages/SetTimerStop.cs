@@ -1,0 +1,36 @@
+using System.CodeDom.Compiler;
+namespace Obsaro.F2K.Driver.Messages
+{
+	[GeneratedCode("Obsaro.F2K.Driver.Messages.SetTimerStop", "1.0.0.0")]
+	internal class SetTimerStop : MessageData
+	{
+		
+		private const short cCommandCode = 12;
+		
+		private const string cDescription = "Set Timer Stop";
+
+		public SetTimerStop() : base(12, "Set Timer Stop")
+		{
+		}
+		
+		internal SetTimerStop(string message) : base(12, "Set Timer Stop")
+		{
+		}
+		
+		internal string StopCondition
+		{
+			get;
+			set;
+		}
+		
+		protected override string ParametersToString()
+		{
+			return string.Empty + this.StopCondition;
+		}
+		
+		internal override string OutputToString()
+		{
+			return string.Empty;
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using Obsaro.F6.Model;
+using Obsaro.Util;
+
+namespace Obsaro.F6.Reporting.Services.Extensions
+{
+    internal static class TestPointExtension
+    {
+        /// <summary>
+        /// NOP and OP are shown as fixed words, and any other operation shows the current value
+        /// with 3 decimals.
+        /// </summary>
+        internal static string ToReport(this ExpectedValue value)
+        {
+            if (value.Operation == EResultExpected.NOP)
+            {
+                return "NoOp";
+            }
+            else if (value.Operation == EResultExpected.OP)
+            {
+                return "Op";
+            }
+            else
+            {
+                return value.Value.CurrentValue.ToString(3);
+            }
+        }
+    }
+}

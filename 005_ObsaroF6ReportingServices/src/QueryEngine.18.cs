@@ -1,0 +1,6 @@
+namespace Obsaro.F6.Reporting.Services
+{
+    internal partial class QueryEngine
+    {
+    }
+}

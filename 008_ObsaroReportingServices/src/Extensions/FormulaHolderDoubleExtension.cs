@@ -1,0 +1,24 @@
+using Obsaro.FormulaEngine;
+
+namespace Obsaro.Reporting.Services.Extensions
+{
+    internal static class FormulaHolderDoubleExtension
+    {
+        internal static string ReportValue(this FormulaHolder<double> value)
+        {
+            // Uses the current culture's default format, without rounding.
+            string result = value.CurrentValue.ToString();
+            return result;
+        }
+
+        /// <summary>
+        /// Rounds CurrentValue to the given number of decimals, for example 2 gives "1.23" for
+        /// 1.2345.
+        /// </summary>
+        internal static string ReportValue(this FormulaHolder<double> value, int decimals)
+        {
+            string result = DoubleExtension.ToString(value.CurrentValue, decimals);
+            return result;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+#region Usings
+
+using Obsaro.Infrastructure;
+using Obsaro.Units;
+
+#endregion
+
+namespace Obsaro.Reporting.Services.Extensions
+{
+    internal static class FormulaHolderTimeExtension
+    {
+        /// <summary>
+        /// Scales the stored value into milliseconds using the converter's factor from the stored
+        /// units, then formats it with the ToString(0) extension.
+        /// </summary>
+        internal static string ToMilliseconds(this FormulaHolderTime value)
+        {
+            string retVal;
+
+            // use StoredUnits from the converter to convert the current value to milliseconds.
+            const EDisplayUnitsTime millisecondEnum = EDisplayUnitsTime.Millisecond;
+
+            double convertFactor = value.Converter.Factor(value.StoredUnits, millisecondEnum);
+            var msvalue = convertFactor * value.CurrentValue;
+
+            retVal = msvalue.ToString(0);
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// Gives the symbol of the stored units, not of milliseconds, so pair it with ReportValue
+        /// rather than ToMilliseconds.
+        /// </summary>
+        internal static string ReportUnits(this FormulaHolderTime value)
+        {
+            string retVal = value.Converter.UnitSymbol(value.StoredUnits);
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// The value is left in its stored units and formatted with the current culture.
+        /// </summary>
+        internal static string ReportValue(this FormulaHolderTime value)
+        {
+            string retVal = value.CurrentValue.ToString();
+
+            return retVal;
+        }
+
+    }
+}

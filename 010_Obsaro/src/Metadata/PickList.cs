@@ -1,0 +1,109 @@
+namespace Obsaro.Metadata
+{
+    using Obsaro.Util;
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.Specialized;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Named set of choices identified by Code, which is also its dictionary key.
+    /// </summary>
+    public class Picklist : ICloneable, IKeyHolder<string>
+    {
+        private List<PicklistItem> m_cList = new List<PicklistItem>();
+
+        public Picklist()
+        {
+            this.Type = EPicklistListType.List;
+        }
+
+        public object Clone()
+        {
+            // The shallow copy shares m_cList, so a new list is set before items are cloned into
+            // it.
+            Picklist picklist = (Picklist) base.MemberwiseClone();
+            picklist.m_cList = new List<PicklistItem>();
+            foreach (PicklistItem item in this.m_cList)
+            {
+                picklist.Items.Add((PicklistItem) item.Clone());
+            }
+            return picklist;
+        }
+
+        /// <summary>
+        /// Items are compared in order; the same items in another order are not equal.
+        /// </summary>
+        public bool IsEqual(Picklist oOther)
+        {
+            if (((oOther.Items.Count != this.m_cList.Count) || (oOther.Code != this.Code)) || (oOther.Name != this.Name))
+            {
+                return false;
+            }
+            for (int i = 0; i < oOther.Items.Count; i++)
+            {
+                if (!oOther.Items[i].IsEqual(this.Items[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        [XmlAttribute("code")]
+        public string Code { get; set; }
+
+        [DefaultValue(false), XmlAttribute("custom-picklist")]
+        public bool IsCustom { get; set; }
+
+        [DefaultValue(false), XmlAttribute("locked")]
+        public bool IsLocked { get; set; }
+
+        [DefaultValue(EPicklistListType.List), XmlAttribute("type")]
+        public EPicklistListType Type { get; set; }
+
+        [XmlAttribute("aplies-to-apparatus")]
+        public EPicklistApparatus Apparatus { get; set; }
+
+        [XmlArrayItem("item"), XmlArray("items")]
+        public List<PicklistItem> Items
+        {
+            get
+            {
+                // For types other than List and ExclusiveList a new empty list is returned once
+                // items exist, so additions through this getter are lost for such lists.
+                if (((this.Type != EPicklistListType.ExclusiveList) && (this.Type != EPicklistListType.List)) && (this.m_cList.Count != 0))
+                {
+                    return new List<PicklistItem>();
+                }
+                return this.m_cList;
+            }
+        }
+
+        [XmlIgnore]
+        public StringCollection Names
+        {
+            get
+            {
+                StringCollection strings = new StringCollection();
+                foreach (PicklistItem item in this.Items)
+                {
+                    strings.Add(item.Name);
+                }
+                return strings;
+            }
+        }
+
+        [XmlAttribute("name")]
+        public string Name { get; set; }
+
+        public string Key
+        {
+            get
+            {
+                return this.Code;
+            }
+        }
+    }
+}

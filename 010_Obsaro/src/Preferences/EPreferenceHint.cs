@@ -1,0 +1,12 @@
+namespace Obsaro.Preferences
+{
+	public enum EPreferenceHint
+	{
+		/// <summary>
+		/// Values are implicit, so reordering changes their numbers for any code that stores them.
+		/// </summary>
+		Units,
+		General,
+		Plot
+	}
+}

@@ -1,0 +1,20 @@
+namespace Obsaro.Preferences
+{
+	public enum EPreferenceItem
+	{
+		/// <summary>
+		/// Undefined is first so a default-initialized item is zero and means no preference.
+		/// </summary>
+		Undefined,
+		ReferenceFrequency,
+		PhaseNaming,
+		TimeUnits,
+		LengthUnits,
+		VelocityUnits,
+		AngVelocityUnits,
+		RotationUnits,
+		VectorMode,
+		TemperatureUnits,
+		PriSec
+	}
+}

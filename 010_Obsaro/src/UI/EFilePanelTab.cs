@@ -1,0 +1,13 @@
+namespace Obsaro.UI
+{
+	public enum EFilePanelTab
+	{
+		/// <summary>
+		/// Undefined is zero so an unset field names no tab.
+		/// </summary>
+		Undefined,
+		Browser,
+		Recent,
+		WebService
+	}
+}

@@ -1,0 +1,12 @@
+namespace Obsaro.UI.Grid
+{
+	public enum EGridRowSelectionMode
+	{
+		/// <summary>
+		/// Disabled is zero, so a default-initialized grid allows no row selection.
+		/// </summary>
+		Disabled,
+		Single,
+		Multiple
+	}
+}

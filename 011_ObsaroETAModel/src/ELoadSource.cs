@@ -1,0 +1,11 @@
+namespace Obsaro.ETAModel
+{
+     /// <summary>
+     /// Load is 0 and so is the default value of a field of this type.
+     /// </summary>
+     public enum ELoadSource
+     {
+         Load,
+         Source
+     }
+}

@@ -1,0 +1,18 @@
+namespace Obsaro.ETAModel
+{
+    /// <summary>
+    /// Possible fault durations
+    /// </summary>
+    public enum ETgfFaultDuration
+    {
+        /// <summary>
+        /// Permanent fault duration
+        /// </summary>
+        Permanent = 0,
+
+        /// <summary>
+        /// Transient fault dureation
+        /// </summary>
+        Transient = 1
+    }
+}

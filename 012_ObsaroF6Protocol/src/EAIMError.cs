@@ -1,0 +1,11 @@
+namespace Obsaro.F6.Protocol
+{
+  public enum EAIMError
+  {
+    NoError = 0,
+    RecordingMemoryNotAvailable,
+    SourceNameNotConfigured,
+    SpecifiedTriggerChannelNotRecorded,
+    RecordingAborted,
+  }
+}

@@ -1,0 +1,11 @@
+namespace Obsaro.F6.Protocol
+{
+  public enum EBatteryAmplitude
+  {
+  	Volts48 = 0,
+    Volts125 = 1,
+    Volts250 = 2,
+    Inherit = 3,
+    Invalid = -1
+  }
+}

@@ -1,0 +1,8 @@
+namespace Obsaro.F6.Protocol
+{
+  public enum EEnhancedRatingError
+  {
+    OK,
+    NoResponseFromSlave,
+  }
+}

@@ -1,0 +1,12 @@
+namespace Obsaro.F6.Protocol
+{
+  /// <summary>
+  /// This flag determines if sources are applied when configured and enabled.
+  /// </summary>
+  public enum EFpSourceState
+  {
+    Off     = 0,
+    On      = 1,
+    Enable  = 2,
+  }
+}

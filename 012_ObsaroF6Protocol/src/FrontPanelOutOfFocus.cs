@@ -1,0 +1,13 @@
+namespace Obsaro.F6.Protocol
+{
+    /// <summary>
+    /// Has no payload; only the command number is sent.
+    /// </summary>
+    public class FrontPanelOutOfFocus : F6ProtocolBase
+    {
+        protected override EF6CommandNumber CommandNumber
+        {
+            get { return EF6CommandNumber.FrontPanelOutOfFocus; }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace Obsaro.F6.Protocol
+{
+  using System.Collections.Generic;
+
+  using Obsaro.Core;
+
+  /// <summary>
+  /// Protest scaled double ramp.
+  /// </summary>
+  public class PtScaledDoubleRamp : PtDoubleRamp
+  {
+    public List<int> AmplitudeScales = new List<int>();
+
+    /// <summary>
+    /// The base double-ramp fields go first and the scale list follows them, so the base layout
+    /// stays unchanged.
+    /// </summary>
+    public override void ByteSerialize(ByteSerializer oSerializer)
+    {
+      base.ByteSerialize(oSerializer);
+      oSerializer.ByteSerializeAllNamed(
+        "AmplitudeScales", this.AmplitudeScales
+        );
+    }
+  }
+}

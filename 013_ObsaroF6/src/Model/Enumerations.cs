@@ -1,0 +1,958 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Obsaro.F6.Model
+{
+    // ReSharper disable InconsistentNaming
+    public enum EScaleStyle
+    {
+        /// <summary>
+        /// Members carry explicit values, so renumbering would change any stored or persisted
+        /// setting that holds the number.
+        /// </summary>
+        Auto = 0,
+        Manual = 1
+    }
+
+    public enum EProtestGRT
+    {
+        /// <summary>
+        /// NONE and CUSTOM come first; the remaining codes follow in alphabetical order from 2
+        /// upward, so a new code appended at the end keeps existing numbers stable.
+        /// </summary>
+        NONE = 0,
+        CUSTOM = 1,
+        ASYNCH = 2,
+        BSRHOI = 3,
+        BSRHOV = 4,
+        CLOSEA = 5,
+        CREEPF = 6,
+        CREEPI = 7,
+        CREEPV = 8,
+        DRAMPI = 9,
+        DRAMPV = 10,
+        FRDRMP = 11,
+        FRRMPT = 12,
+        GONGOF = 13,
+        GONGOI = 14,
+        GONGOV = 15,
+        INDPUI = 16,
+        INDPUV = 17,
+        LRAMPF = 18,
+        LRAMPI = 19,
+        LRAMPV = 20,
+        LRMPFS = 21,
+        MAXTAI = 22,
+        MAXTAV = 23,
+        PHROTI = 24,
+        PHROTV = 25,
+        PHSFTI = 26,
+        PHSFTV = 27,
+        PLOTII = 28,
+        PLOTVV = 29,
+        PRAMPI = 30,
+        PRAMPV = 31,
+        RCHBOI = 32,
+        RCHBOV = 33,
+        RCHLRI = 34,
+        RCHLRV = 35,
+        RCHPRI = 36,
+        RCHPRV = 37,
+        TFRPLT = 38,
+        TIMEF = 39,
+        TIMEI = 40,
+        TIMEPH = 41,
+        TIMEV = 42,
+        TOCPLT = 43,
+        TOVPLT = 44,
+        TPHPLT = 45,
+        ZPLBOI = 46,
+        ZPLBOV = 47,
+        ZPLLRI = 48,
+        ZPLLRV = 49,
+        ZPLPRI = 50,
+        ZPLPRV = 51,
+        ZPXBOI = 52,
+        ZPXBOV = 53
+    }
+
+    public enum EProtestNonGRT
+    {
+        EXTERN = 0,
+        NOTEBK = 1,
+        POWER = 2,
+        SSIM = 3,
+        TRANS = 4
+    }
+
+    public enum ESource
+    {
+        Undefined = 0,
+        Voltage = 1,
+        Current = 2,
+        Transient = 3
+    }
+
+    public enum EToleranceValueType
+    {
+        Undefined = 0,
+        Value = 1,
+        NoOperation = 2,
+        Operation = 3,
+        NotFound = 4
+    }
+
+    public enum ETest
+    {
+        Undefined = 0,
+        DynamicStateSimulation = 1,
+        TransientPlayback = 2,
+        Recording = 3
+    }
+
+    public enum ESpaceConvertTo
+    {
+        Underscore = 0,
+        Dollar = 1,
+        Nothing = 2
+    }
+
+    public enum EResultOperation
+    {
+        Undefined = 0,
+        Operation = 1,
+        NoOperation = 2,
+        DidNotStart = 3,
+        SenseCheck = 4,
+        SourceError = 5,
+        FDS = 6,
+        TooHighCurrent = 7,
+        TooHighVoltage = 8,
+        TimeDurationTooLong = 9,
+        Abort = 10,
+        NotFound = 11
+    }
+
+    public enum ETestState
+    {
+        /// <summary>
+        /// These four values are consecutive from zero, so code that indexes by state can rely on
+        /// Prefault being the first.
+        /// </summary>
+        Prefault = 0,
+        Fault = 1,
+        CBOpening = 2,
+        Reset = 3
+    }
+
+    public enum ETimePlot
+    {
+        Over = 0,
+        Under = 1
+    }
+
+    public enum ERecordingTrigger
+    {
+        Immediate = 0,
+        /// <summary>
+        /// State triggers on any state; GRTState is a separate value for the GRT kind.
+        /// </summary>
+        State = 1, // ANY state
+        Digital = 2,
+        Analog = 3,
+        Source = 4,
+        ExternalTest = 5,
+        GRTState = 6
+    }
+
+    public enum EStateSimFile
+    {
+        /// <summary>
+        /// None is the last value rather than zero, so a default-initialised field reads as SSx,
+        /// not None.
+        /// </summary>
+        SSx = 0,
+        TransWin = 1,
+        None = 2
+    }
+
+    public enum EVersionPolicy
+    {
+        Any = 0,
+        Exact = 1,
+        OrHigher = 2
+    }
+
+    public enum EPsmState
+    {
+        /// <summary>
+        /// No is zero, so an unset field means the state is not a power-system-model state.
+        /// </summary>
+        No = 0,
+        Prefault = 1,
+        Fault = 2,
+        Postfault = 3
+    }
+
+    public enum EWorksheetDImension
+    {
+        None = 0,
+        Time = 1,
+        Voltage = 2,
+        Current = 3,
+        Impedance = 4,
+        Power = 5,
+        Frequency = 6,
+        VoltageTime = 7,
+        CurrentTime = 8,
+        ImpedanceTime = 9,
+        FrequencyTime = 10,
+        PowerTime = 11
+    }
+
+    public enum ESimulationPointType
+    {
+        Load = 0,
+        AN = 1,
+        BN = 2,
+        CN = 3,
+        AB = 4,
+        BC = 5,
+        CA = 6,
+        ABN = 7,
+        BCN = 8,
+        CAN = 9,
+        ABC = 10,
+        Blank = 11
+    }
+
+    public enum ESimulationPointDirection
+    {
+        Forward = 0,
+        Reverse = 1,
+        Blank = 2
+    }
+
+    public enum ERecordingRunMode
+    {
+        Manual = 0,
+        Delay = 1
+    }
+
+    public enum ERelayCurrent
+    {
+        IA = 0,
+        IB = 1,
+        IC = 2,
+        IN = 3
+    }
+
+    public enum EWindingConfiguration
+    {
+        Undefined = 0,
+
+        // 3-phases windings
+        Delta = 1,
+        Wye = 2,
+        ZigZag = 3,
+
+        // 2-phases windings
+        ScottTee = 4,
+
+        // 1-phase windings
+        Single = 5,
+        DeltaIsolated = 6,
+        WyeIsolated = 7,
+        WyeGrounded = 8,
+        WyeNeutral = 9,
+    }
+
+    public enum EWinding
+    {
+        /// <summary>
+        /// Winding1 is zero, so a value can be used directly as a zero-based index.
+        /// </summary>
+        Winding1 = 0,
+        Winding2 = 1,
+        Winding3 = 2,
+        Winding4 = 3,
+        Winding5 = 4,
+        Winding6 = 5
+    }
+
+    /// <summary>
+    /// Flags lets Warning and Error combine, giving 3; Valid is zero and therefore means no flag is
+    /// set.
+    /// </summary>
+    [Flags]
+    public enum ETestValidity
+    {
+        Valid = 0,
+        Warning = 1,
+        Error = 2
+    }
+
+    public enum EPulseEdgeType
+    {
+        Exponential = 0,
+        Linear = 1
+    }
+
+    public enum ERelayElement
+    {
+        IdG = 0,
+        IdGG = 1
+    }
+
+    public enum ESampling
+    {
+        Undefined = 0, // Unspecified
+        /// <summary>
+        /// The number is an ordinal, not the sample rate; K2 stands for 2 kSa/s yet equals 1.
+        /// </summary>
+        K2 = 1, // 2 kSa/s
+        K5 = 2, // 5 kSa/s
+        K10 = 3 // 10 kSa/s
+    }
+
+    public enum ETimeConstantOption
+    {
+        Fixed = 0,
+        AutoCalculate = 1
+    }
+
+    public enum EResidualCompMode
+    {
+        KN = 0,
+        RN_RPh_XN_XPh = 1,
+        Z0_Z1 = 2
+    }
+
+    public enum ETolerance
+    {
+        Undefined = 0,
+        Percent = 1,
+        PercentOfValue = 2,
+        Absolute = 3,
+        MinMax = 4
+    }
+
+    public enum EScale
+    {
+        None = 0,
+        Multiples = 1,
+        Ampere = 2,
+        Volts = 3,
+        Hertz = 4,
+        VpHz = 5, // Volts per Hertz
+        TestQuantity = 6
+    }
+
+    public enum EScaling
+    {
+        Standard = 0,
+        Advanced = 1
+    }
+
+    public enum ETestPointType
+    {
+        None = 0,
+        Time = 1,
+        Angle = 2,
+        Voltage = 3,
+        Current = 4,
+        PhaseAngle = 5,
+        Freq = 6,
+        Ohms = 7,
+        ROCOF = 8,
+        ROCOV = 9,
+        ROCOC = 10,
+        VperHz = 11
+    }
+
+    public enum ESettingsKeyField
+    {
+        Name = 0,
+        ForeignId = 1,
+        ParameterId = 2
+    }
+
+    public enum ESettingFilterType
+    {
+        Names = 0
+    }
+
+    public enum ESettingsAutoOperation
+    {
+        Undefined = 0,
+        CopyOneSetting = 1,
+        CopySettings = 2,
+        CompareOneSetting = 3,
+        CompareSettings = 4,
+        DeleteSnapshot = 5
+    }
+
+    public enum ESettingsAutoToFrom
+    {
+        Undefined = 0,
+        Relay = 1,
+        File = 2,
+        PS = 3,
+        Snapshot = 4,
+        Variable = 5,
+        Value = 6
+    }
+
+    public enum ESettingsSnapshot
+    {
+        Undefined = 0,
+        AsFound = 1,
+        AsLeft = 2,
+        Info = 3,
+        Reference = 4,
+        Master = 5,
+        AsDesigned = 6,
+        AsBuilt = 7
+    }
+
+    public enum ESettingsTruncateChar
+    {
+        None = 0,
+        Tab = 1,
+        Space = 2,
+        Exclamation = 3,
+        Hash = 4,
+        Dollar = 5,
+        Asterisk = 6,
+        Comma = 7,
+        Hyphen = 8,
+        FullStop = 9,
+        Colon = 10,
+        Semicolon = 11,
+        Underscore = 12,
+        VerticalBar = 13,
+        Tilde = 14,
+        SectionMark = 15
+    }
+
+    public enum EZoneElementType
+    {
+        General = 0,
+        Mho = 1,
+        OMho = 2,
+        QuadCartesian = 3,
+        QuadPolar = 4,
+        Quad1 = 5,
+        Quad2 = 6,
+        Pent = 7,
+        Poly = 8,
+        Triangle = 9,
+        Bullet = 10,
+        LensTomatoWidth = 11,
+        LensTomatoRatio = 12,
+        Compound = 13
+    }
+
+    public enum EZoneCombination
+    {
+        Union = 0,
+        Intersection = 1,
+        Exclusion = 2
+    }
+
+    public enum EZoneDirection
+    {
+        Forward = 0,
+        Reverse = 1,
+        NonDirectional = 2
+    }
+
+    public enum ERampMode
+    {
+        None = 0,
+        Stepped = 1,
+        Pulsed = 2,
+        Smooth = 3,
+        DoubleStepped = 4,
+        DoubleSmooth = 5,
+        IndPickup = 6,
+        Angle = 7,
+        Manual = 8,
+        RateOfChange = 9,
+        VperHz = 10
+    }
+
+    public enum ESenseType
+    {
+        Single = 0,
+        Delta = 1,
+        Manual = 2
+    }
+
+    public enum ETestMode
+    {
+        None = 0,
+        Single = 1,
+        Multiple = 2,
+        Ramp = 3,
+        BinarySearch = 4
+    }
+
+    public enum ETestPointCreationType
+    {
+        None = 0,
+        BoundaryPointPlus = 1,
+        BoundaryPointMinus = 2
+    }
+
+    public enum ETestLine
+    {
+        Radial = 0,
+        UserDrawn = 1
+    }
+
+    public enum ESlaveClass
+    {
+        Undefined = 0,
+        None = 1,
+        F6300 = 2,
+        F6300e = 3,
+        F6350 = 4,
+        F6350e = 5
+    }
+
+    public enum EStatus
+    {
+        Undefined = 0,
+        Normal = 1,
+        Terminated = 2
+    }
+
+    public enum EScriptStatus
+    {
+        Undefined = 0,
+        Uncompiled = 1,
+        OK = 2,
+        Warning = 3,
+        Fail = 4,
+        Blank = 5
+    }
+
+    public enum EResponseTestState
+    {
+        Prefault = 0,
+        Offset = 1,
+        Action = 2,
+        Extend = 3,
+        Reset = 4
+    }
+
+    public enum EScaleUnits
+    {
+        kA = 0,
+        A = 1,
+        kV = 2,
+        V = 3
+    }
+
+    public enum ETriggerEvent
+    {
+        Undefined = 0,
+        OnClose_OffOpen = 1,
+        OffOpen_OnClose = 2,
+        OnClose_OffOpen_OnClose = 3,
+        OffOpen_OnClose_OffOpen = 4
+    }
+
+    public enum ESVCapability
+    {
+        Undefined = 0,
+        None = 1,
+        Undetermined = 2,
+        FPGA = 3
+    }
+
+    public enum EVaryType
+    {
+        Amplitude = 0,
+        Phase = 1,
+        Freq = 2,
+        AmplFreq = 3
+    }
+
+    public enum ESeverity
+    {
+        Undefined = 0,
+        Information = 1,
+        Warning = 2,
+        Error = 3
+    }
+
+    public enum EReferenceAngleOption
+    {
+        Voltage = 0,
+        FaultVoltage = 1,
+        PolarizingQuantity = 2,
+        MTALine = 3
+    }
+
+    public enum EZeroCrossings
+    {
+        Undefined = 0,
+        System = 1,
+        Source = 2
+    }
+
+    public enum ETwResultExpected
+    {
+        Timed = 0,
+        None = 1,
+        Operation = 2,
+        NoOperation = 3,
+        NoStart = 4
+    }
+
+    public enum EResultExpected
+    {
+        Value = 0,
+        None = 1,
+        Operation = 2,
+        NoOperation = 3,
+        NoStart = 4
+    }
+
+    public enum EZonePlot
+    {
+        RXPlane = 0,
+        ZTPlane = 1
+    }
+
+    public enum ETypeOfPlot
+    {
+        Characteristic = 0,
+        TolerancePlus = 1,
+        ToleranceMinus = 2
+    }
+
+    public enum ESourceRole
+    {
+        None = 0,
+        TestVoltage = 1,
+        TestCurrent = 2,
+        OperatingCurrent = 3,
+        PolarizingVoltage = 4,
+        PolarizingCurrent = 5,
+        PrimaryWindingCurrent = 6,
+        SecondaryWindingCurrent = 7
+    }
+
+    public enum ETransducerCharacteristic
+    {
+        /// <summary>
+        /// These have no explicit values, so inserting a member renumbers every member after it.
+        /// </summary>
+        Linear,
+        Quadratic,
+        Custom,
+        None
+    }
+    public enum ETransducerOutputRange
+    {
+        mA0_1,
+        mA1_5,
+        mA4_20,
+        mAm1_1,
+        V0_1,
+        V1_10,
+        Vm1_1,
+        Custom,
+        ManualEntry
+    }
+    public enum ETransducerOutputUnits
+    {
+        mA,
+        mV,
+        A,
+        V
+    }
+    public enum ETransducerFunction
+    {
+        Undefined,
+        Watt,
+        Var,
+        VoltAmp,
+        Current,
+        Voltage,
+        Frequency,
+        Phase,
+        PowerFactor,
+        WattHour,
+        VarHour,
+        VoltAmpHour
+    }
+    public enum ETransducerOutputModeOBS
+    {
+        Undefined,
+        Current,
+        Voltage
+    }
+    public enum ETransducerElements
+    {
+        /// <summary>
+        /// Element counts run from Three down to One as values 0 to 4, so a higher value means
+        /// fewer elements.
+        /// </summary>
+        Three = 0,
+        TwoPointFive = 1,
+        Two = 2,
+        OnePointFive = 3,
+        One = 4
+    }
+    public enum ETransducerToleranceType
+    {
+        PercentOfExpected,
+        PercentOfMaximum
+    }
+    public enum ETransducerActionType
+    {
+        Current,
+        Voltage,
+        VoltageCurrent
+    }
+    public enum ETransducerSampling
+    {
+        /// <summary>
+        /// Each value is the rate in hundredths of a hertz; for example Hz3pt76 is 376, meaning
+        /// 3.76 Hz.
+        /// </summary>
+        Hz3pt76 = 376,
+        Hz7pt5 = 750,
+        Hz15 = 1500,
+        Hz30 = 3000,
+        Hz60 = 6000,
+        Hz123pt2 = 12320,
+        Hz168pt9 = 16890,
+        Hz202pt3 = 20230
+    };
+
+    public enum ETransducerPhaseSelections
+    {
+        /// <summary>
+        /// None is 3, after the three phase pairs, so the default of zero is AB.
+        /// </summary>
+        AB = 0,
+        BC = 1,
+        CA = 2,
+        None = 3
+    };
+
+    public enum ETransducerPlot
+    {
+        ActualVsExpected,
+        ErrorVsInput,
+        OutputVsTime
+    }
+    public enum ETransducerPhases
+    {
+        Single,
+        Three
+    }
+
+    public enum EPsmRelayBinding
+    {
+        /// <summary>
+        /// None is zero; A to E are the relay positions that a state simulation can bind to.
+        /// </summary>
+        None, A, B, C, D, E
+    }
+
+    public enum EScopeOfWork
+    {
+        Routine, Repair, L4L, Replace, New, Other
+    }
+    
+    public enum EWorkOrderItemStatus
+    {
+        Undefined, 
+        Created, 
+        Downloaded, 
+        Uploaded, 
+        Submitted,
+        Approved,
+        Cancelled
+    }
+    
+    public enum EWorkOrderStatus
+    {
+        Undefined, 
+        Active, 
+        Completed, 
+        Cancelled, 
+        Submitted,
+        Created
+    }
+
+    /// <summary>
+    /// This type is separate from EWorkOrderStatus, which differs only in the case of one letter;
+    /// it holds a test outcome rather than a lifecycle stage.
+    /// </summary>
+    public enum EWorkorderStatus
+    {
+        Undefined,
+        Pass,
+        Fail,
+        Incomplete
+    }
+
+    public enum EWiredInput
+    {
+        Undefined,
+        Contact,
+        Potential1dot5,
+        Potential15
+    }
+
+    public enum ESettingVisibility
+    {
+        Local,
+        RelayFunctions,
+        Public
+    }
+
+    public enum ESettingValidationError
+    {
+        DuplicateUniqueId,
+        DuplicateSymbol,
+        InvalidSymbol,
+        ValueOutOfRange,
+    }
+
+    public enum EVfCharLimitType
+    {
+        Voltage,
+        Frequency
+    }
+
+    public enum EVFCharTestMethod
+    {
+        VaryFrequency,
+        VaryVoltage,
+        VaryVoltageAndFrequency
+    }
+    // ReSharper restore InconsistentNaming
+}
+
+namespace Obsaro.F6.Model.PSM
+{
+    // ReSharper disable InconsistentNaming
+    public enum EFaultElement
+    {
+        Bus1,
+        Bus2,
+        Bus3,
+        Tap,
+        Line1,
+        Line2,
+        LineTap
+    }
+
+    public enum EImpedanceLocation
+    {
+        Line1,
+        Line2,
+        LineToTap,
+        LineFromTap,
+        LineTap,
+        Mutual12,
+        Source1,
+        Source2,
+        SourceTap
+    }
+
+    public enum ELinePowerLocation
+    {
+        Line1,
+        Line2,
+        LineTap
+    }
+
+    public enum EPsmConfiguration
+    {
+        Undefined,
+        SingleLine,
+        ParallelLine,
+        SingleLineTap,
+        ParallelLineTap,
+        RadialLine
+    }
+
+    public enum EPsmFault
+    {
+        PhaseGr,
+        TwoPhase,
+        TwoPhaseGr,
+        ThreePhase
+    }
+
+    public enum ESourceImpedanceType
+    {
+        Strong, Medium, Weak, Exact
+    }
+
+    public enum ERelayLocation
+    {
+        /// <summary>
+        /// RelayC and RelayD come first, so zero means RelayC, not RelayA.
+        /// </summary>
+        RelayC,
+        RelayD,
+        RelayA,
+        RelayB,
+        RelayE
+    }
+
+    public enum ESourceLocation
+    {
+        Source1,
+        Source2,
+        SourceTap
+    }
+
+    public enum ESourceComponent
+    {
+        VA,
+        VB,
+        VC,
+        VN,
+        IA,
+        IB,
+        IC,
+        IN
+    }
+
+    public enum ESymmetricComponent
+    {
+        V0,
+        V1,
+        V2,
+        I0,
+        I1,
+        I2
+    }
+
+    public enum ELoadFlowParameterLocation
+    {
+        VoltageSourceLeft,
+        VoltageSourceRight,
+        VoltageSourceTap,
+        VoltageBus2Left,
+        VoltageBus2Right,
+        VoltageBus1Left,
+        VoltageBus1Right,
+        VoltageBusTap,
+        CurrentLine1,
+        CurrentLine2,
+        CurrentLineTap
+    }
+    // ReSharper restore InconsistentNaming
+}

@@ -1,0 +1,11 @@
+namespace Obsaro.Forms
+{
+    /// <summary>
+    /// Result of a command that is either accepted or cancelled.
+    /// </summary>
+    public enum CmdResult
+    {
+        OK,
+        Cancel
+    }
+}

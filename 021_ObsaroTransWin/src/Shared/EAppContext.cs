@@ -1,0 +1,13 @@
+namespace Obsaro.TransWin.Shared
+{
+    /// <summary>
+    /// Which application mode is running; the recording window passes Recording to its reports
+    /// panel.
+    /// </summary>
+    public enum EAppContext
+    {
+        Playback,
+        StateSimul,
+        Recording,
+    } // enum EAppContext
+} // namespace Obsaro.TransWin.Shared

@@ -1,0 +1,12 @@
+namespace Obsaro.TransWin.Shared
+{
+	/// <summary>
+	/// Tabs of the shared preferences panel.
+	/// </summary>
+	public enum ESharedPrefTab
+	{
+		Units,
+		Plotting,
+		General
+	}
+}

@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+using Obsaro.F6.UI;
+
+using Obsaro.Plotting.UI;
+using Obsaro.TransWin.Recording;
+using Obsaro.F6.Model;
+
+namespace Obsaro.TransWin.Shared
+{
+	public class TransWinLeafPanelBase : F6LeafPanelBase
+	{
+        /// <summary>
+        /// Cast of the shared dispatcher; it throws if the panel was given a dispatcher of any
+        /// other type.
+        /// </summary>
+        protected TransWinDispatcherBase TWDispatcher
+        {
+            get { return (TransWinDispatcherBase) m_oDispatcher; }
+        }
+                
+        protected TwTimerBase m_oCurrentTimer;
+
+	}	
+}

@@ -1,0 +1,9 @@
+namespace Protection.Web.Interface.Classes
+{
+    /// <summary>
+    /// Deletes the database named by the request context.
+    /// </summary>
+    public class PbDeleteDatabaseRequest : PbRequest
+    {
+    }
+}

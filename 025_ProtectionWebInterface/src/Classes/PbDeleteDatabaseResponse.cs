@@ -1,0 +1,9 @@
+namespace Protection.Web.Interface.Classes
+{
+    /// <summary>
+    /// The deleted database
+    /// </summary>
+    public class PbDeleteDatabaseResponse : PbResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Protection.Web.Interface.Classes
+{
+    public class PbDeleteFileResponse : PbResponse
+    {
+    }
+}

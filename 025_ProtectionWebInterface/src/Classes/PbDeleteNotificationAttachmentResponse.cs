@@ -1,0 +1,9 @@
+namespace Protection.Web.Interface.Classes
+{
+    /// <summary>
+    /// Reply to the removal, with only the base response fields.
+    /// </summary>
+    public class PbDeleteNotificationAttachmentResponse : PbResponse
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Protection.Web.Interface.Classes
+{
+    /// <summary>
+    /// Response to client (standard)
+    /// </summary>
+    public class PbDeleteWorkOrderResponse : PbResponse
+    {
+    }
+}

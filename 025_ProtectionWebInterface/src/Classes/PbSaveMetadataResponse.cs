@@ -1,0 +1,9 @@
+namespace Protection.Web.Interface.Classes
+{
+    /// <summary>
+    /// Database metadata
+    /// </summary>
+    public class PbSaveMetadataResponse : PbResponse
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Protection.Web.Interface.Classes
+{
+    /// <summary>
+    /// The updated database
+    /// </summary>
+    public class PbUpdateDatabaseResponse : PbResponse
+    {
+    }
+}

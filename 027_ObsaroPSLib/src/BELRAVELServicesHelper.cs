@@ -1,0 +1,663 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using Obsaro.F6.Model.BELRAVEL;
+using Obsaro.PSLib.LocalizedStrings;
+using Obsaro.PSLib.ProtectionWeb.BELRAVEL;
+using Obsaro.PSLib.UI;
+
+namespace Obsaro.PSLib
+{
+	/// <summary>
+	/// A single shared client for the utility's web service. Each call opens its own connection
+	/// through Connect and closes it, except where Connect2 reuses a cached client.
+	/// </summary>
+	public class BELRAVELServicesHelper
+	{
+		public static BELRAVELServicesHelper SingletonInstance
+		{
+			get
+			{
+				return BELRAVELServicesHelper.s_oSingleTonInstance;
+			}
+		}
+
+		private BELRAVELServicesHelper()
+		{
+		}
+
+		/// <summary>
+		/// Closes the cached client from Connect2 when the object is finalized. Any error is
+		/// ignored, since a finalizer must not throw.
+		/// </summary>
+		~BELRAVELServicesHelper()
+		{
+			try
+			{
+				bool flag = this.m_oClient != null;
+				if (flag)
+				{
+					this.m_oClient.Close();
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		public WorkOrderInfo[] GetWorkOrders(bool bOnlyActive)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			WorkOrderInfo[] result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				try
+				{
+					// bOnlyActive is never put into the request.
+					GetWorkOrdersResponse workOrders = scecserviceClient.GetWorkOrders(new GetWorkOrdersRequest());
+					bool success = workOrders.Success;
+					if (success)
+					{
+						// A failed or throwing call both give null, so callers cannot tell "no
+						// work orders" from a service error.
+						return workOrders.WorkOrders;
+					}
+				}
+				catch (Exception)
+				{
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+				result = null;
+			}
+			return result;
+		}
+
+		public WorkOrderInfo[] GetUserWorkOrders(string sAssignedTo, bool bOnlyActive)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			WorkOrderInfo[] result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				try
+				{
+					GetUserWorkOrdersRequest getUserWorkOrdersRequest = new GetUserWorkOrdersRequest();
+					getUserWorkOrdersRequest.UserName = sAssignedTo;
+					// Unlike GetWorkOrders, exceptions from the service call reach the caller
+					// here. The client is still closed.
+					GetWorkOrdersResponse userWorkOrders = scecserviceClient.GetUserWorkOrders(getUserWorkOrdersRequest);
+					bool success = userWorkOrders.Success;
+					if (success)
+					{
+						return userWorkOrders.WorkOrders;
+					}
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+				result = null;
+			}
+			return result;
+		}
+
+		public BelravelAssetDescriptorBase GetAsset(string SAPAssetId)
+		{
+			GetAssetRequest getAssetRequest = new GetAssetRequest();
+			getAssetRequest.AssetId = SAPAssetId;
+			AssetInfo assetInfo = this.CommonGetAsset(getAssetRequest);
+			BelravelAssetDescriptorBase result;
+			if (assetInfo != null)
+			{
+				result = this.TranslateFromKitchenSink(assetInfo);
+			}
+			else
+			{
+				result = null;
+			}
+			return result;
+		}
+
+		public BelravelAssetDescriptorBase GetAsset(Guid WS5AssetId)
+		{
+			GetAssetRequest getAssetRequest = new GetAssetRequest();
+			getAssetRequest.WS5AssetId = new Guid?(WS5AssetId);
+			AssetInfo assetInfo = this.CommonGetAsset(getAssetRequest);
+			BelravelAssetDescriptorBase result;
+			if (assetInfo != null)
+			{
+				result = this.TranslateFromKitchenSink(assetInfo);
+			}
+			else
+			{
+				result = null;
+			}
+			return result;
+		}
+
+		public List<BelravelAssetDescriptorBase> GetAllAssets()
+		{
+			List<BelravelAssetDescriptorBase> list = new List<BelravelAssetDescriptorBase>();
+			// Connect2 returns the cached client, which is not closed after use. If the service
+			// reports failure, an empty list comes back, not null.
+			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			List<BelravelAssetDescriptorBase> result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				GetAssetResponse allAssets = scecserviceClient.GetAllAssets();
+				bool success = allAssets.Success;
+				if (success)
+				{
+					// Assets whose object type is not recognized come back null from translation
+					// and are skipped.
+					foreach (AssetInfo assetInfo in allAssets.Assets)
+					{
+						BelravelAssetDescriptorBase belravelAssetDescriptorBase = this.TranslateFromKitchenSink(assetInfo);
+						bool flag2 = belravelAssetDescriptorBase != null;
+						if (flag2)
+						{
+							list.Add(belravelAssetDescriptorBase);
+						}
+					}
+				}
+				result = list;
+			}
+			return result;
+		}
+
+		public List<AspenStateInfo> GetAllAspenStatus()
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			List<AspenStateInfo> result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				try
+				{
+					GetAspenStateResponse allAspenState = scecserviceClient.GetAllAspenState();
+					bool flag2 = allAspenState.Success && allAspenState.AspenStates != null;
+					if (flag2)
+					{
+						return allAspenState.AspenStates.ToList();
+					}
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+				result = null;
+			}
+			return result;
+		}
+
+		public List<TransactionLogInfo> GetTransactionLog(DateTime? datesince, int limit)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			List<TransactionLogInfo> result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				try
+				{
+					GetTransactionLogRequest getTransactionLogRequest = new GetTransactionLogRequest();
+					getTransactionLogRequest.Count = limit;
+					// With no date given, DateTime.MinValue is sent, which places no lower limit
+					// on the date.
+					getTransactionLogRequest.DateSince = ((datesince != null) ? datesince.GetValueOrDefault() : DateTime.MinValue);
+					GetTransactionLogResponse transactionLogs = scecserviceClient.GetTransactionLogs(getTransactionLogRequest);
+					bool flag2 = transactionLogs.Success && transactionLogs.Entries != null;
+					if (flag2)
+					{
+						return transactionLogs.Entries.ToList<TransactionLogInfo>();
+					}
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+				result = null;
+			}
+			return result;
+		}
+
+		public List<NameplateChangeInfo> GetNameplateDiscrepancies(DateTime? dtTimeWindowStart, int icMaxItems, bool bUnhandledOnly)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			List<NameplateChangeInfo> result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				try
+				{
+					GetNameplateChangesRequest getNameplateChangesRequest = new GetNameplateChangesRequest();
+					getNameplateChangesRequest.Count = icMaxItems;
+					getNameplateChangesRequest.UnhandledOnly = bUnhandledOnly;
+					getNameplateChangesRequest.DateSince = ((dtTimeWindowStart != null) ? dtTimeWindowStart.GetValueOrDefault() : DateTime.MinValue);
+					GetNameplateChangesResponse nameplateChanges = scecserviceClient.GetNameplateChanges(getNameplateChangesRequest);
+					bool flag2 = nameplateChanges.Success && nameplateChanges.Entries != null;
+					if (flag2)
+					{
+						return nameplateChanges.Entries.ToList<NameplateChangeInfo>();
+					}
+					// A failed reply gives an empty list here, but a failed connection gives null.
+					result = new List<NameplateChangeInfo>();
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+			}
+			return result;
+		}
+
+		public Response UpdateNameplateChanges(List<UpdateChangeSet> updates)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			Response result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				UpdateNameplateChangesRequest updateNameplateChangesRequest = new UpdateNameplateChangesRequest();
+				// The caller's list must not be null, because it is copied with ToArray before the
+				// call.
+				updateNameplateChangesRequest.Updates = updates.ToArray();
+				result = scecserviceClient.UpdateNameplateChanges(updateNameplateChangesRequest);
+			}
+			return result;
+		}
+
+		public Response DeleteNameplateChanges(List<Guid> idsToDelete)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			Response result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				DeleteNameplateChangesRequest deleteNameplateChangesRequest = new DeleteNameplateChangesRequest();
+				deleteNameplateChangesRequest.Ids = idsToDelete.ToArray();
+				result = scecserviceClient.DeleteNameplateChanges(deleteNameplateChangesRequest);
+			}
+			return result;
+		}
+		public string InitiateNewBatteryInstallationWorkorder(string sWorkOrderNumber, string sAssetID)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			string result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = "Failed to connect";
+			}
+			else
+			{
+				try
+				{
+					PWebWorkOrder pwebWorkOrder = new PWebWorkOrder();
+					pwebWorkOrder.SAPWorkOrder = new SAPWorkOrder();
+					pwebWorkOrder.SAPNewInstallEquipmentInformation = new BELRAVELNewInstallEquipmentInformation();
+					// "N" is sent for a new battery installation and "W" for relay maintenance.
+					// Status "REL" and a finish date five days from now go with both.
+					pwebWorkOrder.ProcessIndicator = "N";
+					pwebWorkOrder.SAPWorkOrder.WorkOrderNumber = sWorkOrderNumber;
+					pwebWorkOrder.SAPWorkOrder.WorkOrderStatus = "REL";
+					pwebWorkOrder.SAPWorkOrder.WorkOrderDescription = "Test WO <description>";
+					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
+					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
+					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
+					bool success = pworkOrderStatus.Success;
+					if (success)
+					{
+						// An empty string means success. Any other text is either the first error
+						// code from the service or an error message.
+						result = string.Empty;
+					}
+					else
+					{
+						result = pworkOrderStatus.ErrorCodes[0];
+					}
+				}
+				catch (Exception ex)
+				{
+					result = "$Exception caught: " + ex.Message;
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+			}
+			return result;
+		}
+		public string InitiateRelayMaintenanceWorkorder(string sWorkOrderNumber, string sAssetID)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			string result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = "Failed to connect";
+			}
+			else
+			{
+				try
+				{
+					PWebWorkOrder pwebWorkOrder = new PWebWorkOrder();
+					pwebWorkOrder.SAPWorkOrder = new SAPWorkOrder();
+					pwebWorkOrder.SAPNewInstallEquipmentInformation = new BELRAVELNewInstallEquipmentInformation();
+					pwebWorkOrder.ProcessIndicator = "W";
+					pwebWorkOrder.SAPWorkOrder.WorkOrderNumber = sWorkOrderNumber;
+					pwebWorkOrder.SAPWorkOrder.WorkOrderStatus = "REL";
+					pwebWorkOrder.SAPWorkOrder.WorkOrderDescription = "Test WO <description>";
+					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
+					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
+					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
+					bool success = pworkOrderStatus.Success;
+					if (success)
+					{
+						result = string.Empty;
+					}
+					else
+					{
+						result = pworkOrderStatus.ErrorCodes[0];
+					}
+				}
+				catch (Exception ex)
+				{
+					result = "$Exception caught: " + ex.Message;
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+			}
+			return result;
+		}
+
+		private BelravelAssetDescriptorBase TranslateFromKitchenSink(AssetInfo oAsset)
+		{
+			// Object types beginning with "ES_R" count as relays, and two exact names count as
+			// battery and charger. Any other type gives null.
+			string text = oAsset.ObjectType.StartsWith("ES_R") ? "R" : (oAsset.ObjectType == "BELRAVEL_BATT" ? "B" : ((oAsset.ObjectType == "BELRAVEL_CHRGR") ? "C" : "NONE"));
+			BelravelAssetDescriptorBase result;
+			if (!(text == "R"))
+			{
+				if (!(text == "B"))
+				{
+					if (!(text == "C"))
+					{
+						result = null;
+					}
+					else
+					{
+						ChargerAssetDescriptor chargerAssetDescriptor = new ChargerAssetDescriptor();
+						// The specific fields are filled first, then the shared base fields.
+						this.FillChargerFields(oAsset, chargerAssetDescriptor);
+						this.FillBaseFields(oAsset, chargerAssetDescriptor);
+						result = chargerAssetDescriptor;
+					}
+				}
+				else
+				{
+					BatteryAssetDescriptor batteryAssetDescriptor = new BatteryAssetDescriptor();
+					this.FillBatteryFields(oAsset, batteryAssetDescriptor);
+					this.FillBaseFields(oAsset, batteryAssetDescriptor);
+					result = batteryAssetDescriptor;
+				}
+			}
+			else
+			{
+				RelayAssetDescriptor relayAssetDescriptor = new RelayAssetDescriptor();
+				this.FillRelayFields(oAsset, relayAssetDescriptor);
+				this.FillBaseFields(oAsset, relayAssetDescriptor);
+				result = relayAssetDescriptor;
+			}
+			return result;
+		}
+
+		private void FillRelayFields(AssetInfo oAsset, RelayAssetDescriptor oDescr)
+		{
+			oDescr.OD43ID = oAsset.AspenId;
+			oDescr.OD43RevisionNo = oAsset.OD43RevisionNo;
+			oDescr.Position = oAsset.Position;
+			oDescr.RelayPhase = oAsset.RelayPhase;
+			oDescr.AutomationType = oAsset.AutomationType;
+			oDescr.RelayCommunication = oAsset.RelayCommunication;
+			oDescr.RASID = oAsset.RASID;
+			oDescr.IPAddress = oAsset.IPAddress;
+			oDescr.RelayRackNumber = oAsset.RelayRackNumber;
+			oDescr.RelayFirmware = oAsset.RelayFirmware;
+			oDescr.MeasuringPoint = oAsset.MeasuringPoint;
+		}
+
+		private void FillBatteryFields(AssetInfo oAsset, BatteryAssetDescriptor oDescr)
+		{
+			oDescr.PanelType = oAsset.PannelType;
+			oDescr.BatteryType = oAsset.BatteryType;
+			oDescr.DCStationLoad = oAsset.DCStationLoad;
+			oDescr.BatteryType = oAsset.BatteryType;
+			oDescr.PanelType = oAsset.PannelType;
+			oDescr.DCStationLoad = oAsset.DCStationLoad;
+			oDescr.BreakerSize = oAsset.BreakerSize;
+			oDescr.ACWireSize = oAsset.ACWireSize;
+			oDescr.BatteryVoltage = oAsset.BatteryVoltage;
+			oDescr.InputVAC = oAsset.InputVAC;
+			oDescr.AmpereHour = oAsset.AmpereHour;
+			oDescr.DCWireSize = oAsset.DCWireSize;
+		}
+
+		private double AsDouble(string s)
+		{
+			double result;
+			// Text that cannot be parsed, or null, turns into 0. The current culture's number
+			// format is used.
+			double.TryParse(s, out result);
+			return result;
+		}
+
+		private void FillChargerFields(AssetInfo oAsset, ChargerAssetDescriptor oDescr)
+		{
+		}
+
+		private void FillBaseFields(AssetInfo oAsset, BelravelAssetDescriptorBase oDescr)
+		{
+			oDescr.AssetID = oAsset.AssetId;
+			// Any type that is neither a relay nor a battery is given "C" here. This only agrees
+			// with TranslateFromKitchenSink because that method already drops every other type.
+			oDescr.AssetType = (oAsset.ObjectType.StartsWith("ES_R") ? "R" : (oAsset.ObjectType == "BELRAVEL_BATT" ? "B" : "C"));
+			oDescr.EquipmentStatus = oAsset.EquipmentStatus;
+			oDescr.EquipmentDescription = oAsset.Description;
+			oDescr.ObjectType = oAsset.ObjectType;
+			oDescr.Manufacturer = oAsset.ManufacturerName;
+			oDescr.ModelNumber = oAsset.ModelNumber;
+			oDescr.SerialNumber = oAsset.ManuSerialNumber;
+			oDescr.TestedDate = oAsset.TestedDate;
+			oDescr.InServiceDate = oAsset.InServiceDate;
+			oDescr.ReportedBy = oAsset.ReportBy;
+			oDescr.Location = oAsset.Location;
+			oDescr.Comments = oAsset.Comments;
+			oDescr.SystemVoltage = this.AsDouble(oAsset.SystemVoltage);
+			oDescr.ProblemStatement = "";
+			oDescr.SubstationName = oAsset.SubstationName;
+			oDescr.ManufacturerDate = oAsset.ManufacturerDate;
+		}
+
+		private AssetInfo CommonGetAsset(GetAssetRequest request)
+		{
+			BELRAVELServiceClient scecserviceClient = this.Connect();
+			AssetInfo result;
+			bool flag = scecserviceClient == null;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				try
+				{
+					GetAssetResponse asset = scecserviceClient.GetAsset(request);
+					// Only the first matching asset is used. An empty array or a failed reply
+					// gives null.
+					bool flag2 = asset.Success && asset.Assets.Length > 0;
+					if (flag2)
+					{
+						return asset.Assets[0];
+					}
+				}
+				finally
+				{
+					scecserviceClient.Close();
+				}
+				result = null;
+			}
+			return result;
+		}
+
+		private BELRAVELServiceClient Connect2()
+		{
+			// Whether to connect depends on the other service helper's connection state. When it
+			// is not connected, the cached client is closed and dropped, and null is returned.
+			bool flag = !ProtectionWebServicesHelper.SingletonInstance.IsConnected;
+			BELRAVELServiceClient result;
+			if (flag)
+			{
+				bool flag2 = this.m_oClient != null;
+				if (flag2)
+				{
+					this.m_oClient.Close();
+				}
+				this.m_oClient = null;
+				result = null;
+			}
+			else
+			{
+				result = (this.m_oClient ?? (this.m_oClient = this.Connect()));
+			}
+			return result;
+		}
+
+		public string ExceptionMessage { get; set; }
+
+		public string CurrentError { get; set; }
+
+		private bool GetBaseURL()
+		{
+			this.m_sServiceURLBase = ProtSuite.SessionF6Preferences.PWebURL.Trim();
+			bool flag = string.IsNullOrEmpty(this.m_sServiceURLBase);
+			if (flag)
+			{
+				// An empty preference falls back to a local default, so the check below only
+				// catches text that is still blank after that.
+				this.m_sServiceURLBase = "http://localhost/pweb";
+			}
+			bool flag2 = string.IsNullOrWhiteSpace(this.m_sServiceURLBase);
+			bool result;
+			if (flag2)
+			{
+				this.CurrentError = SR.ProtectionWeb_NoURL;
+				result = false;
+			}
+			else
+			{
+				result = true;
+			}
+			return result;
+		}
+
+		private BELRAVELServiceClient Connect()
+		{
+			this.ExceptionMessage = "";
+			this.CurrentError = "";
+			BELRAVELServiceClient result;
+			try
+			{
+				bool flag = !this.GetBaseURL();
+				if (flag)
+				{
+					result = null;
+				}
+				else
+				{
+					// Creating the client does not contact the server. Endpoint and timeout errors
+					// usually come from the later service calls, which happen outside this
+					// method's catch blocks.
+					Uri remoteAddress = new Uri(this.m_sServiceURLBase + "/Obsaro.ProtectionWeb.Service.BELRAVELService.svc");
+					// Takes the binding settings from the named endpoint in the application
+					// configuration and replaces only its address.
+					string configurationName = "BasicHttpBinding_ISCEService";
+					EndpointAddress remoteAddress2 = new EndpointAddress(remoteAddress, new AddressHeader[0]);
+					BELRAVELServiceClient scecserviceClient = new BELRAVELServiceClient(configurationName, remoteAddress2);
+					result = scecserviceClient;
+				}
+			}
+			catch (EndpointNotFoundException ex)
+			{
+				this.ExceptionMessage = ex.Message;
+				this.CurrentError = SR.ProtectionWeb_InvalidServer;
+				result = null;
+			}
+			catch (UriFormatException ex2)
+			{
+				this.ExceptionMessage = ex2.Message;
+				this.CurrentError = SR.ProtectionWeb_InvalidURL;
+				result = null;
+			}
+			catch (TimeoutException ex3)
+			{
+				this.ExceptionMessage = ex3.Message;
+				this.CurrentError = SR.ProtectionWeb_Timeout;
+				result = null;
+			}
+			catch (Exception ex4)
+			{
+				this.ExceptionMessage = ex4.Message;
+				this.CurrentError = "Unknown exception";
+				result = null;
+			}
+			return result;
+		}
+
+		private static BELRAVELServicesHelper s_oSingleTonInstance = new BELRAVELServicesHelper();
+
+		private BELRAVELServiceClient m_oClient;
+
+		private string m_sServiceURLBase;
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+
+using Obsaro.Converters.xRIO;
+using Obsaro.FormulaEngine;
+
+namespace Obsaro.F6.Model
+{
+    class xRioParserHelpers
+    {
+        /// <summary>
+        /// The value must parse as a double; an empty or non-numeric value throws. Conversion
+        /// follows the current culture.
+        /// </summary>
+        public static void FillFormulaHolder(FormulaHolder<double> oHolder, xRIOParsedEntity oEntity)
+        {
+            oHolder.CurrentValue = Convert.ToDouble(oEntity.parameterValue);
+            oHolder.InvariantFormula = oEntity.parameterFormula;
+        }  
+    }
+}
