@@ -37,6 +37,14 @@ namespace Obsaro.FormulaEngine
             }
         }
         /// <summary>
+        /// The current culture's list separator, which separates function arguments.
+        /// </summary>
+        internal static char ListSeparator
+        {
+            get { return CultureInfo.CurrentCulture.TextInfo.ListSeparator[0]; }
+        }
+
+        /// <summary>
         /// Inserts single spaces around separators outside quotes, e.g. "sin(4)+sin(8)" becomes
         /// "sin(4) + sin(8)". Spaces inside quotes become "#@#" so they survive later processing.
         /// </summary>

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Xml.Serialization;
 using Obsaro.FormulaEngine.Compiler;
-using Syncfusion.CalcEngine;
+using Syncfusion.Calculate;
 using System.Globalization;
 
 namespace Obsaro.FormulaEngine
@@ -502,7 +502,7 @@ namespace Obsaro.FormulaEngine
 		}
 
 		[XmlIgnore()]
-		public bool IsPseudoFormula
+		public virtual bool IsPseudoFormula
 		{
 			get { return m_bIsPseudoFormula;  }
 		}

@@ -36,7 +36,7 @@ namespace Obsaro.FormulaEngine
             get { return DependencyList; }
         }
 
-        protected override string ComputedValueString
+        public override string ComputedValueString
         {
             get
             {
