@@ -60,6 +60,23 @@ namespace Obsaro.Tests.FormulaEngine
             }
         }
 
+        [Fact]
+        public void SynonymStandsForItsHolderInFormulasAndFollowsIt()
+        {
+            using (FormulaContext context = NewContext())
+            {
+                FormulaHolder<double> a = (FormulaHolder<double>)context.FindFormula("A", false)[0];
+                context.Formulas.Add(new SynonymFormulaHolder<double>("Alias", a));
+                FormulaHolder<double> result = Add(context, "Result", "Alias * 2");
+
+                Assert.Equal(12.0, result.CurrentValue, 9);
+
+                a.CurrentValue = 7;
+
+                Assert.Equal(14.0, result.CurrentValue, 9);
+            }
+        }
+
         [Theory]
         [InlineData("A + B * 3 - .5", "11.5")]
         [InlineData("(A + B) / 4", "2")]
