@@ -64,14 +64,12 @@ namespace Syncfusion.Calculate
       set { m_bRethrowLibraryComputationExceptions = value; }
     }
 
+    /// <summary>
+    /// Adds the function under the name, in place of any function of that name.
+    /// </summary>
     public bool AddFunction(string name, LibraryFunction func)
     {
-      string sKey = name.ToUpperInvariant();
-      if (m_cFunctions.ContainsKey(sKey))
-      {
-        return false;
-      }
-      m_cFunctions.Add(sKey, args => CallLibraryFunction(func, args));
+      m_cFunctions[name.ToUpperInvariant()] = args => CallLibraryFunction(func, args);
       return true;
     }
 
