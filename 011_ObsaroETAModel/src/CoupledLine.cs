@@ -1,4 +1,3 @@
-using Obsaro.Core;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 

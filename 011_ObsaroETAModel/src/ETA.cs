@@ -1,5 +1,4 @@
 using System.Text;
-using Obsaro.Core;
 using Obsaro.Util;
 
 namespace Obsaro.ETAModel

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using PowerETAManagedIntf;
-using Obsaro.Miscellaneous;
 
 namespace Obsaro.ETAModel
 {

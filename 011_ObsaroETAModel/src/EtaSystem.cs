@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Obsaro.Miscellaneous;
 using PowerETAManagedIntf;
 
 

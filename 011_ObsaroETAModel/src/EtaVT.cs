@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Obsaro.Miscellaneous;
 using PowerETAManagedIntf;
 
 namespace Obsaro.ETAModel

@@ -76,7 +76,7 @@ namespace Obsaro.ETAModel
 
 			// Fault between dummy buses 8 and 7, the transformer's 15 kV and 400 kV terminals,
 			// with a solid neutral ground.
-			PowerModelConstFault oFault = PowerModelConstFault.Create(8, 7, EFaultPhases.ABCG);
+			PowerModelConstFault oFault = PowerModelConstFault.Create(8, 7, EFaultPhases.ABCN);
 			oFault.FaultResNeutralGround.CurrentValue = 0;
 			Faults.Add(oFault);
 		}

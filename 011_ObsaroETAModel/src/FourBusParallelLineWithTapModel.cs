@@ -9,6 +9,16 @@ namespace Obsaro.ETAModel
 	/// </summary>
 	public class FourBusParallelLineWithTapModel : PowerSystemModelBase
 	{
+		// Element numbers of this model: dummy buses follow the real buses.
+		enum BusesEnum { BUS1 = 1, BUS2, BUS3, BUS4, BUS5, BUS6 }
+		enum DummyBusesEnum { D1 = 7, D2, D3, D4, D5, D6, D7, D8, D9, D10, D11 }
+		enum SourcesEnum { S1 = 1, S2, S3 }
+		enum CBsEnum { B1 = 1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11 }
+		enum CTsEnum { CT1 = 1, CT2, CT3, CT4, CT5, CT6, CT7, CT8, CT9, CT10, CT11 }
+		enum VTsEnum { VT1 = 1, VT2, VT3, VT4, VT5, VT6, VT7, VT8, VT9, VT10, VT11 }
+		enum LinesEnum { L1 = 1, L2, L3, L4, L5 }
+		enum LinesWithTapsEnum { T1 = 1 }
+
 		private void InitModel()
 		{
             // Eleven relay locations, one for each breaker/CT/VT set B1..B11.
@@ -41,29 +51,29 @@ namespace Obsaro.ETAModel
 			InitModel();
 			
 			PowerModelBus oBus;
-			oBus = new PowerModelBus((int)Buses.Enum.BUS1, 130, cBusLabels[(int)Buses.Enum.BUS1 - 1]);
+			oBus = new PowerModelBus((int)BusesEnum.BUS1, 130, cBusLabels[(int)BusesEnum.BUS1 - 1]);
 			Buses.Add(oBus);
 
-			oBus = new PowerModelBus((int)Buses.Enum.BUS2, 130, cBusLabels[(int)Buses.Enum.BUS2 - 1]);
+			oBus = new PowerModelBus((int)BusesEnum.BUS2, 130, cBusLabels[(int)BusesEnum.BUS2 - 1]);
 			Buses.Add(oBus);
 
-			oBus = new PowerModelBus((int)Buses.Enum.BUS3, 130, cBusLabels[(int)Buses.Enum.BUS3 - 1]);
+			oBus = new PowerModelBus((int)BusesEnum.BUS3, 130, cBusLabels[(int)BusesEnum.BUS3 - 1]);
 			Buses.Add(oBus);
 
-			oBus = new PowerModelBus((int)Buses.Enum.BUS4, 130, cBusLabels[(int)Buses.Enum.BUS4 - 1]);
+			oBus = new PowerModelBus((int)BusesEnum.BUS4, 130, cBusLabels[(int)BusesEnum.BUS4 - 1]);
 			Buses.Add(oBus);
 			
-			oBus = new PowerModelBus((int)Buses.Enum.BUS5, 130, cBusLabels[(int)Buses.Enum.BUS5 - 1]);
+			oBus = new PowerModelBus((int)BusesEnum.BUS5, 130, cBusLabels[(int)BusesEnum.BUS5 - 1]);
 			Buses.Add(oBus);
 
-			oBus = new PowerModelBus((int)Buses.Enum.BUS6, 130, cBusLabels[(int)Buses.Enum.BUS6 - 1]);
+			oBus = new PowerModelBus((int)BusesEnum.BUS6, 130, cBusLabels[(int)BusesEnum.BUS6 - 1]);
 			Buses.Add(oBus);
 
 			PowerModelSource oSource;
-			oSource = PowerModelSource.Create((int)Sources.Enum.S1, eSource.S1, LocalizedStrings.SR.DefaultSourceLabel(1));
+			oSource = PowerModelSource.Create((int)SourcesEnum.S1, eSource.S1, LocalizedStrings.SR.DefaultSourceLabel(1));
 			Sources.Add(oSource);
 
-			oSource = PowerModelSource.Create((int)Sources.Enum.S2, eSource.S1, LocalizedStrings.SR.DefaultSourceLabel(2));
+			oSource = PowerModelSource.Create((int)SourcesEnum.S2, eSource.S1, LocalizedStrings.SR.DefaultSourceLabel(2));
 			// S2 gets a scheduled P of -0.8 and a zero reactive range. S1 and S3 keep the Create
 			// defaults.
 			oSource.Pscheduleg.CurrentValue = -0.8;
@@ -71,35 +81,35 @@ namespace Obsaro.ETAModel
 			oSource.Qmax.CurrentValue = 0.0;
 			Sources.Add(oSource);
 
-			oSource = PowerModelSource.Create((int)Sources.Enum.S3, eSource.S1, LocalizedStrings.SR.DefaultSourceLabel(3));
+			oSource = PowerModelSource.Create((int)SourcesEnum.S3, eSource.S1, LocalizedStrings.SR.DefaultSourceLabel(3));
 			Sources.Add(oSource);
 
 			DefineCBs(eCircuitBreaker.Closed3PoleStatic);
 			PowerModelSingleTransLine oLine;
 
-			oLine = PowerModelSingleTransLine.Create((int)Lines.Enum.L1, eSTransLine.SLine1, cLineLabels[(int)Lines.Enum.L1 - 1]);
+			oLine = PowerModelSingleTransLine.Create((int)LinesEnum.L1, eSTransLine.SLine1, cLineLabels[(int)LinesEnum.L1 - 1]);
 			AddSingleLine(oLine);
 
-			oLine = PowerModelSingleTransLine.Create((int)Lines.Enum.L2, eSTransLine.SLine1, cLineLabels[(int)Lines.Enum.L2 - 1]);
+			oLine = PowerModelSingleTransLine.Create((int)LinesEnum.L2, eSTransLine.SLine1, cLineLabels[(int)LinesEnum.L2 - 1]);
 			AddSingleLine(oLine);
 
-			oLine = PowerModelSingleTransLine.Create((int)Lines.Enum.L3, eSTransLine.SLine1, cLineLabels[(int)Lines.Enum.L3 - 1]);
+			oLine = PowerModelSingleTransLine.Create((int)LinesEnum.L3, eSTransLine.SLine1, cLineLabels[(int)LinesEnum.L3 - 1]);
 			AddSingleLine(oLine);
 
 			// Single line L4 takes the fifth label (index L5 - 1), while the tap line below takes
 			// the fourth (index L4 - 1). The label list order therefore differs from the enum
 			// order.
-			oLine = PowerModelSingleTransLine.Create((int)Lines.Enum.L4, eSTransLine.SLine1, cLineLabels[(int)Lines.Enum.L5 - 1]);
+			oLine = PowerModelSingleTransLine.Create((int)LinesEnum.L4, eSTransLine.SLine1, cLineLabels[(int)LinesEnum.L5 - 1]);
 			AddSingleLine(oLine);
 
 			PowerModelThreeTerminalLine oLineWithTap;
 
-			oLineWithTap = PowerModelThreeTerminalLine.Create((int)LinesWithTaps.Enum.T1, e3TerminalLine.TAP1, cLineLabels[(int)Lines.Enum.L4 - 1]);
+			oLineWithTap = PowerModelThreeTerminalLine.Create((int)LinesWithTapsEnum.T1, e3TerminalLine.TAP1, cLineLabels[(int)LinesEnum.L4 - 1]);
 			AddLineWithTap(oLineWithTap);
 
 			PowerModelConstFault oFault;
 			// The default fault is a bolted A-to-ground fault on L2 (D3-D4).
-			oFault = (PowerModelConstFault) PowerModelConstFault.Create((int)DummyBuses.Enum.D3, (int)DummyBuses.Enum.D4, Infrastructure.EFaultPhases.AG);//3101c
+			oFault = (PowerModelConstFault) PowerModelConstFault.Create((int)DummyBusesEnum.D3, (int)DummyBusesEnum.D4, Infrastructure.EFaultPhases.AN);//3101c
 			oFault.FaultResNeutralGround.CurrentValue = 0;
 
 			Faults.Add(oFault);
@@ -113,41 +123,41 @@ namespace Obsaro.ETAModel
 		{
 			PowerModelBus oBus;
 			// on line 1
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D1,	(int)Buses.Enum.BUS2, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D1,	(int)BusesEnum.BUS2, 130);
 			DummyBuses.Add(oBus);
 
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D2,	(int)Buses.Enum.BUS3, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D2,	(int)BusesEnum.BUS3, 130);
 			DummyBuses.Add(oBus);
 			// on line 2
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D3,	(int)Buses.Enum.BUS1, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D3,	(int)BusesEnum.BUS1, 130);
 			DummyBuses.Add(oBus);
 
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D4,	(int)Buses.Enum.BUS2, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D4,	(int)BusesEnum.BUS2, 130);
 			DummyBuses.Add(oBus);
 			
 			// on line 3
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D5,	(int)Buses.Enum.BUS3, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D5,	(int)BusesEnum.BUS3, 130);
 			DummyBuses.Add(oBus);
 
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D6,	(int)Buses.Enum.BUS4, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D6,	(int)BusesEnum.BUS4, 130);
 			DummyBuses.Add(oBus);
 			
 			// TAP-LINE
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D7,	(int)Buses.Enum.BUS2, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D7,	(int)BusesEnum.BUS2, 130);
 			DummyBuses.Add(oBus);
 
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D8,	(int)Buses.Enum.BUS3, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D8,	(int)BusesEnum.BUS3, 130);
 			DummyBuses.Add(oBus);
 
 			// on line 4
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D9,	(int)Buses.Enum.BUS5, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D9,	(int)BusesEnum.BUS5, 130);
 			DummyBuses.Add(oBus);
 
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D10,	(int)Buses.Enum.BUS6, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D10,	(int)BusesEnum.BUS6, 130);
 			DummyBuses.Add(oBus);
 
 			// TAP-LINE
-			oBus = new PowerModelBus((int)DummyBuses.Enum.D11,	(int)Buses.Enum.BUS6, 130);
+			oBus = new PowerModelBus((int)DummyBusesEnum.D11,	(int)BusesEnum.BUS6, 130);
 			DummyBuses.Add(oBus);
 		}
 		
@@ -159,71 +169,71 @@ namespace Obsaro.ETAModel
 			//
 			// sources
 			//
-			ConnectSource((int)Sources.Enum.S1, (int)Buses.Enum.BUS1);
-			ConnectSource((int)Sources.Enum.S2, (int)Buses.Enum.BUS4);
-			ConnectSource((int)Sources.Enum.S3, (int)Buses.Enum.BUS5);
+			ConnectSource((int)SourcesEnum.S1, (int)BusesEnum.BUS1);
+			ConnectSource((int)SourcesEnum.S2, (int)BusesEnum.BUS4);
+			ConnectSource((int)SourcesEnum.S3, (int)BusesEnum.BUS5);
 		
 			// 
 			// breakers
 			//
-			ConnectCB((int)CBs.Enum.B1, (int)Buses.Enum.BUS1, (int)DummyBuses.Enum.D3);
-			ConnectCB((int)CBs.Enum.B2, (int)DummyBuses.Enum.D4, (int)Buses.Enum.BUS2);
-			ConnectCB((int)CBs.Enum.B3, (int)Buses.Enum.BUS2, (int)DummyBuses.Enum.D1);
-			ConnectCB((int)CBs.Enum.B4, (int)DummyBuses.Enum.D2, (int)Buses.Enum.BUS3);
-			ConnectCB((int)CBs.Enum.B5, (int)Buses.Enum.BUS3, (int)DummyBuses.Enum.D5);
-			ConnectCB((int)CBs.Enum.B6, (int)DummyBuses.Enum.D6, (int)Buses.Enum.BUS4);
-			ConnectCB((int)CBs.Enum.B7, (int)Buses.Enum.BUS2, (int)DummyBuses.Enum.D7);
-			ConnectCB((int)CBs.Enum.B8, (int)DummyBuses.Enum.D8, (int)Buses.Enum.BUS3);
-			ConnectCB((int)CBs.Enum.B9, (int)Buses.Enum.BUS5, (int)DummyBuses.Enum.D9);
-			ConnectCB((int)CBs.Enum.B10, (int)DummyBuses.Enum.D10,(int)Buses.Enum.BUS6);
-			ConnectCB((int)CBs.Enum.B11, (int)Buses.Enum.BUS6, (int)DummyBuses.Enum.D11);
+			ConnectCB((int)CBsEnum.B1, (int)BusesEnum.BUS1, (int)DummyBusesEnum.D3);
+			ConnectCB((int)CBsEnum.B2, (int)DummyBusesEnum.D4, (int)BusesEnum.BUS2);
+			ConnectCB((int)CBsEnum.B3, (int)BusesEnum.BUS2, (int)DummyBusesEnum.D1);
+			ConnectCB((int)CBsEnum.B4, (int)DummyBusesEnum.D2, (int)BusesEnum.BUS3);
+			ConnectCB((int)CBsEnum.B5, (int)BusesEnum.BUS3, (int)DummyBusesEnum.D5);
+			ConnectCB((int)CBsEnum.B6, (int)DummyBusesEnum.D6, (int)BusesEnum.BUS4);
+			ConnectCB((int)CBsEnum.B7, (int)BusesEnum.BUS2, (int)DummyBusesEnum.D7);
+			ConnectCB((int)CBsEnum.B8, (int)DummyBusesEnum.D8, (int)BusesEnum.BUS3);
+			ConnectCB((int)CBsEnum.B9, (int)BusesEnum.BUS5, (int)DummyBusesEnum.D9);
+			ConnectCB((int)CBsEnum.B10, (int)DummyBusesEnum.D10,(int)BusesEnum.BUS6);
+			ConnectCB((int)CBsEnum.B11, (int)BusesEnum.BUS6, (int)DummyBusesEnum.D11);
 
 
 			//
 			// CTs
 			//
 			// CTs I for each CB I so they are connected the same
-			ConnectCT((int)CTs.Enum.CT1, (int)Buses.Enum.BUS1, (int)DummyBuses.Enum.D3);
-			ConnectCT((int)CTs.Enum.CT2, (int)DummyBuses.Enum.D4, (int)Buses.Enum.BUS2);
-			ConnectCT((int)CTs.Enum.CT3, (int)Buses.Enum.BUS2, (int)DummyBuses.Enum.D1);
-			ConnectCT((int)CTs.Enum.CT4, (int)DummyBuses.Enum.D2, (int)Buses.Enum.BUS3);
-			ConnectCT((int)CTs.Enum.CT5, (int)Buses.Enum.BUS3, (int)DummyBuses.Enum.D5);
-			ConnectCT((int)CTs.Enum.CT6, (int)DummyBuses.Enum.D6, (int)Buses.Enum.BUS4);
-			ConnectCT((int)CTs.Enum.CT7, (int)Buses.Enum.BUS2, (int)DummyBuses.Enum.D7);
-			ConnectCT((int)CTs.Enum.CT8, (int)DummyBuses.Enum.D8, (int)Buses.Enum.BUS3);
-			ConnectCT((int)CTs.Enum.CT9, (int)Buses.Enum.BUS5, (int)DummyBuses.Enum.D9);
-			ConnectCT((int)CTs.Enum.CT10, (int)DummyBuses.Enum.D10, (int)Buses.Enum.BUS6);
-			ConnectCT((int)CTs.Enum.CT11, (int)Buses.Enum.BUS6, (int)DummyBuses.Enum.D11);
+			ConnectCT((int)CTsEnum.CT1, (int)BusesEnum.BUS1, (int)DummyBusesEnum.D3);
+			ConnectCT((int)CTsEnum.CT2, (int)DummyBusesEnum.D4, (int)BusesEnum.BUS2);
+			ConnectCT((int)CTsEnum.CT3, (int)BusesEnum.BUS2, (int)DummyBusesEnum.D1);
+			ConnectCT((int)CTsEnum.CT4, (int)DummyBusesEnum.D2, (int)BusesEnum.BUS3);
+			ConnectCT((int)CTsEnum.CT5, (int)BusesEnum.BUS3, (int)DummyBusesEnum.D5);
+			ConnectCT((int)CTsEnum.CT6, (int)DummyBusesEnum.D6, (int)BusesEnum.BUS4);
+			ConnectCT((int)CTsEnum.CT7, (int)BusesEnum.BUS2, (int)DummyBusesEnum.D7);
+			ConnectCT((int)CTsEnum.CT8, (int)DummyBusesEnum.D8, (int)BusesEnum.BUS3);
+			ConnectCT((int)CTsEnum.CT9, (int)BusesEnum.BUS5, (int)DummyBusesEnum.D9);
+			ConnectCT((int)CTsEnum.CT10, (int)DummyBusesEnum.D10, (int)BusesEnum.BUS6);
+			ConnectCT((int)CTsEnum.CT11, (int)BusesEnum.BUS6, (int)DummyBusesEnum.D11);
 
 			// This model uses plain VTs, one on the dummy side of each breaker. The coupled model
 			// uses CVTs instead.
-			ConnectVT((int)VTs.Enum.VT1, (int)DummyBuses.Enum.D3);
-			ConnectVT((int)VTs.Enum.VT2, (int)DummyBuses.Enum.D4);
-			ConnectVT((int)VTs.Enum.VT3, (int)DummyBuses.Enum.D1);
-			ConnectVT((int)VTs.Enum.VT4, (int)DummyBuses.Enum.D2);
-			ConnectVT((int)VTs.Enum.VT5, (int)DummyBuses.Enum.D5);
-			ConnectVT((int)VTs.Enum.VT6, (int)DummyBuses.Enum.D6);
-			ConnectVT((int)VTs.Enum.VT7, (int)DummyBuses.Enum.D7);
-			ConnectVT((int)VTs.Enum.VT8, (int)DummyBuses.Enum.D8);
-			ConnectVT((int)VTs.Enum.VT9, (int)DummyBuses.Enum.D9);
-			ConnectVT((int)VTs.Enum.VT10, (int)DummyBuses.Enum.D10);
-			ConnectVT((int)VTs.Enum.VT11, (int)DummyBuses.Enum.D11);
+			ConnectVT((int)VTsEnum.VT1, (int)DummyBusesEnum.D3);
+			ConnectVT((int)VTsEnum.VT2, (int)DummyBusesEnum.D4);
+			ConnectVT((int)VTsEnum.VT3, (int)DummyBusesEnum.D1);
+			ConnectVT((int)VTsEnum.VT4, (int)DummyBusesEnum.D2);
+			ConnectVT((int)VTsEnum.VT5, (int)DummyBusesEnum.D5);
+			ConnectVT((int)VTsEnum.VT6, (int)DummyBusesEnum.D6);
+			ConnectVT((int)VTsEnum.VT7, (int)DummyBusesEnum.D7);
+			ConnectVT((int)VTsEnum.VT8, (int)DummyBusesEnum.D8);
+			ConnectVT((int)VTsEnum.VT9, (int)DummyBusesEnum.D9);
+			ConnectVT((int)VTsEnum.VT10, (int)DummyBusesEnum.D10);
+			ConnectVT((int)VTsEnum.VT11, (int)DummyBusesEnum.D11);
 
 			//
 			// lines
 			//
-			ConnectSingleLine((int)Lines.Enum.L1, (int)DummyBuses.Enum.D1, (int)DummyBuses.Enum.D2, true);
+			ConnectSingleLine((int)LinesEnum.L1, (int)DummyBusesEnum.D1, (int)DummyBusesEnum.D2, true);
 			
-			ConnectSingleLine((int)Lines.Enum.L2, (int)DummyBuses.Enum.D3, (int)DummyBuses.Enum.D4, true);
+			ConnectSingleLine((int)LinesEnum.L2, (int)DummyBusesEnum.D3, (int)DummyBusesEnum.D4, true);
 			
-			ConnectSingleLine((int)Lines.Enum.L3, (int)DummyBuses.Enum.D5, (int)DummyBuses.Enum.D6, true);
+			ConnectSingleLine((int)LinesEnum.L3, (int)DummyBusesEnum.D5, (int)DummyBusesEnum.D6, true);
 			
-			ConnectSingleLine((int)Lines.Enum.L4, (int)DummyBuses.Enum.D9, (int)DummyBuses.Enum.D10, true);
+			ConnectSingleLine((int)LinesEnum.L4, (int)DummyBusesEnum.D9, (int)DummyBusesEnum.D10, true);
 			
 			// The terminal order D7, D8, D11 is relied on by the fault mapping, which faults the
 			// tap between D11 and D8.
-			ConnectThreeTermLine((int)LinesWithTaps.Enum.T1,
-				(int)DummyBuses.Enum.D7, (int)DummyBuses.Enum.D8, (int)DummyBuses.Enum.D11);
+			ConnectThreeTermLine((int)LinesWithTapsEnum.T1,
+				(int)DummyBusesEnum.D7, (int)DummyBusesEnum.D8, (int)DummyBusesEnum.D11);
 		}
 		
 		/// <summary>
@@ -291,61 +301,61 @@ namespace Obsaro.ETAModel
 				// of that line.
 				case EFaultLocation.Bus1:
 				case EFaultLocation.Line2:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D3 ;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D4;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D3 ;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D4;
 					break;
 				case EFaultLocation.Bus2:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D3 ;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D4;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D3 ;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D4;
 					faultResult.m_FaultLocation = 100;
 					break;
 				case EFaultLocation.Line1:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D1;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D2;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D1;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D2;
 					break;
 				case EFaultLocation.Bus3:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D5;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D6;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D5;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D6;
 					faultResult.m_FaultLocation = 0;
 					break;
 				case EFaultLocation.Line3:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D5;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D6;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D5;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D6;
 					break;
 				// The test point named Line4 maps to the tap line's D7-D8 leg, and Line5 maps to
 				// single line L4 (D9-D10).
 				case EFaultLocation.Line4:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D7;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D8;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D7;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D8;
 					break;
 				case EFaultLocation.Bus4:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D5;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D6;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D5;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D6;
 					faultResult.m_FaultLocation = 100;
 					break;
 				case EFaultLocation.Bus5:
 				case EFaultLocation.Line5:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D9;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D10;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D9;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D10;
 					break;
 				// Bus6 and LineTap place the fault on the leg from BUS6 (D11) toward D8, using the
 				// caller's percent.
 				case EFaultLocation.Bus6:
 				case EFaultLocation.LineTap:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D11;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D8;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D11;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D8;
 					break;
 				// Tap is the 100 % end of the D11-D8 leg. It is mapped here although it is not in
 				// GetValidFaultLocations.
 				case EFaultLocation.Tap:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D11;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D8;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D11;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D8;
 					faultResult.m_FaultLocation = 100;
 					break;
 
 				default:
-					faultResult.m_FaultFromBus = (int) DummyBuses.Enum.D3 ;
-					faultResult.m_FaultToBus = (int) DummyBuses.Enum.D4;
+					faultResult.m_FaultFromBus = (int) DummyBusesEnum.D3 ;
+					faultResult.m_FaultToBus = (int) DummyBusesEnum.D4;
 					break;
 			}
 			return faultResult;

@@ -70,7 +70,7 @@ namespace Obsaro.ETAModel
             line.Length_km = 100.0;
             AddSingleLine(line);
             // The default fault sits on line 3, between dummy buses 9 and 10.
-            PowerModelConstFault fault = PowerModelConstFault.Create(9, 10, EFaultPhases.E3PhaseGround);
+            PowerModelConstFault fault = PowerModelConstFault.Create(9, 10, EFaultPhases.ABCN);
             fault.FaultResNeutralGround.CurrentValue = 0.0;
             fault.FaultResPhaseNeutral.CurrentValue = 0.0001;   //1e-4 -- resistance for 3-phase fault should be non-zero 
                                                                 //to reduce possibility of hitting singularity

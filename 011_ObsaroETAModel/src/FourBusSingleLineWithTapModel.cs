@@ -78,7 +78,7 @@ namespace Obsaro.ETAModel
             AddLineWithTap(threeTermLine);
 
             // The default fault sits on single line 2, between dummy buses 11 and 12.
-            PowerModelConstFault fault = PowerModelConstFault.Create(9, 10, EFaultPhases.E3PhaseGround);
+            PowerModelConstFault fault = PowerModelConstFault.Create(9, 10, EFaultPhases.ABCN);
             fault.FaultResNeutralGround.CurrentValue = 0.0;
             Faults.Add(fault);
         }

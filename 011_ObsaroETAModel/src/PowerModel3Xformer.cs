@@ -16,7 +16,7 @@ namespace Obsaro.ETAModel
         }
 
         /// <summary>
-        /// Builds a transformer with the given number and label. Only e3Xfmr.THREEWINDING gets the
+        /// Builds a transformer with the given number and label. Only e3Xfmr.THREE gets the
         /// factory defaults below. Any other type comes back with just TfrNo and Label set, and
         /// every other value left as the field initialisers made it.
         /// </summary>
@@ -26,7 +26,7 @@ namespace Obsaro.ETAModel
             oPM3X.TfrNo = iTfrNo;
             oPM3X.Label = sDefaultLabel;
 
-            if (type == e3Xfmr.THREEWINDING)
+            if (type == e3Xfmr.THREE)
             {
                 oPM3X.MVARating.CurrentValue = 100.0;
 

@@ -5,11 +5,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
 using Obsaro;
-using Obsaro.Common;
-using Obsaro.Network; 
 using Obsaro.FormulaEngine;
 
-using EtaEngine;
 
 namespace Obsaro.ETAModel
 {
@@ -176,7 +173,7 @@ namespace Obsaro.ETAModel
             oAVR.Label = sDefaultLabel;
             // Only the DEFAULT type gets typical settings; any other type returns with every
             // parameter left at the holder's initial value.
-            if (type == eAVR.DEFAULT)
+            if (type == eAVR.AVR1)
             {
                 oAVR.Ka.CurrentValue = 100;
                 oAVR.Ta.CurrentValue = 0.1;

@@ -1,4 +1,3 @@
-using Obsaro.ETAModel.ModelObjects;
 using Obsaro.FormulaEngine;
 using Obsaro.Util;
 using System.Xml.Serialization;
@@ -315,28 +314,28 @@ namespace Obsaro.ETAModel
         /// Every holder is created with the object, so the getters never return null and the
         /// copying setters always have a target.
         /// </summary>
-        private FormulaHolder<double> m_oCapDivR1Ohm = new FormulaHolder<double>("CapDiv_R1_ohm");
-        private FormulaHolder<double> m_oCapDivC1Farad = new FormulaHolder<double>("CapDiv_C1_farad");
-        private FormulaHolder<double> m_oCapDivR2Ohm = new FormulaHolder<double>("CapDiv_R2_ohm");
-        private FormulaHolder<double> m_oCapDivC2Farad = new FormulaHolder<double>("CapDiv_C2_farad");
-        private FormulaHolder<double> m_oTuneRleOhm = new FormulaHolder<double>("Tune_Rle_ohm");
-        private FormulaHolder<double> m_oTuneLleHenry = new FormulaHolder<double>("Tune_Lle_henry");
-        private FormulaHolder<double> m_oPrimkV = new FormulaHolder<double>("Prim_kV");
-        private FormulaHolder<double> m_oSeckV = new FormulaHolder<double>("Sec_kV");
-        private FormulaHolder<double> m_oRpOhm = new FormulaHolder<double>("Rp_ohm");
-        private FormulaHolder<double> m_oLpHenry = new FormulaHolder<double>("Lp_henry");
-        private FormulaHolder<double> m_oRsOhm = new FormulaHolder<double>("Rs_ohm");
-        private FormulaHolder<double> m_oLsHenry = new FormulaHolder<double>("Ls_henry");
-        private FormulaHolder<double> m_oRmagOhm = new FormulaHolder<double>("Rmag_ohm");
-        private FormulaHolder<double> m_oLmagOhm = new FormulaHolder<double>("Lmag_ohm");
-        private FormulaHolder<double> m_oFilterRlfOhm = new FormulaHolder<double>("Filter_Rlf_ohm");
-        private FormulaHolder<double> m_oFilterLfHenry = new FormulaHolder<double>("Filter_Lf_henry");
-        private FormulaHolder<double> m_oFilterRcfOhm = new FormulaHolder<double>("Filter_Rcf_ohm");
-        private FormulaHolder<double> m_oFilterCfFarad = new FormulaHolder<double>("Filter_Cf_farad");
-        private FormulaHolder<double> m_oFilterRfOhm = new FormulaHolder<double>("Filter_Rf_ohm");
-        private FormulaHolder<double> m_oLoadRloOhm = new FormulaHolder<double>("Load_Rlo_ohm");
-        private FormulaHolder<double> m_oLoadLoHenry = new FormulaHolder<double>("Load_Lo_henry");
-        private FormulaHolder<double> m_oLoadRoOhm = new FormulaHolder<double>("Load_Ro_ohm");
+        private FormulaHolder<double> m_oCapDivR1Ohm = new FormulaHolder<double>("CapDiv_R1_ohm", "");
+        private FormulaHolder<double> m_oCapDivC1Farad = new FormulaHolder<double>("CapDiv_C1_farad", "");
+        private FormulaHolder<double> m_oCapDivR2Ohm = new FormulaHolder<double>("CapDiv_R2_ohm", "");
+        private FormulaHolder<double> m_oCapDivC2Farad = new FormulaHolder<double>("CapDiv_C2_farad", "");
+        private FormulaHolder<double> m_oTuneRleOhm = new FormulaHolder<double>("Tune_Rle_ohm", "");
+        private FormulaHolder<double> m_oTuneLleHenry = new FormulaHolder<double>("Tune_Lle_henry", "");
+        private FormulaHolder<double> m_oPrimkV = new FormulaHolder<double>("Prim_kV", "");
+        private FormulaHolder<double> m_oSeckV = new FormulaHolder<double>("Sec_kV", "");
+        private FormulaHolder<double> m_oRpOhm = new FormulaHolder<double>("Rp_ohm", "");
+        private FormulaHolder<double> m_oLpHenry = new FormulaHolder<double>("Lp_henry", "");
+        private FormulaHolder<double> m_oRsOhm = new FormulaHolder<double>("Rs_ohm", "");
+        private FormulaHolder<double> m_oLsHenry = new FormulaHolder<double>("Ls_henry", "");
+        private FormulaHolder<double> m_oRmagOhm = new FormulaHolder<double>("Rmag_ohm", "");
+        private FormulaHolder<double> m_oLmagOhm = new FormulaHolder<double>("Lmag_ohm", "");
+        private FormulaHolder<double> m_oFilterRlfOhm = new FormulaHolder<double>("Filter_Rlf_ohm", "");
+        private FormulaHolder<double> m_oFilterLfHenry = new FormulaHolder<double>("Filter_Lf_henry", "");
+        private FormulaHolder<double> m_oFilterRcfOhm = new FormulaHolder<double>("Filter_Rcf_ohm", "");
+        private FormulaHolder<double> m_oFilterCfFarad = new FormulaHolder<double>("Filter_Cf_farad", "");
+        private FormulaHolder<double> m_oFilterRfOhm = new FormulaHolder<double>("Filter_Rf_ohm", "");
+        private FormulaHolder<double> m_oLoadRloOhm = new FormulaHolder<double>("Load_Rlo_ohm", "");
+        private FormulaHolder<double> m_oLoadLoHenry = new FormulaHolder<double>("Load_Lo_henry", "");
+        private FormulaHolder<double> m_oLoadRoOhm = new FormulaHolder<double>("Load_Ro_ohm", "");
 
         #endregion
 

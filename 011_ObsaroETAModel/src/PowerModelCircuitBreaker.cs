@@ -11,8 +11,8 @@ namespace Obsaro.ETAModel
     /// </summary>
     public class PowerModelCircuitBreaker : IKeyHolder<EMeasurementPoint>, IFormulaOwner
     {
-        private FormulaHolderTime m_oClosingTime = new FormulaHolderTime("ClosingTime", EDisplayUnitsTime.mSec);
-        private FormulaHolderTime m_oOpeningTime = new FormulaHolderTime("OpeningTime", EDisplayUnitsTime.mSec);
+        private FormulaHolderTime m_oClosingTime = new FormulaHolderTime("ClosingTime", EDisplayUnitsTime.Seconds);
+        private FormulaHolderTime m_oOpeningTime = new FormulaHolderTime("OpeningTime", EDisplayUnitsTime.Seconds);
 
         [XmlAttribute("label")]
         public string Label

@@ -11,8 +11,8 @@ namespace Obsaro.ETAModel
     /// </summary>
     public class PowerModelConstFault : IFormulaOwner
     {
-        private FormulaHolderTime m_oPreFaultTime = new FormulaHolderTime("PreFaultTime", EDisplayUnitsTime.mSec);
-        private FormulaHolderTime m_oFaultDuration = new FormulaHolderTime("FaultDuration", EDisplayUnitsTime.mSec);
+        private FormulaHolderTime m_oPreFaultTime = new FormulaHolderTime("PreFaultTime", EDisplayUnitsTime.Seconds);
+        private FormulaHolderTime m_oFaultDuration = new FormulaHolderTime("FaultDuration", EDisplayUnitsTime.Seconds);
         /// <summary>
         /// The name strings passed to these holders do not all match their field names; for example
         /// the neutral-ground holder is registered as "FaultResPhaseNeutral", and the
@@ -181,21 +181,20 @@ namespace Obsaro.ETAModel
             // Send fault type using enum from PowerETAMngd interface
             switch (FaultType)
             {
-                case EFaultPhases.A_to_Gnd: oEtaFault.FaultType = 1; break;
-                case EFaultPhases.B_to_Gnd: oEtaFault.FaultType = 2; break;
-                case EFaultPhases.C_to_Gnd: oEtaFault.FaultType = 3; break;
-                case EFaultPhases.ABC_to_Gnd: oEtaFault.FaultType = 4; break;
-                case EFaultPhases.AB_to_Gnd:
+                case EFaultPhases.AN: oEtaFault.FaultType = 1; break;
+                case EFaultPhases.BN: oEtaFault.FaultType = 2; break;
+                case EFaultPhases.CN: oEtaFault.FaultType = 3; break;
+                case EFaultPhases.ABCN: oEtaFault.FaultType = 4; break;
+                case EFaultPhases.ABN:
                 case EFaultPhases.AB:
                     oEtaFault.FaultType = 5; break;
-                case EFaultPhases.AC_to_Gnd:
-                case EFaultPhases.AC:
+                case EFaultPhases.CAN:
+                case EFaultPhases.CA:
                     oEtaFault.FaultType = 6; break;
-                case EFaultPhases.BC_to_Gnd:
+                case EFaultPhases.BCN:
                 case EFaultPhases.BC:
                     oEtaFault.FaultType = 7; break;
                 case EFaultPhases.ABC:
-                case EFaultPhases.ABC_to_Gnd_balanced:
                     oEtaFault.FaultType = 8; break;
             }
 

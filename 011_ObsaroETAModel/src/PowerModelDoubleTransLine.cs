@@ -1,5 +1,4 @@
 using System;
-using Obsaro.ETAModel.ModelObjects;
 using Obsaro.Util;
 using System.Collections.Generic;
 using System.Xml.Serialization;

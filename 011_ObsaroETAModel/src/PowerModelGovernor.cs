@@ -4,11 +4,8 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
 using Obsaro;
-using Obsaro.Common;
-using Obsaro.Network;
 using Obsaro.FormulaEngine;
 
-using EtaEngine;
 
 namespace Obsaro.ETAModel
 {
@@ -181,7 +178,7 @@ namespace Obsaro.ETAModel
             oGovernor.Label = sDefaultLabel;
             // Only the DEFAULT type fills in typical settings; any other type leaves every
             // parameter at the holder's initial value.
-            if (type == eGovernor.DEFAULT)
+            if (type == eGovernor.GOV1)
             {
                 oGovernor.Droop.CurrentValue = 0.05;
                 oGovernor.T1.CurrentValue = 0.1;

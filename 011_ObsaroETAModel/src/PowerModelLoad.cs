@@ -1,5 +1,4 @@
 using System;
-using Obsaro.ETAModel.ModelObjects;
 using Obsaro.FormulaEngine;
 using Obsaro.Util;
 using System.Xml.Serialization;
@@ -81,10 +80,10 @@ namespace Obsaro.ETAModel
 
         #region Runtime Parameters
 
-        private FormulaHolder<double> m_oRealPower = new FormulaHolder<double>("RealPower");
-        private FormulaHolder<double> m_oReactivePower = new FormulaHolder<double>("ReactivePower");
-        private FormulaHolder<double> m_oP = new FormulaHolder<double>("P");
-        private FormulaHolder<double> m_oQ = new FormulaHolder<double>("Q");
+        private FormulaHolder<double> m_oRealPower = new FormulaHolder<double>("RealPower", "");
+        private FormulaHolder<double> m_oReactivePower = new FormulaHolder<double>("ReactivePower", "");
+        private FormulaHolder<double> m_oP = new FormulaHolder<double>("P", "");
+        private FormulaHolder<double> m_oQ = new FormulaHolder<double>("Q", "");
 
         #endregion
 

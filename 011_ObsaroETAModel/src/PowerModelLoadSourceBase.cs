@@ -4,11 +4,8 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
 using Obsaro;
-using Obsaro.Common;
-using Obsaro.Network;
 using Obsaro.FormulaEngine;
 
-using EtaEngine;
 
 namespace Obsaro.ETAModel
 {

@@ -95,15 +95,15 @@ namespace Obsaro.ETAModel {
 		private FormulaEngine.FormulaHolder<double> m_oResOpen = new Obsaro.FormulaEngine.FormulaHolder<double>("ResOpen", "");
 		private FormulaEngine.FormulaHolder<double> m_oResClosed = new Obsaro.FormulaEngine.FormulaHolder<double>("ResClosed", "");
 		/// <summary>
-		/// Each time holder is created with the Time display unit, which sets how its value is
+		/// Each time holder is created in seconds, which sets how its value is
 		/// shown.
 		/// </summary>
-		private Obsaro.Units.FormulaHolderTime m_oPhAClosingRes = new Obsaro.Units.FormulaHolderTime("PhAClosingRes", Obsaro.Infrastructure.EDisplayUnitsTime.Time);
-		private Obsaro.Units.FormulaHolderTime m_oPhBClosingRes = new Obsaro.Units.FormulaHolderTime("PhBClosingRes", Obsaro.Infrastructure.EDisplayUnitsTime.Time);
-		private Obsaro.Units.FormulaHolderTime m_oPhCClosingRes = new Obsaro.Units.FormulaHolderTime("PhCClosingRes", Obsaro.Infrastructure.EDisplayUnitsTime.Time);
-		private Obsaro.Units.FormulaHolderTime m_oPhAClosingResShorting = new Obsaro.Units.FormulaHolderTime("PhAClosingResShorting", Obsaro.Infrastructure.EDisplayUnitsTime.Time);
-		private Obsaro.Units.FormulaHolderTime m_oPhBClosingResShorting = new Obsaro.Units.FormulaHolderTime("PhBClosingResShorting", Obsaro.Infrastructure.EDisplayUnitsTime.Time);
-		private Obsaro.Units.FormulaHolderTime m_oPhCClosingResShorting = new Obsaro.Units.FormulaHolderTime("PhCClosingResShorting", Obsaro.Infrastructure.EDisplayUnitsTime.Time);
+		private Obsaro.Units.FormulaHolderTime m_oPhAClosingRes = new Obsaro.Units.FormulaHolderTime("PhAClosingRes", Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
+		private Obsaro.Units.FormulaHolderTime m_oPhBClosingRes = new Obsaro.Units.FormulaHolderTime("PhBClosingRes", Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
+		private Obsaro.Units.FormulaHolderTime m_oPhCClosingRes = new Obsaro.Units.FormulaHolderTime("PhCClosingRes", Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
+		private Obsaro.Units.FormulaHolderTime m_oPhAClosingResShorting = new Obsaro.Units.FormulaHolderTime("PhAClosingResShorting", Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
+		private Obsaro.Units.FormulaHolderTime m_oPhBClosingResShorting = new Obsaro.Units.FormulaHolderTime("PhBClosingResShorting", Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
+		private Obsaro.Units.FormulaHolderTime m_oPhCClosingResShorting = new Obsaro.Units.FormulaHolderTime("PhCClosingResShorting", Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
 
 		#endregion
 

@@ -133,7 +133,7 @@ namespace Obsaro.ETAModel
 			x.Label = sDefaultLabel;
 			// Defaults are a typical per-unit machine on a 1000 MVA rating; Xd and Xq are both
 			// 1.8, and damping and neutral impedance start at zero.
-			if(type==eSyncGenerator.eSyncGenerator_Classical)
+			if(type==eSyncGenerator.GEN1)
 			{
 				x.NoOfUnits = 1;
 				x.Poles = 2;

@@ -6,8 +6,6 @@ using Obsaro.Units;
 using Obsaro.Infrastructure;
 using Obsaro.Util;
 using Obsaro.ETAModel.LocalizedStrings;
-using Obsaro.Infrastructure.Xml;
-using Obsaro.Infrastructure.LocalizedStrings;
 
 namespace Obsaro.ETAModel
 {
@@ -74,8 +72,8 @@ namespace Obsaro.ETAModel
         /// referenced by name from other formulas.
         /// </summary>
         private FormulaHolder<double> m_oFrequency = new FormulaHolder<double>();
-        private FormulaHolderTime m_oMaxSimTime = new FormulaHolderTime("MaxSimTime", EDisplayUnitsTime.etUnitsSeconds);
-        private FormulaHolderTime m_oSimStep = new FormulaHolderTime("SimStep", EDisplayUnitsTime.etUnitsSeconds);
+        private FormulaHolderTime m_oMaxSimTime = new FormulaHolderTime("MaxSimTime", EDisplayUnitsTime.Seconds);
+        private FormulaHolderTime m_oSimStep = new FormulaHolderTime("SimStep", EDisplayUnitsTime.Seconds);
 
         // Construction
         public PowerModelSystem()

@@ -181,7 +181,7 @@ namespace Obsaro.ETAModel
             // and zero impedance.
             switch (type)
             {
-                case e3TerminalLine.Generic:
+                case e3TerminalLine.TAP1:
                     o.Length_km = 50.0;
                     o.TapLength_km = 25.0;
                     // The generic tap branch uses the same per-km values as the main line, with a

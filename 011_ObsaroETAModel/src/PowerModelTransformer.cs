@@ -13,7 +13,7 @@ namespace Obsaro.ETAModel
 	    /// Each holder is given its parameter name; the setters below copy into the existing holder
 	    /// rather than replacing it, so a context attached by SetContext is kept.
 	    /// </summary>
-	    private FormulaHolder<int> m_oPhaseShift = new FormulaHolder<int>("PhaseShift");
+	    private FormulaHolder<int> m_oPhaseShift = new FormulaHolder<int>("PhaseShift", "");
 
 		[XmlAttribute("label")]
 		public string Label { get; set; }
@@ -42,47 +42,47 @@ namespace Obsaro.ETAModel
 		[XmlElement("phase-shift")]
 		public FormulaHolder<int> PhaseShift { get { return m_oPhaseShift; } set { m_oPhaseShift.CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oMVARating = new FormulaHolder<double>("MVARating");
+		private FormulaHolder<double> m_oMVARating = new FormulaHolder<double>("MVARating", "");
 		[XmlElement("MVA-rating")]
 		public FormulaHolder<double> MVARating { get { return m_oMVARating; } set { (m_oMVARating).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oPriTapinPU = new FormulaHolder<double>("PriTapinPU");
+		private FormulaHolder<double> m_oPriTapinPU = new FormulaHolder<double>("PriTapinPU", "");
 		[XmlElement("Pri-tap-ratio-in-pu")]
 		public FormulaHolder<double> PriTapinPU { get { return m_oPriTapinPU; } set { (m_oPriTapinPU).CopyFrom(value); } }
 
-	    private FormulaHolder<double> m_oSecTapinPU = new FormulaHolder<double>("SecTapinPU");
+	    private FormulaHolder<double> m_oSecTapinPU = new FormulaHolder<double>("SecTapinPU", "");
         [XmlElement("Sec-tap-ratio-in-pu")]
         public FormulaHolder<double> SecTapinPU { get { return m_oSecTapinPU; } set { m_oSecTapinPU.CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oR1 = new FormulaHolder<double>("R1");
+		private FormulaHolder<double> m_oR1 = new FormulaHolder<double>("R1", "");
 		[XmlElement("r1")]
 		public FormulaHolder<double> R1 { get { return m_oR1; } set { (m_oR1).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oX1 = new FormulaHolder<double>("X1");
+		private FormulaHolder<double> m_oX1 = new FormulaHolder<double>("X1", "");
 		[XmlElement("x1")]
 		public FormulaHolder<double> X1 { get { return m_oX1; } set { (m_oX1).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oR0 = new FormulaHolder<double>("R0");
+		private FormulaHolder<double> m_oR0 = new FormulaHolder<double>("R0", "");
 		[XmlElement("r0")]
 		public FormulaHolder<double> R0 { get { return m_oR0; } set { (m_oR0).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oX0 = new FormulaHolder<double>("X0");
+		private FormulaHolder<double> m_oX0 = new FormulaHolder<double>("X0", "");
 		[XmlElement("x0")]
 		public FormulaHolder<double> X0 { get { return m_oX0; } set { (m_oX0).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oRnHV = new FormulaHolder<double>("RnHV");
+		private FormulaHolder<double> m_oRnHV = new FormulaHolder<double>("RnHV", "");
 		[XmlElement("rnHV")]
 		public FormulaHolder<double> RnHV { get { return m_oRnHV; } set { (m_oRnHV).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oXnHV = new FormulaHolder<double>("XnHV");
+		private FormulaHolder<double> m_oXnHV = new FormulaHolder<double>("XnHV", "");
 		[XmlElement("xnHV")]
 		public FormulaHolder<double> XnHV { get { return m_oXnHV; } set { (m_oXnHV).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oRnLV = new FormulaHolder<double>("RnLV");
+		private FormulaHolder<double> m_oRnLV = new FormulaHolder<double>("RnLV", "");
 		[XmlElement("rnLV")]
 		public FormulaHolder<double> RnLV { get { return m_oRnLV; } set { (m_oRnLV).CopyFrom(value); } }
 
-		private FormulaHolder<double> m_oXnLV = new FormulaHolder<double>("XnLV");
+		private FormulaHolder<double> m_oXnLV = new FormulaHolder<double>("XnLV", "");
 		[XmlElement("xnLV")]
 		public FormulaHolder<double> XnLV { get { return m_oXnLV; } set { (m_oXnLV).CopyFrom(value); } }
 

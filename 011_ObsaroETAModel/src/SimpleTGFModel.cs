@@ -92,7 +92,7 @@ namespace Obsaro.ETAModel
             PowerModelConstFault oFault = PowerModelConstFault.Create(
                 4, //< X1
                 5, //< X2
-                EFaultPhases.etAN);
+                EFaultPhases.AN);
 
             // A phase A to neutral fault between buses 4 and 5, the ends of the second line, with
             // zero resistance to ground and a tiny phase-to-neutral resistance.
@@ -132,13 +132,21 @@ namespace Obsaro.ETAModel
             ConnectSingleLine(2, 4, 5, true);
         }
 
+        /// <summary>
+        /// The VT on bus 2 is connected in SetupConnections.
+        /// </summary>
+        public override bool HasVTs()
+        {
+            return true;
+        }
+
         internal override FaultTuple TestPointFaultInfoToFaultInfo(
             EFaultLocation iELocation,
             double iFaultLocation_Percent)
         {
-            // No fault locations are offered by this model, so this always returns the default
-            // tuple.
-            return default(FaultTuple);
+            // No fault locations are offered by this model, so the test point's fault stays on
+            // the second line, between buses 4 and 5.
+            return new FaultTuple(4, 5, iFaultLocation_Percent);
         }
 
         public override List<EFaultLocation> GetValidFaultLocations()

@@ -1,5 +1,4 @@
 using Obsaro.ETAModel;
-using Obsaro.Core;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 

@@ -90,8 +90,8 @@ namespace Obsaro.ETAModel
 		/// </summary>
 		FormulaHolder<bool> m_oEnabled = new FormulaHolder<bool>();
 		FormulaHolder<double> m_oFaultLocationPercent = new FormulaHolder<double>();
-		FormulaHolderTime m_oClosingTime = new FormulaHolderTime("ClosingTime", EDisplayUnitsTime.MilliSeconds);
-		FormulaHolderTime m_oOpeningTime = new FormulaHolderTime("OpeningTime", EDisplayUnitsTime.MilliSeconds);
+		FormulaHolderTime m_oClosingTime = new FormulaHolderTime("ClosingTime", EDisplayUnitsTime.Seconds);
+		FormulaHolderTime m_oOpeningTime = new FormulaHolderTime("OpeningTime", EDisplayUnitsTime.Seconds);
 		
 		public void SetContext(FormulaContext oContext)
 		{

@@ -137,7 +137,7 @@ namespace Obsaro.ETAModel
             PowerModelConstFault fault;
             // Fault buses 4 and 5 only exist once SetupDummyBuses has run; they are the ends of
             // the single line.
-            fault = PowerModelConstFault.Create(4, 5, EFaultPhases.A);//between the two dummy busses connected by the single line.
+            fault = PowerModelConstFault.Create(4, 5, EFaultPhases.AN);//between the two dummy busses connected by the single line.
             fault.FaultResNeutralGround.CurrentValue = 0.0;//make it a bolted fault.
             Faults.Add(fault);
         }

@@ -70,7 +70,7 @@ namespace Obsaro.ETAModel
             AddLineWithTap(oLine);
 
             // Add fault with no fault resistance
-            PowerModelConstFault oFault = PowerModelConstFault.Create(4, 5, EFaultPhases.A);
+            PowerModelConstFault oFault = PowerModelConstFault.Create(4, 5, EFaultPhases.AN);
             // Overwrite the default fault resistance with 0.0
             oFault.FaultResNeutralGround.CurrentValue = 0.0;
             // Fault between buses 4 and 5, which are dummy buses on the line side of the breakers.

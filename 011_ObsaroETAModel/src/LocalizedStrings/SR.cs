@@ -3491,6 +3491,38 @@ namespace Obsaro.ETAModel.LocalizedStrings
             }
         }
 
+        public static string EUnits_Cycles
+        {
+            get
+            {
+                return Keys_SR.GetString("EUnits_Cycles");
+            }
+        }
+
+        public static string EUnits_Degrees
+        {
+            get
+            {
+                return Keys_SR.GetString("EUnits_Degrees");
+            }
+        }
+
+        public static string EUnits_kV
+        {
+            get
+            {
+                return Keys_SR.GetString("EUnits_kV");
+            }
+        }
+
+        public static string EUnits_Ohms
+        {
+            get
+            {
+                return Keys_SR.GetString("EUnits_Ohms");
+            }
+        }
+
         /// <summary>
         /// sLocation is passed as argument {0}. A null sLocation is inserted as an empty string, so
         /// the result is the resource text with nothing in that spot. A missing key throws
