@@ -405,7 +405,7 @@ namespace Obsaro.ETAModel
         {
             // The file name comes from ToString, so by default each model type writes to its own
             // file and repeated runs overwrite it.
-            using (StreamWriter w = new StreamWriter(FileHelper.DefaultPersonalDataFolder + "\\" + this.ToString() + ".xml"))
+            using (StreamWriter w = new StreamWriter(FileHelper.DefaultPersonalLogsFolder + "\\" + this.ToString() + ".xml"))
             {
                 XmlSerializer x = new XmlSerializer(typeof(ETAModelInput));
                 x.Serialize(w, m_oModelInput);
