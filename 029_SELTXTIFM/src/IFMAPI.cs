@@ -68,9 +68,9 @@ namespace SELTXT_IFM
                         matchingFiles = Util.GetFilesofRelayModel(relay, matchingFiles);
                         if (matchingFiles != null && matchingFiles.Length > 0)
                         {
-                            // Takes the text after the last backslash, so a folder like
+                            // Takes the folder's own name, so a folder like
                             // "C:\\sets\\Group1" yields "Group1".
-                            retsetnames.Add(setfoldersWithMatchingFttableFiles[i].Substring(setfoldersWithMatchingFttableFiles[i].LastIndexOf('\\') + 1));
+                            retsetnames.Add(Path.GetFileName(setfoldersWithMatchingFttableFiles[i]));
                         }
                         else
                         {
