@@ -163,11 +163,16 @@ namespace PowerETA
                 }
                 for (int i = 0; i < s.nNoOfTwoWdgTfr; i++)
                 {
+                    // A delta side passes no zero-sequence current; the other side, if star, then
+                    // has its zero-sequence path to ground through the transformer.
                     sPSTwoWdgTfr o = pTwoWdg[i];
                     double dScale = s.dBaseMVA / o.dMVARating;
-                    int nStar = NewNode(Node(o.nPrimBusNo));
-                    AddWinding(lBranches, lShunts, Node(o.nPrimBusNo), nStar, o.cPrimConfig, new Complex(o.dr1, o.dx1) * dScale, new Complex(o.dr0, o.dx0) * dScale);
-                    AddWinding(lBranches, lShunts, Node(o.nSecBusNo), nStar, o.cSecConfig, MIN_Z, MIN_Z);
+                    int nPrim = Node(o.nPrimBusNo), nSec = Node(o.nSecBusNo);
+                    bool bPrimDelta = char.ToUpper(o.cPrimConfig) == 'D', bSecDelta = char.ToUpper(o.cSecConfig) == 'D';
+                    Complex y0 = Admittance(new Complex(o.dr0, o.dx0) * dScale);
+                    lBranches.Add(new Branch { From = nPrim, To = nSec, Y1 = Admittance(new Complex(o.dr1, o.dx1) * dScale), Y0 = bPrimDelta || bSecDelta ? Complex.Zero : y0 });
+                    if (bPrimDelta != bSecDelta)
+                        lShunts.Add(new Shunt { Node = bPrimDelta ? nSec : nPrim, Y0 = y0 });
                 }
                 for (int i = 0; i < s.nNoOfThreeeWdgTfr; i++)
                 {
