@@ -7,7 +7,7 @@ namespace Obsaro.F6.Protocol
     {
         protected override EF6CommandNumber CommandNumber
         {
-            get { return Obsaro.F6.EF6CommandNumber.AimAbortRecording; }
+            get { return EF6CommandNumber.AimAbortRecording; }
         }
     }
 }

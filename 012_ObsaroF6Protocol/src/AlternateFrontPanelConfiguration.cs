@@ -1,6 +1,6 @@
 namespace Obsaro.F6.Protocol
 {
-   using Obsaro.Core;
+   using Obsaro.Util;
    using System.Net.Sockets;
    using Obsaro.Communications;
 

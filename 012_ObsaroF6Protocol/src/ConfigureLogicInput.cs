@@ -1,6 +1,6 @@
 namespace Obsaro.F6.Protocol
 {
-  using Obsaro.Core;
+  using Obsaro.Util;
 
   /// <summary>
   /// Configure Channel of Memory Map that manages the Logic Input that will be used as counter for the meter.

@@ -4,7 +4,7 @@ using System.IO.Ports;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.F6.Protocol
 {

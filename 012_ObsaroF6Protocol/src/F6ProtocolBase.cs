@@ -2,7 +2,7 @@ namespace Obsaro.F6.Protocol
 {
    using System.Net;
    using System.IO;
-   using Obsaro.Core;
+   using Obsaro.Util;
    using System.Net.Sockets;
    using Obsaro.Communications;
 

@@ -1,4 +1,4 @@
-using Obsaro.Core;
+using Obsaro.Util;
 using System.Net;
 
 namespace Obsaro.F6.Protocol

@@ -1,6 +1,6 @@
 using System;
 
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.F6.Protocol
 {

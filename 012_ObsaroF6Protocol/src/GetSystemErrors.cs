@@ -1,6 +1,6 @@
 namespace Obsaro.F6.Protocol
 {
-  using Obsaro.Core;
+  using Obsaro.Util;
 
   /// <summary>
   /// Get system errors.

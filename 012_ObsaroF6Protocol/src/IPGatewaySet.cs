@@ -1,6 +1,6 @@
 using System.Net;
 
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.F6.Protocol
 {

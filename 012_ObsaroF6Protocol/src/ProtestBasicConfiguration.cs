@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Net;
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.F6.Protocol
 {

@@ -2,7 +2,8 @@ namespace Obsaro.F6.Protocol
 {
    using System;
    using System.IO;
-   using Core;
+   using Util;
+   using Infrastructure;
    using System.Net.Sockets;
    using Communications;
 

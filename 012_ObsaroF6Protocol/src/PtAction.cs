@@ -2,7 +2,7 @@ namespace Obsaro.F6.Protocol
 {
   using System.Collections.Generic;
 
-  using Obsaro.Core;
+  using Obsaro.Util;
 
   /// <summary>
   /// A protest action.

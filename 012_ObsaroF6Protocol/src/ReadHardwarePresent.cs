@@ -2,7 +2,7 @@ namespace Obsaro.F6.Protocol
 {
   using System;
 
-  using Obsaro.Core;
+  using Obsaro.Util;
 
   /// <summary>
   /// Read hardware present protocol.

@@ -1,7 +1,7 @@
 namespace Obsaro.F6.Protocol
 {
    using System.Net;
-   using Obsaro.Core;
+   using Obsaro.Util;
    using System.Net.Sockets;
    using Obsaro.Communications;
 

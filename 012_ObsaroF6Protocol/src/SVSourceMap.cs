@@ -3,10 +3,10 @@ using System;
 namespace Obsaro.F6.Protocol
 {
    using System.IO;
-   using Core;
+   using Util;
    using System.Net.Sockets;
    using Communications;
-   using Obsaro.Core;
+   using Obsaro.Util;
 
    /// <summary>
    /// One fixed-size entry in the subscription source map: a stream number and an index, each a

@@ -2,10 +2,10 @@ using System;
 
 namespace Obsaro.F6.Protocol
 {
-   using Core;
+   using Util;
    using System.Net.Sockets;
    using Communications;
-   using Obsaro.Core;
+   using Obsaro.Util;
 
    public class SVSubscriptionConfigure : F6ProtocolBase
    {

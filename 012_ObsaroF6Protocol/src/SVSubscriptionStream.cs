@@ -2,7 +2,7 @@ using System;
 
 namespace Obsaro.F6.Protocol
 {
-   using Obsaro.Core;
+   using Obsaro.Util;
    using System.Net.Sockets;
    using Obsaro.Communications;
 

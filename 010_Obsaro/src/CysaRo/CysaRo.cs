@@ -2,7 +2,7 @@ namespace CysaRo
 {
     using Obsaro.FormulaEngine;
     using Obsaro.Metadata;
-    using CysaRo.LocalizedStrings;
+    using global::CysaRo.LocalizedStrings;
     using Obsaro.Util;
 
     /// <summary>

@@ -80,5 +80,10 @@ namespace Obsaro.FormulaEngine
                 return m_oVector;
             }
         }
+
+        VectorFormulaBase IFormulaHolderVector.ParentVector
+        {
+            get { return ParentVector; }
+        }
     }
 }

@@ -6,7 +6,7 @@ using Obsaro.Util;
 
 namespace Obsaro.FormulaEngine
 {
-    public class VectorFormula : IFormulaOwner
+    public class VectorFormula : VectorFormulaBase, IFormulaOwner
     {
         /// <summary>
         /// Angles use a fixed degree converter with no ratio and 3 decimals, so they are never
@@ -53,7 +53,7 @@ namespace Obsaro.FormulaEngine
         }
 
         [XmlIgnore]
-        public EVectorMode DisplayMode { get; set; }
+        public EVectorMode DisplayMode { get { return m_eDisplayMode; } set { m_eDisplayMode = value; } }
 
         EVectorMode m_eFormulaMode;
 
@@ -240,7 +240,7 @@ namespace Obsaro.FormulaEngine
             m_oFormulaHolder2.PSConverter = m_eFormulaMode == EVectorMode.Cartesian ? m_oConverter : s_oDegreeConverter;
         }
 
-        private void ChangeFormulaMode(EVectorMode eMode)
+        protected override void ChangeFormulaMode(EVectorMode eMode)
         {
             // Shown values are captured before the holders are replaced and written back
             // afterwards. This keeps the numbers the user sees, converted into the new holders'
@@ -275,6 +275,11 @@ namespace Obsaro.FormulaEngine
 
             m_oFormulaHolder1.DisplayValue = dDispVal1;
             m_oFormulaHolder2.DisplayValue = dDispVal2;
+
+            // The base class works on its own fields for callers that hold this as a VectorFormulaBase.
+            base.m_oFormulaHolder1 = m_oFormulaHolder1;
+            base.m_oFormulaHolder2 = m_oFormulaHolder2;
+            base.m_eFormulaMode = eMode;
         }
 
         private EVectorMode m_eSaveFormulaMode;

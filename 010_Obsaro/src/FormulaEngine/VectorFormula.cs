@@ -400,7 +400,7 @@ namespace Obsaro.FormulaEngine
     }
 
     //========================================================================
-    public class VectorFormulaImpedance : VectorFormula<EDisplayUnitsResistance>
+    public class VectorFormulaImpedance : VectorFormula
     {
         //------------------------------------------------------------------------
         public VectorFormulaImpedance()
@@ -409,10 +409,7 @@ namespace Obsaro.FormulaEngine
 
         //------------------------------------------------------------------------
         public VectorFormulaImpedance(string sName)
-            : base(sName,
-                   EDisplayUnitsResistance.Ohms,
-                   EDisplayUnitsRotation.Degrees,
-                   EVectorMode.Polar)
+            : base(sName)
         {
         }
 

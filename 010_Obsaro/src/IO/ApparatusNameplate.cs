@@ -1,4 +1,3 @@
-using Obsaro.DataMgr.Parameters;
 using System.ComponentModel;
 using System.Xml.Serialization;
 

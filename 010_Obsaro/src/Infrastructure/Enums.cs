@@ -109,7 +109,9 @@ namespace Obsaro.Infrastructure
     /// </summary>
     public enum EDisplayUnitsVoltage
     {
-        Volts
+        Volts,
+        VoltsRms = Volts,
+        IECVoltsPeak
     }
 
     /// <summary>
@@ -117,7 +119,9 @@ namespace Obsaro.Infrastructure
     /// </summary>
     public enum EDisplayUnitsCurrent
     {
-        Amps
+        Amps,
+        AmperesRms = Amps,
+        IECAmperesPeak
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using CysaRo.LocalizedStrings;
 
-namespace Obsaro.Infrastructure
+namespace Obsaro.Util
 {
     /// <summary>
     /// Static helpers for gathering file paths and reading values from text streams; instances
@@ -15,6 +15,14 @@ namespace Obsaro.Infrastructure
     {
         private FileHelper()
         {
+        }
+
+        /// <summary>
+        /// The application's folder in the user's documents, e.g. "My Documents\Product".
+        /// </summary>
+        public static string DefaultPersonalDataFolder
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Application.ProductName); }
         }
 
         /// <summary>

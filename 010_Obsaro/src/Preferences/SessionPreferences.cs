@@ -1314,14 +1314,14 @@ namespace Obsaro.Preferences
 
         private string UnitName(System.Type oType, object oValue)
         {
-            return CysaRo.Localizer.EnumString(oType, oValue);
+            return CysaRo.CysaRo.Localizer.EnumString(oType, oValue);
         }
 
         private string UnitSymbol(System.Type oType, object oValue)
         {
             // This uses the "SYMBOL" variant of the localised enum text, while UnitName takes the
             // plain name.
-            return CysaRo.Localizer.EnumString(oType, oValue, "SYMBOL");
+            return CysaRo.CysaRo.Localizer.EnumString(oType, oValue, "SYMBOL");
         }
 
         #region     Public Get Unit Symbol helper function (for MeasurementUnit)
@@ -1330,7 +1330,7 @@ namespace Obsaro.Preferences
         /// </summary>
         public static string GetUnitSymbol(System.Type oType, object oValue)
         {
-            return CysaRo.Localizer.EnumString(oType, oValue, "SYMBOL");
+            return CysaRo.CysaRo.Localizer.EnumString(oType, oValue, "SYMBOL");
         }
         #endregion
 

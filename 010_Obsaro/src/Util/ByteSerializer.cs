@@ -21,6 +21,8 @@ namespace Obsaro.Util
 
 		public ByteSerializer(Stream oStream) : this(oStream, false, (char) ' ') {}
 
+		public ByteSerializer(Stream oStream, bool bHighByteFirst) : this(oStream, bHighByteFirst, (char) ' ') {}
+
 		public Stream Stream
 		{
 			get { return m_oStream; }

@@ -1,7 +1,7 @@
 using System;
 using System.Timers;
 
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.Communications
 {

@@ -4,7 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 
-using Obsaro.Core;
+using Obsaro.Util;
 using Obsaro.F6Comm.LocalizedStrings;
 
 namespace Obsaro.Communications

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
-using Obsaro.Core;
+using Obsaro.Util;
 using Obsaro.F6Comm.LocalizedStrings;
 namespace Obsaro.Communications
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO.Ports;
-using Obsaro.Core;
+using Obsaro.Util;
 using Obsaro.F6Comm.LocalizedStrings;
 namespace Obsaro.Communications {
   public class FChannelSerial : FChannel

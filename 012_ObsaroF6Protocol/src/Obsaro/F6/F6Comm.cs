@@ -1,5 +1,5 @@
 using System.Text;
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.F6
 {

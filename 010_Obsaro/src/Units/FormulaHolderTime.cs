@@ -1,0 +1,34 @@
+using System.Xml.Serialization;
+using Obsaro.Infrastructure;
+
+namespace Obsaro.Units
+{
+	/// <summary>
+	/// A time, stored in seconds unless the owner names other units, shown in seconds,
+	/// milliseconds or cycles of TimeUnitsConverter's reference frequency.
+	/// </summary>
+	public class FormulaHolderTime : FormulaHolderUnits<EDisplayUnitsTime>
+	{
+		public FormulaHolderTime()
+			: this(null, EDisplayUnitsTime.Seconds)
+		{
+		}
+
+		public FormulaHolderTime(string sName)
+			: this(sName, EDisplayUnitsTime.Seconds)
+		{
+		}
+
+		public FormulaHolderTime(string sName, EDisplayUnitsTime eStoredUnits)
+			: base(sName, eStoredUnits)
+		{
+			TypedConverter = TimeUnitsConverter.Instance;
+		}
+
+		[XmlIgnore]
+		public double CurrentValueInSeconds
+		{
+			get { return CurrentValue * UnitsFactor(m_eStoredUnits, EDisplayUnitsTime.Seconds); }
+		}
+	}
+}

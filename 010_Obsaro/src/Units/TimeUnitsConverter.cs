@@ -1,0 +1,60 @@
+using Obsaro.Infrastructure;
+
+namespace Obsaro.Units
+{
+	/// <summary>
+	/// Time in seconds (the base unit) shown in seconds, milliseconds or cycles of the reference
+	/// frequency.
+	/// </summary>
+	public class TimeUnitsConverter : UnitsConverter<EDisplayUnitsTime>
+	{
+		private static TimeUnitsConverter s_oConverter = new TimeUnitsConverter();
+		public static TimeUnitsConverter Instance
+		{
+			get { return s_oConverter; }
+		}
+
+		private double m_dReferenceFrequency = 60.0;
+
+		/// <summary>
+		/// Frequency whose cycles count the time when shown in cycles; 60 Hz until set.
+		/// </summary>
+		public double ReferenceFrequency
+		{
+			get { return m_dReferenceFrequency; }
+			set { m_dReferenceFrequency = value; }
+		}
+
+		/// <summary>
+		/// One second is 1000 ms or ReferenceFrequency cycles.
+		/// </summary>
+		public override double UnitsFactor(EDisplayUnitsTime eScale)
+		{
+			switch (eScale)
+			{
+				case EDisplayUnitsTime.Milliseconds:
+					return 1000.0;
+				case EDisplayUnitsTime.Cycles:
+					return m_dReferenceFrequency;
+			}
+
+			return 1.0;
+		}
+
+		/// <summary>
+		/// The decimals of SessionPreferences' time formats: 1 for ms, 2 for cycles, 4 for seconds.
+		/// </summary>
+		public override int Precision(EDisplayUnitsTime eScale)
+		{
+			switch (eScale)
+			{
+				case EDisplayUnitsTime.Milliseconds:
+					return 1;
+				case EDisplayUnitsTime.Cycles:
+					return 2;
+			}
+
+			return 4;
+		}
+	}
+}
