@@ -4,7 +4,10 @@ namespace Obsaro.UI.Grid
     /// Standard sender and event-args shape raised when the selected grid row changes.
     /// </summary>
     public delegate void SelectedRowChangedEventHandler(object sender, SelectedRowChangedEventArgs e);
+}
 
+namespace Obsaro.UI.Grid
+{
     /// <summary>
     /// The row selected before and after the change; -1 for none.
     /// </summary>
@@ -17,7 +20,6 @@ namespace Obsaro.UI.Grid
         }
 
         public int OldRow { get; private set; }
-
         public int NewRow { get; private set; }
     }
 }
