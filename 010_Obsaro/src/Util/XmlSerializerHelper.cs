@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Obsaro.Util
+{
+	/// <summary>
+	/// XML serialization of model objects to and from strings and files. Serializers are made
+	/// once per type and root name and then reused.
+	/// </summary>
+	public static class XmlSerializerHelper
+	{
+		private static readonly Dictionary<string, XmlSerializer> s_cSerializers = new Dictionary<string, XmlSerializer>();
+
+		public static XmlSerializer GetXmlSerializer(Type oType)
+		{
+			return GetXmlSerializer(oType, null);
+		}
+
+		/// <summary>
+		/// A serializer for oType whose root element is sRootName; null keeps the type's own root.
+		/// </summary>
+		public static XmlSerializer GetXmlSerializer(Type oType, string sRootName)
+		{
+			string sKey = oType.AssemblyQualifiedName + "|" + sRootName;
+			lock (s_cSerializers)
+			{
+				XmlSerializer oSerializer;
+				if (!s_cSerializers.TryGetValue(sKey, out oSerializer))
+				{
+					oSerializer = (sRootName == null) ? new XmlSerializer(oType) : new XmlSerializer(oType, new XmlRootAttribute(sRootName));
+					s_cSerializers.Add(sKey, oSerializer);
+				}
+				return oSerializer;
+			}
+		}
+
+		public static XmlReader GetXmlReader(TextReader oReader)
+		{
+			XmlReaderSettings oSettings = new XmlReaderSettings();
+			oSettings.IgnoreWhitespace = true;
+			return XmlReader.Create(oReader, oSettings);
+		}
+
+		public static object BasicDeserialize(TextReader oReader, XmlSerializer oSerializer)
+		{
+			using (XmlReader oXmlReader = GetXmlReader(oReader))
+			{
+				return oSerializer.Deserialize(oXmlReader);
+			}
+		}
+
+		/// <summary>
+		/// The object's XML, declaration included.
+		/// </summary>
+		public static string SerializeToString(object o)
+		{
+			return Serialize(o, false);
+		}
+
+		/// <summary>
+		/// The object's XML without the XML declaration.
+		/// </summary>
+		public static string SerializeToRawString(object o)
+		{
+			return Serialize(o, true);
+		}
+
+		public static T DeserializeFromString<T>(string sXml)
+		{
+			return (T)DeserializeFromString(typeof(T), sXml);
+		}
+
+		public static object DeserializeFromString(Type oType, string sXml)
+		{
+			using (StringReader oReader = new StringReader(sXml))
+			{
+				return BasicDeserialize(oReader, GetXmlSerializer(oType));
+			}
+		}
+
+		public static void SerializeToFile(object o, string sPath)
+		{
+			XmlWriterSettings oSettings = new XmlWriterSettings();
+			oSettings.Indent = true;
+			using (XmlWriter oWriter = XmlWriter.Create(sPath, oSettings))
+			{
+				GetXmlSerializer(o.GetType()).Serialize(oWriter, o);
+			}
+		}
+
+		public static T DeserializeFromFile<T>(string sPath)
+		{
+			return DeserializeFromFile<T>(sPath, null);
+		}
+
+		/// <summary>
+		/// Reads the file in oEncoding; null detects it from the byte order mark (UTF-8 without one).
+		/// </summary>
+		public static T DeserializeFromFile<T>(string sPath, Encoding oEncoding)
+		{
+			using (StreamReader oReader = (oEncoding == null) ? new StreamReader(sPath, true) : new StreamReader(sPath, oEncoding))
+			{
+				return (T)BasicDeserialize(oReader, GetXmlSerializer(typeof(T)));
+			}
+		}
+
+		private static string Serialize(object o, bool bOmitDeclaration)
+		{
+			XmlWriterSettings oSettings = new XmlWriterSettings();
+			oSettings.OmitXmlDeclaration = bOmitDeclaration;
+			StringBuilder oBuilder = new StringBuilder();
+			using (XmlWriter oWriter = XmlWriter.Create(oBuilder, oSettings))
+			{
+				GetXmlSerializer(o.GetType()).Serialize(oWriter, o);
+			}
+			return oBuilder.ToString();
+		}
+	}
+}
