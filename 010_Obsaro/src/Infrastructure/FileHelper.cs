@@ -20,9 +20,141 @@ namespace Obsaro.Util
         /// <summary>
         /// The application's folder in the user's documents, e.g. "My Documents\Product".
         /// </summary>
-        public static string DefaultPersonalDataFolder
+        public static string DefaultPersonalFolder
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Application.ProductName); }
+        }
+
+        /// <summary>
+        /// The user's files (relays, plans, reports) are kept in the personal folder.
+        /// </summary>
+        public static string DefaultPersonalDataFolder
+        {
+            get { return DefaultPersonalFolder; }
+        }
+
+        public static string DefaultPersonalLogsFolder
+        {
+            get { return PersonalSubfolder("Logs"); }
+        }
+
+        public static string DefaultPersonalAutosaveFolder
+        {
+            get { return PersonalSubfolder("Autosave"); }
+        }
+
+        public static string DefaultCalibrationsFolder
+        {
+            get { return PersonalSubfolder("Calibrations"); }
+        }
+
+        public static string DefaultScriptFolder
+        {
+            get { return PersonalSubfolder("Scripts"); }
+        }
+
+        /// <summary>
+        /// Where assemblies that user code references are kept.
+        /// </summary>
+        public static string DefaultReferencedAssembliesFolder
+        {
+            get { return PersonalSubfolder("Referenced Assemblies"); }
+        }
+
+        /// <summary>
+        /// The application's folder in the user's application data, created on first use.
+        /// </summary>
+        public static string DefaultAppDataFolder
+        {
+            get { return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName)).FullName; }
+        }
+
+        /// <summary>
+        /// A folder in the personal folder, created on first use.
+        /// </summary>
+        private static string PersonalSubfolder(string sName)
+        {
+            return Directory.CreateDirectory(Path.Combine(DefaultPersonalFolder, sName)).FullName;
+        }
+
+        /// <summary>
+        /// Deletes the file if it is there.
+        /// </summary>
+        public static void DeleteFile(string sPath)
+        {
+            if (File.Exists(sPath))
+            {
+                File.Delete(sPath);
+            }
+        }
+
+        /// <summary>
+        /// A name beside the file that no file has yet: "Relay (copy).psx", then "Relay (copy 2).psx"...
+        /// </summary>
+        public static string CreateCopyFilename(string sPath)
+        {
+            string sFolder = Path.GetDirectoryName(sPath);
+            string sName = Path.GetFileNameWithoutExtension(sPath);
+            string sExtension = Path.GetExtension(sPath);
+            string sCopy = Path.Combine(sFolder, sName + " (copy)" + sExtension);
+            for (int i = 2; File.Exists(sCopy); i++)
+            {
+                sCopy = Path.Combine(sFolder, string.Format("{0} (copy {1}){2}", sName, i, sExtension));
+            }
+            return sCopy;
+        }
+
+        /// <summary>
+        /// The text with every character that a file name cannot hold replaced by '_'.
+        /// </summary>
+        public static string MakeValidFileName(string sName)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                sName = sName.Replace(c, '_');
+            }
+            return sName;
+        }
+
+        /// <summary>
+        /// Appends '_' to each folder of the path named like a device (CON, PRN, AUX, NUL, COM1-9,
+        /// LPT1-9), which Windows cannot create.
+        /// </summary>
+        public static string FixForbiddenFolderNames(string sPath)
+        {
+            string[] asParts = sPath.Split('\\', '/');
+            for (int i = 0; i < asParts.Length; i++)
+            {
+                string sUpper = asParts[i].ToUpperInvariant();
+                if (sUpper == "CON" || sUpper == "PRN" || sUpper == "AUX" || sUpper == "NUL"
+                    || (sUpper.Length == 4 && (sUpper.StartsWith("COM") || sUpper.StartsWith("LPT")) && sUpper[3] >= '1' && sUpper[3] <= '9'))
+                {
+                    asParts[i] += "_";
+                }
+            }
+            return string.Join(sPath.Contains("\\") ? "\\" : "/", asParts);
+        }
+
+        /// <summary>
+        /// Empty when the file can be opened for reading; otherwise the reason it cannot.
+        /// </summary>
+        public static string CanOpenFile(string sPath)
+        {
+            try
+            {
+                using (new FileStream(sPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                }
+                return string.Empty;
+            }
+            catch (IOException oException)
+            {
+                return oException.Message;
+            }
+            catch (UnauthorizedAccessException oException)
+            {
+                return oException.Message;
+            }
         }
 
         /// <summary>
