@@ -1,4 +1,4 @@
-namespace PowerSystemModelData {
+namespace Obsaro.Data.PowerSystemModelData {
 	using System;
 	
 	///<summary>

@@ -14,6 +14,7 @@ namespace Obsaro.Data.PowerSystemModelData
         /// <summary>
         /// Secondary values, such as secondary Volts, sndary. Amps
         /// </summary>
-        Secondary
+        Secondary,
+        primary = Primary
     };
 }
