@@ -28,7 +28,27 @@ namespace Obsaro.FControl.PowerSystemModelControls
         /// <summary>
         /// RadialLine
         /// </summary>
-        RadialLine = 4
+        RadialLine = 4,
+        /// <summary>
+        /// Names the screens (020) and the F6 model (013) use for the same layouts
+        /// </summary>
+        SingleLineModel = SingleLine,
+        Simple = SingleLine,
+        SingleLineSeriesCapacitor = SingleLine,
+        SINGLE_LINE = SingleLine,
+        ParallelModel = ParallelLine,
+        Parallel = ParallelLine,
+        ParallelLineSeriesCapacitor = ParallelLine,
+        PARALLEL_LINE = ParallelLine,
+        SimpleTap = SingleLineWithTap,
+        PiSectionSeriesCapacitor = SingleLineWithTap,
+        SINGLE_LINE_TAP = SingleLineWithTap,
+        ParallelModelWithTap = ParallelLineWithTap,
+        ParallelTap = ParallelLineWithTap,
+        ThreeLoadCenterSystem = ParallelLineWithTap,
+        PARALLEL_LINE_TAP = ParallelLineWithTap,
+        Radial = RadialLine,
+        DelayedAutoReclosing = RadialLine
     };
 
     /// <summary>
@@ -70,8 +90,11 @@ namespace Obsaro.FControl.PowerSystemModelControls
         /// <summary>
         /// Impedance
         /// </summary>
-        Impedance = 2
-
+        Impedance = 2,
+        /// <summary>
+        /// Magnitude and angle
+        /// </summary>
+        MAG_ANG = 3
     };
 
     #endregion

@@ -30,7 +30,25 @@ namespace Obsaro.FControl.PowerSystemModelControls
 			LineET = 9,
 			ReverseBusC = 10,
 			ReverseBusD = 11,
-			ReverseBusE = 12
+			ReverseBusE = 12,
+			CD = LineCDSingle,
+			SingleCDLine = LineCDSingle,
+			CDParallel = LineCDParallel,
+			Ct = 13,
+			Local = 14,
+			Remote = 15,
+			Tap = 16,
+			ParallelLocal = 17,
+			ParallelLocalTap = 18,
+			ParallelTap1 = 19,
+			ParallelTap2 = 20,
+			ParallelRemote = 21,
+			ParallelLocalRemote1 = 22,
+			FaultElmnts = 23,
+			ParallelFaultElmnts = 24,
+			FaultPosition = 25,
+			BetweenHVtoTapAndTapToLV = 26,
+			TapOnHV_LVorBranch = 27
 		}
 		/// <summary>
 		/// Which CD line carries the tap marker; set by CheckTapLocation and read by
@@ -41,6 +59,8 @@ namespace Obsaro.FControl.PowerSystemModelControls
 		{
 			TapAtLineCDSingle = 0,
 			TapAtLineCDParallel = 1,
+			HV = 2,
+			LV = 3
 		}
 
 		public const int SourceWidth = 30;

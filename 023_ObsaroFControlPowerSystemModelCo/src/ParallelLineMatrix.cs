@@ -18,6 +18,13 @@ namespace Obsaro.FControl.PowerSystemModelControls
         protected Vector[,] relayBSrcCurrent;
         protected Vector[,] relayASrcVoltage;
         protected Vector[,] relayBSrcVoltage;
+
+        protected const int ZERO = 0;
+        protected const int ONE = 1;
+        protected const int TWO = 2;
+        protected const int THREE = 3;
+        protected const int FOUR = 4;
+        protected const int PHASETHREE = 3;
       
 
         public ParallelLineMatrix(PSMDataObject psmDataObj)
@@ -38,7 +45,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             switch ((Configuration)_psmDataObj.selectedConfiguration)
             {
 
-                case Obsaro.Data.PowerSystemModelData.Configuration.ParallelLine:
+                case Configuration.ParallelLine:
                    sourceVoltage= new Vector[2];
                    sourceSeqImp = new Vector[2, 2];
                     // With two sources and no tap, lineSeqImp has three rows of six columns. Row 2
@@ -53,7 +60,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
                     ParallelLinePrimitiveMatrix();
                     SequenceImpedance();
                     break;
-                case Obsaro.Data.PowerSystemModelData.Configuration.ParallelLineWithTap:
+                case Configuration.ParallelLineWithTap:
                     sourceVoltage = new Vector[3];
                     sourceSeqImp = new Vector[3, 2];
                     // The tap case adds a third source and a fourth line row for the tap branch,

@@ -1,5 +1,5 @@
 using System;
-using Obsaro.FControl.PowerSystemModel;
+using Obsaro.FControl.PowerSystemModelControls;
 
 namespace Obsaro.FControl.PowerSystemModelControls {
     /// <summary>
