@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Obsaro.FControl.PowerSystemModelControls;
 using Obsaro.Data.PowerSystemModelData;
-using Analysis;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

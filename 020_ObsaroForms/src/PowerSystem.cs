@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Obsaro.FControl.PowerSystemModelControls;
-using Obsaro.Forms.PowerSystemModel;
 using log4net;
 using Configuration = Obsaro.FControl.PowerSystemModelControls.Configuration;
 

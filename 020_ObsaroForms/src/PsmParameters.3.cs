@@ -8,7 +8,6 @@ using Obsaro.Data.PowerSystemModelData;
 using Obsaro.FControl.PowerSystemModelControls;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Obsaro.Constants;
 
 namespace Obsaro.Forms
 {

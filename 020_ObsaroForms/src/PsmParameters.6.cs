@@ -6,10 +6,8 @@ using System.Runtime;
 using System.Text;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.Model;
 using Obsaro.Data.PowerSystemModelData;
 using Obsaro.FControl.PowerSystemModelControls;
-using Obsaro.Analysis;
 
 namespace Obsaro.Forms
 {

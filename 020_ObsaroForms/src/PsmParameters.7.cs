@@ -7,7 +7,6 @@ using Obsaro.Data.PowerSystemModelData;
 using System.Resources;
 using FarPoint.Win.Spread.CellType;
 using System.Text;
-using ModelControl.Util;
 using System.Xml.Serialization;
 
 namespace Obsaro.Forms

@@ -15,12 +15,7 @@ using log4net.Config;
 using Obsaro.FControl;
 using Obsaro.FControl.PowerSystemModelControls;
 using Obsaro.Services;
-using PowerSystemModelControl;
 using Obsaro.Data.PowerSystemModelData;
-using Obsaro.Forms.SelectHardware;
-using Obsaro.Forms.PowerSystemModel.Services;
-using ObsaroServices.PSMLibraryServices;
-using StateManipulator = Obsaro.Services.StateManipulator;
 using State = Obsaro.Services.State;
 using System.Collections.Generic;
 

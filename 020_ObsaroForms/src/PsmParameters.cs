@@ -5,7 +5,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Obsaro.Data.PowerSystemModelData;
 using Obsaro.FControl.PowerSystemModelControls;
-using Analysis;
 
 namespace Obsaro.Forms
 {

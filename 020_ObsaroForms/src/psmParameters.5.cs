@@ -11,7 +11,6 @@ using FarPoint.Win.Spread;
 using Obsaro.FControl.PowerSystemModelControls;
 using Obsaro.Data.PowerSystemModelData;
 
-using Analysis;
 
 
 

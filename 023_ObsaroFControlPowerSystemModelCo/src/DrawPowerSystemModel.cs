@@ -62,6 +62,17 @@ namespace Obsaro.FControl.PowerSystemModelControls
 			HV = 2,
 			LV = 3
 		}
+		/// <summary>
+		/// Colour of the fault marker, passed to ConfigureFault as its marker shape: red on a
+		/// line, green at the tap, yellow when it follows the tap.
+		/// </summary>
+		public enum colorStatus
+			: int
+		{
+			red = 0,
+			green = 1,
+			yellow = 2
+		}
 
 		public const int SourceWidth = 30;
 		public const int SourceHeight = 30;

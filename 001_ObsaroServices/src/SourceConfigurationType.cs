@@ -1,0 +1,10 @@
+namespace Obsaro.Services
+{
+	/// <summary>
+	/// How the sources of a state simulation are configured
+	/// </summary>
+	public enum SourceConfigurationType
+	{
+		SourceConfigurationTypeSixPhaseVoltages = 0
+	}
+}
