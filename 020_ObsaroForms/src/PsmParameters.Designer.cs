@@ -330,6 +330,7 @@ namespace Obsaro.Forms
             // 
             // cmdAF6CP
             // 
+            this.cmdAF6CP.BackColor = System.Drawing.SystemColors.Control;
             this.cmdAF6CP.Location = new System.Drawing.Point(205, 27);
             this.cmdAF6CP.Name = "cmdAF6CP";
             this.cmdAF6CP.Size = new System.Drawing.Size(44, 20);
@@ -339,6 +340,7 @@ namespace Obsaro.Forms
             // 
             // cmdBF6CP
             // 
+            this.cmdBF6CP.BackColor = System.Drawing.SystemColors.Control;
             this.cmdBF6CP.Location = new System.Drawing.Point(430, 27);
             this.cmdBF6CP.Name = "cmdBF6CP";
             this.cmdBF6CP.Size = new System.Drawing.Size(44, 20);
@@ -348,6 +350,7 @@ namespace Obsaro.Forms
             // 
             // cmdCF6CP
             // 
+            this.cmdCF6CP.BackColor = System.Drawing.SystemColors.Control;
             this.cmdCF6CP.Location = new System.Drawing.Point(205, 127);
             this.cmdCF6CP.Name = "cmdCF6CP";
             this.cmdCF6CP.Size = new System.Drawing.Size(44, 20);
@@ -357,6 +360,7 @@ namespace Obsaro.Forms
             // 
             // cmdDF6CP
             // 
+            this.cmdDF6CP.BackColor = System.Drawing.SystemColors.Control;
             this.cmdDF6CP.Location = new System.Drawing.Point(430, 127);
             this.cmdDF6CP.Name = "cmdDF6CP";
             this.cmdDF6CP.Size = new System.Drawing.Size(44, 20);
@@ -366,6 +370,7 @@ namespace Obsaro.Forms
             // 
             // cmdEF6CP
             // 
+            this.cmdEF6CP.BackColor = System.Drawing.SystemColors.Control;
             this.cmdEF6CP.Location = new System.Drawing.Point(205, 192);
             this.cmdEF6CP.Name = "cmdEF6CP";
             this.cmdEF6CP.Size = new System.Drawing.Size(44, 20);
@@ -385,11 +390,11 @@ namespace Obsaro.Forms
             // 
             // tabPsmParameters
             // 
-            this.tabPsmParameters.Controls.Add(this.tabLoadFlow);
-            this.tabPsmParameters.Controls.Add(this.tabRelay);
-            this.tabPsmParameters.Controls.Add(this.tabFault);
-            this.tabPsmParameters.Controls.Add(this.tabSecondary);
             this.tabPsmParameters.Controls.Add(this.tabPrimary);
+            this.tabPsmParameters.Controls.Add(this.tabSecondary);
+            this.tabPsmParameters.Controls.Add(this.tabFault);
+            this.tabPsmParameters.Controls.Add(this.tabRelay);
+            this.tabPsmParameters.Controls.Add(this.tabLoadFlow);
             this.tabPsmParameters.SelectedIndex = 0;
             this.tabPsmParameters.Location = new System.Drawing.Point(0, 234);
             this.tabPsmParameters.Name = "tabPsmParameters";
@@ -457,8 +462,8 @@ namespace Obsaro.Forms
             // 
             // tabImpedence
             // 
-            this.tabImpedence.Controls.Add(this.tabImpSecondary);
             this.tabImpedence.Controls.Add(this.tabImpPrimary);
+            this.tabImpedence.Controls.Add(this.tabImpSecondary);
             this.tabImpedence.SelectedIndex = 0;
             this.tabImpedence.Location = new System.Drawing.Point(0, 0);
             this.tabImpedence.Name = "tabImpedence";
@@ -1194,8 +1199,8 @@ namespace Obsaro.Forms
             // 
             // tabRelayLocResult
             // 
-            this.tabRelayLocResult.Controls.Add(this.tabResult);
             this.tabRelayLocResult.Controls.Add(this.tabLocation);
+            this.tabRelayLocResult.Controls.Add(this.tabResult);
             this.tabRelayLocResult.SelectedIndex = 0;
             this.tabRelayLocResult.Location = new System.Drawing.Point(0, 0);
             this.tabRelayLocResult.Name = "tabRelayLocResult";
@@ -1320,11 +1325,11 @@ namespace Obsaro.Forms
             // 
             // tabBreaker
             // 
-            this.tabBreaker.Controls.Add(this.tabRelayBreakerE);
-            this.tabBreaker.Controls.Add(this.tabRelayBreakerD);
-            this.tabBreaker.Controls.Add(this.tabRelayBreakerC);
-            this.tabBreaker.Controls.Add(this.tabRelayBreakerB);
             this.tabBreaker.Controls.Add(this.tabRelayBreakerA);
+            this.tabBreaker.Controls.Add(this.tabRelayBreakerB);
+            this.tabBreaker.Controls.Add(this.tabRelayBreakerC);
+            this.tabBreaker.Controls.Add(this.tabRelayBreakerD);
+            this.tabBreaker.Controls.Add(this.tabRelayBreakerE);
             this.tabBreaker.SelectedIndex = 0;
             this.tabBreaker.Location = new System.Drawing.Point(0, 0);
             this.tabBreaker.Name = "tabBreaker";
@@ -1913,6 +1918,7 @@ namespace Obsaro.Forms
             // 
             // cmdMakeState
             // 
+            this.cmdMakeState.BackColor = System.Drawing.SystemColors.Control;
             this.cmdMakeState.Location = new System.Drawing.Point(592, 24);
             this.cmdMakeState.Name = "cmdMakeState";
             this.cmdMakeState.Size = new System.Drawing.Size(86, 26);
@@ -1922,6 +1928,7 @@ namespace Obsaro.Forms
             // 
             // cmdSS1File
             // 
+            this.cmdSS1File.BackColor = System.Drawing.SystemColors.Control;
             this.cmdSS1File.Location = new System.Drawing.Point(592, 56);
             this.cmdSS1File.Name = "cmdSS1File";
             this.cmdSS1File.Size = new System.Drawing.Size(86, 26);
@@ -1931,6 +1938,7 @@ namespace Obsaro.Forms
             // 
             // cmdExport
             // 
+            this.cmdExport.BackColor = System.Drawing.SystemColors.Control;
             this.cmdExport.Location = new System.Drawing.Point(592, 88);
             this.cmdExport.Name = "cmdExport";
             this.cmdExport.Size = new System.Drawing.Size(86, 26);
@@ -1940,9 +1948,9 @@ namespace Obsaro.Forms
             // 
             // tabLoadFlowParameters
             // 
-            this.tabLoadFlowParameters.Controls.Add(this.tabLoadFlowRelay);
-            this.tabLoadFlowParameters.Controls.Add(this.tabPower);
             this.tabLoadFlowParameters.Controls.Add(this.tabLoadParameters);
+            this.tabLoadFlowParameters.Controls.Add(this.tabPower);
+            this.tabLoadFlowParameters.Controls.Add(this.tabLoadFlowRelay);
             this.tabLoadFlowParameters.SelectedIndex = 0;
             this.tabLoadFlowParameters.Location = new System.Drawing.Point(0, 0);
             this.tabLoadFlowParameters.Name = "tabLoadFlowParameters";
@@ -2122,11 +2130,11 @@ namespace Obsaro.Forms
             // 
             // tabMainLoadFlowRelay
             // 
-            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayE);
-            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayD);
-            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayC);
-            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayB);
             this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayA);
+            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayB);
+            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayC);
+            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayD);
+            this.tabMainLoadFlowRelay.Controls.Add(this.tabLoadFlowRelayE);
             this.tabMainLoadFlowRelay.SelectedIndex = 0;
             this.tabMainLoadFlowRelay.Location = new System.Drawing.Point(0, 0);
             this.tabMainLoadFlowRelay.Name = "tabMainLoadFlowRelay";

@@ -77,11 +77,11 @@ namespace Obsaro.FControl.PowerSystemModelControls
             // currents, so in sourceList voltages sit at indices 0 to 2 and currents at 3 to 5.
             for (int i = 0; i < 3; i++)
             {
-                if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Polar)
+                if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Cartesian)
 
                 {
                     // Converts through ref into the caller's array. After this call the caller
-                    // holds Cartesian values for the polar case.
+                    // holds Cartesian values for a relay shown in Cartesian coordinates.
                     conversion.PolarToCartesian(relaySeqVoltage[i, 0], ref relaySeqVoltage[i, 0]);
                     conversion.PolarToCartesian(relaySrcVoltage[i, 0], ref relaySrcVoltage[i, 0]);
 
@@ -94,7 +94,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             }
             for (int i = 0; i < 3; i++)
             {
-                if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Polar)
+                if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Cartesian)
                 {
                     conversion.PolarToCartesian(relaySeqCurrent[i, 0], ref relaySeqCurrent[i, 0]);
                     conversion.PolarToCartesian(relaySrcCurrent[i, 0], ref relaySrcCurrent[i, 0]); 
@@ -109,7 +109,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             // At most one residual source is inserted, matching the choice made before the loops.
             if (polarizingSource == (Convert.ToInt32(Polarizing.FromVoltage)))
             {
-                if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Polar)
+                if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Cartesian)
                 {
                     // GetPolarizing returns polar form, so this converts it only when the location
                     // expects Cartesian. Otherwise the polar value is stored as is.
@@ -123,7 +123,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             {
                 if (polarizingSource == (Convert.ToInt32(Polarizing.FromCurrent)))
                 {
-                    if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Polar)
+                    if (psmDataObj.relays.relayLocationList[relayNumber].coordinateType == Coordinate.Cartesian)
                     {
                         conversion.PolarToCartesian(polarizingData, ref polarizingData);
                     }
@@ -175,7 +175,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             SourceList lfSourceList = new SourceList();
             for (int i = 0; i < 3; i++)
             {
-                if (psmDataObj.loadFlow.loadFlowRelaysList[relayNumber].coordinateType == Coordinate.Polar)
+                if (psmDataObj.loadFlow.loadFlowRelaysList[relayNumber].coordinateType == Coordinate.Cartesian)
                 {
                     // This conversion writes back into the caller's voltage array.
                     conversion.PolarToCartesian(relayLoadVoltage[i, 0], ref relayLoadVoltage[i, 0]);
@@ -186,7 +186,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             }
             for (int i = 0; i < 3; i++)
             {
-                if (psmDataObj.loadFlow.loadFlowRelaysList[relayNumber].coordinateType == Coordinate.Polar)
+                if (psmDataObj.loadFlow.loadFlowRelaysList[relayNumber].coordinateType == Coordinate.Cartesian)
                 {
                     // This conversion writes back into the caller's current array.
                     conversion.PolarToCartesian(relayLoadCurrent[i, 0], ref relayLoadCurrent[i, 0]);

@@ -104,12 +104,6 @@ namespace Obsaro.Data.PowerSystemModelData
         Line3Tap,
         ESourceTap,
         ESourceLineTap,
-        ABGround,
-        ThreePhaseGround,
-        SinglePhaseSracktoGround,
-        SinglePhaseLoadside,
-        DoublePhaseSracktoGround,
-        DoublePhaseLoadside,
         ThreePhase,
         Unsymetrical,
         LTtoLLoadside,
@@ -176,7 +170,13 @@ namespace Obsaro.Data.PowerSystemModelData
         LINE1_RightSide_BUSA = FaultAtBusC,
         LINE2_RightSide_BUSA = FaultAtBusD,
         LINE3_RightSide_BUSA = FaultAtBusE,
-        LINE3_RightSide_BUSB = FaultAtBusT
+        LINE3_RightSide_BUSB = FaultAtBusT,
+        SinglePhaseSracktoGround = FaultAtBusC,
+        SinglePhaseLoadside = FaultAtBusA,
+        DoublePhaseSracktoGround = FaultAtBusD,
+        DoublePhaseLoadside = FaultAtBusB,
+        ABGround = FaultOnLineAB,
+        ThreePhaseGround = FaultOnLineCD
  
     };
 
