@@ -37,8 +37,8 @@ namespace Obsaro.Licensing
 				SerialValidationResult eActivateResult	= License.GetLicenseFromSerial(ActivationKey, UserDataAsXml);
 				ActivationStatus						= 
 					eActivateResult == SerialValidationResult.Success
-						? NewLicensing.ActivateSerialCodeStatus.Valid
-						: NewLicensing.ActivateSerialCodeStatus.Invalid;
+						? NewLicensing.ActivateSerialCodeStatus.Successful
+						: NewLicensing.ActivateSerialCodeStatus.Failed;
 			}
 			else
 				ActivationStatus						= NewLicensing.ActivateSerialCodeStatus.NotConnected;

@@ -21,6 +21,7 @@ namespace Obsaro.Licensing
 		public enum Edition_EVROVIA
 		{
 			Professional
+			, Basic
 		};
 		public enum Edition_F6MultiAmpConfig
 		{
@@ -46,7 +47,11 @@ namespace Obsaro.Licensing
 			Supervisor,			//		=7
 			Basic,				//		=8
 			ControlPanel,		//		=9
-			OfficeEdition		//		=10
+			OfficeEdition,		//		=10
+			Everything,			//		=11
+			Executive,			//		=12
+			Enterprise,			//		=13
+			AdministratorEnterprise	//	=14
 			//
 			// The following maintains compatibility with the "edition number field" in the license key.
 			//
@@ -60,6 +65,8 @@ namespace Obsaro.Licensing
 			, Enterprise_Supervisor			= 57
 			, Enterprise_Basic				= 58
 			, Enterprise_ControlPanel		= 59
+			, Enterprise_Everything			= 61
+			, Enterprise_Executive			= 62
 		};
 		public enum ProtectionSuite_Addons
 		{
@@ -68,6 +75,11 @@ namespace Obsaro.Licensing
 			ObsaroDeveloper			= (1 << 10),	// Do *not* change
 			DynamicF6TesT			= (1 << 11)		// Do *not* change
 		};
+		// Feature flags of a temporary licence: one per licence feature number, 0 to 2040.
+		public const int MAX_FEATURES				= NewLicensing.MAX_LICENSE_FEATURES + 1;
+		public const int FeatureBit_Professional	= 1;
+		public const int FeatureBit_Basic			= 2;
+
 		#region Licensing Implementation Methods
 		/// <summary>
 		/// Generates temporary license key from the specified date

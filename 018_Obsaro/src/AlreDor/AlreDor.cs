@@ -176,9 +176,9 @@ namespace AlreDor
                     // utilities, which did an expermental C# rewrite
                     sCurrLine = Console.ReadLine();
 
-                    // A null line means standard input is closed. The marker lets a caller end the
-                    // request without closing the stream.
-                    if (sCurrLine == null || sCurrLine.Trim().ToUpper() == "!!!EOF!!!")
+                    // A null line means standard input is closed. The marker or an empty line lets a
+                    // caller end the request without closing the stream.
+                    if (sCurrLine == null || sCurrLine.Length == 0 || sCurrLine.Trim().ToUpper() == "!!!EOF!!!")
                     {
                         // got eof, return
                         break;
