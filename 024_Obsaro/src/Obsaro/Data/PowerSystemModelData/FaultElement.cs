@@ -6,65 +6,66 @@ namespace Obsaro.Data.PowerSystemModelData
     /// <summary>
     /// FaultElement defines an enum list of valid fault descriptions for a one-line simulation
     /// This also suggest that it is only desinged for the faults to occur at the buses of the network diagram
+    /// The buses and lines carry the numbers of DrawPowerSystemModel.FaultOn, as the diagram casts one to the other.
     /// </summary>
     public enum FaultElement 
     {
         /// <summary>
         /// A fault at an instrument transformer connected to the bus
         /// </summary>
-        FaultAtBusA, 
+        FaultAtBusA = 0, 
         /// <summary>
         /// A fault at a relay connected to the bus
         /// </summary>
-        FaultAtBusB, 
+        FaultAtBusB = 1, 
         /// <summary>
         /// A fault directly on the bus
         /// </summary>
-        FaultAtBusC, 
+        FaultAtBusC = 2, 
         /// <summary>
         /// A fault at the terminal of line or transformer
         /// </summary>
-        FaultAtBusD, 
+        FaultAtBusD = 3, 
         /// <summary>
         /// A fault at the terminal of line or transformer
         /// </summary>
-        FaultAtBusE,
+        FaultAtBusE = 5,
         /// <summary>
         /// A fault on the line or transformer (typically at localtion specified by user)
         /// </summary>
-        FaultOnLineAB,
+        FaultOnLineAB = 6,
         /// <summary>
         /// A fault on the line or transformer (typically at location specified by user)
         /// </summary>
-        FaultOnLineCD, 
+        FaultOnLineCD = 7, 
         /// <summary>
         /// A fault on the line or transformer (typically at location specified by user)
         /// </summary>
-        FaultOnLineET,
+        FaultOnLineET = 9,
         /// <summary>
         /// Fault in the reverse of the relay reach as specified by user
         /// </summary>
-        ReverseFaultAtBusC,
+        ReverseFaultAtBusC = 10,
         /// <summary>
         /// Fault in the reverse of the relay reach as specified by user
         /// </summary>
-        ReverseFaultAtBusD,
+        ReverseFaultAtBusD = 11,
         /// <summary>
         /// Fault in the reverse of the relay reach as specified by user
         /// </summary>
-        ReverseFaultAtBusE,
+        ReverseFaultAtBusE = 12,
         /// <summary>
         /// A fault at an instrument transformer connected to the bus but emnating from a network node (3-ended line)
         /// </summary>
-        FaultAtBusT,
+        FaultAtBusT = 4,
         /// <summary>
         /// A fault on the line on the internal node side (3-ended line)
         /// </summary>
-        FaultOnLineCT,
+        FaultOnLineCT = 13,
         /// <summary>
         /// A fault on the line on the terminal directio (3-ended line)
         /// </summary>
-        FaultOnLineTD,
+        FaultOnLineTD = 14,
         /// <summary>
         /// Names used by the fault calculators (023) and the parameter screens (020)
         /// </summary>
