@@ -151,7 +151,7 @@ namespace Obsaro.Forms
             {
                 string strFileName = dlgOpenFile.FileName;
                 // The name check is exact and case-sensitive, so "f6controlpanel.exe" is rejected.
-                strFileName = strFileName.Substring(strFileName.LastIndexOf("\\") + 1);
+                strFileName = System.IO.Path.GetFileName(strFileName);
                 if (strFileName != "F6ControlPanel.exe")
                 {
                     MessageBox.Show(resClass.m_ResourceManager.GetString("InvalidExe"), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
