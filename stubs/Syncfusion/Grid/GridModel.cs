@@ -1,0 +1,367 @@
+// Stand-in for Syncfusion.Windows.Forms.Grid (Essential Grid): the grid's data: cell styles, base styles, cell types,
+// row heights and column widths, hidden rows and columns, covered ranges.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+	public class GridRowColSizeCollection
+	{
+		private readonly Dictionary<int, int> m_cSizes = new Dictionary<int, int>();
+		private readonly GridModel m_oModel;
+		private readonly bool m_bRows;
+
+		internal GridRowColSizeCollection(GridModel oModel, bool bRows)
+		{
+			m_oModel = oModel;
+			m_bRows = bRows;
+		}
+
+		public int DefaultSize { get; set; }
+
+		public int this[int ix]
+		{
+			get
+			{
+				int i;
+				return m_cSizes.TryGetValue(ix, out i) ? i : DefaultSize;
+			}
+			set
+			{
+				m_cSizes[ix] = value;
+				m_oModel.OnSizeChanged(m_bRows, ix);
+			}
+		}
+
+		/// <summary>Sum of the sizes from ixFrom to ixTo inclusive; hidden rows or columns count zero.</summary>
+		public int GetTotal(int ixFrom, int ixTo)
+		{
+			int iTotal = 0;
+			GridRowColHidden oHidden = m_bRows ? m_oModel.Rows.Hidden : m_oModel.Cols.Hidden;
+			for(int i = ixFrom; i <= ixTo; i++)
+				if(!oHidden[i])
+					iTotal += this[i];
+			return iTotal;
+		}
+
+		internal void Shift(int ixFrom, int iCount)
+		{
+			Dictionary<int, int> cNew = new Dictionary<int, int>();
+			foreach(KeyValuePair<int, int> kv in m_cSizes)
+			{
+				if(kv.Key < ixFrom)
+					cNew[kv.Key] = kv.Value;
+				else if(kv.Key + iCount >= ixFrom)
+					cNew[kv.Key + iCount] = kv.Value;
+			}
+			m_cSizes.Clear();
+			foreach(KeyValuePair<int, int> kv in cNew)
+				m_cSizes[kv.Key] = kv.Value;
+		}
+	}
+
+	public class GridRowColHidden
+	{
+		private readonly HashSet<int> m_cHidden = new HashSet<int>();
+		private readonly GridModel m_oModel;
+
+		internal GridRowColHidden(GridModel oModel)
+		{
+			m_oModel = oModel;
+		}
+
+		public bool this[int ix]
+		{
+			get { return m_cHidden.Contains(ix); }
+			set
+			{
+				if(value ? m_cHidden.Add(ix) : m_cHidden.Remove(ix))
+					m_oModel.Invalidate();
+			}
+		}
+
+		public void SetRange(int ixFrom, int ixTo, bool bHide)
+		{
+			for(int i = ixFrom; i <= ixTo; i++)
+				this[i] = bHide;
+		}
+
+		public void ResetRange(int ixFrom, int ixTo)
+		{
+			SetRange(ixFrom, ixTo, false);
+		}
+	}
+
+	public class GridModelRowColOperations
+	{
+		internal GridModelRowColOperations(GridModel oModel)
+		{
+			Hidden = new GridRowColHidden(oModel);
+		}
+
+		public GridRowColHidden Hidden { get; private set; }
+		public int FrozenCount { get; set; }
+		public int HeaderCount { get; set; }
+	}
+
+	public class GridModelCoveredRanges : IEnumerable
+	{
+		private readonly List<GridRangeInfo> m_cRanges = new List<GridRangeInfo>();
+		private readonly GridModel m_oModel;
+
+		internal GridModelCoveredRanges(GridModel oModel)
+		{
+			m_oModel = oModel;
+		}
+
+		public int Count { get { return m_cRanges.Count; } }
+
+		public void Add(GridRangeInfo oRange)
+		{
+			m_cRanges.RemoveAll(r => r.IntersectsWith(oRange));
+			m_cRanges.Add(oRange);
+			m_oModel.Invalidate();
+		}
+
+		public void AddRange(GridRangeInfo[] aoRanges)
+		{
+			foreach(GridRangeInfo r in aoRanges)
+				Add(r);
+		}
+
+		public void Remove(GridRangeInfo oRange)
+		{
+			m_cRanges.Remove(oRange);
+			m_oModel.Invalidate();
+		}
+
+		public void Clear()
+		{
+			m_cRanges.Clear();
+			m_oModel.Invalidate();
+		}
+
+		/// <summary>The covered range holding a cell, or null.</summary>
+		public GridRangeInfo Find(int ixRow, int ixCol)
+		{
+			foreach(GridRangeInfo r in m_cRanges)
+				if(r.Contains(ixRow, ixCol))
+					return r;
+			return null;
+		}
+
+		public IEnumerator GetEnumerator() { return m_cRanges.GetEnumerator(); }
+	}
+
+	public class GridModelOptions
+	{
+		public GridWrapCellBehavior WrapCellBehavior { get; set; }
+	}
+
+	public class GridModel
+	{
+		private readonly Dictionary<long, GridStyleInfo> m_cCells = new Dictionary<long, GridStyleInfo>();
+		private int m_icRows, m_icCols;
+		private int m_iUpdateDepth;
+		private bool m_bInQuery;
+
+		internal GridModel(GridControlBase oGrid)
+		{
+			ActiveGridView = oGrid;
+			BaseStylesMap = new GridBaseStylesMap(this);
+			CellModels = new GridCellModelCollection();
+			RowHeights = new GridRowColSizeCollection(this, true);
+			ColWidths = new GridRowColSizeCollection(this, false);
+			RowHeights.DefaultSize = 20;
+			ColWidths.DefaultSize = 65;
+			Rows = new GridModelRowColOperations(this);
+			Cols = new GridModelRowColOperations(this);
+			CoveredRanges = new GridModelCoveredRanges(this);
+			Options = new GridModelOptions();
+
+			GridBaseStyle oStd = new GridBaseStyle("Standard", true);
+			BaseStylesMap.Add(oStd);
+			GridBaseStyle oHeader = new GridBaseStyle("Header", true);
+			oHeader.StyleInfo.CellType = "Header";
+			oHeader.StyleInfo.Interior = new Syncfusion.Drawing.BrushInfo(System.Drawing.SystemColors.Control);
+			oHeader.StyleInfo.HorizontalAlignment = GridHorizontalAlignment.Center;
+			oHeader.StyleInfo.VerticalAlignment = GridVerticalAlignment.Middle;
+			BaseStylesMap.Add(oHeader);
+			foreach(string s in new string[] { "Row Header", "Column Header" })
+			{
+				GridBaseStyle o = new GridBaseStyle(s, true);
+				o.StyleInfo.BaseStyle = "Header";
+				BaseStylesMap.Add(o);
+			}
+			CellModels.Add("TextBox", new GridTextBoxCellModel(this));
+			CellModels.Add("OriginalTextBox", new GridTextBoxCellModel(this));
+			CellModels.Add("Static", new GridStaticCellModel(this));
+			CellModels.Add("Header", new GridHeaderCellModel(this));
+			CellModels.Add("ColumnHeaderCell", new GridHeaderCellModel(this));
+			CellModels.Add("RowHeaderCell", new GridHeaderCellModel(this));
+			CellModels.Add("ComboBox", new GridComboBoxCellModel(this));
+			CellModels.Add("CheckBox", new GridCheckBoxCellModel(this));
+			CellModels.Add("PushButton", new GridPushButtonCellModel(this));
+			CellModels.Add("Image", new GridImageCellModel(this));
+			CellModels.Add("NumericUpDown", new GridNumericUpDownCellModel(this));
+		}
+
+		public GridControlBase ActiveGridView { get; private set; }
+		public GridBaseStylesMap BaseStylesMap { get; internal set; }
+		public GridCellModelCollection CellModels { get; private set; }
+		public GridRowColSizeCollection RowHeights { get; private set; }
+		public GridRowColSizeCollection ColWidths { get; private set; }
+		public GridModelRowColOperations Rows { get; private set; }
+		public GridModelRowColOperations Cols { get; private set; }
+		public GridModelCoveredRanges CoveredRanges { get; private set; }
+		public GridModelOptions Options { get; private set; }
+		public bool ReadOnly { get; set; }
+		public bool IgnoreReadOnly { get; set; }
+
+		public event GridQueryCellInfoEventHandler QueryCellInfo;
+		public event GridSaveCellInfoEventHandler SaveCellInfo;
+
+		public int RowCount
+		{
+			get { return m_icRows; }
+			set
+			{
+				if(value < m_icRows)
+					DropCells(r => r > value);
+				m_icRows = Math.Max(0, value);
+				Invalidate();
+			}
+		}
+
+		public int ColCount
+		{
+			get { return m_icCols; }
+			set
+			{
+				if(value < m_icCols)
+					DropCells(c => false, c => c > value);
+				m_icCols = Math.Max(0, value);
+				Invalidate();
+			}
+		}
+
+		private static long Key(int ixRow, int ixCol) { return ((long)ixRow << 32) | (uint)ixCol; }
+
+		private void DropCells(Func<int, bool> fRow, Func<int, bool> fCol = null)
+		{
+			List<long> cDrop = new List<long>();
+			foreach(KeyValuePair<long, GridStyleInfo> kv in m_cCells)
+				if(fRow(kv.Value.CellIdentity.RowIndex) || (fCol != null && fCol(kv.Value.CellIdentity.ColIndex)))
+					cDrop.Add(kv.Key);
+			foreach(long k in cDrop)
+				m_cCells.Remove(k);
+		}
+
+		/// <summary>The style of a cell; changes made to it apply to the cell.</summary>
+		public GridStyleInfo this[int ixRow, int ixCol]
+		{
+			get
+			{
+				GridStyleInfo oSI;
+				if(!m_cCells.TryGetValue(Key(ixRow, ixCol), out oSI))
+				{
+					oSI = new GridStyleInfo(this, ixRow, ixCol);
+					m_cCells[Key(ixRow, ixCol)] = oSI;
+				}
+				if(QueryCellInfo != null && !m_bInQuery)
+				{
+					m_bInQuery = true;
+					try { QueryCellInfo(this, new GridQueryCellInfoEventArgs(ixRow, ixCol, oSI)); }
+					finally { m_bInQuery = false; }
+				}
+				return oSI;
+			}
+		}
+
+		internal string DefaultBaseStyleName(int ixRow, int ixCol)
+		{
+			if(ixRow == 0 && ixCol == 0)
+				return "Header";
+			if(ixRow == 0)
+				return "Column Header";
+			if(ixCol == 0)
+				return "Row Header";
+			return null;
+		}
+
+		public void ChangeCells(GridRangeInfo oRange, GridStyleInfo oStyle)
+		{
+			ChangeCells(oRange, oStyle, Syncfusion.Styles.StyleModifyType.Override);
+		}
+
+		public void ChangeCells(GridRangeInfo oRange, GridStyleInfo oStyle, Syncfusion.Styles.StyleModifyType eType)
+		{
+			GridRangeInfo oCells = oRange.ExpandRange(0, 0, m_icRows, m_icCols);
+			BeginUpdate();
+			try
+			{
+				int r, c;
+				for(bool b = oCells.GetFirstCell(out r, out c); b && r <= oCells.Bottom; b = oCells.GetNextCell(ref r, ref c))
+					this[r, c].ModifyStyle(oStyle, eType);
+			}
+			finally
+			{
+				EndUpdate();
+			}
+		}
+
+		/// <summary>Inserts or removes rows, moving the cells below.</summary>
+		internal void ShiftRows(int ixFrom, int iCount)
+		{
+			Dictionary<long, GridStyleInfo> cNew = new Dictionary<long, GridStyleInfo>();
+			foreach(GridStyleInfo oSI in m_cCells.Values)
+			{
+				int r = oSI.CellIdentity.RowIndex, c = oSI.CellIdentity.ColIndex;
+				if(r >= ixFrom)
+				{
+					if(iCount < 0 && r < ixFrom - iCount)
+						continue;
+					r += iCount;
+					oSI.m_oIdentity = new GridCellIdentity(r, c);
+				}
+				cNew[Key(r, c)] = oSI;
+			}
+			m_cCells.Clear();
+			foreach(KeyValuePair<long, GridStyleInfo> kv in cNew)
+				m_cCells[kv.Key] = kv.Value;
+			RowHeights.Shift(ixFrom, iCount);
+			m_icRows = Math.Max(0, m_icRows + iCount);
+			Invalidate();
+		}
+
+		internal void BeginUpdate() { m_iUpdateDepth++; }
+		internal void EndUpdate()
+		{
+			if(--m_iUpdateDepth <= 0)
+			{
+				m_iUpdateDepth = 0;
+				Invalidate();
+			}
+		}
+
+		internal void OnStyleChanged(GridStyleInfo oSI)
+		{
+			if(oSI.CellIdentity != null && SaveCellInfo != null && !m_bInQuery)
+				SaveCellInfo(this, new GridSaveCellInfoEventArgs(oSI.CellIdentity.RowIndex, oSI.CellIdentity.ColIndex, oSI));
+			if(m_iUpdateDepth == 0)
+				Invalidate();
+		}
+
+		internal void OnSizeChanged(bool bRows, int ix)
+		{
+			ActiveGridView.OnModelSizeChanged(bRows, ix);
+		}
+
+		internal void Invalidate()
+		{
+			if(m_iUpdateDepth == 0 && ActiveGridView != null)
+				ActiveGridView.Invalidate();
+		}
+	}
+}

@@ -1,0 +1,167 @@
+// Stand-in for Syncfusion.Windows.Forms.Tools (Essential Tools): layout managers. BorderLayout places each child of its
+// container on a side (north, south, west, east) at its preferred size and fills the centre with the Center child.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+	public enum BorderPosition
+	{
+		None,
+		North,
+		South,
+		East,
+		West,
+		Center,
+		Top = North,
+		Bottom = South,
+		Left = West,
+		Right = East
+	}
+
+	public abstract class LayoutManager : Component, ISupportInitialize
+	{
+		private Control m_oContainer;
+		protected readonly Dictionary<Control, Size> m_cPreferred = new Dictionary<Control, Size>();
+		protected readonly Dictionary<Control, Size> m_cMinimum = new Dictionary<Control, Size>();
+
+		protected LayoutManager() { }
+
+		protected LayoutManager(IContainer oContainer)
+		{
+			if(oContainer != null)
+				oContainer.Add(this);
+		}
+
+		public Control ContainerControl
+		{
+			get { return m_oContainer; }
+			set
+			{
+				if(m_oContainer != null)
+					m_oContainer.Layout -= container_Layout;
+				m_oContainer = value;
+				if(m_oContainer != null)
+					m_oContainer.Layout += container_Layout;
+			}
+		}
+
+		public int HGap { get; set; }
+		public int VGap { get; set; }
+		public bool AutoLayout { get; set; }
+
+		public void SetPreferredSize(Control oControl, Size oSize) { m_cPreferred[oControl] = oSize; }
+		public void SetMinimumSize(Control oControl, Size oSize) { m_cMinimum[oControl] = oSize; }
+
+		protected Size PreferredOf(Control oControl)
+		{
+			Size s;
+			return m_cPreferred.TryGetValue(oControl, out s) ? s : oControl.Size;
+		}
+
+		private void container_Layout(object sender, LayoutEventArgs e)
+		{
+			LayoutContainer();
+		}
+
+		public abstract void LayoutContainer();
+
+		public void BeginInit() { }
+		public void EndInit() { LayoutContainer(); }
+	}
+
+	public class BorderLayout : LayoutManager
+	{
+		private readonly Dictionary<Control, BorderPosition> m_cPositions = new Dictionary<Control, BorderPosition>();
+
+		public BorderLayout() { }
+		public BorderLayout(IContainer oContainer) : base(oContainer) { }
+
+		public void SetPosition(Control oControl, BorderPosition ePosition)
+		{
+			m_cPositions[oControl] = ePosition;
+			if(ContainerControl != null)
+				ContainerControl.PerformLayout();
+		}
+
+		public BorderPosition GetPosition(Control oControl)
+		{
+			BorderPosition e;
+			return m_cPositions.TryGetValue(oControl, out e) ? e : BorderPosition.None;
+		}
+
+		public override void LayoutContainer()
+		{
+			if(ContainerControl == null)
+				return;
+			Rectangle r = ContainerControl.DisplayRectangle;
+			r = new Rectangle(r.Left + ContainerControl.Padding.Left, r.Top + ContainerControl.Padding.Top,
+				r.Width - ContainerControl.Padding.Horizontal, r.Height - ContainerControl.Padding.Vertical);
+			foreach(BorderPosition ePos in new BorderPosition[] { BorderPosition.North, BorderPosition.South, BorderPosition.West, BorderPosition.East, BorderPosition.Center })
+			{
+				foreach(KeyValuePair<Control, BorderPosition> kv in m_cPositions)
+				{
+					Control c = kv.Key;
+					if(kv.Value != ePos || !c.Visible || c.Parent != ContainerControl || c.Dock != DockStyle.None)
+						continue;
+					Size s = PreferredOf(c);
+					switch(ePos)
+					{
+						case BorderPosition.North:
+							c.Bounds = new Rectangle(r.Left, r.Top, r.Width, s.Height);
+							r = new Rectangle(r.Left, r.Top + s.Height + VGap, r.Width, Math.Max(0, r.Height - s.Height - VGap));
+							break;
+						case BorderPosition.South:
+							c.Bounds = new Rectangle(r.Left, r.Bottom - s.Height, r.Width, s.Height);
+							r = new Rectangle(r.Left, r.Top, r.Width, Math.Max(0, r.Height - s.Height - VGap));
+							break;
+						case BorderPosition.West:
+							c.Bounds = new Rectangle(r.Left, r.Top, s.Width, r.Height);
+							r = new Rectangle(r.Left + s.Width + HGap, r.Top, Math.Max(0, r.Width - s.Width - HGap), r.Height);
+							break;
+						case BorderPosition.East:
+							c.Bounds = new Rectangle(r.Right - s.Width, r.Top, s.Width, r.Height);
+							r = new Rectangle(r.Left, r.Top, Math.Max(0, r.Width - s.Width - HGap), r.Height);
+							break;
+						default:
+							c.Bounds = r;
+							break;
+					}
+				}
+			}
+		}
+	}
+
+	/// <summary>Places the container's children in a row, wrapping to the next row when one is full.</summary>
+	public class FlowLayout : LayoutManager
+	{
+		public FlowLayout() { }
+		public FlowLayout(IContainer oContainer) : base(oContainer) { }
+
+		public override void LayoutContainer()
+		{
+			if(ContainerControl == null)
+				return;
+			Rectangle r = ContainerControl.DisplayRectangle;
+			int x = r.Left + HGap, y = r.Top + VGap, iRowHeight = 0;
+			foreach(Control c in ContainerControl.Controls)
+			{
+				if(!c.Visible || c.Dock != DockStyle.None)
+					continue;
+				Size s = PreferredOf(c);
+				if(x + s.Width > r.Right && x > r.Left + HGap)
+				{
+					x = r.Left + HGap;
+					y += iRowHeight + VGap;
+					iRowHeight = 0;
+				}
+				c.Bounds = new Rectangle(x, y, s.Width, s.Height);
+				x += s.Width + HGap;
+				iRowHeight = Math.Max(iRowHeight, s.Height);
+			}
+		}
+	}
+}

@@ -1,0 +1,179 @@
+// Stand-in for Syncfusion.Windows.Forms.Tools (Essential Tools): the tree view, on the Windows Forms TreeView. Nodes are
+// kept as TreeNodeAdv objects (text, tag, children) and mirrored into the shown tree.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+	public class TreeNodeAdvCollection : IEnumerable
+	{
+		private readonly TreeNodeAdv m_oOwner;
+		private readonly List<TreeNodeAdv> m_cNodes = new List<TreeNodeAdv>();
+
+		internal TreeNodeAdvCollection(TreeNodeAdv oOwner)
+		{
+			m_oOwner = oOwner;
+		}
+
+		public int Count { get { return m_cNodes.Count; } }
+		public TreeNodeAdv this[int ix] { get { return m_cNodes[ix]; } }
+
+		public int Add(TreeNodeAdv oNode)
+		{
+			oNode.m_oParent = m_oOwner;
+			m_cNodes.Add(oNode);
+			m_oOwner.Changed();
+			return m_cNodes.Count - 1;
+		}
+
+		public void Remove(TreeNodeAdv oNode)
+		{
+			if(m_cNodes.Remove(oNode))
+			{
+				oNode.m_oParent = null;
+				m_oOwner.Changed();
+			}
+		}
+
+		public void Clear()
+		{
+			m_cNodes.Clear();
+			m_oOwner.Changed();
+		}
+
+		public IEnumerator GetEnumerator() { return m_cNodes.ToArray().GetEnumerator(); }
+	}
+
+	public class TreeNodeAdv
+	{
+		internal TreeNodeAdv m_oParent;
+		internal TreeViewAdv m_oTree;
+		private string m_sText = string.Empty;
+		private readonly TreeNodeAdvCollection m_cNodes;
+
+		public TreeNodeAdv()
+		{
+			m_cNodes = new TreeNodeAdvCollection(this);
+		}
+
+		public TreeNodeAdv(string sText) : this()
+		{
+			m_sText = sText;
+		}
+
+		public string Text { get { return m_sText; } set { m_sText = value; Changed(); } }
+		public object Tag { get; set; }
+		public TreeNodeAdvCollection Nodes { get { return m_cNodes; } }
+		public bool HasChildren { get { return m_cNodes.Count > 0; } }
+		public TreeNodeAdv Parent { get { return m_oParent; } }
+		public bool Expanded { get; set; }
+
+		internal TreeViewAdv Tree
+		{
+			get
+			{
+				TreeNodeAdv n = this;
+				while(n.m_oParent != null)
+					n = n.m_oParent;
+				return n.m_oTree;
+			}
+		}
+
+		internal void Changed()
+		{
+			TreeViewAdv oTree = Tree;
+			if(oTree != null)
+				oTree.Rebuild();
+		}
+	}
+
+	public class TreeNodeAdvStyleInfo
+	{
+		public bool EnsureDefaultOptionedChild { get; set; }
+	}
+
+	public class StyleNamePair
+	{
+		public StyleNamePair(string sName, object oStyle)
+		{
+			Name = sName;
+			Style = oStyle;
+		}
+
+		public string Name { get; private set; }
+		public object Style { get; private set; }
+	}
+
+	public class TreeViewAdv : TreeView
+	{
+		private readonly TreeNodeAdv m_oRoot = new TreeNodeAdv();
+		private readonly Dictionary<TreeNode, TreeNodeAdv> m_cMap = new Dictionary<TreeNode, TreeNodeAdv>();
+		private bool m_bRebuilding;
+
+		public TreeViewAdv()
+		{
+			m_oRoot.m_oTree = this;
+			BaseStylePairs = new List<StyleNamePair>();
+		}
+
+		public TreeNodeAdv Root { get { return m_oRoot; } }
+		public new TreeNodeAdvCollection Nodes { get { return m_oRoot.Nodes; } }
+		public List<StyleNamePair> BaseStylePairs { get; private set; }
+
+		public new TreeNodeAdv SelectedNode
+		{
+			get
+			{
+				TreeNodeAdv n;
+				return base.SelectedNode != null && m_cMap.TryGetValue(base.SelectedNode, out n) ? n : null;
+			}
+			set
+			{
+				foreach(KeyValuePair<TreeNode, TreeNodeAdv> kv in m_cMap)
+					if(kv.Value == value)
+					{
+						base.SelectedNode = kv.Key;
+						return;
+					}
+				base.SelectedNode = null;
+			}
+		}
+
+		/// <summary>Shows the node tree anew, keeping the selection.</summary>
+		internal void Rebuild()
+		{
+			if(m_bRebuilding)
+				return;
+			m_bRebuilding = true;
+			TreeNodeAdv oSelected = SelectedNode;
+			BeginUpdate();
+			try
+			{
+				base.Nodes.Clear();
+				m_cMap.Clear();
+				Add(base.Nodes, m_oRoot);
+				if(oSelected != null)
+					SelectedNode = oSelected;
+			}
+			finally
+			{
+				EndUpdate();
+				m_bRebuilding = false;
+			}
+		}
+
+		private void Add(TreeNodeCollection cTarget, TreeNodeAdv oParent)
+		{
+			foreach(TreeNodeAdv n in oParent.Nodes)
+			{
+				TreeNode t = cTarget.Add(n.Text);
+				m_cMap[t] = n;
+				Add(t.Nodes, n);
+				if(n.Expanded)
+					t.Expand();
+			}
+		}
+	}
+}
