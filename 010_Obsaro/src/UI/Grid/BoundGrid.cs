@@ -10,7 +10,8 @@ using Obsaro.Preferences;
 using Obsaro.Infrastructure;
 /* Begin - Add references needed for formula editing. */
 using Obsaro.Util;
-using Obsaro.UI.Windows;
+using Syncfusion.Windows.Forms;
+using Syncfusion.Drawing;
 using Obsaro.UI.Formula;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
@@ -18,7 +19,6 @@ using CysaRo.LocalizedStrings;
 using System.Collections.Generic;
 using System.Linq;
 using Obsaro.Metadata;
-using Obsaro.Metadata.Utils;
 using System.Windows.Forms.Design;
 /* End - Add references needed for formula editing. */
 

@@ -5,13 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Obsaro.Analysis.Calculator.Rendering;
-using Obsaro.DataExchange;
 using Obsaro.Infrastructure;
 using Obsaro.Preferences;
 using CysaRo.LocalizedStrings;
-using CysaRo.Readable;
-using Obsaro.UI.Forms;
-using Obsaro.Relay.Scada.AccessPortal;
 using Obsaro.Util;
 using Syncfusion.Drawing;
 using Syncfusion.ComponentModel;

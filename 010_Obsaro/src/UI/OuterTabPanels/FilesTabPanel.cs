@@ -99,9 +99,9 @@ namespace Obsaro.UI.OuterTabPanels {
 			IFileScanner oCustomScanner = oFileHost.FileBrowserInfo.FileScanner;
 
 			// Determine the types to use
-			IFileTypesInfo oFileTypesHandler = oFileHost.FileBrowserInfo.FileTypesInfo;
+			FileTypeInfo[] oFileTypesHandler = oFileHost.FileBrowserInfo.FileTypesInfo;
 
-			EFileDescriptor eDefaultType = oFileHost.FileBrowserInfo.DefaultFileType;
+			int eDefaultType = oFileHost.FileBrowserInfo.DefaultFileType;
 			bool			bExclusiveType = oFileHost.FileBrowserInfo.IsExclusiveTypes;
 
 			MaxInnerTabControlSize = new Size(1050, 700);

@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using CysaRo.LocalizedStrings;
+using Obsaro.IO;
+using Obsaro.UI.Shared;
+
+namespace Obsaro.UI.LeafPanels
+{
+	/// <summary>
+	/// Base of the file browser panels: a list of files (one row per file descriptor) that the
+	/// host opens on a double click or with the Open hint button; New asks the host for a new file.
+	/// </summary>
+	public class FileLeafPanelBase : LeafPanelBase
+	{
+		protected IFileHandler m_oFileHost;
+		protected ListView m_oFileList;
+		private bool m_bSaveToWebEnabled;
+
+		public FileLeafPanelBase()
+		{
+		}
+
+		public FileLeafPanelBase(IFileHandler oFileHost)
+		{
+			m_oFileHost = oFileHost;
+			m_oFileList = new ListView();
+			m_oFileList.View = View.Details;
+			m_oFileList.FullRowSelect = true;
+			m_oFileList.HideSelection = false;
+			m_oFileList.MultiSelect = oFileHost.FileBrowserInfo.CanMultiFileOpen;
+			m_oFileList.Dock = DockStyle.Fill;
+			m_oFileList.ShowItemToolTips = true;
+			m_oFileList.DoubleClick += new EventHandler(fileList_DoubleClick);
+			m_oFileList.SelectedIndexChanged += new EventHandler(fileList_SelectedIndexChanged);
+
+			HintControls = new Control[] {
+				new HintPanelMultiButton(SR.HintBtn_New, new EventHandler(newButton_Click), EHint.New),
+				new HintPanelButton(SR.HintBtn_Open, new EventHandler(openButton_Click), EHint.Open)
+			};
+			UpdateHintButtons();
+		}
+
+		/// <summary>
+		/// Index of the New button in HintControls.
+		/// </summary>
+		public int HintButtonIndex_New
+		{
+			get { return 0; }
+		}
+
+		public ListView List
+		{
+			get { return m_oFileList; }
+		}
+
+		public bool SaveToWebEnabled
+		{
+			get { return m_bSaveToWebEnabled; }
+		}
+
+		public void SetSaveToWebEnabled(bool bEnabled)
+		{
+			m_bSaveToWebEnabled = bEnabled;
+		}
+
+		/// <summary>
+		/// The descriptors of the selected files.
+		/// </summary>
+		public IFileDescriptor[] SelectedFileDescriptors
+		{
+			get
+			{
+				List<IFileDescriptor> cFiles = new List<IFileDescriptor>();
+				foreach(ListViewItem oItem in m_oFileList.SelectedItems)
+				{
+					IFileDescriptor oDesc = oItem.Tag as IFileDescriptor;
+					if(oDesc != null && oDesc.IsValid)
+						cFiles.Add(oDesc);
+				}
+				return cFiles.ToArray();
+			}
+		}
+
+		/// <summary>
+		/// Sets the list's columns from the column infos.
+		/// </summary>
+		protected void SetColumns(FileListColumnInfo[] aoColumns)
+		{
+			m_oFileList.Columns.Clear();
+			if(aoColumns == null)
+				return;
+			foreach(FileListColumnInfo oInfo in aoColumns)
+				m_oFileList.Columns.Add(oInfo.Text, oInfo.Width, oInfo.IsNumber ? HorizontalAlignment.Right : HorizontalAlignment.Left);
+		}
+
+		/// <summary>
+		/// Shows the descriptors, one row each, with paths relative to sRelativeTo.
+		/// </summary>
+		protected void FillList(IEnumerable<IFileDescriptor> cFiles, string sRelativeTo, bool bIsMru)
+		{
+			m_oFileList.BeginUpdate();
+			m_oFileList.Items.Clear();
+			foreach(IFileDescriptor oDesc in cFiles)
+			{
+				ListViewItem oItem = oDesc.MakeListViewItem(sRelativeTo ?? string.Empty, bIsMru);
+				oItem.Tag = oDesc;
+				m_oFileList.Items.Add(oItem);
+			}
+			m_oFileList.EndUpdate();
+			UpdateHintButtons();
+		}
+
+		/// <summary>
+		/// Opens the selected files through the host.
+		/// </summary>
+		public void OpenSelectedFiles()
+		{
+			IFileDescriptor[] aoFiles = SelectedFileDescriptors;
+			if(aoFiles.Length > 0)
+				m_oFileHost.OpenFiles(aoFiles, EFileOpenType.UseDefault, true);
+		}
+
+		private void UpdateHintButtons()
+		{
+			if(HintControls.Length > 1 && HintControls[1] != null)
+				HintControls[1].Enabled = m_oFileList.SelectedItems.Count > 0;
+		}
+
+		private void fileList_DoubleClick(object sender, EventArgs e)
+		{
+			OpenSelectedFiles();
+		}
+
+		private void fileList_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			UpdateHintButtons();
+		}
+
+		private void newButton_Click(object sender, EventArgs e)
+		{
+			m_oFileHost.HandleNewWindowMenuItemClick(sender);
+		}
+
+		private void openButton_Click(object sender, EventArgs e)
+		{
+			OpenSelectedFiles();
+		}
+	}
+}

@@ -1,0 +1,170 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Obsaro.UI.Grid;
+using Obsaro.UI.Shared;
+using Obsaro.Util;
+
+namespace Obsaro.UI.LeafPanels
+{
+	/// <summary>
+	/// A panel of an inner tab. It is resynced to the model when it is shown, and it keeps the
+	/// undo and redo stacks of the changes made in it (Ctrl+Z, Ctrl+Y when it supports undo).
+	/// </summary>
+	public class LeafPanelBase : TabPanelBase
+	{
+		private bool m_bIsShowing;
+		private readonly Stack<UndoRedoAction> m_cUndoStack = new Stack<UndoRedoAction>();
+		private readonly Stack<UndoRedoAction> m_cRedoStack = new Stack<UndoRedoAction>();
+
+		public LeafPanelBase()
+		{
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public bool IsShowing
+		{
+			get { return m_bIsShowing; }
+			set { m_bIsShowing = value; }
+		}
+
+		public DispatcherBase Dispatcher
+		{
+			get { return MainForm == null ? null : MainForm.Dispatcher; }
+		}
+
+		protected virtual bool SupportsUndoRedo
+		{
+			get { return false; }
+		}
+
+		public bool CanUndo { get { return m_cUndoStack.Count > 0; } }
+		public bool CanRedo { get { return m_cRedoStack.Count > 0; } }
+
+		#region Activation
+		/// <summary>
+		/// Returns true to refuse becoming the shown panel.
+		/// </summary>
+		public virtual bool OnActivating()
+		{
+			return false;
+		}
+
+		public virtual void OnActivated()
+		{
+			m_bIsShowing = true;
+			ResyncToModel();
+			UpdateUndoRedoUI();
+		}
+
+		/// <summary>
+		/// Returns true to refuse being left.
+		/// </summary>
+		public virtual bool OnDeactivating()
+		{
+			return false;
+		}
+
+		public virtual void OnDeactivated()
+		{
+			m_bIsShowing = false;
+		}
+		#endregion
+
+		#region Resync
+		/// <summary>
+		/// Shows the model's current values; the panels showing model data override it.
+		/// </summary>
+		protected virtual void ResyncToModel()
+		{
+		}
+
+		protected virtual void ResyncGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
+		{
+		}
+
+		/// <summary>
+		/// Resyncs the panel when it is showing.
+		/// </summary>
+		public void Resync()
+		{
+			if(m_bIsShowing)
+				ResyncToModel();
+		}
+		#endregion
+
+		#region Undo and redo
+		/// <summary>
+		/// Records a change just made: it goes on the undo stack and the redo stack is emptied.
+		/// </summary>
+		public void DoAction(UndoRedoAction oAction)
+		{
+			oAction.Act(UndoRedoAction.EUndoRedoAction.Initial);
+			if(!SupportsUndoRedo)
+				return;
+			m_cUndoStack.Push(oAction);
+			m_cRedoStack.Clear();
+			UpdateUndoRedoUI();
+		}
+
+		public void Undo()
+		{
+			if(m_cUndoStack.Count == 0)
+				return;
+			UndoRedoAction oAction = m_cUndoStack.Pop();
+			oAction.Act(UndoRedoAction.EUndoRedoAction.Undo);
+			m_cRedoStack.Push(oAction);
+			AfterUndoRedo(oAction);
+		}
+
+		public void Redo()
+		{
+			if(m_cRedoStack.Count == 0)
+				return;
+			UndoRedoAction oAction = m_cRedoStack.Pop();
+			oAction.Act(UndoRedoAction.EUndoRedoAction.Redo);
+			m_cUndoStack.Push(oAction);
+			AfterUndoRedo(oAction);
+		}
+
+		private void AfterUndoRedo(UndoRedoAction oAction)
+		{
+			if(!oAction.SuppressNotify && Dispatcher != null)
+				Dispatcher.NotifyModelChanged(false);
+			if(oAction.RequiresFullResync)
+				ResyncToModel();
+			UpdateUndoRedoUI();
+		}
+
+		public void ClearStacks()
+		{
+			m_cUndoStack.Clear();
+			m_cRedoStack.Clear();
+			UpdateUndoRedoUI();
+		}
+
+		private void UpdateUndoRedoUI()
+		{
+			IUndoRedoUI oUI = TopLevelControl as IUndoRedoUI;
+			if(oUI != null && m_bIsShowing)
+				oUI.SetUndoRedoButtons(CanUndo ? m_cUndoStack.Peek().Description : null, CanRedo ? m_cRedoStack.Peek().Description : null);
+		}
+
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if(SupportsUndoRedo && keyData == (Keys.Control | Keys.Z))
+			{
+				Undo();
+				return true;
+			}
+			if(SupportsUndoRedo && keyData == (Keys.Control | Keys.Y))
+			{
+				Redo();
+				return true;
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+		#endregion
+	}
+}

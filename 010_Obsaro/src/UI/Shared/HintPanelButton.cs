@@ -1,0 +1,76 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Obsaro.UI.Shared
+{
+	/// <summary>
+	/// A button of a hint panel: the text, the click handler and a tag saying which hint it is.
+	/// A pulldown button draws an arrow at its right and is handled by its click handler like any other.
+	/// </summary>
+	public class HintPanelButton : Button, IHintButton
+	{
+		private bool m_bIsPulldown;
+		private static readonly int PULLDOWN_WIDTH = 14;
+
+		public HintPanelButton()
+		{
+			Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
+			Height = 26;
+			UseVisualStyleBackColor = true;
+		}
+
+		public HintPanelButton(IContainer oContainer) : this()
+		{
+			if(oContainer != null)
+				oContainer.Add(this);
+		}
+
+		public HintPanelButton(string sText, EventHandler oClickHandler) : this(sText, oClickHandler, null, false)
+		{
+		}
+
+		public HintPanelButton(string sText, EventHandler oClickHandler, object oTag) : this(sText, oClickHandler, oTag, false)
+		{
+		}
+
+		public HintPanelButton(string sText, EventHandler oClickHandler, object oTag, bool bIsPulldown) : this()
+		{
+			Text = sText;
+			Tag = oTag;
+			m_bIsPulldown = bIsPulldown;
+			if(oClickHandler != null)
+				Click += oClickHandler;
+			AutofitToText();
+		}
+
+		[DefaultValue(false)]
+		public bool IsPulldown
+		{
+			get { return m_bIsPulldown; }
+			set { m_bIsPulldown = value; Invalidate(); }
+		}
+
+		/// <summary>
+		/// Sizes the button to its text, plus room for the pulldown arrow.
+		/// </summary>
+		public void AutofitToText()
+		{
+			Size oText = TextRenderer.MeasureText(Text ?? string.Empty, Font);
+			Width = oText.Width + 20 + (m_bIsPulldown ? PULLDOWN_WIDTH : 0);
+		}
+
+		protected override void OnPaint(PaintEventArgs pevent)
+		{
+			base.OnPaint(pevent);
+			if(m_bIsPulldown)
+			{
+				int x = Width - PULLDOWN_WIDTH;
+				int y = Height / 2 - 2;
+				Point[] aoArrow = new Point[] { new Point(x, y), new Point(x + 7, y), new Point(x + 3, y + 4) };
+				pevent.Graphics.FillPolygon(Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, aoArrow);
+			}
+		}
+	}
+}

@@ -1,0 +1,100 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Tools;
+using Obsaro.Preferences;
+
+namespace Obsaro.UI.Shared
+{
+	/// <summary>
+	/// Base of the panels that sit in a tab page of the main form: they carry a hint text and hint
+	/// controls, which the outer tab panel shows in its hint panel while the panel is current.
+	/// </summary>
+	public class TabPanelBase : UserControl
+	{
+		private static SessionPreferences s_oSessionPreferences;
+
+		private string m_sHintText = string.Empty;
+		private Control[] m_aoHintControls = new Control[0];
+		private TabPageAdv m_oParentTabPage;
+
+		public TabPanelBase()
+		{
+		}
+
+		/// <summary>
+		/// The preferences of the running application, set once at start-up.
+		/// </summary>
+		public static SessionPreferences SessionPreferences
+		{
+			get { return s_oSessionPreferences; }
+			set { s_oSessionPreferences = value; }
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public TabPageAdv ParentTabPage
+		{
+			get { return m_oParentTabPage; }
+			set { m_oParentTabPage = value; }
+		}
+
+		[DefaultValue("")]
+		public string HintText
+		{
+			get { return m_sHintText; }
+			set
+			{
+				m_sHintText = value ?? string.Empty;
+				OnHintChanged();
+			}
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Control[] HintControls
+		{
+			get { return m_aoHintControls; }
+			set
+			{
+				m_aoHintControls = value ?? new Control[0];
+				OnHintChanged();
+			}
+		}
+
+		/// <summary>
+		/// Help topic of the panel; empty for none.
+		/// </summary>
+		public virtual string HelpContext
+		{
+			get { return string.Empty; }
+		}
+
+		/// <summary>
+		/// The main form holding this panel, or null while the panel is not placed in one.
+		/// </summary>
+		[Browsable(false)]
+		public MainFormBase MainForm
+		{
+			get { return TopLevelControl as MainFormBase; }
+		}
+
+		/// <summary>
+		/// Tells the outer tab panel holding this panel to show the new hint.
+		/// </summary>
+		protected void OnHintChanged()
+		{
+			for(Control oParent = Parent; oParent != null; oParent = oParent.Parent)
+			{
+				OuterTabPanels.OuterTabPanelBase oOuter = oParent as OuterTabPanels.OuterTabPanelBase;
+				if(oOuter != null)
+				{
+					oOuter.RefreshHint();
+					return;
+				}
+			}
+			OuterTabPanels.OuterTabPanelBase oSelf = this as OuterTabPanels.OuterTabPanelBase;
+			if(oSelf != null)
+				oSelf.RefreshHint();
+		}
+	}
+}
