@@ -1,11 +1,13 @@
 using System.Reflection;
 using Obsaro.UI.Grid;
+using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.Util
 {
 	/// <summary>
 	/// The change of one bound grid cell: the member of the data source the cell is bound to and
-	/// its value before the change. Undo and redo swap the held value with the member's value.
+	/// its value before the change, as the cell showed it. Undo and redo swap the held value with
+	/// the member's value.
 	/// </summary>
 	public class GridCellChangeAction : UndoRedoAction
 	{
@@ -38,24 +40,24 @@ namespace Obsaro.Util
 		{
 			if(eAction == EUndoRedoAction.Initial)
 				return;
-			// The binding's own data source is used when it has one: for formula members that is the
-			// formula holder, whose DisplayValue the cell shows.
-			GridCellBinding oBinding = m_oGrid[m_ixRow, m_ixCol].Tag as GridCellBinding;
-			object oTarget = m_oDataSource;
-			PropertyInfo oProperty = null;
-			if(oBinding != null && oBinding.FormulaHolder != null)
+			// The value goes back through the cell's binding, which knows the member's units and
+			// whether a formula holder stands for it; without a binding the member is set directly.
+			GridStyleInfo oSI = m_oGrid[m_ixRow, m_ixCol];
+			GridCellBinding oBinding = oSI.Tag as GridCellBinding;
+			object oCurrent;
+			if(oBinding != null && oBinding.IsBound)
 			{
-				oTarget = oBinding.FormulaHolder;
-				oProperty = oTarget.GetType().GetProperty("DisplayValue");
+				oCurrent = oBinding.Pull();
+				oBinding.Push(oSI, m_oOldValue);
 			}
-			else if(oTarget != null && m_sDataMember != null)
+			else
 			{
-				oProperty = oTarget.GetType().GetProperty(m_sDataMember);
+				PropertyInfo oProperty = m_oDataSource == null || m_sDataMember == null ? null : m_oDataSource.GetType().GetProperty(m_sDataMember);
+				if(oProperty == null)
+					return;
+				oCurrent = oProperty.GetValue(m_oDataSource, null);
+				oProperty.SetValue(m_oDataSource, m_oOldValue, null);
 			}
-			if(oProperty == null)
-				return;
-			object oCurrent = oProperty.GetValue(oTarget, null);
-			oProperty.SetValue(oTarget, m_oOldValue, null);
 			m_oOldValue = oCurrent;
 			m_oGrid.RefreshBinding(m_ixRow, m_ixCol);
 		}

@@ -350,22 +350,38 @@ namespace Syncfusion.Windows.Forms.Grid
 			UpdateScrollBars();
 		}
 
+		private Rectangle m_oGridBounds = Rectangle.Empty;
+
+		/// <summary>The area the cells are drawn in; empty for the client area.</summary>
+		[Browsable(false)]
+		public Rectangle GridBounds
+		{
+			get { return m_oGridBounds.IsEmpty ? ClientRectangle : m_oGridBounds; }
+			set { m_oGridBounds = value; }
+		}
+
+		public void DrawGrid(Graphics g)
+		{
+			DrawGrid(g, false);
+		}
+
 		/// <summary>Draws the visible cells into g.</summary>
 		public void DrawGrid(Graphics g, bool bClip)
 		{
+			Rectangle rArea = GridBounds;
 			using(SolidBrush b = new SolidBrush(Properties.BackgroundColor))
-				g.FillRectangle(b, ClientRectangle);
+				g.FillRectangle(b, rArea);
 			System.Collections.Generic.List<int> cRows = VisibleIndexes(true);
 			System.Collections.Generic.List<int> cCols = VisibleIndexes(false);
 			int y = 0;
 			foreach(int r in cRows)
 			{
-				if(y > ClientSize.Height)
+				if(y > rArea.Bottom)
 					break;
 				int x = 0;
 				foreach(int c in cCols)
 				{
-					if(x > ClientSize.Width)
+					if(x > rArea.Right)
 						break;
 					GridRangeInfo oCovered = CoveredRanges.Find(r, c);
 					if(oCovered == null || (oCovered.Top == r && oCovered.Left == c) || (r == cRows[0] && c == cCols[0]))

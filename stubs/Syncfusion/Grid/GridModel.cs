@@ -154,6 +154,29 @@ namespace Syncfusion.Windows.Forms.Grid
 		public IEnumerator GetEnumerator() { return m_cRanges.GetEnumerator(); }
 	}
 
+	/// <summary>Cell values by row and column, detached from a grid (as put on the clipboard).</summary>
+	[Serializable]
+	public class GridData
+	{
+		private readonly Dictionary<long, GridStyleInfoStore> m_cCells = new Dictionary<long, GridStyleInfoStore>();
+
+		public int RowCount { get; private set; }
+		public int ColCount { get; private set; }
+
+		public void InsertRows(int ixAt, int icRows) { RowCount += icRows; }
+		public void InsertCols(int ixAt, int icCols) { ColCount += icCols; }
+
+		public GridStyleInfoStore this[int ixRow, int ixCol]
+		{
+			get
+			{
+				GridStyleInfoStore o;
+				return m_cCells.TryGetValue(((long) ixRow << 32) | (uint) ixCol, out o) ? o : null;
+			}
+			set { m_cCells[((long) ixRow << 32) | (uint) ixCol] = value; }
+		}
+	}
+
 	public class GridModelOptions
 	{
 		public GridWrapCellBehavior WrapCellBehavior { get; set; }
@@ -165,6 +188,10 @@ namespace Syncfusion.Windows.Forms.Grid
 		private int m_icRows, m_icCols;
 		private int m_iUpdateDepth;
 		private bool m_bInQuery;
+
+		public GridModel() : this(null)
+		{
+		}
 
 		internal GridModel(GridControlBase oGrid)
 		{
@@ -355,7 +382,23 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		internal void OnSizeChanged(bool bRows, int ix)
 		{
-			ActiveGridView.OnModelSizeChanged(bRows, ix);
+			if(ActiveGridView != null)
+				ActiveGridView.OnModelSizeChanged(bRows, ix);
+		}
+
+		/// <summary>A copy of the cells' own values, by row and column.</summary>
+		public GridData Data
+		{
+			get
+			{
+				GridData oData = new GridData();
+				oData.InsertRows(0, m_icRows + 1);
+				oData.InsertCols(0, m_icCols + 1);
+				foreach(GridStyleInfo oSI in m_cCells.Values)
+					if(!oSI.IsEmpty && oSI.CellIdentity.RowIndex <= m_icRows && oSI.CellIdentity.ColIndex <= m_icCols)
+						oData[oSI.CellIdentity.RowIndex, oSI.CellIdentity.ColIndex] = oSI.ToStore();
+				return oData;
+			}
 		}
 
 		internal void Invalidate()

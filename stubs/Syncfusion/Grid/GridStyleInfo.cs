@@ -160,9 +160,21 @@ namespace Syncfusion.Windows.Forms.Grid
 		public int ColIndex { get; private set; }
 	}
 
-	public static class GridStyleInfoStore
+	/// <summary>The values set on a style, detached from any cell.</summary>
+	[Serializable]
+	public class GridStyleInfoStore : ICloneable
 	{
 		public static readonly StyleInfoProperty TagProperty = new StyleInfoProperty(typeof(object), "Tag");
+
+		internal readonly Dictionary<string, object> m_cValues = new Dictionary<string, object>();
+
+		public object Clone()
+		{
+			GridStyleInfoStore o = new GridStyleInfoStore();
+			foreach(KeyValuePair<string, object> kv in m_cValues)
+				o.m_cValues[kv.Key] = kv.Value;
+			return o;
+		}
 	}
 
 	public class GridStyleInfo
@@ -285,6 +297,17 @@ namespace Syncfusion.Windows.Forms.Grid
 		#endregion
 
 		public GridCellIdentity CellIdentity { get { return m_oIdentity; } }
+
+		/// <summary>True when nothing is set on the style itself.</summary>
+		public bool IsEmpty { get { return m_cValues.Count == 0; } }
+
+		internal GridStyleInfoStore ToStore()
+		{
+			GridStyleInfoStore o = new GridStyleInfoStore();
+			foreach(KeyValuePair<string, object> kv in m_cValues)
+				o.m_cValues[kv.Key] = kv.Value;
+			return o;
+		}
 		public GridModel GetGridModel() { return m_oModel; }
 		public GridControlBase GetActiveGridView() { return m_oModel == null ? null : m_oModel.ActiveGridView; }
 

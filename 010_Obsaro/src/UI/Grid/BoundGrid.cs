@@ -1247,7 +1247,7 @@ namespace Obsaro.UI.Grid
 
 			if (bNeedsFormulaEditor)
 			{
-				if (RowSelectionMode != GridSelectionMode.None)
+				if (RowSelectionMode != EGridRowSelectionMode.Disabled)
 					this.SelectRow(e.RowIndex);
 				ShowFormulaEditor(oSI, oBinding.FormulaHolder);
 				e.Cancel = true;

@@ -163,6 +163,8 @@ namespace Obsaro.UI.Grid
 		/// <summary>
 		/// A once-click editable numeric entry cell.
 		/// </summary>
-		NumericEntry
+		NumericEntry,
+
+		ComboNonExclusive
 	}
 }
