@@ -30,7 +30,25 @@ namespace Obsaro.FControl.PowerSystemModelControls
 			LineET = 9,
 			ReverseBusC = 10,
 			ReverseBusD = 11,
-			ReverseBusE = 12
+			ReverseBusE = 12,
+			CD = LineCDSingle,
+			SingleCDLine = LineCDSingle,
+			CDParallel = LineCDParallel,
+			Ct = 13,
+			Local = 14,
+			Remote = 15,
+			Tap = 16,
+			ParallelLocal = 17,
+			ParallelLocalTap = 18,
+			ParallelTap1 = 19,
+			ParallelTap2 = 20,
+			ParallelRemote = 21,
+			ParallelLocalRemote1 = 22,
+			FaultElmnts = 23,
+			ParallelFaultElmnts = 24,
+			FaultPosition = 25,
+			BetweenHVtoTapAndTapToLV = 26,
+			TapOnHV_LVorBranch = 27
 		}
 		/// <summary>
 		/// Which CD line carries the tap marker; set by CheckTapLocation and read by
@@ -41,6 +59,19 @@ namespace Obsaro.FControl.PowerSystemModelControls
 		{
 			TapAtLineCDSingle = 0,
 			TapAtLineCDParallel = 1,
+			HV = 2,
+			LV = 3
+		}
+		/// <summary>
+		/// Colour of the fault marker, passed to ConfigureFault as its marker shape: red on a
+		/// line, green at the tap, yellow when it follows the tap.
+		/// </summary>
+		public enum colorStatus
+			: int
+		{
+			red = 0,
+			green = 1,
+			yellow = 2
 		}
 
 		public const int SourceWidth = 30;
