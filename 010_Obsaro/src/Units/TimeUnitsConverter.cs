@@ -42,6 +42,34 @@ namespace Obsaro.Units
 		}
 
 		/// <summary>
+		/// What a time held in the model's units is multiplied by to show it in the preferred
+		/// time units; cycles count periods of dfCyclesRefFreq (the reference frequency when 0).
+		/// For example, seconds shown as milliseconds give 1000.
+		/// </summary>
+		public static double GetDisplayToModelScaleFactor(Obsaro.Preferences.SessionPreferences oPreferences, ETimeBindingUnits eModelUnits, double dfCyclesRefFreq)
+		{
+			double dfFreq = dfCyclesRefFreq > 0 ? dfCyclesRefFreq : s_oConverter.ReferenceFrequency;
+			double dfModelSeconds;
+			switch (eModelUnits)
+			{
+				case ETimeBindingUnits.Milliseconds:
+					dfModelSeconds = 1e-3;
+					break;
+				case ETimeBindingUnits.Microseconds:
+					dfModelSeconds = 1e-6;
+					break;
+				case ETimeBindingUnits.Cycles:
+					dfModelSeconds = 1.0 / dfFreq;
+					break;
+				default:
+					dfModelSeconds = 1.0;
+					break;
+			}
+			double dfDisplayPerSecond = oPreferences.UnitsTime == EDisplayUnitsTime.Cycles ? dfFreq : s_oConverter.UnitsFactor(oPreferences.UnitsTime);
+			return dfModelSeconds * dfDisplayPerSecond;
+		}
+
+		/// <summary>
 		/// The decimals of SessionPreferences' time formats: 1 for ms, 2 for cycles, 4 for seconds.
 		/// </summary>
 		public override int Precision(EDisplayUnitsTime eScale)

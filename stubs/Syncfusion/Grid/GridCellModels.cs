@@ -536,6 +536,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				m_oCombo.DropDown += new EventHandler(combo_DropDown);
 				m_oCombo.SelectionChangeCommitted += new EventHandler(combo_SelectionChangeCommitted);
 				m_oCombo.TextChanged += new EventHandler(combo_TextChanged);
+				m_oCombo.SelectedIndexChanged += new EventHandler(combo_TextChanged);
 				m_oCombo.KeyPress += delegate(object s, KeyPressEventArgs e) { Grid.OnCurrentCellKeyPress(e); };
 				m_oCombo.KeyDown += delegate(object s, KeyEventArgs e)
 				{

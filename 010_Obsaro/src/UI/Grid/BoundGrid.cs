@@ -327,7 +327,7 @@ namespace Obsaro.UI.Grid
 		public void SetTravelUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember,
 			SessionPreferences oPreferences, bool bIsLinear)
 		{
-			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.eLength : EUnitsType.eRotation);
+			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.Length : EUnitsType.Rotation);
 			string sFormatString = bIsLinear ? oPreferences.GridFormatStringLength : oPreferences.GridFormatStringRotation;
 			SetScaledBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormatString, dfFactor);
 		}
@@ -335,7 +335,7 @@ namespace Obsaro.UI.Grid
 		public void SetVelocityUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember,
 			SessionPreferences oPreferences, bool bIsLinear)
 		{
-			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.eLinearVelocity : EUnitsType.eAngularVelocity);
+			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.LinearVelocity : EUnitsType.AngularVelocity);
 			string sFormatString = bIsLinear ? oPreferences.GridFormatStringLinVelocity : oPreferences.GridFormatStringAngVelocity;
 			SetScaledBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormatString, dfFactor);
 		}

@@ -71,7 +71,7 @@ namespace Obsaro.UI.OuterTabPanels
                 // If ShowHelp throws, the cursor stays as the wait cursor, because the reset is
                 // not in a finally block.
                 Cursor = Cursors.WaitCursor;
-                ContextSensitiveHelper.ShowHelp(this);
+                ContextSensitiveHelper.ShowHelp(this, null);
                 Cursor = Cursors.Default;
             }
             else
