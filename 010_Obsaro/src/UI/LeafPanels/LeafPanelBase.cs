@@ -85,6 +85,15 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
+		/// Tells the application the user changed the model.
+		/// </summary>
+		public void NotifyModelChanged(bool bResyncCurrentPanel)
+		{
+			if(Dispatcher != null)
+				Dispatcher.NotifyModelChanged(bResyncCurrentPanel);
+		}
+
+		/// <summary>
 		/// Resyncs the panel when it is showing.
 		/// </summary>
 		public void Resync()
