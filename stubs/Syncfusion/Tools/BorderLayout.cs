@@ -51,6 +51,10 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		public int HGap { get; set; }
 		public int VGap { get; set; }
+		public int TopMargin { get; set; }
+		public int BottomMargin { get; set; }
+		public int HorzNearMargin { get; set; }
+		public int HorzFarMargin { get; set; }
 		public bool AutoLayout { get; set; }
 
 		public void SetPreferredSize(Control oControl, Size oSize) { m_cPreferred[oControl] = oSize; }
@@ -98,8 +102,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(ContainerControl == null)
 				return;
 			Rectangle r = ContainerControl.DisplayRectangle;
-			r = new Rectangle(r.Left + ContainerControl.Padding.Left, r.Top + ContainerControl.Padding.Top,
-				r.Width - ContainerControl.Padding.Horizontal, r.Height - ContainerControl.Padding.Vertical);
+			r = new Rectangle(r.Left + ContainerControl.Padding.Left + HorzNearMargin, r.Top + ContainerControl.Padding.Top + TopMargin,
+				r.Width - ContainerControl.Padding.Horizontal - HorzNearMargin - HorzFarMargin, r.Height - ContainerControl.Padding.Vertical - TopMargin - BottomMargin);
 			foreach(BorderPosition ePos in new BorderPosition[] { BorderPosition.North, BorderPosition.South, BorderPosition.West, BorderPosition.East, BorderPosition.Center })
 			{
 				foreach(KeyValuePair<Control, BorderPosition> kv in m_cPositions)
@@ -135,11 +139,21 @@ namespace Syncfusion.Windows.Forms.Tools
 		}
 	}
 
+	public enum FlowAlignment
+	{
+		Near,
+		Center,
+		Far
+	}
+
 	/// <summary>Places the container's children in a row, wrapping to the next row when one is full.</summary>
 	public class FlowLayout : LayoutManager
 	{
 		public FlowLayout() { }
 		public FlowLayout(IContainer oContainer) : base(oContainer) { }
+
+		public FlowAlignment Alignment { get; set; }
+		public bool AutoHeight { get; set; }
 
 		public override void LayoutContainer()
 		{
@@ -147,6 +161,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				return;
 			Rectangle r = ContainerControl.DisplayRectangle;
 			int x = r.Left + HGap, y = r.Top + VGap, iRowHeight = 0;
+			List<Control> cRow = new List<Control>();
 			foreach(Control c in ContainerControl.Controls)
 			{
 				if(!c.Visible || c.Dock != DockStyle.None)
@@ -154,14 +169,29 @@ namespace Syncfusion.Windows.Forms.Tools
 				Size s = PreferredOf(c);
 				if(x + s.Width > r.Right && x > r.Left + HGap)
 				{
+					AlignRow(cRow, r.Right - x);
 					x = r.Left + HGap;
 					y += iRowHeight + VGap;
 					iRowHeight = 0;
 				}
 				c.Bounds = new Rectangle(x, y, s.Width, s.Height);
+				cRow.Add(c);
 				x += s.Width + HGap;
 				iRowHeight = Math.Max(iRowHeight, s.Height);
 			}
+			AlignRow(cRow, r.Right - x);
+			if(AutoHeight && cRow.Count > 0)
+				ContainerControl.Height = y + iRowHeight + VGap - r.Top + (ContainerControl.Height - r.Height);
+		}
+
+		/// <summary>Moves a full row right by the free space (half of it when centred), then starts a new row.</summary>
+		private void AlignRow(List<Control> cRow, int iFree)
+		{
+			int iShift = Alignment == FlowAlignment.Center ? iFree / 2 : Alignment == FlowAlignment.Far ? iFree : 0;
+			if(iShift > 0)
+				foreach(Control c in cRow)
+					c.Left += iShift;
+			cRow.Clear();
 		}
 	}
 }

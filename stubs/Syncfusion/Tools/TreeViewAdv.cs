@@ -94,18 +94,6 @@ namespace Syncfusion.Windows.Forms.Tools
 		public bool EnsureDefaultOptionedChild { get; set; }
 	}
 
-	public class StyleNamePair
-	{
-		public StyleNamePair(string sName, object oStyle)
-		{
-			Name = sName;
-			Style = oStyle;
-		}
-
-		public string Name { get; private set; }
-		public object Style { get; private set; }
-	}
-
 	public class TreeViewAdv : TreeView
 	{
 		private readonly TreeNodeAdv m_oRoot = new TreeNodeAdv();
@@ -115,12 +103,10 @@ namespace Syncfusion.Windows.Forms.Tools
 		public TreeViewAdv()
 		{
 			m_oRoot.m_oTree = this;
-			BaseStylePairs = new List<StyleNamePair>();
 		}
 
 		public TreeNodeAdv Root { get { return m_oRoot; } }
 		public new TreeNodeAdvCollection Nodes { get { return m_oRoot.Nodes; } }
-		public List<StyleNamePair> BaseStylePairs { get; private set; }
 
 		public new TreeNodeAdv SelectedNode
 		{

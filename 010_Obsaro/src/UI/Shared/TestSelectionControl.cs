@@ -8,6 +8,7 @@ namespace Obsaro.UI.Shared
 	using Syncfusion.Windows.Forms;
 	using Syncfusion.Windows.Forms.Tools;
 	using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
+	using TreeNodeAdv = Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeNodeAdv;
 	using Obsaro.Util;
 	
 	public class TestSelectionControl : System.Windows.Forms.UserControl
