@@ -1,10 +1,12 @@
 using System;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
+using Obsaro.UI;
 
 namespace Obsaro.Util
 {
 	/// <summary>
-	/// Builds popup menu items: an item with its text, click handler and tag, and parent items.
+	/// Builds popup menu items: an item with its text, click handler and tag, parent items, and the
+	/// move submenu.
 	/// </summary>
 	public static class MenuHelper
 	{
@@ -27,6 +29,17 @@ namespace Obsaro.Util
 			BarItem oItem = CreateItem(sText, oClickHandler, oTag);
 			oParent.Items.Add(oItem);
 			return oItem;
+		}
+
+		/// <summary>
+		/// The items Up, Down and To of a "move" submenu; each item's tag is its EItemMove value.
+		/// </summary>
+		public static ParentBarItem BuildMoveItemSubmenu(EnumLocalizer oLocalizer, EventHandler oClickHandler)
+		{
+			ParentBarItem oParent = CreateParentItem(string.Empty);
+			foreach(EItemMove eMove in Enum.GetValues(typeof(EItemMove)))
+				AddItem(oParent, oLocalizer.EnumString(typeof(EItemMove), eMove), oClickHandler, eMove);
+			return oParent;
 		}
 	}
 }

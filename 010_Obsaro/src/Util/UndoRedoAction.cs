@@ -13,7 +13,8 @@ namespace Obsaro.Util
 			Redo,
 			Execute = Initial,
 			Do = Initial,
-			CATALOG = Initial
+			CATALOG = Initial,
+			DeleteEntry
 		}
 
 		/// <summary>
