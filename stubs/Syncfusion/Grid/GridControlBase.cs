@@ -507,18 +507,27 @@ namespace Syncfusion.Windows.Forms.Grid
 				m_oCurrentCell.BeginEdit();
 		}
 
+		/// <summary>
+		/// A click selects the row in row selection (list box) mode, added to the others with Ctrl
+		/// when several may be selected; in cell mode it only clears the selection, the clicked
+		/// cell becoming the current cell.
+		/// </summary>
 		private void SelectByClick(int r, int c, MouseEventArgs e)
 		{
-			GridRangeInfo oRange = (AllowSelection & GridSelectionFlags.Row) != 0 && (AllowSelection & GridSelectionFlags.Cell) == 0 ? GridRangeInfo.Row(r) : GridRangeInfo.Cell(r, c);
+			bool bRows = (AllowSelection & GridSelectionFlags.Row) != 0 && (AllowSelection & GridSelectionFlags.Cell) == 0;
+			GridRangeInfo oRange = bRows ? GridRangeInfo.Row(r) : GridRangeInfo.Empty;
 			GridSelectionChangingEventArgs eChanging = new GridSelectionChangingEventArgs(oRange, GridRangeInfo.Cell(r, c), GridSelectionReason.MouseDown);
 			OnSelectionChanging(eChanging);
 			if(eChanging.Cancel)
 				return;
-			bool bAdd = (ModifierKeys & Keys.Control) != 0 && (AllowSelection & GridSelectionFlags.Multiple) != 0;
+			bool bAdd = bRows && (ModifierKeys & Keys.Control) != 0 && (AllowSelection & GridSelectionFlags.Multiple) != 0;
 			if(!bAdd)
 				m_oSelections.Ranges.Clear();
-			m_oSelections.Ranges.Remove(oRange);
-			m_oSelections.Ranges.Add(oRange);
+			if(bRows)
+			{
+				m_oSelections.Ranges.Remove(oRange);
+				m_oSelections.Ranges.Add(oRange);
+			}
 			Invalidate();
 			RaiseSelectionChanged(new GridSelectionChangedEventArgs(oRange, GridSelectionReason.MouseDown));
 		}
