@@ -106,6 +106,39 @@ namespace Obsaro.Tests.UI
             }
         }
 
+        public class Readings
+        {
+            public double TemperatureC { get; set; }
+            public int Address { get; set; }
+        }
+
+        /// <summary>What the user types is stored in the model's own units or base.</summary>
+        [Theory]
+        [InlineData("temperature", "212", "100")]
+        [InlineData("hex address", "1F", "31")]
+        public void TypedTextIsStoredInTheModelsUnits(string sCell, string sTyped, string sStored)
+        {
+            Readings oReadings = new Readings { TemperatureC = 20, Address = 10 };
+            BoundGrid oGrid = new BoundGrid();
+            using (Form oForm = UiHost.Host(oGrid, "Readings", new Size(300, 120)))
+            {
+                oGrid.RowCount = 2;
+                oGrid.ColCount = 1;
+                oGrid.SetTemperatureBinding(1, 1, null, null, oReadings, "TemperatureC",
+                    Obsaro.Infrastructure.EDisplayUnitsTemperature.Celsius, Obsaro.Infrastructure.EDisplayUnitsTemperature.Fahrenheit, "0.0");
+                oGrid.SetIntegerBinding(2, 1, null, null, oReadings, "Address", null, true);
+                oForm.Show();
+                UiHost.Pump(100);
+                Assert.Equal("68.0", oGrid[1, 1].FormattedText);
+                Assert.Equal("A", oGrid[2, 1].FormattedText);
+
+                int ixRow = sCell == "temperature" ? 1 : 2;
+                Type(oGrid, ixRow, 1, sTyped);
+                object oStored = ixRow == 1 ? (object)oReadings.TemperatureC : oReadings.Address;
+                Assert.Equal(sStored, Convert.ToString(oStored, System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
+
         [Fact]
         public void AGridEditIsUndoneAndRedone()
         {
