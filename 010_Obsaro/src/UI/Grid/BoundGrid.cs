@@ -10,7 +10,8 @@ using Obsaro.Preferences;
 using Obsaro.Infrastructure;
 /* Begin - Add references needed for formula editing. */
 using Obsaro.Util;
-using Obsaro.UI.Windows;
+using Syncfusion.Windows.Forms;
+using Syncfusion.Drawing;
 using Obsaro.UI.Formula;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
@@ -18,7 +19,6 @@ using CysaRo.LocalizedStrings;
 using System.Collections.Generic;
 using System.Linq;
 using Obsaro.Metadata;
-using Obsaro.Metadata.Utils;
 using System.Windows.Forms.Design;
 /* End - Add references needed for formula editing. */
 
@@ -327,7 +327,7 @@ namespace Obsaro.UI.Grid
 		public void SetTravelUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember,
 			SessionPreferences oPreferences, bool bIsLinear)
 		{
-			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.eLength : EUnitsType.eRotation);
+			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.Length : EUnitsType.Rotation);
 			string sFormatString = bIsLinear ? oPreferences.GridFormatStringLength : oPreferences.GridFormatStringRotation;
 			SetScaledBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormatString, dfFactor);
 		}
@@ -335,7 +335,7 @@ namespace Obsaro.UI.Grid
 		public void SetVelocityUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember,
 			SessionPreferences oPreferences, bool bIsLinear)
 		{
-			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.eLinearVelocity : EUnitsType.eAngularVelocity);
+			double dfFactor = oPreferences.UnitsConversionFactor(bIsLinear ? EUnitsType.LinearVelocity : EUnitsType.AngularVelocity);
 			string sFormatString = bIsLinear ? oPreferences.GridFormatStringLinVelocity : oPreferences.GridFormatStringAngVelocity;
 			SetScaledBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormatString, dfFactor);
 		}
@@ -1247,7 +1247,7 @@ namespace Obsaro.UI.Grid
 
 			if (bNeedsFormulaEditor)
 			{
-				if (RowSelectionMode != GridSelectionMode.None)
+				if (RowSelectionMode != EGridRowSelectionMode.Disabled)
 					this.SelectRow(e.RowIndex);
 				ShowFormulaEditor(oSI, oBinding.FormulaHolder);
 				e.Cancel = true;

@@ -1,0 +1,45 @@
+using System;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
+using Obsaro.UI;
+
+namespace Obsaro.Util
+{
+	/// <summary>
+	/// Builds popup menu items: an item with its text, click handler and tag, parent items, and the
+	/// move submenu.
+	/// </summary>
+	public static class MenuHelper
+	{
+		public static BarItem CreateItem(string sText, EventHandler oClickHandler, object oTag)
+		{
+			BarItem oItem = new BarItem(sText);
+			oItem.Tag = oTag;
+			if(oClickHandler != null)
+				oItem.Click += oClickHandler;
+			return oItem;
+		}
+
+		public static ParentBarItem CreateParentItem(string sText)
+		{
+			return new ParentBarItem(sText);
+		}
+
+		public static BarItem AddItem(ParentBarItem oParent, string sText, EventHandler oClickHandler, object oTag)
+		{
+			BarItem oItem = CreateItem(sText, oClickHandler, oTag);
+			oParent.Items.Add(oItem);
+			return oItem;
+		}
+
+		/// <summary>
+		/// The items Up, Down and To of a "move" submenu; each item's tag is its EItemMove value.
+		/// </summary>
+		public static ParentBarItem BuildMoveItemSubmenu(EnumLocalizer oLocalizer, EventHandler oClickHandler)
+		{
+			ParentBarItem oParent = CreateParentItem(string.Empty);
+			foreach(EItemMove eMove in Enum.GetValues(typeof(EItemMove)))
+				AddItem(oParent, oLocalizer.EnumString(typeof(EItemMove), eMove), oClickHandler, eMove);
+			return oParent;
+		}
+	}
+}
