@@ -14,8 +14,20 @@ namespace Iocomp.Classes
         public bool Empty { get; set; }
         public bool Null { get; set; }
 
-        /// <summary>Pen for the segment that starts at this point; used when the channel draws custom point attributes.</summary>
-        public PlotPen Trace { get; set; }
+        private PlotPen m_oTrace;
+        internal PlotPen m_oChannelTrace;
+
+        /// <summary>
+        /// Pen for the segment that starts at this point: the channel's own until one is set; a
+        /// set pen is used when the channel draws custom point attributes.
+        /// </summary>
+        public PlotPen Trace
+        {
+            get { return m_oTrace ?? m_oChannelTrace; }
+            set { m_oTrace = value; }
+        }
+
+        internal bool HasOwnTrace { get { return m_oTrace != null; } }
     }
 
     public abstract class PlotChannelBase : PlotObject
@@ -69,7 +81,7 @@ namespace Iocomp.Classes
 
         public int AddXY(double dfX, double dfY)
         {
-            m_cPoints.Add(new PlotDataPoint { X = dfX, Y = dfY });
+            m_cPoints.Add(new PlotDataPoint { X = dfX, Y = dfY, m_oChannelTrace = ChannelTrace });
             Invalidate();
             return m_cPoints.Count - 1;
         }
@@ -114,14 +126,25 @@ namespace Iocomp.Classes
 
         internal List<PlotDataPoint> Points { get { return m_cPoints; } }
 
+        internal virtual PlotPen ChannelTrace { get { return null; } }
+
         internal abstract void Draw(Graphics g, PlotXAxis oXAxis, PlotYAxis oYAxis);
     }
 
     public class PlotChannelTrace : PlotChannelBase
     {
-        public PlotPen Trace { get; } = new PlotPen { Thickness = 1 };
+        public PlotPen Trace { get; } = new PlotPen { Thickness = 1, Color = Color.Red };
         public PlotMarker Markers { get; } = new PlotMarker();
         public bool DrawCustomDataPointAttributes { get; set; }
+
+        /// <summary>The channel's colour is its trace's colour.</summary>
+        public override Color Color
+        {
+            get { return base.Color; }
+            set { base.Color = value; Trace.Color = value; }
+        }
+
+        internal override PlotPen ChannelTrace { get { return Trace; } }
 
         internal override void Draw(Graphics g, PlotXAxis oXAxis, PlotYAxis oYAxis)
         {
@@ -131,7 +154,7 @@ namespace Iocomp.Classes
 
             if (Trace.Draws)
             {
-                using (Pen oPen = Trace.CreatePen(Color))
+                using (Pen oPen = Trace.CreatePen())
                 {
                     List<PointF> cRun = new List<PointF>();
                     for (int i = 0; i < cPoints.Count; i++)
@@ -144,7 +167,7 @@ namespace Iocomp.Classes
                             continue;
                         }
                         PointF oPixel = new PointF(oXAxis.ValueToPixels(oPoint.X), oYAxis.ValueToPixels(oPoint.Y));
-                        if (DrawCustomDataPointAttributes && oPoint.Trace != null && i + 1 < cPoints.Count && !cPoints[i + 1].Empty)
+                        if (DrawCustomDataPointAttributes && oPoint.HasOwnTrace && i + 1 < cPoints.Count && !cPoints[i + 1].Empty)
                         {
                             // The point's own pen draws the segment to the next point.
                             DrawRun(g, oPen, cRun);
@@ -221,7 +244,7 @@ namespace Iocomp.Classes
         internal override void Draw(Graphics g, PlotXAxis oXAxis, PlotYAxis oYAxis)
         {
             List<PlotDataPoint> cPoints = Points;
-            using (Pen oPen = Trace.CreatePen(Color))
+            using (Pen oPen = Trace.CreatePen())
             {
                 for (int i = 0; i + 1 < cPoints.Count; i++)
                 {
@@ -252,7 +275,7 @@ namespace Iocomp.Classes
             }
             if (cPixels.Count < 2)
                 return;
-            using (Pen oPen = Trace.CreatePen(Color))
+            using (Pen oPen = Trace.CreatePen())
                 g.DrawCurve(oPen, cPixels.ToArray());
         }
     }
