@@ -21,13 +21,15 @@ namespace Iocomp.Types
 
     public enum AlignmentQuadSide { Left, Top, Right, Bottom, InsideBottomRight, OutsideBottomRight, OutsideTopLeft }
 
-    public enum AlignmentStyle { Near, Center, Far }
-
     public enum PlotDataCursorMultipleStyle { Simple, ValueX, ValueY, ValueXY, Cross }
 
     public enum PlotAutoRotation { Auto, Fixed0, Rotated90, Rotated270 }
 
     public enum PrecisionStyle { FixedDecimalPoints, Fixed, Decimals, Significant, EnsureMinimum, ZeroStrip, DecimalRound, Exponant }
+
+    public enum RotationQuad { X000, X090, X180, X270 }
+
+    public enum TextRotation { Fixed0, Fixed90, Fixed180, Fixed270 }
 
     public enum TextFormatDoubleStyle { Number, Exponent, Engineering }
 }

@@ -76,6 +76,9 @@ namespace Iocomp.Classes
         public Font Font { get; set; } = new Font("Tahoma", 8.25F);
         public Color ForeColor { get; set; } = Color.Black;
 
+        /// <summary>Text of a fixed size keeps its font size however the plot is scaled.</summary>
+        public bool FixedSize { get; set; }
+
         internal override void Draw(Graphics g, PlotAxis oXAxis, PlotAxis oYAxis)
         {
             SizeF oSize = g.MeasureString(Text ?? string.Empty, Font);

@@ -45,12 +45,25 @@ namespace Iocomp.Classes
         }
 
         public ScaleDisplayLinear ScaleDisplay { get; } = new ScaleDisplayLinear();
-        public PlotAxisTitle Title { get; } = new PlotAxisTitle();
+
+        /// <summary>The number format of the scale's labels.</summary>
+        public TextFormatDouble TextFormatting { get { return ScaleDisplay.TextFormatting; } }
+        public PlotTitle Title { get; } = new PlotTitle();
         public PlotGridLines GridLines { get; } = new PlotGridLines();
         public PlotAxisTracking Tracking { get; } = new PlotAxisTracking();
         public AlignmentQuadSide DockSide { get; set; }
         public int DockOrder { get; set; }
         public double DockMargin { get; set; }
+        public bool DockForceStacking { get; set; }
+
+        /// <summary>Raised when the right mouse button is pressed over the axis.</summary>
+        public event System.Windows.Forms.MouseEventHandler MouseRight;
+
+        internal void OnMouseRight(System.Windows.Forms.MouseEventArgs e)
+        {
+            if (MouseRight != null)
+                MouseRight(this, e);
+        }
 
         /// <summary>Start and stop of the axis along the data view, as fractions (0..1).</summary>
         public double DockStart { get; set; } = 0.0;

@@ -39,7 +39,17 @@ namespace Iocomp.Classes
 
         public string XAxisName { get; set; }
         public string YAxisName { get; set; }
+        public string LegendName { get; set; }
         public bool VisibleInLegend { get; set; } = true;
+
+        /// <summary>Raised when the user clicks on the channel's trace.</summary>
+        public event EventHandler Click;
+
+        internal void OnClick()
+        {
+            if (Click != null)
+                Click(this, EventArgs.Empty);
+        }
         public bool SendXAxisTrackingData { get; set; } = true;
         public bool SendYAxisTrackingData { get; set; } = true;
         public PlotClippingStyle ClippingStyle { get; set; } = PlotClippingStyle.Scale;
@@ -72,6 +82,30 @@ namespace Iocomp.Classes
         }
 
         public PlotDataPoint this[int ix] { get { return m_cPoints[ix]; } }
+
+        /// <summary>The extent of the points that hold a value.</summary>
+        public double XMin { get { return Extent(o => o.X, true); } }
+        public double XMax { get { return Extent(o => o.X, false); } }
+        public double YMin { get { return Extent(o => o.Y, true); } }
+        public double YMax { get { return Extent(o => o.Y, false); } }
+
+        private double Extent(Func<PlotDataPoint, double> fnValue, bool bMin)
+        {
+            double dfResult = bMin ? double.MaxValue : double.MinValue;
+            foreach (PlotDataPoint oPoint in m_cPoints)
+            {
+                if (oPoint.Empty || oPoint.Null)
+                    continue;
+                dfResult = bMin ? Math.Min(dfResult, fnValue(oPoint)) : Math.Max(dfResult, fnValue(oPoint));
+            }
+            return dfResult;
+        }
+
+        public void RemoveAt(int ix)
+        {
+            m_cPoints.RemoveAt(ix);
+            Invalidate();
+        }
 
         public void Clear()
         {
@@ -137,11 +171,20 @@ namespace Iocomp.Classes
         public PlotMarker Markers { get; } = new PlotMarker();
         public bool DrawCustomDataPointAttributes { get; set; }
 
-        /// <summary>The channel's colour is its trace's colour.</summary>
+        /// <summary>Above this many points the markers are not drawn; 0 draws them always.</summary>
+        public int MarkersTurnOffLimit { get; set; }
+
+        /// <summary>The channel's colour is its trace's and its markers' colour.</summary>
         public override Color Color
         {
             get { return base.Color; }
-            set { base.Color = value; Trace.Color = value; }
+            set
+            {
+                base.Color = value;
+                Trace.Color = value;
+                Markers.Fill.Pen.Color = value;
+                Markers.Fill.Brush.SolidColor = value;
+            }
         }
 
         internal override PlotPen ChannelTrace { get { return Trace; } }
@@ -183,13 +226,13 @@ namespace Iocomp.Classes
                 }
             }
 
-            if (Markers.Visible)
+            if (Markers.Visible && (MarkersTurnOffLimit <= 0 || cPoints.Count <= MarkersTurnOffLimit))
             {
                 foreach (PlotDataPoint oPoint in cPoints)
                 {
                     if (oPoint.Empty || oPoint.Null)
                         continue;
-                    Markers.Draw(g, oXAxis.ValueToPixels(oPoint.X), oYAxis.ValueToPixels(oPoint.Y), Markers.ForeColor);
+                    Markers.Draw(g, oXAxis.ValueToPixels(oPoint.X), oYAxis.ValueToPixels(oPoint.Y));
                 }
             }
         }

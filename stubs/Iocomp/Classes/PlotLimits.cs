@@ -12,6 +12,12 @@ namespace Iocomp.Classes
         public string YAxisName { get; set; }
         public PlotClippingStyle ClippingStyle { get; set; } = PlotClippingStyle.Scale;
 
+        public Color Color
+        {
+            get { return Line.Color; }
+            set { Line.Color = value; Invalidate(); }
+        }
+
         /// <summary>Raised when the user drags the line to a new place.</summary>
         public event EventHandler PositionChangedByUser;
 
@@ -90,6 +96,7 @@ namespace Iocomp.Classes
 
         public PlotDockStyleAll DockStyle { get; set; } = PlotDockStyleAll.Top;
         public int DockOrder { get; set; }
+        public double DockMargin { get; set; }
         public Font Font { get; set; } = new Font("Tahoma", 8.25F);
         public Color ForeColor { get; set; } = Color.Black;
 
@@ -114,20 +121,41 @@ namespace Iocomp.Classes
     {
     }
 
-    public class PlotTitle : PlotLabelBase
-    {
-    }
-
     public class PlotLegend : PlotObject
     {
         public PlotDockAutoSizeAlignment DockAutoSizeAlignment { get; set; } = PlotDockAutoSizeAlignment.Near;
+        public PlotDockStyleAll DockStyle { get; set; } = PlotDockStyleAll.DockRight;
+        public AlignmentQuadSide DockSide { get; set; } = AlignmentQuadSide.Right;
         public Font Font { get; set; } = new Font("Tahoma", 8.25F);
     }
 
     public class PlotDataView : PlotObject
     {
         public PlotFill FillInside { get; } = new PlotFill { Visible = true };
+        public PlotFill FillOutside { get; } = new PlotFill { Visible = false };
         public PlotPen Border { get; } = new PlotPen { Color = Color.Gray };
+        public bool AxesControlEnabled { get; set; } = true;
+        public System.Windows.Forms.Cursor CursorSelectMode { get; set; } = System.Windows.Forms.Cursors.Default;
+
+        /// <summary>The data area in the plot's client pixels as of the last paint.</summary>
+        public Rectangle BoundsClip { get { return Plot == null ? Rectangle.Empty : Plot.DataViewBounds; } }
+
+        /// <summary>Mouse events over the data area, in the plot's client pixels.</summary>
+        public event System.Windows.Forms.MouseEventHandler MouseLeft;
+        public event System.Windows.Forms.MouseEventHandler MouseRight;
+        public event System.Windows.Forms.MouseEventHandler MouseMove;
+        public event System.Windows.Forms.MouseEventHandler MouseUp;
+
+        internal void OnMouse(System.Windows.Forms.MouseEventArgs e, bool bDown, bool bUp)
+        {
+            System.Windows.Forms.MouseEventHandler oHandler;
+            if (bDown)
+                oHandler = e.Button == System.Windows.Forms.MouseButtons.Right ? MouseRight : MouseLeft;
+            else
+                oHandler = bUp ? MouseUp : MouseMove;
+            if (oHandler != null)
+                oHandler(this, e);
+        }
 
         /// <summary>Raised before a zoom box drawn by the user is applied.</summary>
         public event Iocomp.Delegates.PlotDataViewZoomBoxEventHandler BeforeZoomBox;

@@ -37,11 +37,11 @@ namespace Iocomp.Classes
     {
         public PropertyChangedEventArgs(string sPropertyName, object oValue)
         {
-            PropertyName = sPropertyName;
+            Name = sPropertyName;
             Value = oValue;
         }
 
-        public string PropertyName { get; private set; }
+        public string Name { get; private set; }
         public object Value { get; private set; }
     }
 

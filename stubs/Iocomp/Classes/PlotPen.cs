@@ -43,7 +43,10 @@ namespace Iocomp.Classes
 
     public class PlotBrush
     {
+        public bool Visible { get; set; } = true;
         public Color SolidColor { get; set; } = Color.White;
+        public Color GradientStartColor { get; set; } = Color.White;
+        public Color GradientStopColor { get; set; } = Color.White;
     }
 
     public class PlotFill
@@ -59,18 +62,20 @@ namespace Iocomp.Classes
         public int Size { get; set; } = 3;
         public PlotMarkerStyle Style { get; set; } = PlotMarkerStyle.Circle;
         public Color ForeColor { get; set; } = Color.Black;
-        public bool Fill { get; set; } = true;
+        public PlotFill Fill { get; } = new PlotFill { Visible = true };
 
-        internal void Draw(Graphics g, float x, float y, Color oColor)
+        /// <summary>Draws the marker at the pixel: outlined with the fill pen, filled with the fill brush when the fill shows.</summary>
+        internal void Draw(Graphics g, float x, float y)
         {
             float r = Size;
-            using (Pen oPen = new Pen(oColor))
-            using (Brush oBrush = new SolidBrush(oColor))
+            bool bFill = Fill.Visible && Fill.Brush.Visible;
+            using (Pen oPen = new Pen(Fill.Pen.Color))
+            using (Brush oBrush = new SolidBrush(Fill.Brush.SolidColor))
             {
                 switch (Style)
                 {
                     case PlotMarkerStyle.Square:
-                        if (Fill) g.FillRectangle(oBrush, x - r, y - r, 2 * r, 2 * r);
+                        if (bFill) g.FillRectangle(oBrush, x - r, y - r, 2 * r, 2 * r);
                         else g.DrawRectangle(oPen, x - r, y - r, 2 * r, 2 * r);
                         break;
                     case PlotMarkerStyle.Diamond:
@@ -81,7 +86,7 @@ namespace Iocomp.Classes
                             : Style == PlotMarkerStyle.TriangleUp
                                 ? new[] { new PointF(x, y - r), new PointF(x + r, y + r), new PointF(x - r, y + r) }
                                 : new[] { new PointF(x, y + r), new PointF(x + r, y - r), new PointF(x - r, y - r) };
-                        if (Fill) g.FillPolygon(oBrush, aoPoints);
+                        if (bFill) g.FillPolygon(oBrush, aoPoints);
                         else g.DrawPolygon(oPen, aoPoints);
                         break;
                     case PlotMarkerStyle.Plus:
@@ -101,7 +106,7 @@ namespace Iocomp.Classes
                         g.DrawLine(oPen, x - r, y + r, x + r, y - r);
                         break;
                     default:
-                        if (Fill) g.FillEllipse(oBrush, x - r, y - r, 2 * r, 2 * r);
+                        if (bFill) g.FillEllipse(oBrush, x - r, y - r, 2 * r, 2 * r);
                         else g.DrawEllipse(oPen, x - r, y - r, 2 * r, 2 * r);
                         break;
                 }

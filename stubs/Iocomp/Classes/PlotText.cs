@@ -6,7 +6,7 @@ namespace Iocomp.Classes
 {
     public class PlotAlignment
     {
-        public AlignmentStyle Style { get; set; } = AlignmentStyle.Center;
+        public StringAlignment Style { get; set; } = StringAlignment.Center;
         public double Margin { get; set; }
     }
 
@@ -16,13 +16,14 @@ namespace Iocomp.Classes
         public PlotAlignment AlignmentVertical { get; } = new PlotAlignment();
     }
 
-    public class PlotAxisTitle
+    public class PlotTitle
     {
         public string Text { get; set; } = string.Empty;
         public Font Font { get; set; } = new Font("Tahoma", 8.25F);
         public Color ForeColor { get; set; } = Color.Black;
         public bool Visible { get; set; } = true;
         public double MarginSpacing { get; set; } = 0.25;
+        public double MarginOuter { get; set; }
         public PlotTextLayout TextLayout { get; } = new PlotTextLayout();
         public PlotAutoRotation TextRotation { get; set; } = PlotAutoRotation.Auto;
     }

@@ -13,37 +13,42 @@ namespace Iocomp.Classes
 
         internal event EventHandler Changed;
 
+        /// <summary>Raised after Min or Span changes, with the name of the one that changed.</summary>
+        public event Iocomp.Delegates.PropertyChangeEventHandler PropertyChanged;
+
         public double Min
         {
             get { return m_dfMin; }
-            set { m_dfMin = value; OnChanged(); }
+            set { m_dfMin = value; OnChanged("Min", value); }
         }
 
         public double Span
         {
             get { return m_dfSpan; }
-            set { m_dfSpan = value; OnChanged(); }
+            set { m_dfSpan = value; OnChanged("Span", value); }
         }
 
         public double Max
         {
             get { return m_dfMin + m_dfSpan; }
-            set { m_dfSpan = value - m_dfMin; OnChanged(); }
+            set { m_dfSpan = value - m_dfMin; OnChanged("Span", m_dfSpan); }
         }
 
-        private void OnChanged()
+        public void SetMinMax(double dfMin, double dfMax)
+        {
+            m_dfMin = dfMin;
+            OnChanged("Min", dfMin);
+            m_dfSpan = dfMax - dfMin;
+            OnChanged("Span", m_dfSpan);
+        }
+
+        private void OnChanged(string sName, double dfValue)
         {
             if (Changed != null)
                 Changed(this, EventArgs.Empty);
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(sName, dfValue));
         }
-    }
-
-    public class ScaleTick
-    {
-        public Font Font { get; set; } = new Font("Tahoma", 8.25F);
-        public int Length { get; set; } = 5;
-        public bool Visible { get; set; } = true;
-        public Color Color { get; set; } = Color.Black;
     }
 
     public class ScaleGeneratorAuto
@@ -60,17 +65,23 @@ namespace Iocomp.Classes
         public int MinorCount { get; set; } = 1;
     }
 
+    /// <summary>A tick mark; as an item of a tick list, a minor tick at Value.</summary>
     public class ScaleTickBase
     {
         public double Value { get; set; }
-        public bool Major { get; set; }
         public bool Visible { get; set; } = true;
+        public Color Color { get; set; } = Color.Black;
+        public int Length { get; set; } = 3;
+        public double Thickness { get; set; } = 1;
     }
 
+    /// <summary>A tick mark with text; as an item of a tick list, a major tick at Value.</summary>
     public class ScaleTickLabel : ScaleTickBase
     {
         public string Text { get; set; }
         public Color ForeColor { get; set; } = Color.Black;
+        public Font Font { get; set; } = new Font("Tahoma", 8.25F);
+        public bool TextVisible { get; set; } = true;
     }
 
     public class ScaleDisplayLinear
@@ -82,18 +93,21 @@ namespace Iocomp.Classes
         public ScaleGeneratorFixed GeneratorFixed { get; } = new ScaleGeneratorFixed();
         public string TextWidthMinValue { get; set; } = string.Empty;
         public TextFormatDouble TextFormatting { get; set; } = new TextFormatDouble();
-        public ScaleTick TickMajor { get; } = new ScaleTick();
-        public ScaleTick TickMinor { get; } = new ScaleTick { Length = 3 };
+        public ScaleTickLabel TickMajor { get; } = new ScaleTickLabel { Length = 5 };
+        public ScaleTickLabel TickMid { get; } = new ScaleTickLabel { Length = 4 };
+        public ScaleTickBase TickMinor { get; } = new ScaleTickBase { Length = 3 };
+        public TextRotation TextRotation { get; set; } = TextRotation.Fixed0;
+        public StringAlignment TextAlignment { get; set; } = StringAlignment.Center;
         public List<ScaleTickBase> TickList { get; } = new List<ScaleTickBase>();
 
         public void AddTickMajor(double dValue, string sText, bool bVisible)
         {
-            TickList.Add(new ScaleTickLabel { Value = dValue, Text = sText, Major = true, Visible = bVisible });
+            TickList.Add(new ScaleTickLabel { Value = dValue, Text = sText, Visible = bVisible });
         }
 
         public void AddTickMinor(double dValue, bool bVisible)
         {
-            TickList.Add(new ScaleTickBase { Value = dValue, Major = false, Visible = bVisible });
+            TickList.Add(new ScaleTickBase { Value = dValue, Visible = bVisible });
         }
 
         /// <summary>
@@ -114,7 +128,7 @@ namespace Iocomp.Classes
                 for (double d = Math.Pow(10, Math.Floor(Math.Log10(dfMin))); d <= dfMax * 1.0000001; d *= 10)
                 {
                     if (d >= dfMin * 0.9999999)
-                        cTicks.Add(new ScaleTickLabel { Value = d, Major = true, Text = TextFormatting.Format(d) });
+                        cTicks.Add(new ScaleTickLabel { Value = d, Text = TextFormatting.Format(d) });
                 }
                 return cTicks;
             }
@@ -143,12 +157,12 @@ namespace Iocomp.Classes
             for (double d = dfFirst; d <= dfMax + dfStep * 1e-9; d += dfStep)
             {
                 double dfValue = Math.Abs(d) < dfStep * 1e-9 ? 0 : d;
-                cTicks.Add(new ScaleTickLabel { Value = dfValue, Major = true, Text = TextFormatting.Format(dfValue) });
+                cTicks.Add(new ScaleTickLabel { Value = dfValue, Text = TextFormatting.Format(dfValue) });
                 for (int i = 1; i <= icMinor; i++)
                 {
                     double dfMinor = dfValue + i * dfStep / (icMinor + 1);
                     if (dfMinor <= dfMax)
-                        cTicks.Add(new ScaleTickBase { Value = dfMinor, Major = false });
+                        cTicks.Add(new ScaleTickBase { Value = dfMinor });
                 }
             }
             return cTicks;

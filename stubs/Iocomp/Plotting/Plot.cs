@@ -20,11 +20,30 @@ namespace Iocomp.Instrumentation.Plotting
         public int ThicknessDesired { get; set; }
     }
 
+    /// <summary>The plot toolbar's commands that the suite calls.</summary>
+    public class PlotToolBarAdapter
+    {
+        private readonly Plot m_oPlot;
+
+        internal PlotToolBarAdapter(Plot oPlot)
+        {
+            m_oPlot = oPlot;
+        }
+
+        /// <summary>Puts a picture of the plot on the clipboard.</summary>
+        public void DoButtonClickCopyPicture()
+        {
+            using (Bitmap oBitmap = m_oPlot.GetBitmap())
+                Clipboard.SetImage(oBitmap);
+        }
+    }
+
     public class Plot : Control
     {
         private int m_icLoading;
         private Rectangle m_oDataRect;
         private PlotObject m_oDragItem;
+        private RotationQuad m_eRotation = RotationQuad.X000;
 
         public Plot()
         {
@@ -51,6 +70,17 @@ namespace Iocomp.Instrumentation.Plotting
         public PlotObjectCollection<PlotDataView> DataViews { get; private set; }
         public PlotObjectCollection<PlotAnnotationBase> Annotations { get; private set; }
         public PlotBorder Border { get; } = new PlotBorder();
+        public PlotToolBarAdapter ToolBarAdapter { get { return new PlotToolBarAdapter(this); } }
+
+        /// <summary>
+        /// Turns the whole plot: X090 draws it a quarter turn clockwise, so the X axis runs down
+        /// the left side.
+        /// </summary>
+        public RotationQuad Rotation
+        {
+            get { return m_eRotation; }
+            set { m_eRotation = value; Invalidate(); }
+        }
         public Color DefaultGridLineColor { get; set; } = Color.LightGray;
 
         /// <summary>The data area in client pixels as of the last layout.</summary>
@@ -119,9 +149,17 @@ namespace Iocomp.Instrumentation.Plotting
         /// <summary>Draws the whole plot into a bitmap of the control's size.</summary>
         public Bitmap GetBitmap()
         {
-            Bitmap oBitmap = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
+            bool bTurned = m_eRotation == RotationQuad.X090 || m_eRotation == RotationQuad.X270;
+            int iWidth = Math.Max(1, bTurned ? Height : Width), iHeight = Math.Max(1, bTurned ? Width : Height);
+            Bitmap oBitmap = new Bitmap(iWidth, iHeight);
             using (Graphics g = Graphics.FromImage(oBitmap))
-                PaintPlot(g, new Rectangle(0, 0, oBitmap.Width, oBitmap.Height));
+                PaintPlot(g, new Rectangle(0, 0, iWidth, iHeight));
+            switch (m_eRotation)
+            {
+                case RotationQuad.X090: oBitmap.RotateFlip(RotateFlipType.Rotate90FlipNone); break;
+                case RotationQuad.X180: oBitmap.RotateFlip(RotateFlipType.Rotate180FlipNone); break;
+                case RotationQuad.X270: oBitmap.RotateFlip(RotateFlipType.Rotate270FlipNone); break;
+            }
             return oBitmap;
         }
 
@@ -129,7 +167,13 @@ namespace Iocomp.Instrumentation.Plotting
         {
             if (m_icLoading > 0)
                 return;
-            PaintPlot(e.Graphics, ClientRectangle);
+            if (m_eRotation == RotationQuad.X000)
+            {
+                PaintPlot(e.Graphics, ClientRectangle);
+                return;
+            }
+            using (Bitmap oBitmap = GetBitmap())
+                e.Graphics.DrawImage(oBitmap, 0, 0);
         }
 
         #region Layout
@@ -354,7 +398,7 @@ namespace Iocomp.Instrumentation.Plotting
             {
                 foreach (ScaleTickBase oTick in cTicks)
                 {
-                    PlotPen oGridPen = oTick.Major ? oAxis.GridLines.Major : oAxis.GridLines.Minor;
+                    PlotPen oGridPen = oTick is ScaleTickLabel ? oAxis.GridLines.Major : oAxis.GridLines.Minor;
                     if (!oTick.Visible || !oGridPen.Draws || !InRange(oAxis, oTick.Value))
                         continue;
                     float fPos = oAxis.ValueToPixels(oTick.Value);
@@ -387,7 +431,7 @@ namespace Iocomp.Instrumentation.Plotting
                         if (!oTick.Visible || !InRange(oAxis, oTick.Value))
                             continue;
                         float fPos = oAxis.ValueToPixels(oTick.Value);
-                        int iLen = oTick.Major ? oScale.TickMajor.Length : oScale.TickMinor.Length;
+                        int iLen = oTick is ScaleTickLabel ? oScale.TickMajor.Length : oScale.TickMinor.Length;
                         if (bVertical)
                             g.DrawLine(oAxisPen, oBox.Right - iLen, fPos, oBox.Right, fPos);
                         else
@@ -574,16 +618,60 @@ namespace Iocomp.Instrumentation.Plotting
             return null;
         }
 
+        /// <summary>The channel with a point within 4 pixels, or null.</summary>
+        private PlotChannelBase HitChannel(Point oPoint)
+        {
+            foreach (PlotChannelBase oChannel in Channels.Reverse())
+            {
+                PlotXAxis oXAxis = oChannel.XAxis;
+                PlotYAxis oYAxis = oChannel.YAxis;
+                if (!oChannel.Visible || oXAxis == null || oYAxis == null)
+                    continue;
+                foreach (PlotDataPoint oData in oChannel.Points)
+                {
+                    if (!oData.Empty && !oData.Null && Math.Abs(oXAxis.ValueToPixels(oData.X) - oPoint.X) <= 4 && Math.Abs(oYAxis.ValueToPixels(oData.Y) - oPoint.Y) <= 4)
+                        return oChannel;
+                }
+            }
+            return null;
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Left && m_oDataRect.Contains(e.Location))
-                m_oDragItem = HitDraggable(e.Location);
+            if (m_oDataRect.Contains(e.Location))
+            {
+                if (e.Button == MouseButtons.Left)
+                {
+                    m_oDragItem = HitDraggable(e.Location);
+                    if (m_oDragItem == null)
+                    {
+                        PlotChannelBase oChannel = HitChannel(e.Location);
+                        if (oChannel != null)
+                            oChannel.OnClick();
+                    }
+                }
+                if (DataViews.Count > 0)
+                    DataViews[0].OnMouse(e, true, false);
+                return;
+            }
+            if (e.Button != MouseButtons.Right)
+                return;
+            foreach (PlotAxis oAxis in XAxes.Cast<PlotAxis>().Concat(YAxes))
+            {
+                if (oAxis.Visible && oAxis.m_oBounds.Contains(e.Location))
+                {
+                    oAxis.OnMouseRight(e);
+                    return;
+                }
+            }
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            if (DataViews.Count > 0 && m_oDataRect.Contains(e.Location))
+                DataViews[0].OnMouse(e, false, false);
             if (m_oDragItem == null)
             {
                 Cursor = HitDraggable(e.Location) != null ? Cursors.VSplit : Cursors.Default;
@@ -608,6 +696,8 @@ namespace Iocomp.Instrumentation.Plotting
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            if (DataViews.Count > 0 && m_oDataRect.Contains(e.Location))
+                DataViews[0].OnMouse(e, false, true);
             m_oDragItem = null;
         }
 

@@ -1,4 +1,4 @@
-namespace Obsaro.Plotting.UI
+namespace Obsaro.Plotting.Model
 {
     /// <summary>
     /// What a SignalControl must redo on its next rebuild. Hints gather until RebuildPlot applies
