@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Obsaro.Infrastructure;
 using Obsaro.Interfaces;
 using Obsaro.Plotting.LocalizedStrings;
 using Obsaro.Plotting.Model;
+using Obsaro.Preferences;
 
 namespace Obsaro.Plotting.UI
 {
@@ -160,7 +162,7 @@ namespace Obsaro.Plotting.UI
             if (oModel != null && oModel.XAxesInfos.Count > 0 && oMgr.CursorsVisible)
             {
                 XAxisInfo oXInfo = oModel.XAxesInfos[0];
-                string sTime = string.IsNullOrEmpty(oXInfo.CursorReadoutsLabel) ? SR.Readouts_Time(PlotModel.PlotPreferences.UnitsTime.ToString()) : oXInfo.CursorReadoutsLabel;
+                string sTime = string.IsNullOrEmpty(oXInfo.CursorReadoutsLabel) ? SR.Readouts_Time(SessionPreferences.GetUnitSymbol(typeof(EDisplayUnitsTime), PlotModel.PlotPreferences.UnitsTime)) : oXInfo.CursorReadoutsLabel;
                 double[] adfTimes = new double[cCursors.Count];
                 for (int i = 0; i < cCursors.Count; i++)
                     adfTimes[i] = oXInfo.GetXValueFromDataCursor(cCursors[i]);
