@@ -7,6 +7,7 @@ namespace Obsaro.Plotting.Components { internal static class NamespaceMarker { }
 namespace Obsaro.Plotting.IO { internal static class NamespaceMarker { } }
 namespace Obsaro.Plotting.Services { internal static class NamespaceMarker { } }
 namespace Obsaro.Plotting.UI.PlotItemControls { internal static class NamespaceMarker { } }
+namespace Obsaro.Plotting.UI.Legend { internal static class NamespaceMarker { } }
 namespace Obsaro.Plotting.Model.DataSeries.PointSeries { internal static class NamespaceMarker { } }
 namespace Obsaro.Plotting.Model.DataSeries.Segmented { internal static class NamespaceMarker { } }
 
