@@ -11,8 +11,6 @@ using System.Windows.Forms;
 
 using ObsaroCore;
 using CysaRo;
-using F6Comm;
-using F6Shared;
 
 using Obsaro.Infrastructure;
 using Obsaro.F6.CalibrationData;

@@ -3,7 +3,6 @@ using Obsaro.F6.Documents;
 using Obsaro.F6.Protocol;
 using Obsaro.Util;
 using F6Comm.F6080Components;
-using F6Shared;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

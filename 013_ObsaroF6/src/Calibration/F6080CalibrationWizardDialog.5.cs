@@ -6,7 +6,6 @@ using Obsaro;
 using Obsaro.F6.Calibration;
 using ObsaroCore;
 using ObsaroCore.Util;
-using F6Comm;
 using O2S.Components.PDFView4NET;
 using Obsaro.F6.Calibration.F6080;
 namespace Obsaro.F6.Calibration

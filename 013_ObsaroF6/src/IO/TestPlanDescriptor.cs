@@ -11,7 +11,6 @@ using Obsaro.Core.Serialization;
 using Obsaro.ETA.BusinessObjects;
 using Obsaro.F6.Model;
 using Obsaro.F6.Shared;
-using F6Comm;
 // ReSharper disable RedundantUsingDirective
 using Infrastructure = Obsaro.Infrastructure;
 // ReSharper restore RedundantUsingDirective

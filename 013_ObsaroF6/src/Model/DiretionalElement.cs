@@ -14,8 +14,8 @@ namespace Obsaro.F6.Model
 		/// XML attribute values; a missing attribute leaves the first enum member, value 0.
 		/// </summary>
 		ERelayElement m_eDirectionaElement;
-		EDirOperationgQuantity m_eOpertingQuantity;
-		EDirPolrizingQuantity m_ePolarizingQunatity;
+		EDirOperatingQuantity m_eOpertingQuantity;
+		EDirPolarizingQuantity m_ePolarizingQunatity;
 		/// <summary>
 		/// Setters copy into these instances instead of replacing them, so existing references stay
 		/// valid.
@@ -53,7 +53,7 @@ namespace Obsaro.F6.Model
 		/// This property holds the operating quantity.
 		/// </summary>
 		[XmlAttribute("operating-quantity")]
-		public EDirOperationgQuantity OperatingQuantity
+		public EDirOperatingQuantity OperatingQuantity
 		{
 			get { return m_eOpertingQuantity; }
 			set { m_eOpertingQuantity = value; }
@@ -63,7 +63,7 @@ namespace Obsaro.F6.Model
 		/// This property holds the polarization quantity.
 		/// </summary>
 		[XmlAttribute("polarizing-quantity")]
-		public EDirPolrizingQuantity PolarizingQuantity
+		public EDirPolarizingQuantity PolarizingQuantity
 		{
 			get { return m_ePolarizingQunatity; }
 			set { m_ePolarizingQunatity = value; }

@@ -804,14 +804,6 @@ namespace Obsaro.F6.Model
         Incomplete
     }
 
-    public enum EWiredInput
-    {
-        Undefined,
-        Contact,
-        Potential1dot5,
-        Potential15
-    }
-
     public enum ESettingVisibility
     {
         Local,

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Xml.Serialization;
-using F6Comm;
 
 namespace Obsaro.F6.Model
 {

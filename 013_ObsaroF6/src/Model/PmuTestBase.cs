@@ -14,7 +14,6 @@ using Obsaro.Infrastructure;
 using Obsaro.Plotting.Model;
 using Obsaro.Plotting.UI;
 using Obsaro.Units;
-using F6Comm;
 using F6Comm.F6Protocol.Shared;
 using log4net;
 

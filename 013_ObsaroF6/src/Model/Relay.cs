@@ -16,7 +16,6 @@ using Obsaro.Infrastructure;
 using Obsaro.Preferences;
 using Obsaro.Units;
 using Obsaro.Util;
-using F6Comm;
 using log4net;
 using Syncfusion.XlsIO;
 using System;

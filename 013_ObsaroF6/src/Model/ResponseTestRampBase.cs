@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 
 using Obsaro.Units;
 using Obsaro.F6.Protocol;
+using Obsaro.F6.Util;
 using Obsaro.F6.Validation;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.UI;

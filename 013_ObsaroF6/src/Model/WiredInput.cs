@@ -13,6 +13,7 @@ namespace Obsaro.F6.Model
     {
         [XmlEnum("not-defined")]
         NotDefined,
+        Undefined = NotDefined,
         [XmlEnum("contact")]
         Contact,
         [XmlEnum("potential-1.5v")]

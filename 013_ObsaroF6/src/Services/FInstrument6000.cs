@@ -9,7 +9,6 @@ using System.Threading;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
 using log4net;
-using F6Comm;
 using Obsaro.Util;
 using System.Xml.Serialization;
 

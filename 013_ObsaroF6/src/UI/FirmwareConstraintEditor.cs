@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
-using F6Shared;
 
 namespace Obsaro.F6.UI
 {

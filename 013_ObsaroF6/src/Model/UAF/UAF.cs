@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Obsaro.F6.Model.CDF;
 
 namespace Obsaro.F6.Model.UAF
 {

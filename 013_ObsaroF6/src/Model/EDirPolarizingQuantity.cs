@@ -1,9 +1,9 @@
 namespace Obsaro.F6.Model
 {
     /// <summary>
-    /// Summary description for EDirPolrizingQuantity.
+    /// Summary description for EDirPolarizingQuantity.
     /// </summary>
-    public enum EDirPolrizingQuantity
+    public enum EDirPolarizingQuantity
     {
         /// <summary>
         /// VA.
@@ -53,6 +53,23 @@ namespace Obsaro.F6.Model
         /// 3V2.
         /// </summary>
         ThreeV2 = 11,
-
+        // Used by the converter library.
+        vBC = 12,
+        vCA = 13,
+        vAB = 14,
+        v_BC = 15,
+        v_3PH = 16,
+        Vpoapp = 17,
+        VA30V0pos = 18,
+        VA3V2pos = 19,
+        Vpmin = 20,
+        Vpmax = 21,
+        Vpavg = 22,
+        V30Apos = 23,
+        V3030 = 24,
+        V30rZ = 25,
+        V30ZL = 26,
+        V32Apos = 27,
+        V3230 = 28
     }
 }

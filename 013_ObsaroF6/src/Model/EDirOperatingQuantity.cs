@@ -1,9 +1,9 @@
 namespace Obsaro.F6.Model
 {
     /// <summary>
-    /// Summary description for EDirOperationgQuantity.
+    /// Summary description for EDirOperatingQuantity.
     /// </summary>
-    public enum EDirOperationgQuantity
+    public enum EDirOperatingQuantity
     {
         /// <summary>
         /// IA.
@@ -48,6 +48,23 @@ namespace Obsaro.F6.Model
         /// <summary>
         /// 3I2.
         /// </summary>
-        ThreeI2 = 10
+        ThreeI2 = 10,
+        // Used by the converter library.
+        iA = 11,
+        iB = 12,
+        iC = 13,
+        i_BC = 14,
+        i_3PH = 15,
+        Ipoa = 16,
+        IOp30I0 = 17,
+        IOpAB = 18,
+        IOp330IA = 19,
+        IOp3Ph = 20,
+        IOp3330 = 21,
+        Ipoa30I0pos = 22,
+        IU30I0pos = 23,
+        I0rZ = 24,
+        IopA3I2pos = 25,
+        IUA3I2pos = 26
     }
 }

@@ -1,0 +1,7 @@
+namespace Obsaro.F6.Calibration
+{
+    public enum ECalibrationMode
+    {
+        Testing = 0
+    }
+}

@@ -1,0 +1,7 @@
+namespace Obsaro.F6.Calibration
+{
+    public enum EProgBarSections
+    {
+        eVoltageCal = 0
+    }
+}

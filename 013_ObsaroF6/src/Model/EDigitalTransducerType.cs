@@ -1,0 +1,8 @@
+namespace Obsaro.F6.Model
+{
+    public enum EDigitalTransducerType
+    {
+        Bipolar = 0,
+        Unipolar = 1
+    }
+}
