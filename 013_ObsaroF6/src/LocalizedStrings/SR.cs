@@ -713,5 +713,125 @@ namespace Obsaro.F6.LocalizedStrings
 
         public static string ZoneParam_ZoneEnabled(int i)
             { return Keys_SR.GetString("ZoneParam_ZoneEnabled", new object [] { i }); }
+
+        public static string Action_DeltaValue(object o0, object o1)
+            { return Keys_SR.GetString("Action_DeltaValue", new object [] { o0, o1 }); }
+
+        public static string Action_DeltaValuePlusMinus(object o0)
+            { return Keys_SR.GetString("Action_DeltaValuePlusMinus", new object [] { o0 }); }
+
+        public static string Action_InitialValue(object o0)
+            { return Keys_SR.GetString("Action_InitialValue", new object [] { o0 }); }
+
+        public static string Action_LimitValue(object o0)
+            { return Keys_SR.GetString("Action_LimitValue", new object [] { o0 }); }
+
+        public static string Action_MaxInitialTime(object o0)
+            { return Keys_SR.GetString("Action_MaxInitialTime", new object [] { o0 }); }
+
+        public static string Action_OffsetValue(object o0)
+            { return Keys_SR.GetString("Action_OffsetValue", new object [] { o0 }); }
+
+        public static string Action_RampRate(object o0)
+            { return Keys_SR.GetString("Action_RampRate", new object [] { o0 }); }
+
+        public static string Action_RampStart(object o0)
+            { return Keys_SR.GetString("Action_RampStart", new object [] { o0 }); }
+
+        public static string Action_TestValue(object o0)
+            { return Keys_SR.GetString("Action_TestValue", new object [] { o0 }); }
+
+        public static string Action_TimerStartValue(object o0)
+            { return Keys_SR.GetString("Action_TimerStartValue", new object [] { o0 }); }
+
+        public static string AdvEdit_Description(object o0, object o1, object o2)
+            { return Keys_SR.GetString("AdvEdit_Description", new object [] { o0, o1, o2 }); }
+
+        public static string AdvEdit_InsertAt(object o0, object o1, object o2)
+            { return Keys_SR.GetString("AdvEdit_InsertAt", new object [] { o0, o1, o2 }); }
+
+        public static string Battery_Validation(object o0, object o1)
+            { return Keys_SR.GetString("Battery_Validation", new object [] { o0, o1 }); }
+
+        public static string CPTest_TimerN(object o0)
+            { return Keys_SR.GetString("CPTest_TimerN", new object [] { o0 }); }
+
+        public static string CPTest_TriggerN(object o0)
+            { return Keys_SR.GetString("CPTest_TriggerN", new object [] { o0 }); }
+
+        public static string CPTest_TriggerNPlusLabel(object o0, object o1)
+            { return Keys_SR.GetString("CPTest_TriggerNPlusLabel", new object [] { o0, o1 }); }
+
+        public static string Cal_NotValidCalibrationResultsFile(object o0)
+            { return Keys_SR.GetString("Cal_NotValidCalibrationResultsFile", new object [] { o0 }); }
+
+        public static string Cal_PageNo(object o0, object o1)
+            { return Keys_SR.GetString("Cal_PageNo", new object [] { o0, o1 }); }
+
+        public static string Cal_Procedure(object o0)
+            { return Keys_SR.GetString("Cal_Procedure", new object [] { o0 }); }
+
+        public static string Cal_Warning_Lines(object o0)
+            { return Keys_SR.GetString("Cal_Warning_Lines", new object [] { o0 }); }
+
+        public static string Cal_WizardDialog_FileInvalid(object o0)
+            { return Keys_SR.GetString("Cal_WizardDialog_FileInvalid", new object [] { o0 }); }
+
+        public static string Cal_WizardDialog_Instrument(object o0)
+            { return Keys_SR.GetString("Cal_WizardDialog_Instrument", new object [] { o0 }); }
+
+        public static string CharacteristicBinNoFound(object o0)
+            { return Keys_SR.GetString("CharacteristicBinNoFound", new object [] { o0 }); }
+
+        public static string CharacteristicPrevNoFound(object o0)
+            { return Keys_SR.GetString("CharacteristicPrevNoFound", new object [] { o0 }); }
+
+        public static string ConflictingUsage(object o0)
+            { return Keys_SR.GetString("ConflictingUsage", new object [] { o0 }); }
+
+        public static string DEReport_Tol(object o0)
+            { return Keys_SR.GetString("DEReport_Tol", new object [] { o0 }); }
+
+        public static string DigitalTransducer_Progress(object o0, object o1, object o2)
+            { return Keys_SR.GetString("DigitalTransducer_Progress", new object [] { o0, o1, o2 }); }
+
+        public static string DirPtsPlot_FltLabel(object o0)
+            { return Keys_SR.GetString("DirPtsPlot_FltLabel", new object [] { o0 }); }
+
+        public static string Disp_ComtradeFileExistsReplace(object o0)
+            { return Keys_SR.GetString("Disp_ComtradeFileExistsReplace", new object [] { o0 }); }
+
+        public static string ESampling(object o0)
+            { return Keys_SR.GetString("ESampling", new object [] { o0 }); }
+
+        public static string EditHarmonics_THD(object o0)
+            { return Keys_SR.GetString("EditHarmonics_THD", new object [] { o0 }); }
+
+        public static string ErrorNumber(object o0)
+            { return Keys_SR.GetString("ErrorNumber", new object [] { o0 }); }
+
+        public static string ExcelImportErrorDetail(object o0, object o1, object o2)
+            { return Keys_SR.GetString("ExcelImportErrorDetail", new object [] { o0, o1, o2 }); }
+
+        public static string F6InstrPanel_QuestionFirmware(object o0)
+            { return Keys_SR.GetString("F6InstrPanel_QuestionFirmware", new object [] { o0 }); }
+
+        public static string F6InstrPanel_WrongFirmware(object o0, object o1)
+            { return Keys_SR.GetString("F6InstrPanel_WrongFirmware", new object [] { o0, o1 }); }
+
+        public static string F6ToolsPanel_EmbeddedUploadProgress(object o0, object o1)
+            { return Keys_SR.GetString("F6ToolsPanel_EmbeddedUploadProgress", new object [] { o0, o1 }); }
+
+        public static string FInstrument6000SourceError(object o0)
+            { return Keys_SR.GetString("FInstrument6000SourceError", new object [] { o0 }); }
+
+        public static string FileBrowser_Restricted_TT(object o0)
+            { return Keys_SR.GetString("FileBrowser_Restricted_TT", new object [] { o0 }); }
+
+        public static string InstrumentWarning_Mismatch(object o0, object o1)
+            { return Keys_SR.GetString("InstrumentWarning_Mismatch", new object [] { o0, o1 }); }
+
+        public static string InstrumentWarning_UnknownInstrumentType(object o0)
+            { return Keys_SR.GetString("InstrumentWarning_UnknownInstrumentType", new object [] { o0 }); }
     }
 }
