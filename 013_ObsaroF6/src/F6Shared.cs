@@ -1,5 +1,3 @@
-using Obsaro.Core;
-using Obsaro.F6.LocalizedStrings.SR;
 using Obsaro.Util;
 
 using SR = Obsaro.F6.LocalizedStrings.SR.Keys_SR;

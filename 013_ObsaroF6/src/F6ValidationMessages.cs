@@ -1,5 +1,3 @@
-using Obsaro.Core;
-using Obsaro.F6.Validation.Messages.SR;
 using Obsaro.Util;
 using System.Text;
 

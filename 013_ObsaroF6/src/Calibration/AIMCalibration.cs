@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Obsaro.F6.Protocol;
-using Obsaro.F6.GenericModules;
 using Obsaro.Infrastructure;
-using Obsaro.F6.Utils;
 
 namespace Obsaro.F6.Calibration
 {

@@ -15,7 +15,6 @@ namespace Obsaro.F6.Calibration
 
     using Obsaro.F6.Calibration;
     using Obsaro.F6.LocalizedStrings;
-    using Obsaro.F6.Devices;
     using AutomatedTests; // dictionary
 
     // ================================================================================

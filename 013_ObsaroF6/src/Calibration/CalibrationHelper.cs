@@ -5,10 +5,8 @@ using System.Windows.Forms;
 
 using Obsaro.Infrastructure;
 using Obsaro.Communications;
-using CysaRo.Windows;
 using CysaRo.LocalizedStrings;
 using Obsaro.F6.Calibration;
-using Obsaro.F6.UI;
 
 
 namespace Obsaro.F6.Calibration

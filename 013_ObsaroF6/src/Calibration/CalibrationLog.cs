@@ -9,9 +9,7 @@ using System.Windows.Forms;
 
 using Obsaro.Communications;
 using Obsaro.Infrastructure;
-using CysaRo.Windows;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.UI;
 
 
 

@@ -1,7 +1,6 @@
 using CysaRo;
 using Obsaro.F6;
 using Obsaro.F6.Calibration;
-using Obsaro.F6.UI;
 using Obsaro.Communications;
 using System.Windows.Forms;
 using Obsaro.Infrastructure;

@@ -10,9 +10,7 @@ using System.Windows.Forms;
 
 using Obsaro.Infrastructure;
 using Obsaro.Communications;
-using CysaRo.Windows;
 using Obsaro.F6.Calibration;
-using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Calibration
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-using Obsaro.IO;
 using Obsaro.Communications;
 using System.Net.NetworkInformation;
 using System.Timers;

@@ -7,8 +7,6 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Communications;
-using Obsaro.Communications.Ports;
-using Obsaro.Communications.Ports.Motorola.Modes;
 
 namespace Obsaro.F6.Calibration
 {

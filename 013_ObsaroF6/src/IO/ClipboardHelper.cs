@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.Util;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.UI;
 
 using System.CodeDom.Compiler;
 using System.IO;

@@ -4,13 +4,10 @@ using System.Xml.Serialization;
 
 using Obsaro.F6.Model;
 using Obsaro.Util;
-using Obsaro.IO;
 using Obsaro.Infrastructure;
 using Obsaro.F6.Preferences;
 using System.Linq;
-using Obsaro.F6.Project;
 using Obsaro.Metadata;
-using Obsaro.Core.Extensions;
 using System.Collections.Generic;
 using System.ComponentModel;
 

@@ -1,5 +1,3 @@
-using Obsaro.F6.Project;
-using Obsaro.IO;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

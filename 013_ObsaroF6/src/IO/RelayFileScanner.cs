@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 
-using Obsaro.IO;
 using Obsaro.UI.Shared;
 
 namespace Obsaro.F6.IO

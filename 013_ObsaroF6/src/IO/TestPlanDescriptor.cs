@@ -6,11 +6,7 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using Obsaro.Core;
-using Obsaro.Core.Serialization;
-using Obsaro.ETA.BusinessObjects;
 using Obsaro.F6.Model;
-using Obsaro.F6.Shared;
 // ReSharper disable RedundantUsingDirective
 using Infrastructure = Obsaro.Infrastructure;
 // ReSharper restore RedundantUsingDirective

@@ -1,4 +1,3 @@
-using Obsaro.IO;
 
 namespace Obsaro.F6.Model
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Obsaro.Metadata;
 using Obsaro.F6.Util;
-using Obsaro.F6.Comm;
 using Obsaro.Util;
 
 namespace Obsaro.F6.Model

@@ -1,7 +1,6 @@
 #region Using.t
 
 using System;
-using Obsaro.ETA.Infrastructure;
 
 #endregion
 

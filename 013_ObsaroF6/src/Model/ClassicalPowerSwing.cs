@@ -1,8 +1,6 @@
 using Obsaro.Util;
 using Obsaro.Infrastructure;
 using Obsaro.Communications;
-using Obsaro.Devices;
-using Obsaro.Diagnostics;
 using Obsaro.FormulaEngine;
 using System.Xml.Serialization;
 using Obsaro.Units;

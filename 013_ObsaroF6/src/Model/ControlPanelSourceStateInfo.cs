@@ -1,11 +1,8 @@
-using Obsaro.Models.States;
 using Obsaro.Util;
 using Obsaro.F6.Util;
 using System.Xml.Serialization;
 using Obsaro.Infrastructure;
 using System.ComponentModel;
-using Obsaro.F6.Control;
-using Obsaro.F6.UI;
 using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model

@@ -1,6 +1,5 @@
 using System;
 using Obsaro.F6.Protocol;
-using Obsaro.IO;
 using System.Xml.Serialization;
 using Obsaro.Infrastructure;
 using I = Obsaro.IO;

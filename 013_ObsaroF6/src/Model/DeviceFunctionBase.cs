@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Obsaro.FormulaEngine;
-using Obsaro.Identity;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using log4net;

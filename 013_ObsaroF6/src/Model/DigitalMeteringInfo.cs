@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Obsaro.Communications;
 using Obsaro.F6.Protocol;
 using System.Xml.Serialization;
-using Obsaro.Core;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;

@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 
 using Obsaro.FormulaEngine;
-using Obsaro.Types;
 using Obsaro.Units;
 using Obsaro.Infrastructure;
 

@@ -5,9 +5,7 @@ namespace Obsaro.F6.Model
     using System.Collections.ObjectModel;
     using System.Linq;
     using System.Text;
-    using Obsaro.Core;
     using Obsaro.F6.Model;
-    using Obsaro.IO;
     using Obsaro.Metadata;
     using CysaRo;
     using Obsaro.Util;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Obsaro.Ken.Units;
 using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Obsaro.F6.Model.RelaySimulation;
 using Obsaro.FormulaEngine;
 using Obsaro.Interfaces;
 using CysaRo;

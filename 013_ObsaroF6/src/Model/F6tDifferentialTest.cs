@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Obsaro.F6.CreateUDPObjectsAPI;
-using Obsaro.F6.Forms;
-using Obsaro.F6.RelayInfo;
-using Obsaro.F6.UI;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Messages;
 using Obsaro.FormulaEngine;
@@ -13,6 +9,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using CysaRo.Util;
 using System.Xml.Serialization;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 using VectorGroupSetting = Obsaro.F6.RelayInfo.VectorGroupCompensation.VectorGroupCompValue;
 
 namespace Obsaro.F6.Model

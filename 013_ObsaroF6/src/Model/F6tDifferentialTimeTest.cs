@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Obsaro.F6.Model.RelaySimulation;
 using Obsaro.Interfaces;
-using Obsaro.Plot;
 using CysaRo;
 using CysaRo.Util;
 

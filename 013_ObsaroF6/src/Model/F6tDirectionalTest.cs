@@ -5,23 +5,7 @@ using System.Drawing;
 
 using Obsaro;
 using Obsaro.FormulaEngine;
-using Obsaro.Firmware.PowerSystem;
-using Obsaro.Firmware.PowerSystemResources;
-using Obsaro.Firmware.RelayCharacteristics;
-using Obsaro.F6.UI;
-using Obsaro.F6.Report;
-using Obsaro.F6.Test;
-using Obsaro.Firmware.PowerSystem.NonHDwrInterface;
-using Obsaro.Firmware.Tests;
-using Obsaro.Instrument;
-using Obsaro.Instrument.Interface;
-using Obsaro.Instrument.NationalInstrument6361;
-using Obsaro.Instrument.DummyInstrumentLib;
-using Obsaro.Instrument.Obsaro3PhaseDummyInstrumentLib;
-using Obsaro.Instrument.AdalerLib;
-using Obsaro.Log;
 using Obsaro.Units;
-using Obsaro.Util.Complex.Polar;
 
 namespace Obsaro.F6.Model
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Obsaro.ETAP.API;
-using Obsaro.ETAP.Models;
 using Obsaro.FormulaEngine;
-using Obsaro.Utilities;
 using System.Xml.Serialization;
 using Obsaro.Units;
 

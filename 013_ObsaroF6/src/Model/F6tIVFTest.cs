@@ -12,7 +12,6 @@ using Obsaro.Util;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 
-using Obsaro.F6.UI;
 using System.Xml.Serialization;
 using Obsaro.F6.Services;
 using System.Drawing;

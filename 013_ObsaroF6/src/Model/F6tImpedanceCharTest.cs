@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Obsaro.FormulaEngine;
 using CysaRo.Util;
 using System.Xml.Serialization;
-using Obsaro.Util.Complex.Polar;
 
 namespace Obsaro.F6.Model
 {

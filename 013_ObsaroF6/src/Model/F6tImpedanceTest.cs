@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Obsaro.FormulaEngine;
-using Obsaro.Domain.Project;
-using Obsaro.PowerDB;
 using ObsaroCommon = F6Comm.Communications;
 
 namespace Obsaro.F6.Model

@@ -3,13 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
-using Obsaro.F6.Comm;
-using Obsaro.F6.UI;
 using Obsaro.FormulaEngine;
-using Obsaro.PL;
-using Obsaro.PL.TestModes.Impedance;
-using Obsaro.PL.TestModes.Impedance.Simulator;
-using Obsaro.PowerSystemModel.Data;
 using Obsaro.Units;
 
 namespace Obsaro.F6.Model

@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using Obsaro.F6.MparData;
 using CysaRo;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
-using Obsaro.FormulaEngine.UI;
 using System.Diagnostics;
-using Obsaro.Plotting.UI;
-using Obsaro.Plotting.Model.DataSeries.PointSeries;
 using Obsaro.Infrastructure;
-using Obsaro.Plotting.Model;
-using Obsaro.Plotting.Model.DataSeries.Segmented;
 
 namespace Obsaro.F6.Model
 {

@@ -1,7 +1,4 @@
-using Obsaro.ETAP.API;
-using Obsaro.ETAP.Models;
 using Obsaro.FormulaEngine;
-using Obsaro.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

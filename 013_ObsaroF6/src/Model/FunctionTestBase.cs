@@ -3,7 +3,6 @@
 using System.Xml.Serialization;
 using Obsaro.F6.Protocol;
 using Obsaro.Infrastructure;
-using Obsaro.IO;
 using Obsaro.Units;
 using LSToolkit = Obsaro.F6.LocalizedStrings;
 

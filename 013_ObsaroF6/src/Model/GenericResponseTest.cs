@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 
 using Iocomp.Instrumentation.WF40.Plot;
 using ObsaroPlot;
-using Obsaro.Core;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.F6.Protocol;
@@ -20,7 +19,7 @@ using Obsaro.F6.Validation;
 using CysaRo;
 using Obsaro.Preferences;
 using Obsaro.Units;
-using Obsaro.F6.UI;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 using SharedLocalizedStrings = CysaRo.LocalizedStrings.SR;
 
 namespace Obsaro.F6.Model

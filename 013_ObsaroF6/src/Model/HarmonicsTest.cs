@@ -8,15 +8,14 @@ using Obsaro.Infrastructure;
 using System.Linq;
 using Obsaro.F6.LocalizedStrings;
 using Iocomp.Instrumentation.Plotting;
-using Obsaro.Plotting.Model;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Validations;
-using Obsaro.Plotting.UI;
 using Iocomp.Classes;
 using Obsaro.Util;
 using System.Drawing.Imaging;
 using Iocomp.Types;
 using System;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model
 {

@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using Obsaro.F6.Services;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
-using Obsaro.FormulaEngine.TestFormulas;
-using Obsaro.F6.Formulas;
 using Obsaro.F6.Model;
 
 namespace Obsaro.F6.Model

@@ -5,11 +5,9 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Obsaro.Common;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.LocalizedStrings;
 
-using Obsaro.IO;
 
 namespace Obsaro.F6.Model
 {

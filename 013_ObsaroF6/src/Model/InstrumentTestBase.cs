@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using Obsaro.Ken.Rest.TestHandling;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.LocalizedStrings;
 

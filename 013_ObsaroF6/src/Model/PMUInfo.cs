@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Obsaro.Units;
 using System.Net;
 using Obsaro.FormulaEngine;
-using Obsaro.Infrastructure.Util;
 using LocalizedStrings = Obsaro.F6.LocalizedStrings.SR;
 
 namespace Obsaro.F6.Model

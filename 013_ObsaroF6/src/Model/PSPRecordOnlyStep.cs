@@ -7,7 +7,6 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.Services;
 using Obsaro.F6.LocalizedStrings;
 using System.Xml.Serialization;
-using Obsaro.Core;
 using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model

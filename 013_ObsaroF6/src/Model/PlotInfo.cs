@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using Obsaro.F6.Util;
 using System.Drawing;
-using Obsaro.F6.Presenters;
 
 namespace Obsaro.F6.Model
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Obsaro.ETAModel;
-using Obsaro.F6.Plotting;
 using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model

@@ -1,6 +1,4 @@
 using System;
-using Obsaro.F6.Engine.Report.F6t;
-using Obsaro.ETAModel;
 
 namespace Obsaro.F6.Model
 {

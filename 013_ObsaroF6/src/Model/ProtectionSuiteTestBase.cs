@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-using Obsaro.Core;
 using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model

@@ -3,7 +3,6 @@ using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.Util;
-using F6;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

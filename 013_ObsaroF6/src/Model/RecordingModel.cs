@@ -3,12 +3,9 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.LocalizedShared;
 using System.Windows.Forms;
 using Obsaro.Units;
 using System.Diagnostics.CodeAnalysis;
-using Obsaro.Controllers.Manager.TransPolar;
-using Obsaro.Controllers.TransPolar;
 
 namespace Obsaro.F6.Model
 {

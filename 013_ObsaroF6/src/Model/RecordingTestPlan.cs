@@ -6,14 +6,9 @@ using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.Ramping;
 using Obsaro.F6.Protocol;
-using Obsaro.F6.BatchRunner.Results;
 using Obsaro.F6.Preferences;
-using Obsaro.F6.Shared;
-using Obsaro.Utilities;
 using Obsaro.F6.Validation;
-using Obsaro.Math;
 using Obsaro.F6.Util;
 
 namespace Obsaro.F6.Model

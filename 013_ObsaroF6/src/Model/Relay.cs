@@ -1,7 +1,3 @@
-using Obsaro.Core;
-using Obsaro.F6.Adapters;
-using Obsaro.F6.Comm.RCE;
-using Obsaro.F6.Comm.SAC;
 using Obsaro.F6.IO;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;

@@ -1,6 +1,4 @@
-using Obsaro.Core;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.Utility;
 using Obsaro.FormulaEngine;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,5 @@
-using Obsaro.Core;
 using Obsaro.FormulaEngine;
-using Obsaro.Math;
-using Obsaro.PrimitiveType;
 using Obsaro.Units;
-using Obsaro.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using System;
-using Obsaro.IO;
 using I = Obsaro.IO;
 using System.Xml.Serialization;
 

@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Linq.Expressions;
-using Obsaro.F6.Serializer;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.F6.Model;

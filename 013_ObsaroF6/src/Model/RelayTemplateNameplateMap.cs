@@ -4,7 +4,6 @@ using System.IO.Packaging;
 using System.Xml.Serialization;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
-using Obsaro.IO;
 using Obsaro.Util;
 
 namespace Obsaro.F6.Model

@@ -6,7 +6,6 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Protocol;
-using Obsaro.RelayObjectModel;
 using Log = Obsaro.Infrastructure.Log;
 
 namespace Obsaro.F6.Model

@@ -7,12 +7,10 @@ using System.ComponentModel;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Util;
-using Obsaro.F6.Report;
 using Obsaro.F6.Model;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Messages;
 
-using Obsaro.Core;
 
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
@@ -21,6 +19,7 @@ using CysaRo = CysaRo;
 using Obsaro.Units;
 
 using F6Util;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model
 {

@@ -5,10 +5,10 @@ using Obsaro.Units;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Protocol;
 using Obsaro.Infrastructure;
-using Obsaro.Common.Code;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Util;
 using Obsaro.FormulaEngine;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Xml.Serialization;
 using Obsaro.Units;
-using Obsaro.Units.EquipmentModel;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Protocol;
 using Obsaro.Infrastructure;
-using Obsaro.Common.Code;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Util;
 using Obsaro.FormulaEngine;

@@ -5,14 +5,10 @@ using Obsaro.Units;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Protocol;
 using Obsaro.Infrastructure;
-using Obsaro.F6.Engine;
 using Obsaro.F6.Util;
-using Obsaro.Scripting.Code;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
-using Obsaro.Units.EquipmentModel;
 using O2S.Components.PDFView4NET.ClassFiles;
-using Obsaro.Common.Code;
 
 namespace Obsaro.F6.Model
 {

@@ -7,10 +7,6 @@ using Obsaro.F6.Protocol;
 using Obsaro.F6.Util;
 using Obsaro.F6.Validation;
 using Obsaro.FormulaEngine;
-using Obsaro.F6.UI;
-using Obsaro.Ccrf;
-using Obsaro.F6.Communication;
-using Obsaro.Core;
 
 namespace Obsaro.F6.Model
 {

@@ -9,11 +9,7 @@ using Obsaro.F6.Validation;
 using Obsaro.Units;
 using Obsaro.F6.Validation.Validations;
 using Obsaro.FormulaEngine;
-using Obsaro.F6.UI;
-using Obsaro.Ccrf;
-using Obsaro.F6.Validation.Testers;
-using Obsaro.F6.Communication;
-using Obsaro.Core;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model
 {

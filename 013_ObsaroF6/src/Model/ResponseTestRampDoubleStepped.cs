@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Obsaro.F6.Protocol;
-using Obsaro.F6.UI;
 using Obsaro.F6.Util;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Validations;
@@ -10,6 +9,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using System.Collections.Generic;
 using Obsaro.F6.LocalizedStrings;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model
 {

@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Obsaro.Ess.Infrastructure;
-using Obsaro.Ess.Constants;
-using Obsaro.Ess.Adapters;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Validations;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.Constants;
-using Obsaro.F6.Instruments;
 using Obsaro.F6.Util;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model
 {

@@ -1,8 +1,6 @@
 using System;
 using Obsaro.FormulaEngine;
-using Obsaro.F6.Check;
 using Obsaro.F6.Protocol;
-using Obsaro.F6.Configuration;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Util;
 using System.Xml.Serialization;

@@ -6,9 +6,7 @@ using System.Xml.Serialization;
 using Obsaro.Units;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.Ramping;
 using Obsaro.F6.Protocol;
-using Obsaro.F6.BatchRunner.Results;
 using Obsaro.F6.Util;
 
 namespace Obsaro.F6.Model

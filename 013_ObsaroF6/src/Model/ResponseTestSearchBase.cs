@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
-using Obsaro.F6.Check;
-using Obsaro.F6.Configuration;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Validation.Validations;
 using Obsaro.F6.Util;
@@ -14,6 +12,7 @@ using Obsaro.Units;
 using System.Xml.Schema;
 using System.ComponentModel;
 using Obsaro.F6.LocalizedStrings;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 using SR = Obsaro.F6.LocalizedStrings.SR;
 
 namespace Obsaro.F6.Model

@@ -1,14 +1,9 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using Obsaro.Ess.Infrastructure;
-using Obsaro.Ess.Constants;
-using Obsaro.Ess.Adapters;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Validation;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.Constants;
-using Obsaro.F6.Instruments;
 using Obsaro.F6.Util;
 using Obsaro.FormulaEngine;
 

@@ -1,14 +1,12 @@
 using System;
 using System.ComponentModel;
 using Obsaro.F6.Protocol;
-using Obsaro.F6.Devices;
 using System.Xml.Serialization;
 using Obsaro.Units;
 using Obsaro.Infrastructure;
 using Obsaro.F6.LocalizedStrings;
 using System.Linq;
 using Obsaro.FormulaEngine;
-using Obsaro.F6.DataHandlers;
 using PowerSystemModelCore;
 
 namespace Obsaro.F6.Model

@@ -1,11 +1,9 @@
 using System;
 using System.Xml.Serialization;
 using Obsaro.F6.Util;
-using Obsaro.F6.Comm;
 using Obsaro.Units;
 using Obsaro.Infrastructure;
 using System.Collections.Generic;
-using Obsaro.Core.Model;
 
 
 namespace Obsaro.F6.Model

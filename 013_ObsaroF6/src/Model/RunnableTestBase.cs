@@ -4,8 +4,6 @@ using System.Threading;
 using System.Xml.Serialization;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Services;
-using Obsaro.F6.UI;
-using Obsaro.Util.Complex;
 using Obsaro.F6Comm;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.LocalizedStrings;

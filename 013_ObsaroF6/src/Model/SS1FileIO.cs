@@ -6,9 +6,7 @@ using System.Text;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Obsaro.F6.Logic.TestRun;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.Core;
 using Obsaro.Util;
 
 namespace Obsaro.F6.Model

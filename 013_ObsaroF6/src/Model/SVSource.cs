@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Obsaro.Units;
 using Obsaro.Infrastructure;
-using Obsaro.Math;
 
 namespace Obsaro.F6.Model
 {

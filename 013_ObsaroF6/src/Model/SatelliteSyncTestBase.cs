@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using Obsaro.F6.Protocol;
-using Obsaro.F6.UI;
 using Obsaro.F6.Services;
 
 namespace Obsaro.F6.Model

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Reflection;
-using Obsaro.Core;
 using Obsaro.Util;
 
 namespace Obsaro.F6.Model

@@ -3,13 +3,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Iocomp.Instrumentation.Plotting;
-using Obsaro.F6.Model.Analysis;
 using Obsaro.F6.Model.Comtrade;
-using Obsaro.F6.Model.PowerModelTests;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Interfaces;
-using Obsaro.Plotting.Model;
-using Obsaro.Plotting.UI;
 using Obsaro.Util;
 
 namespace Obsaro.F6.Model

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
-using Obsaro.Controls;
 using Obsaro.Util;
 using Obsaro.F6;
 using Obsaro.Infrastructure;
-using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -5,12 +5,9 @@ using System.Xml.Serialization;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.LocalizedShared;
 using System.Diagnostics.CodeAnalysis;
-using Obsaro.Support;
 using System.Xml;
 using System.Diagnostics.Contracts;
-using Obsaro.Infrastructure.Math;
 using Obsaro.Infrastructure;
 
 namespace Obsaro.F6.Model

@@ -8,9 +8,6 @@ using Obsaro.FormulaEngine;
 using System.Diagnostics;
 using Obsaro.Units;
 using Obsaro.F6.Model.PSM;
-using Obsaro.F6.Model.Issues;
-using Obsaro.Plotting.Model;
-using Obsaro.Plotting.UI;
 using Obsaro.F6.LocalizedStrings;
 
 

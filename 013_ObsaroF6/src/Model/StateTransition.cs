@@ -6,7 +6,6 @@ using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.Util;
-using Obsaro.HardwareManager;
 
 using ObsaroEngine;
 

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.Comm;
-using Obsaro.F6.Model.TCCUtility;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 using Obsaro.Util;

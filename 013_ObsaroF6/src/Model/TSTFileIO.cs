@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Obsaro.F6.Helpers;
 using Obsaro.F6.Model.Comtrade;
 using Obsaro.Util;
 using Obsaro.F6;

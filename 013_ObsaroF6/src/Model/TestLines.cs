@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Obsaro.Common;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Protocol;
 

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using Obsaro.F6.Exceptions;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Preferences;
 using NationalInstruments.Analysis.Dsp;
 
-using Obsaro.Utilities;
 
 
 namespace Obsaro.F6.Model

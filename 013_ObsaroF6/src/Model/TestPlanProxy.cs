@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using Obsaro.Util;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
-using Obsaro.F6.UI;
-using Obsaro.F6.Control;
 
 namespace Obsaro.F6.Model
 {   

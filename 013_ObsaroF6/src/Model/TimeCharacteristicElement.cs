@@ -2,8 +2,6 @@
 
 using System.Collections.Generic;
 using System.Linq;
-using Obsaro.ETA.Infrastructure;
-using Obsaro.F6.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;

@@ -4,7 +4,6 @@ using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 using System;
 using Obsaro.Units;
-using Obsaro.F6.Comm;
 
 namespace Obsaro.F6.Model
 {

@@ -3,10 +3,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-using Obsaro.Ccrd;
-using Obsaro.Ccrd.Comtrade;
-using Obsaro.Ccrd.Endian;
-using Obsaro.Ccrd.States;
 using LocalizedStrings = Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model.Comtrade;
 using Obsaro.F6.Protocol;

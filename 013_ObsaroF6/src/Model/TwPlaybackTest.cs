@@ -3,17 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Obsaro.ExceptionHandler;
-using Obsaro.Xml.Serialization;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Protocol;
-using Obsaro.TestTemplates.DataModel;
 using Configuration = System.Configuration;
 
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model.Comtrade;
 using System.Windows.Forms.Design;
-using Obsaro.ComponentModel;
 
 namespace Obsaro.F6.Model
 {

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Obsaro.ExceptionHandler;
-using Obsaro.Xml.Serialization;
 using Obsaro.F6.Protocol;
-using Obsaro.TestTemplates.DataModel;
 using Configuration = System.Configuration;
 
 using Obsaro.F6.LocalizedStrings;

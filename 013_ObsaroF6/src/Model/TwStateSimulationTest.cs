@@ -4,17 +4,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Obsaro.ExceptionHandler;
-using Obsaro.Xml.Serialization;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Protocol;
-using Obsaro.TestTemplates.DataModel;
 using Configuration = System.Configuration;
 
 using Obsaro.F6.LocalizedStrings;
 using System.Windows.Forms.Design;
 using System.Collections;
-using Obsaro.ComponentModel;
 
 namespace Obsaro.F6.Model
 {

@@ -1,5 +1,4 @@
 using Obsaro.FormulaEngine;
-using Obsaro.Common;
 using Obsaro.Units;
 using System.Xml.Serialization;
 

@@ -2,9 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Model;
-using Obsaro.F6.Comm;
-using Obsaro.Core.Util;
-using Obsaro.Core.Model;
 
 namespace Obsaro.F6.Model
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using Obsaro.Util.Complex;
-using Obsaro.Util.Complex.Polar;
 using Iocomp.Classes;
 using Iocomp.Instrumentation;
 

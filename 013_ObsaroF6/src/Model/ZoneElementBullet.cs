@@ -1,8 +1,6 @@
 using System;
 using Obsaro.F6.Util;
 using Obsaro.FormulaEngine;
-using Obsaro.RelayCatalog;
-using Obsaro.Comm;
 using Obsaro.F6.LocalizedStrings;
 
 namespace Obsaro.F6.Model

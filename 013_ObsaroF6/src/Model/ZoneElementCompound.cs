@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Obsaro.FormulaEngine;
 using System.Xml.Serialization;
-using Obsaro.Util.Complex;
 
 namespace Obsaro.F6.Model
     {

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using Obsaro.F6.Util;
 using Obsaro.FormulaEngine;
-using Obsaro.Comm;
-using Obsaro.RelayCatalog;
 using Obsaro.Units;
 using System.Xml.Serialization;
 using Obsaro.F6.LocalizedStrings;

@@ -2,9 +2,7 @@ using System;
 using Obsaro.F6.Util;
 using Obsaro.Units;
 using Obsaro.FormulaEngine;
-using Obsaro.RelayCatalog;
 using System.Xml.Serialization;
-using Obsaro.Comm;
 using Obsaro.F6.LocalizedStrings;
 
 namespace Obsaro.F6.Model

@@ -1,7 +1,6 @@
 using System;
 using Obsaro.FormulaEngine;
 using System.Xml.Serialization;
-using Obsaro.Comm;
 using Obsaro.F6.Util;
 using Obsaro.Units;
 using Obsaro.F6.LocalizedStrings;

@@ -1,9 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Obsaro.FormulaEngine;
-using Obsaro.RelayCatalog;
 using Obsaro.F6.Util;
-using Obsaro.Comm;
 using Obsaro.Units;
 using Obsaro.F6.LocalizedStrings;
 

@@ -1,5 +1,5 @@
 using System;
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.F6.PMU
 {

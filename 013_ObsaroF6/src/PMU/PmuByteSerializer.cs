@@ -1,5 +1,5 @@
 using System.IO;
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.F6.PMU
 {

@@ -1,4 +1,3 @@
-using Obsaro.Core;
 
 namespace Obsaro.F6.PMU
 {

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.IO.Ports;
-using Obsaro.Core;
 using Obsaro.F6.LocalizedStrings;
 
 namespace Obsaro.F6.PMU

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
-using Obsaro.Plotting.Preferences;
 using Obsaro.Util;
 
 namespace Obsaro.F6.Preferences

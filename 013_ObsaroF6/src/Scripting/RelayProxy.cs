@@ -1,5 +1,4 @@
 using System;
-using Obsaro.Configuration;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
 using Obsaro.F6.Scripting;

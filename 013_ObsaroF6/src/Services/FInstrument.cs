@@ -3,7 +3,6 @@ using System;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Reflection;
-using Obsaro.Core;
 using Obsaro.Communications;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Model;

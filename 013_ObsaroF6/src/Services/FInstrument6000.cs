@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Obsaro.Communications;
-using Obsaro.F6.Data;
 using Obsaro.F6.Protocol;
 using System.Net;
 using System.Threading;

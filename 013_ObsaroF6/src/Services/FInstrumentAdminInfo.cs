@@ -1,6 +1,5 @@
 using System;
 using Obsaro.F6.Model;
-using Obsaro.F6.Data;
 using Obsaro.F6.Protocol;
 using System.Xml.Serialization;
 

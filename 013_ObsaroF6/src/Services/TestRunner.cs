@@ -4,19 +4,17 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Threading;
-using Obsaro.F6.UI;
 using Obsaro.F6.Model;
 using Obsaro.F6.Protocol;
 using Obsaro.Util;
 using Obsaro.F6.Validation;
-using Obsaro.F6.Calculations;
 using Obsaro.Infrastructure;
 using CysaRo;
 using CysaRo.LocalizedStrings;
 using F6LocalizedStrings = Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Preferences;
 using Obsaro.FormulaEngine;
-using Obsaro.Core;
+using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Services
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Comtrade;
-using Obsaro.F6.UI;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Services;
 using Obsaro.F6.LocalizedStrings;

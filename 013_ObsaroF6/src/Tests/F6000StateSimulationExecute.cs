@@ -5,7 +5,6 @@ using Obsaro.F6.Services;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Model;
 using System.Threading;
-using Obsaro.F6.UI;
 using System.Windows.Forms;
 using Obsaro.F6.LocalizedStrings;
 

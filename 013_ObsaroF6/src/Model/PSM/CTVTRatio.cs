@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 
 using Obsaro.Util;
 using Obsaro.FormulaEngine;
-using Obsaro.Util.COM;
 
 namespace Obsaro.F6.Model.PSM
 {

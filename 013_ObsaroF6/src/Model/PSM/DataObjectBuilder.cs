@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using CysaRo;
-using Obsaro.F6.Interface;
 using Obsaro.Data.PowerSystemModelData;
 using Obsaro.FormulaEngine;
 

@@ -6,13 +6,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using ObsaroCore.Logging;
 using ObsaroCore.Lib;
-using Obsaro.Core;
-using Obsaro.Core.IO.Common;
-using Obsaro.Core.Optimize;
-using Obsaro.Core.IO.ETT;
-using Obsaro.Core.OutputSummary;
-using CysaRo.Telrorix.IO.Common.F6;
-using Obsaro.F6.Model.Reports;
 
 namespace Obsaro.F6.Model.PSM
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.IO.Packaging;
 using System.Windows;
 
-using Obsaro.Core.IO;
 using Obsaro.UI.Grid;
 using Obsaro.FormulaEngine;
 

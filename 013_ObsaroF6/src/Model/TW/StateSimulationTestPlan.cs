@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Obsaro.F6.LocalizedStrings;
-using CysaRo.Constants;
-using CysaRo.Source;
 using System.Xml.Serialization;
 
 

@@ -1,7 +1,6 @@
 using System;
 
 
-using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model.Wizard
 {

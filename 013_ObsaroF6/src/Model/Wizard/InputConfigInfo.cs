@@ -1,6 +1,5 @@
 using System;
 using Obsaro.Infrastructure;
-using Obsaro.Core;
 using CysaRo;
 
 namespace Obsaro.F6.Model.Wizard

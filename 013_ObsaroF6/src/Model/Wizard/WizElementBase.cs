@@ -2,8 +2,6 @@ namespace Obsaro.F6.Model.Wizard
 {
     using System;
     using System.Xml.Serialization;
-    using Obsaro.IFSTest.Model;
-    using Obsaro.PD.CharacteristicCurves.Model;
 
     /// <summary>
     /// Base class for element characteristic data

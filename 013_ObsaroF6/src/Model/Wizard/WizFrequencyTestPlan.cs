@@ -1,21 +1,6 @@
 using Obsaro;
-using Obsaro.Removed;
 using Obsaro.Infrastructure;
-using Obsaro.Ops.Manual;
-using Obsaro.Ops.Settings;
-using Obsaro.Ops.Templates;
 using Obsaro.F6.Model;
-using Obsaro.F6.Model.Ops.Test;
-using Obsaro.F6.Model.Configuration.Test;
-using Obsaro.F6.Model.Configuration.Option;
-using Obsaro.F6.Model.Ops.Report;
-using Obsaro.F6.Model.Configuration.Create;
-using Obsaro.Infrastructure.Models.Basic;
-using Obsaro.Ops;
-using Obsaro.Ops.Conditions;
-using Obsaro.Utils;
-using Obsaro.Test;
-using Obsaro.F6.Model.Configuration.Setup;
 
 namespace Obsaro.F6.Model.Wizard
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
-using Obsaro.Core;
 using Obsaro.Util;
 using Obsaro.Infrastructure;
 

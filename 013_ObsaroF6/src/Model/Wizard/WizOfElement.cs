@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 
 using Obsaro.F6.Model.PSM;
-using Obsaro.Core;
 
 using EWizLocalizer = Obsaro.Core.EnumLocalizer;
 using ELocalizer = Obsaro.Core.Localizer;

@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 using System.Xml;
 
 using Obsaro.F6.Model.PSM;
-using CysaRo.Telrorix.Core;
-using Obsaro.Core;
 
 using EWizLocalizer = Obsaro.Core.EnumLocalizer;
 using ELocalizer = Obsaro.Core.Localizer;

@@ -1,12 +1,9 @@
 using Obsaro.F6.Model.Wizard.WizTests;
-using Obsaro.F6.Model.PSModels;
-using Obsaro.F6.Model.Plans;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
 using CysaRo;
-using Obsaro.F6.WizHelpers;
 using Obsaro.F6.LocalizedStrings;
 namespace Obsaro.F6.Model.Wizard
 {

@@ -1,6 +1,4 @@
 using Obsaro.F6.Model.Wizard.WizTests;
-using Obsaro.F6.Model.PSModels;
-using Obsaro.F6.WizHelpers;
 namespace Obsaro.F6.Model.Wizard
 {
     public class WizUfTestPlan : WizFrequencyTestPlan

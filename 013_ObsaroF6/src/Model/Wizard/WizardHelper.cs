@@ -3,11 +3,9 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Text;
 using Obsaro.Infrastructure;
-using Obsaro.Infrastructure.TypeConversion;
 using Obsaro.FormulaEngine;
 using CysaRo;
 using Obsaro.Units;
-using Obsaro.Core;
 
 namespace Obsaro.F6.Model.Wizard
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Obsaro.F6.Device.FieldMessages;
-using Obsaro.F6.Model.DataMaps;
-using Obsaro.F6.Resources.Properties;
 using Obsaro.Infrastructure;
 using Obsaro.Util;
 

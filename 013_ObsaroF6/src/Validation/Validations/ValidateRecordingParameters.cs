@@ -1,5 +1,4 @@
 using Obsaro.F6.Validation.Messages;
-using Obsaro.F6.Model.Extensions;
 
 namespace Obsaro.F6.Validation.Validations
 {

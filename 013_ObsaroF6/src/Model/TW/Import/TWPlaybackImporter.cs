@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Obsaro.F6.LocalizedStrings;
-using CysaRo.Numeric;
-using CysaRo.Source;
-using CysaRo.LogData;
 using System.Xml.Serialization;
 
 namespace Obsaro.F6.Model.TW.Import

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.Model.TestObjects;
-using Obsaro.F6.Model.Timers;
-using Obsaro.F6.Model.Wizard.Algorithm;
-using Obsaro.F6.Model.Wizard.ElementInfo;
 using Obsaro.Infrastructure;
-using Obsaro.Signal;
 
 namespace Obsaro.F6.Model.Wizard.WizTests
 {

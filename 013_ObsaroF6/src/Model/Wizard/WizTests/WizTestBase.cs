@@ -1,9 +1,5 @@
 using System;
-using Obsaro.F6.Model.ComponentSettings;
-using Obsaro.F6.Model.Test;
-using Obsaro.F6.Infrastructure;
 using Obsaro.Infrastructure;
-using Obsaro.Utilities;
 
 namespace Obsaro.F6.Model.Wizard.WizTests
 {

@@ -1,4 +1,3 @@
-using Obsaro.Utils;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 

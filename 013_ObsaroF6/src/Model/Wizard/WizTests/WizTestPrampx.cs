@@ -1,8 +1,4 @@
 using System;
-using Obsaro.F6.Model.Wizard.ConnectionSettings;
-using Obsaro.F6.Model.Wizard.SystemSettings;
-using Obsaro.F6.Model.Wizard.HardwareSettings;
-using Obsaro.F6.Model.Wizard.InformationSettings;
 
 namespace Obsaro.F6.Model.Wizard.WizTests
 {

@@ -3,7 +3,6 @@ namespace Obsaro.F6.Model.Wizard.WizTests
     using System;
     using Obsaro.F6.Model;
     using Obsaro.F6.Model.Wizard;
-    using Obsaro.F6.Model.Wizard.MasterData;
     using Obsaro.Infrastructure;
     using Obsaro.Units;
     using Obsaro.F6.LocalizedStrings;

@@ -6,9 +6,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
     using System.Text;
     using Obsaro.FormulaEngine;
     using Obsaro.F6.LocalizedStrings;
-    using Obsaro.F6.Model.Wizard.MasterData;
     using Obsaro.F6.Model.Wizard;
-    using Obsaro.Computations.BaseC;
     using Obsaro.Units;
     using Infrastructure;
 
