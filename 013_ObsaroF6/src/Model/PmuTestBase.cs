@@ -5,16 +5,12 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
-using Obsaro.Communication;
 using Obsaro.F6.PMU;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Services;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
-using Obsaro.Plotting.Model;
-using Obsaro.Plotting.UI;
 using Obsaro.Units;
-using F6Comm;
 using F6Comm.F6Protocol.Shared;
 using log4net;
 

@@ -2,14 +2,12 @@ using System;
 using System.Linq;
 using System.Text;
 using Obsaro.Communications;
-using Obsaro.F6.Data;
 using Obsaro.F6.Protocol;
 using System.Net;
 using System.Threading;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
 using log4net;
-using F6Comm;
 using Obsaro.Util;
 using System.Xml.Serialization;
 
