@@ -98,6 +98,36 @@ namespace Obsaro.Metadata
         [XmlAttribute("name")]
         public string Name { get; set; }
 
+        /// <summary>
+        /// The screen that shows the picklist, and where on it (its row and column).
+        /// </summary>
+        [XmlAttribute("container")]
+        public string Container { get; set; }
+
+        [XmlAttribute("container-index")]
+        public int ContainerIndex { get; set; }
+
+        [XmlAttribute("row")]
+        public int Row { get; set; }
+
+        [XmlAttribute("column")]
+        public int Column { get; set; }
+
+        [XmlAttribute("grid-column")]
+        public int GridColumn { get; set; }
+
+        [XmlAttribute("source-field")]
+        public string SourceField { get; set; }
+
+        [XmlAttribute("edit-option")]
+        public DropDownEdit EditOption { get; set; }
+
+        [DefaultValue(false), XmlAttribute("required")]
+        public bool Required { get; set; }
+
+        [DefaultValue(false), XmlAttribute("read-only")]
+        public bool ReadOnly { get; set; }
+
         public string Key
         {
             get
