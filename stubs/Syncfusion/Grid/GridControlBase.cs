@@ -458,10 +458,96 @@ namespace Syncfusion.Windows.Forms.Grid
 		#endregion
 
 		#region Mouse and keyboard
+		private int m_ixResizingCol = -1;
+		private int m_iResizeStartX;
+		private int m_iResizeStartWidth;
+
+		/// <summary>
+		/// The column whose right edge is under the point, when the point is on a header cell and
+		/// the grid lets columns be sized; -1 otherwise.
+		/// </summary>
+		private int ColumnEdgeAt(Point pt)
+		{
+			if(ResizeColsBehavior == GridResizeCellsBehavior.None)
+				return -1;
+			int r, c;
+			if(!PointToRowCol(pt, out r, out c))
+				return -1;
+			GridStyleInfo oSI = m_oModel[r, c];
+			string sBase = oSI.BaseStyle ?? m_oModel.DefaultBaseStyleName(r, c) ?? string.Empty;
+			if(r != 0 && oSI.CellType != "Header" && sBase.IndexOf("Header", StringComparison.OrdinalIgnoreCase) < 0)
+				return -1;
+			int x = 0;
+			foreach(int ixCol in VisibleIndexes(false))
+			{
+				x += ColWidths[ixCol];
+				if(Math.Abs(pt.X - x) <= 3)
+					return ixCol;
+			}
+			return -1;
+		}
+
+		/// <summary>The width that shows the widest text of the column.</summary>
+		private int FittingWidth(int ixCol)
+		{
+			int iWidth = 0;
+			using(Graphics g = CreateGraphics())
+			{
+				for(int r = 0; r <= RowCount; r++)
+				{
+					if(HideRows[r])
+						continue;
+					GridStyleInfo oSI = m_oModel[r, ixCol];
+					string sText = oSI.FormattedText;
+					if(string.IsNullOrEmpty(sText))
+						continue;
+					using(Font f = oSI.ResolveFont(Font))
+						iWidth = Math.Max(iWidth, (int)Math.Ceiling(g.MeasureString(sText, f).Width));
+				}
+			}
+			return iWidth + 8;
+		}
+
+		private bool ResizeColumn(int ixCol, Point pt, int iWidth, GridResizeCellsReason eReason)
+		{
+			GridResizingColumnsEventArgs e = new GridResizingColumnsEventArgs(GridRangeInfo.Col(ixCol), pt, iWidth, eReason);
+			OnResizingColumns(e);
+			if(e.Cancel)
+				return false;
+			ColWidths[ixCol] = Math.Max(0, iWidth);
+			UpdateScrollBars();
+			return true;
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if(m_ixResizingCol < 0)
+				return;
+			int ixCol = m_ixResizingCol;
+			m_ixResizingCol = -1;
+			Capture = false;
+			ResizeColumn(ixCol, e.Location, m_iResizeStartWidth + e.X - m_iResizeStartX, GridResizeCellsReason.MouseUp);
+		}
+
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
 			Focus();
+			int ixEdge = e.Button == MouseButtons.Left ? ColumnEdgeAt(e.Location) : -1;
+			if(ixEdge >= 0)
+			{
+				if(e.Clicks == 2)
+				{
+					ResizeColumn(ixEdge, e.Location, FittingWidth(ixEdge), GridResizeCellsReason.DoubleClick);
+					return;
+				}
+				m_ixResizingCol = ixEdge;
+				m_iResizeStartX = e.X;
+				m_iResizeStartWidth = ColWidths[ixEdge];
+				Capture = true;
+				return;
+			}
 			int r, c;
 			if(!PointToRowCol(e.Location, out r, out c))
 				return;
@@ -562,6 +648,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
+			Cursor = m_ixResizingCol >= 0 || ColumnEdgeAt(e.Location) >= 0 ? Cursors.VSplit : Cursors.Default;
 			int r, c;
 			if(m_oToolTip == null || !PointToRowCol(e.Location, out r, out c) || (r == m_ixTipRow && c == m_ixTipCol))
 				return;
