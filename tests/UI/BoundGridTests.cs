@@ -19,7 +19,6 @@ namespace Obsaro.Tests.UI
         {
             Grid.RowCount = 3;
             Grid.ColCount = 2;
-            Grid.Dock = DockStyle.Fill;
             Grid.ColWidths[1] = 140;
             Grid.ColWidths[2] = 140;
             Controls.Add(Grid);
@@ -120,7 +119,9 @@ namespace Obsaro.Tests.UI
         {
             Readings oReadings = new Readings { TemperatureC = 20, Address = 10 };
             BoundGrid oGrid = new BoundGrid();
-            using (Form oForm = UiHost.Host(oGrid, "Readings", new Size(300, 120)))
+            Panel oPanel = new Panel();
+            oPanel.Controls.Add(oGrid);
+            using (Form oForm = UiHost.Host(oPanel, "Readings", new Size(300, 120)))
             {
                 oGrid.RowCount = 2;
                 oGrid.ColCount = 1;
