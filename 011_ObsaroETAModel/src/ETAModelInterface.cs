@@ -56,7 +56,7 @@ namespace Obsaro.ETAModel
             FormulaContextSupport.SetContexts(oContext, PreFaultDuration_s);
         }
 
-        private FormulaHolderTime m_oPreFaultDuration = new FormulaHolderTime("PreFaultDuration", EDisplayUnitsTime.seconds);
+        private FormulaHolderTime m_oPreFaultDuration = new FormulaHolderTime("PreFaultDuration", EDisplayUnitsTime.Seconds);
 
         /// <summary>
         /// Prefault Duration in seconds

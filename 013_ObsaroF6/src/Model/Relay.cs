@@ -1,7 +1,3 @@
-using Obsaro.Core;
-using Obsaro.F6.Adapters;
-using Obsaro.F6.Comm.RCE;
-using Obsaro.F6.Comm.SAC;
 using Obsaro.F6.IO;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
@@ -16,7 +12,6 @@ using Obsaro.Infrastructure;
 using Obsaro.Preferences;
 using Obsaro.Units;
 using Obsaro.Util;
-using F6Comm;
 using log4net;
 using Syncfusion.XlsIO;
 using System;
