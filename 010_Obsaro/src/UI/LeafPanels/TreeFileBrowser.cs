@@ -12,7 +12,6 @@ namespace Obsaro.UI.LeafPanels
 	{
 		private TreeView m_oFolderTree;
 		private Splitter m_oSplitter;
-		private bool m_bFilling;
 
 		public TreeFileBrowser(IFileHandler oFileHost) : base(oFileHost)
 		{
@@ -73,7 +72,7 @@ namespace Obsaro.UI.LeafPanels
 
 		private void folderTree_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			if(!m_bFilling && e.Node.Tag is string)
+			if(e.Node.Tag is string)
 				Folder = (string) e.Node.Tag;
 		}
 	}
