@@ -685,7 +685,7 @@ namespace Obsaro.Plotting.UI
             RebuildPlot(ERebuildHints.RebuildPlotModel, ERebuildHints.AutoScaleTimeRange);
 
             if (TimebaseChanged != null)
-                TimebaseChanged(this, new PreferencesChangedEventArgs(EPreferenceHint.Unit, EPreferenceItem.TimeBase, eUnits));
+                TimebaseChanged(this, new PreferencesChangedEventArgs(EPreferenceHint.Units, EPreferenceItem.TimeUnits, eUnits));
         }
 
         private void m_btnCursors_Click(object sender, EventArgs e)
