@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Iocomp.Classes;
 
 using Obsaro.Plotting.Preferences;
-using Obsaro.Plotting.UI;
 using Obsaro.Preferences;
 
 namespace Obsaro.Plotting.Model
@@ -46,7 +45,6 @@ namespace Obsaro.Plotting.Model
 
         #region Fields
 
-        private SignalControl m_oSignalControl;
         private IOverlayChangeListener m_oOverlayListener;
         private List<XAxisInfo> m_cXAxesInfos = new List<XAxisInfo>();
         private List<PlotRegionBase> m_cRegions = new List<PlotRegionBase>();
@@ -57,15 +55,13 @@ namespace Obsaro.Plotting.Model
 
         #endregion
 
-        public PlotModel(SignalControl oSignalControl, IOverlayChangeListener oOverlayListener)
+        public PlotModel(IOverlayChangeListener oOverlayListener)
         {
-            m_oSignalControl = oSignalControl;
             m_oOverlayListener = oOverlayListener;
         }
 
         #region Properties
 
-        public SignalControl SignalControl { get { return m_oSignalControl; } }
         public List<XAxisInfo> XAxesInfos { get { return m_cXAxesInfos; } }
         public List<PlotRegionBase> Regions { get { return m_cRegions; } }
         public List<SignalInfo> Signals { get { return m_cSignals; } }

@@ -103,7 +103,6 @@ namespace Obsaro.Plotting.Model
         public ERegion RegionType { get { return m_eRegion; } }
         public PlotModel PlotModel { get { return m_oModel; } }
         public PlotYAxis YAxis { get { return m_oYAxis; } }
-        public PlotLabelBasic Label { get { return m_oLabel; } }
         public List<SignalInfo> SignalInfos { get { return m_cSignalInfo; } }
 
         public string RegionName { get; set; }

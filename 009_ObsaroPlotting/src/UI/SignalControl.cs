@@ -224,7 +224,7 @@ namespace Obsaro.Plotting.UI
         /// </summary>
         public PlotModel CreateNewPlotModel(IOverlayChangeListener oListener)
         {
-            m_oPlotModel = new PlotModel(this, oListener);
+            m_oPlotModel = new PlotModel(oListener);
             m_bModelChanged = true;
             ClearPlotItems();
             return m_oPlotModel;

@@ -89,7 +89,7 @@ namespace Iocomp.Classes
             return Span == 0 ? 0 : (dfValue - Min) / Span;
         }
 
-        public double PercentToValue(double dfPercent)
+        internal double PercentToValue(double dfPercent)
         {
             if (m_eScaleType == ScaleType.Logarithmic && Min > 0 && Max > 0)
                 return Math.Pow(10, Math.Log10(Min) + dfPercent * (Math.Log10(Max) - Math.Log10(Min)));
