@@ -126,6 +126,7 @@ namespace Obsaro.Plotting.UI
 
         /// <summary>
         /// Makes the windows that belong to the plot, owned by the given form: the cursor readouts.
+        /// The plot has no probe-voltage view, so the button flag changes nothing.
         /// </summary>
         public void InitializeSignalComponent(Form oOwner, bool showProbeVoltageButton = true)
         {
