@@ -34,7 +34,6 @@ namespace Obsaro.Plotting.Model
         {
             PlotChannelTraceXY oChannel = new PlotChannelTraceXY();
             oChannel.Trace.Thickness = 1;
-            oChannel.VisibleInLegend = false;
             return oChannel;
         }
 

@@ -4,7 +4,8 @@ namespace Obsaro.Plotting.Model
 {
     /// <summary>
     /// The states of a test run as a signal: each state has a label and the samples from its
-    /// start up to its end. The raw data is 0 at the first sample of a state and 1 after it.
+    /// start up to its end. The raw data is 0 at the first sample of a state and 1 after it. The
+    /// states have no place in the legend.
     /// </summary>
     public class SignalInfoState : SignalInfo
     {
@@ -21,6 +22,7 @@ namespace Obsaro.Plotting.Model
         public SignalInfoState(PlotRegionState oRegion)
             : base(oRegion, string.Empty)
         {
+            VisibleInNativeLegend = false;
         }
 
         public List<StateInfo> States { get { return m_cStates; } }
