@@ -126,6 +126,7 @@ namespace Obsaro.Plotting.UI
 
         /// <summary>
         /// Makes the windows that belong to the plot, owned by the given form: the cursor readouts.
+        /// The plot has no probe-voltage view, so the button flag changes nothing.
         /// </summary>
         public void InitializeSignalComponent(Form oOwner, bool showProbeVoltageButton = true)
         {
@@ -224,7 +225,7 @@ namespace Obsaro.Plotting.UI
         /// </summary>
         public PlotModel CreateNewPlotModel(IOverlayChangeListener oListener)
         {
-            m_oPlotModel = new PlotModel(this, oListener);
+            m_oPlotModel = new PlotModel(oListener);
             m_bModelChanged = true;
             ClearPlotItems();
             return m_oPlotModel;
@@ -685,7 +686,7 @@ namespace Obsaro.Plotting.UI
             RebuildPlot(ERebuildHints.RebuildPlotModel, ERebuildHints.AutoScaleTimeRange);
 
             if (TimebaseChanged != null)
-                TimebaseChanged(this, new PreferencesChangedEventArgs(EPreferenceHint.Unit, EPreferenceItem.TimeBase, eUnits));
+                TimebaseChanged(this, new PreferencesChangedEventArgs(EPreferenceHint.Units, EPreferenceItem.TimeUnits, eUnits));
         }
 
         private void m_btnCursors_Click(object sender, EventArgs e)
