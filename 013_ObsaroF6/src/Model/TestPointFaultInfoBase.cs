@@ -43,8 +43,16 @@ namespace Obsaro.F6.Model
 
 		#endregion
 
+		/// <summary>
+		/// The outputs' connection formulas resolve in the test's context, like those of the
+		/// wired inputs.
+		/// </summary>
 		public virtual void SetContext(FormulaContext oContext)
 		{
+			foreach (WiredOutput oOutput in Outputs)
+			{
+				oOutput.SetContext(oContext);
+			}
 		}
 	}
 }
