@@ -7,6 +7,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Communications;
 using CysaRo.LocalizedStrings;
 using Obsaro.F6.Calibration;
+using Obsaro.F6.UI;
 
 
 namespace Obsaro.F6.Calibration

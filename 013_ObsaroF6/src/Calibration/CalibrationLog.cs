@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Obsaro.Communications;
 using Obsaro.Infrastructure;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.F6.UI;
 
 
 

@@ -4,6 +4,7 @@ using Obsaro.F6.Calibration;
 using Obsaro.Communications;
 using System.Windows.Forms;
 using Obsaro.Infrastructure;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Calibration
 {

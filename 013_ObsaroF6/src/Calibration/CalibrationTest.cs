@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Obsaro.Infrastructure;
 using Obsaro.Communications;
 using Obsaro.F6.Calibration;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Calibration
 {

@@ -11,6 +11,7 @@ using Obsaro.Util;
 using Obsaro.F6.Services;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.IO;
 
 
 namespace Obsaro.F6.Calibration

@@ -8,6 +8,7 @@ using Obsaro.F6.LocalizedStrings;
 using System.CodeDom.Compiler;
 using System.IO;
 using System.Runtime.Serialization;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.IO
 {

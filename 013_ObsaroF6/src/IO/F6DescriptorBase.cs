@@ -10,6 +10,7 @@ using System.Linq;
 using Obsaro.Metadata;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Obsaro.IO;
 
 namespace Obsaro.F6.IO
 {

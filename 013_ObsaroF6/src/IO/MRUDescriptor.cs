@@ -6,6 +6,7 @@ using Obsaro.F6.IO;
 using Obsaro.Util;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Infrastructure;
+using Obsaro.IO;
 
 namespace Obsaro.F6.IO
 {

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Threading;
 
 using Obsaro.UI.Shared;
+using Obsaro.IO;
 
 namespace Obsaro.F6.IO
 {

@@ -1,3 +1,4 @@
+using Obsaro.IO;
 
 namespace Obsaro.F6.Model
 {

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using Obsaro.Infrastructure;
 using System.ComponentModel;
 using Obsaro.FormulaEngine;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -2,6 +2,7 @@ using System;
 using Obsaro.F6.Protocol;
 using System.Xml.Serialization;
 using Obsaro.Infrastructure;
+using Obsaro.IO;
 using I = Obsaro.IO;
 
 namespace Obsaro.F6.Model

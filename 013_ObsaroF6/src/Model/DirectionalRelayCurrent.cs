@@ -19,6 +19,6 @@ namespace Obsaro.F6.Model
 		/// Gets the list of relay currents.
 		/// </summary>
 		[XmlElement("relay-current", typeof(ERelayCurrent))]
-		public List<ERelayCurrent> RelayCurrent { get; set; } = new ();
+		public List<ERelayCurrent> RelayCurrent { get; set; } = new List<ERelayCurrent>();
 	}
 }

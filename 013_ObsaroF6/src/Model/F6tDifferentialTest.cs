@@ -9,6 +9,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using CysaRo.Util;
 using System.Xml.Serialization;
+using Obsaro.F6.UI;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 using VectorGroupSetting = Obsaro.F6.RelayInfo.VectorGroupCompensation.VectorGroupCompValue;
 

@@ -6,6 +6,7 @@ using System.Drawing;
 using Obsaro;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -15,6 +15,7 @@ using Obsaro.Infrastructure;
 using System.Xml.Serialization;
 using Obsaro.F6.Services;
 using System.Drawing;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

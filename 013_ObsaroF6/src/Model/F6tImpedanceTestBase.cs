@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -13,6 +13,7 @@ using System.Xml.Serialization;
 using Obsaro.F6.Protocol;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -15,7 +15,7 @@ namespace Obsaro.F6.Model
 	{
 		private EFaultType m_eFaultType;
 
-		protected FormulaContext m_oFormulaContext = new (SR.FormulaContextName_TestPoint);
+		protected FormulaContext m_oFormulaContext = new FormulaContext(SR.FormulaContextName_TestPoint);
 
 		private F6tExpectedValue m_oExpected;
 
@@ -101,9 +101,9 @@ namespace Obsaro.F6.Model
 	/// </summary>
 	public class F6tTestPointIVF : F6tTestPoint
 	{
-		private FormulaHolder<double> m_oMultiple = new ();
+		private FormulaHolder<double> m_oMultiple = new FormulaHolder<double>();
 
-		private FormulaHolderPriSec m_oValue = new ();
+		private FormulaHolderPriSec m_oValue = new FormulaHolderPriSec();
 
 		public F6tTestPointIVF(EUnitsType eExpectedUnits)
 			: base(eExpectedUnits)
@@ -165,9 +165,9 @@ namespace Obsaro.F6.Model
 	{
 		private EDiffPointGrid m_ePointGrid;
 
-		private readonly FormulaHolder<double> m_oIbiasIpIs = new ();
+		private readonly FormulaHolder<double> m_oIbiasIpIs = new FormulaHolder<double>();
 
-		private readonly FormulaHolder<double> m_oIdiffIs = new ();
+		private readonly FormulaHolder<double> m_oIdiffIs = new FormulaHolder<double>();
 
 		public F6tTestPointDifferential(string sUnits)
 			: base(sUnits)

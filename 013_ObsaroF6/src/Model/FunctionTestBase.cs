@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using Obsaro.F6.Protocol;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
+using Obsaro.IO;
 using LSToolkit = Obsaro.F6.LocalizedStrings;
 
 #endregion

@@ -9,7 +9,6 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using Iocomp.Instrumentation.WF40.Plot;
-using ObsaroPlot;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.F6.Protocol;
@@ -19,6 +18,7 @@ using Obsaro.F6.Validation;
 using CysaRo;
 using Obsaro.Preferences;
 using Obsaro.Units;
+using Obsaro.F6.UI;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 using SharedLocalizedStrings = CysaRo.LocalizedStrings.SR;
 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.IO;
 
 
 namespace Obsaro.F6.Model

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Obsaro.FormulaEngine;
+using Obsaro.ETAModel;
 
 namespace Obsaro.F6.Model
 {

@@ -1,4 +1,5 @@
 using System;
+using Obsaro.ETAModel;
 
 namespace Obsaro.F6.Model
 {

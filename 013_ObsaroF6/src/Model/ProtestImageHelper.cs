@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Drawing;
-using ObsaroControls;
 
 
 namespace Obsaro.F6.Model

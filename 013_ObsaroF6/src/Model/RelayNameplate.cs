@@ -1,6 +1,7 @@
 using System;
 using I = Obsaro.IO;
 using System.Xml.Serialization;
+using Obsaro.IO;
 
 namespace Obsaro.F6.Model
 {

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.Util;
+using Obsaro.IO;
 
 namespace Obsaro.F6.Model
 {

@@ -18,7 +18,6 @@ using Obsaro.Infrastructure;
 using CysaRo = CysaRo;
 using Obsaro.Units;
 
-using F6Util;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model

@@ -7,6 +7,7 @@ using Obsaro.F6.Protocol;
 using Obsaro.F6.Util;
 using Obsaro.F6.Validation;
 using Obsaro.FormulaEngine;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

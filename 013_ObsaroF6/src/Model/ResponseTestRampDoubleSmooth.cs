@@ -9,6 +9,7 @@ using Obsaro.F6.Validation;
 using Obsaro.Units;
 using Obsaro.F6.Validation.Validations;
 using Obsaro.FormulaEngine;
+using Obsaro.F6.UI;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model

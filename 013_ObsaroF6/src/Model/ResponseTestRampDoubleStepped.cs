@@ -9,6 +9,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using System.Collections.Generic;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.F6.UI;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model

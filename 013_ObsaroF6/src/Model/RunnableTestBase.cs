@@ -9,6 +9,7 @@ using Obsaro.FormulaEngine;
 using Obsaro.F6.LocalizedStrings;
 using System.Linq;
 using System.Text;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Services;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Obsaro.Util;
 using Obsaro.F6;
 using Obsaro.Infrastructure;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -7,7 +7,6 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.Util;
 
-using ObsaroEngine;
 
 namespace Obsaro.F6.Model
 {

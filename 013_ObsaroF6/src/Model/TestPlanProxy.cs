@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using Obsaro.Util;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Model
 {   

@@ -19,6 +19,6 @@ namespace Obsaro.F6.Model
 		/// Gets the list of zone names.
 		/// </summary>
 		[XmlElement("zone-name")]
-		public List<string> ZoneName { get; set; } = new ();
+		public List<string> ZoneName { get; set; } = new List<string>();
 	}
 }

@@ -7,6 +7,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.F6.Protocol;
 using System.ComponentModel;
+using Obsaro.F6.UI;
 using LocalizedStrings = Obsaro.F6.LocalizedStrings.SR;
 
 namespace Obsaro.F6.Model

@@ -15,13 +15,13 @@ namespace Obsaro.F6.Model
 		/// Gets or sets the user drawn line start point.
 		/// </summary>
 		[XmlElement("start-point")]
-		public VectorFormulaImpedance StartPoint { get; set; } = new ("Line");
+		public VectorFormulaImpedance StartPoint { get; set; } = new VectorFormulaImpedance("Line");
 		
 		/// <summary>
 		/// Gets or sets the user drawn line end point.
 		/// </summary>
 		[XmlElement("end-point")]
-		public VectorFormulaImpedance EndPoint { get; set; } = new ("Line");
+		public VectorFormulaImpedance EndPoint { get; set; } = new VectorFormulaImpedance("Line");
 
 		/// <summary>
 		/// Sets the impedance converter for the start and end points.

@@ -54,9 +54,9 @@ namespace Obsaro.F6.Model
             set { m_bDigitalRecordingEnabled = value; }
         }
 
-        DataTypeEnums.EAnalogRange m_eAnalogRecordingRange = DataTypeEnums.EAnalogRange.MV250;
+        EAnalogRange m_eAnalogRecordingRange = EAnalogRange.MV250;
         [XmlAttribute("analog-recording-range")]
-        public DataTypeEnums.EAnalogRange AnalogRecordingRange
+        public EAnalogRange AnalogRecordingRange
         {
             get { return m_eAnalogRecordingRange; }
             set { m_eAnalogRecordingRange = value; }
@@ -227,16 +227,16 @@ namespace Obsaro.F6.Model
                 double dRange = 0.0;
                 switch (AnalogRecordingRange)
                 {
-                    case DataTypeEnums.EAnalogRange.MV250:
+                    case EAnalogRange.MV250:
                         dRange = 0.25;
                         break;
-                    case DataTypeEnums.EAnalogRange.V2dot5:
+                    case EAnalogRange.V2dot5:
                         dRange = 2.5;
                         break;
-                    case DataTypeEnums.EAnalogRange.V25:
+                    case EAnalogRange.V25:
                         dRange = 25.0;
                         break;
-                    case DataTypeEnums.EAnalogRange.V250:
+                    case EAnalogRange.V250:
                         dRange = 250.0;
                         break;
                 }
@@ -255,7 +255,7 @@ namespace Obsaro.F6.Model
             dOffset = (-LowReference.Output / dScale);
             dScale *= (HighReference.Input - LowReference.Input);
             dScale /= (HighReference.Output - LowReference.Output);
-            if (AnalogRecordingRange == DataTypeEnums.EAnalogRange.MV250)
+            if (AnalogRecordingRange == EAnalogRange.MV250)
             {
                 dScale *= 1000.0;
                 dOffset /= 1000.0;

@@ -14,6 +14,7 @@ using CysaRo.LocalizedStrings;
 using F6LocalizedStrings = Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Preferences;
 using Obsaro.FormulaEngine;
+using Obsaro.F6.UI;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Services

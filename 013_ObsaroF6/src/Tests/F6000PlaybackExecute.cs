@@ -9,6 +9,7 @@ using Obsaro.F6.Model.Comtrade;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Services;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Tests
 {

@@ -7,6 +7,7 @@ using Obsaro.F6.Model;
 using System.Threading;
 using System.Windows.Forms;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.F6.UI;
 
 namespace Obsaro.F6.Tests
 {

@@ -1,4 +1,5 @@
 using System;
+using Obsaro.F6.UI;
 
 
 
