@@ -64,7 +64,7 @@ namespace Obsaro.F6.Model
         {
             // Figure out how many sources are needed
             // Start with VT wires: if 2, then no residual
-            m_icVoltages = m_oRelay.DefaultVTConnect == EVTConnect.Open_Delta ? 2 : 3;
+            m_icVoltages = m_oRelay.DefaultVTConnect == EVTConnect.Delta ? 2 : 3;
 
             // CT wires controled by source count
             m_icCurrents = m_oGRT.ResponseTest.CurrentSourceCount;
@@ -232,7 +232,7 @@ namespace Obsaro.F6.Model
             double dIFault = 0;
             double dVPrefault = 0;
             // A counter-clockwise rotation steps the phase angles by -120 degrees instead of +120.
-            bool bIsCCWRotation = (m_oRelay.PhaseRotation == ERotation.Anti_Clockwise);
+            bool bIsCCWRotation = (m_oRelay.PhaseRotation == ERotation.Reverse);
             double dSourceAngleInc = bIsCCWRotation ? -120 : 120;
             bool bIsImpedance = m_oGRT.ResponseTest.IsImpedanceTest;
             if (bIsImpedance)
@@ -405,7 +405,7 @@ namespace Obsaro.F6.Model
         /// </summary>
         private int CalculateActionCompAngle()
         {
-            bool bIsCCWRotation = (m_oRelay.PhaseRotation == ERotation.Anti_Clockwise);
+            bool bIsCCWRotation = (m_oRelay.PhaseRotation == ERotation.Reverse);
             int iSourceAngleInc = bIsCCWRotation ? -120 : 120;
             int iAngle = 0;
             if (m_icFaultPhases == 2 && !m_bIsCurrent)

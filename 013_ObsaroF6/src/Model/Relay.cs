@@ -477,12 +477,12 @@ namespace Obsaro.F6.Model
         /// element; attributes are read before elements.
         /// </summary>
         [XmlAttribute("VT-connect")]
-        [System.ComponentModel.DefaultValue(EVTConnect.Y)]
+        [System.ComponentModel.DefaultValue(EVTConnect.Wye)]
         public EVTConnect OBS_VTConnect
         {
             get
             {
-                return EVTConnect.Y;
+                return EVTConnect.Wye;
             }
             set { m_eVTConnect_OBS = value; }
         }
@@ -779,7 +779,7 @@ namespace Obsaro.F6.Model
         public bool UseNumbersForISources { get; set; }
 
         [XmlAttribute("phase-rotation")]
-        [System.ComponentModel.DefaultValue(ERotation.ABC)]
+        [System.ComponentModel.DefaultValue(ERotation.Normal)]
         public ERotation PhaseRotation
         {
             get { return m_ePhaseRotation; }
@@ -1179,7 +1179,7 @@ namespace Obsaro.F6.Model
         {
             get
             {
-                if (PhaseRotation != ERotation.ABC)
+                if (PhaseRotation != ERotation.Normal)
                 {
                     return Relay.REVERSE_PHASES;
                 }
@@ -3132,7 +3132,7 @@ namespace Obsaro.F6.Model
             {
                 get
                 {
-                    if (DataSource.PhaseRotation != ERotation.ABC)
+                    if (DataSource.PhaseRotation != ERotation.Normal)
                     {
                         return "ACB";
                     }
