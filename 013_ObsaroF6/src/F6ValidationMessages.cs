@@ -31,7 +31,7 @@ namespace Obsaro.F6
         public string GetString(string sKey)
         {
             // Resolves keys from the validation message resources, not from the general strings.
-            return Keys_SR.GetString(sKey);
+            return Validation.Messages.SR.Keys_SR.GetString(sKey);
         }
 
         #endregion

@@ -1,7 +1,6 @@
 using Obsaro.FormulaEngine;
 using System.Xml.Serialization;
 using Obsaro.F6.LocalizedStrings;
-using CysaRo.LocalizedStrings;
 using Obsaro.Util;
 using Obsaro.Units;
 
@@ -89,7 +88,7 @@ namespace Obsaro.F6.Model
 			get { return m_oAngle ; }
 			set { m_oAngle.CopyFrom (value) ; }
 		}
-		readonly private FormulaHolder<double> m_oAngle = new FormulaHolder<double> (SR.Angle, SR.EDisplayUnitsRotation_Degrees_SYMBOL);
+		readonly private FormulaHolder<double> m_oAngle = new FormulaHolder<double> (SR.Angle, CysaRo.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL);
 
 		public SegmentLine ()
 		{
@@ -176,7 +175,7 @@ namespace Obsaro.F6.Model
 			get { return m_oStartAngle ; }
 			set { m_oStartAngle.CopyFrom (value) ; }
 		}
-		readonly private FormulaHolder<double> m_oStartAngle = new FormulaHolder<double> (SR.ZoneParam_StartAngle, SR.EDisplayUnitsRotation_Degrees_SYMBOL) ;
+		readonly private FormulaHolder<double> m_oStartAngle = new FormulaHolder<double> (SR.ZoneParam_StartAngle, CysaRo.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL) ;
 
 		/// <summary>
 		/// EndAngle FormulaHolder
@@ -187,7 +186,7 @@ namespace Obsaro.F6.Model
 			get { return m_oEndAngle ; }
 			set { m_oEndAngle.CopyFrom (value) ; }
 		}
-     readonly private FormulaHolder<double> m_oEndAngle = new FormulaHolder<double> (SR.ZoneParam_EndAngle, SR.EDisplayUnitsRotation_Degrees_SYMBOL) ;
+     readonly private FormulaHolder<double> m_oEndAngle = new FormulaHolder<double> (SR.ZoneParam_EndAngle, CysaRo.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL) ;
 
 		public SegmentArc ()
 		{
