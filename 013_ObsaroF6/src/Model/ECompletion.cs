@@ -1,4 +1,4 @@
-namespace Obsaro.F6
+namespace Obsaro.F6.Model
 {
     public enum ECompletion
     {
