@@ -7,6 +7,8 @@ using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
 using System.Diagnostics;
 using Obsaro.Infrastructure;
+using Obsaro.Plotting.UI;
+using Obsaro.Plotting.Model;
 
 namespace Obsaro.F6.Model
 {

@@ -15,6 +15,8 @@ using Obsaro.Util;
 using System.Drawing.Imaging;
 using Iocomp.Types;
 using System;
+using Obsaro.Plotting.Model;
+using Obsaro.Plotting.UI;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
 
 namespace Obsaro.F6.Model

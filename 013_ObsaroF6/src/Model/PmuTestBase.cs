@@ -13,6 +13,8 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using F6Comm.F6Protocol.Shared;
 using log4net;
+using Obsaro.Plotting.Model;
+using Obsaro.Plotting.UI;
 
 namespace Obsaro.F6.Model
 {

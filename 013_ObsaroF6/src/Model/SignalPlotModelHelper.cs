@@ -7,6 +7,8 @@ using Obsaro.F6.Model.Comtrade;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Interfaces;
 using Obsaro.Util;
+using Obsaro.Plotting.Model;
+using Obsaro.Plotting.UI;
 
 namespace Obsaro.F6.Model
 {

@@ -9,6 +9,8 @@ using System.Diagnostics;
 using Obsaro.Units;
 using Obsaro.F6.Model.PSM;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.Plotting.Model;
+using Obsaro.Plotting.UI;
 
 
 

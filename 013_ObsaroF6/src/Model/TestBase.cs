@@ -18,6 +18,8 @@ using Obsaro.F6.Model.TW.Import;
 using Obsaro.F6.Validation.Messages;
 using Obsaro.Infrastructure;
 using Obsaro.F6.Model.TW;
+using Obsaro.Plotting.Model;
+using Obsaro.Plotting.UI;
 
 namespace Obsaro.F6.Model
 {

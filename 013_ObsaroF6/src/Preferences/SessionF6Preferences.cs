@@ -4,6 +4,7 @@ using System.IO;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
 using Obsaro.Util;
+using Obsaro.Plotting.Preferences;
 
 namespace Obsaro.F6.Preferences
 {
