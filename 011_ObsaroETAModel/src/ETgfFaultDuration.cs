@@ -9,10 +9,12 @@ namespace Obsaro.ETAModel
         /// Permanent fault duration
         /// </summary>
         Permanent = 0,
+        ClearByAllGS = 0,
 
         /// <summary>
         /// Transient fault dureation
         /// </summary>
-        Transient = 1
+        Transient = 1,
+        DropOFF = 1
     }
 }
