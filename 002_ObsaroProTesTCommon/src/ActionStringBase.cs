@@ -124,7 +124,7 @@ namespace Obsaro.ProTesT.Common
         public override string AcLblDeltaValue2 { get { return GetResourceText("aclblDeltaVoltage2"); } }
         public override string AcLblSettingValue { get { return GetResourceText("aclblTapValue"); } }
         public override string AcLblMaxTimeOfInitialValue { get { return GetResourceText("aclblMaxTimeOfInitialVoltage"); } }
-        public override string AcLblRampStartValue { get { return GetResourceText("aclblRampStartVoltage"); } }
+        public override string AcLblRampStartValue { get { return GetResourceText("lblRampStartVoltage"); } }
         public override string AcUnitsValue { get { return GetResourceText("unitVolts"); } }
     }
 

@@ -1,7 +1,7 @@
 using System;   // Added as convenience utility to scripters to simplify use of C# directives.
 using System.Linq;
 using System.Data;          // Added as convenience utility to scripters to simplify use of C# directives.
-using resx = Obsaro.ProTesT.Common.ConverterResources;
+using resx = Obsaro.ProTesT.Common.CommonResource;
 
 namespace Obsaro.ProTesT.Common
 {

@@ -13,7 +13,10 @@ namespace Obsaro.ProTesT.Common
         FunctionLevel,
         TestPlanLevel,
         TestLevel,
-        TestDefLevel
+        TestDefLevel,
+        Relay,
+        Test,
+        Unit
     }
 
     /// <summary>
@@ -23,7 +26,10 @@ namespace Obsaro.ProTesT.Common
     {
           TestLevel = 0,
           TestPlanLevel,
-          RelayLevel
+          RelayLevel,
+          EPlanLevel,
+          Test,
+          TestPlan
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -54,7 +60,49 @@ namespace Obsaro.ProTesT.Common
         Database,
         Logic_Input,
         Logic_Output,
-        Other
+        Other,
+        BinaryCharacteristics,
+        BinaryGraph,
+        ConvergerTestPoint,
+        ConvergerWSWorktable,
+        ConverterPSSource,
+        ConverterToTestCond,
+        ConverterWSMacroActionConditionDeviceFunction,
+        ConverterWSMacroSource,
+        DeviceSettings,
+        SMPTAnalogChannel,
+        SourceA,
+        SourceFaulted,
+        Test,
+        Timer,
+        Value,
+        ZEnergyFormulaEngine,
+        enumCalcSetting,
+        enumCharCurve,
+        enumCharData,
+        enumComtrade,
+        enumDatabase,
+        enumInputLogic,
+        enumOther,
+        enumOutputConfiguration,
+        enumOutputLogic,
+        enumProtSetting,
+        enumTestAction,
+        enumTestArcTable,
+        enumTestResult,
+        enumTestSource,
+        enumTestState,
+        enumTestTimer,
+        enumTransFile,
+        enumWorksheetState,
+        enumWorksheetTimer,
+        enumWorktable,
+        enumWsAction,
+        enumWsResult,
+        enumWsSource,
+        enumWsStateDelay,
+        enumWsStateDuration,
+        enumWsStateLRTime
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -65,7 +113,13 @@ namespace Obsaro.ProTesT.Common
         Warning= 0,
         Error,
         Unknown,
-        Info
+        Info,
+        Conversion,
+        FailError,
+        Ok,
+        eMsgError,
+        eMsgInformation,
+        eMsgWarning
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -85,7 +139,8 @@ namespace Obsaro.ProTesT.Common
     {
         Amplitude = 0,
         Phase,
-        Frequency
+        Frequency,
+        Magnitude
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -95,7 +150,13 @@ namespace Obsaro.ProTesT.Common
     {
         WsIfExists = 0,
         TestOnly,
-        ApplyToTest
+        ApplyToTest,
+        None,
+        Test,
+        TestInWs,
+        WorksheetIfExists,
+        WorksheetInTest,
+        WorksheetOnlyIfApplyToTest
     }
 
     ///////////////////////////////////////////////////////////////////////////
@@ -105,6 +166,7 @@ namespace Obsaro.ProTesT.Common
     {
         Test = 0,
         Result,
+        None
     }
 
     /// <summary>
@@ -116,7 +178,13 @@ namespace Obsaro.ProTesT.Common
         Current,
         Voltage,
         Phase,
-        Frequency
+        Frequency,
+        NA,
+        NONE,
+        UnKnown,
+        Undefined,
+        enumATNone,
+        notSpecifiedType
     };
 
     /// <summary>
@@ -180,7 +248,12 @@ namespace Obsaro.ProTesT.Common
         OMho,
         QuadPolar, // point limit = 4
         QuadRect,	// point limit = 8
-        Undefined
+        Undefined,
+        MhoAngle,
+        NA,
+        OffsetMhoAngle,
+        QuadAngle,
+        QuadRectangular
     }
 
     public enum EPWinChannelType
@@ -190,7 +263,9 @@ namespace Obsaro.ProTesT.Common
         Motion,
         Dual,
         Compressed,
-        Undefined
+        Undefined,
+        NotSupported,
+        Signal
     }
 
     public enum EPWinToleranceType
@@ -208,7 +283,25 @@ namespace Obsaro.ProTesT.Common
     public enum ELegacyDb
     {
         PTDb = 0,
-        F6TestDb
+        F6TestDb,
+        F2Mdb,
+        F6,
+        F6T,
+        F6Test,
+        F6TestMDB,
+        None,
+        PT,
+        ProTesT,
+        ProTesT10,
+        ProtSET,
+        Protest,
+        ProtestDb,
+        ProtestWorks,
+        TesT,
+        TesTDb,
+        Test,
+        TestEasyCommon,
+        kDB
     }
      
     #endregion
