@@ -58,5 +58,16 @@ namespace Obsaro.Tests.ProTesTCommon
             label.SetLabels();
             Assert.Equal(expected, label.ExpectedValueLabel);
         }
+
+        [Theory]
+        [InlineData("LRAMPF", "Error:")]
+        [InlineData("FRDRMP", "Error: (Hz)")]
+        [InlineData("LRAMPI", "Error: %")]
+        public void ActualLabelSimple_ErrorUnitFollowsMacroType(string macroType, string expected)
+        {
+            ActualLabelSimple label = new ActualLabelSimple(macroType);
+            label.SetLabels();
+            Assert.Equal(expected, label.ErrorLabel);
+        }
     }
 }
