@@ -896,6 +896,12 @@ namespace Obsaro.F6.Model
 			if (oStatus != null)
 			{
 				m_eTimingState = oStatus.TimingState;
+				// The instrument counts the timers in microseconds.
+				for (int ix = 0; oStatus.TimerValues != null && ix < oStatus.TimerValues.Length && ix < Timers.Count; ix++)
+				{
+					CPTimer oTimer = Timers[ix] as CPTimer;
+					if (oTimer != null) oTimer.TimerValue = oStatus.TimerValues[ix] / 1000.0;
+				}
 			}
 			FrontPanelConfiguration oConfig = oMsg as FrontPanelConfiguration;
 			if (oConfig != null && oConfig.SourceStatus != null)
