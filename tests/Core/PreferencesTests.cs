@@ -15,7 +15,7 @@ namespace Obsaro.Tests.Core
             // The preferences live in the application's key of the current user (under Mono in
             // files in the home folder); the test removes the outermost key on its path that it
             // created.
-            HashSet<string> cKeysBefore = KeysUnder("Software", 3);
+            HashSet<string> cKeysBefore = AppKeys();
             try
             {
                 SessionPreferences oPreferences = new SessionPreferences();
@@ -36,16 +36,28 @@ namespace Obsaro.Tests.Core
             }
             finally
             {
-                string sKey = Application.UserAppDataRegistry.Name.Substring(Registry.CurrentUser.Name.Length + 1);
-                string[] asParts = sKey.Split('\\');
-                for (int i = 2; i <= asParts.Length; i++)
+                RemoveAppKeys(cKeysBefore);
+            }
+        }
+
+        /// <summary>The keys that stand where the application's key goes, before a test makes it.</summary>
+        internal static HashSet<string> AppKeys()
+        {
+            return KeysUnder("Software", 3);
+        }
+
+        /// <summary>Removes the outermost key on the application key's path that was not there before.</summary>
+        internal static void RemoveAppKeys(HashSet<string> cKeysBefore)
+        {
+            string sKey = Application.UserAppDataRegistry.Name.Substring(Registry.CurrentUser.Name.Length + 1);
+            string[] asParts = sKey.Split('\\');
+            for (int i = 2; i <= asParts.Length; i++)
+            {
+                string sPrefix = string.Join("\\", asParts, 0, i);
+                if (!cKeysBefore.Contains(sPrefix.ToLowerInvariant()))
                 {
-                    string sPrefix = string.Join("\\", asParts, 0, i);
-                    if (!cKeysBefore.Contains(sPrefix.ToLowerInvariant()))
-                    {
-                        Registry.CurrentUser.DeleteSubKeyTree(sPrefix, false);
-                        break;
-                    }
+                    Registry.CurrentUser.DeleteSubKeyTree(sPrefix, false);
+                    break;
                 }
             }
         }

@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Obsaro.FormulaEngine;
+using Obsaro.Infrastructure;
+using Obsaro.Preferences;
+using Obsaro.Tests.Core;
+using Obsaro.Units;
 using Obsaro.UI.Grid;
 using Obsaro.UI.LeafPanels;
 using Obsaro.Util;
@@ -29,7 +34,7 @@ namespace Obsaro.Tests.UI
             Grid.SetDecimalBinding(1, 2, this, null, oSetting, "Pickup", "0.000");
             Grid.SetEnumBinding(2, 2, this, null, oSetting, "Mode", null, typeof(ETripMode));
             // The model keeps seconds; the cell shows milliseconds.
-            Grid.SetScaledBinding(3, 2, this, null, oSetting, "Delay", "0.0 ms", 1000);
+            Grid.SetUnitsBinding(3, 2, this, null, oSetting, "Delay", TimeUnitsConverter.Instance, EDisplayUnitsTime.Milliseconds, EDisplayUnitsTime.Seconds);
             Grid.EndUpdate();
         }
 
@@ -137,6 +142,37 @@ namespace Obsaro.Tests.UI
                 Type(oGrid, ixRow, 1, sTyped);
                 object oStored = ixRow == 1 ? (object)oReadings.TemperatureC : oReadings.Address;
                 Assert.Equal(sStored, Convert.ToString(oStored, System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
+
+        /// <summary>A time cell in the session's time units, as the suite's panels bind one.</summary>
+        [Fact]
+        public void TimeCellShowsTheModelsSecondsInThePreferredUnits()
+        {
+            HashSet<string> cKeysBefore = PreferencesTests.AppKeys();
+            try
+            {
+                SessionPreferences oPreferences = new SessionPreferences();
+                oPreferences.UnitsTime = EDisplayUnitsTime.Milliseconds;
+                TripSetting oSetting = new TripSetting();
+                BoundGrid oGrid = new BoundGrid();
+                Panel oPanel = new Panel();
+                oPanel.Controls.Add(oGrid);
+                using (Form oForm = UiHost.Host(oPanel, "Time", new Size(300, 120)))
+                {
+                    oGrid.RowCount = 1;
+                    oGrid.ColCount = 1;
+                    oGrid.SetTimeUnitsBinding(1, 1, null, null, oSetting, "Delay", ETimeBindingUnits.Seconds, oPreferences, 60);
+                    oForm.Show();
+                    UiHost.Pump(100);
+                    Assert.Equal("250.0 ms", oGrid[1, 1].FormattedText);
+                    Type(oGrid, 1, 1, "120");
+                    Assert.Equal(0.12, oSetting.Delay, 9);
+                }
+            }
+            finally
+            {
+                PreferencesTests.RemoveAppKeys(cKeysBefore);
             }
         }
 

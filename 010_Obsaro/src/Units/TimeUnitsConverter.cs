@@ -42,9 +42,9 @@ namespace Obsaro.Units
 		}
 
 		/// <summary>
-		/// What a time held in the model's units is multiplied by to show it in the preferred
-		/// time units; cycles count periods of dfCyclesRefFreq (the reference frequency when 0).
-		/// For example, seconds shown as milliseconds give 1000.
+		/// What a time shown in the preferred time units is multiplied by to give it in the model's
+		/// units (a model time is divided by it to show it); cycles count periods of dfCyclesRefFreq
+		/// (the reference frequency when 0). For example, seconds shown as milliseconds give 0.001.
 		/// </summary>
 		public static double GetDisplayToModelScaleFactor(Obsaro.Preferences.SessionPreferences oPreferences, ETimeBindingUnits eModelUnits, double dfCyclesRefFreq)
 		{
@@ -66,7 +66,7 @@ namespace Obsaro.Units
 					break;
 			}
 			double dfDisplayPerSecond = oPreferences.UnitsTime == EDisplayUnitsTime.Cycles ? dfFreq : s_oConverter.UnitsFactor(oPreferences.UnitsTime);
-			return dfModelSeconds * dfDisplayPerSecond;
+			return 1.0 / (dfModelSeconds * dfDisplayPerSecond);
 		}
 
 		/// <summary>

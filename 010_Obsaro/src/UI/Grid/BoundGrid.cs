@@ -309,8 +309,8 @@ namespace Obsaro.UI.Grid
 
 		public void SetResistanceUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember)
 		{
-			// A factor of 1000 between the display and stored values. A stored 2.5 shows as
-			// "2500.0 Ω", given that ScaledCellBinding multiplies on display.
+			// A factor of 1000 between the display and stored values. A stored 2500 shows as
+			// "2.5 Ω", given that ScaledCellBinding divides on display.
 			SetScaledBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, "#.0 \\" + SR.EDisplayUnitsResistance_Ohms_SYMBOL, 1000);
 		}
 

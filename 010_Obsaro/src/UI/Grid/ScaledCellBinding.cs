@@ -4,8 +4,8 @@ using Syncfusion.Windows.Forms.Grid;
 namespace Obsaro.UI.Grid
 {
 	/// <summary>
-	/// A cell that shows its member multiplied by a factor (a change of units, e.g. seconds shown as
-	/// milliseconds with 1000); a value typed in is divided by the factor before it is stored.
+	/// A cell that shows its member divided by a factor, the display-to-model one (a change of units,
+	/// e.g. seconds shown as milliseconds with 0.001); a value typed in is multiplied by it to be stored.
 	/// </summary>
 	public class ScaledCellBinding : DoubleCellBinding
 	{
@@ -26,7 +26,7 @@ namespace Obsaro.UI.Grid
 		{
 			if(oValue is double || oValue is float || oValue is int)
 			{
-				double dfStored = Convert.ToDouble(oValue) / m_dfScaleFactor;
+				double dfStored = Convert.ToDouble(oValue) * m_dfScaleFactor;
 				Type oType = m_oPropertyInfo != null && !m_bIsList ? m_oPropertyInfo.PropertyType : typeof(double);
 				oValue = oType == typeof(float) ? (object)(float) dfStored : oType == typeof(int) ? (object)(int) Math.Round(dfStored) : dfStored;
 			}
@@ -37,7 +37,7 @@ namespace Obsaro.UI.Grid
 		{
 			oValue = base.AdjustValue(oValue);
 			if(oValue is double || oValue is float || oValue is int)
-				return Convert.ToDouble(oValue) * m_dfScaleFactor;
+				return Convert.ToDouble(oValue) / m_dfScaleFactor;
 			return oValue;
 		}
 	}
