@@ -30,13 +30,7 @@ namespace Obsaro.Tests.Licensing
             {
                 Console.SetIn(new StringReader(sRequest));
                 Console.SetOut(oAnswer);
-                // On a thread of its own: the form ends with Application.Exit, whose pending quit
-                // would otherwise end the next message loop that runs on the test's thread.
-                System.Threading.Thread oThread = new System.Threading.Thread(() =>
-                    oDriver.Run(() => { using (ActivatedAlreDor oForm = new ActivatedAlreDor()) oForm.ActivateNow(); return 0; }));
-                oThread.SetApartmentState(System.Threading.ApartmentState.STA);
-                oThread.Start();
-                oThread.Join();
+                oDriver.Run(() => { using (ActivatedAlreDor oForm = new ActivatedAlreDor()) oForm.ActivateNow(); return 0; });
             }
             finally
             {
