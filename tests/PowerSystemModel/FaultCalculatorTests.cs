@@ -96,6 +96,36 @@ namespace Obsaro.Tests.PowerSystemModel
             Assert.True(atD > 40, "VA at C for a fault at D: " + atD);
         }
 
+        [Theory]
+        // Tapped parallel line (tap at 50 %) with its load flow: the relay of the faulted section
+        // carries the largest current (A on line AB, C on CT and, for bus T, from the strong
+        // source behind C, D on TD); no result is NaN.
+        [InlineData(FaultElement.FaultOnLineAB, 25f, 0)]
+        [InlineData(FaultElement.FaultOnLineCT, 25f, 2)]
+        [InlineData(FaultElement.FaultOnLineTD, 75f, 3)]
+        [InlineData(FaultElement.FaultAtBusT, 50f, 2)]
+        public void ParallelLineTapFaultFedMostThroughItsSection(FaultElement element, float location, int relay)
+        {
+            PSMDataObject.psmDataObject = null;
+            PSMDataObject model = PSMDataObject.GetInstance(3, m_sFolder);
+            model.includeLoadFlow = true;
+            model.faultPS.SelectedFaultElement = element;
+            model.faultPS.faultLocation = location;
+            model.faultPS.selectedFaultType = (int)FaultType.ThreePhase;
+
+            PSMDataObject result = Calculate(3, model);
+
+            double[] currents = new double[5];
+            for (int i = 0; i < 5; i++)
+            {
+                currents[i] = Abs(result.relays.relayLocationList[i].sourceList[3]);
+                Assert.False(double.IsNaN(currents[i]) || double.IsNaN(Abs(result.relays.relayLocationList[i].sourceList[0])));
+            }
+            for (int i = 0; i < 5; i++)
+                if (i != relay)
+                    Assert.True(currents[relay] > currents[i], "relay " + relay + ": " + string.Join(", ", currents));
+        }
+
         /// <summary>
         /// A complex number for the nodal solution (System.Numerics is not referenced here).
         /// </summary>

@@ -69,10 +69,6 @@ namespace Obsaro.Data.PowerSystemModelData
         /// <summary>
         /// Names used by the fault calculators (023) and the parameter screens (020)
         /// </summary>
-        LocalTap,
-        TapRemote,
-        Tap,
-        Local,
         Remote,
         LocalSourceBreakerA,
         LocalSourceBreakerB,
@@ -126,9 +122,14 @@ namespace Obsaro.Data.PowerSystemModelData
         LINE4_RightSide_BUSB,
         LINE1_RightSide_BUSB,
         /// <summary>
-        /// The calculators' own names for the elements the screens offer: a bus, a line or a part of
-        /// the tapped line
+        /// The calculators' own names, and the parameter screens' older ones (Local, LocalTap,
+        /// TapRemote, Tap), for the elements the screens offer: a bus, a line or a part of the
+        /// tapped line
         /// </summary>
+        Local = FaultOnLineCD,
+        LocalTap = FaultOnLineCT,
+        TapRemote = FaultOnLineTD,
+        Tap = FaultAtBusT,
         Line2 = FaultOnLineET,
         Line_End = FaultOnLineCD,
         Bus_C = FaultAtBusC,
@@ -164,8 +165,8 @@ namespace Obsaro.Data.PowerSystemModelData
         LineLeftToTapAtoGround = FaultOnLineCT,
         LineLeftToTapAbc = FaultOnLineTD,
         LineAtoGround = FaultOnLineET,
-        LINE1 = FaultOnLineCT,
-        LINE3 = FaultOnLineAB,
+        LINE1 = FaultOnLineAB,
+        LINE3 = FaultOnLineCT,
         LINE4 = FaultOnLineTD,
         LINE2 = FaultOnLineET,
         LINE1_RightSide_BUSA = FaultAtBusC,
