@@ -69,10 +69,6 @@ namespace Obsaro.Data.PowerSystemModelData
         /// <summary>
         /// Names used by the fault calculators (023) and the parameter screens (020)
         /// </summary>
-        LocalTap,
-        TapRemote,
-        Tap,
-        Local,
         Remote,
         LocalSourceBreakerA,
         LocalSourceBreakerB,
@@ -82,18 +78,6 @@ namespace Obsaro.Data.PowerSystemModelData
         lineCT,
         lineTD,
         LineCTTD,
-        Element1,
-        Element2,
-        Element5,
-        Element7,
-        Element8,
-        Element4,
-        Element4A,
-        Element3A,
-        Element4B,
-        Element3AB,
-        Element6,
-        Element9,
         CDline,
         FaultOnTap,
         TapToLV,
@@ -126,9 +110,29 @@ namespace Obsaro.Data.PowerSystemModelData
         LINE4_RightSide_BUSB,
         LINE1_RightSide_BUSB,
         /// <summary>
-        /// The calculators' own names for the elements the screens offer: a bus, a line or a part of
-        /// the tapped line
+        /// The calculators' own names, and the parameter screens' older ones (Local, LocalTap,
+        /// TapRemote, Tap), for the elements the screens offer: a bus, a line or a part of the
+        /// tapped line
         /// </summary>
+        Local = FaultOnLineCD,
+        LocalTap = FaultOnLineCT,
+        TapRemote = FaultOnLineTD,
+        Tap = FaultAtBusT,
+        /// <summary>
+        /// The parameter screens' names for the entries of their fault element list, in list order
+        /// </summary>
+        Element1 = FaultAtBusC,
+        Element2 = FaultAtBusD,
+        Element4A = FaultAtBusT,
+        Element3A = FaultAtBusE,
+        Element4 = FaultOnLineAB,
+        Element5 = FaultOnLineCD,
+        Element4B = FaultOnLineCT,
+        Element3AB = FaultOnLineTD,
+        Element6 = FaultOnLineET,
+        Element7 = ReverseFaultAtBusC,
+        Element8 = ReverseFaultAtBusD,
+        Element9 = ReverseFaultAtBusE,
         Line2 = FaultOnLineET,
         Line_End = FaultOnLineCD,
         Bus_C = FaultAtBusC,
@@ -164,8 +168,8 @@ namespace Obsaro.Data.PowerSystemModelData
         LineLeftToTapAtoGround = FaultOnLineCT,
         LineLeftToTapAbc = FaultOnLineTD,
         LineAtoGround = FaultOnLineET,
-        LINE1 = FaultOnLineCT,
-        LINE3 = FaultOnLineAB,
+        LINE1 = FaultOnLineAB,
+        LINE3 = FaultOnLineCT,
         LINE4 = FaultOnLineTD,
         LINE2 = FaultOnLineET,
         LINE1_RightSide_BUSA = FaultAtBusC,
