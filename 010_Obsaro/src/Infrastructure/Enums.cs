@@ -147,7 +147,8 @@ namespace Obsaro.Infrastructure
     {
         Milliseconds,
         Cycles,
-        Seconds
+        Seconds,
+        Samples
     }
 
     public enum EDisplayUnitsRotation
