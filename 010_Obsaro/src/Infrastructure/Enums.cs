@@ -101,7 +101,8 @@ namespace Obsaro.Infrastructure
     public enum EDisplayUnitsPriSec
     {
         Secondary,
-        Primary
+        Primary,
+        SI
     }
 
     /// <summary>
