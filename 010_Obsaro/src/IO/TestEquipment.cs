@@ -40,7 +40,8 @@ namespace Obsaro.IO
 		TransmissionLine		= 29,
 		TieLine					= 30,
 		StationBattery			= 31,
-		StationBus				= 32
+		StationBus				= 32,
+		Relay					= 33
     }
 	#endregion
 
