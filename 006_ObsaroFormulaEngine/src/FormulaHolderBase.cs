@@ -495,6 +495,16 @@ namespace Obsaro.FormulaEngine
 			m_bSerializeSymbol = false;
 		}
 
+		/// <summary>
+		/// Fixed symbols are the names the code itself gives a holder (rated values, expected
+		/// values); unlike transient symbols they are serialized with the formula.
+		/// </summary>
+		public void SetFixedSymbol(string sSymbol)
+		{
+			Symbol = sSymbol;
+			m_bSerializeSymbol = true;
+		}
+
 		public void SetPseudoFormula(string sSymbol)
 		{
 			Symbol = sSymbol;
