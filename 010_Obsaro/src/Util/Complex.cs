@@ -53,6 +53,28 @@ namespace Obsaro.Util
         /// </summary>
         public Complex Normalized { get { return this / this.Magnitude; } }
 
+        /// <summary>
+        /// Polar form helpers.
+        /// </summary>
+        public struct Polar
+        {
+            public static class Deg
+            {
+                /// <summary>
+                /// Brings an angle in degrees into (-180, 180], e.g. 270 gives -90 and -180 gives 180.
+                /// </summary>
+                public static double Normalize(double dAngle)
+                {
+                    dAngle %= 360;
+                    if (dAngle > 180)
+                        dAngle -= 360;
+                    else if (dAngle <= -180)
+                        dAngle += 360;
+                    return dAngle;
+                }
+            }
+        }
+
         public override string ToString()
         {
             // Angle is shown in degrees, from -180 to 180.
