@@ -768,7 +768,7 @@ namespace Obsaro.F6.Model
 
     public enum EScopeOfWork
     {
-        Routine, Repair, L4L, Replace, New, Other
+        Routine, Repair, L4L, Replace, New, Other, General
     }
     
     public enum EWorkOrderItemStatus

@@ -255,7 +255,7 @@ namespace Obsaro.F6.Model
         private string m_sFunction;
         private bool m_bEnabled;
         private bool m_bHaltOnError = true;
-        private FormulaHolderTime m_oPostScriptDelay = new FormulaHolderTime("PostScriptDelay", EDisplayUnitsTime.MilliSeconds);
+        private FormulaHolderTime m_oPostScriptDelay = new FormulaHolderTime("PostScriptDelay", EDisplayUnitsTime.Milliseconds);
         private string m_sExecutionReturn;
     }
 }

@@ -27,7 +27,7 @@ namespace Obsaro.F6.Model
 		public ScriptInfo(string sName, string sCode)
 		{
 			m_bEnabled = true;
-			m_eScriptType = EProjectLanguage.CS;
+			m_eScriptType = EProjectLanguage.CSharp;
 			m_eScriptStatus = EScriptStatus.Blank;
 			m_sName = sName;
 			m_sSourceCode = sCode;
@@ -110,7 +110,7 @@ namespace Obsaro.F6.Model
 		/// </summary>
 		internal void AddRequiredUsing()
 		{
-			if (Language == EProjectLanguage.CS)
+			if (Language == EProjectLanguage.CSharp)
 			{
 				if (!Code.Contains("using Obsaro.FormulaEngine.Code;"))
 					Code = "using Obsaro.FormulaEngine.Code;" + Environment.NewLine + Code;
