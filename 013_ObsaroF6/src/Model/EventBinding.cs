@@ -204,7 +204,7 @@ namespace Obsaro.F6.Model
                 oFormulaHolder.Formula = m_sFunction; // This will do all the parsing and execution needed
 
                 // Check for the succes/(non-throw) failure (eg, 'Undefined variable' and capture this event
-                if (oFormulaHolder.Status.StatusCode != EFormulaStatus.Success)
+                if (oFormulaHolder.Status.StatusCode != EFormulaStatus.OK)
                 {
                     m_sExecutionReturn = oFormulaHolder.Status.Info;
                     return EBindingExecutionResult.Failure;

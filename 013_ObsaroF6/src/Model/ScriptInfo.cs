@@ -101,7 +101,7 @@ namespace Obsaro.F6.Model
 		{
 			// Any edit with real content marks the script Changed; whitespace-only code makes it
 			// Blank.
-			m_eScriptStatus = IsEmpty() ? EScriptStatus.Blank : EScriptStatus.Changed;
+			m_eScriptStatus = IsEmpty() ? EScriptStatus.Blank : EScriptStatus.Uncompiled;
 		}
 
 		/// <summary>

@@ -240,7 +240,7 @@ namespace Obsaro.F6.Model
 				// EndAngle is ignored. Any nonzero radius, including a negative one, gives a
 				// circle.
 				return m_oRadius.CurrentValue == 0 ?
-							new BoundaryLine ()   { Point      = m_oCenter.MakeCoordinatePoint (),
+							(BoundarySegment) new BoundaryLine () { Point      = m_oCenter.MakeCoordinatePoint (),
 									  				    Angle      = m_oStartAngle.CurrentValue
 								  				      }:
 							new BoundaryCircle () { Center     = m_oCenter.MakeCoordinatePoint (),
