@@ -3,6 +3,7 @@ using System.IO;
 using System.Net.Sockets;
 using System.IO.Ports;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.Util;
 
 namespace Obsaro.F6.PMU
 {

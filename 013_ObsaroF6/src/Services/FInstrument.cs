@@ -58,7 +58,7 @@ namespace Obsaro.F6.Services
                 // Open communications with instrument
                 m_Channel.Open();
 
-                if (m_Channel.CurrentChannelState == FChannel.ChannelState.Connected)
+                if (m_Channel.CurrentChannelState == FChannel.ChannelState.Opened)
                 {
                     // If we're still connected, check to see if we're a valid model
                     FInstrument6000 oF6instrument = (FInstrument6000)this;
