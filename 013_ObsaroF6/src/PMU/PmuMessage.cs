@@ -154,7 +154,7 @@ namespace Obsaro.F6.PMU
                 uint uiFlags = uiFracSec >> 24;
                 oPmuMessage.FracSec = uiFracSec & 0x00FFFFFFu;
                 oPmuMessage.LeapSecondDir =
-                    ((uiFlags & 0x40) == 0) ? ELeapSecondDir.Addition : ELeapSecondDir.Subtraction;
+                    ((uiFlags & 0x40) == 0) ? ELeapSecondDir.Add : ELeapSecondDir.Delete;
                 oPmuMessage.LeapSecondOccurred = ((uiFlags & 0x20) != 0);
                 oPmuMessage.LeapSecondPending = ((uiFlags & 0x10) != 0);
                 oPmuMessage.TimeQuality = unchecked((ETimeQuality) (int) (uiFlags & 0x0f));
