@@ -101,7 +101,8 @@ namespace Obsaro.Infrastructure
     public enum EDisplayUnitsPriSec
     {
         Secondary,
-        Primary
+        Primary,
+        SI
     }
 
     /// <summary>
@@ -147,7 +148,8 @@ namespace Obsaro.Infrastructure
     {
         Milliseconds,
         Cycles,
-        Seconds
+        Seconds,
+        Samples
     }
 
     public enum EDisplayUnitsRotation
