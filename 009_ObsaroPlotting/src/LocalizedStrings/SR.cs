@@ -57,6 +57,8 @@ namespace Obsaro.Plotting.LocalizedStrings
 
         public static string SignalControl_Cursors => Keys_SR.GetString("SignalControl_Cursors");
 
+        public static string SignalControl_Legend => Keys_SR.GetString("SignalControl_Legend");
+
         public static string SignalControl_Samples(object icSamples) => Keys_SR.GetString("SignalControl_Samples", new object[] { icSamples });
 
         public static string SignalControl_TimeAxis(object sUnits) => Keys_SR.GetString("SignalControl_TimeAxis", new object[] { sUnits });

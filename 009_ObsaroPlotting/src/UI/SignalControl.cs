@@ -11,6 +11,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Interfaces;
 using Obsaro.Plotting.LocalizedStrings;
 using Obsaro.Plotting.Model;
+using Obsaro.Plotting.UI.Legend;
 using Obsaro.Preferences;
 using Obsaro.UI.Shared;
 
@@ -36,6 +37,7 @@ namespace Obsaro.Plotting.UI
         private ToolStrip m_oToolStrip;
         private ToolStripButton m_btnCursors;
         private ToolStripButton m_btnZoomFit;
+        private ToolStripButton m_btnLegend;
         private ToolStripComboBox m_cmbTimebase;
         private ToolStripLabel m_lblSampleCount;
         private Plot m_oPlot;
@@ -46,6 +48,7 @@ namespace Obsaro.Plotting.UI
         private PlotModel m_oPlotModel = null;
         private DataCursorMgr m_oDataCursorMgr;
         private CursorReadoutsForm m_oCursorReadoutsForm = null;
+        private LegendForm m_oLegendForm = null;
         private List<ERebuildHints> m_cHints = new List<ERebuildHints>();
         private bool m_bModelChanged = false;
         private bool m_bAllowCyclesTimebase = false;
@@ -82,6 +85,7 @@ namespace Obsaro.Plotting.UI
             m_oToolStrip = new ToolStrip();
             m_btnCursors = new ToolStripButton();
             m_btnZoomFit = new ToolStripButton();
+            m_btnLegend = new ToolStripButton();
             m_cmbTimebase = new ToolStripComboBox();
             m_lblSampleCount = new ToolStripLabel();
             m_oPlot = new Plot();
@@ -95,11 +99,14 @@ namespace Obsaro.Plotting.UI
             m_btnCursors.Click += new EventHandler(m_btnCursors_Click);
             m_btnZoomFit.Text = SR.SignalControl_ZoomFit;
             m_btnZoomFit.Click += new EventHandler(m_btnZoomFit_Click);
+            m_btnLegend.Text = SR.SignalControl_Legend;
+            m_btnLegend.CheckOnClick = true;
+            m_btnLegend.Click += new EventHandler(m_btnLegend_Click);
             m_cmbTimebase.DropDownStyle = ComboBoxStyle.DropDownList;
             m_cmbTimebase.ToolTipText = SR.SignalControl_Timebase;
             m_cmbTimebase.SelectedIndexChanged += new EventHandler(m_cmbTimebase_SelectedIndexChanged);
             m_oToolStrip.GripStyle = ToolStripGripStyle.Hidden;
-            m_oToolStrip.Items.AddRange(new ToolStripItem[] { m_btnCursors, m_btnZoomFit, m_cmbTimebase, m_lblSampleCount });
+            m_oToolStrip.Items.AddRange(new ToolStripItem[] { m_btnCursors, m_btnZoomFit, m_btnLegend, m_cmbTimebase, m_lblSampleCount });
 
             m_oPlot.Dock = DockStyle.Fill;
             m_oPlot.BackColor = Color.White;
@@ -125,7 +132,8 @@ namespace Obsaro.Plotting.UI
         }
 
         /// <summary>
-        /// Makes the windows that belong to the plot, owned by the given form: the cursor readouts.
+        /// Makes the windows that belong to the plot, owned by the given form: the cursor readouts
+        /// and the legend.
         /// The plot has no probe-voltage view, so the button flag changes nothing.
         /// </summary>
         public void InitializeSignalComponent(Form oOwner, bool showProbeVoltageButton = true)
@@ -135,6 +143,8 @@ namespace Obsaro.Plotting.UI
                 m_oCursorReadoutsForm = new CursorReadoutsForm(oOwner, this);
                 m_oDataCursorMgr.VisibleChanged += new EventHandler(m_oDataCursorMgr_VisibleChanged);
             }
+            if (m_oLegendForm == null)
+                m_oLegendForm = new LegendForm(oOwner, this);
         }
 
         #endregion
@@ -145,6 +155,7 @@ namespace Obsaro.Plotting.UI
         public PlotModel PlotModel { get { return m_oPlotModel; } }
         public DataCursorMgr DataCursorMgr { get { return m_oDataCursorMgr; } }
         public CursorReadoutsForm CursorReadoutsForm { get { return m_oCursorReadoutsForm; } }
+        public LegendForm LegendForm { get { return m_oLegendForm; } }
         public PlotLabelBasic PlotLabelTitle { get { return m_oTitleLabel; } }
 
         public bool ToolstripVisible
@@ -273,7 +284,11 @@ namespace Obsaro.Plotting.UI
                 }
                 LayoutRegions();
                 if (bRebuild)
+                {
                     m_oDataCursorMgr.AttachToPlot();
+                    if (m_oLegendForm != null)
+                        m_oLegendForm.Rebuild(m_oPlotModel);
+                }
             }
             finally
             {
@@ -633,18 +648,22 @@ namespace Obsaro.Plotting.UI
         }
 
         /// <summary>
-        /// The readouts window shows and hides with the panel that holds the plot.
+        /// The readouts and legend windows show and hide with the panel that holds the plot.
         /// </summary>
         public void HandleActivated()
         {
             if (m_oCursorReadoutsForm != null && m_oDataCursorMgr.CursorsVisible)
                 m_oCursorReadoutsForm.Visible = true;
+            if (m_oLegendForm != null && m_btnLegend.Checked)
+                m_oLegendForm.Visible = true;
         }
 
         public void HandleDeactivated()
         {
             if (m_oCursorReadoutsForm != null)
                 m_oCursorReadoutsForm.Visible = false;
+            if (m_oLegendForm != null)
+                m_oLegendForm.Visible = false;
         }
 
         private void FillTimebaseCombo()
@@ -697,6 +716,19 @@ namespace Obsaro.Plotting.UI
         private void m_btnZoomFit_Click(object sender, EventArgs e)
         {
             ZoomXAxes(EZoom.Fit);
+        }
+
+        private void m_btnLegend_Click(object sender, EventArgs e)
+        {
+            if (m_oLegendForm == null)
+                return;
+            if (m_btnLegend.Checked && IsHandleCreated)
+            {
+                m_oLegendForm.Location = PointToScreen(new Point(Width - m_oLegendForm.Width, Height - m_oLegendForm.Height));
+                m_oLegendForm.Show();
+            }
+            else
+                m_oLegendForm.Hide();
         }
 
         private void m_oDataCursorMgr_VisibleChanged(object sender, EventArgs e)
@@ -776,6 +808,11 @@ namespace Obsaro.Plotting.UI
             {
                 m_oCursorReadoutsForm.Dispose();
                 m_oCursorReadoutsForm = null;
+            }
+            if (disposing && m_oLegendForm != null)
+            {
+                m_oLegendForm.Dispose();
+                m_oLegendForm = null;
             }
             base.Dispose(disposing);
         }
