@@ -14,6 +14,7 @@ namespace Syncfusion.Windows.Forms
 	{
 		Classic,
 		Office2003,
-		Office2007
+		Office2007,
+		Metro
 	}
 }

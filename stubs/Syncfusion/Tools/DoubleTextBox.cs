@@ -1,0 +1,122 @@
+// Stand-in for Syncfusion.Windows.Forms.Tools.DoubleTextBox (Essential Tools): a text box that holds a number with
+// NumberDecimalDigits decimals; on leaving it, a value outside MinValue..MaxValue either goes back to the last good
+// value or keeps the focus (OnValidationFailed).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+	public class DoubleTextBox : TextBoxExt
+	{
+		private double m_dValue;
+		private double m_dLastGood;
+		private double m_dMinValue = double.MinValue;
+		private double m_dMaxValue = double.MaxValue;
+		private int m_iDecimalDigits = 2;
+		private string m_sNullString = String.Empty;
+
+		public DoubleTextBox()
+		{
+			MinMaxValidation = MinMaxValidation.Validate;
+			ShowValue();
+		}
+
+		public event EventHandler DoubleValueChanged;
+
+		public double DoubleValue
+		{
+			get { return m_dValue; }
+			set
+			{
+				bool bChanged = value != m_dValue;
+				m_dValue = m_dLastGood = value;
+				ShowValue();
+				if(bChanged && DoubleValueChanged != null)
+					DoubleValueChanged(this, EventArgs.Empty);
+			}
+		}
+
+		public double MinValue
+		{
+			get { return m_dMinValue; }
+			set { m_dMinValue = value; }
+		}
+
+		public double MaxValue
+		{
+			get { return m_dMaxValue; }
+			set { m_dMaxValue = value; }
+		}
+
+		public int NumberDecimalDigits
+		{
+			get { return m_iDecimalDigits; }
+			set
+			{
+				m_iDecimalDigits = value;
+				ShowValue();
+			}
+		}
+
+		public string NullString
+		{
+			get { return m_sNullString; }
+			set { m_sNullString = value ?? String.Empty; }
+		}
+
+		public Color BackGroundColor
+		{
+			get { return BackColor; }
+			set { BackColor = value; }
+		}
+
+		public MinMaxValidation MinMaxValidation { get; set; }
+		public OnValidationFailed OnValidationFailed { get; set; }
+		public bool ThemesEnabled { get; set; }
+
+		private void ShowValue()
+		{
+			Text = m_dValue.ToString("F" + m_iDecimalDigits, CultureInfo.CurrentCulture);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			double dValue;
+			if(double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out dValue) && dValue != m_dValue)
+			{
+				m_dValue = dValue;
+				if(DoubleValueChanged != null)
+					DoubleValueChanged(this, EventArgs.Empty);
+			}
+			base.OnTextChanged(e);
+		}
+
+		protected override void OnValidating(CancelEventArgs e)
+		{
+			double dValue;
+			if(Text.Length == 0 && m_sNullString.Length > 0)
+				Text = m_sNullString;
+			else if(!double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out dValue))
+				ShowValue();
+			else if(MinMaxValidation != MinMaxValidation.None && (dValue < m_dMinValue || dValue > m_dMaxValue))
+			{
+				if(OnValidationFailed == OnValidationFailed.TextBoxValidate)
+				{
+					if(MinMaxValidation == MinMaxValidation.SelectOnValidation)
+						SelectAll();
+					e.Cancel = true;
+				}
+				else
+					DoubleValue = m_dLastGood;
+			}
+			else
+			{
+				m_dLastGood = dValue;
+				ShowValue();
+			}
+			base.OnValidating(e);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for Syncfusion.Windows.Forms.Tools.Enums.Style (Essential Tools): the looks of a split container; the
+// stand-in draws them all alike.
+namespace Syncfusion.Windows.Forms.Tools.Enums
+{
+	public enum Style
+	{
+		Standard,
+		Office2003,
+		Style5,
+		Metro,
+		Office2016Colorful
+	}
+}

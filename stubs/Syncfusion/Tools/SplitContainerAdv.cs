@@ -1,0 +1,64 @@
+// Stand-in for Syncfusion.Windows.Forms.Tools.SplitContainerAdv (Essential Tools): the Windows Forms split
+// container with a SplitterPanelAdv filling each side. Orientation names the way the panels are laid out:
+// Vertical puts Panel1 above Panel2.
+using System.Drawing;
+using System.Windows.Forms;
+using Syncfusion.Drawing;
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+	public class SplitContainerAdv : SplitContainer
+	{
+		private readonly SplitterPanelAdv m_oPanel1 = new SplitterPanelAdv();
+		private readonly SplitterPanelAdv m_oPanel2 = new SplitterPanelAdv();
+		private BrushInfo m_oBackgroundColor;
+
+		public SplitContainerAdv()
+		{
+			m_oPanel1.Dock = DockStyle.Fill;
+			m_oPanel2.Dock = DockStyle.Fill;
+			base.Panel1.Controls.Add(m_oPanel1);
+			base.Panel2.Controls.Add(m_oPanel2);
+		}
+
+		public new SplitterPanelAdv Panel1
+		{
+			get { return m_oPanel1; }
+		}
+
+		public new SplitterPanelAdv Panel2
+		{
+			get { return m_oPanel2; }
+		}
+
+		public new Orientation Orientation
+		{
+			get { return base.Orientation == Orientation.Horizontal ? Orientation.Vertical : Orientation.Horizontal; }
+			set { base.Orientation = value == Orientation.Vertical ? Orientation.Horizontal : Orientation.Vertical; }
+		}
+
+		public BrushInfo BackgroundColor
+		{
+			get { return m_oBackgroundColor; }
+			set
+			{
+				m_oBackgroundColor = value;
+				Invalidate();
+			}
+		}
+
+		public BrushInfo HotBackgroundColor { get; set; }
+		public Color HotExpandLine { get; set; }
+		public Enums.Style Style { get; set; }
+
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if(m_oBackgroundColor == null)
+			{
+				base.OnPaintBackground(e);
+				return;
+			}
+			m_oBackgroundColor.Fill(e.Graphics, ClientRectangle);
+		}
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for Syncfusion.Windows.Forms.Tools.TextBoxExt (Essential Tools): the Windows Forms text box; the theme,
+// metro and border colours are kept, the corner radius is not drawn.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+	public class TextBoxExt : TextBox
+	{
+		public enum theme
+		{
+			Default,
+			Metro
+		}
+
+		public theme Style { get; set; }
+		public Color Metrocolor { get; set; }
+		public Color BorderColor { get; set; }
+		public int CornerRadius { get; set; }
+		public Size BeforeTouchSize { get; set; }
+	}
+}
