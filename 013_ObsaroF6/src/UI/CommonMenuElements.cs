@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Obsaro.Core;
 using Obsaro.F6.Model;
 using CysaRo;
 using Obsaro.UI;

@@ -27,7 +27,6 @@ using CysaRo;
 using Obsaro.UI.Shared;
 using Obsaro.Units;
 using Obsaro.Util;
-using Obsaro.Util.IO;
 using SharedLocalizedStrings = CysaRo.LocalizedStrings;
 
 namespace Obsaro.F6.UI

@@ -9,14 +9,10 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 
 using Obsaro.F6.Model;
-using Obsaro.UI.FormulaEngine;
 using Obsaro.UI.Shared;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.UI.Dispatcher;
 using Obsaro.UI.Grid;
 using Obsaro.Infrastructure;
-using Obsaro.Infrastructure.Database;
-using Obsaro.Infrastructure.Database.Reporting;
 using Obsaro.UI.LeafPanels;
 
 namespace Obsaro.F6.UI

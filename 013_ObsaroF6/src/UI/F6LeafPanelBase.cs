@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Net;
 using System.Windows.Forms;
-using Obsaro.Core;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Comtrade;
 using Obsaro.FormulaEngine;

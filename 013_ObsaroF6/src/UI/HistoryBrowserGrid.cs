@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using CysaRo;
-using Obsaro.Core;
 using Obsaro.Infrastructure;
 using Obsaro.Util;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Obsaro.F6.Model;
 using Obsaro.UI.Grid;
 using Syncfusion.Windows.Forms.Grid;
 

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
-using Obsaro.Core;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
 using Obsaro.UI.Grid;

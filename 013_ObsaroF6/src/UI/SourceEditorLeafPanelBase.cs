@@ -8,13 +8,7 @@ using XPMenus = Syncfusion.Windows.Forms.Tools.XPMenus;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
 
-using Obsaro.F6.F6ResultsPnl;
-using Obsaro.F6.InstrumentPanels;
 using Obsaro.Util;
-using Obsaro.F6.NavTreePnl;
-using Obsaro.F6.SVPnl;
-using Obsaro.F6.XLRelays;
-using Obsaro.F6.VIPnl;
 using Obsaro.UI.Grid;
 
 namespace Obsaro.F6.UI

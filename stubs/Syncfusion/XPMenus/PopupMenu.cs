@@ -82,12 +82,12 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		/// <summary>Indexes of the items that a separator line is drawn above.</summary>
 		public List<int> SeparatorIndices { get { return m_cSeparators; } }
 
-		public event EventHandler BeforePopup;
+		public event CancelEventHandler BeforePopup;
 
 		internal void RaiseBeforePopup()
 		{
 			if(BeforePopup != null)
-				BeforePopup(this, EventArgs.Empty);
+				BeforePopup(this, new CancelEventArgs());
 		}
 
 		internal void Fill(ToolStripItemCollection cTarget)
@@ -134,16 +134,24 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		/// <summary>The menu shown at last; tests and hosts may click its entries.</summary>
 		public ContextMenuStrip ShownMenu { get { return m_oStrip; } }
 
-		public event EventHandler BeforePopup;
+		public event CancelMouseEventHandler BeforePopup;
 		public event EventHandler CloseUp;
+
+		/// <summary>Raises BeforePopup; true when a handler cancelled the popup.</summary>
+		private bool CancelPopup(Point oLocation)
+		{
+			if(BeforePopup == null)
+				return false;
+			CancelMouseEventArgs e = new CancelMouseEventArgs(new MouseEventArgs(MouseButtons.Right, 1, oLocation.X, oLocation.Y, 0));
+			BeforePopup(this, e);
+			return e.Cancel;
+		}
 
 		/// <summary>Shows the items at a point of oControl's client area.</summary>
 		public void Show(Control oControl, Point oLocation)
 		{
-			if(ParentBarItem == null)
+			if(ParentBarItem == null || CancelPopup(oLocation))
 				return;
-			if(BeforePopup != null)
-				BeforePopup(this, EventArgs.Empty);
 			if(m_oStrip != null)
 				m_oStrip.Dispose();
 			m_oStrip = new ContextMenuStrip();
@@ -154,7 +162,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
 		public void Show(Point oScreenLocation)
 		{
-			if(ParentBarItem == null)
+			if(ParentBarItem == null || CancelPopup(oScreenLocation))
 				return;
 			if(m_oStrip != null)
 				m_oStrip.Dispose();

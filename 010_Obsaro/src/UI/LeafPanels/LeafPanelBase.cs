@@ -29,6 +29,13 @@ namespace Obsaro.UI.LeafPanels
 			set { m_bIsShowing = value; }
 		}
 
+		/// <summary>
+		/// Set when the panel must show the model anew the next time it is shown.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public bool NeedsResync { get; set; }
+
 		public DispatcherBase Dispatcher
 		{
 			get { return MainForm == null ? null : MainForm.Dispatcher; }
@@ -54,6 +61,7 @@ namespace Obsaro.UI.LeafPanels
 		public virtual void OnActivated()
 		{
 			m_bIsShowing = true;
+			NeedsResync = false;
 			ResyncToModel();
 			UpdateUndoRedoUI();
 		}

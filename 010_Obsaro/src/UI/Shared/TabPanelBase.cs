@@ -79,6 +79,18 @@ namespace Obsaro.UI.Shared
 		}
 
 		/// <summary>
+		/// A preference was changed; the panels showing it override this.
+		/// </summary>
+		protected virtual void HandlePreferencesChanged(PreferencesChangedEventArgs e)
+		{
+		}
+
+		internal void RaisePreferencesChanged(PreferencesChangedEventArgs e)
+		{
+			HandlePreferencesChanged(e);
+		}
+
+		/// <summary>
 		/// Tells the outer tab panel holding this panel to show the new hint.
 		/// </summary>
 		protected void OnHintChanged()
