@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Obsaro.Util.Complex;
+using Obsaro.Util;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
@@ -13,8 +13,6 @@ using Obsaro.UI.Shared;
 
 namespace Obsaro.F6.UI
 {
-	public delegate void PhasorChangedEventHandler();
-	public delegate void PhasorChangingEventHandler(SourceStateInfo csInfo, int ixState, int ixSource);
 
 	public class Phasor : UserControl
 	{
