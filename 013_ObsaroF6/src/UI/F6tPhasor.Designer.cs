@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Diagram;
 
 namespace Obsaro.F6.UI
 {

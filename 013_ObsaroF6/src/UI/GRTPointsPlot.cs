@@ -12,24 +12,19 @@ using System.Linq;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Preferences;
-using F6Comm.Protocols;
 using Iocomp.Delegates;
+using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.Plotting.Preferences;
 using Obsaro.Util;
-using Obsaro.F6.Model.Tap;
-using F6Comm.Entities;
 using Obsaro.F6.LocalizedStrings;
 using Syncfusion.Windows.Forms;
-using Obsaro.Interfaces.Reporting;
 using Obsaro.UI.Shared;
-using ETAModel;
 using Obsaro.Plotting.UI;
 using Iocomp.Dialogs;
 using Iocomp.Instrumentation;
 using Iocomp.Controls;
-using Obsaro.Report;
 
 namespace Obsaro.F6.UI
 {
