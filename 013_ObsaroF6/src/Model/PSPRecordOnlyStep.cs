@@ -185,6 +185,29 @@ namespace Obsaro.F6.Model
             return 0;
         }
 
+        public override string GetStateLabel(int ixState)
+        {
+            return string.Format("{0}", ixState + 1);
+        }
+
+        public override void SetStateWiredOutputValue(int ixState, int ixOutput, ELogicOut eOutVal, EFaultType eFaultType)
+        {
+        }
+
+        public override ELogicOut GetStateWiredOutputValue(int ixState, int ixOutput, EFaultType eFaultType)
+        {
+            return ELogicOut.Undefined;
+        }
+
+        protected override void SetDetailedConfiguration(ProtestDetailedConfiguration oConfig, int ixPoint)
+        {
+        }
+
+        protected override void ConfigureState(ProtestInputReportState oStateMsg,
+            int ixState, int ixPoint, bool bLastPoint, List<Source> cAltSources)
+        {
+        }
+
         #endregion TestStepBase overrides
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
@@ -940,5 +941,31 @@ namespace Obsaro.F6.Model
 
 			return dScale * oProvider.TestMaximum;
 		}
+
+		#region RunnableTestBase
+		// A playback sends its waveforms as one transient (RunTest above), not as protocol states.
+
+		public override string GetStateLabel(int ixState)
+		{
+			return string.Format("{0}", ixState + 1);
+		}
+
+		public override void SetStateWiredOutputValue(int ixState, int ixOutput, ELogicOut eOutVal, EFaultType eFaultType)
+		{
+		}
+
+		public override ELogicOut GetStateWiredOutputValue(int ixState, int ixOutput, EFaultType eFaultType)
+		{
+			return ELogicOut.Undefined;
+		}
+
+		protected override void SetDetailedConfiguration(ProtestDetailedConfiguration oConfig, int ixPoint)
+		{
+		}
+
+		protected override void ConfigureState(ProtestInputReportState oStateMsg, int ixState, int ixPoint, bool bLastPoint, List<Source> cAltSources)
+		{
+		}
+		#endregion
 	}
 }

@@ -11,7 +11,6 @@ using Obsaro.F6.Services;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
-using F6Comm.F6Protocol.Shared;
 using log4net;
 using Obsaro.Plotting.Model;
 using Obsaro.Plotting.UI;

@@ -9,7 +9,6 @@ using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 using Obsaro.Util;
 using Obsaro.Units;
-using ETAModel = Obsaro.DataModel.ETAModel;
 
 namespace Obsaro.F6.Model
 {

@@ -1,5 +1,4 @@
 using Obsaro.Infrastructure;
-using ObsaroCore.Model;
 using CysaRo;
 using System.Collections.Generic;
 using System.IO;

@@ -126,6 +126,15 @@ namespace Obsaro.F6.Model
         {
             return string.Format("{0}", ixState + 1);
         }
+
+        public override void SetStateWiredOutputValue(int ixState, int ixOutput, ELogicOut eOutVal, EFaultType eFaultType)
+        {
+        }
+
+        public override ELogicOut GetStateWiredOutputValue(int ixState, int ixOutput, EFaultType eFaultType)
+        {
+            return ELogicOut.Undefined;
+        }
         
         [XmlArray("test-points")]
         [XmlArrayItem("test-point")]
