@@ -6,6 +6,14 @@ namespace Obsaro.F6.Protocol
 
     Phase     = 1,
 
-    Frequency = 2
+    Frequency = 2,
+
+    // The names the control panel and the F6x import use; the panel's phase button sets Both.
+    Magnitude = Amplitude,
+    AMPLITUDE = Amplitude,
+    Angle     = Phase,
+    PHASE     = Phase,
+    Both      = Phase,
+    FREQUENCY = Frequency
   }
 }

@@ -28,6 +28,10 @@ namespace Obsaro.F6.Protocol
     /// <summary>
     /// Timers are started based on the step change setting.
     /// </summary>
-    OnStepChange  = 4
+    OnStepChange  = 4,
+
+    // The F6x import's names.
+    NONE          = None,
+    TRIGGER       = Trigger
   }
 }

@@ -133,7 +133,7 @@ namespace Obsaro.F6.Model
 
 			CPComplexTrigger oComplex = oStep1.AddNewComplexTrigger();
 			oComplex.Label = "Trigger 2";
-			oComplex.LogicOperator = ELogicOperator.Or;
+			oComplex.LogicOperator = ELogicOperator.OrAndOr;
 			oComplex.LogicGroup1.Add(new CPInputTrigger(oStep1.WiredInputs[0]));
 			oComplex.LogicGroup1.Add(new CPInputTrigger(oStep1.WiredInputs[1]));
 			oComplex.LogicGroup2.Add(new CPInputTrigger(oStep1.WiredInputs[2]));
