@@ -4,8 +4,6 @@ using Obsaro.F6.Model.PSM;
 using Obsaro.F6.Model.Wizard;
 using System.Xml;
 using System.Xml.Serialization;
-using ObsaroCore.Logging;
-using ObsaroCore.Lib;
 
 namespace Obsaro.F6.Model.PSM
 {
