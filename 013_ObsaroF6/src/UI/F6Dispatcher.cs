@@ -436,7 +436,7 @@ namespace Obsaro.F6.UI
 
         private void AddGeneratedSignalToComtrade(Comtrade oComtrade, SignalChannel oSignal)
         {
-            EUnits units = oSignal.IsVoltage ? EUnits.volts : EUnits.amperes;
+            EUnits units = oSignal.IsVoltage ? EUnits.V : EUnits.A;
             string sUnitsLabel = oSignal.IsVoltage ? "V" : "A";
             var channel = MakeAnalogChannel(oSignal.ChannelID, oSignal.ChannelID, units, sUnitsLabel);
 
@@ -946,7 +946,7 @@ namespace Obsaro.F6.UI
 
         private AnalogChannel MakeAnalogChannel(Source oSource)
         {
-            EUnits units = oSource.IsAnyCurrentSource ? EUnits.amperes : EUnits.volts;
+            EUnits units = oSource.IsAnyCurrentSource ? EUnits.A : EUnits.V;
             string sUnitsLabel = oSource.IsAnyCurrentSource ? "A" : "V";
             return MakeAnalogChannel(oSource.ChannelID, oSource.Label, units, sUnitsLabel);
         }

@@ -157,7 +157,7 @@ namespace Obsaro.F6.Model.Comtrade
                     // The first channels are volts while i*2 is below the count. For example, a
                     // count of 6 makes channels 0 to 2 volts and the rest amperes.
                     bool bVoltage = (i * 2) < iStatusChannelCount;
-                    oAnalogChannel.Units = (bVoltage) ? EUnits.Volts : EUnits.Amperes;
+                    oAnalogChannel.Units = (bVoltage) ? EUnits.V : EUnits.A;
                     oAnalogChannel.Offset = 0.0;
                     oAnalogChannel.Skew = 0.0;
                     oAnalogChannel.ChannelPhase = string.Empty;

@@ -148,7 +148,7 @@ namespace Obsaro.F6.Model.PSM
             // Same fixed coordinate type as the source impedances and relay locations.
             oPSFault.coordinateType = Coordinate.Real;
             oPSFault.faultLocation = (float)oFault.FaultPosition.CurrentValue;
-            oPSFault.valuesIn = ValuesIn.CurrentValues;
+            oPSFault.valuesIn = ValuesIn.Secondary;
             
             // -1 when the fault type is not one of the four mapped types.
             oPSFault.selectedFaultType = PSMInterfaceLookups.fetchPSMIntegerFaultDefinition(oFault.FaultType);
@@ -173,21 +173,21 @@ namespace Obsaro.F6.Model.PSM
             switch (inFault.FaultElement)
             {
                 case EFaultElement.Bus1:
-                    outFault.SelectedFaultElement = FaultElement.F2LeftTotalLocal;
+                    outFault.SelectedFaultElement = FaultElement.FaultAtBusC;
                     break;
                 case EFaultElement.Bus2:
-                    outFault.SelectedFaultElement = FaultElement.F1RightTotalLocal;
+                    outFault.SelectedFaultElement = FaultElement.FaultAtBusD;
                     break;
                 case EFaultElement.Bus3:
-                    outFault.SelectedFaultElement = FaultElement.F2PrimeTapTotalLocal;
+                    outFault.SelectedFaultElement = FaultElement.FaultAtBusE;
                     break;
                 case EFaultElement.Tap:
-                    outFault.SelectedFaultElement = FaultElement.F1TapTotalRemote;
+                    outFault.SelectedFaultElement = FaultElement.FaultAtBusT;
                     break;
                 case EFaultElement.Line1:
                     if (dualLines)
                     {
-                        outFault.SelectedFaultElement = FaultElement.F1TapDual;
+                        outFault.SelectedFaultElement = FaultElement.FaultOnLineAB;
                     }
                     else
                     {
@@ -200,40 +200,40 @@ namespace Obsaro.F6.Model.PSM
                     outFault.SelectedFaultElement = this.FetchTapRelativeElement(hasTap, (float)m_oPSLoadFlowInput.TapPosition.CurrentValue, (float)inFault.FaultPosition.CurrentValue);
                     break;
                 case EFaultElement.LineTap:
-                    outFault.SelectedFaultElement = FaultElement.F1PrimeTapDualTapHasTap;
+                    outFault.SelectedFaultElement = FaultElement.FaultOnLineET;
                     break;
             }
         }
 
         /// <summary>
         /// Fault and tap positions share one scale, 0 at the left end and 100 at the right end.
-        /// With a tap at 40, a fault at 25 gives F1PrimeTapTotalLocal and a fault at 40 or 60 gives
-        /// F1PrimeTapTotalRemote. Without a tap, any inner fault gives F1.
+        /// With a tap at 40, a fault at 25 gives FaultOnLineCT (line C to tap) and a fault at 40 or 60 gives
+        /// FaultOnLineTD (tap to D). Without a tap, any inner fault gives FaultOnLineCD.
         /// </summary>
         protected FaultElement FetchTapRelativeElement(bool bHasTap, float fTapLocation, float fFaultLocation)
         {
-            FaultElement fElem = FaultElement.F1;
+            FaultElement fElem = FaultElement.FaultOnLineCD;
             if (bHasTap)
             {
                 if (fTapLocation > fFaultLocation)
                 {
-                    fElem = FaultElement.F1PrimeTapTotalLocal;
+                    fElem = FaultElement.FaultOnLineCT;
                 }
                 else
                 {
-                    fElem = FaultElement.F1PrimeTapTotalRemote;
+                    fElem = FaultElement.FaultOnLineTD;
                 }
             }
             // The end checks run last so they override the tap result: a fault at 0 is
-            // F2LeftTotalLocal even with a tap. The comparison is exact, so 99.99 still counts as
+            // FaultAtBusC even with a tap. The comparison is exact, so 99.99 still counts as
             // an inner point.
             if (fFaultLocation == 0.0) // Left End of Line
             {
-                fElem = FaultElement.F2LeftTotalLocal;
+                fElem = FaultElement.FaultAtBusC;
             }
             else if (fFaultLocation == 100.0) // Right End of Line
             {
-                fElem = FaultElement.F1RightTotalLocal;
+                fElem = FaultElement.FaultAtBusD;
             }
             return fElem;
 
