@@ -740,15 +740,15 @@ namespace Obsaro.F6.UI
             ParentBarItem oParentItem = new ParentBarItem();
             ParentBarItem oCaption = MenuHelper.CreateParentItem("Units");
 
-            oCaption.Items.Add(MenuHelper.CreateItem("V", evtHandler, Comtrade.EUnits.V));
-            oCaption.Items.Add(MenuHelper.CreateItem("mV", evtHandler, Comtrade.EUnits.milliV));
-            oCaption.Items.Add(MenuHelper.CreateItem("KV", evtHandler, Comtrade.EUnits.kV));
-            oCaption.Items.Add(MenuHelper.CreateItem("MV", evtHandler, Comtrade.EUnits.MV));
+            oCaption.Items.Add(MenuHelper.CreateItem("V", evtHandler, EUnits.V));
+            oCaption.Items.Add(MenuHelper.CreateItem("mV", evtHandler, EUnits.milliV));
+            oCaption.Items.Add(MenuHelper.CreateItem("KV", evtHandler, EUnits.kV));
+            oCaption.Items.Add(MenuHelper.CreateItem("MV", evtHandler, EUnits.MV));
 
-            oCaption.Items.Add(MenuHelper.CreateItem("A", evtHandler, Comtrade.EUnits.A));
-            oCaption.Items.Add(MenuHelper.CreateItem("mA", evtHandler, Comtrade.EUnits.milliA));
-            oCaption.Items.Add(MenuHelper.CreateItem("KA", evtHandler, Comtrade.EUnits.kA));
-            oCaption.Items.Add(MenuHelper.CreateItem("MA", evtHandler, Comtrade.EUnits.MA));
+            oCaption.Items.Add(MenuHelper.CreateItem("A", evtHandler, EUnits.A));
+            oCaption.Items.Add(MenuHelper.CreateItem("mA", evtHandler, EUnits.milliA));
+            oCaption.Items.Add(MenuHelper.CreateItem("KA", evtHandler, EUnits.kA));
+            oCaption.Items.Add(MenuHelper.CreateItem("MA", evtHandler, EUnits.MA));
 
             // Separates the four voltage units from the four current units.
             oCaption.SeparatorIndices.Add(4);
