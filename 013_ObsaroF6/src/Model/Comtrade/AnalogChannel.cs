@@ -646,7 +646,7 @@ namespace  Obsaro.F6.Model.Comtrade
                 case EUnits.milliA:
                     return "mA";
                 case EUnits.Custom:
-                    return this.m_sLabel;
+                    return this.m_sUnits;
             }
             return "V";
         }
