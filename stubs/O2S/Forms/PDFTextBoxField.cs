@@ -1,0 +1,13 @@
+// Stand-in for the O2S PDFView4NET text box field.
+using PdfSharp.Pdf.AcroForms;
+
+namespace O2S.Components.PDFView4NET.Forms
+{
+    public class PDFTextBoxField : PDFField
+    {
+        internal PDFTextBoxField(PdfAcroForm oAcroForm, PdfAcroField oField)
+            : base(oAcroForm, oField)
+        {
+        }
+    }
+}
