@@ -6,7 +6,6 @@ using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Protocol;
-using Log = Obsaro.Infrastructure.Log;
 
 namespace Obsaro.F6.Model
 {

@@ -115,7 +115,7 @@ namespace Obsaro.F6.Model
         }
 
         [XmlAttribute("action-type")]
-        public EActionType ActionType
+        public virtual EActionType ActionType
         {
             get
             {
@@ -558,6 +558,12 @@ namespace Obsaro.F6.Model
             {
                 return CharacteristicType == EFunctionType.Differential;
             }
+        }
+
+        [XmlIgnore]
+        public virtual EBinarySearchMode BinarySearchMode
+        {
+            get { return IsDifferentialTest ? EBinarySearchMode.Differential : EBinarySearchMode.None; }
         }
 
         public ZoneElementBase ImpedanceZone

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using Obsaro.Units;
@@ -176,6 +177,30 @@ namespace Obsaro.F6.Model
                 // The Action state has no duration limit in advanced mode.
                 oStateMsg.Duration = ulong.MaxValue;
             }
+        }
+
+        protected override PtAction MakeAction(int ixPoint, List<int> cMultipliers)
+        {
+            PtAction oAction = new PtAction(cMultipliers == null ? EPtActionType.AmplitudeBinarySearch : EPtActionType.ScaleAmplitudeBinarySearch);
+            if (cMultipliers != null)
+            {
+                ((PtScaledBinarySearch)oAction.Action).AmplitudeScales = cMultipliers;
+            }
+            PtBinarySearch oSearch = (PtBinarySearch)oAction.Action;
+
+            // Values in millionths of the normalized unit, times in microseconds, as the ramps
+            // send them. The search converges within three steps and ends two steps back.
+            int iDelta = (int)Math.Round(1e6 * GetDeltaValue(ixPoint) * m_dNormFactor);
+            oSearch.Limit = (int)Math.Round(1e6 * m_oLimitValue.CurrentValue * m_dNormFactor);
+            oSearch.StepDuration = (long)Math.Round(1e6 * m_oPulseDuration.CurrentValueInSeconds);
+            oSearch.Offset = (int)Math.Round(1e6 * GetOffsetAmplitude(ixPoint) * m_dNormFactor);
+            oSearch.OffsetDuration = (long)Math.Round(1e6 * m_oWait.CurrentValueInSeconds);
+            oSearch.Convergence = Math.Abs(iDelta * 3);
+            oSearch.Resolution = Math.Abs(iDelta);
+            oSearch.DeltaAtEnd = iDelta * -2;
+            oSearch.RampDeltaValue = iDelta;
+            oSearch.RampDeltaTime = (long)Math.Round(1e6 * m_oDeltaTime.CurrentValueInSeconds);
+            return oAction;
         }
 
         public override void SetContext(FormulaContext oContext)

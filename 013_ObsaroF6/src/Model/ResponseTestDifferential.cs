@@ -280,7 +280,7 @@ namespace Obsaro.F6.Model
 			return dRetVal;
 		}
 
-		public override ResultInfo ProcessResults(int ixPoint, TestPointResult oResult, ProtestGetTimers oTimers, ProtestGetMeasurements oMeas, short iFinalState, bool bHasSourceError)
+		public override ResultInfoBase ProcessResults(int ixPoint, TestPointResult oResult, ProtestGetTimers oTimers, ProtestGetMeasurements oMeas, short iFinalState, bool bHasSourceError, double dAbsMinTolerance)
 		{
 			ResultPointInfo oInfo = new ResultPointInfo();
 			EResultOperation eBadFunctionTest = EResultOperation.Undefined;
@@ -381,7 +381,7 @@ namespace Obsaro.F6.Model
 
 		#region TestStrategy
 
-		protected override double GetActionAmplitude(int ixPoint)
+		public override double GetActionAmplitude(int ixPoint)
 		{
 			// For example, a point value of 2.0 with an offset of 150% gives 3.0.
 			return m_cTestPoints[ixPoint].Value.CurrentValue * m_oOffsetValue.CurrentValue / 100;

@@ -8,7 +8,6 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.Util;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
-using O2S.Components.PDFView4NET.ClassFiles;
 
 namespace Obsaro.F6.Model
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Obsaro.Communications;
 using Obsaro.F6.Protocol;
 using Obsaro.Infrastructure;
@@ -44,6 +45,31 @@ namespace Obsaro.F6.Model
         {
             base.ValidateParameters(oResult);
             ValidateParameterGTZero(oResult, m_oDeltaValue.CurrentValue, m_oDeltaValue.Name);
+        }
+
+        protected override PtAction MakeAction(int ixPoint, List<int> cMultipliers)
+        {
+            EPtActionType eType;
+            if (cMultipliers != null)
+                eType = EPtActionType.ScaleAmplitudeManualRamp;
+            else if (this.ActionType == EActionType.Phase)
+                eType = EPtActionType.PhaseManualRamp;
+            else if (this.ActionType == EActionType.Freq)
+                eType = EPtActionType.FrequencyManualRamp;
+            else
+                eType = EPtActionType.AmplitudeManualRamp;
+            PtAction oAction = new PtAction(eType);
+            if (cMultipliers != null)
+            {
+                ((PtScaledManualRamp)oAction.Action).AmplitudeScales = cMultipliers;
+            }
+
+            // The operator's presses move the output from the offset toward the limit by one delta.
+            PtManualRamp oRamp = (PtManualRamp)oAction.Action;
+            oRamp.Offset = (int)Math.Round(1e6 * GetOffsetAmplitude(ixPoint) * m_dNormFactor);
+            oRamp.Limit = (int)Math.Round(1e6 * m_oLimitValue.CurrentValue * m_dNormFactor);
+            oRamp.Step = (int)Math.Round(1e6 * GetDeltaValue(ixPoint) * m_dNormFactor);
+            return oAction;
         }
 
         #region phase angle support

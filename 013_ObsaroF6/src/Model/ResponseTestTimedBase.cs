@@ -7,7 +7,6 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.LocalizedStrings;
 using System.Linq;
 using Obsaro.FormulaEngine;
-using PowerSystemModelCore;
 
 namespace Obsaro.F6.Model
 {

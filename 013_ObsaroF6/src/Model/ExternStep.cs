@@ -1,0 +1,114 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Text;
+using System.Xml.Serialization;
+using Obsaro.F6.Services;
+using Obsaro.Infrastructure;
+
+namespace Obsaro.F6.Model
+{
+	/// <summary>
+	/// Step that runs an external program and keeps its exit code and output as the step's result.
+	/// </summary>
+	public class ExternStep : HistorizedTestBase
+	{
+		public override EPSTestStepType TestType
+		{
+			get { return EPSTestStepType.ExternalProgram; }
+		}
+
+		[XmlAttribute("exe-path")]
+		public string ExePath { get; set; }
+
+		[XmlAttribute("working-directory")]
+		public string WorkingDirectory { get; set; }
+
+		[XmlAttribute("arguments")]
+		public string Arguments { get; set; }
+
+		[XmlAttribute("continue-autorun")]
+		public bool ContinueAutorun { get; set; }
+
+		[XmlAttribute("on-completion"), DefaultValue(ECompletion.None)]
+		public ECompletion OnCompletion { get; set; }
+
+		[XmlAttribute("manual-test-status"), DefaultValue(EPassFail.Unrated)]
+		public EPassFail ManualTestStatus { get; set; }
+
+		[XmlIgnore]
+		public override bool NeedsInstrument
+		{
+			get { return false; }
+		}
+
+		[XmlIgnore]
+		public override bool NeedsSourceConfig
+		{
+			get { return false; }
+		}
+
+		public override bool Run(FInstrument oInstrument, FInstrumentAdminInfo oInstrumentAdminInfo, TestRunner oRunner)
+		{
+			m_oRunner = oRunner;
+			m_oRunner.Progress = ETestProgress.Starting;
+
+			AllocateResults(oInstrumentAdminInfo, oRunner.ResumePrevious);
+
+			TestPointResult oTestPointResult = new TestPointResult();
+			CurrentTestRun.TestPointResults.Add(oTestPointResult);
+
+			ResultInfoExternStep oResult = new ResultInfoExternStep();
+			oTestPointResult.PrimaryResult = oResult;
+			oResult.PassFail = EPassFail.None;
+			oResult.ExePath = ExePath;
+
+			ProcessStartInfo oStartInfo = new ProcessStartInfo(ExePath, Arguments ?? string.Empty);
+			oStartInfo.WorkingDirectory = WorkingDirectory ?? string.Empty;
+			oStartInfo.UseShellExecute = false;
+			oStartInfo.RedirectStandardOutput = true;
+			oStartInfo.RedirectStandardError = true;
+
+			m_oRunner.Progress = ETestProgress.Running;
+			StringBuilder sbOut = new StringBuilder();
+			StringBuilder sbErr = new StringBuilder();
+			int iExitCode;
+			using (Process oProcess = new Process())
+			{
+				oProcess.StartInfo = oStartInfo;
+				oProcess.OutputDataReceived += (s, e) => { if (e.Data != null) sbOut.AppendLine(e.Data); };
+				oProcess.ErrorDataReceived += (s, e) => { if (e.Data != null) sbErr.AppendLine(e.Data); };
+				oProcess.Start();
+				oProcess.BeginOutputReadLine();
+				oProcess.BeginErrorReadLine();
+				oProcess.WaitForExit();
+				iExitCode = oProcess.ExitCode;
+			}
+			oResult.ExitCode = iExitCode.ToString();
+			oResult.StdOut = sbOut.ToString();
+			oResult.StdErr = sbErr.ToString();
+
+			switch (OnCompletion)
+			{
+				case ECompletion.AutoPassFail:
+				case ECompletion.ExitCode:
+					// A zero exit code passes the step.
+					oResult.PassFail = iExitCode == 0 ? EPassFail.Pass : EPassFail.Fail;
+					break;
+				case ECompletion.Prompt:
+					m_oRunner.PromptForPassFail = true;
+					m_oRunner.Progress = ETestProgress.WaitConfirmProceed;
+					if (!m_oRunner.CancellationPending)
+						m_oRunner.WaitHandle.WaitOne();
+					break;
+				case ECompletion.ExternManual:
+					oResult.PassFail = ManualTestStatus;
+					break;
+			}
+
+			FinalizeResults(true);
+			m_oRunner.NotifyTestProgressModal(ETestProgress.TestStepDone);
+			return true;
+		}
+	}
+}
