@@ -196,7 +196,22 @@ namespace Obsaro.Infrastructure
         Pass = 1,
         Warning = 2,
         NotRun = 3,
-        Fail = 4
+        Fail = 4,
+        // States that carry no rating rank below Undefined, so that a rollup (the larger value
+        // wins) keeps any rated result.
+        None = -2,
+        NotTested = -3,
+        Untested = -4,
+        NotChecked = -5,
+        ManualPrompt = -6,
+        DidNotComplete = -7,
+        UNDETERMINED = -8,
+        DEFAULT = -9,
+        Unknown = -10,
+        NA = -11,
+        NotImplemented = -12,
+        Invalid = -13,
+        Any = -14
     } // EPassFail
 
     /// <summary>

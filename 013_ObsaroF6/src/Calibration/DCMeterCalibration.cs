@@ -347,7 +347,7 @@ namespace Obsaro.F6.Calibration
             }
             SetResultPassFail(eMode, bOutOfSpec, iResultIndex);
             string sModeMessage = eMode == ETestingMode.AsCalibrated ? SR.Cal_AsCalibrated : SR.Cal_AsFound;
-            m_oCalLog.LogInfoTestResults(ECalibrationTestType.DCMeter, string.Format("{0} {1}, {2}", sTestTypeString, SR.Cal_VoltageRange, sModeMessage), string.Format("F6080: {0}, F6150: {1}", dF6080Voltage.ToString(sDCMeterFormat), dF6150Voltage.ToString(sDCMeterFormat)), bOutOfSpec ? EPassFail.FAIL : EPassFail.PASS);
+            m_oCalLog.LogInfoTestResults(ECalibrationTestType.DCMeter, string.Format("{0} {1}, {2}", sTestTypeString, SR.Cal_VoltageRange, sModeMessage), string.Format("F6080: {0}, F6150: {1}", dF6080Voltage.ToString(sDCMeterFormat), dF6150Voltage.ToString(sDCMeterFormat)), bOutOfSpec ? EPassFail.Fail : EPassFail.Pass);
             return true;
         }
         
@@ -725,13 +725,13 @@ namespace Obsaro.F6.Calibration
             }
             SetResultPassFail(eMode, bOutOfSpec, iResultIndex);
             string sModeMessage = eMode == ETestingMode.AsCalibrated ? SR.Cal_AsCalibrated : SR.Cal_AsFound;
-            m_oCalLog.LogInfoTestResults(ECalibrationTestType.DCMeter, string.Format("{0} {1}, {2}", sRange, SR.Cal_AmpRange, sModeMessage), string.Format("F6080: {0}, F6150: {1}", dF6080Current.ToString(sDCMeterFormat), dF6150Current.ToString(sDCMeterFormat)), bOutOfSpec ? EPassFail.FAIL : EPassFail.PASS);
+            m_oCalLog.LogInfoTestResults(ECalibrationTestType.DCMeter, string.Format("{0} {1}, {2}", sRange, SR.Cal_AmpRange, sModeMessage), string.Format("F6080: {0}, F6150: {1}", dF6080Current.ToString(sDCMeterFormat), dF6150Current.ToString(sDCMeterFormat)), bOutOfSpec ? EPassFail.Fail : EPassFail.Pass);
             return true;
         }
 
         private void SetResultPassFail(ETestingMode eMode, bool bOutOfSpec, int iResultIndex)
         {
-            EPassFail eResult = bOutOfSpec ? EPassFail.FAIL : EPassFail.PASS;
+            EPassFail eResult = bOutOfSpec ? EPassFail.Fail : EPassFail.Pass;
             if (eMode == ETestingMode.AsFound)
             {
                 m_oCalibrationResultItem[iResultIndex].AsFound = eResult;

@@ -124,7 +124,7 @@ namespace Obsaro.F6.Model
             if(eOperation != EResultOperation.Operation)
             {
                 // Any outcome other than Operation fails outright, and the error stays 0.
-                return EPassFail.FAIL;
+                return EPassFail.Fail;
             }
 
             // Cartesian coordinates of the expected, actual and tolerance points
@@ -179,7 +179,7 @@ namespace Obsaro.F6.Model
 
             if(bWithInTol)
             {
-			    ePassFail = EPassFail.PASS;
+			    ePassFail = EPassFail.Pass;
             }
             else
 		    {
@@ -212,11 +212,11 @@ namespace Obsaro.F6.Model
 		        if(dActualX >= dMinX && dActualX <= dMaxX &&
 		           dActualY >= dMinY && dActualY <= dMaxY)
 		        {
-			        ePassFail = EPassFail.PASS;
+			        ePassFail = EPassFail.Pass;
 		        }
                 else
                 {
-                    ePassFail = EPassFail.FAIL;
+                    ePassFail = EPassFail.Fail;
                 }
 		    }
 

@@ -504,14 +504,14 @@ namespace Obsaro.F6.Model
             dfValue = this.StrapResistance1_microOhms;
 
             // An unmeasured strap earns only a Caution, and only when straps are required.
-            EPassFail eStrapResult = (oBatteryData.MustMeasureStraps && (dfValue == 0 || dfValue == double.MinValue)) ? EPassFail.Caution : EPassFail.Pass;
+            EPassFail eStrapResult = (oBatteryData.MustMeasureStraps && (dfValue == 0 || dfValue == double.MinValue)) ? EPassFail.Warning : EPassFail.Pass;
             eResult = TestRun.MoreSevere(eResult, eStrapResult);
 
             if (oBatteryData.HasDoubleStraps)
             {
                 dfValue = this.StrapResistance2_microOhms;
 
-                eStrapResult = (oBatteryData.MustMeasureStraps && (dfValue == 0 || dfValue == double.MinValue)) ? EPassFail.Caution : EPassFail.Pass;
+                eStrapResult = (oBatteryData.MustMeasureStraps && (dfValue == 0 || dfValue == double.MinValue)) ? EPassFail.Warning : EPassFail.Pass;
                 eResult = TestRun.MoreSevere(eResult, eStrapResult);
             }
 

@@ -95,7 +95,7 @@ namespace Obsaro.F6.Model
       {
          get
          {
-            EPassFail eTestStatus = EPassFail.eNone ;
+            EPassFail eTestStatus = EPassFail.None ;
 				if (TestPointResults != null && TestPointResults.Count > 0)
 				{
 					// Flat results, when present, take precedence, and the per-fault-type
@@ -141,7 +141,7 @@ namespace Obsaro.F6.Model
 						// with only timer results adds nothing here.
 						if (oTPR.PrimaryResult == null && oTPR.TimerResults == null)
 						{
-							eMostSevere = MoreSevere (eMostSevere, EPassFail.eNA) ;
+							eMostSevere = MoreSevere (eMostSevere, EPassFail.NA) ;
 						}
 						else if (oTPR.PrimaryResult != null)
 						{

@@ -1228,7 +1228,7 @@ namespace Obsaro.F6.UI
         /// </summary>
         private void DrawEval(double dXValue, double dYValue, EPassFail ePassFail)
         {
-            var oChan = ePassFail == EPassFail.FAIL ? m_oFailChan : ePassFail == EPassFail.PASS ? m_oPassChan : ePassFail == EPassFail.NONE ? null : m_oExpChan;
+            var oChan = ePassFail == EPassFail.Fail ? m_oFailChan : ePassFail == EPassFail.Pass ? m_oPassChan : ePassFail == EPassFail.None ? null : m_oExpChan;
 
             if (oChan != null)
             {
@@ -1341,7 +1341,7 @@ namespace Obsaro.F6.UI
         {
             if (oResult == null)
             {
-                return EPassFail.UNDEFINED;
+                return EPassFail.Undefined;
             }
 
             if (!m_bIsHistoryUsage)
@@ -1362,7 +1362,7 @@ namespace Obsaro.F6.UI
                 }
                 else
                 {
-                    return EPassFail.NONE;
+                    return EPassFail.None;
                 }
             }
             else

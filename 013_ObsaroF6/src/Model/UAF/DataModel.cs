@@ -66,10 +66,10 @@ namespace Obsaro.F6.Model.UAF
                 case EPassFail.Invalid:
                 case EPassFail.Any:
                 default: return result.undefined;
-                case EPassFail.NotRated: return result.unrated;
+                case EPassFail.Unrated: return result.unrated;
                 case EPassFail.Pass: return result.pass;
                 case EPassFail.Warning: return result.warning;
-                case EPassFail.SkipTest: return result.notrun;
+                case EPassFail.NotRun: return result.notrun;
                 case EPassFail.Fail: return result.fail;
             }
         }
