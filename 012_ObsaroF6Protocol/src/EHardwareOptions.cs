@@ -7,7 +7,7 @@ namespace Obsaro.F6.Protocol
   /// hardware options may be manipulated as bitfields.
   /// </summary>
   [Flags]
-  public enum EHardwareOptions
+  public enum EHardwareOptions : long
   {
     /// <summary>
     /// Option not identified.
@@ -149,6 +149,84 @@ namespace Obsaro.F6.Protocol
     /// <summary>
     /// Sync Check
     ///</summary>
-    F6871 = 0x40000000
+    F6871 = 0x40000000,
+
+    // Options that the model names but the 32-bit capability word of this protocol has no bit
+    // for. They lie above that word, so an instrument never reports them and they read as
+    // not installed; the options listed in an instrument description come first, one bit each.
+    DCT = 1L << 32,
+    DCPulse = 1L << 33,
+    Dynamic = 1L << 34,
+    EuropeanReferenceDesignation = 1L << 35,
+    FaultRotateMode = 1L << 36,
+    InstrumentProtection = 1L << 37,
+    MultiSourceManipulationMode = 1L << 38,
+    PrecisionCrystalHardware = 1L << 39,
+    ProtectionTest = 1L << 40,
+    PulseMode = 1L << 41,
+    SecondProtectionBoard = 1L << 42,
+    SecondSlaveBoard = 1L << 43,
+    SerialAnalysisPort = 1L << 44,
+    STG = 1L << 45,
+    SuperBoost = 1L << 46,
+    TWG = 1L << 47,
+    TWG1MegDRAM = 1L << 48,
+    UseFrequency2Queue = 1L << 49,
+    UseVoltageQueue = 1L << 50,
+    Waveform = 1L << 51,
+    WaveformPP = 1L << 52,
+    SoftwarePhaseInterface = 1L << 53,
+    InstantmediaFoundationOnly = 1L << 54,
+    WaveformConvert = 1L << 55,
+    DirectTestForceCancelReset = 1L << 56,
+    OneCal = 1L << 57,
+    OverDriveForArclean = 1L << 58,
+    MultispeedA = 1L << 59,
+    PTRatioTest = 1L << 60,
+    MultispeedB = 1L << 61,
+    MultispeedC = 1L << 62,
+    AIM = 1L << 63,
+    AIM3000_F6 = 1L << 32,
+    AIMDownloadDry = 1L << 33,
+    AdvancedIO = 1L << 34,
+    BATTERY_VOLTAGE_SET = 1L << 35,
+    CPU100 = 1L << 36,
+    CPU200 = 1L << 37,
+    CPU2Present = 1L << 38,
+    CPU3PresentStorage = 1L << 39,
+    DC = 1L << 40,
+    DCMeter = 1L << 41,
+    EXTCLK = 1L << 42,
+    EXTERNAL_PROBE_OPTION = 1L << 43,
+    EXTGPS = 1L << 44,
+    EXTMOD = 1L << 45,
+    EXTPROC = 1L << 46,
+    EXTSIOE = 1L << 47,
+    EXTSIOP = 1L << 48,
+    EnhancedAmplifiers = 1L << 49,
+    ExtendedTimerCommands = 1L << 50,
+    F6150 = 1L << 51,
+    FPGA = 1L << 52,
+    INTCLK = 1L << 53,
+    INTGPS = 1L << 54,
+    INTMOD = 1L << 55,
+    INTSIOE = 1L << 56,
+    INTSIOP = 1L << 57,
+    IsEnhanced = 1L << 58,
+    IsMeteringCapable = 1L << 59,
+    LARGE_HCAMP = 1L << 60,
+    LARGE_HVAMP = 1L << 61,
+    LowCurrentConverter = 1L << 62,
+    MED_HCAMP = 1L << 63,
+    MED_HVAMP = 1L << 32,
+    NEW_IP_CASS = 1L << 33,
+    PROTESTR_IP = 1L << 34,
+    PROTEST_R_5R = 1L << 35,
+    SATELLITE_OPTION = 1L << 36,
+    SIO3OPTION = 1L << 37,
+    SMALL_HCAMP = 1L << 38,
+    SatelliteReceiverPresent = 1L << 39,
+    TRANSIENT_RECORDING = 1L << 40,
+    _300VTest = 1L << 41
   }
 }

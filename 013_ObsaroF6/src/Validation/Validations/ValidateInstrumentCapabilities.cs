@@ -92,7 +92,7 @@ namespace Obsaro.F6.Validation.Validations
                     result.Messages.Add(new ValidationError(EValidationMessages.ExtendedGooseRequired));
                 }
 
-                if (instrument.HardwareConfiguration.HasCapability(EHardwareOptions.IsF6844))
+                if (instrument.HardwareConfiguration.HasCapability(EHardwareOptions.F6844))
                 {
                     //if its an 844, make sure the displaypairs match
                     for (var i = 2; i < 8; i+=2)
