@@ -274,6 +274,16 @@ namespace Obsaro.FormulaEngine
 			}
 		}
 
+		/// <summary>
+		/// Refreshes the formulas that use this holder, for a value that changed without its
+		/// setter being called (a pseudo formula whose value comes from code).
+		/// </summary>
+		public void UpdateDependencies()
+		{
+			if (CanHaveDependencies && Context != null)
+				Context.RefreshFormulas(this);
+		}
+
 		private bool CanHaveDependencies
 		{
 			get 

@@ -10,12 +10,12 @@ using Obsaro.F6.Util;
 using Obsaro.F6.Model;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Messages;
+using SR = Obsaro.F6.LocalizedStrings.SR;
 
 
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 
-using CysaRo = CysaRo;
 using Obsaro.Units;
 
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
@@ -63,11 +63,11 @@ namespace Obsaro.F6.Model
                             return "B-C";
                         case EFaultPhases.CA:
                             return "C-A";
-                        case EFaultPhases.AG:
+                        case EFaultPhases.AN:
                             return "A-G";
-                        case EFaultPhases.BG:
+                        case EFaultPhases.BN:
                             return "B-G";
-                        case EFaultPhases.CG:
+                        case EFaultPhases.CN:
                             return "C-G";
                         case EFaultPhases.ABC:
                             return "A-B-C";

@@ -21,11 +21,11 @@ namespace Obsaro.F6.Model
     public class ResponseTestBinarySearch : ResponseTestSearchBase
     {
         protected FormulaHolderTime m_oPulseDuration =
-                    new FormulaHolderTime(SR.Action_PulseDuration, EDisplayUnitsTime.AUTOSecond);
+                    new FormulaHolderTime(SR.Action_PulseDuration, EDisplayUnitsTime.Seconds);
 
-        protected FormulaHolderTime m_oWait = new FormulaHolderTime(SR.Action_Wait, EDisplayUnitsTime.AUTOSecond);
-        protected FormulaHolderTime m_oDeltaTime = new FormulaHolderTime(SR.Action_DeltaValue(SR.Time, ""), EDisplayUnitsTime.AUTOSecond);
-        protected FormulaHolderTime m_oLRTime = new FormulaHolderTime(String.Empty, EDisplayUnitsTime.AUTOMilliSecond);
+        protected FormulaHolderTime m_oWait = new FormulaHolderTime(SR.Action_Wait, EDisplayUnitsTime.Seconds);
+        protected FormulaHolderTime m_oDeltaTime = new FormulaHolderTime(SR.Action_DeltaValue(SR.Time, ""), EDisplayUnitsTime.Seconds);
+        protected FormulaHolderTime m_oLRTime = new FormulaHolderTime(String.Empty, EDisplayUnitsTime.Milliseconds);
         protected bool m_bAdvancedBinarySearch = false;
 
         public override ETestMode TestMode

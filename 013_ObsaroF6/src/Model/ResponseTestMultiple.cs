@@ -37,7 +37,7 @@ namespace Obsaro.F6.Model
 
         #region fields
 
-        protected FormulaHolderTime m_oResetDuration = new FormulaHolderTime(SR.Action_ResetTime, EDisplayUnitsTime.AUTOSecond);
+        protected FormulaHolderTime m_oResetDuration = new FormulaHolderTime(SR.Action_ResetTime, EDisplayUnitsTime.Seconds);
         protected readonly FormulaHolder<String> m_oTimeDial = new FormulaHolder<String>(SR.Action_TimeDialNote, String.Empty);
         protected readonly FormulaHolderPriSec m_oTapValue = new FormulaHolderPriSec();
         protected bool m_bTapMultiple;

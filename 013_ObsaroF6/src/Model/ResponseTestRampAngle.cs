@@ -233,7 +233,7 @@ namespace Obsaro.F6.Model
 			{
 				throw new ArgumentException("multipliers only valid on amplitude actions");
 			}
-			PtAction oAction = new PtAction(EPtActionType.PhasePulsedRamp);
+			PtAction oAction = new PtAction(EPtActionType.PhasePulseRamp);
 			PtPulsedRamp oRamp = (PtPulsedRamp)oAction.Action;
 			// Sign ixDir flips limit, step and initial together, so point 1 mirrors point 0 about
 			// the offset. With offset 30, limit 90, delta 2: point 0 goes from 32 toward 120 in +2

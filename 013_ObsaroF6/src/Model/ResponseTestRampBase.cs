@@ -98,20 +98,20 @@ namespace Obsaro.F6.Model
 			{
 				switch (this.ActionType)
 				{
-					case EActionType.Amplitude: eType = EPtActionType.AmpPulsedRamp; break;
-					case EActionType.Phase: eType = EPtActionType.PhasePulsedRamp; break;
-					case EActionType.Freq: eType = EPtActionType.FreqPulsedRamp; break;
-					default: eType = EPtActionType.AmpPulsedRamp; break;
+					case EActionType.Amplitude: eType = EPtActionType.AmplitudePulseRamp; break;
+					case EActionType.Phase: eType = EPtActionType.PhasePulseRamp; break;
+					case EActionType.Freq: eType = EPtActionType.FrequencyPulseRamp; break;
+					default: eType = EPtActionType.AmplitudePulseRamp; break;
 				}
 			}
 			else
 			{
 				switch (this.ActionType)
 				{
-					case EActionType.Amplitude: eType = EPtActionType.AmpScaledPulsedRamp; break;
+					case EActionType.Amplitude: eType = EPtActionType.ScaleAmplitudePulseRamp; break;
 					case EActionType.Phase: throw new ArgumentException("multipliers only valid on amplitude actions");
 					case EActionType.Freq: throw new ArgumentException("multipliers only valid on amplitude actions");
-					default: eType = EPtActionType.AmpScaledPulsedRamp; break;
+					default: eType = EPtActionType.ScaleAmplitudePulseRamp; break;
 				}
 			}
 			PtAction oAction = new PtAction(eType);
@@ -142,20 +142,20 @@ namespace Obsaro.F6.Model
 			{
 				switch (this.ActionType)
 				{
-					case EActionType.Amplitude: eType = EPtActionType.AmpSmoothRamp; break;
+					case EActionType.Amplitude: eType = EPtActionType.AmplitudeSmoothRamp; break;
 					case EActionType.Phase: eType = EPtActionType.PhaseSmoothRamp; break;
-					case EActionType.Freq: eType = EPtActionType.FreqSmoothRamp; break;
-					default: eType = EPtActionType.AmpSmoothRamp; break;
+					case EActionType.Freq: eType = EPtActionType.FrequencySmoothRamp; break;
+					default: eType = EPtActionType.AmplitudeSmoothRamp; break;
 				}
 			}
 			else
 			{
 				switch (this.ActionType)
 				{
-					case EActionType.Amplitude: eType = EPtActionType.AmpScaledSmoothRamp; break;
+					case EActionType.Amplitude: eType = EPtActionType.ScaleAmplitudeSmoothRamp; break;
 					case EActionType.Phase: throw new ArgumentException("multipliers only valid on amplitude actions");
 					case EActionType.Freq: throw new ArgumentException("multipliers only valid on amplitude actions");
-					default: eType = EPtActionType.AmpScaledSmoothRamp; break;
+					default: eType = EPtActionType.ScaleAmplitudeSmoothRamp; break;
 				}
 			}
 			PtAction oAction = new PtAction(eType);

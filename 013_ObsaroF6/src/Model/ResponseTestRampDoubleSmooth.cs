@@ -169,7 +169,7 @@ namespace Obsaro.F6.Model
 			}
 			// Scaled double ramps are not built, so any multiplier list is rejected at the start
 			// of this method.
-			PtAction oAction = new PtAction(EPtActionType.SmoothDoubleRamp);
+			PtAction oAction = new PtAction(EPtActionType.FrequencySmoothDoubleRamp);
 			PtSmoothDoubleRamp oDouble = (PtSmoothDoubleRamp)oAction.Action;
 			
 			// wait time

@@ -165,9 +165,9 @@ namespace Obsaro.F6.Model
             {
                 switch (ActionType)
                 {
-                    case EActionType.Phase: iActionType = EPtActionType.DoubleRampPhaseAngle; break;
-                    case EActionType.Freq: iActionType = EPtActionType.DoubleRampFrequency; break;
-                    default: iActionType = EPtActionType.DoubleRampAmplitude; break;
+                    case EActionType.Phase: iActionType = EPtActionType.PhasePulseDoubleRamp; break;
+                    case EActionType.Freq: iActionType = EPtActionType.FrequencyPulseDoubleRamp; break;
+                    default: iActionType = EPtActionType.AmplitudePulseDoubleRamp; break;
                 }
             }
             else
@@ -177,7 +177,7 @@ namespace Obsaro.F6.Model
                     case EActionType.Phase:
                     case EActionType.Freq:
                         throw new ArgumentException("multipliers only valid on amplitude actions");
-                    default: iActionType = EPtActionType.ScaledDoubleRamp; break;
+                    default: iActionType = EPtActionType.ScaleAmplitudePulseDoubleRamp; break;
                 }
             }
 

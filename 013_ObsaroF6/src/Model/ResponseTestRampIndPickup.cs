@@ -191,10 +191,10 @@ namespace Obsaro.F6.Model
 
         protected override PtAction MakeAction(int ixPoint, List<int> cMultipliers)
         {
-            var oAction = new PtAction(cMultipliers == null ? EPtActionType.DoubleRampAmplitude : EPtActionType.ScaledDoubleRamp);
+            var oAction = new PtAction(cMultipliers == null ? EPtActionType.AmplitudePulseDoubleRamp : EPtActionType.ScaleAmplitudePulseDoubleRamp);
             if (cMultipliers != null)
             {
-                ((PtScaledPulsedRamp)oAction.Action).AmplitudeScales = cMultipliers;
+                ((PtScaledDoubleRamp)oAction.Action).AmplitudeScales = cMultipliers;
             }
             PtDoubleRamp oRamp = (PtDoubleRamp)oAction.Action;
             double dLimit = GetLimitValue();

@@ -31,7 +31,7 @@ namespace Obsaro.F6.Model
       set => m_oTimerStartValue.CopyFrom(value);
     }
 
-    protected Obsaro.Units.FormulaHolderTime m_oMaxOnTime = new Obsaro.Units.FormulaHolderTime(Obsaro.F6.LocalizedStrings.SR.Action_MaxOnTime, Infrastructure.EDisplayUnitsTime.Sec);
+    protected Obsaro.Units.FormulaHolderTime m_oMaxOnTime = new Obsaro.Units.FormulaHolderTime(Obsaro.F6.LocalizedStrings.SR.Action_MaxOnTime, Infrastructure.EDisplayUnitsTime.Seconds);
 
     [XmlElement("max-on-time")]
     public FormulaHolderTime MaxOnTime
@@ -96,7 +96,7 @@ namespace Obsaro.F6.Model
       m_oTimerStartValue.Name = F6.LocalizedStrings.SR.Action_TimerStartValue(ActionTypeName);
       m_oTimerStartValue.Units = ActionTypeUnits;
 
-      ((Units.FormulaHolderTime)(object)m_oExpectedValue.Value).DisplayUnits = Obsaro.Infrastructure.EDisplayUnitsTime.Sec;
+      ((Units.FormulaHolderTime)(object)m_oExpectedValue.Value).DisplayUnits = Obsaro.Infrastructure.EDisplayUnitsTime.Seconds;
       
     }
 

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using Obsaro.F6.Util;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Validation.Messages;
+using SR = Obsaro.F6.LocalizedStrings.SR;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using CysaRo.Util;
@@ -187,7 +188,7 @@ namespace Obsaro.F6.Model
 
         protected override PtAction MakeAction(int ixPoint, List<int> cMultipliers)
         {
-            PtAction oAction = new PtAction (EPtActionType.Ramp2PulsedRamp);
+            PtAction oAction = new PtAction (EPtActionType.AmplitudeFrequencyPulseRamp);
 
             PtDoubleRamp oActionData = (PtDoubleRamp) oAction.Action;
 

@@ -58,7 +58,7 @@ namespace Obsaro.F6.Model
       set => m_oDeltaValue.CopyFrom(value);
     }
 
-    protected FormulaHolderTime m_oResetDuration = new FormulaHolderTime(Obsaro.F6.LocalizedStrings.SR.Action_ResetTime, Infrastructure.EDisplayUnitsTime.Sec);
+    protected FormulaHolderTime m_oResetDuration = new FormulaHolderTime(Obsaro.F6.LocalizedStrings.SR.Action_ResetTime, Infrastructure.EDisplayUnitsTime.Seconds);
 
     [XmlIgnore]
     public FormulaHolderTime ResetDuration => m_oResetDuration;

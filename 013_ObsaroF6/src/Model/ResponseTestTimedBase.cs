@@ -26,7 +26,7 @@ namespace Obsaro.F6.Model
 		{ }
 
 		/// <summary>Holds the MaxOnTime</summary>
-		protected FormulaHolderTime m_oMaxOnTime = new FormulaHolderTime(SR.Action_MaxOnTime, EDisplayUnitsTime.s);
+		protected FormulaHolderTime m_oMaxOnTime = new FormulaHolderTime(SR.Action_MaxOnTime, EDisplayUnitsTime.Seconds);
 
 		/// <summary>
 		/// Return the appropriate test value for the given point.
