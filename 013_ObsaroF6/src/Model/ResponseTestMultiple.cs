@@ -8,7 +8,6 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.Util;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.FormulaEngine;
-using O2S.Components.PDFView4NET.ClassFiles;
 
 namespace Obsaro.F6.Model
 {
@@ -38,7 +37,7 @@ namespace Obsaro.F6.Model
 
         #region fields
 
-        protected FormulaHolderTime m_oResetDuration = new FormulaHolderTime(SR.Action_ResetTime, EDisplayUnitsTime.AUTOSecond);
+        protected FormulaHolderTime m_oResetDuration = new FormulaHolderTime(SR.Action_ResetTime, EDisplayUnitsTime.Seconds);
         protected readonly FormulaHolder<String> m_oTimeDial = new FormulaHolder<String>(SR.Action_TimeDialNote, String.Empty);
         protected readonly FormulaHolderPriSec m_oTapValue = new FormulaHolderPriSec();
         protected bool m_bTapMultiple;
