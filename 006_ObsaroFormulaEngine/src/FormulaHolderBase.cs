@@ -92,7 +92,7 @@ namespace Obsaro.FormulaEngine
 		}
 
 		[XmlIgnore()]
-		public virtual string ComputedValueString
+		protected virtual string ComputedValueString
 		{
 			get
 			{
@@ -103,7 +103,7 @@ namespace Obsaro.FormulaEngine
 				return m_sComputedValueString;
 			}
 
-			protected set 
+			set 
 			{ 
 				if (IsPseudoFormula)
 				{

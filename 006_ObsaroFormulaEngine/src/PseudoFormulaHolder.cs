@@ -36,7 +36,16 @@ namespace Obsaro.FormulaEngine
             get { return DependencyList; }
         }
 
-        public override string ComputedValueString
+        /// <summary>
+        /// Whether the holder's data source is there to read; derived holders that may lack one
+        /// say so.
+        /// </summary>
+        public virtual bool IsActive
+        {
+            get { return true; }
+        }
+
+        protected override string ComputedValueString
         {
             get
             {

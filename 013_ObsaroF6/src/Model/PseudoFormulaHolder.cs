@@ -21,7 +21,7 @@ namespace Obsaro.F6.Model
 			SetPseudoFormula( sSymbol );
 		}
 
-		public override string ComputedValueString
+		protected override string ComputedValueString
 		{
 			// Shows the live CurrentValue rather than a stored formula result.
 			get { return CurrentValue.ToString(); }

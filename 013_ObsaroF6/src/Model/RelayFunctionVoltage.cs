@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model
 {
