@@ -52,6 +52,12 @@ namespace Obsaro.FormulaEngine
 		/// </summary>
 		public static bool HideFormulas { get; set; }
 
+		/// <summary>
+		/// Keeps the formula visible, and so saved, even while HideFormulas is set.
+		/// </summary>
+		[XmlIgnore]
+		public bool AlwaysSaveFormula { get; set; }
+
 		[XmlIgnore]
 		public bool IsPseudoFormulaDependency { get; set; }
 
@@ -393,7 +399,7 @@ namespace Obsaro.FormulaEngine
 		{
 			get
 			{
-				if (!FormulaHolderBase.HideFormulas)
+				if (!FormulaHolderBase.HideFormulas || AlwaysSaveFormula)
 				{
 					return m_sFormula;
 				}
@@ -612,6 +618,16 @@ namespace Obsaro.FormulaEngine
 			string sNewValue = CurrentValueString;
 
 			return sOldValue != sNewValue;
+		}
+
+		/// <summary>
+		/// Refreshes the formulas that depend on this holder, for a pseudo formula whose source
+		/// has changed in code.
+		/// </summary>
+		public void UpdateDependencies()
+		{
+			if (CanHaveDependencies && Context != null)
+				Context.RefreshFormulas(this);
 		}
 
 		/// <summary>

@@ -16,6 +16,11 @@ namespace Obsaro.FormulaEngine
 
         protected TSource DataSource { get; }
 
+        /// <summary>
+        /// The symbol the holder is sorted by where it differs from Symbol.
+        /// </summary>
+        public string SymbolForSort { get; protected set; }
+
         protected PseudoFormulaHolder(string sSymbol, TSource oDataSource)
         {
             Symbol = sSymbol;

@@ -25,5 +25,14 @@ namespace Obsaro.Util
 
             return source;
         }
+
+        /// <summary>
+        /// Whether the text reads as a date and time in the current culture.
+        /// </summary>
+        public static bool IsDateTime(this string source)
+        {
+            DateTime dt;
+            return DateTime.TryParse(source, out dt);
+        }
     }
 }

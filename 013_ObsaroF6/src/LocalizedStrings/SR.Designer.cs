@@ -540,6 +540,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string Btn_UserScript_Settings {
+            get {
+                return Keys_SR.GetString("Btn_UserScript_Settings");
+            }
+        }
+        
         public static string Build {
             get {
                 return Keys_SR.GetString("Build");
@@ -2259,6 +2265,24 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string ConvertingToSybase12 {
             get {
                 return Keys_SR.GetString("ConvertingToSybase12");
+            }
+        }
+        
+        public static string CopyRangeXlsCells_ColNumGtThenZero {
+            get {
+                return Keys_SR.GetString("CopyRangeXlsCells_ColNumGtThenZero");
+            }
+        }
+        
+        public static string CopyRangeXlsCells_RowNumGtThanZero {
+            get {
+                return Keys_SR.GetString("CopyRangeXlsCells_RowNumGtThanZero");
+            }
+        }
+        
+        public static string CopyRangeXlsCells_WorksheetColumns {
+            get {
+                return Keys_SR.GetString("CopyRangeXlsCells_WorksheetColumns");
             }
         }
         
@@ -4569,6 +4593,12 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string FormulaContextName_Relay {
             get {
                 return Keys_SR.GetString("FormulaContextName_Relay");
+            }
+        }
+        
+        public static string FormulaContextName_RelaySettings {
+            get {
+                return Keys_SR.GetString("FormulaContextName_RelaySettings");
             }
         }
         

@@ -5,6 +5,30 @@ namespace Obsaro.F6.LocalizedStrings
     /// <summary>Localized strings</summary>
     public partial class SR
     {
+        public static string CompilerError(string sError, int iLine)
+            { return Keys_SR.GetString("CompilerError", new object [] { sError, iLine }); }
+
+        public static string CompilerReferenceError(string sError)
+            { return Keys_SR.GetString("CompilerReferenceError", new object [] { sError }); }
+
+        public static string CopyRangeXlsCells_EndCols(int icColumns, int ixEndColumn)
+            { return Keys_SR.GetString("CopyRangeXlsCells_EndCols", new object [] { icColumns, ixEndColumn }); }
+
+        public static string CopyRangeXlsCells_EndRow(int icRows, int ixEndRow)
+            { return Keys_SR.GetString("CopyRangeXlsCells_EndRow", new object [] { icRows, ixEndRow }); }
+
+        public static string CopyRangeXlsCells_FilenameExists(string sFilename)
+            { return Keys_SR.GetString("CopyRangeXlsCells_FilenameExists", new object [] { sFilename }); }
+
+        public static string CopyRangeXlsCells_GroupNumber(int icGroups)
+            { return Keys_SR.GetString("CopyRangeXlsCells_GroupNumber", new object [] { icGroups }); }
+
+        public static string CopyRangeXlsCells_NamedWorksheet(string sName)
+            { return Keys_SR.GetString("CopyRangeXlsCells_NamedWorksheet", new object [] { sName }); }
+
+        public static string CopyRangeXlsCells_WorksheetCount(int icWorksheets, int ixWorksheet)
+            { return Keys_SR.GetString("CopyRangeXlsCells_WorksheetCount", new object [] { icWorksheets, ixWorksheet }); }
+
         /// <summary>
         /// Every method in this class follows one pattern. It passes a fixed key and its arguments,
         /// in parameter order, to Keys_SR.GetString. The first value in the array is slot 0, so s1

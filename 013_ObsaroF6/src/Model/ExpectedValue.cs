@@ -276,9 +276,9 @@ namespace Obsaro.F6.Model
 		public void SetValueAndAdjustOperation(double dExpected)
 		{
 			this.Value.SetCurrentValueAndClearFormula(dExpected);
-			// Negative expected values switch the operation to Compliment; zero and positives use
-			// IncreasingOrEqual. For example -2.5 gives Compliment, 0 gives IncreasingOrEqual.
-			this.Operation = dExpected < 0 ? EResultExpected.Compliment : EResultExpected.IncreasingOrEqual;
+			// Negative expected values switch the operation to NoOperation; zero and positives use
+			// Value. For example -2.5 gives NoOperation, 0 gives Value.
+			this.Operation = dExpected < 0 ? EResultExpected.NoOperation : EResultExpected.Value;
 		}
 
 		public void CopyFrom(ExpectedValue oCopyFrom)

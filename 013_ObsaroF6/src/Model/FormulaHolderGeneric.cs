@@ -71,14 +71,14 @@ namespace Obsaro.F6.Model
     }
 
     /// <summary>
-    /// Same marker handling as FormulaHolderExpected, for time values shown in microseconds.
+    /// Same marker handling as FormulaHolderExpected, for time values, stored in seconds.
     /// </summary>
     public class FormulaHolderExpectedTime : FormulaHolderTime
     {
         ExpectedValue m_oExpected;
 
         public FormulaHolderExpectedTime(ExpectedValue oExpected)
-            : base(string.Empty, EDisplayUnitsTime.Microseconds)
+            : base(string.Empty, EDisplayUnitsTime.Seconds)
         {
             SetExpected(oExpected);
         }

@@ -390,10 +390,10 @@ namespace Obsaro.F6.Model
 
         private void ConvertOldNameplateToNew(OBS_Nameplate oOldNameplate)
         {
-            RelayNameplateAdapter rnp = oOldNameplate.Relay;
+            OBS_RelayNameplate rnp = oOldNameplate.Relay;
             RelayNameplateAdapter.ConvertOldNameplateToNew(rnp, PrimaryNameplate);
 
-            ApparatusNameplateAdapter anp = oOldNameplate.Apparatus;
+            Obsaro.IO.ApparatusNameplate anp = oOldNameplate.Apparatus;
             ApparatusNameplateAdapter.ConvertOldNameplateToNew(anp, ApparatusNameplate);
         }
 
@@ -1258,8 +1258,8 @@ namespace Obsaro.F6.Model
             m_oMasterContext.IsValueOnlyContext = true;
             IOHelper = new RelayIOHelper(this);
 
-            m_oNominalLLVoltage = new VoltageHolder("RatedLLVoltage", this, EVoltOrientation.LL);
-            m_oNominalLNVoltage = new VoltageHolder("RatedLNVoltage", this, EVoltOrientation.LN);
+            m_oNominalLLVoltage = new VoltageHolder("RatedLLVoltage", this, EVoltOrientation.LineLine);
+            m_oNominalLNVoltage = new VoltageHolder("RatedLNVoltage", this, EVoltOrientation.LineNeutral);
 
             // The synonym symbols are created only when that feature set is enabled. Otherwise
             // those fields stay null.
@@ -1314,7 +1314,7 @@ namespace Obsaro.F6.Model
             // The source configuration must be assigned before it is renamed, because the renaming
             // uses this relay's phase naming.
             DefaultSourceConfiguration = InstrumentConfiguration.Default6150Configuration;
-            DefaultSourceConfiguration.RenameAllSources(this);
+            DefaultSourceConfiguration.RenameAllSources(this, null);
 
             // The converters must exist before the primary and secondary holders are given them.
             Converters = new CombinedConverters(this);
@@ -1384,7 +1384,7 @@ namespace Obsaro.F6.Model
             oRelay.m_oTempWorksheet = null;
 
             oRelay.NominalVoltage.CurrentValue = 120.0;
-            oRelay.VoltOrientation = EVoltOrientation.LL;
+            oRelay.VoltOrientation = EVoltOrientation.LineLine;
             oRelay.NominalCurrent.CurrentValue = 5.0;
 
             // The maximum test values derive from the nominal ones. With 120 V and 5 A they become
@@ -1875,7 +1875,7 @@ namespace Obsaro.F6.Model
             this.PsWebDatabaseID = Guid.Empty;
             other.PsWebDatabaseID = Guid.Empty;
 
-            bool bRes = this.SerializeToString() == other.SerializeToString();
+            bool bRes = XmlSerializerHelper.SerializeToString(this) == XmlSerializerHelper.SerializeToString(other);
 
             this.PSWebVersion = sVersion;
             other.PSWebVersion = sOtherVersion;
@@ -2119,11 +2119,11 @@ namespace Obsaro.F6.Model
             string[] cValues = new string[] { "A", "B", "C" };
             switch (eNaming)
             {
-                case EPhaseNaming.Numbers:
+                case EPhaseNaming.P048:
                     cValues = new string[] { "0", "4", "8" };
                     break;
 
-                case EPhaseNaming.Sequential:
+                case EPhaseNaming.P123:
                     cValues = new string[] { "1", "2", "3" };
                     break;
 
@@ -2586,21 +2586,21 @@ namespace Obsaro.F6.Model
             string sDelimiter;
             switch (eDelimiter)
             {
-                case EDelimiter.SpaceSeparated:
+                case EDelimiter.Space:
                     sDelimiter = " ";
                     break;
                 // Unknown delimiter values fall back to a comma.
                 default:
-                case EDelimiter.CommaSeparated:
+                case EDelimiter.Comma:
                     sDelimiter = ",";
                     break;
-                case EDelimiter.SemicolonSeparated:
+                case EDelimiter.Semicolon:
                     sDelimiter = ";";
                     break;
-                case EDelimiter.TabSeparated:
+                case EDelimiter.Tab:
                     sDelimiter = "\t";
                     break;
-                case EDelimiter.EqualsSeparated:
+                case EDelimiter.EqualSign:
                     sDelimiter = "=";
                     break;
             }
@@ -2977,7 +2977,7 @@ namespace Obsaro.F6.Model
 
             // add a minimal C# project to the mix to host the needed external assembly reference
             Project oWrapper = oSolution.AddNewProject("Wrapper");
-            oWrapper.Language = EProjectLanguage.Cs;
+            oWrapper.Language = EProjectLanguage.CSharp;
             WrapperSource entry = new WrapperSource();
             entry.IsEntryPoint = true;
             entry.TargetMethodName = "SetApplicationInterface";
@@ -2998,9 +2998,9 @@ namespace Obsaro.F6.Model
             try
             {
                 CompilerResult cResult = ObsaroCompiler.Compile(oSolution);
-                if (cResult.Result == CompilerResult.ResultCode.Success)
+                if (cResult.Result == CompilerResult.ResultCode.OK)
                 {
-                    DynamicCodeConnector.InvokeEntryPoint("SetApplicationInterface", new ApplicationProxy(oProgressLabel, this, oTestPlan));
+                    DynamicCodeConnector.InvokeEntryPoint("SetApplicationInterface", new object[] { new ApplicationProxy(oProgressLabel, this, oTestPlan) });
                     foreach (ScriptInfo info in Scripts)
                     {
                         if (info.IsEmpty() || !info.Enabled) continue;
@@ -3109,7 +3109,7 @@ namespace Obsaro.F6.Model
                         return dNominal;
                     }
 
-                    if (m_eOrientation == EVoltOrientation.LN)
+                    if (m_eOrientation == EVoltOrientation.LineNeutral)
                     {
                         return Math.Round(dNominal / Math.Sqrt(3.0), 4);
                     }

@@ -817,8 +817,8 @@ namespace Obsaro.F6.Model
 
             // The new element's defaults are 0 amplitude tolerance and 10 time tolerance. Id>>
             // gets current 1 and time 10; Id> gets 0.05 and 50.
-            eDiffElement.AmplitudeTolerances.Minus.CurrentValue = eDiffElement.AmplitudeTolerances.Plus.CurrentValue = 0;
-            eDiffElement.TimeTolerances.Minus.CurrentValue = eDiffElement.TimeTolerances.Plus.CurrentValue = 10;
+            ((TolerancesPercent)eDiffElement.AmplitudeTolerances).Minus.CurrentValue = ((TolerancesPercent)eDiffElement.AmplitudeTolerances).Plus.CurrentValue = 0;
+            ((TolerancesPercent)eDiffElement.TimeTolerances).Minus.CurrentValue = ((TolerancesPercent)eDiffElement.TimeTolerances).Plus.CurrentValue = 10;
             if (bIsIdGGT)
             {
                 eDiffElement.DiffCurrent.CurrentValue = 1;

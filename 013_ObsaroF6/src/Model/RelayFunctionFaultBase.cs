@@ -1,3 +1,4 @@
+using Obsaro.FormulaEngine;
 using System.Xml.Serialization;
 
 namespace Obsaro.F6.Model

@@ -44,7 +44,7 @@ namespace Obsaro.F6.Model
 			// else, so the fixed symbols below and any formulas on them resolve here. The CTor/VT
 			// holders and pseudo-formulas are only created in SetSymbols, so they are registered
 			// there instead.
-			FormulaContext.SetContexts(m_cFaults, Z1LineImpedance, Z0LineImpedance, KNLineImpedance,
+			FormulaContextSupport.SetContexts(FormulaContext, m_cFaults, Z1LineImpedance, Z0LineImpedance, KNLineImpedance,
 				m_oInherentOperatingTime, m_oDistanceFromOrigin, m_oMaxAdditionalTimeDelay, m_oExponentOfCurve,
 				m_dAbsTimeTolerance, m_dAbsMinTolerance, m_dAbsAngleTolerance,
 				NominalVoltagePhN, NominalVoltagePhPh, NominalCurrent);
@@ -170,7 +170,7 @@ namespace Obsaro.F6.Model
 			CTPrimary = new TransCTPrimaryFormulaHolder("CTpri_Z", this);
 			CTSecondary = new TransCTSecondaryFormulaHolder("CTsec_Z", this);
 
-			FormulaContext.SetContexts(m_oVTRatioFormula, m_oCTRatioFormula, VTPrimary, VTSecondary,
+			FormulaContextSupport.SetContexts(FormulaContext, m_oVTRatioFormula, m_oCTRatioFormula, VTPrimary, VTSecondary,
 				CTPrimary, CTSecondary);
 
 			// One symbol per fault type, named sName followed by the fault's symbol name.
@@ -202,7 +202,7 @@ namespace Obsaro.F6.Model
 			m_oZ1LinePseudoFormulas = new VectorPolarPseudoFormulas("Z1Lmag", "Z1Langle", "R1L", "X1L", Z1LineImpedance);
 			m_oRNRphPseudoFormula = new RNRphPseudoFormula(this);
 			m_oXNRphPseudoFormula = new XNRphPseudoFormula(this);
-			FormulaContext.SetContexts(m_oKNLinePseudoFormulas, m_oZ0LinePseudoFormulas, m_oZ1LinePseudoFormulas,
+			FormulaContextSupport.SetContexts(FormulaContext, m_oKNLinePseudoFormulas, m_oZ0LinePseudoFormulas, m_oZ1LinePseudoFormulas,
 				m_oRNRphPseudoFormula, m_oXNRphPseudoFormula);
 		}
 		private class FaultAccessor

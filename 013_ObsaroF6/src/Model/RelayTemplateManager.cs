@@ -354,7 +354,7 @@ namespace Obsaro.F6.Model
 			oRelay.ChangeInfo.Owner = "";
 			oRelay.DefaultBatteryVoltage.CurrentValue = 0d;
 			((FormulaHolder<double>)oRelay.NominalVoltage).CurrentValue = 120d;
-			oRelay.VoltOrientation = EVoltOrientation.LineToNeutral;
+			oRelay.VoltOrientation = EVoltOrientation.LineNeutral;
 			((FormulaHolder<double>)oRelay.NominalCurrent).CurrentValue = 5d;
 			// Formulas stay disconnected while settings are inserted and are reconnected only
 			// after all insertions.

@@ -41,7 +41,7 @@ namespace Obsaro.F6.Model
 		/// </summary>
 		public OBS_RelayNameplate()
 		{
-			ApparatusType = EApparatus.RELAY;
+			ApparatusType = EApparatus.Relay;
 			Circuit = string.Empty;
 			CustomItems = new List<NameplateItem>();
 		}

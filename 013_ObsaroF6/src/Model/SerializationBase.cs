@@ -27,7 +27,7 @@ namespace Obsaro.F6.Model
 		/// </summary>
 		public static void SetVersionAssembly(Assembly oAssembly)
 		{
-			s_sVersion = AttributesHelper.GetVersion(oAssembly)?.ToString();
+			s_sVersion = ApplicationAttributesHelper.GetVersion(oAssembly)?.ToString();
 		}
 
 		/// <summary>

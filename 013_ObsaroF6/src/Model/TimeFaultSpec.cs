@@ -206,7 +206,7 @@ namespace Obsaro.F6.Model
                 return;
             }
 
-            if (eTypeOfPlot == ETypeOfPlot.Curve)
+            if (eTypeOfPlot == ETypeOfPlot.Characteristic)
             {
                 TimeCharacteristicElement.PlotPoint(oChan, bIsMultiple ? 1 : dRatedValue, dMaxYPlot * dYFactor, false, ref dMinY, ref dMaxY);
             }

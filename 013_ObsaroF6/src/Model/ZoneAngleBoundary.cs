@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using Iocomp.Classes;
 using Iocomp.Instrumentation;
+using static Obsaro.Util.Complex;
 
 namespace Obsaro.F6.Model
     {
@@ -28,7 +29,7 @@ namespace Obsaro.F6.Model
 
         public abstract List<CartesianPoint> IntersectionsWith(BoundarySegment oOther);
 
-        public abstract CartesianPoint IntersectionWith(BoundarySegment oOther, CartesianPoint oPrevious);
+        public abstract CartesianPoint IntersectionWith(BoundarySegment oOther, CartesianPoint oPrevious = null);
 
         public abstract BoundarySegment MakeDrawingSegment(CartesianPoint oStart, CartesianPoint oEnd);
 
@@ -110,7 +111,7 @@ namespace Obsaro.F6.Model
                 cRet = IntersectionsWithArc((BoundaryCircle)oOther);
             return cRet;
             }
-        public override CartesianPoint IntersectionWith(BoundarySegment oOther, CartesianPoint oPrevious)
+        public override CartesianPoint IntersectionWith(BoundarySegment oOther, CartesianPoint oPrevious = null)
             {
             CartesianPoint cRet;
             if (oOther is BoundaryLine)
@@ -501,7 +502,7 @@ namespace Obsaro.F6.Model
                 return oOther.IntersectionsWith(this);
             return IntersectionsWithArc((BoundaryCircle)oOther);
             }
-        public override CartesianPoint IntersectionWith(BoundarySegment oOther, CartesianPoint oPrevious)
+        public override CartesianPoint IntersectionWith(BoundarySegment oOther, CartesianPoint oPrevious = null)
             {
             if (oOther is BoundaryLine)
                 return oOther.IntersectionWith(this, oPrevious);

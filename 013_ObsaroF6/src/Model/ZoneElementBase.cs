@@ -146,10 +146,10 @@ namespace Obsaro.F6.Model
 
             #region V1321 changes
             ResidualCompMode = EResidualCompMode.KN;
-            AmplitudeTolerances.Minus.CurrentValue = 5;
-            AmplitudeTolerances.Plus.CurrentValue = 5;
-            TimeTolerances.Minus.CurrentValue = 10;
-            TimeTolerances.Plus.CurrentValue = 10;
+            ((TolerancesPercent)AmplitudeTolerances).Minus.CurrentValue = 5;
+            ((TolerancesPercent)AmplitudeTolerances).Plus.CurrentValue = 5;
+            ((TolerancesPercent)TimeTolerances).Minus.CurrentValue = 10;
+            ((TolerancesPercent)TimeTolerances).Plus.CurrentValue = 10;
             #endregion
         }
 
@@ -584,10 +584,10 @@ namespace Obsaro.F6.Model
 
             #region V1321 changes
             ResidualCompMode = EResidualCompMode.KN;
-            AmplitudeTolerances.Minus.CurrentValue = 5;
-            AmplitudeTolerances.Plus.CurrentValue = 5;
-            TimeTolerances.Minus.CurrentValue = 10;
-            TimeTolerances.Plus.CurrentValue = 10;
+            ((TolerancesPercent)AmplitudeTolerances).Minus.CurrentValue = 5;
+            ((TolerancesPercent)AmplitudeTolerances).Plus.CurrentValue = 5;
+            ((TolerancesPercent)TimeTolerances).Minus.CurrentValue = 10;
+            ((TolerancesPercent)TimeTolerances).Plus.CurrentValue = 10;
             #endregion
             Converters = ParentFaultFunction.Converters;
         }

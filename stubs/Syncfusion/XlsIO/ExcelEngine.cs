@@ -1,9 +1,12 @@
 // Stand-in for Syncfusion.XlsIO (Essential XlsIO): an in-memory workbook of text cells. Copying a workbook to the
 // clipboard puts its used range there as tab-separated text (also under the "Biff8" format name, which PasteWorkbook
-// reads back); the stand-in writes no Excel file format.
+// reads back); the stand-in writes no Excel file format. Open reads the cells' text of an .xls/.xlsx file through
+// ExcelDataReader, or of a tab-separated text file.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
+using ExcelDataReader;
 using System.Windows.Forms;
 
 namespace Syncfusion.XlsIO
@@ -16,6 +19,7 @@ namespace Syncfusion.XlsIO
 		int LastColumn { get; }
 		string Text { get; set; }
 		string Value { get; set; }
+		string DisplayText { get; }
 		IRange[] Cells { get; }
 		IRange this[int iRow, int iColumn] { get; }
 		IRange this[int iRow, int iColumn, int iLastRow, int iLastColumn] { get; }
@@ -26,6 +30,9 @@ namespace Syncfusion.XlsIO
 	{
 		IRange UsedRange { get; }
 		IRange Range { get; }
+		IRange this[int iRow, int iColumn] { get; }
+		IRange[] Rows { get; }
+		IRange[] Columns { get; }
 	}
 
 	public interface IWorksheets
@@ -46,6 +53,7 @@ namespace Syncfusion.XlsIO
 		int Count { get; }
 		IWorkbook this[int ix] { get; }
 		IWorkbook Create(int icSheets);
+		IWorkbook Open(string sFileName);
 		IWorkbook PasteWorkbook();
 	}
 
@@ -85,6 +93,45 @@ namespace Syncfusion.XlsIO
 				return oBook;
 			}
 
+			/// <summary>Reads a workbook's cell texts from an Excel file (.xls, .xlsx) or a tab-separated text file.</summary>
+			public IWorkbook Open(string sFileName)
+			{
+				string sExt = Path.GetExtension(sFileName).ToLowerInvariant();
+				Workbook oBook;
+				if(sExt == ".xls" || sExt == ".xlsx" || sExt == ".xlsm")
+				{
+					List<Worksheet> cSheets = new List<Worksheet>();
+					using(FileStream oStream = File.Open(sFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+					using(IExcelDataReader oReader = ExcelReaderFactory.CreateReader(oStream))
+					{
+						do
+						{
+							Worksheet oSheet = new Worksheet();
+							int ixRow = 0;
+							while(oReader.Read())
+							{
+								ixRow++;
+								for(int ixCol = 0; ixCol < oReader.FieldCount; ixCol++)
+								{
+									object o = oReader.GetValue(ixCol);
+									if(o != null)
+										oSheet.m_cCells[Worksheet.Key(ixRow, ixCol + 1)] = Convert.ToString(o, System.Globalization.CultureInfo.CurrentCulture);
+								}
+							}
+							cSheets.Add(oSheet);
+						} while(oReader.NextResult());
+					}
+					oBook = new Workbook(cSheets);
+				}
+				else
+				{
+					oBook = new Workbook(1);
+					oBook.Sheet.SetText(File.ReadAllText(sFileName));
+				}
+				m_cBooks.Add(oBook);
+				return oBook;
+			}
+
 			/// <summary>Makes a workbook of the clipboard's tab-separated text.</summary>
 			public IWorkbook PasteWorkbook()
 			{
@@ -110,6 +157,11 @@ namespace Syncfusion.XlsIO
 			public Workbook(int icSheets)
 			{
 				m_cSheets = new Worksheets(icSheets);
+			}
+
+			public Workbook(List<Worksheet> cSheets)
+			{
+				m_cSheets = new Worksheets(cSheets);
 			}
 
 			internal Worksheet Sheet { get { return (Worksheet) m_cSheets[0]; } }
@@ -139,6 +191,11 @@ namespace Syncfusion.XlsIO
 					m_cSheets.Add(new Worksheet());
 			}
 
+			public Worksheets(List<Worksheet> cSheets)
+			{
+				m_cSheets.AddRange(cSheets);
+			}
+
 			public int Count { get { return m_cSheets.Count; } }
 			public IWorksheet this[int ix] { get { return m_cSheets[ix]; } }
 		}
@@ -150,6 +207,34 @@ namespace Syncfusion.XlsIO
 			internal static long Key(int r, int c) { return ((long) r << 32) | (uint) c; }
 
 			public IRange Range { get { return new Range(this, 1, 1, int.MaxValue, int.MaxValue); } }
+
+			public IRange this[int iRow, int iColumn] { get { return new Range(this, iRow, iColumn, iRow, iColumn); } }
+
+			/// <summary>One range per row of the used range.</summary>
+			public IRange[] Rows
+			{
+				get
+				{
+					IRange r = UsedRange;
+					List<IRange> c = new List<IRange>();
+					for(int ixRow = r.Row; ixRow <= r.LastRow; ixRow++)
+						c.Add(new Range(this, ixRow, r.Column, ixRow, r.LastColumn));
+					return c.ToArray();
+				}
+			}
+
+			/// <summary>One range per column of the used range.</summary>
+			public IRange[] Columns
+			{
+				get
+				{
+					IRange r = UsedRange;
+					List<IRange> c = new List<IRange>();
+					for(int ixCol = r.Column; ixCol <= r.LastColumn; ixCol++)
+						c.Add(new Range(this, r.Row, ixCol, r.LastRow, ixCol));
+					return c.ToArray();
+				}
+			}
 
 			public IRange UsedRange
 			{
@@ -230,6 +315,8 @@ namespace Syncfusion.XlsIO
 			}
 
 			public string Value { get { return Text; } set { Text = value; } }
+
+			public string DisplayText { get { return Text; } }
 
 			public IRange[] Cells
 			{
