@@ -239,11 +239,11 @@ namespace Obsaro.F6.Model
                 return;
             }
 
-            // The getter's picklist is switched to StringField, and the loop below fixes the same code in
-            // XML_PickLists. Without both, the serialized copy would keep the DateTimeField type.
-            if (oPickList.Type == EPicklistListType.DateTimeField)
+            // The getter's picklist is switched to Text, and the loop below fixes the same code in
+            // XML_PickLists. Without both, the serialized copy would keep the Date type.
+            if (oPickList.Type == EPicklistListType.Date)
             {
-                oPickList.Type = EPicklistListType.StringField;
+                oPickList.Type = EPicklistListType.Text;
             }
 
             //
@@ -256,14 +256,14 @@ namespace Obsaro.F6.Model
                 {
                     //
                     //  Have first but it is not the correct type.
-                    if (oTemp.Type != EPicklistListType.DateTimeField)
+                    if (oTemp.Type != EPicklistListType.Date)
                     {
                         break;
                     }
 
                     //
                     // Found incorrect type, reconcile and break.
-                    oTemp.Type = EPicklistListType.StringField;
+                    oTemp.Type = EPicklistListType.Text;
                     break;
                 }
             }
@@ -469,13 +469,13 @@ namespace Obsaro.F6.Model
             row = 1; column = 1;
             code = Relay_PicklistCodeName;
             name = "Name";
-            Picklist picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            Picklist picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 1; column = 2;
             code = Relay_PicklistCodeSerialNumber;
             name = "Serial Number";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 2; column = 1;
@@ -490,7 +490,7 @@ namespace Obsaro.F6.Model
             row = 2; column = 2;
             code = Relay_PicklistCodeSpecialID;
             name = "Special ID";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 3; column = 1;
@@ -503,19 +503,19 @@ namespace Obsaro.F6.Model
             row = 3; column = 2;
             code = Relay_PicklistCodeAssetCode;
             name = "Asset Tag";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 4; column = 1;
             code = Relay_PicklistCodeDescription;
             name = "Description";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 4; column = 2;
             code = Relay_PicklistCodeInServiceDate;
             name = "InService Date";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 5; column = 1;
@@ -535,7 +535,7 @@ namespace Obsaro.F6.Model
             row = 6; column = 1;
             code = Relay_PicklistCodeCircuit;
             name = "Circuit";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 6; column = 2;
@@ -548,7 +548,7 @@ namespace Obsaro.F6.Model
             row = 7; column = 1;
             code = Relay_PicklistCodeFirmwareVersion;
             name = "Firmware Version";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 7; column = 2;
@@ -561,7 +561,7 @@ namespace Obsaro.F6.Model
             row = 8; column = 1;
             code = Relay_PicklistCodeFirmwareDate;
             name = "Firmware Date";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 8; column = 2;
@@ -579,13 +579,13 @@ namespace Obsaro.F6.Model
             row = 1; column = 1;
             code = "PA_Name";
             name = "Name";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 1; column = 2;
             code = "PA_SerialNumber";
             name = "Serial Number";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 2; column = 1;
@@ -601,7 +601,7 @@ namespace Obsaro.F6.Model
             row = 2; column = 2;
             code = "PA_SpecialID";
             name = "Special ID";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 3; column = 1;
@@ -635,7 +635,7 @@ namespace Obsaro.F6.Model
             row = 5; column = 1;
             code = "PA_Description";
             name = "Description";
-            picklist = CreatePicklist(container, index, code, name, EPicklistListType.StringField, DropDownEdit.No, row, column, null);
+            picklist = CreatePicklist(container, index, code, name, EPicklistListType.Text, DropDownEdit.No, row, column, null);
             picklists.Add(picklist);
 
             row = 5; column = 2;
