@@ -4,8 +4,7 @@ using System.Xml;
 
 using Obsaro.F6.Model.PSM;
 
-using EWizLocalizer = Obsaro.Core.EnumLocalizer;
-using ELocalizer = Obsaro.Core.Localizer;
+using EWizLocalizer = Obsaro.Util.EnumLocalizer;
 
 namespace Obsaro.F6.Model.Wizard
 {
