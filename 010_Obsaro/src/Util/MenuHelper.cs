@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Obsaro.UI;
 
@@ -29,6 +30,19 @@ namespace Obsaro.Util
 			BarItem oItem = CreateItem(sText, oClickHandler, oTag);
 			oParent.Items.Add(oItem);
 			return oItem;
+		}
+
+		/// <summary>
+		/// One item per text; each item's tag is the object at the same index of cTags (no tag when
+		/// cTags is null).
+		/// </summary>
+		public static void AddItems(ParentBarItem oParent, string[] asTexts, IList cTags, EventHandler oClickHandler, bool bChecked = false)
+		{
+			for(int ix = 0; ix < asTexts.Length; ix++)
+			{
+				BarItem oItem = AddItem(oParent, asTexts[ix], oClickHandler, (cTags == null) ? null : cTags[ix]);
+				oItem.Checked = bChecked;
+			}
 		}
 
 		/// <summary>
