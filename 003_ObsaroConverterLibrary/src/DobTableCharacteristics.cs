@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Obsaro.ProTesT.Common;
+using Obsaro.Util;
 
 
 namespace Obsaro.Converter.Library

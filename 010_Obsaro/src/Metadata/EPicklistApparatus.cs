@@ -21,6 +21,16 @@ namespace Obsaro.Metadata
 		/// <summary>
 		/// Battery specific list.
 		/// </summary>
-		Battery = 2
+		Battery = 2,
+
+		/// <summary>
+		/// List not tied to an apparatus.
+		/// </summary>
+		None = 3,
+
+		/// <summary>
+		/// Station battery specific list.
+		/// </summary>
+		StationBattery = 4
 	}
 }

@@ -41,6 +41,31 @@ namespace Obsaro.Metadata
 		/// <summary>
 		/// Unlimited length Long text field.
 		/// </summary>
-		LongTextField = 5
+		LongTextField = 5,
+
+		/// <summary>
+		/// Editable text field.
+		/// </summary>
+		Text = 6,
+
+		/// <summary>
+		/// Date field.
+		/// </summary>
+		Date = 7,
+
+		/// <summary>
+		/// Single selection from a list of values.
+		/// </summary>
+		SingleChoice = 8,
+
+		/// <summary>
+		/// Free text entry.
+		/// </summary>
+		FreeText = 9,
+
+		/// <summary>
+		/// Multi-line text entry.
+		/// </summary>
+		TextArea = 10
 	}
 }

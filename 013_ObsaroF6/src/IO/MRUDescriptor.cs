@@ -208,8 +208,8 @@ namespace Obsaro.F6.IO
             }
 
             #endregion // Fill display info
-            var sLastMod = DateHelper.GetTimestampString(dtLastMod, ETimestampFormat.DateAndTimeWithSeconds);
-            var sLastRun = DateHelper.GetTimestampString(dtLastRun, ETimestampFormat.DateAndTimeWithSeconds);
+            var sLastMod = DateHelper.GetTimestampString(dtLastMod, ETimestampFormat.DateTimeSeconds);
+            var sLastRun = DateHelper.GetTimestampString(dtLastRun, ETimestampFormat.DateTimeSeconds);
 
             ListViewItem oListViewItem = new ListViewItem ( new string[] { 
                 sName, 

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace Obsaro.ProTesT.Common
+namespace Obsaro.Util
 {
     public static class StringHelper
     {
