@@ -631,16 +631,6 @@ namespace Obsaro.FormulaEngine
 		}
 
 		/// <summary>
-		/// Refreshes the formulas that depend on this holder, for a pseudo formula whose source
-		/// has changed in code.
-		/// </summary>
-		public void UpdateDependencies()
-		{
-			if (CanHaveDependencies && Context != null)
-				Context.RefreshFormulas(this);
-		}
-
-		/// <summary>
 		/// To assign this object to a context. Used by the Programs, CurrentValues and Charts
 		/// </summary>
 		/// <param name="context"></param>
