@@ -16,6 +16,11 @@ namespace Obsaro.FormulaEngine
 
         protected TSource DataSource { get; }
 
+        /// <summary>
+        /// The symbol the holder is sorted by where it differs from Symbol.
+        /// </summary>
+        public string SymbolForSort { get; protected set; }
+
         protected PseudoFormulaHolder(string sSymbol, TSource oDataSource)
         {
             Symbol = sSymbol;
@@ -36,7 +41,16 @@ namespace Obsaro.FormulaEngine
             get { return DependencyList; }
         }
 
-        public override string ComputedValueString
+        /// <summary>
+        /// Whether the holder's data source is there to read; derived holders that may lack one
+        /// say so.
+        /// </summary>
+        public virtual bool IsActive
+        {
+            get { return true; }
+        }
+
+        protected override string ComputedValueString
         {
             get
             {

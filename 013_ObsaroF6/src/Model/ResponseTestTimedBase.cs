@@ -7,7 +7,6 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.LocalizedStrings;
 using System.Linq;
 using Obsaro.FormulaEngine;
-using PowerSystemModelCore;
 
 namespace Obsaro.F6.Model
 {
@@ -27,7 +26,7 @@ namespace Obsaro.F6.Model
 		{ }
 
 		/// <summary>Holds the MaxOnTime</summary>
-		protected FormulaHolderTime m_oMaxOnTime = new FormulaHolderTime(SR.Action_MaxOnTime, EDisplayUnitsTime.s);
+		protected FormulaHolderTime m_oMaxOnTime = new FormulaHolderTime(SR.Action_MaxOnTime, EDisplayUnitsTime.Seconds);
 
 		/// <summary>
 		/// Return the appropriate test value for the given point.
