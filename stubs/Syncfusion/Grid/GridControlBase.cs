@@ -74,6 +74,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRowColHidden HideRows { get { return m_oModel.Rows.Hidden; } }
 		[Browsable(false)]
 		public GridModelCoveredRanges CoveredRanges { get { return m_oModel.CoveredRanges; } }
+		public GridRangeStyleCollection RangeStyles { get { return m_oModel.RangeStyles; } }
+		public GridColWidthsCollection ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
+		public GridRowHeightsCollection RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
 		public int RowCount { get { return m_oModel.RowCount; } set { m_oModel.RowCount = value; UpdateScrollBars(); } }
 		public int ColCount { get { return m_oModel.ColCount; } set { m_oModel.ColCount = value; UpdateScrollBars(); } }
 		public int DefaultColWidth { get { return ColWidths.DefaultSize; } set { ColWidths.DefaultSize = value; } }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public enum GridScrollbarMode { Disabled, Automatic, Shared, Enabled }
+	public enum GridScrollbarMode { Disabled, Automatic, Shared, Enabled, Normal }
 	[Flags]
 	public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Table = 4, Cell = 8, Multiple = 16, Shift = 32, Keyboard = 64, AlphaBlend = 128, Any = Row | Column | Table | Cell | Multiple | Shift | Keyboard | AlphaBlend }
 	public enum GridSelectionReason { SetCurrentCell, MouseDown, MouseClick, MouseDrag, MouseBrush, MoveTo, DragExtend, DragAutoScroll, SelectRange, Clear, ArrowKey }
@@ -14,11 +14,13 @@ namespace Syncfusion.Windows.Forms.Grid
 	public enum GridDragDropFlags { Disabled = 0, Text = 1, Styles = 2 }
 	public enum GridResizeCellsReason { MouseMove, MouseUp, DoubleClick, Cancel }
 	[Flags]
-	public enum GridResizeCellsBehavior { None = 0, SizingColumnLeft = 1, SizingColumnRight = 2, SizingMultiColumns = 4, ResizeOnSetRowCol = 8, ResizeValidateOnSize = 16 }
-	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret }
+	public enum GridResizeCellsBehavior { None = 0, SizingColumnLeft = 1, SizingColumnRight = 2, SizingMultiColumns = 4, ResizeOnSetRowCol = 8, ResizeValidateOnSize = 16,
+		ResizeSingle = 32, ResizeAll = 64, InsideGrid = 128, OnlyHeader = 256, OutlineHeaders = 512, OutlineBounds = 1024, IgnoreHeaders = 2048, ResizeBorders = 4096,
+		ResizeOutside = 8192, ResizeAsPrinted = 16384, AllowDragOutside = 32768, FixedWidth = 65536, ShiftFollowing = 131072, SourceAdjacentLine = 262144 }
+	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
-	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells }
-	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell }
+	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly }
+	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

@@ -205,6 +205,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			Rows = new GridModelRowColOperations(this);
 			Cols = new GridModelRowColOperations(this);
 			CoveredRanges = new GridModelCoveredRanges(this);
+			RangeStyles = new GridRangeStyleCollection(this);
+			ColWidthEntries = new GridColWidthsCollection(this);
+			RowHeightEntries = new GridRowHeightsCollection(this);
 			Options = new GridModelOptions();
 
 			GridBaseStyle oStd = new GridBaseStyle("Standard", true);
@@ -242,6 +245,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelRowColOperations Rows { get; private set; }
 		public GridModelRowColOperations Cols { get; private set; }
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
+		public GridRangeStyleCollection RangeStyles { get; private set; }
+		public GridColWidthsCollection ColWidthEntries { get; private set; }
+		public GridRowHeightsCollection RowHeightEntries { get; private set; }
 		public GridModelOptions Options { get; private set; }
 		public bool ReadOnly { get; set; }
 		public bool IgnoreReadOnly { get; set; }
@@ -295,6 +301,10 @@ namespace Syncfusion.Windows.Forms.Grid
 				{
 					oSI = new GridStyleInfo(this, ixRow, ixCol);
 					m_cCells[Key(ixRow, ixCol)] = oSI;
+					bool bInQuery = m_bInQuery;
+					m_bInQuery = true;
+					try { RangeStyles.ApplyTo(oSI, ixRow, ixCol); }
+					finally { m_bInQuery = bInQuery; }
 				}
 				if(QueryCellInfo != null && !m_bInQuery)
 				{

@@ -21,6 +21,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public class GridBorder
 	{
+		/// <summary>No border line.</summary>
+		public static readonly GridBorder Empty = new GridBorder(GridBorderStyle.None);
+
 		public GridBorder(GridBorderStyle eStyle) : this(eStyle, SystemColors.ControlDark, GridBorderWeight.Thin) { }
 
 		public GridBorder(GridBorderStyle eStyle, Color oColor, GridBorderWeight eWeight)

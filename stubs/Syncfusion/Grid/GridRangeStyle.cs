@@ -1,0 +1,76 @@
+// Stand-in for Syncfusion.Windows.Forms.Grid.GridRangeStyle (Essential Grid): a style given to a range of cells at
+// design time; the grid applies it to the cells in the range, also to those that come with more rows or columns.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+	public class GridRangeStyle
+	{
+		private GridRangeInfo m_oRange = GridRangeInfo.Empty;
+		private GridStyleInfo m_oStyleInfo = new GridStyleInfo();
+
+		public GridRangeStyle()
+		{
+		}
+
+		public GridRangeStyle(GridRangeInfo oRange, GridStyleInfo oStyleInfo)
+		{
+			m_oRange = oRange;
+			m_oStyleInfo = oStyleInfo;
+		}
+
+		public GridRangeInfo Range
+		{
+			get { return m_oRange; }
+			set { m_oRange = value ?? GridRangeInfo.Empty; }
+		}
+
+		public GridStyleInfo StyleInfo
+		{
+			get { return m_oStyleInfo; }
+			set { m_oStyleInfo = value ?? new GridStyleInfo(); }
+		}
+	}
+
+	public class GridRangeStyleCollection : IEnumerable
+	{
+		private readonly GridModel m_oModel;
+		private readonly List<GridRangeStyle> m_cStyles = new List<GridRangeStyle>();
+
+		internal GridRangeStyleCollection(GridModel oModel)
+		{
+			m_oModel = oModel;
+		}
+
+		public int Count { get { return m_cStyles.Count; } }
+		public GridRangeStyle this[int ix] { get { return m_cStyles[ix]; } }
+
+		public void Add(GridRangeStyle oStyle)
+		{
+			m_cStyles.Add(oStyle);
+			m_oModel.ChangeCells(oStyle.Range, oStyle.StyleInfo);
+		}
+
+		public void AddRange(GridRangeStyle[] aoStyles)
+		{
+			foreach(GridRangeStyle oStyle in aoStyles)
+				Add(oStyle);
+		}
+
+		public void Clear()
+		{
+			m_cStyles.Clear();
+		}
+
+		/// <summary>Gives a newly made cell the styles of the ranges it lies in, in the order they were added.</summary>
+		internal void ApplyTo(GridStyleInfo oCell, int ixRow, int ixCol)
+		{
+			foreach(GridRangeStyle oStyle in m_cStyles)
+				if(oStyle.Range.Contains(ixRow, ixCol))
+					oCell.ModifyStyle(oStyle.StyleInfo, Syncfusion.Styles.StyleModifyType.Override);
+		}
+
+		public IEnumerator GetEnumerator() { return m_cStyles.GetEnumerator(); }
+	}
+}
