@@ -33,6 +33,23 @@ namespace Obsaro.Util
 		}
 
 		/// <summary>
+		/// Adds an item built elsewhere, such as a submenu.
+		/// </summary>
+		public static BarItem AddItem(ParentBarItem oParent, BarItem oItem)
+		{
+			oParent.Items.Add(oItem);
+			return oItem;
+		}
+
+		/// <summary>
+		/// An item for an enum value: its text is the value's localized name, its tag the value.
+		/// </summary>
+		public static BarItem AddItem(ParentBarItem oParent, EventHandler oClickHandler, EnumLocalizer oLocalizer, object oValue)
+		{
+			return AddItem(oParent, oLocalizer.EnumString(oValue.GetType(), oValue), oClickHandler, oValue);
+		}
+
+		/// <summary>
 		/// One item per text; each item's tag is the object at the same index of cTags (no tag when
 		/// cTags is null).
 		/// </summary>
