@@ -9,5 +9,6 @@ namespace Obsaro.F6.Protocol
     LogicSettings  = 1,
     None      = 2,
     ResetTest   = 3,
+    Battery     = 4
   }
 }

@@ -7,6 +7,7 @@ namespace Obsaro.Preferences
 		/// </summary>
 		Units,
 		General,
-		Plot
+		Plot,
+		ItemChanged
 	}
 }

@@ -15,6 +15,8 @@ namespace Obsaro.Preferences
 		RotationUnits,
 		VectorMode,
 		TemperatureUnits,
-		PriSec
+		PriSec,
+		UnitsTime,
+		PriSecMode
 	}
 }

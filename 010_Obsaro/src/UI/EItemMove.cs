@@ -18,6 +18,7 @@ namespace Obsaro.UI
 		/// <summary>
 		/// Moves the current node up to the position specified by the supplied ixPos.
 		/// </summary>
-		To
+		To,
+		Undefined
 	}
 }

@@ -69,7 +69,8 @@ namespace Obsaro.Util
 		{
 			ParentBarItem oParent = CreateParentItem(string.Empty);
 			foreach(EItemMove eMove in Enum.GetValues(typeof(EItemMove)))
-				AddItem(oParent, oLocalizer.EnumString(typeof(EItemMove), eMove), oClickHandler, eMove);
+				if(eMove != EItemMove.Undefined)
+					AddItem(oParent, oLocalizer.EnumString(typeof(EItemMove), eMove), oClickHandler, eMove);
 			return oParent;
 		}
 	}

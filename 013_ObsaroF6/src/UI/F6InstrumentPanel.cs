@@ -1457,7 +1457,7 @@ namespace Obsaro.F6.UI
                 return null;
             }
             // Check to see if the user's intentions mesh with instrument detection
-            if (!(oInstrument.HardwareConfiguration.ModelID == EModelId.F60 || oInstrument.HardwareConfiguration.ModelID == EModelId.F63) && rbF63X0.Checked)
+            if (!(oInstrument.HardwareConfiguration.ModelID == EModelId.F6300 || oInstrument.HardwareConfiguration.ModelID == EModelId.F6350) && rbF63X0.Checked)
             {
                 oChannel.Close();
                 return null;
@@ -1612,10 +1612,10 @@ namespace Obsaro.F6.UI
         /// <param name="bFailOnVersionMismatch"></param>
         private void CheckFirmwareVersion(FInstrument oInstrument, bool bFailOnVersionMismatch)
         {
-            // Assumed valid until a policy says otherwise. Policy None accepts any version.
+            // Assumed valid until a policy says otherwise. Policy Any accepts any version.
             oInstrument.IsValidFWVersion = true;
             FirmwareConstraint oFirmwareConstraint = ((SessionF6Preferences)TabPanelBase.SessionPreferences).F6Metadata.FirmwareConstraintList.GetConstraint(InferCpu(oInstrument));
-            if (EVersionPolicy.None == oFirmwareConstraint.FWVersionPolicy)
+            if (EVersionPolicy.Any == oFirmwareConstraint.FWVersionPolicy)
             {
                 return;
             }

@@ -205,9 +205,9 @@ namespace Obsaro.F6.UI
             // Sampling
             var oChoiceList = new StringCollection();
             foreach (Obsaro.F6.Model.ESampling eSampleRate in Enum.GetValues(typeof(Obsaro.F6.Model.ESampling))) {
-                // UseFineData is left out of the list. SamplingIndex maps list index i to enum
+                // Undefined is left out of the list. SamplingIndex maps list index i to enum
                 // value i + 1, so the list order must follow the enum values from 1 upward.
-                if (eSampleRate != Obsaro.F6.Model.ESampling.UseFineData) {
+                if (eSampleRate != Obsaro.F6.Model.ESampling.Undefined) {
                     double oDouble = Obsaro.F6.Model.RecordingModel.GetSampleRate(eSampleRate,
                         ((Model.RunnableTestBase)m_oTest).InstrumentSampleRate);
                     // "0,000" groups thousands and shows at least four digits. For example, 9600

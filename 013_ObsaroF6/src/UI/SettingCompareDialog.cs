@@ -126,7 +126,7 @@ namespace Obsaro.F6.UI
 							grid1[iGridRow, 5].BackColor = Color.AliceBlue;
 							sInd = string.Format("({0})", d.Value1.Index + 1);
 							break;
-						case Obsaro.Util.EChangeType.Modify:
+						case Obsaro.Util.EChangeType.Change:
 							sChange = F6.LocalizedStrings.SR.EChangeType_Change;
 							if (d.Value1.Index != d.Value2.Index)
 								sInd = string.Format("{0} ({1})", d.Value2.Index + 1, d.Value1.Index + 1);

@@ -72,11 +72,11 @@ namespace Obsaro.F6.UI
                 {
                     switch ((EDelimiter)cmbDelimiter.SelectedValue)
                     {
-                        case EDelimiter.eComma: return ",";
-                        case EDelimiter.eSemiColon: return ";";
-                        case EDelimiter.eSpace: return " ";
-                        case EDelimiter.eTab: return "\t";
-                        case EDelimiter.eEquals: return "=";
+                        case EDelimiter.Comma: return ",";
+                        case EDelimiter.Semicolon: return ";";
+                        case EDelimiter.Space: return " ";
+                        case EDelimiter.Tab: return "\t";
+                        case EDelimiter.EqualSign: return "=";
                     }
                 }
 
@@ -335,7 +335,7 @@ namespace Obsaro.F6.UI
         {
             // Delimiters  EDelimiter in UI.cs
             if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",")
-                CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter), EDelimiter.eComma);
+                CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter), EDelimiter.Comma);
             else
                 CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter));
         }
@@ -513,8 +513,8 @@ namespace Obsaro.F6.UI
         {
             // The second argument is the last row of the range. Removing these borders makes the
             // text and drop-down cells look like one cell.
-            grid1.SetBorders(GridRangeInfo.Cells(ixRow, CTS, ixCol, CTS), EBorderPosition.EBorderRight, StyledGrid.s_oBorderNone);
-            grid1.SetBorders(GridRangeInfo.Cells(ixRow, CMB, ixCol, CMB), EBorderPosition.EBorderLeft, StyledGrid.s_oBorderNone);
+            grid1.SetBorders(GridRangeInfo.Cells(ixRow, CTS, ixCol, CTS), EBorderPosition.Right, StyledGrid.s_oBorderNone);
+            grid1.SetBorders(GridRangeInfo.Cells(ixRow, CMB, ixCol, CMB), EBorderPosition.Left, StyledGrid.s_oBorderNone);
         }
 
         /// <summary>

@@ -29,6 +29,12 @@ namespace Obsaro.UI.Grid
 		DownloadCellModel,
 		FillDownCellModel,
 		HelpCellModel,
-		FindCellModel
+		FindCellModel,
+		Image,
+		Hotspot,
+		NavigateButton,
+		BitmapButtonCell,
+		OverlayButtonCell,
+		DataBoundTextButton
 	}
 }

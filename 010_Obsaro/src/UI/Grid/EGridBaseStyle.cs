@@ -165,6 +165,13 @@ namespace Obsaro.UI.Grid
 		/// </summary>
 		NumericEntry,
 
-		ComboNonExclusive
+		ComboNonExclusive,
+		MoveableRows,
+		NotifyFootnote,
+		ImageEnum,
+		Disabled,
+		ValueNotApply,
+		ComboList,
+		EmptyBanner
 	}
 }

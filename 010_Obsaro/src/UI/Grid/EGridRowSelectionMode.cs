@@ -7,6 +7,7 @@ namespace Obsaro.UI.Grid
 		/// </summary>
 		Disabled,
 		Single,
-		Multiple
+		Multiple,
+		SingleRow = Single
 	}
 }
