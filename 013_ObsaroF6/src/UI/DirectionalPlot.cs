@@ -1483,6 +1483,9 @@ namespace Obsaro.F6.UI
             Undefined,
             TestPoints,
             DeviceFunction,
+            // the names the overlay dialog uses
+            Detail = TestPoints,
+            Overview = DeviceFunction
         }
 
         #endregion

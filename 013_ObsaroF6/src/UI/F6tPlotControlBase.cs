@@ -31,7 +31,11 @@ namespace Obsaro.F6.UI
 			ExpandedTestLines,
 			AdvZTimePlot,
 			ClassicSwing,
-            UserSwing
+            UserSwing,
+            // the names the overlay dialog uses: a test step's points, a function's characteristic
+            Detail = TestPoints,
+            Characteristic = TestPoints,
+            Overview = DeviceFunctions
 
 		}
 		protected EPlotUsage m_ePlotUsage = EPlotUsage.TestPoints;

@@ -1,0 +1,289 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Obsaro.F6.Model;
+using Obsaro.F6.Preferences;
+using Obsaro.F6.LocalizedStrings;
+using Obsaro.Infrastructure;
+using Obsaro.UI.Shared;
+using Iocomp.Classes;
+using Iocomp.Instrumentation.Plotting;
+
+namespace Obsaro.F6.UI
+{
+    /// <summary>
+    /// Plots a differential characteristic, either of a relay function (overview) or of a
+    /// differential test step together with its test points: expected points, and, once a run has
+    /// results, the actual points marked pass or fail. Channels are looked up by the names set in
+    /// InitializeComponent.
+    /// </summary>
+    public class DiffPointsPlot : F6tPlotControlBase
+    {
+        private F6tDifferentialTest m_oDiffTest;
+        private F6tDifferentialTest m_oDiffInnerTest;
+        private RelayFunctionDifferential m_oDiffFunction;
+        private DifferentialCharacteristic m_oDiffCharacteristic;
+
+        #region		Designer
+
+        private System.ComponentModel.IContainer components = null;
+        private Plot plot1;
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.plot1 = new Plot();
+            this.SuspendLayout();
+            this.plot1.LoadingBegin();
+            this.plot1.BackColor = Color.Transparent;
+            foreach (string sName in new[] { "Pass", "Fail", "Expected", "NoOpPass", "NoOpFail", "NoOpExpected", "ExpectedLine", "ExtendedLine", "ActualLine", "TolerancePlus", "ToleranceMinus", "SearchPoint" })
+            {
+                this.plot1.Channels.Add(new PlotChannelTraceXY { Name = sName, TitleText = sName, ContextMenuEnabled = false, UserCanEdit = false, MarkersTurnOffLimit = 0 });
+            }
+            this.plot1.DataCursors.Add(new PlotDataCursorXY { Name = "Data-Cursor 1" });
+            this.plot1.DataViews.Add(new PlotDataView { Name = "Data-View 1" });
+            this.plot1.Labels.Add(new PlotLabelBasic { Name = "Label 1" });
+            this.plot1.Limits.Add(new PlotLimitLineX { Name = "X-Origin" });
+            this.plot1.Limits.Add(new PlotLimitLineY { Name = "Y-Origin" });
+            this.plot1.XAxes.Add(new PlotXAxis { Name = "X-Axis 1" });
+            this.plot1.YAxes.Add(new PlotYAxis { Name = "Y-Axis 1" });
+            this.plot1.DefaultGridLineColor = Color.PaleGoldenrod;
+            this.plot1.Dock = DockStyle.Fill;
+            this.plot1.Name = "plot1";
+            this.plot1.LoadingEnd();
+            this.Controls.Add(this.plot1);
+            this.Name = "DiffPointsPlot";
+            this.Size = new Size(645, 505);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        public DiffPointsPlot()
+        {
+            InitializeComponent();
+
+            if (TabPanelBase.SessionPreferences != null)
+            {
+                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
+            }
+            m_eFunctionType = EFunctionType.Differential;
+            m_oPlot = plot1;
+            InitializePlotElements(plot1);
+        }
+
+        #region Properties
+
+        /// <summary>The function whose characteristic is drawn in overview usage.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public RelayFunctionDifferential DifferentialFunction
+        {
+            set
+            {
+                m_oDiffFunction = value;
+                m_oDiffTest = null;
+            }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public DifferentialCharacteristic DiffCharacteristic
+        {
+            set { m_oDiffCharacteristic = value; }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public LocalPlotSettings LocalPlotSettings
+        {
+            set { m_oLocalSettings = value; }
+        }
+
+        /// <summary>Set by the overlay dialog along with the characteristic.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool PlotComposite { get; set; }
+
+        #endregion
+
+        /// <summary>
+        /// Takes the test step, its run (null for none) and the fault type shown, and redraws. In
+        /// history usage the points come from the test recorded with the run.
+        /// </summary>
+        public void ResyncTestPointsPlot(TestBase oTest, TestRun oRun, EPSTestStepType eTestType, EFaultType eFaultType, bool bIsOverViewUsage)
+        {
+            m_oDiffTest = oTest as F6tDifferentialTest;
+            if (m_oDiffTest == null)
+            {
+                return;
+            }
+
+            m_eTestType = eTestType;
+            m_eFaultType = eFaultType;
+            m_bIsOverviewUsage = bIsOverViewUsage;
+            m_oLocalSettings = m_oDiffTest.LocalPlotSettings;
+            if (TabPanelBase.SessionPreferences != null)
+            {
+                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
+            }
+
+            m_oRun = oRun;
+            m_cResults = oRun?.GetF6tTestPointResults(eFaultType);
+            m_oDiffInnerTest = oRun?.TestConditions?.Test as F6tDifferentialTest;
+
+            m_bCanPlotShow = true;
+            UpdateAll();
+        }
+
+        #region Implementations
+
+        public override void UpdateAll()
+        {
+            if (m_oLocalSettings == null)
+            {
+                m_oLocalSettings = new LocalPlotSettings();
+            }
+            base.UpdateAll();
+        }
+
+        protected override void UpdatePlot()
+        {
+            plot1.ClearAllData();
+            plot1.Annotations.Clear();
+            m_oCurrentPointMarker = null;
+            m_cTooltipAnnotations.Clear();
+
+            m_oXAxis.TitleText = SR.DiffPlot_XAxisLabel;
+            m_oYAxis.TitleText = SR.DiffPlot_YAxisLabel;
+
+            m_dAxisXMin = m_dAxisYMin = double.PositiveInfinity;
+            m_dAxisXMax = m_dAxisYMax = double.NegativeInfinity;
+
+            if (m_oDiffTest != null)
+            {
+                DrawTestCharacteristic();
+                DrawTestPoints();
+            }
+            else if (m_oDiffFunction != null && m_oDiffCharacteristic != null)
+            {
+                DrawFunctionCharacteristic();
+            }
+
+            AdjustMinMax(0);
+        }
+
+        protected override void UpdateMarker()
+        {
+            if (m_oCurrentPointMarker != null)
+            {
+                plot1.Annotations.Remove(m_oCurrentPointMarker);
+            }
+            m_oCurrentPointMarker = null;
+        }
+
+        #endregion
+
+        #region Private methods
+
+        /// <summary>The characteristic rows of the function, as the function converts them to plot points.</summary>
+        private void DrawFunctionCharacteristic()
+        {
+            var cX = new List<double>();
+            var cY = new List<double>();
+            var cIbiasIp = new List<double>();
+            var cIdiffIs = new List<double>();
+            foreach (DifferentialTableRowBase oRow in m_oDiffCharacteristic.Rows)
+            {
+                cIbiasIp.Add(oRow.IbiasIp);
+                cIdiffIs.Add(oRow.IdiffIs);
+            }
+
+            if (m_oDiffCharacteristic.ElementType == EDiffElement.Ip_vs_Is)
+            {
+                m_oDiffFunction.GetIpIsPlotPoints(m_oDiffCharacteristic, cX, cY, cIbiasIp, cIdiffIs, 0, 0, false, false);
+            }
+            else
+            {
+                bool bIsHighIdGG;
+                m_oDiffFunction.GetIbiasIdiffPlotPoints(m_oDiffCharacteristic, cX, cY, cIbiasIp, cIdiffIs, 0, 0, false, false, out bIsHighIdGG);
+            }
+
+            for (int ix = 0; ix < cX.Count; ix++)
+            {
+                AddLinePoint(cX[ix], cY[ix]);
+            }
+        }
+
+        /// <summary>The graph points the test builds for its scale, in the test's plot type.</summary>
+        private void DrawTestCharacteristic()
+        {
+            m_oDiffTest.UpdateCharacteristic(m_oDiffTest.Scale);
+            if (m_oDiffTest.GraphPoints == null)
+            {
+                return;
+            }
+
+            foreach (F6tDifferentialTest.DiffCurrent oCurrent in m_oDiffTest.GraphPoints)
+            {
+                double dX = 0, dY = 0;
+                oCurrent.GetCoordinates(m_oDiffTest.PlotType, EDiffPointGrid.Lower, m_oDiffTest.TestMethod, ref dX, ref dY);
+                AddLinePoint(dX, dY);
+            }
+        }
+
+        /// <summary>
+        /// Each point sits at its bias and expected differential value; an operated result moves
+        /// it to the actual value, in the pass or fail channel.
+        /// </summary>
+        private void DrawTestPoints()
+        {
+            F6tDifferentialTest oTest = IsHistory && m_oDiffInnerTest != null ? m_oDiffInnerTest : m_oDiffTest;
+            int ixPoint = 0;
+            foreach (F6tTestPointDifferential oPoint in oTest.TestPoints)
+            {
+                double dX = oPoint.IbiasIpIs.CurrentValue;
+                double dY = oPoint.IdiffIs.CurrentValue;
+                var oResult = GetF6tDiffResult(oTest, m_cResults, ixPoint, true, dX, oPoint.PointGrid) as F6tResultInfoDifferential;
+                PlotChannelTraceXY oChan = m_oExpChan;
+                if (oResult != null && oResult.Operation == EResultOperation.Operation)
+                {
+                    dY = oTest.PlotType == EDiffPlot.IbiasVsIdiff ? oResult.ActualIdiff : oResult.ActualIpIs;
+                    oChan = oResult.PassFail == EPassFail.Pass ? m_oPassChan : oResult.PassFail == EPassFail.Fail ? m_oFailChan : m_oExpChan;
+                }
+
+                oChan.AddXY(dX, dY);
+                AddToolTipForPoint(dX, dY);
+                Extend(dX, dY);
+                ixPoint++;
+            }
+        }
+
+        private void AddLinePoint(double dX, double dY)
+        {
+            m_oExpectedLineChan.AddXY(dX, dY);
+            Extend(dX, dY);
+        }
+
+        private void Extend(double dX, double dY)
+        {
+            m_dAxisXMin = Math.Min(m_dAxisXMin, dX);
+            m_dAxisXMax = Math.Max(m_dAxisXMax, dX);
+            m_dAxisYMin = Math.Min(m_dAxisYMin, dY);
+            m_dAxisYMax = Math.Max(m_dAxisYMax, dY);
+        }
+
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
