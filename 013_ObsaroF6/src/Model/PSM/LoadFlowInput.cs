@@ -17,12 +17,12 @@ namespace Obsaro.F6.Model.PSM
         /// <summary>
         /// Retrieves the parent state simulation test
         /// </summary>
-        private StateSimulationTest ParentSSimTest
+        private TestBase ParentSSimTest
         {
-            // The cast assumes the parent is a StateSimulationTest. The initialize helpers and
-            // post-deserialization read Converters through it, so those throw if another parent
-            // type is set.
-            get { return (StateSimulationTest)_Parent; }
+            // The parent is a StateSimulationTest or a TwStateSimulationTest; both take their
+            // Converters from TestBase. The initialize helpers and post-deserialization read them
+            // through it.
+            get { return (TestBase)_Parent; }
         }
 
         [XmlAttribute("configuration")]
