@@ -11,7 +11,7 @@ using CysaRo.Util;
 using System.Xml.Serialization;
 using Obsaro.F6.UI;
 using ValidationResult = Obsaro.F6.Validation.ValidationResult;
-using VectorGroupSetting = Obsaro.F6.RelayInfo.VectorGroupCompensation.VectorGroupCompValue;
+using VectorGroupSetting = Obsaro.F6.Model.VectorGroupCompensation.VectorGroupCompValue;
 
 namespace Obsaro.F6.Model
 {
@@ -2787,6 +2787,15 @@ namespace Obsaro.F6.Model
                     m_cTestFaults.Dictionary[eFaultKey] = !bStatus;
                 }
             }
+        }
+
+        /// <summary>
+        /// The source values of a differential point are set by GetPhasorValues, from the bias and
+        /// differential currents; this returns them as they stand.
+        /// </summary>
+        public override Tuple<List<SourceValue>, List<SourceValue>> PhasorValues(int ixPoint, EFaultType eFaultType, bool bRunTest)
+        {
+            return Tuple.Create(PrefaultValues, FaultValues);
         }
 
         public DoubleVector[] GetPhasorValues(double dIbaisIpIs, double IdiffIpIs, int ixPoint, DoubleVector[] oDifferentialCurrents, EFaultType eFaultType, bool bIsRunTest)

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Obsaro.FormulaEngine;
-using ObsaroCommon = F6Comm.Communications;
 
 namespace Obsaro.F6.Model
 {
