@@ -52,6 +52,12 @@ namespace Obsaro.FormulaEngine
 		/// </summary>
 		public static bool HideFormulas { get; set; }
 
+		/// <summary>
+		/// Keeps the formula visible, and so saved, even while HideFormulas is set.
+		/// </summary>
+		[XmlIgnore]
+		public bool AlwaysSaveFormula { get; set; }
+
 		[XmlIgnore]
 		public bool IsPseudoFormulaDependency { get; set; }
 
@@ -92,7 +98,7 @@ namespace Obsaro.FormulaEngine
 		}
 
 		[XmlIgnore()]
-		public virtual string ComputedValueString
+		protected virtual string ComputedValueString
 		{
 			get
 			{
@@ -103,7 +109,7 @@ namespace Obsaro.FormulaEngine
 				return m_sComputedValueString;
 			}
 
-			protected set 
+			set 
 			{ 
 				if (IsPseudoFormula)
 				{
@@ -274,6 +280,16 @@ namespace Obsaro.FormulaEngine
 			}
 		}
 
+		/// <summary>
+		/// Refreshes the formulas that use this holder, for a value that changed without its
+		/// setter being called (a pseudo formula whose value comes from code).
+		/// </summary>
+		public void UpdateDependencies()
+		{
+			if (CanHaveDependencies && Context != null)
+				Context.RefreshFormulas(this);
+		}
+
 		private bool CanHaveDependencies
 		{
 			get 
@@ -393,7 +409,7 @@ namespace Obsaro.FormulaEngine
 		{
 			get
 			{
-				if (!FormulaHolderBase.HideFormulas)
+				if (!FormulaHolderBase.HideFormulas || AlwaysSaveFormula)
 				{
 					return m_sFormula;
 				}

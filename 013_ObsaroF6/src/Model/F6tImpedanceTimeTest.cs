@@ -1,40 +1,42 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Xml.Serialization;
 using Obsaro.FormulaEngine;
-using CysaRo.Util;
 
 namespace Obsaro.F6.Model
 {
     /// <summary>
-    /// Description: In this test each test point applies a fault impedance inside a zone of the relay impedance element.
-    ///              The operating time is measured and compared to the expected time of the point.
+    /// Description: In this test a fault is applied at each test point impedance of a zone and the relay operating time
+    ///              is measured and compared with the expected time and its tolerance band.
     /// </summary>
     public class F6tImpedanceTimeTest : F6tImpedanceTest
     {
-        #region Properties
+        private List<TestFaultInfoImpedanceTime> m_cTestFaultInfos = new List<TestFaultInfoImpedanceTime>();
 
         /// <summary>
         /// Get the test step type. It should be Impedance time always.
         /// </summary>
         public override EPSTestStepType TestType
         {
-            get { return EPSTestStepType.ImpedanceTime; }
+            get
+            {
+                return EPSTestStepType.ImpedanceTime;
+            }
         }
 
         /// <summary>
-        /// The plot settings of each tested fault type: ZT plane or impedance plane, spiral test
-        /// and its divisions.
+        /// Plot and spiral settings of each tested fault type.
         /// </summary>
-        [XmlArray("test-fault-infos-impedance-time")]
-        [XmlArrayItem("test-fault-info-impedance-time")]
+        [XmlArray("test-fault-infos"), XmlArrayItem("test-fault-info")]
         public List<TestFaultInfoImpedanceTime> TestFaultInfos
         {
             get { return m_cTestFaultInfos; }
+            set { m_cTestFaultInfos = value; }
         }
 
         /// <summary>
-        /// Judge test points in the any fault type.
+        /// True when any fault type has a test point.
         /// </summary>
         [XmlIgnore]
         public override bool HasPoints
@@ -43,7 +45,7 @@ namespace Obsaro.F6.Model
             {
                 foreach (EFaultType eType in TestPointFaultTypes)
                 {
-                    if (GetFaultInfoImpedanceTime(eType)?.TestPoints.Count > 1)
+                    if (GetFaultInfoImpedanceTime(eType)?.TestPoints.Count > 0)
                     {
                         return true;
                     }
@@ -52,31 +54,46 @@ namespace Obsaro.F6.Model
             }
         }
 
-        public override int ProtocolPointsCount
+        /// <summary>
+        /// Abstract method to create the correct type of element fault information.
+        /// </summary>
+        /// <param name="eFaultType">The fault type.</param>
+        protected override ElementFaultInfoBase MakeNewElementFaultInfo(EFaultType eFaultType)
         {
-            get { return GetFaultInfoImpedanceTime(GetTestPointFaultType(this.TestedFaultType))?.TestPoints.Count ?? 0; }
+            return new ElementFaultInfoImpedanceTime()
+            {
+                FaultType = eFaultType
+            };
         }
 
-        #endregion
+        /// <summary>
+        /// Initializes object for serialization
+        /// </summary>
+        /// <param name="oRelay">Relay the test belongs to.</param>
+        /// <param name="oCloneTest">Test to clone from.</param>
+        public override void InitializeNewTest(Relay oRelay, TestBase oCloneTest)
+        {
+            base.InitializeNewTest(oRelay, oCloneTest);
 
-        protected List<TestFaultInfoImpedanceTime> m_cTestFaultInfos = new List<TestFaultInfoImpedanceTime>();
-
-        #region Fault Infos
+            SetDefaultTiming(EPSTestStepType.ImpedanceTime);
+        }
 
         public ElementFaultInfoImpedanceTime GetFaultInfoImpedanceTime(EFaultType eFaultType)
         {
             return (ElementFaultInfoImpedanceTime)GetElementFaultInfo(eFaultType);
         }
 
+        #region Test fault infos
+
         /// <summary>
-        /// Returns the plot settings of the tested fault type, adding them when there are none yet.
+        /// Returns the plot and spiral settings of the fault type, adding them when missing.
         /// </summary>
         public TestFaultInfoImpedanceTime EnsureTestFaultInfoImpedanceTime(EFaultType eFaultType)
         {
             TestFaultInfoImpedanceTime oInfo = m_cTestFaultInfos.Find(n => n.FaultType == eFaultType);
             if (oInfo == null)
             {
-                oInfo = new TestFaultInfoImpedanceTime { FaultType = eFaultType };
+                oInfo = new TestFaultInfoImpedanceTime() { FaultType = eFaultType };
                 m_cTestFaultInfos.Add(oInfo);
             }
             return oInfo;
@@ -97,22 +114,51 @@ namespace Obsaro.F6.Model
             EnsureTestFaultInfoImpedanceTime(eFaultType).LocalPlotSettingsZTPlane = oLocalPlotSettings;
         }
 
-        /// <summary>
-        /// Abstract method to create the correct type of element fault information.
-        /// </summary>
-        protected override ElementFaultInfoBase MakeNewElementFaultInfo(EFaultType eFaultType)
-        {
-            return new ElementFaultInfoImpedanceTime { FaultType = eFaultType };
-        }
-
         #endregion
 
-        #region Test Points
-
+        #region ITestPointListProvider Methods
+        /// <summary>
+        /// Returns null when the fault type has no impedance time info.
+        /// </summary>
         public override IEnumerable<F6tTestPoint> F6tTestPointsList(EFaultType eTestPointFaultType)
         {
             return GetFaultInfoImpedanceTime(eTestPointFaultType)?.TestPoints;
         }
+        #endregion
+
+        #region Display Test Values on graph
+        public override void DisplayTestValues(int ixPoint, EFaultType eFaultType)
+        {
+            ElementFaultInfoImpedanceTime FaultInfo = GetFaultInfoImpedanceTime(GetTestPointFaultType(eFaultType));
+            if (FaultInfo == null) { return; }
+            if (ixPoint < 0 || ixPoint >= FaultInfo.TestPoints.Count) { return; }
+
+            ZoneElementBase oZone = GetZone(ixPoint, GetTestPointFaultType(eFaultType));
+            VectorFormulaImpedance oImpedance = FaultInfo.TestPoints[ixPoint].Impedance;
+            BasicPhasorValues(ixPoint, eFaultType, oZone, oImpedance.CurrentValue1, oImpedance.CurrentValue2);
+
+            if (m_oListener != null)
+                m_oListener.DisplayTestValues(TestVoltage, this.TestCurrent, ExceedLimit);
+        }
+
+        public override Tuple<List<SourceValue>, List<SourceValue>> PhasorValues(int ixPoint, EFaultType eFaultType, bool bRunTest)
+        {
+            // During a run the values set for the shot are returned as they are.
+            if (!bRunTest)
+            {
+                ElementFaultInfoImpedanceTime FaultInfo = GetFaultInfoImpedanceTime(GetTestPointFaultType(eFaultType));
+                VectorFormulaImpedance oImpedance = FaultInfo.TestPoints[ixPoint].Impedance;
+                ZoneElementBase oZone = GetZone(ixPoint, GetTestPointFaultType(eFaultType));
+
+                SetMaxSources(EFaultType.None);
+
+                BasicPhasorValues(ixPoint, eFaultType, oZone, oImpedance.CurrentValue1, oImpedance.CurrentValue2);
+            }
+            return Tuple.Create(PrefaultValues, FaultValues);
+        }
+        #endregion
+
+        #region Results
 
         public override int GetNumberOfTestPoints(EFaultType eTestPointFaultType)
         {
@@ -121,63 +167,17 @@ namespace Obsaro.F6.Model
 
         public override object GetTestPoint(int ixPoint, EFaultType eTestPointFaultType)
         {
+            // Throws if the fault info is absent or the index is out of range.
             return GetFaultInfoImpedanceTime(eTestPointFaultType).TestPoints[ixPoint];
         }
 
-        #endregion
-
-        /// <summary>
-        /// Initializes object for serialization
-        /// </summary>
-        public override void InitializeNewTest(Relay oRelay, TestBase oCloneTest)
+        public override int ProtocolPointsCount
         {
-            base.InitializeNewTest(oRelay, oCloneTest);
-
-            SetDefaultTiming(EPSTestStepType.ImpedanceTime);
-        }
-
-        #region Display Test Values on graph
-
-        public override void DisplayTestValues(int ixPoint, EFaultType eFaultType)
-        {
-            ElementFaultInfoImpedanceTime oInfo = GetFaultInfoImpedanceTime(GetTestPointFaultType(eFaultType));
-            if (oInfo == null) { return; }
-            if (ixPoint < 0 || ixPoint >= oInfo.TestPoints.Count) { return; }
-
-            ZoneElementBase oZone = GetZone(ixPoint, GetTestPointFaultType(eFaultType));
-            BasicPhasorValues(ixPoint, eFaultType, oZone, oInfo.TestPoints[ixPoint].Impedance.CurrentValue1, oInfo.TestPoints[ixPoint].Impedance.CurrentValue2);
-
-            if (m_oListener != null)
-                m_oListener.DisplayTestValues(TestVoltage, this.TestCurrent, ExceedLimit);
-        }
-
-        public override Tuple<List<SourceValue>, List<SourceValue>> PhasorValues(int ixPoint, EFaultType eFaultType, bool bRunTest)
-        {
-            if (!bRunTest)
+            get
             {
-                ElementFaultInfoImpedanceTime oInfo = GetFaultInfoImpedanceTime(GetTestPointFaultType(eFaultType));
-                ZoneElementBase oZone = GetZone(ixPoint, GetTestPointFaultType(eFaultType));
-                BasicPhasorValues(ixPoint, eFaultType, oZone, oInfo.TestPoints[ixPoint].Impedance.CurrentValue1, oInfo.TestPoints[ixPoint].Impedance.CurrentValue2);
+                ElementFaultInfoImpedanceTime oFaultInfo = GetFaultInfoImpedanceTime(GetTestPointFaultType(this.TestedFaultType));
+                return oFaultInfo?.TestPoints.Count ?? 0;
             }
-
-            return Tuple.Create(PrefaultValues, FaultValues);
-        }
-
-        /// <summary>
-        /// The impedance of an operated point; null when there is no such result.
-        /// </summary>
-        protected override DoubleVector GetActualResult(int ixPoint, EFaultType eFaultType)
-        {
-            if (CurrentTestRun == null) { return null; }
-            List<TestPointResult> cResults = CurrentTestRun.GetF6tTestPointResults(eFaultType);
-            if (cResults == null || ixPoint > (cResults.Count - 1)) { return null; }
-            F6tResultInfoImpedanceTime oResult = (F6tResultInfoImpedanceTime)cResults[ixPoint].PrimaryResult;
-            if (oResult == null || oResult.Operation != EResultOperation.Operation) { return null; }
-
-            DoubleVector oPoint = new DoubleVector();
-            oPoint.Magnitude = oResult.Impedance;
-            oPoint.Angle = oResult.Angle;
-            return oPoint;
         }
 
         #endregion
@@ -185,71 +185,74 @@ namespace Obsaro.F6.Model
         #region Running Test
 
         /// <summary>
-        /// Applies the fault impedance of the point once and grades the operating time, as the
-        /// timed tests do.
+        /// Applies the fault at the point's impedance and measures the operating time. A time above
+        /// the maximum fault duration counts as no operation.
         /// </summary>
         protected override bool RunPoint(int ixPoint, bool bIsPointValid, int ixLastPoint, ref bool bIsTestAbort, EFaultType eFaultType, ref bool bFirst)
         {
-            double dResult = 0;
-            EResultOperation eOperation = EResultOperation.Undefined;
-
-            if (m_oRunner.CancellationPending)
+            // Check if the user decided to cancel the test
+            if (((BackgroundWorker)m_oRunner).CancellationPending)
             {
                 bIsTestAbort = true;
                 return false;
             }
 
-            ElementFaultInfoImpedanceTime oInfo = GetFaultInfoImpedanceTime(GetTestPointFaultType(eFaultType));
-            ZoneElementBase oZone = GetZones(GetTestPointFaultType(eFaultType))?.Find(n => n.Label == oInfo.TestPoints[ixPoint].ZoneName);
+            GetMaximumFaultDuration = AbsMaxFaultDuration.CurrentValueInSeconds;
+
+            EFaultType eTestPointFaultType = GetTestPointFaultType(eFaultType);
+            ElementFaultInfoImpedanceTime FaultInfo = GetFaultInfoImpedanceTime(eTestPointFaultType);
+            F6tTestPointImpedanceTime oPoint = FaultInfo.TestPoints[ixPoint];
+            ZoneElementBase oZone = GetZone(ixPoint, eTestPointFaultType);
             if (oZone == null)
             {
                 //no matching zone for fault found.
                 return false;
             }
 
-            F6tTestPointImpedanceTime oPoint = oInfo.TestPoints[ixPoint];
-            double dMaximum = GetMaximumFaultDuration = AbsMaxFaultDuration.CurrentValueInSeconds;
+            double dZMag = oPoint.Impedance.CurrentValue1;
+            double dZAngle = oPoint.Impedance.CurrentValue2;
+            double dRValue = dZMag * Math.Cos(dZAngle / DEG);
+            double dXValue = dZMag * Math.Sin(dZAngle / DEG);
 
-            CalculateTestValues(ixPoint, eFaultType, oZone, oPoint.Impedance.CurrentValue1, oPoint.Impedance.CurrentValue2, true);
+            CalculateTestValues(ixPoint, eFaultType, oZone, dZMag, dZAngle, true);
+            // Must be evaluated after CalculateTestValues, because the range check depends on
+            // the values just computed for this shot.
+            bool bIsRangeChanged = IsRangeChanged(ixPoint);
 
-            bool bNewRange = IsRangeChanged(ixPoint);
-            Run(bNewRange, bFirst, ixPoint, bIsPointValid, ixLastPoint, ref dResult, ref bIsTestAbort, ref eOperation, oPoint.Impedance.X, oPoint.Impedance.Y);
+            double dTestTime = -1;
+            EResultOperation eResult = EResultOperation.Undefined;
+            Run(bIsRangeChanged, bFirst, ixPoint, bIsPointValid, ixLastPoint, ref dTestTime, ref bIsTestAbort, ref eResult, dRValue, dXValue);
             bFirst = false;
-
-            if (bIsTestAbort)
-            {
-                return false;
-            }
 
             if (IsSimulationMode)
             {
-                dResult = GetSimulationModeTime(oPoint.Expected.Value.CurrentValue);
+                dTestTime = GetSimulationModeTime(oPoint.Expected.Operation == EResultExpected.NoOperation ? double.MaxValue : oPoint.Expected.Value.CurrentValue);
             }
 
-            if (!CheckRunTestError(eOperation))
+            if (!CheckRunTestError(eResult))
             {
-                if (dResult <= dMaximum)
+                if (dTestTime > GetMaximumFaultDuration)
                 {
-                    eOperation = EResultOperation.Operation;
+                    eResult = EResultOperation.NoOperation;
+                }
+                else
+                {
+                    eResult = EResultOperation.Operation;
                     if (PlaySoundOnRelayOp.CurrentValue)
                     {
                         PlaySound();
                     }
                 }
-                else
-                {
-                    eOperation = EResultOperation.NoOperation;
-                }
             }
 
-            ProcessResults(ixPoint, oZone.Label, dResult, eOperation, eFaultType);
+            ProcessResults(ixPoint, oZone.Label, dZMag, dZAngle, dTestTime, eResult, eFaultType);
             return true;
         }
 
         /// <summary>
-        /// Replaces the point's primary result with one built from the measured time.
+        /// Replaces the point's primary result with the measured time against the point's expected time.
         /// </summary>
-        private void ProcessResults(int ixPoint, string sZoneName, double dTime, EResultOperation eOperation, EFaultType eFaultType)
+        private void ProcessResults(int ixPoint, string sZoneName, double dZMag, double dZAngle, double dTestTime, EResultOperation eOperation, EFaultType eFaultType)
         {
             TestPointResult oResult = GetCurrentResultForPoint(ixPoint, eFaultType);
             F6tTestPointImpedanceTime oPoint = GetFaultInfoImpedanceTime(GetTestPointFaultType(eFaultType)).TestPoints[ixPoint];
@@ -257,11 +260,11 @@ namespace Obsaro.F6.Model
             F6tResultInfoImpedanceTime oTime = new F6tResultInfoImpedanceTime();
             oTime.ZoneName = sZoneName;
             oTime.FaultType = eFaultType;
-            oTime.Impedance = oPoint.Impedance.CurrentValue1;
-            oTime.Angle = oPoint.Impedance.CurrentValue2;
+            oTime.Impedance = dZMag;
+            oTime.Angle = dZAngle;
             oTime.TestVoltage = TestVoltage;
             oTime.TestCurrent = TestCurrent;
-            oTime.Set(eOperation, dTime, oPoint.Expected, DisplayErrorAs);
+            oTime.Set(eOperation, dTestTime, oPoint.Expected, DisplayErrorAs);
             oResult.PrimaryResult = oTime;
         }
 
