@@ -4746,6 +4746,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string InvalidBindingFormula {
+            get {
+                return Keys_SR.GetString("InvalidBindingFormula");
+            }
+        }
+        
         public static string IPGetMsg {
             get {
                 return Keys_SR.GetString("IPGetMsg");
@@ -4851,6 +4857,12 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string InstrumentWarning_Unexpected6300 {
             get {
                 return Keys_SR.GetString("InstrumentWarning_Unexpected6300");
+            }
+        }
+        
+        public static string MaximumFaultDuration {
+            get {
+                return Keys_SR.GetString("MaximumFaultDuration");
             }
         }
         
@@ -7227,6 +7239,18 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string RunImmediate_NotSupportedOnF2KInstrument {
             get {
                 return Keys_SR.GetString("RunImmediate_NotSupportedOnF2KInstrument");
+            }
+        }
+        
+        public static string SenseDelay {
+            get {
+                return Keys_SR.GetString("SenseDelay");
+            }
+        }
+        
+        public static string SenseDuration {
+            get {
+                return Keys_SR.GetString("SenseDuration");
             }
         }
         

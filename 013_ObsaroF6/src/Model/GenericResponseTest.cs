@@ -43,6 +43,8 @@ namespace Obsaro.F6.Model
 			m_oPrefaultDuration.SetFixedSymbol ("PrefaultDuration");
 			m_oExtendDuration.SetFixedSymbol ("ExtendDuration");
 			m_oResetDuration.SetFixedSymbol ("ResetDuration");
+			m_oSenseDelay.SetFixedSymbol ("SenseDelay");
+			m_oSenseDuration.SetFixedSymbol ("SenseDuration");
 		}
 
 		public override void InitializeNewTest (Relay oRelay, TestBase oCloneTest)
@@ -76,6 +78,18 @@ namespace Obsaro.F6.Model
 		public FormulaHolderTime ResetDuration {
 			get { return m_oResetDuration; }
 			set { m_oResetDuration.CopyFrom (value); }
+		}
+
+		[XmlElement ("sense-delay")]
+		public FormulaHolderTime SenseDelay {
+			get { return m_oSenseDelay; }
+			set { m_oSenseDelay.CopyFrom (value); }
+		}
+
+		[XmlElement ("sense-duration")]
+		public FormulaHolderTime SenseDuration {
+			get { return m_oSenseDuration; }
+			set { m_oSenseDuration.CopyFrom (value); }
 		}
 
 		[XmlElement ("local-plot-settings")]
@@ -1388,6 +1402,8 @@ namespace Obsaro.F6.Model
 					m_oPrefaultDuration,
 					m_oExtendDuration,
 					m_oResetDuration,
+					m_oSenseDelay,
+					m_oSenseDuration,
 					m_oAbsMinTolerance,
 					m_cMinMaxHolders
 				}
@@ -1506,6 +1522,8 @@ namespace Obsaro.F6.Model
 		FormulaHolderTime m_oPrefaultDuration = new FormulaHolderTime (SR.EResponseTestState_Prefault, EDisplayUnitsTime.Seconds);
 		FormulaHolderTime m_oExtendDuration = new FormulaHolderTime (SR.EResponseTestState_Extend, EDisplayUnitsTime.Seconds);
 		FormulaHolderTime m_oResetDuration = new FormulaHolderTime (SR.Action_ResetTime, EDisplayUnitsTime.Seconds);
+		FormulaHolderTime m_oSenseDelay = new FormulaHolderTime (SR.SenseDelay, EDisplayUnitsTime.Seconds);
+		FormulaHolderTime m_oSenseDuration = new FormulaHolderTime (SR.SenseDuration, EDisplayUnitsTime.Seconds);
 
 		LocalPlotSettings m_oLocalPlotSettings = new LocalPlotSettings ();
 		#endregion

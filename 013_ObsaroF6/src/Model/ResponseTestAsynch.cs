@@ -109,7 +109,7 @@ namespace Obsaro.F6.Model
         #region Constructor
         public ResponseTestAsynch()
         {
-            ActionType = ResponseTestSingle.EActionType.Freq;
+            ActionType = EActionType.Freq;
             CanVarySource = ECanVarySource.Any;
             EnableTimer = true;
 

@@ -282,7 +282,7 @@ namespace Obsaro.F6.Model
 
 		public override ResultInfoBase ProcessResults(int ixPoint, TestPointResult oResult, ProtestGetTimers oTimers, ProtestGetMeasurements oMeas, short iFinalState, bool bHasSourceError, double dAbsMinTolerance)
 		{
-			ResultPointInfo oInfo = new ResultPointInfo();
+			ResultInfoTestPointValue oInfo = new ResultInfoTestPointValue();
 			EResultOperation eBadFunctionTest = EResultOperation.Undefined;
 			double dReportedValue = 0;
 
@@ -300,7 +300,7 @@ namespace Obsaro.F6.Model
 				eBadFunctionTest = ActionResult(oMsg, iFinalState);
 			}
 
-			oInfo.Set(eBadFunctionTest, dReportedValue, m_cTestPoints[ixPoint].Expected, false);
+			oInfo.Set(eBadFunctionTest, dReportedValue, m_cTestPoints[ixPoint].Expected, dAbsMinTolerance, 0, false);
 			// The result value is overwritten with the point's preset value after Set.
 			oInfo.Value = m_cTestPoints[ixPoint].Value.CurrentValue;
 

@@ -162,7 +162,7 @@ namespace Obsaro.F6.Model
             oPointResult.PrimaryResult = new ResultInfoValue();
             // For phase actions the flag passed here is true, so the result is treated as an
             // angle.
-            oPointResult.PrimaryResult.Set(eResult, dActionResult, this.ExpectedValue, oRun.AbsMinTolerance, 0, this.ActionType == EActionType.Phase);
+            ((ResultInfoValue)oPointResult.PrimaryResult).Set(eResult, dActionResult, this.ExpectedValue, oRun.AbsMinTolerance, 0, this.ActionType == EActionType.Phase);
         }
     }
 }

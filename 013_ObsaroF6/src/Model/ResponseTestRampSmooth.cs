@@ -64,7 +64,7 @@ namespace Obsaro.F6.Model
             oRun.TestPointResults.Add(oPointResult);
 
             oPointResult.PrimaryResult = new ResultInfoValue();
-            oPointResult.PrimaryResult.Set(eResult, dActionResult, this.ExpectedValue, oRun.AbsMinTolerance, 0, this.ActionType == EActionType.Phase);
+            ((ResultInfoValue)oPointResult.PrimaryResult).Set(eResult, dActionResult, this.ExpectedValue, oRun.AbsMinTolerance, 0, this.ActionType == EActionType.Phase);
         }
     }
 }

@@ -470,7 +470,7 @@ namespace Obsaro.F6.Model
     {
 
       //custom sense behavior.
-      if (ParentTest.SenseInputType != EType.Single)
+      if (ParentTest.SenseInputType != ESenseType.Single)
       {
         // Sensing uses only SenseInput1, so any other sense input type is rejected.
         throw new Exception("search test must have sense input type single");
@@ -925,7 +925,7 @@ namespace Obsaro.F6.Model
     /// <returns>pickup or dropout result</returns>
     protected EResultOperation ActionResult(PtActionResult oActionResult, int iFinalState)
     {
-      var eAction = oActionResult.SenseOccured ? EResultOperation.Sense : EResultOperation.NoSense;
+      var eAction = oActionResult.SenseOccured ? EResultOperation.Operation : EResultOperation.NoOperation;
       return ParentTest.BasicOperation(eAction, iFinalState);
     }
 

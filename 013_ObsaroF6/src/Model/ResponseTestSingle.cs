@@ -91,9 +91,9 @@ namespace Obsaro.F6.Model
 
         protected override void EnableTimerChanged()
         {
-            // When the timer is turned off, a Timer expectation falls back to Operation, so the
+            // When the timer is turned off, a Value (time) expectation falls back to Operation, so the
             // point never expects a timer result without a timer.
-            if (!m_bEnableTimer && m_oTestPoint.Expected.Operation == EResultExpected.Timer)
+            if (!m_bEnableTimer && m_oTestPoint.Expected.Operation == EResultExpected.Value)
                 m_oTestPoint.Expected.Operation = EResultExpected.Operation;
         }
 

@@ -301,7 +301,7 @@ namespace Obsaro.F6.Model
 			get
 			{
 				// Any value other than Primary selects SenseInput2.
-				return ParentTest.SenseInputType == ESenseInputIndex.Primary ? ParentTest.SenseInput1 : ParentTest.SenseInput2;
+				return ParentTest.SenseInputType == ESenseType.Single ? ParentTest.SenseInput1 : ParentTest.SenseInput2;
 			}
 		}
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using Obsaro.Communications;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Model;
+using Obsaro.Infrastructure;
 using log4net;
 namespace Obsaro.F6.Services
 {
