@@ -37,6 +37,7 @@ namespace Obsaro.Units
 		public T StoredUnits
 		{
 			get { return m_eStoredUnits; }
+			set { m_eStoredUnits = value; }
 		}
 
 		[XmlIgnore]

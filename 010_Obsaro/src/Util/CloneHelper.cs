@@ -37,7 +37,7 @@ namespace Obsaro.Util
     /// This is a deep copy through an XML round trip in a temp file. Only members that
     /// XmlSerializer writes and reads survive the copy.
     /// </summary>
-    public static object CloneBySerialization(object o)
+    public static object CloneBySerialization(this object o)
     {
       XmlSerializer xmlSerializer = XmlSerializerHelper.GetXmlSerializer(o.GetType());
 

@@ -2007,7 +2007,7 @@ namespace Obsaro.F6.Model
 			var ixSource = oDescriptor.Source.Index;
 			var oSourceInfos = GetSourceInfos(oDescriptor);
 
-			return BasicCopyFrequencyToAllSources(oSourceInfos, ixSource);
+			return BasicCopyFrequencyToAllSources(oSourceInfos, ixSource, false);
 		}
 		
 		IList<SourceStateInfo> GetSourceInfos (SourceAndStateInfoEventDescriptor oDescriptor)

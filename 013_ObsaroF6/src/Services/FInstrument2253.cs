@@ -156,7 +156,7 @@ namespace Obsaro.F6.Services
         public override Obsaro.F6.Protocol.ReadHardwarePresent GetHardwareConfiguration(bool bCheckSlave)
         {
             var hw = new Obsaro.F6.Protocol.ReadHardwarePresent();
-            hw.ModelID = Protocol.EModelId.EModelId2253;
+            hw.ModelID = Protocol.EModelId.F2253;
             return hw;
         }
 

@@ -181,7 +181,7 @@ namespace Obsaro.F6.Services
 			{
 				GpsStatus oStatus = new GpsStatus();
 				oStatus.Execute(Channel);
-				if (oStatus.SatelliteMode == ESatelliteMode.Locked)
+				if (oStatus.SatelliteMode == ESatelliteMode.GpsReady)
 				{
 					new GpsGetPositionMode().Execute(Channel);
 					GpsGetTimeOfDay oTime = new GpsGetTimeOfDay();
@@ -220,13 +220,13 @@ namespace Obsaro.F6.Services
 				oHardware.Execute(Channel);
 			}
 			// Returns null for any model outside this list, even though the read itself succeeded.
-			if (oHardware.ModelID == EModelId.OMICRO_F6100_SERIES ||
-				oHardware.ModelID == EModelId.OMICRO_F6150_SERIES ||
-				oHardware.ModelID == EModelId.OMICRO_F6770_SERIES ||
-				oHardware.ModelID == EModelId.OMICRO_F63X0_CONCEPT_2K_SERIES ||
-				oHardware.ModelID == EModelId.OMICRO_F63X0_CONCEPT_2C3_SERIES ||
-				oHardware.ModelID == EModelId.OMICRO_F63X0_CONCEPT_2C3_JUNCTION_BOX_SERIES_STANDALONE_ONLY ||
-				oHardware.ModelID == EModelId.OMICRO_F63X0_CONCEPT_2C3_SERIES_STANDALONE_ONLY)
+			if (oHardware.ModelID == EModelId.F6150 ||
+				oHardware.ModelID == EModelId.F6150A ||
+				oHardware.ModelID == EModelId.F6150B ||
+				oHardware.ModelID == EModelId.F6150C ||
+				oHardware.ModelID == EModelId.F6150S ||
+				oHardware.ModelID == EModelId.F6300 ||
+				oHardware.ModelID == EModelId.F6350)
 			{
 				return oHardware;
 			}
@@ -241,12 +241,12 @@ namespace Obsaro.F6.Services
 		public static EBoardConfig GetBoardConfiguration(ReadHardwarePresent oHardware)
 		{
 			EDetectedHardwareBoards eHardware = oHardware.HardwareMask;
-			bool bIsVI1 = (eHardware & EDetectedHardwareBoards.VI1) != 0;
-			bool bIsI1 = (eHardware & EDetectedHardwareBoards.I1) != 0;
-			bool bIsVI2 = (eHardware & EDetectedHardwareBoards.VI2) != 0;
-			bool bIsI2 = (eHardware & EDetectedHardwareBoards.I2) != 0;
-			bool bIsVI3 = (eHardware & EDetectedHardwareBoards.VI3) != 0;
-			bool bIsI3 = (eHardware & EDetectedHardwareBoards.I3) != 0;
+			bool bIsVI1 = (eHardware & EDetectedHardwareBoards.VIAmplifier1) != 0;
+			bool bIsI1 = (eHardware & EDetectedHardwareBoards.IAmplifier1) != 0;
+			bool bIsVI2 = (eHardware & EDetectedHardwareBoards.VIAmplifier2) != 0;
+			bool bIsI2 = (eHardware & EDetectedHardwareBoards.IAmplifier2) != 0;
+			bool bIsVI3 = (eHardware & EDetectedHardwareBoards.VIAmplifier3) != 0;
+			bool bIsI3 = (eHardware & EDetectedHardwareBoards.IAmplifier3) != 0;
 	
 			if (bIsVI1 && bIsI1)
 			{
@@ -285,17 +285,17 @@ namespace Obsaro.F6.Services
 			StringBuilder oBuf;
 
 			oBuf = new StringBuilder();
-			if ((eHardware & EDetectedHardwareBoards.VI1) != 0)
+			if ((eHardware & EDetectedHardwareBoards.VIAmplifier1) != 0)
 				AppendBoard(oBuf, "VI1");
-			if ((eHardware & EDetectedHardwareBoards.VI2) != 0)
+			if ((eHardware & EDetectedHardwareBoards.VIAmplifier2) != 0)
 				AppendBoard(oBuf, "VI2");
-			if ((eHardware & EDetectedHardwareBoards.VI3) != 0)
+			if ((eHardware & EDetectedHardwareBoards.VIAmplifier3) != 0)
 				AppendBoard(oBuf, "VI3");
-			if ((eHardware & EDetectedHardwareBoards.I1) != 0)
+			if ((eHardware & EDetectedHardwareBoards.IAmplifier1) != 0)
 				AppendBoard(oBuf, "I1");
-			if ((eHardware & EDetectedHardwareBoards.I2) != 0)
+			if ((eHardware & EDetectedHardwareBoards.IAmplifier2) != 0)
 				AppendBoard(oBuf, "I2");
-			if ((eHardware & EDetectedHardwareBoards.I3) != 0)
+			if ((eHardware & EDetectedHardwareBoards.IAmplifier3) != 0)
 				AppendBoard(oBuf, "I3");
 			// Substring(1) removes the leading comma added by AppendBoard. With no boards at all
 			// the buffer is empty and this throws.
@@ -436,24 +436,24 @@ namespace Obsaro.F6.Services
 		public static EBatteryAmplitude BatteryVoltageToEnum(double voltage)
 		{
 			if (voltage < 125)
-				return EBatteryAmplitude._48V0;
+				return EBatteryAmplitude.Volts48;
 			else if (voltage < 250)
-				return EBatteryAmplitude._125V0;
+				return EBatteryAmplitude.Volts125;
 			else
-				return EBatteryAmplitude._250V0;
+				return EBatteryAmplitude.Volts250;
 		}
 
 		public static double BatteryEnumToVoltage(EBatteryAmplitude eAmplitude)
 		{
 			switch (eAmplitude)
 			{
-				case EBatteryAmplitude._BATTERY_VOLTAGE_NOT_SET:
+				case EBatteryAmplitude.Invalid:
 					return 0d;
-				case EBatteryAmplitude._48V0:
+				case EBatteryAmplitude.Volts48:
 					return 48d;
-				case EBatteryAmplitude._125V0:
+				case EBatteryAmplitude.Volts125:
 					return 125d;
-				case EBatteryAmplitude._250V0:
+				case EBatteryAmplitude.Volts250:
 					return 250d;
 				default:
 					throw new Exception("Unexpected battery enum value");
@@ -665,7 +665,7 @@ namespace Obsaro.F6.Services
 			{
 				if ((iMask & 0x01) != 0)
 				{
-					oBuf.Append(Localizer.EnumString(typeof(ESystemError), bitNumber));
+					oBuf.Append(F6Comm.Localizer.EnumString(typeof(ESystemError), bitNumber));
 					if (iMask != 1)
 					{
 						oBuf.Append('\n');

@@ -164,7 +164,7 @@ namespace Obsaro.F6.Services
 					// In the manual run options every enabled test runs. In the autorun options a
 					// test only runs if IncludeInAutorun is set, and the satellite sync option
 					// also requires the test to be an ISatelliteSyncTest.
-					if ((TestRunOptions == ETestRunOptions.TopLevelAsIs) || (TestRunOptions == ETestRunOptions.SingleTestSimulate) || (TestRunOptions == ETestRunOptions.SelectRunOptions) ||
+					if ((TestRunOptions == ETestRunOptions.SingleTestStep) || (TestRunOptions == ETestRunOptions.SingleTestSimulate) || (TestRunOptions == ETestRunOptions.SelectRunOptions) ||
 						(TestRunOptions == ETestRunOptions.SinglePoint) || (TestRunOptions == ETestRunOptions.SingleTestResume) ||
 						((TestRunOptions == ETestRunOptions.AutorunSatelliteSync) && (oTest is ISatelliteSyncTest) && (oTest.IncludeInAutorun.CurrentValue)) ||
 						(((TestRunOptions == ETestRunOptions.AutoRunTop) || (TestRunOptions == ETestRunOptions.AutoRunSelected) || (TestRunOptions == ETestRunOptions.AutoRunFromSelection)) && (oTest.IncludeInAutorun.CurrentValue)))
@@ -523,7 +523,7 @@ namespace Obsaro.F6.Services
 		{
 			m_oCurrentTest = oTest;
 			m_sStatusText = sMsg;
-			m_eTestProgress = bIsSystemError ? ETestProgress.SystemException : ETestProgress.Exception;
+			m_eTestProgress = bIsSystemError ? ETestProgress.SystemError : ETestProgress.Exception;
 			ReportTestRunnerStateModal();
 		}
 		/// <summary>
@@ -553,7 +553,7 @@ namespace Obsaro.F6.Services
 				return;
 			}
 
-			m_oDispatcher.MainForm.StartCountdownProgress(oInstrTime, oGoAtTime);
+			((ICountdownDisplay)m_oDispatcher.MainForm).StartCountdownProgress(oInstrTime, oGoAtTime);
 		}
 		/// <summary>
 		/// Go-At: Clear ETA instrument time and go-at time.
@@ -567,7 +567,7 @@ namespace Obsaro.F6.Services
 				return;
 			}
 
-			m_oDispatcher.MainForm.StopCountdownProgress();
+			((ICountdownDisplay)m_oDispatcher.MainForm).StopCountdownProgress();
 		}
 		/// <summary>
 		/// Set the battery voltage

@@ -160,8 +160,8 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 		private readonly Dictionary<long, GridStyleInfoStore> m_cCells = new Dictionary<long, GridStyleInfoStore>();
 
-		public int RowCount { get; private set; }
-		public int ColCount { get; private set; }
+		public int RowCount { get; set; }
+		public int ColCount { get; set; }
 
 		public void InsertRows(int ixAt, int icRows) { RowCount += icRows; }
 		public void InsertCols(int ixAt, int icCols) { ColCount += icCols; }

@@ -165,6 +165,8 @@ namespace Syncfusion.Windows.Forms.Grid
 	public class GridStyleInfoStore : ICloneable
 	{
 		public static readonly StyleInfoProperty TagProperty = new StyleInfoProperty(typeof(object), "Tag");
+		public static readonly StyleInfoProperty CellValueProperty = new StyleInfoProperty(typeof(object), "CellValue");
+		public static readonly StyleInfoProperty FormulaTagProperty = new StyleInfoProperty(typeof(GridFormulaTag), "FormulaTag");
 
 		internal readonly Dictionary<string, object> m_cValues = new Dictionary<string, object>();
 
@@ -174,6 +176,18 @@ namespace Syncfusion.Windows.Forms.Grid
 			foreach(KeyValuePair<string, object> kv in m_cValues)
 				o.m_cValues[kv.Key] = kv.Value;
 			return o;
+		}
+
+		/// <summary>The value stored for the property, or null when it is not set.</summary>
+		public object GetValue(StyleInfoProperty oProperty)
+		{
+			object o;
+			return m_cValues.TryGetValue(oProperty.PropertyName, out o) ? o : null;
+		}
+
+		public void SetValue(StyleInfoProperty oProperty, object oValue)
+		{
+			m_cValues[oProperty.PropertyName] = oValue;
 		}
 	}
 
