@@ -52,6 +52,12 @@ namespace Obsaro.FormulaEngine
 		/// </summary>
 		public static bool HideFormulas { get; set; }
 
+		/// <summary>
+		/// Keeps the formula visible, and so saved, even while HideFormulas is set.
+		/// </summary>
+		[XmlIgnore]
+		public bool AlwaysSaveFormula { get; set; }
+
 		[XmlIgnore]
 		public bool IsPseudoFormulaDependency { get; set; }
 
@@ -92,7 +98,7 @@ namespace Obsaro.FormulaEngine
 		}
 
 		[XmlIgnore()]
-		public virtual string ComputedValueString
+		protected virtual string ComputedValueString
 		{
 			get
 			{
@@ -103,7 +109,7 @@ namespace Obsaro.FormulaEngine
 				return m_sComputedValueString;
 			}
 
-			protected set 
+			set 
 			{ 
 				if (IsPseudoFormula)
 				{
@@ -403,7 +409,7 @@ namespace Obsaro.FormulaEngine
 		{
 			get
 			{
-				if (!FormulaHolderBase.HideFormulas)
+				if (!FormulaHolderBase.HideFormulas || AlwaysSaveFormula)
 				{
 					return m_sFormula;
 				}

@@ -595,7 +595,7 @@ namespace Obsaro.F6.Model
             picklist = CreatePicklist(container, index, code, name, EPicklistListType.List, DropDownEdit.Yes, row, column, pl);
             // The apparatus types are appended after any items that were carried over. A list
             // loaded with these codes will therefore contain them twice.
-            AddEnumPicklistItems(CysaRo.CysaRo.Localizer, picklist, typeof(Obsaro.IO.EApparatus), false, true);
+            AddEnumPicklistItems(CysaRo.Localizer, picklist, typeof(Obsaro.IO.EApparatus), false, true);
             picklists.Add(picklist);
 
             row = 2; column = 2;
