@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 using System.Xml.Serialization;
 using Obsaro.F6.Services;
@@ -24,6 +25,31 @@ namespace Obsaro.F6.Model
 		[XmlAttribute("working-directory")]
 		public string WorkingDirectory { get; set; }
 
+		/// <summary>
+		/// ExePath with environment variables expanded; a relative path is looked up in the
+		/// working directory, then along PATH.
+		/// </summary>
+		[XmlIgnore]
+		public string ResolvedPath
+		{
+			get
+			{
+				if (string.IsNullOrWhiteSpace(ExePath))
+					return ExePath;
+				string sPath = Environment.ExpandEnvironmentVariables(ExePath);
+				if (Path.IsPathRooted(sPath))
+					return sPath;
+				if (!string.IsNullOrEmpty(WorkingDirectory) && File.Exists(Path.Combine(WorkingDirectory, sPath)))
+					return Path.Combine(WorkingDirectory, sPath);
+				foreach (string sDir in (Environment.GetEnvironmentVariable("PATH") ?? string.Empty).Split(Path.PathSeparator))
+				{
+					if (sDir.Length > 0 && File.Exists(Path.Combine(sDir, sPath)))
+						return Path.Combine(sDir, sPath);
+				}
+				return sPath;
+			}
+		}
+
 		[XmlAttribute("arguments")]
 		public string Arguments { get; set; }
 
@@ -35,6 +61,15 @@ namespace Obsaro.F6.Model
 
 		[XmlAttribute("manual-test-status"), DefaultValue(EPassFail.Unrated)]
 		public EPassFail ManualTestStatus { get; set; }
+
+		[XmlElement("input")]
+		public ExternFileIO<EExternInputHandlingOption> Input { get; set; } = new ExternFileIO<EExternInputHandlingOption>();
+
+		[XmlElement("output")]
+		public ExternFileIO<EExternOutputHandlingOption> Output { get; set; } = new ExternFileIO<EExternOutputHandlingOption>();
+
+		[XmlElement("error")]
+		public ExternFileIO<EExternErrorHandlingOption> Error { get; set; } = new ExternFileIO<EExternErrorHandlingOption>();
 
 		[XmlIgnore]
 		public override bool NeedsInstrument
@@ -61,9 +96,9 @@ namespace Obsaro.F6.Model
 			ResultInfoExternStep oResult = new ResultInfoExternStep();
 			oTestPointResult.PrimaryResult = oResult;
 			oResult.PassFail = EPassFail.None;
-			oResult.ExePath = ExePath;
+			oResult.ExePath = ResolvedPath;
 
-			ProcessStartInfo oStartInfo = new ProcessStartInfo(ExePath, Arguments ?? string.Empty);
+			ProcessStartInfo oStartInfo = new ProcessStartInfo(ResolvedPath, Arguments ?? string.Empty);
 			oStartInfo.WorkingDirectory = WorkingDirectory ?? string.Empty;
 			oStartInfo.UseShellExecute = false;
 			oStartInfo.RedirectStandardOutput = true;

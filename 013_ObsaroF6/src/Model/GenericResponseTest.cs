@@ -80,6 +80,22 @@ namespace Obsaro.F6.Model
 			set { m_oResetDuration.CopyFrom (value); }
 		}
 
+		/// <summary>
+		/// The frequency that times given in cycles refer to: the relay's nominal frequency.
+		/// </summary>
+		[XmlIgnore]
+		public double CyclesReferenceFrequency {
+			get { return RelayNominalFrequency; }
+		}
+
+		/// <summary>
+		/// The envelope search of the response test.
+		/// </summary>
+		[XmlIgnore]
+		public EBinarySearchMode BinarySearchMode {
+			get { return m_oResponseTest.BinarySearchMode; }
+		}
+
 		[XmlElement ("sense-delay")]
 		public FormulaHolderTime SenseDelay {
 			get { return m_oSenseDelay; }

@@ -74,6 +74,18 @@ namespace Obsaro.F6.Model
 
 		#endregion
 
+		#region Validation
+
+		/// <summary>
+		/// Checks the ramp of each test point against its limit and delta.
+		/// </summary>
+		internal void ValidateRampParameters(Obsaro.F6.Validation.ValidationResult oResult)
+		{
+			ValidateMultipointRamp(oResult);
+		}
+
+		#endregion
+
 		#region F6Calculator Implementation
 
 		public override double GetActionPhaseAngle(int ixPoint, bool bIncludeDeltaAngleIfPresent)

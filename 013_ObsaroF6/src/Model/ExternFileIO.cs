@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+
+namespace Obsaro.F6.Model
+{
+    /// <summary>
+    /// A file an external program step reads its input from or writes an output to.
+    /// </summary>
+    public class ExternFileIO<T> where T : struct
+    {
+        [XmlAttribute("enabled")]
+        public bool Enabled { get; set; }
+
+        [XmlAttribute("io-handling")]
+        public T IOHandling { get; set; }
+
+        [XmlAttribute("path")]
+        public string Path { get; set; }
+    }
+}
