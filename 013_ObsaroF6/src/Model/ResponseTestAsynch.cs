@@ -435,7 +435,7 @@ namespace Obsaro.F6.Model
             }
         }
 
-        private double TimeToAngle(double dTime)
+        public double TimeToAngle(double dTime)
         {
             // The angle is measured at the actual close. The breaker closing time minus the output
             // operate time is subtracted first.
@@ -447,7 +447,7 @@ namespace Obsaro.F6.Model
             // For example, 0.05 s with a 0.2 s cycle gives 90°.
             return 3.6e2 * (dTime - dOffset) / SyncCycle;   //  dTime/SyncCycle*360
         }
-        private double AngleToTime(double dAngle)
+        public double AngleToTime(double dAngle)
         {
             return AngleToTime(dAngle, m_oCBClosingTime.CurrentValueInSeconds -
                                        m_oOutputOperateTime.CurrentValueInSeconds);

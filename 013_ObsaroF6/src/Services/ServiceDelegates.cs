@@ -53,5 +53,8 @@ namespace Obsaro.F6.Services
         SettingsComparison,
         NewFault,
         NewTimePlot,
+        Cancelled,
+        TestComplete,
+        TestAborted,
     }
 }

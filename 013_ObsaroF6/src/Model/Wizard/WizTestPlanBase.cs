@@ -105,7 +105,7 @@ namespace Obsaro.F6.Model.Wizard
         {
             // This local is never read; the rows go to the worksheet returned by
             // GetSharedRelayWorksheet for the same index.
-            Worksheet oWksheet = PSRelay.SharedWorksheets[WorksheetIndex];
+            Worksheet oWksheet = PSRelay.SharedWorksheets[WorksheetIndex].Worksheet;
             Worksheet oWks = PSRelay.GetSharedRelayWorksheet(WorksheetIndex);
             // A null label row is added before the group header, ahead of each group block.
             WizardHelper.AddToWorksheet(oWks, null, false);
