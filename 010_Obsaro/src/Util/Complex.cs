@@ -25,6 +25,8 @@ namespace Obsaro.Util
         public double MagnitudeSquared { get { return this.Real * this.Real + this.Imaginary * this.Imaginary; } }
         public double Magnitude { get { return Math.Sqrt(this.MagnitudeSquared); } }
         public double Angle { get { return Math.Atan2(this.Imaginary, this.Real); } }
+        public double AngleRad { get { return Angle; } }
+        public double AngleDeg { get { return Angle * 180 / Math.PI; } }
 
         public static Complex operator +(Complex a, Complex b) { a.Real += b.Real; a.Imaginary += b.Imaginary; return a; }
         public static Complex operator *(Complex a, double d) { a.Real *= d; a.Imaginary *= d; return a; }
