@@ -87,8 +87,8 @@ namespace Obsaro.F6.Model
 			// voltage unchanged.
 			if (!m_oRunner.CancellationPending)
 				m_oRunner.SetBatteryVoltage(BatteryVoltage.CurrentValue);
-			// Reports Cancelled or done, but Run returns true either way.
-			m_oRunner.NotifyTestProgressModal(m_oRunner.CancellationPending ? ETestProgress.Cancelled : ETestProgress.TestStepDone);
+			// Reports Aborted or done, but Run returns true either way.
+			m_oRunner.NotifyTestProgressModal(m_oRunner.CancellationPending ? ETestProgress.Aborted : ETestProgress.TestStepDone);
 			return true;
 		}
 	}

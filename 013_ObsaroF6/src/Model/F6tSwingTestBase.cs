@@ -42,18 +42,18 @@ namespace Obsaro.F6.Model
 
         protected abstract int GetSampleCount(uint iSampleRate);
         protected abstract string GenerateAllSignals(uint iSampleRate);
-        private VectorFormulaImpedance m_oPositiveSequenceImpedance = new("PositiveSequence");
-        private VectorFormulaImpedance m_oZeroSequenceImpedance = new("ZeroSequence");
-        private VectorFormulaImpedance m_oKNL = new("KNL");
+        private VectorFormulaImpedance m_oPositiveSequenceImpedance = new VectorFormulaImpedance("PositiveSequence");
+        private VectorFormulaImpedance m_oZeroSequenceImpedance = new VectorFormulaImpedance("ZeroSequence");
+        private VectorFormulaImpedance m_oKNL = new VectorFormulaImpedance("KNL");
         private ECTDirection m_eCTDirection;
-        private LocalPlotSettings m_oLocalPlotSettings = new();
+        private LocalPlotSettings m_oLocalPlotSettings = new LocalPlotSettings();
 
-        protected SourceSamples m_oSamples = new();
+        protected SourceSamples m_oSamples = new SourceSamples();
 
         /// <summary>
         /// Filled by derived tests. Nothing in this base reads it.
         /// </summary>
-        protected List<DoubleVector> m_cSwingImepdances = [];
+        protected List<DoubleVector> m_cSwingImepdances = new List<DoubleVector>();
         #endregion Members
 
         #region Construction
@@ -482,7 +482,7 @@ namespace Obsaro.F6.Model
         /// </summary>
         private void GetSimModeTimeValues()
         {
-            Stopwatch oSw = new();
+            Stopwatch oSw = new Stopwatch();
             double dMinRndTol = .97;
             double dMaxRndTol = 1.03;
             double dDelay = 0;
@@ -493,7 +493,7 @@ namespace Obsaro.F6.Model
             double dValue = 0;
             EResultOperation eResult = EResultOperation.Undefined;
 
-            TestPointResult oTestPointResult = new();
+            TestPointResult oTestPointResult = new TestPointResult();
             oTestPointResult.NoPrimaryResult(false);
             CurrentTestRun.TestPointResults.Add(oTestPointResult);
 
@@ -510,7 +510,7 @@ namespace Obsaro.F6.Model
                 dMinRndTol = bIsMinMax ? dMinusTol : bIsAbsolute ? (1 - dMinusTol) : 1 - (dMinusTol / 100D);
                 dMaxRndTol = bIsMinMax ? dPlusTol : bIsAbsolute ? (1 + dPlusTol) : 1 + (dPlusTol / 100D);
 
-                Random rnd = new();
+                Random rnd = new Random();
 
                 if (oTimer.Expected.Operation == EResultExpected.NoOperation || oTimer.Expected.Operation == EResultExpected.Operation)
                 {
@@ -561,7 +561,7 @@ namespace Obsaro.F6.Model
                     eResult = EResultOperation.Operation;
                 }
 
-                ResultInfoTimer oResultInfo = new();
+                ResultInfoTimer oResultInfo = new ResultInfoTimer();
                 oResultInfo.SetTimer(eResult, dDelay, oTimer);
                 oTestPointResult.TimerResults.Add(oResultInfo);
             }

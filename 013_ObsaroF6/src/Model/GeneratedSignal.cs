@@ -36,6 +36,13 @@ namespace Obsaro.F6.Model
 		}
 
 		[XmlIgnore]
+		public SignalGeneratorModel ParentModel
+		{
+			get { return (SignalGeneratorModel)_Parent; }
+			set { _Parent = value; }
+		}
+
+		[XmlIgnore]
 		public string BaselineFormula
 		{
 			get

@@ -219,7 +219,7 @@ namespace Obsaro.F6.Model
 
 			if (bInitialize)
 			{
-				oSamples.Flush = (RelayNominalFrequency == 50) ? ETrStreamMode.fiftyHertz : ETrStreamMode.sixtyHertz;
+				oSamples.Flush = (RelayNominalFrequency == 50) ? ETrStreamMode.Hz50 : ETrStreamMode.Hz60;
 				new TransientDownloadSessionStart().Execute(m_oInstrument.Channel);
 				m_ixNextStreamSample = 0;
 				// A loop count of -1 never reaches zero through the decrement, which is guarded by
@@ -317,13 +317,13 @@ namespace Obsaro.F6.Model
                 // Any non-none status, such as the buffer being full, stops this pass without
                 // advancing m_ixNextStreamSample. The same samples are then sent again on the next
                 // call.
-                if (oSamples.Status != ETrStreamStatus.none)
+                if (oSamples.Status != ETrStreamStatus.Accepted)
                     break;
 
 				m_ixNextStreamSample = ixFirstSample;
 
 				// the first streaming packet has the flush flag set
-				oSamples.Flush = ETrStreamMode.none;
+				oSamples.Flush = ETrStreamMode.Append;
 
                 // When looping, the position wraps to zero. The packet buffer is restored to full
                 // size because the last packet may have shrunk it.
@@ -348,7 +348,7 @@ namespace Obsaro.F6.Model
 				foreach (Source oSource in Sources)
 				{
 					oDownloadStart.TotalNumberOfSamples = ProtocolSampleCount;
-					oDownloadStart.TypeOfWaveform = EWaveform.Playback;
+					oDownloadStart.TypeOfWaveform = EWaveform.Analog;
 					oDownloadStart.SourceLabel = GetEffectiveChannelID(oSource.Index, 0);
 					oDownloadStart.TestName = MakeTestName();
 					oDownloadStart.Execute(m_oInstrument.Channel);
@@ -357,7 +357,7 @@ namespace Obsaro.F6.Model
 				foreach (WiredOutput wo in DefaultWiredOutputs)
 				{
 					oDownloadStart.TotalNumberOfSamples = ProtocolSampleCount;
-					oDownloadStart.TypeOfWaveform = EWaveform.LogicOutput;
+					oDownloadStart.TypeOfWaveform = EWaveform.Digital;
 					oDownloadStart.SourceLabel = wo.ChannelID;
 					oDownloadStart.TestName = MakeTestName();
 					oDownloadStart.Execute(m_oInstrument.Channel);
@@ -425,7 +425,7 @@ namespace Obsaro.F6.Model
 				//Verify
 				TransientWaveformVerify oVerify = new TransientWaveformVerify();
 				oVerify.TotalNumberOfValues = (uint)iSamples;
-				oVerify.TypeOfWaveform = EWaveform.Playback;
+				oVerify.TypeOfWaveform = EWaveform.Analog;
 				oVerify.TestName = MakeTestName();
 				oVerify.SourceLabel = GetEffectiveChannelID(oSource.Index, 0);
 				oVerify.CheckSum = (uint)iCheckSum;
@@ -434,13 +434,13 @@ namespace Obsaro.F6.Model
 				// Verify compares the instrument's stored copy by name, count and checksum. Only
 				// when it differs is the source downloaded again, so an unchanged waveform is not
 				// resent.
-				if (oVerify.Error != ETrError.noError)
+				if (oVerify.Error != ETrError.NoError)
 				{
 					//Restart Download & downLoad
 					bRedownload = true;
 					TransientWaveformStart oDownloadSourceStart = new TransientWaveformStart();
 					oDownloadSourceStart.TotalNumberOfSamples = (uint)iSamples;
-					oDownloadSourceStart.TypeOfWaveform = EWaveform.Playback;
+					oDownloadSourceStart.TypeOfWaveform = EWaveform.Analog;
 					oDownloadSourceStart.SourceLabel = GetEffectiveChannelID(oSource.Index, 0);
 					oDownloadSourceStart.TestName = oVerify.TestName;
 					oDownloadSourceStart.Execute(m_oInstrument.Channel);
@@ -513,19 +513,19 @@ namespace Obsaro.F6.Model
 				// count.
 				int icPackets = (int)Math.Ceiling(iSamples / 16.0);
 				oVerify.TotalNumberOfValues = (uint)icPackets;
-				oVerify.TypeOfWaveform = EWaveform.LogicOutput;
+				oVerify.TypeOfWaveform = EWaveform.Digital;
 				oVerify.TestName = MakeTestName();
 				oVerify.SourceLabel = wo.ChannelID;
 				oVerify.CheckSum = (uint)iCheckSum;
 				oVerify.Execute(m_oInstrument.Channel);
 
-				if (oVerify.Error != ETrError.noError)
+				if (oVerify.Error != ETrError.NoError)
 				{
 					//Restart Download & downLoad
 					bRedownload = true;
 					TransientWaveformStart oStart = new TransientWaveformStart();
 					oStart.TotalNumberOfSamples = (uint)icPackets;
-					oStart.TypeOfWaveform = EWaveform.LogicOutput;
+					oStart.TypeOfWaveform = EWaveform.Digital;
 					oStart.SourceLabel = wo.ChannelID;
 					oStart.TestName = MakeTestName();
 					oStart.Execute(m_oInstrument.Channel);
@@ -610,21 +610,21 @@ namespace Obsaro.F6.Model
 			TransientDetailedConfiguration oConfigCmd = new TransientDetailedConfiguration();
 
 			oConfigCmd.TestName = "Obsaro";
-			oConfigCmd.BatteryAmplitude = EBatteryAmplitude.previousValue;
-			oConfigCmd.BatteryState = EBatteryState.battOn;
+			oConfigCmd.BatteryAmplitude = EBatteryAmplitude.Inherit;
+			oConfigCmd.BatteryState = EBatteryState.On;
 			oConfigCmd.StartSample = 0;
 			oConfigCmd.NumberOfSamplesToRun = 0;
 			if (ContinuousRunMode)
-				oConfigCmd.TrMode = ETrMode.endless;
+				oConfigCmd.TrMode = ETrMode.Continuous;
 			else
-				oConfigCmd.TrMode = ETrMode.automatic;
+				oConfigCmd.TrMode = ETrMode.OneTime;
 
 
 			uint uiSampleRateKilohertz = InstrumentSampleRate;
 
  			oConfigCmd.SampleRate = uiSampleRateKilohertz * 1000;
 			oConfigCmd.FilterFrequency = uiSampleRateKilohertz;
-			oConfigCmd.FilterType = EFilterType.all;
+			oConfigCmd.FilterType = EFilterType.LowPass;
 
             // Add timer
 		    foreach (PSPlaybackTimer oTimer in Timers)
@@ -651,7 +651,7 @@ namespace Obsaro.F6.Model
 
 				oSrcCmd.Range = range;
 				oSrcCmd.Amplitude = oSrcCmd.Range;
-				oSrcCmd.RangeAcDc = EPtRangeAcDc.acrms;
+				oSrcCmd.RangeAcDc = EPtRangeAcDc.AC;
 
 				oConfigCmd.SourceConfigurations.Add(oSrcCmd);
 			}
@@ -758,8 +758,8 @@ namespace Obsaro.F6.Model
                             oII.TransitionLabel = oTransition.Trigger.F6LogicIOChannelID;
                             oII.TransitionState = (short)ixInstrumentState;
                             oII.TransitionMode = oState.TransitionMode == EPBTransitionMode.SenseEndLoop
-                                                     ? ETransientTransitionMode.endLoop
-                                                     : ETransientTransitionMode.followSense;
+                                                     ? ETransientTransitionMode.EndLoop
+                                                     : ETransientTransitionMode.Immediate;
                             oII.TransitionContact = oTransition.Trigger.DetermineSenseContact(oTransition.Event);
                         }
                         oII.Execute(m_oInstrument.Channel);
@@ -784,7 +784,7 @@ namespace Obsaro.F6.Model
 			// The first check passes because a freshly created status command is not yet idle.
 			// Each streaming pass feeds more samples, while non-streaming waits 500 ms between
 			// polls.
-			while (oStatusCmd.RunStatus != EPtRunStatus.idle && !m_oRunner.CancellationPending && ! InterruptAndCollectRecordedData)
+			while (oStatusCmd.RunStatus != EPtRunStatus.Idle && !m_oRunner.CancellationPending && ! InterruptAndCollectRecordedData)
 			{
 				if (UseStreaming)
 				{
@@ -797,10 +797,10 @@ namespace Obsaro.F6.Model
 				oStatusCmd.Execute(m_oInstrument.Channel);
 
 			    // This status is reported as a streaming underrun and ends the test by throwing.
-			    if (oStatusCmd.RunStatus == EPtRunStatus.unsupportedSatelliteSyncConfiguration)
+			    if (oStatusCmd.RunStatus == EPtRunStatus.StreamingUnderRun)
 			        throw new Exception(SR.StreamingUnderRun);
 
-				if (oStatusCmd.RunStatus != EPtRunStatus.idle)
+				if (oStatusCmd.RunStatus != EPtRunStatus.Idle)
 					PlaybackPolling();
 
 				// don't keep polling the unit once it's declared that there's a source error
@@ -828,12 +828,12 @@ namespace Obsaro.F6.Model
 
 		protected static void CheckError(ETrError eTransientError)
 		{
-			CheckError(eTransientError == ETrError.noError ? null : eTransientError.ToString());
+			CheckError(eTransientError == ETrError.NoError ? null : eTransientError.ToString());
 		}
 		
 		protected static void CheckError(ETrConfigError eTransientError)
 		{
-			CheckError(eTransientError == ETrConfigError.noError ? null : eTransientError.ToString());
+			CheckError(eTransientError == ETrConfigError.NoError ? null : eTransientError.ToString());
 		}
 
 		protected static void CheckError(int iResponseError)

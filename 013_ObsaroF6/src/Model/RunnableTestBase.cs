@@ -267,7 +267,7 @@ namespace Obsaro.F6.Model
 			m_iCurrentPoint = -1;
 
 			bool bHasSourceError = !( TestBase.IsSimulationMode ) && m_oInstrument.SourceErrors.Count > 0;
-			m_oRunner.NotifyStatusModal( this, m_oRunner.CancellationPending ? ETestProgress.TestAborted : ETestProgress.TestComplete, string.Empty, -1, -1, bHasSourceError );
+			m_oRunner.NotifyStatusModal( this, m_oRunner.CancellationPending ? ETestProgress.Aborted : ETestProgress.TestStepDone, string.Empty, -1, -1, bHasSourceError );
 			return bRet;
 		}
 
@@ -457,8 +457,8 @@ namespace Obsaro.F6.Model
 				oDetailedConfig.SourceConfigurations.Add( oSrc );
 			}
 
-			oDetailedConfig.BatteryAmplitude = EBatteryAmplitude.BatteryDc;
-			oDetailedConfig.BatteryState = EBatteryState.OnDuringRun;
+			oDetailedConfig.BatteryAmplitude = EBatteryAmplitude.Inherit;
+			oDetailedConfig.BatteryState = EBatteryState.On;
 
 			// Defaults for timers
 
@@ -713,7 +713,7 @@ namespace Obsaro.F6.Model
 				if ( oCheckMsg.RunStatus != EPtRunStatus.Idle )
 					bDone = PollInstrument();
 			}
-			while ( !bDone || ( !this.IsManualEntry && oCheckMsg.RunStatus != EPtRunStatus.DoneWithRun ) );
+			while ( !bDone || ( !this.IsManualEntry && oCheckMsg.RunStatus != EPtRunStatus.Idle ) );
 
 			return oCheckMsg.CurrentState;
 		}
@@ -1050,7 +1050,7 @@ namespace Obsaro.F6.Model
 
 			AIMSetChannels oAimSetChannels = new AIMSetChannels();
 
-			oAimSetChannels.TransitionType = EInputSense.Open;
+			oAimSetChannels.TransitionType = EInputSense.CloseOpen;
 
 			ERecordingTrigger eTriggerType = this.RecordingModel.Trigger.RecordingTriggerType;
 			switch ( eTriggerType )
@@ -1064,51 +1064,51 @@ namespace Obsaro.F6.Model
 					// We assume that if it is a transient test, the current ramping must also be taken into account 
 					// For CB tests we need to have the same behavior since they behave the same way
 					if ( this is PmuTestBase || this is PowerModelPlaybackTest || this is HarmonicsTest )
-						oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+						oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					else
-						oAimSetChannels.Trigger = EAIMTriggerSource.SoftwareTrigger;
+						oAimSetChannels.Trigger = EAIMTriggerSource.AlwaysOn;
 					break;
 
 				case ERecordingTrigger.ExternalTest:
-					oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					oAimSetChannels.StateNumber = 0;
 					// This will begin recording simultaneously with the beginning of state 0.
 					break;
 
 				case ERecordingTrigger.State:
 					RecordingTriggerState oStateTrigger = this.RecordingModel.Trigger as RecordingTriggerState;
-					oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					if ( oStateTrigger != null )
 						oAimSetChannels.StateNumber = ( ushort ) oStateTrigger.State.RecordingTriggerIndex;
 					break;
 
 				case ERecordingTrigger.Digital:
 					RecordingTriggerDigital oDigitalTrigger = this.RecordingModel.Trigger as RecordingTriggerDigital;
-					oAimSetChannels.Trigger = EAIMTriggerSource.DigitalTriggerChannel;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnTransition;
 					// These trigger casts assume the trigger object matches its reported type. A
 					// mismatch throws NullReferenceException, whereas the State case checks for
 					// null.
 					oAimSetChannels.TransitionInput = ( ushort ) oDigitalTrigger.WiredInput.HardwareChannelIndex;
-					oAimSetChannels.TransitionType = ( oDigitalTrigger.TriggerTransition == ETriggerEvent.OnClose_OffOpen ) ? EInputSense.Close : EInputSense.Open;
+					oAimSetChannels.TransitionType = ( oDigitalTrigger.TriggerTransition == ETriggerEvent.OnClose_OffOpen ) ? EInputSense.OpenClose : EInputSense.CloseOpen;
 					break;
 
 				case ERecordingTrigger.Analog:
 					RecordingTriggerAnalog oAnalogTrigger = this.RecordingModel.Trigger as RecordingTriggerAnalog;
-					oAimSetChannels.Trigger = EAIMTriggerSource.AnalogTriggerChannel;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnAnalogLevel;
 					oAimSetChannels.TrigChannel = ( ushort ) oAnalogTrigger.WiredInput.HardwareChannelIndex;
 					oAimSetChannels.TrigThreshold = oAnalogTrigger.TriggerThresholdPercent;
 					break;
 
 				case ERecordingTrigger.Source:
 					RecordingTriggerSource oSourceTrigger = this.RecordingModel.Trigger as RecordingTriggerSource;
-					oAimSetChannels.Trigger = EAIMTriggerSource.SourceTrigger;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnSourceLevel;
 					oAimSetChannels.SourceName = GetEffectiveChannelID( oSourceTrigger.Source.Index, ixPoint );
 					oAimSetChannels.TrigThreshold = oSourceTrigger.TriggerThresholdPercent( ixPoint, bIsRecordOnly );
 					break;
 
 				case ERecordingTrigger.GRTState:
 					RecordingTriggerGRTState oGRTStateTrigger = this.RecordingModel.Trigger as RecordingTriggerGRTState;
-					oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					oAimSetChannels.StateNumber = ( ( GenericResponseTest ) this ).GetTriggerState( oGRTStateTrigger.State );
 					break;
 			}
@@ -1146,20 +1146,20 @@ namespace Obsaro.F6.Model
 						uiAnalogMask |= 1 << oInput.HardwareChannelIndex;
 
 					// Any unlisted range falls back to the 250 mV scale.
-					EAIMRange eRange = EAIMRange.Pm250mV;
+					EAIMRange eRange = EAIMRange.MV250;
 					switch ( oInput.AnalogRecordingRange )
 					{
 						case EAnalogRange.MV250:
-							eRange = EAIMRange.Pm250mV;
+							eRange = EAIMRange.MV250;
 							break;
 						case EAnalogRange.V2dot5:
-							eRange = EAIMRange.Pm2p5V;
+							eRange = EAIMRange.V2dot5;
 							break;
 						case EAnalogRange.V25:
-							eRange = EAIMRange.Pm25V;
+							eRange = EAIMRange.V25;
 							break;
 						case EAnalogRange.V250:
-							eRange = EAIMRange.Pm250V;
+							eRange = EAIMRange.V250;
 							break;
 					}
 					oInput.RecordedRange = oInput.RecordingRange;
@@ -1264,7 +1264,7 @@ namespace Obsaro.F6.Model
 				// Presume contiguous
 				if ( oResults.SampleNum != nReceived )
 					throw new Exception( SR.UnexpectedSampleNumber );
-				if ( oResults.Error != EAIMError.None )
+				if ( oResults.Error != EAIMError.NoError )
 					throw new Exception( Localizer.EnumString( typeof( EAIMError ), oResults.Error ) );
 
 				// Haven't received all the results, so receive some more.

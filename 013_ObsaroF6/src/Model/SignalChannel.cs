@@ -22,28 +22,33 @@ namespace Obsaro.F6.Model
 			m_adData = new double[icSamples];
 		}
 
+		private double m_dMin;
+		private double m_dMax;
+
+		/// <summary>
+		/// Min and Max include zero, so a signal that is positive throughout has Min 0.
+		/// </summary>
+		protected void ComputeMinMax()
+		{
+			m_dMin = 0;
+			m_dMax = 0;
+			foreach (double d in m_adData)
+			{
+				m_dMin = Math.Min(m_dMin, d);
+				m_dMax = Math.Max(m_dMax, d);
+			}
+		}
+
 		[XmlIgnore]
 		public double Min
 		{
-			get
-			{
-				double dMin = 0;
-				foreach (double d in m_adData)
-					dMin = Math.Min(dMin, d);
-				return dMin;
-			}
+			get { return m_dMin; }
 		}
 
 		[XmlIgnore]
 		public double Max
 		{
-			get
-			{
-				double dMax = 0;
-				foreach (double d in m_adData)
-					dMax = Math.Max(dMax, d);
-				return dMax;
-			}
+			get { return m_dMax; }
 		}
 
 		#region IWaveformProvider

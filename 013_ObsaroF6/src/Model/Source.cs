@@ -469,7 +469,7 @@ namespace Obsaro.F6.Model
             m_oInstrumentTransformer = oRelay.FindTransformer(m_oInstrumentTransformerID);
             m_oInstrumentTransformerID = Guid.Empty;
             if (m_oInstrumentTransformer == null)
-                m_oInstrumentTransformer = IsVoltageSource ? oRelay.DefaultVT : oRelay.DefaultCT;
+                m_oInstrumentTransformer = IsVoltageSource ? (InstrumentTransformer)oRelay.DefaultVT : oRelay.DefaultCT;
         }
 
         /// <summary>

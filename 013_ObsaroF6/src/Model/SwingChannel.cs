@@ -57,6 +57,7 @@ namespace Obsaro.F6.Model
 					cSwingModels[i].GenerateSignal(Data, ixStart, dSampleRate, icSamples, m_bIsVoltage, m_dPhase);
 				ixStart = aiEndSamples[i];
 			}
+			ComputeMinMax();
 		}
 	}
 }
