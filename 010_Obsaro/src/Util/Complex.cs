@@ -18,8 +18,6 @@ namespace Obsaro.Util
             return c;
         }
         public static Complex FromAngle(double dTheta) { return FromPolar(1, dTheta); }
-        public static Complex FromPolarRad(double dR, double dTheta) { return FromPolar(dR, dTheta); }
-        public static Complex FromPolarDeg(double dR, double dThetaDeg) { return FromPolar(dR, dThetaDeg * Math.PI / 180); }
 
         /// <summary>
         /// Used by Inverse to avoid a square root: 1/z = conj(z)/|z|^2.
@@ -29,17 +27,6 @@ namespace Obsaro.Util
         public double Angle { get { return Math.Atan2(this.Imaginary, this.Real); } }
         public double AngleRad { get { return Angle; } }
         public double AngleDeg { get { return Angle * 180 / Math.PI; } }
-
-        /// <summary>
-        /// Rectangular form: dX is the real part, dY the imaginary part.
-        /// </summary>
-        public struct Cartesian
-        {
-            public double dX;
-            public double dY;
-            public Cartesian(double dX, double dY) { this.dX = dX; this.dY = dY; }
-        }
-        public Cartesian cartesian { get { return new Cartesian(this.Real, this.Imaginary); } }
 
         public static Complex operator +(Complex a, Complex b) { a.Real += b.Real; a.Imaginary += b.Imaginary; return a; }
         public static Complex operator *(Complex a, double d) { a.Real *= d; a.Imaginary *= d; return a; }
