@@ -540,6 +540,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string Btn_UserScript_Settings {
+            get {
+                return Keys_SR.GetString("Btn_UserScript_Settings");
+            }
+        }
+        
         public static string Build {
             get {
                 return Keys_SR.GetString("Build");
@@ -2259,6 +2265,24 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string ConvertingToSybase12 {
             get {
                 return Keys_SR.GetString("ConvertingToSybase12");
+            }
+        }
+        
+        public static string CopyRangeXlsCells_ColNumGtThenZero {
+            get {
+                return Keys_SR.GetString("CopyRangeXlsCells_ColNumGtThenZero");
+            }
+        }
+        
+        public static string CopyRangeXlsCells_RowNumGtThanZero {
+            get {
+                return Keys_SR.GetString("CopyRangeXlsCells_RowNumGtThanZero");
+            }
+        }
+        
+        public static string CopyRangeXlsCells_WorksheetColumns {
+            get {
+                return Keys_SR.GetString("CopyRangeXlsCells_WorksheetColumns");
             }
         }
         
@@ -4572,6 +4596,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string FormulaContextName_RelaySettings {
+            get {
+                return Keys_SR.GetString("FormulaContextName_RelaySettings");
+            }
+        }
+        
         public static string FormulaContextName_Test {
             get {
                 return Keys_SR.GetString("FormulaContextName_Test");
@@ -4746,6 +4776,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string InvalidBindingFormula {
+            get {
+                return Keys_SR.GetString("InvalidBindingFormula");
+            }
+        }
+        
         public static string IPGetMsg {
             get {
                 return Keys_SR.GetString("IPGetMsg");
@@ -4851,6 +4887,12 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string InstrumentWarning_Unexpected6300 {
             get {
                 return Keys_SR.GetString("InstrumentWarning_Unexpected6300");
+            }
+        }
+        
+        public static string MaximumFaultDuration {
+            get {
+                return Keys_SR.GetString("MaximumFaultDuration");
             }
         }
         
@@ -7227,6 +7269,18 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string RunImmediate_NotSupportedOnF2KInstrument {
             get {
                 return Keys_SR.GetString("RunImmediate_NotSupportedOnF2KInstrument");
+            }
+        }
+        
+        public static string SenseDelay {
+            get {
+                return Keys_SR.GetString("SenseDelay");
+            }
+        }
+        
+        public static string SenseDuration {
+            get {
+                return Keys_SR.GetString("SenseDuration");
             }
         }
         

@@ -2,17 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Obsaro.CrossProduct.Model;
-using Obsaro.F6.CrossProduct.UI;
-using Obsaro.F6.CrossProduct.Util.Shared;
-using Obsaro.F6.Database;
-using Obsaro.F6.Interfaces.UI;
-using Obsaro.F6.LiveTest;
 using Obsaro.F6.Model;
 using Obsaro.F6.Preferences;
-using Obsaro.F6.Util.Shared;
-using Obsaro.Interfaces.UI;
-using Obsaro.Model;
 using Obsaro.Plotting.Preferences;
 using Obsaro.Plotting.UI;
 using Obsaro.Util;
@@ -20,7 +11,6 @@ using Iocomp.Classes;
 using Iocomp.Instrumentation.Plotting;
 using Iocomp.Types;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
-using PlotLine = Obsaro.F6.Model.PlotLine;
 using PropertyChangedEventArgs = Iocomp.Classes.PropertyChangedEventArgs;
 using Rectangle = System.Drawing.Rectangle;
 using Obsaro.F6.Util;
@@ -41,7 +31,11 @@ namespace Obsaro.F6.UI
 			ExpandedTestLines,
 			AdvZTimePlot,
 			ClassicSwing,
-            UserSwing
+            UserSwing,
+            // the names the overlay dialog uses: a test step's points, a function's characteristic
+            Detail = TestPoints,
+            Characteristic = TestPoints,
+            Overview = DeviceFunctions
 
 		}
 		protected EPlotUsage m_ePlotUsage = EPlotUsage.TestPoints;

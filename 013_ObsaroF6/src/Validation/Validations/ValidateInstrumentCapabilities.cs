@@ -56,7 +56,7 @@ namespace Obsaro.F6.Validation.Validations
                         }
 
                         //Only applies if the main unit is 6350 and an enhanced instrument is CONNECTED as a slave instrument
-                        var bIsEnhancement = slaveHardware != null && (slaveHardware.HardwareMask & EHardwareOptions.IsEnhanced) != 0;
+                        var bIsEnhancement = slaveHardware != null && (slaveHardware.HardwareMask & EDetectedHardwareBoards.AnalogIO3) != 0;
                         if (config.Is6350 && !bIsEnhancement)
                         {
                             result.AddError(EValidationMessages.AnalogIO3BoardRequiredIn6350);
@@ -92,7 +92,7 @@ namespace Obsaro.F6.Validation.Validations
                     result.Messages.Add(new ValidationError(EValidationMessages.ExtendedGooseRequired));
                 }
 
-                if (instrument.HardwareConfiguration.HasCapability(EHardwareOptions.IsF6844))
+                if (instrument.HardwareConfiguration.HasCapability(EHardwareOptions.F6844))
                 {
                     //if its an 844, make sure the displaypairs match
                     for (var i = 2; i < 8; i+=2)
