@@ -4776,6 +4776,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string InvalidBindingFormula {
+            get {
+                return Keys_SR.GetString("InvalidBindingFormula");
+            }
+        }
+        
         public static string IPGetMsg {
             get {
                 return Keys_SR.GetString("IPGetMsg");
@@ -4881,6 +4887,12 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string InstrumentWarning_Unexpected6300 {
             get {
                 return Keys_SR.GetString("InstrumentWarning_Unexpected6300");
+            }
+        }
+        
+        public static string MaximumFaultDuration {
+            get {
+                return Keys_SR.GetString("MaximumFaultDuration");
             }
         }
         
@@ -7257,6 +7269,18 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string RunImmediate_NotSupportedOnF2KInstrument {
             get {
                 return Keys_SR.GetString("RunImmediate_NotSupportedOnF2KInstrument");
+            }
+        }
+        
+        public static string SenseDelay {
+            get {
+                return Keys_SR.GetString("SenseDelay");
+            }
+        }
+        
+        public static string SenseDuration {
+            get {
+                return Keys_SR.GetString("SenseDuration");
             }
         }
         
