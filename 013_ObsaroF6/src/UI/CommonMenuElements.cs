@@ -73,7 +73,7 @@ namespace Obsaro.F6.UI
 
         public static ParentBarItem BuildMoveItemSubmenu(EventHandler eventHandler)
         {
-            return MenuHelper.BuildMoveItemSubmenu(CysaRo.Localizer, eventHandler);
+            return MenuHelper.BuildMoveItemSubmenu(CysaRo.CysaRo.Localizer, eventHandler);
         }
 
         /// <summary>

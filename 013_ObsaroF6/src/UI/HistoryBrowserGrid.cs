@@ -428,7 +428,7 @@ namespace Obsaro.F6.UI
             // The status enum value is used directly as the pass/fail image index.
             int iStatusIndicator = (oTestRun == null) ? -1 : (int)oTestRun.TestStatus;
             gridSummary.SetCellValue(ixRow, RUN, oTestRun.TimestampString_Local);
-            gridSummary.SetCellValue(ixRow, STA, CysaRo.Localizer.EnumString(typeof(EPassFail), oTestRun.TestStatus));
+            gridSummary.SetCellValue(ixRow, STA, CysaRo.CysaRo.Localizer.EnumString(typeof(EPassFail), oTestRun.TestStatus));
             gridSummary.SetImageIndex(ixRow, PF, iStatusIndicator);
             gridSummary.SetCellValue(ixRow, OPR, oTestRun.InstrumentInfo.Operator);
             // The data member "Comment" must match the "Comment" case in CellChanged.

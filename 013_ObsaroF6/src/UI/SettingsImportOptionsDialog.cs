@@ -335,9 +335,9 @@ namespace Obsaro.F6.UI
         {
             // Delimiters  EDelimiter in UI.cs
             if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",")
-                CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter), EDelimiter.Comma);
+                CysaRo.CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter), EDelimiter.Comma);
             else
-                CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter));
+                CysaRo.CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter));
         }
 
         /// <summary>

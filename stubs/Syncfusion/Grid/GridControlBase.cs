@@ -11,6 +11,7 @@ namespace Syncfusion.Windows.Forms.Grid
 {
 	public class GridControlBase : Control
 	{
+		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
 		private readonly GridCurrentCell m_oCurrentCell;
 		private readonly GridSelections m_oSelections;
@@ -75,6 +76,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		[Browsable(false)]
 		public GridModelCoveredRanges CoveredRanges { get { return m_oModel.CoveredRanges; } }
 		public GridRangeStyleCollection RangeStyles { get { return m_oModel.RangeStyles; } }
+		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
 		public GridColWidthsCollection ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
 		public GridRowHeightsCollection RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
 		public int RowCount { get { return m_oModel.RowCount; } set { m_oModel.RowCount = value; UpdateScrollBars(); } }
@@ -96,6 +98,19 @@ namespace Syncfusion.Windows.Forms.Grid
 		public bool VerticalThumbTrack { get; set; }
 		public bool HorizontalThumbTrack { get; set; }
 		public bool HighlightFrozenLine { get; set; }
+		public bool UseRightToLeftCompatibleTextBox { get; set; }
+
+		/// <summary>The colour of the cell lines where a cell gives no border of its own.</summary>
+		public Color GridLineColor
+		{
+			get { return m_oGridLineColor; }
+			set
+			{
+				m_oGridLineColor = value;
+				Invalidate();
+			}
+		}
+		public bool VerticalScrollTips { get; set; }
 		public bool WantTabKey { get; set; }
 		public bool WantEnterKey { get; set; }
 		public bool ExcelLikeCurrentCell { get; set; }
@@ -434,8 +449,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		private void DrawBorders(Graphics g, Rectangle r, GridStyleInfo oSI)
 		{
 			GridBordersInfo oB = oSI.ResolveBorders();
-			DrawBorder(g, oB.Right ?? new GridBorder(GridBorderStyle.Solid, SystemColors.ControlLight, GridBorderWeight.Thin), r.Right - 1, r.Top, r.Right - 1, r.Bottom - 1);
-			DrawBorder(g, oB.Bottom ?? new GridBorder(GridBorderStyle.Solid, SystemColors.ControlLight, GridBorderWeight.Thin), r.Left, r.Bottom - 1, r.Right - 1, r.Bottom - 1);
+			DrawBorder(g, oB.Right ?? new GridBorder(GridBorderStyle.Solid, m_oGridLineColor, GridBorderWeight.Thin), r.Right - 1, r.Top, r.Right - 1, r.Bottom - 1);
+			DrawBorder(g, oB.Bottom ?? new GridBorder(GridBorderStyle.Solid, m_oGridLineColor, GridBorderWeight.Thin), r.Left, r.Bottom - 1, r.Right - 1, r.Bottom - 1);
 			if(oB.Left != null)
 				DrawBorder(g, oB.Left, r.Left, r.Top, r.Left, r.Bottom - 1);
 			if(oB.Top != null)

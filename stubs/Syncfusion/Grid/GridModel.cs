@@ -95,12 +95,37 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public class GridModelRowColOperations
 	{
-		internal GridModelRowColOperations(GridModel oModel)
+		private readonly GridModel m_oModel;
+		private readonly bool m_bRows;
+
+		internal GridModelRowColOperations(GridModel oModel, bool bRows)
 		{
+			m_oModel = oModel;
+			m_bRows = bRows;
 			Hidden = new GridRowColHidden(oModel);
 		}
 
 		public GridRowColHidden Hidden { get; private set; }
+
+		/// <summary>The heights of the rows or the widths of the columns.</summary>
+		public GridRowColSizeCollection Size { get { return m_bRows ? m_oModel.RowHeights : m_oModel.ColWidths; } }
+
+		/// <summary>Inserts icCount rows before row ixAt.</summary>
+		public void InsertRange(int ixAt, int icCount)
+		{
+			if(!m_bRows)
+				throw new NotSupportedException("Inserting columns");
+			m_oModel.ShiftRows(ixAt, icCount);
+		}
+
+		/// <summary>Removes the rows ixFrom to ixTo, inclusive.</summary>
+		public void RemoveRange(int ixFrom, int ixTo)
+		{
+			if(!m_bRows)
+				throw new NotSupportedException("Removing columns");
+			if(ixTo >= ixFrom)
+				m_oModel.ShiftRows(ixFrom, -(ixTo - ixFrom + 1));
+		}
 		public int FrozenCount { get; set; }
 		public int HeaderCount { get; set; }
 	}
@@ -202,10 +227,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			ColWidths = new GridRowColSizeCollection(this, false);
 			RowHeights.DefaultSize = 20;
 			ColWidths.DefaultSize = 65;
-			Rows = new GridModelRowColOperations(this);
-			Cols = new GridModelRowColOperations(this);
+			Rows = new GridModelRowColOperations(this, true);
+			Cols = new GridModelRowColOperations(this, false);
 			CoveredRanges = new GridModelCoveredRanges(this);
 			RangeStyles = new GridRangeStyleCollection(this);
+			BanneredRanges = new GridRangeInfoList();
 			ColWidthEntries = new GridColWidthsCollection(this);
 			RowHeightEntries = new GridRowHeightsCollection(this);
 			Options = new GridModelOptions();
@@ -246,6 +272,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelRowColOperations Cols { get; private set; }
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
 		public GridRangeStyleCollection RangeStyles { get; private set; }
+		public GridRangeInfoList BanneredRanges { get; private set; }
 		public GridColWidthsCollection ColWidthEntries { get; private set; }
 		public GridRowHeightsCollection RowHeightEntries { get; private set; }
 		public GridModelOptions Options { get; private set; }

@@ -367,6 +367,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridFontInfo Font { get { return Sub<GridFontInfo>("Font"); } set { Set("Font", value); } }
 		public GridBordersInfo Borders { get { return Sub<GridBordersInfo>("Borders"); } }
 		public GridMarginsInfo TextMargins { get { return Sub<GridMarginsInfo>("TextMargins"); } }
+		public GridMarginsInfo BorderMargins { get { return Sub<GridMarginsInfo>("BorderMargins"); } }
 		public GridCheckBoxCellInfo CheckBoxOptions { get { return Get<GridCheckBoxCellInfo>("CheckBoxOptions", null) ?? Sub<GridCheckBoxCellInfo>("CheckBoxOptions"); } }
 		public GridCellValidateValueInfo ValidateValue { get { return Sub<GridCellValidateValueInfo>("ValidateValue"); } }
 		public bool HasValidateValue { get { foreach(GridStyleInfo o in Chain()) if(o.HasOwn("ValidateValue")) return true; return false; } }

@@ -12,6 +12,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public Color GradientEnd { get; set; }
 		public Color GradientStart { get; set; }
 		public Color HotBorderColor { get; set; }
+		public Color MetroColor { get; set; }
 		public Size ImageCheckBoxSize { get; set; }
 		public Color ShadowColor { get; set; }
 		public Point ShadowOffset { get; set; }

@@ -52,6 +52,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		}
 
 		public Image Image { get; set; }
+		public int ImageIndex { get; set; }
 		public Size ImageSize { get; set; }
 		public bool ThemesEnabled { get; set; }
 

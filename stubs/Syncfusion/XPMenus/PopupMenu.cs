@@ -22,6 +22,11 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			m_sText = sText;
 		}
 
+		public BarItem(string sText, EventHandler oClickHandler) : this(sText)
+		{
+			Click += oClickHandler;
+		}
+
 		public string Text { get { return m_sText; } set { m_sText = value ?? string.Empty; } }
 		public bool Enabled { get { return m_bEnabled; } set { m_bEnabled = value; } }
 		public bool Visible { get { return m_bVisible; } set { m_bVisible = value; } }
@@ -117,6 +122,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 	public class PopupMenu : Component
 	{
 		private ContextMenuStrip m_oStrip;
+		private Control m_oParentControl;
 
 		public PopupMenu() { }
 
@@ -135,6 +141,12 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		public ContextMenuStrip ShownMenu { get { return m_oStrip; } }
 
 		public event CancelMouseEventHandler BeforePopup;
+
+		/// <summary>The control the menu was last shown on; null after a show at a screen point.</summary>
+		public Control GetPopupParentControl()
+		{
+			return m_oParentControl;
+		}
 		public event EventHandler CloseUp;
 
 		/// <summary>Raises BeforePopup; true when a handler cancelled the popup.</summary>
@@ -157,6 +169,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			m_oStrip = new ContextMenuStrip();
 			ParentBarItem.Fill(m_oStrip.Items);
 			m_oStrip.Closed += delegate { if(CloseUp != null) CloseUp(this, EventArgs.Empty); };
+			m_oParentControl = oControl;
 			m_oStrip.Show(oControl, oLocation);
 		}
 
@@ -168,6 +181,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 				m_oStrip.Dispose();
 			m_oStrip = new ContextMenuStrip();
 			ParentBarItem.Fill(m_oStrip.Items);
+			m_oParentControl = null;
 			m_oStrip.Show(oScreenLocation);
 		}
 

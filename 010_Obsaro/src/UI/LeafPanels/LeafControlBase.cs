@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Obsaro.UI.Grid;
+using Obsaro.UI.Shared;
 using Obsaro.Util;
 
 namespace Obsaro.UI.LeafPanels
@@ -22,6 +23,44 @@ namespace Obsaro.UI.LeafPanels
 						return (LeafPanelBase) oParent;
 				return null;
 			}
+		}
+
+		public DispatcherBase Dispatcher
+		{
+			get
+			{
+				LeafPanelBase oLeaf = ParentLeaf;
+				return oLeaf == null ? null : oLeaf.Dispatcher;
+			}
+		}
+
+		/// <summary>
+		/// Shows one grid's model values anew, with the grid's painting held until it is done.
+		/// </summary>
+		protected void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
+		{
+			oGrid.BeginUpdate();
+			try
+			{
+				ResyncGridToModel(oGrid, bPreserveColumnWidths);
+			}
+			finally
+			{
+				oGrid.EndUpdate();
+			}
+		}
+
+		protected void ExpandTableBanners(params StyledGrid[] aoGrids)
+		{
+			StyledGrid.ExpandTableBanners(aoGrids);
+		}
+
+		/// <summary>
+		/// True when the user cancels deleting a grid row; asked only when the preferences say so.
+		/// </summary>
+		protected bool VerifyGridRowDelete(BoundGrid oGrid)
+		{
+			return LeafPanelBase.CancelGridRowDelete(oGrid);
 		}
 
 		public void Resync()

@@ -102,6 +102,72 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
+		/// Shows one grid's model values anew, with the grid's painting held until it is done.
+		/// </summary>
+		public void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
+		{
+			oGrid.BeginUpdate();
+			try
+			{
+				ResyncGridToModel(oGrid, bPreserveColumnWidths);
+			}
+			finally
+			{
+				oGrid.EndUpdate();
+			}
+		}
+
+		protected void ExpandTableBanners(params StyledGrid[] aoGrids)
+		{
+			StyledGrid.ExpandTableBanners(aoGrids);
+		}
+
+		/// <summary>
+		/// The model was replaced or reloaded.
+		/// </summary>
+		protected void NotifyModelResync(bool bResyncCurrentPanel)
+		{
+			if(Dispatcher != null)
+				Dispatcher.NotifyModelResync(bResyncCurrentPanel);
+		}
+
+		/// <summary>
+		/// Collapses (bHide) or shows panel 1 or 2 of a split container.
+		/// </summary>
+		protected void HideSplitterPanel(SplitContainer oSplitter, int iPanel, bool bHide)
+		{
+			if(iPanel == 1)
+				oSplitter.Panel1Collapsed = bHide;
+			else
+				oSplitter.Panel2Collapsed = bHide;
+		}
+
+		/// <summary>
+		/// True when the user cancels deleting a grid row; asked only when the preferences say so.
+		/// </summary>
+		protected bool VerifyGridRowDelete(BoundGrid oGrid)
+		{
+			return CancelGridRowDelete(oGrid);
+		}
+
+		internal static bool CancelGridRowDelete(Control oOwner)
+		{
+			return SessionPreferences != null && SessionPreferences.ConfirmRowDelete
+				&& DialogResult.Cancel == MessageBox.Show(oOwner, CysaRo.LocalizedStrings.SR.ConfirmXBoxDelete, CysaRo.LocalizedStrings.SR.Confirm, MessageBoxButtons.OKCancel, MessageBoxIcon.Hand);
+		}
+
+		/// <summary>
+		/// True when the item may be removed: it is used nowhere, or the user agrees after seeing
+		/// where it is used.
+		/// </summary>
+		protected bool ConfirmRemove(int iUsageCount, string sUsage)
+		{
+			if(iUsageCount == 0)
+				return true;
+			return DialogResult.Yes == MessageBox.Show(this, CysaRo.LocalizedStrings.SR.ConfirmUsageText + "\n\n" + sUsage, CysaRo.LocalizedStrings.SR.ConfirmUsageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+		}
+
+		/// <summary>
 		/// Resyncs the panel when it is showing.
 		/// </summary>
 		public void Resync()
@@ -159,6 +225,11 @@ namespace Obsaro.UI.LeafPanels
 			m_cUndoStack.Clear();
 			m_cRedoStack.Clear();
 			UpdateUndoRedoUI();
+		}
+
+		protected void ResetActionStacks()
+		{
+			ClearStacks();
 		}
 
 		private void UpdateUndoRedoUI()
