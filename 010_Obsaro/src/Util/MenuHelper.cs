@@ -25,6 +25,13 @@ namespace Obsaro.Util
 			return new ParentBarItem(sText);
 		}
 
+		public static ParentBarItem CreateParentItem(string sText, object oTag)
+		{
+			ParentBarItem oParent = new ParentBarItem(sText);
+			oParent.Tag = oTag;
+			return oParent;
+		}
+
 		public static BarItem AddItem(ParentBarItem oParent, string sText, EventHandler oClickHandler, object oTag)
 		{
 			BarItem oItem = CreateItem(sText, oClickHandler, oTag);
@@ -47,6 +54,14 @@ namespace Obsaro.Util
 		public static BarItem AddItem(ParentBarItem oParent, EventHandler oClickHandler, EnumLocalizer oLocalizer, object oValue)
 		{
 			return AddItem(oParent, oLocalizer.EnumString(oValue.GetType(), oValue), oClickHandler, oValue);
+		}
+
+		/// <summary>
+		/// An item for an enum value, named by the localized text of the given variant.
+		/// </summary>
+		public static BarItem AddItem(ParentBarItem oParent, EventHandler oClickHandler, EnumLocalizer oLocalizer, string sVariant, object oValue)
+		{
+			return AddItem(oParent, oLocalizer.EnumString(oValue.GetType(), oValue, sVariant), oClickHandler, oValue);
 		}
 
 		/// <summary>

@@ -59,6 +59,15 @@ namespace Obsaro.F6.Model
 			get { return Math.Max(Math.Abs(Min), Math.Abs(Max)); }
 		}
 
+		/// <summary>
+		/// True for a voltage signal: by default one whose channel ID starts with V.
+		/// </summary>
+		[XmlIgnore]
+		public virtual bool IsVoltage
+		{
+			get { return ChannelID != null && ChannelID.StartsWith("V"); }
+		}
+
 		[XmlIgnore]
 		public virtual string UnitsLabel
 		{

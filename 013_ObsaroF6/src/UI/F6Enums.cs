@@ -247,4 +247,13 @@ namespace Obsaro.F6.UI
         FourBusTransformer = 13,                 
         GeneratorSingleLine = 14
     }
+    /// <summary>
+    /// Images of the instruments tab: the instrument connected, not connected, or simulated.
+    /// </summary>
+    public enum F6ImageType
+    {
+        Connected,
+        Disconnected,
+        Simulation
+    }
 }

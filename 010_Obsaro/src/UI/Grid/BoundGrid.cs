@@ -131,6 +131,12 @@ namespace Obsaro.UI.Grid
 			this[ixRow, ixColumn].Format = sFormat;
 		}
 
+		public void SetTextBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember, bool bWrapText)
+		{
+			this.SetTextBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember);
+			this[ixRow, ixColumn].WrapText = bWrapText;
+		}
+
 		public void SetTextBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember)
 		{
 			GridStyleInfo oSI = this[ixRow, ixColumn];
@@ -296,6 +302,38 @@ namespace Obsaro.UI.Grid
 				SetFormulaTimeBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, oPreferences.UnitsTime);
 			else
 				SetDecimalBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormatString);
+		}
+
+		/// <summary>
+		/// A formula cell shown as primary/secondary (a pri/sec value when bIsPriSec), in the
+		/// preferred time units (a time value when bIsTimeUnits), or as a plain number.
+		/// </summary>
+		public void SetPriSecOrDecimalOrTimeUnitsFormulaBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember,
+			EDisplayUnitsPriSec ePriSecMode, string sFormatString, SessionPreferences oPreferences, bool bIsTimeUnits, bool bIsPriSec)
+		{
+			object oHolder = oDataSource.GetType().GetProperty(sDataMember).GetValue(oDataSource, null);
+			if (bIsTimeUnits && oHolder is FormulaHolderTime)
+				SetFormulaTimeBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, oPreferences.UnitsTime);
+			else if (bIsPriSec && oHolder is FormulaHolderPriSec)
+				SetFormulaPriSecBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, ePriSecMode, false, sFormatString);
+			else
+				SetDecimalBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormatString);
+		}
+
+		/// <summary>
+		/// Limits a pri/sec cell to dMin..dMax, given in the holder's stored units and checked in
+		/// the units shown.
+		/// </summary>
+		public void SetPriSecMinMaxValidation(int ixRow, int ixColumn, string sName, double dMin, double dMax, FormulaHolderPriSec oHolder, EDisplayUnitsPriSec eDisplay)
+		{
+			double dfFactor = 1.0;
+			string sUnits = string.Empty;
+			if (oHolder.PSConverter != null)
+			{
+				dfFactor = oHolder.PSConverter.Factor(oHolder.StoredUnits, eDisplay);
+				sUnits = oHolder.PSConverter.UnitSymbol(eDisplay);
+			}
+			SetMinMaxValidation(ixRow, ixColumn, sName, sUnits, dMin * dfFactor, dMax * dfFactor);
 		}
 
 		public void SetDecimalOrTimeUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember, string sFormatString,
