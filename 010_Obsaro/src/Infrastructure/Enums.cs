@@ -149,7 +149,8 @@ namespace Obsaro.Infrastructure
         Milliseconds,
         Cycles,
         Seconds,
-        Samples
+        Samples,
+        Microseconds
     }
 
     public enum EDisplayUnitsRotation

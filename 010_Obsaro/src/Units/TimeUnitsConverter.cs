@@ -3,8 +3,8 @@ using Obsaro.Infrastructure;
 namespace Obsaro.Units
 {
 	/// <summary>
-	/// Time in seconds (the base unit) shown in seconds, milliseconds or cycles of the reference
-	/// frequency.
+	/// Time in seconds (the base unit) shown in seconds, milliseconds, microseconds or cycles of the
+	/// reference frequency.
 	/// </summary>
 	public class TimeUnitsConverter : UnitsConverter<EDisplayUnitsTime>
 	{
@@ -26,7 +26,7 @@ namespace Obsaro.Units
 		}
 
 		/// <summary>
-		/// One second is 1000 ms or ReferenceFrequency cycles.
+		/// One second is 1000 ms, 1000000 us or ReferenceFrequency cycles.
 		/// </summary>
 		public override double UnitsFactor(EDisplayUnitsTime eScale)
 		{
@@ -34,6 +34,8 @@ namespace Obsaro.Units
 			{
 				case EDisplayUnitsTime.Milliseconds:
 					return 1000.0;
+				case EDisplayUnitsTime.Microseconds:
+					return 1000000.0;
 				case EDisplayUnitsTime.Cycles:
 					return m_dReferenceFrequency;
 			}

@@ -49,7 +49,7 @@ namespace Obsaro.F6.Model
         /// Created here so DefaultResponseTime always has an object; the setter copies into it, so
         /// the instance never changes after construction.
         /// </summary>
-        private FormulaHolderTime m_oResponseTime = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.ms);
+        private FormulaHolderTime m_oResponseTime = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.Milliseconds);
         #endregion
 
 

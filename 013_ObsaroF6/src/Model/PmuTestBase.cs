@@ -60,12 +60,12 @@ namespace Obsaro.F6.Model
         /// <summary>
         /// Time before the test proper starts.
         /// </summary>
-        private FormulaHolderTime m_oPretestTime = new FormulaHolderTime("PretestTime", EDisplayUnitsTime.eDisplayUnitsTimeSeconds);
+        private FormulaHolderTime m_oPretestTime = new FormulaHolderTime("PretestTime", EDisplayUnitsTime.Seconds);
 
         /// <summary>
         /// Length of the test proper.
         /// </summary>
-        private FormulaHolderTime m_oTestTime = new FormulaHolderTime("TestTime", EDisplayUnitsTime.eDisplayUnitsTimeSeconds);
+        private FormulaHolderTime m_oTestTime = new FormulaHolderTime("TestTime", EDisplayUnitsTime.Seconds);
 
         [XmlElement("pretest-time")]
         public FormulaHolderTime PretestTime 
@@ -243,7 +243,7 @@ namespace Obsaro.F6.Model
         /// <summary>
         /// Response time: the length of time the output waits before evaluating the response.
         /// </summary>
-        private FormulaHolderTime m_oResponseTime = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.eDisplayUnitsTimeSeconds);
+        private FormulaHolderTime m_oResponseTime = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.Seconds);
 
         /// <summary>
         /// Response time: the length of time the output waits before evaluating the response.

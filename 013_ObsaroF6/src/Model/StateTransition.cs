@@ -97,7 +97,7 @@ namespace Obsaro.F6.Model
 
         #endregion
 
-        FormulaHolderTime m_oTransitionDelay = new FormulaHolderTime("TransitionDelay", EDisplayUnitsTime.Second);
+        FormulaHolderTime m_oTransitionDelay = new FormulaHolderTime("TransitionDelay", EDisplayUnitsTime.Seconds);
         /// <summary>
         /// Resolve references.
         /// </summary>

@@ -25,7 +25,7 @@ namespace Obsaro.F6.Model
 		private bool m_bEnableRamp;
 		private bool m_bEnableInState;
 		private FormulaHolder<double> m_oRampRate = new FormulaHolder<double>("Ramprate", SR.Units_PerSec(SR.EActionType_Freq_Units));
-		private FormulaHolderTime m_oRampDuration = new FormulaHolderTime("RampDuration", EDisplayUnitsTime.s);
+		private FormulaHolderTime m_oRampDuration = new FormulaHolderTime("RampDuration", EDisplayUnitsTime.Seconds);
 
 		[XmlAttribute("active")]
 		public bool EnableInState

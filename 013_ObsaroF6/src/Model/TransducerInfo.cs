@@ -64,7 +64,7 @@ namespace Obsaro.F6.Model
         /// it, so a context already given by SetContext stays attached after deserialization or
         /// assignment.
         /// </summary>
-        private FormulaHolderTime m_oResponseTime_ms = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.ms);
+        private FormulaHolderTime m_oResponseTime_ms = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.Milliseconds);
         [XmlElement("response-time")]
         public FormulaHolderTime ResponseTime_ms
         {
@@ -126,7 +126,7 @@ namespace Obsaro.F6.Model
             }
         }
 
-        private FormulaHolderTime m_oSettleTime_ms = new FormulaHolderTime("SettleTime", EDisplayUnitsTime.ms);
+        private FormulaHolderTime m_oSettleTime_ms = new FormulaHolderTime("SettleTime", EDisplayUnitsTime.Milliseconds);
         [XmlElement("settle-time")]
         public FormulaHolderTime SettleTime_ms
         {

@@ -15,7 +15,7 @@ namespace Obsaro.F6.Model {
     /// </summary>
     public class TransducerTestDigital : TransducerTestBase {
 
-        private FormulaHolderTime m_oMaxDuration_ms = new FormulaHolderTime("MaxDuration", EDisplayUnitsTime.s);
+        private FormulaHolderTime m_oMaxDuration_ms = new FormulaHolderTime("MaxDuration", EDisplayUnitsTime.Seconds);
         private List<UInt64> m_cTimestamps = new List<UInt64>();
 
         public DigitalMeteringInfo DigitalInfo {
