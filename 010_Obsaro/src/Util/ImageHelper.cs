@@ -26,6 +26,27 @@ namespace Obsaro.Util
     }
 
     /// <summary>
+    /// Draws the plot as it shows into a new bitmap for a report; null when the plot has no size.
+    /// iParts holds the PlotSummaryStyle parts the report wants, which the plot shows.
+    /// </summary>
+    public static Image GetPlotImageForReport(System.Windows.Forms.Control oPlot, int iParts)
+    {
+      if (oPlot == null || oPlot.Width <= 0 || oPlot.Height <= 0)
+        return null;
+      Bitmap oImage = new Bitmap(oPlot.Width, oPlot.Height);
+      oPlot.DrawToBitmap(oImage, new Rectangle(0, 0, oPlot.Width, oPlot.Height));
+      return oImage;
+    }
+
+    /// <summary>
+    /// The whole plot for a report, as a bitmap whatever the format asked for.
+    /// </summary>
+    public static Image GetPlotImageForReport(System.Windows.Forms.Control oPlot, ImageFormat eFormat)
+    {
+      return GetPlotImageForReport(oPlot, (int)(PlotSummaryStyle.PlotArea | PlotSummaryStyle.Legend));
+    }
+
+    /// <summary>
     /// Resizes an image
     /// </summary>
     public static Bitmap ResizeImage(System.Drawing.Image image, int width, int height)

@@ -540,7 +540,7 @@ namespace Obsaro.F6.Model
             // nothing would be injected.
             if (ixHarmonic == 0 || ixSource == 0)
             {
-                oResult.AddError(Messages.EValidationMessages.NoHarmonicsSpecified);
+                oResult.AddError(Validation.Messages.EValidationMessages.NoHarmonicsSpecified);
             }
         }
 

@@ -510,7 +510,7 @@ namespace Obsaro.F6.Model
             int ixState, int ixPoint, bool bLastPoint, List<Source>cAltSources)
         {
             oStateMsg.SenseSourceName = String.Empty;
-            oStateMsg.SenseContact = EPtSenseContact.NotRelevant;
+            oStateMsg.SenseContact = EPtSenseContact.None;
             oStateMsg.Duration = (ulong)RecordingModel.Duration;
             oStateMsg.NextState = (int)EState.End;
             oStateMsg.TransitionState = -1;

@@ -554,7 +554,7 @@ namespace Obsaro.F6.Model
                 {
                     case ESatelliteMode.GpsNotReady:
 
-                        m_oRunner.NotifyUpdateStatusMsg(F6Comm.LocalizedStrings.SR.ESatelliteMode_GpsNotReady);
+                        m_oRunner.NotifyUpdateStatusMsg(Obsaro.F6Comm.LocalizedStrings.SR.ESatelliteMode_GpsNotReady);
 
                         break;
 
@@ -565,7 +565,7 @@ namespace Obsaro.F6.Model
 
                     default:
 
-                        throw new Exception(Localizer.EnumString(typeof(ESatelliteMode), statusMsg.SatelliteMode));
+                        throw new Exception(F6Comm.Localizer.EnumString(typeof(ESatelliteMode), statusMsg.SatelliteMode));
                 }
             }
 
@@ -581,7 +581,7 @@ namespace Obsaro.F6.Model
             m_oLog.DebugFormat("Now: {0} {1} instrument: {2} {3}", utcNow, utcNow.Subtract(new DateTime(1970, 1, 1)).TotalSeconds, instrumentNow, m_dWaveformStartTime);
 
             TransientRunTransient msgRun = new TransientRunTransient();
-            msgRun.RunControl = EPtRunControl.eControlStart;
+            msgRun.RunControl = EPtRunControl.GoAt;
             // The waveform is armed to start this many seconds after the current instrument time,
             // leaving the start message time to arrive. The same delay is added to the start time
             // that data timestamps are measured against.

@@ -735,7 +735,7 @@ namespace Obsaro.F6.Model
 						bFirst = false;
 					else
 						oSb.Append( ", " );
-					oSb.Append( Localizer.EnumString( typeof( ESourceError ), ( ESourceError ) i ) );
+					oSb.Append( F6Comm.Localizer.EnumString( typeof( ESourceError ), ( ESourceError ) i ) );
 				}
 			}
 			oSb.Append( ")" );
@@ -1265,7 +1265,7 @@ namespace Obsaro.F6.Model
 				if ( oResults.SampleNum != nReceived )
 					throw new Exception( SR.UnexpectedSampleNumber );
 				if ( oResults.Error != EAIMError.NoError )
-					throw new Exception( Localizer.EnumString( typeof( EAIMError ), oResults.Error ) );
+					throw new Exception( F6Comm.Localizer.EnumString( typeof( EAIMError ), oResults.Error ) );
 
 				// Haven't received all the results, so receive some more.
 				if ( nHereMany > 0 )
@@ -1489,7 +1489,7 @@ namespace Obsaro.F6.Model
 			else
 			{
 				oTarget.SetCurrentValueAndClearFormula(
-					Polar.Deg.Normalize(
+					Obsaro.Util.Complex.Polar.Deg.Normalize(
 						oSource.CurrentValue + dfOffset
 					) );
 			}

@@ -319,6 +319,13 @@ namespace Obsaro.F6.Model
 
 	public class PlaybackState : State
 	{
+		/// <summary>
+		/// Values of the plotted state trace: a sample at NOT_A_STATE breaks the trace, so the
+		/// next state starts with a step.
+		/// </summary>
+		public const int NOT_A_STATE = 0;
+		public const int IS_A_STATE = 1;
+
 		[XmlAttribute("start-sample")]
 		public int StartSample
 		{

@@ -184,7 +184,7 @@ namespace Obsaro.F6.Model {
             var bIsPrefaultDefined = (dPrefaultDuration != 0 && ixState == 0);
 
             oStateMsg.SenseSourceName = string.Empty;
-            oStateMsg.SenseContact = Protocol.EPtSenseContact.Automatic;
+            oStateMsg.SenseContact = Protocol.EPtSenseContact.None;
             // Duration is sent in microseconds, so 1.5 s becomes 1,500,000.
             oStateMsg.Duration = (UInt64)Math.Round(1e6 * (bIsPrefaultDefined ? dPrefaultDuration : GetDuration_s(ixPoint)));
             // The NextState codes differ between the pre-fault state and the measuring state.

@@ -239,7 +239,7 @@ namespace Obsaro.F6.Model {
             bool bIsPrefaultDefined = (ixState == 0 && dPrefaultDuration != 0);
 
             oStateMsg.SenseSourceName = string.Empty;
-            oStateMsg.SenseContact = Protocol.EPtSenseContact.Automatic;
+            oStateMsg.SenseContact = Protocol.EPtSenseContact.None;
             oStateMsg.Duration = (UInt64)Math.Round(1e6 * (bIsPrefaultDefined ? dPrefaultDuration : GetDuration_s(ixPoint)));
             oStateMsg.NextState = (short)(bIsPrefaultDefined ? -8 : -4);
             oStateMsg.TransitionState = -1;
