@@ -687,6 +687,28 @@ namespace Obsaro.FormulaEngine
                 item.Context = this.Owner;
             }
 
+            /// <summary>
+            /// Removes every formula; true when there was one to remove.
+            /// </summary>
+            public bool RemoveAll()
+            {
+                bool bAny = this.Count > 0;
+                this.Clear();
+                return bAny;
+            }
+
+            /// <summary>
+            /// The formulas that have a symbol, keyed by it.
+            /// </summary>
+            public IEnumerable<KeyValuePair<string, FormulaHolderBase>> HavingActiveKeys()
+            {
+                foreach (FormulaHolderBase oFormula in this)
+                {
+                    if (oFormula.HasSymbol)
+                        yield return new KeyValuePair<string, FormulaHolderBase>(oFormula.Symbol, oFormula);
+                }
+            }
+
             #endregion Public Methods
         }
 

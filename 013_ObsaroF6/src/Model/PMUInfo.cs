@@ -113,7 +113,7 @@ namespace Obsaro.F6.Model
         public static StringCollection GetPhasorFunctionNames(Relay oRelay)
         {
             StringCollection cCollection = new StringCollection();
-            cCollection.Add(LocalizedStrings.EPmuPhasorFunction_Undefined);
+            cCollection.Add(F6Shared.Localizer.EnumString(typeof(EPmuPhasorFunction), EPmuPhasorFunction.Undefined));
             string sVSources = InstrumentConfiguration.GetDefaultSourceNames(3, oRelay);
             // Current sources take the voltage phase letters unless the relay numbers them, in
             // which case they are 1, 2 and 3.

@@ -1008,7 +1008,7 @@ namespace Obsaro.F6.Model
         }
       }
         
-      TestPointResult oTestPointResult = this.GetCurrentTimerResultForPoint(0, oTimer.Index);
+      ResultInfoTimer oTestPointResult = this.GetCurrentTimerResultForPoint(0, oTimer.Index);
       oTestPointResult.SetTimer(eResult, dTimerResult, oTimer);  
     }
   }

@@ -20,6 +20,7 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.Model.TW;
 using Obsaro.Plotting.Model;
 using Obsaro.Plotting.UI;
+using SR = Obsaro.F6.LocalizedStrings.SR;
 
 namespace Obsaro.F6.Model
 {
@@ -1804,7 +1805,7 @@ namespace Obsaro.F6.Model
 
 				if (F6Instrument == null)
 				{
-					return Protocol.EModelId.None;
+					return Protocol.EModelId.Unknown;
 				}
 
 				return F6Instrument.HardwareConfiguration.ModelID;
@@ -1815,7 +1816,7 @@ namespace Obsaro.F6.Model
 		{
 			// With no hardware model or no configuration there is nothing to check, so the
 			// configuration is accepted.
-			if (oHardware.ModelID == EModelId.None || this.Configuration == null)
+			if (oHardware.ModelID == EModelId.Unknown || this.Configuration == null)
 			{
 				return true;
 			}
@@ -1825,12 +1826,12 @@ namespace Obsaro.F6.Model
 				return true;
 			}
 
-			bool bLeftBank1 = (oHardware.HardwareMask & EHardware.LeftVI0) != 0;
-			bool bLeftBank2 = (oHardware.HardwareMask & EHardware.LeftVI1) != 0;
-			bool bLeftBank3 = (oHardware.HardwareMask & EHardware.LeftVI2) != 0;
-			bool bRightBank1 = (oHardware.HardwareMask & EHardware.RightVI0) != 0;
-			bool bRightBank2 = (oHardware.HardwareMask & EHardware.RightVI1) != 0;
-			bool bRightBank3 = (oHardware.HardwareMask & EHardware.RightVI2) != 0;
+			bool bLeftBank1 = ((EHardware)oHardware.HardwareMask & EHardware.LeftVI0) != 0;
+			bool bLeftBank2 = ((EHardware)oHardware.HardwareMask & EHardware.LeftVI1) != 0;
+			bool bLeftBank3 = ((EHardware)oHardware.HardwareMask & EHardware.LeftVI2) != 0;
+			bool bRightBank1 = ((EHardware)oHardware.HardwareMask & EHardware.RightVI0) != 0;
+			bool bRightBank2 = ((EHardware)oHardware.HardwareMask & EHardware.RightVI1) != 0;
+			bool bRightBank3 = ((EHardware)oHardware.HardwareMask & EHardware.RightVI2) != 0;
 			int icLeftBoardsNeeded = BoardsUsed(false);
 			int icRightBoardsNeeded = BoardsUsed(true);
 

@@ -60,7 +60,7 @@ namespace Obsaro.F6.Model
             {
                 // Phasors with no function get no result columns, so the detail results per point
                 // are expected to cover only the phasors that have a function.
-                if (oDesc.PhasorFunction != EPMUPhasorFunction.None)
+                if (oDesc.PhasorFunction != EPmuPhasorFunction.None)
                     oWriter.Write(",{0},,,", PhasorDescription(oDesc));
             }
             oWriter.WriteLine();
@@ -69,7 +69,7 @@ namespace Obsaro.F6.Model
             oWriter.Write("Test Value,TVE%,FE,RFE,Angle Error");
             foreach (PhasorDescriptor oDesc in PhasorDescriptors)
             {
-                if (oDesc.PhasorFunction != EPMUPhasorFunction.None)
+                if (oDesc.PhasorFunction != EPmuPhasorFunction.None)
                     oWriter.Write(",Max TVE%,Ave TVE%,RMS TVE%,Angle Error");
             }
             oWriter.WriteLine();

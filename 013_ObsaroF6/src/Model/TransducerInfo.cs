@@ -193,7 +193,7 @@ namespace Obsaro.F6.Model
         public ETransducerOutputModeOBS OutputMode_OBS
         {
             get { return ETransducerOutputModeOBS.Undefined ; }
-            set { OutputUnits = (value == ETransducerOutputModeOBS.Current ? ETransducerOutputUnits.Amps : ETransducerOutputUnits.Volts); }
+            set { OutputUnits = (value == ETransducerOutputModeOBS.Current ? ETransducerOutputUnits.A : ETransducerOutputUnits.V); }
         }
 
         /// <summary>

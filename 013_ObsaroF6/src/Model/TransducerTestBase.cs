@@ -527,14 +527,14 @@ namespace Obsaro.F6.Model
         private double m_dOldPowerFactor = 0;
         
         protected FormulaOwnerCollection<TransducerTestPoint> m_cTestPoints = new FormulaOwnerCollection<TransducerTestPoint>();
-        private FormulaHolderTime m_oPrefaultDuration = new FormulaHolderTime(LocalizedStrings.EResponseTestState_Prefault, EDisplayUnitsTime.Seconds);
+        private FormulaHolderTime m_oPrefaultDuration = new FormulaHolderTime(F6Shared.Localizer.EnumString(typeof(EResponseTestState), EResponseTestState.Prefault), EDisplayUnitsTime.Seconds);
         private FormulaOwnerCollection<SourceStateInfo> m_cPrefaultInfo = new FormulaOwnerCollection<SourceStateInfo>();
 
         private ETransducerToleranceType m_eToleranceType = ETransducerToleranceType.PercentOfMaximum;
 
         private LocalPlotSettings m_oLocalPlotSettings = new LocalPlotSettings();
 
-        protected FormulaHolder<double> m_oPhaseAngle = new FormulaHolder<double>( "PhaseAngle", LocalizedStrings.EActionType_Phase_Units_SYMBOL );
+        protected FormulaHolder<double> m_oPhaseAngle = new FormulaHolder<double>( "PhaseAngle", F6Shared.Localizer.EnumString(typeof(EActionType), EActionType.Phase, "Units_SYMBOL") );
         protected FormulaHolder<double> m_oPowerFactor = new FormulaHolder<double>( "PowerFactor", string.Empty );
 
         protected ETransducerActionType m_eFixedSource = ETransducerActionType.Voltage;
@@ -685,7 +685,7 @@ namespace Obsaro.F6.Model
         {
             switch ( Transducer.PhaseSelections )
             {
-                case ETransducerPhaseSelections.ABC:
+                case ETransducerPhaseSelections.None:
                     return true;
                 case ETransducerPhaseSelections.AB:
                     // Phase indices are 0=A, 1=B and 2=C, so each pair excludes the third phase.

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using LocalizedStrings = Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model.Comtrade;
 using Obsaro.F6.Protocol;
+using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model
 {
