@@ -59,6 +59,15 @@ namespace Obsaro.F6.Model
 			get { return Math.Max(Math.Abs(Min), Math.Abs(Max)); }
 		}
 
+		/// <summary>
+		/// Only swing channels carry voltages; other signals count as currents.
+		/// </summary>
+		[XmlIgnore]
+		public virtual bool IsVoltage
+		{
+			get { return false; }
+		}
+
 		[XmlIgnore]
 		public virtual string UnitsLabel
 		{

@@ -25,7 +25,7 @@ namespace Obsaro.F6.Model
 		}
 
 		[XmlIgnore]
-		public bool IsVoltage
+		public override bool IsVoltage
 		{
 			get { return m_bIsVoltage; }
 		}
