@@ -49,7 +49,7 @@ namespace Obsaro.F6.Model
         /// Created here so DefaultResponseTime always has an object; the setter copies into it, so
         /// the instance never changes after construction.
         /// </summary>
-        private FormulaHolderTime m_oResponseTime = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.ms);
+        private FormulaHolderTime m_oResponseTime = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.Milliseconds);
         #endregion
 
 
@@ -113,7 +113,7 @@ namespace Obsaro.F6.Model
         public static StringCollection GetPhasorFunctionNames(Relay oRelay)
         {
             StringCollection cCollection = new StringCollection();
-            cCollection.Add(LocalizedStrings.EPmuPhasorFunction_Undefined);
+            cCollection.Add(F6Shared.Localizer.EnumString(typeof(EPmuPhasorFunction), EPmuPhasorFunction.Undefined));
             string sVSources = InstrumentConfiguration.GetDefaultSourceNames(3, oRelay);
             // Current sources take the voltage phase letters unless the relay numbers them, in
             // which case they are 1, 2 and 3.

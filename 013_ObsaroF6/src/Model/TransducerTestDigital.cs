@@ -15,7 +15,7 @@ namespace Obsaro.F6.Model {
     /// </summary>
     public class TransducerTestDigital : TransducerTestBase {
 
-        private FormulaHolderTime m_oMaxDuration_ms = new FormulaHolderTime("MaxDuration", EDisplayUnitsTime.s);
+        private FormulaHolderTime m_oMaxDuration_ms = new FormulaHolderTime("MaxDuration", EDisplayUnitsTime.Seconds);
         private List<UInt64> m_cTimestamps = new List<UInt64>();
 
         public DigitalMeteringInfo DigitalInfo {
@@ -239,7 +239,7 @@ namespace Obsaro.F6.Model {
             bool bIsPrefaultDefined = (ixState == 0 && dPrefaultDuration != 0);
 
             oStateMsg.SenseSourceName = string.Empty;
-            oStateMsg.SenseContact = Protocol.EPtSenseContact.Automatic;
+            oStateMsg.SenseContact = Protocol.EPtSenseContact.None;
             oStateMsg.Duration = (UInt64)Math.Round(1e6 * (bIsPrefaultDefined ? dPrefaultDuration : GetDuration_s(ixPoint)));
             oStateMsg.NextState = (short)(bIsPrefaultDefined ? -8 : -4);
             oStateMsg.TransitionState = -1;
