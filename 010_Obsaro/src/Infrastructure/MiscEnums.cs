@@ -23,7 +23,11 @@ namespace Obsaro.Infrastructure
 		Voltage = 6,
 		Capacitance = 7,
 		Resistance = 8,
-		Power = 9
+		Power = 9,
+		Primary = 10,
+		Relay = 11,
+		PerUnit = 12,
+		PositiveRequired = 13
 	}
 
 	/// <summary>

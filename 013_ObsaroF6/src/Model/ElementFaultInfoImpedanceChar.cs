@@ -17,7 +17,7 @@ namespace Obsaro.F6.Model
 		/// will be drawn from.
 		/// </summary>
 		[XmlElement("test-line-origin")]
-		public VectorFormulaImpedance TestLineOrigin { get; set; } = new ("Line");
+		public VectorFormulaImpedance TestLineOrigin { get; set; } = new VectorFormulaImpedance("Line");
 
 		/// <summary>
 		/// Zero or more radial lines centered at the line origin.

@@ -99,7 +99,8 @@ namespace Obsaro.F6.Model
         Value = 1,
         NoOperation = 2,
         Operation = 3,
-        NotFound = 4
+        NotFound = 4,
+        InsideRange = 5
     }
 
     public enum ETest
@@ -618,7 +619,8 @@ namespace Obsaro.F6.Model
         None = 1,
         Operation = 2,
         NoOperation = 3,
-        NoStart = 4
+        NoStart = 4,
+        Unknown = 5
     }
 
     public enum EZonePlot

@@ -82,7 +82,7 @@ namespace Obsaro.F6.Model
             GetMaximumFaultDuration = AbsMaxFaultDuration.CurrentValueInSeconds;
             // With no known differential element type there is no characteristic to aim at, so the
             // search falls back to bracketing between the point's minimum and maximum limits.
-            if (DiffElementType == EDiffType.Unknown)
+            if (DiffElementType == EDiffElement.Unknown)
             {
                 return StandardBinarySearch(ixPoint, bIsPointValid, ixLastPoint, ref bIsTestAbort, eFaultType, ref bFirst);
             }
@@ -109,7 +109,7 @@ namespace Obsaro.F6.Model
             if (oTemp != null)
             {
                 // Set the tolerances
-                EToleranceValueType eTol = IsUnknownCharacteristic ? EToleranceValueType.None : EToleranceValueType.Operation;
+                EToleranceValueType eTol = IsUnknownCharacteristic ? EToleranceValueType.Undefined : EToleranceValueType.Operation;
                 oPoint.Expected.Tolerance.Minus.CurrentValue = oTemp.ToleranceMinus;
                 oPoint.Expected.Tolerance.Plus.CurrentValue = oTemp.TolerancePlus;
                 oPoint.Expected.Tolerance.MinType = oPoint.Expected.Tolerance.MaxType = eTol;

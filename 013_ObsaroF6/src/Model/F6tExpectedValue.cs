@@ -21,7 +21,7 @@ namespace Obsaro.F6.Model
 
         private FormulaHolder<double> m_oValue;
 
-        private Tolerances m_oTolerance;
+        private F6tTolerances m_oTolerance;
 
         /// <summary>
         /// Kept so that a tolerance assigned later receives the same formula context.
@@ -98,7 +98,7 @@ namespace Obsaro.F6.Model
         /// Gets/sets the tolerance for this expected value setting
         /// </summary>
         [XmlElement("tolerances-minmax", typeof(F6tTolerances))]
-        public Tolerances Tolerance
+        public F6tTolerances Tolerance
         {
             get
             {
@@ -108,7 +108,7 @@ namespace Obsaro.F6.Model
             {
                 // Routed through the context support so the new tolerance is attached to the
                 // current context.
-                FormulaContextSupport.UpdateProperty<Tolerances>(ref this.m_oTolerance, value, this.m_oContext);
+                FormulaContextSupport.UpdateProperty<F6tTolerances>(ref this.m_oTolerance, value, this.m_oContext);
             }
         }
 
@@ -169,8 +169,8 @@ namespace Obsaro.F6.Model
         /// </summary>
         public F6tExpectedValue(EUnitsType eUnits)
         {
-            // TIME is the only units type this constructor accepts; any other throws.
-            if (eUnits == EUnitsType.TIME)
+            // Time is the only units type this constructor accepts; any other throws.
+            if (eUnits == EUnitsType.Time)
             {
                 this.m_oValue = new FormulaHolderF6tExpectedTime(this);
                 this.m_oTolerance = new F6tTolerances(true);

@@ -459,7 +459,7 @@ namespace Obsaro.F6.Model
 						PlaySound();
 					}
 				}
-				else if (maxTol > dMaximum && eExpected == EResultExpected.Operate)   // result is expected op, and max tolerance > max fault duration
+				else if (maxTol > dMaximum && eExpected == EResultExpected.Operation)   // result is expected op, and max tolerance > max fault duration
 				{
 					eOperation = EResultOperation.FDS;
 				}
@@ -768,7 +768,7 @@ namespace Obsaro.F6.Model
 			oPoint.Value.CurrentValue = dX * GetElementRatedValue(eTestPointFaultType, bUnder);
 			oPoint.Expected.Value.CurrentValue = dExpected;
 			// for all timed curve points it should be "Operate" except if curve point is outside selected element duration
-			oPoint.Expected.Operation = (dExpected == -1 ? EResultExpected.NoOperate : EResultExpected.Operate);
+			oPoint.Expected.Operation = (dExpected == -1 ? EResultExpected.NoOperation : EResultExpected.Operation);
 			oPoint.SetElementIndex = iSetElementIndex;
 
 			// The plus and minus curves use the same -1 convention, and a -1 switches that side of

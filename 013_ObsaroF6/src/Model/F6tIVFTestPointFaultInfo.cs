@@ -45,9 +45,9 @@ namespace Obsaro.F6.Model
 	{
 		public FormulaOwnerCollection<F6tTestPointIVF> GetTestPoints( ETimePlot ePlotType )
 		{
-            // Only PICKUP_TIME selects the over points; every other ETimePlot value falls through
+            // Only Over (the pickup time plot) selects the over points; every other ETimePlot value falls through
             // to the under (dropout) points.
-            if (ePlotType == ETimePlot.PICKUP_TIME)
+            if (ePlotType == ETimePlot.Over)
             {
                 return (this.OverTestPoints);
             }

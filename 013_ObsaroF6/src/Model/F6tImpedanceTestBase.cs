@@ -386,7 +386,7 @@ namespace Obsaro.F6.Model
             if (oInfo == null)
                 return false;
             // If input characteristic is selected but the data is not entered, the default condition should be still without adjust the line origin.
-            if (eTestLine == ETestLine.InputCharacteristic && oInfo.TestLineOrigin.Resistance == 0 && oInfo.TestLineOrigin.Reactance == 0)
+            if (eTestLine == ETestLine.Radial && oInfo.TestLineOrigin.Resistance == 0 && oInfo.TestLineOrigin.Reactance == 0)
                 return false;
             return true;
         }

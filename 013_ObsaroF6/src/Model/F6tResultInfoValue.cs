@@ -232,7 +232,7 @@ namespace Obsaro.F6.Model
             dError = 0;
             // A result that has no operation recorded keeps the verdict None and is neither passed
             // nor failed.
-            if (m_eOperation == EResultOperation.None)
+            if (m_eOperation == EResultOperation.Undefined)
             {
                 return ePassFail;
             }

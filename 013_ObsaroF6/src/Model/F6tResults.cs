@@ -116,7 +116,7 @@ namespace Obsaro.F6.Model
             dErrorPercent = 0;
             dError = 0;
 
-            if(m_eOperation == EResultOperation.None)
+            if(m_eOperation == EResultOperation.Undefined)
             {
                 return EPassFail.DEFAULT;
             }

@@ -14,6 +14,7 @@ using Obsaro.F6.Protocol;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
 using Obsaro.F6.UI;
+using Polar = Obsaro.Util.Complex.Polar;
 
 namespace Obsaro.F6.Model
 {
@@ -868,7 +869,7 @@ namespace Obsaro.F6.Model
 			// A phase-to-phase relay limit is divided by √3 to give a per-source limit. For
 			// example, 120 becomes about 69.28. In this code, a limit of 0 means the source range
 			// alone applies.
-			double dMaxVoltage = m_oRelay.MaxTestVoltOrientation == EVoltOrientation.Vpp
+			double dMaxVoltage = m_oRelay.MaxTestVoltOrientation == EVoltOrientation.LineLine
 				? m_oRelay.MaxTestVoltage.CurrentValue
 				: m_oRelay.MaxTestVoltage.CurrentValue / Math.Sqrt(3);
 			double dRangeMaxVoltage = GetMinOfAllowableSourceRanges(true, out bIsSVSource);
@@ -1143,7 +1144,7 @@ namespace Obsaro.F6.Model
 
 				m_oRunner.CurrentFaultType = eFaultType;
 				m_oRunner.Progress = ETestProgress.NewFault;
-				m_oRunner.NotifyStatus(this, ETestProgress.NewFault, string.Empty);
+				m_oRunner.NotifyStatus(this, ETestProgress.NewFault, string.Empty, m_oRunner.CurrentPoint, m_oRunner.CurrentState, false);
 
 				double dPrevFoundErr = 0;
 
@@ -1309,7 +1310,7 @@ namespace Obsaro.F6.Model
 			}
 
 			PlotAnimatedSearchPoint(dX, dY);
-			m_oRunner.NotifyStatus(this, ETestProgress.Running, string.Empty, ixPoint, m_oRunner.CurrentState);
+			m_oRunner.NotifyStatus(this, ETestProgress.Running, string.Empty, ixPoint, m_oRunner.CurrentState, false);
 
 			if (IsSimulationMode)
 			{

@@ -30,11 +30,12 @@ namespace Obsaro.F6.Model
 		}
 
 		/// <summary>
-		/// sUnits is not used; only the expected-unit type shapes the expected value.
+		/// sUnits is not used; a point given a units type (Primary, Relay, PositiveRequired ...)
+		/// expects an operating time.
 		/// </summary>
 		public F6tTestPoint(string sUnits, EUnitsType eExpectedUnits)
 		{
-			m_oExpected = new F6tExpectedValue(eExpectedUnits);
+			m_oExpected = new F6tExpectedValue(EUnitsType.Time);
 			Initialize();
 		}
 

@@ -13,19 +13,19 @@ namespace Obsaro.F6.Model
 		protected EVFCharTestMethod m_eTestMethod;
 		protected double m_dTestFrequency;
 
-		protected FormulaHolder<double> m_oPrefaultFrequency = new();
-		protected FormulaHolderPriSec m_oPrefaultVpfPhN = new();
-		protected FormulaHolderPriSec m_oPrefaultVpfPhPh = new();
-		protected FormulaHolderPriSec m_oFixedVoltagePhN = new();
-		protected FormulaHolderPriSec m_oFixedVoltagePhPh = new();
-		protected FormulaHolder<double> m_oFixedFrequency = new();
-		protected FormulaHolderPriSec m_oFixedFreqLimitVoltagePhN = new();
-		protected FormulaHolderPriSec m_oFixedFreqLimitVoltagePhPh = new();
+		protected FormulaHolder<double> m_oPrefaultFrequency = new FormulaHolder<double>();
+		protected FormulaHolderPriSec m_oPrefaultVpfPhN = new FormulaHolderPriSec();
+		protected FormulaHolderPriSec m_oPrefaultVpfPhPh = new FormulaHolderPriSec();
+		protected FormulaHolderPriSec m_oFixedVoltagePhN = new FormulaHolderPriSec();
+		protected FormulaHolderPriSec m_oFixedVoltagePhPh = new FormulaHolderPriSec();
+		protected FormulaHolder<double> m_oFixedFrequency = new FormulaHolder<double>();
+		protected FormulaHolderPriSec m_oFixedFreqLimitVoltagePhN = new FormulaHolderPriSec();
+		protected FormulaHolderPriSec m_oFixedFreqLimitVoltagePhPh = new FormulaHolderPriSec();
 		protected EVfCharLimitType m_eTestLimitType;
-		protected FormulaHolder<double> m_oMaxMultiples = new();
-		protected FormulaHolder<double> m_oVaryVFLimitFrequency = new();
-		protected FormulaHolderPriSec m_oVaryVFLimitVoltagePhN = new();
-		protected FormulaHolderPriSec m_oVaryVFLimitVoltagePhPh = new();
+		protected FormulaHolder<double> m_oMaxMultiples = new FormulaHolder<double>();
+		protected FormulaHolder<double> m_oVaryVFLimitFrequency = new FormulaHolder<double>();
+		protected FormulaHolderPriSec m_oVaryVFLimitVoltagePhN = new FormulaHolderPriSec();
+		protected FormulaHolderPriSec m_oVaryVFLimitVoltagePhPh = new FormulaHolderPriSec();
 
 		public F6tVFCharTest() : base()
 		{
@@ -248,7 +248,7 @@ namespace Obsaro.F6.Model
 
 			switch (TestLimitType)
 			{
-				case EVfCharLimitType.VaryFreqLimit:
+				case EVfCharLimitType.Voltage:
 					// Scales the voltage step by how far dTestMultiple sits between the prefault
 					// multiple and MaxMultiples; at the prefault multiple the voltage is unchanged
 					// and at MaxMultiples it reaches dLimitVoltage. Example: prefault 100 V, limit
@@ -391,19 +391,9 @@ namespace Obsaro.F6.Model
 			for (int i = 0; i < 3; i++)
 			{
 				PrefaultValues[i].Voltage.Magnitude = FaultValues[i].Voltage.Magnitude = PrefaultVoltagePhN.CurrentValue;
-				PrefaultValues[i].Voltage.Angle = FaultValues[i].Voltage.Angle = i switch
-				{
-					2 => 120,
-					1 => -120,
-					_ => 0,
-				};
+				PrefaultValues[i].Voltage.Angle = FaultValues[i].Voltage.Angle = (i == 2) ? 120 : ((i == 1) ? -120 : 0);
 				PrefaultValues[i].Current.Magnitude = FaultValues[i].Current.Magnitude = PrefaultCurrent.CurrentValue;
-				PrefaultValues[i].Current.Angle = FaultValues[i].Current.Angle = i switch
-				{
-					2 => 120,
-					1 => -120,
-					_ => 0,
-				};
+				PrefaultValues[i].Current.Angle = FaultValues[i].Current.Angle = (i == 2) ? 120 : ((i == 1) ? -120 : 0);
 			}
 
 			switch (TestType)

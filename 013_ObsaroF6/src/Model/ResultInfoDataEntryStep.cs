@@ -58,7 +58,7 @@ namespace Obsaro.F6.Model
 			Label = oItem.Label;
 			Detail = oItem.Text;
 			// Items that ask for a rating start as DidNotComplete. Unrated items carry None.
-			Rating = oItem.RatingPrompt == ERatingPrompt.NoRating ? EPassFail.None : EPassFail.DidNotComplete;
+			Rating = oItem.RatingPrompt == EDataEntryRatingPrompt.None ? EPassFail.None : EPassFail.DidNotComplete;
 			if (oItem.DataType == EDataEntryData.Checkbox)
 			{
 				// A checkbox starts unchecked and goes to EvaluatePassFail at once. DataType is
@@ -88,7 +88,7 @@ namespace Obsaro.F6.Model
 
 		public string RatingString
 		{
-			get { return CysaRo.Localizer.EnumString(typeof(EPassFail), Rating); }
+			get { return CysaRo.CysaRo.Localizer.EnumString(typeof(EPassFail), Rating); }
 		}
 
 		public string ToleranceString

@@ -872,7 +872,7 @@ namespace Obsaro.F6.Model
         /// </summary>
         public bool IsToleranceChanged(double dAbsMinTolerance, double dOriginalAbsMinTolerance, double dPercentOfValue, bool bMinus)
         {
-            if ((ToleranceType == ETolerance.None) && (OriginalToleranceType == ETolerance.None))
+            if ((ToleranceType == ETolerance.Undefined) && (OriginalToleranceType == ETolerance.Undefined))
                 return (false);
 
             double dMin, dMax, dOriginalMin, dOriginalMax;
