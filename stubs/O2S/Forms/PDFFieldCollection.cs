@@ -1,6 +1,7 @@
 // Stand-in for the O2S PDFView4NET field collection: the form's top-level fields, in document order.
 using System.Collections;
 using System.Collections.Generic;
+using PdfSharp.Pdf;
 using PdfSharp.Pdf.AcroForms;
 
 namespace O2S.Components.PDFView4NET.Forms
@@ -11,10 +12,12 @@ namespace O2S.Components.PDFView4NET.Forms
 
         internal PDFFieldCollection(PdfAcroForm oAcroForm)
         {
-            PdfAcroField.PdfAcroFieldCollection cFields = oAcroForm.Fields;
-            for (int i = 0; i < cFields.Count; i++)
+            PdfArray aFields = oAcroForm.Elements.GetArray("/Fields");
+            for (int i = 0; aFields != null && i < aFields.Elements.Count; i++)
             {
-                m_cFields.Add(PDFField.Create(oAcroForm, cFields[i]));
+                PdfDictionary oField = aFields.Elements.GetDictionary(i);
+                if (oField != null)
+                    m_cFields.Add(PDFField.Create(oAcroForm, oField));
             }
         }
 

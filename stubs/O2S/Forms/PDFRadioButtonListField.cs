@@ -7,7 +7,7 @@ namespace O2S.Components.PDFView4NET.Forms
 {
     public class PDFRadioButtonListField : PDFField
     {
-        internal PDFRadioButtonListField(PdfAcroForm oAcroForm, PdfAcroField oField)
+        internal PDFRadioButtonListField(PdfAcroForm oAcroForm, PdfDictionary oField)
             : base(oAcroForm, oField)
         {
         }
@@ -33,18 +33,13 @@ namespace O2S.Components.PDFView4NET.Forms
             m_oField.Elements.SetName("/V", "/" + sState);
             // Each button shows its "on" appearance only when it carries the selected name.
             PdfArray aKids = m_oField.Elements.GetArray("/Kids");
-            if (aKids != null)
+            for (int i = 0; aKids != null && i < aKids.Elements.Count; i++)
             {
-                for (int i = 0; i < aKids.Elements.Count; i++)
-                {
-                    PdfDictionary oKid = aKids.Elements.GetDictionary(i);
-                    PdfDictionary oAppearances = oKid != null ? oKid.Elements.GetDictionary("/AP") : null;
-                    PdfDictionary oNormal = oAppearances != null ? oAppearances.Elements.GetDictionary("/N") : null;
-                    if (oNormal == null)
-                        continue;
-                    oKid.Elements.SetName("/AS", oNormal.Elements.ContainsKey("/" + sState) ? "/" + sState : "/Off");
-                }
+                PdfDictionary oKid = aKids.Elements.GetDictionary(i);
+                if (oKid != null && OnStateName(oKid) != null)
+                    oKid.Elements.SetName("/AS", OnStateName(oKid) == sState ? "/" + sState : "/Off");
             }
+            m_oAcroForm.Elements.SetBoolean("/NeedAppearances", true);
         }
     }
 }
