@@ -9,6 +9,14 @@ namespace Obsaro.IO
 	public static class IOUtils
 	{
 		/// <summary>
+		/// Copies from the input's current position to its end.
+		/// </summary>
+		public static void CopyStream(Stream oInput, Stream oOutput)
+		{
+			oInput.CopyTo(oOutput);
+		}
+
+		/// <summary>
 		/// sPath without the leading folder sRelativeTo (and the separator after it); sPath itself
 		/// when it does not start with that folder. "C:\Data\Relays\a.psx" less "C:\Data" is
 		/// "Relays\a.psx".

@@ -453,6 +453,10 @@ namespace Obsaro.IO
             this(sText, iWidth, false, false, true, sPicklistCode)
         { }                                 // combobox version
 
+        public FileListColumnInfo(string sText, int iWidth, string sPicklistCode, bool bCanEdit) :
+            this(sText, iWidth, false, false, bCanEdit, sPicklistCode)
+        { }                                 // combobox version, editing chosen
+
         /// <summary>
         /// DisplayOrder is set after chaining because the main constructor sets it to -1.
         /// </summary>

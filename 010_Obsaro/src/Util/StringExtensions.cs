@@ -10,6 +10,11 @@ namespace Obsaro.Util
             return source?.IndexOf(find, comp) >= 0;
         }
 
+        public static bool EqualsIgnoreCase(this string source, string other)
+        {
+            return string.Equals(source, other, StringComparison.OrdinalIgnoreCase);
+        }
+
         public static string Replace(this string source, string search, string replace, StringComparison comp)
         {
             var iFoundAt = 0;

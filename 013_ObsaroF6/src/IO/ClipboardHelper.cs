@@ -215,7 +215,7 @@ namespace Obsaro.F6.IO
                         // Without stored proxy XML the proxy is rebuilt from the plan. Otherwise
                         // entry i pairs with plan i.
                         TestPlanProxy oProxy = oWrapper.ProxyXML == null
-                            ? ((TestPlanBase)oPlan).MakePlanProxy()
+                            ? oPlan.MakePlanProxy()
                             : TestPlanProxy.Serializer.DeserializeFromString(oWrapper.ProxyXML[i]);
                         cPlans.Add(new PlanPlusProxy(oPlan, oProxy));
                     }

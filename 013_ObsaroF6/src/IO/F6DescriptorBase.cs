@@ -162,7 +162,7 @@ namespace Obsaro.F6.IO
 
         protected string GetTimestampString(DateTime oTimestamp, bool bIncludeHHMM)
         {
-            return DateHelper.GetTimestampString(oTimestamp, bIncludeHHMM ? ETimestampFormat.DateAndTime : ETimestampFormat.DateOnly);
+            return DateHelper.GetTimestampString(oTimestamp, bIncludeHHMM ? ETimestampFormat.DateTimeMinutes : ETimestampFormat.DateOnly);
         }
 
         protected string GetTimestampString(DateTime? oTimestamp, bool bIncludeHHMM)

@@ -6,6 +6,7 @@ using System.IO.Packaging;
 using System.CodeDom.Compiler;
 
 using Obsaro.Util;
+using Obsaro.IO;
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 
@@ -960,7 +961,7 @@ namespace Obsaro.F6.IO
                         oHistorizedTest.ClearResults(null, EClearResultsSelector.All);
                         foreach (IdentifiedAndVersionedXmlString oTestXml in cTestRuns.Values.Where(r => r.ParentId == oHistorizedTest.Id).OrderBy(r => r.Order))
                         {
-                            TestRun oTestRun = (TestRun)Util.XmlSerializerHelper.DeserializeFromString(oHistorizedTest.TestRunType, oTestXml.Xml);
+                            TestRun oTestRun = (TestRun)XmlSerializerHelper.DeserializeFromString(oHistorizedTest.TestRunType, oTestXml.Xml);
                             if (cTestConditions.ContainsKey(oTestRun.ID))
                             {
                                 var oConditionsXml = cTestConditions[oTestRun.ID];
