@@ -8,5 +8,7 @@ namespace Obsaro.F6.Protocol
     UnipolarPDM,
     UnipolarPWM,
     BipolarPWM,
+    ActivePhase,
+    CounterDirect,
   }
 }

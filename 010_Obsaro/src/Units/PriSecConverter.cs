@@ -18,6 +18,14 @@ namespace Obsaro.Units
 		}
 
 		/// <summary>
+		/// The ratio of primary to secondary values.
+		/// </summary>
+		public double PSRatio
+		{
+			get { return m_oRatio.RatioValue; }
+		}
+
+		/// <summary>
 		/// Decimals shown.
 		/// </summary>
 		public int Decimals { get; set; }

@@ -19,15 +19,15 @@ namespace Obsaro.F6.Model
 		private Guid m_oStartStateId = Guid.Empty;
 		private FormulaHolder<double> m_oAmplitude = new FormulaHolder<double>();
 		private FormulaHolderTime m_oStartDelay =
-			new FormulaHolderTime("StartDelay", EDisplayUnitsTime.s);
+			new FormulaHolderTime("StartDelay", EDisplayUnitsTime.Seconds);
 		private FormulaHolderTime m_oRiseTime =
-			new FormulaHolderTime("RiseTime", EDisplayUnitsTime.s);
+			new FormulaHolderTime("RiseTime", EDisplayUnitsTime.Seconds);
 		private FormulaHolderTime m_oPeakDuration =
-			new FormulaHolderTime("PeakDuration", EDisplayUnitsTime.s);
+			new FormulaHolderTime("PeakDuration", EDisplayUnitsTime.Seconds);
 		private FormulaHolderTime m_oDecayTime =
-			new FormulaHolderTime("DecayTime", EDisplayUnitsTime.s);
+			new FormulaHolderTime("DecayTime", EDisplayUnitsTime.Seconds);
 		private FormulaHolderTime m_oClipTime =
-			new FormulaHolderTime("ClipTime", EDisplayUnitsTime.s);
+			new FormulaHolderTime("ClipTime", EDisplayUnitsTime.Seconds);
 		private bool m_bClipAtEndOfState;
 
 		private PlaybackState m_oStartState;

@@ -38,13 +38,13 @@ namespace Obsaro.F6.Model
 		/// Imntance of the source impedance
 		/// </summary>
 		[XmlElement("source-impedance")]
-		public VectorFormulaImpedance SourceImpedance { get; set; } = new ("Source");
+		public VectorFormulaImpedance SourceImpedance { get; set; } = new VectorFormulaImpedance("Source");
 
 		/// <summary>
 		/// Contains the value of the Ks From easyTest
 		/// </summary>
 		[XmlElement("ks")]
-		public VectorFormulaImpedance Ks { get; set; } = new ("Source");
+		public VectorFormulaImpedance Ks { get; set; } = new VectorFormulaImpedance("Source");
 
 		/// <summary>
 		/// Class constructor and Initializes the new instance of the <see cref="ConstantSourceImpedance"/> class.

@@ -115,7 +115,7 @@ namespace Obsaro.F6.Model
                 // them, so a current's index is offset by ixV.
                 int ixFltr = ixV + (bIsV ? 0 : ixI);
 
-                Source oSrcNew = oStep.AddNewSource(bIsV ? ESource.V : ESource.I, ix, ixFltr);
+                Source oSrcNew = oStep.AddNewSource(bIsV ? ESource.Voltage : ESource.Current, ix, ixFltr);
                 ControlPanelSourceStateInfo oSSI = oStep.SourceInfos[ixFltr];
                 // In the native numbering, voltages use 0-5 and currents 6-11.
                 int ixGet = bIsV ? ixV : (6 + ixI);
@@ -238,7 +238,7 @@ namespace Obsaro.F6.Model
                 if (iTyp == 1)
                     oStep.WiredInputs[ix].InputType = EWiredInput.Contact;
                 else//analog
-                    oStep.WiredInputs[ix].InputType = bHighThres ? EWiredInput.High : EWiredInput.Low;
+                    oStep.WiredInputs[ix].InputType = bHighThres ? EWiredInput.Potential15 : EWiredInput.Potential1dot5;
             }
 
             for (int ix = 0; ix < 8; ix++)

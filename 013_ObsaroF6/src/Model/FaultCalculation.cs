@@ -325,7 +325,7 @@ namespace Obsaro.F6.Model
                     // action.
                     dAngle += m_oGRT.ResponseTest.ActionAngleOffset.CurrentValue;
                 }
-                oInfo.ActionInfo.Phase.SetCurrentValueAndClearFormula(Util.Complex.Polar.Deg.Normalize(dAngle));
+                oInfo.ActionInfo.Phase.SetCurrentValueAndClearFormula(Complex.Polar.Deg.Normalize(dAngle));
             }
 
             // For the posterity after we enter the loop below
@@ -393,7 +393,7 @@ namespace Obsaro.F6.Model
                     dAngle += m_oGRT.ResponseTest.ActionAngleOffset.CurrentValue;
                 }
 
-                oInfo.ActionInfo.Phase.SetCurrentValueAndClearFormula(Util.Complex.Polar.Deg.Normalize(dAngle));
+                oInfo.ActionInfo.Phase.SetCurrentValueAndClearFormula(Complex.Polar.Deg.Normalize(dAngle));
             }
         }
 
@@ -432,13 +432,13 @@ namespace Obsaro.F6.Model
                 {
                     case EFaultPhases.ABC:
                         return 3;
-                    case EFaultPhases.AG_BG:
-                    case EFaultPhases.AG_BC:
+                    case EFaultPhases.AB:
                     case EFaultPhases.BC:
-                        return 2;
-                    case EFaultPhases.AG:
                     case EFaultPhases.CA:
-                    case EFaultPhases.CG:
+                        return 2;
+                    case EFaultPhases.AN:
+                    case EFaultPhases.BN:
+                    case EFaultPhases.CN:
                         return 1;
                     default:
                         return 0;
@@ -457,17 +457,17 @@ namespace Obsaro.F6.Model
                 {
                     case EFaultPhases.ABC:
                         return 0;
-                    case EFaultPhases.AG_BG:
+                    case EFaultPhases.AB:
                         return 0;
-                    case EFaultPhases.AG_BC:
-                        return 1;
                     case EFaultPhases.BC:
-                        return 2;
-                    case EFaultPhases.AG:
-                        return 0;
-                    case EFaultPhases.CA:
                         return 1;
-                    case EFaultPhases.CG:
+                    case EFaultPhases.CA:
+                        return 2;
+                    case EFaultPhases.AN:
+                        return 0;
+                    case EFaultPhases.BN:
+                        return 1;
+                    case EFaultPhases.CN:
                         return 2;
                     default:
                         return -1;

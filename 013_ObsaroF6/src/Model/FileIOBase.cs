@@ -19,7 +19,7 @@ namespace Obsaro.F6.Model
         protected static WiredInput GetBasicWiredInput(TestBase oTest, string sLabel, string sType1, string sType2, string sType3)
         {
             // sType3 = E(event) or T (Timkng)
-            EWiredInput eType = (sType1 == "C") ? EWiredInput.Contact : EWiredInput.DC;
+            EWiredInput eType = (sType1 == "C") ? EWiredInput.Contact : EWiredInput.Potential15;
             return BasicGetWiredInput(oTest, sLabel, eType);
         }
 
@@ -27,7 +27,7 @@ namespace Obsaro.F6.Model
         {
             // Potential-type triggers begin with ON/OFF in either casing style and map to DC
             // inputs; everything else is a contact. This must stay in step with GetTriggerEvent.
-            EWiredInput eType = (sTriggerType.StartsWith("ON") || sTriggerType.StartsWith("OFF") || sTriggerType.StartsWith("On") || sTriggerType.StartsWith("Off")) ? EWiredInput.DC : EWiredInput.Contact;
+            EWiredInput eType = (sTriggerType.StartsWith("ON") || sTriggerType.StartsWith("OFF") || sTriggerType.StartsWith("On") || sTriggerType.StartsWith("Off")) ? EWiredInput.Potential15 : EWiredInput.Contact;
             return BasicGetWiredInput(oTest, sLabel, eType);
         }
 

@@ -362,8 +362,8 @@ namespace Obsaro.F6.Model
 
         public bool UpdateFunction( ETransducerFunction eTransducerFunction, Relay oRelay )
         {
-            // None or an unchanged function leaves everything as it is and reports no change.
-            if( ETransducerFunction.None == eTransducerFunction || eTransducerFunction == TransducerFunction )
+            // Undefined or an unchanged function leaves everything as it is and reports no change.
+            if( ETransducerFunction.Undefined == eTransducerFunction || eTransducerFunction == TransducerFunction )
                 return false;
 
             // Captured before the change so a switch between two power functions can be told

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Util;
+using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model
 {

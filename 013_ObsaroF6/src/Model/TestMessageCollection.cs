@@ -156,17 +156,17 @@ namespace Obsaro.F6.Model
         /// If the string is a valid integer, it is returned unaltered.
         /// </summary>
         /// <param name="sString">The string to convert to an integer.</param>
-        /// <param name="iDefault">The value to return if an exception is encountered.</param>
-        /// <param name="type">The type of the object invoking this method.</param>
-        /// <param name="messageText">Message text to record for this script upon exception.</param>
-        /// <param name="associatedObjectId">Associated object ID to record for this script upon exception.</param>
+        /// <param name="defaultValue">The value to return if an exception is encountered.</param>
+        /// <param name="callingType">The type of the object invoking this method.</param>
+        /// <param name="parseError">Message text to record for this script upon exception.</param>
+        /// <param name="testId">Associated object ID to record for this script upon exception.</param>
         /// <param name="fieldName">Field name to record for this script upon exception.</param>
-        public int TryStringToInt(String sString, int iDefault, Type type,
-                                  String messageText, Guid associatedObjectId, String fieldName)
+        public int TryStringToInt(String sString, int defaultValue, Type callingType,
+                                  String parseError, Guid testId, String fieldName)
         {
             // The default is returned unchanged when conversion fails with any of the three caught
             // exceptions. Any other exception reaches the caller.
-            int retVal = iDefault;
+            int retVal = defaultValue;
 
             try
             {
@@ -176,20 +176,20 @@ namespace Obsaro.F6.Model
             catch (ArgumentNullException anee)
             {
                 //The string cannot be null.
-                LogAndRecordException(anee, type, ESeverity.Warning,
-                                              messageText, associatedObjectId, fieldName);
+                LogAndRecordException(anee, callingType, ESeverity.Warning,
+                                              parseError, testId, fieldName);
             }
             catch (FormatException fe)
             {
                 //The string does not contain all digits.
-                LogAndRecordException(fe, type, ESeverity.Warning,
-                                              messageText, associatedObjectId, fieldName);
+                LogAndRecordException(fe, callingType, ESeverity.Warning,
+                                              parseError, testId, fieldName);
             }
             catch (OverflowException oe)
             {
                 //The digits contained in the string would cause the integer to overflow.
-                LogAndRecordException(oe, type, ESeverity.Error,
-                                              messageText, associatedObjectId, fieldName);
+                LogAndRecordException(oe, callingType, ESeverity.Error,
+                                              parseError, testId, fieldName);
             }
 
             return retVal;
@@ -200,17 +200,17 @@ namespace Obsaro.F6.Model
         /// If the string is a valid double, it is returned unaltered.
         /// </summary>
         /// <param name="sString">The string to convert to an double.</param>
-        /// <param name="dDefault">The value to return if an exception is encountered.</param>
-        /// <param name="type">The type of the object invoking this method.</param>
-        /// <param name="messageText">Message text to record for this script upon exception.</param>
-        /// <param name="associatedObjectId">Associated object ID to record for this script upon exception.</param>
+        /// <param name="defaultValue">The value to return if an exception is encountered.</param>
+        /// <param name="callingType">The type of the object invoking this method.</param>
+        /// <param name="parseError">Message text to record for this script upon exception.</param>
+        /// <param name="testId">Associated object ID to record for this script upon exception.</param>
         /// <param name="fieldName">Field name to record for this script upon exception.</param>
-        public double TryStringToDouble(String sString, int dDefault, Type type,
-                                        String messageText, Guid associatedObjectId, String fieldName)
+        public double TryStringToDouble(String sString, int defaultValue, Type callingType,
+                                        String parseError, Guid testId, String fieldName)
         {
             // The default is an int that is widened to double, so a fractional default cannot be
             // given.
-            double retVal = dDefault;
+            double retVal = defaultValue;
 
             try
             {
@@ -221,20 +221,20 @@ namespace Obsaro.F6.Model
             catch (ArgumentNullException anee)
             {
                 //The string cannot be null.
-                LogAndRecordException(anee, type, ESeverity.Warning,
-                                              messageText, associatedObjectId, fieldName);
+                LogAndRecordException(anee, callingType, ESeverity.Warning,
+                                              parseError, testId, fieldName);
             }
             catch (FormatException fe)
             {
                 //The string is not a valid number.
-                LogAndRecordException(fe, type, ESeverity.Warning,
-                                              messageText, associatedObjectId, fieldName);
+                LogAndRecordException(fe, callingType, ESeverity.Warning,
+                                              parseError, testId, fieldName);
             }
             catch (OverflowException oe)
             {
                 //The number contained in the string would cause the value to overflow.
-                LogAndRecordException(oe, type, ESeverity.Error,
-                                              messageText, associatedObjectId, fieldName);
+                LogAndRecordException(oe, callingType, ESeverity.Error,
+                                              parseError, testId, fieldName);
             }
 
             return retVal;

@@ -285,46 +285,46 @@ namespace Obsaro.F6.Model
                     switch (eEvent)
                     {
                         case ETriggerEvent.OffOpen_OnClose:
-                            return EPtSenseContact.eNoninvertedContact;
+                            return EPtSenseContact.OpenClose;
                         case ETriggerEvent.OnClose_OffOpen:
-                            return EPtSenseContact.eInvertedContact;
+                            return EPtSenseContact.CloseOpen;
                         case ETriggerEvent.OffOpen_OnClose_OffOpen:
-                            return EPtSenseContact.eFallingToFalling;
+                            return EPtSenseContact.OpenCloseOpen;
                         case ETriggerEvent.OnClose_OffOpen_OnClose:
-                            return EPtSenseContact.eRisingToRising;
+                            return EPtSenseContact.CloseOpenClose;
                     }
                     break;
                 case EWiredInput.Potential15:
                     switch (eEvent)
                     {
                         case ETriggerEvent.OffOpen_OnClose:
-                            return EPtSenseContact.eNoninverted15Volt;
+                            return EPtSenseContact.OffOn15V;
                         case ETriggerEvent.OnClose_OffOpen:
-                            return EPtSenseContact.eInverted15Volt;
+                            return EPtSenseContact.OnOff15V;
                         case ETriggerEvent.OffOpen_OnClose_OffOpen:
-                            return EPtSenseContact.eFallingToFalling15Volt;
+                            return EPtSenseContact.OffOnOff15V;
                         case ETriggerEvent.OnClose_OffOpen_OnClose:
-                            return EPtSenseContact.eRisingToRising15Volt;
+                            return EPtSenseContact.OnOffOn15V;
 
                     } break;
                 case EWiredInput.Potential1dot5:
                     switch (eEvent)
                     {
                         case ETriggerEvent.OffOpen_OnClose:
-                            return EPtSenseContact.eNoninverted12Volt;
+                            return EPtSenseContact.OffOn;
                         case ETriggerEvent.OnClose_OffOpen:
-                            return EPtSenseContact.eInverted12Volt;
+                            return EPtSenseContact.OnOff;
                         case ETriggerEvent.OffOpen_OnClose_OffOpen:
-                            return EPtSenseContact.eFallingToFalling12Volt;
+                            return EPtSenseContact.OffOnOff;
                         case ETriggerEvent.OnClose_OffOpen_OnClose:
-                            return EPtSenseContact.eRisingToRising12Volt;
+                            return EPtSenseContact.OnOffOn;
 
                     } break;
             }
 
 
             // Unknown input types or events fall back to a plain contact.
-            return EPtSenseContact.eNoninvertedContact;
+            return EPtSenseContact.OpenClose;
         }
 
         #region SerializableBase Implementation
