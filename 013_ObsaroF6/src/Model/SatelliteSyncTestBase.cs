@@ -28,16 +28,16 @@ namespace Obsaro.F6.Model
         {
             // Prepare for satellite-sync logic
             EPtRunControl eRunCondition = IsPresetUntil ? 
-                                            EPtRunControl.WHEN_SOURCE_INACTIVE : 
+                                            EPtRunControl.PresetUntil : 
                                             IsGoAt ? 
-                                                EPtRunControl.BASE_ON_CLOCK : 
-                                                EPtRunControl.IMMEDIAT;
+                                                EPtRunControl.GoAt : 
+                                                EPtRunControl.Immediate;
 
             // Do satellite-sync manual mode
-            if (eRunCondition != EPtRunControl.IMMEDIAT || oRunner.TestRunOptions == ETestRunOptions.AutorunSatelliteSync)
+            if (eRunCondition != EPtRunControl.Immediate || oRunner.TestRunOptions == ETestRunOptions.AutorunSatelliteSync)
             {
                 // Promote to GO-AT mode automatically for autorun satty test
-                if (eRunCondition == EPtRunControl.IMMEDIAT) eRunCondition = EPtRunControl.BASE_ON_CLOCK;
+                if (eRunCondition == EPtRunControl.Immediate) eRunCondition = EPtRunControl.GoAt;
 
                 // The time dialog appears only on the first step of a run. Later steps move the
                 // previous time forward by the session cycle time.

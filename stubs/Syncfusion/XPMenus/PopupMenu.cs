@@ -28,10 +28,23 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		public bool Checked { get; set; }
 		public object Tag { get; set; }
 		public Image Image { get; set; }
+		public ImageList ImageList { get; set; }
+		public int ImageIndex { get; set; } = -1;
 		public Shortcut Shortcut { get; set; }
 		public string ID { get; set; }
 
 		public event EventHandler Click;
+
+		/// <summary>The Image, or else the ImageList entry at ImageIndex.</summary>
+		internal Image ShownImage
+		{
+			get
+			{
+				if(Image != null || ImageList == null || ImageIndex < 0 || ImageIndex >= ImageList.Images.Count)
+					return Image;
+				return ImageList.Images[ImageIndex];
+			}
+		}
 
 		/// <summary>Raises Click, as a click on the item's menu entry does.</summary>
 		public void PerformClick()
@@ -45,7 +58,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			ToolStripMenuItem oItem = new ToolStripMenuItem(m_sText);
 			oItem.Enabled = m_bEnabled;
 			oItem.Checked = Checked;
-			oItem.Image = Image;
+			oItem.Image = ShownImage;
 			oItem.Click += delegate { PerformClick(); };
 			return oItem;
 		}
@@ -108,7 +121,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		{
 			ToolStripMenuItem oItem = new ToolStripMenuItem(Text);
 			oItem.Enabled = Enabled;
-			oItem.Image = Image;
+			oItem.Image = ShownImage;
 			Fill(oItem.DropDownItems);
 			return oItem;
 		}
