@@ -486,7 +486,8 @@ namespace Obsaro.F6.Model
     {
         Single = 0,
         Delta = 1,
-        Manual = 2
+        Manual = 2,
+        Undefined = 3
     }
 
     public enum ETestMode

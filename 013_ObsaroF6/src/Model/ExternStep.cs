@@ -36,6 +36,24 @@ namespace Obsaro.F6.Model
 		[XmlAttribute("manual-test-status"), DefaultValue(EPassFail.Unrated)]
 		public EPassFail ManualTestStatus { get; set; }
 
+		/// <summary>
+		/// The program path as the step runs it.
+		/// </summary>
+		[XmlIgnore]
+		public string ResolvedPath
+		{
+			get { return ExePath; }
+		}
+
+		[XmlElement("input")]
+		public ExternStepIO<EExternInputHandlingOption> Input { get; set; } = new ExternStepIO<EExternInputHandlingOption>();
+
+		[XmlElement("output")]
+		public ExternStepIO<EExternOutputHandlingOption> Output { get; set; } = new ExternStepIO<EExternOutputHandlingOption>();
+
+		[XmlElement("error")]
+		public ExternStepIO<EExternErrorHandlingOption> Error { get; set; } = new ExternStepIO<EExternErrorHandlingOption>();
+
 		[XmlIgnore]
 		public override bool NeedsInstrument
 		{

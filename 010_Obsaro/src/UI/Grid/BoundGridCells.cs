@@ -331,6 +331,11 @@ namespace Obsaro.UI.Grid
 	{
         private static DateTime NO_DATE_TIME;
 
+        /// <summary>
+        /// Whether the grids show primary or secondary values; set from the session preferences.
+        /// </summary>
+        public static Obsaro.Infrastructure.EDisplayUnitsPriSec PriSecMode { get; set; }
+
 		protected object m_oDataSource;
 		protected object m_oOriginalDataSource;
 		protected string m_sDataMember;

@@ -128,5 +128,6 @@ namespace Obsaro.F6.Validation.Messages
         DiffTestCanNotRunWithIpVsIsiffChar,
         MinimumSourcesRequiredToConductTest,
         InvalidExpectedVoltsPerHertz,
+        MustBeNegative,
     }
 }

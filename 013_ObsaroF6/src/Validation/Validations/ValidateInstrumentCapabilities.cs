@@ -56,7 +56,7 @@ namespace Obsaro.F6.Validation.Validations
                         }
 
                         //Only applies if the main unit is 6350 and an enhanced instrument is CONNECTED as a slave instrument
-                        var bIsEnhancement = slaveHardware != null && (slaveHardware.HardwareMask & EHardwareOptions.IsEnhanced) != 0;
+                        var bIsEnhancement = slaveHardware != null && (slaveHardware.HardwareMask & EDetectedHardwareBoards.AnalogIO3) != 0;
                         if (config.Is6350 && !bIsEnhancement)
                         {
                             result.AddError(EValidationMessages.AnalogIO3BoardRequiredIn6350);

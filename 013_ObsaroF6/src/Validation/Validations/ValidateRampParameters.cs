@@ -17,7 +17,7 @@ namespace Obsaro.F6.Validation.Validations
                     // Ramp mode implies the response test derives from ResponseTestRampBase;
                     // otherwise this cast throws.
                     ResponseTestRampBase rt = (ResponseTestRampBase)gt.ResponseTest;
-                    rt.ValidateRampParameters(oResults);
+                    rt.ValidateParameters(oResults);
                 }
             }
             return oResults;

@@ -1,0 +1,7 @@
+namespace Obsaro.F6.Model
+{
+	public enum EExternOutputHandlingOption
+	{
+		DoNothing
+	}
+}
