@@ -687,6 +687,34 @@ namespace Obsaro.FormulaEngine
                 item.Context = this.Owner;
             }
 
+            /// <summary>
+            /// Takes every formula out of the context; true when there was any.
+            /// </summary>
+            public bool RemoveAll()
+            {
+                FormulaHolderBase[] aoFormulas = this.ToArray();
+                foreach (FormulaHolderBase oFormula in aoFormulas)
+                {
+                    oFormula.SetContext(null);
+                }
+                this.Clear();
+                return aoFormulas.Length > 0;
+            }
+
+            /// <summary>
+            /// The active formulas that have a symbol, keyed by it.
+            /// </summary>
+            public IEnumerable<KeyValuePair<string, FormulaHolderBase>> HavingActiveKeys()
+            {
+                foreach (FormulaHolderBase oFormula in this.ToArray())
+                {
+                    if (oFormula.HasSymbol && oFormula.IsActive)
+                    {
+                        yield return new KeyValuePair<string, FormulaHolderBase>(oFormula.Symbol, oFormula);
+                    }
+                }
+            }
+
             #endregion Public Methods
         }
 

@@ -58,6 +58,16 @@ namespace Obsaro.FormulaEngine
 		[XmlIgnore]
 		public bool AlwaysSaveFormula { get; set; }
 
+		/// <summary>
+		/// Whether the holder has something to read; pseudo formulas whose data source may be
+		/// missing (a zone, a winding) say so.
+		/// </summary>
+		[XmlIgnore]
+		public virtual bool IsActive
+		{
+			get { return true; }
+		}
+
 		[XmlIgnore]
 		public bool IsPseudoFormulaDependency { get; set; }
 

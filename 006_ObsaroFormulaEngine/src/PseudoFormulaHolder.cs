@@ -41,15 +41,6 @@ namespace Obsaro.FormulaEngine
             get { return DependencyList; }
         }
 
-        /// <summary>
-        /// Whether the holder's data source is there to read; derived holders that may lack one
-        /// say so.
-        /// </summary>
-        public virtual bool IsActive
-        {
-            get { return true; }
-        }
-
         protected override string ComputedValueString
         {
             get
