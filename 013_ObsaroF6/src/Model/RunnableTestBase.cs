@@ -708,9 +708,10 @@ namespace Obsaro.F6.Model
 				}
 
 				// The loop ends when PollInstrument agrees and, unless this is manual entry, the
-				// instrument reports DoneWithRun. An Idle status keeps the loop going.
+				// instrument reports the run done (Idle). A run still waiting to start keeps the
+				// loop going.
 				bDone = false;
-				if ( oCheckMsg.RunStatus != EPtRunStatus.Idle )
+				if ( oCheckMsg.RunStatus != EPtRunStatus.WaitingToRun )
 					bDone = PollInstrument();
 			}
 			while ( !bDone || ( !this.IsManualEntry && oCheckMsg.RunStatus != EPtRunStatus.Idle ) );
