@@ -688,24 +688,30 @@ namespace Obsaro.FormulaEngine
             }
 
             /// <summary>
-            /// Removes every formula; true when there was one to remove.
+            /// Takes every formula out of the context; true when there was any.
             /// </summary>
             public bool RemoveAll()
             {
-                bool bAny = this.Count > 0;
+                FormulaHolderBase[] aoFormulas = this.ToArray();
+                foreach (FormulaHolderBase oFormula in aoFormulas)
+                {
+                    oFormula.SetContext(null);
+                }
                 this.Clear();
-                return bAny;
+                return aoFormulas.Length > 0;
             }
 
             /// <summary>
-            /// The formulas that have a symbol, keyed by it.
+            /// The active formulas that have a symbol, keyed by it.
             /// </summary>
             public IEnumerable<KeyValuePair<string, FormulaHolderBase>> HavingActiveKeys()
             {
-                foreach (FormulaHolderBase oFormula in this)
+                foreach (FormulaHolderBase oFormula in this.ToArray())
                 {
-                    if (oFormula.HasSymbol)
+                    if (oFormula.HasSymbol && oFormula.IsActive)
+                    {
                         yield return new KeyValuePair<string, FormulaHolderBase>(oFormula.Symbol, oFormula);
+                    }
                 }
             }
 

@@ -22,16 +22,34 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			m_sText = sText;
 		}
 
+		public BarItem(string sText, EventHandler oClickHandler) : this(sText)
+		{
+			Click += oClickHandler;
+		}
+
 		public string Text { get { return m_sText; } set { m_sText = value ?? string.Empty; } }
 		public bool Enabled { get { return m_bEnabled; } set { m_bEnabled = value; } }
 		public bool Visible { get { return m_bVisible; } set { m_bVisible = value; } }
 		public bool Checked { get; set; }
 		public object Tag { get; set; }
 		public Image Image { get; set; }
+		public ImageList ImageList { get; set; }
+		public int ImageIndex { get; set; } = -1;
 		public Shortcut Shortcut { get; set; }
 		public string ID { get; set; }
 
 		public event EventHandler Click;
+
+		/// <summary>The Image, or else the ImageList entry at ImageIndex.</summary>
+		internal Image ShownImage
+		{
+			get
+			{
+				if(Image != null || ImageList == null || ImageIndex < 0 || ImageIndex >= ImageList.Images.Count)
+					return Image;
+				return ImageList.Images[ImageIndex];
+			}
+		}
 
 		/// <summary>Raises Click, as a click on the item's menu entry does.</summary>
 		public void PerformClick()
@@ -45,7 +63,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			ToolStripMenuItem oItem = new ToolStripMenuItem(m_sText);
 			oItem.Enabled = m_bEnabled;
 			oItem.Checked = Checked;
-			oItem.Image = Image;
+			oItem.Image = ShownImage;
 			oItem.Click += delegate { PerformClick(); };
 			return oItem;
 		}
@@ -108,7 +126,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		{
 			ToolStripMenuItem oItem = new ToolStripMenuItem(Text);
 			oItem.Enabled = Enabled;
-			oItem.Image = Image;
+			oItem.Image = ShownImage;
 			Fill(oItem.DropDownItems);
 			return oItem;
 		}
@@ -117,6 +135,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 	public class PopupMenu : Component
 	{
 		private ContextMenuStrip m_oStrip;
+		private Control m_oParentControl;
 
 		public PopupMenu() { }
 
@@ -135,6 +154,12 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		public ContextMenuStrip ShownMenu { get { return m_oStrip; } }
 
 		public event CancelMouseEventHandler BeforePopup;
+
+		/// <summary>The control the menu was last shown on; null after a show at a screen point.</summary>
+		public Control GetPopupParentControl()
+		{
+			return m_oParentControl;
+		}
 		public event EventHandler CloseUp;
 
 		/// <summary>Raises BeforePopup; true when a handler cancelled the popup.</summary>
@@ -157,6 +182,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			m_oStrip = new ContextMenuStrip();
 			ParentBarItem.Fill(m_oStrip.Items);
 			m_oStrip.Closed += delegate { if(CloseUp != null) CloseUp(this, EventArgs.Empty); };
+			m_oParentControl = oControl;
 			m_oStrip.Show(oControl, oLocation);
 		}
 
@@ -168,6 +194,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 				m_oStrip.Dispose();
 			m_oStrip = new ContextMenuStrip();
 			ParentBarItem.Fill(m_oStrip.Items);
+			m_oParentControl = null;
 			m_oStrip.Show(oScreenLocation);
 		}
 
