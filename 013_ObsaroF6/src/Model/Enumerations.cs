@@ -99,7 +99,8 @@ namespace Obsaro.F6.Model
         Value = 1,
         NoOperation = 2,
         Operation = 3,
-        NotFound = 4
+        NotFound = 4,
+        InsideRange = 5
     }
 
     public enum ETest
@@ -486,7 +487,8 @@ namespace Obsaro.F6.Model
     {
         Single = 0,
         Delta = 1,
-        Manual = 2
+        Manual = 2,
+        Undefined = 3
     }
 
     public enum ETestMode
@@ -618,7 +620,8 @@ namespace Obsaro.F6.Model
         None = 1,
         Operation = 2,
         NoOperation = 3,
-        NoStart = 4
+        NoStart = 4,
+        Unknown = 5
     }
 
     public enum EZonePlot

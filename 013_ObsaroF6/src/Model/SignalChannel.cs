@@ -60,12 +60,12 @@ namespace Obsaro.F6.Model
 		}
 
 		/// <summary>
-		/// True for a voltage signal: by default one whose channel ID starts with V.
+		/// Only swing channels carry voltages; other signals count as currents.
 		/// </summary>
 		[XmlIgnore]
 		public virtual bool IsVoltage
 		{
-			get { return ChannelID != null && ChannelID.StartsWith("V"); }
+			get { return false; }
 		}
 
 		[XmlIgnore]
