@@ -79,6 +79,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
 		public GridColWidthsCollection ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
 		public GridRowHeightsCollection RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
+		public GridRowHiddenCollection RowHiddenEntries { get { return m_oModel.RowHiddenEntries; } }
+		public GridColHiddenCollection ColHiddenEntries { get { return m_oModel.ColHiddenEntries; } }
 		public int RowCount { get { return m_oModel.RowCount; } set { m_oModel.RowCount = value; UpdateScrollBars(); } }
 		public int ColCount { get { return m_oModel.ColCount; } set { m_oModel.ColCount = value; UpdateScrollBars(); } }
 		public int DefaultColWidth { get { return ColWidths.DefaultSize; } set { ColWidths.DefaultSize = value; } }

@@ -234,6 +234,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			BanneredRanges = new GridRangeInfoList();
 			ColWidthEntries = new GridColWidthsCollection(this);
 			RowHeightEntries = new GridRowHeightsCollection(this);
+			RowHiddenEntries = new GridRowHiddenCollection(Rows.Hidden);
+			ColHiddenEntries = new GridColHiddenCollection(Cols.Hidden);
 			Options = new GridModelOptions();
 
 			GridBaseStyle oStd = new GridBaseStyle("Standard", true);
@@ -275,6 +277,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRangeInfoList BanneredRanges { get; private set; }
 		public GridColWidthsCollection ColWidthEntries { get; private set; }
 		public GridRowHeightsCollection RowHeightEntries { get; private set; }
+		public GridRowHiddenCollection RowHiddenEntries { get; private set; }
+		public GridColHiddenCollection ColHiddenEntries { get; private set; }
 		public GridModelOptions Options { get; private set; }
 		public bool ReadOnly { get; set; }
 		public bool IgnoreReadOnly { get; set; }
