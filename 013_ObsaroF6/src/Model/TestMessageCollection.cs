@@ -205,11 +205,9 @@ namespace Obsaro.F6.Model
         /// <param name="parseError">Message text to record for this script upon exception.</param>
         /// <param name="testId">Associated object ID to record for this script upon exception.</param>
         /// <param name="fieldName">Field name to record for this script upon exception.</param>
-        public double TryStringToDouble(String sString, int defaultValue, Type callingType,
+        public double TryStringToDouble(String sString, double defaultValue, Type callingType,
                                         String parseError, Guid testId, String fieldName)
         {
-            // The default is an int that is widened to double, so a fractional default cannot be
-            // given.
             double retVal = defaultValue;
 
             try
