@@ -116,7 +116,7 @@ namespace Obsaro.F6.Model.Wizard
     public enum EWizAllowedSenses { NotApplicable, Fixed, Choice };
     public enum EWizBinarySrchRampType { Pulsed, Linear };
     public enum EWizProtectionFunction { Overcurrent, Overvoltage, Undervoltage, Overfrequency, Underfrequency };
-    public enum EWizGroup { Phase, NeutralGround, ResidualGround, Ground, NegSequence };
+    public enum EWizGroup { Phase, NeutralGround, ResidualGround, Ground, NegSequence, Frequency };
     public enum EWizDirectionalBoundary { Lead, Lag };
     /// <summary>
     /// Foward is spelled this way in the member name. Renaming it changes the name that any

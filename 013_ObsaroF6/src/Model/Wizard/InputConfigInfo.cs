@@ -1,6 +1,7 @@
 using System;
 using Obsaro.Infrastructure;
 using CysaRo;
+using Obsaro.Util;
 
 namespace Obsaro.F6.Model.Wizard
 {

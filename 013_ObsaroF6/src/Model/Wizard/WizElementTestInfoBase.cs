@@ -32,7 +32,7 @@ namespace Obsaro.F6.Model.Wizard
         /// <summary>
         /// Default time units used by all Initialize methods.
         /// </summary>
-        public static readonly EDisplayUnitsTime s_oDefaultTimeUnits = EDisplayUnitsTime.s;
+        public static readonly EDisplayUnitsTime s_oDefaultTimeUnits = EDisplayUnitsTime.Seconds;
 
         public bool IsRampDropOffTest
         {

@@ -87,7 +87,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement != null && ParentElement.ElementType == EWizOcElementType.Definite)
+                    else if (ParentElement != null && ParentElement.ElementType == EWizElementType.DefiniteTime)
                     {
                         if (RawTest == EWizardTest.LRAMPI || RawTest == EWizardTest.PRAMPI || RawTest == EWizardTest.BSRHOI)
                         {
@@ -117,7 +117,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement.ElementType == EWizOcElementType.Definite &&
+                    else if (ParentElement.ElementType == EWizElementType.DefiniteTime &&
                         RawTest == EWizardTest.TOCPLT)
                     {
                         return EWizAllowedSenses.Fixed;
@@ -144,7 +144,7 @@ namespace Obsaro.F6.Model.Wizard
                     RawTest = EWizardTest.BSRHOI;
                     break;
                 case EWizMethodType.Timed:
-                    RawTest = (oParentElement == null || oParentElement.ElementType == EWizOcElementType.Definite) ? EWizardTest.TIMEI : EWizardTest.TOCPLT;
+                    RawTest = (oParentElement == null || oParentElement.ElementType == EWizElementType.DefiniteTime) ? EWizardTest.TIMEI : EWizardTest.TOCPLT;
                     break;
                 case EWizMethodType.Directional:
                     RawTest = EWizardTest.MAXTAI;

@@ -34,13 +34,13 @@ namespace Obsaro.F6.Model.Wizard
         }
 
         /// <summary>
-        /// Instantaneous elements get the "TOF" prefix and all other types "DTOF". The element
-        /// number and the group's root id follow, so an instantaneous element 1 gives "TOF1" plus
+        /// Inverse-time elements get the "TOF" prefix and all other types "DTOF". The element
+        /// number and the group's root id follow, so an inverse-time element 1 gives "TOF1" plus
         /// the root id. The same pattern holds for every element class in this file.
         /// </summary>
         public override string ElementID
         {
-            get { return ((int)ElementType == (int)EWizElementType.Instantaneous ? "TOF" : "DTOF") + ElementNumber + ParentGroup.RootID; }
+            get { return ((int)ElementType == (int)EWizElementType.InverseTime ? "TOF" : "DTOF") + ElementNumber + ParentGroup.RootID; }
         }
 
         public override ECharacteristic TimeFunction
@@ -74,7 +74,7 @@ namespace Obsaro.F6.Model.Wizard
 
         public override string ElementID
         {
-            get { return ((int)ElementType == (int)EWizElementType.Instantaneous ? "TUF" : "DTUF") + ElementNumber + ParentGroup.RootID; }
+            get { return ((int)ElementType == (int)EWizElementType.InverseTime ? "TUF" : "DTUF") + ElementNumber + ParentGroup.RootID; }
         }
 
         public override ECharacteristic TimeFunction
@@ -107,7 +107,7 @@ namespace Obsaro.F6.Model.Wizard
 
         public override string ElementID
         {
-            get { return ((int)ElementType == (int)EWizElementType.Instantaneous ? "TOV" : "DTOV") + ElementNumber + ParentGroup.RootID; }
+            get { return ((int)ElementType == (int)EWizElementType.InverseTime ? "TOV" : "DTOV") + ElementNumber + ParentGroup.RootID; }
         }
 
         public override ECharacteristic TimeFunction
@@ -140,7 +140,7 @@ namespace Obsaro.F6.Model.Wizard
 
         public override string ElementID
         {
-            get { return ((int)ElementType == (int)EWizElementType.Instantaneous ? "TUV" : "DTUV") + ElementNumber + ParentGroup.RootID; }
+            get { return ((int)ElementType == (int)EWizElementType.InverseTime ? "TUV" : "DTUV") + ElementNumber + ParentGroup.RootID; }
         }
 
         public override ECharacteristic TimeFunction
@@ -212,7 +212,7 @@ namespace Obsaro.F6.Model.Wizard
 
         public override string ElementID
         {
-            get { return ((int)ElementType == (int)EWizElementType.Instantaneous ? "TOC" : "DTOC") + ElementNumber + ParentGroup.RootID; }
+            get { return ((int)ElementType == (int)EWizElementType.InverseTime ? "TOC" : "DTOC") + ElementNumber + ParentGroup.RootID; }
         }
 
         public override ECharacteristic TimeFunction

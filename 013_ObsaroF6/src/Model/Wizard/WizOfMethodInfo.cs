@@ -19,7 +19,7 @@ namespace Obsaro.F6.Model.Wizard
             // Setting RawTest also runs AdjustTestPoints. TestPoints is still empty at that
             // moment, so the defaults added below are never trimmed.
             RawTest = eMethod == EWizMethodType.Pickup ? EWizardTest.LRAMPF :
-                            (oParentElement == null || oParentElement.ElementType == EWizOfElementType.Definite) ? EWizardTest.TIMEF : EWizardTest.FRRMPT;
+                            (oParentElement == null || oParentElement.ElementType == EWizElementType.DefiniteTime) ? EWizardTest.TIMEF : EWizardTest.FRRMPT;
 
             // This replaces the phase array with the shared static default, so all new instances
             // hold the same array reference.
@@ -67,7 +67,7 @@ namespace Obsaro.F6.Model.Wizard
                 // sense is Fixed and CheckSense forces this value.
                 return (Method == EWizMethodType.Pickup && RawTest != EWizardTest.LRAMPF) ||
                         (Method == EWizMethodType.Timed && RawTest == EWizardTest.FRRMPT) ||
-                        (ParentElement != null && ParentElement.ElementType == EWizOfElementType.Definite && RawTest == EWizardTest.LRAMPF) ?
+                        (ParentElement != null && ParentElement.ElementType == EWizElementType.DefiniteTime && RawTest == EWizardTest.LRAMPF) ?
                         EWizSense.Start : EWizSense.Trip;
             }
         }
@@ -89,7 +89,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.NotApplicable;
                     }
-                    else if (ParentElement != null && ParentElement.ElementType == EWizOfElementType.Definite &&
+                    else if (ParentElement != null && ParentElement.ElementType == EWizElementType.DefiniteTime &&
                         RawTest == EWizardTest.LRAMPF)
                     {
                         return EWizAllowedSenses.Fixed;
@@ -104,7 +104,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement.ElementType == EWizOfElementType.Definite &&
+                    else if (ParentElement.ElementType == EWizElementType.DefiniteTime &&
                         RawTest == EWizardTest.TFRPLT)
                     {
                         return EWizAllowedSenses.Fixed;

@@ -14,7 +14,7 @@ namespace Obsaro.F6.Model.Wizard
             // Pickup defaults to BSRHOV. Timing uses TIMEV when the element is Definite or
             // missing, and TOVPLT otherwise.
             RawTest = eMethod == EWizMethodType.Pickup ? EWizardTest.BSRHOV :
-                                (oParentElement == null || oParentElement.ElementType == EWizOvElementType.Definite) ?
+                                (oParentElement == null || oParentElement.ElementType == EWizElementType.DefiniteTime) ?
                                     EWizardTest.TIMEV :
                                     EWizardTest.TOVPLT;
 
@@ -27,7 +27,7 @@ namespace Obsaro.F6.Model.Wizard
                     case EWizardTest.TIMEV:
                         // RawTest is TIMEV both for a Definite element and for a null element. A
                         // Definite element gets 1.05 and a null element gets 1.2.
-                        if (oParentElement != null && oParentElement.ElementType == EWizOvElementType.Definite)
+                        if (oParentElement != null && oParentElement.ElementType == EWizElementType.DefiniteTime)
                         {
                             TestPoints.Add(new WizTestPoint() { Value = 1.05 });
                         }
@@ -95,7 +95,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement != null && ParentElement.ElementType == EWizOvElementType.Definite)
+                    else if (ParentElement != null && ParentElement.ElementType == EWizElementType.DefiniteTime)
                     {
                         if (RawTest == EWizardTest.LRAMPV || RawTest == EWizardTest.PRAMPV || RawTest == EWizardTest.BSRHOV)
                         {
@@ -112,7 +112,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement.ElementType == EWizOvElementType.Definite &&
+                    else if (ParentElement.ElementType == EWizElementType.DefiniteTime &&
                         RawTest == EWizardTest.TOVPLT)
                     {
                         return EWizAllowedSenses.Fixed;

@@ -351,16 +351,16 @@ namespace Obsaro.F6.Model.Wizard
             return sReturn;
         }
 
-        private string GetOrientationString(Obsaro.Infrastructure.EVoltOrientation eVoltOrientation)
+        private string GetOrientationString(EVoltOrientation eVoltOrientation)
         {
             string sReturn = string.Empty;
             // Orientations other than the two listed give an empty string.
             switch (eVoltOrientation)
             {
-                case Obsaro.Infrastructure.EVoltOrientation.LineNeutral:
+                case EVoltOrientation.LineNeutral:
                     sReturn = CysaRo.LocalizedStrings.SR.EVoltOrientation_LineNeutral;
                     break;
-                case Obsaro.Infrastructure.EVoltOrientation.LineLine:
+                case EVoltOrientation.LineLine:
                     sReturn = CysaRo.LocalizedStrings.SR.EVoltOrientation_LineLine;
                     break;
             }

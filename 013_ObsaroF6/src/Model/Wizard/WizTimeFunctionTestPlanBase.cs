@@ -557,7 +557,7 @@ namespace Obsaro.F6.Model.Wizard
             {
                 oCharElement.DefiniteMinimumTime.CurrentValue = 0;
                 oCharElement.MaximumTripTime.CurrentValue = 0;
-                sTimeDialUnits = CysaRo.Localizer.EnumString(typeof(EDisplayUnitsTime), Model.TimeUnits);
+                sTimeDialUnits = CysaRo.CysaRo.Localizer.EnumString(typeof(EDisplayUnitsTime), Model.TimeUnits);
             }
 
             WizardHelper.AddToWorksheet(oFaultSpec.Worksheet, sPickupFormula, string.Empty, sRelayFunctionPickupFormula, WizardHelper.GetAmplitudeUnit(ProtectionFunctionType), true);
@@ -568,7 +568,7 @@ namespace Obsaro.F6.Model.Wizard
             string sCharElement = sTimeDialSetting;
             // The worksheet time dial is in the model's time units, but this formula is converted
             // to seconds unless the units are already seconds.
-            if (Model.TimeUnits != EDisplayUnitsTime.Sec) sCharElement = WizardHelper.GetSymbolByTimeUnits(sTimeDialSetting, Model.NominalFrequency.PropertyID, Model.TimeUnits, EDisplayUnitsTime.Sec);
+            if (Model.TimeUnits != EDisplayUnitsTime.Seconds) sCharElement = WizardHelper.GetSymbolByTimeUnits(sTimeDialSetting, Model.NominalFrequency.PropertyID, Model.TimeUnits, EDisplayUnitsTime.Seconds);
             oCharElement.TimeDialSetting.InvariantFormula = sCharElement;
             oCharElement.PickupSetting.InvariantFormula = sPickupFormula;
         }

@@ -15,7 +15,7 @@ namespace Obsaro.F6.Model.Wizard
             // Setting RawTest runs CheckSense and AdjustTestPoints before any test points have
             // been added.
             RawTest = eMethod == EWizMethodType.Pickup ? EWizardTest.LRAMPF :
-                            (oParentElement == null || oParentElement.ElementType == EWizUfElementType.Definite) ? EWizardTest.TIMEF : EWizardTest.FRRMPT;
+                            (oParentElement == null || oParentElement.ElementType == EWizElementType.DefiniteTime) ? EWizardTest.TIMEF : EWizardTest.FRRMPT;
 
             FaultPhases = DefaultFaultPhases;
 
@@ -75,7 +75,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.NotApplicable;
                     }
-                    else if (ParentElement != null && ParentElement.ElementType == EWizUfElementType.Definite &&
+                    else if (ParentElement != null && ParentElement.ElementType == EWizElementType.DefiniteTime &&
                         RawTest == EWizardTest.LRAMPF)
                     {
                         return EWizAllowedSenses.Fixed;
@@ -90,7 +90,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement.ElementType == EWizUfElementType.Definite)
+                    else if (ParentElement.ElementType == EWizElementType.DefiniteTime)
                     {
                         if (RawTest == EWizardTest.TFRPLT || RawTest == EWizardTest.FRRMPT)
                         {

@@ -13,7 +13,7 @@ namespace Obsaro.F6.Model.Wizard
         {
             // The same test selection as overvoltage. A null parent element falls back to TIMEV.
             RawTest = eMethod == EWizMethodType.Pickup ? EWizardTest.BSRHOV :
-                                (oParentElement == null || oParentElement.ElementType == EWizUvElementType.Definite) ?
+                                (oParentElement == null || oParentElement.ElementType == EWizElementType.DefiniteTime) ?
                                     EWizardTest.TIMEV :
                                     EWizardTest.TOVPLT;
 
@@ -26,7 +26,7 @@ namespace Obsaro.F6.Model.Wizard
                     case EWizardTest.TIMEV:
                         // A Definite element gets 0.95. A null parent element still gets 1.2, the
                         // same value the overvoltage class uses.
-                        if (oParentElement != null && oParentElement.ElementType == EWizUvElementType.Definite)
+                        if (oParentElement != null && oParentElement.ElementType == EWizElementType.DefiniteTime)
                         {
                             TestPoints.Add(new WizTestPoint() { Value = 0.95 });
                         }
@@ -94,7 +94,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement != null && ParentElement.ElementType == EWizUvElementType.Definite)
+                    else if (ParentElement != null && ParentElement.ElementType == EWizElementType.DefiniteTime)
                     {
                         if (RawTest == EWizardTest.LRAMPV || RawTest == EWizardTest.PRAMPV || RawTest == EWizardTest.BSRHOV)
                         {
@@ -111,7 +111,7 @@ namespace Obsaro.F6.Model.Wizard
                     {
                         return EWizAllowedSenses.Fixed;
                     }
-                    else if (ParentElement.ElementType == EWizUvElementType.Definite &&
+                    else if (ParentElement.ElementType == EWizElementType.DefiniteTime &&
                         RawTest == EWizardTest.TOVPLT)
                     {
                         return EWizAllowedSenses.Fixed;

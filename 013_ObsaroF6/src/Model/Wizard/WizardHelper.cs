@@ -114,7 +114,7 @@ namespace Obsaro.F6.Model.Wizard
                     sRetStr = LocalizedStrings.SR.Wiz_Directional;
                     if (eWizardTest == EWizardTest.SSIM)
                     {
-                        if (eDirectionalBoundary == EWizDirectionalBoundary.Boundary1)
+                        if (eDirectionalBoundary == EWizDirectionalBoundary.Lead)
                         {
                             sRetStr += " " + LocalizedStrings.SR.Wiz_LeadBoundary;
                         }
@@ -472,7 +472,7 @@ namespace Obsaro.F6.Model.Wizard
                 TimeCharacteristicElement oTimeDualMinEl = SetupElement(element, dFreq);
 
                 //add to the apropriate collection
-                List<TimeCharacteristicElement> col = oMethodInfo.IsUnder ? oTimeFaultSpec.UnderTimeElements : oTimeFaultSpec.OverTimeElements;
+                var col = oMethodInfo.IsUnder ? oTimeFaultSpec.UnderTimeElements : oTimeFaultSpec.OverTimeElements;
 
                 col.Add(oTimeDualMinEl);
             }
@@ -833,21 +833,21 @@ namespace Obsaro.F6.Model.Wizard
             switch (eWizProtectionFunction)
             {
                 case EWizProtectionFunction.Overcurrent:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 1 : 2;
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 0.1 : 0.2;
                     break;
 
                 case EWizProtectionFunction.Overvoltage:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 1.1 : 1.2;
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 0.1 : 0.2;
                     break;
 
                 case EWizProtectionFunction.Undervoltage:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 0.9 : 0.8;
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 0.1 : 0.2;
@@ -873,21 +873,21 @@ namespace Obsaro.F6.Model.Wizard
             switch (eWizProtectionFunction)
             {
                 case EWizProtectionFunction.Overcurrent:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 100 : 200;
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 10 : 20;
                     break;
 
                 case EWizProtectionFunction.Overvoltage:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 110 : 120;
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 10 : 20;
                     break;
 
                 case EWizProtectionFunction.Undervoltage:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 90 : 80;
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? 10 : 20;
@@ -914,14 +914,14 @@ namespace Obsaro.F6.Model.Wizard
             switch (eWizProtectionFunction)
             {
                 case EWizProtectionFunction.Overcurrent:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? oModel.NominalCurrent.Value : (2 * oModel.NominalCurrent.Value);
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? (0.1 * oModel.NominalCurrent.Value) : (0.2 * oModel.NominalCurrent.Value);
                     break;
 
                 case EWizProtectionFunction.Overvoltage:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? (1.1 * oModel.NominalVoltage.Value) : (1.2 * oModel.NominalVoltage.Value);
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? (0.1 * oModel.NominalVoltage.Value) : (0.2 * oModel.NominalVoltage.Value);
@@ -931,7 +931,7 @@ namespace Obsaro.F6.Model.Wizard
                     break;
 
                 case EWizProtectionFunction.Undervoltage:
-                    if (eWizGroup == EWizGroup.G1)
+                    if (eWizGroup == EWizGroup.Phase)
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? (0.9 * oModel.NominalVoltage.Value) : (0.8 * oModel.NominalVoltage.Value);
                     else
                         dDetDefault = eWizElementType == EWizElementType.InverseTime ? (0.1 * oModel.NominalVoltage.Value) : (0.2 * oModel.NominalVoltage.Value);
@@ -958,13 +958,13 @@ namespace Obsaro.F6.Model.Wizard
         private static double AdjustForVoltOrientation(WizardModel oModel, string sSetting, double dValue)
         {
             //This test is Phase Volts and model is LL
-            if (oModel.VoltageOrientation == EVoltOrientation.LinetoLine && sSetting == "VLN")
+            if (oModel.VoltageOrientation == EVoltOrientation.LineLine && sSetting == "VLN")
             {
                 dValue /= System.Math.Sqrt(3);
             }
 
             //This test is Line Volts and Model is LN
-            else if (oModel.VoltageOrientation == EVoltOrientation.LinetoNeutral && sSetting == "VLL")
+            else if (oModel.VoltageOrientation == EVoltOrientation.LineNeutral && sSetting == "VLL")
             {
                 dValue *= System.Math.Sqrt(3);
             }

@@ -36,7 +36,7 @@ namespace Obsaro.F6.Model.Wizard
 
         private readonly WizPropertyBase m_oNominalFrequency = new WizPropertyBase("Freq");
 
-        private EVoltOrientation m_eVoltageOrientation = EVoltOrientation.VLL;
+        private EVoltOrientation m_eVoltageOrientation = EVoltOrientation.LineLine;
 
         private readonly DictionaryValueSerializer<EWizGroup, WizOcGroup> m_oOcGroups = new DictionaryValueSerializer<EWizGroup, WizOcGroup>();
 
@@ -172,8 +172,8 @@ namespace Obsaro.F6.Model.Wizard
             NominalCurrent.Value = 5;
             NominalVoltage.Value = 120;
             NominalFrequency.Value = 60;
-            VoltageOrientation = EVoltOrientation.VLL;
-            TimeUnits = EDisplayUnitsTime.s;
+            VoltageOrientation = EVoltOrientation.LineLine;
+            TimeUnits = EDisplayUnitsTime.Seconds;
 
             // Existing entries for these groups are replaced, but configurations already in
             // InputConfigs are kept, so a second call adds another CT and VT pair.
@@ -481,14 +481,13 @@ namespace Obsaro.F6.Model.Wizard
             {
                 oGroup.VoltageInputConfig.Orientation = VoltageOrientation;
             }
-            // Setting units follow the wizard orientation: VN becomes VLN when switching to
-            // line-neutral, and VLN becomes VLL when switching to line-line. Other combinations,
-            // such as VN under VLL, are left unchanged.
-            if (oGroup.SettingUnitsV == EWizTestUnitsV.VN && VoltageOrientation == EVoltOrientation.VLN)
+            // Setting units follow the wizard orientation: VLL becomes VLN when switching to
+            // line-neutral, and VLN becomes VLL when switching to line-line.
+            if (oGroup.SettingUnitsV == EWizTestUnitsV.VLL && VoltageOrientation == EVoltOrientation.LineNeutral)
             {
                 oGroup.SettingUnitsV = EWizTestUnitsV.VLN;
             }
-            else if (oGroup.SettingUnitsV == EWizTestUnitsV.VLN && VoltageOrientation == EVoltOrientation.VLL)
+            else if (oGroup.SettingUnitsV == EWizTestUnitsV.VLN && VoltageOrientation == EVoltOrientation.LineLine)
             {
                 oGroup.SettingUnitsV = EWizTestUnitsV.VLL;
             }

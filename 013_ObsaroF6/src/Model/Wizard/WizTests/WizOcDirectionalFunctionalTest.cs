@@ -540,7 +540,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 
             string strVoltageValue = string.Empty;
             string strUnit = string.Empty;
-            var oOrientation = EVoltOrientation.LN;
+            var oOrientation = EVoltOrientation.LineNeutral;
 
             // In per-unit or percent mode the rated VT label is used and treated as
             // line-to-neutral, unless the VLL/VLN checks below override it.
@@ -558,20 +558,20 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             // This is handled by TestVersion 40+ In this case, the Settings are VLN, but the system
             // orientation is vLL
             if (Group.SettingUnitsV == EWizTestUnitsV.VLL)
-                oOrientation = EVoltOrientation.LL; // System Value(s)
+                oOrientation = EVoltOrientation.LineLine; // System Value(s)
 
             if (Group.SettingUnitsV == EWizTestUnitsV.VLN)
-                oOrientation = EVoltOrientation.LN;
+                oOrientation = EVoltOrientation.LineNeutral;
 
             // Display the rated voltage in the proper ln or ll
             // based on what was selected in workspace preferences.
             switch (oOrientation)
             {
-                case EVoltOrientation.LN:
+                case EVoltOrientation.LineNeutral:
                     strFormula = string.Format("Round({0}, 2)", strVoltageValue);
                     strUnit = "$volts (V) Ph-N";
                     break;
-                case EVoltOrientation.LL:
+                case EVoltOrientation.LineLine:
                     strFormula = string.Format("Round({0}/sqrt(3),2)", strVoltageValue);
                     strUnit = "$volts (V) Ph-Ph";
                     break;

@@ -185,7 +185,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 			// Magnitude and inverse elements take their reference from the target setting.
 			// Definite-time elements use the delay setting, and the cast assumes their test info
 			// implements IDefiniteTimeTestInfo.
-			if (oMethodInfo.Method == EWizMethodType.Magnitude || (WizardHelper.IsInverseElementType(CurrentWizElement)))
+			if (oMethodInfo.Method == EWizMethodType.Pickup || (WizardHelper.IsInverseElementType(CurrentWizElement)))
 			{
 				sSetting = oTestInfo.TargetSetting.GetSymbol(CurrentWizElement.ElementID);
 			}
@@ -270,7 +270,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 		{
 			WizToleranceElement oTolerance;
 
-			if (eMethodType != EWizMethodType.Magnitude)
+			if (eMethodType != EWizMethodType.Pickup)
 			{
 				oTolerance = oToleranceInfo.TimeTolerance;
 			}
@@ -288,7 +288,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 		/// <returns>Symbol for the expected quantity.</returns>
 		private static string GetExpectedSymbol(WizMethodInfoBase oMethodInfo)
 		{
-			if (oMethodInfo.Method != EWizMethodType.Magnitude)
+			if (oMethodInfo.Method != EWizMethodType.Pickup)
 			{
 				return "CurrentExpectedValue";
 			}

@@ -207,9 +207,9 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         	{
         		// Same grouping as the percent case: phase orientation, or line orientation with
         		// exactly one source, skips the Sqrt(3) division.
-        		if ((Group.VoltageInputConfig.Orientation == EVoltOrientation.Line)
+        		if ((Group.VoltageInputConfig.Orientation == EVoltOrientation.LineLine)
 					&& (nSources == 1)
-					|| (Group.VoltageInputConfig.Orientation == EVoltOrientation.Phase))
+					|| (Group.VoltageInputConfig.Orientation == EVoltOrientation.LineNeutral))
         			{
 					sFormula = String.Format("Round({0}*{1}*{2},3)", sCtVtSymbol, oTestInfo.TargetSettingMultiplier.GetSymbol(CurrentWizElement.ElementID, TestMethodType), oTestInfo.TargetSetting.GetSymbol(CurrentWizElement.ElementID, TestMethodType));
 				}
@@ -245,9 +245,9 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         		// && binds tighter than ||, so phase-oriented inputs always use the unscaled form,
         		// and line-oriented inputs use it only with exactly one source; otherwise the line
         		// value is divided by Sqrt(3).
-        		if ((Group.VoltageInputConfig.Orientation == EVoltOrientation.Line)
+        		if ((Group.VoltageInputConfig.Orientation == EVoltOrientation.LineLine)
 					&& (nSources == 1)
-					|| (Group.VoltageInputConfig.Orientation == EVoltOrientation.Phase))
+					|| (Group.VoltageInputConfig.Orientation == EVoltOrientation.LineNeutral))
         		{
 					sFormula = String.Format("Round({0}*{1}*{2}/100,3)", sCtVtSymbol, oTestInfo.TargetSettingMultiplier.GetSymbol(CurrentWizElement.ElementID, TestMethodType), oTestInfo.TargetSetting.GetSymbol(CurrentWizElement.ElementID, TestMethodType));
 				}

@@ -291,9 +291,9 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         {
             switch (eTime)
             {
-                case EDisplayUnitsTime.Cycle: return LocalizedStrings.SR.WizardUnit_Cycles;
-                case EDisplayUnitsTime.Millisecond: return LocalizedStrings.SR.WizardUnit_Milliseconds;
-                case EDisplayUnitsTime.Second: return LocalizedStrings.SR.WizardUnit_Seconds;
+                case EDisplayUnitsTime.Cycles: return LocalizedStrings.SR.WizardUnit_Cycles;
+                case EDisplayUnitsTime.Milliseconds: return LocalizedStrings.SR.WizardUnit_Milliseconds;
+                case EDisplayUnitsTime.Seconds: return LocalizedStrings.SR.WizardUnit_Seconds;
             }
             return string.Empty;
         }
@@ -305,7 +305,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 
         protected string GetValueByTimeUnits(double dValue)
         {
-            return WizardHelper.GetValueByTimeUnits(dValue, Model.NominalFrequency.PropertyID, EDisplayUnitsTime.Second, Model.TimeUnits);
+            return WizardHelper.GetValueByTimeUnits(dValue, Model.NominalFrequency.PropertyID, EDisplayUnitsTime.Seconds, Model.TimeUnits);
         }
 
         /// <summary>
@@ -317,13 +317,13 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             int iRoundFactor = 0;
             switch (Model.TimeUnits)
             {
-                case EDisplayUnitsTime.Second:
+                case EDisplayUnitsTime.Seconds:
                     iRoundFactor = 2;
                     break;
-                case EDisplayUnitsTime.Millisecond:
+                case EDisplayUnitsTime.Milliseconds:
                     iRoundFactor = -1;
                     break;
-                case EDisplayUnitsTime.Cycle:
+                case EDisplayUnitsTime.Cycles:
                     iRoundFactor = 0;
                     break;
             }
@@ -339,13 +339,13 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             int iRoundFactor = 0;
             switch (Model.TimeUnits)
             {
-                case EDisplayUnitsTime.Second:
+                case EDisplayUnitsTime.Seconds:
                     iRoundFactor = 3;
                     break;
-                case EDisplayUnitsTime.Millisecond:
+                case EDisplayUnitsTime.Milliseconds:
                     iRoundFactor = 0;
                     break;
-                case EDisplayUnitsTime.Cycle:
+                case EDisplayUnitsTime.Cycles:
                     iRoundFactor = 2;
                     break;
             }
@@ -1141,8 +1141,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             // Two voltage sources are 120° apart when settings are line-to-neutral, or
             // per-unit/percent on a grounded-wye input; otherwise they are driven in opposition at
             // 180°.
-            if (Group.SettingUnitsV == EWizTestUnitsV.LN
-                || (Group.VoltageInputConfig != null && Group.VoltageInputConfig.Orientation == EVoltOrientation.WyeVg
+            if (Group.SettingUnitsV == EWizTestUnitsV.VLN
+                || (Group.VoltageInputConfig != null && Group.VoltageInputConfig.Orientation == EVoltOrientation.LineNeutral
                 && (Group.SettingUnitsV == EWizTestUnitsV.PU || Group.SettingUnitsV == EWizTestUnitsV.Percent)))
             {
                 return 120D;
@@ -1156,7 +1156,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 
         protected string GetAbsMinByTimeUnit(string sSymbol)
         {
-            return WizardHelper.GetSymbolByTimeUnits(sSymbol, Model.NominalFrequency.PropertyID, EDisplayUnitsTime.Second, Model.TimeUnits);
+            return WizardHelper.GetSymbolByTimeUnits(sSymbol, Model.NominalFrequency.PropertyID, EDisplayUnitsTime.Seconds, Model.TimeUnits);
         }
 
         protected WizToleranceInfo GetToleranceInfo(EWizMethodType eMethodType)
@@ -1214,7 +1214,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                 // For frequency tests on a grounded-wye input the test voltage is scaled per
                 // source: halved for two voltages, divided by √2 for three. For other functions on
                 // a grounded-wye input it is divided by √3, e.g. 120 V becomes 69.282 V.
-                if (bVInputConfig && eOrientation == EVoltOrientation.WyeVg)
+                if (bVInputConfig && eOrientation == EVoltOrientation.LineNeutral)
                 {
                     if (IsSourceConfigurationTwoVoltages())
                     {
@@ -1228,7 +1228,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             }
             else
             {
-                if (bVInputConfig && eOrientation == EVoltOrientation.WyeVg)
+                if (bVInputConfig && eOrientation == EVoltOrientation.LineNeutral)
                     dNominalV = dNominalV / Math.Sqrt(3);
             }
             string sFormula = string.Empty;

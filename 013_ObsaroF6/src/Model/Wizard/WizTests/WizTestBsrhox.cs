@@ -19,7 +19,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             base.FillRelayWorksheet();
             if (CurrentWizElement.TestInfo != null)
             {
-                if (CurrentWizElement.PickupInfo.Sense == EWizSense.Block)
+                if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
                 {
                     AddToWorksheet(CurrentWizElement.TestInfo.StarterDuration, GetTimeUnits(CurrentWizElement.TestInfo.StarterDuration.TimeUnits));
                 }
@@ -45,16 +45,16 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             // ResponseTestBinarySearch.
             ResponseTestBinarySearch ResponseTest = (ResponseTestBinarySearch)((GenericResponseTest)PsTest).ResponseTest;
 
-            ResponseTest.OffsetValue.InvariantFormula = this.Sym_Offset;
-            ResponseTest.OffsetDuration.InvariantFormula = this.Sym_OffsetTime;
+            ResponseTest.OffsetValue.InvariantFormula = Sym_Offset;
+            ResponseTest.OffsetDuration.InvariantFormula = Sym_OffsetTime;
             ResponseTest.OffsetDuration.FormulaUnits = this.Model.TimeUnits;
-            ResponseTest.LimitValue.InvariantFormula = this.Sym_Limit;
-            ResponseTest.PulseDuration.InvariantFormula = this.Sym_Pulse;
+            ResponseTest.LimitValue.InvariantFormula = Sym_Limit;
+            ResponseTest.PulseDuration.InvariantFormula = Sym_Pulse;
             ResponseTest.PulseDuration.FormulaUnits = this.Model.TimeUnits;
-            ResponseTest.Wait.InvariantFormula = this.Sym_WaitTime;
+            ResponseTest.Wait.InvariantFormula = Sym_WaitTime;
             ResponseTest.Wait.FormulaUnits = this.Model.TimeUnits;
-            ResponseTest.DeltaValue.InvariantFormula = this.Sym_Delta;
-            ResponseTest.DeltaTime.InvariantFormula = this.Sym_Ramp;
+            ResponseTest.DeltaValue.InvariantFormula = Sym_Delta;
+            ResponseTest.DeltaTime.InvariantFormula = Sym_Ramp;
             ResponseTest.DeltaTime.FormulaUnits = this.Model.TimeUnits;
         }
 
@@ -322,7 +322,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                                 formula = string.Format("Roundup(Max({0}*Max(1.1,Min(4,1+{1}/({0}*25))),{2}),{3})",
                                     GetSymbolByTimeUnits(oTestInfo.ResetTime, CurrentWizElement), GetValueByTimeUnits(5), GetValueByTimeUnits(0.3), GetTimeRoundupValue());
                             }
-                            else if (CurrentWizElement.PickupInfo.Sense == EWizSense.Block)
+                            else if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
                             {
                                 formula = string.Format("Round({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})",
                                     GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement), GetTimeRoundupValue(), GetValueByTimeUnits(5));
@@ -337,7 +337,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                         }
                     case EWizProtectionFunction.Undervoltage:
                         {
-                            if (CurrentWizElement.PickupInfo.Sense == EWizSense.Block)
+                            if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
                             {
                                 formula = string.Format("Round({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})",
                                         GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement), GetTimeRoundupValue(), GetValueByTimeUnits(5));

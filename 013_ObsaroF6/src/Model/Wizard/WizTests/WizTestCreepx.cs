@@ -22,11 +22,11 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         {
             ResponseTestRampManual ResponseTest = (ResponseTestRampManual)((GenericResponseTest)PsTest).ResponseTest;
 
-            ResponseTest.OffsetValue.InvariantFormula = this.Sym_Offset;
-            ResponseTest.OffsetDuration.InvariantFormula = this.Sym_OffsetTime;
+            ResponseTest.OffsetValue.InvariantFormula = Sym_Offset;
+            ResponseTest.OffsetDuration.InvariantFormula = Sym_OffsetTime;
             ResponseTest.OffsetDuration.FormulaUnits = this.Model.TimeUnits;
-            ResponseTest.LimitValue.InvariantFormula = this.Sym_Limit;
-            ResponseTest.DeltaValue.InvariantFormula = this.Sym_Delta;
+            ResponseTest.LimitValue.InvariantFormula = Sym_Limit;
+            ResponseTest.DeltaValue.InvariantFormula = Sym_Delta;
         }
 
         protected override void FillTestPoints()

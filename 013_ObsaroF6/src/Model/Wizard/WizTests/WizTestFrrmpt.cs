@@ -221,7 +221,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                 }
 
             }
-            else if (oMethodInfo.Sense == EWizSense.Starter)
+            else if (oMethodInfo.Sense == EWizSense.Start)
             {
                 sFormula = string.Format("Round({0},3)", GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement));
             }
@@ -231,7 +231,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         private string GetTolNegFormula(WizElementTestInfoBase oTestInfo, WizMethodInfoBase oMethodInfo, WizToleranceInfo oWizToleranceInfo)
         {
             string sFormula = string.Empty;
-            if (oMethodInfo.Sense == EWizSense.Starter || WizardHelper.IsInverseElementType(CurrentWizElement))
+            if (oMethodInfo.Sense == EWizSense.Start || WizardHelper.IsInverseElementType(CurrentWizElement))
             {
                 sFormula = string.Format("Round({0},3)", GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement));
             }
@@ -257,7 +257,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         private string GetTolPosFormula(WizElementTestInfoBase oTestInfo, WizMethodInfoBase oMethodInfo, WizToleranceInfo oWizToleranceInfo)
         {
             string sFormula = string.Empty;
-            if (oMethodInfo.Sense == EWizSense.Starter || WizardHelper.IsInverseElementType(CurrentWizElement))
+            if (oMethodInfo.Sense == EWizSense.Start || WizardHelper.IsInverseElementType(CurrentWizElement))
             {
                 // Starter tests and inverse elements get no positive time tolerance.
                 sFormula = "0";

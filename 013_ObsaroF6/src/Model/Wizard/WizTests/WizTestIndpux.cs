@@ -26,17 +26,17 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             ResponseTestRampIndPickup ResponseTest = (ResponseTestRampIndPickup)((GenericResponseTest)this.PsTest).ResponseTest;
 
             // Tap value is the expected pickup, which the ramp is measured against.
-            ResponseTest.TapValue.InvariantFormula = this.Sym_Expected;
-            ResponseTest.OffsetValue.InvariantFormula = this.Sym_Initial;
-            ResponseTest.MaxTimeOfInitial.InvariantFormula = this.Sym_InitialTime;
+            ResponseTest.TapValue.InvariantFormula = Sym_Expected;
+            ResponseTest.OffsetValue.InvariantFormula = Sym_Initial;
+            ResponseTest.MaxTimeOfInitial.InvariantFormula = Sym_InitialTime;
             ResponseTest.MaxTimeOfInitial.FormulaUnits = this.Model.TimeUnits;
-            ResponseTest.LimitValue.InvariantFormula = this.Sym_Start;
-            ResponseTest.DeltaValue.InvariantFormula = this.Sym_Delta;
-            ResponseTest.DeltaTime.InvariantFormula = this.Sym_Ramp;
+            ResponseTest.LimitValue.InvariantFormula = Sym_Start;
+            ResponseTest.DeltaValue.InvariantFormula = Sym_Delta;
+            ResponseTest.DeltaTime.InvariantFormula = Sym_Ramp;
             ResponseTest.DeltaTime.FormulaUnits = this.Model.TimeUnits;
 
-            ResponseTest.DeltaValue2.InvariantFormula = this.Sym_Delta;
-            ResponseTest.DeltaTime2.InvariantFormula = this.Sym_Ramp;
+            ResponseTest.DeltaValue2.InvariantFormula = Sym_Delta;
+            ResponseTest.DeltaTime2.InvariantFormula = Sym_Ramp;
             ResponseTest.DeltaTime2.FormulaUnits = this.Model.TimeUnits;
         }
 

@@ -25,7 +25,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 			if (CurrentWizElement.TestInfo != null)
 			{
 				//Starter Duration
-				if (CurrentWizElement.PickupInfo.Sense == EWizSense.Pickup)
+				if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
 				{
 					// Pickup sense records the starter duration. Trip sense on a definite-time
 					// element records the delay instead, and inverse trip elements record neither.
@@ -305,7 +305,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 						if (WizardHelper.IsInverseElementType(CurrentWizElement))
 						{
 							// Inverse overcurrent drop-off in trip sense gets no pulse formula.
-							if (CurrentWizElement.PickupInfo.Sense == EWizSense.Pickup)
+							if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
 							{
 								sFormula = String.Format("Roundup({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})", GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement),
 									GetTimeRoundupValue(), GetValueByTimeUnits(5));
@@ -363,7 +363,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 						}
 						else
 						{
-							if (CurrentWizElement.PickupInfo.Sense == EWizSense.Pickup)
+							if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
 							{
 								// This formula rounds with the resolution constant, not the time
 								// roundup value.
@@ -379,7 +379,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 						break;
 					case EWizProtectionFunction.Overvoltage:
 					case EWizProtectionFunction.Undervoltage:
-                        if (CurrentWizElement.PickupInfo.Sense == EWizSense.Pickup)
+                        if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
 						{
 							// This formula uses a literal 5 rather than a value converted to the
 							// time unit, and rounds with the resolution constant.

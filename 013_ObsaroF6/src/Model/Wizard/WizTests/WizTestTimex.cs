@@ -31,13 +31,13 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         protected override void FillTestParameters()
         {
             ResponseTestSingle response = (ResponseTestSingle)((GenericResponseTest)PsTest).ResponseTest;
-            response.OffsetValue.InvariantFormula = this.Sym_Offset;
-            response.OffsetDuration.InvariantFormula = this.Sym_OffsetTime;
+            response.OffsetValue.InvariantFormula = Sym_Offset;
+            response.OffsetDuration.InvariantFormula = Sym_OffsetTime;
             response.OffsetDuration.FormulaUnits = this.Model.TimeUnits;
             // Uses sTargetQuantity, so this only points at the right row if FillTestWorksheet has
             // already run for this element.
             response.TestValue.InvariantFormula = this.sTargetQuantity;
-            response.MaxOnTime.InvariantFormula = this.Sym_OnTime;
+            response.MaxOnTime.InvariantFormula = Sym_OnTime;
             response.MaxOnTime.FormulaUnits = this.Model.TimeUnits;
         }
 
@@ -314,7 +314,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 
             // A drop-off ramp starts from the target value. Restraint tests always do this. Trip
             // tests do it only for definite-time elements with no characteristic selected.
-            if (oTestInfo.IsRampDropOffTest && oMethodInfo.Sense == EWizSense.Restraint)
+            if (oTestInfo.IsRampDropOffTest && oMethodInfo.Sense == EWizSense.Start)
             {
                 sFormula = GetTargetFormula();
             }
@@ -330,7 +330,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             {
                 // For voltage, the offset sits at rated voltage. For current it is 0, and for
                 // frequency it is the rounded nominal frequency.
-                sFormula = this.Sym_RatedVoltage;
+                sFormula = Sym_RatedVoltage;
             }
             else
             {
@@ -408,7 +408,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                     sFormula = string.Format("Rounddown({0},{1})", oTolInfo.TimeTolerance.NegPercent.GetSymbol(this.CurrentWizElement.ElementID, EWizMethodType.Timed), WizardHelper.IsInverseElementType(CurrentWizElement) ? "2" : "3");
                 }
             }
-            else if (oMethodInfo.Sense == EWizSense.Restraint)
+            else if (oMethodInfo.Sense == EWizSense.Start)
             {
                 if (WizardHelper.IsProtectionFunctionCurrent(this.ProtectionFunction))
                 {
@@ -467,7 +467,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                     }
                 }
             }
-            else if (oMethodInfo.Sense == EWizSense.Restraint)
+            else if (oMethodInfo.Sense == EWizSense.Start)
             {
                 // A restraint test has no positive tolerance.
                 sFormula = "0";
@@ -480,12 +480,12 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         {
             string sFormula = string.Empty;
 
-            if (oMethodInfo.Sense == EWizSense.Restraint)
+            if (oMethodInfo.Sense == EWizSense.Start)
             {
                 // On-time is the expected time plus its tolerance, times a factor clamped between
                 // 1.1 and 3. The factor is larger for short times. For example, 0.1 + 0 with 5
                 // gives 1 + 5/5 = 2, so the on-time is 0.2.
-                sFormula = string.Format("Round(({0}+{1})*Max(1.1,Min(3,1+{2}/(({0}+{1})*50))),{3})", this.Sym_Expected, this.Sym_TolPos, GetValueByTimeUnits(5), GetTimeRoundupValue());
+                sFormula = string.Format("Round(({0}+{1})*Max(1.1,Min(3,1+{2}/(({0}+{1})*50))),{3})", Sym_Expected, Sym_TolPos, GetValueByTimeUnits(5), GetTimeRoundupValue());
             }
             else
             {
@@ -493,11 +493,11 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                 {
                     // Current and voltage trips are based on MaxTimeValue scaled by (1 +
                     // TolPos/100), not on Sym_Expected. The extra format arguments go unused.
-                    sFormula = string.Format("Round((MaxTimeValue*(1+{1}/100))*Max(1.1,Min(3,1+{2}/((MaxTimeValue*(1+{1}/100))*50))),{3})", this.Sym_Expected, this.Sym_TolPos, GetValueByTimeUnits(5), GetTimeRoundupValue());
+                    sFormula = string.Format("Round((MaxTimeValue*(1+{1}/100))*Max(1.1,Min(3,1+{2}/((MaxTimeValue*(1+{1}/100))*50))),{3})", Sym_Expected, Sym_TolPos, GetValueByTimeUnits(5), GetTimeRoundupValue());
                 }
                 else
                 {
-                    sFormula = string.Format("Round(({0}+{1})*Max(1.1,Min(3,1+{2}/(({0}+{1})*50))),{3})", this.Sym_Expected, this.Sym_TolPos, GetValueByTimeUnits(5), GetTimeRoundupValue());
+                    sFormula = string.Format("Round(({0}+{1})*Max(1.1,Min(3,1+{2}/(({0}+{1})*50))),{3})", Sym_Expected, Sym_TolPos, GetValueByTimeUnits(5), GetTimeRoundupValue());
                 }
             }
 
@@ -574,7 +574,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                     sFormula = GetDefiniteTimeNoCharacteristicExpectedFormula(oTestInfo);
                 }
             }
-            else if (oMethodInfo.Sense == EWizSense.Restraint)
+            else if (oMethodInfo.Sense == EWizSense.Start)
             {
                 sFormula = string.Format("Round({0},3)", GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement));
             }

@@ -56,13 +56,13 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         {
             GenericResponseTest mTest = (GenericResponseTest)PsTest;
             ResponseTestMultiple response = (ResponseTestMultiple)mTest.ResponseTest;
-            response.OffsetValue.InvariantFormula = this.Sym_Offset;
-            response.OffsetDuration.InvariantFormula = this.Sym_OffsetTime;
+            response.OffsetValue.InvariantFormula = Sym_Offset;
+            response.OffsetDuration.InvariantFormula = Sym_OffsetTime;
             response.OffsetDuration.FormulaUnits = this.Model.TimeUnits;
             // The max on-time is twice the expected time and not a worksheet formula.
             response.MaxOnTimeMultiplier.CurrentValue = 2;
             response.MaxOnTimeQualifier = EMaxOnTime.Multiplier;
-            response.ResetDuration.InvariantFormula = this.Sym_Reset;
+            response.ResetDuration.InvariantFormula = Sym_Reset;
             response.ResetDuration.FormulaUnits = this.Model.TimeUnits;
         }
 
@@ -130,7 +130,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             }
 
             // Add AbsMin
-            mTest.AbsMinTolerance.InvariantFormula = this.Sym_TolAM;
+            mTest.AbsMinTolerance.InvariantFormula = Sym_TolAM;
 
             // Has to come after the tolerance formulas are set so it takes the new values into
             // account.
