@@ -708,9 +708,10 @@ namespace Obsaro.F6.Model
 				}
 
 				// The loop ends when PollInstrument agrees and, unless this is manual entry, the
-				// instrument reports DoneWithRun. An Idle status keeps the loop going.
+				// instrument reports the run done (Idle). A run still waiting to start keeps the
+				// loop going.
 				bDone = false;
-				if ( oCheckMsg.RunStatus != EPtRunStatus.Idle )
+				if ( oCheckMsg.RunStatus != EPtRunStatus.WaitingToRun )
 					bDone = PollInstrument();
 			}
 			while ( !bDone || ( !this.IsManualEntry && oCheckMsg.RunStatus != EPtRunStatus.Idle ) );
@@ -735,7 +736,7 @@ namespace Obsaro.F6.Model
 						bFirst = false;
 					else
 						oSb.Append( ", " );
-					oSb.Append( Localizer.EnumString( typeof( ESourceError ), ( ESourceError ) i ) );
+					oSb.Append( F6Comm.Localizer.EnumString( typeof( ESourceError ), ( ESourceError ) i ) );
 				}
 			}
 			oSb.Append( ")" );
@@ -1265,7 +1266,7 @@ namespace Obsaro.F6.Model
 				if ( oResults.SampleNum != nReceived )
 					throw new Exception( SR.UnexpectedSampleNumber );
 				if ( oResults.Error != EAIMError.NoError )
-					throw new Exception( Localizer.EnumString( typeof( EAIMError ), oResults.Error ) );
+					throw new Exception( F6Comm.Localizer.EnumString( typeof( EAIMError ), oResults.Error ) );
 
 				// Haven't received all the results, so receive some more.
 				if ( nHereMany > 0 )
@@ -1489,7 +1490,7 @@ namespace Obsaro.F6.Model
 			else
 			{
 				oTarget.SetCurrentValueAndClearFormula(
-					Polar.Deg.Normalize(
+					Obsaro.Util.Complex.Polar.Deg.Normalize(
 						oSource.CurrentValue + dfOffset
 					) );
 			}
