@@ -225,7 +225,7 @@ namespace Obsaro.F6.IO
         /// </summary>
         public static void DeletePart(Package oPackage, string sFolder, Guid oID)
         {
-            DeletePart(oPackage, sFolder + @"\" + oID);
+            DeletePart(oPackage, sFolder + "/" + oID);
         }
 
         /// <summary>

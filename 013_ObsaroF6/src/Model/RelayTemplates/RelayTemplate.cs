@@ -416,7 +416,7 @@ namespace Obsaro.F6.Model.RelayTemplates
 
     private static Uri MakeUri( string sFolder, Guid oID )
     {
-      return MakeUri( sFolder + @"\" + oID );
+      return MakeUri( sFolder + "/" + oID );
     }
 
     #endregion Methods
