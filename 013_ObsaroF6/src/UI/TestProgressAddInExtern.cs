@@ -36,7 +36,7 @@ namespace Obsaro.F6.UI
 
             //Obsaro.IO.EPassFail is excluded as is meant to be used in test details progress
             CysaRo.Localizer.FillFromEnum( cmbStatus, typeof( EPassFail ),
-                new object[] { EPassFail.Pass, EPassFail.Warning } );
+                new object[] { EPassFail.Pass, EPassFail.NeedsReview } );
 
             this.Cursor = Cursors.Default; //need to do this to remove any cursor previously set on externals such as hourglass
         }
