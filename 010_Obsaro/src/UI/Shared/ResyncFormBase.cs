@@ -7,6 +7,20 @@ namespace Obsaro.UI.Shared
 	/// </summary>
 	public class ResyncFormBase : Form
 	{
+		protected DispatcherBase m_oDispatcher;
+
+		public ResyncFormBase()
+		{
+		}
+
+		/// <summary>
+		/// A dialog of the application that oDispatcher controls.
+		/// </summary>
+		public ResyncFormBase(DispatcherBase oDispatcher)
+		{
+			m_oDispatcher = oDispatcher;
+		}
+
 		protected virtual void ResyncToModel()
 		{
 		}
