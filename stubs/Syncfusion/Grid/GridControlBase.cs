@@ -750,6 +750,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public event EventHandler CurrentCellActivated;
 		public event GridCurrentCellValidateStringEventHandler CurrentCellValidateString;
 		public event CancelEventHandler CurrentCellValidating;
+		public event EventHandler CurrentCellValidated;
 		public event CancelEventHandler CurrentCellAcceptedChanges;
 		public event CancelEventHandler CurrentCellDeactivating;
 		public event GridCurrentCellDeactivatedEventHandler CurrentCellDeactivated;
@@ -789,6 +790,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 
 		internal void RaiseCurrentCellValidating(CancelEventArgs e) { OnCurrentCellValidating(e); }
+		internal void RaiseCurrentCellValidated() { OnCurrentCellValidated(EventArgs.Empty); }
 		internal void RaiseCurrentCellAcceptedChanges(CancelEventArgs e) { OnCurrentCellAcceptedChanges(e); }
 
 		internal void RaiseCurrentCellDeactivating(CancelEventArgs e)
@@ -831,6 +833,12 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			if(CurrentCellValidating != null)
 				CurrentCellValidating(this, e);
+		}
+
+		protected virtual void OnCurrentCellValidated(EventArgs e)
+		{
+			if(CurrentCellValidated != null)
+				CurrentCellValidated(this, e);
 		}
 
 		protected virtual void OnCurrentCellAcceptedChanges(CancelEventArgs e)

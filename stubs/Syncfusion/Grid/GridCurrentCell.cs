@@ -94,6 +94,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				return false;
 			if(IsEditing && !m_oRenderer.ValidateString(m_oRenderer.ControlText))
 				return false;
+			m_oGrid.RaiseCurrentCellValidated();
 			if(!m_oRenderer.SaveChanges())
 				return false;
 			e = new CancelEventArgs();
@@ -335,6 +336,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public Color BackgroundColor { get; set; }
 		public bool DisplayHorizontalLines { get; set; }
 		public bool DisplayVerticalLines { get; set; }
+		public bool MarkColHeader { get; set; }
+		public bool MarkRowHeader { get; set; }
 	}
 
 	/// <summary>The tooltip that shows a cell's CellTipText.</summary>

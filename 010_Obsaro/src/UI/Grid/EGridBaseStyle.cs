@@ -172,6 +172,7 @@ namespace Obsaro.UI.Grid
 		Disabled,
 		ValueNotApply,
 		ComboList,
-		EmptyBanner
+		EmptyBanner,
+		TextChoice
 	}
 }
