@@ -220,6 +220,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			if(oRange.IsEmpty)
 				return Rectangle.Empty;
 			GridRangeInfo r = oRange.ExpandRange(0, 0, RowCount, ColCount);
+			if(r.IsEmpty)
+				return Rectangle.Empty;
 			if(r.Top == r.Bottom && r.Left == r.Right)
 			{
 				GridRangeInfo oCovered = CoveredRanges.Find(r.Top, r.Left);

@@ -58,14 +58,20 @@ namespace Syncfusion.Windows.Forms.Grid
 				case GridRangeInfoType.Empty:
 					return Empty;
 				case GridRangeInfoType.Rows:
-					return Cells(Math.Max(m_iTop, iMinRow), iMinCol, Math.Min(m_iBottom, iMaxRow), iMaxCol);
+					return Clipped(Math.Max(m_iTop, iMinRow), iMinCol, Math.Min(m_iBottom, iMaxRow), iMaxCol);
 				case GridRangeInfoType.Cols:
-					return Cells(iMinRow, Math.Max(m_iLeft, iMinCol), iMaxRow, Math.Min(m_iRight, iMaxCol));
+					return Clipped(iMinRow, Math.Max(m_iLeft, iMinCol), iMaxRow, Math.Min(m_iRight, iMaxCol));
 				case GridRangeInfoType.Table:
-					return Cells(iMinRow, iMinCol, iMaxRow, iMaxCol);
+					return Clipped(iMinRow, iMinCol, iMaxRow, iMaxCol);
 				default:
-					return Cells(Math.Max(m_iTop, iMinRow), Math.Max(m_iLeft, iMinCol), Math.Min(m_iBottom, iMaxRow), Math.Min(m_iRight, iMaxCol));
+					return Clipped(Math.Max(m_iTop, iMinRow), Math.Max(m_iLeft, iMinCol), Math.Min(m_iBottom, iMaxRow), Math.Min(m_iRight, iMaxCol));
 			}
+		}
+
+		/// <summary>The cells from top-left to bottom-right; Empty when the bounds leave none (the range lies outside them).</summary>
+		private static GridRangeInfo Clipped(int iTop, int iLeft, int iBottom, int iRight)
+		{
+			return iTop > iBottom || iLeft > iRight ? Empty : Cells(iTop, iLeft, iBottom, iRight);
 		}
 
 		private bool RowIn(int ixRow) { return m_eType == GridRangeInfoType.Table || m_eType == GridRangeInfoType.Cols || (ixRow >= m_iTop && ixRow <= m_iBottom); }
