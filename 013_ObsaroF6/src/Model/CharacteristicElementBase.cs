@@ -11,6 +11,7 @@ namespace Obsaro.F6.Model
     public abstract class CharacteristicElementBase : LabelledBusinessBase, IFormulaOwner
     {
         #region Public Members
+        [XmlIgnore]
         public FormulaContext FormulaContext
         {
             get;

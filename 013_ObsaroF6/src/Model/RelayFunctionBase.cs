@@ -60,6 +60,7 @@ namespace Obsaro.F6.Model
         }
 
         #endregion
+        [XmlIgnore]
         public F6.Util.CombinedConverters Converters
         {
             get;
