@@ -25,11 +25,43 @@ namespace Obsaro.Util
 			return new ParentBarItem(sText);
 		}
 
+		public static ParentBarItem CreateParentItem(string sText, object oTag)
+		{
+			ParentBarItem oParent = new ParentBarItem(sText);
+			oParent.Tag = oTag;
+			return oParent;
+		}
+
 		public static BarItem AddItem(ParentBarItem oParent, string sText, EventHandler oClickHandler, object oTag)
 		{
 			BarItem oItem = CreateItem(sText, oClickHandler, oTag);
 			oParent.Items.Add(oItem);
 			return oItem;
+		}
+
+		/// <summary>
+		/// Adds an item built elsewhere, such as a submenu.
+		/// </summary>
+		public static BarItem AddItem(ParentBarItem oParent, BarItem oItem)
+		{
+			oParent.Items.Add(oItem);
+			return oItem;
+		}
+
+		/// <summary>
+		/// An item for an enum value: its text is the value's localized name, its tag the value.
+		/// </summary>
+		public static BarItem AddItem(ParentBarItem oParent, EventHandler oClickHandler, EnumLocalizer oLocalizer, object oValue)
+		{
+			return AddItem(oParent, oLocalizer.EnumString(oValue.GetType(), oValue), oClickHandler, oValue);
+		}
+
+		/// <summary>
+		/// An item for an enum value, named by the localized text of the given variant.
+		/// </summary>
+		public static BarItem AddItem(ParentBarItem oParent, EventHandler oClickHandler, EnumLocalizer oLocalizer, string sVariant, object oValue)
+		{
+			return AddItem(oParent, oLocalizer.EnumString(oValue.GetType(), oValue, sVariant), oClickHandler, oValue);
 		}
 
 		/// <summary>
@@ -52,7 +84,8 @@ namespace Obsaro.Util
 		{
 			ParentBarItem oParent = CreateParentItem(string.Empty);
 			foreach(EItemMove eMove in Enum.GetValues(typeof(EItemMove)))
-				AddItem(oParent, oLocalizer.EnumString(typeof(EItemMove), eMove), oClickHandler, eMove);
+				if(eMove != EItemMove.Undefined)
+					AddItem(oParent, oLocalizer.EnumString(typeof(EItemMove), eMove), oClickHandler, eMove);
 			return oParent;
 		}
 	}

@@ -267,7 +267,7 @@ namespace Obsaro.F6.Model
 			m_iCurrentPoint = -1;
 
 			bool bHasSourceError = !( TestBase.IsSimulationMode ) && m_oInstrument.SourceErrors.Count > 0;
-			m_oRunner.NotifyStatusModal( this, m_oRunner.CancellationPending ? ETestProgress.TestAborted : ETestProgress.TestComplete, string.Empty, -1, -1, bHasSourceError );
+			m_oRunner.NotifyStatusModal( this, m_oRunner.CancellationPending ? ETestProgress.Aborted : ETestProgress.TestStepDone, string.Empty, -1, -1, bHasSourceError );
 			return bRet;
 		}
 
@@ -457,8 +457,8 @@ namespace Obsaro.F6.Model
 				oDetailedConfig.SourceConfigurations.Add( oSrc );
 			}
 
-			oDetailedConfig.BatteryAmplitude = EBatteryAmplitude.BatteryDc;
-			oDetailedConfig.BatteryState = EBatteryState.OnDuringRun;
+			oDetailedConfig.BatteryAmplitude = EBatteryAmplitude.Inherit;
+			oDetailedConfig.BatteryState = EBatteryState.On;
 
 			// Defaults for timers
 
@@ -708,12 +708,13 @@ namespace Obsaro.F6.Model
 				}
 
 				// The loop ends when PollInstrument agrees and, unless this is manual entry, the
-				// instrument reports DoneWithRun. An Idle status keeps the loop going.
+				// instrument reports the run done (Idle). A run still waiting to start keeps the
+				// loop going.
 				bDone = false;
-				if ( oCheckMsg.RunStatus != EPtRunStatus.Idle )
+				if ( oCheckMsg.RunStatus != EPtRunStatus.WaitingToRun )
 					bDone = PollInstrument();
 			}
-			while ( !bDone || ( !this.IsManualEntry && oCheckMsg.RunStatus != EPtRunStatus.DoneWithRun ) );
+			while ( !bDone || ( !this.IsManualEntry && oCheckMsg.RunStatus != EPtRunStatus.Idle ) );
 
 			return oCheckMsg.CurrentState;
 		}
@@ -735,7 +736,7 @@ namespace Obsaro.F6.Model
 						bFirst = false;
 					else
 						oSb.Append( ", " );
-					oSb.Append( Localizer.EnumString( typeof( ESourceError ), ( ESourceError ) i ) );
+					oSb.Append( F6Comm.Localizer.EnumString( typeof( ESourceError ), ( ESourceError ) i ) );
 				}
 			}
 			oSb.Append( ")" );
@@ -1050,7 +1051,7 @@ namespace Obsaro.F6.Model
 
 			AIMSetChannels oAimSetChannels = new AIMSetChannels();
 
-			oAimSetChannels.TransitionType = EInputSense.Open;
+			oAimSetChannels.TransitionType = EInputSense.CloseOpen;
 
 			ERecordingTrigger eTriggerType = this.RecordingModel.Trigger.RecordingTriggerType;
 			switch ( eTriggerType )
@@ -1064,51 +1065,51 @@ namespace Obsaro.F6.Model
 					// We assume that if it is a transient test, the current ramping must also be taken into account 
 					// For CB tests we need to have the same behavior since they behave the same way
 					if ( this is PmuTestBase || this is PowerModelPlaybackTest || this is HarmonicsTest )
-						oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+						oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					else
-						oAimSetChannels.Trigger = EAIMTriggerSource.SoftwareTrigger;
+						oAimSetChannels.Trigger = EAIMTriggerSource.AlwaysOn;
 					break;
 
 				case ERecordingTrigger.ExternalTest:
-					oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					oAimSetChannels.StateNumber = 0;
 					// This will begin recording simultaneously with the beginning of state 0.
 					break;
 
 				case ERecordingTrigger.State:
 					RecordingTriggerState oStateTrigger = this.RecordingModel.Trigger as RecordingTriggerState;
-					oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					if ( oStateTrigger != null )
 						oAimSetChannels.StateNumber = ( ushort ) oStateTrigger.State.RecordingTriggerIndex;
 					break;
 
 				case ERecordingTrigger.Digital:
 					RecordingTriggerDigital oDigitalTrigger = this.RecordingModel.Trigger as RecordingTriggerDigital;
-					oAimSetChannels.Trigger = EAIMTriggerSource.DigitalTriggerChannel;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnTransition;
 					// These trigger casts assume the trigger object matches its reported type. A
 					// mismatch throws NullReferenceException, whereas the State case checks for
 					// null.
 					oAimSetChannels.TransitionInput = ( ushort ) oDigitalTrigger.WiredInput.HardwareChannelIndex;
-					oAimSetChannels.TransitionType = ( oDigitalTrigger.TriggerTransition == ETriggerEvent.OnClose_OffOpen ) ? EInputSense.Close : EInputSense.Open;
+					oAimSetChannels.TransitionType = ( oDigitalTrigger.TriggerTransition == ETriggerEvent.OnClose_OffOpen ) ? EInputSense.OpenClose : EInputSense.CloseOpen;
 					break;
 
 				case ERecordingTrigger.Analog:
 					RecordingTriggerAnalog oAnalogTrigger = this.RecordingModel.Trigger as RecordingTriggerAnalog;
-					oAimSetChannels.Trigger = EAIMTriggerSource.AnalogTriggerChannel;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnAnalogLevel;
 					oAimSetChannels.TrigChannel = ( ushort ) oAnalogTrigger.WiredInput.HardwareChannelIndex;
 					oAimSetChannels.TrigThreshold = oAnalogTrigger.TriggerThresholdPercent;
 					break;
 
 				case ERecordingTrigger.Source:
 					RecordingTriggerSource oSourceTrigger = this.RecordingModel.Trigger as RecordingTriggerSource;
-					oAimSetChannels.Trigger = EAIMTriggerSource.SourceTrigger;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnSourceLevel;
 					oAimSetChannels.SourceName = GetEffectiveChannelID( oSourceTrigger.Source.Index, ixPoint );
 					oAimSetChannels.TrigThreshold = oSourceTrigger.TriggerThresholdPercent( ixPoint, bIsRecordOnly );
 					break;
 
 				case ERecordingTrigger.GRTState:
 					RecordingTriggerGRTState oGRTStateTrigger = this.RecordingModel.Trigger as RecordingTriggerGRTState;
-					oAimSetChannels.Trigger = EAIMTriggerSource.StateChange;
+					oAimSetChannels.Trigger = EAIMTriggerSource.OnStateEntry;
 					oAimSetChannels.StateNumber = ( ( GenericResponseTest ) this ).GetTriggerState( oGRTStateTrigger.State );
 					break;
 			}
@@ -1146,20 +1147,20 @@ namespace Obsaro.F6.Model
 						uiAnalogMask |= 1 << oInput.HardwareChannelIndex;
 
 					// Any unlisted range falls back to the 250 mV scale.
-					EAIMRange eRange = EAIMRange.Pm250mV;
+					EAIMRange eRange = EAIMRange.MV250;
 					switch ( oInput.AnalogRecordingRange )
 					{
 						case EAnalogRange.MV250:
-							eRange = EAIMRange.Pm250mV;
+							eRange = EAIMRange.MV250;
 							break;
 						case EAnalogRange.V2dot5:
-							eRange = EAIMRange.Pm2p5V;
+							eRange = EAIMRange.V2dot5;
 							break;
 						case EAnalogRange.V25:
-							eRange = EAIMRange.Pm25V;
+							eRange = EAIMRange.V25;
 							break;
 						case EAnalogRange.V250:
-							eRange = EAIMRange.Pm250V;
+							eRange = EAIMRange.V250;
 							break;
 					}
 					oInput.RecordedRange = oInput.RecordingRange;
@@ -1264,8 +1265,8 @@ namespace Obsaro.F6.Model
 				// Presume contiguous
 				if ( oResults.SampleNum != nReceived )
 					throw new Exception( SR.UnexpectedSampleNumber );
-				if ( oResults.Error != EAIMError.None )
-					throw new Exception( Localizer.EnumString( typeof( EAIMError ), oResults.Error ) );
+				if ( oResults.Error != EAIMError.NoError )
+					throw new Exception( F6Comm.Localizer.EnumString( typeof( EAIMError ), oResults.Error ) );
 
 				// Haven't received all the results, so receive some more.
 				if ( nHereMany > 0 )
@@ -1489,7 +1490,7 @@ namespace Obsaro.F6.Model
 			else
 			{
 				oTarget.SetCurrentValueAndClearFormula(
-					Polar.Deg.Normalize(
+					Obsaro.Util.Complex.Polar.Deg.Normalize(
 						oSource.CurrentValue + dfOffset
 					) );
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Obsaro.Core;
 using Obsaro.F6.Model;
 using CysaRo;
 using Obsaro.UI;
@@ -74,7 +73,7 @@ namespace Obsaro.F6.UI
 
         public static ParentBarItem BuildMoveItemSubmenu(EventHandler eventHandler)
         {
-            return MenuHelper.BuildMoveItemSubmenu(CysaRo.Localizer, eventHandler);
+            return MenuHelper.BuildMoveItemSubmenu(CysaRo.CysaRo.Localizer, eventHandler);
         }
 
         /// <summary>

@@ -105,7 +105,7 @@ namespace Obsaro.F6.Model.Wizard
         {
             // This local is never read; the rows go to the worksheet returned by
             // GetSharedRelayWorksheet for the same index.
-            Worksheet oWksheet = PSRelay.SharedWorksheets[WorksheetIndex];
+            Worksheet oWksheet = PSRelay.SharedWorksheets[WorksheetIndex].Worksheet;
             Worksheet oWks = PSRelay.GetSharedRelayWorksheet(WorksheetIndex);
             // A null label row is added before the group header, ahead of each group block.
             WizardHelper.AddToWorksheet(oWks, null, false);
@@ -351,16 +351,16 @@ namespace Obsaro.F6.Model.Wizard
             return sReturn;
         }
 
-        private string GetOrientationString(Obsaro.Infrastructure.EVoltOrientation eVoltOrientation)
+        private string GetOrientationString(EVoltOrientation eVoltOrientation)
         {
             string sReturn = string.Empty;
             // Orientations other than the two listed give an empty string.
             switch (eVoltOrientation)
             {
-                case Obsaro.Infrastructure.EVoltOrientation.LineNeutral:
+                case EVoltOrientation.LineNeutral:
                     sReturn = CysaRo.LocalizedStrings.SR.EVoltOrientation_LineNeutral;
                     break;
-                case Obsaro.Infrastructure.EVoltOrientation.LineLine:
+                case EVoltOrientation.LineLine:
                     sReturn = CysaRo.LocalizedStrings.SR.EVoltOrientation_LineLine;
                     break;
             }
