@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Obsaro.Util;
+using static Obsaro.Util.Complex;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;

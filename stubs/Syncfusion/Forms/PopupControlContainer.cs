@@ -18,6 +18,13 @@ namespace Syncfusion.Windows.Forms
 			Visible = false;
 		}
 
+		public PopupControlContainer(IContainer oContainer)
+			: this()
+		{
+			if (oContainer != null)
+				oContainer.Add(this);
+		}
+
 		public event PopupClosedEventHandler CloseUp;
 		public event CancelEventHandler BeforePopup;
 

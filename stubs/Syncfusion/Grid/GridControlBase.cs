@@ -13,6 +13,8 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
+		private GridRowHiddenCollection m_oRowHiddenEntries;
+		private GridColHiddenCollection m_oColHiddenEntries;
 		private readonly GridCurrentCell m_oCurrentCell;
 		private readonly GridSelections m_oSelections;
 		private readonly GridCutPaste m_oCutPaste;
@@ -79,6 +81,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
 		public GridColWidthsCollection ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
 		public GridRowHeightsCollection RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
+		public GridRowHiddenCollection RowHiddenEntries { get { return m_oRowHiddenEntries ?? (m_oRowHiddenEntries = new GridRowHiddenCollection(HideRows)); } }
+		public GridColHiddenCollection ColHiddenEntries { get { return m_oColHiddenEntries ?? (m_oColHiddenEntries = new GridColHiddenCollection(HideCols)); } }
 		public int RowCount { get { return m_oModel.RowCount; } set { m_oModel.RowCount = value; UpdateScrollBars(); } }
 		public int ColCount { get { return m_oModel.ColCount; } set { m_oModel.ColCount = value; UpdateScrollBars(); } }
 		public int DefaultColWidth { get { return ColWidths.DefaultSize; } set { ColWidths.DefaultSize = value; } }
@@ -748,6 +752,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public event EventHandler CurrentCellActivated;
 		public event GridCurrentCellValidateStringEventHandler CurrentCellValidateString;
 		public event CancelEventHandler CurrentCellValidating;
+		public event EventHandler CurrentCellValidated;
 		public event CancelEventHandler CurrentCellAcceptedChanges;
 		public event CancelEventHandler CurrentCellDeactivating;
 		public event GridCurrentCellDeactivatedEventHandler CurrentCellDeactivated;
@@ -787,6 +792,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 
 		internal void RaiseCurrentCellValidating(CancelEventArgs e) { OnCurrentCellValidating(e); }
+		internal void RaiseCurrentCellValidated() { if(CurrentCellValidated != null) CurrentCellValidated(this, EventArgs.Empty); }
 		internal void RaiseCurrentCellAcceptedChanges(CancelEventArgs e) { OnCurrentCellAcceptedChanges(e); }
 
 		internal void RaiseCurrentCellDeactivating(CancelEventArgs e)

@@ -96,6 +96,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				return false;
 			if(!m_oRenderer.SaveChanges())
 				return false;
+			m_oGrid.RaiseCurrentCellValidated();
 			e = new CancelEventArgs();
 			m_oGrid.RaiseCurrentCellAcceptedChanges(e);
 			if(e.Cancel)
@@ -335,6 +336,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public Color BackgroundColor { get; set; }
 		public bool DisplayHorizontalLines { get; set; }
 		public bool DisplayVerticalLines { get; set; }
+		public bool MarkColHeader { get; set; }
+		public bool MarkRowHeader { get; set; }
 	}
 
 	/// <summary>The tooltip that shows a cell's CellTipText.</summary>

@@ -16,11 +16,13 @@ namespace Syncfusion.Windows.Forms.Grid
 	[Flags]
 	public enum GridResizeCellsBehavior { None = 0, SizingColumnLeft = 1, SizingColumnRight = 2, SizingMultiColumns = 4, ResizeOnSetRowCol = 8, ResizeValidateOnSize = 16,
 		ResizeSingle = 32, ResizeAll = 64, InsideGrid = 128, OnlyHeader = 256, OutlineHeaders = 512, OutlineBounds = 1024, IgnoreHeaders = 2048, ResizeBorders = 4096,
-		ResizeOutside = 8192, ResizeAsPrinted = 16384, AllowDragOutside = 32768, FixedWidth = 65536, ShiftFollowing = 131072, SourceAdjacentLine = 262144 }
+		ResizeOutside = 8192, ResizeAsPrinted = 16384, AllowDragOutside = 32768, FixedWidth = 65536, ShiftFollowing = 131072, SourceAdjacentLine = 262144,
+		ResizeColumn = 524288, ResizeCell = 1048576, ResizeAndConfineColumn = 2097152, ResizeSelected = 4194304, ResizeExceptFrozen = 8388608,
+		ResizeByColHeader = 16777216, StandardCurrent = 33554432, ResizeByProportionallyDistributedSize = 67108864, Default = ResizeSingle }
 	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
-	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly }
-	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior }
+	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue }
+	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, SelectCell, ResetCurrentCell, BringClickedCellIntoView }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

@@ -1,0 +1,48 @@
+// Stand-in for Syncfusion.Windows.Forms.Grid.GridColHidden (Essential Grid): a col hidden at design time through the
+// grid's ColHiddenEntries.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+	public class GridColHidden
+	{
+		public GridColHidden()
+		{
+		}
+
+		public GridColHidden(int ixCol)
+		{
+			Index = ixCol;
+		}
+
+		public int Index { get; set; }
+	}
+
+	public class GridColHiddenCollection : IEnumerable
+	{
+		private readonly GridRowColHidden m_oHidden;
+		private readonly List<GridColHidden> m_cEntries = new List<GridColHidden>();
+
+		internal GridColHiddenCollection(GridRowColHidden oHidden)
+		{
+			m_oHidden = oHidden;
+		}
+
+		public int Count { get { return m_cEntries.Count; } }
+
+		public void Add(GridColHidden oEntry)
+		{
+			m_cEntries.Add(oEntry);
+			m_oHidden[oEntry.Index] = true;
+		}
+
+		public void AddRange(GridColHidden[] aoEntries)
+		{
+			foreach(GridColHidden oEntry in aoEntries)
+				Add(oEntry);
+		}
+
+		public IEnumerator GetEnumerator() { return m_cEntries.GetEnumerator(); }
+	}
+}
