@@ -97,6 +97,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_oGrid.RaiseCurrentCellValidated();
 			if(!m_oRenderer.SaveChanges())
 				return false;
+			m_oGrid.RaiseCurrentCellValidated();
 			e = new CancelEventArgs();
 			m_oGrid.RaiseCurrentCellAcceptedChanges(e);
 			if(e.Cancel)
