@@ -82,7 +82,9 @@ namespace Obsaro.Infrastructure
         Seconds,
         Milliseconds,
         Cycles,
-        Microseconds
+        Microseconds,
+        /// <summary>The model's own unit, seconds.</summary>
+        Primary = Seconds
     }
 
     /// <summary>

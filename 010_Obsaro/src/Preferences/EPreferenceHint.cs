@@ -8,6 +8,10 @@ namespace Obsaro.Preferences
 		Units,
 		General,
 		Plot,
-		ItemChanged
+		ItemChanged,
+		PreferenceSetChanged,
+		Session,
+		Changed,
+		MenuStructure
 	}
 }

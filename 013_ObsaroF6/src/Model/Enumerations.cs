@@ -714,7 +714,8 @@ namespace Obsaro.F6.Model
     public enum ETransducerToleranceType
     {
         PercentOfExpected,
-        PercentOfMaximum
+        PercentOfMaximum,
+        AbsoluteUnits
     }
     public enum ETransducerActionType
     {
@@ -753,7 +754,8 @@ namespace Obsaro.F6.Model
     {
         ActualVsExpected,
         ErrorVsInput,
-        OutputVsTime
+        OutputVsTime,
+        OutputVsInput
     }
     public enum ETransducerPhases
     {

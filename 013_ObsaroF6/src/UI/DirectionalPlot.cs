@@ -260,17 +260,17 @@ namespace Obsaro.F6.UI
             {
                 //launch the edit dialog...
                 bool bIsTestPoints = m_ePlotUsage == EPlotUsage.TestPoints;
-                using (PlotPropertiesAdvDlg oDlg = new PlotPropertiesAdvDlg(this, bIsTestPoints))
+                using (PlotPropertiesDlg oDlg = new PlotPropertiesDlg(bIsTestPoints))
                 {
-                    oDlg.Properties = this.m_oPlotProperties;
+                    oDlg.Settings = this.m_oPlotProperties;
                     // Changes are applied only when the dialog is not cancelled and reports a
                     // change.
                     if (oDlg.ShowDialog(this.TopLevelControl) != DialogResult.Cancel)
                     {
-                        if (oDlg.HasPropertyChanges)
+                        if (oDlg.SettingsChanged)
                         {
                             //get the settings
-                            ApplyPlotPropertyChanges(oDlg.Properties);
+                            ApplyPlotPropertyChanges(oDlg.Settings);
                         }
                     }
                 }

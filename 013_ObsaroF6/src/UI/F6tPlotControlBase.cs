@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.Preferences;
+using Obsaro.Preferences;
 using Obsaro.Plotting.Preferences;
 using Obsaro.Plotting.UI;
 using Obsaro.Util;

@@ -1515,7 +1515,7 @@ namespace Obsaro.F6.UI
          {
             // Under functions plot the fault's under-elements and over functions its
             // over-elements. Only valid and enabled elements are used.
-            List<TimeCharacteristicElement> cUsedElements = (UseUnderXxFunction) ? oFault.UnderTimeElements : oFault.OverTimeElements;
+            FormulaOwnerCollection<TimeCharacteristicElement> cUsedElements = (UseUnderXxFunction) ? oFault.UnderTimeElements : oFault.OverTimeElements;
             foreach (TimeCharacteristicElement oElement in cUsedElements)
             {
                if (oElement.IsValidAndEnabled)

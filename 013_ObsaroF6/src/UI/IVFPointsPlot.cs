@@ -467,14 +467,14 @@ namespace Obsaro.F6.UI
             if (eContextMenu == EContextMenu.Properties)
             {
                 var bIsTestPointUsage = (m_ePlotUsage == EPlotUsage.TestPoints);
-                using (var oDlg = new PlotPropertiesAdvDlg(this, bIsTestPointUsage))
+                using (var oDlg = new PlotPropertiesDlg(bIsTestPointUsage))
                 {
-                    oDlg.Properties = m_oPlotProperties;
+                    oDlg.Settings = m_oPlotProperties;
                     if (oDlg.ShowDialog(TopLevelControl) != DialogResult.Cancel)
                     {
-                        if (oDlg.HasPropertyChanges)
+                        if (oDlg.SettingsChanged)
                         {
-                            ApplyPlotPropertyChanges(oDlg.Properties);
+                            ApplyPlotPropertyChanges(oDlg.Settings);
                         }
                     }
                 }

@@ -96,11 +96,11 @@ namespace Iocomp.Classes
             return Min + dfPercent * Span;
         }
 
-        public float ValueToPixels(double dfValue)
+        public int ValueToPixels(double dfValue)
         {
             double dfPercent = ValueToPercent(dfValue);
             double dfPixel = m_fPixelMin + dfPercent * (m_fPixelMax - m_fPixelMin);
-            return (float)Math.Max(-1e6, Math.Min(1e6, dfPixel));
+            return (int)Math.Round(Math.Max(-1e6, Math.Min(1e6, dfPixel)));
         }
 
         /// <summary>The axis value under the mouse.</summary>

@@ -10,10 +10,14 @@ namespace Iocomp.Classes
         public double Margin { get; set; }
     }
 
-    public class PlotTextLayout
+    public class TextLayoutBase
     {
         public PlotAlignment AlignmentHorizontal { get; } = new PlotAlignment();
         public PlotAlignment AlignmentVertical { get; } = new PlotAlignment();
+    }
+
+    public class PlotTextLayout : TextLayoutBase
+    {
     }
 
     public class PlotTitle

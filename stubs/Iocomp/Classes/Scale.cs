@@ -84,14 +84,21 @@ namespace Iocomp.Classes
         public bool TextVisible { get; set; } = true;
     }
 
-    public class ScaleDisplayLinear
+    public class ScaleDisplay
+    {
+        /// <summary>
+        /// The least room kept for the tick labels: a sample text, or a number of characters.
+        /// </summary>
+        public object TextWidthMinValue { get; set; } = string.Empty;
+    }
+
+    public class ScaleDisplayLinear : ScaleDisplay
     {
         public bool Visible { get; set; } = true;
         public double Margin { get; set; } = 0.25;
         public ScaleGeneratorStyle GeneratorStyle { get; set; } = ScaleGeneratorStyle.Auto;
         public ScaleGeneratorAuto GeneratorAuto { get; } = new ScaleGeneratorAuto();
         public ScaleGeneratorFixed GeneratorFixed { get; } = new ScaleGeneratorFixed();
-        public string TextWidthMinValue { get; set; } = string.Empty;
         public TextFormatDouble TextFormatting { get; set; } = new TextFormatDouble();
         public ScaleTickLabel TickMajor { get; } = new ScaleTickLabel { Length = 5 };
         public ScaleTickLabel TickMid { get; } = new ScaleTickLabel { Length = 4 };

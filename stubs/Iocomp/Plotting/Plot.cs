@@ -191,7 +191,8 @@ namespace Iocomp.Instrumentation.Plotting
                 Font oFont = oAxis.ScaleDisplay.TickMajor.Font;
                 if (oAxis.IsVertical)
                 {
-                    string sWidest = oAxis.ScaleDisplay.TextWidthMinValue ?? string.Empty;
+                    object oMinWidth = oAxis.ScaleDisplay.TextWidthMinValue;
+                    string sWidest = oMinWidth is string ? (string)oMinWidth : new string('0', oMinWidth == null ? 0 : Convert.ToInt32(oMinWidth));
                     foreach (ScaleTickBase oTick in oAxis.ScaleDisplay.GenerateTicks(oAxis.Min, oAxis.Max, oAxis.ScaleType, 200))
                     {
                         ScaleTickLabel oLabel = oTick as ScaleTickLabel;

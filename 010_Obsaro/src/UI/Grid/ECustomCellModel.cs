@@ -35,6 +35,7 @@ namespace Obsaro.UI.Grid
 		NavigateButton,
 		BitmapButtonCell,
 		OverlayButtonCell,
-		DataBoundTextButton
+		DataBoundTextButton,
+		ColorSelector
 	}
 }

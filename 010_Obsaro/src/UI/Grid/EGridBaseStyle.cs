@@ -172,6 +172,10 @@ namespace Obsaro.UI.Grid
 		Disabled,
 		ValueNotApply,
 		ComboList,
-		EmptyBanner
+		EmptyBanner,
+		/// <summary>
+		/// A choice from a list of texts.
+		/// </summary>
+		TextChoice = ComboExclusive
 	}
 }

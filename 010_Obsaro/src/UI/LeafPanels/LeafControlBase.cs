@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Obsaro.Preferences;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
@@ -23,6 +24,24 @@ namespace Obsaro.UI.LeafPanels
 						return (LeafPanelBase) oParent;
 				return null;
 			}
+		}
+
+		/// <summary>
+		/// The preferences of the session, shared by every panel.
+		/// </summary>
+		protected static SessionPreferences SessionPreferences
+		{
+			get { return TabPanelBase.SessionPreferences; }
+		}
+
+		/// <summary>
+		/// Tells every panel, through the dispatcher, that a preference was changed.
+		/// </summary>
+		protected void NotifyPreferencesChanged(EPreferenceHint eHint, object oItem, object oValue = null)
+		{
+			DispatcherBase oDispatcher = Dispatcher;
+			if(oDispatcher != null)
+				oDispatcher.OnPreferencesChanged(new PreferencesChangedEventArgs(eHint, oItem, oValue));
 		}
 
 		public DispatcherBase Dispatcher

@@ -7,6 +7,17 @@ namespace Obsaro.UI.Shared
 	/// </summary>
 	public class ResyncFormBase : Form
 	{
+		protected DispatcherBase m_oDispatcher;
+
+		public ResyncFormBase()
+		{
+		}
+
+		public ResyncFormBase(DispatcherBase oDispatcher)
+		{
+			m_oDispatcher = oDispatcher;
+		}
+
 		protected virtual void ResyncToModel()
 		{
 		}
