@@ -11,7 +11,7 @@ namespace Obsaro.Preferences
 		ItemChanged,
 		PreferenceSetChanged,
 		Session,
-		Changed,
-		MenuStructure
+		MenuStructure,
+		Changed
 	}
 }

@@ -94,6 +94,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				return false;
 			if(IsEditing && !m_oRenderer.ValidateString(m_oRenderer.ControlText))
 				return false;
+			m_oGrid.RaiseCurrentCellValidated();
 			if(!m_oRenderer.SaveChanges())
 				return false;
 			m_oGrid.RaiseCurrentCellValidated();

@@ -173,9 +173,6 @@ namespace Obsaro.UI.Grid
 		ValueNotApply,
 		ComboList,
 		EmptyBanner,
-		/// <summary>
-		/// A choice from a list of texts.
-		/// </summary>
-		TextChoice = ComboExclusive
+		TextChoice
 	}
 }

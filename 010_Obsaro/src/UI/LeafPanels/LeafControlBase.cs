@@ -27,7 +27,7 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
-		/// The preferences of the session, shared by every panel.
+		/// The preferences of the running application.
 		/// </summary>
 		protected static SessionPreferences SessionPreferences
 		{
@@ -35,7 +35,7 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
-		/// Tells every panel, through the dispatcher, that a preference was changed.
+		/// Tells every panel of the application that a preference was changed here.
 		/// </summary>
 		protected void NotifyPreferencesChanged(EPreferenceHint eHint, object oItem, object oValue = null)
 		{

@@ -13,6 +13,9 @@ namespace Obsaro.UI.Shared
 		{
 		}
 
+		/// <summary>
+		/// A dialog of the application that oDispatcher controls.
+		/// </summary>
 		public ResyncFormBase(DispatcherBase oDispatcher)
 		{
 			m_oDispatcher = oDispatcher;
