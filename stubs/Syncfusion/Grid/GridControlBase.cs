@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public class GridControlBase : Control
+	public class GridControlBase : Control, ISupportInitialize
 	{
 		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
@@ -154,6 +154,10 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 
 		public void EndUpdate() { EndUpdate(true); }
+
+		/// <summary>Designer code sets the grid up between BeginInit and EndInit; it is drawn once after.</summary>
+		public void BeginInit() { BeginUpdate(); }
+		public void EndInit() { EndUpdate(); }
 
 		public bool IsUpdating { get { return m_iUpdateDepth > 0; } }
 
