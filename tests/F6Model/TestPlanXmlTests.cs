@@ -1,0 +1,83 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Obsaro.F6.Model;
+using Obsaro.F6.Preferences;
+using Obsaro.F6.Protocol;
+using Obsaro.Util;
+using Xunit;
+
+namespace Obsaro.Tests.F6Model
+{
+    public class TestPlanXmlTests : IDisposable
+    {
+        private readonly string[] m_asValuesBefore;
+
+        public TestPlanXmlTests()
+        {
+            using (RegistryKey oKey = Application.UserAppDataRegistry)
+                m_asValuesBefore = oKey.GetValueNames();
+            TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
+        }
+
+        public void Dispose()
+        {
+            TestPlanBase.SessionF6Preferences = null;
+            // A new relay keeps the metadata it reads in the registry.
+            using (RegistryKey oKey = Application.UserAppDataRegistry)
+            {
+                foreach (string sName in oKey.GetValueNames().Except(m_asValuesBefore))
+                    oKey.DeleteValue(sName);
+                if (oKey.ValueCount > 0 || oKey.SubKeyCount > 0)
+                    return;
+                Registry.CurrentUser.DeleteSubKeyTree(oKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
+            }
+        }
+
+        [Fact]
+        public void PlanReadBackKeepsItsControlPanelAndPlaybackSteps()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+            oPlan.Relay = oRelay;
+            oRelay.IOHelper.InsertTestPlan(oPlan, 0);
+
+            ControlPanelStep oStep = ControlPanelStep.CreateNewTest(oRelay, null);
+            oPlan.AddNewTest(oStep);
+            oStep.InitializeSources(InstrumentConfiguration.Default6150Configuration);
+            for (int ix = 0; ix < 3; ix++)
+                oStep.AddNewWiredInput();
+            oStep.StepRampType = EFpApplyChangeTo.Both;
+            CPComplexTrigger oComplex = oStep.AddNewComplexTrigger();
+            oComplex.LogicGroup1.Add(new CPInputTrigger(oStep.WiredInputs[0]));
+            oComplex.LogicGroup1.Add(new CPInputTrigger(oStep.WiredInputs[1]));
+            oComplex.LogicGroup2.Add(new CPInputTrigger(oStep.WiredInputs[2]) { Negate = true });
+            CPTimer oTimer = new CPTimer();
+            oStep.Timers.Add(oTimer);
+            oTimer.StartEvent = new CPSourceEvent(oStep.Sources[2]);
+            oTimer.StopEvent = new CPTriggerEvent(oComplex);
+
+            TransientPlaybackTest oPlayback = new TransientPlaybackTest();
+            oPlan.AddNewTest(oPlayback);
+            oPlayback.SignalGenerator.InsertNewGeneratedSignal(0);
+            string sExpression = oComplex.ExpressionString;
+
+            // The text a plan file holds; saving to a file shows a failure in a message box instead.
+            ProtectionSuiteTestPlan oRead = ProtectionSuiteTestPlan.DeserializeFromString(XmlSerializerHelper.SerializeToString(oPlan));
+            oRead.PostProcessDeserialization();
+
+            ControlPanelStep oReadStep = oRead.Tests.OfType<ControlPanelStep>().Single();
+            Assert.Equal(EFpApplyChangeTo.Phase, oReadStep.StepRampType);
+            Assert.Equal(sExpression, oReadStep.Triggers.OfType<CPComplexTrigger>().Single().ExpressionString);
+            // The timer's events find their source and trigger again by the saved ids.
+            CPTimer oReadTimer = (CPTimer)oReadStep.Timers[0];
+            Assert.Same(oReadStep.Sources[2], ((CPSourceEvent)oReadTimer.StartEvent).Source);
+            Assert.Equal(EControlPanelSourceEvent.SourceOn, ((CPSourceEvent)oReadTimer.StartEvent).TriggerType);
+            Assert.Same(oReadStep.Triggers.OfType<CPComplexTrigger>().Single(), ((CPTriggerEvent)oReadTimer.StopEvent).Trigger);
+
+            TransientPlaybackTest oReadPlayback = oRead.Tests.OfType<TransientPlaybackTest>().Single();
+            Assert.Single(oReadPlayback.SignalGenerator.GeneratedSignals);
+        }
+    }
+}
