@@ -47,7 +47,7 @@ namespace Iocomp.Instrumentation.Plotting
 
         public Plot()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             BackColor = Color.White;
             Channels = new PlotObjectCollection<PlotChannelBase>(this);
             XAxes = new PlotObjectCollection<PlotXAxis>(this);
