@@ -84,7 +84,7 @@ namespace Obsaro.Infrastructure
         Cycles,
         Microseconds,
         /// <summary>The model's own unit, seconds.</summary>
-        Primary = Seconds
+        Primary
     }
 
     /// <summary>
