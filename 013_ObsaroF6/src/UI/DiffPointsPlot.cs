@@ -52,6 +52,7 @@ namespace Obsaro.F6.UI
             this.plot1.DefaultGridLineColor = Color.PaleGoldenrod;
             this.plot1.Dock = DockStyle.Fill;
             this.plot1.Name = "plot1";
+            this.plot1.Size = new Size(645, 505);
             this.plot1.LoadingEnd();
             this.Controls.Add(this.plot1);
             this.Name = "DiffPointsPlot";
@@ -201,14 +202,20 @@ namespace Obsaro.F6.UI
                 cIdiffIs.Add(oRow.IdiffIs);
             }
 
+            // The Id> (G) and Id>> (GG) elements of the function's fault bound the curve, as in a
+            // test step's characteristic.
+            DifferentialCharacteristicElement oIdG = m_oDiffFunction.DifferentialFault?.IdGElement;
+            DifferentialCharacteristicElement oIdGG = m_oDiffFunction.DifferentialFault?.IdGGElement;
+            double dIdG = oIdG == null ? 0 : oIdG.DiffCurrent.CurrentValue;
+            double dIdGG = oIdGG == null ? 0 : oIdGG.DiffCurrent.CurrentValue;
             if (m_oDiffCharacteristic.ElementType == EDiffElement.Ip_vs_Is)
             {
-                m_oDiffFunction.GetIpIsPlotPoints(m_oDiffCharacteristic, cX, cY, cIbiasIp, cIdiffIs, 0, 0, false, false);
+                m_oDiffFunction.GetIpIsPlotPoints(m_oDiffCharacteristic, cX, cY, cIbiasIp, cIdiffIs, dIdG, dIdGG, oIdG != null, oIdGG != null);
             }
             else
             {
                 bool bIsHighIdGG;
-                m_oDiffFunction.GetIbiasIdiffPlotPoints(m_oDiffCharacteristic, cX, cY, cIbiasIp, cIdiffIs, 0, 0, false, false, out bIsHighIdGG);
+                m_oDiffFunction.GetIbiasIdiffPlotPoints(m_oDiffCharacteristic, cX, cY, cIbiasIp, cIdiffIs, dIdG, dIdGG, oIdG != null, oIdGG != null, out bIsHighIdGG);
             }
 
             for (int ix = 0; ix < cX.Count; ix++)

@@ -52,6 +52,7 @@ namespace Obsaro.F6.UI
             this.plot1.DefaultGridLineColor = Color.PaleGoldenrod;
             this.plot1.Dock = DockStyle.Fill;
             this.plot1.Name = "plot1";
+            this.plot1.Size = new Size(645, 505);
             this.plot1.LoadingEnd();
             this.Controls.Add(this.plot1);
             this.Name = "ImpedPointsPlot";
