@@ -1,0 +1,51 @@
+using System.Linq;
+using System.Windows.Forms;
+using Iocomp.Classes;
+using Iocomp.Instrumentation.Plotting;
+using Obsaro.F6.Model;
+using Obsaro.F6.Preferences;
+using Obsaro.F6.UI;
+using Obsaro.UI.Shared;
+using Xunit;
+
+namespace Obsaro.Tests.F6UI
+{
+    /// <summary>
+    /// The overlay dialog's differential plot for a relay function: the function's characteristic
+    /// table drawn on the bias/differential plane, bounded by its fault's Id> element.
+    /// </summary>
+    public class DiffPointsPlotTests
+    {
+        [Fact]
+        public void AFunctionsCharacteristicIsDrawnFromItsTable()
+        {
+            var oSaved = TabPanelBase.SessionPreferences;
+            try
+            {
+                TabPanelBase.SessionPreferences = new SessionF6Preferences();
+                RelayFunctionDifferential oFunction = RelayFunctionDifferential.Create("87");
+                var oIdG = new DifferentialCharacteristicElement { ElementType = EDiffElement.Ibias_vs_Idiff };
+                oIdG.DiffCurrent.CurrentValue = 0.3;
+                oFunction.DifferentialFault.DifferentialElements.Add(oIdG);
+                var oCharacteristic = new DifferentialCharacteristic(EDiffElement.Ibias_vs_Idiff);
+                oCharacteristic.AddEntryIbiasIdiff(0, 0.3, 0);
+                oCharacteristic.AddEntryIbiasIdiff(2, 0.3, 25);
+                oCharacteristic.AddEntryIbiasIdiff(6, 1.3, 50);
+
+                using (var oPlot = new DiffPointsPlot { DifferentialFunction = oFunction, DiffCharacteristic = oCharacteristic })
+                {
+                    oPlot.UpdateAll();
+
+                    var oLine = (PlotChannelTraceXY)oPlot.Controls.OfType<Plot>().Single().Channels["ExpectedLine"];
+                    Assert.Equal(new[] { 0, 2, 6.0 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].X));
+                    Assert.Equal(new[] { 0.3, 0.3, 1.3 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].Y));
+                    Assert.NotNull(oPlot.GetPlotImage());
+                }
+            }
+            finally
+            {
+                TabPanelBase.SessionPreferences = oSaved;
+            }
+        }
+    }
+}
