@@ -520,6 +520,36 @@ namespace Obsaro.F6.Model
                 X = dY,
                 };
             }
+
+        /// <summary>
+        /// An arc annotation is placed by its centre and sized by its diameter; equal start and
+        /// end angles give the whole circle. The ranges take the ends of the arc and every axis
+        /// direction it passes.
+        /// </summary>
+        public override PlotAnnotationOutlineBase MakePlotAnnotation(ref double dMinX, ref double dMaxX, ref double dMinY, ref double dMaxY)
+            {
+            CartesianPoint cCenter = Center.ToCartesian();
+            double dSweep = EndAngle - StartAngle;
+            if (dSweep <= 0)
+                dSweep += 360;
+            PlotAnnotationArc oArc = new PlotAnnotationArc();
+            oArc.X = cCenter.R;
+            oArc.Y = cCenter.X;
+            oArc.Width = oArc.Height = 2 * Radius;
+            oArc.StartAngle = StartAngle;
+            oArc.SweepAngle = dSweep;
+            foreach (double dAngle in new[] { StartAngle, EndAngle, 0, 90, 180, 270 })
+                {
+                if (StartAngle != EndAngle && !AngleIsBetween(dAngle, StartAngle, EndAngle))
+                    continue;
+                CartesianPoint oPoint = PointAtAngle(dAngle);
+                dMinX = Math.Min(dMinX, oPoint.R);
+                dMaxX = Math.Max(dMaxX, oPoint.R);
+                dMinY = Math.Min(dMinY, oPoint.X);
+                dMaxY = Math.Max(dMaxY, oPoint.X);
+                }
+            return oArc;
+            }
         List<CartesianPoint> IntersectionsWithArc(BoundaryCircle oOther)
             {
             CartesianPoint cCenter1 = Center.ToCartesian();

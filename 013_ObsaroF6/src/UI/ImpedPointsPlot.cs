@@ -182,8 +182,14 @@ namespace Obsaro.F6.UI
         private void DrawTestPoints()
         {
             F6tImpedanceTestBase oTest = IsHistory && m_oImpedInnerTest != null ? m_oImpedInnerTest : m_oImpedTest;
+            IEnumerable<F6tTestPoint> cPoints = oTest?.F6tTestPointsList(m_eTestPointFaultType);
+            if (cPoints == null)
+            {
+                return;
+            }
+
             int ixPoint = 0;
-            foreach (F6tTestPoint oTestPoint in oTest.F6tTestPointsList(m_eTestPointFaultType))
+            foreach (F6tTestPoint oTestPoint in cPoints)
             {
                 string sZoneName = ((F6tTestPointImpedanceBase)oTestPoint).ZoneName;
                 if (oTest is F6tImpedanceCharTest)

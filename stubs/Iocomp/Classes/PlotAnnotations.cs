@@ -60,8 +60,9 @@ namespace Iocomp.Classes
 
         internal override void Draw(Graphics g, PlotAxis oXAxis, PlotAxis oYAxis)
         {
-            float fX1 = oXAxis.ValueToPixels(X), fX2 = oXAxis.ValueToPixels(X + Width);
-            float fY1 = oYAxis.ValueToPixels(Y), fY2 = oYAxis.ValueToPixels(Y + Height);
+            // X and Y are the centre, Width and Height the full size of the ellipse.
+            float fX1 = oXAxis.ValueToPixels(X - Width / 2), fX2 = oXAxis.ValueToPixels(X + Width / 2);
+            float fY1 = oYAxis.ValueToPixels(Y - Height / 2), fY2 = oYAxis.ValueToPixels(Y + Height / 2);
             m_oLastBounds = RectangleF.FromLTRB(Math.Min(fX1, fX2), Math.Min(fY1, fY2), Math.Max(fX1, fX2), Math.Max(fY1, fY2));
             if (m_oLastBounds.Width < 1 || m_oLastBounds.Height < 1 || !Pen.Draws)
                 return;
