@@ -35,7 +35,7 @@ namespace Obsaro.Tests.F6Model
         [InlineData(EPsmConfiguration.SingleLine, EFaultElement.Bus2, ERelayLocation.RelayB, ERelayLocation.RelayA)]
         public void PhaseToGroundBusFaultCollapsesPhaseAAtThatBusOnly(EPsmConfiguration eConfig, EFaultElement eBus, ERelayLocation eAtBus, ERelayLocation eFar)
         {
-            Assert.True(Math.Abs(Calculate(eConfig, eBus, eAtBus).VA.Magnitude) < 1);
+            Assert.True(Math.Abs(Calculate(eConfig, eBus, eAtBus).VA.Magnitude) < 2);
             Assert.True(Math.Abs(Calculate(eConfig, eBus, eFar).VA.Magnitude) > 20);
         }
 
@@ -45,8 +45,11 @@ namespace Obsaro.Tests.F6Model
         [InlineData(EPsmConfiguration.ParallelLineTap, EFaultElement.Line2, ERelayLocation.RelayC, ERelayLocation.RelayA)]
         public void LineFaultCurrentFlowsThroughTheFaultedLinesRelay(EPsmConfiguration eConfig, EFaultElement eLine, ERelayLocation eOnLine, ERelayLocation eOtherLine)
         {
-            Assert.True(Math.Abs(Calculate(eConfig, eLine, eOnLine).IA.Magnitude) > 3);
-            Assert.True(Math.Abs(Calculate(eConfig, eLine, eOtherLine).IA.Magnitude) < 0.5);
+            OutputSourceVoltage oOnLine = Calculate(eConfig, eLine, eOnLine);
+            Assert.True(oOnLine.IA.Magnitude > 30);
+            // the healthy phases keep about the 66.4 V they had before the fault
+            Assert.InRange(oOnLine.VB.Magnitude, 60, 70);
+            Assert.True(Calculate(eConfig, eLine, eOtherLine).IA.Magnitude < 3);
         }
     }
 }

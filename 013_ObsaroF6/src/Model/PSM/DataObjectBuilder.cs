@@ -51,7 +51,7 @@ namespace Obsaro.F6.Model.PSM
 
         private void setCoordinateSystem()
         {
-            m_oPSMData.srcImpCoordinate = Coordinate.Real; // PSM F6 Always uses real coordinate system
+            m_oPSMData.srcImpCoordinate = Coordinate.Polar; // PSM F6 always gives magnitudes and angles
         }
 
         private void SetCtVt()
@@ -146,7 +146,7 @@ namespace Obsaro.F6.Model.PSM
             FaultDefinition oFault = m_oPSLoadFlowInput.FaultInfo;
 
             // Same fixed coordinate type as the source impedances and relay locations.
-            oPSFault.coordinateType = Coordinate.Real;
+            oPSFault.coordinateType = Coordinate.Polar;
             oPSFault.faultLocation = (float)oFault.FaultPosition.CurrentValue;
             oPSFault.valuesIn = ValuesIn.Secondary;
             
@@ -245,13 +245,13 @@ namespace Obsaro.F6.Model.PSM
 
             foreach (RelayLocation oRelayLocation in (ArrayList)m_oPSMData.relays.relayLocationList)
             {
-                oRelayLocation.coordinateType = Coordinate.Real;
+                oRelayLocation.coordinateType = Coordinate.Polar;
             }
         }
 
         private void SetLoadFlowParameters()
         {
-            m_oPSMData.loadFlow.loadFlowParameters.coordinateType = Coordinate.Real;
+            m_oPSMData.loadFlow.loadFlowParameters.coordinateType = Coordinate.Polar;
             // Each source voltage updates the load-flow element named "S1", "S2" or "S3" with
             // magnitude and angle in degrees. An unmapped location looks up the name "".
             foreach (SourceVoltage oLoadFlow in m_oPSLoadFlowInput.SourceVoltages)
