@@ -3,6 +3,8 @@ namespace Obsaro.F6.Model
     /// <summary>
     /// Faulted phases.
     /// </summary>
+    // 010 declares an EFaultPhases too, and a plan holds both; the XML type name tells them apart.
+    [System.Xml.Serialization.XmlType("F6EFaultPhases")]
     public enum EFaultPhases : int
     {
         /// <summary>
