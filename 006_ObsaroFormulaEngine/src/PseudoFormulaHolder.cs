@@ -9,10 +9,9 @@ namespace Obsaro.FormulaEngine
     public abstract class PseudoFormulaHolder<TValue, TSource> : FormulaHolder<TValue>
     {
         /// <summary>
-        /// This stays null unless a derived class assigns it, and Dependencies returns it
-        /// unchanged.
+        /// Empty unless a derived class assigns it, and Dependencies returns it unchanged.
         /// </summary>
-        protected List<FormulaHolderBase> DependencyList { get; set; }
+        protected List<FormulaHolderBase> DependencyList { get; set; } = new List<FormulaHolderBase>();
 
         protected TSource DataSource { get; }
 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -31,11 +33,67 @@ namespace Obsaro.Util
 				XmlSerializer oSerializer;
 				if (!s_cSerializers.TryGetValue(sKey, out oSerializer))
 				{
-					oSerializer = (sRootName == null) ? new XmlSerializer(oType) : new XmlSerializer(oType, new XmlRootAttribute(sRootName));
+					XmlAttributeOverrides oOverrides = GetReadOnlyPropertyOverrides(oType);
+					oSerializer = (sRootName == null) ? new XmlSerializer(oType, oOverrides) : new XmlSerializer(oType, oOverrides, new Type[0], new XmlRootAttribute(sRootName), null);
 					s_cSerializers.Add(sKey, oSerializer);
 				}
 				return oSerializer;
 			}
+		}
+
+		/// <summary>
+		/// Leaves out the properties whose setter is not public (collections aside), throughout the
+		/// types oRoot reaches: the .NET serializer never writes them, but Mono's would.
+		/// </summary>
+		private static XmlAttributeOverrides GetReadOnlyPropertyOverrides(Type oRoot)
+		{
+			XmlAttributeOverrides oOverrides = new XmlAttributeOverrides();
+			HashSet<Type> cSeen = new HashSet<Type>();
+			Stack<Type> cTodo = new Stack<Type>();
+			cTodo.Push(oRoot);
+			while (cTodo.Count > 0)
+			{
+				Type oType = cTodo.Pop();
+				if (oType == null || !cSeen.Add(oType) || oType.IsPrimitive || oType.IsEnum || oType == typeof(string))
+					continue;
+				if (oType.IsArray)
+				{
+					cTodo.Push(oType.GetElementType());
+					continue;
+				}
+				if (oType.IsGenericType)
+				{
+					foreach (Type oArgument in oType.GetGenericArguments())
+						cTodo.Push(oArgument);
+				}
+				if (oType.Assembly == typeof(object).Assembly)
+					continue;
+				cTodo.Push(oType.BaseType);
+				foreach (XmlIncludeAttribute oInclude in oType.GetCustomAttributes(typeof(XmlIncludeAttribute), false))
+					cTodo.Push(oInclude.Type);
+				foreach (FieldInfo oField in oType.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+					PushMemberTypes(cTodo, oField, oField.FieldType);
+				foreach (PropertyInfo oProperty in oType.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+				{
+					if (oProperty.GetIndexParameters().Length > 0 || oProperty.IsDefined(typeof(XmlIgnoreAttribute), true))
+						continue;
+					PushMemberTypes(cTodo, oProperty, oProperty.PropertyType);
+					MethodInfo oSetter = oProperty.GetSetMethod(true);
+					if (oSetter != null && !oSetter.IsPublic && oProperty.GetGetMethod() != null
+						&& !(typeof(IEnumerable).IsAssignableFrom(oProperty.PropertyType) && oProperty.PropertyType != typeof(string)))
+						oOverrides.Add(oType, oProperty.Name, new XmlAttributes { XmlIgnore = true });
+				}
+			}
+			return oOverrides;
+		}
+
+		private static void PushMemberTypes(Stack<Type> cTodo, MemberInfo oMember, Type oMemberType)
+		{
+			cTodo.Push(oMemberType);
+			foreach (XmlElementAttribute oElement in oMember.GetCustomAttributes(typeof(XmlElementAttribute), true))
+				cTodo.Push(oElement.Type);
+			foreach (XmlArrayItemAttribute oItem in oMember.GetCustomAttributes(typeof(XmlArrayItemAttribute), true))
+				cTodo.Push(oItem.Type);
 		}
 
 		public static XmlReader GetXmlReader(TextReader oReader)

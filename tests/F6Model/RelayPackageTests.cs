@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.F6.Preferences;
+using Xunit;
+
+namespace Obsaro.Tests.F6Model
+{
+    /// <summary>
+    /// Saving a relay to a package (.psx) and opening it again, as the file menu does.
+    /// </summary>
+    public class RelayPackageTests : IDisposable
+    {
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "RelayPackageTests_" + Guid.NewGuid().ToString("N"));
+
+        public RelayPackageTests()
+        {
+            Directory.CreateDirectory(m_sFolder);
+            TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
+        }
+
+        public void Dispose()
+        {
+            TestPlanBase.SessionF6Preferences = null;
+            Directory.Delete(m_sFolder, true);
+            // Reading preferences creates the application's user key; an empty one is removed.
+            using (RegistryKey oKey = Application.UserAppDataRegistry)
+            {
+                if (oKey.ValueCount > 0 || oKey.SubKeyCount > 0)
+                    return;
+                Registry.CurrentUser.DeleteSubKeyTree(oKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
+            }
+        }
+
+        private string SaveNewRelay(string sFile, string sPlanLabel, Guid oAttachment)
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+            oPlan.Label = sPlanLabel;
+            oPlan.Relay = oRelay;
+            oHelper.InsertTestPlan(oPlan, -1);
+            oHelper.AddAttachment(new byte[] { 1, 2, 3 }, RelayIOHelper.DOCS_FOLDER, oAttachment);
+
+            string sPath = Path.Combine(m_sFolder, sFile);
+            Assert.NotNull(oHelper.SaveRelay(sPath, false, true, false));
+            return sPath;
+        }
+
+        [Fact]
+        public void SavedRelayOpensWithItsPlanAndAttachment()
+        {
+            Guid oAttachment = Guid.NewGuid();
+            string sPath = SaveNewRelay("relay.psx", "Plan A", oAttachment);
+
+            RelayDescriptor oDescriptor = PackagingHelper.GetRelayDescriptor(sPath);
+            Assert.Equal(1, oDescriptor.PlanCount);
+            Assert.Equal("Plan A", oDescriptor.Catalog.PlanDescriptors[0].Name);
+
+            Relay oRelay = RelayIOHelper.OpenRelayFile(sPath, true, true);
+            Assert.Equal(1, oRelay.IOHelper.TestPlanCount);
+            Assert.Equal("Plan A", oRelay.IOHelper.OpenTestPlanAt(0).Label);
+            using (MemoryStream oStream = new MemoryStream())
+            {
+                oRelay.IOHelper.CopyAttachmentToStream(RelayIOHelper.DOCS_FOLDER, oAttachment, oStream);
+                Assert.Equal(new byte[] { 1, 2, 3 }, oStream.ToArray());
+            }
+            oRelay.IOHelper.ClosePackage();
+        }
+
+        [Fact]
+        public void SaveAsCarriesTheAttachmentsIntoTheNewPackage()
+        {
+            Guid oAttachment = Guid.NewGuid();
+            string sPath = SaveNewRelay("relay.psx", "Plan A", oAttachment);
+            Relay oRelay = RelayIOHelper.OpenRelayFile(sPath, true, false);
+            string sCopy = Path.Combine(m_sFolder, "copy.psx");
+            oRelay.IOHelper.SaveRelay(sCopy, false, true, false);
+
+            Relay oCopy = RelayIOHelper.OpenRelayFile(sCopy, true, true);
+            using (MemoryStream oStream = new MemoryStream())
+            {
+                oCopy.IOHelper.CopyAttachmentToStream(RelayIOHelper.DOCS_FOLDER, oAttachment, oStream);
+                Assert.Equal(new byte[] { 1, 2, 3 }, oStream.ToArray());
+            }
+            Assert.Equal(1, oCopy.IOHelper.TestPlanCount);
+            oCopy.IOHelper.ClosePackage();
+        }
+
+        [Fact]
+        public void AFileThatIsNoPackageHasNoDescriptor()
+        {
+            string sPath = Path.Combine(m_sFolder, "text.psx");
+            File.WriteAllText(sPath, "not a package");
+
+            Assert.Null(PackagingHelper.GetRelayDescriptor(sPath));
+        }
+    }
+}
