@@ -1,12 +1,13 @@
 // Stand-in for Syncfusion.Windows.Forms.Tools.ComboBoxAdv (Essential Tools): the Windows Forms combo box. ListBox
 // gives the drop-down list's size: setting its Height sets the drop-down height.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-	public class ComboBoxAdv : ComboBox
+	public class ComboBoxAdv : ComboBox, ISupportInitialize
 	{
 		private readonly DropDownList m_oListBox;
 
@@ -25,6 +26,14 @@ namespace Syncfusion.Windows.Forms.Tools
 		public Size BeforeTouchSize { get; set; }
 
 		public HorizontalAlignment TextAlign { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 
 		private class DropDownList : ListBox
 		{

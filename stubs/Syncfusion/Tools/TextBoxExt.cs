@@ -1,11 +1,12 @@
 // Stand-in for Syncfusion.Windows.Forms.Tools.TextBoxExt (Essential Tools): the Windows Forms text box; the theme,
 // metro and border colours are kept, the corner radius is not drawn.
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-	public class TextBoxExt : TextBox
+	public class TextBoxExt : TextBox, ISupportInitialize
 	{
 		public enum theme
 		{
@@ -18,5 +19,13 @@ namespace Syncfusion.Windows.Forms.Tools
 		public Color BorderColor { get; set; }
 		public int CornerRadius { get; set; }
 		public Size BeforeTouchSize { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 }
