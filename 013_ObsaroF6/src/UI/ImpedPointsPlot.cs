@@ -52,6 +52,7 @@ namespace Obsaro.F6.UI
             this.plot1.DefaultGridLineColor = Color.PaleGoldenrod;
             this.plot1.Dock = DockStyle.Fill;
             this.plot1.Name = "plot1";
+            this.plot1.Size = new Size(645, 505);
             this.plot1.LoadingEnd();
             this.Controls.Add(this.plot1);
             this.Name = "ImpedPointsPlot";
@@ -181,8 +182,14 @@ namespace Obsaro.F6.UI
         private void DrawTestPoints()
         {
             F6tImpedanceTestBase oTest = IsHistory && m_oImpedInnerTest != null ? m_oImpedInnerTest : m_oImpedTest;
+            IEnumerable<F6tTestPoint> cPoints = oTest?.F6tTestPointsList(m_eTestPointFaultType);
+            if (cPoints == null)
+            {
+                return;
+            }
+
             int ixPoint = 0;
-            foreach (F6tTestPoint oTestPoint in oTest.F6tTestPointsList(m_eTestPointFaultType))
+            foreach (F6tTestPoint oTestPoint in cPoints)
             {
                 string sZoneName = ((F6tTestPointImpedanceBase)oTestPoint).ZoneName;
                 if (oTest is F6tImpedanceCharTest)
