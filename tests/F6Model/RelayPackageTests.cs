@@ -16,9 +16,13 @@ namespace Obsaro.Tests.F6Model
     {
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "RelayPackageTests_" + Guid.NewGuid().ToString("N"));
 
+        private readonly bool m_bHadPreferences;
+
         public RelayPackageTests()
         {
             Directory.CreateDirectory(m_sFolder);
+            using (RegistryKey oKey = Application.UserAppDataRegistry)
+                m_bHadPreferences = oKey.ValueCount > 0 || oKey.SubKeyCount > 0;
             TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
         }
 
@@ -26,12 +30,15 @@ namespace Obsaro.Tests.F6Model
         {
             TestPlanBase.SessionF6Preferences = null;
             Directory.Delete(m_sFolder, true);
-            // Reading preferences creates the application's user key; an empty one is removed.
+            // The preferences write their defaults into the application's user key; a key that
+            // held nothing before the test is emptied again (value by value: Mono writes a deleted
+            // key back when the process ends).
+            if (m_bHadPreferences)
+                return;
             using (RegistryKey oKey = Application.UserAppDataRegistry)
             {
-                if (oKey.ValueCount > 0 || oKey.SubKeyCount > 0)
-                    return;
-                Registry.CurrentUser.DeleteSubKeyTree(oKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
+                foreach (string sName in oKey.GetValueNames())
+                    oKey.DeleteValue(sName);
             }
         }
 

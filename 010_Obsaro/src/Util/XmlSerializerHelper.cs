@@ -34,7 +34,10 @@ namespace Obsaro.Util
 				if (!s_cSerializers.TryGetValue(sKey, out oSerializer))
 				{
 					XmlAttributeOverrides oOverrides = GetReadOnlyPropertyOverrides(oType);
-					oSerializer = (sRootName == null) ? new XmlSerializer(oType, oOverrides) : new XmlSerializer(oType, oOverrides, new Type[0], new XmlRootAttribute(sRootName), null);
+					if (oOverrides == null)
+						oSerializer = (sRootName == null) ? new XmlSerializer(oType) : new XmlSerializer(oType, new XmlRootAttribute(sRootName));
+					else
+						oSerializer = new XmlSerializer(oType, oOverrides, new Type[0], (sRootName == null) ? null : new XmlRootAttribute(sRootName), null);
 					s_cSerializers.Add(sKey, oSerializer);
 				}
 				return oSerializer;
@@ -42,12 +45,14 @@ namespace Obsaro.Util
 		}
 
 		/// <summary>
-		/// Leaves out the properties whose setter is not public (collections aside), throughout the
-		/// types oRoot reaches: the .NET serializer never writes them, but Mono's would.
+		/// Leaves out the properties with a non-public setter whose type cannot be serialized,
+		/// throughout the types oRoot reaches: the .NET serializer never writes properties with a
+		/// non-public setter, but Mono's tries to and refuses the whole type. Null when there are
+		/// none.
 		/// </summary>
 		private static XmlAttributeOverrides GetReadOnlyPropertyOverrides(Type oRoot)
 		{
-			XmlAttributeOverrides oOverrides = new XmlAttributeOverrides();
+			XmlAttributeOverrides oOverrides = null;
 			HashSet<Type> cSeen = new HashSet<Type>();
 			Stack<Type> cTodo = new Stack<Type>();
 			cTodo.Push(oRoot);
@@ -79,12 +84,27 @@ namespace Obsaro.Util
 						continue;
 					PushMemberTypes(cTodo, oProperty, oProperty.PropertyType);
 					MethodInfo oSetter = oProperty.GetSetMethod(true);
-					if (oSetter != null && !oSetter.IsPublic && oProperty.GetGetMethod() != null
-						&& !(typeof(IEnumerable).IsAssignableFrom(oProperty.PropertyType) && oProperty.PropertyType != typeof(string)))
+					if (oSetter != null && !oSetter.IsPublic && IsUnserializable(oProperty.PropertyType))
+					{
+						if (oOverrides == null)
+							oOverrides = new XmlAttributeOverrides();
 						oOverrides.Add(oType, oProperty.Name, new XmlAttributes { XmlIgnore = true });
+					}
 				}
 			}
 			return oOverrides;
+		}
+
+		/// <summary>
+		/// An interface, or a class with no public parameterless constructor (collections aside).
+		/// </summary>
+		private static bool IsUnserializable(Type oType)
+		{
+			if (oType.IsInterface)
+				return true;
+			if (!oType.IsClass || oType.IsAbstract || oType == typeof(string) || typeof(IEnumerable).IsAssignableFrom(oType))
+				return false;
+			return oType.GetConstructor(Type.EmptyTypes) == null;
 		}
 
 		private static void PushMemberTypes(Stack<Type> cTodo, MemberInfo oMember, Type oMemberType)
