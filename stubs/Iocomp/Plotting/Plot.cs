@@ -47,7 +47,7 @@ namespace Iocomp.Instrumentation.Plotting
 
         public Plot()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             BackColor = Color.White;
             Channels = new PlotObjectCollection<PlotChannelBase>(this);
             XAxes = new PlotObjectCollection<PlotXAxis>(this);
@@ -191,7 +191,8 @@ namespace Iocomp.Instrumentation.Plotting
                 Font oFont = oAxis.ScaleDisplay.TickMajor.Font;
                 if (oAxis.IsVertical)
                 {
-                    string sWidest = oAxis.ScaleDisplay.TextWidthMinValue ?? string.Empty;
+                    object oMinWidth = oAxis.ScaleDisplay.TextWidthMinValue;
+                    string sWidest = oMinWidth is string ? (string)oMinWidth : new string('0', oMinWidth == null ? 0 : Convert.ToInt32(oMinWidth));
                     foreach (ScaleTickBase oTick in oAxis.ScaleDisplay.GenerateTicks(oAxis.Min, oAxis.Max, oAxis.ScaleType, 200))
                     {
                         ScaleTickLabel oLabel = oTick as ScaleTickLabel;

@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public class GridControlBase : Control
+	public class GridControlBase : Control, ISupportInitialize
 	{
 		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
@@ -79,6 +79,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
 		public GridColWidthsCollection ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
 		public GridRowHeightsCollection RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
+		public GridRowHiddenCollection RowHiddenEntries { get { return m_oModel.RowHiddenEntries; } }
+		public GridColHiddenCollection ColHiddenEntries { get { return m_oModel.ColHiddenEntries; } }
 		public int RowCount { get { return m_oModel.RowCount; } set { m_oModel.RowCount = value; UpdateScrollBars(); } }
 		public int ColCount { get { return m_oModel.ColCount; } set { m_oModel.ColCount = value; UpdateScrollBars(); } }
 		public int DefaultColWidth { get { return ColWidths.DefaultSize; } set { ColWidths.DefaultSize = value; } }
@@ -153,6 +155,10 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public void EndUpdate() { EndUpdate(true); }
 
+		/// <summary>Designer code sets the grid up between BeginInit and EndInit; it is drawn once after.</summary>
+		public void BeginInit() { BeginUpdate(); }
+		public void EndInit() { EndUpdate(); }
+
 		public bool IsUpdating { get { return m_iUpdateDepth > 0; } }
 
 		internal GridCellRendererBase GetCellRenderer(int ixRow, int ixCol)
@@ -218,6 +224,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			if(oRange.IsEmpty)
 				return Rectangle.Empty;
 			GridRangeInfo r = oRange.ExpandRange(0, 0, RowCount, ColCount);
+			if(r.IsEmpty)
+				return Rectangle.Empty;
 			if(r.Top == r.Bottom && r.Left == r.Right)
 			{
 				GridRangeInfo oCovered = CoveredRanges.Find(r.Top, r.Left);
@@ -748,6 +756,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public event EventHandler CurrentCellActivated;
 		public event GridCurrentCellValidateStringEventHandler CurrentCellValidateString;
 		public event CancelEventHandler CurrentCellValidating;
+		public event EventHandler CurrentCellValidated;
 		public event CancelEventHandler CurrentCellAcceptedChanges;
 		public event CancelEventHandler CurrentCellDeactivating;
 		public event GridCurrentCellDeactivatedEventHandler CurrentCellDeactivated;
@@ -787,6 +796,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 
 		internal void RaiseCurrentCellValidating(CancelEventArgs e) { OnCurrentCellValidating(e); }
+		internal void RaiseCurrentCellValidated() { OnCurrentCellValidated(EventArgs.Empty); }
 		internal void RaiseCurrentCellAcceptedChanges(CancelEventArgs e) { OnCurrentCellAcceptedChanges(e); }
 
 		internal void RaiseCurrentCellDeactivating(CancelEventArgs e)
@@ -829,6 +839,12 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			if(CurrentCellValidating != null)
 				CurrentCellValidating(this, e);
+		}
+
+		protected virtual void OnCurrentCellValidated(EventArgs e)
+		{
+			if(CurrentCellValidated != null)
+				CurrentCellValidated(this, e);
 		}
 
 		protected virtual void OnCurrentCellAcceptedChanges(CancelEventArgs e)
