@@ -16,13 +16,9 @@ namespace Obsaro.Tests.F6Model
     {
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "RelayPackageTests_" + Guid.NewGuid().ToString("N"));
 
-        private readonly bool m_bHadPreferences;
-
         public RelayPackageTests()
         {
             Directory.CreateDirectory(m_sFolder);
-            using (RegistryKey oKey = Application.UserAppDataRegistry)
-                m_bHadPreferences = oKey.ValueCount > 0 || oKey.SubKeyCount > 0;
             TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
         }
 
@@ -30,11 +26,8 @@ namespace Obsaro.Tests.F6Model
         {
             TestPlanBase.SessionF6Preferences = null;
             Directory.Delete(m_sFolder, true);
-            // The preferences write their defaults into the application's user key; a key that
-            // held nothing before the test is emptied again (value by value: Mono writes a deleted
-            // key back when the process ends).
-            if (m_bHadPreferences)
-                return;
+            // The preferences write their values into the test runner's user key, where later
+            // tests would read them; they are removed again.
             using (RegistryKey oKey = Application.UserAppDataRegistry)
             {
                 foreach (string sName in oKey.GetValueNames())
