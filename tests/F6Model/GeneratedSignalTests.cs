@@ -1,38 +1,19 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Comtrade;
-using Obsaro.F6.Preferences;
 using Xunit;
 
 namespace Obsaro.Tests.F6Model
 {
     public class GeneratedSignalTests : IDisposable
     {
-        private readonly string[] m_asValuesBefore;
-
-        public GeneratedSignalTests()
-        {
-            using (RegistryKey oKey = Application.UserAppDataRegistry)
-                m_asValuesBefore = oKey.GetValueNames();
-            // A new state's swing model starts at the preferred reference frequency.
-            TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
-        }
+        private readonly F6PreferencesScope m_oPreferences = new F6PreferencesScope();
 
         public void Dispose()
         {
-            TestPlanBase.SessionF6Preferences = null;
-            using (RegistryKey oKey = Application.UserAppDataRegistry)
-            {
-                foreach (string sName in oKey.GetValueNames().Except(m_asValuesBefore))
-                    oKey.DeleteValue(sName);
-                if (oKey.ValueCount > 0 || oKey.SubKeyCount > 0)
-                    return;
-                Registry.CurrentUser.DeleteSubKeyTree(oKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
-            }
+            m_oPreferences.Dispose();
         }
 
         [Fact]

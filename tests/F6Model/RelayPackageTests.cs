@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
-using Microsoft.Win32;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
-using Obsaro.F6.Preferences;
 using Xunit;
 
 namespace Obsaro.Tests.F6Model
@@ -14,25 +11,18 @@ namespace Obsaro.Tests.F6Model
     /// </summary>
     public class RelayPackageTests : IDisposable
     {
+        private readonly F6PreferencesScope m_oPreferences = new F6PreferencesScope();
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "RelayPackageTests_" + Guid.NewGuid().ToString("N"));
 
         public RelayPackageTests()
         {
             Directory.CreateDirectory(m_sFolder);
-            TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
         }
 
         public void Dispose()
         {
-            TestPlanBase.SessionF6Preferences = null;
+            m_oPreferences.Dispose();
             Directory.Delete(m_sFolder, true);
-            // The preferences write their values into the test runner's user key, where later
-            // tests would read them; they are removed again.
-            using (RegistryKey oKey = Application.UserAppDataRegistry)
-            {
-                foreach (string sName in oKey.GetValueNames())
-                    oKey.DeleteValue(sName);
-            }
         }
 
         private string SaveNewRelay(string sFile, string sPlanLabel, Guid oAttachment)

@@ -1,34 +1,20 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
-using Microsoft.Win32;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.RelayTemplates;
-using Obsaro.F6.Preferences;
 using Xunit;
 
 namespace Obsaro.Tests.F6Model
 {
     public class RelayTemplateTests : IDisposable
     {
+        private readonly F6PreferencesScope m_oPreferences = new F6PreferencesScope();
         private readonly string m_sCatalogPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + RelayTemplateManager.DefaultRelayTemplateExtension);
-
-        public RelayTemplateTests()
-        {
-            // A new relay takes its phase names and control panel test from the session preferences.
-            TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
-        }
 
         public void Dispose()
         {
-            TestPlanBase.SessionF6Preferences = null;
+            m_oPreferences.Dispose();
             File.Delete(m_sCatalogPath);
-            using (RegistryKey oKey = Application.UserAppDataRegistry)
-            {
-                if (oKey.ValueCount > 0 || oKey.SubKeyCount > 0)
-                    return;
-                Registry.CurrentUser.DeleteSubKeyTree(oKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
-            }
         }
 
         [Fact]

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
-using Microsoft.Win32;
 using Obsaro.F6.Model;
-using Obsaro.F6.Preferences;
 using Obsaro.F6.Protocol;
 using Obsaro.Util;
 using Xunit;
@@ -12,27 +9,11 @@ namespace Obsaro.Tests.F6Model
 {
     public class TestPlanXmlTests : IDisposable
     {
-        private readonly string[] m_asValuesBefore;
-
-        public TestPlanXmlTests()
-        {
-            using (RegistryKey oKey = Application.UserAppDataRegistry)
-                m_asValuesBefore = oKey.GetValueNames();
-            TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
-        }
+        private readonly F6PreferencesScope m_oPreferences = new F6PreferencesScope();
 
         public void Dispose()
         {
-            TestPlanBase.SessionF6Preferences = null;
-            // A new relay keeps the metadata it reads in the registry.
-            using (RegistryKey oKey = Application.UserAppDataRegistry)
-            {
-                foreach (string sName in oKey.GetValueNames().Except(m_asValuesBefore))
-                    oKey.DeleteValue(sName);
-                if (oKey.ValueCount > 0 || oKey.SubKeyCount > 0)
-                    return;
-                Registry.CurrentUser.DeleteSubKeyTree(oKey.Name.Substring(Registry.CurrentUser.Name.Length + 1), false);
-            }
+            m_oPreferences.Dispose();
         }
 
         [Fact]

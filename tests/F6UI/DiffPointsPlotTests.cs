@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using Iocomp.Classes;
 using Iocomp.Instrumentation.Plotting;
 using Obsaro.F6.Model;
-using Obsaro.F6.Preferences;
 using Obsaro.F6.UI;
+using Obsaro.Tests.F6Model;
 using Obsaro.UI.Shared;
 using Xunit;
 
@@ -20,9 +20,10 @@ namespace Obsaro.Tests.F6UI
         public void AFunctionsCharacteristicIsDrawnFromItsTable()
         {
             var oSaved = TabPanelBase.SessionPreferences;
+            var oScope = new F6PreferencesScope();
             try
             {
-                TabPanelBase.SessionPreferences = new SessionF6Preferences();
+                TabPanelBase.SessionPreferences = oScope.Preferences;
                 RelayFunctionDifferential oFunction = RelayFunctionDifferential.Create("87");
                 var oIdG = new DifferentialCharacteristicElement { ElementType = EDiffElement.Ibias_vs_Idiff };
                 oIdG.DiffCurrent.CurrentValue = 0.3;
@@ -45,6 +46,7 @@ namespace Obsaro.Tests.F6UI
             finally
             {
                 TabPanelBase.SessionPreferences = oSaved;
+                oScope.Dispose();
             }
         }
     }
