@@ -84,7 +84,7 @@ namespace Obsaro.FormulaEngine.Compiler
                 }
                 // This adds to the list returned by GetResolvedReferences, so later projects in
                 // the loop see earlier assemblies.
-                references.Add( compiledProject.CompiledCode.CompiledAssembly.Location );
+                references.Add( compiledProject.CompiledCode.PathToAssembly );
             }
 
             return result;

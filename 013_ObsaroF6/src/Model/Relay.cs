@@ -2951,7 +2951,7 @@ namespace Obsaro.F6.Model
 
             oSolution.DefaultReferencedAssembliesFolder = FileHelper.DefaultReferencedAssembliesFolder;
 
-            AssemblyReference cF6Reference = new AssemblyReference("F6Shared.dll", true);
+            AssemblyReference cF6Reference = new AssemblyReference("Obsaro.F6.dll", true);
             oSolution.References.Add(cF6Reference);
             if (ScriptReferences != null)
             {
