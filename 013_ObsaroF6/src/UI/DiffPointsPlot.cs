@@ -17,7 +17,7 @@ namespace Obsaro.F6.UI
     /// Plots a differential characteristic, either of a relay function (overview) or of a
     /// differential test step together with its test points: expected points, and, once a run has
     /// results, the actual points marked pass or fail. Channels are looked up by the names set in
-    /// InitializeComponent.
+    /// InitializePointsPlot.
     /// </summary>
     public class DiffPointsPlot : F6tPlotControlBase
     {
@@ -26,53 +26,9 @@ namespace Obsaro.F6.UI
         private RelayFunctionDifferential m_oDiffFunction;
         private DifferentialCharacteristic m_oDiffCharacteristic;
 
-        #region		Designer
-
-        private System.ComponentModel.IContainer components = null;
-        private Plot plot1;
-
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
-            this.plot1 = new Plot();
-            this.SuspendLayout();
-            this.plot1.LoadingBegin();
-            this.plot1.BackColor = Color.Transparent;
-            foreach (string sName in new[] { "Pass", "Fail", "Expected", "NoOpPass", "NoOpFail", "NoOpExpected", "ExpectedLine", "ExtendedLine", "ActualLine", "TolerancePlus", "ToleranceMinus", "SearchPoint" })
-            {
-                this.plot1.Channels.Add(new PlotChannelTraceXY { Name = sName, TitleText = sName, ContextMenuEnabled = false, UserCanEdit = false, MarkersTurnOffLimit = 0 });
-            }
-            this.plot1.DataCursors.Add(new PlotDataCursorXY { Name = "Data-Cursor 1" });
-            this.plot1.DataViews.Add(new PlotDataView { Name = "Data-View 1" });
-            this.plot1.Labels.Add(new PlotLabelBasic { Name = "Label 1" });
-            this.plot1.Limits.Add(new PlotLimitLineX { Name = "X-Origin" });
-            this.plot1.Limits.Add(new PlotLimitLineY { Name = "Y-Origin" });
-            this.plot1.XAxes.Add(new PlotXAxis { Name = "X-Axis 1" });
-            this.plot1.YAxes.Add(new PlotYAxis { Name = "Y-Axis 1" });
-            this.plot1.DefaultGridLineColor = Color.PaleGoldenrod;
-            this.plot1.Dock = DockStyle.Fill;
-            this.plot1.Name = "plot1";
-            this.plot1.Size = new Size(645, 505);
-            this.plot1.LoadingEnd();
-            this.Controls.Add(this.plot1);
-            this.Name = "DiffPointsPlot";
-            this.Size = new Size(645, 505);
-            this.ResumeLayout(false);
-        }
-
-        #endregion
-
         public DiffPointsPlot()
         {
-            InitializeComponent();
-
-            if (TabPanelBase.SessionPreferences != null)
-            {
-                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
-            }
-            m_eFunctionType = EFunctionType.Differential;
-            m_oPlot = plot1;
-            InitializePlotElements(plot1);
+            InitializePointsPlot("DiffPointsPlot", EFunctionType.Differential);
         }
 
         #region Properties
@@ -152,9 +108,8 @@ namespace Obsaro.F6.UI
 
         protected override void UpdatePlot()
         {
-            plot1.ClearAllData();
-            plot1.Annotations.Clear();
-            m_oCurrentPointMarker = null;
+            m_oPlot.ClearAllData();
+            m_oPlot.Annotations.Clear();
             m_cTooltipAnnotations.Clear();
 
             m_oXAxis.TitleText = SR.DiffPlot_XAxisLabel;
@@ -174,15 +129,6 @@ namespace Obsaro.F6.UI
             }
 
             AdjustMinMax(0);
-        }
-
-        protected override void UpdateMarker()
-        {
-            if (m_oCurrentPointMarker != null)
-            {
-                plot1.Annotations.Remove(m_oCurrentPointMarker);
-            }
-            m_oCurrentPointMarker = null;
         }
 
         #endregion
@@ -283,14 +229,5 @@ namespace Obsaro.F6.UI
         }
 
         #endregion
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

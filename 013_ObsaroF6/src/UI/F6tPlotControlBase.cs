@@ -599,6 +599,46 @@ namespace Obsaro.F6.UI
 			}
 		}
 
+		/// <summary>
+		/// Builds the plot of a points plot with the channels, cursor, limits and axes that
+		/// InitializePlotElements looks up by name, and takes it as this control's plot.
+		/// </summary>
+		protected void InitializePointsPlot(string sName, EFunctionType eFunctionType)
+		{
+			var oPlot = new Plot();
+			this.SuspendLayout();
+			oPlot.LoadingBegin();
+			oPlot.BackColor = System.Drawing.Color.Transparent;
+			foreach (string sChannel in new[] { "Pass", "Fail", "Expected", "NoOpPass", "NoOpFail", "NoOpExpected", "ExpectedLine", "ExtendedLine", "ActualLine", "TolerancePlus", "ToleranceMinus", "SearchPoint" })
+			{
+				oPlot.Channels.Add(new PlotChannelTraceXY { Name = sChannel, TitleText = sChannel, ContextMenuEnabled = false, UserCanEdit = false, MarkersTurnOffLimit = 0 });
+			}
+			oPlot.DataCursors.Add(new PlotDataCursorXY { Name = "Data-Cursor 1" });
+			oPlot.DataViews.Add(new PlotDataView { Name = "Data-View 1" });
+			oPlot.Labels.Add(new PlotLabelBasic { Name = "Label 1" });
+			oPlot.Limits.Add(new PlotLimitLineX { Name = "X-Origin" });
+			oPlot.Limits.Add(new PlotLimitLineY { Name = "Y-Origin" });
+			oPlot.XAxes.Add(new PlotXAxis { Name = "X-Axis 1" });
+			oPlot.YAxes.Add(new PlotYAxis { Name = "Y-Axis 1" });
+			oPlot.DefaultGridLineColor = System.Drawing.Color.PaleGoldenrod;
+			oPlot.Dock = DockStyle.Fill;
+			oPlot.Name = "plot1";
+			oPlot.Size = new System.Drawing.Size(645, 505);
+			oPlot.LoadingEnd();
+			this.Controls.Add(oPlot);
+			this.Name = sName;
+			this.Size = new System.Drawing.Size(645, 505);
+			this.ResumeLayout(false);
+
+			if (Obsaro.UI.Shared.TabPanelBase.SessionPreferences != null)
+			{
+				m_oPlotProperties = ((SessionF6Preferences)Obsaro.UI.Shared.TabPanelBase.SessionPreferences).TestPointPlotSettings;
+			}
+			m_eFunctionType = eFunctionType;
+			m_oPlot = oPlot;
+			InitializePlotElements(oPlot);
+		}
+
         /// <summary>   Builds axis popup menu.  </summary>
 		protected void BuildAxisPopupMenu()
 		{
