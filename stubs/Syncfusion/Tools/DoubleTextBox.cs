@@ -3,7 +3,6 @@
 // value or keeps the focus (OnValidationFailed).
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Globalization;
 
 namespace Syncfusion.Windows.Forms.Tools
@@ -15,7 +14,6 @@ namespace Syncfusion.Windows.Forms.Tools
 		private double m_dMinValue = double.MinValue;
 		private double m_dMaxValue = double.MaxValue;
 		private int m_iDecimalDigits = 2;
-		private string m_sNullString = String.Empty;
 
 		public DoubleTextBox()
 		{
@@ -60,18 +58,6 @@ namespace Syncfusion.Windows.Forms.Tools
 			}
 		}
 
-		public string NullString
-		{
-			get { return m_sNullString; }
-			set { m_sNullString = value ?? String.Empty; }
-		}
-
-		public Color BackGroundColor
-		{
-			get { return BackColor; }
-			set { BackColor = value; }
-		}
-
 		public MinMaxValidation MinMaxValidation { get; set; }
 		public OnValidationFailed OnValidationFailed { get; set; }
 		public bool ThemesEnabled { get; set; }
@@ -96,8 +82,8 @@ namespace Syncfusion.Windows.Forms.Tools
 		protected override void OnValidating(CancelEventArgs e)
 		{
 			double dValue;
-			if(Text.Length == 0 && m_sNullString.Length > 0)
-				Text = m_sNullString;
+			if(Text.Length == 0 && NullString.Length > 0)
+				Text = NullString;
 			else if(!double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out dValue))
 				ShowValue();
 			else if(MinMaxValidation != MinMaxValidation.None && (dValue < m_dMinValue || dValue > m_dMaxValue))

@@ -3,7 +3,6 @@
 // is left.
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Globalization;
 
 namespace Syncfusion.Windows.Forms.Tools
@@ -14,7 +13,6 @@ namespace Syncfusion.Windows.Forms.Tools
 		private long m_lLastGood;
 		private long m_lMinValue = long.MinValue;
 		private long m_lMaxValue = long.MaxValue;
-		private string m_sNullString = String.Empty;
 
 		public IntegerTextBox()
 		{
@@ -48,18 +46,6 @@ namespace Syncfusion.Windows.Forms.Tools
 			set { m_lMaxValue = value; }
 		}
 
-		public string NullString
-		{
-			get { return m_sNullString; }
-			set { m_sNullString = value ?? String.Empty; }
-		}
-
-		public Color BackGroundColor
-		{
-			get { return BackColor; }
-			set { BackColor = value; }
-		}
-
 		public string OverflowIndicatorToolTipText { get; set; }
 
 		protected override void OnTextChanged(EventArgs e)
@@ -77,8 +63,8 @@ namespace Syncfusion.Windows.Forms.Tools
 		protected override void OnValidating(CancelEventArgs e)
 		{
 			long lValue;
-			if(Text.Length == 0 && m_sNullString.Length > 0)
-				Text = m_sNullString;
+			if(Text.Length == 0 && NullString.Length > 0)
+				Text = NullString;
 			else if(!long.TryParse(Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out lValue) || lValue < m_lMinValue || lValue > m_lMaxValue)
 				Text = m_lLastGood.ToString(CultureInfo.CurrentCulture);
 			else

@@ -8,6 +8,8 @@ namespace Syncfusion.Windows.Forms.Tools
 {
 	public class TextBoxExt : TextBox, ISupportInitialize
 	{
+		private string m_sNullString = string.Empty;
+
 		public enum theme
 		{
 			Default,
@@ -19,6 +21,19 @@ namespace Syncfusion.Windows.Forms.Tools
 		public Color BorderColor { get; set; }
 		public int CornerRadius { get; set; }
 		public Size BeforeTouchSize { get; set; }
+
+		// the number boxes' text for an emptied box, and their colour
+		public string NullString
+		{
+			get { return m_sNullString; }
+			set { m_sNullString = value ?? string.Empty; }
+		}
+
+		public Color BackGroundColor
+		{
+			get { return BackColor; }
+			set { BackColor = value; }
+		}
 
 		public void BeginInit()
 		{
