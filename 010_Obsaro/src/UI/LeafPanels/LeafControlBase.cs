@@ -58,15 +58,7 @@ namespace Obsaro.UI.LeafPanels
 		/// </summary>
 		protected void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
 		{
-			oGrid.BeginUpdate();
-			try
-			{
-				ResyncGridToModel(oGrid, bPreserveColumnWidths);
-			}
-			finally
-			{
-				oGrid.EndUpdate();
-			}
+			LeafPanelBase.ResyncWithGridHeld(oGrid, () => ResyncGridToModel(oGrid, bPreserveColumnWidths));
 		}
 
 		protected void ExpandTableBanners(params StyledGrid[] aoGrids)

@@ -106,10 +106,15 @@ namespace Obsaro.UI.LeafPanels
 		/// </summary>
 		public void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
 		{
+			ResyncWithGridHeld(oGrid, () => ResyncGridToModel(oGrid, bPreserveColumnWidths));
+		}
+
+		internal static void ResyncWithGridHeld(BoundGrid oGrid, System.Action fnResync)
+		{
 			oGrid.BeginUpdate();
 			try
 			{
-				ResyncGridToModel(oGrid, bPreserveColumnWidths);
+				fnResync();
 			}
 			finally
 			{
