@@ -37,16 +37,7 @@ namespace Obsaro.F6.IO
 
         public static Relay GetRelay(string sPath, bool bConnectFormulas)
         {
-            FileStream oStream;
-            Package oPackage = OpenPackage(sPath, true, out oStream);
-            try
-            {
-                return GetRelay(oPackage, bConnectFormulas);
-            }
-            finally
-            {
-                ClosePackage(oPackage, oStream);
-            }
+            return UsePackage(sPath, true, oPackage => GetRelay(oPackage, bConnectFormulas));
         }
 
         /// <summary>
@@ -71,16 +62,7 @@ namespace Obsaro.F6.IO
         {
             try
             {
-                FileStream oStream;
-                Package oPackage = OpenPackage(sPath, true, out oStream);
-                try
-                {
-                    return GetCatalog(oPackage, sPath);
-                }
-                finally
-                {
-                    ClosePackage(oPackage, oStream);
-                }
+                return UsePackage(sPath, true, oPackage => GetCatalog(oPackage, sPath));
             }
             catch
             {
@@ -136,11 +118,19 @@ namespace Obsaro.F6.IO
 
         public static RelayDescriptor UpdateRelay(Relay oRelay, RelayFileCatalog oCatalog, string sPath)
         {
+            return UsePackage(sPath, false, oPackage => UpdateRelay(oRelay, oCatalog, oPackage));
+        }
+
+        /// <summary>
+        /// Opens the package at sPath, hands it to fnUse and closes it again.
+        /// </summary>
+        private static T UsePackage<T>(string sPath, bool bReadOnly, Func<Package, T> fnUse)
+        {
             FileStream oStream;
-            Package oPackage = OpenPackage(sPath, false, out oStream);
+            Package oPackage = OpenPackage(sPath, bReadOnly, out oStream);
             try
             {
-                return UpdateRelay(oRelay, oCatalog, oPackage);
+                return fnUse(oPackage);
             }
             finally
             {
