@@ -77,10 +77,10 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelCoveredRanges CoveredRanges { get { return m_oModel.CoveredRanges; } }
 		public GridRangeStyleCollection RangeStyles { get { return m_oModel.RangeStyles; } }
 		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
-		public GridColWidthsCollection ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
-		public GridRowHeightsCollection RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
-		public GridRowHiddenCollection RowHiddenEntries { get { return m_oModel.RowHiddenEntries; } }
-		public GridColHiddenCollection ColHiddenEntries { get { return m_oModel.ColHiddenEntries; } }
+		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
+		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
+		public GridRowColEntriesCollection<GridRowHidden> RowHiddenEntries { get { return m_oModel.RowHiddenEntries; } }
+		public GridRowColEntriesCollection<GridColHidden> ColHiddenEntries { get { return m_oModel.ColHiddenEntries; } }
 		public int RowCount { get { return m_oModel.RowCount; } set { m_oModel.RowCount = value; UpdateScrollBars(); } }
 		public int ColCount { get { return m_oModel.ColCount; } set { m_oModel.ColCount = value; UpdateScrollBars(); } }
 		public int DefaultColWidth { get { return ColWidths.DefaultSize; } set { ColWidths.DefaultSize = value; } }

@@ -232,10 +232,10 @@ namespace Syncfusion.Windows.Forms.Grid
 			CoveredRanges = new GridModelCoveredRanges(this);
 			RangeStyles = new GridRangeStyleCollection(this);
 			BanneredRanges = new GridRangeInfoList();
-			ColWidthEntries = new GridColWidthsCollection(this);
-			RowHeightEntries = new GridRowHeightsCollection(this);
-			RowHiddenEntries = new GridRowHiddenCollection(Rows.Hidden);
-			ColHiddenEntries = new GridColHiddenCollection(Cols.Hidden);
+			ColWidthEntries = new GridRowColEntriesCollection<GridColWidth>(o => ColWidths[o.Index] = o.Size);
+			RowHeightEntries = new GridRowColEntriesCollection<GridRowHeight>(o => RowHeights[o.Index] = o.Size);
+			RowHiddenEntries = new GridRowColEntriesCollection<GridRowHidden>(o => Rows.Hidden[o.Index] = true);
+			ColHiddenEntries = new GridRowColEntriesCollection<GridColHidden>(o => Cols.Hidden[o.Index] = true);
 			Options = new GridModelOptions();
 
 			GridBaseStyle oStd = new GridBaseStyle("Standard", true);
@@ -275,10 +275,10 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
 		public GridRangeStyleCollection RangeStyles { get; private set; }
 		public GridRangeInfoList BanneredRanges { get; private set; }
-		public GridColWidthsCollection ColWidthEntries { get; private set; }
-		public GridRowHeightsCollection RowHeightEntries { get; private set; }
-		public GridRowHiddenCollection RowHiddenEntries { get; private set; }
-		public GridColHiddenCollection ColHiddenEntries { get; private set; }
+		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get; private set; }
+		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get; private set; }
+		public GridRowColEntriesCollection<GridRowHidden> RowHiddenEntries { get; private set; }
+		public GridRowColEntriesCollection<GridColHidden> ColHiddenEntries { get; private set; }
 		public GridModelOptions Options { get; private set; }
 		public bool ReadOnly { get; set; }
 		public bool IgnoreReadOnly { get; set; }
