@@ -78,21 +78,9 @@ namespace Obsaro.F6.UI
                 return;
             }
 
-            m_eTestType = eTestType;
-            m_eFaultType = eFaultType;
-            m_bIsOverviewUsage = bIsOverViewUsage;
             m_oLocalSettings = m_oDiffTest.LocalPlotSettings;
-            if (TabPanelBase.SessionPreferences != null)
-            {
-                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
-            }
-
-            m_oRun = oRun;
-            m_cResults = oRun?.GetF6tTestPointResults(eFaultType);
             m_oDiffInnerTest = oRun?.TestConditions?.Test as F6tDifferentialTest;
-
-            m_bCanPlotShow = true;
-            UpdateAll();
+            ShowPointsRun(oRun, eTestType, eFaultType, bIsOverViewUsage);
         }
 
         #region Implementations
@@ -108,15 +96,7 @@ namespace Obsaro.F6.UI
 
         protected override void UpdatePlot()
         {
-            m_oPlot.ClearAllData();
-            m_oPlot.Annotations.Clear();
-            m_cTooltipAnnotations.Clear();
-
-            m_oXAxis.TitleText = SR.DiffPlot_XAxisLabel;
-            m_oYAxis.TitleText = SR.DiffPlot_YAxisLabel;
-
-            m_dAxisXMin = m_dAxisYMin = double.PositiveInfinity;
-            m_dAxisXMax = m_dAxisYMax = double.NegativeInfinity;
+            ClearPointsPlot(SR.DiffPlot_XAxisLabel, SR.DiffPlot_YAxisLabel);
 
             if (m_oDiffTest != null)
             {

@@ -639,6 +639,40 @@ namespace Obsaro.F6.UI
 			InitializePlotElements(oPlot);
 		}
 
+		/// <summary>
+		/// Takes the run (null for none) and the fault type a points plot shows, with the
+		/// session's plot settings, and redraws.
+		/// </summary>
+		protected void ShowPointsRun(TestRun oRun, EPSTestStepType eTestType, EFaultType eFaultType, bool bIsOverviewUsage)
+		{
+			m_eTestType = eTestType;
+			m_eFaultType = eFaultType;
+			m_bIsOverviewUsage = bIsOverviewUsage;
+			if (Obsaro.UI.Shared.TabPanelBase.SessionPreferences != null)
+			{
+				m_oPlotProperties = ((SessionF6Preferences)Obsaro.UI.Shared.TabPanelBase.SessionPreferences).TestPointPlotSettings;
+			}
+			m_oRun = oRun;
+			m_cResults = oRun?.GetF6tTestPointResults(eFaultType);
+			m_bCanPlotShow = true;
+			UpdateAll();
+		}
+
+		/// <summary>
+		/// Empties a points plot for a redraw under the given axis titles; the data range starts
+		/// empty.
+		/// </summary>
+		protected void ClearPointsPlot(string sXTitle, string sYTitle)
+		{
+			m_oPlot.ClearAllData();
+			m_oPlot.Annotations.Clear();
+			m_cTooltipAnnotations.Clear();
+			m_oXAxis.TitleText = sXTitle;
+			m_oYAxis.TitleText = sYTitle;
+			m_dAxisXMin = m_dAxisYMin = double.PositiveInfinity;
+			m_dAxisXMax = m_dAxisYMax = double.NegativeInfinity;
+		}
+
         /// <summary>   Builds axis popup menu.  </summary>
 		protected void BuildAxisPopupMenu()
 		{

@@ -52,37 +52,17 @@ namespace Obsaro.F6.UI
                 return;
             }
 
-            m_eTestType = eTestType;
-            m_eFaultType = eFaultType;
-            m_bIsOverviewUsage = bIsOverViewUsage;
             m_eTestPointFaultType = m_oImpedTest.GetTestPointFaultType(eFaultType);
             m_oLocalSettings = m_oImpedTest.GetLocalPlotSettings(m_eTestPointFaultType) ?? new LocalPlotSettings();
-            if (TabPanelBase.SessionPreferences != null)
-            {
-                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
-            }
-
-            m_oRun = oRun;
-            m_cResults = oRun?.GetF6tTestPointResults(eFaultType);
             m_oImpedInnerTest = oRun?.TestConditions?.Test as F6tImpedanceTestBase;
-
-            m_bCanPlotShow = true;
-            UpdateAll();
+            ShowPointsRun(oRun, eTestType, eFaultType, bIsOverViewUsage);
         }
 
         #region Implementations
 
         protected override void UpdatePlot()
         {
-            m_oPlot.ClearAllData();
-            m_oPlot.Annotations.Clear();
-            m_cTooltipAnnotations.Clear();
-
-            m_oXAxis.TitleText = SR.ImpedancePlot_XAxisLabel;
-            m_oYAxis.TitleText = SR.ImpedancePlot_YAxisLabel;
-
-            m_dAxisXMin = m_dAxisYMin = double.PositiveInfinity;
-            m_dAxisXMax = m_dAxisYMax = double.NegativeInfinity;
+            ClearPointsPlot(SR.ImpedancePlot_XAxisLabel, SR.ImpedancePlot_YAxisLabel);
 
             DrawZones();
             DrawTestPoints();
