@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 using Obsaro.F6.Model;
-using Obsaro.F6.Preferences;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Infrastructure;
-using Obsaro.UI.Shared;
 using Iocomp.Classes;
-using Iocomp.Instrumentation.Plotting;
 
 namespace Obsaro.F6.UI
 {
