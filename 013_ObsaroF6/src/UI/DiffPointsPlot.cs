@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 using Obsaro.F6.Model;
-using Obsaro.F6.Preferences;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Infrastructure;
-using Obsaro.UI.Shared;
 using Iocomp.Classes;
-using Iocomp.Instrumentation.Plotting;
 
 namespace Obsaro.F6.UI
 {
@@ -17,7 +12,7 @@ namespace Obsaro.F6.UI
     /// Plots a differential characteristic, either of a relay function (overview) or of a
     /// differential test step together with its test points: expected points, and, once a run has
     /// results, the actual points marked pass or fail. Channels are looked up by the names set in
-    /// InitializeComponent.
+    /// InitializePointsPlot.
     /// </summary>
     public class DiffPointsPlot : F6tPlotControlBase
     {
@@ -26,53 +21,9 @@ namespace Obsaro.F6.UI
         private RelayFunctionDifferential m_oDiffFunction;
         private DifferentialCharacteristic m_oDiffCharacteristic;
 
-        #region		Designer
-
-        private System.ComponentModel.IContainer components = null;
-        private Plot plot1;
-
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
-            this.plot1 = new Plot();
-            this.SuspendLayout();
-            this.plot1.LoadingBegin();
-            this.plot1.BackColor = Color.Transparent;
-            foreach (string sName in new[] { "Pass", "Fail", "Expected", "NoOpPass", "NoOpFail", "NoOpExpected", "ExpectedLine", "ExtendedLine", "ActualLine", "TolerancePlus", "ToleranceMinus", "SearchPoint" })
-            {
-                this.plot1.Channels.Add(new PlotChannelTraceXY { Name = sName, TitleText = sName, ContextMenuEnabled = false, UserCanEdit = false, MarkersTurnOffLimit = 0 });
-            }
-            this.plot1.DataCursors.Add(new PlotDataCursorXY { Name = "Data-Cursor 1" });
-            this.plot1.DataViews.Add(new PlotDataView { Name = "Data-View 1" });
-            this.plot1.Labels.Add(new PlotLabelBasic { Name = "Label 1" });
-            this.plot1.Limits.Add(new PlotLimitLineX { Name = "X-Origin" });
-            this.plot1.Limits.Add(new PlotLimitLineY { Name = "Y-Origin" });
-            this.plot1.XAxes.Add(new PlotXAxis { Name = "X-Axis 1" });
-            this.plot1.YAxes.Add(new PlotYAxis { Name = "Y-Axis 1" });
-            this.plot1.DefaultGridLineColor = Color.PaleGoldenrod;
-            this.plot1.Dock = DockStyle.Fill;
-            this.plot1.Name = "plot1";
-            this.plot1.Size = new Size(645, 505);
-            this.plot1.LoadingEnd();
-            this.Controls.Add(this.plot1);
-            this.Name = "DiffPointsPlot";
-            this.Size = new Size(645, 505);
-            this.ResumeLayout(false);
-        }
-
-        #endregion
-
         public DiffPointsPlot()
         {
-            InitializeComponent();
-
-            if (TabPanelBase.SessionPreferences != null)
-            {
-                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
-            }
-            m_eFunctionType = EFunctionType.Differential;
-            m_oPlot = plot1;
-            InitializePlotElements(plot1);
+            InitializePointsPlot("DiffPointsPlot", EFunctionType.Differential);
         }
 
         #region Properties
@@ -122,21 +73,9 @@ namespace Obsaro.F6.UI
                 return;
             }
 
-            m_eTestType = eTestType;
-            m_eFaultType = eFaultType;
-            m_bIsOverviewUsage = bIsOverViewUsage;
             m_oLocalSettings = m_oDiffTest.LocalPlotSettings;
-            if (TabPanelBase.SessionPreferences != null)
-            {
-                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
-            }
-
-            m_oRun = oRun;
-            m_cResults = oRun?.GetF6tTestPointResults(eFaultType);
             m_oDiffInnerTest = oRun?.TestConditions?.Test as F6tDifferentialTest;
-
-            m_bCanPlotShow = true;
-            UpdateAll();
+            ShowPointsRun(oRun, eTestType, eFaultType, bIsOverViewUsage);
         }
 
         #region Implementations
@@ -152,16 +91,7 @@ namespace Obsaro.F6.UI
 
         protected override void UpdatePlot()
         {
-            plot1.ClearAllData();
-            plot1.Annotations.Clear();
-            m_oCurrentPointMarker = null;
-            m_cTooltipAnnotations.Clear();
-
-            m_oXAxis.TitleText = SR.DiffPlot_XAxisLabel;
-            m_oYAxis.TitleText = SR.DiffPlot_YAxisLabel;
-
-            m_dAxisXMin = m_dAxisYMin = double.PositiveInfinity;
-            m_dAxisXMax = m_dAxisYMax = double.NegativeInfinity;
+            ClearPointsPlot(SR.DiffPlot_XAxisLabel, SR.DiffPlot_YAxisLabel);
 
             if (m_oDiffTest != null)
             {
@@ -174,15 +104,6 @@ namespace Obsaro.F6.UI
             }
 
             AdjustMinMax(0);
-        }
-
-        protected override void UpdateMarker()
-        {
-            if (m_oCurrentPointMarker != null)
-            {
-                plot1.Annotations.Remove(m_oCurrentPointMarker);
-            }
-            m_oCurrentPointMarker = null;
         }
 
         #endregion
@@ -283,14 +204,5 @@ namespace Obsaro.F6.UI
         }
 
         #endregion
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -2,21 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Windows.Forms;
 using Obsaro.F6.Model;
-using Obsaro.F6.Preferences;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Infrastructure;
-using Obsaro.UI.Shared;
 using Iocomp.Classes;
-using Iocomp.Instrumentation.Plotting;
 
 namespace Obsaro.F6.UI
 {
     /// <summary>
     /// Plots the zones of an impedance fault on the R-X plane, with the test points of an
     /// impedance test step: expected points, and, once a run has results, the actual points
-    /// marked pass or fail. Channels are looked up by the names set in InitializeComponent.
+    /// marked pass or fail. Channels are looked up by the names set in InitializePointsPlot.
     /// </summary>
     public class ImpedPointsPlot : F6tPlotControlBase
     {
@@ -26,53 +22,9 @@ namespace Obsaro.F6.UI
         private F6tImpedanceTestBase m_oImpedTest;
         private F6tImpedanceTestBase m_oImpedInnerTest;
 
-        #region		Designer
-
-        private System.ComponentModel.IContainer components = null;
-        private Plot plot1;
-
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
-            this.plot1 = new Plot();
-            this.SuspendLayout();
-            this.plot1.LoadingBegin();
-            this.plot1.BackColor = Color.Transparent;
-            foreach (string sName in new[] { "Pass", "Fail", "Expected", "NoOpPass", "NoOpFail", "NoOpExpected", "ExpectedLine", "ExtendedLine", "ActualLine", "TolerancePlus", "ToleranceMinus", "SearchPoint" })
-            {
-                this.plot1.Channels.Add(new PlotChannelTraceXY { Name = sName, TitleText = sName, ContextMenuEnabled = false, UserCanEdit = false, MarkersTurnOffLimit = 0 });
-            }
-            this.plot1.DataCursors.Add(new PlotDataCursorXY { Name = "Data-Cursor 1" });
-            this.plot1.DataViews.Add(new PlotDataView { Name = "Data-View 1" });
-            this.plot1.Labels.Add(new PlotLabelBasic { Name = "Label 1" });
-            this.plot1.Limits.Add(new PlotLimitLineX { Name = "X-Origin" });
-            this.plot1.Limits.Add(new PlotLimitLineY { Name = "Y-Origin" });
-            this.plot1.XAxes.Add(new PlotXAxis { Name = "X-Axis 1" });
-            this.plot1.YAxes.Add(new PlotYAxis { Name = "Y-Axis 1" });
-            this.plot1.DefaultGridLineColor = Color.PaleGoldenrod;
-            this.plot1.Dock = DockStyle.Fill;
-            this.plot1.Name = "plot1";
-            this.plot1.Size = new Size(645, 505);
-            this.plot1.LoadingEnd();
-            this.Controls.Add(this.plot1);
-            this.Name = "ImpedPointsPlot";
-            this.Size = new Size(645, 505);
-            this.ResumeLayout(false);
-        }
-
-        #endregion
-
         public ImpedPointsPlot()
         {
-            InitializeComponent();
-
-            if (TabPanelBase.SessionPreferences != null)
-            {
-                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
-            }
-            m_eFunctionType = EFunctionType.Impedance;
-            m_oPlot = plot1;
-            InitializePlotElements(plot1);
+            InitializePointsPlot("ImpedPointsPlot", EFunctionType.Impedance);
         }
 
         /// <summary>The fault whose zones are drawn; null draws no zones.</summary>
@@ -96,52 +48,22 @@ namespace Obsaro.F6.UI
                 return;
             }
 
-            m_eTestType = eTestType;
-            m_eFaultType = eFaultType;
-            m_bIsOverviewUsage = bIsOverViewUsage;
             m_eTestPointFaultType = m_oImpedTest.GetTestPointFaultType(eFaultType);
             m_oLocalSettings = m_oImpedTest.GetLocalPlotSettings(m_eTestPointFaultType) ?? new LocalPlotSettings();
-            if (TabPanelBase.SessionPreferences != null)
-            {
-                m_oPlotProperties = ((SessionF6Preferences)TabPanelBase.SessionPreferences).TestPointPlotSettings;
-            }
-
-            m_oRun = oRun;
-            m_cResults = oRun?.GetF6tTestPointResults(eFaultType);
             m_oImpedInnerTest = oRun?.TestConditions?.Test as F6tImpedanceTestBase;
-
-            m_bCanPlotShow = true;
-            UpdateAll();
+            ShowPointsRun(oRun, eTestType, eFaultType, bIsOverViewUsage);
         }
 
         #region Implementations
 
         protected override void UpdatePlot()
         {
-            plot1.ClearAllData();
-            plot1.Annotations.Clear();
-            m_oCurrentPointMarker = null;
-            m_cTooltipAnnotations.Clear();
-
-            m_oXAxis.TitleText = SR.ImpedancePlot_XAxisLabel;
-            m_oYAxis.TitleText = SR.ImpedancePlot_YAxisLabel;
-
-            m_dAxisXMin = m_dAxisYMin = double.PositiveInfinity;
-            m_dAxisXMax = m_dAxisYMax = double.NegativeInfinity;
+            ClearPointsPlot(SR.ImpedancePlot_XAxisLabel, SR.ImpedancePlot_YAxisLabel);
 
             DrawZones();
             DrawTestPoints();
 
             AdjustMinMax(0);
-        }
-
-        protected override void UpdateMarker()
-        {
-            if (m_oCurrentPointMarker != null)
-            {
-                plot1.Annotations.Remove(m_oCurrentPointMarker);
-            }
-            m_oCurrentPointMarker = null;
         }
 
         #endregion
@@ -168,7 +90,7 @@ namespace Obsaro.F6.UI
                 if (oZone.Enabled.CurrentValue)
                 {
                     Color oColor = aoZoneStyles[Math.Min(ixZone, aoZoneStyles.Length - 1)].Color;
-                    oZone.Plot(plot1, oColor, -1, ref m_dAxisXMin, ref m_dAxisXMax, ref m_dAxisYMin, ref m_dAxisYMax);
+                    oZone.Plot(m_oPlot, oColor, -1, ref m_dAxisXMin, ref m_dAxisXMax, ref m_dAxisYMin, ref m_dAxisYMax);
                 }
                 ixZone++;
             }
@@ -248,14 +170,5 @@ namespace Obsaro.F6.UI
         }
 
         #endregion
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }
