@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Obsaro.Infrastructure;
@@ -16,6 +17,7 @@ namespace Obsaro.Tests.Core
             // files in the home folder); the test removes the outermost key on its path that it
             // created.
             HashSet<string> cKeysBefore = AppKeys();
+            Dictionary<string, object> cValuesBefore = AppValues();
             try
             {
                 SessionPreferences oPreferences = new SessionPreferences();
@@ -36,7 +38,27 @@ namespace Obsaro.Tests.Core
             }
             finally
             {
+                RestoreAppValues(cValuesBefore);
                 RemoveAppKeys(cKeysBefore);
+            }
+        }
+
+        /// <summary>The values in the application's key (which opening it creates).</summary>
+        internal static Dictionary<string, object> AppValues()
+        {
+            using (RegistryKey oKey = Application.UserAppDataRegistry)
+                return oKey.GetValueNames().ToDictionary(s => s, s => oKey.GetValue(s));
+        }
+
+        /// <summary>Puts the application key's values back as they were, for a key another test made.</summary>
+        internal static void RestoreAppValues(Dictionary<string, object> cValuesBefore)
+        {
+            using (RegistryKey oKey = Application.UserAppDataRegistry)
+            {
+                foreach (string sName in oKey.GetValueNames().Where(s => !cValuesBefore.ContainsKey(s)))
+                    oKey.DeleteValue(sName);
+                foreach (KeyValuePair<string, object> oValue in cValuesBefore)
+                    oKey.SetValue(oValue.Key, oValue.Value);
             }
         }
 
