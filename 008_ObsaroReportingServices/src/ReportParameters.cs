@@ -90,8 +90,8 @@ namespace Obsaro.Reporting.Services
       Type = null;
       Output = new ReportOutputToScreen();
       ReportTimeUnits = EDisplayUnitsTime.Seconds;
-      ReportLengthUnits=EDisplayUnitsLength.Meters;
-      ReportLinearVelocityUnits=EDisplayUnitsLinearVelocity.RadiansPerSecond;
+      ReportLengthUnits=EDisplayUnitsLength.Millimeters;
+      ReportLinearVelocityUnits=EDisplayUnitsLinearVelocity.MetersPerSecond;
       ReportAngularVelocityUnits=EDisplayUnitsAngularVelocity.RadiansPerSecond;
       ReportRotationUnits=EDisplayUnitsRotation.Degrees;
       SystemReferenceFrequency = 60000;
