@@ -195,8 +195,10 @@ namespace Obsaro.Reporting.Services
         if (sParmsFile.Length == 0 || sDataFile.Length == 0)
           return;
 
-        //*** This is a bit of a hack, but: can we just assume the exe is in the same dir as the calling DLL???
+        // The reporter sits beside the program, or else beside this DLL.
         var sExe = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), sExternalReporter);
+        if (!File.Exists(sExe))
+          sExe = Path.Combine(Path.GetDirectoryName(typeof(ReportHelper).Assembly.Location), sExternalReporter);
 
         StringBuilder args = new StringBuilder();
 
@@ -205,13 +207,13 @@ namespace Obsaro.Reporting.Services
         if (Environment.CommandLine.ToUpper().Contains(ReportEngine.PRODUCT_BELRAVEL))
           args.Append(ReportEngine.PRODUCT_BELRAVEL);
 
+        // The reporter takes everything after the parameters tag as the file name, so that tag comes last.
         args.Append(ReportEngine.REPORT_CONTEXT_FLAG
-          + ReportEngine.PARMS_ARG_TAG
-          + sParmsFile
           + ReportEngine.DATA_ARG_TAG
           + sDataFile);
         // The UI culture is passed so the child process renders in the same language.
         args.Append(ReportEngine.LOCALE_TAG + Thread.CurrentThread.CurrentUICulture.Name);
+        args.Append(ReportEngine.PARMS_ARG_TAG + sParmsFile);
 
         var info = new System.Diagnostics.ProcessStartInfo(sExe, args.ToString());
 
@@ -420,9 +422,16 @@ namespace Obsaro.Reporting.Services
     public static string CreateStandardDeviceInfo()
     {
       // The paper size comes from the default printer's page settings, while the margins always
-      // come from StandardMargins.
-      var settings = new PageSettings();
-      var size = settings.PaperSize;
+      // come from StandardMargins. Without a printer, Letter (8.5in by 11in) is used.
+      PaperSize size;
+      try
+      {
+        size = new PageSettings().PaperSize;
+      }
+      catch (InvalidPrinterException)
+      {
+        size = new PaperSize("Letter", 850, 1100);
+      }
 
       // The invariant culture keeps a dot as the decimal separator whatever the UI culture is.
       return string.Format(CultureInfo.InvariantCulture,

@@ -78,7 +78,7 @@ namespace Obsaro.Reporting.Services
       using (Stream stream = m_cPages.GetPage(m_ixCurrentPage))
       {
         stream.Position = 0;
-        using (Metafile image = new Metafile(stream))
+        using (Image image = Image.FromStream(stream))
         {
           // Moving the rectangle back by the hard margins puts the page image at the physical
           // paper edge and not at the printable-area origin.
@@ -99,7 +99,7 @@ namespace Obsaro.Reporting.Services
     private void RenderAllLocalReportPages(LocalReport localReport)
     {
       Warning[] warnings;
-      // The device info requests EMF output, so each stream holds one metafile page.
+      // Each stream holds one page image.
       localReport.Render("IMAGE",  // IMPORTANT LOCAL REPORT: Only "IMAGE" works here. For printing a general report, this is the ONLY output format that works.
         ReportHelper.CreateStandardDeviceInfo(),
         LocalReportCreateStreamCallback,

@@ -57,11 +57,24 @@ namespace Obsaro.Reporting.Services
     }
 
     /// <summary>
-    /// The base draws every source in one batch.
+    /// Narrows the sources of the parameters to the next BatchSize of them; the first batch keeps the full
+    /// list aside for the later ones.
     /// </summary>
     public virtual ReportParameters PrepareNextBatch(ReportParameters oParameters)
     {
-      IsMore = false;
+      if (oParameters.BatchIndex < 1)
+      {
+        m_cSources = new List<ReportSource>(oParameters.Sources);
+        m_ixRelay = 0;
+      }
+      int ixMax = Math.Min(Math.Max(1, BatchSize) + m_ixRelay, m_cSources.Count);
+      oParameters.Sources.Clear();
+      while (m_ixRelay < ixMax)
+      {
+        oParameters.Sources.Add(m_cSources[m_ixRelay]);
+        m_ixRelay++;
+      }
+      IsMore = m_ixRelay < m_cSources.Count;
       return oParameters;
     }
   }
