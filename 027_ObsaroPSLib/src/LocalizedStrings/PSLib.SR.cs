@@ -9,19 +9,15 @@ namespace Obsaro.PSLib.LocalizedStrings
         #region Fields and Constructors
 
         /// <summary>
-        /// Shared lookup behind every string in this class. It is created once by the static
-        /// constructor from this assembly's resources.
+        /// Shared lookup behind every string in this class. It is created by its initializer,
+        /// which runs first because the fields below that call m_oLS come after it.
         /// </summary>
-        private static CysaRo.LocalizedStrings m_oLS;
+        private static LocalizedStringLookup m_oLS = new LocalizedStringLookup(Assembly.GetExecutingAssembly());
 
         /// <summary>
-        /// The static constructor runs before any static field initializer here is read. That order
-        /// matters because many fields below call m_oLS while the type initializes.
+        /// The table of the shared CysaRo strings.
         /// </summary>
-        static SR()
-        {
-            m_oLS = new CysaRo.LocalizedStrings(Assembly.GetExecutingAssembly());
-        }
+        private static LocalizedStringLookup m_oMainLS = new LocalizedStringLookup(typeof(CysaRo.CysaRo).Assembly);
         #endregion
 
         #region Static Properties
@@ -128,15 +124,8 @@ namespace Obsaro.PSLib.LocalizedStrings
         #endregion
         #region Test Details Panel
 
-        public static string MainTab_Details { get { return m_oLS.GetString("MainTab_Details"); } }
         public static string DetailsTab_TestEditor { get { return m_oLS.GetString("DetailsTab_TestEditor"); } }
         public static string TestStepDetailsTab_Clear { get { return m_oLS.GetString("TestStepDetailsTab_Clear"); } }
-
-        /// <summary>
-        /// Returns a formatter rather than a string. The caller passes the test number and the
-        /// label, for example (3, "Overcurrent").
-        /// </summary>
-        public static Func<int, string, string> TestStepDetailsTab_DynTitle { get { return m_oLS.GetString<int, string, string>("TestStepDetailsTab_DynTitle"); } }
 
         public static string EditorTab_Start { get { return m_oLS.GetString("EditorTab_Start"); } }
 
@@ -149,7 +138,6 @@ namespace Obsaro.PSLib.LocalizedStrings
         #endregion
         #region Test Results Panel
 
-        public static string MainTab_ResultsHistory { get { return m_oLS.GetString("MainTab_ResultsHistory"); } }
 
         public static string ResultsTab_NoResultYet { get { return m_oLS.GetString("ResultsTab_NoResultYet"); } }
 
@@ -190,9 +178,8 @@ namespace Obsaro.PSLib.LocalizedStrings
         /// Forwarded to the shared library's strings, so the text comes from that assembly's
         /// resources and not from this one.
         /// </summary>
-        public static string BtnPreferences { get { return CysaRo.LocalizedStrings.SR.BtnPreferences; } }
+        public static string BtnPreferences { get { return CysaRo.LocalizedStrings.SR.MainTab_Preferences; } }
         public static string HintBtn_New { get { return CysaRo.LocalizedStrings.SR.HintBtn_New; } }
-        public static string HintBtn_Edit { get { return m_oLS.GetString("HintBtn_Edit"); } }
 
         public static string HintBtn_SelectedPlans { get { return m_oLS.GetString("HintBtn_SelectedPlans"); } }
         public static string HintBtn_SelectedTests { get { return m_oLS.GetString("HintBtn_SelectedTests"); } }
@@ -255,10 +242,7 @@ namespace Obsaro.PSLib.LocalizedStrings
         public static string HintBtn_TestRunCreepContinue { get { return m_oLS.GetString("HintBtn_TestRunCreepContinue"); } }
         public static string HintBtn_TestRunCreepResetZero { get { return m_oLS.GetString("HintBtn_TestRunCreepResetZero"); } }
         public static string HintBtn_TestRunCreepPauseAtLimit { get { return m_oLS.GetString("HintBtn_TestRunCreepPauseAtLimit"); } }
-        public static string HintBtn_SaveToProtectionWeb { get { return m_oLS.GetString("HintBtn_SaveToProtectionWeb"); } }
         public static string HintBtn_SaveAsPWebConfiguration { get { return m_oLS.GetString("HintBtn_SaveAsPWebConfiguration"); } }
-        public static string HintBtn_MenuSaveCharacteristic { get { return m_oLS.GetString("HintBtn_MenuSaveCharacteristic"); } }
-        public static string HintBtn_MenuSaveCharacteristicAs { get { return m_oLS.GetString("HintBtn_MenuSaveCharacteristicAs"); } }
 
         #endregion
 
@@ -318,14 +302,11 @@ namespace Obsaro.PSLib.LocalizedStrings
         /// Resolved through m_oMainLS, unlike its neighbours in this region.
         /// </summary>
         public static string AdminPanel_Main { get { return m_oMainLS.GetString("AdminPanel_Main"); } }
-        public static string AdminTab_Users { get { return m_oLS.GetString("AdminTab_Users"); } }
         public static string AdminTab_WorkProcs { get { return m_oLS.GetString("AdminTab_WorkProcs"); } }
         public static string AdminTab_Style { get { return m_oLS.GetString("AdminTab_Style"); } }
         public static string AdminTab_Categs { get { return m_oLS.GetString("AdminTab_Categs"); } }
-        public static string AdminTab_WizardPlans { get { return m_oLS.GetString("AdminTab_WizardPlans"); } }
         public static string DataDictionary_RetestPlanner { get { return m_oMainLS.GetString("DataDictionary_RetestPlanner"); } }
         public static string ADminTab_LimitPreset { get { return m_oMainLS.GetString("ADminTab_LimitPreset"); } }
-        public static string AdminTab_Firmware { get { return m_oLS.GetString("AdminTab_Firmware"); } }
         public static string AdminTab_Edit { get { return m_oMainLS.GetString("AdminTab_Edit"); } }
 
         public static string AdminPanel_Editing { get { return m_oLS.GetString("AdminPanel_Editing"); } }
@@ -418,9 +399,7 @@ namespace Obsaro.PSLib.LocalizedStrings
 
         public static string MainTab_Instrument { get { return m_oLS.GetString("MainTab_Instrument"); } }
 
-        public static string MainTab_Tools { get { return m_oLS.GetString("MainTab_Tools"); } }
 
-        public static string MainTab_Admin { get { return m_oLS.GetString("MainTab_Admin"); } }
 
         public static string Plotting_PostProp { get { return m_oLS.GetString("Plotting_PostProp"); } }
 
@@ -457,20 +436,19 @@ namespace Obsaro.PSLib.LocalizedStrings
 
         public static string InWork_GoFurther = m_oLS.GetString("InWork_GoFurther");
 
-        public static string MainForm_TimeUnits { get { return m_oLS.GetString("MainForm_TimeUnits"); } }
 
         /// <summary>
         /// The text comes from the enum localizer for EDisplayUnitsTime value 0, not from a
         /// resource key in this class.
         /// </summary>
-        public static string MainForm_Second { get { return CysaRo.CysaRo.Localizer.GetEnumErrString(typeof(Obsaro.Infrastructure.EDisplayUnitsTime), 0); } }
+        public static string MainForm_Second { get { return CysaRo.CysaRo.Localizer.EnumString(typeof(Obsaro.Infrastructure.EDisplayUnitsTime), 0); } }
 
         public static string MainForm_Cycle { get { return m_oLS.GetString("MainForm_Cycle"); } }
 
         /// <summary>
         /// Same enum localizer as MainForm_Second, using value 1.
         /// </summary>
-        public static string MainForm_Msec { get { return CysaRo.CysaRo.Localizer.GetEnumErrString(typeof(Obsaro.Infrastructure.EDisplayUnitsTime), 1); } }
+        public static string MainForm_Msec { get { return CysaRo.CysaRo.Localizer.EnumString(typeof(Obsaro.Infrastructure.EDisplayUnitsTime), 1); } }
 
         public static string MainForm_FixHDMI = m_oLS.GetString("MainForm_FixHDMI");
 
