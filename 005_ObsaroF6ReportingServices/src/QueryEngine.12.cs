@@ -316,7 +316,7 @@ namespace Obsaro.F6.Reporting.Services
                                     tat.Index = tat.Index + 1;
                                     tat.Severity = timer.Severity.ReportValue();
                                     tat.StartStateLabel = timer.Start;
-                                    tat.Result = timer.Operation == EResultOperation.Value ? TimeString(timer.Actual) : TimerResultString(timer.Operation);
+                                    tat.Result = timer.Operation == EResultOperation.Operation ? TimeString(timer.Actual) : TimerResultString(timer.Operation);
                                     tat.Passed = timer.PassFail.ToBoolean();
                                     result.AddTestAuxTimer(tat);
                                 }

@@ -1,22 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obsaro.F6.Engines.Test;
 using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Data;
-using Obsaro.F6.Tests;
 using Obsaro.F6.Reporting.Services.Extensions;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
-using Obsaro.Logging;
-using Obsaro.OverCurrent.Testing;
 using Obsaro.Reporting.Services;
 using Obsaro.Units;
-using Obsaro.Analog.Testing;
-using Obsaro.Graphics.Charts;
-using Obsaro.F6.Test.Binary;
-using Obsaro.F6.Model.Utilities;
-using Obsaro.Transformers.Testing;
 
 namespace Obsaro.F6.Reporting.Services
 {
@@ -233,7 +224,7 @@ namespace Obsaro.F6.Reporting.Services
                 testAuxTimer.StartStateLabel = timer.Start;
                 // A timed operation reports the measured time. Any other operation reports a
                 // descriptive result text instead.
-                testAuxTimer.Result = timer.Operation == EResultOperation.Timer ? this.TimeString(timer.Actual) : this.TimerResultString(timer.Operation);
+                testAuxTimer.Result = timer.Operation == EResultOperation.Operation ? this.TimeString(timer.Actual) : this.TimerResultString(timer.Operation);
                 testAuxTimer.Passed = timer.PassFail.ToBoolean();
                 result.AddTestAuxTimer(testAuxTimer);
               }

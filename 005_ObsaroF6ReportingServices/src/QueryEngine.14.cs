@@ -20,11 +20,11 @@ namespace Obsaro.F6.Reporting.Services
         {
             switch (eExpected)
             {
-                case EResultExpected.NONE: return LocalizedStrings.SR.EResultExpected_None;
-                case EResultExpected.NO_OPERATION: return LocalizedStrings.SR.EResultExpected_NoOperation;
-                case EResultExpected.NO_START: return LocalizedStrings.SR.EResultExpected_NoStart;
-                case EResultExpected.OPERATION: return LocalizedStrings.SR.EResultExpected_Operation;
-                case EResultExpected.VALUE: return LocalizedStrings.SR.EResultExpected_Value;
+                case EResultExpected.None: return LocalizedStrings.SR.EResultExpected_None;
+                case EResultExpected.NoOperation: return LocalizedStrings.SR.EResultExpected_NoOperation;
+                case EResultExpected.NoStart: return LocalizedStrings.SR.EResultExpected_NoStart;
+                case EResultExpected.Operation: return LocalizedStrings.SR.EResultExpected_Operation;
+                case EResultExpected.Value: return LocalizedStrings.SR.EResultExpected_Value;
                 default: return string.Empty;
             }
         }
@@ -37,12 +37,12 @@ namespace Obsaro.F6.Reporting.Services
         {
             switch (oOp)
             {
-                case EResultOperation.DID_NOT_START_TIMER: return LocalizedStrings.SR.EResultOperation_DidNotStart_TIMER;
-                case EResultOperation.NO_OPERATION: return LocalizedStrings.SR.EResultOperation_NoOperation;
-                case EResultOperation.OPERATION: return LocalizedStrings.SR.EResultOperation_Operation;
-                case EResultOperation.SENSE_CHECK: return LocalizedStrings.SR.EResultOperation_SenseCheck;
-                case EResultOperation.SOURCE_ERROR: return LocalizedStrings.SR.EResultOperation_SourceError;
-                case EResultOperation.UNDEFINED: return LocalizedStrings.SR.EResultOperation_Undefined;
+                case EResultOperation.DidNotStart: return LocalizedStrings.SR.EResultOperation_DidNotStart_TIMER;
+                case EResultOperation.NoOperation: return LocalizedStrings.SR.EResultOperation_NoOperation;
+                case EResultOperation.Operation: return LocalizedStrings.SR.EResultOperation_Operation;
+                case EResultOperation.SenseCheck: return LocalizedStrings.SR.EResultOperation_SenseCheck;
+                case EResultOperation.SourceError: return LocalizedStrings.SR.EResultOperation_SourceError;
+                case EResultOperation.Undefined: return LocalizedStrings.SR.EResultOperation_Undefined;
                 default: return string.Empty;
             }
         }
@@ -78,9 +78,9 @@ namespace Obsaro.F6.Reporting.Services
                         TestId = testI.Id,
                         TestHistoryIndex = 0,
                         InputMinimum = ConvertToTestResult.GetFormulaPriSecValue(test.MeteringInfo.InputRange.Minimum.CurrentValue, priSecConverter,
-                                                TestPlanBase.SessionF6Preferences.DisplayCtVtPriSec, suppressPriSec),
+                                                TestPlanBase.SessionF6Preferences.PriSecMode, suppressPriSec),
                         InputMaximum = ConvertToTestResult.GetFormulaPriSecValue(test.MeteringInfo.InputRange.Maximum.CurrentValue, priSecConverter,
-                                                TestPlanBase.SessionF6Preferences.DisplayCtVtPriSec, suppressPriSec),
+                                                TestPlanBase.SessionF6Preferences.PriSecMode, suppressPriSec),
                         ResponseTime = TimeString(test.MeteringInfo.ResponseTime_ms.CurrentValue / 1000.0),
                         SettleTime = TimeString(test.MeteringInfo.SettleTime_ms.CurrentValue / 1000.0),
                         AnalogOutput = analogInfo == null ? string.Empty : F6Shared.Localizer.EnumString(typeof(ETransducerOutputRange), analogInfo.TransducerRange),
@@ -89,7 +89,7 @@ namespace Obsaro.F6.Reporting.Services
                         ScaleFactor = testI.TestD == null ? string.Empty : string.Format("{0:0.0##}", testI.TestD.DigitalInfo.DigitalScaleFactor.CurrentValue),
                         DigitalType = testI.TestD == null ? string.Empty : F6Shared.Localizer.EnumString(typeof(EDigitalTransducerType), testI.TestD.DigitalInfo.DigitalType),
                         ScaleUnits = testI.TestD == null ? string.Empty : F6Shared.Localizer.EnumString(typeof(EDigitalTransducerScaleUnits), testI.TestD.DigitalInfo.DigitalScaleUnits),
-                        PriSecDisplay = CysaRo.Localizer.EnumString(typeof(EDisplayUnitsPriSec), TestPlanBase.SessionF6Preferences.DisplayCtVtPriSec)
+                        PriSecDisplay = CysaRo.CysaRo.Localizer.EnumString(typeof(EDisplayUnitsPriSec), TestPlanBase.SessionF6Preferences.PriSecMode)
                     };
                     result.AddTransducerMeteringSettings(transducerMeteringSettings);
 
@@ -173,8 +173,8 @@ namespace Obsaro.F6.Reporting.Services
                         {
                             // Percent tolerances are shown to 2 decimals with a "%" suffix.
                             // Absolute ones are shown to 3 decimals with no units.
-                            var toleranceFormat = (item.Expected.ToleranceType == ETolerance.PERCENT) ? 2 : 3;
-                            var toleranceUnits = (item.Expected.ToleranceType == ETolerance.PERCENT) ? "%" : "";
+                            var toleranceFormat = (item.Expected.ToleranceType == ETolerance.Percent) ? 2 : 3;
+                            var toleranceUnits = (item.Expected.ToleranceType == ETolerance.Percent) ? "%" : "";
                             // Real numbers are reported to 3 decimals. Every other type uses 0, so
                             // integer expectations print without a fraction.
                             var precision = (item.DataType == EDataEntryData.RealNumber) ? 3 : 0;
@@ -210,7 +210,7 @@ namespace Obsaro.F6.Reporting.Services
                                 ResponseType = F6Shared.Localizer.EnumString(typeof(EDataEntryData), item.DataType),
                                 Expected = expected,
                                 RatingType = ratingType,
-                                ToleranceType = item.IsNumeric ? CysaRo.Localizer.EnumString(typeof(ETolerance), item.Expected.ToleranceType) : string.Empty,
+                                ToleranceType = item.IsNumeric ? CysaRo.CysaRo.Localizer.EnumString(typeof(ETolerance), item.Expected.ToleranceType) : string.Empty,
                                 ToleranceMinus = item.IsNumeric ? item.Expected.Tolerance.ToleranceMinus.ToString(toleranceFormat) + toleranceUnits : string.Empty,
                                 TolerancePlus = item.IsNumeric ? item.Expected.Tolerance.TolerancePlus.ToString(toleranceFormat) + toleranceUnits : string.Empty,
                             };

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using CysaRo;
 using Obsaro.F6.Model;
-using Obsaro.F6.Shared;
 using Obsaro.Reporting.Services;
 using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.F6.Reporting.Services.Extensions;

@@ -6,7 +6,6 @@ using Model = Obsaro.F6.Model;
 using RS = Obsaro.Reporting.Services;
 using ReportData = Obsaro.F6.Reporting.Services.Data.ReportData;
 using Obsaro.F6.Reporting.Services.Extensions;
-using Obsaro.Diagnostics;
 
 namespace Obsaro.F6.Reporting.Services
 {
@@ -263,7 +262,7 @@ namespace Obsaro.F6.Reporting.Services
                     // the operation below.
                     controlPanelTestDetail.ExpectedMode = timer.Expected.Operation.ReportValue();
 
-                    if (timer.Expected.Operation == Model.EResultExpected.Ignore)
+                    if (timer.Expected.Operation == Model.EResultExpected.Value)
                     {
                         controlPanelTestDetail.ExpectedTime =
                             timer.Expected.Value.ReportValue(4);

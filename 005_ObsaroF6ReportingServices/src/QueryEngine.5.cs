@@ -162,8 +162,8 @@ namespace Obsaro.F6.Reporting.Services
                     if(IdentifiedTests[offset].TestRuns.Count > 0)
                     {
                         TestPointResult testPointResult = IdentifiedTests[offset].TestRuns[0].Source.TestPointResults[0];
-                        origPdf = (testPointResult.PrimaryResult != null) ? testPointResult.PrimaryResult.OriginatorNotesPDF : null;
-                        userPdf = (testPointResult.PrimaryResult != null) ? testPointResult.PrimaryResult.UserNotesPDF : null;
+                        origPdf = (testPointResult.PrimaryResult != null) ? testPointResult.PrimaryResult.XML_OriginatorNotesPDF : null;
+                        userPdf = (testPointResult.PrimaryResult != null) ? testPointResult.PrimaryResult.XML_UserNotesPDF : null;
                     }
                     
                     // This overwrites any notes already on t. When notes are not included, both

@@ -39,7 +39,7 @@ namespace Obsaro.F6.Reporting.Services
                     {
                         // Battery steps are not expected to carry results, so no data is reported
                         // rather than unknown.
-                        test.Status = Infrastructure.EPassFail.NoData; //because this wouldn't normaly have test results.
+                        test.Status = Infrastructure.EPassFail.NotTested; //because this wouldn't normaly have test results.
                     }
                     else
                     {

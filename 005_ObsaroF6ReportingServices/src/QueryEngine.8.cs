@@ -1,7 +1,6 @@
 using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Converters;
 using Obsaro.F6.Reporting.Services.Data;
-using Obsaro.F6.Reporting.Services.Queries;
 using Obsaro.Reporting.Services;
 using Obsaro.Util;
 using System;

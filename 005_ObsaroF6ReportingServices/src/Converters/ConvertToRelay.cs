@@ -1,7 +1,5 @@
 using System;
 using Obsaro.F6.IO;
-using Obsaro.F6.Model.PDF;
-using Obsaro.Sense.Results;
 using Obsaro.F6.Reporting.Services.Extensions;
 using CysaRo;
 
@@ -30,14 +28,15 @@ namespace Obsaro.F6.Reporting.Services.Converters
             // The description joins the localized apparatus type and the apparatus name with " -
             // ". When only one of the two is present, it is used alone with no separator, and when
             // neither is, it is empty.
-            var apparatusType = source.OldNameplates.Apparatus.ApparatusType;
+            Obsaro.IO.EApparatus apparatusType;
+            Enum.TryParse(source.OldNameplates.Apparatus.ApparatusType, out apparatusType);
             string apparatus = 
-                apparatusType == Obsaro.IO.EApparatus.Unspecified ? 
-                string.Empty : CysaRo.Localizer.EnumString(typeof(Obsaro.IO.EApparatus), apparatusType);
+                apparatusType == Obsaro.IO.EApparatus.Unknown ? 
+                string.Empty : CysaRo.CysaRo.Localizer.EnumString(typeof(Obsaro.IO.EApparatus), apparatusType);
 
             if(!String.IsNullOrWhiteSpace(source.OldNameplates.Apparatus.Name))
             { 
-                if (apparatusType != Obsaro.IO.EApparatus.Unspecified)
+                if (apparatusType != Obsaro.IO.EApparatus.Unknown)
                 {
                     // The separator is added only when a type string is already there, so a name
                     // alone never starts with " - ".
@@ -64,8 +63,8 @@ namespace Obsaro.F6.Reporting.Services.Converters
                 RelayFirmwareVersion = source.OldNameplates.Relay.FirmwareVersion,
                 RelayFirmwareDate = source.OldNameplates.Relay.FirmwareDate,
                 ApparatusDescription = apparatus,
-                OriginatorNotes = source.OriginatorNotesPDF,
-                UserNotes = source.UserNotesPDF,
+                OriginatorNotes = source.XML_OriginatorNotesPDF,
+                UserNotes = source.XML_UserNotesPDF,
                 Manufacturer = source.OldNameplates.Relay.Manufacturer,
                 ModelNumber = source.OldNameplates.Relay.ModelNumber,
                 SpecialID = source.OldNameplates.Relay.SpecialID,

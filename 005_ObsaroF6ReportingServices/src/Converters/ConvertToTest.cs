@@ -80,8 +80,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "generic",
 					TestMode = gResponseTest.TestMode.ToString (),
-					UserNotes = gResponseTest.UserNotesPDF,
-					OriginatorNotes = gResponseTest.OriginatorNotesPDF,
+					UserNotes = gResponseTest.XML_UserNotesPDF,
+					OriginatorNotes = gResponseTest.XML_OriginatorNotesPDF,
 					Status = status,
 					TestConditionsStatus = testConditionStatus
 				};
@@ -103,8 +103,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 					ReportType = string.Empty,
 
 					TestType = "harmonics",
-					UserNotes = hTest.UserNotesPDF,
-					OriginatorNotes = hTest.OriginatorNotesPDF,
+					UserNotes = hTest.XML_UserNotesPDF,
+					OriginatorNotes = hTest.XML_OriginatorNotesPDF,
 					Status = status,
 					TestConditionsStatus = testConditionStatus,
 				};
@@ -128,8 +128,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "controlpanel",
 					TestMode = "n/a",
-					UserNotes = cpStep.UserNotesPDF,
-					OriginatorNotes = cpStep.OriginatorNotesPDF,
+					UserNotes = cpStep.XML_UserNotesPDF,
+					OriginatorNotes = cpStep.XML_OriginatorNotesPDF,
 					Status = status,
 					TestConditionsStatus = testConditionStatus,
 				};
@@ -155,8 +155,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "state simulation",
 					TestMode = stateSimulationTest.RunMode.ToString (),
-					UserNotes = stateSimulationTest.UserNotesPDF,
-					OriginatorNotes = stateSimulationTest.OriginatorNotesPDF,
+					UserNotes = stateSimulationTest.XML_UserNotesPDF,
+					OriginatorNotes = stateSimulationTest.XML_OriginatorNotesPDF,
 					
 					Status = status,
 					TestConditionsStatus = testConditionStatus,
@@ -181,14 +181,14 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "transient playback",
 					TestMode = transientPlaybackTest.RunMode.ToString (),
-					UserNotes = transientPlaybackTest.UserNotesPDF,
-					OriginatorNotes = transientPlaybackTest.OriginatorNotesPDF,
+					UserNotes = transientPlaybackTest.XML_UserNotesPDF,
+					OriginatorNotes = transientPlaybackTest.XML_OriginatorNotesPDF,
 
 					Status = status,
 					TestConditionsStatus = testConditionStatus,
 				};
 			}
-			var batteryStep = source as BatteryStep;
+			var batteryStep = source as Model.BatteryStep;
 			if (batteryStep != null) {
 				return new Test {
 					Id = id,
@@ -206,8 +206,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "battery",
 					TestMode = "n/a",
-					UserNotes = batteryStep.UserNotesPDF,
-					OriginatorNotes = batteryStep.OriginatorNotesPDF,
+					UserNotes = batteryStep.XML_UserNotesPDF,
+					OriginatorNotes = batteryStep.XML_OriginatorNotesPDF,
 					
 					Status = status,
 					TestConditionsStatus = testConditionStatus,
@@ -234,8 +234,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "notebook",
 					Status = status,
-					OriginatorNotes = oDocumentsStep.OriginatorNotesPDF,
-					UserNotes = oDocumentsStep.UserNotesPDF
+					OriginatorNotes = oDocumentsStep.XML_OriginatorNotesPDF,
+					UserNotes = oDocumentsStep.XML_UserNotesPDF
 				};
 			}
 			// Must stay after the DocumentsStep check and any other step type meant to get its own
@@ -261,8 +261,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 						"stationbattery" : stepTestBase is PdfStep ?
 						"pdfform" : "dataentry",
 					Status = status,
-					OriginatorNotes = stepTestBase.OriginatorNotesPDF,
-					UserNotes = stepTestBase.UserNotesPDF
+					OriginatorNotes = stepTestBase.XML_OriginatorNotesPDF,
+					UserNotes = stepTestBase.XML_UserNotesPDF
 				};
 			}
 			var externStep = source as ExternStep;
@@ -284,8 +284,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "external",
 					Status = status,
-					OriginatorNotes = externStep.OriginatorNotesPDF,
-					UserNotes = externStep.UserNotesPDF
+					OriginatorNotes = externStep.XML_OriginatorNotesPDF,
+					UserNotes = externStep.XML_UserNotesPDF
 				};
 			}
 			var testAnalog = source as TransducerTestAnalog;
@@ -307,8 +307,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "transducer analog",
 					Status = status,
-					OriginatorNotes = testAnalog.OriginatorNotesPDF,
-					UserNotes = testAnalog.UserNotesPDF
+					OriginatorNotes = testAnalog.XML_OriginatorNotesPDF,
+					UserNotes = testAnalog.XML_UserNotesPDF
 				};
 			}
 			var testDigital = source as TransducerTestDigital;
@@ -330,8 +330,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "transducer digital",
 					Status = status,
-					OriginatorNotes = testDigital.OriginatorNotesPDF,
-					UserNotes = testDigital.UserNotesPDF
+					OriginatorNotes = testDigital.XML_OriginatorNotesPDF,
+					UserNotes = testDigital.XML_UserNotesPDF
 				};
 			}
 			var pmuTestBase = source as PmuTestBase;
@@ -353,8 +353,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "pmutest",
 					Status = status,
-					OriginatorNotes = pmuTestBase.OriginatorNotesPDF,
-					UserNotes = pmuTestBase.UserNotesPDF
+					OriginatorNotes = pmuTestBase.XML_OriginatorNotesPDF,
+					UserNotes = pmuTestBase.XML_UserNotesPDF
 				};
 			}
 			var ptctBase = source as PTCTBase;
@@ -376,8 +376,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "ptcttest",
 					Status = status,
-					OriginatorNotes = ptctBase.OriginatorNotesPDF,
-					UserNotes = ptctBase.UserNotesPDF
+					OriginatorNotes = ptctBase.XML_OriginatorNotesPDF,
+					UserNotes = ptctBase.XML_UserNotesPDF
 				};
 			}
 			var spreadsheetStep = source as SpreadsheetStep;
@@ -399,8 +399,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 
 					TestType = "spreadsheet",
 					Status = status,
-					OriginatorNotes = spreadsheetStep.OriginatorNotesPDF,
-					UserNotes = spreadsheetStep.UserNotesPDF
+					OriginatorNotes = spreadsheetStep.XML_OriginatorNotesPDF,
+					UserNotes = spreadsheetStep.XML_UserNotesPDF
 				};
 			}
 

@@ -1,7 +1,6 @@
 using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.F6.Reporting.Services.Extensions;
-using Obsaro.Reporting.Services.Shared;
 
 namespace Obsaro.F6.Reporting.Services.Converters {
 	internal static class ConvertToTestPlan {
@@ -16,8 +15,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 					oPlan.ChangeInfo.DateModified_utc.ReportDateTime ()),
 				LastRunDate = oPlan.LastRunDate_utc.ReportDateTime (),
 				NextTestDate = oPlan.TestDue_utc.ReportDateTime (),
-				OriginatorNotes = oPlan.OriginatorNotesPDF,
-				UserNotes = oPlan.UserNotesPDF,
+				OriginatorNotes = oPlan.XML_OriginatorNotesPDF,
+				UserNotes = oPlan.XML_UserNotesPDF,
 				LastRunBy = oPlan.LastRunBy
 			};
 		}

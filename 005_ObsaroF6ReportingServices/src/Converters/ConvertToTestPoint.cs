@@ -16,7 +16,7 @@ namespace Obsaro.F6.Reporting.Services.Converters
             string sTPLabel = ConvertToTestResult.GetTestPointValue(test, pointindex, null);
 
             bool bHasPercent = (expected.ToleranceType == ETolerance.Percent || test is HarmonicsTest);
-            bool bHasExpected = (expected.Operation == EResultExpected.Equal);
+            bool bHasExpected = (expected.Operation == EResultExpected.Value);
             string tolunits = bHasPercent ? " %" : " " + units;
             // Time is recognised only by these three unit symbols; any other symbol is formatted
             // through ReportValue.

@@ -7,6 +7,7 @@ using Obsaro.F6.Services;
 using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
+using TestRun = Obsaro.F6.Model.TestRun;
 
 namespace Obsaro.F6.Reporting.Services.Converters
 {
@@ -43,14 +44,14 @@ namespace Obsaro.F6.Reporting.Services.Converters
             ResultInfoValue resultvalueinfo = resultbase as ResultInfoValue;
             // A result with no value operation is labelled "*", which ConvertToTestPoint also
             // treats as "no expected value".
-            string label = resultvalueinfo != null && resultvalueinfo.Operation != EResultOperation.None
+            string label = resultvalueinfo != null && resultvalueinfo.Operation != EResultOperation.Undefined
                   ? GetTestPointValue(test, pointindex, resultbase) : "*";
-            bool bHasExpectedValue = resultvalueinfo != null && (resultvalueinfo.ExpectedOperation == EResultExpected.Equal);
+            bool bHasExpectedValue = resultvalueinfo != null && (resultvalueinfo.ExpectedOperation == EResultExpected.Value);
             double expectedvalue = bHasExpectedValue ? resultvalueinfo.Expected : 0.0;
 
             // HarmonicsTest is always formatted as percent, whatever its tolerance type.
             bool isPercent = resultvalueinfo != null && (resultvalueinfo.ToleranceType == ETolerance.Percent
-                                                         || resultvalueinfo.ToleranceType == ETolerance.PercentMigrated
+                                                         || resultvalueinfo.ToleranceType == ETolerance.PercentOfValue
                                                          || test is HarmonicsTest);
 
             // In percent mode the deviations are the stored Minus and Plus. Otherwise they are the
@@ -77,7 +78,7 @@ namespace Obsaro.F6.Reporting.Services.Converters
                     TestHistoryIndex = historyIndex,
                     TestId = testId,
                     TestRunId = testrunId,
-                    Status = resultbase == null ? EPassFail.Missing : resultbase.PassFail,
+                    Status = resultbase == null ? EPassFail.None : resultbase.PassFail,
                     Actual = resultvalueinfo == null ? string.Empty : resultvalueinfo.ReportActualValue(units, TimeUnitsFactor()),
                     Expected = resultvalueinfo == null ? string.Empty : resultvalueinfo.ReportExpectedValue(units, TimeUnitsFactor()),
                     ErrorPercentage = bHasExpectedValue ? (isPercent
@@ -114,8 +115,8 @@ namespace Obsaro.F6.Reporting.Services.Converters
                     var tpr = tr.TestPointResults[0];
                     if (tpr != null && tpr.PrimaryResult != null)
                     {
-                        oTestResult.TestOriginatorNotes = tpr.PrimaryResult.OriginatorNotesPDF;
-                        oTestResult.TestUserNotes = tpr.PrimaryResult.UserNotesPDF;
+                        oTestResult.TestOriginatorNotes = tpr.PrimaryResult.XML_OriginatorNotesPDF;
+                        oTestResult.TestUserNotes = tpr.PrimaryResult.XML_UserNotesPDF;
                     }
                 }
             }
@@ -160,8 +161,8 @@ namespace Obsaro.F6.Reporting.Services.Converters
             else if (resultbase is ResultInfoDocumentStep)
             {
                 ResultInfoDocumentStep resultdocumentinfo = (ResultInfoDocumentStep)resultbase;
-                oTestResult.TestOriginatorNotes = resultdocumentinfo.OriginatorNotesPDF;
-                oTestResult.TestUserNotes = resultdocumentinfo.UserNotesPDF;
+                oTestResult.TestOriginatorNotes = resultdocumentinfo.XML_OriginatorNotesPDF;
+                oTestResult.TestUserNotes = resultdocumentinfo.XML_UserNotesPDF;
             }
             else if (test is ControlPanelStep)
             {
@@ -206,7 +207,7 @@ namespace Obsaro.F6.Reporting.Services.Converters
                 // multiple-point branches apply only to the other modes.
                 switch (genericresponsetest.RampMode)
                 {
-                    case ERampMode.AnalogCompare:
+                    case ERampMode.Angle:
                         switch (testPointIndex)
                         {
                             case 0:
@@ -218,7 +219,7 @@ namespace Obsaro.F6.Reporting.Services.Converters
                             default:
                                 return string.Empty;
                         }
-                    case ERampMode.Continuous:
+                    case ERampMode.IndPickup:
                         switch (testPointIndex)
                         {
                             case 0:
@@ -230,8 +231,8 @@ namespace Obsaro.F6.Reporting.Services.Converters
                             default:
                                 return string.Empty;
                         }
-                    case ERampMode.Auto:
-                    case ERampMode.Decreasing:
+                    case ERampMode.DoubleStepped:
+                    case ERampMode.DoubleSmooth:
                         switch (testPointIndex)
                         {
                             case 0:
@@ -298,11 +299,11 @@ namespace Obsaro.F6.Reporting.Services.Converters
 
                 if (result != null)
                 {
-                    return GetFormulaPriSecValue(((ResultInfoTestPointValue)result).Value, oConverter, TestPlanBase.SessionF6Preferences.DisplayCtVtPriSec, transducerTestBase.SuppressPriSec);
+                    return GetFormulaPriSecValue(((ResultInfoTestPointValue)result).Value, oConverter, TestPlanBase.SessionF6Preferences.PriSecMode, transducerTestBase.SuppressPriSec);
                 }
                 else if (testPointIndex < transducerTestBase.TestPoints.Count)
                 {
-                    return GetFormulaPriSecValue(((Model.TestPoint)transducerTestBase.TestPoints[testPointIndex]).Value.CurrentValue, oConverter, TestPlanBase.SessionF6Preferences.DisplayCtVtPriSec, transducerTestBase.SuppressPriSec);
+                    return GetFormulaPriSecValue(((Model.TestPoint)transducerTestBase.TestPoints[testPointIndex]).Value.CurrentValue, oConverter, TestPlanBase.SessionF6Preferences.PriSecMode, transducerTestBase.SuppressPriSec);
                 }
                 else
                 {
@@ -375,9 +376,9 @@ namespace Obsaro.F6.Reporting.Services.Converters
         {
             if (test is GenericResponseTest)
             {
-                ETestPointType type = ((GenericResponseTest)test).GetResultTypeForPoint(testPointIndex);
+                ETestPointType type = ((GenericResponseTest)test).ResponseTest.GetResultTypeForPoint(testPointIndex);
                 string units = GenericResponseTest.GetUnits(type);
-                decimals = (type == ETestPointType.eTime) ? 1 : 3;
+                decimals = (type == ETestPointType.Time) ? 1 : 3;
 
                 return units;
 
@@ -393,7 +394,7 @@ namespace Obsaro.F6.Reporting.Services.Converters
                 EDisplayUnitsTime timeUnitsDisplayPreference = TestPlanBase.SessionF6Preferences.UnitsTime;
                 UnitsConverter<EDisplayUnitsTime> timeUnitsConverter = TimeUnitsConverter.Instance;
                 string units = timeUnitsConverter.UnitSymbol(timeUnitsDisplayPreference);
-                decimals = timeUnitsDisplayPreference == EDisplayUnitsTime.Sec ? 3 : timeUnitsDisplayPreference == EDisplayUnitsTime.Cycles ? 1 : 3;
+                decimals = timeUnitsDisplayPreference == EDisplayUnitsTime.Seconds ? 3 : timeUnitsDisplayPreference == EDisplayUnitsTime.Cycles ? 1 : 3;
                 return units;
             }
             decimals = 3;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.F6.Reporting.Services.Extensions;
-using Obsaro.F6.Reporting.Services.Data.BatteryTest;
-using Obsaro.F6.Model.MicroHmoCorrection;
-using Obsaro.F6.Model.BatteryCalculations;
 
 namespace Obsaro.F6.Reporting.Services.Data
 {
@@ -156,9 +153,9 @@ namespace Obsaro.F6.Reporting.Services.Data
             {
                 // Throws if a custom code has no pick list entry.
                 var picklist = data.PickLists[code];
-                if ((picklist.Apparatus == Metadata.EPicklistApparatus.ApplyToAll) ||
-                    ((picklist.Apparatus == Metadata.EPicklistApparatus.AppliedToStationBatteries) && (oRelay.IsStationBattery)) ||
-                    ((picklist.Apparatus == Metadata.EPicklistApparatus.AppliedToRelays) && (!oRelay.IsStationBattery)))
+                if ((picklist.Apparatus == Metadata.EPicklistApparatus.Common) ||
+                    ((picklist.Apparatus == Metadata.EPicklistApparatus.StationBattery) && (oRelay.IsStationBattery)) ||
+                    ((picklist.Apparatus == Metadata.EPicklistApparatus.Relay) && (!oRelay.IsStationBattery)))
                 {
                     // Keyed by display name, so two pick lists with the same name make Add throw.
                     codeToNameMap.Add(picklist.Name, code);

@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using Obsaro.F6.Reporting.Services.Data;
-using Obsaro.F6.Model.Metadata;
-using Obsaro.F6.Reporting.Services.Data.BatteryTest;
 using Obsaro.F6.Reporting.Services;
 using Obsaro.F6.Model;
-using Obsaro.F6.Model.Enums;
-using Obsaro.F6.Model.MicroHmoCorrection;
-using Obsaro.Instruments.Types;
 using Obsaro.F6.IO;
 using Obsaro.Reporting.Services;
 using Obsaro.Reporting.Services.Data;

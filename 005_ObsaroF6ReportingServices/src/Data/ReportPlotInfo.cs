@@ -15,7 +15,7 @@ namespace Obsaro.F6.Reporting.Services.Data
     {
         public int TestId { get; set; }
         public TestBase Test { get; set; }
-        public TestRun TestRun { get; set; }
+        public Model.TestRun TestRun { get; set; }
         public string Name { get; set; }
         public string Title { get; set; }
         public string Description { get; set; }
@@ -67,7 +67,7 @@ namespace Obsaro.F6.Reporting.Services.Data
         /// Returns null when there is no plot image or when rendering throws, so a failed plot
         /// leaves the report without an image instead of stopping it.
         /// </summary>
-        private byte[] GetResultsPlot(WorksheetTestBase oOuterTest, TestRun oTestRun)
+        private byte[] GetResultsPlot(WorksheetTestBase oOuterTest, Model.TestRun oTestRun)
         {
             try
             {
@@ -95,7 +95,7 @@ namespace Obsaro.F6.Reporting.Services.Data
         /// <summary>
         /// Does the same as the worksheet overload, for harmonics tests, which use a separate type.
         /// </summary>
-        private byte[] GetResultsPlot(HarmonicsTest oOuterTest, TestRun oTestRun)
+        private byte[] GetResultsPlot(HarmonicsTest oOuterTest, Model.TestRun oTestRun)
         {
             try
             {
@@ -123,7 +123,7 @@ namespace Obsaro.F6.Reporting.Services.Data
         /// Renders the grid without showing it on screen. With no run it shows the step's own grid
         /// data; with a run it shows the recorded grid.
         /// </summary>
-        private byte[] GetSpreadsheetPlot(SpreadsheetStep Test, TestRun oTestRun)
+        private byte[] GetSpreadsheetPlot(SpreadsheetStep Test, Model.TestRun oTestRun)
         { 
             try
             {
@@ -134,7 +134,7 @@ namespace Obsaro.F6.Reporting.Services.Data
                 {
                     if (oTestRun == null)
                     {
-                        grid.Data = Test.GridData;
+                        grid.Model.Data = Test.GridData;
                     }
                     else
                     {
@@ -142,7 +142,7 @@ namespace Obsaro.F6.Reporting.Services.Data
                         // empty list or a different type throws, and the catch below turns that
                         // into null.
                         var result = (ResultInfoSpreadsheetStep) oTestRun.TestPointResults[0].PrimaryResult;
-                        grid.Data = result.GridData;
+                        grid.Model.Data = result.GridData;
                     }
 
                     using (Image image = GridImageHelper.GetGridImage(grid))

@@ -2,9 +2,6 @@ using System;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.F6.Reporting.Services.Extensions;
-using Obsaro.F6.Reporting.Services.Data.BatteryTest;
-using Obsaro.F6.Model.MicroHmoCorrection;
-using Obsaro.F6.Model.BatteryCalculations;
 
 namespace Obsaro.F6.Reporting.Services.Data {
 	/// <summary>

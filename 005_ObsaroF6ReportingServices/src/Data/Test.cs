@@ -20,7 +20,7 @@ namespace Obsaro.F6.Reporting.Services.Data
 
         public Test()
         {
-            this.Status = EPassFail.n;
+            this.Status = EPassFail.NotRun;
         }
         public int Id { get; set; }
 

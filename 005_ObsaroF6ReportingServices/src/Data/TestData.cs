@@ -4,9 +4,6 @@ using Obsaro.F6.Reporting.Services.Extensions;
 using Obsaro.Infrastructure;
 using Obsaro.Util;
 using Obsaro.F6.Model;
-using Obsaro.Sense.Results;
-using Obsaro.F6.Reporting.Services.Settings;
-using Obsaro.F6.Model.F2F3Import;
 
 namespace Obsaro.F6.Reporting.Services.Data
 {
@@ -176,9 +173,9 @@ namespace Obsaro.F6.Reporting.Services.Data
                 TestResultErrorPercentage = tr.ErrorPercentage;
                 TestResultExpected = tr.Expected;
                 TestResultNegativeDeviationAllowed = tr.NegativeDeviationAllowed;
-                // Only statuses i and a count as not passed; every other status, including the
-                // default n, reads as passed in this column.
-                TestResultPassed = ((tr.Status != EPassFail.i) && (tr.Status != EPassFail.a));
+                // Only Fail and DidNotComplete count as not passed; every other status, including
+                // the default NotRun, reads as passed in this column.
+                TestResultPassed = ((tr.Status != EPassFail.Fail) && (tr.Status != EPassFail.DidNotComplete));
                 TestResultStatus = tr.StatusReportValue;
                 TestResultPostiveDeviationAllowed = tr.PostiveDeviationAllowed;
                 TestResultLabel = tr.Label;

@@ -13,7 +13,7 @@ namespace Obsaro.F6.Reporting.Services.Data
     {
         public TestPlan()
         {
-            this.Status = EPassFail.n;
+            this.Status = EPassFail.NotRun;
             this.Tests = new List<Test>();
             this.TestRuns = new List<TestRun>();
         }

@@ -2,7 +2,6 @@ using System;
 using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Extensions;
 using Obsaro.Infrastructure;
-using Obsaro.Sense.Results;
 
 namespace Obsaro.F6.Reporting.Services.Data
 {
@@ -13,7 +12,7 @@ namespace Obsaro.F6.Reporting.Services.Data
     {
         public TestResult()
         {
-            this.Status = EPassFail.n;
+            this.Status = EPassFail.NotRun;
         }
 
         public int Id { get; set; }

@@ -1,5 +1,4 @@
 using System;
-using Obsaro.F6.Model.Metadata;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
 using Obsaro.F6.Reporting.Services.Extensions;

@@ -24,7 +24,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                     return "Not run";
                 case EPassFail.Warning:
                     return "Warning";
-                case EPassFail.NotRated:
+                case EPassFail.Unrated:
                     return "Not rated";
                 default:
                     // Any value not listed, including ones added later, is shown as "No status".

@@ -11,16 +11,16 @@ namespace Obsaro.F6.Reporting.Services.Extensions
             {
                 // The arrows show the order of the signal level changes, using the same notation
                 // throughout the report.
-                case ETriggerEvent.OneToZero:
+                case ETriggerEvent.OnClose_OffOpen:
                     retVar = "1 -> 0";
                     break;
-                case ETriggerEvent.ZeroToOne:
+                case ETriggerEvent.OffOpen_OnClose:
                     retVar = "0 -> 1";
                     break;
-                case ETriggerEvent.OneToZeroToOne:
+                case ETriggerEvent.OnClose_OffOpen_OnClose:
                     retVar = "1 -> 0 -> 1";
                     break;
-                case ETriggerEvent.ZeroToOneToZero:
+                case ETriggerEvent.OffOpen_OnClose_OffOpen:
                     retVar = "0 -> 1 -> 0";
                     break;
             }

@@ -18,7 +18,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                 return string.Empty;
             }
 
-            if (input.Operation != EResultExpected.NoOp)
+            if (input.Operation != EResultExpected.Value)
             {
                 return input.Operation.ReportValue();
             }

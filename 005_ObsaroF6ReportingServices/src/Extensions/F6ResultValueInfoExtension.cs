@@ -1,7 +1,6 @@
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
-using Obsaro.F6.Reporting.Tvd;
 using System;
 using System.Linq;
 
@@ -15,7 +14,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
     {
         internal static string ReportValue(this F6tResultInfoValue value, ExpectedValue expected, string units)
         {
-            if (value.Operation == EResultOperation.ValidValue)
+            if (value.Operation == EResultOperation.Operation)
             {
                 // A time formula keeps the formula's stored units but shows the measured value, so
                 // the time is printed in those units.
@@ -68,7 +67,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
 
         private static string ReportValue(this F6tResultInfoValue value, double d, string units, double dDFactor)
         {
-            if (value.Operation == EResultOperation.ValidValue)
+            if (value.Operation == EResultOperation.Operation)
             {
                 // Only "ms", "s" and "cy" are multiplied by dDFactor. Other units print the raw
                 // value.
@@ -90,7 +89,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
 
         private static string ReportExpectedValue(this F6tResultInfoValue value, double d, string units, double dDFactor)
         {
-            if (value.ExpectedOperation == EResultExpected.ValidValue)
+            if (value.ExpectedOperation == EResultExpected.Value)
             {
                 if (new[] { "ms", "s", "cy" }.Contains(units))
                 {

@@ -1,6 +1,5 @@
 using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Converters;
-using Obsaro.F6.Reporting.Tvd;
 
 using Obsaro.FormulaEngine;
 
@@ -27,7 +26,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
             // valid values. Otherwise only the operate state is shown.
             if(diffTest.IsDifferentialTime)
             {
-                if (resultInfo.Operation == EResultOperation.ValidValue && resultInfo.ExpectedOperation == EResultExpected.ValidValue)
+                if (resultInfo.Operation == EResultOperation.Operation && resultInfo.ExpectedOperation == EResultExpected.Value)
                 {
                     var relayNomFreq = diffTest.RelayNominalFrequency;
                     // The relay nominal frequency is passed so the time string can be built from
@@ -40,11 +39,11 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                     {
                         // The actual value is valid here, but the expected outcome is not, so only
                         // the operate symbol is shown.
-                        case EResultOperation.ValidValue:
+                        case EResultOperation.Operation:
                             return "Op";
-                        case EResultOperation.NotOperated:
+                        case EResultOperation.NoOperation:
                             return "NoOp";
-                        case EResultOperation.NoValue:
+                        case EResultOperation.Undefined:
                             return string.Empty;
                         default:
                             // An operation with no mapped text falls back to the enum member name.
@@ -53,12 +52,12 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                 }
             }
 
-            if (resultInfo.Operation == EResultOperation.ValidValue)
+            if (resultInfo.Operation == EResultOperation.Operation)
             {
                 var formatstring = diffTest.GetFormatString(ETestPointType.Pickup, true, false);
                 // Example: an actual value of 1.2 with a secondary side current of 5 is reported
                 // as 6.
-                var value = diffTest.Scale == EScale.SecondaryCurrent
+                var value = diffTest.Scale == EScale.Ampere
                     ? resultInfo.Actual * diffTest.SecondarySideCurrent
                     : resultInfo.Actual;
 
@@ -66,7 +65,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
             }
 
             // A missing value prints nothing. Any other operation prints its localized symbol.
-            return resultInfo.Operation == EResultOperation.NoValue ?
+            return resultInfo.Operation == EResultOperation.Undefined ?
                                             string.Empty :
                                             F6Shared.Localizer.EnumString(typeof(EResultOperation), resultInfo.Operation, "SYMB");
         }
@@ -87,13 +86,13 @@ namespace Obsaro.F6.Reporting.Services.Extensions
 
             if (diffTest.IsDifferentialTime)
             {
-                return resultInfo.ExpectedOperation == EResultExpected.ValidValue ?
+                return resultInfo.ExpectedOperation == EResultExpected.Value ?
                     ConvertToTestResult.TimeStringFromValue(resultInfo.Expected, double.MinValue) :
                     F6Shared.Localizer.EnumString(typeof(EResultOperation), resultInfo.Operation, "SYMB");
             }
 
             var formatstring = diffTest.GetFormatString(ETestPointType.Pickup, true, false);
-            var value = diffTest.Scale == EScale.SecondaryCurrent
+            var value = diffTest.Scale == EScale.Ampere
                 ? resultInfo.Expected * diffTest.SecondarySideCurrent
                 : resultInfo.Expected;
             return value.Report(formatstring);
@@ -138,7 +137,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
             {
                 // An absolute tolerance uses the same secondary scaling as the measured value, so
                 // both appear in the same unit.
-                var value = diffTest.Scale == EScale.SecondaryCurrent
+                var value = diffTest.Scale == EScale.Ampere
                     ? resultInfo.Plus * diffTest.SecondarySideCurrent
                     : resultInfo.Plus;
                 return value.Report(formatstring);
@@ -185,7 +184,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
             var formatstring = diffTest.GetFormatString(ETestPointType.Pickup, true, false);
             if (toleranceType == EToleranceValueType.ABSOLUTE)
             {
-                var value = diffTest.Scale == EScale.SecondaryCurrent
+                var value = diffTest.Scale == EScale.Ampere
                     ? resultInfo.Minus * diffTest.SecondarySideCurrent
                     : resultInfo.Minus;
                 return value.Report(formatstring);
@@ -206,14 +205,14 @@ namespace Obsaro.F6.Reporting.Services.Extensions
         {
             // A percentage error prints ErrorPercent, and any other error type prints the absolute
             // Error. Both are shown with three decimals and no scaling.
-            var valueIsPercent = resultInfo.ErrorType == ETolerance.PERCENTAGE;
+            var valueIsPercent = resultInfo.ErrorType == ETolerance.Percent;
             // An error exists only when both the actual and the expected outcome are valid values.
             // Every other case, including no-operate, gives an empty cell.
-            if (resultInfo.Operation == EResultOperation.ValidValue && resultInfo.ExpectedOperation == EResultExpected.ValidValue)
+            if (resultInfo.Operation == EResultOperation.Operation && resultInfo.ExpectedOperation == EResultExpected.Value)
             {
                 return valueIsPercent ? resultInfo.ErrorPercent.Report("0.000") : resultInfo.Error.Report("0.000");
             }
-            else if (resultInfo.Operation == EResultOperation.ValidValue || resultInfo.Operation == EResultOperation.NotOperated)
+            else if (resultInfo.Operation == EResultOperation.Operation || resultInfo.Operation == EResultOperation.NoOperation)
             {
                 return diffTest.IsDifferentialTime ?
                     string.Empty :

@@ -12,7 +12,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
         /// </summary>
         public static double GetExpectedValue(this ResultInfoValue source, ExpectedValue expectedValue)
         {
-            if ( source.ExpectedOperation == EResultExpected.NoOp)
+            if ( source.ExpectedOperation == EResultExpected.Value)
             {
                 var time = expectedValue.Value as Units.FormulaHolderTime;
                 if (time != null && time.StoredUnits != EDisplayUnitsTime.Milliseconds)

@@ -16,7 +16,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
         /// </summary>
         internal static string ReportValue(this ResultInfoValue value, ExpectedValue expected, string units)
         {
-            if (value.Operation == EResultOperation.Actual)
+            if (value.Operation == EResultOperation.Operation)
             {
                 var time = expected.Value as FormulaHolderTime;
                 if (time != null)
@@ -68,7 +68,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
         /// </summary>
         private static string ReportValue(this ResultInfoValue value, double d, String units, Double dDFactor)
         {
-            if (value.Operation == EResultOperation.Actual)
+            if (value.Operation == EResultOperation.Operation)
             {
                 if (units == "ms" || units == "s" || units == "cy")
                 {

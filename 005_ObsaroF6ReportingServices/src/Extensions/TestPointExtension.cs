@@ -11,11 +11,11 @@ namespace Obsaro.F6.Reporting.Services.Extensions
         /// </summary>
         internal static string ToReport(this ExpectedValue value)
         {
-            if (value.Operation == EResultExpected.NOP)
+            if (value.Operation == EResultExpected.NoOperation)
             {
                 return "NoOp";
             }
-            else if (value.Operation == EResultExpected.OP)
+            else if (value.Operation == EResultExpected.Operation)
             {
                 return "Op";
             }

@@ -388,7 +388,7 @@ namespace Obsaro.Util
             return cLines;
         }
 
-        private static List<string> PdfToText(byte[] abPdf)
+        public static List<string> PdfToText(byte[] abPdf)
         {
             List<string> cParagraphs = new List<string>();
             if (abPdf == null || abPdf.Length == 0)

@@ -440,6 +440,24 @@ namespace Syncfusion.Windows.Forms.Grid
 						oData[oSI.CellIdentity.RowIndex, oSI.CellIdentity.ColIndex] = oSI.ToStore();
 				return oData;
 			}
+			set
+			{
+				// Replaces every cell with the values held in the copy.
+				m_cCells.Clear();
+				m_icRows = Math.Max(0, value.RowCount - 1);
+				m_icCols = Math.Max(0, value.ColCount - 1);
+				for(int ixRow = 0; ixRow <= m_icRows; ixRow++)
+					for(int ixCol = 0; ixCol <= m_icCols; ixCol++)
+					{
+						GridStyleInfoStore oStore = value[ixRow, ixCol];
+						if(oStore == null)
+							continue;
+						GridStyleInfo oSI = this[ixRow, ixCol];
+						foreach(KeyValuePair<string, object> kv in oStore.m_cValues)
+							oSI.SetValue(new Syncfusion.Styles.StyleInfoProperty(typeof(object), kv.Key), kv.Value);
+					}
+				Invalidate();
+			}
 		}
 
 		internal void Invalidate()
