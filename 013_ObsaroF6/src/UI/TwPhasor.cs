@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 using Obsaro.Interfaces;
-using Obsaro.Util.Complex;
+using Obsaro.Util;
 
 namespace Obsaro.F6.UI
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Obsaro.UI.Toolbars;
 
 
 namespace Obsaro.TransWin.Playback

@@ -13,7 +13,6 @@ namespace Obsaro.TransWin.Recording
 	using Obsaro.UI.Shared;
 	using Obsaro.TransWin.Shared;
     using Obsaro.TransWin.LocalizedStrings;
-	using Obsaro.Utilities;
 
 	public class Dispatcher : TransWinDispatcherBase
 	{

@@ -9,13 +9,9 @@ using System.ComponentModel;
 using CysaRo;
 using Obsaro.F6.UI;
 using Obsaro.UI;
-using Obsaro.UI.Dock;
-using Obsaro.UI.Layouts;
 using Obsaro.UI.Shared;
-using Obsaro.UI.Toolbars;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.TransWin.Shared;
-using Obsaro.TransWin.Model;
 
 namespace Obsaro.TransWin.Recording
 {

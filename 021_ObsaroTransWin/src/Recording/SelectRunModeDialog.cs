@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Obsaro.F6.Model;
-using CysaRo.Security;
 using CysaRo.LocalizedStrings;
 using Obsaro.TransWin.LocalizedStrings;
 

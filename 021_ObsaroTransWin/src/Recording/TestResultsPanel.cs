@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Obsaro.F6.UI;
-using Obsaro.F6.Model.Recording;
 
 using Obsaro.TransWin.LocalizedStrings;
 using Obsaro.TransWin.Shared; 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Obsaro.Infrastructure;
-using CysaRo.CysaRo;
 using Obsaro.TransWin.LocalizedStrings;
 using Syncfusion.Windows.Forms.Tools;
 

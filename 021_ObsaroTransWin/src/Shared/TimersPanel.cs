@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obsaro.ApplicationSystem;
 using Obsaro.F6.Model;
 using System.Drawing;
 using System.ComponentModel;
@@ -9,7 +8,6 @@ using Obsaro.TransWin.LocalizedStrings;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Obsaro.F6;
 using Obsaro.UI.Grid;
-using Obsaro.F6.DeviceUI;
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.Util;
 using Obsaro.UI.Shared;

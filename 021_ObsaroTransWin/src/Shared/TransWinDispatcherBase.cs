@@ -22,7 +22,6 @@ using Obsaro.Reporting.Services;
 using Obsaro.Reporting.Services.Data;
 using Obsaro.Reporting.Services.UI;
 using Obsaro.TransWin.LocalizedStrings;
-using Obsaro.TransWin.Panels;
 
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Comtrade;
@@ -30,8 +29,6 @@ using Obsaro.F6.Model.TW;
 
 using Obsaro.F6.UI;
 using Obsaro.F6.Services;
-using Obsaro.F6.Services.WiredInputs;
-using Obsaro.F6.LeafPanels;
 
 namespace Obsaro.TransWin.Shared
 {

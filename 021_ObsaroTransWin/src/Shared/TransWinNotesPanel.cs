@@ -3,7 +3,6 @@ using System.Drawing;
 using Obsaro.UI.LeafPanels;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.TW;
-using Obsaro.Utilities;
 using Obsaro.TransWin.LocalizedStrings;
 
 namespace Obsaro.TransWin.Shared

@@ -1,15 +1,10 @@
 using System.Drawing;
 
 using CysaRo.LocalizedStrings;
-using CysaRo.Unit;
-using Obsaro.F6.Test;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
 using Obsaro.UI.Shared;
-using Obsaro.UI.Dock;
-using Obsaro.UI.Toolbars;
 using Obsaro.UI;
-using Obsaro.UI.Events;
 using Obsaro.UI.OuterTabPanels;
 
 namespace Obsaro.TransWin.Shared

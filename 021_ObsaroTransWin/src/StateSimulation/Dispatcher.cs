@@ -14,7 +14,6 @@ using Obsaro.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using Obsaro.Reporting.Services;
-using Obsaro.F6.Collections;
 
 namespace Obsaro.TransWin.StateSimulation
 {

@@ -5,7 +5,6 @@ using Obsaro.Infrastructure;
 using Obsaro.IO;
 using Obsaro.Preferences;
 using Obsaro.TransWin.Shared;
-using Obsaro.TransWin.TransientPlayback;
 using Obsaro.UI;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.UI.Shared;

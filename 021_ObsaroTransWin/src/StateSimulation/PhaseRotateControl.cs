@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CysaRo.Security;
 using CysaRo.LocalizedStrings;
 using Obsaro.F6.LocalizedStrings;
 

@@ -4,13 +4,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Obsaro.F6.Collections;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.F6.Services;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Plotting.Services;
-using DF6C = Obsaro.F6.Collections;
 
 #endregion
 

@@ -14,13 +14,11 @@ using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Obsaro.UI.Grid;
 using Obsaro.UI.LeafPanels;
 using Obsaro.UI.Shared;
-using Obsaro.TransWin.Util;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.Util;
 using Obsaro.TransWin.Shared;
 using Obsaro.Infrastructure;
-using Obsaro.UI.Controls;
 
 namespace Obsaro.TransWin.StateSimulation
 {

@@ -11,7 +11,6 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Model.PSM;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
-using Obsaro.Platform;
 using Obsaro.TransWin.LocalizedStrings;
 using Obsaro.TransWin.Shared;
 using Obsaro.UI.Grid;

@@ -37,6 +37,10 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		public int ImageIndex { get; set; } = -1;
 		public Shortcut Shortcut { get; set; }
 		public string ID { get; set; }
+		public int CategoryIndex { get; set; }
+		public Font CustomTextFont { get; set; }
+		public string ShortcutText { get; set; }
+		public bool ShowMnemonicUnderlinesAlways { get; set; }
 
 		public event EventHandler Click;
 

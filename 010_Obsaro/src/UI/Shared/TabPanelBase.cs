@@ -79,6 +79,13 @@ namespace Obsaro.UI.Shared
 		}
 
 		/// <summary>
+		/// The user interface is up; panels that finish their set-up then override this.
+		/// </summary>
+		public virtual void UIStarted()
+		{
+		}
+
+		/// <summary>
 		/// A preference was changed; the panels showing it override this.
 		/// </summary>
 		protected virtual void HandlePreferencesChanged(PreferencesChangedEventArgs e)
