@@ -17,6 +17,8 @@ namespace Obsaro.Preferences
 		TemperatureUnits,
 		PriSec,
 		UnitsTime,
-		PriSecMode
+		PriSecMode,
+		Font_Reports,
+		FrequencyFormat
 	}
 }

@@ -91,6 +91,13 @@ namespace Obsaro.F6.UI
             m_oDispatcher = (F6Dispatcher)oForm.Dispatcher;
             m_oDispatcher.BatteryStatusChanged += new F6Dispatcher.BatteryStatusChangedHandler(dispatcher_BatteryStatusChanged);
             m_chkOn.CheckedChanged += new EventHandler(chkOn_CheckedChanged);
+            m_cmbVoltage.SelectedIndexChanged += new EventHandler(cmbVoltage_SelectedIndexChanged);
+        }
+
+        private void cmbVoltage_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (m_bIgnoreEvents || m_oDispatcher == null) return;
+            m_oDispatcher.DefaultBatteryVoltage = Voltage;
         }
 
         private void dispatcher_BatteryStatusChanged(object sender, BatteryEventArgs e)

@@ -68,6 +68,10 @@ namespace Obsaro.F6.UI
         public FInstrument Instrument => m_oInstrument;
         public bool CharacteristicNeedsSave { get; set; }
         public abstract bool EnableCalibration { get; }
+        /// <summary>
+        /// Battery voltage chosen in the battery widget.
+        /// </summary>
+        public virtual double DefaultBatteryVoltage { get; set; }
         public abstract TestBase Test { get; }
 
         public F6InstrumentPanel InstrumentPanel

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Obsaro.UI.OuterTabPanels;
-using Obsaro.Foundation;
 using Obsaro.F6.LocalizedStrings;
 
 

@@ -205,10 +205,10 @@ namespace Obsaro.F6.UI {
                     case Plotting.Preferences.EPreferenceItemPlot.ShowGrid: signalControl1.ShowPlotGridLines = (Boolean)e.Value; return;
                     default: return;
                 }
-            } else if (e.Item is Preferences.EPreferenceItem) {
-                switch ((Preferences.EPreferenceItem)e.Item) {
-                    case Preferences.EPreferenceItem.Font_Reports: signalControl1.AddRebuildHints(ERebuildHints.ReportFonts); break;
-                    case Preferences.EPreferenceItem.FrequencyFormat: signalControl1.AddRebuildHints(ERebuildHints.FrequencyFormat); break;
+            } else if (e.Item is Obsaro.Preferences.EPreferenceItem) {
+                switch ((Obsaro.Preferences.EPreferenceItem)e.Item) {
+                    case Obsaro.Preferences.EPreferenceItem.Font_Reports: signalControl1.AddRebuildHints(ERebuildHints.ReportFonts); break;
+                    case Obsaro.Preferences.EPreferenceItem.FrequencyFormat: signalControl1.AddRebuildHints(ERebuildHints.FrequencyFormat); break;
                     default: return;
                 }
             } else {

@@ -6,6 +6,7 @@ using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 using Obsaro.Interfaces;
 using Obsaro.Util;
+using static Obsaro.Util.Complex;
 
 namespace Obsaro.F6.UI
 {

@@ -332,7 +332,7 @@ namespace Obsaro.TransWin.Playback {
 
         // - - - - - - - - - - -  [ ICellChangeListener implementation ] - - - - - - - - - -
 
-        public void CellChanged(int ixRow, int ixCol, object oDataSource, string sDataMember,
+        public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixCol, object oDataSource, string sDataMember,
                                  object oTag, object oNewValue, object oOldValue) {
             bool bNotify = false;
 

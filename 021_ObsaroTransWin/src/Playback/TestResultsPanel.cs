@@ -42,7 +42,7 @@ namespace Obsaro.TransWin.Playback
 		{
             m_oPnlTimerResults = new TimerResultsPanel( EAppContext.Playback );
 			m_oPnlRecordedSignals = new RecordedSignals();
-			m_oPnlNotes = new TransWinNotesPanel( ENotesType.Results );
+			m_oPnlNotes = new TransWinNotesPanel( ENotesType.TestResult );
 
 			SetTabControlImageList( GeneralImagesHelper.IkkaCheckmarkImageList );
 			MaxInnerTabControlSize = new Size( 1050, 700 );

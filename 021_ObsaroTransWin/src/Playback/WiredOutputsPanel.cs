@@ -341,7 +341,7 @@ namespace Obsaro.TransWin.Playback
 
 
 		#region ICellListener Implementation
-		public void CellChanged(int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
+		public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
 		{
 			bool bNotify = false;
 

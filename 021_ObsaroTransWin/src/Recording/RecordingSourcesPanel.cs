@@ -362,7 +362,7 @@ namespace Obsaro.TransWin.Recording
         //  CellChanged
         //-------------------------------------------
         public void CellChanged(
-            int ixRow, int ixColumn,
+            BoundGrid oSrcGrid, int ixRow, int ixColumn,
             object oDataSource, string sDataMember, object oTag,
             object oNewValue, object oOldValue)
         {

@@ -47,7 +47,7 @@ namespace Obsaro.TransWin.Recording
           // types.
           m_oPnlWiredInputs = new WiredInputsPanel(false);
           m_oPnlRecording = new RecordingPanel(true);
-          m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.TestPlanWithResults);
+          m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.TestPlan);
           
           // Called once every inner panel exists and before any of them is added as a tab.
           BuildRecordingTabImageList();

@@ -44,7 +44,7 @@ namespace Obsaro.TransWin.Recording
         private void BuildUI()
         {
             m_oPnlRecordedSignals = new RecordedSignals();
-            m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.Test);
+            m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.TestResult);
 
             this.MaxInnerTabControlSize = new Size(1050, 700);
 

@@ -1012,7 +1012,7 @@ namespace Obsaro.TransWin.Shared
 
 		#region CellChanged Event Handler
 
-		public void CellChanged(int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
+		public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
 		{
 			NotifyModelChanged( false );
 		}

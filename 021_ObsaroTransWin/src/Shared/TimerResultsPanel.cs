@@ -393,7 +393,7 @@ namespace Obsaro.TransWin.Shared {
 
 		#region ICellChangeListener Members
 
-		public void CellChanged(int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue) {
+		public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue) {
 			bool bSync = false;
 			// The tag holds the timer index set during binding; a negative tag means the cell
 			// belongs to no timer.

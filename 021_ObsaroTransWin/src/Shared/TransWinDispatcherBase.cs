@@ -86,6 +86,24 @@ namespace Obsaro.TransWin.Shared
         override public TestBase Test { get { return m_oTestPlan.Test; } }
 
         /// <summary>
+        /// The battery as the widget on this window shows it.
+        /// </summary>
+        override public bool IsInstrumentBatteryOn { get { return TWMainForm.BatteryWidget.IsBatteryOn; } }
+        override public double InstrumentBatteryVoltage { get { return TWMainForm.BatteryWidget.Voltage; } }
+
+        /// <summary>
+        /// TransWin offers no instrument calibration.
+        /// </summary>
+        override public bool EnableCalibration { get { return false; } }
+
+        /// <summary>
+        /// TransWin plans hold no sampled-value source sets and no relay test plan descriptor.
+        /// </summary>
+        override public Obsaro.FormulaEngine.FormulaOwnerCollection<SVSourceSet> SVSourceSets { get { return s_cNoSVSourceSets; } }
+        override public Obsaro.F6.IO.TestPlanDescriptor TestPlanDescriptor { get { return null; } }
+        private static readonly Obsaro.FormulaEngine.FormulaOwnerCollection<SVSourceSet> s_cNoSVSourceSets = new Obsaro.FormulaEngine.FormulaOwnerCollection<SVSourceSet>();
+
+        /// <summary>
         /// The test plan currently loaded by the application.
         /// </summary>
         public TestPlanBase TestPlan { get { return m_oTestPlan;  } }

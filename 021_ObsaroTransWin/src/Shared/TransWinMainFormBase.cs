@@ -521,6 +521,11 @@ namespace Obsaro.TransWin.Shared
             timSeconds.Enabled = true;
         }
 
+        public void StopCountdownProgress()
+        {
+            timSeconds.Enabled = false;
+        }
+
         private void SetCountdownProgress()
         {
             // Seconds is the seconds part only, so only a negative remainder turns it below zero;

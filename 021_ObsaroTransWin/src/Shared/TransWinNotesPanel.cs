@@ -56,7 +56,7 @@ namespace Obsaro.TransWin.Shared
         {
             m_oTest = ((TransWinDispatcherBase)Dispatcher).Test;
 
-            if (m_eType == Obsaro.UI.ENotesType.Plan)
+            if (m_eType == Obsaro.UI.ENotesType.TestPlan)
             {
                 return m_oTest.PlanNotesRTF;
             }
@@ -72,7 +72,7 @@ namespace Obsaro.TransWin.Shared
         /// </summary>
         protected override void PushRtfToModel(string sRtf)
         {
-            if (m_eType == Obsaro.UI.ENotesType.Plan)
+            if (m_eType == Obsaro.UI.ENotesType.TestPlan)
             {
                 m_oTest.PlanNotesRTF = sRtf;
             }

@@ -628,7 +628,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 	#region CellChanged
 
-	public void CellChanged( int ixRow, int ixColumn, object oDataSource,
+	public void CellChanged( BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource,
 		string sDataMember, object oTag, object oNewValue, object oOldValue )
 	{
 		TwStateSimulationTest oTest = (TwStateSimulationTest)m_oTest;

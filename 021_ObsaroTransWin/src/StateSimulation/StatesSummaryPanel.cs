@@ -1103,7 +1103,7 @@ namespace Obsaro.TransWin.StateSimulation
         /// the tooltip on the state label row.
         /// </summary>
         public void CellChanged(
-            int ixRow, int       ixColumn, 
+            BoundGrid oSrcGrid, int ixRow, int       ixColumn, 
             object oDataSource, string sDataMember, 
             object   oTag, object oNewValue, object oOldValue)
         {

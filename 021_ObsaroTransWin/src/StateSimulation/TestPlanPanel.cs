@@ -74,7 +74,7 @@ namespace Obsaro.TransWin.StateSimulation
            m_oPnlPlanSignals = new PlanSignals();
            m_oPnlStateDetails = new StatesDetailPanel();
            m_oPnlRecording = new RecordingPanel(false);
-           m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.TestPlanWithResults);
+           m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.TestPlan);
            
            BuildRecordingTabImageList();
 

@@ -48,7 +48,7 @@ namespace Obsaro.TransWin.StateSimulation
             m_oPnlRecordedSignals = new RecordedSignals();
             // The Results notes type makes this panel read and write the test's result notes
             // rather than its plan notes.
-            m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.Results);
+            m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.TestResult);
 
             // Caps the size of the inner tab control for this panel.
             MaxInnerTabControlSize = new Size(1050, 700);

@@ -338,7 +338,7 @@ namespace Obsaro.TransWin.StateSimulation
         }
 
         //-----------------------------------------------------------------
-        public void CellChanged(int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
+        public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
         {
         //-----------------------------------------------------------------
             bool bModelChanged = false;

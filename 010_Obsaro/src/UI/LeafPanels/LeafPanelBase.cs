@@ -41,6 +41,15 @@ namespace Obsaro.UI.LeafPanels
 			get { return MainForm == null ? null : MainForm.Dispatcher; }
 		}
 
+		/// <summary>
+		/// Tells every panel of the application that a preference was changed here.
+		/// </summary>
+		protected void NotifyPreferencesChanged(Obsaro.Preferences.EPreferenceHint eHint, object oItem, object oValue = null)
+		{
+			if(Dispatcher != null)
+				Dispatcher.OnPreferencesChanged(new Obsaro.Preferences.PreferencesChangedEventArgs(eHint, oItem, oValue));
+		}
+
 		protected virtual bool SupportsUndoRedo
 		{
 			get { return false; }

@@ -943,7 +943,7 @@ namespace Obsaro.UI.Shared
 			m_ixCurrentTabSelection = m_oOuterTabControl.SelectedIndex;
 		}
 
-		protected void progressButton_Click(object oSender, EventArgs e)
+		protected virtual void progressButton_Click(object oSender, EventArgs e)
 		{
 			HandleStopTest();
 		}
