@@ -18,6 +18,8 @@ using Obsaro.F6.Services;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
+using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
+using State = Obsaro.F2K.Driver.Model.State;
 
 namespace Obsaro.F2K.Driver
 {

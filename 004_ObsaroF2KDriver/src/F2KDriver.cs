@@ -552,7 +552,7 @@ namespace Obsaro.F2K.Driver
                 {
                     // The current battery state and amplitude are passed along with the requested
                     // voltage.
-                    BaseSequencer batterySequencer = BaseSequencer.SetBatteryOn(voltage, CurrentConfiguration.Instruments[0].BatteryIsTurnedOn,
+                    Sequence batterySequencer = BaseSequencer.SetBatteryOn(voltage, CurrentConfiguration.Instruments[0].BatteryIsTurnedOn,
                                                                                 CurrentConfiguration.Instruments[0].BatteryAmplitude);
 
                     // Runs only when a driver exists for the configuration; otherwise the call
@@ -578,7 +578,7 @@ namespace Obsaro.F2K.Driver
 
                 if (_driver != null)
                 {
-                    BaseSequencer batterySequencer = BaseSequencer.SetBatteryOff();
+                    Sequence batterySequencer = BaseSequencer.SetBatteryOff();
                     batterySequencer.Run();
                 }
             }

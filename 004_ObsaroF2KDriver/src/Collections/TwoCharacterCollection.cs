@@ -32,7 +32,7 @@ namespace Obsaro.F2K.Driver.Collections
     public override string ToString()
     {
       // Joins the pairs with no separator, so the result is the original input string again.
-      StringBuilder result = new();
+      StringBuilder result = new StringBuilder();
 
       foreach (string str in this)
       {

@@ -14,7 +14,7 @@ namespace Obsaro.F2K.Driver.Converters
 		/// Converts a string into a <see cref="ELogicalNames"/> value. This method is similar to <see cref="Enum.Parse(Type, String)"/>
 		/// except it tries to match the two-letter symbol first, and if that fails it tries the full enumeration name.
 		/// </summary>
-		internal static ELogicalNames FromString(string name)
+		internal static ELogicalNames FromString(this string name)
 		{
 			// Case-sensitive: "ma" is not a symbol. It falls through to Enum.Parse, which is also
 			// case-sensitive here, so it throws.

@@ -12,6 +12,7 @@ namespace Obsaro.F2K.Driver.Enumerations
     NoSense = 0x0001,
     TestAborted = 0x0002,
     SearchComplete = 0x0003,
-    Error = 0x0004
+    Error = 0x0004,
+    Normal = Sense
   }
 }

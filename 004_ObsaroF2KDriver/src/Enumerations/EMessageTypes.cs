@@ -11,6 +11,14 @@ namespace Obsaro.F2K.Driver.Enumerations
     InstantCommand = 0,
     QueuedCommand,
     StatusDataMessage,
-    MiniControllerCommand
+    MiniControllerCommand,
+    Immediate = InstantCommand,
+    Queued = QueuedCommand,
+    Command = QueuedCommand,
+    Request = QueuedCommand,
+    Action = QueuedCommand,
+    Notification = StatusDataMessage,
+    TestCompletionCode = StatusDataMessage,
+    AbortAndRampComplete = StatusDataMessage
   }
 }

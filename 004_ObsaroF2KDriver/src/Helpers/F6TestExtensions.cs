@@ -3,6 +3,7 @@ using Obsaro.F2K.Driver.Converters;
 using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F6.Model;
 using System.Collections.Generic;
+using EActionType = Obsaro.F6.Model.EActionType;
 
 namespace Obsaro.F2K.Driver.Helpers
 {

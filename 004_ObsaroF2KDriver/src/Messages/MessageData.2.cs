@@ -18,6 +18,8 @@ namespace Obsaro.F2K.Driver.Messages
         
         private const short cCommandCode = 30002;
         
+        internal const short ID = cCommandCode;
+        
         private const string cDescription = "Test Completion Code";
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

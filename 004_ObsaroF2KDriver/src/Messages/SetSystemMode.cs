@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set System Mode";
 		
-		public SetSystemMode() : base(0, "Set System Mode")
+		public SetSystemMode() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetSystemMode(string message) : base(0, "Set System Mode")
+		internal SetSystemMode(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -6,7 +6,7 @@ namespace Obsaro.F2K.Driver.Model
     /// </summary>
     internal class ProgressInformation
     {
-        internal enum EStatus : short { Running, WaveformUpload, Done, Error };
+        internal enum EStatus : short { Running, WaveformUpload, Done, Error, Info };
 
         internal ProgressInformation() { }
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F2K.Driver.Helpers;
-using Obsaro.F2K.Driver.Service;
 
 namespace Obsaro.F2K.Driver.Model
 {
@@ -12,7 +11,7 @@ namespace Obsaro.F2K.Driver.Model
     /// </summary>
     internal class Source
     {
-        internal enum ESourceAction { System, SystemMultiplier, Action, ActionMultiplier }
+        internal enum ESourceAction { System, SystemMultiplier, Action, ActionMultiplier, SteadyState = System, Amplitude = System }
 
         internal class SourceAction
         {

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F2K.Driver.Helpers;
-using Obsaro.F2K.Driver.Service;
 using Obsaro.F6.Model;
+using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
 
 namespace Obsaro.F2K.Driver.Model
 {

@@ -4,7 +4,6 @@
             using Obsaro.F2K.Driver.Enumerations;
             using Obsaro.F2K.Driver.Helpers;
             using Obsaro.F2K.Driver.Model.Instrument;
-            using Obsaro.F2K.Driver.Service;
             using Obsaro.F6.Model;
 
             namespace Obsaro.F2K.Driver.Model

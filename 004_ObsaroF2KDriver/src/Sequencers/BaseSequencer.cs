@@ -8,6 +8,9 @@ using Obsaro.F2K.Driver.Messages;
 using Obsaro.F2K.Driver.Model;
 using Obsaro.F2K.Driver.Model.Sequencing;
 using Obsaro.F6.Model;
+using Source = Obsaro.F2K.Driver.Model.Source;
+using State = Obsaro.F2K.Driver.Model.State;
+using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
 
 namespace Obsaro.F2K.Driver.Sequencers
 {

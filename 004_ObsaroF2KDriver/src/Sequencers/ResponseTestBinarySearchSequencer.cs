@@ -8,6 +8,9 @@ using Obsaro.F2K.Driver.Model;
 using Obsaro.F2K.Driver.Model.Sequencing;
 using Obsaro.F2K.IO;
 using Obsaro.F6.Model;
+using Source = Obsaro.F2K.Driver.Model.Source;
+using State = Obsaro.F2K.Driver.Model.State;
+using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
 
 namespace Obsaro.F2K.Driver.Sequencers
 {
@@ -135,13 +138,13 @@ namespace Obsaro.F2K.Driver.Sequencers
 				aLocalMessage1.Data.OutputState = EOutputStates.On;
 				result.AddMessage(aLocalMessage1);
 
-				var aLocalMessage2 = new Message<SetSourceState>(ELogicalNames.Preset);
-				aLocalMessage2.Data.SourceState = ESourceStates.On;
-				result.AddMessage(aLocalMessage2);
+				var aLocalMessage2a = new Message<SetSourceState>(ELogicalNames.Preset);
+				aLocalMessage2a.Data.SourceState = ESourceStates.On;
+				result.AddMessage(aLocalMessage2a);
 
-				var aLocalMessage3 = new Message<SetSourceState>(ELogicalNames.PD);
-				aLocalMessage3.Data.SourceState = ESourceStates.On;
-				result.AddMessage(aLocalMessage3);
+				var aLocalMessage3a = new Message<SetSourceState>(ELogicalNames.PD);
+				aLocalMessage3a.Data.SourceState = ESourceStates.On;
+				result.AddMessage(aLocalMessage3a);
 			}
 
 			result.AddCompleteRequest(primary.Name);
@@ -177,10 +180,10 @@ namespace Obsaro.F2K.Driver.Sequencers
 
 			foreach (var nonActionSource in actionState.GetNonActionSources())
 			{
-				var message = new Message<SetAmplitude32>(nonActionSource.Name);
+				var message1 = new Message<SetAmplitude32>(nonActionSource.Name);
 
-				message.Data.Amplitude = nonActionSource.Settings.Amplitude;
-				result.AddMessage(message);
+				message1.Data.Amplitude = nonActionSource.Settings.Amplitude;
+				result.AddMessage(message1);
 
 				var message2 = new Message<SetPhase>(nonActionSource.Name);
 				message2.Data.Phase = nonActionSource.Settings.Phase ?? 0;
@@ -482,9 +485,9 @@ namespace Obsaro.F2K.Driver.Sequencers
 				}), testPointResult.ProcessResultsForTestPoint);
 				result.CurrentPacket.SourceError += OnSourceError;
 
-				var aLocalMessage4 = new Message<Synchronize>(ELogicalNames.All);
-				aLocalMessage4.Data.SynchronizationType = ESynchronizationType.Amplifier;
-				result.AddMessage(aLocalMessage4);
+				var aLocalMessage4a = new Message<Synchronize>(ELogicalNames.All);
+				aLocalMessage4a.Data.SynchronizationType = ESynchronizationType.Amplifier;
+				result.AddMessage(aLocalMessage4a);
 
 				result.AddCompleteRequest(primary.Name);
 
@@ -552,9 +555,9 @@ namespace Obsaro.F2K.Driver.Sequencers
 				}), testPointResult.ProcessResultsForTestPoint);
 				result.CurrentPacket.SourceError += OnSourceError;
 
-				var aLocalMessage4 = new Message<Synchronize>(ELogicalNames.All);
-				aLocalMessage4.Data.SynchronizationType = ESynchronizationType.Amplifier;
-				result.AddMessage(aLocalMessage4);
+				var aLocalMessage4a = new Message<Synchronize>(ELogicalNames.All);
+				aLocalMessage4a.Data.SynchronizationType = ESynchronizationType.Amplifier;
+				result.AddMessage(aLocalMessage4a);
 
 				result.AddCompleteRequest(primary.Name);
 

@@ -2,17 +2,17 @@ namespace Obsaro.F2K.Driver.Sequencers {
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using Obsaro.F2K.Control;
 	using Obsaro.F2K.Driver.Enumerations;
 	using Obsaro.F2K.Driver.Helpers;
 	using Obsaro.F2K.Driver.Messages;
 	using Obsaro.F2K.Driver.Model;
 	using Obsaro.F2K.Driver.Model.Sequencing;
-	using Obsaro.F2K.Helpers;
 	using Obsaro.F2K.IO;
 	using Obsaro.F6.Model;
+	using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
+	using Source = Obsaro.F2K.Driver.Model.Source;
+	using State = Obsaro.F2K.Driver.Model.State;
 
-	using Obsaro.SDK.Services;
 
 
 	/// <summary>

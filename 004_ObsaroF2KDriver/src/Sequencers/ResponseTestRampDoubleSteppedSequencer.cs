@@ -7,6 +7,8 @@ using Obsaro.F2K.Driver.Messages;
 using Obsaro.F2K.Driver.Model;
 using Obsaro.F2K.Driver.Model.Sequencing;
 using Obsaro.F6.Model;
+using Source = Obsaro.F2K.Driver.Model.Source;
+using State = Obsaro.F2K.Driver.Model.State;
 
 namespace Obsaro.F2K.Driver.Sequencers
 {

@@ -8,6 +8,8 @@ using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F2K.Driver.Helpers;
 using Obsaro.F6.Model;
 using Obsaro.F2K.IO;
+using Source = Obsaro.F2K.Driver.Model.Source;
+using State = Obsaro.F2K.Driver.Model.State;
 
 namespace Obsaro.F2K.Driver.Sequencers
 {
@@ -23,7 +25,7 @@ namespace Obsaro.F2K.Driver.Sequencers
         {
             Sequence sequence = new Sequence();
 
-            sequence.Append(PrepareForTestV2(test, testIsPreFault: false, turnAllSourcesOff: true, turnBiasonPSTStat: true));
+            sequence.Append(PrepareForTestV2(test, false, true, true));
 
             //IndPu fault cannot have multiple actions
 

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obsaro.F2K.Communications.DeviceResponses;
 using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F2K.Driver.Helpers;
 using Obsaro.F2K.Driver.Messages;
 using Obsaro.F2K.Driver.Model;
 using Obsaro.F2K.Driver.Model.Sequencing;
 using Obsaro.F2K.IO;
-using Obsaro.F6.AppUtilities.Extensions;
 
 namespace Obsaro.F2K.Driver.Sequencers {
 	internal class ResponseTestRampPulsedSequencer : BaseSequencer {

@@ -14,7 +14,6 @@ namespace Obsaro.F2K.Driver.Sequencers
     using Driver.Converters;
     using Driver.Enumerations;
     using Driver.Helpers;
-    using Driver.Interfaces;
 
     /// <summary>
     /// Creates sequences to execute smooth ramp tests.

@@ -8,8 +8,10 @@ using Obsaro.F2K.Driver.Messages;
 using Obsaro.F2K.Driver.Model;
 using Obsaro.F2K.Driver.Model.Sequencing;
 using Obsaro.F2K.IO;
-using Obsaro.F6.Common;
 using Obsaro.F6.Model;
+using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
+using Source = Obsaro.F2K.Driver.Model.Source;
+using State = Obsaro.F2K.Driver.Model.State;
 
 namespace Obsaro.F2K.Driver.Sequencers
 {

@@ -104,7 +104,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                 setSatelliteParameter.Data.SetStart((DateTime)test.RunTime);
 
                 // Every modulation must me disabled for a go at.
-                setSatelliteParameter.Data.ModulationMode = EModulationModes.Off;
+                setSatelliteParameter.Data.ModulationMode = (short)EModulationModes.Off;
 
                 // Make sure the amplitude enable line hasn't gone low while setting the parameters.
                 result.AddMessage(setSatelliteParameter, "Wait for satellite", 86400000);
@@ -135,7 +135,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                 setSatelliteParameter.Data.SetStart((DateTime)test.RunTime);
 
                 // Every modulation must me disabled for a go at.
-                setSatelliteParameter.Data.ModulationMode = EModulationModes.Off;
+                setSatelliteParameter.Data.ModulationMode = (short)EModulationModes.Off;
 
                 // Make sure the amplitude enable line hasn't gone low while setting the parameters.
                 result.AddMessage(setSatelliteParameter, "Wait for satellite", 86400000);

@@ -10,6 +10,8 @@ using Obsaro.F2K.Driver.Model.Sequencing;
 using Obsaro.F6.Model;
 using Obsaro.F6.Services;
 using ReportProgress = Obsaro.F2K.Driver.Model.ReportProgress;
+using Source = Obsaro.F2K.Driver.Model.Source;
+using State = Obsaro.F2K.Driver.Model.State;
 
 namespace Obsaro.F2K.Driver.Sequencers
 {
@@ -73,7 +75,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                         Obsaro.F2K.Driver.Messages.Message<SetWaveformParameters> swfp = new Obsaro.F2K.Driver.Messages.Message<SetWaveformParameters>(source1.Name);
                         swfp.Data.TransientTestId = LogicalNamesConverter.ToSymbol(source1.Name) + " - TWG";
                         swfp.Data.SampleCount = sampleCount;
-                        result.AddMessage(swfp, msg: "Setting waveform parameters.");
+                        result.AddMessage(swfp, packetName: "Setting waveform parameters.", timeToWaitForOutput: 0);
 
                         AppendDownloadSample(result, source1.Name, source1.Transient.Sample, reporter, waveformCount);
 
@@ -89,7 +91,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                     Obsaro.F2K.Driver.Messages.Message<SetWaveformParameters> swfp = new Obsaro.F2K.Driver.Messages.Message<SetWaveformParameters>(source1.Name);
                     swfp.Data.TransientTestId = LogicalNamesConverter.ToSymbol(source1.Name) + " - Logical Output 1 - TWG";
                     swfp.Data.SampleCount = sampleCount;
-                    result.AddMessage(swfp, msg: "Setting waveform parameters.");
+                    result.AddMessage(swfp, packetName: "Setting waveform parameters.", timeToWaitForOutput: 0);
 
                     AppendDownloadSample(result, source1.Name, source1.Transient.Output1Sample, reporter, waveformCount);
 
@@ -104,7 +106,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                     Obsaro.F2K.Driver.Messages.Message<SetWaveformParameters> swfp = new Obsaro.F2K.Driver.Messages.Message<SetWaveformParameters>(source1.Name);
                     swfp.Data.TransientTestId = LogicalNamesConverter.ToSymbol(source1.Name) + " - Logical Output 2 - TWG";
                     swfp.Data.SampleCount = sampleCount;
-                    result.AddMessage(swfp, msg: "Setting waveform parameters.");
+                    result.AddMessage(swfp, packetName: "Setting waveform parameters.", timeToWaitForOutput: 0);
 
                     AppendDownloadSample(result, source1.Name, source1.Transient.Output2Sample, reporter, waveformCount);
 
@@ -166,12 +168,12 @@ namespace Obsaro.F2K.Driver.Sequencers
             Obsaro.F2K.Driver.Messages.Message<SetTWGLowpassFilterBandwith> lowpassMessage = new Obsaro.F2K.Driver.Messages.Message<SetTWGLowpassFilterBandwith>(ELogicalNames.All);
             lowpassMessage.Data.FilterEnabled = 0;
             lowpassMessage.Data.FilterBandwidth = 10000;
-            result.AddMessage(lowpassMessage, msg: "Set filter bandwidth.", nDelayMillis: 5);
+            result.AddMessage(lowpassMessage, packetName: "Set filter bandwidth.", timeToWaitForOutput: 5);
             result.AddCompleteRequest(ELogicalNames.Master);
 
             Obsaro.F2K.Driver.Messages.Message<SetZeroCrossing> zeroCrossingMessage = new Obsaro.F2K.Driver.Messages.Message<SetZeroCrossing>(ELogicalNames.All);
             zeroCrossingMessage.Data.ZeroCrossingSynchronization = EZeroCrossingSynchronization.SystemReference;
-            result.AddMessage(zeroCrossingMessage, msg: "Setup timers.", nDelayMillis: 5);
+            result.AddMessage(zeroCrossingMessage, packetName: "Setup timers.", timeToWaitForOutput: 5);
 
             // All amplitudes and timer and event settings are first cleared for every unit; only
             // the sources set up in the following loops then get their own values.
@@ -215,7 +217,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                 // both use MaxAmplitude, and each source is waited on with a complete request.
                 Obsaro.F2K.Driver.Messages.Message<FindAmplitude32Range> findAmplitudeRange = new Obsaro.F2K.Driver.Messages.Message<FindAmplitude32Range>(source1.Name);
                 findAmplitudeRange.Data.Amplitude = source1.Transient.MaxAmplitude;
-                result.AddMessage(findAmplitudeRange, msg: "Setting amplitude for " + LogicalNamesConverter.ToSymbol(source1.Name), nDelayMillis: 1000);
+                result.AddMessage(findAmplitudeRange, packetName: "Setting amplitude for " + LogicalNamesConverter.ToSymbol(source1.Name), timeToWaitForOutput: 1000);
 
                 amplitudeMessage = new Obsaro.F2K.Driver.Messages.Message<SetAmplitude32>(source1.Name);
                 amplitudeMessage.Data.Amplitude = source1.Transient.MaxAmplitude;
@@ -225,7 +227,7 @@ namespace Obsaro.F2K.Driver.Sequencers
 
             Obsaro.F2K.Driver.Messages.Message<SetSampleRate> sampleRateMessage = new Obsaro.F2K.Driver.Messages.Message<SetSampleRate>(ELogicalNames.Master);
             sampleRateMessage.Data.SampleRate = source.Transient.Rate;
-            result.AddMessage(sampleRateMessage, msg: "Set start and end of sample.", nDelayMillis: 5);
+            result.AddMessage(sampleRateMessage, packetName: "Set start and end of sample.", timeToWaitForOutput: 5);
 
             Obsaro.F2K.Driver.Messages.Message<SetSourcingParameters> SetSourcingParameters = new Obsaro.F2K.Driver.Messages.Message<SetSourcingParameters>(ELogicalNames.All);
             // StartSample is zero-based here (FirstCoefficientToPlay - 1), while LastSample is
@@ -274,7 +276,7 @@ namespace Obsaro.F2K.Driver.Sequencers
 
             if (test.IsGoAt)
             {
-                satelliteParams.Data.ModulationMode = EModulationMode.Baseband;
+                satelliteParams.Data.ModulationMode = (short)EModulationModes.Baseband;
                 result.AddMessage(satelliteParams);
             }
 
@@ -329,7 +331,7 @@ namespace Obsaro.F2K.Driver.Sequencers
             delayMessage = new Obsaro.F2K.Driver.Messages.Message<Delay>(ELogicalNames.All);
             delayMessage.Data.Cycles = 3;
             delayMessage.Data.CycleType = ECycleTypes.ReferenceZeroCrossing;
-            result.AddMessage(delayMessage, msg: "Done with transient playback Simulation.", nDelayMillis: MaxDuration + 1000);
+            result.AddMessage(delayMessage, packetName: "Done with transient playback Simulation.", timeToWaitForOutput: MaxDuration + 1000);
             result.AddCompleteRequest(ELogicalNames.Master);
 
             // Timers are read back from sources in every state, even though only the first state's
@@ -349,7 +351,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                     result.AddMessage(timerValueMessage);
                 }
                 Obsaro.F2K.Driver.Messages.Message<CompleteRequest> completeRequest = new Obsaro.F2K.Driver.Messages.Message<CompleteRequest>(ELogicalNames.Master);
-                result.AddMessage(completeRequest, msg: "Done retrieving timer values.", nDelayMillis: 1000);
+                result.AddMessage(completeRequest, packetName: "Done retrieving timer values.", timeToWaitForOutput: 1000);
             }
 
             return result;
@@ -384,7 +386,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                 // so each chunk message ends up alone in its own packet and the previous packet is
                 // closed before the next starts.
                 result.CurrentPacket.SendEndOfTransmission = true;
-                downloadTransientWaveformBinaryPacket = result.StartNewPacket("Sending waveform packet: " + i.ToString());
+                downloadTransientWaveformBinaryPacket = result.StartNewPacket("Sending waveform packet: " + i.ToString(), 0);
                 downloadTransientWaveformBinaryPacket.OnCompleted += reporter;
                 // The progress value is the count of coefficients sent so far, start +
                 // chunkLength, and waveformCount tells the reporter which waveform of this run is

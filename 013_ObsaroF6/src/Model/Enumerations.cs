@@ -73,7 +73,30 @@ namespace Obsaro.F6.Model
         ZPLPRI = 50,
         ZPLPRV = 51,
         ZPXBOI = 52,
-        ZPXBOV = 53
+        ZPXBOV = 53,
+        BISMapping = 54,
+        BagTESTCT = 55,
+        CTSupervision = 56,
+        Dropout = 57,
+        FrequencyThreshold = 58,
+        LowFrequencyOut = 59,
+        OFCurveCheck = 60,
+        Pickup = 61,
+        Protest_DFDT_Breaker = 62,
+        RampToTrip = 63,
+        RampToTripTwo = 64,
+        SearchHMD = 65,
+        SearchHMQ = 66,
+        SecondHarmonicRestraint = 67,
+        StartingAtOffsetAndCancelAfterCancelOffsetAmplitudes = 68,
+        StartingAtOffsetAndCancelAfterOffsetAmplitudes = 69,
+        StartingOnVoltageZeroOrAngleFairlyAccurate = 70,
+        StartingOnZeroCrossOrAngleFairlyAccurate = 71,
+        TimeDifference = 72,
+        TimeToTrip = 73,
+        Timer = 74,
+        UFBloadbank = 75,
+        VoltageTimeCurve = 76
     }
 
     public enum EProtestNonGRT
@@ -131,7 +154,32 @@ namespace Obsaro.F6.Model
         TooHighVoltage = 8,
         TimeDurationTooLong = 9,
         Abort = 10,
-        NotFound = 11
+        NotFound = 11,
+        AbortedByAbortCommand = 12,
+        AbortedByStop = 13,
+        BelowSensitivity = 14,
+        Enter = 15,
+        Fail = 16,
+        FailA = 17,
+        GreaterThan = 18,
+        InterlockA = 19,
+        Invalid = 20,
+        LessThan = 21,
+        NoData = 22,
+        None = 23,
+        Normal = 24,
+        ObservedFaultDetectedResult = 25,
+        OpenBoundry = 26,
+        Outside = 27,
+        ReadA = 28,
+        SenseHit = 29,
+        Stop4A = 30,
+        TimeNotMeasured = 31,
+        TimeOut = 32,
+        Trip = 33,
+        USA = 34,
+        Unknown = 35,
+        Valid = 36
     }
 
     public enum ETestState
@@ -546,7 +594,10 @@ namespace Obsaro.F6.Model
         Offset = 1,
         Action = 2,
         Extend = 3,
-        Reset = 4
+        Reset = 4,
+        Fault = 5,
+        RampAngle = 6,
+        WaitForOperation = 7
     }
 
     public enum EScaleUnits

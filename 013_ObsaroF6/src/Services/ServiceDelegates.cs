@@ -56,5 +56,13 @@ namespace Obsaro.F6.Services
         Cancelled,
         TestComplete,
         TestAborted,
+        Done,
+        Download,
+        ETestCompleted,
+        ETestTestpointChanged,
+        Error,
+        Failed,
+        Ramp,
+        Ready,
     }
 }

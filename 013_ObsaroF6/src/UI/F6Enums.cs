@@ -190,7 +190,8 @@ namespace Obsaro.F6.UI
         SelectRunOptions,
         AutorunSatelliteSync,
         AutoRunSelected,
-        SingleTestResume
+        SingleTestResume,
+        Repositioned
     }
     public enum EOverlayAxes
     {

@@ -7,6 +7,9 @@ using Obsaro.F2K.Driver.Model;
 
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
+using Source = Obsaro.F2K.Driver.Model.Source;
+using State = Obsaro.F2K.Driver.Model.State;
+using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
 
 namespace Obsaro.F2K.Driver.Converters.Tests
 {
@@ -23,7 +26,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 		/// Fixed. For frequency it must also not be None or SystemMultiplier. Voltage and current
 		/// share the same amplitude test, and the source type is not checked here.
 		/// </summary>
-		internal static bool IsActionSource(State actionState, SourceInfo sourceInfo)
+		internal static bool IsActionSource(this State actionState, SourceInfo sourceInfo)
 		{
 			if (actionState.Action == EActionType.Voltage &&
 				sourceInfo.AmplitudeAction != EAmplitudeAction.Fixed)
@@ -216,7 +219,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 			if (grt.ActiveResponseTestStates.Contains(state))
 			{
 				// get the wired outputs associated with this source.
-				var wos = grt.WiredOutputs.Where(wo => wo.GetF2kSourceName() == LogicalNamesConverter.ToSymbol(s.Name));
+				var wos = grt.DefaultWiredOutputs.Where(wo => wo.GetF2kSourceName() == LogicalNamesConverter.ToSymbol(s.Name));
 				// we get the state index so that we can get the wired output value in the test base
 				var index = grt.ActiveResponseTestStates.IndexOf(state);
 
@@ -282,7 +285,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 			GenericResponseTest parentTest,
 			SourceInfo sourceInfo,
 			SourceStateInfo sourceStateInfo,
-			Source source)
+			Obsaro.F6.Model.Source source)
 		{
 			var symbol = source.ChannelID;
 			var logicalSymbol = LogicalNamesConverter.FromString(symbol);

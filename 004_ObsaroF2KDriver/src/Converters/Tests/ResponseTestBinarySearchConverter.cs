@@ -11,6 +11,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 	using F6 = F6.Model;
 
 	using Helpers;
+	using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
 
 	/// <summary>
 	/// Builds an instrument test from a binary-search response test as prefault, offset, one or

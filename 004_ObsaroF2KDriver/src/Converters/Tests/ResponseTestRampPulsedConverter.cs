@@ -3,12 +3,12 @@ using Obsaro.F2K.Driver.Exceptions;
 using Obsaro.F2K.Driver.Helpers;
 using Obsaro.F2K.Driver.Model;
 using Obsaro.F2K.Driver.Model.Instrument;
-using Obsaro.F2K.Driver.Parser;
 using Obsaro.FormulaEngine;
-using F6 = Obsaro.F6.Model;
 
 namespace Obsaro.F2K.Driver.Converters.Tests
 {
+    using F6 = Obsaro.F6.Model;
+
     /// <summary>A converter of ResponseTestRampPulsed from/to other representations.</summary>
     internal static class ResponseTestRampPulsedConverter
     {

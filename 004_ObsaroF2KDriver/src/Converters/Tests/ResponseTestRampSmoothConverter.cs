@@ -4,6 +4,7 @@ using Obsaro.F6.Model;
 using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F2K.Driver.Helpers;
 using FMath = System.Math;
+using EActionType = Obsaro.F2K.Driver.Enumerations.EActionType;
 
 namespace Obsaro.F2K.Driver.Converters.Tests
 {

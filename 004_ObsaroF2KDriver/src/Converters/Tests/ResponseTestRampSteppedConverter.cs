@@ -9,9 +9,8 @@ using Obsaro.Units;
 
 namespace Obsaro.F2K.Driver.Converters.Tests
 {
-    using Constants = Obsaro.F2K.Driver.Helpers.Constants;
+    using Constants = Obsaro.F2K.Driver.Constants;
     using Helpers = Obsaro.F2K.Driver.Helpers;
-    using Indices = Obsaro.F2K.Driver.Helpers.Indices;
     using F6 = Obsaro.F6.Model;
     using F2K = Obsaro.F2K.Driver.Model;
     using Formula = Obsaro.FormulaEngine.FormulaHolder<double>;
@@ -331,7 +330,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                 throw new ArgumentOutOfRangeException(nameof(LoadDoubleSteppedRampInfo) + ".wait", "Value for 'wait' out of range.");
             }
 
-            s.Ramp.WaitForSecondRamp = (short?)wait.ToF2KCycles();
+            s.Ramp.WaitForSecondRamp = (short)wait.ToF2KCycles();
 
             int secondNumberOfSteps = 0;
             if (delta2.CurrentValue != 0)

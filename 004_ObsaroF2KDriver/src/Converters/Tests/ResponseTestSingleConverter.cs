@@ -1,8 +1,6 @@
 #region using
 
 using System.Linq;
-using Obsaro.F2K.Driver.Converters.Connections;
-using Obsaro.F2K.Driver.Converters.Outputs;
 using Obsaro.F2K.Driver.Helpers;
 using Obsaro.F2K.Driver.Model;
 using Obsaro.F2K.Driver.Model.Instrument;

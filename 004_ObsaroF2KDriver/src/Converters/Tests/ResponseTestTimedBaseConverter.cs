@@ -1,6 +1,5 @@
 #region using
 
-using Obsaro.F2K.Driver.Converters.Outputs;
 using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F2K.Driver.Helpers;
 using Obsaro.F2K.Driver.Model;

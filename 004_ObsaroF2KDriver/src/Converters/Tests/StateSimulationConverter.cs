@@ -2,9 +2,6 @@
 
 using System;
 using System.Linq;
-using Obsaro.F2K.Driver.Converters.Connections;
-using Obsaro.F2K.Driver.Converters.Outputs;
-using Obsaro.F2K.Driver.Converters.Timers;
 using Obsaro.F2K.Driver.Enumerations;
 using Obsaro.F2K.Driver.Helpers;
 using Obsaro.F2K.Driver.Model;
@@ -126,7 +123,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
                     // Only wired outputs mapped to this source are applied. None leaves the logic
                     // output unchanged. IDs other than 1 or 2 are ignored.
-                    foreach (var wo in f6Test.WiredOutputs.Where(wo => wo.GetF2kSourceName() == name.ToSymbol()))
+                    foreach (var wo in f6Test.DefaultWiredOutputs.Where(wo => wo.GetF2kSourceName() == name.ToSymbol()))
                     {
                         var val = f6Test.GetStateWiredOutputValue(psState.Index, wo.Index);
                         if (val != F6.Model.ELogicOut.None)

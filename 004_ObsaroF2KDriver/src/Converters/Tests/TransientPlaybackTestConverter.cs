@@ -125,7 +125,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
           var name = LogicalNamesConverter.FromString(f6Source.ChannelID);
           var f2KSource = state.AddNewSource(name);
 
-          if ((object)f6Source is not null && System.Object.ReferenceEquals(f6Source, primarySource))
+          if ((object)f6Source != null && System.Object.ReferenceEquals(f6Source, primarySource))
           {
             f2KSource.IsPrimarySource = true;
           }
@@ -143,7 +143,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
           var provider = f6Source.WaveformProvider;
 
-          if (provider is not null)
+          if (provider != null)
           {
             var sampleCount = f6Test.SampleCount;
             var rate = (int)f6Test.InstrumentSampleRate;
@@ -162,11 +162,11 @@ namespace Obsaro.F2K.Driver.Converters.Tests
           }
 
           // The query is deferred, so it runs again in each of the two loops below.
-          IEnumerable<WiredOutput> wiredOutputs = f6Test.WiredOutputs.Where(wo => wo.GetF2kSourceName() == name.ToSymbol());
+          IEnumerable<WiredOutput> wiredOutputs = f6Test.DefaultWiredOutputs.Where(wo => wo.GetF2kSourceName() == name.ToSymbol());
 
           foreach (var wo in wiredOutputs)
           {
-            if (wo.ComtradeChannel is not null)
+            if (wo.ComtradeChannel != null)
             {
               var sample = wo.ComtradeChannel.ExtractSample();
               // Any logical output id other than 1 goes to Output2Sample.
@@ -183,7 +183,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
           foreach (var wo in wiredOutputs)
           {
-            var logicOut = f6Test.GetStateWiredOutputValue(f6State.Index, wo.Index);
+            var logicOut = f6Test.GetStateWiredOutputValue(f6State.Index, wo.Index, EFaultType.AllFaults);
             // A zero value leaves the logical output at its default, and ids other than 1 or 2 are
             // ignored.
             if (logicOut != 0)
@@ -201,7 +201,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
           }
 
           // When several playback timers map to the same channel, the last one wins.
-          foreach (var t in f6Test.Timers.Where(t => t as PSPlaybackTimer is not null).Select(t => t as PSPlaybackTimer).Where(t => t.GetF2kChannelId() == name.ToSymbol()))
+          foreach (var t in f6Test.Timers.Where(t => t as PSPlaybackTimer != null).Select(t => t as PSPlaybackTimer).Where(t => t.GetF2kChannelId() == name.ToSymbol()))
           {
             f2KSource.Timer.EventToStopTimer = t.Event.ToExternalEvents();
             f2KSource.Timer.StartIndex = f6Test.GetInstrumentSample(t.StartSample);

@@ -57,7 +57,7 @@ namespace Obsaro.F2K.Driver.Model.Sequencing
         #region AddDelay methods
         internal Packet AddDelay(ELogicalNames to, int milliseconds, int referenceFrequency)
         {
-            short cycles = milliseconds.ToF2KCycles(referenceFrequency);
+            short cycles = (short)milliseconds.ToF2KCycles(referenceFrequency);
 
             return AddDelay(to, cycles);
         }
@@ -231,6 +231,16 @@ namespace Obsaro.F2K.Driver.Model.Sequencing
         internal Packet AddMessage(MessageBase msg, String packetName, Int32 timeToWaitForOutput)
         {
             return AddMessage(msg, packetName, timeToWaitForOutput, (ProcessRawOutput)null, (HandlePacketOutput)null);
+        }
+
+        internal Packet AddMessage(MessageBase msg, String packetName, Int32 timeToWaitForOutput, String expectedOutput)
+        {
+            return AddMessage(msg, packetName, timeToWaitForOutput, expectedOutput, (HandlePacketOutput)null);
+        }
+
+        internal Packet AddMessage(MessageBase msg, String packetName, Int32 waitFor, ProcessRawOutput processRawData)
+        {
+            return AddMessage(msg, packetName, waitFor, processRawData, (HandlePacketOutput)null);
         }
 
         internal Packet AddMessage(MessageBase msg, String packetName, Int32 timeToWaitForOutput, HandlePacketOutput outputHandler)

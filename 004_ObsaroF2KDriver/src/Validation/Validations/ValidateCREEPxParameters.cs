@@ -2,8 +2,6 @@ namespace Obsaro.F2K.Driver.Validation.Validations {
     using System;
     using System.Diagnostics.CodeAnalysis;
     using Obsaro.F2K.Driver.Model;
-    using Obsaro.F6.Behaviors;
-    using Obsaro.F6.Definitions;
     using Obsaro.F6.Validation;
     using Obsaro.F6.Validation.Messages;
 

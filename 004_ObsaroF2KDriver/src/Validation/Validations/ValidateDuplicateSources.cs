@@ -2,10 +2,7 @@
 
 using System.Linq;
 
-using Obsaro.F2K.Driver.Tools;
-using Obsaro.F2K.Driver.Validation.Attributes;
 using Obsaro.F6;
-using Obsaro.F6.Facades;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Messages;
 

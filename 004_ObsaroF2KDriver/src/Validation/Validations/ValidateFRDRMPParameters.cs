@@ -1,9 +1,6 @@
 #region Using Directives
 
-using Obsaro.F2K.Driver.Tools;
-using Obsaro.F2K.Driver.Validation.Attributes;
 using Obsaro.F6;
-using Obsaro.F6.Facades;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Messages;

@@ -3,8 +3,6 @@ namespace Obsaro.F2K.Driver.Validation.Validations {
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using Obsaro.F2K.Driver.Model;
-    using Obsaro.F6.Behaviors;
-    using Obsaro.F6.Definitions;
     using Obsaro.F6.Validation;
     using Obsaro.F6.Validation.Messages;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Obsaro.F2K.Driver.Model;
-using Obsaro.F2K.Driver.Resources;
 using Obsaro.F6.Validation.Messages;
 using Obsaro.F6.Validation;
 

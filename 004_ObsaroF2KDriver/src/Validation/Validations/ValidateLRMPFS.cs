@@ -2,7 +2,6 @@ using System;
 
 using Obsaro.F2K.Driver.Helpers;
 using Obsaro.F2K.Driver.Model;
-using Obsaro.F2K.Driver.Resources;
 using Obsaro.F6.Model;
 using Obsaro.F6.Validation.Messages;
 using Obsaro.F6.Validation;

@@ -5,6 +5,7 @@ using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Messages;
+using SR = Obsaro.F6.LocalizedStrings.SR;
 
 namespace Obsaro.F2K.Driver.Validation.Validations
 {

@@ -3,15 +3,13 @@
 using System.Linq;
 
 using Obsaro.F2K.Driver.Model;
-using Obsaro.F2K.Driver.Tools;
-using Obsaro.F2K.Driver.Validation.Attributes;
 using Obsaro.F6;
-using Obsaro.F6.Facades;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Validation;
 using Obsaro.F6.Validation.Messages;
 
 using Source = Obsaro.F2K.Driver.Model.Source;
+using SR = Obsaro.F6.LocalizedStrings.SR;
 
 #endregion
 

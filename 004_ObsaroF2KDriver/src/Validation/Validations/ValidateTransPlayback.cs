@@ -5,10 +5,6 @@ namespace Obsaro.F2K.Driver.Validation.Validations {
     using Obsaro.F2K.Driver.Enumerations;
     using Obsaro.F2K.Driver.Model;
     using Obsaro.F2K.IO;
-    using Obsaro.F2K.IO.Definitions;
-    using Obsaro.F2K.IO.ValueContainers;
-    using Obsaro.F6.Behaviors;
-    using Obsaro.F6.Definitions;
     using Obsaro.F6.Model;
     using Obsaro.F6.Validation;
     using Obsaro.F6.Validation.Messages;
@@ -59,7 +55,7 @@ namespace Obsaro.F2K.Driver.Validation.Validations {
 
             // Any state whose sense event is not NO is rejected, because playback cannot use state
             // triggering.
-            if (test.States.Any(x => x.Sense.Event != EEvent.NO )) 
+            if (test.States.Any(x => x.Sense.Event != EExternalEvents.Off )) 
                 result.Messages.Add(new ValidationError(EValidationMessages.TransientPlaybackDoesNotSupportTriggeringUsingStates));
 
             // if test type is transient playback and IsPresetUntil is set, then add an error.
