@@ -552,7 +552,7 @@ namespace Obsaro.F2K.Driver
                 {
                     // The current battery state and amplitude are passed along with the requested
                     // voltage.
-                    Sequence batterySequencer = BaseSequencer.SetBatteryOn(voltage, CurrentConfiguration.Instruments[0].BatteryIsTurnedOn,
+                    Model.Sequencing.Sequence batterySequencer = BaseSequencer.SetBatteryOn(voltage, CurrentConfiguration.Instruments[0].BatteryIsTurnedOn,
                                                                                 CurrentConfiguration.Instruments[0].BatteryAmplitude);
 
                     // Runs only when a driver exists for the configuration; otherwise the call
@@ -578,7 +578,7 @@ namespace Obsaro.F2K.Driver
 
                 if (_driver != null)
                 {
-                    Sequence batterySequencer = BaseSequencer.SetBatteryOff();
+                    Model.Sequencing.Sequence batterySequencer = BaseSequencer.SetBatteryOff();
                     batterySequencer.Run();
                 }
             }

@@ -334,7 +334,7 @@ namespace Obsaro.F6.Services
 		/// Basic status notification. All arguments passed as parameters and retained not posted.
 		/// From interface to become ITestRunner
 		/// </summary>
-		public void NotifyStatus(ProtectionSuiteTestBase oTest, ETestProgress eProgress, string sStatusText, int iCurrentPoint = -1, int iCurrentState = -1, bool bHasErrors = false)
+		public void NotifyStatus(ProtectionSuiteTestBase oTest, ETestProgress eProgress, string sStatusText = null, int iCurrentPoint = -1, int iCurrentState = -1, bool bHasErrors = false)
 		{
 			BasicNotifyStatus(oTest, eProgress, sStatusText, iCurrentPoint, iCurrentState, bHasErrors);
 		}

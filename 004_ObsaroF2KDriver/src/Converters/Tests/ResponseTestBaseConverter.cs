@@ -225,7 +225,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
 				foreach (var wo in wos)
 				{
-					var logicOut = grt.GetStateWiredOutputValue(index, wo.Index);
+					var logicOut = grt.GetStateWiredOutputValue(index, wo.Index, EFaultType.AllFaults);
 					// if the logical output is none, we have nothing to set.
 					if (logicOut != ELogicOut.None)
 					{
@@ -281,7 +281,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 			Double testValue,
 			FormulaHolder<Double> offsetValue,
 			bool offsetDefined,
-			Source primarySource,
+			Obsaro.F6.Model.Source primarySource,
 			GenericResponseTest parentTest,
 			SourceInfo sourceInfo,
 			SourceStateInfo sourceStateInfo,

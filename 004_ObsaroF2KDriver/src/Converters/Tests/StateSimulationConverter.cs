@@ -125,7 +125,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                     // output unchanged. IDs other than 1 or 2 are ignored.
                     foreach (var wo in f6Test.DefaultWiredOutputs.Where(wo => wo.GetF2kSourceName() == name.ToSymbol()))
                     {
-                        var val = f6Test.GetStateWiredOutputValue(psState.Index, wo.Index);
+                        var val = f6Test.GetStateWiredOutputValue(psState.Index, wo.Index, F6.Model.EFaultType.AllFaults);
                         if (val != F6.Model.ELogicOut.None)
                         {
                             if (wo.GetF2kLogicalOutputId() == 1)

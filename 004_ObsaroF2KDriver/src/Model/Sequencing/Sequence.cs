@@ -50,7 +50,7 @@ namespace Obsaro.F2K.Driver.Model.Sequencing
                 StartNewPacket("No packet description provided.", 500);
             }
 
-            return AddMessage(msg, null, -1, null);
+            return AddMessage(msg, null, -1, (HandlePacketOutput)null);
         }
         #endregion
 
