@@ -278,30 +278,32 @@ namespace Obsaro.ProTesT.Common
     }
 
     /// <summary>
-    /// Selects which legacy database layout is being converted.
+    /// Selects which legacy database layout is being converted. The callers name the two layouts
+    /// in several ways: the ProTesT (SQL Anywhere .db) names share 0, the F6Test (Access .mdb)
+    /// names share 1.
     /// </summary>
     public enum ELegacyDb
     {
         PTDb = 0,
-        F6TestDb,
-        F2Mdb,
-        F6,
-        F6T,
-        F6Test,
-        F6TestMDB,
-        None,
-        PT,
-        ProTesT,
-        ProTesT10,
-        ProtSET,
-        Protest,
-        ProtestDb,
-        ProtestWorks,
-        TesT,
-        TesTDb,
-        Test,
-        TestEasyCommon,
-        kDB
+        F6TestDb = 1,
+        None = PTDb,
+        PT = PTDb,
+        ProTesT = PTDb,
+        ProTesT10 = PTDb,
+        ProtSET = PTDb,
+        Protest = PTDb,
+        ProtestDb = PTDb,
+        ProtestWorks = PTDb,
+        TesT = PTDb,
+        Test = PTDb,
+        TestEasyCommon = PTDb,
+        F2Mdb = PTDb,
+        kDB = PTDb,
+        F6 = F6TestDb,
+        F6T = F6TestDb,
+        F6Test = F6TestDb,
+        F6TestMDB = F6TestDb,
+        TesTDb = F6TestDb
     }
      
     #endregion

@@ -1,3 +1,4 @@
+using Obsaro.FormulaEngine;
 using Obsaro.F6.Model;
 using Obsaro.ProTesT.Common;
 

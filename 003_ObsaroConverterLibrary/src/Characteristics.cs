@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using F6Shared.UI.Model;
-using Obsaro.ProTesT.Model;
 using Obsaro.ProTesT.Common;
 using Obsaro.F6.Model;
 using Obsaro.Util;

@@ -1,12 +1,8 @@
 using System;
 using System.Data.Odbc;
-using F6tLib.Model.Simulation;
-using F6tLib.Model.Simulation.Enums;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
-using Obsaro.Model;
 using Obsaro.ProTesT.Common;
-using Obsaro.Relays.Framework;
 
 namespace Obsaro.Converter.Library
 {

@@ -1,6 +1,5 @@
 using System;
 using Obsaro.ProTesT.Common;
-using F6Shared.UI.Model;
 
 namespace Obsaro.Converter.Library
 {

@@ -2,6 +2,7 @@ using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.ProTesT.Common;
 using Obsaro.F6.Model;
+using EVoltOrientation = Obsaro.F6.Model.EVoltOrientation;
 
 namespace Obsaro.Converter.Library
 {

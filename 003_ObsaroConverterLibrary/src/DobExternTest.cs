@@ -3,7 +3,6 @@ using System.Xml;
 
 using Obsaro.ProTesT.Common;
 using F6Shared = Obsaro.F6.Model;
-using ObsaroGeneral;
 
 namespace Obsaro.Converter.Library
 {

@@ -1,7 +1,6 @@
 using System;
 using Obsaro.ProTesT.Common;
 using F6Shared = Obsaro.F6.Model;
-using ObsaroGeneral;
 
 namespace Obsaro.Converter.Library
 {

@@ -5,7 +5,6 @@ using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 using Obsaro.ProTesT.Common;
-using Obsaro.Converter.Library.Common;
 using System.Linq;
 
 namespace Obsaro.Converter.Library

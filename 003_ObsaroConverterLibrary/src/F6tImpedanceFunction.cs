@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Obsaro.Business.Device;
 using Obsaro.ProTesT.Common;
 using Obsaro.F6;
 using Obsaro.F6.Model;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Data.Odbc;
 using Obsaro.ProTesT.Common;
-using Obsaro.ProTesT.Common.Structures;
 
 namespace Obsaro.Converter.Library
 {

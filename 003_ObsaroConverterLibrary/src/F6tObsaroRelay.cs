@@ -5,7 +5,6 @@ using Obsaro.ProTesT.Common;
 using ObsaroInf = Obsaro.Infrastructure;
 using Obsaro.Util;
 using DataObj = Obsaro.F6.Model;
-using CysaRoLib;
 
 
 namespace Obsaro.Converter.Library

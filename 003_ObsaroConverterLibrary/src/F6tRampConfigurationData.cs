@@ -1,7 +1,5 @@
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
-using Obsaro.ProTesT.Common.Extensions;
-using Obsaro.ProTesT.Common.Structures;
 using System;
 using System.Data;
 

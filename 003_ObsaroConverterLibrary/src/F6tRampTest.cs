@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Obsaro.F6.Model;
 using Obsaro.F6;
-using ObsaroF6Shared.Bridge.Files;
 using Obsaro.FormulaEngine;
 using Obsaro.ProTesT.Common;
 using Obsaro.Infrastructure;

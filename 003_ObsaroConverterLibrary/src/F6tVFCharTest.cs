@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Obsaro.F6.Model;
-using GE.Shared;
-using Obsaro.Ess.FileIo;
 using Obsaro.ProTesT.Common;
-using Obsaro.Ess.Model;
-using Obsaro.F6.FormatConverter.Writer;
 
 namespace Obsaro.Converter.Library
 {

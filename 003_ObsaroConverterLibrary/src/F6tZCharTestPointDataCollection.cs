@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obsaro.ProTesT.Common.Structures;
 
 namespace Obsaro.Converter.Library
 {

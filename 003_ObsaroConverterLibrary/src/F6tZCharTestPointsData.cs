@@ -3,10 +3,7 @@ using System.Linq;
 using System.Data.Odbc;
 using System.Data;
 using Obsaro.ProTesT.Common;
-using Obsaro.Util.Complex.Polar;
 using Obsaro.F6.Model;
-using Obsaro.ProTesT.Common.Structures;
-using Obsaro.ProTesT.Common.Extensions;
 
 namespace Obsaro.Converter.Library
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
 using Obsaro.ProTesT.Common;
-using ETAModel.Stations;
 
 
 namespace Obsaro.Converter.Library

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using Obsaro.ProTesT.Common.Structures;
 using Obsaro.ProTesT.Common;
 using System.Data.Odbc;
 using Obsaro.Infrastructure;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Obsaro.ETA.Model;
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 using Obsaro.ProTesT.Common;

@@ -6,7 +6,6 @@ using System.Linq;
 using Obsaro.ProTesT.Common;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Model;
-using Obsaro.DataAccess;
 
 namespace Obsaro.Converter.Library {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Data.Odbc;
 using Obsaro.ProTesT.Common;
-using Obsaro.ProTesT.Common.Structures;
 using Obsaro.Infrastructure;
 using Obsaro.F6.Model;
 

@@ -1,7 +1,6 @@
 using System;
 using F6Shared = Obsaro.F6.Model;
 using Obsaro.ProTesT.Common;
-using ObsaroGeneral;
 
 namespace Obsaro.Converter.Library
 {

@@ -15,7 +15,6 @@ using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6;
 using Obsaro.FormulaEngine;
 using System.ComponentModel;
-using CysaRo.Logging;
 
 namespace Obsaro.Converter.Library
 {

@@ -4,11 +4,9 @@ using System.Linq;
 using System.Xml;
 using System.Data;
 
-using ETAModel;
 using Obsaro.F6.Model;
 using Obsaro.Util;
 using Obsaro.Infrastructure;
-using ProB.GE.Common.TestData;
 using Obsaro.ProTesT.Common;
 
 using Obsaro.FormulaEngine;

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obsaro.Converter.Config;
-using Obsaro.Converter.Helper;
-using Obsaro.ProTesT.Common.Data;
-using Obsaro.Converter.Config.Adapters;
 using System.Data;
-using Obsaro.Converter.Config.Resources;
-using Obsaro.Converter.Plugins.Common.Data;
 
 
 namespace Obsaro.Converter.Library

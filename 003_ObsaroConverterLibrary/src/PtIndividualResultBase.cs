@@ -1,5 +1,4 @@
 using System;
-using Obsaro.DataAccess;
 using Obsaro.ProTesT.Common;
 using Obsaro.F6.Model;
 using CysaRo;

@@ -1,18 +1,10 @@
 using System;
 using System.CodeDom;
 using System.Data.Odbc;
-using ObsaroEtaCommunication.DataObjects;
-using ObsaroEtaCommunication.DataObjects.ProTom;
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
-using Obsaro.FormulaEngine.Enums;
 using Obsaro.Infrastructure;
-using Obsaro.Model;
 using Obsaro.ProTesT.Common;
-using Obsaro.Relays.Framework;
-using Obsaro.Relays.Framework.Enums;
-using F6tLib.Model.Simulation;
-using F6tLib.Model.Simulation.Enums;
 
 namespace Obsaro.Converter.Library
 {

@@ -9,7 +9,6 @@ using Obsaro.Util;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 using Obsaro.Units;
-using Obsaro.Resources.LocalizedStrings;
 using Obsaro.F6.LocalizedStrings;
 
 namespace Obsaro.Converter.Library

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Obsaro.ProTesT.Common;
 using System.Xml;
-using Obsaro.Utilities;
 
 namespace Obsaro.Converter.Library
 {

@@ -1,14 +1,10 @@
 using System;
 using System.CodeDom;
 using System.Data.Odbc;
-using ObsaroEtaCommunication.DataObjects;
-using ObsaroEtaCommunication.DataObjects.ProTom;
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
-using Obsaro.Model;
 using Obsaro.ProTesT.Common;
-using Obsaro.Relays.Framework;
 
 namespace Obsaro.Converter.Library
 {

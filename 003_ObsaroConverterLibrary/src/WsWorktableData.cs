@@ -4,7 +4,6 @@ using System.Data.Odbc;
 using System.Xml;
 
 using Obsaro.ProTesT.Common;
-using Obsaro.ProTesT.Data;
 
 namespace Obsaro.Converter.Library
 {
