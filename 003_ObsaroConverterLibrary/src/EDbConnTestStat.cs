@@ -8,6 +8,8 @@ namespace Obsaro.Converter.Library
         Success,
         Failed,
         DriverMissing,
-        DriverMismatch
+        DriverMismatch,
+        DriverNotFound = DriverMissing,
+        TimedOut = DriverMismatch
     }
 }

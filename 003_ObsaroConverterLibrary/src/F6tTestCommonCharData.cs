@@ -257,13 +257,13 @@ namespace Obsaro.Converter.Library
                         _PolarizingCurrentSource = 2;
                 }
 
-                // Values up to 2 map to More unless the file is SV-only; higher values, or any
-                // value in an SV-only file, map to Use. For example 3 gives Use, and 2 gives More
+                // Values up to 2 map to Conventional unless the file is SV-only; higher values, or any
+                // value in an SV-only file, map to SampledValue. For example 3 gives SampledValue, and 2 gives Conventional
                 // unless SV-only.
-                TestVoltageSource = (_TestVoltageSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.More : ESourceUsage.Use;
-                TestCurrentSource = (_TestCurrentSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.More : ESourceUsage.Use;
-                PolarizingVoltageSource = (_PolarizingVoltageSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.More : ESourceUsage.Use;
-                PolarizingCurrentSource = (_PolarizingCurrentSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.More : ESourceUsage.Use;
+                TestVoltageSource = (_TestVoltageSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.Conventional : ESourceUsage.SampledValue;
+                TestCurrentSource = (_TestCurrentSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.Conventional : ESourceUsage.SampledValue;
+                PolarizingVoltageSource = (_PolarizingVoltageSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.Conventional : ESourceUsage.SampledValue;
+                PolarizingCurrentSource = (_PolarizingCurrentSource <= 2 && !IsSVSourcesOnly) ? ESourceUsage.Conventional : ESourceUsage.SampledValue;
 
                 // The SV set numbers keep the adjusted digits, so a stored 0 that was raised above
                 // reads back as 2.

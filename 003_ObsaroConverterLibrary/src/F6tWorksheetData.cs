@@ -126,7 +126,7 @@ namespace Obsaro.Converter.Library
 
                 // Only worksheet rows carry a level, in column 10. For generic functions WSLevel
                 // stays at its default.
-                if (wsOrGeneric == EWorksheetType.WSHEET)
+                if (wsOrGeneric == EWorksheetType.Worksheet)
                 {
                     // A level value that matches no case leaves WSLevel unchanged.
                     switch (ReadRowInt(row, 10))

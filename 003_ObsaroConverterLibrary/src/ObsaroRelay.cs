@@ -11,6 +11,7 @@ using Obsaro.ProTesT.Common;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
 using Obsaro.F6.Model;
+using EVoltOrientation = Obsaro.F6.Model.EVoltOrientation;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6;
 using Obsaro.FormulaEngine;
@@ -489,7 +490,7 @@ namespace Obsaro.Converter.Library
         {
             // With no locations, or with source None, the input item is returned unchanged, even
             // for the relay or database name sources.
-            if ((oDeepestLocationList == null) || (oDeepestLocationList.Count == 0) || (oNameplateSource == ENameplateSource.None))
+            if ((oDeepestLocationList == null) || (oDeepestLocationList.Count == 0) || (oNameplateSource == ENameplateSource.Undefined))
                 return (sNameplateItem);
 
             string sReplacementValue = sNameplateItem;
@@ -534,7 +535,7 @@ namespace Obsaro.Converter.Library
         /// </summary>
         protected string GetAdvancedNameplateString(string sNameplateItem, EF6TestNameplateSource oNameplateSource, List<ParentPath> oDeepestLocationList, string relayName)
         {
-            if ((oDeepestLocationList == null) || (oDeepestLocationList.Count == 0) || (oNameplateSource == EF6TestNameplateSource.None))
+            if ((oDeepestLocationList == null) || (oDeepestLocationList.Count == 0) || (oNameplateSource == EF6TestNameplateSource.Undefined))
                 return (sNameplateItem);
 
             string sReplacementValue = sNameplateItem;
@@ -1341,8 +1342,8 @@ namespace Obsaro.Converter.Library
                 // Both notes are written if either is non-empty, so the other one may be empty.
                 if (_f6tNotebookData.OriginatorNotes != string.Empty || _f6tNotebookData.UserNotes != string.Empty)
                 {
-                    _protSuiteRelay.OriginatorNotes.Binary = RtfHelper.StringToNotes(_f6tNotebookData.OriginatorNotes,true, 16.0f);
-                    _protSuiteRelay.UserNotes.Binary = RtfHelper.StringToNotes(_f6tNotebookData.UserNotes, true,16.0f);
+                    _protSuiteRelay.OriginatorNotes.Binary = RtfHelper.StringToNotes(_f6tNotebookData.OriginatorNotes);
+                    _protSuiteRelay.UserNotes.Binary = RtfHelper.StringToNotes(_f6tNotebookData.UserNotes);
                 }
             }
 
@@ -1382,17 +1383,17 @@ namespace Obsaro.Converter.Library
             if (_relayData.NomVoltageFormulaPhN != string.Empty)
             {
                 _protSuiteRelay.NominalVoltage.CurrentValue = _relayData.NominalVoltage / Math.Sqrt(3);
-                _protSuiteRelay.VoltOrientation = EVoltOrientation.PhaseToNeutral;
+                _protSuiteRelay.VoltOrientation = EVoltOrientation.LineNeutral;
             }
             else
             {
                 _protSuiteRelay.NominalVoltage.CurrentValue = _relayData.NominalVoltage;
-                _protSuiteRelay.VoltOrientation = EVoltOrientation.PhaseToPhase; // Default
+                _protSuiteRelay.VoltOrientation = EVoltOrientation.LineLine; // Default
             }
            
             _protSuiteRelay.NominalCurrent.CurrentValue = _relayData.NominalCurrent;
             _protSuiteRelay.NominalFrequency.CurrentValue = _relayData.NominalFrequency;
-            _protSuiteRelay.MaxTestVoltOrientation = EVoltOrientation.PhaseToPhase;
+            _protSuiteRelay.MaxTestVoltOrientation = EVoltOrientation.LineLine;
             // The maximum test voltage and current are stored as percentages of nominal. For
             // example, 120 V at 150 gives 180 V. The voltage uses the undivided nominal value,
             // which is why the orientation is phase-to-phase.
@@ -1426,7 +1427,7 @@ namespace Obsaro.Converter.Library
             _protSuiteRelay.PhaseSymbolC = _relayData.PhaseRotateName.Substring(4, 1);
             // end_DST0012364
 
-            _protSuiteRelay.PhaseRotation = ERotation.Forward; // Default
+            _protSuiteRelay.PhaseRotation = ERotation.Normal; // Default
 
             F6.Model.Nameplate oNameplate = new Nameplate();
 

@@ -1129,9 +1129,9 @@ namespace Obsaro.Converter.Library
                 if (_notebookData != null)
                 {
                     _protectionSuiteTestBase.OriginatorNotes.Binary =
-                        RtfHelper.StringToNotes(_notebookData.OriginatorNotes, true, 16);
+                        RtfHelper.StringToNotes(_notebookData.OriginatorNotes);
                     _protectionSuiteTestBase.UserNotes.Binary =
-                        RtfHelper.StringToNotes(_notebookData.UserNotes, true, 16);
+                        RtfHelper.StringToNotes(_notebookData.UserNotes);
                 }
             }
             else
@@ -1145,9 +1145,9 @@ namespace Obsaro.Converter.Library
                     _f6tNotebookData.UserNotes != String.Empty)
                 {
                     _protectionSuiteTestBase.OriginatorNotes.Binary =
-                        RtfHelper.StringToNotes(_f6tNotebookData.OriginatorNotes, true, 16);
+                        RtfHelper.StringToNotes(_f6tNotebookData.OriginatorNotes);
                     _protectionSuiteTestBase.UserNotes.Binary =
-                        RtfHelper.StringToNotes(_f6tNotebookData.UserNotes, true, 16);
+                        RtfHelper.StringToNotes(_f6tNotebookData.UserNotes);
                 }
 
                 // TestDefinition is used without a null check. This is reached only when F6T

@@ -273,8 +273,8 @@ namespace Obsaro.Converter.Library
 
 			if (_notebookData != null)
 			{
-				_protectionSuiteTestPlan.OriginatorNotes.Binary = RtfHelper.StringToNotes(_notebookData.OriginatorNotes, true, 16f);
-				_protectionSuiteTestPlan.UserNotes.Binary = RtfHelper.StringToNotes(_notebookData.UserNotes, true, 16f);
+				_protectionSuiteTestPlan.OriginatorNotes.Binary = RtfHelper.StringToNotes(_notebookData.OriginatorNotes);
+				_protectionSuiteTestPlan.UserNotes.Binary = RtfHelper.StringToNotes(_notebookData.UserNotes);
 			}
 		}
 

@@ -2917,14 +2917,14 @@ namespace Obsaro.Converter.Library
 
 		protected void WritePopulatedSystemRotation(string value)
 		{
-			ERotation phaseRotation = ERotation.Positive;
+			ERotation phaseRotation = ERotation.Normal;
 			switch (value)
 			{
 				case "ABC":
-					phaseRotation = ERotation.Positive;
+					phaseRotation = ERotation.Normal;
 					break;
 				case "ACB":
-					phaseRotation = ERotation.Negative;
+					phaseRotation = ERotation.Reverse;
 					break;
 			}
 
@@ -2945,7 +2945,7 @@ namespace Obsaro.Converter.Library
 
 				}
 				//-----------040V32-06
-				if (ConverterBase.IsBELRAVEL && phaseRotation == ERotation.Positive)
+				if (ConverterBase.IsBELRAVEL && phaseRotation == ERotation.Normal)
 				{
 					AddToConverterMessage(Messages, EMessageType.Warning, EMessageSource.ConvergerWSWorktable, ConverterHelper.BuildFormattedString(F6Messages.SR.Conv_emBELRAVELPhaseRotationDifferent, phaseRotation.ToString()));
 				}

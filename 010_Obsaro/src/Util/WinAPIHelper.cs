@@ -10,6 +10,11 @@ namespace Obsaro.Util
 	/// </summary>
 	public static class WinAPIHelper
 	{
+		public static bool Is64BitOperatingSystem()
+		{
+			return Environment.Is64BitOperatingSystem;
+		}
+
 		/// <summary>
 		/// "left,top,width,height,state" of the form's normal bounds.
 		/// </summary>
