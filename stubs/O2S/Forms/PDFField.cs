@@ -1,48 +1,120 @@
-// Stand-in for the O2S PDFView4NET form field: a field's name, value and read-only flag, read
-// from and written to the field's dictionary in the PDF (through PDFsharp's object model).
+// Stand-in for the O2S PDFView4NET form field: a field's name, value, tooltip, flags and widgets,
+// read from and written to the field's dictionary in the PDF (through PDFsharp's object model).
 // Check boxes give their state name ("Yes", "Off").
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
-using PdfSharp.Pdf.AcroForms;
 
 namespace O2S.Components.PDFView4NET.Forms
 {
     public class PDFField
     {
         private const int c_iReadOnlyFlag = 1;
+        private const int c_iNoExportFlag = 4;
         private const int c_iRadioFlag = 1 << 15;
+        private const int c_iPushButtonFlag = 1 << 16;
+        private const int c_iComboFlag = 1 << 17;
 
-        protected PdfAcroForm m_oAcroForm;
+        protected PDFForm m_oForm;
         protected PdfDictionary m_oField;
+        private PDFFieldWidgetCollection m_cWidgets;
 
-        internal PDFField(PdfAcroForm oAcroForm, PdfDictionary oField)
+        internal PDFField(PDFForm oForm, PdfDictionary oField)
         {
-            m_oAcroForm = oAcroForm;
+            m_oForm = oForm;
             m_oField = oField;
         }
 
-        internal static PDFField Create(PdfAcroForm oAcroForm, PdfDictionary oField)
+        internal static PDFField Create(PDFForm oForm, PdfDictionary oField)
+        {
+            switch (TypeOf(oField))
+            {
+                case PDFFieldType.TextBox:
+                    return new PDFTextBoxField(oForm, oField);
+                case PDFFieldType.RadioButton:
+                    return new PDFRadioButtonListField(oForm, oField);
+                case PDFFieldType.CheckBox:
+                    return new PDFCheckBoxField(oForm, oField);
+                case PDFFieldType.ListBox:
+                    return new PDFListBoxField(oForm, oField);
+                case PDFFieldType.DropDownList:
+                    return new PDFDropDownListField(oForm, oField);
+            }
+            return new PDFField(oForm, oField);
+        }
+
+        internal static PDFFieldType TypeOf(PdfDictionary oField)
         {
             string sType = oField.Elements.GetName("/FT");
-            if (sType == "/Tx")
-                return new PDFTextBoxField(oAcroForm, oField);
-            if (sType == "/Btn" && (oField.Elements.GetInteger("/Ff") & c_iRadioFlag) != 0)
-                return new PDFRadioButtonListField(oAcroForm, oField);
-            return new PDFField(oAcroForm, oField);
+            int iFlags = oField.Elements.GetInteger("/Ff");
+            switch (sType)
+            {
+                case "/Tx":
+                    return PDFFieldType.TextBox;
+                case "/Btn":
+                    if ((iFlags & c_iRadioFlag) != 0)
+                        return PDFFieldType.RadioButton;
+                    return (iFlags & c_iPushButtonFlag) != 0 ? PDFFieldType.PushButton : PDFFieldType.CheckBox;
+                case "/Ch":
+                    return (iFlags & c_iComboFlag) != 0 ? PDFFieldType.DropDownList : PDFFieldType.ListBox;
+                case "/Sig":
+                    return PDFFieldType.DigitalSignature;
+            }
+            return PDFFieldType.NoType;
+        }
+
+        internal PdfDictionary Dictionary
+        {
+            get { return m_oField; }
+        }
+
+        public PDFFieldType Type
+        {
+            get { return TypeOf(m_oField); }
+        }
+
+        public PDFForm Form
+        {
+            get { return m_oForm; }
         }
 
         public string Name
         {
             get { return FieldString("/T"); }
+            set { m_oField.Elements.SetString("/T", value); }
+        }
+
+        /// <summary>The field's alternate name (/TU), shown as its tooltip.</summary>
+        public string Tooltip
+        {
+            get { return FieldString("/TU"); }
+            set
+            {
+                if (string.IsNullOrEmpty(value))
+                    m_oField.Elements.Remove("/TU");
+                else
+                    m_oField.Elements.SetString("/TU", value);
+            }
         }
 
         public bool ReadOnly
         {
-            get { return (m_oField.Elements.GetInteger("/Ff") & c_iReadOnlyFlag) != 0; }
-            set
+            get { return GetFlag(c_iReadOnlyFlag); }
+            set { SetFlag(c_iReadOnlyFlag, value); }
+        }
+
+        public bool NoExport
+        {
+            get { return GetFlag(c_iNoExportFlag); }
+            set { SetFlag(c_iNoExportFlag, value); }
+        }
+
+        public PDFFieldWidgetCollection Widgets
+        {
+            get
             {
-                int iFlags = m_oField.Elements.GetInteger("/Ff");
-                m_oField.Elements.SetInteger("/Ff", value ? iFlags | c_iReadOnlyFlag : iFlags & ~c_iReadOnlyFlag);
+                if (m_cWidgets == null)
+                    m_cWidgets = new PDFFieldWidgetCollection(this);
+                return m_cWidgets;
             }
         }
 
@@ -54,6 +126,17 @@ namespace O2S.Components.PDFView4NET.Forms
         {
             get { return GetValueText(); }
             set { SetValueText(value == null ? string.Empty : value.ToString()); }
+        }
+
+        protected bool GetFlag(int iFlag)
+        {
+            return (m_oField.Elements.GetInteger("/Ff") & iFlag) != 0;
+        }
+
+        protected void SetFlag(int iFlag, bool bOn)
+        {
+            int iFlags = m_oField.Elements.GetInteger("/Ff");
+            m_oField.Elements.SetInteger("/Ff", bOn ? iFlags | iFlag : iFlags & ~iFlag);
         }
 
         /// <summary>
@@ -101,13 +184,14 @@ namespace O2S.Components.PDFView4NET.Forms
                 m_oField.Elements.SetString("/V", sValue);
             }
             // Viewers redraw the changed fields from their values.
-            m_oAcroForm.Elements.SetBoolean("/NeedAppearances", true);
+            m_oForm.AcroForm.Elements.SetBoolean("/NeedAppearances", true);
+            m_oForm.NotifyChanged();
         }
 
         /// <summary>
         /// The name of a widget's "on" appearance (the one that is not "Off"), or null.
         /// </summary>
-        protected static string OnStateName(PdfDictionary oWidget)
+        internal static string OnStateName(PdfDictionary oWidget)
         {
             PdfDictionary oAppearances = oWidget.Elements.GetDictionary("/AP");
             PdfDictionary oNormal = oAppearances != null ? oAppearances.Elements.GetDictionary("/N") : null;

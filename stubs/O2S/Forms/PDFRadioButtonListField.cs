@@ -1,14 +1,13 @@
 // Stand-in for the O2S PDFView4NET radio button group: the selected button is the group's value,
 // the name of that button's "on" appearance; "Off" or no value means none is checked.
 using PdfSharp.Pdf;
-using PdfSharp.Pdf.AcroForms;
 
 namespace O2S.Components.PDFView4NET.Forms
 {
     public class PDFRadioButtonListField : PDFField
     {
-        internal PDFRadioButtonListField(PdfAcroForm oAcroForm, PdfDictionary oField)
-            : base(oAcroForm, oField)
+        internal PDFRadioButtonListField(PDFForm oForm, PdfDictionary oField)
+            : base(oForm, oField)
         {
         }
 
@@ -39,7 +38,8 @@ namespace O2S.Components.PDFView4NET.Forms
                 if (oKid != null && OnStateName(oKid) != null)
                     oKid.Elements.SetName("/AS", OnStateName(oKid) == sState ? "/" + sState : "/Off");
             }
-            m_oAcroForm.Elements.SetBoolean("/NeedAppearances", true);
+            m_oForm.AcroForm.Elements.SetBoolean("/NeedAppearances", true);
+            m_oForm.NotifyChanged();
         }
     }
 }

@@ -12,6 +12,10 @@ namespace Obsaro.UI.Shared
 	public class TabPanelBase : UserControl
 	{
 		private static SessionPreferences s_oSessionPreferences;
+		/// <summary>
+		/// The dispatcher of the running application; set by the dispatcher when it is made.
+		/// </summary>
+		public static DispatcherBase s_oDispatcher;
 
 		private string m_sHintText = string.Empty;
 		private Control[] m_aoHintControls = new Control[0];

@@ -1,0 +1,21 @@
+// Stand-in for the O2S PDFView4NET FieldEditEventArgs: the field the page view reports on.
+using System;
+using O2S.Components.PDFView4NET.Forms;
+
+namespace O2S.Components.PDFView4NET
+{
+    public class FieldEditEventArgs : EventArgs
+    {
+        private PDFField m_oField;
+
+        public FieldEditEventArgs(PDFField oField)
+        {
+            m_oField = oField;
+        }
+
+        public PDFField Field
+        {
+            get { return m_oField; }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for the O2S PDFView4NET choice field (list box or drop-down list): its items are the
+// field's /Opt entries, its value the chosen item's export value.
+using PdfSharp.Pdf;
+
+namespace O2S.Components.PDFView4NET.Forms
+{
+    public class PDFListField : PDFField
+    {
+        private const int c_iSortFlag = 1 << 19;
+        private PDFListItemCollection m_cItems;
+
+        internal PDFListField(PDFForm oForm, PdfDictionary oField)
+            : base(oForm, oField)
+        {
+        }
+
+        public PDFListItemCollection Items
+        {
+            get
+            {
+                if (m_cItems == null)
+                    m_cItems = new PDFListItemCollection(m_oField);
+                return m_cItems;
+            }
+        }
+
+        public bool Sort
+        {
+            get { return GetFlag(c_iSortFlag); }
+            set { SetFlag(c_iSortFlag, value); }
+        }
+    }
+}
