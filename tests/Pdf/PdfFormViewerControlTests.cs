@@ -132,5 +132,91 @@ namespace Obsaro.Tests.Pdf
                 File.Delete(sSaved);
             }
         }
-    }
+    
+        [Fact]
+        public void HighlightingColoursTheFieldsAndTurningItOffGivesBackTheirOwnColours()
+        {
+            string sPath = MakeForm();
+            PdfFormViewerControl oControl = new PdfFormViewerControl();
+            try
+            {
+                // The fields' own colours are kept when highlighting goes from off to on.
+                oControl.HighlightFormFields = false;
+                oControl.Document.Load(sPath);
+                oControl.HighlightFormFields = true;
+                Assert.Equal(Color.Turquoise.ToArgb(), oControl.Document.Form.Fields[0].Widgets[0].BackColor.ToGdiColor().ToArgb());
+
+                oControl.HighlightFormFields = false;
+                Assert.Equal(Color.Red.ToArgb(), oControl.Document.Form.Fields[0].Widgets[0].BackColor.ToGdiColor().ToArgb());
+                // The check box had no background, and gets none back.
+                Assert.Equal(0, oControl.Document.Form.Fields[1].Widgets[0].BackColor.ToGdiColor().A);
+            }
+            finally
+            {
+                oControl.Dispose();
+                File.Delete(sPath);
+            }
+        }
+
+        [Fact]
+        public void AddedFieldsGetFreeNamesAndDataItemsAndALabelIsReadOnlyWithoutBorder()
+        {
+            string sPath = MakeForm();
+            PdfFormViewerControl oControl = new PdfFormViewerControl();
+            Form oHost = UiHost.Host(oControl, "PDF form", new Size(900, 700));
+            Timer oTimer = new Timer { Interval = 100 };
+            try
+            {
+                new TestDispatcher(null);
+                oHost.Show();
+                PdfStep oStep = new PdfStep();
+                oStep.AddItem(new DataEntryItem { Label = "Volts", DataType = EDataEntryData.String });
+                oStep.AddItem(new DataEntryItem { Label = "Ok", DataType = EDataEntryData.Checkbox });
+                oControl.PdfStep = oStep;
+                oControl.Document.Load(sPath);
+                UiHost.Pump(200);
+
+                // The property dialog each new field opens is accepted as it comes up; a label's
+                // needs its text first.
+                oTimer.Tick += delegate
+                {
+                    foreach (Form oForm in Application.OpenForms)
+                    {
+                        if (oForm is PdfLabelPropertiesForm)
+                            ((TextBox)typeof(PdfLabelPropertiesForm).GetField("m_tbLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm)).Text = "Remarks";
+                        if (oForm is IPdfWidgetPropertyDialog && oForm.Visible)
+                        {
+                            UiHost.Shot("pdf-field-properties");
+                            ((Button)oForm.AcceptButton).PerformClick();
+                            return;
+                        }
+                    }
+                };
+                oTimer.Start();
+                foreach (string sButton in new[] { "tsbFieldLabel", "tsbFieldTextBox", "tsbFieldTextBox" })
+                {
+                    ((ToolStripButton)typeof(PdfFormViewerControl).GetField(sButton, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oControl)).PerformClick();
+                    ClickPage(oControl, 300, 500 - 40 * oStep.Items.Count, MouseButtons.Left);
+                    Assert.Equal(UserInteractiveWorkMode.Edit, oControl.PageView.WorkMode);
+                }
+
+                Assert.Equal(new[] { "Volts", "Ok", "NewLabel_1", "NewTextBox_1", "NewTextBox_2" }, oStep.Items.Select(o => o.Label));
+                Assert.Equal(new[] { "Volts", "Ok", "NewLabel_1", "NewTextBox_1", "NewTextBox_2" }, oControl.Document.Form.Fields.Select(o => o.Name));
+                Assert.Equal(EDataEntryData.Label, oStep.Items[2].DataType);
+                Assert.Equal(EDataEntryData.String, oStep.Items[3].DataType);
+                PDFField oLabel = oControl.Document.Form.Fields[2];
+                Assert.True(oLabel.ReadOnly);
+                Assert.Equal(0, oLabel.Widgets[0].BorderWidth);
+                Assert.Equal("Remarks", oLabel.Value);
+                Assert.False(oControl.Document.Form.Fields[3].ReadOnly);
+                Assert.True(oControl.NeedsSave);
+            }
+            finally
+            {
+                oTimer.Dispose();
+                oHost.Dispose();
+                File.Delete(sPath);
+            }
+        }
+}
 }
