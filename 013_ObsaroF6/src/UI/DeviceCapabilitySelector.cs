@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Obsaro.UI.Shared;
-using Obsaro.UI.Themes;
 using Obsaro.UI.LeafPanels;
-using Obsaro.UI.Editboxes;
 using Obsaro.Util;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;

@@ -81,7 +81,7 @@ namespace Obsaro.F6.UI
 
             InitializeLiterals();
 
-            cmbPolicy.FillFromEnum(typeof(EVersionPolicy));
+            F6Shared.Localizer.FillFromEnum(cmbPolicy, typeof(EVersionPolicy));
 
             // Both version inputs share one spot. The admin context shows the editable history
             // combo on top; otherwise the text box shows. Only the shown one takes a tab stop.
@@ -451,7 +451,7 @@ namespace Obsaro.F6.UI
 
         private void InitializeLiterals()
         {
-            this.grpFirmware.Text = Localizer.EnumString(typeof(EFirmwareType), m_oConstraint.FwType);
+            this.grpFirmware.Text = F6Shared.Localizer.EnumString(typeof(EFirmwareType), m_oConstraint.FwType);
             this.lblVersion.Text = SR.FWCtrl_FwVersion;
             this.lblPolicy.Text = SR.FWCtrl_FwPolicy;
         }
