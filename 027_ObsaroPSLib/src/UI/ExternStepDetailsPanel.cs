@@ -1,9 +1,7 @@
 namespace Obsaro.PSLib.UI
 {
     using System.ComponentModel;
-    using Obsaro.PSLib.Interaction;
     using Obsaro.PSLib.LocalizedStrings;
-    using Obsaro.PSLib.UI.Util;
 
     /// <summary>
     /// Outer tab panel for an external test step: details, the step's input, output and error

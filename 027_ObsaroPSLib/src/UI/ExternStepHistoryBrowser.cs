@@ -1,27 +1,15 @@
 using Obsaro.F6.Model;
-using Obsaro.F6.Model.Steps;
-using Obsaro.F6.MruModel;
 using Obsaro.F6.UI;
 using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Obsaro.Preferences;
-using Obsaro.Preferences.TemplateBuilder;
-using Obsaro.UI.Controls.TemplateBuilder.TemplateGrid;
 using Obsaro.UI.LeafPanels;
-using Obsaro.UI.Viewers.PDF;
-using Obsaro.UI.Viewers.RTF;
 using Obsaro.UI.Grid;
 using System.Collections.Generic;
-using Obsaro.F6.Model.Reports;
-using Obsaro.FormulaEngine.FieldDefinition;
-using Obsaro.FormulaEngine.FieldDefinition.RuntimeFields;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.PSLib.Model.General;
-using Obsaro.PSLib.UI.Report;
 using SI = Obsaro.F6.Model.SettingsInfo;
-using Obsaro.PSLib.Util.PSDocumentParser;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.PSLib.UI

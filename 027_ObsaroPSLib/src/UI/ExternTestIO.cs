@@ -8,12 +8,9 @@ using System.IO;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 
-using Obsaro.Model;
 using Obsaro.Util;
-using Obsaro.UI.Windows;
 using Obsaro.F6;
 using Obsaro.F6.Model;
-using Obsaro.F6.UI.TestView;
 using Obsaro.UI.Grid;
 using Obsaro.Preferences;
 using Obsaro.PSLib.LocalizedStrings;

@@ -6,7 +6,6 @@ using Obsaro.UI.Grid;
 using Obsaro.Util;
 using Obsaro.Preferences;
 using Obsaro.F6.Model;
-using Obsaro.F6.F6Shared;
 using CysaRo;
 using Obsaro.Infrastructure;
 using Obsaro.PSLib.LocalizedStrings;

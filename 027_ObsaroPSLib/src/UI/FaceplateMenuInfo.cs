@@ -1,8 +1,4 @@
 using Obsaro.F6.Model;
-using Obsaro.PSLib.DataAccess;
-using Obsaro.PSLib.ExtensionMethods;
-using Obsaro.PSLib.Mejs.Devices.Model;
-using Obsaro.PSLib.View_Model;
 using Obsaro.PSLib.Util;
 
 namespace Obsaro.PSLib.UI

@@ -10,7 +10,6 @@ using Obsaro.PSLib.ProtectionWeb.Common;
 using Obsaro.PSLib.ProtectionWeb.Device;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
-using Obsaro.UI.Wrappers;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.PSLib.LocalizedStrings;

@@ -4,25 +4,13 @@ namespace Obsaro.PSLib.UI
     using Obsaro.PSLib.LocalizedStrings;
     using Obsaro.UI.Shared;
     using Obsaro.Util;
-    using Obsaro.RPM.PS1.Tests;
     using ProtTest = Obsaro.RPM.PS1.Tests.ProtTest;
     using Obsaro.F6.UI;
-    using ObsaroUIShared;
     using System.ComponentModel;
     using Syncfusion.Windows.Forms.Tools;
-    using Obsaro.PSLib.UI.ElementModel;
-    using Obsaro.PSLib.Controllers;
     using Syncfusion.Windows.Forms.Diagram;
-    using Obsaro.PSLib.UI.Util;
-    using Obsaro.Adapters.UI.ElementModel;
-    using Obsaro.ElementModel;
-    using Obsaro.F6.Shared.DataAdapters;
     using CysaRo;
-    using Obsaro.F6.Shared;
-    using TestAdapter;
     using System.Windows.Forms;
-    using Obsaro.PSLib.UI.Worksheets;
-    using Obsaro.PSLib.UI.Worksheets.Elements;
     using EF6TestContext = Obsaro.F6.UI.ETestContext;
 
     /// <summary>

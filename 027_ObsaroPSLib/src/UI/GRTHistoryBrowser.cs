@@ -7,7 +7,6 @@ using Iocomp.Classes;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.F6.Model.Converter;
 using Syncfusion.Drawing;
 
 namespace Obsaro.PSLib.UI

@@ -1,7 +1,6 @@
 using Syncfusion.Windows.Forms.Grid;
 using System.ComponentModel;
 using Obsaro.UI.Shared;
-using Obsaro.UI.Shared.Colors;
 using Obsaro.UI.Grid;
 using Obsaro.PSLib.LocalizedStrings;
 

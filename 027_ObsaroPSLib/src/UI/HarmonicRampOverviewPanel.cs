@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.PSLib.Model;
-using Obsaro.PSLib.Services;
 using Obsaro.UI.Grid;
 using Obsaro.Infrastructure;
 using Obsaro.Util;

@@ -11,7 +11,6 @@ using Obsaro.F6.IO;
 using CysaRo.LocalizedStrings;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.Util;
-using Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
-using Li2.Gac.Controlling;
 
 namespace Obsaro.PSLib.UI
 {

@@ -1,5 +1,4 @@
 using System;
-using Obsaro.F6.Dispatch;
 using Obsaro.PSLib;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.F6.Model;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Obsaro.PSLib.IO;
 using Obsaro.UI.Shared;
-using Obsaro.UI.Notifications;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.Util;

@@ -5,7 +5,6 @@ namespace Obsaro.PSLib.UI
 	using System.ComponentModel;
 	using Obsaro.UI.OuterTabPanels;
 	using Obsaro.Preferences;
-	using Obsaro.PSLib.Preferences;
 
 	
 	/// <summary>

@@ -3,11 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System;
 using System.ComponentModel;
-using AppStartup;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.UI.OuterTabPanels;
-using Obsaro.Ssh.Model;
 
 namespace Obsaro.PSLib.UI
 {

@@ -8,7 +8,6 @@ namespace Obsaro.PSLib.UI
   using Obsaro.Metadata;
   using Obsaro.PSLib.LocalizedStrings;
   using Obsaro.PSLib.UI.BELRAVEL;
-  using CysaRo.UI;
   using Obsaro.UI.OuterTabPanels;
   using Obsaro.UI.Shared;
 

@@ -6,13 +6,9 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.Windows.Forms.Grid;
 
-using Obsaro.Domain;
 using Obsaro.UI;
 using Obsaro.Util;
 using Obsaro.UI.Grid;
-using Obsaro.F6.Resources;
-using Obsaro.Domain.Resources;
-using Obsaro.F6.Test;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Comtrade;

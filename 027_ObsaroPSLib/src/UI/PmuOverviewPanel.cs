@@ -7,9 +7,6 @@ using System.Windows.Forms;
 
 using Obsaro.Data;
 using Obsaro.Util;
-using Obsaro.Env;
-using Obsaro.Ied;
-using Obsaro.Ics;
 using Obsaro.UI;
 using Obsaro.UI.Grid;
 using Obsaro.Units;
@@ -17,7 +14,6 @@ using Obsaro.Units;
 using Obsaro.FormulaEngine;
 
 using Obsaro.F6.Model;
-using Obsaro.Download;
 using Obsaro.F6.Services;
 using Obsaro.F6.Preferences;
 using Obsaro.Preferences;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using Obsaro.F6.DeviceMaps;
 using Obsaro.F6.IO;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Util;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CysaRo.Utilities;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
 using Obsaro.PSLib.IO;
 

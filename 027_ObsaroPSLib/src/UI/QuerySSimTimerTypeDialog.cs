@@ -8,7 +8,6 @@ using Obsaro.F6.Model;
 using CysaRo.LocalizedStrings;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.Util;
-using Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI
 {

@@ -10,7 +10,6 @@ using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.Infrastructure;
 using Obsaro.IO;
-using Obsaro.Reports;
 using Obsaro.Reporting.Services;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;

@@ -16,7 +16,6 @@ using Obsaro.IO;
 using Obsaro.UI.Shared;
 using Obsaro.Units;
 using Obsaro.F6.Preferences;
-using Obsaro.F6.Identification;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.F6.Tests;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
-using Obsaro.PSLib.F6ModelAdapters;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.PSLib.Util;
 using Obsaro.UI.Grid;

@@ -4,15 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Obsaro.Common;
 using Obsaro.F6.Model;
 using Obsaro.F6.Preferences;
-using Obsaro.F6.F6Shared;
 using Obsaro.Metadata;
 using Obsaro.Preferences;
-using Obsaro.UI.Controls;
 using Obsaro.UI.Grid;
-using Obsaro.Utilities.Preferences;
 
 using Syncfusion.Windows.Forms.Grid;
 

@@ -1,15 +1,8 @@
 using System.Windows.Forms;
 
 using Obsaro.F6.UI;
-using Obsaro.PSLib.Common;
-using Obsaro.PSLib.Configurator;
-using Obsaro.PSLib.Datasets;
-using Obsaro.PSLib.Events;
-using Obsaro.PSLib.Logic;
 using Obsaro.PSLib.UI;
-using Obsaro.SharedEvents;
 using Obsaro.Util;
-using Obsaro.Util.Framework;
 
 namespace Obsaro.PSLib.UI
 {

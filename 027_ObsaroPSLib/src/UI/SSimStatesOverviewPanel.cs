@@ -12,7 +12,6 @@ using Obsaro.Infrastructure;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.PSLib.Model;
 using Obsaro.PSLib.Util;
-using CysaRo.Collections;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.FormulaEngine;

@@ -6,7 +6,6 @@ using Obsaro.F6;
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.Reporting.Interfaces;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.Util;

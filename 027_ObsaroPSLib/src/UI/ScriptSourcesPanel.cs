@@ -17,7 +17,6 @@ using Obsaro.UI.Grid;
 using Obsaro.Util;
 using Obsaro.F6;
 using Obsaro.F6.Model;
-using Obsaro.F6.Forms;
 
 using PCT = Obsaro.UI.Component.PlusMinusPict;
 using EBO = Obsaro.Util.EBackupOption;

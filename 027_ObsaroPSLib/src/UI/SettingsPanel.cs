@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 
-using Li2.Gac.Base;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;

@@ -6,7 +6,6 @@ using Obsaro.F6.Model;
 using Obsaro.Util;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
-using Obsaro.Symbols;
 using Obsaro.Infrastructure;
 using CysaRo;
 using Obsaro.Preferences;

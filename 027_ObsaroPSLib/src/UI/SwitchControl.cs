@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Syncfusion.Windows.Forms.Grid;
-using Obsaro.PSLib.UI.Properties;
 using Obsaro.F6.Reporting;
 using Obsaro.UI.Grid;
-using STLCommonExceptions;
 using Obsaro.UI.Shared;
-using Obsaro.LM.Client;
 using Obsaro.Infrastructure;
 using Obsaro.F6.UI;
-using Obsaro.LM.Client.Data;
 using Obsaro.UI.LeafPanels;
-using Obsaro.UI.WizardPanels;
 using Obsaro.F6.Model;
 using Obsaro.ETAModel;
 

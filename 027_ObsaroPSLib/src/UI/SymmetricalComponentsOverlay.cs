@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Obsaro.F6.Model.Calculators;
 using Obsaro.UI.Shared;
-using Obsaro.PSLib.Converter;
 using Obsaro.F6.Model;
-using Obsaro.F6.Model.Tests;
-using Obsaro.F6.Model.Resources;
 using Obsaro.UI.Grid;
 
 namespace Obsaro.PSLib.UI

@@ -4,12 +4,8 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Obsaro.PSLib.LocalizedStrings;
 using Syncfusion.Windows.Forms.Tools;
-using Obsaro.F6.Business;
-using Obsaro.F6.ComponentModel;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
-using Obsaro.F6.Utils;
-using ProTesT;
 
 namespace Obsaro.PSLib.UI
 {

@@ -6,7 +6,6 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.Windows.Forms;
 
-using Obsaro.PSLib.Blocks;
 using Obsaro.Infrastructure;
 using Obsaro.PSLib.Util;
 

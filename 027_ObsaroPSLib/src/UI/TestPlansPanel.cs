@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Obsaro.F6.IO;
-using Obsaro.UI.ToolForms;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.Util;
 using Obsaro.UI.Grid;
@@ -16,8 +15,6 @@ using Obsaro.F6.Model;
 using System.Drawing;
 using Obsaro.FormulaEngine;
 using Obsaro.UI.Formula;
-using Obsaro.F6.Presentation;
-using Obsaro.Util.Debug;
 
 using PSDispatcher = Obsaro.PSLib.UI.PSDispatcher;
 

@@ -15,7 +15,6 @@ namespace Obsaro.PSLib.UI
     using Obsaro.UI.OuterTabPanels;
     using Obsaro.UI.Shared;
     using Obsaro.Util;
-    using PSLib.LocalizedStrings;
     using Syncfusion.Drawing;
     using Syncfusion.Windows.Forms;
     using Syncfusion.Windows.Forms.Grid;

@@ -1,6 +1,5 @@
 using Obsaro.PSLib.LocalizedStrings;
 using System.ComponentModel;
-using Obsaro.PSLib.DockingForms;
 using D = Obsaro.ProTesTConverter;
 using System.Windows.Forms;
 

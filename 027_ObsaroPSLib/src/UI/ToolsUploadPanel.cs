@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using Obsaro.F6.Licensing;
-using Obsaro.PSLib.HistCenters;
 using Obsaro.PSLib.IO;
 using Obsaro.PSLib.LocalizedStrings;
 using CysaRo;

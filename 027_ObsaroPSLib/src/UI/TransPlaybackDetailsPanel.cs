@@ -1,16 +1,9 @@
 namespace Obsaro.PSLib.UI
 {
     using System.ComponentModel;
-    using Obsaro.PSLib.Audio;
     using Obsaro.F6.UI;
     using Obsaro.PSLib.LocalizedStrings;
-    using Obsaro.PSLib.UI.ElementModel;
-    using Obsaro.PSLib.UI.Util;
     using Syncfusion.Windows.Forms.Tools;
-    using Obsaro.ElementModel;
-    using Obsaro.F6.Shared;
-    using Obsaro.PSLib.UI.Worksheets;
-    using Obsaro.PSLib.UI.Worksheets.Elements;
     using EF6TestContext = Obsaro.F6.UI.ETestContext;
 
     /// <summary>

@@ -1,7 +1,6 @@
 using Obsaro.F6.UI;
 using Obsaro.PSLib.LocalizedStrings;
 using System.ComponentModel;
-using Obsaro.PSLib.StepPanels;
 using Obsaro.UI.Shared;
 
 namespace Obsaro.PSLib.UI

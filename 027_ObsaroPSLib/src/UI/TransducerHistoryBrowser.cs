@@ -6,7 +6,6 @@ using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.PSLib.UI.Dispatch;
 using Obsaro.UI.Shared;
 using Obsaro.Preferences;
 using Obsaro.F6.Preferences;

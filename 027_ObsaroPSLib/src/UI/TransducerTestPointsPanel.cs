@@ -7,7 +7,6 @@ using Obsaro.F6.Services;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.Model;
-using ObsaroPlot;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms;

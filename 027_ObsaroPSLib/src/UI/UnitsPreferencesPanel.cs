@@ -6,14 +6,10 @@ using System.Windows.Forms;
 using Obsaro.Preferences;
 using Obsaro.Infrastructure;
 using Obsaro.Licensing;
-using Obsaro.Logging;
 using Obsaro.UI.Shared;
 using CysaRo;
 
-using CysaRo.Containers;
-using CysaRo.DataSource;
 using Obsaro.UI;
-using Obsaro.UI.F6.RelayHierarchy;
 using Syncfusion.Windows.Forms.Tools;
 
 namespace Obsaro.PSLib.UI

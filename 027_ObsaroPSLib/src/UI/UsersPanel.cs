@@ -12,12 +12,8 @@ using Obsaro.UI.OuterTabPanels;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
 using Obsaro.PSLib.IO;
 using Syncfusion.Windows.Forms.Tools;
-using Obsaro.PSLib.IO.ProtectionWeb;
-using Obsaro.PSLib.IO.ProtectionWeb.WebService_Fixups;
 using Obsaro.PSLib.Util;
-using Obsaro.UI.Button;
 using Obsaro.Util;
-using Obsaro.UI.Grid.TextControls;
 
 namespace Obsaro.PSLib.UI {
     public class UsersPanel : PWebLeafPanelBase, ICellChangeListener, IPWebTreeListener {

@@ -10,12 +10,9 @@ using Syncfusion.Windows.Forms.Grid;
 
 using Obsaro.Infrastructure;
 using CysaRo;
-using CysaRo.Web;
 using Obsaro.UI;
 using Obsaro.UI.Grid;
 using Obsaro.Util;
-using Obsaro.LM.Client;
-using Obsaro.LM.Shared;
 using Obsaro.Preferences;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
 using SR = Obsaro.PSLib.LocalizedStrings.SR;

@@ -9,5 +9,20 @@ namespace Syncfusion.Windows.Forms
 	{
 		public ButtonAppearance Appearance { get; set; }
 		public ButtonTypes ButtonType { get; set; }
+
+		/// <summary>True while the left mouse button is held down on the button.</summary>
+		public bool IsMouseDown { get; private set; }
+
+		protected override void OnMouseDown(MouseEventArgs mevent)
+		{
+			IsMouseDown = mevent.Button == MouseButtons.Left;
+			base.OnMouseDown(mevent);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs mevent)
+		{
+			base.OnMouseUp(mevent);
+			IsMouseDown = false;
+		}
 	}
 }

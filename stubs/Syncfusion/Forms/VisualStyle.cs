@@ -7,7 +7,16 @@ namespace Syncfusion.Windows.Forms
 		Default,
 		Office2003,
 		Office2007,
-		Office2010
+		Office2010,
+		Metro
+	}
+
+	public enum Office2007Theme
+	{
+		Blue,
+		Silver,
+		Black,
+		Managed
 	}
 
 	public enum ButtonAppearance

@@ -765,6 +765,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public event GridCellClickEventHandler CellDoubleClick;
 		public event GridCellClickEventHandler CheckBoxClick;
 		public event GridCellButtonClickedEventHandler CellButtonClicked;
+		public event GridCellPushButtonClickEventHandler PushButtonClick;
 		public event GridCurrentCellShowingDropDownEventHandler CurrentCellShowingDropDown;
 		public event PopupClosedEventHandler CurrentCellCloseDropDown;
 		public event GridCutPasteEventHandler ClipboardCut;
@@ -817,6 +818,11 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			if(CellButtonClicked != null)
 				CellButtonClicked(this, new GridCellButtonClickedEventArgs(ixRow, ixCol, ixButton));
+			if(PushButtonClick != null && GetCellRenderer(ixRow, ixCol) is GridPushButtonCellRenderer)
+			{
+				Point pt = PointToClient(MousePosition);
+				PushButtonClick(this, new GridCellPushButtonClickEventArgs(ixRow, ixCol, new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0)));
+			}
 		}
 
 		internal void RaiseCurrentCellShowingDropDown(GridCurrentCellShowingDropDownEventArgs e) { OnCurrentCellShowingDropDown(e); }

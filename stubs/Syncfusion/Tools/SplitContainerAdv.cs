@@ -4,6 +4,24 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Drawing;
+using Syncfusion.Windows.Forms.Tools.Events;
+
+namespace Syncfusion.Windows.Forms.Tools.Events
+{
+	public class SplitterMoveEventArgs : System.EventArgs
+	{
+		public SplitterMoveEventArgs(int iSplitX, int iSplitY)
+		{
+			SplitX = iSplitX;
+			SplitY = iSplitY;
+		}
+
+		public int SplitX { get; private set; }
+		public int SplitY { get; private set; }
+	}
+
+	public delegate void SplitterMoveEventHandler(object sender, SplitterMoveEventArgs e);
+}
 
 namespace Syncfusion.Windows.Forms.Tools
 {
@@ -19,6 +37,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			m_oPanel2.Dock = DockStyle.Fill;
 			base.Panel1.Controls.Add(m_oPanel1);
 			base.Panel2.Controls.Add(m_oPanel2);
+			base.SplitterMoved += base_SplitterMoved;
 		}
 
 		public new SplitterPanelAdv Panel1
@@ -45,6 +64,15 @@ namespace Syncfusion.Windows.Forms.Tools
 				m_oBackgroundColor = value;
 				Invalidate();
 			}
+		}
+
+		/// <summary>Raised when the user has moved the splitter.</summary>
+		public new event SplitterMoveEventHandler SplitterMoved;
+
+		private void base_SplitterMoved(object sender, SplitterEventArgs e)
+		{
+			if(SplitterMoved != null)
+				SplitterMoved(this, new SplitterMoveEventArgs(e.SplitX, e.SplitY));
 		}
 
 		public BrushInfo HotBackgroundColor { get; set; }

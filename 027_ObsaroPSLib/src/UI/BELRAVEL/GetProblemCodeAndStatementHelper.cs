@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obsaro.PSLib.UI.Templates;
 
 namespace Obsaro.PSLib.UI.BELRAVEL
 {

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 
 using Obsaro.UI.Shared;
 using CysaRo.LocalizedStrings;
-using Obsaro.Schema;
 
 
 namespace Obsaro.PSLib.UI.BELRAVEL

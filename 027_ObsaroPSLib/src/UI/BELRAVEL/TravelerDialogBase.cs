@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Obsaro.UI.Shared;
-using Obsaro.UI.Shared.Controls;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.BELRAVEL;
 using Obsaro.Util;

@@ -8,7 +8,6 @@ using Obsaro.F6.Model.BELRAVEL;
 using Obsaro.F6.IO;
 using Obsaro.Infrastructure;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.PSLib.Utils;
 using CysaRo;
 using Obsaro.UI.Shared;
 using Syncfusion.Windows.Forms.Tools;

@@ -5,16 +5,12 @@ using Syncfusion.Diagram;
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.UI.Grid;
 using Obsaro.Util;
-using Obsaro.Xml;
 using Obsaro.F6;
-using Obsaro.F6.UI.EODesigner;
 using Obsaro.Preferences;
-using Obsaro.Compute;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.Infrastructure;
-using Obsaro.F6.Model.TestResults;
 #endregion
 
 namespace Obsaro.PSLib.UI.Wizard

@@ -3,11 +3,7 @@ using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.F6.Model;
 using Obsaro.Util;
-using Obsaro.F6.MasterTestResource.Resources;
 using Obsaro.Reporting.Services;
-using ObsaroPlot;
-using Obsaro.F6.F6Shared;
-using Obsaro.Reporting.Services.Repository.EntityFramework;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -1,4 +1,3 @@
-using Obsaro.F6.F6Shared;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.Preferences;

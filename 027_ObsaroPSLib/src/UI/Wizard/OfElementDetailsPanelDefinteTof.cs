@@ -7,7 +7,6 @@ using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.UI.Grid;
-using Obsaro.UI.LocalizedStrings;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
 using Syncfusion.Windows.Forms.Grid;

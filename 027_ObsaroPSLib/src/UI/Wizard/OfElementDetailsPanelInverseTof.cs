@@ -10,9 +10,7 @@ using Obsaro.UI.Shared;
 using Obsaro.UI.Grid;
 
 
-using Obsaro.UI.Engine;
 
-using Obsaro.F6.Model.Ansi;
 
 using Obsaro.F6.Model.Wizard;
 using Obsaro.F6.Model;

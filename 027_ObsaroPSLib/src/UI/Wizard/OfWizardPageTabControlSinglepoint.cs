@@ -2,13 +2,8 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
-using Obsaro.F6.MasterTestResource.Resources;
-using Obsaro.F6.F6Server.UI.Wizard;
 using Obsaro.Reporting.Services;
-using ObsaroPlot;
-using Obsaro.F6.F6Shared;
 using Obsaro.Util;
-using Obsaro.Reporting.Services.Repository.EntityFramework;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -9,14 +9,10 @@ using Obsaro.F6.Model.Wizard;
 using Obsaro.UI.Grid;
 using Obsaro.Util;
 using Obsaro.UI.Shared;
-using Obsaro.UI.XpMenu;
-using Obsaro.UI.ComtradeCFG;
 using System.Windows;
-using Obsaro.F6.F6Shared;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
-using Obsaro.UI.Shared.Wizard;
 
 namespace Obsaro.PSLib.UI.Wizard {
     //=================================================================================================

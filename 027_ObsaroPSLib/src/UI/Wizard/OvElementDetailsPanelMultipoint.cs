@@ -15,9 +15,7 @@ using Obsaro.UI.LeafPanels;
 using Obsaro.F6;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
-using Obsaro.Graph.Model;
 using Obsaro.F6.UI;
-using ProTesTConverter;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -10,11 +10,9 @@ using Syncfusion.Windows.Forms;
 using Obsaro.Preferences;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.F6.Model.Wizard;
-using Obsaro.F6.Localize;
 using Obsaro.Forms;
 using Obsaro.UI;
 using Obsaro.UI.Grid;
-using Obsaro.UI.Localize;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

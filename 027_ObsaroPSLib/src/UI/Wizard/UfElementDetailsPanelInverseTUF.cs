@@ -13,8 +13,6 @@ using Obsaro.F6.Model;
 
 using Obsaro.F6.Model.Wizard;
 using Obsaro.PSLib.Util;
-using Obsaro.UI.Dialogs;
-using Obsaro.UI.Dialogs.Wizard;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.Util;

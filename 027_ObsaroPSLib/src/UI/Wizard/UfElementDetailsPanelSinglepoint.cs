@@ -10,8 +10,6 @@ using Obsaro.F6.Model;
 using Obsaro.Preferences;
 using Obsaro.Pdf;
 using Obsaro.UI.Grid;
-using Obsaro.UI.Dialogs;
-using Obsaro.F6.Model.Model;
 using Obsaro.F6.Model.Wizard;
 
 

@@ -1,7 +1,6 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Obsaro.F6.Model.Wizard;
-using Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Obsaro.F6.Model.Wizard;
-using Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -6,10 +6,7 @@ using Syncfusion.Windows.Forms.Grid;
 using Obsaro.Util;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.Windows.Forms.Tools;
-using Obsaro.TimeCurve;
 using System.Drawing;
-using Obsaro.F6.Reporting.Templates.Wizard;
-using Obsaro.ComponentModel;
 using Obsaro.Preferences;
 
 namespace Obsaro.PSLib.UI.Wizard

@@ -12,7 +12,6 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6;
-using Obsaro.PSLib.UI.Wizard.Utils;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
 

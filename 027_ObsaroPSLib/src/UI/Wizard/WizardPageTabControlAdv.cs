@@ -2,7 +2,6 @@ using Syncfusion.Windows.Forms.Tools;
 using Obsaro.UI.Shared;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.Preferences;
-using Obsaro.UI.Wizard;
 using System.Drawing;
 
 

@@ -1,10 +1,5 @@
 using System.Windows.Forms;
 using Obsaro.F6.UI;
-using Obsaro.PSLib.UI.Main;
-using Obsaro.PSLib.UI.TestRun;
-using Obsaro.PSLib.UI.SSim; 
-using Obsaro.PSLib.UI.App; 
-using Obsaro.F6.Session;
 using Obsaro.Util;
 
 namespace Obsaro.PSLib.UI.psm

@@ -1,0 +1,129 @@
+// Stand-in for Syncfusion.Windows.Forms.Tools.ComboDropDown (Essential Tools): a text box with a drop-down button
+// that shows, below itself, either the control given as PopupControl or the list of its Items (a click picks one).
+// The popup's BeforePopup may cancel the drop-down, as when the caller shows a menu of its own.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+	public class ComboDropDown : UserControl
+	{
+		private readonly TextBox m_txtText = new TextBox();
+		private readonly Button m_btnDrop = new Button();
+		private readonly PopupControlContainer m_oPopupContainer = new PopupControlContainer();
+		private readonly ListBox m_lstItems = new ListBox();
+		private Control m_oPopupControl;
+		private ComboBoxStyle m_eDropDownStyle = ComboBoxStyle.DropDown;
+
+		public event EventHandler DropDown;
+		public event EventHandler SelectedIndexChanged;
+
+		public ComboDropDown()
+		{
+			m_btnDrop.Text = "v";
+			m_btnDrop.Dock = DockStyle.Right;
+			m_btnDrop.Width = 18;
+			m_btnDrop.Click += delegate { ShowDropDown(); };
+			m_txtText.Dock = DockStyle.Fill;
+			m_txtText.BorderStyle = BorderStyle.None;
+			m_txtText.TextChanged += delegate { OnTextChanged(EventArgs.Empty); };
+			m_txtText.Click += delegate
+			{
+				OnClick(EventArgs.Empty);
+				if(m_eDropDownStyle == ComboBoxStyle.DropDownList)
+					ShowDropDown();
+			};
+			Controls.Add(m_txtText);
+			Controls.Add(m_btnDrop);
+			BorderStyle = BorderStyle.FixedSingle;
+			Height = m_txtText.PreferredHeight + 2;
+
+			m_lstItems.Dock = DockStyle.Fill;
+			m_lstItems.IntegralHeight = false;
+			m_lstItems.Click += delegate
+			{
+				if(m_lstItems.SelectedIndex >= 0)
+					SelectedIndex = m_lstItems.SelectedIndex;
+				m_oPopupContainer.HidePopup();
+			};
+			m_oPopupContainer.ParentControl = this;
+			MaxDropDownItems = 8;
+		}
+
+		public TextBox TextBox { get { return m_txtText; } }
+		public PopupControlContainer PopupContainer { get { return m_oPopupContainer; } }
+
+		/// <summary>Shown in the popup in place of the item list.</summary>
+		public Control PopupControl
+		{
+			get { return m_oPopupControl; }
+			set
+			{
+				m_oPopupControl = value;
+				if(m_oPopupControl != null)
+					m_oPopupControl.Dock = DockStyle.Fill;
+			}
+		}
+
+		public ListBox.ObjectCollection Items { get { return m_lstItems.Items; } }
+
+		public int SelectedIndex
+		{
+			get { return m_lstItems.SelectedIndex; }
+			set
+			{
+				if(value == m_lstItems.SelectedIndex)
+					return;
+				m_lstItems.SelectedIndex = value;
+				m_txtText.Text = value >= 0 ? m_lstItems.GetItemText(m_lstItems.Items[value]) : string.Empty;
+				if(SelectedIndexChanged != null)
+					SelectedIndexChanged(this, EventArgs.Empty);
+			}
+		}
+
+		[Browsable(true)]
+		public override string Text
+		{
+			get { return m_txtText.Text; }
+			set { m_txtText.Text = value; }
+		}
+
+		public ComboBoxStyle DropDownStyle
+		{
+			get { return m_eDropDownStyle; }
+			set
+			{
+				m_eDropDownStyle = value;
+				m_txtText.ReadOnly = value == ComboBoxStyle.DropDownList;
+			}
+		}
+
+		public int DropDownWidth { get; set; }
+		public int MaxDropDownItems { get; set; }
+		public bool FormattingEnabled { get; set; }
+		public Color MetroColor { get; set; }
+		public Office2007Theme Office2007ColorTheme { get; set; }
+		public VisualStyle Style { get; set; }
+		public bool UseBackColor { get; set; }
+		public bool UseMetroColorsInActiveMode { get; set; }
+		public bool UseOffice2007ColorsInActiveMode { get; set; }
+
+		private void ShowDropDown()
+		{
+			if(DropDown != null)
+				DropDown(this, EventArgs.Empty);
+			Control oContent = m_oPopupControl ?? m_lstItems;
+			if(oContent.Parent != m_oPopupContainer)
+			{
+				m_oPopupContainer.Controls.Clear();
+				m_oPopupContainer.Controls.Add(oContent);
+			}
+			int iHeight = m_oPopupControl != null ? Math.Max(m_oPopupControl.Height, 120)
+				: Math.Max(1, Math.Min(m_lstItems.Items.Count, MaxDropDownItems)) * m_lstItems.ItemHeight + 4;
+			m_oPopupContainer.Size = new Size(Math.Max(Width, DropDownWidth), iHeight);
+			m_oPopupContainer.ShowPopup(PointToScreen(new Point(0, Height)));
+		}
+	}
+}
