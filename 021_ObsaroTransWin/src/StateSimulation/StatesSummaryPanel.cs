@@ -11,7 +11,6 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Model.PSM;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
-using Obsaro.Platform;
 using Obsaro.TransWin.LocalizedStrings;
 using Obsaro.TransWin.Shared;
 using Obsaro.UI.Grid;
@@ -1104,7 +1103,7 @@ namespace Obsaro.TransWin.StateSimulation
         /// the tooltip on the state label row.
         /// </summary>
         public void CellChanged(
-            int ixRow, int       ixColumn, 
+            BoundGrid oSrcGrid, int ixRow, int       ixColumn, 
             object oDataSource, string sDataMember, 
             object   oTag, object oNewValue, object oOldValue)
         {
