@@ -10,6 +10,7 @@ namespace Obsaro.Reporting.Services.Controls
   public class ObsaroReportControl : UserControl
   {
     private ReportViewer reportViewer;
+    private bool m_bRunning;
 
     public ObsaroReportControl()
     {
@@ -30,7 +31,11 @@ namespace Obsaro.Reporting.Services.Controls
         return;
       }
 
-      // The dialog hosting this control has done its job once the report is out.
+      // The hosting dialog is activated again when a message or preview shown meanwhile closes; the report
+      // runs once, and the dialog has done its job once the report is out.
+      if (m_bRunning)
+        return;
+      m_bRunning = true;
       oParameters.OwnerForm = ParentForm;
       new ReportEngine().RunReport(oParameters);
       if (ParentForm != null)

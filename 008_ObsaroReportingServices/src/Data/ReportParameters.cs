@@ -17,7 +17,9 @@ namespace Obsaro.Reporting.Services.Data
 		{
 			NercFerc,
 			SimplePassFail,
-			TestDetails
+			TestDetails,
+			PassFail = SimplePassFail,
+			PASS_FAIL = SimplePassFail
 		}
 		#endregion
 
@@ -83,7 +85,11 @@ namespace Obsaro.Reporting.Services.Data
 			{
 				ProtectionSuite,
 				TransWinPlayback,
-				TransWinStateSimulation
+				TransWinStateSimulation,
+				Playback = TransWinPlayback,
+				TransWinPart = TransWinPlayback,
+				State = TransWinStateSimulation,
+				TransWinTest = TransWinStateSimulation
 			};
 			#endregion
 
@@ -156,7 +162,8 @@ namespace Obsaro.Reporting.Services.Data
 			{
 				Small,
 				Medium,
-				Large
+				Large,
+				NORMAL = Medium
 			}
 			[Serializable]
 			public class LogoInformation
@@ -297,7 +304,12 @@ namespace Obsaro.Reporting.Services.Data
 			Display,
 			Print,
 			ExportToExcel,			
-			ExportToPDF
+			ExportToPDF,
+			Preview = Display,
+			Review = Display,
+			PRINT = Print,
+			Excel = ExportToExcel,
+			Pdf = ExportToPDF
 		}
 		#endregion
 	}
