@@ -4,6 +4,7 @@ using Obsaro.F6.Reporting.Services.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Obsaro.Reporting.Services;
 
 namespace Obsaro.F6.Reporting.Services
 {

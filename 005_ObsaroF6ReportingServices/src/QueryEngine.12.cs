@@ -12,6 +12,7 @@ namespace Obsaro.F6.Reporting.Services
     using Obsaro.FormulaEngine;
     using Obsaro.Units;
     using Obsaro.Util;
+    using Obsaro.Reporting.Services;
 
     internal partial class QueryEngine
     {
@@ -20,7 +21,7 @@ namespace Obsaro.F6.Reporting.Services
         /// as-left snapshots, then all other snapshots. The list is replaced, so any earlier rows
         /// for this relay are dropped.
         /// </summary>
-        private void AddRelaySettings(ReportData result, Int32 relayId, Relay oRelay)
+        private void AddRelaySettings(ReportData result, Int32 relayId, Model.Relay oRelay)
         {
             SettingsSnapshot settings = oRelay.Settings;
 
@@ -103,7 +104,7 @@ namespace Obsaro.F6.Reporting.Services
                         RelayId = iRelayId,
                         Label = label,
                         GroupName = grpName,
-                        SettingName = s.Name,
+                        SettingName = s.Symbol,
                         SettingComment = s.Comment,
                         SettingValue = s.Value,
                         RelaySettingType = settingsType,
@@ -262,7 +263,7 @@ namespace Obsaro.F6.Reporting.Services
 
                     // Timer rows come from the current run, while the query above keeps
                     // MostRecentTestRun, and TestHistoryIndex is always 0.
-                    TestRun oTestRun = gt.Test.CurrentTestRun;
+                    Model.TestRun oTestRun = gt.Test.CurrentTestRun;
                     if (oTestRun != null && oTestRun.TestPointResults != null)
                     {
                         foreach (var oTestPointResult in oTestRun.TestPointResults)
@@ -322,7 +323,7 @@ namespace Obsaro.F6.Reporting.Services
                                 }
                                 catch (Exception ex)
                                 {
-                                    ex.Throw(this);
+                                    LogHelper.Throw(ex, this);
                                 }
                             }
                         }

@@ -7,6 +7,7 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Converters;
 using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.F6.Reporting.Services.Extensions;
+using Obsaro.Reporting.Services;
 
 namespace Obsaro.F6.Reporting.Services
 {
@@ -20,11 +21,11 @@ namespace Obsaro.F6.Reporting.Services
         {
             switch (eExpected)
             {
-                case EResultExpected.None: return LocalizedStrings.SR.EResultExpected_None;
-                case EResultExpected.NoOperation: return LocalizedStrings.SR.EResultExpected_NoOperation;
-                case EResultExpected.NoStart: return LocalizedStrings.SR.EResultExpected_NoStart;
-                case EResultExpected.Operation: return LocalizedStrings.SR.EResultExpected_Operation;
-                case EResultExpected.Value: return LocalizedStrings.SR.EResultExpected_Value;
+                case EResultExpected.None: return F6.LocalizedStrings.SR.EResultExpected_None;
+                case EResultExpected.NoOperation: return F6.LocalizedStrings.SR.EResultExpected_NoOperation;
+                case EResultExpected.NoStart: return F6.LocalizedStrings.SR.EResultExpected_NoStart;
+                case EResultExpected.Operation: return F6.LocalizedStrings.SR.EResultExpected_Operation;
+                case EResultExpected.Value: return F6.LocalizedStrings.SR.EResultExpected_Value;
                 default: return string.Empty;
             }
         }
@@ -37,12 +38,12 @@ namespace Obsaro.F6.Reporting.Services
         {
             switch (oOp)
             {
-                case EResultOperation.DidNotStart: return LocalizedStrings.SR.EResultOperation_DidNotStart_TIMER;
-                case EResultOperation.NoOperation: return LocalizedStrings.SR.EResultOperation_NoOperation;
-                case EResultOperation.Operation: return LocalizedStrings.SR.EResultOperation_Operation;
-                case EResultOperation.SenseCheck: return LocalizedStrings.SR.EResultOperation_SenseCheck;
-                case EResultOperation.SourceError: return LocalizedStrings.SR.EResultOperation_SourceError;
-                case EResultOperation.Undefined: return LocalizedStrings.SR.EResultOperation_Undefined;
+                case EResultOperation.DidNotStart: return F6.LocalizedStrings.SR.EResultOperation_DidNotStart_TIMER;
+                case EResultOperation.NoOperation: return F6.LocalizedStrings.SR.EResultOperation_NoOperation;
+                case EResultOperation.Operation: return F6.LocalizedStrings.SR.EResultOperation_Operation;
+                case EResultOperation.SenseCheck: return F6.LocalizedStrings.SR.EResultOperation_SenseCheck;
+                case EResultOperation.SourceError: return F6.LocalizedStrings.SR.EResultOperation_SourceError;
+                case EResultOperation.Undefined: return F6.LocalizedStrings.SR.EResultOperation_Undefined;
                 default: return string.Empty;
             }
         }
@@ -178,9 +179,9 @@ namespace Obsaro.F6.Reporting.Services
                             // Real numbers are reported to 3 decimals. Every other type uses 0, so
                             // integer expectations print without a fraction.
                             var precision = (item.DataType == EDataEntryData.RealNumber) ? 3 : 0;
-                            var ratingType = item.RatingPrompt == EDataEntryRatingPrompt.Auto ? LocalizedStrings.SR.EDataEntryRatingPrompt_Auto_STEP :
-                                             item.RatingPrompt == EDataEntryRatingPrompt.ManualPrompt ? LocalizedStrings.SR.EDataEntryRatingPrompt_ManualPrompt_STEP :
-                                             LocalizedStrings.SR.EDataEntryRatingPrompt_None_STEP;
+                            var ratingType = item.RatingPrompt == EDataEntryRatingPrompt.Auto ? F6.LocalizedStrings.SR.EDataEntryRatingPrompt_Auto_STEP :
+                                             item.RatingPrompt == EDataEntryRatingPrompt.ManualPrompt ? F6.LocalizedStrings.SR.EDataEntryRatingPrompt_ManualPrompt_STEP :
+                                             F6.LocalizedStrings.SR.EDataEntryRatingPrompt_None_STEP;
 
                             var expected = string.Empty;
                             if (item.DataType == EDataEntryData.MultipleChoices || item.DataType == EDataEntryData.SingleChoice)
@@ -253,9 +254,7 @@ namespace Obsaro.F6.Reporting.Services
                     if (ssState.Transitions.Count > 0)
                     {
                         transitionTo = ssState.Transitions[0];
-                        // The stored delay is divided by 1e6 before formatting. For example,
-                        // 2,500,000 becomes 2.5.
-                        transDelay = transitionTo.TransitionDelay / 1.0e+6;
+                        transDelay = transitionTo.TransitionDelaySec.CurrentValue;
                     }
                     else
                     {

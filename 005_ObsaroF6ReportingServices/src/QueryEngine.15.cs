@@ -79,7 +79,7 @@ namespace Obsaro.F6.Reporting.Services
 										Amplitude = info.Amplitude.CurrentValue.ToString(3),
 										Frequency = item.StateSimTest.GetFrequency(state, channel).ToString(3),
 										Phase = info.Phase.CurrentValue.ToString(3),
-										TransitionDelay = tr != null ? TimeString(tr.TransitionDelay) : string.Empty,
+										TransitionDelay = tr != null ? TimeString(tr.TransitionDelaySec.CurrentValue) : string.Empty,
 										TransitionTrigger = tr != null && tr.Trigger != null ? tr.Trigger.Label : "N/a",
 										TransitionEvent = tr != null ? tr.Event.ReportValue() : string.Empty,
 										TransitionTo = GetTransitionToDescription(tr),

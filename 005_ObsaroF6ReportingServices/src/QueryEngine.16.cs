@@ -6,6 +6,7 @@ using Model = Obsaro.F6.Model;
 using RS = Obsaro.Reporting.Services;
 using ReportData = Obsaro.F6.Reporting.Services.Data.ReportData;
 using Obsaro.F6.Reporting.Services.Extensions;
+using Obsaro.Reporting.Services;
 
 namespace Obsaro.F6.Reporting.Services
 {

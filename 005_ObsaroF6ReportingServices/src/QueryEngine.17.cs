@@ -172,7 +172,7 @@ namespace Obsaro.F6.Reporting.Services
 				{
 
 					// Runs without a stored TestRun produce no image.
-					TestRun tr = item.TestRun_Current;
+					Model.TestRun tr = item.TestRun_Current;
 					if (tr != null)
 					{
 						// The image takes the current test together with the historic run, not the

@@ -6,7 +6,6 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Converters;
 using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.Reporting.Services;
-using Obsaro.Reporting.Services.Data;
 
 #endregion
 

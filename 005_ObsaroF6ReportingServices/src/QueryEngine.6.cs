@@ -35,7 +35,7 @@ namespace Obsaro.F6.Reporting.Services
                 if (test.HistorizedTestBase == null)
                 {
                     // Doesn't have test runs yet. It will default to "No Data"
-                    if (test.Test is BatteryStep)
+                    if (test.Test is Model.BatteryStep)
                     {
                         // Battery steps are not expected to carry results, so no data is reported
                         // rather than unknown.
@@ -109,7 +109,7 @@ namespace Obsaro.F6.Reporting.Services
             Infrastructure.EPassFail maxStatus = (Infrastructure.EPassFail)(-1); // Lower than any enum
             foreach (var test in identifiedTests)
             {
-                maxStatus = TestRun.MostSevere(maxStatus, test.Status);
+                maxStatus = Model.TestRun.MoreSevere(maxStatus, test.Status);
             }
 
             return maxStatus;

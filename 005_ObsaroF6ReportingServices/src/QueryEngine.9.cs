@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.F6.Model;
+using Obsaro.Reporting.Services;
 
 namespace Obsaro.F6.Reporting.Services
 {
@@ -28,7 +29,7 @@ namespace Obsaro.F6.Reporting.Services
             var stateSimulationTestRunResults = (from item in combinedStateSimulationTestrunResults
                                                  from singleResult in item.TestRun.TestPointResults
                                                  from tr in singleResult.TimerResults
-                                                 select Converters.ConvertToTestResult.Convert(tr, item.StateSimulationTest, testResultId++, item.TestRun, 0, item.TestId)
+                                                 select Converters.ConvertToTestResult.Convert(tr, item.StateSimulationTest, testResultId++, item.TestRun, 0, item.TestId, -1)
                                                         ).ToList();
             testResults.AddRange(stateSimulationTestRunResults);
             return testResultId;
@@ -50,7 +51,7 @@ namespace Obsaro.F6.Reporting.Services
             var playbackTestRunResults = (from item in combinedPlaybackTestrunResults
                                                  from singleResult in item.TestRun.TestPointResults
                                                  from tr in singleResult.TimerResults
-                                                 select Converters.ConvertToTestResult.Convert(tr, item.PlaybackTest, testResultId++, item.TestRun, 0, item.TestId)
+                                                 select Converters.ConvertToTestResult.Convert(tr, item.PlaybackTest, testResultId++, item.TestRun, 0, item.TestId, -1)
                                                         ).ToList();
             testResults.AddRange(playbackTestRunResults);
             return testResultId;

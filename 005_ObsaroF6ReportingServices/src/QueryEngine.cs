@@ -9,7 +9,6 @@ using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.F6.Reporting.Services.Extensions;
 using Obsaro.FormulaEngine;
 using Obsaro.Reporting.Services;
-using Obsaro.Reporting.Services.Data;
 using Obsaro.Units;
 
 namespace Obsaro.F6.Reporting.Services
@@ -173,7 +172,7 @@ namespace Obsaro.F6.Reporting.Services
 			{
 				oData.NotesInfos.Add(relayId, NotesInfo.MakeNotesInfo("Relay User Notes", oRelay.UserNotes));
 			}
-			oData.AddWorksheet(relayId, oModelRelay.Worksheet);
+			oData.AddWorksheet(relayId, oModelRelay.DefaultWorksheet);
 			AddRelaySettings(oData, relayId, oModelRelay);
 			return (oRelay);
 		}
@@ -392,8 +391,8 @@ namespace Obsaro.F6.Reporting.Services
 					.Select(c =>
 					{
 						ResultInfoBase oResultInfo = c.c.singleResult.PrimaryResult;
-						HistorizedTestBase oRunHistory = (HistorizedTestBase)c.c.Item.Test;
-						return oResultInfo.Convert(oRunHistory, testResultId++, c.c.TestRun, 0, c.c.Item.Id, c.index);
+						HistorizedTestBase oRunHistory = (HistorizedTestBase)c.c.c.Item.Test;
+						return oResultInfo.Convert(oRunHistory, testResultId++, c.c.c.TestRun, 0, c.c.c.Item.Id, c.index);
 					}).ToList();
 			return testResultId;
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using Obsaro.Reporting.Services;
-using Obsaro.Reporting.Services.Data;
 using Obsaro.Reporting.Services.Builders;
 using Obsaro.Reporting.Services.Extensions;
 using Obsaro.F6.Model;
@@ -82,22 +81,22 @@ namespace Obsaro.F6.Reporting.Services.Builders
         internal NercFercBuilder() { }
 
         /// <summary>
-        /// Notes are read in ReadOnly mode only for the duration of the build; the finally block
-        /// always restores Full, even if F6Build throws.
+        /// Notes are handed out as PDF only for the duration of the build; the finally block
+        /// always restores Docx, even if F6Build throws.
         /// </summary>
         public override void Build(LocalReport oLocalReport, ReportDataBase oData, ReportParameters parameters)
         {
             base.Build(oLocalReport, oData, parameters);
             try
             {
-                Relay.NotesDeserializationMode = Model.ENotesDeserializationMode.ReadOnly;
+                Model.Relay.NotesSerializationMode = Model.ENotesRepresentation.PDF;
                 // Four main levels and zero summary levels, so the summary table is built by a
                 // second conversion.
                 F6Build(parameters, SubreportProcessing, 4, 0);
             }
             finally
             {
-                Relay.NotesDeserializationMode = Model.ENotesDeserializationMode.Full;
+                Model.Relay.NotesSerializationMode = Model.ENotesRepresentation.Docx;
             }
         }
         void SubreportProcessing(object sender, SubreportProcessingEventArgs e)

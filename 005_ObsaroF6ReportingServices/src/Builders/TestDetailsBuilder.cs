@@ -6,7 +6,6 @@ using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.F6.Reporting.Services.LocalizedStrings;
 using Obsaro.F6.Reporting.Services.ReportTypes;
 using Obsaro.Reporting.Services;
-using Obsaro.Reporting.Services.Data;
 using Microsoft.Reporting.WinForms;
 
 namespace Obsaro.F6.Reporting.Services.Builders
@@ -55,15 +54,15 @@ namespace Obsaro.F6.Reporting.Services.Builders
          if (!m_oContents.IncludeTopLevelRelaySummaryValue)
             iHierarchicalLevels = 0;
          // The notes mode is changed globally for the build and restored in finally, so an
-         // exception in F6Build never leaves relays deserializing notes.
+         // exception in F6Build never leaves relays handing out PDF notes.
          try
          {
-            Relay.NotesDeserializationMode = ENotesDeserializationMode.FirstOnly;
+            Model.Relay.NotesSerializationMode = ENotesRepresentation.PDF;
             F6Build(parameters, SubreportProcessing, GetLevels(), iHierarchicalLevels);
          }
          finally
          {
-            Relay.NotesDeserializationMode = ENotesDeserializationMode.NoDeserialization;
+            Model.Relay.NotesSerializationMode = ENotesRepresentation.Docx;
          }
       }
 

@@ -14,7 +14,7 @@ namespace Obsaro.F6.Reporting.Services.Converters
         /// Throws ArgumentNullException when either argument is null. OldNameplates and its parts
         /// are read without checks and must be present.
         /// </summary>
-        internal static Data.Relay Convert(Model.Relay source, RelayDescriptor descriptor)
+        internal static Data.Relay Convert(this Model.Relay source, RelayDescriptor descriptor)
         {
             if (source == null)
             {

@@ -58,7 +58,7 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 		/// tested before any base type it inherits from; moving a check can change which branch a
 		/// test falls into.
 		/// </summary>
-		internal static Test Convert (TestBase source, int id, int testPlanId, int historyIndex, EPassFail status, string testConditionStatus) {
+		internal static Test Convert (this TestBase source, int id, int testPlanId, int historyIndex, EPassFail status, string testConditionStatus) {
 			var gResponseTest = source as GenericResponseTest;
 			// A GenericResponseTest without a ResponseTest falls through to the later checks and,
 			// if nothing else matches, ends as an unsupported test.

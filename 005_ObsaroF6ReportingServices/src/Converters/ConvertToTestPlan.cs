@@ -7,7 +7,7 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 		/// <summary>
 		/// Id is always 0 here, so any caller needing distinct plan ids must assign them.
 		/// </summary>
-		internal static TestPlan Convert (ProtectionSuiteTestPlan oPlan) {
+		internal static TestPlan Convert (this ProtectionSuiteTestPlan oPlan) {
 			return new TestPlan {
 				Id = 0,
 				Name = oPlan.Label,

@@ -17,11 +17,11 @@ namespace Obsaro.F6.Reporting.Services.Converters
     /// </summary>
     static class ConvertToTestResult
     {
-        internal static Data.TestResult Convert(ResultInfoBase resultbase, HistorizedTestBase test, int id, TestRun testrun, int historyIndex, int testId, int pointindex)
+        internal static Data.TestResult Convert(this ResultInfoBase resultbase, HistorizedTestBase test, int id, TestRun testrun, int historyIndex, int testId, int pointindex)
         {
             return Convert(resultbase, test, id, testrun, historyIndex, testId, pointindex, null, 0);
         }
-        internal static Data.TestResult Convert(ResultInfoBase resultbase, HistorizedTestBase test, int id, TestRun testrun, int historyIndex, int testId, int pointindex, int dataindex)
+        internal static Data.TestResult Convert(this ResultInfoBase resultbase, HistorizedTestBase test, int id, TestRun testrun, int historyIndex, int testId, int pointindex, int dataindex)
         {
             return Convert(resultbase, test, id, testrun, historyIndex, testId, pointindex, null, dataindex);
         }
@@ -31,7 +31,7 @@ namespace Obsaro.F6.Reporting.Services.Converters
         /// transducer and document results. Only when none of these match are the ControlPanelStep
         /// and HarmonicsTest overrides applied. Throws if testrun or its InstrumentInfo is null.
         /// </summary>
-        internal static Data.TestResult Convert(ResultInfoBase resultbase, HistorizedTestBase test, int id, TestRun testrun, int historyIndex, int testId, int pointindex, DataEntryResultItem details, int dataindex)
+        internal static Data.TestResult Convert(this ResultInfoBase resultbase, HistorizedTestBase test, int id, TestRun testrun, int historyIndex, int testId, int pointindex, DataEntryResultItem details, int dataindex)
         {
             int decimals;
             string units = GetTestResultUnits(test, pointindex, out decimals);

@@ -4,7 +4,6 @@ using Obsaro.F6.Reporting.Services;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.Reporting.Services;
-using Obsaro.Reporting.Services.Data;
 namespace Obsaro.F6.Reporting.Services.Data
 {
     /// <summary>
