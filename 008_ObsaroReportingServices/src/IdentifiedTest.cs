@@ -35,6 +35,11 @@ namespace Obsaro.Reporting.Services
 
     public List<IdentifiedTestRun> TestRuns { get; set; }
 
+    public bool HasSelectedTestRuns
+    {
+      get { return TestRuns.Count > 0; }
+    }
+
     /// <summary>
     /// The selected run with the latest time stamp, or null when none is selected.
     /// </summary>
