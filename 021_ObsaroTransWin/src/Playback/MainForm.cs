@@ -3,6 +3,7 @@ using System.Drawing;
 using Obsaro.F6.Model.TW;
 using Obsaro.TransWin.StateSimulation;
 using Obsaro.TransWin.Shared;
+using Obsaro.F6.UI;
 using System.Windows.Forms;
 using LocalizedStrings = CysaRo.LocalizedStrings;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using Obsaro.Reporting.Services;
 using Obsaro.Reporting.Services.Data;
 using CysaRo.LocalizedStrings;
 using Obsaro.Util;

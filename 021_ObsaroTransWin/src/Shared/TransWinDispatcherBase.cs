@@ -18,7 +18,6 @@ using Obsaro.Util;
 using Obsaro.UI;
 using Obsaro.UI.LeafPanels;
 using Obsaro.UI.Shared;
-using Obsaro.Reporting.Services;
 using Obsaro.Reporting.Services.Data;
 using Obsaro.Reporting.Services.UI;
 using Obsaro.TransWin.LocalizedStrings;

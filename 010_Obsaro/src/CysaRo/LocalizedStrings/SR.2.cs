@@ -563,6 +563,12 @@ namespace CysaRo.LocalizedStrings {
 			}
 		}
 		
+		public static string Report_ObsaroIconName {
+			get {
+				return SR.Keys_SR.GetString("Report_ObsaroIconName");
+			}
+		}
+		
 		public static string Report_From {
 			get {
 				return SR.Keys_SR.GetString("Report_From");
