@@ -95,7 +95,7 @@ namespace Obsaro.F2K.Driver
                 if (_currentConfiguration != null)
                 {
                     // Only the first instrument in the configuration is reported.
-                    return _currentConfiguration.Instruments[ 0 ].Model.ToString();
+                    return ((short)_currentConfiguration.Instruments[ 0 ].Model).ToString();
                 }
 
                 return string.Empty;
@@ -146,7 +146,7 @@ namespace Obsaro.F2K.Driver
                     
                     // One line per instrument, for example "F2253 Rev. 4.50 (A, B) [3]"; the
                     // hardware options are shown as their numeric value.
-                    oResult.Append(string.Format("F{0} Rev. {1} ({2}) [{3}]\n", instrument.Model, instrument.Revision, oSources,
+                    oResult.Append(string.Format("F{0} Rev. {1} ({2}) [{3}]\n", (short)instrument.Model, instrument.Revision, oSources,
                                                  ((short)instrument.HardwareOptions)));
                 }
 
