@@ -64,7 +64,7 @@ namespace Obsaro.Converter.Library
             oClassicalPowerSwing.ZeroSequenceImpedance.CurrentValue2 = PSBCommonData.ZeroSeqAngle;
             oClassicalPowerSwing.ZeroSequenceImpedance.Formula2 = PSBCommonData.ZeroSeqAngleFormula;
             // The KN factor is always treated as magnitude and angle.
-            oClassicalPowerSwing.KNL.FormulaMode = EVectorMode.PolarMode;
+            oClassicalPowerSwing.KNL.FormulaMode = EVectorMode.Polar;
             oClassicalPowerSwing.KNL.CurrentValue1 = PSBCommonData.KLMagnitude;
             oClassicalPowerSwing.KNL.CurrentValue2 = PSBCommonData.KLAngle;
 
@@ -81,7 +81,7 @@ namespace Obsaro.Converter.Library
             oClassicalPowerSwing.Source1Impedance.Formula1 = ClassicSwingData.Source1ImpedanceFormula;
             oClassicalPowerSwing.Source1Impedance.CurrentValue2 = ClassicSwingData.Source1Angle;
             oClassicalPowerSwing.Source1Impedance.Formula2 = ClassicSwingData.Source1AngleFormula;
-            oClassicalPowerSwing.Source1Impedance.FormulaMode = EVectorMode.PolarMode;
+            oClassicalPowerSwing.Source1Impedance.FormulaMode = EVectorMode.Polar;
 
             oClassicalPowerSwing.Source2Voltage.Amplitude.CurrentValue = ClassicSwingData.Source2Voltage / TestDefinition.EffectiveVTR;
             oClassicalPowerSwing.Source2Voltage.Amplitude.InvariantFormula = ClassicSwingData.Source2VoltageFormula;
@@ -93,7 +93,7 @@ namespace Obsaro.Converter.Library
             oClassicalPowerSwing.Source2Impedance.Formula1 = ClassicSwingData.Source2ImpedanceFormula;
             oClassicalPowerSwing.Source2Impedance.CurrentValue2 = ClassicSwingData.Source2Angle;
             oClassicalPowerSwing.Source2Impedance.Formula2 = ClassicSwingData.Source2AngleFormula;
-            oClassicalPowerSwing.Source2Impedance.FormulaMode = EVectorMode.PolarMode;
+            oClassicalPowerSwing.Source2Impedance.FormulaMode = EVectorMode.Polar;
             // The legacy swing duration is in milliseconds and is converted by the model into its
             // own time unit.
             oClassicalPowerSwing.PreSwingDuration.SetCurrentValueInUnits(ClassicSwingData.PowerSwingDuration, EDisplayUnitsTime.Milliseconds);

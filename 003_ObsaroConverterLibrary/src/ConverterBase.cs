@@ -238,10 +238,10 @@ namespace Obsaro.Converter.Library
         {
             switch (eUnits)
             {
-                case EDisplayUnitsTime.eMilliSec:
+                case EDisplayUnitsTime.Milliseconds:
                     return ConverterHelper.ConvertMSecToSec(value);
 
-                case EDisplayUnitsTime.eCycles:                    
+                case EDisplayUnitsTime.Cycles:                    
                     // baseFrequency is the per-second cycle rate; at 60 Hz, 30 cycles become 0.5
                     // s.
                     return ConverterHelper.ConvertCyclesToSec(value, baseFrequency);
@@ -257,15 +257,15 @@ namespace Obsaro.Converter.Library
         {
             if (String.Compare(sUnits, SR.Conv_unitCycles, true) == 0)
             {
-                return EDisplayUnitsTime.eCycles;
+                return EDisplayUnitsTime.Cycles;
             }
             else if (String.Compare(sUnits, SR.Conv_unitMSecs, true) == 0)
             {
-                return EDisplayUnitsTime.eMilliSec;
+                return EDisplayUnitsTime.Milliseconds;
             }
             else
             {
-                return EDisplayUnitsTime.eSec;
+                return EDisplayUnitsTime.Seconds;
             }
         }
 

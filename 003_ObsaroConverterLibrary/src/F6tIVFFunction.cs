@@ -170,7 +170,7 @@ namespace Obsaro.Converter.Library
             oIVFFunction.DisplayLevel = _relayFunctionData.PrimarySecondary;
             // The inherent operating time in the database is in cycles, so the unit is given
             // explicitly rather than taken from a raw value.
-            oIVFFunction.InherentOperatingTime.SetCurrentValueInUnits(_relayFunctionData.InherentOpTime, EDisplayUnitsTime.cycles);
+            oIVFFunction.InherentOperatingTime.SetCurrentValueInUnits(_relayFunctionData.InherentOpTime, EDisplayUnitsTime.Cycles);
             
             // For Voltage VT Ratio and for CurrentCT Ratio
             if (_relayFunctionData.FunctionType == EFunctionType.Voltage || _relayFunctionData.FunctionType == EFunctionType.VoltsPerHertz)

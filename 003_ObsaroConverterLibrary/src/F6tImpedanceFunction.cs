@@ -611,7 +611,7 @@ namespace Obsaro.Converter.Library
             oWksEntry.CurrentValue = dResReachValue.ToString();
             oWksEntry.Comment = string.Empty;
             oWksEntry.Public = true;
-            oWksEntry.Dimension = EWorksheetDImension.OHMS;
+            oWksEntry.Dimension = EWorksheetDImension.Impedance;
 
             return oWksEntry;
         }

@@ -60,8 +60,8 @@ namespace Obsaro.Converter.Library
                 this.PrefaultVoltagePhNFormula = this.ReadRowFormula(row, 20);
                 // Only a flag of 1 selects polar coordinates; every other value selects
                 // rectangular.
-                this.PositiveSeqCoordinates = this.ReadRowByte(row, 5) == 1 ? global::Obsaro.Infrastructure.EVectorMode.Polar : global::Obsaro.Infrastructure.EVectorMode.Rectangular;
-                this.ZeroSeqCoordinates = this.ReadRowByte(row, 8) == 1 ? global::Obsaro.Infrastructure.EVectorMode.Polar : global::Obsaro.Infrastructure.EVectorMode.Rectangular;
+                this.PositiveSeqCoordinates = this.ReadRowByte(row, 5) == 1 ? global::Obsaro.Infrastructure.EVectorMode.Polar : global::Obsaro.Infrastructure.EVectorMode.Cartesian;
+                this.ZeroSeqCoordinates = this.ReadRowByte(row, 8) == 1 ? global::Obsaro.Infrastructure.EVectorMode.Polar : global::Obsaro.Infrastructure.EVectorMode.Cartesian;
             }
         }
     }

@@ -785,11 +785,11 @@ namespace Obsaro.Converter.Library
         {           
             switch (timeUnit)
             {
-                case EDisplayUnitsTime.Ms:
+                case EDisplayUnitsTime.Milliseconds:
                     return value * 1000;
                 case EDisplayUnitsTime.Cycles:
                     return value * frequency;
-                default: //EDisplayUnitsTime.Sec
+                default: //EDisplayUnitsTime.Seconds
                     return value;
             }
         }

@@ -164,7 +164,7 @@ namespace Obsaro.Converter.Library
                         : ESimulationPointDirection.Forward;
                 // A 1 in column 9 means columns 7 and 8 hold real and imaginary parts. Any other
                 // value means they already hold magnitude and angle in degrees.
-                ImpedanceCoordinates = ReadRowByte(row, 9) == 1 ? EVectorMode.RealImag : EVectorMode.MagAngle;
+                ImpedanceCoordinates = ReadRowByte(row, 9) == 1 ? EVectorMode.Cartesian : EVectorMode.Polar;
                 // A stored value of -999999 marks a value that is not set, and it becomes 0. Any
                 // other value is kept exactly as stored.
                 Duration = ReadRowDouble(row, 10) == -999999.000000 ? 0 : ReadRowDouble(row, 10);
@@ -173,7 +173,7 @@ namespace Obsaro.Converter.Library
                 // This block must run after ImpedanceCoordinates is set and after the raw reads on
                 // the earlier lines, which it overwrites. Example: real 3 and imaginary 4 give
                 // Impedance 5 and Angle about 53.13 degrees.
-                if (ImpedanceCoordinates == EVectorMode.RealImag)
+                if (ImpedanceCoordinates == EVectorMode.Cartesian)
                 {
                     var real = ReadRowDouble(row, 7);
                     var img = ReadRowDouble(row, 8);

@@ -93,34 +93,34 @@ namespace Obsaro.Converter.Library
                 switch (TimeUnit)
                 {
                     case 1:
-                        WSDimension = EWorksheetDImension.Ohms; 
+                        WSDimension = EWorksheetDImension.Impedance; 
                         break;
                     case 2:
-                        WSDimension = EWorksheetDImension.Volts;
+                        WSDimension = EWorksheetDImension.Voltage;
                         break;
                     case 3:
-                        WSDimension = EWorksheetDImension.Amps;
+                        WSDimension = EWorksheetDImension.Current;
                         break;
                     case 4:
-                        WSDimension = EWorksheetDImension.Secs;
+                        WSDimension = EWorksheetDImension.Time;
                         break;
                     case 5:
-                        WSDimension = EWorksheetDImension.Watts;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     case 6:
-                        WSDimension = EWorksheetDImension.VArs;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     case 7:
-                        WSDimension = EWorksheetDImension.VA;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     case 8:
-                        WSDimension = EWorksheetDImension.Hertz;
+                        WSDimension = EWorksheetDImension.Frequency;
                         break;
                     case 9:
-                        WSDimension = EWorksheetDImension.Watt;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     default:
-                        WSDimension = EWorksheetDImension.NA;
+                        WSDimension = EWorksheetDImension.None;
                         break;
                 }
 

@@ -242,7 +242,7 @@ namespace Obsaro.Converter.Library
 
             // Only 1 selects R_Y; every other code gives X_Y.
             Coordinates = ReadRowInt(row, 2) == 1 ?
-                                                                                    EVectorMode.R_Y : EVectorMode.X_Y;
+                                                                                    EVectorMode.Cartesian : EVectorMode.Cartesian;
         }
         /// <summary>
         /// Reads the ZTC_SourceZ row. It runs after ReadFromDataRow, so its source and loop values
@@ -264,7 +264,7 @@ namespace Obsaro.Converter.Library
             AcceptableLimitFormula = ReadRowFormula(row, 11);
 
             Coordinates = ReadRowInt(row, 1) == 1 ?
-                                                                                     EVectorMode.R_Y : EVectorMode.X_Y;
+                                                                                     EVectorMode.Cartesian : EVectorMode.Cartesian;
         }
 
         /// <summary>

@@ -196,16 +196,16 @@ namespace Obsaro.Converter.Library
         #region Refactoring SourceMonitorConverter
         virtual protected EPassFail GetEnumPassFail(string passFailStr)
         {
-            EPassFail passFail = EPassFail.none;
+            EPassFail passFail = EPassFail.None;
             // A string that is neither pass nor fail maps to none. BasicResult then writes no test
             // point for that run.
             if (ConverterHelper.IsPass(passFailStr))
             {
-                passFail = EPassFail.pass;
+                passFail = EPassFail.Pass;
             }
             else if (ConverterHelper.IsFail(passFailStr))
             {
-                passFail = EPassFail.fail;
+                passFail = EPassFail.Fail;
             }
             return passFail;
         }
@@ -301,7 +301,7 @@ namespace Obsaro.Converter.Library
             resultInfoValue.PassFail = GetEnumPassFail(result.ResultData.Result);
             // BasicResult writes at most one test point per run, whatever the number of individual
             // results.
-            if (resultInfoValue.PassFail != EPassFail.none && result.IndividualResults.Count > 0)
+            if (resultInfoValue.PassFail != EPassFail.None && result.IndividualResults.Count > 0)
             {
                 // An expected value of 0.0 in the first individual result means the point must not
                 // operate (LessEqual), and any other value means it must (Greater). Only the first
@@ -312,7 +312,7 @@ namespace Obsaro.Converter.Library
                 resultInfoValue.OriginalExpectedOperation = expectedOperation;
 
                 EResultOperation operation;
-                if (resultInfoValue.PassFail == EPassFail.pass)
+                if (resultInfoValue.PassFail == EPassFail.Pass)
                 {
                     // The stored operation is derived from the verdict so that it agrees with the
                     // expectation. A pass on a Greater expectation is recorded as LessEqual, and a

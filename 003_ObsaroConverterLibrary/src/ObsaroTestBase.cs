@@ -1029,7 +1029,7 @@ namespace Obsaro.Converter.Library
                 case "15V OF->ON":
                 case "15V OF-ON":
                 case "15V OF_ON":
-                    return ETriggerEvent.Open2Close;
+                    return ETriggerEvent.OffOpen_OnClose;
 
                 case "CO":
                 case "C->O":
@@ -1047,7 +1047,7 @@ namespace Obsaro.Converter.Library
                 case "15V ON->OF":
                 case "15V ON-OF":
                 case "15V ON_OF":
-                    return ETriggerEvent.Close2Open;
+                    return ETriggerEvent.OnClose_OffOpen;
 
                 case "OCO":
                 case "O->C->O":
@@ -1065,7 +1065,7 @@ namespace Obsaro.Converter.Library
                 case "15V OF->ON->OF":
                 case "15V OF_ON_OF":
                 case "15V OF-ON-OF":
-                    return ETriggerEvent.Open2Close2Open;
+                    return ETriggerEvent.OffOpen_OnClose_OffOpen;
 
                 case "COC":
                 case "C->O->C":
@@ -1083,12 +1083,12 @@ namespace Obsaro.Converter.Library
                 case "15V ON->OF->ON":
                 case "15V ON-OF-ON":
                 case "15V ON_OF_ON":
-                    return ETriggerEvent.Close2Open2Close;
+                    return ETriggerEvent.OnClose_OffOpen_OnClose;
 
                 // Trigger strings must match exactly, with case, spaces and separators as listed.
                 // Anything else gives None.
                 default:
-                    return ETriggerEvent.None;
+                    return ETriggerEvent.Undefined;
             }
         }
 

@@ -369,7 +369,7 @@ namespace Obsaro.Converter.Library
             oDifferentialTest.CharacteristicFunction.Name = TestDefinition.FunctionName;
 
             oDifferentialTest.DisplayValuesIn = TestDefinition.DisplyValuesInPrimary ?
-                Obsaro.Infrastructure.EDisplayUnitsPriSec.PrimaryValues : Obsaro.Infrastructure.EDisplayUnitsPriSec.SecondaryValues;
+                Obsaro.Infrastructure.EDisplayUnitsPriSec.Primary : Obsaro.Infrastructure.EDisplayUnitsPriSec.Secondary;
 
             oDifferentialTest.PrefaultDuration.SetCurrentValueInUnits(TestCommonCharData.PrefaultDuration, TestCommonCharData.TimeUnit);
             oDifferentialTest.PrefaultDuration.InvariantFormula = TestCommonCharData.PrefaultDurationFormula;

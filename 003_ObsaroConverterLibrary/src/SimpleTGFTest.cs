@@ -74,16 +74,16 @@ namespace Obsaro.Converter.Library
             oPSSimpleTgfInput.PosSequence.CurrentValue1 = TGFConFigData.FeederAR1;
             // The feeder impedances are stored as resistance and reactance pairs, so the formula
             // mode is fixed to Cartesian whatever the legacy coordinates were.
-            oPSSimpleTgfInput.PosSequence.FormulaMode = EVectorMode.CartesianMode;
+            oPSSimpleTgfInput.PosSequence.FormulaMode = EVectorMode.Cartesian;
             oPSSimpleTgfInput.PosSequence.Formula1 = TGFConFigData.FeederAR1Formula;
             oPSSimpleTgfInput.PosSequence.CurrentValue2 = TGFConFigData.FeederAX1;
-            oPSSimpleTgfInput.PosSequence.FormulaMode = EVectorMode.CartesianMode;
+            oPSSimpleTgfInput.PosSequence.FormulaMode = EVectorMode.Cartesian;
             oPSSimpleTgfInput.PosSequence.Formula2 = TGFConFigData.FeederAX1Formula;
             oPSSimpleTgfInput.ZeroSequence.CurrentValue1 = TGFConFigData.FeederAR0;
-            oPSSimpleTgfInput.ZeroSequence.FormulaMode = EVectorMode.CartesianMode;
+            oPSSimpleTgfInput.ZeroSequence.FormulaMode = EVectorMode.Cartesian;
             oPSSimpleTgfInput.ZeroSequence.Formula1 = TGFConFigData.FeederAR0Formula;
             oPSSimpleTgfInput.ZeroSequence.CurrentValue2 = TGFConFigData.FeederAX0;
-            oPSSimpleTgfInput.ZeroSequence.FormulaMode = EVectorMode.CartesianMode;
+            oPSSimpleTgfInput.ZeroSequence.FormulaMode = EVectorMode.Cartesian;
             oPSSimpleTgfInput.ZeroSequence.Formula2 = TGFConFigData.FeederAX0Formula;
             oPSSimpleTgfInput.FeederACurrent_Amps.CurrentValue = TGFConFigData.FeederAIO;
             oPSSimpleTgfInput.FeederACurrent_Amps.InvariantFormula = TGFConFigData.FeederAIOFormula;

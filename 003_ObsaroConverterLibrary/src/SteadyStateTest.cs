@@ -1320,7 +1320,7 @@ namespace Obsaro.Converter.Library
 						if (senseDuration != null)
 						{
 							ProtectionSuiteTest.SenseDuration.InvariantFormula = senseDuration.FormulaItem;
-							ProtectionSuiteTest.SenseDuration.FormulaUnits = EDisplayUnitsTime.Sec;
+							ProtectionSuiteTest.SenseDuration.FormulaUnits = EDisplayUnitsTime.Seconds;
 							if (!string.IsNullOrEmpty(senseDuration.ValueItem))
 							{
 								if (StringHelper.IsInvariantNumeric(senseDuration.ValueItem))

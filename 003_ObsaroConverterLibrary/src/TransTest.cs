@@ -431,37 +431,37 @@ namespace Obsaro.Converter.Library
         /// <returns></returns>
         private EUnits GetUnits(string units)
         {
-            EUnits unit = EUnits.enumUnNone;
+            EUnits unit = EUnits.Custom;
             // Matching ignores case, so "MA" and "ma" both map to the same unit; anything unknown
             // maps to none.
             switch (units.ToUpper())
             {
                 case "A":
-                    unit = EUnits.enumUnA;
+                    unit = EUnits.A;
                     break;
                 case "KA":
-                    unit = EUnits.enumUnKA;
+                    unit = EUnits.kA;
                     break;
                 case "MA":
-                    unit = EUnits.enumUnMA;
+                    unit = EUnits.MA;
                     break;
                 case "MILLIA":
-                    unit = EUnits.enumUnMilliA;
+                    unit = EUnits.milliA;
                     break;
                 case "V":
-                    unit = EUnits.enumUnV;
+                    unit = EUnits.V;
                     break;
                 case "KV":
-                    unit = EUnits.enumUnKV;
+                    unit = EUnits.kV;
                     break;
                 case "MV":
-                    unit = EUnits.enumUnMV;
+                    unit = EUnits.MV;
                     break;
                 case "MILLIV":
-                    unit = EUnits.enumUnMilliV;
+                    unit = EUnits.milliV;
                     break;
                 default:
-                    unit = EUnits.enumUnNone;
+                    unit = EUnits.Custom;
                     break;
             }
             return unit;

@@ -67,7 +67,7 @@ namespace Obsaro.Converter.Library
             oUserDefinedPoint.ZeroSequenceImpedance.FormulaMode = PSBCommonData.ZeroSeqCoordinates;
             oUserDefinedPoint.KNL.CurrentValue1 = PSBCommonData.KLMagnitude;
             oUserDefinedPoint.KNL.CurrentValue2 = PSBCommonData.KLAngle;
-            oUserDefinedPoint.KNL.FormulaMode = EVectorMode.PolarMode;
+            oUserDefinedPoint.KNL.FormulaMode = EVectorMode.Polar;
             oUserDefinedPoint.PrefaultVoltagePhN.CurrentValue = PSBCommonData.PrefaultVoltagePhN;
             oUserDefinedPoint.PrefaultVoltagePhN.InvariantFormula = PSBCommonData.PrefaultVoltagePhNFormula;
             oUserDefinedPoint.MaxTestCurrent.CurrentValue = PSBCommonData.MaxCurrent;
@@ -101,12 +101,12 @@ namespace Obsaro.Converter.Library
                 oTestPoint.ImpedanceZs.Formula1 = UserDefinedPointDataList[i].SourceImpedanceFormula;
                 oTestPoint.ImpedanceZs.CurrentValue2 = UserDefinedPointDataList[i].SourceAngle;
                 oTestPoint.ImpedanceZs.Formula2 = UserDefinedPointDataList[i].SourceAngleFormula;
-                oTestPoint.ImpedanceZs.FormulaMode = EVectorMode.PolarMode;
+                oTestPoint.ImpedanceZs.FormulaMode = EVectorMode.Polar;
                 oTestPoint.KFactorKs.CurrentValue1 = UserDefinedPointDataList[i].KsMagnitude;
                 oTestPoint.KFactorKs.Formula1 = UserDefinedPointDataList[i].KsMagnitudeFormula;
                 oTestPoint.KFactorKs.CurrentValue2 = UserDefinedPointDataList[i].KsAngle;
                 oTestPoint.KFactorKs.Formula2 = UserDefinedPointDataList[i].KsAngleFormula;
-                oTestPoint.KFactorKs.FormulaMode = EVectorMode.PolarMode;
+                oTestPoint.KFactorKs.FormulaMode = EVectorMode.Polar;
                 oTestPoint.Remarks = UserDefinedPointDataList[i].Remarks;
 
                 oUserDefinedPoint.SimulationPoint.Add(oTestPoint);
