@@ -80,15 +80,15 @@ namespace Obsaro.Converter.Library
 
             // The kind of the first source decides the parse. Later checks are ordered so that the
             // last matching flag wins if a source reports more than one kind.
-            ESource eFirstSrcType = ESource.NoSource;
+            ESource eFirstSrcType = ESource.Undefined;
             if (InputSources[0].IsVoltageSource)
                 eFirstSrcType = ESource.Voltage;
             if (InputSources[0].IsNonTransientCurrentSource)
-                eFirstSrcType = ESource.NontransientCurrent;
+                eFirstSrcType = ESource.Current;
             if (InputSources[0].IsTransientCurrentSource)
-                eFirstSrcType = ESource.TransientCurrent;
+                eFirstSrcType = ESource.Transient;
 
-            if (eFirstSrcType == ESource.NoSource)
+            if (eFirstSrcType == ESource.Undefined)
                 return;
 
             // The validation result is ignored. When validation fails, SourcePadInfos may still
@@ -114,17 +114,17 @@ namespace Obsaro.Converter.Library
                     if (ConfigSourceInfo.ConfigType == ESrcConvConfigType.Unknown)
                         return false;
                     break;
-                case ESource.NontransientCurrent:
+                case ESource.Current:
                     if (CheckCurrentOnly(0, iEndIdx))
                     {
-                        ReadSources(0, iEndIdx, ESource.NontransientCurrent);
+                        ReadSources(0, iEndIdx, ESource.Current);
                         ConfigSourceInfo.ConfigType = ESrcConvConfigType.Current;
                     }
                         break;
-                case ESource.TransientCurrent:
+                case ESource.Transient:
                     if (CheckTransientOnly(0, iEndIdx))
                     {
-                        ReadSources(0, iEndIdx, ESource.TransientCurrent);
+                        ReadSources(0, iEndIdx, ESource.Transient);
                         ConfigSourceInfo.ConfigType = ESrcConvConfigType.Transient;
                     }
                         break;
@@ -151,10 +151,10 @@ namespace Obsaro.Converter.Library
                 case ESource.Voltage:
                     AddSourceToList(srcIdx, ConfigSourceInfo.VSources);
                     break;
-                case ESource.NontransientCurrent:
+                case ESource.Current:
                     AddSourceToList(srcIdx, ConfigSourceInfo.ISources);
                     break;
-                case ESource.TransientCurrent:
+                case ESource.Transient:
                     AddSourceToList(srcIdx, ConfigSourceInfo.TSources);
                     break;
             }	  
@@ -235,14 +235,14 @@ namespace Obsaro.Converter.Library
             if (CheckCurrentOnly(iStartTranSrcIdx, endIdx) && iStartTranSrcIdx > -1)
             {
                 ReadSources(startIdx, iStartTranSrcIdx - 1, ESource.Voltage);
-                ReadSources(iStartTranSrcIdx, endIdx, ESource.NontransientCurrent);
+                ReadSources(iStartTranSrcIdx, endIdx, ESource.Current);
                 ConfigSourceInfo.ConfigType = ESrcConvConfigType.VoltageAndCurrent;
                 return;
             }
             else if (CheckTransientOnly(iStartTranSrcIdx, endIdx) && iStartTranSrcIdx > -1)
             {
                 ReadSources(startIdx, iStartTranSrcIdx - 1, ESource.Voltage);
-                ReadSources(iStartTranSrcIdx, endIdx, ESource.TransientCurrent);
+                ReadSources(iStartTranSrcIdx, endIdx, ESource.Transient);
                 ConfigSourceInfo.ConfigType = ESrcConvConfigType.VoltageAndTransient;
                 return;
             }
@@ -341,8 +341,8 @@ namespace Obsaro.Converter.Library
                 return sources3_RWB;
 
             // The sets containing '0','4','8' are only tried when the session phase naming is
-            // ZeroTwoFour.
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources3_048, ConfigSourceInfo.ISources))
+            // P048 (0-4-8).
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources3_048, ConfigSourceInfo.ISources))
                 return sources3_048;
 
             if (CheckConfigurationMatch(sources4_ABCN, ConfigSourceInfo.ISources))
@@ -360,7 +360,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources4_RWBN, ConfigSourceInfo.ISources))
                 return sources4_RWBN;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources4_048N, ConfigSourceInfo.ISources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources4_048N, ConfigSourceInfo.ISources))
                 return sources4_048N;
 
             if (CheckConfigurationMatch(sources4_ABC0, ConfigSourceInfo.ISources))
@@ -393,7 +393,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources6_RWB, ConfigSourceInfo.ISources))
                 return sources6_RWB;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources6_048, ConfigSourceInfo.ISources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources6_048, ConfigSourceInfo.ISources))
                 return sources6_048;
 
             return null;
@@ -422,7 +422,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources3_RWB, ConfigSourceInfo.VSources))
                 return sources3_RWB;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources3_048, ConfigSourceInfo.VSources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources3_048, ConfigSourceInfo.VSources))
                 return sources3_048;
 
 
@@ -441,7 +441,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources4_RWBN, ConfigSourceInfo.VSources))
                 return sources4_RWBN;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources4_048N, ConfigSourceInfo.VSources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources4_048N, ConfigSourceInfo.VSources))
                 return sources4_048N;
             
             if (CheckConfigurationMatch(sources4_ABC0, ConfigSourceInfo.VSources))
@@ -474,7 +474,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources6_RWB, ConfigSourceInfo.VSources))
                 return sources6_RWB;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources6_048, ConfigSourceInfo.VSources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources6_048, ConfigSourceInfo.VSources))
                 return sources6_048;
 
             return null;
@@ -500,7 +500,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources3_RWB, ConfigSourceInfo.TSources))
                 return sources3_RWB;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources3_048, ConfigSourceInfo.TSources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources3_048, ConfigSourceInfo.TSources))
                 return sources3_048;
 
             if (CheckConfigurationMatch(sources4_ABCN, ConfigSourceInfo.TSources))
@@ -518,7 +518,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources4_RWBN, ConfigSourceInfo.TSources))
                 return sources4_RWBN;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources4_048N, ConfigSourceInfo.TSources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources4_048N, ConfigSourceInfo.TSources))
                 return sources4_048N;
 
             if (CheckConfigurationMatch(sources4_ABC0, ConfigSourceInfo.TSources))
@@ -551,7 +551,7 @@ namespace Obsaro.Converter.Library
             if (CheckConfigurationMatch(sources6_RWB, ConfigSourceInfo.TSources))
                 return sources6_RWB;
 
-            if (PhaseNaming == EPhaseNaming.ZeroTwoFour && CheckConfigurationMatch(sources6_048, ConfigSourceInfo.TSources))
+            if (PhaseNaming == EPhaseNaming.P048 && CheckConfigurationMatch(sources6_048, ConfigSourceInfo.TSources))
                 return sources6_048;
 
             return null;
