@@ -2952,6 +2952,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string EDataEntryRatingPrompt_None {
+            get {
+                return Keys_SR.GetString("EDataEntryRatingPrompt_None");
+            }
+        }
+        
         public static string EDataEntryRatingPrompt_Auto_STEP {
             get {
                 return Keys_SR.GetString("EDataEntryRatingPrompt_Auto_STEP");

@@ -45,6 +45,36 @@ namespace Syncfusion.Windows.Forms.Grid
 			return iTotal;
 		}
 
+		/// <summary>
+		/// Sizes the rows (or columns) the range covers to fit the text of its cells, wrapped to
+		/// the column widths; NoShrinkSize keeps a size that is already larger.
+		/// </summary>
+		public void ResizeToFit(GridRangeInfo oRange, GridResizeToFitOptions eOptions)
+		{
+			GridRangeInfo oCells = oRange.ExpandRange(1, 1, m_oModel.RowCount, m_oModel.ColCount);
+			for(int ix = m_bRows ? oCells.Top : oCells.Left; ix <= (m_bRows ? oCells.Bottom : oCells.Right); ix++)
+			{
+				int iSize = 0;
+				for(int j = m_bRows ? oCells.Left : oCells.Top; j <= (m_bRows ? oCells.Right : oCells.Bottom); j++)
+				{
+					GridStyleInfo oSI = m_bRows ? m_oModel[ix, j] : m_oModel[j, ix];
+					string sText = oSI.FormattedText;
+					if(string.IsNullOrEmpty(sText))
+						continue;
+					System.Drawing.FontStyle eStyle = (oSI.Font.Bold ? System.Drawing.FontStyle.Bold : 0) | (oSI.Font.Italic ? System.Drawing.FontStyle.Italic : 0);
+					using(System.Drawing.Font oFont = new System.Drawing.Font(oSI.Font.Facename, oSI.Font.Size, eStyle))
+					{
+						System.Drawing.Size oText = m_bRows
+							? System.Windows.Forms.TextRenderer.MeasureText(sText, oFont, new System.Drawing.Size(m_oModel.ColWidths[j], int.MaxValue), System.Windows.Forms.TextFormatFlags.WordBreak)
+							: System.Windows.Forms.TextRenderer.MeasureText(sText, oFont);
+						iSize = Math.Max(iSize, (m_bRows ? oText.Height : oText.Width) + 4);
+					}
+				}
+				if(iSize > 0 && ((eOptions & GridResizeToFitOptions.NoShrinkSize) == 0 || iSize > this[ix]))
+					this[ix] = iSize;
+			}
+		}
+
 		internal void Shift(int ixFrom, int iCount)
 		{
 			Dictionary<int, int> cNew = new Dictionary<int, int>();

@@ -279,9 +279,9 @@ namespace Obsaro.Pdf.UI.shared
                                         this.gridRuntime.SetEnumBinding(
                                             ixRow, RPFE,
                                             this,
-                                            oItem, oResultItem, "Rating", CysaRo.Localizer,
+                                            oItem, oResultItem, "Rating", CysaRo.CysaRo.Localizer,
                                             typeof(EPassFail), "MANUAL",
-                                            EPassFail.Undetermined);
+                                            EPassFail.UNDETERMINED);
                                         this.gridRuntime.SetImageIndex(ixRow, RPFI, (int)oResultItem.Rating);
                                     }
                                     else
@@ -360,7 +360,7 @@ namespace Obsaro.Pdf.UI.shared
         {
             // Assumes the overall rating row is the last row, as ResyncRuntimeGrid leaves it.
             int ixRow = this.gridRuntime.RowCount;
-            this.gridRuntime.SetCellValue(ixRow, RPFE, CysaRo.Localizer.EnumString(
+            this.gridRuntime.SetCellValue(ixRow, RPFE, CysaRo.CysaRo.Localizer.EnumString(
                 typeof(EPassFail), this.CurrentResult.PassFail, "MANUAL"));
             this.gridRuntime.SetImageIndex(ixRow, RPFI, (int)this.CurrentResult.PassFail);
         }

@@ -173,6 +173,10 @@ namespace Obsaro.UI.Grid
 		ValueNotApply,
 		ComboList,
 		EmptyBanner,
-		TextChoice
+		TextChoice,
+		GradientEnabled,
+		GradientDisabled,
+		StaticText,
+		ComboBox
 	}
 }

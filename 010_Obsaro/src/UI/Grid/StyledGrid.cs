@@ -1728,6 +1728,15 @@ namespace Obsaro.UI.Grid
           return "Spin";
         case EGridBaseStyle.DecimalSpin:
           return "DecimalSpin";
+        // Names the code uses for styles it has under other names.
+        case EGridBaseStyle.GradientEnabled:
+          return "Standard";
+        case EGridBaseStyle.GradientDisabled:
+          return "ReadOnly";
+        case EGridBaseStyle.StaticText:
+          return "Static";
+        case EGridBaseStyle.ComboBox:
+          return "ComboExclusive";
       }
       // An enum value with no case yields null, which leaves a cell with no base style.
       return null;
