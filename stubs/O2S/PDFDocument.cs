@@ -106,7 +106,16 @@ namespace O2S.Components.PDFView4NET
 
         public void Save(Stream oStream)
         {
-            m_oDocument.Save(oStream, false);
+            // PDFsharp saves a document once only: the saved copy is read back and the form's
+            // fields and widgets go on with its objects, so the document can be changed and saved
+            // again.
+            MemoryStream oSaved = new MemoryStream();
+            m_oDocument.Save(oSaved, false);
+            oSaved.WriteTo(oStream);
+            oSaved.Position = 0;
+            m_oDocument = PdfReader.Open(oSaved, PdfDocumentOpenMode.Modify);
+            if (m_oForm != null)
+                m_oForm.Rebind(m_oDocument.AcroForm);
         }
 
         /// <summary>

@@ -124,6 +124,12 @@ namespace Obsaro.Tests.Pdf
                 oReopened.Load(sSaved);
                 Assert.Equal("12.5", oReopened.Form.Fields[0].Value);
                 Assert.Equal("Yes", oReopened.Form.Fields[1].Value);
+
+                // The form can be changed and saved again.
+                ClickPage(oControl, 107, 657, MouseButtons.Left);
+                oControl.Document.Save(sSaved);
+                oReopened.Load(sSaved);
+                Assert.Equal("Off", oReopened.Form.Fields[1].Value);
             }
             finally
             {

@@ -62,6 +62,13 @@ namespace O2S.Components.PDFView4NET.Forms
             return PDFFieldType.NoType;
         }
 
+        internal virtual void Rebind(PdfDictionary oField)
+        {
+            m_oField = oField;
+            if (m_cWidgets != null)
+                m_cWidgets.Rebind();
+        }
+
         internal PdfDictionary Dictionary
         {
             get { return m_oField; }

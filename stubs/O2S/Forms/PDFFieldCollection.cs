@@ -49,6 +49,17 @@ namespace O2S.Components.PDFView4NET.Forms
             m_oForm.NotifyChanged();
         }
 
+        internal void Rebind(PdfArray aFields)
+        {
+            int iField = 0;
+            for (int i = 0; aFields != null && i < aFields.Elements.Count; i++)
+            {
+                PdfDictionary oField = aFields.Elements.GetDictionary(i);
+                if (oField != null)
+                    m_cFields[iField++].Rebind(oField);
+            }
+        }
+
         internal void Add(PdfDictionary oField)
         {
             PdfArray aFields = m_oForm.AcroForm.Elements.GetArray("/Fields");

@@ -40,6 +40,11 @@ namespace O2S.Components.PDFView4NET.Forms
             return new PDFFieldWidget(oField, oWidget);
         }
 
+        internal void Rebind(PdfDictionary oWidget)
+        {
+            m_oWidget = oWidget;
+        }
+
         internal PdfDictionary Dictionary
         {
             get { return m_oWidget; }

@@ -30,6 +30,13 @@ namespace O2S.Components.PDFView4NET.Forms
             }
         }
 
+        internal void Rebind()
+        {
+            PdfArray aKids = m_oField.Dictionary.Elements.GetArray("/Kids");
+            for (int i = 0; i < m_cWidgets.Count; i++)
+                m_cWidgets[i].Rebind(aKids != null ? aKids.Elements.GetDictionary(i) : m_oField.Dictionary);
+        }
+
         public int Count
         {
             get { return m_cWidgets.Count; }

@@ -26,6 +26,13 @@ namespace O2S.Components.PDFView4NET.Forms
             m_oDocument.NotifyChanged();
         }
 
+        /// <summary>Takes the objects of a fresh copy of the document (same form, same order).</summary>
+        internal void Rebind(PdfAcroForm oAcroForm)
+        {
+            m_oAcroForm = oAcroForm;
+            m_cFields.Rebind(oAcroForm.Elements.GetArray("/Fields"));
+        }
+
         internal PdfAcroForm AcroForm
         {
             get { return m_oAcroForm; }

@@ -14,6 +14,12 @@ namespace O2S.Components.PDFView4NET.Forms
         {
         }
 
+        internal override void Rebind(PdfDictionary oField)
+        {
+            base.Rebind(oField);
+            m_cItems = null;
+        }
+
         public PDFListItemCollection Items
         {
             get
