@@ -20,6 +20,7 @@ namespace O2S.Components.PDFView4NET
         private PdfSharp.Pdf.PdfDocument m_oDocument = new PdfSharp.Pdf.PdfDocument();
         private PDFForm m_oForm;
         private object m_oMetadata;
+        private byte[] m_aFile;
 
         public PDFDocument()
         {
@@ -45,6 +46,12 @@ namespace O2S.Components.PDFView4NET
         internal PdfSharp.Pdf.PdfDocument Pdf
         {
             get { return m_oDocument; }
+        }
+
+        /// <summary>The file last loaded or saved, from which the pages are drawn; null before.</summary>
+        internal byte[] File
+        {
+            get { return m_aFile; }
         }
 
         /// <summary>The document's form, or null when it has none.</summary>
@@ -82,7 +89,7 @@ namespace O2S.Components.PDFView4NET
 
         public void Load(string sPath)
         {
-            using (FileStream oStream = File.OpenRead(sPath))
+            using (FileStream oStream = System.IO.File.OpenRead(sPath))
             {
                 Load(oStream);
             }
@@ -90,7 +97,11 @@ namespace O2S.Components.PDFView4NET
 
         public void Load(Stream oStream)
         {
-            m_oDocument = PdfReader.Open(oStream, PdfDocumentOpenMode.Modify);
+            MemoryStream oFile = new MemoryStream();
+            oStream.CopyTo(oFile);
+            m_aFile = oFile.ToArray();
+            oFile.Position = 0;
+            m_oDocument = PdfReader.Open(oFile, PdfDocumentOpenMode.Modify);
             m_oForm = m_oDocument.AcroForm != null ? new PDFForm(this, m_oDocument.AcroForm) : null;
             if (Loaded != null)
                 Loaded(this, EventArgs.Empty);
@@ -98,7 +109,7 @@ namespace O2S.Components.PDFView4NET
 
         public void Save(string sPath)
         {
-            using (FileStream oStream = File.Create(sPath))
+            using (FileStream oStream = System.IO.File.Create(sPath))
             {
                 Save(oStream);
             }
@@ -112,6 +123,7 @@ namespace O2S.Components.PDFView4NET
             MemoryStream oSaved = new MemoryStream();
             m_oDocument.Save(oSaved, false);
             oSaved.WriteTo(oStream);
+            m_aFile = oSaved.ToArray();
             oSaved.Position = 0;
             m_oDocument = PdfReader.Open(oSaved, PdfDocumentOpenMode.Modify);
             if (m_oForm != null)

@@ -1,8 +1,7 @@
 // Stand-in for the O2S PDFView4NET page view: a scrolling control that draws the document's pages
-// (white sheets of the page size, one column) with their form field widgets (background, border,
-// value, check mark, list items), lets the user fill fields (text box, list and combo overlays,
-// check box and radio clicks), and in the design modes select, move, resize and add fields. It
-// does not draw the pages' own content.
+// (one column, through PDFium) with their form field widgets (background, border, value, check
+// mark, list items), lets the user fill fields (text box, list and combo overlays, check box and
+// radio clicks), and in the design modes select, move, resize and add fields.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -32,6 +31,8 @@ namespace O2S.Components.PDFView4NET
         private bool m_bMouseIsDown;
         private bool m_bResizing;
         private PdfRectangle m_oRectAtMouseDown;
+        /// <summary>The drawn pages at the current scale, by page index; emptied when file or zoom change.</summary>
+        private Dictionary<int, Bitmap> m_cPageImages = new Dictionary<int, Bitmap>();
 
         public PDFPageView()
         {
@@ -59,16 +60,17 @@ namespace O2S.Components.PDFView4NET
                 EndFieldEdit();
                 if (m_oDocument != null)
                 {
-                    m_oDocument.Loaded -= Document_Changed;
+                    m_oDocument.Loaded -= Document_Loaded;
                     m_oDocument.Changed -= Document_Changed;
                 }
                 m_oDocument = value;
                 if (m_oDocument != null)
                 {
-                    m_oDocument.Loaded += Document_Changed;
+                    m_oDocument.Loaded += Document_Loaded;
                     m_oDocument.Changed += Document_Changed;
                 }
                 m_oSelectedWidget = null;
+                ClearPageImages();
                 UpdateScrollSize();
             }
         }
@@ -81,6 +83,7 @@ namespace O2S.Components.PDFView4NET
             {
                 EndFieldEdit();
                 m_dZoom = value;
+                ClearPageImages();
                 UpdateScrollSize();
             }
         }
@@ -289,6 +292,8 @@ namespace O2S.Components.PDFView4NET
             {
                 Rectangle oPage = PageBounds(i);
                 oGraphics.FillRectangle(Brushes.White, oPage);
+                if (m_oDocument.File != null && oPage.IntersectsWith(e.ClipRectangle))
+                    oGraphics.DrawImageUnscaled(PageImage(i), oPage.Location);
                 oGraphics.DrawRectangle(Pens.DimGray, oPage);
             }
             foreach (KeyValuePair<PDFFieldWidget, Rectangle> oEntry in VisibleWidgets())
@@ -642,6 +647,30 @@ namespace O2S.Components.PDFView4NET
         }
 
         #endregion
+
+        private Bitmap PageImage(int iPage)
+        {
+            Bitmap oImage;
+            if (!m_cPageImages.TryGetValue(iPage, out oImage))
+            {
+                oImage = PageRenderer.Render(m_oDocument.File, iPage, Scale);
+                m_cPageImages[iPage] = oImage;
+            }
+            return oImage;
+        }
+
+        private void ClearPageImages()
+        {
+            foreach (Bitmap oImage in m_cPageImages.Values)
+                oImage.Dispose();
+            m_cPageImages.Clear();
+        }
+
+        private void Document_Loaded(object sender, EventArgs e)
+        {
+            ClearPageImages();
+            Document_Changed(sender, e);
+        }
 
         private void Document_Changed(object sender, EventArgs e)
         {
