@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Obsaro.F6.UI;
-using Obsaro.F6.Model.Recording;
 
 using Obsaro.TransWin.LocalizedStrings;
 using Obsaro.TransWin.Shared; 
@@ -45,7 +44,7 @@ namespace Obsaro.TransWin.Recording
         private void BuildUI()
         {
             m_oPnlRecordedSignals = new RecordedSignals();
-            m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.Test);
+            m_oPnlNotes = new TransWinNotesPanel(Obsaro.UI.ENotesType.TestResult);
 
             this.MaxInnerTabControlSize = new Size(1050, 700);
 
