@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
-using Obsaro.PSLib.Model;
 using Obsaro.UI.Grid;
 using Obsaro.Infrastructure;
 using Obsaro.Util;

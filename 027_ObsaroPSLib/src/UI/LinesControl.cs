@@ -6,7 +6,6 @@ using System.ComponentModel;
 
 using Obsaro.F6.Model;
 using Obsaro.F6.UI.controls;
-using Obsaro.PSLib.Model;
 using Obsaro.UI.Grid;
 using Obsaro.UI.LeafPanels;
 using Obsaro.Preferences;

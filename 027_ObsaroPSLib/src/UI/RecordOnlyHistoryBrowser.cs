@@ -8,7 +8,6 @@ using Obsaro.F6.Model;
 using Obsaro.UI.Shared;
 using Obsaro.UI.Grid;
 using Obsaro.PSLib.UI;
-using Obsaro.PSLib.Model;
 using Obsaro.Preferences;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Drawing;

@@ -10,7 +10,6 @@ using Obsaro.F6.Model.PSM;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.PSLib.Model;
 using Obsaro.PSLib.Util;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;

@@ -6,7 +6,6 @@ using Obsaro.F6.Reporting.Services;
 using Obsaro.F6.Services;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
-using Obsaro.PSLib.Model;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms;

@@ -27,6 +27,10 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 	}
 
+	public class TabRendererDockingWhidbey
+	{
+	}
+
 	public class TabPageAdv : Panel
 	{
 		private bool m_bTabEnabled = true;
@@ -144,6 +148,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public Type TabStyle { get; set; }
 		public StringAlignment TextAlignment { get; set; }
 		public Size ItemSize { get; set; }
+		public int TabGap { get; set; }
 		public bool ThemesEnabled { get; set; }
 
 		public event SelectedIndexChangingEventHandler SelectedIndexChanging;

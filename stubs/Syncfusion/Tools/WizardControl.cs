@@ -10,6 +10,11 @@ using Syncfusion.Windows.Forms.Tools.Wizard;
 
 namespace Syncfusion.Windows.Forms.Tools.Wizard
 {
+	public delegate void WizardPageSelectEventHandler(object sender, WizardPageSelectEventArgs e);
+}
+
+namespace Syncfusion.Windows.Forms.Tools
+{
 	public class WizardPageSelectEventArgs : EventArgs
 	{
 		public WizardPageSelectEventArgs(WizardPage oPage)
@@ -21,11 +26,6 @@ namespace Syncfusion.Windows.Forms.Tools.Wizard
 		public WizardPage Page { get; set; }
 	}
 
-	public delegate void WizardPageSelectEventHandler(object sender, WizardPageSelectEventArgs e);
-}
-
-namespace Syncfusion.Windows.Forms.Tools
-{
 	public class WizardPage : Panel
 	{
 		public WizardPage NextPage { get; set; }

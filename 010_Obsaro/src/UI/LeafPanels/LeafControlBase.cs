@@ -87,7 +87,7 @@ namespace Obsaro.UI.LeafPanels
 		{
 		}
 
-		protected void NotifyModelChanged(bool bResyncCurrentPanel)
+		protected virtual void NotifyModelChanged(bool bResyncCurrentPanel)
 		{
 			LeafPanelBase oLeaf = ParentLeaf;
 			if(oLeaf != null)

@@ -10,7 +10,6 @@ using Syncfusion.Windows.Forms;
 using Obsaro.Preferences;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.F6.Model.Wizard;
-using Obsaro.Forms;
 using Obsaro.UI;
 using Obsaro.UI.Grid;
 

@@ -16,7 +16,7 @@ using Obsaro.F6.Model.Wizard;
 
 namespace Obsaro.PSLib.UI.Wizard
 {
- public class UfElementDetailsPanelSinglepoint : Obsaro.UI.Wizard.WizardInnerPanelBase, Obsaro.UI.Grid.ICellChangeListener
+ public class UfElementDetailsPanelSinglepoint : WizardInnerPanelBase, Obsaro.UI.Grid.ICellChangeListener
  {
   /// <summary>
   /// Row of the single test point; rows 1 to 3 hold the banner and column headers.

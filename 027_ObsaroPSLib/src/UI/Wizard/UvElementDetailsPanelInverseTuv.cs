@@ -8,7 +8,6 @@ using Obsaro.F6;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.FormulaEngine;
-using Obsaro.PSLib.Model;
 using Obsaro.PSLib.Properties;
 using Obsaro.PSLib.Util;
 using Obsaro.UI.Grid;
