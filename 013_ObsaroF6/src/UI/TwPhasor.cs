@@ -5,7 +5,8 @@ using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
 using Obsaro.Interfaces;
-using Obsaro.Util.Complex;
+using Obsaro.Util;
+using static Obsaro.Util.Complex;
 
 namespace Obsaro.F6.UI
 {

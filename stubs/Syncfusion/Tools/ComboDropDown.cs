@@ -25,7 +25,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			m_btnDrop.Text = "v";
 			m_btnDrop.Dock = DockStyle.Right;
 			m_btnDrop.Width = 18;
-			m_btnDrop.Click += delegate { ShowDropDown(); };
+			m_btnDrop.Click += delegate { ShowPopup(); };
 			m_txtText.Dock = DockStyle.Fill;
 			m_txtText.BorderStyle = BorderStyle.None;
 			m_txtText.TextChanged += delegate { OnTextChanged(EventArgs.Empty); };
@@ -33,7 +33,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			{
 				OnClick(EventArgs.Empty);
 				if(m_eDropDownStyle == ComboBoxStyle.DropDownList)
-					ShowDropDown();
+					ShowPopup();
 			};
 			Controls.Add(m_txtText);
 			Controls.Add(m_btnDrop);
@@ -101,6 +101,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		}
 
 		public int DropDownWidth { get; set; }
+		public bool IgnoreThemeBackground { get; set; }
 		public int MaxDropDownItems { get; set; }
 		public bool FormattingEnabled { get; set; }
 		public Color MetroColor { get; set; }
@@ -110,7 +111,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public bool UseMetroColorsInActiveMode { get; set; }
 		public bool UseOffice2007ColorsInActiveMode { get; set; }
 
-		private void ShowDropDown()
+		protected virtual void ShowPopup()
 		{
 			if(DropDown != null)
 				DropDown(this, EventArgs.Empty);
