@@ -115,6 +115,8 @@ namespace Obsaro.Reporting.Services
         if (sError != null)
           ReportHelper.TellPrintError(sError);
         DialogResult = s_bCanceled ? DialogResult.Cancel : DialogResult.OK;
+        // A cancel ends this report only, not the next one run without a dialog.
+        s_bCanceled = false;
         Close();
       }));
     }
