@@ -23,8 +23,9 @@ namespace Obsaro.Tests.Reporting
   public class PassFailReportType : ReportType
   {
     public int Size = 10;
+    public bool WaitForCancel;
 
-    public override ReportBuilder GetBuilder() { return new PassFailBuilder(); }
+    public override ReportBuilder GetBuilder() { return new PassFailBuilder { WaitForCancel = WaitForCancel }; }
     public override string GetReportFilename() { return @"Reports\SimplePassFail.rdlc"; }
     public override ReportContents GetContents() { return new ReportContents(); }
     public override int BatchSize { get { return Size; } }
@@ -32,9 +33,14 @@ namespace Obsaro.Tests.Reporting
 
   public class PassFailBuilder : ReportBuilder
   {
+    /// <summary>Holds the build (up to 10 s) until the user cancels the report.</summary>
+    public bool WaitForCancel;
+
     public override void Build(LocalReport oLocalReport, ReportDataBase oData, ReportParameters parameters)
     {
       base.Build(oLocalReport, oData, parameters);
+      for (int i = 0; WaitForCancel && !ReportProgressDialog.IsCanceled && i < 1000; i++)
+        System.Threading.Thread.Sleep(10);
       m_oLocalReport.ReportPath = BuildRdlc(parameters);
       m_oLocalReport.SetParameters(new[] { new ReportParameter("TitleText", parameters.Style.TitleText) });
       var cRows = new List<PassFailRow>();

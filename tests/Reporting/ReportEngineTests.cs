@@ -83,6 +83,36 @@ namespace Obsaro.Tests.Reporting
     }
 
     [Fact]
+    public void ProgressDialog_CancelStopsTheReportBeforeItIsWritten()
+    {
+      string sFile = Path.Combine(m_sDir, "r.pdf");
+      ReportParameters oParms = MakeParameters(EReportOutput.Pdf, new ReportOutputToPdf(sFile), "SEL-351 Feeder 4");
+      ((PassFailReportType)oParms.Type).WaitForCancel = true;
+
+      using (var oOwner = new Form())
+      using (var oTimer = new Timer { Interval = 200 })
+      {
+        // Clicks Cancel on the progress dialog as soon as it shows.
+        oTimer.Tick += (s, e) =>
+        {
+          foreach (Form f in Application.OpenForms)
+            if (f is ReportProgressDialog)
+            {
+              oTimer.Stop();
+              ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+              return;
+            }
+        };
+        oOwner.Show();
+        oTimer.Start();
+        ReportHelper.RenderAsExternalReport(null, oParms, oOwner);
+      }
+
+      Assert.False(File.Exists(sFile));
+      Assert.False(ReportProgressDialog.IsCanceled);
+    }
+
+    [Fact]
     public void RunReport_WordOfSeveralBatchesWritesAFilePerBatch()
     {
       string sFile = Path.Combine(m_sDir, "r.docx");
