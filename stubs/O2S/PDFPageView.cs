@@ -393,7 +393,7 @@ namespace O2S.Components.PDFView4NET
                     {
                         sText = ItemName((PDFListField)oField, sText);
                         int iArrow = Math.Min(oBounds.Height, 16);
-                        Rectangle oArrow = new Rectangle(oBounds.Right - iArrow, oBounds.Top, iArrow, oBounds.Height);
+                        Rectangle oArrow = new Rectangle(oBounds.Right - iArrow - 1, oBounds.Top + 1, iArrow, oBounds.Height - 2);
                         ControlPaint.DrawComboButton(oGraphics, oArrow, ButtonState.Flat);
                         oTextBounds.Width -= iArrow;
                     }

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using O2S.Components.PDFView4NET.Forms;
 using Obsaro.Pdf.LocalizedStrings;
 
 namespace Obsaro.Pdf.UI
