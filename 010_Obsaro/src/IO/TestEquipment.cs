@@ -341,6 +341,17 @@ namespace Obsaro.IO
 		void ReportFiles(IFileDescriptor[] aoFiles);
 
 		/// <summary>
+		/// Ask the application to store these files so that they can be processed
+		/// in a queue that operates sequentially on each file sent in
+		/// </summary>
+		void EnqueueFiles(IFileDescriptor[] aoFiles);
+
+		/// <summary>
+		/// Ask the application to email the specified files to the porgram's support team
+		/// </summary>
+		void EMailFiles(IFileDescriptor[] aoFiles);
+
+		/// <summary>
 		/// Returns the files that are currently being edited by this application
 		/// </summary>
 		System.Collections.Generic.List<string> CurrentOpenFiles { get; }
