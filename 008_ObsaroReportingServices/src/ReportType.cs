@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using Obsaro.Reporting.Services.Builders;
 
 namespace Obsaro.Reporting.Services
@@ -39,11 +40,13 @@ namespace Obsaro.Reporting.Services
     /// <summary>
     /// True after PrepareNextBatch while batches remain.
     /// </summary>
+    [XmlIgnore]
     public bool IsMore { get; protected set; }
 
     /// <summary>
     /// True when the last EnsureBatchCount split the report into more than one batch.
     /// </summary>
+    [XmlIgnore]
     public bool IsBatchedReport { get; protected set; }
 
     /// <summary>

@@ -57,9 +57,9 @@ namespace Obsaro.PSReporter
       if ( argIdx >= 0 )
       {
         argIdx += ReportEngine.PARMS_ARG_TAG.Length;
-        // The path runs from the tag to the next tag (the DATA and LOCALE tags follow it) or to
-        // the end of the command line.
-        string filename = strCommandLine.Substring( argIdx ).Split( new[] { " -" }, 2, StringSplitOptions.None )[0].Trim();
+        // Everything after the tag to the end of the command line becomes the path, so the tag
+        // must come last.
+        string filename = strCommandLine.Substring( argIdx ).Trim();
         using ( FileStream fs = File.OpenRead( filename ) )
         {
           var oParms = F6ReportParameters.Serializer.Deserialize( fs );
