@@ -1,0 +1,164 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Microsoft.Win32;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.F6.Reporting.Services;
+using Obsaro.F6.Reporting.Services.ReportTypes;
+using Obsaro.Infrastructure;
+using Obsaro.Reporting.Services;
+using Obsaro.Tests.F6Model;
+using Xunit;
+
+namespace Obsaro.Tests.F6Reporting
+{
+    /// <summary>
+    /// F6 reports made from a relay file (.psx), as the reporter program makes them.
+    /// </summary>
+    public class F6ReportTests : IDisposable
+    {
+        private readonly F6PreferencesScope m_oPreferences = new F6PreferencesScope();
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "F6ReportTests_" + Guid.NewGuid().ToString("N"));
+
+        public F6ReportTests()
+        {
+            Directory.CreateDirectory(m_sFolder);
+            // The report types read the batch size from the preferences, as the reporter sets
+            // them up at its start.
+            F6DescriptorBase.SessionF6Preferences = m_oPreferences.Preferences;
+        }
+
+        public void Dispose()
+        {
+            F6DescriptorBase.SessionF6Preferences = null;
+            m_oPreferences.Dispose();
+            Directory.Delete(m_sFolder, true);
+        }
+
+        /// <summary>
+        /// A relay with one plan holding one external program step that ran once with the given
+        /// rating.
+        /// </summary>
+        private string SaveRelayWithRun(EPassFail eRating, out Guid oTestId)
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.OldNameplates.Relay.Name = "Feeder 12 overcurrent";
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+            oPlan.Label = "Annual plan";
+            oPlan.Relay = oRelay;
+            ExternStep oStep = new ExternStep();
+            oStep.Label = "Breaker check";
+            TestRun oRun = new TestRun { TimeStamp_utc = new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc) };
+            oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoExternStep { PassFail = eRating, ExePath = "check.exe" } });
+            oStep.TestRuns.Add(oRun);
+            oPlan.Tests.Add(oStep);
+            oHelper.InsertTestPlan(oPlan, -1);
+            oTestId = oStep.Id;
+
+            string sPath = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sPath, false, true, false));
+            return sPath;
+        }
+
+        private F6ReportParameters MakeParameters(ReportType oType, string sRelayFile, Guid oTestId, string sOutputFile)
+        {
+            F6ReportParameters oParms = new F6ReportParameters();
+            oParms.Type = oType;
+            oParms.Contents = oType.GetContents();
+            ReportFileSource oSource = new ReportFileSource { Filename = sRelayFile, Name = "relay" };
+            oParms.Sources.Add(oSource);
+            oParms.Selection.Add(new SelectedItem(oSource, oTestId, null));
+            oParms.Selection.Add(new SelectedItem(oSource, oTestId, 0));
+            oParms.ReportOutput = EReportOutput.Html;
+            oParms.Output = new ReportOutputToHtml(sOutputFile);
+            return oParms;
+        }
+
+        [Theory]
+        [InlineData(EPassFail.Pass, "Pass")]
+        [InlineData(EPassFail.Fail, "Fail")]
+        public void NercFercReportShowsTheRelayTestAndItsRating(EPassFail eRating, string sRating)
+        {
+            Guid oTestId;
+            string sRelayFile = SaveRelayWithRun(eRating, out oTestId);
+            string sHtml = Path.Combine(m_sFolder, "report.html");
+
+            new ReportEngine().RunReport(MakeParameters(new NercFercReportType(), sRelayFile, oTestId, sHtml));
+
+            string sText = File.ReadAllText(sHtml);
+            Assert.Contains("Feeder 12 overcurrent", sText);
+            Assert.Contains("Annual plan", sText);
+            Assert.Contains("Breaker check", sText);
+            Assert.Contains(sRating, sText);
+        }
+
+        [Fact]
+        public void TestDetailsReportShowsTheResultsOfTheSelectedRun()
+        {
+            Guid oTestId;
+            string sRelayFile = SaveRelayWithRun(EPassFail.Warning, out oTestId);
+            string sHtml = Path.Combine(m_sFolder, "details.html");
+
+            new ReportEngine().RunReport(MakeParameters(new TestDetailsReportType(), sRelayFile, oTestId, sHtml));
+
+            string sText = File.ReadAllText(sHtml);
+            Assert.Contains("Feeder 12 overcurrent", sText);
+            Assert.Contains("Breaker check", sText);
+            Assert.Contains("Warning", sText);
+        }
+
+        [Fact]
+        public void ReporterRendersTheBatchFromItsParametersFileAndDeletesIt()
+        {
+            Guid oTestId;
+            string sRelayFile = SaveRelayWithRun(EPassFail.Pass, out oTestId);
+            string sHtml = Path.Combine(m_sFolder, "batch.html");
+            string sParms = Path.Combine(m_sFolder, "parms.xml");
+            MakeParameters(new NercFercReportType(), sRelayFile, oTestId, sHtml).Serialize(sParms);
+
+            // The reporter keeps its culture setting under a key of its own, removed again below.
+            bool bHadKey;
+            using (RegistryKey oKey = Registry.CurrentUser.OpenSubKey(@"Software\PSReporter"))
+                bHadKey = oKey != null;
+
+            // As the launcher starts it: context flag, data and locale tags, then the parameters.
+            string sExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PSReporter.exe");
+            ProcessStartInfo oInfo = new ProcessStartInfo("mono", string.Format("\"{0}\" -BATCHCONTEXT -DATA:{1} -LOCALE:en-US -PARMS:{2}",
+                sExe, Path.Combine(m_sFolder, "data.xml"), sParms)) { UseShellExecute = false };
+            using (Process oProcess = Process.Start(oInfo))
+            {
+                Assert.True(oProcess.WaitForExit(120000));
+                Assert.Equal(0, oProcess.ExitCode);
+            }
+            if (!bHadKey)
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\PSReporter", false);
+
+            Assert.False(File.Exists(sParms));
+            string sText = File.ReadAllText(sHtml);
+            Assert.Contains("Feeder 12 overcurrent", sText);
+            Assert.Contains("Breaker check", sText);
+        }
+
+        [Fact]
+        public void ParametersComeBackFromTheirXmlFile()
+        {
+            string sFile = Path.Combine(m_sFolder, "parms.xml");
+            Guid oTestId = Guid.NewGuid();
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), @"C:\relays\r1.psx", oTestId, "out.html");
+            oParms.Contents["IncludeRelayNotes"].IsIncluded = false;
+
+            Assert.True(oParms.Serialize(sFile));
+            F6ReportParameters oRead = F6ReportParameters.Serializer.Deserialize(sFile);
+
+            Assert.IsType<TestDetailsReportType>(oRead.Type);
+            Assert.IsType<TestDetailsReportContents>(oRead.Contents);
+            Assert.False(oRead.Contents["IncludeRelayNotes"].IsIncluded);
+            Assert.Equal(@"C:\relays\r1.psx", ((ReportFileSource)oRead.Sources[0]).Filename);
+            Assert.Equal(0, oRead.Selection[1].TestRunIndex);
+            Assert.Equal(oTestId, oRead.Selection[1].TestId);
+            Assert.Equal(EReportOutput.Html, oRead.ReportOutput);
+        }
+    }
+}
