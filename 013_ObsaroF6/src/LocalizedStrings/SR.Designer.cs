@@ -5028,6 +5028,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string StatesNavigator_Summary {
+            get {
+                return Keys_SR.GetString("StatesNavigator_Summary");
+            }
+        }
+        
         public static string MenuItemNextState {
             get {
                 return Keys_SR.GetString("MenuItemNextState");
