@@ -8,7 +8,9 @@
 #   - the satellite time request (100E) reports hour 99 (no time) unless the clock was set;
 #   - a go/no-go request (3000) runs the sense input of a relay that operates --trip-ms after
 #     the test starts: within the request's maximum duration the timer stops there and the
-#     instrument reports sense, else no sense; the timer value request (1004) reports the timer.
+#     instrument reports sense (and, where an abort on sense (001A SE..) was armed, the abort,
+#     flushing the rest of the packet), else no sense; the timer value request (1004) reports
+#     the timer.
 # Commands are text: CR LF + message, a packet ends with EOT (0x04); binary blocks start with
 # LF CR and are 510 bytes long. Every reply ends with EOT.
 # Usage: f2k_testset.py [--link PATH] [--box DEV,REV,OPTS,NAMES]... [--trip-ms N]
@@ -34,6 +36,8 @@ class TestSet:
         self.battery_state = "OF"
         self.reference_hz = 60
         self.timer = {}
+        self.abort_on_sense = set()
+        self.flush = False
 
     def reply(self, sender, command, fields):
         data = command + fields
@@ -62,12 +66,22 @@ class TestSet:
             self.battery_amplitude = int(fields[0:4], 16)
         elif command == "000F" and to == "BT":
             self.battery_state = fields[0:2]
+        elif command == "001A":
+            # Abort: condition, then type. On sense, the abort is held until the sense comes.
+            if fields[0:2] == "SE":
+                self.abort_on_sense.add(sender)
+            else:
+                self.abort_on_sense.discard(sender)
         elif command == "3000":
             # Go/no-go: maximum duration in reference cycles, then the test mode.
             max_ms = int(fields[0:4], 16) * 1000.0 / self.reference_hz
             if self.trip_ms is not None and self.trip_ms <= max_ms:
                 self.timer[sender] = int(self.trip_ms * 1000)
-                return (self.reply(sender, "0004", "SE") + self.reply(sender, "0002", "SE"))
+                if sender in self.abort_on_sense:
+                    self.abort_on_sense.discard(sender)
+                    self.flush = True
+                    return self.reply(sender, "0002", "SE") + self.reply(sender, "0004", "SE")
+                return self.reply(sender, "0002", "SE")
             self.timer[sender] = 0
             return self.reply(sender, "0002", "NS")
         elif command == "1004":
@@ -96,7 +110,12 @@ def serve(master, test_set):
                 continue
             if buffer.startswith(EOT):
                 buffer = buffer[1:]
-                out = b"".join(test_set.answer(m) for m in packet)
+                out = b""
+                for message in packet:
+                    out += test_set.answer(message)
+                    if test_set.flush:
+                        break
+                test_set.flush = False
                 packet = []
                 if out:
                     os.write(master, out)

@@ -17,7 +17,6 @@ namespace Obsaro.Tests.F2KDriver
             {
                 FInstrument2253 oInstrument = new FInstrument2253(oSet.PortName);
                 IInstrumentDriver oDriver = oInstrument.Driver;
-                oSet.OpenPort();
 
                 Assert.True(oInstrument.Connect());
 

@@ -13,19 +13,19 @@ namespace Obsaro.F2K.Driver.Converters
 
             switch (value)
             {
-                case Obsaro.F6.Model.EActionType.action_frequency:
+                case Obsaro.F6.Model.EActionType.Freq:
                     result = Enumerations.EActionType.Frequency;
                     break;
 
-                case Obsaro.F6.Model.EActionType.action_phase:
+                case Obsaro.F6.Model.EActionType.Phase:
                     result = Enumerations.EActionType.Phase;
                     break;
 
-                case Obsaro.F6.Model.EActionType.action_variable_current:
+                case Obsaro.F6.Model.EActionType.Current:
                     result = Enumerations.EActionType.Current;
                     break;
 
-                case Obsaro.F6.Model.EActionType.action_variable_voltage:
+                case Obsaro.F6.Model.EActionType.Voltage:
                     result = Enumerations.EActionType.Voltage;
                     break;
             }

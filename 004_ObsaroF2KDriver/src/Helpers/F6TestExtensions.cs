@@ -23,7 +23,7 @@ namespace Obsaro.F2K.Driver.Helpers
             F6.Model.Source source = null;
             switch (test.ActionType)
             {
-                case EActionType.FrequencyAction:
+                case EActionType.Freq:
                     // Summed static offsets are skipped because they do not vary the source, so
                     // they cannot lead the frequency action.
                     source = (from a in test.ParentTest.Sources.Select(s => new { s = s, si = test.ParentTest.SourceInfo[s.Index] })
@@ -38,7 +38,7 @@ namespace Obsaro.F2K.Driver.Helpers
                     if (source == null)
                         source = test.ParentTest.Sources[0];
                     break;
-                case EActionType.PhaseAction:
+                case EActionType.Phase:
                     source = (from a in test.ParentTest.Sources.Select(s => new { s = s, si = test.ParentTest.SourceInfo[s.Index] })
                               where
                               a.si != null &&
@@ -49,7 +49,7 @@ namespace Obsaro.F2K.Driver.Helpers
                     if (source == null)
                         source = test.ParentTest.Sources[0];
                     break;
-                case EActionType.AmplitudeAction:
+                case EActionType.Current:
                     // Looks up SourceInfo by list position, not by s.Index, so the two lookups
                     // agree only when Index equals position.
                     source = (from a in test.ParentTest.Sources.Select(s => new { s = s, si = test.ParentTest.SourceInfo[test.ParentTest.Sources.IndexOf(s)] })
@@ -63,7 +63,7 @@ namespace Obsaro.F2K.Driver.Helpers
                               select a.s
                                   ).FirstOrDefault();
                     break;
-                case EActionType.AngleAction:
+                case EActionType.Voltage:
                     // Angle actions pick a voltage source but filter on the amplitude action, not
                     // the angle action.
                     source = (from a in test.ParentTest.Sources.Select(s => new { s = s, si = test.ParentTest.SourceInfo[test.ParentTest.Sources.IndexOf(s)] })

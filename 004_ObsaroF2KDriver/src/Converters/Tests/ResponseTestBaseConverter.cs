@@ -137,7 +137,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 						// if the test is ramp and pulsed and the amplitude action is ramp or pulsed
 						// use the offset value as the amplitude for this offset state.
 						if (test.ResponseTest is ResponseTestRampPulsed && (
-							sourceInfo.AmplitudeAction == EAmplitudeAction.Ramp ||
+							sourceInfo.AmplitudeAction == EAmplitudeAction.Action ||
 							sourceInfo.AmplitudeAction == EAmplitudeAction.Pulsed))
 						{
 							f2KSource.Settings.Voltage = test.ResponseTest.OffsetValue.CurrentValue.ToF2KVoltage();
@@ -153,7 +153,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 						// if the test is ramp and pulsed and the amplitude action is ramp or pulsed
 						// use the offset value as the amplitude for this offset state.
 						if (test.ResponseTest is ResponseTestRampPulsed && (
-							sourceInfo.AmplitudeAction == EAmplitudeAction.Ramp ||
+							sourceInfo.AmplitudeAction == EAmplitudeAction.Action ||
 							sourceInfo.AmplitudeAction == EAmplitudeAction.Pulsed))
 						{
 							f2KSource.Settings.Current = test.ResponseTest.OffsetValue.CurrentValue.ToF2KCurrent();
@@ -319,10 +319,10 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 						case EActionType.Current:
 							switch (sourceInfo.AmplitudeAction)
 							{
-								case EAmplitudeAction.Ramp:
+								case EAmplitudeAction.Action:
 									newSource.Settings.Current = testValue.ToF2KCurrent();
 									break;
-								case EAmplitudeAction.RampMultiplier:
+								case EAmplitudeAction.ActionMultiplier:
 									// RampMultiplier scales the converted test value by the
 									// state's amplitude taken as a plain factor. For example, a
 									// test value converted to 1000 with an amplitude of 0.5 gives
@@ -444,10 +444,10 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 						case EActionType.Voltage:
 							switch (sourceInfo.AmplitudeAction)
 							{
-								case EAmplitudeAction.Ramp:
+								case EAmplitudeAction.Action:
 									newSource.Settings.Voltage = testValue.ToF2KVoltage();
 									break;
-								case EAmplitudeAction.RampMultiplier:
+								case EAmplitudeAction.ActionMultiplier:
 									// RampMultiplier scales the converted test value by the
 									// state's amplitude taken as a plain factor. For example, a
 									// converted test value of 1000 and an amplitude of 2 give
