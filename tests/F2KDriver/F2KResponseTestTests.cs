@@ -84,24 +84,46 @@ namespace Obsaro.Tests.F2KDriver
             return oTest;
         }
 
+        /// <summary> Connects to the test set as the application does, then runs the test on it. </summary>
+        private static bool Run(GenericResponseTest oTest, RecordingTestRunner oRunner, FInstrument2253 oInstrument)
+        {
+            Assert.True(oInstrument.Connect());
+            return oInstrument.Driver.Run(oTest, oRunner);
+        }
+
         [Fact]
         public void Run_TimesTheRelayTrip()
         {
             using (F2KTestSet oSet = new F2KTestSet("--trip-ms", "85"))
             {
                 FInstrument2253 oInstrument = new FInstrument2253(oSet.PortName);
-                IInstrumentDriver oDriver = oInstrument.Driver;
-                Assert.True(oInstrument.Connect());
                 GenericResponseTest oTest = NewCurrentTimeTest(1.0);
                 RecordingTestRunner oRunner = new RecordingTestRunner(oInstrument, oTest.ParentPSPlan);
 
-                bool bRan = oDriver.Run(oTest, oRunner);
+                Assert.True(Run(oTest, oRunner, oInstrument));
 
                 Assert.Equal("Ready Running", string.Join(" ", oRunner.Reports.Select(r => r.Progress)));
-                Assert.True(bRan);
                 ResultInfoValue oResult = (ResultInfoValue)oTest.ResponseTest.GetTestPointResultForPoint(0).PrimaryResult;
                 Assert.Equal(EResultOperation.ReadA, oResult.Operation);
                 Assert.Equal(0.085, oResult.Actual, 6);
+            }
+        }
+
+        [Fact]
+        public void Run_RefusesATestUsingASourceTheSetLacks()
+        {
+            using (F2KTestSet oSet = new F2KTestSet("--box", "08CD,01C2,0000,MASMSTI1", "--trip-ms", "85"))
+            {
+                FInstrument2253 oInstrument = new FInstrument2253(oSet.PortName);
+                GenericResponseTest oTest = NewCurrentTimeTest(1.0);
+                RecordingTestRunner oRunner = new RecordingTestRunner(oInstrument, oTest.ParentPSPlan);
+
+                Assert.False(Run(oTest, oRunner, oInstrument));
+
+                TestRunner oReport = oRunner.Reports.Last();
+                Assert.Equal(ETestProgress.ValidationError, oReport.Progress);
+                Assert.Equal("Source not on config: VA\n", oReport.StatusText);
+                Assert.Null(oTest.ResponseTest.GetTestPointResultForPoint(0));
             }
         }
     }
