@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Obsaro.Business.Device;
 using Obsaro.ProTesT.Common;
 using Obsaro.F6;
 using Obsaro.F6.Model;
@@ -612,7 +611,7 @@ namespace Obsaro.Converter.Library
             oWksEntry.CurrentValue = dResReachValue.ToString();
             oWksEntry.Comment = string.Empty;
             oWksEntry.Public = true;
-            oWksEntry.Dimension = EWorksheetDImension.OHMS;
+            oWksEntry.Dimension = EWorksheetDImension.Impedance;
 
             return oWksEntry;
         }

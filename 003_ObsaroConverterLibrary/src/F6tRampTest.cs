@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Obsaro.F6.Model;
 using Obsaro.F6;
-using ObsaroF6Shared.Bridge.Files;
 using Obsaro.FormulaEngine;
 using Obsaro.ProTesT.Common;
 using Obsaro.Infrastructure;
@@ -786,11 +785,11 @@ namespace Obsaro.Converter.Library
         {           
             switch (timeUnit)
             {
-                case EDisplayUnitsTime.Ms:
+                case EDisplayUnitsTime.Milliseconds:
                     return value * 1000;
                 case EDisplayUnitsTime.Cycles:
                     return value * frequency;
-                default: //EDisplayUnitsTime.Sec
+                default: //EDisplayUnitsTime.Seconds
                     return value;
             }
         }

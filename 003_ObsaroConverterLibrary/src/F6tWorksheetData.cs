@@ -93,40 +93,40 @@ namespace Obsaro.Converter.Library
                 switch (TimeUnit)
                 {
                     case 1:
-                        WSDimension = EWorksheetDImension.Ohms; 
+                        WSDimension = EWorksheetDImension.Impedance; 
                         break;
                     case 2:
-                        WSDimension = EWorksheetDImension.Volts;
+                        WSDimension = EWorksheetDImension.Voltage;
                         break;
                     case 3:
-                        WSDimension = EWorksheetDImension.Amps;
+                        WSDimension = EWorksheetDImension.Current;
                         break;
                     case 4:
-                        WSDimension = EWorksheetDImension.Secs;
+                        WSDimension = EWorksheetDImension.Time;
                         break;
                     case 5:
-                        WSDimension = EWorksheetDImension.Watts;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     case 6:
-                        WSDimension = EWorksheetDImension.VArs;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     case 7:
-                        WSDimension = EWorksheetDImension.VA;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     case 8:
-                        WSDimension = EWorksheetDImension.Hertz;
+                        WSDimension = EWorksheetDImension.Frequency;
                         break;
                     case 9:
-                        WSDimension = EWorksheetDImension.Watt;
+                        WSDimension = EWorksheetDImension.Power;
                         break;
                     default:
-                        WSDimension = EWorksheetDImension.NA;
+                        WSDimension = EWorksheetDImension.None;
                         break;
                 }
 
                 // Only worksheet rows carry a level, in column 10. For generic functions WSLevel
                 // stays at its default.
-                if (wsOrGeneric == EWorksheetType.WSHEET)
+                if (wsOrGeneric == EWorksheetType.Worksheet)
                 {
                     // A level value that matches no case leaves WSLevel unchanged.
                     switch (ReadRowInt(row, 10))

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obsaro.Converter.Config;
-using Obsaro.Converter.Helper;
-using Obsaro.ProTesT.Common.Data;
-using Obsaro.Converter.Config.Adapters;
 using System.Data;
-using Obsaro.Converter.Config.Resources;
-using Obsaro.Converter.Plugins.Common.Data;
 
 
 namespace Obsaro.Converter.Library
@@ -375,7 +369,7 @@ namespace Obsaro.Converter.Library
             oDifferentialTest.CharacteristicFunction.Name = TestDefinition.FunctionName;
 
             oDifferentialTest.DisplayValuesIn = TestDefinition.DisplyValuesInPrimary ?
-                Obsaro.Infrastructure.EDisplayUnitsPriSec.PrimaryValues : Obsaro.Infrastructure.EDisplayUnitsPriSec.SecondaryValues;
+                Obsaro.Infrastructure.EDisplayUnitsPriSec.Primary : Obsaro.Infrastructure.EDisplayUnitsPriSec.Secondary;
 
             oDifferentialTest.PrefaultDuration.SetCurrentValueInUnits(TestCommonCharData.PrefaultDuration, TestCommonCharData.TimeUnit);
             oDifferentialTest.PrefaultDuration.InvariantFormula = TestCommonCharData.PrefaultDurationFormula;

@@ -12,6 +12,10 @@ namespace Obsaro.UI.Shared
 	public class TabPanelBase : UserControl
 	{
 		private static SessionPreferences s_oSessionPreferences;
+		/// <summary>
+		/// The dispatcher of the running application; set by the dispatcher when it is made.
+		/// </summary>
+		public static DispatcherBase s_oDispatcher;
 
 		private string m_sHintText = string.Empty;
 		private Control[] m_aoHintControls = new Control[0];
@@ -76,6 +80,13 @@ namespace Obsaro.UI.Shared
 		public MainFormBase MainForm
 		{
 			get { return TopLevelControl as MainFormBase; }
+		}
+
+		/// <summary>
+		/// The user interface is up; panels that finish their set-up then override this.
+		/// </summary>
+		public virtual void UIStarted()
+		{
 		}
 
 		/// <summary>
