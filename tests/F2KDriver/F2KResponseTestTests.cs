@@ -91,10 +91,12 @@ namespace Obsaro.Tests.F2KDriver
             return oInstrument.Driver.Run(oTest, oRunner);
         }
 
-        [Fact]
-        public void Run_TimesTheRelayTrip()
+        [Theory]
+        [InlineData("85", EResultOperation.ReadA, 0.085)]
+        [InlineData("1500", EResultOperation.FailA, 0.0)]
+        public void Run_TimesTheRelayTrip_OrFailsWhenItDoesNotTripInTheMaxOnTime(string sTripMs, EResultOperation eOperation, double dTime)
         {
-            using (F2KTestSet oSet = new F2KTestSet("--trip-ms", "85"))
+            using (F2KTestSet oSet = new F2KTestSet("--trip-ms", sTripMs))
             {
                 FInstrument2253 oInstrument = new FInstrument2253(oSet.PortName);
                 GenericResponseTest oTest = NewCurrentTimeTest(1.0);
@@ -104,8 +106,8 @@ namespace Obsaro.Tests.F2KDriver
 
                 Assert.Equal("Ready Running", string.Join(" ", oRunner.Reports.Select(r => r.Progress)));
                 ResultInfoValue oResult = (ResultInfoValue)oTest.ResponseTest.GetTestPointResultForPoint(0).PrimaryResult;
-                Assert.Equal(EResultOperation.ReadA, oResult.Operation);
-                Assert.Equal(0.085, oResult.Actual, 6);
+                Assert.Equal(eOperation, oResult.Operation);
+                Assert.Equal(dTime, oResult.Actual, 6);
             }
         }
 
