@@ -5,12 +5,12 @@
 #   - complete requests (1000) come back with the completion code they carry;
 #   - the system configuration request (1002) gets the boxes given on the command line;
 #   - the battery status request (1009) reports the amplitude and state last set on BT;
-#   - the satellite time request (100E) reports hour 99 (no time) unless the clock was set;
+#   - the satellite time request (100E) reports hour 99 (no time): it has no satellite clock;
 #   - a go/no-go request (3000) runs the sense input of a relay that operates --trip-ms after
-#     the test starts: within the request's maximum duration the timer stops there and the
-#     instrument reports sense (and, where an abort on sense (001A SE..) was armed, the abort,
-#     flushing the rest of the packet), else no sense; the timer value request (1004) reports
-#     the timer.
+#     the test starts: within the request's maximum duration (cycles of a 60 Hz reference) the
+#     timer stops there and the instrument reports sense (and, where an abort on sense
+#     (001A SE..) was armed, the abort, flushing the rest of the packet), else no sense; the
+#     timer value request (1004) reports the timer.
 # Commands are text: CR LF + message, a packet ends with EOT (0x04); binary blocks start with
 # LF CR and are 510 bytes long. Every reply ends with EOT.
 # Usage: f2k_testset.py [--link PATH] [--box DEV,REV,OPTS,NAMES]... [--trip-ms N]
@@ -19,7 +19,6 @@ import argparse
 import os
 import pty
 import select
-import sys
 import tty
 
 EOT = b"\x04"
@@ -93,7 +92,7 @@ def serve(master, test_set):
     buffer = b""
     packet = []
     while True:
-        readable, _, _ = select.select([master], [], [])
+        select.select([master], [], [])
         try:
             chunk = os.read(master, 4096)
         except OSError:
