@@ -63,7 +63,7 @@ namespace Obsaro.Converter.Library
 				this.Eval = this.ReadRowString(row, ++this.Idx);
 				this.LastTested = F6tHelper.ConvertStringDateTimeToDateTime(this.ReadRowString(row, ++this.Idx));
 				this.LastTestPoint = F6tHelper.ConvertStringDateTimeToDateTime(this.ReadRowString(row, ++this.Idx));
-				this.UserName = this.ReadOrReplaceRowString(row, ++this.Idx, this.DefaultUserName, true);
+				this.UserName = this.ReadOrReplaceRowString(row, ++this.Idx, DefaultUserName, true);
 				this.EditedBy = this.ReadRowString(row, ++this.Idx);
 				// Without these columns the test gets AutoRun 0, Enabled 1 and empty formulas, so
 				// no Idx slots are consumed.
