@@ -95,7 +95,7 @@ namespace Obsaro.F2K.Driver
                 if (_currentConfiguration != null)
                 {
                     // Only the first instrument in the configuration is reported.
-                    return _currentConfiguration.Instruments[ 0 ].Model.ToString();
+                    return ((short)_currentConfiguration.Instruments[ 0 ].Model).ToString();
                 }
 
                 return string.Empty;
@@ -146,7 +146,7 @@ namespace Obsaro.F2K.Driver
                     
                     // One line per instrument, for example "F2253 Rev. 4.50 (A, B) [3]"; the
                     // hardware options are shown as their numeric value.
-                    oResult.Append(string.Format("F{0} Rev. {1} ({2}) [{3}]\n", instrument.Model, instrument.Revision, oSources,
+                    oResult.Append(string.Format("F{0} Rev. {1} ({2}) [{3}]\n", (short)instrument.Model, instrument.Revision, oSources,
                                                  ((short)instrument.HardwareOptions)));
                 }
 
@@ -552,7 +552,7 @@ namespace Obsaro.F2K.Driver
                 {
                     // The current battery state and amplitude are passed along with the requested
                     // voltage.
-                    BaseSequencer batterySequencer = BaseSequencer.SetBatteryOn(voltage, CurrentConfiguration.Instruments[0].BatteryIsTurnedOn,
+                    Model.Sequencing.Sequence batterySequencer = BaseSequencer.SetBatteryOn(voltage, CurrentConfiguration.Instruments[0].BatteryIsTurnedOn,
                                                                                 CurrentConfiguration.Instruments[0].BatteryAmplitude);
 
                     // Runs only when a driver exists for the configuration; otherwise the call
@@ -578,7 +578,7 @@ namespace Obsaro.F2K.Driver
 
                 if (_driver != null)
                 {
-                    BaseSequencer batterySequencer = BaseSequencer.SetBatteryOff();
+                    Model.Sequencing.Sequence batterySequencer = BaseSequencer.SetBatteryOff();
                     batterySequencer.Run();
                 }
             }

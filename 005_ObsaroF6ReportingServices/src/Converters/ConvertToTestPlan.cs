@@ -1,14 +1,13 @@
 using Obsaro.F6.Model;
 using Obsaro.F6.Reporting.Services.Data;
 using Obsaro.F6.Reporting.Services.Extensions;
-using Obsaro.Reporting.Services.Shared;
 
 namespace Obsaro.F6.Reporting.Services.Converters {
 	internal static class ConvertToTestPlan {
 		/// <summary>
 		/// Id is always 0 here, so any caller needing distinct plan ids must assign them.
 		/// </summary>
-		internal static TestPlan Convert (ProtectionSuiteTestPlan oPlan) {
+		internal static TestPlan Convert (this ProtectionSuiteTestPlan oPlan) {
 			return new TestPlan {
 				Id = 0,
 				Name = oPlan.Label,
@@ -16,8 +15,8 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 					oPlan.ChangeInfo.DateModified_utc.ReportDateTime ()),
 				LastRunDate = oPlan.LastRunDate_utc.ReportDateTime (),
 				NextTestDate = oPlan.TestDue_utc.ReportDateTime (),
-				OriginatorNotes = oPlan.OriginatorNotesPDF,
-				UserNotes = oPlan.UserNotesPDF,
+				OriginatorNotes = oPlan.XML_OriginatorNotesPDF,
+				UserNotes = oPlan.XML_UserNotesPDF,
 				LastRunBy = oPlan.LastRunBy
 			};
 		}
