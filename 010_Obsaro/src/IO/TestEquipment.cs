@@ -74,7 +74,17 @@ namespace Obsaro.IO
 		/// <summary>
 		/// Save the document without opening a new window
 		/// </summary>
-		DownloadToDisk
+		DownloadToDisk,
+
+		/// <summary>
+		/// Open a file already on disk in the current window.
+		/// </summary>
+		ExistentFile,
+
+		/// <summary>
+		/// Open the file given at start-up for viewing.
+		/// </summary>
+		InitMergeForView
 	}
 	#endregion
 

@@ -12,6 +12,11 @@ namespace Obsaro.Preferences
 		PreferenceSetChanged,
 		Session,
 		MenuStructure,
-		Changed
+		Changed,
+		ClassRedifinedViaAdmin,
+		None,
+		// the names PSLib uses for the same hints
+		Unit = Units,
+		Preferences = General
 	}
 }

@@ -19,6 +19,7 @@ namespace Obsaro.Preferences
 		UnitsTime,
 		PriSecMode,
 		Font_Reports,
-		FrequencyFormat
+		FrequencyFormat,
+		TimeBase = UnitsTime
 	}
 }

@@ -10,6 +10,7 @@ namespace Obsaro.UI
 		/// </summary>
 		Preferences,
 		Files,
-		Help
+		Help,
+		File = Files
 	}
 }

@@ -8,6 +8,9 @@ namespace Obsaro.UI
 		Undefined,
 		Browser,
 		Recent,
-		WebService
+		WebService,
+		// the names PSLib uses for the same tabs
+		PWebTab = WebService,
+		Open = Recent
 	}
 }

@@ -20,6 +20,20 @@ namespace Obsaro.Util
 			return oItem;
 		}
 
+		public static BarItem CreateItem(string sText, EventHandler oClickHandler, object oTag, System.Windows.Forms.Shortcut eShortcut)
+		{
+			BarItem oItem = CreateItem(sText, oClickHandler, oTag);
+			oItem.Shortcut = eShortcut;
+			return oItem;
+		}
+
+		public static BarItem CreateItem(string sText, EventHandler oClickHandler, object oTag, bool bEnabled)
+		{
+			BarItem oItem = CreateItem(sText, oClickHandler, oTag);
+			oItem.Enabled = bEnabled;
+			return oItem;
+		}
+
 		public static ParentBarItem CreateParentItem(string sText)
 		{
 			return new ParentBarItem(sText);

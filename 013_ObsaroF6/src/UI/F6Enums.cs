@@ -47,6 +47,10 @@ namespace Obsaro.F6.UI
         Append,
         InsertBefore,
         InsertAfter,
+        CopyItem = Copy,
+        PasteAtEnd = Append,
+        PasteBeforeTarget = InsertBefore,
+        PasteAfterTarget = InsertAfter,
     }
     public enum ERelayElementCutPaste
     {
@@ -68,6 +72,7 @@ namespace Obsaro.F6.UI
         Append,
         Replace,
         Insert,
+        PasteAtEnd = Append,
     }
 
     /// <summary>
@@ -132,7 +137,10 @@ namespace Obsaro.F6.UI
         ClearResultsThisTestKeepLatestPass = 1L << 39,
         AddMultipleTestPoints = 1L << 40,
         AddArcAngleTestPoints = 1L << 41,
-        CreateRelayFromTemplate = 1L << 42
+        CreateRelayFromTemplate = 1L << 42,
+        // the names PSLib uses for the same actions
+        ClearResultsByUsersAndAllVersions = ClearResultsByUser,
+        Topper_NewTestSet = AddTestPlanBuilderPlan
     }
 
     public enum EF6InstrumentTab
@@ -142,10 +150,16 @@ namespace Obsaro.F6.UI
         Calibration,
         PmuComms,
         SVSetup,
+        // the names PSLib uses for the same tabs
+        Main = F6150,
+        Connect = F6150,
+        BatteryCheck = Calibration,
+        IecTesting = SVSetup,
     }
     public enum EF6SharedMainTabs
     {
         Instrument,
+        Metering = Instrument,
     }
     public enum EFolderBrowseType
     {
@@ -191,7 +205,15 @@ namespace Obsaro.F6.UI
         AutorunSatelliteSync,
         AutoRunSelected,
         SingleTestResume,
-        Repositioned
+        Repositioned,
+        // the names PSLib's run menu and keys use for the same choices
+        SelectedTest = SingleTestStep,
+        RunResume = SingleTestResume,
+        AllSelectedTests = SinglePoint,
+        AutoRunFromSelected = AutoRunFromSelection,
+        AutoRunFromTop = AutoRunTop,
+        AutoRunSatelliteSync = AutorunSatelliteSync,
+        InteractiveTest = AutoRunSelected
     }
     public enum EOverlayAxes
     {

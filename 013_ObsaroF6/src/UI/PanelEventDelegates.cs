@@ -284,7 +284,9 @@ namespace Obsaro.F6.UI
             /// <summary>
             /// Suppress the Binding events.
             /// </summary>
-            SuppresBindingEvents
+            SuppresBindingEvents,
+
+            OverlayLatestResult
         }
     }
     #endregion F6PlotPrefs//

@@ -35,8 +35,8 @@ namespace Obsaro.F6.UI
             btnOK.Click += evtClickHandler;
 
             //Obsaro.IO.EPassFail is excluded as is meant to be used in test details progress
-            CysaRo.Localizer.FillFromEnum( cmbStatus, typeof( EPassFail ),
-                new object[] { EPassFail.Pass, EPassFail.NeedsReview } );
+            CysaRo.CysaRo.Localizer.FillFromEnum( cmbStatus, typeof( EPassFail ),
+                new object[] { EPassFail.Pass, EPassFail.Warning } );
 
             this.Cursor = Cursors.Default; //need to do this to remove any cursor previously set on externals such as hourglass
         }

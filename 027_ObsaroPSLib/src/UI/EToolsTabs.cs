@@ -21,5 +21,7 @@ namespace Obsaro.PSLib.UI
         , Automation
         , MyBelravelWorkorders
         , Touchup
+        , Archive
+        , BelravelOpenArchive
     }
 }

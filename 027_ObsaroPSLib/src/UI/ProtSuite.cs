@@ -503,7 +503,7 @@ namespace Obsaro.PSLib.UI
             SetLicenseStrings();
 
             DialogResult meatballDialogResult = DialogResult.OK;
-            Image splash = new Bitmap(typeof(ControlPanelOverview).Assembly.GetManifestResourceStream(@"Obsaro.PSLib.image.AltSplash.jpg"));
+            Image splash = new Bitmap(typeof(ProtSuite).Assembly.GetManifestResourceStream(@"Obsaro.PSLib.image.AltSplash.jpg"));
             m_oStarter = new ApplicationStarter(splash, this);
 
             // These static descriptor settings must be in place before any main form is created

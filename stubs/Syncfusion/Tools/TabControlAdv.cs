@@ -122,6 +122,11 @@ namespace Syncfusion.Windows.Forms.Tools
 		private int m_ixSelected = -1;
 		private const int STRIP_HEIGHT = 28;
 
+		/// <summary>
+		/// The images the tab pages name by ImageIndex.
+		/// </summary>
+		public ImageList ImageList { get; set; }
+
 		public TabControlAdv()
 		{
 			m_cPages = new TabPageAdvCollection(this);

@@ -123,6 +123,11 @@ namespace Obsaro.UI.LeafPanels
 			base.OnActivated();
 		}
 
+		public override void RefreshFileList()
+		{
+			ScanFolder();
+		}
+
 		protected virtual void ScanFolder()
 		{
 			if(string.IsNullOrEmpty(m_sFolder) || !Directory.Exists(m_sFolder))

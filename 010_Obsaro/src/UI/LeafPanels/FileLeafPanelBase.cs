@@ -36,10 +36,13 @@ namespace Obsaro.UI.LeafPanels
 			m_oFileList.DoubleClick += new EventHandler(fileList_DoubleClick);
 			m_oFileList.SelectedIndexChanged += new EventHandler(fileList_SelectedIndexChanged);
 
-			HintControls = new Control[] {
+			List<Control> cHints = new List<Control> {
 				new HintPanelMultiButton(SR.HintBtn_New, new EventHandler(newButton_Click), EHint.New),
 				new HintPanelButton(SR.HintBtn_Open, new EventHandler(openButton_Click), EHint.Open)
 			};
+			if(oFileHost.FileBrowserInfo.CanReport)
+				cHints.Add(new HintPanelButton(SR.HintButtonReports, new EventHandler(reportsButton_Click), EHint.Reports));
+			HintControls = cHints.ToArray();
 			UpdateHintButtons();
 		}
 
@@ -49,6 +52,50 @@ namespace Obsaro.UI.LeafPanels
 		public int HintButtonIndex_New
 		{
 			get { return 0; }
+		}
+
+		/// <summary>
+		/// Index of the Reports button in HintControls; -1 when the host makes no reports.
+		/// </summary>
+		public int HintButtonIndex_Reports
+		{
+			get { return (m_oFileHost != null && m_oFileHost.FileBrowserInfo.CanReport) ? 2 : -1; }
+		}
+
+		/// <summary>
+		/// Whether each file type keeps a folder of its own.
+		/// </summary>
+		public bool RetainUniqueFoldersByType { get; set; }
+
+		/// <summary>
+		/// Whether the file type choice is shown.
+		/// </summary>
+		public bool TypeSelectorsVisible { get; set; }
+
+		/// <summary>
+		/// Whether clicking a column header filters the list by it.
+		/// </summary>
+		public bool ColumnFilterEnabled { get; private set; }
+
+		public void EnableColumnFilter(bool bEnable)
+		{
+			ColumnFilterEnabled = bEnable;
+		}
+
+		/// <summary>
+		/// Shows the files with the given columns.
+		/// </summary>
+		public void ModifyBrowserColumns(FileListColumnInfo[] aoColumns)
+		{
+			SetColumns(aoColumns);
+			RefreshFileList();
+		}
+
+		/// <summary>
+		/// Reads the file list anew.
+		/// </summary>
+		public virtual void RefreshFileList()
+		{
 		}
 
 		public ListView List
@@ -147,6 +194,13 @@ namespace Obsaro.UI.LeafPanels
 		private void openButton_Click(object sender, EventArgs e)
 		{
 			OpenSelectedFiles();
+		}
+
+		private void reportsButton_Click(object sender, EventArgs e)
+		{
+			IFileDescriptor[] aoFiles = SelectedFileDescriptors;
+			if(aoFiles.Length > 0)
+				m_oFileHost.ReportFiles(aoFiles);
 		}
 	}
 }

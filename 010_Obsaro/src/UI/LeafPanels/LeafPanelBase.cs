@@ -97,6 +97,18 @@ namespace Obsaro.UI.LeafPanels
 		{
 		}
 
+		/// <summary>
+		/// Shows the model anew when it was marked as needing it.
+		/// </summary>
+		public void ResyncToModelIfNeeded()
+		{
+			if(NeedsResync)
+			{
+				NeedsResync = false;
+				ResyncToModel();
+			}
+		}
+
 		protected virtual void ResyncGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
 		{
 		}

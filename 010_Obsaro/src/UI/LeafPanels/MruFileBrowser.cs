@@ -43,6 +43,11 @@ namespace Obsaro.UI.LeafPanels
 			FillList(m_cFiles, string.Empty, true);
 		}
 
+		public override void RefreshFileList()
+		{
+			FillList(m_cFiles, string.Empty, true);
+		}
+
 		private void RemoveSelected()
 		{
 			foreach(IFileDescriptor oDesc in SelectedFileDescriptors)

@@ -299,6 +299,23 @@ namespace Obsaro.UI.OuterTabPanels
 		/// <summary>
 		/// Shows the hint of the current leaf, or this panel's own when the leaf has none.
 		/// </summary>
+		/// <summary>
+		/// The hint button of the current leaf (or of this panel) whose tag is oTag; null if none.
+		/// </summary>
+		public Control FindHintControlByTag(object oTag)
+		{
+			TabPanelBase oLeaf = CurrentLeaf as TabPanelBase;
+			foreach(Control[] aoControls in new Control[][] { oLeaf != null ? oLeaf.HintControls : new Control[0], HintControls })
+			{
+				foreach(Control oControl in aoControls)
+				{
+					if(oControl != null && Equals(oControl.Tag, oTag))
+						return oControl;
+				}
+			}
+			return null;
+		}
+
 		public void RefreshHint()
 		{
 			TabPanelBase oLeaf = CurrentLeaf as TabPanelBase;

@@ -14,10 +14,15 @@ namespace Obsaro.UI.Shared
 		private bool m_bIsPulldown;
 		private static readonly int PULLDOWN_WIDTH = 14;
 
+		/// <summary>
+		/// The size new buttons take (some languages need taller buttons).
+		/// </summary>
+		public static Size DefaultButtonSize { get; set; } = new Size(75, 26);
+
 		public HintPanelButton()
 		{
 			Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
-			Height = 26;
+			Height = DefaultButtonSize.Height;
 			UseVisualStyleBackColor = true;
 		}
 

@@ -14,11 +14,15 @@ namespace Obsaro.UI.Shared
 			English,
 			French,
 			Spanish,
-			Japanese
+			Japanese,
+			Italian,
+			Portuguese,
+			Portuguese_Brazil,
+			English_US = English
 		}
 
-		private static readonly string[] s_asCultures = { "en-US", "fr-FR", "es-ES", "ja-JP" };
-		private static readonly string[] s_asNames = { "English", "Fran\u00e7ais", "Espa\u00f1ol", "\u65e5\u672c\u8a9e" };
+		private static readonly string[] s_asCultures = { "en-US", "fr-FR", "es-ES", "ja-JP", "it-IT", "pt-PT", "pt-BR" };
+		private static readonly string[] s_asNames = { "English", "Fran\u00e7ais", "Espa\u00f1ol", "\u65e5\u672c\u8a9e", "Italiano", "Portugu\u00eas", "Portugu\u00eas (Brasil)" };
 
 		private readonly ELanguage[] m_aeLanguages;
 		private readonly RadioButton[] m_aoRadios;

@@ -1,0 +1,820 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using log4net;
+
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.F6.Services;
+using Obsaro.F6.UI;
+using Obsaro.FormulaEngine;
+using Obsaro.IO;
+using Obsaro.UI;
+using Obsaro.UI.LeafPanels;
+using Obsaro.UI.Shared;
+using Obsaro.Infrastructure;
+using Obsaro.Util;
+
+using Obsaro.PSLib.LocalizedStrings;
+
+namespace Obsaro.PSLib.UI
+{
+	/// <summary>
+	/// The application controller of a PSMainForm: it holds the open relay file, the selected test
+	/// plan and test, and runs the file, edit and run commands of the panels.
+	/// </summary>
+	public class PSDispatcher : F6Dispatcher, IFileHandler
+	{
+		#region Private Fields
+		private static ILog s_oLog = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+		private const string PSX_FILTER = "ProtectionSuite files (*.psx)|*.psx";
+
+		private ProtectionSuiteTestPlan m_oTestPlan;
+		private TestPlanDescriptor m_oTestPlanDescriptor;
+		private List<TestPlanDescriptor> m_cMultiSelectPlans = new List<TestPlanDescriptor>();
+		private List<ProtectionSuiteTestBase> m_cMultiSelectTests = new List<ProtectionSuiteTestBase>();
+		private FileBrowserInfo m_oFileBrowserInfo;
+		private TestRunner m_oTestRunner;
+		private bool m_bBatteryTestRunning;
+		private TimeSpan m_oGoAtTime;
+		#endregion
+
+		#region Constructor
+		public PSDispatcher(PSMainForm oMainForm) : base(oMainForm)
+		{
+			m_oFileBrowserInfo = new FileBrowserInfo(false, true);
+			m_oFileBrowserInfo.CanReport = true;
+			m_oFileBrowserInfo.CanMultiFileOpen = false;
+			m_oFileBrowserInfo.FileTypesInfo = new FileTypeInfo[] {
+				new FileTypeInfo(0, PSX_FILTER.Substring(0, PSX_FILTER.IndexOf('|')), new string[] { "*.psx" },
+					RelayDescriptor.ColumnsInfo, "PSX", FileHelper.DefaultPersonalFolder) };
+			m_oFileBrowserInfo.FileScanner = new RelayFileScanner();
+			CreateNewRelay(false);
+		}
+		#endregion
+
+		#region Properties
+		public PSMainForm PSMainForm
+		{
+			get { return (PSMainForm)m_oMainForm; }
+		}
+
+		public ProtectionSuiteTestPlan TestPlan
+		{
+			get { return m_oTestPlan; }
+		}
+
+		public override TestPlanDescriptor TestPlanDescriptor
+		{
+			get { return m_oTestPlanDescriptor; }
+		}
+
+		public override TestBase Test
+		{
+			get { return (m_oTestPlan != null) ? m_oTestPlan.Test : null; }
+		}
+
+		public override bool IsInstrumentBatteryOn
+		{
+			get { return PSMainForm.IsBatteryOn; }
+		}
+
+		public override double InstrumentBatteryVoltage
+		{
+			get { return PSMainForm.BatteryVoltage; }
+		}
+
+		public override FormulaOwnerCollection<SVSourceSet> SVSourceSets
+		{
+			get { return (m_oRelay != null) ? m_oRelay.SVSourceSets : null; }
+		}
+
+		public override bool EnableCalibration
+		{
+			get { return ProtSuite.HasCalibrationProductCapability; }
+		}
+
+		/// <summary>
+		/// The path of the open relay file; null while the relay was never saved.
+		/// </summary>
+		public string PackagePath
+		{
+			get { return (m_oRelay != null && m_oRelay.IOHelper != null) ? m_oRelay.IOHelper.PackagePath : null; }
+		}
+
+		public bool ModelNeedsSave
+		{
+			get { return IsModelChanged; }
+			set { IsModelChanged = value; }
+		}
+
+		/// <summary>
+		/// A new relay nobody changed: the form can take the next file opened.
+		/// </summary>
+		public bool IsEmpty
+		{
+			get { return string.IsNullOrEmpty(PackagePath) && !ModelNeedsSave; }
+		}
+
+		public bool IsTestRunning
+		{
+			get { return m_bRunningTest || m_bBatteryTestRunning; }
+		}
+
+		public List<TestPlanDescriptor> MultiSelectPlansList
+		{
+			get { return m_cMultiSelectPlans; }
+		}
+
+		public List<ProtectionSuiteTestBase> MultiSelectTestsList
+		{
+			get { return m_cMultiSelectTests; }
+		}
+
+		public FileBrowserInfo FileBrowserInfo
+		{
+			get { return m_oFileBrowserInfo; }
+		}
+
+		public List<string> CurrentOpenFiles
+		{
+			get
+			{
+				List<string> cFiles = new List<string>();
+				if (!string.IsNullOrEmpty(PackagePath))
+					cFiles.Add(PackagePath);
+				return cFiles;
+			}
+		}
+		#endregion
+
+		#region Model change notification
+		public void NotifyModelChanged()
+		{
+			NotifyModelChanged(true);
+		}
+
+		public override void NotifyModelChanged(bool bResyncCurrentPanel)
+		{
+			base.NotifyModelChanged(bResyncCurrentPanel);
+			AdjustTabDynamics();
+		}
+
+		public override void NotifyModelResync(bool bResyncCurrentPanel)
+		{
+			base.NotifyModelResync(bResyncCurrentPanel);
+			AdjustTabDynamics();
+		}
+
+		public void AdjustTabDynamics()
+		{
+			PSMainForm.AdjustTabsEnabledAndDynamicTitles();
+		}
+
+		public void UpdateTestNavigator()
+		{
+			PSMainForm.UpdateTestNavigator(m_oTestPlan);
+		}
+		#endregion
+
+		#region Relay files
+		public void CreateNewRelay()
+		{
+			CreateNewRelay(true);
+		}
+
+		/// <summary>
+		/// Replaces the open relay by a new one; with bConfirmSave the user may first save changes
+		/// or cancel.
+		/// </summary>
+		public bool CreateNewRelay(bool bConfirmSave)
+		{
+			return SetNewRelay(bConfirmSave, false);
+		}
+
+		public void CreateNewStationBattery()
+		{
+			CreateNewStationBattery(true);
+		}
+
+		public bool CreateNewStationBattery(bool bConfirmSave)
+		{
+			return SetNewRelay(bConfirmSave, true);
+		}
+
+		private bool SetNewRelay(bool bConfirmSave, bool bStationBattery)
+		{
+			if (bConfirmSave && !QuerySaveRelay(true))
+				return false;
+
+			Relay oRelay = Relay.CreateNewRelay();
+			oRelay.IsStationBattery = bStationBattery;
+			new RelayIOHelper(oRelay);
+			SetRelay(oRelay);
+			return true;
+		}
+
+		private void SetRelay(Relay oRelay)
+		{
+			if (m_oRelay != null && m_oRelay.IOHelper != null && !ReferenceEquals(m_oRelay, oRelay))
+				m_oRelay.IOHelper.ClosePackage(true);
+			m_oRelay = oRelay;
+			m_oTestPlan = null;
+			m_oTestPlanDescriptor = null;
+			m_cMultiSelectPlans.Clear();
+			m_cMultiSelectTests.Clear();
+			m_oSelectedHistoryTestRun = null;
+			IsModelChanged = false;
+			if (m_oMainForm.IsHandleCreated && m_oMainForm.OuterTabPanel != null)
+			{
+				NotifyModelResync(true);
+				UpdateTestNavigator();
+			}
+		}
+
+		/// <summary>
+		/// Opens a relay file, or a test plan inside one; bNavigateTo shows the plan's first test.
+		/// </summary>
+		public bool OpenFile(IFileDescriptor oFile, EFileOpenType eOpenType, bool bNavigateTo)
+		{
+			TestPlanDescriptor oPlanDescriptor = oFile as TestPlanDescriptor;
+			string sPath = (oPlanDescriptor != null) ? oPlanDescriptor.PackagePath : oFile.FullPath;
+
+			if (string.Compare(sPath, PackagePath, true) != 0)
+			{
+				if (eOpenType != EFileOpenType.InitMergeForView && !QuerySaveRelay(true))
+					return false;
+
+				Relay oRelay;
+				try
+				{
+					oRelay = RelayIOHelper.OpenRelayFile(sPath, true, false);
+				}
+				catch (Exception ex)
+				{
+					s_oLog.Debug("OpenFile " + sPath, ex);
+					MessageBox.Show(m_oMainForm, ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return false;
+				}
+				if (oRelay == null)
+					return false;
+				SetRelay(oRelay);
+				ProtSuite.SingletonInstance.UpdateAllMRUs(m_oRelay.IOHelper.RelayDescriptor);
+			}
+
+			if (oPlanDescriptor != null)
+			{
+				int ixPlan = FindPlanIndex(oPlanDescriptor.InnerPath);
+				if (ixPlan >= 0)
+				{
+					SelectTestPlanAt(ixPlan);
+					if (bNavigateTo)
+						m_oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.TestPlan, ETestPlanTabs.TestSteps, true);
+				}
+			}
+			return true;
+		}
+
+		public void OpenFiles(IFileDescriptor[] aoFiles, EFileOpenType eOpenType, bool bChangeTabs)
+		{
+			if (aoFiles == null || aoFiles.Length == 0)
+				return;
+			if (OpenFile(aoFiles[0], eOpenType, bChangeTabs) && bChangeTabs && aoFiles[0] is RelayDescriptor)
+				SelectDefaultTab((RelayDescriptor)aoFiles[0]);
+		}
+
+		/// <summary>
+		/// After a relay file was opened: a file holding plans shows their list, else the device.
+		/// </summary>
+		public void SelectDefaultTab(RelayDescriptor oFile)
+		{
+			if (m_oRelay.IOHelper.TestPlanCount > 0)
+				m_oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Device, EDeviceTabs.TestPlans, true);
+			else
+				m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+		}
+
+		public bool IsThisActiveFileAndNeedsSave(string sPath)
+		{
+			return ModelNeedsSave && string.Compare(sPath, PackagePath, true) == 0;
+		}
+
+		public void SaveRelay()
+		{
+			SaveRelay(false, false);
+		}
+
+		/// <summary>
+		/// Saves the relay file, asking for a name on Save As, on a file never saved, or when the
+		/// formulas are stripped (that copy is written beside the original).
+		/// </summary>
+		public bool SaveRelay(bool bForceSaveAs, bool bStripFormulas)
+		{
+			string sPath = PackagePath;
+			if (bForceSaveAs || bStripFormulas || string.IsNullOrEmpty(sPath))
+			{
+				using (SaveFileDialog oDialog = new SaveFileDialog())
+				{
+					oDialog.Filter = PSX_FILTER;
+					oDialog.DefaultExt = "psx";
+					oDialog.FileName = string.IsNullOrEmpty(sPath) ? m_oRelay.Name : Path.GetFileName(sPath);
+					oDialog.InitialDirectory = string.IsNullOrEmpty(sPath) ? FileHelper.DefaultPersonalFolder : Path.GetDirectoryName(sPath);
+					if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+						return false;
+					sPath = oDialog.FileName;
+				}
+			}
+
+			Cursor oCursor = m_oMainForm.Cursor;
+			m_oMainForm.Cursor = Cursors.WaitCursor;
+			try
+			{
+				RelayDescriptor oDescriptor = m_oRelay.IOHelper.SaveRelay(sPath, bStripFormulas, false, bStripFormulas);
+				if (oDescriptor == null)
+					return false;
+				if (!bStripFormulas)
+				{
+					IsModelChanged = false;
+					ProtSuite.SingletonInstance.UpdateAllMRUs(oDescriptor);
+				}
+			}
+			catch (Exception ex)
+			{
+				s_oLog.Debug("SaveRelay " + sPath, ex);
+				MessageBox.Show(m_oMainForm, ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+			finally
+			{
+				m_oMainForm.Cursor = oCursor;
+			}
+			AdjustTabDynamics();
+			return true;
+		}
+
+		/// <summary>
+		/// Writes the relay to a temporary file (for reports of a relay with unsaved changes) and
+		/// returns its path.
+		/// </summary>
+		public string SaveRelayToTemp()
+		{
+			string sPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".psx");
+			m_oRelay.IOHelper.SaveRelayToNewFile(sPath);
+			return sPath;
+		}
+
+		/// <summary>
+		/// Yes saves, No drops the changes, Cancel (when allowed) stops what was asked.
+		/// </summary>
+		private bool QuerySaveRelay(bool bAllowCancel)
+		{
+			if (!ModelNeedsSave || m_oRelay == null)
+				return true;
+			DialogResult eResult = MessageBox.Show(m_oMainForm, SR.Warning_Save_File, Application.ProductName,
+				bAllowCancel ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			if (eResult == DialogResult.Cancel)
+				return false;
+			if (eResult == DialogResult.Yes)
+				return SaveRelay(false, false);
+			return true;
+		}
+
+		public string MakeUniqueFilename(string sFilename, string sExtension)
+		{
+			string sCandidate = sFilename;
+			for (int i = 1; File.Exists(sCandidate + sExtension); i++)
+				sCandidate = string.Format("{0}({1})", sFilename, i);
+			return sCandidate;
+		}
+
+		public bool CanClose()
+		{
+			if (IsTestRunning)
+				return false;
+			return QuerySaveRelay(true) && (!CharacteristicNeedsSave || QuerySaveCharacteristics(true) != DialogResult.Cancel);
+		}
+
+		public void DidClose()
+		{
+			m_cMultiSelectPlans.Clear();
+			m_cMultiSelectTests.Clear();
+		}
+
+		public void ShutDown()
+		{
+			if (m_oTestRunner != null && m_oTestRunner.IsBusy)
+				m_oTestRunner.Cancel();
+			if (m_oRelay != null && m_oRelay.IOHelper != null)
+				m_oRelay.IOHelper.ClosePackage(true);
+			if (m_oInstrument != null)
+				StopInstrument();
+		}
+		#endregion
+
+		#region Plans and tests
+		private int FindPlanIndex(string sInnerPath)
+		{
+			for (int i = 0; i < m_oRelay.IOHelper.TestPlanCount; i++)
+			{
+				if (m_oRelay.IOHelper.GetPlanDescriptorAt(i).InnerPath == sInnerPath)
+					return i;
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// Makes the plan at ixPlan the selected one, loading it from the file when needed.
+		/// </summary>
+		public void SelectTestPlanAt(int ixPlan)
+		{
+			m_oTestPlanDescriptor = m_oRelay.IOHelper.GetPlanDescriptorAt(ixPlan);
+			m_oTestPlan = m_oRelay.IOHelper.OpenTestPlanAt(ixPlan);
+			if (m_oTestPlanDescriptor != null && m_oTestPlanDescriptor.SettingsGroupIndex != m_oRelay.ActiveSettingsGroupIndex)
+				m_oRelay.SetActiveSettingsGroup(m_oTestPlanDescriptor.SettingsGroupIndex);
+			m_cMultiSelectTests.Clear();
+			m_oSelectedHistoryTestRun = null;
+			NotifyModelResync(false);
+			UpdateTestNavigator();
+		}
+
+		public void SelectTestAt(int ixTest, bool bResyncCurrentPanel)
+		{
+			if (m_oTestPlan == null || ixTest < 0 || ixTest >= m_oTestPlan.Tests.Count)
+				return;
+			m_oTestPlan.SelectedTestIndex = ixTest;
+			m_oSelectedHistoryTestRun = null;
+			PSMainForm.UpdateTestNavigator(ixTest);
+			NotifyModelResync(bResyncCurrentPanel);
+		}
+
+		public bool RemoveTestplan(TestPlanDescriptor oDescriptor)
+		{
+			bool bRemoved = m_oRelay.IOHelper.RemoveTestplan(oDescriptor);
+			if (bRemoved)
+			{
+				if (ReferenceEquals(oDescriptor, m_oTestPlanDescriptor))
+				{
+					m_oTestPlan = null;
+					m_oTestPlanDescriptor = null;
+				}
+				m_cMultiSelectPlans.Remove(oDescriptor);
+				NotifyModelChanged(true);
+			}
+			return bRemoved;
+		}
+		#endregion
+
+
+		#region Editing
+		/// <summary>
+		/// The edit menu and plan list actions; ixPosition is where a new plan goes (0 = end).
+		/// </summary>
+		public void HandleEditAction(object oSender, EEditHint eHint, int ixPosition = 0)
+		{
+			switch (eHint)
+			{
+				case EEditHint.CreateRelay:
+					CreateNewRelay();
+					break;
+				case EEditHint.CreateStationBatteryDevice:
+					CreateNewStationBattery();
+					break;
+				case EEditHint.AppendNewPlan:
+				case EEditHint.InsertNewPlan:
+					InsertNewTestPlan(eHint == EEditHint.AppendNewPlan ? m_oRelay.IOHelper.TestPlanCount : Math.Max(0, ixPosition - 1));
+					break;
+				case EEditHint.CopyTestToClipboard:
+					if (Test is ProtectionSuiteTestBase)
+						ClipboardHelper.SaveTestToClipboard(m_oRelay, (ProtectionSuiteTestBase)Test);
+					break;
+				case EEditHint.ClearInterimTestRun:
+				case EEditHint.ApplyInterimTestRun:
+					if (Test is HistorizedTestBase)
+					{
+						if (eHint == EEditHint.ApplyInterimTestRun)
+							((HistorizedTestBase)Test).ApplyInterimTestRun();
+						else
+							((HistorizedTestBase)Test).ClearInterimTestRun();
+						NotifyModelChanged(true);
+					}
+					break;
+				default:
+					MessageBox.Show(m_oMainForm, F6.F6Shared.Localizer.EnumString(typeof(EEditHint), eHint), Application.ProductName);
+					break;
+			}
+		}
+
+		private void InsertNewTestPlan(int ixPosition)
+		{
+			ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+			oPlan.Relay = m_oRelay;
+			oPlan.Label = SR.MainForm_NewTest;
+			m_oRelay.IOHelper.InsertTestPlan(oPlan, ixPosition);
+			SelectTestPlanAt(ixPosition);
+			NotifyModelChanged(true);
+		}
+
+		/// <summary>
+		/// Adds a new test of the kind oTestKind (a step type or a response-test macro) after the
+		/// test at ixAfter (-1: at the end).
+		/// </summary>
+		public void InsertTests(object oTestKind, int ixAfter)
+		{
+			if (m_oTestPlan == null)
+				return;
+			ProtectionSuiteTestBase oTest = CreateTest(oTestKind);
+			if (oTest == null)
+				return;
+			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
+			oTest.ParentPlan = m_oTestPlan;
+			oTest.SetChangeInfoForNewTest(UserName);
+			oTest.InitializeNewTest(m_oRelay, null);
+			m_oTestPlan.InsertNewTest(oTest, ixPosition);
+			m_oTestPlan.SelectedTestIndex = ixPosition;
+			UpdateTestNavigator();
+		}
+
+		private static ProtectionSuiteTestBase CreateTest(object oTestKind)
+		{
+			if (oTestKind is EProtestGRT)
+				return new GenericResponseTest { ProtestMacro = (EProtestGRT)oTestKind };
+			if (!(oTestKind is EPSTestStepType))
+				return null;
+			switch ((EPSTestStepType)oTestKind)
+			{
+				case EPSTestStepType.ResponseTest: return new GenericResponseTest { CreatedAsResponseTest = true };
+				case EPSTestStepType.StationBatteryTest: return new StationBatteryTest();
+				case EPSTestStepType.CurrentChar: return new F6tCurrentCharTest();
+				case EPSTestStepType.DifferentialChar: return new F6tDifferentialCharTest();
+				case EPSTestStepType.DifferentialTime: return new F6tDifferentialTimeTest();
+				case EPSTestStepType.Directional: return new F6tDirectionalTest();
+				case EPSTestStepType.FrequencyChar: return new F6tFreqCharTest();
+				case EPSTestStepType.ImpedanceChar: return new F6tImpedanceCharTest();
+				case EPSTestStepType.ImpedanceTime: return new F6tImpedanceTimeTest();
+				case EPSTestStepType.ImpedanceMTA: return new F6tImpedanceMTATest();
+				case EPSTestStepType.ClassicSwing: return new F6tClassicSwingTest();
+				case EPSTestStepType.UserSwing: return new F6tUserSwingTest();
+				case EPSTestStepType.VoltageChar: return new F6tVoltageCharTest();
+				case EPSTestStepType.VoltsPerHzChar: return new F6tVperHzCharTest();
+				case EPSTestStepType.StateSimulation: return new StateSimulationTest();
+				case EPSTestStepType.TransientPlayback: return new TransientPlaybackTest();
+				case EPSTestStepType.DocumentStep: return new DocumentsStep();
+				case EPSTestStepType.DataEntryStep: return new DataEntryStep();
+				case EPSTestStepType.Spreadsheet: return new SpreadsheetStep();
+				case EPSTestStepType.ExternalProgram: return new ExternStep();
+				case EPSTestStepType.PDFStep: return new PdfStep();
+				case EPSTestStepType.BatteryStep: return new BatteryStep();
+				case EPSTestStepType.ControlPanel: return new ControlPanelStep();
+			}
+			return null;
+		}
+		#endregion
+
+		#region Running tests
+		public FInstrumentAdminInfo BasicAdminInfo
+		{
+			get { return m_oInstrumentAdminInfo; }
+		}
+
+		public void SetBatteryTestRunning(bool bRunning)
+		{
+			m_bBatteryTestRunning = bRunning;
+			if (!bRunning)
+				PSMainForm.EndUserInteraction();
+		}
+
+		/// <summary>
+		/// The run options of a state simulation or playback test; false when the user cancels or
+		/// only applies them.
+		/// </summary>
+		public bool SelectRunMode(Control oTargetControl)
+		{
+			DialogResult eResult;
+			if (Test is IStateSimulationTest)
+			{
+				using (SelectSSimRunModeDialog oDialog = new SelectSSimRunModeDialog((IStateSimulationTest)Test))
+					eResult = oDialog.ShowDialog(m_oMainForm);
+			}
+			else if (Test is IPlaybackTest)
+			{
+				using (SelectTransRunModeDialog oDialog = new SelectTransRunModeDialog((IPlaybackTest)Test, m_oInstrument))
+					eResult = oDialog.ShowDialog(m_oMainForm);
+			}
+			else
+			{
+				return false;
+			}
+			if (eResult == DialogResult.No)
+				NotifyModelChanged(true);
+			return eResult == DialogResult.Yes;
+		}
+
+		/// <summary>
+		/// Asks for the time the satellite-synchronized tests of the plan start at.
+		/// </summary>
+		public bool SelectSatSyncAutorun()
+		{
+			SatelliteSyncTestBase oFirst = null;
+			foreach (ProtectionSuiteTestBase oTest in m_oTestPlan.Tests)
+			{
+				oFirst = oTest as SatelliteSyncTestBase;
+				if (oFirst != null)
+					break;
+			}
+			if (oFirst == null || !ConnectInstrument())
+				return false;
+			using (GoAtDialog oDialog = new GoAtDialog(oFirst, m_oInstrument))
+			{
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return false;
+				m_oGoAtTime = oDialog.GoAtTime;
+			}
+			return true;
+		}
+
+		private bool ConnectInstrument()
+		{
+			if (InstrumentPanel == null || !InitializeInstrument(true, true, true, false))
+			{
+				MessageBox.Show(m_oMainForm, F6.LocalizedStrings.SR.NoInstrumentFound, F6.LocalizedStrings.SR.InstrumentError);
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Runs the selected test, or the plan's tests from it or from the top, on the instrument.
+		/// </summary>
+		public void RunTest(ETestRunOptions eRun)
+		{
+			if (m_oTestPlan == null || Test == null || IsTestRunning)
+				return;
+
+			string sMessages = string.Empty;
+			ETestValidity eValidity = Test.Validate(ref sMessages);
+			if (eValidity == ETestValidity.Error)
+			{
+				MessageBox.Show(m_oMainForm, sMessages, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+			if (eValidity == ETestValidity.Warning
+				&& MessageBox.Show(m_oMainForm, sMessages, CysaRo.LocalizedStrings.SR.Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+				return;
+
+			if (!ConnectInstrument())
+				return;
+
+			int ixStart = m_oTestPlan.SelectedTestIndex;
+			int ixStop = ixStart;
+			if (eRun == ETestRunOptions.AutoRunTop || eRun == ETestRunOptions.AutorunSatelliteSync)
+				ixStart = 0;
+			if (eRun == ETestRunOptions.AutoRunTop || eRun == ETestRunOptions.AutoRunFromSelection || eRun == ETestRunOptions.AutorunSatelliteSync)
+				ixStop = m_oTestPlan.Tests.Count - 1;
+
+			m_oTestRunner = new TestRunner(m_oInstrument, m_oInstrumentAdminInfo, m_oTestPlan, eRun, ixStart, ixStop, this);
+			m_oTestRunner.ResumePrevious = (eRun == ETestRunOptions.SingleTestResume);
+			if (eRun == ETestRunOptions.AutorunSatelliteSync)
+				m_oTestRunner.GoAtTime = m_oGoAtTime;
+			m_oTestRunner.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(testRunner_RunWorkerCompleted);
+			m_bRunningTest = true;
+			m_oMainForm.ShowProgressPanel(Test.Label, F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), ETestProgress.Starting), true);
+			m_oTestRunner.RunWorkerAsync();
+		}
+
+		public override void HandleTestProgressChanged(System.ComponentModel.ProgressChangedEventArgs e)
+		{
+			TestRunner oState = e.UserState as TestRunner;
+			if (oState == null)
+				return;
+			string sStatus = !string.IsNullOrEmpty(oState.StatusText) ? oState.StatusText : F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), oState.Progress);
+			m_oMainForm.SetProgress(sStatus);
+			if (oState.Progress == ETestProgress.WaitConfirmProceed)
+			{
+				if (oState.PromptForPassFail)
+					PSMainForm.SetProgressPassFailStep(true);
+				else
+					PSMainForm.SetProgressWaitStep();
+			}
+		}
+
+		private void testRunner_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+		{
+			m_bRunningTest = false;
+			m_oTestRunner = null;
+			m_oMainForm.HideProgressPanel();
+			NotifyModelChanged(true);
+		}
+
+		public override void StopTest()
+		{
+			if (m_oTestRunner != null && m_oTestRunner.IsBusy)
+			{
+				m_oTestRunner.Cancel();
+				m_oTestRunner.WaitHandle.Set();
+			}
+		}
+
+		/// <summary>
+		/// Lets a test waiting for the user go on.
+		/// </summary>
+		public void ProceedWaitingTest()
+		{
+			PSMainForm.EndUserInteraction();
+			if (m_oTestRunner != null)
+				m_oTestRunner.WaitHandle.Set();
+		}
+
+		/// <summary>
+		/// The pass/fail the user gave an external step that asked for it.
+		/// </summary>
+		public void HandleExternStatusEvent(EPassFail eStatus)
+		{
+			ExternStep oStep = Test as ExternStep;
+			if (oStep != null)
+				oStep.ManualTestStatus = eStatus;
+			ProceedWaitingTest();
+		}
+
+		/// <summary>
+		/// A press of the manual ramp's buttons; returns the output value now applied.
+		/// </summary>
+		public double HandleCreepEvent(ECreepAction eAction)
+		{
+			GenericResponseTest oGRT = Test as GenericResponseTest;
+			ResponseTestRampManual oRamp = (oGRT != null) ? oGRT.ResponseTest as ResponseTestRampManual : null;
+			if (oRamp == null || m_oInstrument == null)
+				return double.MinValue;
+			return oRamp.HandleCreepAction(eAction, m_oInstrument.Channel);
+		}
+		#endregion
+
+		#region COMTRADE
+		/// <summary>
+		/// Writes the signals a playback or state simulation test generates to a COMTRADE file.
+		/// </summary>
+		public void SavePlanAsComtrade(TestBase oTest)
+		{
+			string sFile = AskComtradeFile(oTest);
+			if (sFile == null)
+				return;
+			if (oTest is IStateSimulationTest)
+				SaveSSimulPlanAsComtrade((IStateSimulationTest)oTest, Path.GetFileName(sFile), Path.GetDirectoryName(sFile));
+			else if (oTest is PlaybackTestBase)
+				SavePlaybackAsComtrade((PlaybackTestBase)oTest, Path.GetFileName(sFile), Path.GetDirectoryName(sFile));
+			else if (oTest is IPlaybackTest)
+				SaveAsComtradeWithGeneratedSignals((IPlaybackTest)oTest, Path.GetFileName(sFile), Path.GetDirectoryName(sFile));
+		}
+
+		public void SaveRecordingAsComtrade(TestBase oTest)
+		{
+			RunnableTestBase oRunnable = oTest as RunnableTestBase;
+			string sFile = (oRunnable != null) ? AskComtradeFile(oTest) : null;
+			if (sFile != null)
+				SaveRecordingAsComtrade(oRunnable, Path.GetFileName(sFile), Path.GetDirectoryName(sFile));
+		}
+
+		private string AskComtradeFile(TestBase oTest)
+		{
+			using (SaveFileDialog oDialog = new SaveFileDialog())
+			{
+				oDialog.Filter = "COMTRADE (*.cfg)|*.cfg";
+				oDialog.FileName = (oTest != null) ? oTest.Label : string.Empty;
+				return (oDialog.ShowDialog(m_oMainForm) == DialogResult.OK) ? oDialog.FileName : null;
+			}
+		}
+		#endregion
+
+		#region IFileHandler
+		public void HandleNewWindowMenuItemClick(object oSender)
+		{
+			PSMainForm oForm = ProtSuite.SingletonInstance.CreateNewPSMainForm();
+			oForm.StartUI();
+		}
+
+		public void ReportFiles(IFileDescriptor[] aoFiles)
+		{
+			if (aoFiles != null && aoFiles.Length > 0 && OpenFile(aoFiles[0], EFileOpenType.ExistentFile, false))
+				m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Reports);
+		}
+
+		public void EnqueueFiles(IFileDescriptor[] aoFiles)
+		{
+		}
+
+		public void EMailFiles(IFileDescriptor[] aoFiles)
+		{
+			string sFileNames = " ";
+			string sFilePaths = string.Empty;
+			Mailer oMail = new Mailer();
+			foreach (IFileDescriptor oFile in aoFiles)
+			{
+				sFileNames = sFileNames + Path.GetFileNameWithoutExtension(oFile.FullPath) + " ";
+				sFilePaths = sFilePaths + oFile.FullPath + "\n";
+				oMail.AddAttachment(oFile.FullPath);
+			}
+			oMail.SendMailPopup(CysaRo.LocalizedStrings.SR.EMailSubjectLine(Application.ProductName) + sFileNames, sFilePaths);
+		}
+		#endregion
+	}
+}
