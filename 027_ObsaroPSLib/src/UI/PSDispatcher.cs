@@ -50,7 +50,9 @@ namespace Obsaro.PSLib.UI
 				new FileTypeInfo(0, PSX_FILTER.Substring(0, PSX_FILTER.IndexOf('|')), new string[] { "*.psx" },
 					RelayDescriptor.ColumnsInfo, "PSX", FileHelper.DefaultPersonalFolder) };
 			m_oFileBrowserInfo.FileScanner = new RelayFileScanner();
-			CreateNewRelay(false);
+			// The form shows the relay once its tabs are built (StartUI).
+			m_oRelay = Relay.CreateNewRelay();
+			new RelayIOHelper(m_oRelay);
 		}
 		#endregion
 
@@ -226,11 +228,8 @@ namespace Obsaro.PSLib.UI
 			m_cMultiSelectTests.Clear();
 			m_oSelectedHistoryTestRun = null;
 			IsModelChanged = false;
-			if (m_oMainForm.IsHandleCreated && m_oMainForm.OuterTabPanel != null)
-			{
-				NotifyModelResync(true);
-				UpdateTestNavigator();
-			}
+			NotifyModelResync(true);
+			UpdateTestNavigator();
 		}
 
 		/// <summary>

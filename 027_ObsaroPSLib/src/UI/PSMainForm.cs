@@ -1668,11 +1668,13 @@ namespace Obsaro.PSLib.UI {
             bool bIsAdminproduct = ProtSuite.IsAdminProduct;
             bool bIsSupervisor = ProtSuite.IsSupervisorProduct;
 
+#if PSLIB_ToolsPanel && PSLIB_AdminPanel
             TabPageAdv oOuterTab = this.FindOuterTabPageBySelector(EPSMainTabs.Tools);
             oOuterTab.TabVisible = !bIsBasicProduct;
 
             oOuterTab = this.FindOuterTabPageBySelector(EPSMainTabs.Admin);
             oOuterTab.TabVisible = bIsAdminproduct || bIsSupervisor;
+#endif
 
             TabPageAdv innerTab = this.FindInnerTabPageBySelectors(ECysaRoMainTabs.Preferences, EPreferenceTabs.PWeb);
             if (innerTab != null) {
