@@ -19,6 +19,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		private readonly VScrollBar m_oVScroll = new VScrollBar();
 		private readonly HScrollBar m_oHScroll = new HScrollBar();
 		private int m_ixTopRow = 1, m_ixLeftCol = 1;
+		private int m_ixToldTopRow = 1;
 		private int m_iUpdateDepth;
 		private GridCellToolTip m_oToolTip;
 		private int m_ixTipRow = -1, m_ixTipCol = -1;
@@ -366,6 +367,14 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			if(m_iUpdateDepth > 0)
 				return;
+			// Every scroll ends in a repaint, so a changed top row is told of here.
+			if(m_ixTopRow != m_ixToldTopRow)
+			{
+				int ixOld = m_ixToldTopRow;
+				m_ixToldTopRow = m_ixTopRow;
+				if(TopRowChanged != null)
+					TopRowChanged(this, new GridRowColIndexChangedEventArgs(ixOld, m_ixTopRow));
+			}
 			DrawGrid(pe.Graphics, true);
 			base.OnPaint(pe);
 		}
@@ -766,6 +775,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public event GridCellClickEventHandler CheckBoxClick;
 		public event GridCellButtonClickedEventHandler CellButtonClicked;
 		public event GridCellPushButtonClickEventHandler PushButtonClick;
+		public event GridRowColIndexChangedEventHandler TopRowChanged;
 		public event GridCurrentCellShowingDropDownEventHandler CurrentCellShowingDropDown;
 		public event PopupClosedEventHandler CurrentCellCloseDropDown;
 		public event GridCutPasteEventHandler ClipboardCut;

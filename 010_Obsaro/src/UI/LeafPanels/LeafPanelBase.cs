@@ -72,6 +72,7 @@ namespace Obsaro.UI.LeafPanels
 			m_bIsShowing = true;
 			NeedsResync = false;
 			ResyncToModel();
+			ResyncChildControlsCompleted();
 			UpdateUndoRedoUI();
 		}
 
@@ -87,6 +88,13 @@ namespace Obsaro.UI.LeafPanels
 		{
 			m_bIsShowing = false;
 		}
+
+		/// <summary>
+		/// Told by the dispatcher of each step of a running test (oStatus is the runner).
+		/// </summary>
+		public virtual void HandleTestProgressChanged(object oStatus)
+		{
+		}
 		#endregion
 
 		#region Resync
@@ -94,6 +102,14 @@ namespace Obsaro.UI.LeafPanels
 		/// Shows the model's current values; the panels showing model data override it.
 		/// </summary>
 		protected virtual void ResyncToModel()
+		{
+		}
+
+		/// <summary>
+		/// Runs once the panel and its child controls show the model; panels that size themselves
+		/// from their children lay out here.
+		/// </summary>
+		protected virtual void ResyncChildControlsCompleted()
 		{
 		}
 
