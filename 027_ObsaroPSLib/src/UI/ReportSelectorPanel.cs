@@ -7,6 +7,8 @@ using System.ComponentModel;
 using System.Collections;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
+using TreeNodeAdv = Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeNodeAdv;
+using TreeNodeAdvCollection = Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeNodeAdvCollection;
 
 using CysaRo.LocalizedStrings;
 using Obsaro.F6.LocalizedStrings;

@@ -13,7 +13,6 @@ using Obsaro.PSLib.Util;
 using Obsaro.UI.Grid;
 using Obsaro.Units;
 using Obsaro.Util;
-using Syncfusion.GridEnums;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 

@@ -18,8 +18,6 @@ using Obsaro.Util;
 using Obsaro.F6;
 using Obsaro.F6.Model;
 
-using PCT = Obsaro.UI.Component.PlusMinusPict;
-using EBO = Obsaro.Util.EBackupOption;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 

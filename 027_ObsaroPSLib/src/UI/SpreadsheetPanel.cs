@@ -9,7 +9,6 @@ using Obsaro.F6.Model;
 using Obsaro.Util;
 
 using Syncfusion.GridExcelConverter;
-using Syncfusion.GridHelperClasses;
 using Syncfusion.Shared;
 using Syncfusion.Styles;
 using Syncfusion.Windows.Forms;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.GridHelperClasses;
 using Obsaro;
 using Obsaro.UI;
 using Obsaro.UI.Grid;

@@ -1,7 +1,6 @@
 #region Using directives
 using System;
 using System.Windows.Forms;
-using Syncfusion.Diagram;
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.UI.Grid;
 using Obsaro.Util;
