@@ -38,6 +38,14 @@ namespace Obsaro.Util
 			get { return false; }
 		}
 
+		/// <summary>
+		/// True for an action that changes the model, not only what the panel shows.
+		/// </summary>
+		public virtual bool ChangesModel
+		{
+			get { return false; }
+		}
+
 		public abstract void Act(EUndoRedoAction eAction);
 	}
 }
