@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 
 using Obsaro.PSLib.ProtectionWeb.Navigation;

@@ -20,7 +20,6 @@ using Obsaro.Units;
 using Obsaro.F6.Preferences;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
-using Obsaro.F6.Tests;
 using Obsaro.Reporting.Services;
 using Obsaro.Reporting.Services.UI;
 using Obsaro.F6.Reporting.Services;

@@ -504,7 +504,7 @@ namespace Obsaro.PSLib.UI
 			return eFaultEquation.ToString().Contains("K");
 		}
 
-		private bool IsGroundFault(EFaultPhases eFaultPhases)
+		private bool IsGroundFault(Obsaro.F6.Model.EFaultPhases eFaultPhases)
 		{
 			return eFaultPhases.ToString().Contains("N");
 		}
