@@ -1,4 +1,9 @@
+using System;
+using Obsaro.F6.Model;
 using Obsaro.F6.UI;
+using Obsaro.Infrastructure;
+using Obsaro.UI.Grid;
+using Obsaro.Util;
 
 namespace Obsaro.PSLib.UI
 {
@@ -9,12 +14,41 @@ namespace Obsaro.PSLib.UI
 	public class PSLeafPanelBase : F6LeafPanelBase
 	{
 		/// <summary>
+		/// The relay the panel shows; panels set it from the dispatcher when they resync.
+		/// </summary>
+		protected Relay m_oRelay;
+
+		/// <summary>
 		/// Cast of the shared dispatcher; it throws if the panel was given a dispatcher of any
 		/// other type.
 		/// </summary>
 		public PSDispatcher PSDispatcher
 		{
 			get { return (PSDispatcher)Dispatcher; }
+		}
+
+		/// <summary>
+		/// Shows when an item was created: the date (with the time when bWithTime) in the cell, the
+		/// time to the second and who created it in the cell's tip.
+		/// </summary>
+		protected void SetCreateInfoCell(StyledGrid oGrid, int ixRow, int ixCol, DateTime dtUtc, string sUser, bool bWithTime)
+		{
+			SetChangeInfoCell(oGrid, ixRow, ixCol, dtUtc, sUser, bWithTime);
+		}
+
+		/// <summary>
+		/// Shows when an item was last changed, as SetCreateInfoCell does for its creation.
+		/// </summary>
+		protected void SetModInfoCell(StyledGrid oGrid, int ixRow, int ixCol, DateTime dtUtc, string sUser, bool bWithTime)
+		{
+			SetChangeInfoCell(oGrid, ixRow, ixCol, dtUtc, sUser, bWithTime);
+		}
+
+		private static void SetChangeInfoCell(StyledGrid oGrid, int ixRow, int ixCol, DateTime dtUtc, string sUser, bool bWithTime)
+		{
+			DateTime dtLocal = dtUtc.ToLocalTime();
+			oGrid.SetCellValue(ixRow, ixCol, DateHelper.GetTimestampString(dtLocal, bWithTime ? ETimestampFormat.DateTimeMinutes : ETimestampFormat.DateOnly));
+			oGrid.SetCellTipText(ixRow, ixCol, DateHelper.GetTimestampString(dtLocal, ETimestampFormat.DateTimeSeconds) + " " + sUser);
 		}
 	}
 }
