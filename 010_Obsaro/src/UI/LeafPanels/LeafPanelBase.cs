@@ -72,6 +72,7 @@ namespace Obsaro.UI.LeafPanels
 			m_bIsShowing = true;
 			NeedsResync = false;
 			ResyncToModel();
+			ResyncChildControlsCompleted();
 			UpdateUndoRedoUI();
 		}
 
@@ -86,6 +87,13 @@ namespace Obsaro.UI.LeafPanels
 		public virtual void OnDeactivated()
 		{
 			m_bIsShowing = false;
+		}
+
+		/// <summary>
+		/// Told by the dispatcher of each step of a running test (oStatus is the runner).
+		/// </summary>
+		public virtual void HandleTestProgressChanged(object oStatus)
+		{
 		}
 		#endregion
 
@@ -107,6 +115,14 @@ namespace Obsaro.UI.LeafPanels
 				NeedsResync = false;
 				ResyncToModel();
 			}
+		}
+
+		/// <summary>
+		/// Runs once the panel and its child controls show the model; panels that size themselves
+		/// from their children lay out here.
+		/// </summary>
+		protected virtual void ResyncChildControlsCompleted()
+		{
 		}
 
 		protected virtual void ResyncGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
