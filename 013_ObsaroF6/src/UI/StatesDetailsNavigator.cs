@@ -1,119 +1,107 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
+using Obsaro.F6.Model;
 
 namespace Obsaro.F6.UI
 {
-    /// <summary>
-    /// Strip above a state-details panel: the previous and next buttons step through the states of
-    /// a test, the label names the shown one, and the summary link goes back to the states summary.
-    /// Each step tells the StateNavigationListener through ChangeState.
-    /// </summary>
-    public class StatesDetailsNavigator : UserControl
-    {
-        private Button m_btnPrev;
-        private Button m_btnNext;
-        private Label m_lblState;
-        private LinkLabel m_lnkSummary;
-        private TestBase m_oTest;
-        private int m_ixCurrentState;
+	/// <summary>
+	/// The state bar above a state's details: a list of the test's states with buttons that step to
+	/// the previous and next one, and a button back to the summary of all states. The listener is
+	/// told of each move the user makes; setting CurrentState from code tells nobody.
+	/// </summary>
+	public class StatesDetailsNavigator : UserControl
+	{
+		private readonly Label lblState = new Label();
+		private readonly ComboBox cmbStates = new ComboBox();
+		private readonly Button btnPrevState = new Button();
+		private readonly Button btnNextState = new Button();
+		private readonly Button btnSummary = new Button();
+		private readonly ToolTip m_oToolTip = new ToolTip();
+		private int m_ixCurrentState;
+		private bool m_bIgnoreEvents;
 
-        public StatesDetailsNavigator()
-        {
-            m_btnPrev = new Button();
-            m_btnNext = new Button();
-            m_lblState = new Label();
-            m_lnkSummary = new LinkLabel();
+		public StatesDetailsNavigator()
+		{
+			lblState.Text = SR.EditHarmonics_State;
+			lblState.TextAlign = ContentAlignment.MiddleRight;
+			lblState.SetBounds(4, 8, 50, 22);
+			cmbStates.DropDownStyle = ComboBoxStyle.DropDownList;
+			cmbStates.SetBounds(58, 8, 260, 22);
+			btnPrevState.Text = "<";
+			btnPrevState.SetBounds(324, 7, 28, 24);
+			btnNextState.Text = ">";
+			btnNextState.SetBounds(356, 7, 28, 24);
+			btnSummary.Text = "...";
+			btnSummary.SetBounds(392, 7, 36, 24);
+			m_oToolTip.SetToolTip(btnPrevState, SR.EditHarmonics_PrevState_TT);
+			m_oToolTip.SetToolTip(btnNextState, SR.EditHarmonics_NextState_TT);
+			Controls.AddRange(new Control[] { lblState, cmbStates, btnPrevState, btnNextState, btnSummary });
 
-            m_btnPrev.Text = SR.EditHarmonics_PrevState_TT;
-            m_btnPrev.SetBounds(4, 14, 100, 26);
-            m_btnPrev.Click += new EventHandler(btnPrev_Click);
-            m_lblState.TextAlign = ContentAlignment.MiddleCenter;
-            m_lblState.Font = new Font("Tahoma", 10F, FontStyle.Bold);
-            m_lblState.SetBounds(110, 14, 400, 26);
-            m_btnNext.Text = SR.EditHarmonics_NextState_TT;
-            m_btnNext.SetBounds(516, 14, 100, 26);
-            m_btnNext.Click += new EventHandler(btnNext_Click);
-            m_lnkSummary.Text = SR.StatesNavigator_Summary;
-            m_lnkSummary.SetBounds(630, 18, 200, 22);
-            m_lnkSummary.LinkClicked += new LinkLabelLinkClickedEventHandler(lnkSummary_LinkClicked);
+			cmbStates.SelectedIndexChanged += delegate
+			{
+				if (!m_bIgnoreEvents && cmbStates.SelectedIndex >= 0)
+					MoveTo(cmbStates.SelectedIndex);
+			};
+			btnPrevState.Click += delegate { MoveTo(m_ixCurrentState - 1); };
+			btnNextState.Click += delegate { MoveTo(m_ixCurrentState + 1); };
+			btnSummary.Click += delegate
+			{
+				if (StateNavigationListener != null)
+					StateNavigationListener.GotoSummary(m_ixCurrentState);
+			};
+		}
 
-            Controls.AddRange(new Control[] { m_btnPrev, m_lblState, m_btnNext, m_lnkSummary });
-            Size = new Size(1024, 56);
-            ShowState();
-        }
+		public IStateNavigationListener StateNavigationListener { get; set; }
 
-        public IStateNavigationListener StateNavigationListener { get; set; }
+		public int CurrentState
+		{
+			get { return m_ixCurrentState; }
+			set
+			{
+				m_ixCurrentState = value;
+				ShowCurrentState();
+			}
+		}
 
-        /// <summary>
-        /// Index of the shown state; setting it shows that state without telling the listener.
-        /// </summary>
-        public int CurrentState
-        {
-            get { return m_ixCurrentState; }
-            set
-            {
-                m_ixCurrentState = value;
-                ShowState();
-            }
-        }
+		/// <summary>
+		/// Lists the states of oTest; the current state is kept when the test still has it, else the
+		/// last state becomes current.
+		/// </summary>
+		public void SetStates(StateSimulationTest oTest)
+		{
+			m_bIgnoreEvents = true;
+			cmbStates.Items.Clear();
+			int cStates = oTest == null ? 0 : oTest.StatesCount;
+			for (int ix = 0; ix < cStates; ix++)
+				cmbStates.Items.Add((ix + 1).ToString() + ". " + oTest.GetStateLabel(ix));
+			m_bIgnoreEvents = false;
+			if (m_ixCurrentState >= cStates)
+				m_ixCurrentState = Math.Max(0, cStates - 1);
+			ShowCurrentState();
+		}
 
-        /// <summary>
-        /// Takes the states of oTest; the current index is kept within them.
-        /// </summary>
-        public void SetStates(TestBase oTest)
-        {
-            m_oTest = oTest;
-            if (m_oTest != null && m_ixCurrentState >= m_oTest.States.Count)
-                m_ixCurrentState = Math.Max(0, m_oTest.States.Count - 1);
-            ShowState();
-        }
+		private void MoveTo(int ixState)
+		{
+			if (ixState < 0 || ixState >= cmbStates.Items.Count || ixState == m_ixCurrentState)
+			{
+				ShowCurrentState();
+				return;
+			}
+			m_ixCurrentState = ixState;
+			ShowCurrentState();
+			if (StateNavigationListener != null)
+				StateNavigationListener.ChangeState(ixState);
+		}
 
-        private int StateCount
-        {
-            get { return (m_oTest == null) ? 0 : m_oTest.States.Count; }
-        }
-
-        private void ShowState()
-        {
-            int cStates = StateCount;
-            if (cStates == 0)
-            {
-                m_lblState.Text = string.Empty;
-            }
-            else
-            {
-                State oState = m_oTest.States[m_ixCurrentState];
-                m_lblState.Text = string.Format("{0} / {1}: {2}", m_ixCurrentState + 1, cStates, oState.Label);
-            }
-            m_btnPrev.Enabled = m_ixCurrentState > 0;
-            m_btnNext.Enabled = m_ixCurrentState < cStates - 1;
-        }
-
-        private void MoveTo(int ixState)
-        {
-            if (ixState < 0 || ixState >= StateCount) return;
-            CurrentState = ixState;
-            if (StateNavigationListener != null)
-                StateNavigationListener.ChangeState(ixState);
-        }
-
-        private void btnPrev_Click(object sender, EventArgs e)
-        {
-            MoveTo(m_ixCurrentState - 1);
-        }
-
-        private void btnNext_Click(object sender, EventArgs e)
-        {
-            MoveTo(m_ixCurrentState + 1);
-        }
-
-        private void lnkSummary_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if (StateNavigationListener != null)
-                StateNavigationListener.GotoSummary(m_ixCurrentState);
-        }
-    }
+		private void ShowCurrentState()
+		{
+			m_bIgnoreEvents = true;
+			cmbStates.SelectedIndex = m_ixCurrentState < cmbStates.Items.Count ? m_ixCurrentState : -1;
+			m_bIgnoreEvents = false;
+			btnPrevState.Enabled = m_ixCurrentState > 0;
+			btnNextState.Enabled = m_ixCurrentState < cmbStates.Items.Count - 1;
+		}
+	}
 }
