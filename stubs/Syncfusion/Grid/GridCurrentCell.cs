@@ -24,6 +24,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public int RowIndex { get { return m_ixRow; } }
 		public int ColIndex { get { return m_ixCol; } }
 		public bool IsActive { get { return m_ixRow >= 0 && m_ixCol >= 0 && m_oRenderer != null; } }
+		public bool HasCurrentCell { get { return m_ixRow >= 0 && m_ixCol >= 0; } }
 		public bool IsEditing { get { return IsActive && m_oRenderer.Control != null; } }
 		public bool IsModified { get; internal set; }
 		public bool IsInMoveTo { get; private set; }

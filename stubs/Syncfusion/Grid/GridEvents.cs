@@ -18,11 +18,18 @@ namespace Syncfusion.Windows.Forms.Grid
 		ResizeSingle = 32, ResizeAll = 64, InsideGrid = 128, OnlyHeader = 256, OutlineHeaders = 512, OutlineBounds = 1024, IgnoreHeaders = 2048, ResizeBorders = 4096,
 		ResizeOutside = 8192, ResizeAsPrinted = 16384, AllowDragOutside = 32768, FixedWidth = 65536, ShiftFollowing = 131072, SourceAdjacentLine = 262144,
 		ResizeByColHeader = 524288, StandardCurrent = 1048576, ResizeByProportionallyDistributedSize = 2097152, Default = 4194304, ResizeSelected = 8388608, ResizeExceptFrozen = 16777216,
-		ResizeCell = 33554432, ResizeColumn = 67108864, ResizeAndConfineColumn = 134217728 }
-	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell }
+		ResizeCell = 33554432, ResizeColumn = 67108864, ResizeAndConfineColumn = 134217728,
+		// ways of resizing that the stand-in does alike: each lets the user drag column edges
+		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
+		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
+		IncludeHeaders = ResizeColumn, Both = ResizeColumn }
+	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell,
+		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
-	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue }
-	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell }
+	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
+		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly }
+	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
+		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 
