@@ -106,6 +106,18 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
+		/// Shows the model anew when it was marked as needing it.
+		/// </summary>
+		public void ResyncToModelIfNeeded()
+		{
+			if(NeedsResync)
+			{
+				NeedsResync = false;
+				ResyncToModel();
+			}
+		}
+
+		/// <summary>
 		/// Runs once the panel and its child controls show the model; panels that size themselves
 		/// from their children lay out here.
 		/// </summary>
