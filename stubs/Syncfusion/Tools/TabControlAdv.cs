@@ -154,7 +154,6 @@ namespace Syncfusion.Windows.Forms.Tools
 		public StringAlignment TextAlignment { get; set; }
 		public Size ItemSize { get; set; }
 		public int TabGap { get; set; }
-		public ImageList ImageList { get; set; }
 		public bool ThemesEnabled { get; set; }
 
 		public event SelectedIndexChangingEventHandler SelectedIndexChanging;
