@@ -32,7 +32,7 @@ namespace Obsaro.ProTesTConverter
         private const string FOLDER = "FOLDER";
         private const string RECURS = "RECURS";
         protected Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu m_oMultipselectMenu = null;
-        protected Obsaro.Converter.Library.EConversionType m_eConversionType = Obsaro.Converter.Library.EConversionType.Database;
+        protected Obsaro.Converter.Library.EConversionType m_eConversionType = Obsaro.Converter.Library.EConversionType.File;
         /// <summary>
         /// string[] of files in Database mode, a single folder path in Folder and RecurseDirectory
         /// modes.
@@ -164,7 +164,7 @@ namespace Obsaro.ProTesTConverter
         {
 
             // Without preferences the panel starts at 60 Hz.
-            Obsaro.Infrastructure.ELineFrequency lineFreq = Obsaro.Infrastructure.ELineFrequency.Freq60_0Hz;
+            Obsaro.Infrastructure.ELineFrequency lineFreq = Obsaro.Infrastructure.ELineFrequency.Hertz60;
             decimal customLineFreq = 60.0m;
 
             if (m_oSessionPreferences != null)
@@ -176,16 +176,16 @@ namespace Obsaro.ProTesTConverter
 
             switch (lineFreq)
             {
-                case Obsaro.Infrastructure.ELineFrequency.Freq25_0Hz:
+                case Obsaro.Infrastructure.ELineFrequency.Hertz25:
                     cbBaseFrequency.Text = "25";
                     break;
-                case Obsaro.Infrastructure.ELineFrequency.Freq50_0Hz:
+                case Obsaro.Infrastructure.ELineFrequency.Hertz50:
                     cbBaseFrequency.Text = "50";
                     break;
-                case Obsaro.Infrastructure.ELineFrequency.Freq60_0Hz:
+                case Obsaro.Infrastructure.ELineFrequency.Hertz60:
                     cbBaseFrequency.Text = "60";
                     break;
-                case Obsaro.Infrastructure.ELineFrequency.Freq_Custom:
+                case Obsaro.Infrastructure.ELineFrequency.Custom:
                     cbBaseFrequency.Text = Obsaro.ProTesTConverter.LocalizedStrings.SR.FreqCustom;
                     // NumericUpDown.Value throws if the saved custom value lies outside the spin
                     // box's Minimum and Maximum.
@@ -257,7 +257,7 @@ namespace Obsaro.ProTesTConverter
             m_eConversionType = (Converter.Library.EConversionType)((BarItem)oSender).Tag;
             SetMultiSelectRadioButtons();
 
-            if (m_eConversionType == Converter.Library.EConversionType.Database)
+            if (m_eConversionType == Converter.Library.EConversionType.File)
             {
                 // A cancelled dialog gives an empty array, never null, so the text then reports
                 // zero files.
@@ -285,7 +285,7 @@ namespace Obsaro.ProTesTConverter
                 m_lastSourceFolder = sFolder;            
                 m_oSourceSelection = sFolder;
                 string sText;
-                if (m_eConversionType == Converter.Library.EConversionType.RecurseDirectory)
+                if (m_eConversionType == Converter.Library.EConversionType.Recurse)
                     sText = LocalStr.SR.Protest_ConverRecurse(sFolder);
                 else
                     sText = LocalStr.SR.Protest_ConverFolder(sFolder);
@@ -393,7 +393,7 @@ namespace Obsaro.ProTesTConverter
             
             //Databases
             Obsaro.Util.MenuHelper.AddItem(oRootMenu, LocalStr.SR.Selection_Databases, oEH,
-                                            Obsaro.Converter.Library.EConversionType.Database);
+                                            Obsaro.Converter.Library.EConversionType.File);
             
             //Single Folder
             Obsaro.Util.MenuHelper.AddItem(oRootMenu, LocalStr.SR.Selection_OneFolder, oEH, 
@@ -401,7 +401,7 @@ namespace Obsaro.ProTesTConverter
 
             //Recurse Folders
             Obsaro.Util.MenuHelper.AddItem(oRootMenu, LocalStr.SR.Selection_FolderRecurse, oEH,
-                                            Obsaro.Converter.Library.EConversionType.RecurseDirectory);
+                                            Obsaro.Converter.Library.EConversionType.Recurse);
 
 
             m_oMultipselectMenu = new PopupMenu();
@@ -480,7 +480,7 @@ namespace Obsaro.ProTesTConverter
         /// </summary>
         protected void InitializeFileSelection()
         {
-            m_eConversionType = Converter.Library.EConversionType.Database;
+            m_eConversionType = Converter.Library.EConversionType.File;
             m_oSourceSelection = new string[] { m_oSessionPreferences.ConverterDBPath };
         }
 
@@ -495,7 +495,7 @@ namespace Obsaro.ProTesTConverter
 
             if (m_oSourceSelection == null) return;
 
-            if (m_eConversionType == Converter.Library.EConversionType.Database)
+            if (m_eConversionType == Converter.Library.EConversionType.File)
             {
                 string[] sFiles = (string[])m_oSourceSelection;
                 List<string> sNotFound = new List<string>();
@@ -527,7 +527,7 @@ namespace Obsaro.ProTesTConverter
                         return;
                     }
 
-                    if (m_eConversionType == Converter.Library.EConversionType.RecurseDirectory)
+                    if (m_eConversionType == Converter.Library.EConversionType.Recurse)
                     {
                         GetFilesFromFolder(rootPathLength, sFolder, true);
                         return;

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using Obsaro.Converter.Library;
+using Obsaro.ProTesT.Common;
+using Obsaro.ProTesTConverter;
+using Obsaro.Tests.F6Model;
+using Xunit;
+
+namespace Obsaro.Tests.ProTesTConverter
+{
+    /// <summary>
+    /// The converter panels' source selection: a folder gives the databases in it, a recursive
+    /// selection also those below it, each with its folder relative to the root.
+    /// </summary>
+    public class ConverterPanelTests
+    {
+        private class TestPanel : ConverterPanel
+        {
+            public TestPanel(Obsaro.F6.Preferences.SessionF6Preferences oPreferences, EConversionType eType, object oSelection)
+                : base(oPreferences)
+            {
+                m_eLegacyDb = ELegacyDb.ProtestDb;
+                m_eConversionType = eType;
+                m_oSourceSelection = oSelection;
+            }
+
+            public string[] Sources()
+            {
+                VerifySources();
+                return m_FileList.Select(f => f.SubFolderName + "|" + Path.GetFileName(f.FileName)).ToArray();
+            }
+        }
+
+        [Theory]
+        [InlineData(EConversionType.Folder, new[] { "|a.db" })]
+        [InlineData(EConversionType.Recurse, new[] { "|a.db", "sub|b.db", "sub" + "/deep|c.db" })]
+        public void AFolderSelectionListsItsDatabases(EConversionType eType, string[] asExpected)
+        {
+            string sRoot = Path.Combine(Path.GetTempPath(), "u026-conv-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(sRoot, "sub", "deep"));
+            File.WriteAllText(Path.Combine(sRoot, "a.db"), "");
+            File.WriteAllText(Path.Combine(sRoot, "notes.txt"), "");
+            File.WriteAllText(Path.Combine(sRoot, "sub", "b.db"), "");
+            File.WriteAllText(Path.Combine(sRoot, "sub", "deep", "c.db"), "");
+            try
+            {
+                using (var oScope = new F6PreferencesScope())
+                using (var oPanel = new TestPanel(oScope.Preferences, eType, sRoot))
+                {
+                    Assert.Equal(asExpected.Select(s => s.Replace('/', Path.DirectorySeparatorChar)), oPanel.Sources());
+                }
+            }
+            finally
+            {
+                Directory.Delete(sRoot, true);
+            }
+        }
+    }
+}
