@@ -1,0 +1,101 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Obsaro.F6.FPGAProgrammer;
+using Xunit;
+
+namespace Obsaro.Tests.F6UI
+{
+    /// <summary>
+    /// The FPGA programmer's command layer over UDP (port 3339 on 127.0.0.1): a request is the
+    /// big-endian opcode, the arguments and a sequence number; the reply echoes the opcode, and
+    /// its top bit flags a system error.
+    /// </summary>
+    public class F6XCommTests
+    {
+        private const int ciPort = 3339;
+
+        /// <summary>
+        /// Answers one request with the given opcode flags and data, echoing its sequence number.
+        /// </summary>
+        private static Task<byte[]> AnswerOnce(UdpClient oInstrument, ushort usFlags, byte[] aData)
+        {
+            return Task.Run(() =>
+            {
+                IPEndPoint oFrom = new IPEndPoint(IPAddress.Any, 0);
+                byte[] aRequest = oInstrument.Receive(ref oFrom);
+                byte[] aReply = new byte[2 + aData.Length + 4];
+                aReply[0] = (byte)(aRequest[0] | (usFlags >> 8));
+                aReply[1] = aRequest[1];
+                Array.Copy(aData, 0, aReply, 2, aData.Length);
+                Array.Copy(aRequest, aRequest.Length - 4, aReply, aReply.Length - 4, 4);
+                oInstrument.Send(aReply, aReply.Length, oFrom);
+                return aRequest;
+            });
+        }
+
+        private static byte[] HardwareReply(uint uiMask, uint uiVersion)
+        {
+            byte[] aData = new byte[20];
+            for (int i = 0; i < 4; i++)
+            {
+                aData[i] = (byte)(uiMask >> (24 - 8 * i));
+                aData[16 + i] = (byte)(uiVersion >> (24 - 8 * i));
+            }
+            return aData;
+        }
+
+        [Theory]
+        [InlineData(0x80000005u, 0x00010200u, 0x102u)]
+        [InlineData(0x00000005u, 0x00010200u, 0u)]
+        public void HardwareMaskCarriesTheFirmwareVersionOnlyWhenItsTopBitIsSet(uint uiMask, uint uiVersion, uint uiExpectedVersion)
+        {
+            using (UdpClient oInstrument = new UdpClient(new IPEndPoint(IPAddress.Loopback, ciPort)))
+            {
+                oInstrument.Client.ReceiveTimeout = 5000;
+                F6XComm oComm = new F6XComm(F6XComm.F6XCommMethod.UDP, "127.0.0.1");
+                try
+                {
+                    Task<byte[]> oAnswer = AnswerOnce(oInstrument, 0, HardwareReply(uiMask, uiVersion));
+                    uint uiVer;
+                    uint uiGot = oComm.GetHardwareMask(out uiVer);
+
+                    byte[] aRequest = oAnswer.Result;
+                    Assert.Equal(new byte[] { 0x00, 0x29, 0x00, 0x00 }, new[] { aRequest[0], aRequest[1], aRequest[2], aRequest[3] });
+                    Assert.Equal(2 + 2 + 4, aRequest.Length);
+                    Assert.Equal(uiMask, uiGot);
+                    Assert.Equal(uiExpectedVersion, uiVer);
+                }
+                finally
+                {
+                    oComm.Close();
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData(false, true)]
+        [InlineData(true, false)]
+        public void AReplyFlaggingASystemErrorThrowsUnlessErrorsAreIgnored(bool bIgnore, bool bThrows)
+        {
+            using (UdpClient oInstrument = new UdpClient(new IPEndPoint(IPAddress.Loopback, ciPort)))
+            {
+                oInstrument.Client.ReceiveTimeout = 5000;
+                F6XComm oComm = new F6XComm(F6XComm.F6XCommMethod.UDP, "127.0.0.1");
+                try
+                {
+                    oComm.SetIgnoreSystemError(bIgnore);
+                    Task<byte[]> oAnswer = AnswerOnce(oInstrument, 0x8000, new byte[4]);
+                    Exception oError = Record.Exception(() => oComm.Ping());
+                    oAnswer.Wait();
+                    Assert.Equal(bThrows, oError != null);
+                }
+                finally
+                {
+                    oComm.Close();
+                }
+            }
+        }
+    }
+}
