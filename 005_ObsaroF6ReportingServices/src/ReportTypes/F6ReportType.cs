@@ -8,7 +8,9 @@ namespace Obsaro.F6.Reporting.Services.ReportTypes
         {
             ProtectionSuite = 0,
             TransWinPlayback = 1,
-            TransWinStateSimulation = 2
+            TransWinStateSimulation = 2,
+            ReadMemoryF6R = 3,
+            PrintedReport = 4
         }
 
         public ReportSource GetF6ReportSource(string filename, ESource source, string sName)
