@@ -74,7 +74,17 @@ namespace Obsaro.IO
 		/// <summary>
 		/// Save the document without opening a new window
 		/// </summary>
-		DownloadToDisk
+		DownloadToDisk,
+
+		/// <summary>
+		/// Open a file already on disk in the current window.
+		/// </summary>
+		ExistentFile,
+
+		/// <summary>
+		/// Open the file given at start-up for viewing.
+		/// </summary>
+		InitMergeForView
 	}
 	#endregion
 
@@ -339,6 +349,17 @@ namespace Obsaro.IO
 		/// Ask an object to report the files found in the aoFiles array
 		/// </summary>
 		void ReportFiles(IFileDescriptor[] aoFiles);
+
+		/// <summary>
+		/// Ask the application to store these files so that they can be processed
+		/// in a queue that operates sequentially on each file sent in
+		/// </summary>
+		void EnqueueFiles(IFileDescriptor[] aoFiles);
+
+		/// <summary>
+		/// Ask the application to email the specified files to the porgram's support team
+		/// </summary>
+		void EMailFiles(IFileDescriptor[] aoFiles);
 
 		/// <summary>
 		/// Returns the files that are currently being edited by this application

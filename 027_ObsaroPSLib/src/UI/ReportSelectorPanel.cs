@@ -7,6 +7,8 @@ using System.ComponentModel;
 using System.Collections;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
+using TreeNodeAdv = Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeNodeAdv;
+using TreeNodeAdvCollection = Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeNodeAdvCollection;
 
 using CysaRo.LocalizedStrings;
 using Obsaro.F6.LocalizedStrings;
@@ -18,7 +20,6 @@ using Obsaro.Units;
 using Obsaro.F6.Preferences;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
-using Obsaro.F6.Tests;
 using Obsaro.Reporting.Services;
 using Obsaro.Reporting.Services.UI;
 using Obsaro.F6.Reporting.Services;
