@@ -391,7 +391,7 @@ namespace Obsaro.ProTesTConverter
         private void thrCharConversion_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Characteristic progress uses only the OverallRelay code. Any other code is ignored.
-            if (e.ProgressPercentage == (int)EProgress.OverallRelay)	// Characteristic message
+            if (e.ProgressPercentage == (int)EConvertProgress.OverallRelay)	// Characteristic message
             {
                 if (e.UserState != null)
                 {
@@ -440,7 +440,7 @@ namespace Obsaro.ProTesTConverter
         /// </summary>
         private void thrDBConversion_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            if (e.ProgressPercentage == (int)EProgress.Message)	// General Message
+            if (e.ProgressPercentage == (int)EConvertProgress.Message)	// General Message
             {
                 if (e.UserState != null)
                 {
@@ -449,7 +449,7 @@ namespace Obsaro.ProTesTConverter
                     rtxtProgress.Refresh();
                 }
             }
-            else if (e.ProgressPercentage == (int)EProgress.DbFileCount)	// Beginning of set of Db conversions
+            else if (e.ProgressPercentage == (int)EConvertProgress.DbFileCount)	// Beginning of set of Db conversions
             {
                 ConversionProgress State = e.UserState as ConversionProgress;
                 if (e.UserState != null)
@@ -464,7 +464,7 @@ namespace Obsaro.ProTesTConverter
             }
             // This is a separate if, not an else-if, so the codes above fall through to this chain
             // and are not matched again.
-            if (e.ProgressPercentage == (int)EProgress.OverallRelay)	// Currently processed ProTesT DB file
+            if (e.ProgressPercentage == (int)EConvertProgress.OverallRelay)	// Currently processed ProTesT DB file
             {
                 if (e.UserState != null)
                 {
@@ -473,7 +473,7 @@ namespace Obsaro.ProTesTConverter
                     rtxtProgress.Refresh();
                 }
             }
-            else if (e.ProgressPercentage == (int)EProgress.Relay)	// Currently processed Relay
+            else if (e.ProgressPercentage == (int)EConvertProgress.RelayIncrementer)	// Currently processed Relay
             {
                 if (e.UserState != null)
                 {
@@ -494,17 +494,17 @@ namespace Obsaro.ProTesTConverter
                     lblProgressDetail.Refresh();
                 }
             }
-            else if (e.ProgressPercentage == (int)EProgress.RelayTestPlan)	// Currently processed Test Plan
+            else if (e.ProgressPercentage == (int)EConvertProgress.Relay)	// Currently processed Test Plan
             {
                 // For this code UserState is the path string itself.
                 lblProgressPath.Text = e.UserState as string;
                 lblProgressPath.Refresh();
             }
-            else if (e.ProgressPercentage == (int)EProgress.StartTimeDisplay)	// Start timer to update status periodically
+            else if (e.ProgressPercentage == (int)EConvertProgress.StartTimeDisplay)	// Start timer to update status periodically
             {
                 StartStopStatusTimer(true);
             }
-            else if (e.ProgressPercentage == (int)EProgress.StopTimeDisplay)	// Stop status display timer
+            else if (e.ProgressPercentage == (int)EConvertProgress.StopTimeDisplay)	// Stop status display timer
             {
                 StartStopStatusTimer(false);
             }
@@ -653,16 +653,16 @@ namespace Obsaro.ProTesTConverter
             _oPtDataConverter.BaseFrequency = 60;
             _oPtDataConverter.TestOrWorksheetType = _enumTestOrWorksheetType;
 
-            EDbConnTestStat oDBTestStat_32 = SybaseHelper.TestDbConnection(EDbType.Sybase32, _oPtDataConverter);
-            EDbConnTestStat oDBTestStat_64 = SybaseHelper.TestDbConnection(EDbType.Sybase64, _oPtDataConverter);
+            EDbConnTestStat oDBTestStat_32 = SybaseHelper.TestDbConnection(EDbType.Sybase5, _oPtDataConverter);
+            EDbConnTestStat oDBTestStat_64 = SybaseHelper.TestDbConnection(EDbType.Sybase12, _oPtDataConverter);
 
             // A 32-bit driver alone counts only on a 32-bit OS. For example, 32-bit installed on
             // 64-bit Windows with no 64-bit driver disables conversion and shows the "some driver
             // present" label.
             bool b64BitOS = WinAPIHelper.Is64BitOperatingSystem();
 
-            bool bSybase32Installed = (oDBTestStat_32 != EDbConnTestStat.ConnNotInstalled);
-            bool bSybase64Installed = (oDBTestStat_64 != EDbConnTestStat.ConnNotInstalled);
+            bool bSybase32Installed = (oDBTestStat_32 != EDbConnTestStat.DriverMissing);
+            bool bSybase64Installed = (oDBTestStat_64 != EDbConnTestStat.DriverMissing);
             bool bIsSybaseDriverPresent = bSybase32Installed || bSybase64Installed;
             bool bIsConversionEnabled = (bSybase32Installed && !b64BitOS) || bSybase64Installed;
 
@@ -739,7 +739,7 @@ namespace Obsaro.ProTesTConverter
             Cursor.Current = Cursors.Default;
 
             //Refresh file manager to show added databases.
-            var fileInnerTabPanel = (FileLeafPanelBase)Dispatcher.MainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.FileManagerTab, EFilePanelTab.FileDb);
+            var fileInnerTabPanel = (FileLeafPanelBase)Dispatcher.MainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.Files, EFilePanelTab.Browser);
             fileInnerTabPanel.RefreshFileList();
         }
 
