@@ -1,4 +1,4 @@
-using Obsaro.Core;
+using Obsaro.Util;
 
 namespace Obsaro.ProTesTConverter
 {

@@ -33,7 +33,8 @@ namespace Obsaro.Infrastructure
         P123,
         RYB,
         RWB,
-        Unused
+        Unused,
+        Combined
     } // EPhaseNaming
 
     /// <summary>
@@ -60,7 +61,8 @@ namespace Obsaro.Infrastructure
     public enum ERotation
     {
         Normal,
-        Reverse
+        Reverse,
+        Unknown
     } // ERotation
 
     /// <summary>

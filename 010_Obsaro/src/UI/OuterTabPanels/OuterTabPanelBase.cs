@@ -17,7 +17,7 @@ namespace Obsaro.UI.OuterTabPanels
 	public class OuterTabPanelBase : TabPanelBase
 	{
 		protected TabControlAdv m_oInnerTabControl;
-		private Panel m_oHintPanel;
+		private HintPanel m_oHintPanel;
 		private Label m_oHintLabel;
 		private FlowLayoutPanel m_oHintButtons;
 		private bool m_bHintPanelEnabled = true;
@@ -37,7 +37,7 @@ namespace Obsaro.UI.OuterTabPanels
 			m_oHintButtons.WrapContents = false;
 			m_oHintButtons.AutoSize = true;
 			m_oHintButtons.BackColor = Color.Transparent;
-			m_oHintPanel = new Panel();
+			m_oHintPanel = new HintPanel(m_oHintLabel);
 			m_oHintPanel.Dock = DockStyle.Top;
 			m_oHintPanel.Height = 36;
 			m_oHintPanel.Padding = new Padding(6, 3, 6, 3);
@@ -75,6 +75,11 @@ namespace Obsaro.UI.OuterTabPanels
 		public int InnerTabWidth
 		{
 			get { return m_oInnerTabControl.Width; }
+		}
+
+		public HintPanel HintPanel
+		{
+			get { return m_oHintPanel; }
 		}
 
 		[DefaultValue(true)]

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+namespace Obsaro.UI.Shared
+{
+	/// <summary>
+	/// The strip on top of an outer tab panel that shows the current hint in its label.
+	/// </summary>
+	public class HintPanel : Panel
+	{
+		private readonly Label m_oHintLabel;
+
+		public HintPanel(Label oHintLabel)
+		{
+			m_oHintLabel = oHintLabel;
+		}
+
+		public Label HintLabel
+		{
+			get { return m_oHintLabel; }
+		}
+	}
+}
