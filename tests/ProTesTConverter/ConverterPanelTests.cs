@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
 using Obsaro.Converter.Library;
 using Obsaro.ProTesT.Common;
 using Obsaro.ProTesTConverter;
@@ -23,6 +25,15 @@ namespace Obsaro.Tests.ProTesTConverter
                 m_eLegacyDb = ELegacyDb.ProtestDb;
                 m_eConversionType = eType;
                 m_oSourceSelection = oSelection;
+            }
+
+            public bool WriteErrors(XElement oErrors, string sFolder)
+            {
+                _converterErrorElement = oErrors;
+                if (!HasErrors())
+                    return false;
+                WriteErrorsToFile(sFolder);
+                return true;
             }
 
             public string[] Sources()
@@ -54,6 +65,39 @@ namespace Obsaro.Tests.ProTesTConverter
             finally
             {
                 Directory.Delete(sRoot, true);
+            }
+        }
+    
+        [Fact]
+        public void ConverterMessagesAreWrittenToAnErrorFileThatTheViewerShows()
+        {
+            string sFolder = Path.Combine(Path.GetTempPath(), "u026-err-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sFolder);
+            var oNoErrors = new XElement("converter", new XElement("database", new XAttribute("name", "a.db")));
+            var oErrors = new XElement("converter", new XElement("database", new XAttribute("name", "b.db"),
+                new XElement("message", "Relay R1: unknown test type")));
+            try
+            {
+                using (var oScope = new F6PreferencesScope())
+                using (var oPanel = new TestPanel(oScope.Preferences, EConversionType.File, null))
+                {
+                    Assert.False(oPanel.WriteErrors(oNoErrors, sFolder));
+                    Assert.True(oPanel.WriteErrors(oErrors, sFolder));
+                }
+
+                string sFile = Path.Combine(sFolder, "ErrorMessages.xml");
+                XDocument oDoc = XDocument.Load(sFile);
+                Assert.Equal("xml-stylesheet", oDoc.Nodes().OfType<XProcessingInstruction>().Single().Target);
+                using (var oViewer = new ViewMessagesForm(sFile))
+                {
+                    TreeNode oDb = oViewer.Controls.OfType<TreeView>().Single().Nodes[0].Nodes[0];
+                    Assert.Equal("database (name=b.db)", oDb.Text);
+                    Assert.Equal("message: Relay R1: unknown test type", oDb.Nodes[0].Text);
+                }
+            }
+            finally
+            {
+                Directory.Delete(sFolder, true);
             }
         }
     }
