@@ -31,7 +31,7 @@ namespace Obsaro.ProTesTConverter
         /// never opens a real database.
         /// </summary>
         private const string FAKE_FILE = "Mxyzptlk.ddb";	// a file which doesn't exist
-        private ETestOrWorksheetType _enumTestOrWorksheetType = ETestOrWorksheetType.WorksheetIfExists;
+        private ETestOrWorksheetType _enumTestOrWorksheetType = ETestOrWorksheetType.WorksheetInTest;
 
         private int _dbCount = 0;
         private int _relayCount = 0;
@@ -358,17 +358,17 @@ namespace Obsaro.ProTesTConverter
 
         private void rbWsIfExists_Click(object sender, EventArgs e)
         {
-            _enumTestOrWorksheetType = ETestOrWorksheetType.WorksheetIfExists;
+            _enumTestOrWorksheetType = ETestOrWorksheetType.WorksheetInTest;
         }
 
         private void rbTestOnly_Click(object sender, EventArgs e)
         {
-            _enumTestOrWorksheetType = ETestOrWorksheetType.TestOnly;
+            _enumTestOrWorksheetType = ETestOrWorksheetType.Test;
         }
 
         private void rbApplyToTest_Click(object sender, EventArgs e)
         {
-            _enumTestOrWorksheetType = ETestOrWorksheetType.WorksheetOnlyIfApplyToTest;
+            _enumTestOrWorksheetType = ETestOrWorksheetType.TestInWs;
         }
 
         #endregion // #region Action Methods
