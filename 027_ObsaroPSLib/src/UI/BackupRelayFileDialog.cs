@@ -9,12 +9,10 @@ using System.IO;
 using Syncfusion.Windows.Forms.Grid;
 
 using Obsaro.Util;
-using Obsaro.PSLib.Database;
 using Obsaro.F6.UI;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.UI.Grid;
-using Obsaro.PNL;
 using System.ComponentModel;
 
 #endregion

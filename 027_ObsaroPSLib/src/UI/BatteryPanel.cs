@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 
-using Obsaro.F6.Test;
 using Obsaro.F6.UI;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.F6.Model;
-using Obsaro.F6.Model.ELibrary;
-using Obsaro.F6.Resources;
 
 namespace Obsaro.PSLib.UI
 {

@@ -18,9 +18,7 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.Enums;
 using Obsaro.UI;
-using Obsaro.Login;
 using System.Windows.Forms.VisualStyles;
-using Obsaro.six.Websites.WebService;
 
 #endregion
 

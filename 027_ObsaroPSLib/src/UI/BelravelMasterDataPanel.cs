@@ -7,18 +7,14 @@ using System.Text;
 using System.Windows.Forms;
 
 using Syncfusion.Drawing;
-using Syncfusion.GridHelperClasses;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 
 using Obsaro.Preferences;
 using CysaRo;
 using Obsaro.UI;
 using Obsaro.UI.Grid;
-using Obsaro.UI.Analysis;
 
 using Obsaro.PSLib.IO;
-using Obsaro.PSLib.UI.OuterTabPanels;
 using Obsaro.PSLib.ProtectionWeb.BELRAVEL;
 
 using ProtSuite = Obsaro.PSLib.PSLibGlobal;

@@ -14,37 +14,17 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 
 using Obsaro.UI.Grid;
-using Obsaro.UI.Common;
 using Obsaro.PSLib.IO;
-using Obsaro.UI.DataMining;
-using Obsaro.UI.Util;
 using Obsaro.Preferences;
 
-using Obsaro.F6.Shared.DataAccess;
-using Obsaro.F6.Shared.BusinessLogic;
-using Obsaro.PSLib.ProtectionData;
-using Obsaro.PSLib.ProtectionCloudProcessor;
-using Obsaro.PSLib.ProtectionData.WebBusinessObject;
 using Obsaro.PSLib.ProtectionWeb;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
-using Obsaro.PSLib.ProtectionWeb.Service;
 
 using Obsaro.UI.OuterTabPanels;
-using Obsaro.PSLib.ProtectionData.BusinessObject;
-using Obsaro.PSLib.ProtectionData.DataAccess;
-using Obsaro.PSLib.ProtectionData.Analysis;
-using Obsaro.PSLib.UI.Controls;
-using Obsaro.Preferences.Globals;
-using ProTest.UI.Extensibility;
-using Obsaro.F6.Shared.DataAccess.LogicLayer;
-using Obsaro.PSLib.ProtectionData.CommonObject;
-using Syncfusion.Windows.Forms.BarProvider;
-using Obsaro.PSLib.ProtectionData.Model;
 
 using BELRAVELWorkOrderInfo = Obsaro.PSLib.ProtectionWeb.BELRAVEL.WorkOrderInfo;
 
 using PWEBSCE = Obsaro.PSLib.ProtectionWeb.BELRAVEL;
-using Obsaro.PSLib.ProtectionServices;
 
 namespace Obsaro.PSLib.UI
 {

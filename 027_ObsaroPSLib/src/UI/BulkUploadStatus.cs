@@ -3,10 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using Obsaro.PSLib.IO;
 using Obsaro.PSLib.LocalizedStrings;
-using CysaRo.IO;
 using Obsaro.Util;
-using ProtectionWebServices.ProtectionSuite;
-using PWebClient.ProtectionWeb;
 
 namespace Obsaro.PSLib.UI {
     /// <summary>

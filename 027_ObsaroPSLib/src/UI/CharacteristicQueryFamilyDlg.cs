@@ -4,8 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Obsaro.PSLib.Configuration;
 using Obsaro.F6.Model;
+using Shared = CysaRo;
 
 #endregion
 

@@ -10,7 +10,6 @@ using Obsaro.F6.UI;
 
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.UI.Grid;
-using Obsaro.UI.F6Components;
 
 using Obsaro.Util;
 

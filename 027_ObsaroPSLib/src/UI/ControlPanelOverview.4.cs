@@ -2,16 +2,13 @@ using System;
 using System.Windows.Forms;
 using Obsaro.UI;
 using Obsaro.F6.UI;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 
 using Obsaro.F6.Reporting;
-using Obsaro.Logging;
 using Obsaro.F6.Model;
 
 using Obsaro.Util;
 using Obsaro.F6.Protocol;
 
-using DataLimitTable;
 using Obsaro.F6;
 using Obsaro.Reporting;
 using Obsaro.UI.Grid;

@@ -11,7 +11,6 @@ using Obsaro.UI.Grid;
 using Obsaro.Util;
 using O2S.Components.PDFView4NET.Forms;
 using Obsaro.F6;
-using Obsaro.F6.UI.Reporting;
 using Obsaro.PSLib.Util;
 using Obsaro.Preferences;
 using CysaRo;

@@ -10,24 +10,16 @@ using Obsaro.Util;
 using Obsaro.Preferences;
 using Obsaro.F6.Model;
 using Obsaro.UI.Grid;
-using Obsaro.PSLib.Context;
 using Obsaro.Pdf;
 using Obsaro.F6.Reporting;
-using Obsaro.F6.Reporting.Filters;
-using Obsaro.F6.Reporting.Labels;
 using Obsaro.F6.Reporting.Services;
-using Obsaro.Reporting.Labels;
 using Obsaro.Reporting.Services;
 using CysaRo;
-using ObsaroVisuals;
 using Obsaro.F6.Preferences;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
-using Obsaro.Util.Extensions;
 using Obsaro.UI.OuterTabPanels;
-using Obsaro.UI.Grid.ExportAsExcel;
 using Syncfusion.XlsIO;
-using Obsaro.Reporting.ChartImageCreators;
 
 namespace Obsaro.PSLib.UI
 {

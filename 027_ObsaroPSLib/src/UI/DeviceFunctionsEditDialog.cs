@@ -15,6 +15,7 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using SR = Obsaro.PSLib.LocalizedStrings.SR;
 using SharedSR = CysaRo.LocalizedStrings.SR;
+using EFault = Obsaro.F6.Model.EFault;
 
 namespace Obsaro.PSLib.UI
 {

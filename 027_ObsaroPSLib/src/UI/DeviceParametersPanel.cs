@@ -19,9 +19,7 @@ using Obsaro.UI.Grid;
 using Obsaro.Util;
 using CysaRo;
 using Obsaro.UI.Shared;
-using Obsaro.Ied.UI;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.Relay.UI;
 using Obsaro.F6;
 
 namespace Obsaro.PSLib.UI

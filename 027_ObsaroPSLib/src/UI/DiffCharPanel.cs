@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.PSLib;
 using FaultElementStructConverter = Obsaro.PSLib.Conversion.TestConverterManager.FaultElementStructConverter;
-using Obsaro.F6.F6CommonData;
 using System.Drawing;
 
 namespace Obsaro.PSLib.UI

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Obsaro.UI.Grid;
-using Obsaro.Utilities.FileIO;
-using Obsaro.Resources;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.PSLib.UI

@@ -1,23 +1,11 @@
 using Obsaro.F6.Model;
-using Obsaro.F6.Model.Steps;
-using Obsaro.F6.MruModel;
 using Obsaro.F6.UI;
 using System.Drawing;
 using System.Windows.Forms;
-using Obsaro.Preferences.TemplateBuilder;
-using Obsaro.UI.Controls.TemplateBuilder.TemplateGrid;
 using Obsaro.UI.LeafPanels;
-using Obsaro.UI.Viewers.PDF;
-using Obsaro.UI.Viewers.RTF;
 using Obsaro.UI.Grid;
-using Obsaro.F6.Model.Reports;
-using Obsaro.FormulaEngine.FieldDefinition;
-using Obsaro.FormulaEngine.FieldDefinition.RuntimeFields;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.PSLib.Model.General;
-using Obsaro.PSLib.UI.Report;
 using SI = Obsaro.F6.Model.SettingsInfo;
-using Obsaro.PSLib.Util.PSDocumentParser;
 
 namespace Obsaro.PSLib.UI
 {

@@ -1,6 +1,5 @@
 using Obsaro.F6.UI;
 using Obsaro.PSLib.LocalizedStrings;
-using Obsaro.PSLib.StepPanels;
 using Obsaro.UI.Shared;
 using System;
 using System.Windows.Forms;

@@ -1,14 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 
-using Obsaro.F6.DataIo;
-using Obsaro.LM.Interfaces;
-using Obsaro.LM.DataType;
-using Obsaro.LM.Comm;
-using Obsaro.F6.Numeric;
-using Obsaro.LM.DataFile;
 
-using CysaRo.Diagnostics;
 
 namespace Obsaro.F6.Model
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Obsaro.Converters.xRIO;
 using Obsaro.FormulaEngine;
 using Obsaro.Util;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Obsaro.FormulaEngine;
-using Obsaro.Converters.xRIO;
 using Obsaro.Infrastructure;
 
 namespace Obsaro.F6.Model

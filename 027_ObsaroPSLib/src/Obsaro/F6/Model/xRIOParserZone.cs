@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Obsaro.FormulaEngine;
-using Obsaro.Converters.xRIO;
 
 
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Obsaro.Converters.xRIO;
 using Obsaro.FormulaEngine;
 using Obsaro.Util;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
-using Obsaro.Converters.xRIO;
 
 
 namespace Obsaro.F6.Model

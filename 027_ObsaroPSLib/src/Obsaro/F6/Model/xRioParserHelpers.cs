@@ -1,6 +1,5 @@
 using System;
 
-using Obsaro.Converters.xRIO;
 using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.Model
