@@ -4,7 +4,9 @@ using System.Linq;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
+using Obsaro.F6.Util;
 using Obsaro.IO;
+using Obsaro.UI;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.F6Model;
 using Obsaro.Tests.UI;
@@ -91,6 +93,29 @@ namespace Obsaro.Tests.PSLib
                 Assert.IsType<BatteryStep>(oDispatcher.Test);
                 Assert.True(oDispatcher.ModelNeedsSave);
                 oDispatcher.ShutDown();
+            }
+        }
+
+        [Theory]
+        [InlineData(1, true)]     // Professional: the files tab is there to open relays
+        [InlineData(0, false)]    // no edition bit: the Control Panel edition hides the file tabs
+        public void TheFilesTabShowsForTheLicensedEdition(int iFeatures, bool bFilesVisible)
+        {
+            int iSaved = F6LicenseHelper.Features;
+            F6LicenseHelper.Features = iFeatures;
+            try
+            {
+                using (PSMainForm oForm = ShowMainForm())
+                {
+                    UiHost.Shot("PSMainForm-edition-" + iFeatures);
+                    Assert.Equal(bFilesVisible, oForm.FindOuterTabPageBySelector(ECysaRoMainTabs.Files).TabVisible);
+                    Assert.True(oForm.FindOuterTabPageBySelector(ECysaRoMainTabs.Help).TabVisible);
+                    oForm.PSDispatcher.ShutDown();
+                }
+            }
+            finally
+            {
+                F6LicenseHelper.Features = iSaved;
             }
         }
     }
