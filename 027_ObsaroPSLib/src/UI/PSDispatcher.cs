@@ -62,6 +62,11 @@ namespace Obsaro.PSLib.UI
 			get { return (PSMainForm)m_oMainForm; }
 		}
 
+		public override void LicenseUpdated()
+		{
+			PSMainForm.LicenseUpdated();
+		}
+
 		public ProtectionSuiteTestPlan TestPlan
 		{
 			get { return m_oTestPlan; }

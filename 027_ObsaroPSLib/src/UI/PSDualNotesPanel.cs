@@ -109,13 +109,13 @@ namespace Obsaro.PSLib.UI
             {
                 case EUIContext.Relay:
                     Relay relay = ((PSDispatcher)Dispatcher).Relay;
-                    return ix == 0 ? relay.OriginatorNotesRTF : relay.UserNotesRTF;
+                    return ix == 0 ? relay.XML_OriginatorNotesRTF : relay.XML_UserNotesRTF;
                 case EUIContext.TestPlan:
                     ProtectionSuiteTestPlan oTestStep = ((PSDispatcher)Dispatcher).TestPlan;
-                    return ix == 0 ? oTestStep.OriginatorNotesRTF : oTestStep.UserNotesRTF;
+                    return ix == 0 ? oTestStep.XML_OriginatorNotesRTF : oTestStep.XML_UserNotesRTF;
                 default:
                     TestBase test = ((F6Dispatcher)Dispatcher).Test;
-                    return ix == 0 ? test.OriginatorNotesRTF : test.UserNotesRTF;
+                    return ix == 0 ? test.XML_OriginatorNotesRTF : test.XML_UserNotesRTF;
             }
         }
 
@@ -126,23 +126,23 @@ namespace Obsaro.PSLib.UI
                 case EUIContext.Relay:
                     Relay relay = ((PSDispatcher)Dispatcher).Relay;
                     if (ix == 0)
-                        relay.OriginatorNotesRTF = sRtf;
+                        relay.XML_OriginatorNotesRTF = sRtf;
                     else
-                        relay.UserNotesRTF = sRtf;
+                        relay.XML_UserNotesRTF = sRtf;
                     break;
                 case EUIContext.TestPlan:
                     ProtectionSuiteTestPlan oTestStep = ((PSDispatcher)Dispatcher).TestPlan;
                     if (ix == 0)
-                        oTestStep.OriginatorNotesRTF = sRtf;
+                        oTestStep.XML_OriginatorNotesRTF = sRtf;
                     else
-                        oTestStep.UserNotesRTF = sRtf;
+                        oTestStep.XML_UserNotesRTF = sRtf;
                     break;
                 default:
                     var ts = ((F6Dispatcher)Dispatcher).Test;
                     if (ix == 0)
-                        ts.OriginatorNotesRTF = sRtf;
+                        ts.XML_OriginatorNotesRTF = sRtf;
                     else
-                        ts.UserNotesRTF = sRtf;
+                        ts.XML_UserNotesRTF = sRtf;
                     break;
             }
 
@@ -229,7 +229,7 @@ namespace Obsaro.PSLib.UI
             // When a run completes, the panel refreshes as if newly shown, since the run may have
             // changed the notes or options. The cast assumes the status object is always a
             // TestRunner.
-            if (((Obsaro.F6.Services.TestRunner)oStatus).Progress == Obsaro.F6.Services.ETestProgress.Completed)
+            if (((Obsaro.F6.Services.TestRunner)oStatus).Progress == Obsaro.F6.Services.ETestProgress.TestStepDone)
                 OnActivated();
         }
     }

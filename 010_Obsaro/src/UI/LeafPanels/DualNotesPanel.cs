@@ -75,6 +75,19 @@ namespace Obsaro.UI.LeafPanels
 			return chkPromptPF;
 		}
 
+		/// <summary>
+		/// Writes what the editors hold to the model where it differs, as before saving.
+		/// </summary>
+		public void FlushRtfToModel()
+		{
+			TextControl[] atxt = new TextControl[] { txtOriginatorNotes, txtUserNotes };
+			for (int ix = 0; ix < atxt.Length; ix++)
+			{
+				if (atxt[ix].Rtf != PullNotesFromModel(ix))
+					PushNotesToModel(ix, atxt[ix].Rtf);
+			}
+		}
+
 		protected override void ResyncToModel()
 		{
 			m_bIgnoreChanges = true;
