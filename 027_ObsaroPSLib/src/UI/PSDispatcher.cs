@@ -384,6 +384,17 @@ namespace Obsaro.PSLib.UI
 			return true;
 		}
 
+		/// <summary>
+		/// Asks sMessage; Yes saves the relay file (true when it was saved), No leaves it unsaved
+		/// and answers false.
+		/// </summary>
+		public bool ConfirmAndSaveOpenRelay(string sMessage)
+		{
+			if (MessageBox.Show(m_oMainForm, sMessage, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+				return false;
+			return SaveRelay(false, false);
+		}
+
 		public string MakeUniqueFilename(string sFilename, string sExtension)
 		{
 			string sCandidate = sFilename;
