@@ -16,6 +16,24 @@ namespace Obsaro.Util
 		}
 
 		/// <summary>
+		/// Holds back the control's layout and drawing while it is changed in several steps; pair
+		/// each call with ResumeDrawing.
+		/// </summary>
+		public static void SuspendDrawing(Control oControl)
+		{
+			oControl.SuspendLayout();
+		}
+
+		/// <summary>
+		/// Lays out and draws the control anew after SuspendDrawing.
+		/// </summary>
+		public static void ResumeDrawing(Control oControl)
+		{
+			oControl.ResumeLayout(true);
+			oControl.Refresh();
+		}
+
+		/// <summary>
 		/// "left,top,width,height,state" of the form's normal bounds.
 		/// </summary>
 		public static string GetPlacement(Form oForm)

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Obsaro.PSLib.IO;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.Util;
 using Syncfusion.Windows.Forms.Tools;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools
@@ -70,6 +71,38 @@ namespace Syncfusion.Windows.Forms.Tools
 		public TreeNodeAdv Parent { get { return m_oParent; } }
 		public bool Expanded { get; set; }
 
+		/// <summary>Depth below the tree's root: its top nodes are level 1.</summary>
+		public int Level
+		{
+			get
+			{
+				int i = 0;
+				for(TreeNodeAdv n = m_oParent; n != null; n = n.m_oParent)
+					i++;
+				return i;
+			}
+		}
+
+		private Font m_oFont;
+		public Font Font
+		{
+			get { return m_oFont ?? (Tree != null ? Tree.Font : Control.DefaultFont); }
+			set { m_oFont = value; Changed(); }
+		}
+
+		private Color m_oTextColor = Color.Empty;
+		public Color TextColor
+		{
+			get { return m_oTextColor; }
+			set { m_oTextColor = value; Changed(); }
+		}
+
+		public void Expand()
+		{
+			Expanded = true;
+			Changed();
+		}
+
 		internal TreeViewAdv Tree
 		{
 			get
@@ -94,6 +127,13 @@ namespace Syncfusion.Windows.Forms.Tools
 		public bool EnsureDefaultOptionedChild { get; set; }
 	}
 
+	public enum TreeStyle
+	{
+		Default,
+		Office2016Colorful,
+		Metro
+	}
+
 	public class TreeViewAdv : TreeView
 	{
 		private readonly TreeNodeAdv m_oRoot = new TreeNodeAdv();
@@ -105,7 +145,30 @@ namespace Syncfusion.Windows.Forms.Tools
 			m_oRoot.m_oTree = this;
 		}
 
+		private readonly Label m_lblHelpText = new Label();
+		private readonly Label m_lblToolTip = new Label();
+
 		public TreeNodeAdv Root { get { return m_oRoot; } }
+		public ButtonBorderStyle BorderSingle { get; set; }
+		public bool CanSelectDisabledNode { get; set; }
+		public Color MetroColor { get; set; }
+		public bool ShowFocusRect { get; set; }
+		public TreeStyle Style { get; set; }
+		/// <summary>The label of a node's help text; kept, the stand-in shows none.</summary>
+		public Label HelpTextControl { get { return m_lblHelpText; } }
+		/// <summary>The label of a node's tool tip; kept, the stand-in shows none.</summary>
+		public Label ToolTipControl { get { return m_lblToolTip; } }
+
+		/// <summary>Scrolls and expands so that the node shows.</summary>
+		public void EnsureVisible(TreeNodeAdv oNode)
+		{
+			foreach(KeyValuePair<TreeNode, TreeNodeAdv> kv in m_cMap)
+				if(kv.Value == oNode)
+				{
+					kv.Key.EnsureVisible();
+					return;
+				}
+		}
 		public new TreeNodeAdvCollection Nodes { get { return m_oRoot.Nodes; } }
 
 		public new TreeNodeAdv SelectedNode
@@ -156,6 +219,10 @@ namespace Syncfusion.Windows.Forms.Tools
 			{
 				TreeNode t = cTarget.Add(n.Text);
 				m_cMap[t] = n;
+				if(n.Font != Font)
+					t.NodeFont = n.Font;
+				if(n.TextColor != Color.Empty)
+					t.ForeColor = n.TextColor;
 				Add(t.Nodes, n);
 				if(n.Expanded)
 					t.Expand();
