@@ -134,7 +134,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		Metro
 	}
 
-	public class TreeViewAdv : TreeView
+	public class TreeViewAdv : TreeView, System.ComponentModel.ISupportInitialize
 	{
 		private readonly TreeNodeAdv m_oRoot = new TreeNodeAdv();
 		private readonly Dictionary<TreeNode, TreeNodeAdv> m_cMap = new Dictionary<TreeNode, TreeNodeAdv>();
@@ -158,6 +158,9 @@ namespace Syncfusion.Windows.Forms.Tools
 		public Label HelpTextControl { get { return m_lblHelpText; } }
 		/// <summary>The label of a node's tool tip; kept, the stand-in shows none.</summary>
 		public Label ToolTipControl { get { return m_lblToolTip; } }
+
+		public void BeginInit() { }
+		public void EndInit() { }
 
 		/// <summary>Scrolls and expands so that the node shows.</summary>
 		public void EnsureVisible(TreeNodeAdv oNode)
