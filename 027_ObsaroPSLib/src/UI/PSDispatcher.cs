@@ -62,6 +62,11 @@ namespace Obsaro.PSLib.UI
 			get { return (PSMainForm)m_oMainForm; }
 		}
 
+		public override void LicenseUpdated()
+		{
+			PSMainForm.LicenseUpdated();
+		}
+
 		public ProtectionSuiteTestPlan TestPlan
 		{
 			get { return m_oTestPlan; }
@@ -377,6 +382,17 @@ namespace Obsaro.PSLib.UI
 			if (eResult == DialogResult.Yes)
 				return SaveRelay(false, false);
 			return true;
+		}
+
+		/// <summary>
+		/// Asks sMessage; Yes saves the relay file (true when it was saved), No leaves it unsaved
+		/// and answers false.
+		/// </summary>
+		public bool ConfirmAndSaveOpenRelay(string sMessage)
+		{
+			if (MessageBox.Show(m_oMainForm, sMessage, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+				return false;
+			return SaveRelay(false, false);
 		}
 
 		public string MakeUniqueFilename(string sFilename, string sExtension)
