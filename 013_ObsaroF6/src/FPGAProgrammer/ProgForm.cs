@@ -79,6 +79,7 @@ namespace Obsaro.F6.FPGAProgrammer
             btnCancel.Size = new Size(75, 23);
             btnCancel.TabIndex = 2;
             btnCancel.Text = "Cancel";
+            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(320, 96);
@@ -86,7 +87,6 @@ namespace Obsaro.F6.FPGAProgrammer
             this.Controls.Add(lblStatus);
             this.Controls.Add(progBar);
             this.Controls.Add(btnCancel);
-            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.Name = "ProgForm";
             this.ShowInTaskbar = false;
             this.ResumeLayout(false);

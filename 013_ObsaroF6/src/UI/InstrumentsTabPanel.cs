@@ -15,7 +15,7 @@ namespace Obsaro.F6.UI
     {
         private System.ComponentModel.Container components = null;
 
-        public InstrumentsTabPanel(bool bEnableF2)
+        public InstrumentsTabPanel(bool bEnableF2 = false)
         {
             InitializeComponent();
             BuildUI(bEnableF2);
