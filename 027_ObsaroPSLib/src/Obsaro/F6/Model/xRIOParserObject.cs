@@ -101,7 +101,7 @@ namespace Obsaro.F6.Model
                         spec = new ImpedanceFaultSpec();
                         spec.Label = faultLoop;
                         // Every spec gets the same fault type whatever its label says.
-                        spec.FaultType = EFault.LinetoLine;
+                        spec.FaultType = EFaultType.LineLine;
                         labeledSpecs[faultLoop] = spec;
                         toReturn.Add(spec);
                     }

@@ -224,8 +224,8 @@ namespace Obsaro.F6.Model
                 iGroup = 0;
             }
 
-            sName = SettingsHelper.MakeRawSettingNamePSCompatible(sName);
-            string sGroupName = SettingsHelper.MakeRawSettingNamePSCompatible(GetElement(oNode.ParentNode, "Name"));
+            sName = SettingsHelper.MakeRawSymbolPSCompatible(sName);
+            string sGroupName = SettingsHelper.MakeRawSymbolPSCompatible(GetElement(oNode.ParentNode, "Name"));
             // A group root gets no group-name prefix, so only a numeric suffix can make it unique.
             sName = MakeUnique(iGroup, sName, bIsGroupRoot ? null : sGroupName);
 
@@ -246,7 +246,7 @@ namespace Obsaro.F6.Model
             }
 
             // Groups are stored zero-based, so group 0 becomes index -1.
-            Setting oSet = m_oRelay.UpdateSetting(sName, iGroup - 1, sValue, true);
+            Setting oSet = m_oRelay.UpdateSetting(sName, iGroup - 1, sValue, sName, true);
             oSet.Comment = sDescription;
         }
 
@@ -302,7 +302,7 @@ namespace Obsaro.F6.Model
                         // sPrev holds the prefix stored for the earlier name, including its
                         // trailing "_". The earlier setting gets that prefix, or its value is
                         // merged into an existing setting already bearing the prefixed name.
-                        var sNewName = sPrev + oSet.Name;
+                        var sNewName = sPrev + oSet.UniqueID;
                         var oOldSet = m_oRelay.FindSetting(sNewName, ixGroup-1);
                         if (oOldSet != null)
                         {
@@ -311,9 +311,10 @@ namespace Obsaro.F6.Model
                         }
                         else
                         {
-                            oSet.Name = sNewName;
+                            oSet.UniqueID = sNewName;
+                            oSet.Symbol = sNewName;
                         }
-                        var newKey = $"{ixPrevGroup}\\{oSet.Name.ToUpper()}";
+                        var newKey = $"{ixPrevGroup}\\{oSet.UniqueID.ToUpper()}";
                         m_cNames[newKey] = sPrev;
                     }
                 }
