@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Obsaro.UI;
 using Obsaro.UI.Shared;
 using Obsaro.PSLib.LocalizedStrings;
-#if PSLIB_PWEB
 using Obsaro.PSLib.IO;
-#endif
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Obsaro.F6.Model;
 using Obsaro.UI.OuterTabPanels;
@@ -17,7 +15,6 @@ using Obsaro.F6.UI;
 using Syncfusion.Windows.Forms.Tools;
 using Obsaro.Util;
 using CysaRo;
-using Shared = CysaRo;
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.UI.LeafPanels;
 using Obsaro.IO;
@@ -27,6 +24,7 @@ using Obsaro.F6.IO;
 using Obsaro.Infrastructure;
 using Obsaro.Preferences;
 using System.Text;
+using Obsaro.F6.UI.Iec61850Wizard;
 using Diag = System.Diagnostics;
 using BarItem = Syncfusion.Windows.Forms.Tools.XPMenus.BarItem;
 using ParentBarItem = Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem;
@@ -52,7 +50,7 @@ namespace Obsaro.PSLib.UI {
         /// <summary>Suppresses the timebase combo box handler while it is synced from preferences.</summary>
         private bool m_bIgnoreTimebaseEvent = false;
 
-        protected FilesTabPanel m_oPnlFiles;
+        protected OuterTabPanels.FilesTabPanel m_oPnlFiles;
 
         protected PopupMenu m_oMenuRun;
         protected PopupMenu m_oMenuSave;
@@ -72,7 +70,7 @@ namespace Obsaro.PSLib.UI {
         private TestNavigator testNavigator1;
         private BatteryWidget batteryWidget1;
         private TestProgressAddInCreep m_oAddInCreepPanel;
-        private TestProgressAddInExtern m_oAddInPassFail;
+        private TestProgressAddInPassFail m_oAddInPassFail;
         private HintPanelButton m_oAddInHintButton;
         private TimeSpan m_oCountdownStart;
         private TimeSpan m_oStartTime;
@@ -623,11 +621,9 @@ namespace Obsaro.PSLib.UI {
             // The flag is raised only for the duration of this handler. Battery code reads it so
             // that no dialog is shown during close.
             this.InClosingEvent = true;
-#if PSLIB_PSDualNotesPanel
             if (this.CurrentLeaf is PSDualNotesPanel) { //the rtf controls need to sync their state
                 ((PSDualNotesPanel)CurrentLeaf).FlushRtfToModel();
             }
-#endif
 
             //We need to commit any possibly pending edit values because we may use them for cleaning up
             //cached instrument values in this.PSDispatcher.CanClose
@@ -653,9 +649,7 @@ namespace Obsaro.PSLib.UI {
             base.OnFormClosed(e);
             // Static listeners are removed after shutdown, so no later event reaches disposed
             // panels.
-#if PSLIB_PWebLeafPanelBase
             PWebLeafPanelBase.RemoveStaticListeners();
-#endif
         }
 
         /// <summary>
@@ -664,7 +658,7 @@ namespace Obsaro.PSLib.UI {
         protected override void HandleStopTest() {
             // For a creeper ramp, the output is driven back to zero before the base stop logic
             // runs.
-            if (PSDispatcher.Test is Obsaro.F6.Model.GenericResponseTest && ((Obsaro.F6.Model.GenericResponseTest)PSDispatcher.Test).RampMode == ERampMode.Manual) {
+            if (PSDispatcher.Test is Obsaro.F6.Model.GenericResponseTest && ((Obsaro.F6.Model.GenericResponseTest)PSDispatcher.Test).RampMode == ERampMode.Creeper) {
                 PSDispatcher.HandleCreepEvent(ECreepAction.BackToZero);
             }
             base.HandleStopTest();
@@ -729,7 +723,6 @@ namespace Obsaro.PSLib.UI {
         private void HandleCPTabF12Key(KeyEventArgs e) {
             // F11 reaches this method from the main handler, but only F12 acts.
             if (e.KeyCode == Keys.F12) {
-#if PSLIB_ControlPanelOverview
                 ControlPanelOverview oTP = (ControlPanelOverview)this.FindInnerTabPanelBySelectors(
                         EPSMainTabs.StandaloneControlPanel, ECommonInnerTabs.Overview, !this.IsCPOverview);
 
@@ -738,7 +731,6 @@ namespace Obsaro.PSLib.UI {
                     oTP.Connect();
                 else
                     oTP.ToggleSystemOut();
-#endif
             }
         }
         #endregion
@@ -792,15 +784,11 @@ namespace Obsaro.PSLib.UI {
                     }
                     return;
                 case EButtonHint.PrevTravelerWork:
-#if PSLIB_TravelerDialogRelay
                     this.PSDispatcher.ShowPrevTravelerWork();
-#endif
                     break;
                 case EButtonHint.OpenPlan:
-#if PSLIB_TestPlansPanel
                     TestPlansPanel p = (TestPlansPanel)this.FindInnerTabPanelBySelectors(EPSMainTabs.Device, EDeviceTabs.TestPlans);
                     p.OpenSelectedTestPlan();
-#endif
                     break;
                 case EButtonHint.OpenTest:
                     this.SelectOuterTabPageBySelector(EPSMainTabs.Details);
@@ -848,9 +836,7 @@ namespace Obsaro.PSLib.UI {
             // Item indices are only set when the extended options were added. With more than two
             // items, the menu was built with them.
             if (m_oMenuSave.ParentBarItem.Items.Count > 2) {
-#if PSLIB_PWEB
                 m_oMenuSave.ParentBarItem.Items[s_ixSavePWebMenuItem].Visible = this.PSDispatcher.WebServicesHelper != null && !ProtSuite.IsBasicProduct;
-#endif
                 // This overwrites the visibility computed on the line above. Only SupportsPWeb
                 // decides it in the end.
                 m_oMenuSave.ParentBarItem.Items[s_ixSavePWebMenuItem].Visible = ProtSuite.SupportsPWeb;
@@ -875,13 +861,9 @@ namespace Obsaro.PSLib.UI {
                 case ESave.Save: this.PSDispatcher.SaveRelay(); break;
                 case ESave.SaveAs: this.PSDispatcher.SaveRelay(true, false); break;
                 case ESave.SaveAsStripFormulas: this.PSDispatcher.SaveRelay(true, true); break;
-#if PSLIB_PWEB
                 case ESave.SaveToWebService: this.PSDispatcher.SaveRelayToWebService(); break;
-#endif
                 case ESave.CloseFile: this.PSDispatcher.CreateNewRelay(); break;
-#if PSLIB_SaveRawPmuResult
                 case ESave.SaveRawPmu: this.PSDispatcher.SaveRawPmuResult(); break;
-#endif
                 case ESave.SaveChar: this.PSDispatcher.SaveCharacteristic(false); break;
                 case ESave.SaveCharAs: this.PSDispatcher.SaveCharacteristic(true); break;
                 case ESave.SaveAsComtrade: this.PSDispatcher.SavePlanAsComtrade(this.PSDispatcher.Test); break;
@@ -893,9 +875,7 @@ namespace Obsaro.PSLib.UI {
         }
 
         private void menuTools_Clicked(object oSender, EventArgs e) {
-#if PSLIB_VectorCalcToolsPanel
             VectorCalcToolsPanel.LaunchVectorCalculator();
-#endif
         }
 
         private void menuEdit_BeforePopup(object sender, CancelMouseEventArgs e) {
@@ -915,15 +895,11 @@ namespace Obsaro.PSLib.UI {
 
                 oPasteMenu.Items[1].Visible = IsTestPlansLeaf;
                 // These casts only run when the leaf check is true, because && short-circuits.
-#if PSLIB_TestPlansPanel
                 oPasteMenu.Items[1].Enabled = IsTestPlansLeaf && ((TestPlansPanel)CurrentLeaf).HasSelectedPlans;
-#endif
 
                 oPasteMenu.Items[2].Visible = IsTestStepsLeaf;
                 oPasteMenu.Items[3].Visible = IsTestStepsLeaf;
-#if PSLIB_TestStepsPanel
                 oPasteMenu.Items[3].Enabled = IsTestStepsLeaf && ((TestStepsPanel)CurrentLeaf).HasSelectedTests;
-#endif
 
                 oPasteMenu.Items[4].Visible = IsDetailOuterTab || IsResultOuterTab;
                 // Assumes a selected test whenever the Details or Results tab is current.
@@ -997,7 +973,6 @@ namespace Obsaro.PSLib.UI {
                 oParentItems[17].Enabled = this.PSDispatcher.TestPlan.Tests.Count > 1;
 
             } else if (IsRelayFunctionPnl) {
-#if PSLIB_DeviceFunctionPanel
                 bool bCutCopyEnabled = ((DeviceFunctionPanel)CurrentLeaf).SelectedRelayFunction != null;
                 oParentItems[18].Enabled = bCutCopyEnabled;
                 oParentItems[19].Enabled = ClipboardHelper.ClipboardContainsRelayFunction;
@@ -1005,13 +980,10 @@ namespace Obsaro.PSLib.UI {
                 // non-short-circuit & evaluates both sides.
                 oParentItems[20].Enabled = ClipboardHelper.ClipboardContainsRelayFunction
                     & bCutCopyEnabled;
-#endif
 
             } else if (IsDataEntryOverview) {
-#if PSLIB_DataEntryOverview
                 oParentItems[21].Enabled = ((DataEntryOverview)(CurrentLeaf)).HasSelectedItem;
                 oParentItems[22].Enabled = oParentItems[23].Enabled = ClipboardHelper.ClipboardContainsDataEntryItem;
-#endif
             }
 
             if (IsResultOuterTab || IsDetailOuterTab || IsTestPlansLeaf || IsTestStepsLeaf) {
@@ -1041,7 +1013,7 @@ namespace Obsaro.PSLib.UI {
         private void menuEdit_Clicked(object oSender, EventArgs e) {
             object oTag = ((Syncfusion.Windows.Forms.Tools.XPMenus.BarItem)oSender).Tag;
             if (oTag is EItemMove) {
-                if (IsTestStepsLeaf) {
+                if (this.CurrentLeaf is TestStepsPanel) {
                     int from = this.PSDispatcher.TestPlan.SelectedTestIndex;
                     // Up subtracts 1 and Down adds 1. For To, the dialog below replaces the
                     // target.
@@ -1056,7 +1028,7 @@ namespace Obsaro.PSLib.UI {
                     // Moving tests also refreshes the navigator. Moving plans does not.
                     this.PSDispatcher.TestPlan.MoveTestAtTo(from, to);
                     this.PSDispatcher.UpdateTestNavigator();
-                } else if (IsTestPlansLeaf) {
+                } else if (this.CurrentLeaf is TestPlansPanel) {
                     int from = this.PSDispatcher.Relay.IOHelper.TestPlanIndexOf(this.PSDispatcher.TestPlan);
                     int to = from + ((EItemMove)oTag == EItemMove.Up ? -1 : 1);
 
@@ -1071,7 +1043,6 @@ namespace Obsaro.PSLib.UI {
             }
 
             if (oTag is ERelayFunctionCutPaste) {
-#if PSLIB_DeviceFunctionPanel
                 DeviceFunctionPanel oFnPnl = (DeviceFunctionPanel)CurrentLeaf;
                 if ((ERelayFunctionCutPaste)oTag == ERelayFunctionCutPaste.Copy) {
                     ClipboardHelper.SaveRelayFunctionToClipboard(oFnPnl.SelectedRelayFunction);
@@ -1096,9 +1067,7 @@ namespace Obsaro.PSLib.UI {
                         base.Dispatcher.NotifyModelChanged(true);
                     }
                 }
-#endif
             } else if (oTag is EDataEntryCutPaste) {
-#if PSLIB_DataEntryOverview
                 DataEntryOverview oOvr = (DataEntryOverview)CurrentLeaf;
                 if ((EDataEntryCutPaste)oTag == EDataEntryCutPaste.CopyItem) {
                     ClipboardHelper.SaveDataEntryItemsToClipboard(oOvr.SelectedItems);
@@ -1120,7 +1089,6 @@ namespace Obsaro.PSLib.UI {
                         base.Dispatcher.NotifyModelChanged(true);
                     }
                 }
-#endif
             } else if (oTag is EEditHint) {
                 this.PSDispatcher.HandleEditAction(oSender, (EEditHint)oTag, 0);
             } else if (oTag != null) {
@@ -1232,13 +1200,11 @@ namespace Obsaro.PSLib.UI {
                 // A metadata change rebuilds the columns of the local browser, and of the PWeb
                 // browser when it exists.
                 m_oPnlFiles.FileBrowser.ModifyBrowserColumns(Obsaro.F6.IO.RelayDescriptor.ColumnsInfo);
-#if PSLIB_PWEB
                 PWebFileBrowser oFileBrowserPWeb = (PWebFileBrowser)this.FindInnerTabPanelBySelectors(ECysaRoMainTabs.Files,
                     EFilePanelTab.PWebTab);
                 if (oFileBrowserPWeb != null) {
                     oFileBrowserPWeb.ModifyBrowserColumns(ProtectionWebDeviceDescriptor.ColumnsInfo);
                 }
-#endif
             }
         }
 
@@ -1284,11 +1250,9 @@ namespace Obsaro.PSLib.UI {
         }
 
         private void btnWhereAmI_Click(object sender, EventArgs e) {
-#if PSLIB_WhereAmIDialog
             using (WhereAmIDialog oDialog = new WhereAmIDialog(this)) {
                 oDialog.ShowDialog(this);
             }
-#endif
         }
 
         private void PSMainForm_KeyDown(object sender, KeyEventArgs e) {
@@ -1319,11 +1283,9 @@ namespace Obsaro.PSLib.UI {
         public void UpdateMRU(IFileDescriptor oFileDescriptor) {
             oFileDescriptor = MRUDescriptor.GetInnerFileDescriptor(oFileDescriptor);
             // Protection web files are never added to the recent list.
-#if PSLIB_PWEB
             if (oFileDescriptor is ProtectionWebDeviceDescriptor) {
                 return;
             }
-#endif
 
             MRUDescriptor oMruDescriptor = new MRUDescriptor(oFileDescriptor);
             m_oPnlFiles.UpdateMRU(oMruDescriptor);
@@ -1371,7 +1333,7 @@ namespace Obsaro.PSLib.UI {
 
         public void SetProgressPassFailStep(bool bDisableOtherOuterTabs, params object[] aoInnerTabSelectors) {
             if (m_oAddInPassFail == null) {
-                m_oAddInPassFail = new TestProgressAddInExtern(new EventHandler(AddInPassFailProgress_click));
+                m_oAddInPassFail = new TestProgressAddInPassFail(new EventHandler(AddInPassFailProgress_click));
             }
             this.BeginUserInteraction(m_oAddInPassFail, EPSMainTabs.Details, bDisableOtherOuterTabs, aoInnerTabSelectors);
         }
@@ -1431,18 +1393,14 @@ namespace Obsaro.PSLib.UI {
             ((PlaybackTestBase)((HintPanelButton)sender).Tag).InterruptAndCollectRecordedData = true;
         }
 
-#if PSLIB_TestProgressAddInTransducer
         public void SetProgressTransducerManualEntry(TransducerTestBase oTransducerTest) {                 
             TestProgressAddInTransducer addIn = new TestProgressAddInTransducer(oTransducerTest, m_oDispatcher);
             this.DecorateProgressPanel(addIn);
         }
-#endif
 
-#if PSLIB_TestProgressAddInTransducer
         public TestProgressAddInTransducer GetTransducerProgressAddin() {
             return (TestProgressAddInTransducer)m_oProgressPanel.FindAddedWidgetByType(typeof(TestProgressAddInTransducer));
         }
-#endif
 
         public override void HideProgressPanel() {
             if (timer1 != null) {
@@ -1460,13 +1418,11 @@ namespace Obsaro.PSLib.UI {
             }
         }
 
-#if PSLIB_TestProgressAddInTransducer
         public void ClearProgressManualTransducer() {
             if (GetTransducerProgressAddin() != null) {
                 this.UnDecorateProgressPanel();
             }
         }
-#endif
 
         public void StartCountdownProgress(TimeSpan oInstrumentTime, TimeSpan oGoAtTime) {
             m_oGoAtTime = oGoAtTime;
@@ -1514,7 +1470,7 @@ namespace Obsaro.PSLib.UI {
             // width to 0, or restored to their default width.
             for (int i = 0; i < 2; i++) {
                 int ix = i + F6.IO.RelayDescriptor.TestDueColumnIndex;
-                m_oPnlFiles.FileBrowser.List.Columns[ix].Width = bHideDates ? 0 : F6.IO.RelayDescriptor.ColumnsInfo[ix].Width;
+                m_oPnlFiles.FileBrowser.ListView.List.Columns[ix].Width = bHideDates ? 0 : F6.IO.RelayDescriptor.ColumnsInfo[ix].Width;
             }
         }
         #endregion
@@ -1631,9 +1587,7 @@ namespace Obsaro.PSLib.UI {
 
                 bool b = ProtSuite.IsBasicProduct;
                 // This initial visibility is overridden in menuSave_BeforePopup on every popup.
-#if PSLIB_PWEB
                 oParentItems.Items[s_ixSavePWebMenuItem].Visible = !b && this.PSDispatcher.WebServicesHelper != null;
-#endif
                 oParentItems.Items[s_ixSaveCharItem].Visible = !b;
                 oParentItems.Items[s_ixSaveCharItem + 1].Visible = !b;
 
@@ -1668,13 +1622,11 @@ namespace Obsaro.PSLib.UI {
             bool bIsAdminproduct = ProtSuite.IsAdminProduct;
             bool bIsSupervisor = ProtSuite.IsSupervisorProduct;
 
-#if PSLIB_ToolsPanel && PSLIB_AdminPanel
             TabPageAdv oOuterTab = this.FindOuterTabPageBySelector(EPSMainTabs.Tools);
             oOuterTab.TabVisible = !bIsBasicProduct;
 
             oOuterTab = this.FindOuterTabPageBySelector(EPSMainTabs.Admin);
             oOuterTab.TabVisible = bIsAdminproduct || bIsSupervisor;
-#endif
 
             TabPageAdv innerTab = this.FindInnerTabPageBySelectors(ECysaRoMainTabs.Preferences, EPreferenceTabs.PWeb);
             if (innerTab != null) {
@@ -1715,57 +1667,31 @@ namespace Obsaro.PSLib.UI {
             // and rewired below.
             CreateNewFilesTabPanel();
             this.AddOuterTabPanel(m_oPnlFiles, Shared.LocalizedStrings.SR.MainTab_Files, ECysaRoMainTabs.Files);
-#if PSLIB_DevicePanel
             this.AddOuterTabPanel(new DevicePanel(), PSLib.LocalizedStrings.SR.MainTab_Relay, EPSMainTabs.Device);
-#endif
-#if PSLIB_TestPlanPanel
             this.AddOuterTabPanel(new TestPlanPanel(), PSLib.LocalizedStrings.SR.MainTab_TestPlan, EPSMainTabs.TestPlan);
-#endif
-#if PSLIB_DetailsOuterPanelBase
             this.AddOuterTabPanel(new DetailsOuterPanelBase(), PSLib.LocalizedStrings.SR.MainTab_Details, EPSMainTabs.Details);
-#endif
-#if PSLIB_GRTHistoryPanel
             this.AddOuterTabPanel(new GRTHistoryPanel(), PSLib.LocalizedStrings.SR.MainTab_ResultsHistory, EPSMainTabs.Results);
-#endif
-#if PSLIB_ReportsPanel
             this.AddOuterTabPanel(new ReportsPanel(), PSLib.LocalizedStrings.SR.MainTab_Reports, EPSMainTabs.Reports);
-#endif
-#if PSLIB_InstrumentsTabPanel
             InstrumentsTabPanel oPnlInstruments = new InstrumentsTabPanel(true);
             this.AddOuterTabPanel(oPnlInstruments, Shared.LocalizedStrings.SR.MainTab_Instrument, EF6SharedMainTabs.Metering);
-#if PSLIB_SampleValueConfigPanel
             oPnlInstruments.AddInnerTabPanel(new SampleValueConfigPanel(), PSLib.LocalizedStrings.SR.ToolsTab_61850Test, EToolsTabs.Iec61850Tools);
-#endif
-#endif
-#if PSLIB_ToolsPanel
             this.AddOuterTabPanel(new ToolsPanel(), PSLib.LocalizedStrings.SR.MainTab_Tools, EPSMainTabs.Tools);
-#endif
 
-#if PSLIB_AdminPanel
             this.AddOuterTabPanel(new AdminPanel(), PSLib.LocalizedStrings.SR.MainTab_Admin, EPSMainTabs.Admin);
-#endif
-#if PSLIB_BelravelAdminPanel
             if (ProtSuite.IsBELRAVELProduct) {
                 this.AddOuterTabPanel(new BelravelAdminPanel(), "BELRAVEL/Admin", EPSMainTabs.BelravelAdmin);
             }
-#endif
 
-#if PSLIB_ControlPanelDetailsPanel
             this.AddOuterTabPanel(new ControlPanelDetailsPanel(true), PSLib.LocalizedStrings.SR.MainForm_ControlPanelTab, EPSMainTabs.StandaloneControlPanel);
-#endif
-#if PSLIB_PreferencesTabPanel
             this.AddOuterTabPanel(new PreferencesTabPanel(), Shared.LocalizedStrings.SR.MainTab_Preferences, ECysaRoMainTabs.Preferences);
-#endif
 
             bool bOldPassResults = true;
             // The developer edition gets PsOldLicensePanel. Every other edition gets
             // PsLicensePanel.
             if (ProtSuite.IsDeveloperProduct) { bOldPassResults = false; }
             HelpTabPanel oPnlHelp = new HelpTabPanel(false, true);
-#if PSLIB_PsLicensePanel
             oPnlHelp.AddInnerTabPanel(bOldPassResults ? new PsLicensePanel() : (Control)new PsOldLicensePanel(),
                                       Shared.LocalizedStrings.SR.HelpTabLicenseTab, EHelpTab.License);
-#endif
             this.AddOuterTabPanel(oPnlHelp, Shared.LocalizedStrings.SR.MainTab_Help, ECysaRoMainTabs.Help);
 
             // Now that all tabs exist, wire the New hint buttons.
@@ -1777,23 +1703,19 @@ namespace Obsaro.PSLib.UI {
 
             // The PWeb browser tab exists only when web support is licensed. Handlers must allow
             // for its absence.
-#if PSLIB_PWEB
             if (ProtSuite.SupportsPWeb) {
                 PWebFileBrowser oFileBrowser = new PWebFileBrowser(this.PSDispatcher.WebServicesHelper, this.PSDispatcher, ProtectionWebDeviceDescriptor.ColumnsInfo);
                 m_oPnlFiles.AddInnerTabPanel(oFileBrowser, PSLib.LocalizedStrings.SR.ProtectionWeb_TabTitle, EFilePanelTab.PWebTab);
                 oFileBrowser.HintControls[oFileBrowser.HintButtonIndex_New] =
                     new HintPanelButton(Shared.LocalizedStrings.SR.HintBtn_New, new EventHandler(HintButton_Clicked), EButtonHint.New);
             }
-#endif
-#if PSLIB_BelravelWorkordersPanel
             if (ProtSuite.IsBELRAVELProduct) {
                 m_oPnlFiles.AddInnerTabPanel(new BelravelWorkordersPanel(m_oPnlFiles, false), "My (BELRAVEL) Workorders", EToolsTabs.MyBelravelWorkorders);
             }
-#endif
 
             // Applied after all panels exist, because it looks up the Tools, Admin and PWeb tabs.
             this.LicenseUpdated();
-            m_oPnlFiles.RefreshHint();
+            m_oPnlFiles.RefreshHintControls();
         }
         protected void CreateNewFilesTabPanel() {
             m_oPnlFiles = new FilesTabPanel(this.PSDispatcher);
@@ -1813,37 +1735,13 @@ namespace Obsaro.PSLib.UI {
         private bool IsDetailOuterTab { get { return this.OuterTabSelector.Equals(EPSMainTabs.Details); } }
         private bool IsResultOuterTab { get { return this.OuterTabSelector.Equals(EPSMainTabs.Results); } }
         private bool IsStandaloneCPTab { get { return this.OuterTabSelector.Equals(EPSMainTabs.StandaloneControlPanel); } }
-#if PSLIB_TestStepsPanel
         private bool IsTestStepsLeaf { get { return this.CurrentLeaf is TestStepsPanel; } }
-#else
-        private bool IsTestStepsLeaf { get { return false; } }
-#endif
-#if PSLIB_TestPlansPanel
         private bool IsTestPlansLeaf { get { return this.CurrentLeaf is TestPlansPanel; } }
-#else
-        private bool IsTestPlansLeaf { get { return false; } }
-#endif
         private bool IsHistorizedTest { get { return this.PSDispatcher.Test != null && this.PSDispatcher.Test is HistorizedTestBase; } }
-#if PSLIB_DeviceFunctionPanel
         private bool IsRelayFunctionPnl { get { return this.CurrentLeaf is DeviceFunctionPanel; } }
-#else
-        private bool IsRelayFunctionPnl { get { return false; } }
-#endif
-#if PSLIB_DataEntryOverview
         private bool IsDataEntryOverview { get { return this.CurrentLeaf is DataEntryOverview; } }
-#else
-        private bool IsDataEntryOverview { get { return false; } }
-#endif
-#if PSLIB_ComtradePanel
         private bool IsComtradePanel { get { return this.CurrentLeaf is ComtradePanel; } }
-#else
-        private bool IsComtradePanel { get { return false; } }
-#endif
-#if PSLIB_ControlPanelOverview
         private bool IsCPOverview { get { return this.CurrentLeaf is ControlPanelOverview; } }
-#else
-        private bool IsCPOverview { get { return false; } }
-#endif
 
         /// <summary>
         /// The values are tags on Save menu items. menuSave_Clicked dispatches on them.
