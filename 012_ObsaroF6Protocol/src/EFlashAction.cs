@@ -12,6 +12,14 @@ namespace Obsaro.F6.Protocol
     Verify  = 6,
     Read    = 7,
     Version = 8,
-    Reboot  = 9
+    Reboot  = 9,
+    // the firmware update's and the embedded content upload's names
+    GetVersions  = Version,
+    StartProgram = Reboot,      // starts the programmed image: the processor reboots
+    Write        = 10,
+    EraseFlash   = 11,
+    eFLASH_ACTION_ERASE    = EraseFlash,
+    eFLASH_ACTION_WRITE    = Write,
+    eFLASH_ACTION_FINALIZE = 12    // closes a written area and computes its flash checksum
   }
 }

@@ -3894,6 +3894,42 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string FirmwareUpdateDialog_Title {
+            get {
+                return Keys_SR.GetString("FirmwareUpdateDialog_Title");
+            }
+        }
+        
+        public static string FirmwareUpdateDialog_File {
+            get {
+                return Keys_SR.GetString("FirmwareUpdateDialog_File");
+            }
+        }
+        
+        public static string FirmwareUpdateDialog_Browse {
+            get {
+                return Keys_SR.GetString("FirmwareUpdateDialog_Browse");
+            }
+        }
+        
+        public static string FirmwareUpdateDialog_Verify {
+            get {
+                return Keys_SR.GetString("FirmwareUpdateDialog_Verify");
+            }
+        }
+        
+        public static string FirmwareUpdateDialog_Update {
+            get {
+                return Keys_SR.GetString("FirmwareUpdateDialog_Update");
+            }
+        }
+        
+        public static string FirmwareUpdateDialog_FileFilter {
+            get {
+                return Keys_SR.GetString("FirmwareUpdateDialog_FileFilter");
+            }
+        }
+        
         public static string F6ToolsPanel_McpFilter {
             get {
                 return Keys_SR.GetString("F6ToolsPanel_McpFilter");
@@ -4893,6 +4929,54 @@ namespace Obsaro.F6.LocalizedStrings {
         public static string InstrumentWarning_Unexpected6300 {
             get {
                 return Keys_SR.GetString("InstrumentWarning_Unexpected6300");
+            }
+        }
+        
+        public static string KeySetPnl_BadKey {
+            get {
+                return Keys_SR.GetString("KeySetPnl_BadKey");
+            }
+        }
+        
+        public static string KeySetPnl_BtnInstall {
+            get {
+                return Keys_SR.GetString("KeySetPnl_BtnInstall");
+            }
+        }
+        
+        public static string KeySetPnl_BtnRemember {
+            get {
+                return Keys_SR.GetString("KeySetPnl_BtnRemember");
+            }
+        }
+        
+        public static string KeySetPnl_Failed {
+            get {
+                return Keys_SR.GetString("KeySetPnl_Failed");
+            }
+        }
+        
+        public static string KeySetPnl_Installed {
+            get {
+                return Keys_SR.GetString("KeySetPnl_Installed");
+            }
+        }
+        
+        public static string KeySetPnl_Memos {
+            get {
+                return Keys_SR.GetString("KeySetPnl_Memos");
+            }
+        }
+        
+        public static string KeySetPnl_NewKey {
+            get {
+                return Keys_SR.GetString("KeySetPnl_NewKey");
+            }
+        }
+        
+        public static string KeySetPnl_Title {
+            get {
+                return Keys_SR.GetString("KeySetPnl_Title");
             }
         }
         
