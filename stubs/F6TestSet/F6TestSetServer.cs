@@ -1,10 +1,13 @@
 // Stand-in for the F6 test set (a device): answers the F6 UDP protocol on 127.0.0.1.
 // Request frame: 0x00, payload (command byte, body), negated-sum checksum, 4-byte big-endian
 // message number. Reply: error byte, command byte, reply body, the message number echoed.
+// Fields are big-endian. The set is an F6150 with the identity given by its properties; its flash
+// memory and key code keep what the host writes.
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 
 namespace F6TestSet
@@ -18,11 +21,32 @@ namespace F6TestSet
         private const byte EchoTest = 21;
         private const byte IPGet = 24;
         private const byte IPSet = 25;
+        private const byte FlashLoader = 22;
+        private const byte KeyCode = 23;
+        private const byte ReadHardwarePresent = 41;
+        private const byte GetSystemErrors = 43;
+        private const byte ClearSystemErrors = 44;
+        private const byte GpsGetUtcMode = 68;
+        private const byte GetMarketingIdentifier = 90;
+
+        // flash actions
+        private const short FlashVerify = 6;
+        private const short FlashVersion = 8;
+        private const short FlashWrite = 10;
+        private const short FlashErase = 11;
+        private const short KeyInfo = 1;
+        private const short KeyTest = 2;
+        private const short KeySet = 3;
+        private const int KeyLength = 20;
 
         private readonly UdpClient m_oSocket;
         private readonly Thread m_oThread;
         private volatile bool m_bStop;
         private byte[] m_abIpSettings;
+        // flash memory: an address not in the map is erased (0xFF)
+        private readonly Dictionary<uint, byte> m_oFlash = new Dictionary<uint, byte>();
+        private byte[] m_abKey = new byte[KeyLength];
+        private byte[] m_abPendingKey;
 
         /// <summary>
         /// Listens on 127.0.0.1 at the given port; 0 takes any free port (see Port).
@@ -38,6 +62,46 @@ namespace F6TestSet
         }
 
         public int Port { get; private set; }
+
+        /// <summary>
+        /// The serial number (CPU id) the set reports.
+        /// </summary>
+        public int SerialNumber { get; set; } = 61501234;
+
+        /// <summary>
+        /// The marketing identifier; its trailing number is the firmware version.
+        /// </summary>
+        public string MarketingIdentifier { get; set; } = "F6150 5.60";
+
+        /// <summary>
+        /// The firmware package version the flash loader reports: name, version, date, time.
+        /// </summary>
+        public string[] PackageVersion { get; set; } = { "F6150", "5.60", "2026-01-01", "12:00:00" };
+
+        /// <summary>
+        /// The key code stored in the set (written by the key commands).
+        /// </summary>
+        public string Key
+        {
+            get { return Encoding.ASCII.GetString(m_abKey).TrimEnd('\0'); }
+        }
+
+        /// <summary>
+        /// The flash bytes from an address (0xFF where erased).
+        /// </summary>
+        public byte[] ReadFlash(uint uiAddress, int iLength)
+        {
+            byte[] ab = new byte[iLength];
+            lock (m_oFlash)
+            {
+                for (int i = 0; i < iLength; i++)
+                {
+                    byte b;
+                    ab[i] = m_oFlash.TryGetValue(uiAddress + (uint)i, out b) ? b : (byte)0xFF;
+                }
+            }
+            return ab;
+        }
 
         /// <summary>
         /// Simulates line noise: one payload byte of each request is flipped on arrival, so the
@@ -157,8 +221,157 @@ namespace F6TestSet
                     return new byte[0];
                 case IPGet:
                     return m_abIpSettings;
+                case ReadHardwarePresent:
+                    return HardwarePresent();
+                case GetSystemErrors:
+                    return new byte[8 + 2];     // no error bits, no source errors
+                case GetMarketingIdentifier:
+                    return Encoding.ASCII.GetBytes(MarketingIdentifier.PadRight(128));
+                case GpsGetUtcMode:
+                    return new byte[6];         // no satellite receiver: mode, UTC offset and time zone 0
+                case KeyCode:
+                    return KeyReply(abBody);
+                case FlashLoader:
+                    return FlashReply(abBody);
             }
             return new byte[0];
+        }
+
+        private static uint GetUInt(byte[] ab, int i)
+        {
+            return (uint)((ab[i] << 24) | (ab[i + 1] << 16) | (ab[i + 2] << 8) | ab[i + 3]);
+        }
+
+        private static void Put(List<byte> o, uint ui)
+        {
+            o.Add((byte)(ui >> 24));
+            o.Add((byte)(ui >> 16));
+            o.Add((byte)(ui >> 8));
+            o.Add((byte)ui);
+        }
+
+        /// <summary>
+        /// Hardware mask (VI1 and I1 amplifiers), page, model (F6150), capabilities (none),
+        /// firmware version (5.60.0), wetting mask, reserved, serial number.
+        /// </summary>
+        private byte[] HardwarePresent()
+        {
+            List<byte> o = new List<byte>();
+            Put(o, 0x3);
+            Put(o, 0);
+            Put(o, 1175979520);
+            Put(o, 0);
+            Put(o, 0x053C00);
+            Put(o, 0);
+            Put(o, (uint)SerialNumber);
+            return o.ToArray();
+        }
+
+        /// <summary>
+        /// Request: action, 20-byte key. Info reads the key; Test takes a key to be committed;
+        /// Set commits it. Reply: capability, 40-byte CPU id (the serial number's digits), key.
+        /// </summary>
+        private byte[] KeyReply(byte[] abBody)
+        {
+            if (abBody.Length < 2 + KeyLength)
+            {
+                return new byte[0];
+            }
+            short sAction = (short)((abBody[0] << 8) | abBody[1]);
+            byte[] abKey = new byte[KeyLength];
+            Array.Copy(abBody, 2, abKey, 0, KeyLength);
+            if (sAction == KeyTest)
+            {
+                m_abPendingKey = abKey;
+            }
+            else if (sAction == KeySet && m_abPendingKey != null)
+            {
+                m_abKey = m_abPendingKey;
+                m_abPendingKey = null;
+            }
+            List<byte> o = new List<byte>();
+            Put(o, 0);
+            byte[] abCpuId = new byte[40];
+            byte[] abDigits = Encoding.ASCII.GetBytes(SerialNumber.ToString());
+            Array.Copy(abDigits, abCpuId, abDigits.Length);
+            o.AddRange(abCpuId);
+            o.AddRange(m_abKey);
+            return o.ToArray();
+        }
+
+        /// <summary>
+        /// Request: base address, length, action, data. Erase fills the area with 0xFF, write
+        /// stores the data; verify answers the sum of the area's big-endian words, version the
+        /// package version. Reply: address, length, action, then the action and its answer.
+        /// </summary>
+        private byte[] FlashReply(byte[] abBody)
+        {
+            if (abBody.Length < 10)
+            {
+                return new byte[0];
+            }
+            uint uiAddress = GetUInt(abBody, 0);
+            uint uiLength = GetUInt(abBody, 4);
+            short sAction = (short)((abBody[8] << 8) | abBody[9]);
+            List<byte> oData = new List<byte>();
+            oData.Add(abBody[8]);
+            oData.Add(abBody[9]);
+            lock (m_oFlash)
+            {
+                switch (sAction)
+                {
+                    case FlashErase:
+                        for (uint i = 0; i < uiLength; i++)
+                        {
+                            m_oFlash.Remove(uiAddress + i);
+                        }
+                        break;
+                    case FlashWrite:
+                        for (int i = 10; i < abBody.Length && i - 10 < uiLength; i++)
+                        {
+                            m_oFlash[uiAddress + (uint)(i - 10)] = abBody[i];
+                        }
+                        break;
+                    case FlashVerify:
+                        byte[] abArea = ReadFlashLocked(uiAddress, (int)uiLength);
+                        uint uiSum = 0;
+                        for (int i = 0; i < abArea.Length; i += 4)
+                        {
+                            byte[] abWord = new byte[4];
+                            Array.Copy(abArea, i, abWord, 0, Math.Min(4, abArea.Length - i));
+                            uiSum += GetUInt(abWord, 0);
+                        }
+                        Put(oData, uiSum);
+                        break;
+                    case FlashVersion:
+                        foreach (string sPart in PackageVersion)
+                        {
+                            byte[] abPart = new byte[9];
+                            byte[] abText = Encoding.ASCII.GetBytes(sPart);
+                            Array.Copy(abText, abPart, Math.Min(9, abText.Length));
+                            oData.AddRange(abPart);
+                        }
+                        break;
+                }
+            }
+            List<byte> o = new List<byte>();
+            Put(o, uiAddress);
+            Put(o, uiLength);
+            o.Add(abBody[8]);
+            o.Add(abBody[9]);
+            o.AddRange(oData);
+            return o.ToArray();
+        }
+
+        private byte[] ReadFlashLocked(uint uiAddress, int iLength)
+        {
+            byte[] ab = new byte[iLength];
+            for (int i = 0; i < iLength; i++)
+            {
+                byte b;
+                ab[i] = m_oFlash.TryGetValue(uiAddress + (uint)i, out b) ? b : (byte)0xFF;
+            }
+            return ab;
         }
     }
 }

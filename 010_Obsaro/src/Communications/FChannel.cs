@@ -32,7 +32,10 @@ namespace Obsaro.Communications
         /// </summary>
         ~FChannel()
         {
-            Close();
+            // An instrument finalized in the same collection may have disposed the channel first
+            // (Mono still runs a finalizer suppressed after it was queued).
+            if (!_Disposed)
+                Close();
         }
 
         /// <summary>
