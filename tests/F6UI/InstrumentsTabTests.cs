@@ -75,7 +75,7 @@ namespace Obsaro.Tests.F6UI
             m_oPreferences.Preferences.F6Metadata.FirmwareConstraintList.Initialize();
             m_oSet.Start();
             m_oHost = new InstrumentsHost();
-            m_oHost.Show();
+            m_oHost.StartUI();
             UiHost.Pump(300);
         }
 
@@ -200,6 +200,8 @@ namespace Obsaro.Tests.F6UI
             Assert.Equal(20, Find<IntegerTextBox>(m_oHost.Tools, "ip4").IntegerValue);
             Assert.Equal(0, Find<IntegerTextBox>(m_oHost.Tools, "msk4").IntegerValue);
             Assert.Equal(255, Find<IntegerTextBox>(m_oHost.Tools, "msk3").IntegerValue);
+            m_oHost.SelectInnerTabPanelBySelectors(EF6SharedMainTabs.Instrument, EF6InstrumentTab.Tools);
+            UiHost.Shot("instruments-tools");
         }
 
         [Fact]
