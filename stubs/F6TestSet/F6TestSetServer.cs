@@ -59,9 +59,19 @@ namespace F6TestSet
             // Until an IPSet arrives the set reports the address it listens on.
             m_abIpSettings = new byte[] { 127, 0, 0, 1, 255, 0, 0, 0 };
             m_oThread = new Thread(Run) { IsBackground = true, Name = "F6TestSet:" + Port };
+            // CPU, convertible amplifier in slot 1, voltage amplifier in slot 2, sampled values
+            Link.Boards[0] = new F6BoardLink.Board { PartNumber = "F6CPU", Revision = 3 };
+            Link.Boards[1] = new F6BoardLink.Board { PartNumber = "F6AMPC", Revision = 2 };
+            Link.Boards[2] = new F6BoardLink.Board { PartNumber = "F6AMPV", Revision = 2 };
+            Link.Boards[5] = new F6BoardLink.Board { PartNumber = "F6SV", Revision = 7 };
         }
 
         public int Port { get; private set; }
+
+        /// <summary>
+        /// The boards and their service link (the FPGA programmer's requests).
+        /// </summary>
+        public F6BoardLink Link { get; } = new F6BoardLink();
 
         /// <summary>
         /// The serial number (CPU id) the set reports.
@@ -91,16 +101,10 @@ namespace F6TestSet
         /// </summary>
         public byte[] ReadFlash(uint uiAddress, int iLength)
         {
-            byte[] ab = new byte[iLength];
             lock (m_oFlash)
             {
-                for (int i = 0; i < iLength; i++)
-                {
-                    byte b;
-                    ab[i] = m_oFlash.TryGetValue(uiAddress + (uint)i, out b) ? b : (byte)0xFF;
-                }
+                return ReadFlashLocked(uiAddress, iLength);
             }
-            return ab;
         }
 
         /// <summary>
@@ -167,6 +171,12 @@ namespace F6TestSet
         /// </summary>
         public byte[] Answer(byte[] abFrame)
         {
+            // The service link's requests carry no checksum; its register requests are told by
+            // their size alone (these screens send no F6 memory commands).
+            if (F6BoardLink.IsLinkRequest(abFrame) && (abFrame[1] == 0x10 || abFrame[1] == 0x11 || !ChecksumChecks(abFrame)))
+            {
+                return Link.Answer(abFrame);
+            }
             if (abFrame.Length < 7)
             {
                 return null;
@@ -235,6 +245,16 @@ namespace F6TestSet
                     return FlashReply(abBody);
             }
             return new byte[0];
+        }
+
+        private static bool ChecksumChecks(byte[] abFrame)
+        {
+            byte bSum = 0;
+            for (int i = 1; i < abFrame.Length - 4; i++)
+            {
+                bSum += abFrame[i];
+            }
+            return abFrame.Length >= 7 && bSum == 0;
         }
 
         private static uint GetUInt(byte[] ab, int i)

@@ -218,7 +218,7 @@ namespace Obsaro.F6.FPGAProgrammer
         /// <summary>
         /// The argument is the board and the file chosen for it: a package (the board's image is
         /// taken from it) or a raw image. The image is played into the board's JTAG port: an MCS
-        /// file as it is, a JEDEC file's fuse data as the flash image.
+        /// file as it is, a JEDEC file's fuse data as the flash image, an SVF file's own steps.
         /// </summary>
         public void ProgramAsync(object sender, DoWorkEventArgs e)
         {
@@ -252,19 +252,26 @@ namespace Obsaro.F6.FPGAProgrammer
                 extension = Path.GetExtension(file).ToLowerInvariant();
             }
 
-            if (extension == ".jed")
-                image = JedToMcs(image);
-            if (!image.Split('\n').Any(a => a.StartsWith(":") && a.Length > 9 && a.Substring(7, 2) == "00"))
-                throw new Exception(Obsaro.F6.LocalizedStrings.SR.FPGAProg_NoConfigurationFile);
-
             uint ctrl = bpi.Address + JTAG_CTRL_REG;
             uint dreg = bpi.Address + JTAG_DATA_REG;
-            comm.ProgModeEnable();
             SVFPGA sv = new SVFPGA(
                 v => comm.RegWrite(ctrl, v, 2),
                 () => (UInt16)comm.RegRead(ctrl, 2),
                 v => { comm.RegWrite(dreg, v, 2); return (UInt16)comm.RegRead(dreg, 2); });
-            sv.LoadMCS(new StreamReader(new MemoryStream(Encoding.ASCII.GetBytes(image))));
+            if (extension == ".svf")
+            {
+                // a raw SVF file is played as it is
+                sv.LoadSVF(file);
+            }
+            else
+            {
+                if (extension == ".jed")
+                    image = JedToMcs(image);
+                if (!image.Split('\n').Any(a => a.StartsWith(":") && a.Length > 9 && a.Substring(7, 2) == "00"))
+                    throw new Exception(Obsaro.F6.LocalizedStrings.SR.FPGAProg_NoConfigurationFile);
+                sv.LoadMCS(new StreamReader(new MemoryStream(Encoding.ASCII.GetBytes(image))));
+            }
+            comm.ProgModeEnable();
             sv.Play(bw);
         }
 
