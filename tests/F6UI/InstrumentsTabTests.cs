@@ -178,7 +178,7 @@ namespace Obsaro.Tests.F6UI
         }
 
         [Fact]
-        public void TheToolsSetAndGetTheSetsAddress_AndAnEmptyAddressIsRefused()
+        public void TheToolsSetAndGetTheSetsAddressAndReadItsSatelliteOffset_AndAnEmptyAddressIsRefused()
         {
             ChooseF6OnThisMachine();
             m_oHost.Tools.OnActivated();
@@ -200,6 +200,9 @@ namespace Obsaro.Tests.F6UI
             Assert.Equal(20, Find<IntegerTextBox>(m_oHost.Tools, "ip4").IntegerValue);
             Assert.Equal(0, Find<IntegerTextBox>(m_oHost.Tools, "msk4").IntegerValue);
             Assert.Equal(255, Find<IntegerTextBox>(m_oHost.Tools, "msk3").IntegerValue);
+            // the set has no satellite receiver: no UTC offset
+            Click(m_oHost.Tools, "btnSatelliteStatus_Click");
+            Assert.Equal("0" + CysaRo.LocalizedStrings.SR.EDisplayUnitsTime_Seconds_SYMBOL, Find<TextBox>(m_oHost.Tools, "txtBoxGpsUtcOffset").Text);
             m_oHost.SelectInnerTabPanelBySelectors(EF6SharedMainTabs.Instrument, EF6InstrumentTab.Tools);
             UiHost.Shot("instruments-tools");
         }
