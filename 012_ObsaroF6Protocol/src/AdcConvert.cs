@@ -12,7 +12,7 @@ namespace Obsaro.F6.Protocol
             get { return EF6CommandNumber.AdcConvert; }
         }
 
-        public int Address;
+        public uint Address;
         public short ConversionRegister;
         public short OverRangeFlag;
         public short OscillationDetect;

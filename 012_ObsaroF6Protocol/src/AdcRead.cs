@@ -12,7 +12,7 @@ namespace Obsaro.F6.Protocol
             get { return EF6CommandNumber.AdcRead; }
         }
 
-        public int Address;
+        public uint Address;
         public ERegisterSelect Register;
         public int RegisterValue;
 

@@ -16,7 +16,7 @@ namespace Obsaro.F6.Protocol
         /// <summary>
         /// Serialized as a full int, so changing its type changes the request length.
         /// </summary>
-        public int Address;
+        public uint Address;
         public int ConfigRegister;
 
         protected override void SerializeRequest(ByteSerializer oSerializer)

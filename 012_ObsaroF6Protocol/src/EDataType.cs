@@ -4,6 +4,9 @@ namespace Obsaro.F6.Protocol
   {
     ByteType = 1,
     IntType = 2,
-    LongType = 4
+    LongType = 4,
+
+    // The calibration's names.
+    shortInt = IntType
   }
 }

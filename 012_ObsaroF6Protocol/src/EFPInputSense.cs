@@ -13,5 +13,9 @@ namespace Obsaro.F6.Protocol
     /// Sense of External Sequence Input Activation Close to Open
     /// </summary>
     CloseOpen    = 1,
+
+    // The calibration's names.
+    eINPUT_SENSE_NORMALLY_OPEN = OpenClose,
+    eINPUT_SENSE_NORMALLY_CLOSED = CloseOpen
   }
 }

@@ -7,6 +7,10 @@ namespace Obsaro.F6.Protocol
   {
   	AC       = 0,
     DCPlus   = 1,
-    DCMinus  = 2
+    DCMinus  = 2,
+
+    // The calibration's names.
+    eFP_AC = AC,
+    eFP_DC = DCPlus
   }
 }

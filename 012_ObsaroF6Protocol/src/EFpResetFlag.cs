@@ -9,6 +9,9 @@ namespace Obsaro.F6.Protocol
     LogicSettings  = 1,
     None      = 2,
     ResetTest   = 3,
-    Battery     = 4
+    Battery     = 4,
+
+    // The calibration's names.
+    eFP_HARD_RESET = All
   }
 }

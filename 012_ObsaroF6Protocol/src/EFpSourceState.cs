@@ -8,5 +8,9 @@ namespace Obsaro.F6.Protocol
     Off     = 0,
     On      = 1,
     Enable  = 2,
+
+    // The calibration's names.
+    eFP_SOURCE_IS_ON = On,
+    eFP_SOURCE_IS_OFF = Off
   }
 }

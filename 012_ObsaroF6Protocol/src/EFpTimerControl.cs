@@ -32,6 +32,10 @@ namespace Obsaro.F6.Protocol
 
     // The F6x import's names.
     NONE          = None,
-    TRIGGER       = Trigger
+    TRIGGER       = Trigger,
+
+    // The calibration's names.
+    eFP_TMR_XOR_TIMER_DELAY_CONTROL = 5,
+    eFP_TMR_XOR_TIME_SIGNAL_CONTROL = 6
   }
 }

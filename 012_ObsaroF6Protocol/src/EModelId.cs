@@ -10,6 +10,10 @@ namespace Obsaro.F6.Protocol
     F6150S  = 5,
     F6300   = 6,
     F6350   = 7,
-    F2253   = 5000
+    F2253   = 5000,
+
+    // Models the calibration tells apart.
+    F6150E = 8,
+    F6151E = 9
   }
 }

@@ -8,5 +8,8 @@ namespace Obsaro.F6.Protocol {
         GainRegister = 1,
         ConfigurationRegister = 2,
         ConversionDataRegister = 3,
+
+		// The calibration's names.
+		ConfigRegister = ConfigurationRegister
 	}
 }

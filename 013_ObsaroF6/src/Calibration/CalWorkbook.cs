@@ -149,7 +149,7 @@ namespace Obsaro.F6.Calibration
             string sTemplate = string.Format("Obsaro.F6.Calibration.{0}.xls", csTemplateFilename);
             // The resource name must match the embedded file's namespace-qualified name exactly,
             // or no stream comes back.
-            Stream stream = typeof(F6080CalibrationWizardDialog).Assembly.GetManifestResourceStream(sTemplate);
+            Stream stream = typeof(CalWorkbook).Assembly.GetManifestResourceStream(sTemplate);
             try
             {
                 using (Stream file = File.Create(sFQFilename, (int)stream.Length))

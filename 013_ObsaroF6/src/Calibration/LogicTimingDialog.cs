@@ -39,7 +39,7 @@ namespace Obsaro.F6.Calibration
 		private void InitializeLiterals()
 		{
 			// Replaces the designer placeholder text "$OK" with the localized label.
-			btnOK.Text = Shared.LocalizedStrings.SR.BtnOK;
+			btnOK.Text = CysaRo.LocalizedStrings.SR.BtnOK;
 		}
 
 		private void lblVoltageRange_Click( object sender, EventArgs e )

@@ -1,16 +1,32 @@
-// Stand-in for Syncfusion.XlsIO (Essential XlsIO): an in-memory workbook of text cells. Copying a workbook to the
-// clipboard puts its used range there as tab-separated text (also under the "Biff8" format name, which PasteWorkbook
-// reads back); the stand-in writes no Excel file format. Open reads the cells' text of an .xls/.xlsx file through
-// ExcelDataReader, or of a tab-separated text file.
+// Stand-in for Syncfusion.XlsIO (Essential XlsIO): a workbook held by NPOI. Open reads an .xls/.xlsx file (cells,
+// styles, formulas; formulas are evaluated when a cell's text is read) or a tab-separated text file; Save and SaveAs
+// write the workbook back as .xls (or .xlsx when it was read from one). Copying a workbook to the clipboard puts its
+// used range there as tab-separated text (also under the "Biff8" format name, which PasteWorkbook reads back).
+// Rows and columns count from 1, as in XlsIO.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
-using ExcelDataReader;
 using System.Windows.Forms;
+using NPOI.HSSF.Record;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using IFont_ = NPOI.SS.UserModel.IFont;
 
 namespace Syncfusion.XlsIO
 {
+	public interface IFont
+	{
+		bool Bold { get; set; }
+	}
+
+	public interface IStyle
+	{
+		IFont Font { get; }
+	}
+
 	public interface IRange
 	{
 		int Row { get; }
@@ -20,14 +36,21 @@ namespace Syncfusion.XlsIO
 		string Text { get; set; }
 		string Value { get; set; }
 		string DisplayText { get; }
+		double Number { get; set; }
+		DateTime DateTime { get; set; }
+		string NumberFormat { get; set; }
+		IStyle CellStyle { get; }
 		IRange[] Cells { get; }
 		IRange this[int iRow, int iColumn] { get; }
 		IRange this[int iRow, int iColumn, int iLastRow, int iLastColumn] { get; }
 		void MoveTo(IRange oDestination);
+		void CopyTo(IRange oDestination);
 	}
 
 	public interface IWorksheet
 	{
+		string Name { get; set; }
+		string CodeName { get; }
 		IRange UsedRange { get; }
 		IRange Range { get; }
 		IRange this[int iRow, int iColumn] { get; }
@@ -45,6 +68,8 @@ namespace Syncfusion.XlsIO
 	{
 		IWorksheets Worksheets { get; }
 		void CopyToClipboard();
+		void Save();
+		void SaveAs(string sFileName);
 		void Close();
 	}
 
@@ -88,44 +113,27 @@ namespace Syncfusion.XlsIO
 
 			public IWorkbook Create(int icSheets)
 			{
-				Workbook oBook = new Workbook(Math.Max(1, icSheets));
+				Workbook oBook = new Workbook(new HSSFWorkbook(), null);
+				for(int i = 0; i < Math.Max(1, icSheets); i++)
+					oBook.m_oBook.CreateSheet("Sheet" + (i + 1));
 				m_cBooks.Add(oBook);
 				return oBook;
 			}
 
-			/// <summary>Reads a workbook's cell texts from an Excel file (.xls, .xlsx) or a tab-separated text file.</summary>
+			/// <summary>Reads a workbook from an Excel file (.xls, .xlsx) or a tab-separated text file.</summary>
 			public IWorkbook Open(string sFileName)
 			{
 				string sExt = Path.GetExtension(sFileName).ToLowerInvariant();
 				Workbook oBook;
 				if(sExt == ".xls" || sExt == ".xlsx" || sExt == ".xlsm")
 				{
-					List<Worksheet> cSheets = new List<Worksheet>();
 					using(FileStream oStream = File.Open(sFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-					using(IExcelDataReader oReader = ExcelReaderFactory.CreateReader(oStream))
-					{
-						do
-						{
-							Worksheet oSheet = new Worksheet();
-							int ixRow = 0;
-							while(oReader.Read())
-							{
-								ixRow++;
-								for(int ixCol = 0; ixCol < oReader.FieldCount; ixCol++)
-								{
-									object o = oReader.GetValue(ixCol);
-									if(o != null)
-										oSheet.m_cCells[Worksheet.Key(ixRow, ixCol + 1)] = Convert.ToString(o, System.Globalization.CultureInfo.CurrentCulture);
-								}
-							}
-							cSheets.Add(oSheet);
-						} while(oReader.NextResult());
-					}
-					oBook = new Workbook(cSheets);
+						oBook = new Workbook(WorkbookFactory.Create(oStream), sFileName);
 				}
 				else
 				{
-					oBook = new Workbook(1);
+					oBook = new Workbook(new HSSFWorkbook(), sFileName);
+					oBook.m_oBook.CreateSheet("Sheet1");
 					oBook.Sheet.SetText(File.ReadAllText(sFileName));
 				}
 				m_cBooks.Add(oBook);
@@ -135,8 +143,7 @@ namespace Syncfusion.XlsIO
 			/// <summary>Makes a workbook of the clipboard's tab-separated text.</summary>
 			public IWorkbook PasteWorkbook()
 			{
-				Workbook oBook = new Workbook(1);
-				m_cBooks.Add(oBook);
+				Workbook oBook = (Workbook) Create(1);
 				IDataObject oData = Clipboard.GetDataObject();
 				string sText = null;
 				if(oData != null && oData.GetDataPresent(Workbook.CLIP_FORMAT))
@@ -152,20 +159,19 @@ namespace Syncfusion.XlsIO
 		private class Workbook : IWorkbook
 		{
 			internal const string CLIP_FORMAT = "Biff8";
-			private readonly Worksheets m_cSheets;
+			internal readonly NPOI.SS.UserModel.IWorkbook m_oBook;
+			internal readonly IFormulaEvaluator m_oEvaluator;
+			private string m_sFileName;
 
-			public Workbook(int icSheets)
+			public Workbook(NPOI.SS.UserModel.IWorkbook oBook, string sFileName)
 			{
-				m_cSheets = new Worksheets(icSheets);
+				m_oBook = oBook;
+				m_sFileName = sFileName;
+				m_oEvaluator = oBook.GetCreationHelper().CreateFormulaEvaluator();
 			}
 
-			public Workbook(List<Worksheet> cSheets)
-			{
-				m_cSheets = new Worksheets(cSheets);
-			}
-
-			internal Worksheet Sheet { get { return (Worksheet) m_cSheets[0]; } }
-			public IWorksheets Worksheets { get { return m_cSheets; } }
+			internal Worksheet Sheet { get { return new Worksheet(this, m_oBook.GetSheetAt(0)); } }
+			public IWorksheets Worksheets { get { return new Worksheets(this); } }
 
 			public void CopyToClipboard()
 			{
@@ -176,6 +182,29 @@ namespace Syncfusion.XlsIO
 				Clipboard.SetDataObject(oData, true);
 			}
 
+			public void Save()
+			{
+				if(string.IsNullOrEmpty(m_sFileName))
+					throw new InvalidOperationException("The workbook has no file name: use SaveAs.");
+				SaveAs(m_sFileName);
+			}
+
+			/// <summary>Writes the workbook (with its formulas' results) to the file.</summary>
+			public void SaveAs(string sFileName)
+			{
+				m_oEvaluator.ClearAllCachedResultValues();
+				if(m_oBook is HSSFWorkbook)
+					HSSFFormulaEvaluator.EvaluateAllFormulaCells(m_oBook);
+				else
+					XSSFFormulaEvaluator.EvaluateAllFormulaCells(m_oBook);
+				using(MemoryStream oBuffer = new MemoryStream())
+				{
+					m_oBook.Write(oBuffer, true);
+					File.WriteAllBytes(sFileName, oBuffer.ToArray());
+				}
+				m_sFileName = sFileName;
+			}
+
 			public void Close()
 			{
 			}
@@ -183,28 +212,60 @@ namespace Syncfusion.XlsIO
 
 		private class Worksheets : IWorksheets
 		{
-			private readonly List<Worksheet> m_cSheets = new List<Worksheet>();
+			private readonly Workbook m_oBook;
 
-			public Worksheets(int icSheets)
+			public Worksheets(Workbook oBook)
 			{
-				for(int i = 0; i < icSheets; i++)
-					m_cSheets.Add(new Worksheet());
+				m_oBook = oBook;
 			}
 
-			public Worksheets(List<Worksheet> cSheets)
-			{
-				m_cSheets.AddRange(cSheets);
-			}
-
-			public int Count { get { return m_cSheets.Count; } }
-			public IWorksheet this[int ix] { get { return m_cSheets[ix]; } }
+			public int Count { get { return m_oBook.m_oBook.NumberOfSheets; } }
+			public IWorksheet this[int ix] { get { return new Worksheet(m_oBook, m_oBook.m_oBook.GetSheetAt(ix)); } }
 		}
 
-		internal class Worksheet : IWorksheet
+		private class Worksheet : IWorksheet
 		{
-			internal readonly Dictionary<long, string> m_cCells = new Dictionary<long, string>();
+			private const short SID_CODENAME = 0x1BA;
+			internal readonly Workbook m_oBook;
+			internal readonly ISheet m_oSheet;
 
-			internal static long Key(int r, int c) { return ((long) r << 32) | (uint) c; }
+			public Worksheet(Workbook oBook, ISheet oSheet)
+			{
+				m_oBook = oBook;
+				m_oSheet = oSheet;
+			}
+
+			public string Name
+			{
+				get { return m_oSheet.SheetName; }
+				set { m_oBook.m_oBook.SetSheetName(m_oBook.m_oBook.GetSheetIndex(m_oSheet), value); }
+			}
+
+			/// <summary>The sheet's code name (its CODENAME record in an .xls, codeName in an .xlsx); the name when it has none.</summary>
+			public string CodeName
+			{
+				get
+				{
+					HSSFSheet oHssf = m_oSheet as HSSFSheet;
+					if(oHssf != null)
+					{
+						foreach(RecordBase r in oHssf.Sheet.Records)
+						{
+							UnknownRecord u = r as UnknownRecord;
+							if(u == null || u.Sid != SID_CODENAME)
+								continue;
+							byte[] ab = u.Serialize();
+							int icChars = ab[4] | (ab[5] << 8);
+							bool bWide = (ab[6] & 1) != 0;
+							return bWide ? Encoding.Unicode.GetString(ab, 7, icChars * 2) : Encoding.GetEncoding(28591).GetString(ab, 7, icChars);
+						}
+					}
+					XSSFSheet oXssf = m_oSheet as XSSFSheet;
+					if(oXssf != null && oXssf.GetCTWorksheet().sheetPr != null && !string.IsNullOrEmpty(oXssf.GetCTWorksheet().sheetPr.codeName))
+						return oXssf.GetCTWorksheet().sheetPr.codeName;
+					return m_oSheet.SheetName;
+				}
+			}
 
 			public IRange Range { get { return new Range(this, 1, 1, int.MaxValue, int.MaxValue); } }
 
@@ -236,23 +297,54 @@ namespace Syncfusion.XlsIO
 				}
 			}
 
+			/// <summary>The rectangle around the cells that hold something.</summary>
 			public IRange UsedRange
 			{
 				get
 				{
 					int iTop = int.MaxValue, iLeft = int.MaxValue, iBottom = 0, iRight = 0;
-					foreach(KeyValuePair<long, string> kv in m_cCells)
-					{
-						if(string.IsNullOrEmpty(kv.Value))
-							continue;
-						int r = (int) (kv.Key >> 32), c = (int) (kv.Key & 0xFFFFFFFF);
-						iTop = Math.Min(iTop, r);
-						iLeft = Math.Min(iLeft, c);
-						iBottom = Math.Max(iBottom, r);
-						iRight = Math.Max(iRight, c);
-					}
+					foreach(IRow oRow in EnumRows())
+						foreach(ICell oCell in oRow.Cells)
+						{
+							if(oCell.CellType == CellType.Blank || (oCell.CellType == CellType.String && string.IsNullOrEmpty(oCell.StringCellValue)))
+								continue;
+							iTop = Math.Min(iTop, oRow.RowNum + 1);
+							iBottom = Math.Max(iBottom, oRow.RowNum + 1);
+							iLeft = Math.Min(iLeft, oCell.ColumnIndex + 1);
+							iRight = Math.Max(iRight, oCell.ColumnIndex + 1);
+						}
 					return iBottom == 0 ? new Range(this, 1, 1, 1, 1) : new Range(this, iTop, iLeft, iBottom, iRight);
 				}
+			}
+
+			private IEnumerable<IRow> EnumRows()
+			{
+				System.Collections.IEnumerator e = m_oSheet.GetRowEnumerator();
+				while(e.MoveNext())
+					yield return (IRow) e.Current;
+			}
+
+			internal ICell GetCell(int iRow, int iCol, bool bCreate)
+			{
+				IRow oRow = m_oSheet.GetRow(iRow - 1);
+				if(oRow == null)
+				{
+					if(!bCreate)
+						return null;
+					oRow = m_oSheet.CreateRow(iRow - 1);
+				}
+				ICell oCell = oRow.GetCell(iCol - 1);
+				if(oCell == null && bCreate)
+					oCell = oRow.CreateCell(iCol - 1);
+				return oCell;
+			}
+
+			internal string GetCellText(int iRow, int iCol)
+			{
+				ICell oCell = GetCell(iRow, iCol, false);
+				if(oCell == null)
+					return string.Empty;
+				return new DataFormatter(CultureInfo.CurrentCulture).FormatCellValue(oCell, m_oBook.m_oEvaluator);
 			}
 
 			internal string GetText()
@@ -263,8 +355,7 @@ namespace Syncfusion.XlsIO
 				{
 					for(int ixCol = r.Column; ixCol <= r.LastColumn; ixCol++)
 					{
-						string s;
-						sb.Append(m_cCells.TryGetValue(Key(ixRow, ixCol), out s) ? s : string.Empty);
+						sb.Append(GetCellText(ixRow, ixCol));
 						if(ixCol < r.LastColumn)
 							sb.Append('\t');
 					}
@@ -280,9 +371,61 @@ namespace Syncfusion.XlsIO
 				{
 					string[] asCells = asLines[i].Split('\t');
 					for(int j = 0; j < asCells.Length; j++)
-						m_cCells[Key(i + 1, j + 1)] = asCells[j];
+						GetCell(i + 1, j + 1, true).SetCellValue(asCells[j]);
 				}
 			}
+		}
+
+		private class Font : IFont
+		{
+			private readonly Range m_oRange;
+
+			public Font(Range oRange)
+			{
+				m_oRange = oRange;
+			}
+
+			public bool Bold
+			{
+				get
+				{
+					ICell oCell = m_oRange.Sheet.GetCell(m_oRange.Row, m_oRange.Column, false);
+					return oCell != null && oCell.CellStyle.GetFont(m_oRange.Sheet.m_oBook.m_oBook).IsBold;
+				}
+				set
+				{
+					NPOI.SS.UserModel.IWorkbook oBook = m_oRange.Sheet.m_oBook.m_oBook;
+					foreach(ICell oCell in m_oRange.CellsOf(true))
+					{
+						IFont_ oOld = oCell.CellStyle.GetFont(oBook);
+						if(oOld.IsBold == value)
+							continue;
+						IFont_ oFont = oBook.FindFont(value, oOld.Color, (short) oOld.FontHeight, oOld.FontName, oOld.IsItalic, oOld.IsStrikeout, oOld.TypeOffset, oOld.Underline);
+						if(oFont == null)
+						{
+							oFont = oBook.CreateFont();
+							oFont.CloneStyleFrom(oOld);
+							oFont.IsBold = value;
+						}
+						ICellStyle oStyle = oBook.CreateCellStyle();
+						oStyle.CloneStyleFrom(oCell.CellStyle);
+						oStyle.SetFont(oFont);
+						oCell.CellStyle = oStyle;
+					}
+				}
+			}
+		}
+
+		private class Style : IStyle
+		{
+			private readonly Font m_oFont;
+
+			public Style(Range oRange)
+			{
+				m_oFont = new Font(oRange);
+			}
+
+			public IFont Font { get { return m_oFont; } }
 		}
 
 		private class Range : IRange
@@ -299,24 +442,93 @@ namespace Syncfusion.XlsIO
 				m_iLastCol = iLastCol;
 			}
 
+			internal Worksheet Sheet { get { return m_oSheet; } }
 			public int Row { get { return m_iRow; } }
 			public int Column { get { return m_iCol; } }
 			public int LastRow { get { return m_iLastRow; } }
 			public int LastColumn { get { return m_iLastCol; } }
 
+			internal IEnumerable<ICell> CellsOf(bool bCreate)
+			{
+				for(int r = m_iRow; r <= m_iLastRow; r++)
+					for(int c = m_iCol; c <= m_iLastCol; c++)
+					{
+						ICell oCell = m_oSheet.GetCell(r, c, bCreate);
+						if(oCell != null)
+							yield return oCell;
+					}
+			}
+
+			/// <summary>The text the cell shows (a formula's result, a number in its format).</summary>
 			public string Text
 			{
-				get
+				get { return m_oSheet.GetCellText(m_iRow, m_iCol); }
+				set
 				{
-					string s;
-					return m_oSheet.m_cCells.TryGetValue(Worksheet.Key(m_iRow, m_iCol), out s) ? s : string.Empty;
+					foreach(ICell oCell in CellsOf(true))
+						oCell.SetCellValue(value);
 				}
-				set { m_oSheet.m_cCells[Worksheet.Key(m_iRow, m_iCol)] = value; }
 			}
 
 			public string Value { get { return Text; } set { Text = value; } }
 
 			public string DisplayText { get { return Text; } }
+
+			public double Number
+			{
+				get
+				{
+					ICell oCell = m_oSheet.GetCell(m_iRow, m_iCol, false);
+					if(oCell == null)
+						return double.NaN;
+					CellType eType = oCell.CellType == CellType.Formula ? m_oSheet.m_oBook.m_oEvaluator.EvaluateFormulaCell(oCell) : oCell.CellType;
+					return eType == CellType.Numeric ? oCell.NumericCellValue : double.NaN;
+				}
+				set
+				{
+					foreach(ICell oCell in CellsOf(true))
+						oCell.SetCellValue(value);
+				}
+			}
+
+			public DateTime DateTime
+			{
+				get
+				{
+					double d = Number;
+					return double.IsNaN(d) ? DateTime.MinValue : DateUtil.GetJavaDate(d);
+				}
+				set
+				{
+					foreach(ICell oCell in CellsOf(true))
+						oCell.SetCellValue(value);
+				}
+			}
+
+			public string NumberFormat
+			{
+				get
+				{
+					ICell oCell = m_oSheet.GetCell(m_iRow, m_iCol, false);
+					return oCell == null ? "General" : oCell.CellStyle.GetDataFormatString();
+				}
+				set
+				{
+					NPOI.SS.UserModel.IWorkbook oBook = m_oSheet.m_oBook.m_oBook;
+					short iFormat = oBook.CreateDataFormat().GetFormat(string.IsNullOrEmpty(value) ? "General" : value);
+					foreach(ICell oCell in CellsOf(true))
+					{
+						if(oCell.CellStyle.DataFormat == iFormat)
+							continue;
+						ICellStyle oStyle = oBook.CreateCellStyle();
+						oStyle.CloneStyleFrom(oCell.CellStyle);
+						oStyle.DataFormat = iFormat;
+						oCell.CellStyle = oStyle;
+					}
+				}
+			}
+
+			public IStyle CellStyle { get { return new Style(this); } }
 
 			public IRange[] Cells
 			{
@@ -333,22 +545,71 @@ namespace Syncfusion.XlsIO
 			public IRange this[int iRow, int iColumn] { get { return new Range(m_oSheet, iRow, iColumn, iRow, iColumn); } }
 			public IRange this[int iRow, int iColumn, int iLastRow, int iLastColumn] { get { return new Range(m_oSheet, iRow, iColumn, iLastRow, iLastColumn); } }
 
-			/// <summary>Moves the range's cells so that its top left cell lands on the destination's.</summary>
+			/// <summary>Moves the range's cells (values, formulas, styles) so that its top left cell lands on the destination's.</summary>
 			public void MoveTo(IRange oDestination)
 			{
-				Dictionary<long, string> cMoved = new Dictionary<long, string>();
+				Copy(oDestination, true);
+			}
+
+			/// <summary>Copies the range's cells (values, formulas, styles) so that its top left cell lands on the destination's.</summary>
+			public void CopyTo(IRange oDestination)
+			{
+				Copy(oDestination, false);
+			}
+
+			private void Copy(IRange oDestination, bool bMove)
+			{
+				Range oDest = (Range) oDestination;
+				List<KeyValuePair<ICell, int[]>> cSources = new List<KeyValuePair<ICell, int[]>>();
 				for(int r = m_iRow; r <= m_iLastRow; r++)
 					for(int c = m_iCol; c <= m_iLastCol; c++)
 					{
-						string s;
-						if(m_oSheet.m_cCells.TryGetValue(Worksheet.Key(r, c), out s))
-						{
-							cMoved[Worksheet.Key(r - m_iRow + oDestination.Row, c - m_iCol + oDestination.Column)] = s;
-							m_oSheet.m_cCells.Remove(Worksheet.Key(r, c));
-						}
+						ICell oCell = m_oSheet.GetCell(r, c, false);
+						if(oCell != null)
+							cSources.Add(new KeyValuePair<ICell, int[]>(oCell, new[] { r - m_iRow + oDest.Row, c - m_iCol + oDest.Column }));
 					}
-				foreach(KeyValuePair<long, string> kv in cMoved)
-					m_oSheet.m_cCells[kv.Key] = kv.Value;
+				// read every source before writing, since the two blocks may overlap
+				List<object[]> cValues = new List<object[]>();
+				foreach(KeyValuePair<ICell, int[]> kv in cSources)
+				{
+					ICell s = kv.Key;
+					object oValue;
+					switch(s.CellType)
+					{
+						case CellType.Formula: oValue = new FormulaText(s.CellFormula); break;
+						case CellType.Numeric: oValue = s.NumericCellValue; break;
+						case CellType.Boolean: oValue = s.BooleanCellValue; break;
+						case CellType.String: oValue = s.StringCellValue; break;
+						default: oValue = null; break;
+					}
+					cValues.Add(new object[] { oValue, s.CellStyle, kv.Value });
+				}
+				if(bMove)
+					foreach(KeyValuePair<ICell, int[]> kv in cSources)
+						kv.Key.Row.RemoveCell(kv.Key);
+				foreach(object[] a in cValues)
+				{
+					int[] aiTo = (int[]) a[2];
+					ICell d = oDest.m_oSheet.GetCell(aiTo[0], aiTo[1], true);
+					d.CellStyle = (ICellStyle) a[1];
+					if(a[0] is FormulaText)
+						d.SetCellFormula(((FormulaText) a[0]).m_sFormula);
+					else if(a[0] is double)
+						d.SetCellValue((double) a[0]);
+					else if(a[0] is bool)
+						d.SetCellValue((bool) a[0]);
+					else if(a[0] is string)
+						d.SetCellValue((string) a[0]);
+					else
+						d.SetBlank();
+				}
+				m_oSheet.m_oBook.m_oEvaluator.ClearAllCachedResultValues();
+			}
+
+			private class FormulaText
+			{
+				public readonly string m_sFormula;
+				public FormulaText(string sFormula) { m_sFormula = sFormula; }
 			}
 		}
 	}
