@@ -9,7 +9,7 @@ using System.Threading;
 
 namespace F6TestSet
 {
-    public class F6TestSetServer : IDisposable
+    public partial class F6TestSetServer : IDisposable
     {
         public const int MasterPort = 3339;
         public const int SlavePort = 3340;
@@ -158,7 +158,7 @@ namespace F6TestSet
                 case IPGet:
                     return m_abIpSettings;
             }
-            return new byte[0];
+            return CalibrationBody(bCommand, abBody) ?? new byte[0];
         }
     }
 }

@@ -130,14 +130,38 @@ namespace AutomatedTests
 
         // ----------------------------------------------------------------------------
         /// <summary>
-        /// Makes room for a new block of results: the block and every cell right of it in its rows move right by the
-        /// block's width, so earlier results are kept beside the new ones.
+        /// Keeps the block's results as history before new ones are written over it: the earlier history right of the
+        /// block moves right by the block's width, and the block's shown values (not its formulas, which stay in place
+        /// for the next results) are copied into the room this makes, beside the block.
         /// </summary>
         public void MoveCellBlock(IWorkbook oWorkbook, int iWorksheet, int iStartRow, int iStartCol, int iRowCount, int iColCount)
         {
             IWorksheet oSheet = oWorkbook.Worksheets[iWorksheet];
-            int iLastCol = Math.Max(oSheet.UsedRange.LastColumn, iStartCol + iColCount);
-            oSheet.Range[iStartRow + 1, iStartCol + 1, iStartRow + iRowCount, iLastCol].MoveTo(oSheet[iStartRow + 1, iStartCol + iColCount + 1]);
+            int iHistoryCol = iStartCol + iColCount;
+            int iLastCol = oSheet.UsedRange.LastColumn - 1;
+            if (iLastCol >= iHistoryCol)
+            {
+                oSheet.Range[iStartRow + 1, iHistoryCol + 1, iStartRow + iRowCount, iLastCol + 1].MoveTo(oSheet[iStartRow + 1, iHistoryCol + iColCount + 1]);
+            }
+            for (int iRow = iStartRow; iRow < iStartRow + iRowCount; iRow++)
+            {
+                for (int iCol = iStartCol; iCol < iHistoryCol; iCol++)
+                {
+                    IRange oFrom = Cell(oWorkbook, iWorksheet, iRow, iCol);
+                    IRange oTo = Cell(oWorkbook, iWorksheet, iRow, iCol + iColCount);
+                    double dValue = oFrom.Number;
+                    if (double.IsNaN(dValue))
+                    {
+                        oTo.Text = oFrom.DisplayText;
+                    }
+                    else
+                    {
+                        oTo.Number = dValue;
+                        oTo.NumberFormat = oFrom.NumberFormat;
+                    }
+                    oTo.CellStyle.Font.Bold = oFrom.CellStyle.Font.Bold;
+                }
+            }
         }
 
         // ----------------------------------------------------------------------------
