@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
+using FarPoint.Win.Spread;
 using PowerSystemModelExample;
 using Xunit;
 
@@ -22,6 +23,42 @@ namespace Obsaro.Tests.PowerSystemModel
                     Assert.True(window.PsmExport);
                     Assert.Single(window.MdiChildren);
                     Assert.Contains("Parallel", window.MdiChildren[0].Text);
+                    window.Close();
+                }
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(store);
+            }
+        }
+
+        [Fact]
+        public void ImpedanceTypedInThePrimaryGridReachesTheSecondary()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            bool existed = File.Exists(store);
+            try
+            {
+                using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    FpSpread primary = (FpSpread)window.MdiChildren[0].Controls.Find("fpsPrimary", true)[0];
+                    FpSpread secondary = (FpSpread)window.MdiChildren[0].Controls.Find("fpsSecondary", true)[0];
+                    // Line AB, positive-sequence magnitude, typed and committed as Enter does.
+                    primary.Focus();
+                    primary.CurrentCell = primary.Rows[0].Cells[1];
+                    primary.BeginEdit(true);
+                    primary.EditingControl.Text = "5";
+                    primary.NotifyCurrentCellDirty(true);
+                    Assert.True(primary.EndEdit());
+                    Assert.Equal(5.0, double.Parse(primary.ActiveSheet.Cells[0, 1].Text));
+                    Assert.Equal(5.0, double.Parse(secondary.ActiveSheet.Cells[0, 1].Text));
+                    Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
+                    Assert.True(parameters.ValueChanged);
+                    // Closing would ask whether to save the changed model.
+                    parameters.ValueChanged = false;
                     window.Close();
                 }
             }
