@@ -20,7 +20,7 @@ using Syncfusion.Drawing;
 
 namespace Obsaro.F6.UI
 {
-    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPsmDiagramListener
+    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPowerModelDiagramListener
     {
         protected IPsmStateSimulation PsmSSimTest
         {
@@ -354,7 +354,7 @@ namespace Obsaro.F6.UI
             }
         }
 
-        public void CellChanged(int ixRow, int ixCol, object oDataSource, string sDataMember,
+        public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixCol, object oDataSource, string sDataMember,
            object oTag, object oNewValue, object oOldValue)
         {
             bool bRescaleGridsOnly = true;

@@ -19,7 +19,7 @@ using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.UI
     {
-    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPsmDiagramListener
+    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPowerModelDiagramListener
         {
         private void InitializeGrid()
             {
@@ -174,7 +174,7 @@ namespace Obsaro.F6.UI
 		    // The column headings follow the vector mode: magnitude and angle in polar mode, and
 		    // otherwise resistance and reactance for impedances, or real and imaginary for
 		    // voltages and results.
-		    bool bMagAng = (m_oDisplayParams.Coordinates == EVectorMode.MagnitudeAngle);
+		    bool bMagAng = (m_oDisplayParams.Coordinates == EVectorMode.Polar);
 		    string sMagRes =  bMagAng ? CysaRo.LocalizedStrings.SR.PSM_Magnitude : CysaRo.LocalizedStrings.SR.PSM_Resistance;
 		    string sAngReact = bMagAng ? CysaRo.LocalizedStrings.SR.PSM_Angle : CysaRo.LocalizedStrings.SR.PSM_Reactance;
 		    string sRe =  bMagAng ? CysaRo.LocalizedStrings.SR.PSM_Magnitude : CysaRo.LocalizedStrings.SR.PSM_Real;

@@ -8,7 +8,7 @@ using Obsaro.F6.Model.PSM;
 
 namespace Obsaro.F6.UI
 {
-    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPsmDiagramListener
+    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPowerModelDiagramListener
     {
         private enum EGridAction
         {
@@ -92,7 +92,7 @@ namespace Obsaro.F6.UI
             chkLiveSync.BackColor = chkLiveSync.Enabled && chkLiveSync.Checked ? Color.LightYellow : Color.AliceBlue;
         }
 
-        public void FaultLocationChanged(EFaultElement eElement, double dfPosition)
+        public void FaultLocationChanged(EFaultElement eElement, double dfPosition, bool bRecalculate)
         {
             m_oPsmIn.FaultInfo.FaultElement = eElement;
 

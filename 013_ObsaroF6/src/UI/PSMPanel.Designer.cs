@@ -4,31 +4,6 @@ namespace Obsaro.F6.UI
 {
     partial class PSMPanel
     {
-        #region Instance Variables
-
-        private System.ComponentModel.IContainer components;
-        private Syncfusion.Windows.Forms.Tools.FlowLayout flowLayout1;
-        private System.Windows.Forms.GroupBox grpSelectors;
-        private System.Windows.Forms.Label lblModel;
-        private Syncfusion.Windows.Forms.Tools.ComboBoxAdv cmbModel;
-        private Syncfusion.Windows.Forms.Tools.SplitContainerAdv splitContainerAdv1;
-        private System.Windows.Forms.GroupBox grpPsmControl;
-        private System.Windows.Forms.CheckBox chkLiveSync;
-        private Obsaro.UI.Shared.HintPanelButton btnPlaceStates;
-        private System.Windows.Forms.ComboBox cmbRelay;
-        private System.Windows.Forms.Label lblRelay;
-        private Obsaro.UI.Grid.BoundGrid gridFault;
-        private System.Windows.Forms.Label lblSelectPSMConfig;
-        private Obsaro.UI.Grid.BoundGrid gridDisplay;
-        private Obsaro.UI.Grid.BoundGrid gridLocations;
-        private Obsaro.UI.Grid.BoundGrid gridVoltages;
-        private Obsaro.UI.Grid.BoundGrid gridImpedance;
-        private System.Windows.Forms.Label label1;
-        private Obsaro.UI.Grid.BoundGrid gridCover;
-        private Obsaro.UI.Grid.BoundGrid gridResults;
-
-        #endregion Instance Variables
-
         #region Windows Form Designer generated code
 
         /// <summary>

@@ -1,12 +1,11 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
-using Obsaro.F6.Model.DA;
 using Obsaro.F6.Model.PSM;
 using Obsaro.UI;
 using Obsaro.UI.Grid;
 using Obsaro.Util;
-using PowerSystemModelData;
+using Obsaro.Data.PowerSystemModelData;
 using Syncfusion.Windows.Forms.Tools;
 
 namespace Obsaro.F6.UI
@@ -14,7 +13,7 @@ namespace Obsaro.F6.UI
     /// <summary>
     /// The main visual component of the PSM.
     /// </summary>
-    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPsmDiagramListener
+    public partial class PSMPanel : F6LeafPanelBase, ICellChangeListener, IPowerModelDiagramListener
     {
         // Bus and Relay Current Presentation Table row indexes:
         private const int BNR = 1;

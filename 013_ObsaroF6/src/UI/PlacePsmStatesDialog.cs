@@ -5,8 +5,6 @@ namespace Obsaro.F6.UI
     using Obsaro.F6.LocalizedStrings;
     using Obsaro.F6.Model;
     using Obsaro.F6.Model.PSM;
-    using PowerSystemModel;
-    using PowerSystemModelControl;
 
     public partial class PlacePsmStatesDialog : System.Windows.Forms.Form
     {

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using ObsaroPlot;
-using CysaRo.Forms;
 using CysaRo;
 using Obsaro.Plotting.Model;
 

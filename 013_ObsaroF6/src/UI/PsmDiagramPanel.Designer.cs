@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Obsaro.F6.Model.PSM;
 using Syncfusion.Windows.Forms.Diagram;
-using ETA.DallasModel.PSM;
 
 namespace Obsaro.F6.UI {
 	public class PsmDiagramPanel : UserControl {
@@ -136,6 +135,141 @@ namespace Obsaro.F6.UI {
 				ResetTapLineInfo();
 				diagram1.Refresh();
 			}
+		}
+
+		/// <summary>
+		/// Draws the one-line diagram of the configuration: sources, buses, the lines between them, the tap
+		/// with its line to the third bus, and the fault marker; then sets up the places the fault snaps to.
+		/// Returns false (and clears the diagram) for a configuration that has no diagram.
+		/// </summary>
+		public bool LoadDiagram( EPsmConfiguration ePsmModel ) {
+			bool bParallel = ePsmModel == EPsmConfiguration.ParallelLine || ePsmModel == EPsmConfiguration.ParallelLineTap;
+			bool bTap = ePsmModel == EPsmConfiguration.SingleLineTap || ePsmModel == EPsmConfiguration.ParallelLineTap;
+			if ( ePsmModel == EPsmConfiguration.Undefined || !Enum.IsDefined( typeof( EPsmConfiguration ), ePsmModel ) ) {
+				Clear();
+				m_ePsmModel = EPsmConfiguration.Undefined;
+				return false;
+			}
+
+			diagram1.BeginUpdate();
+			Clear();
+			m_cSnapTargets.Clear();
+			m_oTap = null;
+
+			const float fLeftX = 70, fRightX = 450, fLine1Y = 80, fLine2Y = 40, fBusTop = 25, fBusBottom = 100;
+			const float fTapBusX = 150, fTapBusY = 140;
+
+			AddSource( NODE_SRC1, fLeftX - 45, ( fBusTop + fBusBottom ) / 2 );
+			AddLine( NODE_TIE1, new PointF( fLeftX - 33, ( fBusTop + fBusBottom ) / 2 ), new PointF( fLeftX, ( fBusTop + fBusBottom ) / 2 ), 1F );
+			AddBus( 0, fLeftX, fBusTop, fBusBottom );
+			AddBus( 1, fRightX, fBusTop, fBusBottom );
+			if ( ePsmModel != EPsmConfiguration.RadialLine ) {
+				AddSource( NODE_SRC2, fRightX + 45, ( fBusTop + fBusBottom ) / 2 );
+				AddLine( NODE_TIE2, new PointF( fRightX, ( fBusTop + fBusBottom ) / 2 ), new PointF( fRightX + 33, ( fBusTop + fBusBottom ) / 2 ), 1F );
+			}
+
+			AddLine( NODE_LINE_1, new PointF( fLeftX, fLine1Y ), new PointF( fRightX, fLine1Y ), 2F );
+			m_cSnapTargets.Add( NODE_LINE_1, new SnapTarget( EFaultElement.Line1, fLeftX + FAULT_MARGIN, fRightX - FAULT_MARGIN, fLine1Y, fLine1Y, false ) );
+			AddRelay( NODE_RELAYA, fLeftX + 18, fLine1Y );
+			AddRelay( NODE_RELAYB, fRightX - 18, fLine1Y );
+			if ( bParallel ) {
+				AddLine( NODE_LINE_2, new PointF( fLeftX, fLine2Y ), new PointF( fRightX, fLine2Y ), 2F );
+				m_cSnapTargets.Add( NODE_LINE_2, new SnapTarget( EFaultElement.Line2, fLeftX + FAULT_MARGIN, fRightX - FAULT_MARGIN, fLine2Y, fLine2Y, false ) );
+				AddRelay( NODE_RELAYC, fLeftX + 18, fLine2Y );
+				AddRelay( NODE_RELAYD, fRightX - 18, fLine2Y );
+			}
+
+			if ( bTap ) {
+				// the tap sits on line 1; its line runs from the third bus across, then up to the tap, and
+				// follows the tap when it is dragged
+				m_fTapMinX = fLeftX + TAP_MARGIN;
+				m_fTapMaxX = fRightX - TAP_MARGIN;
+				m_oTap = new Ellipse( ( fLeftX + fRightX ) / 2 - 5, fLine1Y - 5, 10, 10 );
+				m_oTap.Name = NODE_TAP;
+				m_oTap.FillStyle.Color = Color.Black;
+				m_oTap.ZOrder = 2;
+				AddBus( 2, fTapBusX, fTapBusY - 15, fTapBusY + 15 );
+				AddSource( NODE_SRC3, fTapBusX - 45, fTapBusY );
+				AddLine( NODE_TIE3, new PointF( fTapBusX - 33, fTapBusY ), new PointF( fTapBusX, fTapBusY ), 1F );
+				OrthogonalConnector oLineTap = new OrthogonalConnector( new PointF( fTapBusX, fTapBusY ), m_oTap.PinPoint );
+				oLineTap.Name = NODE_LINE_T;
+				oLineTap.LineStyle.LineWidth = 2F;
+				m_oTap.CentralPort.TryConnect( oLineTap.HeadEndPoint );
+				model1.AppendChild( oLineTap );
+				model1.AppendChild( m_oTap );
+				AddRelay( NODE_RELAYE, fTapBusX + 18, fTapBusY );
+				m_cSnapTargets.Add( LINE_TAP_H, new SnapTarget( EFaultElement.LineTap, 0, 0, 0, 0, false ) );
+				m_cSnapTargets.Add( LINE_TAP_V, new SnapTarget( EFaultElement.LineTap, 0, 0, 0, 0, false ) );
+				m_cSnapTargets.Add( NODE_TAP, new SnapTarget( EFaultElement.Tap, 0, 0, 0, 0, true ) );
+			}
+
+			m_oFault = new Ellipse( 0, 0, 12, 12 );
+			m_oFault.Name = NODE_FAULT;
+			m_oFault.FillStyle.Color = Color.Red;
+			m_oFault.LineStyle.LineColor = Color.DarkRed;
+			m_oFault.ZOrder = 3;
+			model1.AppendChild( m_oFault );
+
+			foreach ( Node oNode in diagram1.Model.Nodes ) {
+				oNode.EditStyle.AllowDelete = false;
+				oNode.EditStyle.AllowChangeHeight = false;
+				oNode.EditStyle.AllowChangeWidth = false;
+				oNode.EditStyle.AllowRotate = false;
+				oNode.EditStyle.AllowVertexEdit = false;
+				oNode.EditStyle.DefaultHandleEditMode = HandleEditMode.None;
+				// only the tap (sideways) and the fault can be picked up and moved
+				bool bInteractive = oNode == m_oTap || oNode == m_oFault;
+				oNode.EditStyle.Enabled = bInteractive;
+				oNode.EditStyle.AllowSelect = bInteractive;
+				oNode.EditStyle.AllowMoveX = bInteractive;
+				oNode.EditStyle.AllowMoveY = oNode == m_oFault;
+				if ( bInteractive ) {
+					oNode.LineHitTestPadding *= 2;
+				}
+			}
+
+			m_ePsmModel = ePsmModel;
+			m_oFaultInfo = m_cSnapTargets[ NODE_LINE_1 ];
+			if ( bTap ) {
+				ResetTapLineInfo();
+			}
+			FaultPosition = 50;
+
+			diagram1.View.Grid.SnapToGrid = false;
+			diagram1.View.Grid.Visible = false;
+			diagram1.EndUpdate();
+			return true;
+		}
+
+		private void AddBus( int ixBus, float fX, float fTop, float fBottom ) {
+			LineConnector oBus = new LineConnector( new PointF( fX, fTop ), new PointF( fX, fBottom ) );
+			oBus.Name = s_asBUSES[ ixBus ];
+			oBus.LineStyle.LineWidth = 5F;
+			oBus.Labels.Add( new Syncfusion.Windows.Forms.Diagram.Label( oBus, F6Shared.Localizer.EnumString( typeof( EFaultElement ), s_aeLOCATIONS[ ixBus ] ) ) );
+			model1.AppendChild( oBus );
+			m_cSnapTargets.Add( s_asBUSES[ ixBus ], new SnapTarget( s_aeLOCATIONS[ ixBus ], fX, fX, fTop, fBottom, true ) );
+		}
+
+		private void AddLine( string sName, PointF oFrom, PointF oTo, float fWidth ) {
+			LineConnector oLine = new LineConnector( oFrom, oTo );
+			oLine.Name = sName;
+			oLine.LineStyle.LineWidth = fWidth;
+			model1.AppendChild( oLine );
+		}
+
+		private void AddSource( string sName, float fX, float fY ) {
+			Ellipse oSource = new Ellipse( fX - 12, fY - 12, 24, 24 );
+			oSource.Name = sName;
+			oSource.FillStyle.Color = Color.LightSteelBlue;
+			model1.AppendChild( oSource );
+		}
+
+		private void AddRelay( string sName, float fX, float fY ) {
+			Ellipse oRelay = new Ellipse( fX - 4, fY - 4, 8, 8 );
+			oRelay.Name = sName;
+			oRelay.FillStyle.Color = Color.Gold;
+			oRelay.ZOrder = 1;
+			model1.AppendChild( oRelay );
 		}
 
 		public void Clear() {

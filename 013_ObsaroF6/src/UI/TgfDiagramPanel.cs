@@ -434,7 +434,7 @@ namespace Obsaro.F6.UI
         private ITgfDiagramListener m_oListener;
         private IContainer components;
         private Diagram diagram1;
-        private Model model1;
+        private Syncfusion.Windows.Forms.Diagram.Model model1;
         private EETAConfiguration m_eTgfModel = EETAConfiguration.None;
 
         //##################################################################################

@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.Windows.Forms.Diagram (Essential Diagram): the document model of a diagram, a component
-// that holds the page size, scale and the default background, line and shadow styles of the nodes drawn on it.
+// that holds the page size, scale and the default background, line and shadow styles, and the nodes drawn on it.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -39,7 +39,9 @@ namespace Syncfusion.Windows.Forms.Diagram
 	public class ShadowStyle
 	{
 		public Color Color { get; set; }
+		public int ColorAlphaFactor { get; set; } = 255;
 		public Color ForeColor { get; set; }
+		public int ForeColorAlphaFactor { get; set; } = 255;
 	}
 
 	public class PageScale
@@ -88,6 +90,34 @@ namespace Syncfusion.Windows.Forms.Diagram
 				DocumentSize.Width = value.Width;
 				DocumentSize.Height = value.Height;
 			}
+		}
+
+		/// <summary>The nodes of the diagram, in the order they were added.</summary>
+		public NodeCollection Nodes { get; } = new NodeCollection();
+
+		/// <summary>Raised when a node is added or removed.</summary>
+		public event System.EventHandler Changed;
+
+		public void AppendChild(Node oNode)
+		{
+			oNode.Parent = this;
+			Nodes.Add(oNode);
+			Changed?.Invoke(this, System.EventArgs.Empty);
+		}
+
+		public void RemoveChild(Node oNode)
+		{
+			if (Nodes.Remove(oNode))
+			{
+				oNode.Parent = null;
+				Changed?.Invoke(this, System.EventArgs.Empty);
+			}
+		}
+
+		public void Clear()
+		{
+			Nodes.Clear();
+			Changed?.Invoke(this, System.EventArgs.Empty);
 		}
 
 		public bool IsInitializing

@@ -154,12 +154,18 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		public FlowAlignment Alignment { get; set; }
 		public bool AutoHeight { get; set; }
+		public FlowLayoutMode LayoutMode { get; set; }
 
 		public override void LayoutContainer()
 		{
 			if(ContainerControl == null)
 				return;
 			Rectangle r = ContainerControl.DisplayRectangle;
+			if(LayoutMode == FlowLayoutMode.TopDown)
+			{
+				LayoutTopDown(r);
+				return;
+			}
 			int x = r.Left + HGap, y = r.Top + VGap, iRowHeight = 0;
 			List<Control> cRow = new List<Control>();
 			foreach(Control c in ContainerControl.Controls)
@@ -182,6 +188,27 @@ namespace Syncfusion.Windows.Forms.Tools
 			AlignRow(cRow, r.Right - x);
 			if(AutoHeight && cRow.Count > 0)
 				ContainerControl.Height = y + iRowHeight + VGap - r.Top + (ContainerControl.Height - r.Height);
+		}
+
+		/// <summary>Places the children one under another from the top margin, starting a new column when one is full.</summary>
+		private void LayoutTopDown(Rectangle r)
+		{
+			int x = r.Left + HorzNearMargin, y = r.Top + TopMargin, iColWidth = 0;
+			foreach(Control c in ContainerControl.Controls)
+			{
+				if(!c.Visible || c.Dock != DockStyle.None)
+					continue;
+				Size s = PreferredOf(c);
+				if(y + s.Height > r.Bottom && y > r.Top + TopMargin)
+				{
+					x += iColWidth + HGap;
+					y = r.Top + TopMargin;
+					iColWidth = 0;
+				}
+				c.Bounds = new Rectangle(x, y, s.Width, s.Height);
+				y += s.Height + VGap;
+				iColWidth = Math.Max(iColWidth, s.Width);
+			}
 		}
 
 		/// <summary>Moves a full row right by the free space (half of it when centred), then starts a new row.</summary>

@@ -11,7 +11,7 @@ namespace Obsaro.F6.UI.controls
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private Model model1;
+        private Syncfusion.Windows.Forms.Diagram.Model model1;
         private Diagram diagram1;
 
         /// <summary> 
