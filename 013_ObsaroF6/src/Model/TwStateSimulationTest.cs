@@ -594,7 +594,7 @@ namespace Obsaro.F6.Model
 								curSourceState.Amplitude = oComp.Magnitude;
 								curSourceState.Phase = oComp.Angle;
 								// PSM states always take the relay's nominal frequency.
-								curSourceState.Frequency = this.Relay.NominalFrequency.CurrentValue;
+								curSourceState.Frequency = this.RelayNominalFrequency;
 							}
 						}
 					}
