@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
+using Shared = CysaRo;
 
 namespace Obsaro.F6.UI
 {

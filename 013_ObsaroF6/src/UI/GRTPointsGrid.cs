@@ -7,13 +7,11 @@ using Obsaro.Preferences;
 using Obsaro.Units;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
-using Obsaro.Core;
 using Obsaro.Infrastructure;
 using CysaRo;
 using Obsaro.F6;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
-using Obsaro.F6.Model.TestOutput;
 using Obsaro.Util;
 
 namespace Obsaro.F6.UI
@@ -445,7 +443,7 @@ namespace Obsaro.F6.UI
 				grid1.SetEnumBinding(ixRow, SEVR, this, null,
 				oSelectionSource,
 				"ToleranceType",
-				CysaRo.Localizer, typeof(ETolerance),
+				CysaRo.CysaRo.Localizer, typeof(ETolerance),
 				null,
 				ETolerance.Undefined,
 				ETolerance.MinMax, ETolerance.PercentOfValue);
@@ -455,7 +453,7 @@ namespace Obsaro.F6.UI
 				grid1.SetEnumBinding(ixRow, SEVR, this, null,
 					oSelectionSource,
 					"ToleranceType",
-					CysaRo.Localizer, typeof(ETolerance),
+					CysaRo.CysaRo.Localizer, typeof(ETolerance),
 					null,
 					ETolerance.Undefined,
 					ETolerance.PercentOfValue);

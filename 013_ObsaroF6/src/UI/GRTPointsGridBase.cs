@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 
-using CysaRo.Windows.Forms.Grids;
 using Syncfusion.Windows.Forms.Grid;
 
-using Obsaro.Core;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;

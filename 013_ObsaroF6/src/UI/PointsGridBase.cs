@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Obsaro.Core;
 using Obsaro.Infrastructure;
 using Obsaro.UI;
 using Obsaro.UI.Grid;

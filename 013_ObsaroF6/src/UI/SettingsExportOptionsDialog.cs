@@ -10,6 +10,7 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Util;
 using Obsaro.UI.Shared;
+using Shared = CysaRo;
 
 namespace Obsaro.F6.UI
 {
@@ -187,7 +188,7 @@ namespace Obsaro.F6.UI
 			if (isLocalizedDecimalPointComma)
 			{
 				// Do not allow the ',' to be use as it is used as the decimal separator also
-				Shared.CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter), EDelimiter.COMMA);
+				Shared.CysaRo.Localizer.FillFromEnum(cmbDelimiter, typeof(EDelimiter), EDelimiter.Comma);
 			}
 			else
 			{
@@ -197,8 +198,8 @@ namespace Obsaro.F6.UI
 
 			// Set index
 			Delimiter = isLocalizedDecimalPointComma
-				? EDelimiter.SEMI_COLON
-				: EDelimiter.COMMA;
+				? EDelimiter.Semicolon
+				: EDelimiter.Comma;
 		}
 		#endregion
 

@@ -657,7 +657,7 @@ namespace Obsaro.F6.UI
             grid1.SetBaseStyle(ixRow, SEVR, EGridBaseStyle.ENUM_PICKER);
             grid1.SetEnumBinding(ixRow, SEVR,
                 this, null,
-                m_oGRT, "ToleranceType", CysaRo.Localizer, typeof(ETolerance), null,
+                m_oGRT, "ToleranceType", CysaRo.CysaRo.Localizer, typeof(ETolerance), null,
                 new object[] { ETolerance.Undefined });
         }
               

@@ -12,9 +12,7 @@ using Obsaro.UI.Grid;
 using Obsaro.UI.LeafPanels;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
-using Obsaro.F6.Common;
 using Obsaro.Infrastructure;
-using Obsaro.UI.Controls;
 
 namespace Obsaro.F6.UI
 {
@@ -153,6 +151,8 @@ namespace Obsaro.F6.UI
         /// <param name="oTag">The tag for the column the change took place in 'Actual' for instance.</param>
         /// <param name="oNewValue">The new value.</param>
         /// <param name="oOldValue">The old value.</param>
+        void ICellChangeListener.CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn, Object oDataSource, string sDataMember, Object oTag, Object oNewValue, Object oOldValue) { CellChanged(ixRow, ixColumn, oDataSource, sDataMember, oTag, oNewValue, oOldValue); }
+
         public virtual void CellChanged(int ixRow, int ixColumn, Object oDataSource, string sDataMember, Object oTag, Object oNewValue, Object oOldValue)
         {
         }

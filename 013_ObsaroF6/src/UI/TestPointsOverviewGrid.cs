@@ -5,7 +5,6 @@ using Obsaro.UI;
 using Obsaro.UI.Grid;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Util;
-using Obsaro.Util.COM;
 using Obsaro.Preferences;
 
 using Obsaro.F6.Model;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Iocomp.Classes;
 using Iocomp.Types;
-using Obsaro.Diagramming.Preferences;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Preferences;
@@ -218,7 +217,7 @@ namespace Obsaro.F6.UI
         private void dataview_MouseRight( object sender, MouseEventArgs e ) {
             if(e.Button == MouseButtons.Right) {
                 if ( m_oPlotPropertiesDialog == null ) {
-                    m_oPlotPropertiesDialog = new TestPointsPlotPropertiesDialog();
+                    m_oPlotPropertiesDialog = new PlotPropertiesDlg(true);
                 }
                 m_oPlotPropertiesDialog.Settings = m_oSettings;
                 DialogResult eResult = m_oPlotPropertiesDialog.ShowDialog(TopLevelControl);
@@ -1840,7 +1839,7 @@ namespace Obsaro.F6.UI
         private ITestPointsPlotListener m_oListener;
 
         private LocalPlotSettings m_oLocalSettings;
-        private TestPointPlotSettings m_oSettings;
+        private PlotProperties m_oSettings;
         private GenericResponseTest m_oGRT;
         private GenericResponseTest m_oOuterGRT;
         private List<TestPointResult> m_cResults;
@@ -1886,7 +1885,7 @@ namespace Obsaro.F6.UI
         private int m_ixCurrentPoint = -1;
 
         /// Dialog for setting plot properties.
-        private TestPointsPlotPropertiesDialog m_oPlotPropertiesDialog;
+        private PlotPropertiesDlg m_oPlotPropertiesDialog;
 
         private PopupMenu m_oAxisPopupMenu;
         #endregion

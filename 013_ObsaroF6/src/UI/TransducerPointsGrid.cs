@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Drawing;
 using Obsaro.UI.Grid;
-using Obsaro.UI.Text;
 using Obsaro.F6.Preferences;
 using Obsaro.Util;
 using System.Collections.Generic;
@@ -15,8 +14,6 @@ using Obsaro.Preferences;
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.Infrastructure;
 using Obsaro.Units;
-using Obsaro.UI.Grid.View;
-using Obsaro.UI.Celm;
 
 namespace Obsaro.F6.UI
    {
