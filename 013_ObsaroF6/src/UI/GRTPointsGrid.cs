@@ -13,6 +13,7 @@ using Obsaro.F6;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Util;
+using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.F6.UI
 {
@@ -121,7 +122,7 @@ namespace Obsaro.F6.UI
 			}
 			else
 			{
-				grid1.SetButtonBinding(2, 2, this, null, ECustomCellModel.BlueButtonLike, new[]{ADDMULTI});
+				grid1.SetButtonBinding(2, 2, this, null, ECustomCellModel.AddMultiCellModel, new[]{ADDMULTI});
 			}
 		}
 
@@ -131,7 +132,7 @@ namespace Obsaro.F6.UI
             // plain cell.
             if( m_oOuterGRT?.ResponseTest.MultipleTestPoints != null)
             {
-                grid1.SetButtonBinding(2, TOL, this, null, ECustomCellModel.LeftRightBrownButtons, new[] { EDITALLTOL });
+                grid1.SetButtonBinding(2, TOL, this, null, ECustomCellModel.EllipsisCellModel, new[] { EDITALLTOL });
                 return;
             }
 
@@ -154,7 +155,7 @@ namespace Obsaro.F6.UI
 			SetTestConditionsChangedCue(ACOP, DIFF, HD2);
 			ResyncTestPointsFooter(PNT, EXPV, bAsyncTest);
 
-			grid1.SetBaseStyle(grid1.RowCount, ROW, EGridBaseStyle.BlueTableRow);
+			grid1.SetBaseStyle(grid1.RowCount, ROW, EGridBaseStyle.DeadCell);
 
 			if (bAsyncTest)
 				ResyncToleranceType();
@@ -208,7 +209,7 @@ namespace Obsaro.F6.UI
 			// IsGONGO mode.
 			bool disableEditing = ReadOnly || (bDisableEditingDuringRunning && !m_oOuterGRT.IsGONGO) || m_oCurrentCharacteristic != null || isVpHzRamp;
 			
-			grid1.SetBaseStyle(ixRow, ROW, EGridBaseStyle.BlackCenterReadOnly);
+			grid1.SetBaseStyle(ixRow, ROW, EGridBaseStyle.ReadOnly);
 			grid1.SetCellValue(ixRow, ROW, ixPoint + 1);
 
 			grid1.SetCellReadOnly(ixRow, PNT, HasSpecialResults || IsHistory || ReadOnly);
@@ -224,7 +225,7 @@ namespace Obsaro.F6.UI
 			if(isVpHzRamp && ixPoint > 0)
 			{
 				// Disable the cells that shouldn't appear
-				grid1.SetBaseStyle(ixRow, PF, EGridBaseStyle.BlueTableRow);
+				grid1.SetBaseStyle(ixRow, PF, EGridBaseStyle.DeadCell);
 			}
 			else
 			{
@@ -237,13 +238,13 @@ namespace Obsaro.F6.UI
 				// Aux timer status is read only from the run's first point result. Other rows get
 				// no aux image or drill-down button.
 				grid1.SetImageIndex(ixRow, AXPF, (int)oTestPointResult.AuxTimerStatus);
-				if (oTestPointResult.AuxTimerStatus != EAuxTimerStatus.NotConfigured)
-					grid1.SetButtonBinding(ixRow, DRIL, this, null, ECustomCellModel.DrillDownButton, new[] { DRIL_AUX });
+				if (oTestPointResult.AuxTimerStatus != EPassFail.Unknown)
+					grid1.SetButtonBinding(ixRow, DRIL, this, null, ECustomCellModel.NavigateButton, new[] { DRIL_AUX });
 			}
 			else if(isVpHzRamp && ixPoint > 0)
 			{
 				// Disable the cells that shouldn't appear
-				grid1.SetBaseStyle(EGridBaseStyle.BlueTableRow, GridRangeInfo.Cells(ixRow, AXPF, ixRow, DRIL));
+				grid1.SetBaseStyle(EGridBaseStyle.DeadCell, GridRangeInfo.Cells(ixRow, AXPF, ixRow, DRIL));
 			}
 
 			// In a .NET custom format, a bare "%" multiplies by 100. The escaped "\%" prints a
@@ -253,11 +254,11 @@ namespace Obsaro.F6.UI
 			if(isVpHzRamp && ixPoint > 0)
 			{
                 // Disable the cells that shouldn't appear
-                grid1.SetBaseStyle(EGridBaseStyle.BlueTableRow, GridRangeInfo.Cells(ixRow, DIFF, ixRow, TOLP));
+                grid1.SetBaseStyle(EGridBaseStyle.DeadCell, GridRangeInfo.Cells(ixRow, DIFF, ixRow, TOLP));
 			}
 			else
 			{
-				if (eExpectedOperation == EResultExpected.NotExpected) // Calc min/max for meas & graph.
+				if (eExpectedOperation == EResultExpected.Value) // Calc min/max for meas & graph.
 				{
 					// For impedance tests showing amplitude with absolute tolerance, Minus/Plus
 					// hold amplitude differences from the expected point. They are display-only.
@@ -370,7 +371,7 @@ namespace Obsaro.F6.UI
 
 				// Diff is shown only for a point that operated and had no expected operation, i.e.
 				// a measured-value point.
-				if (oResultInfo.Operation == EResultOperation.Operation && oResultInfo.ExpectedOperation == EResultExpected.NotExpected)
+				if (oResultInfo.Operation == EResultOperation.Operation && oResultInfo.ExpectedOperation == EResultExpected.Value)
 				{
 					// Diff Column.
 					if (IsHistory)
@@ -394,7 +395,7 @@ namespace Obsaro.F6.UI
 			if(isVpHzRamp && ixPoint > 0)
 			{
 				DisableToleranceColumnVpHz(ixRow);
-				grid1.SetBaseStyle(EGridBaseStyle.BlueTableRow, GridRangeInfo.Cells(ixRow, DIFF, ixRow, DRIL));
+				grid1.SetBaseStyle(EGridBaseStyle.DeadCell, GridRangeInfo.Cells(ixRow, DIFF, ixRow, DRIL));
 			}
 			else
 			{
@@ -428,12 +429,12 @@ namespace Obsaro.F6.UI
 			// row.
 			int ixRow = grid1.RowCount;
 			grid1.CoveredRanges.Add(GridRangeInfo.Cells(ixRow, ACOP, ixRow, ACTV)); // Span Results Cols (got lost).
-			grid1.SetBaseStyle(ixRow, PF, EGridBaseStyle.BlueTableRow);
+			grid1.SetBaseStyle(ixRow, PF, EGridBaseStyle.DeadCell);
 
 			grid1.SetCellValue(ixRow, TOL, SR.TestPointsGrid_Type);
 			grid1.SetCellDisabled(ixRow, TOL, true);
 			grid1.CoveredRanges.Add(GridRangeInfo.Cells(ixRow, TOL, ixRow, TOLP));
-			grid1.SetBaseStyle(ixRow, SEVR, EGridBaseStyle.ButtonStyle);
+			grid1.SetBaseStyle(ixRow, SEVR, EGridBaseStyle.Static);
 
 			// History edits the test run's tolerance settings; setup edits the outer step's. Both
 			// expose "ToleranceType" and "AbsMinTolerance".
@@ -465,10 +466,10 @@ namespace Obsaro.F6.UI
 			// cells are plain.
 			if (oTolerance == ETolerance.Percent)
 			{
-				grid1.SetBaseStyle(ixRow, ACOP, EGridBaseStyle.BlueAbsMin);
+				grid1.SetBaseStyle(ixRow, ACOP, EGridBaseStyle.RowHeader);
 				grid1.SetCellValue(ixRow, ACOP, SR.AbsMin);
 
-				grid1.SetBaseStyle(ixRow, DIFF, EGridBaseStyle.BlueSelected);
+				grid1.SetBaseStyle(ixRow, DIFF, EGridBaseStyle.Standard);
 				ETestPointType eTyp = ResultType(0);
 				string sFormatString = GetFormatString(eTyp, false);
 				bool bltime = eTyp == ETestPointType.Time;
@@ -494,8 +495,8 @@ namespace Obsaro.F6.UI
 			}
 			else
 			{
-				grid1.SetBaseStyle(ixRow, ACOP, EGridBaseStyle.BlueTableRow);
-				grid1.SetBaseStyle(ixRow, DIFF, EGridBaseStyle.BlueTableRow);
+				grid1.SetBaseStyle(ixRow, ACOP, EGridBaseStyle.DeadCell);
+				grid1.SetBaseStyle(ixRow, DIFF, EGridBaseStyle.DeadCell);
 			}
 
 			if (IsHistory && m_oTestRun.TestPointResults.Count > 0)
@@ -749,7 +750,7 @@ namespace Obsaro.F6.UI
 		{
 			// Disable the cells that shouldn't appear
 			grid1.ClearBindings(GridRangeInfo.Cells(ixRow, DIFF, ixRow, TOLP));
-			grid1.SetBaseStyle(EGridBaseStyle.BlueTableRow, GridRangeInfo.Cells(ixRow, DIFF, ixRow, TOLP));
+			grid1.SetBaseStyle(EGridBaseStyle.DeadCell, GridRangeInfo.Cells(ixRow, DIFF, ixRow, TOLP));
 			grid1.SetCellDisabled(ixRow, EXPV, true);
 			grid1.SetCellDisabled(ixRow, ACTV, true);
 			grid1.SetCellDisabled(ixRow, ACOP, true);
@@ -768,7 +769,7 @@ namespace Obsaro.F6.UI
 			grid1.MakeImageCells(GridRangeInfo.Col(PF), GeneralImagesHelper.PassFailImageList, -1);
 			grid1.MakeImageCells(GridRangeInfo.Col(AXPF), GeneralImagesHelper.PassFailImageList, -1);
 
-			grid1.SetBaseStyle(EGridBaseStyle.BlackCenterReadOnly, GridRangeInfo.Col(PF));
+			grid1.SetBaseStyle(EGridBaseStyle.ReadOnly, GridRangeInfo.Col(PF));
 
 			// Hide Fixed Rows and Cols.
 			grid1.HideRows[0] = grid1.HideCols[0] = true;
@@ -788,9 +789,9 @@ namespace Obsaro.F6.UI
 
 			grid1.Properties.BackgroundColor = Color.AliceBlue;
 
-			grid1.SetButtonBinding(HD2, ADD, this, null, ECustomCellModel.BlueButtonLike, new string[] {ADDMULTI});
-			grid1.SetButtonBinding(HD2, TOL, this, null, ECustomCellModel.LeftRightBrownButtons, new string[] { EDITALLTOL });
-			grid1.SetButtonBinding(HD3, DROP, this, null, ECustomCellModel.BlueButton, new string[] { DELALL });
+			grid1.SetButtonBinding(HD2, ADD, this, null, ECustomCellModel.AddMultiCellModel, new string[] {ADDMULTI});
+			grid1.SetButtonBinding(HD2, TOL, this, null, ECustomCellModel.EllipsisCellModel, new string[] { EDITALLTOL });
+			grid1.SetButtonBinding(HD3, DROP, this, null, ECustomCellModel.RemoveMultiCellModel, new string[] { DELALL });
 
 			grid1.SetCellTipText(HD2, ADD, SR.TestPointsGrid_AddMulti);
 			grid1.SetCellTipText(HD2, TOL, SR.TestPointsGrid_EditAllTol);

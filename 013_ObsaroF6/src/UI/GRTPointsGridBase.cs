@@ -93,13 +93,13 @@ namespace Obsaro.F6.UI
                 {
                     // The row just above the first point also gets an add button, so a point can
                     // be inserted when the list is empty.
-                    m_oGrid.SetButtonBinding(m_ixRow1stPoint-1, ixColAddBtn, this, -1, ECustomCellModel.ButtonExecute, "ADDPOINT");
+                    m_oGrid.SetButtonBinding(m_ixRow1stPoint-1, ixColAddBtn, this, -1, ECustomCellModel.AddItemCellModel, "ADDPOINT");
                     for (int i = 0; i < icPoints; i++)
                     {
-                        m_oGrid.SetButtonBinding(m_ixRow1stPoint + i, ixColAddBtn, this, -1, ECustomCellModel.ButtonExecute, "ADDPOINT");
+                        m_oGrid.SetButtonBinding(m_ixRow1stPoint + i, ixColAddBtn, this, -1, ECustomCellModel.AddItemCellModel, "ADDPOINT");
                         // Delete buttons go in the last column (ColCount), one per point row. No
                         // add or delete buttons are bound when the grid is read-only.
-                        m_oGrid.SetButtonBinding(m_ixRow1stPoint + i, m_oGrid.ColCount, this, -1, ECustomCellModel.ButtonDelete, "DROPPOINT");
+                        m_oGrid.SetButtonBinding(m_ixRow1stPoint + i, m_oGrid.ColCount, this, -1, ECustomCellModel.RemoveItemCellModel, "DROPPOINT");
                     }
                 }
             }
@@ -108,7 +108,7 @@ namespace Obsaro.F6.UI
                 ResyncResultRow(ixPointAll);
 
             // Move the selection highlight
-            ((StyledGrid) m_oGrid).RowSelectionMode = bIsMultiplePoints ? EGridRowSelectionMode.Whole : EGridRowSelectionMode.None;
+            ((StyledGrid) m_oGrid).RowSelectionMode = bIsMultiplePoints ? EGridRowSelectionMode.Single : EGridRowSelectionMode.Disabled;
             // Selection is only restored when there is at least one point row. The model's
             // selected index is turned into a grid row by adding the first point row.
             if (bIsMultiplePoints && icPoints > 0)
@@ -208,7 +208,7 @@ namespace Obsaro.F6.UI
                     else
                     {
                         // show in PriSec formatting
-                        m_oGrid.SetFormulaPriSecBinding(ixRow, ixValCol, this, null, oPoint, "Value", GridCellBinding.PriSecMode, false);
+                        m_oGrid.SetFormulaPriSecBinding(ixRow, ixValCol, this, null, oPoint, "Value", GridCellBinding.PriSecMode, false, null);
                     }
                 }
                 else if (m_cResults != null && ixPoint < m_cResults.Count && m_cResults[ixPoint] != null && m_cResults[ixPoint].PrimaryResult != null)
@@ -391,7 +391,7 @@ namespace Obsaro.F6.UI
                 // entire grid is Disabled, so no header/footer to schedule.
                 // For single-valued and ramp-type tests, test action is always Secondary.
                 ixFooterRow = m_oGrid.RowCount += 1;
-                ((StyledGrid)m_oGrid).SetBaseStyle(ixFooterRow, iStartCol, EGridBaseStyle.Label);
+                ((StyledGrid)m_oGrid).SetBaseStyle(ixFooterRow, iStartCol, EGridBaseStyle.Static);
                 // The footer cell is merged across the start to end columns so the checkbox text
                 // spans the row.
                 m_oGrid.CoveredRanges.Add(GridRangeInfo.Cells(ixFooterRow, iStartCol, ixFooterRow, iEndCol));
@@ -407,7 +407,7 @@ namespace Obsaro.F6.UI
             else if(m_oOuterGRT.ResponseTest.IsImpedanceTest)
             {
                 ixFooterRow = m_oGrid.RowCount += 1;
-                ((StyledGrid)m_oGrid).SetBaseStyle(ixFooterRow, iStartCol, EGridBaseStyle.Label);
+                ((StyledGrid)m_oGrid).SetBaseStyle(ixFooterRow, iStartCol, EGridBaseStyle.Static);
                 m_oGrid.CoveredRanges.Add(GridRangeInfo.Cells(ixFooterRow, iStartCol, ixFooterRow, iEndCol));
                 // The checkbox is bound to this grid's own ShowAmplitude property rather than to
                 // the model.
@@ -418,7 +418,7 @@ namespace Obsaro.F6.UI
             {
                 // Blank row, starting fixed point column
                 ixFooterRow = m_oGrid.RowCount += 1;
-                ((StyledGrid)m_oGrid).SetBaseStyle(EGridBaseStyle.ColTotal, GridRangeInfo.Cells(ixFooterRow, iStartCol, ixFooterRow, iEndCol));
+                ((StyledGrid)m_oGrid).SetBaseStyle(EGridBaseStyle.RowHeaderFooter, GridRangeInfo.Cells(ixFooterRow, iStartCol, ixFooterRow, iEndCol));
             }
             else
                 ((StyledGrid)m_oGrid).FooterRowCount = 0;
@@ -514,7 +514,7 @@ namespace Obsaro.F6.UI
                     // Stored time expectations are editable text. The pink cue marks where they
                     // differ from the originally stored expectation.
                     m_oGrid.SetTimeUnitsBinding(ixRow, ixCol, oListener, "ExpectedValue", oResult,
-                        "Expected", ETimeBindingUnits.EditableText, TabPanelBase.SessionPreferences, this.F6Dispatcher.RelayNominalFrequency, false);
+                        "Expected", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, this.F6Dispatcher.RelayNominalFrequency, false);
                     SetResultsChangedCue(m_oGrid, ixRow, ixCol, m_oTestRun,
                         oResult.Expected != oResult.OriginalExpected);
                 }
@@ -539,7 +539,7 @@ namespace Obsaro.F6.UI
             else if(bUseAsOriginalExpectedValue)
             {
                 m_oGrid.SetFormulaPriSecBinding(ixRow, ixCol, oListener, "ExpectedValue", oExpected, 
-                    "Value", GridCellBinding.PriSecMode, false);
+                    "Value", GridCellBinding.PriSecMode, false, null);
                 // The V/Hz min and max validation is applied only to live, formula-bound expected
                 // cells.
                 SetVpHzRampExpectedMinMax(ixRow, ixCol);
@@ -585,7 +585,7 @@ namespace Obsaro.F6.UI
                 double dFrequency = this.F6Dispatcher.RelayNominalFrequency;
                 if (eResultType == ETestPointType.Time)
                     m_oGrid.SetTimeUnitsBinding(ixRow, ixCol, oListener, null, oResult, 
-                        sFieldActual, ETimeBindingUnits.EditableText, TabPanelBase.SessionPreferences, dFrequency, false);
+                        sFieldActual, ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, dFrequency, false);
                 else
                 {
                     double dFactor = oConverter.UnitsFactor(GridCellBinding.PriSecMode);

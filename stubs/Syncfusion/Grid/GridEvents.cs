@@ -22,14 +22,17 @@ namespace Syncfusion.Windows.Forms.Grid
 		// ways of resizing that the stand-in does alike: each lets the user drag column edges
 		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
 		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
-		IncludeHeaders = ResizeColumn, Both = ResizeColumn }
+		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
+		ExcludeSpannedCells = ResizeColumn, RaiseUnboundColWidthEvents = ResizeColumn, OnDoubleClick = ResizeColumn, ResizeColumnMixed = ResizeColumn,
+		OnDoubleClickFitColumnWidthToHeaderText = ResizeColumn, OnDoubleClickFitColumnWidthToCells = ResizeColumn, BestFitFixed = ResizeColumn, SizeInPixels = ResizeColumn,
+		ExcelMinimum = ResizeColumn, RightToLeftCells = ResizeColumn, ResizeInvisibleCells = ResizeColumn, ResizeDisabledCells = ResizeColumn }
 	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell,
-		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly }
+		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly, SelectFocusedElement, ClickOnDisplayedText }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
-		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly }
+		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly, SerializeColumnsOnly, SerializeComposits, SaveTextAsIs, SerializeOnlyBoundValues }
 	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
-		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell }
+		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell, SelectRows, SelectAndDisplayDisabledColor, MoveCurrentCell }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

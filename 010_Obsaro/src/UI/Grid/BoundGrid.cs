@@ -336,6 +336,22 @@ namespace Obsaro.UI.Grid
 			SetMinMaxValidation(ixRow, ixColumn, sName, sUnits, dMin * dfFactor, dMax * dfFactor);
 		}
 
+		/// <summary>
+		/// A stored result tolerance (a plain number): as given when a percent, in the preferred
+		/// time units when a time (stored in seconds), else scaled to the pri/sec units shown.
+		/// </summary>
+		public void SetToleranceResultBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember,
+			EDisplayUnitsPriSec ePriSecMode, SessionPreferences oPreferences, double dfCyclesRefFreq, string sFormatString, PriSecConverter oConverter,
+			bool bIsTimeUnits, bool bIsPercent)
+		{
+			if (bIsPercent)
+				SetDecimalBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormatString);
+			else if (bIsTimeUnits)
+				SetTimeUnitsBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, ETimeBindingUnits.Seconds, oPreferences, dfCyclesRefFreq, false);
+			else
+				SetScaledBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, oConverter.GridFormatString(ePriSecMode), 1 / oConverter.UnitsFactor(ePriSecMode));
+		}
+
 		public void SetDecimalOrTimeUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember, string sFormatString,
 			ETimeBindingUnits eModelUnits, SessionPreferences oPreferences, double dfCyclesRefFreq, bool bShowRefFreq, bool bIsTimeUnits)
 		{
