@@ -332,8 +332,8 @@ namespace Obsaro.F6.UI
 
          if (AddDropVisible)
             {
-            gridPoints.SetButtonBinding(ixRow, ADD, this, ixPoint, ECustomCellModel.Display, ADD_PT);
-            gridPoints.SetButtonBinding(ixRow, DROP, this, ixPoint, ECustomCellModel.CheckBox, DROP_PT);
+            gridPoints.SetButtonBinding(ixRow, ADD, this, ixPoint, ECustomCellModel.AddItemCellModel, ADD_PT);
+            gridPoints.SetButtonBinding(ixRow, DROP, this, ixPoint, ECustomCellModel.RemoveItemCellModel, DROP_PT);
 
             }
 
@@ -368,7 +368,7 @@ namespace Obsaro.F6.UI
             gridPoints.SetDecimalBinding(ixRow, TOL, this, ixPoint, oSelectedPoint.Expected.Tolerance, "Plus", "0.0##\\%");
             }
 
-         gridPoints.SetBaseStyle(ixRow, SEV, EGridBaseStyle.StatusComboBox);
+         gridPoints.SetBaseStyle(ixRow, SEV, EGridBaseStyle.ComboExclusive);
          gridPoints.SetEnumBinding(ixRow, SEV, this, null, oSelectedPoint.Expected, "Severity", F6Shared.Localizer,
                                                    typeof(ESeverity), "SHORT", ESeverity.Undefined); 
          }
@@ -582,7 +582,7 @@ namespace Obsaro.F6.UI
 
                case DROP_PT:
                   // A true result cancels the delete.
-                  if (VerifyGridRowDelete((StyledGrid)oSrcGrid))
+                  if (VerifyGridRowDelete(oSrcGrid))
                      {
                      return;
                      }
@@ -606,7 +606,7 @@ namespace Obsaro.F6.UI
                      {
                      return;
                      }
-                  if (VerifyGridRowDelete((StyledGrid)oSrcGrid))
+                  if (VerifyGridRowDelete(oSrcGrid))
                      {
                      return;
                      }
@@ -734,9 +734,9 @@ namespace Obsaro.F6.UI
          if(AddDropVisible)
             {
             gridPoints.SetButtonBinding(HD2, ADD, this, -1, ECustomCellModel.Image, ADD_MULTI_PT);
-            gridPoints.SetButtonBinding(HD3, ADD, this, -1, ECustomCellModel.Display, ADD_PT);
-            gridPoints.SetButtonBinding(HD3, DROP, this, -1, ECustomCellModel.PushButton, DELALL);
-            gridPoints.SetButtonBinding(HD2, TOL, this, -1, ECustomCellModel.EditButton, EDITALLTOL);
+            gridPoints.SetButtonBinding(HD3, ADD, this, -1, ECustomCellModel.AddItemCellModel, ADD_PT);
+            gridPoints.SetButtonBinding(HD3, DROP, this, -1, ECustomCellModel.RemoveMultiCellModel, DELALL);
+            gridPoints.SetButtonBinding(HD2, TOL, this, -1, ECustomCellModel.EllipsisCellModel, EDITALLTOL);
             }
          gridPoints.EndUpdate();
          

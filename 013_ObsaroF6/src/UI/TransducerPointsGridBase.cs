@@ -179,7 +179,7 @@ namespace Obsaro.F6.UI
 			oGrid.SetCellDisabled(ixRow, ixCol, true);
 			// The fixed-point base style goes on the unit column at ixCol + 1, not on the value
 			// column itself.
-			oGrid.SetBaseStyle(ixRow, ixCol + 1, EGridBaseStyle.Default);	// do fixed point display on unit column rather than value column - ixCol + 1
+			oGrid.SetBaseStyle(ixRow, ixCol + 1, EGridBaseStyle.Standard);	// do fixed point display on unit column rather than value column - ixCol + 1
 		}
 
 		protected ResultInfoTransducerPointValue GetTransducerResult(int ixPoint)

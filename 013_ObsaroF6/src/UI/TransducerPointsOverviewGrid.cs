@@ -154,7 +154,7 @@ namespace Obsaro.F6.UI
         // characteristic type is not None.
         if (oTest is TransducerTestAnalog == false || ((AnalogMeteringInfo)LatestTest.MeteringInfo).CharacteristicType != ETransducerCharacteristic.None)
         {
-          grid1.SetBaseStyle(EGridBaseStyle.Bound, GridRangeInfo.Cells(s_ixRow1stPoint, TOUT, row, TOUT));
+          grid1.SetBaseStyle(EGridBaseStyle.Standard, GridRangeInfo.Cells(s_ixRow1stPoint, TOUT, row, TOUT));
         }
         grid1.HideCols[TOUT] = bManualEntry;
         // This runs again after the insert, so the footer row heights are set on the rows at the
@@ -165,7 +165,7 @@ namespace Obsaro.F6.UI
           grid1.ColWidths[TOUT] = grid1.ColWidths[MOUT] = 110;
         }
         // The measured input, measured output and pass/fail columns are bound for every point row.
-        grid1.SetBaseStyle( EGridBaseStyle.Bound, GridRangeInfo.Cells( s_ixRow1stPoint, MINP, row, PF ) );
+        grid1.SetBaseStyle( EGridBaseStyle.Standard, GridRangeInfo.Cells( s_ixRow1stPoint, MINP, row, PF ) );
         for (int i = 0; i < NUM_POINTS; i++)
         {
           ResyncRow(i);
@@ -310,7 +310,7 @@ namespace Obsaro.F6.UI
       oG1.UseNewLayoutApproach = true;
 
       // Set button bindings for "navigation"
-      grid1.SetButtonBinding(SEL, NAV, this, string.Empty, ECustomCellModel.ButtonFromGridRange, new string[] { NAVIGATE_POINTS });
+      grid1.SetButtonBinding(SEL, NAV, this, string.Empty, ECustomCellModel.NavigateButton, new string[] { NAVIGATE_POINTS });
       oG1.SetBaseStyle( EGridBaseStyle.Invisible, GridRangeInfo.Cell( 1, NAV));
       
       // Pass/fail image cells...

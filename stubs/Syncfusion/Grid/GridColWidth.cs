@@ -7,5 +7,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridColWidth(int ixCol, int iWidth) : base(ixCol, iWidth)
 		{
 		}
+
+		public int ColIndex { get { return Index; } }
+		public int Width { get { return Size; } }
 	}
 }

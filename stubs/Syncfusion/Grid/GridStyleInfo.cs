@@ -329,6 +329,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridControlBase GetActiveGridView() { return m_oModel == null ? null : m_oModel.ActiveGridView; }
 
 		public string BaseStyle { get { return Get<string>("BaseStyle", null); } set { Set("BaseStyle", value); } }
+		public void ResetBaseStyle() { Reset("BaseStyle"); }
 		public string CellType { get { return Get("CellType", "TextBox"); } set { Set("CellType", value); } }
 		public bool Enabled { get { return Get("Enabled", true); } set { Set("Enabled", value); } }
 		public bool ReadOnly { get { return Get("ReadOnly", false); } set { Set("ReadOnly", value); } }

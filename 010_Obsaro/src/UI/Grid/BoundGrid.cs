@@ -337,6 +337,14 @@ namespace Obsaro.UI.Grid
 		}
 
 		/// <summary>
+		/// Removes the rows from ixFirstRow up to the last icKeepAtEnd rows (footers), which stay.
+		/// </summary>
+		public void TrimRows(int ixFirstRow, int icKeepAtEnd)
+		{
+			Rows.RemoveRange(ixFirstRow, RowCount - icKeepAtEnd);
+		}
+
+		/// <summary>
 		/// A stored result tolerance (a plain number): as given when a percent, in the preferred
 		/// time units when a time (stored in seconds), else scaled to the pri/sec units shown.
 		/// </summary>
