@@ -234,7 +234,7 @@ namespace Obsaro.F6.UI
             }//end actual
 
             // Apply the NumberInvalid style across the measured Op, value and Diff cells.
-            grid1.SetBaseStyle(EGridBaseStyle.NumberInvalid, GridRangeInfo.Cells(DATP, ACOP, DATP, DIFF));
+            grid1.SetBaseStyle(EGridBaseStyle.ReadOnly, GridRangeInfo.Cells(DATP, ACOP, DATP, DIFF));
 
             SetupValuesChangedFootnote(grid1, this, m_oTestRun, BNR, ACOP);
         }
@@ -258,7 +258,7 @@ namespace Obsaro.F6.UI
 
             string sFormat = "0.0##\\%";
             var oContext = (Object)(bIsCurrent ? "ExpectedValue" : "ExpectedValue");
-            var oExpectedObj = (Object)(bIsCurrent ? oExpected : oResult);
+            var oExpectedObj = (Object)(bIsCurrent ? (Object)oExpected : oResult);
             string sDataMember = bIsCurrent ? "Value" : "Expected";
 
             if (bIsCurrent) m_oGrid.SetDecimalBinding(ixRow, ixCol, oListener, oContext, oExpectedObj, sDataMember, sFormat);
@@ -357,7 +357,7 @@ namespace Obsaro.F6.UI
             grid1.MakeImageCells(GridRangeInfo.Cell(DATP, PF), GeneralImagesHelper.PassFailImageList, -1);
             // Hide the built-in row and column headers.
             grid1.HideRows[0] = grid1.HideCols[0] = true;
-            grid1.RowSelectionMode = EGridRowSelectionMode.Disallow; // ensures no line selection
+            grid1.RowSelectionMode = EGridRowSelectionMode.Disabled; // ensures no line selection
             // This overrides the designer's false so that ExactHeight and ExactWidth give the
             // fitted size used by PreferredHeight and PreferredWidth.
             grid1.ForceGridToExactSize = true; // sets exact height and width

@@ -172,9 +172,9 @@ namespace Obsaro.F6.UI
             gridPoints.MakeImageCells(GridRangeInfo.Cells(s_ixRow1stPoint, PF1, ixRowResult, PF1), GeneralImagesHelper.PassFailImageList);
             gridPoints.MakeImageCells(GridRangeInfo.Cells(s_ixRow1stPoint, PF2, ixRowResult, PF2), GeneralImagesHelper.PassFailImageList);
             gridPoints.MakeImageCells(GridRangeInfo.Cells(s_ixRow1stPoint, PF3, ixRowResult, PF3), GeneralImagesHelper.PassFailImageList);
-            gridPoints.SetBaseStyle(EGridBaseStyle.InlineGraphic, GridRangeInfo.Cells(s_ixRow1stPoint, PF1, ixRowResult, PF1));
-            gridPoints.SetBaseStyle(EGridBaseStyle.InlineGraphic, GridRangeInfo.Cells(s_ixRow1stPoint, PF2, ixRowResult, PF2));
-            gridPoints.SetBaseStyle(EGridBaseStyle.InlineGraphic, GridRangeInfo.Cells(s_ixRow1stPoint, PF3, ixRowResult, PF3));
+            gridPoints.SetBaseStyle(EGridBaseStyle.Image, GridRangeInfo.Cells(s_ixRow1stPoint, PF1, ixRowResult, PF1));
+            gridPoints.SetBaseStyle(EGridBaseStyle.Image, GridRangeInfo.Cells(s_ixRow1stPoint, PF2, ixRowResult, PF2));
+            gridPoints.SetBaseStyle(EGridBaseStyle.Image, GridRangeInfo.Cells(s_ixRow1stPoint, PF3, ixRowResult, PF3));
 
             // The percent sign is escaped because a bare "%" in a .NET numeric format multiplies
             // the value by 100. With the escape, 0.5 shows as "0.50 %" rather than "50.00 %".
@@ -291,7 +291,7 @@ namespace Obsaro.F6.UI
             // The undo action captures the old value and is recorded before the model is notified.
             // This ensures undo restores the value the user overwrote.
             UndoRedoAction oUndoRedoAction = new GridCellChangeAction(oSrcGrid, ixRow, ixColumn, oDataSource, sDataMember, oOldValue);
-            m_oParentLeafPanel.DoAction(oUndoRedoAction);
+            DoAction(oUndoRedoAction);
 
             // Handle change in tolerance from test to test run, or from one standard to another
             NotifyModelChanged(bToleranceChange);

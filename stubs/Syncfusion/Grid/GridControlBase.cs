@@ -904,7 +904,13 @@ namespace Syncfusion.Windows.Forms.Grid
 		protected virtual void OnCurrentCellControlGotFocus(ControlEventArgs e) { }
 		protected virtual void OnCurrentCellControlLostFocus(ControlEventArgs e) { }
 
-		public virtual void OnCurrentCellKeyDown(KeyEventArgs e) { }
+		public event KeyEventHandler CurrentCellKeyDown;
+
+		public virtual void OnCurrentCellKeyDown(KeyEventArgs e)
+		{
+			if(CurrentCellKeyDown != null)
+				CurrentCellKeyDown(this, e);
+		}
 
 		public virtual void OnCurrentCellKeyPress(KeyPressEventArgs e)
 		{

@@ -33,6 +33,11 @@ namespace Syncfusion.Windows.Forms.Grid
 		public string ErrorMessage { get; set; }
 		public GridCellRendererBase Renderer { get { return m_oRenderer; } }
 
+		public bool MoveTo(int ixRow, int ixCol, GridSetCurrentCellOptions eOptions)
+		{
+			return MoveTo(ixRow, ixCol);
+		}
+
 		public bool MoveTo(int ixRow, int ixCol)
 		{
 			if(ixRow == m_ixRow && ixCol == m_ixCol && IsActive)

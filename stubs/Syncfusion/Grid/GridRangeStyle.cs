@@ -20,6 +20,10 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_oStyleInfo = oStyleInfo;
 		}
 
+		public GridRangeStyle(GridRangeInfo oRange, GridBaseStyle oStyle) : this(oRange, oStyle.StyleInfo)
+		{
+		}
+
 		public GridRangeInfo Range
 		{
 			get { return m_oRange; }

@@ -493,6 +493,22 @@ namespace Syncfusion.Windows.Forms.Grid
 			Name = sName;
 		}
 
+		/// <summary>A range's style as the designer gives it: its base style and text.</summary>
+		public GridBaseStyle(string sBaseStyle, string sText) : this(sBaseStyle, sText, null, null)
+		{
+		}
+
+		public GridBaseStyle(string sBaseStyle, string sText, string sFormat, object oTag) : this()
+		{
+			StyleInfo.BaseStyle = sBaseStyle;
+			if(sText != null)
+				StyleInfo.Text = sText;
+			if(sFormat != null)
+				StyleInfo.Format = sFormat;
+			if(oTag != null)
+				StyleInfo.Tag = oTag;
+		}
+
 		public string Name { get; set; }
 		public GridStyleInfo StyleInfo { get; private set; }
 	}
