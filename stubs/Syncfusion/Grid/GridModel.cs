@@ -197,6 +197,24 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_oModel.Invalidate();
 		}
 
+		/// <summary>
+		/// Moves the ranges at or below row ixFrom by iCount rows, as rows are inserted (iCount &gt; 0)
+		/// or removed (iCount &lt; 0); a range that had a removed row in it is dropped.
+		/// </summary>
+		internal void ShiftRows(int ixFrom, int iCount)
+		{
+			for(int ix = m_cRanges.Count - 1; ix >= 0; ix--)
+			{
+				GridRangeInfo r = m_cRanges[ix];
+				if(r.Bottom < ixFrom)
+					continue;
+				if(iCount < 0 && r.Bottom >= ixFrom && r.Top < ixFrom - iCount)
+					m_cRanges.RemoveAt(ix);
+				else if(r.Top >= ixFrom)
+					m_cRanges[ix] = GridRangeInfo.Cells(r.Top + iCount, r.Left, r.Bottom + iCount, r.Right);
+			}
+		}
+
 		/// <summary>The covered range holding a cell, or null.</summary>
 		public GridRangeInfo Find(int ixRow, int ixCol)
 		{
@@ -429,6 +447,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			foreach(KeyValuePair<long, GridStyleInfo> kv in cNew)
 				m_cCells[kv.Key] = kv.Value;
 			RowHeights.Shift(ixFrom, iCount);
+			CoveredRanges.ShiftRows(ixFrom, iCount);
 			m_icRows = Math.Max(0, m_icRows + iCount);
 			Invalidate();
 		}

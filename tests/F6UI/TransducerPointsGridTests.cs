@@ -1,0 +1,95 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Obsaro.F6.Model;
+using Obsaro.F6.UI;
+using Obsaro.Tests.F6Model;
+using Obsaro.Tests.UI;
+using Obsaro.UI.Grid;
+using Obsaro.UI.Shared;
+using Xunit;
+
+namespace Obsaro.Tests.F6UI
+{
+    /// <summary>
+    /// A transducer test's points in its grid: one added with the row's add button, many with the
+    /// add-many dialog, a point's input edited in the grid.
+    /// </summary>
+    public class TransducerPointsGridTests
+    {
+        private const int ixHeaderAdd = 2;     // HD2: the header row with the add-many button
+        private const int ixFirstPoint = 4;
+        private const int ixColAdd = 2;
+        private const int ixColInput = 4;
+
+        private static BoundGrid PointsGrid(TransducerPointsGrid oGrid)
+        {
+            return oGrid.Controls.OfType<BoundGrid>().Single(g => g.Name == "gridPoints");
+        }
+
+        [Fact]
+        public void PointsAreAddedOneAndManyAndEditedInTheGrid()
+        {
+            var oSaved = TabPanelBase.SessionPreferences;
+            var oScope = new F6PreferencesScope();
+            try
+            {
+                TabPanelBase.SessionPreferences = oScope.Preferences;
+                Relay oRelay = Relay.CreateNewRelay();
+                ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+                oPlan.Relay = oRelay;
+                oRelay.IOHelper.InsertTestPlan(oPlan, 0);
+                TransducerTestBase oTest = TransducerTestBase.CreateTest(oRelay, ETransducerFunction.Current);
+                oPlan.AddNewTest(oTest);
+                using (PointsHost oHost = new PointsHost("Transducer points", new Size(1100, 500)))
+                {
+                    TransducerPointsGrid oPoints = new TransducerPointsGrid { AddDropVisible = true };
+                    oHost.Leaf.Controls.Add(oPoints);
+                    oPoints.Dock = DockStyle.Fill;
+                    oPoints.SetConditions(null, oTest);
+                    oHost.StartUI();
+                    UiHost.Pump(200);
+                    oPoints.Resync();
+                    BoundGrid oGrid = PointsGrid(oPoints);
+                    int icBefore = oTest.TestPoints.Count;
+
+                    // The header's add button puts a point first; a point row's add button one after it.
+                    PointsHost.ClickButton(oGrid, ixFirstPoint - 1, ixColAdd);
+                    oPoints.Resync();
+                    UiHost.Shot("transducer-one");
+                    PointsHost.ClickButton(oGrid, ixFirstPoint, ixColAdd);
+                    Assert.Equal(icBefore + 2, oTest.TestPoints.Count);
+
+                    // Many at once: 0 to 10 in 6 points, replacing the others.
+                    PointsHost.WithDialog<AddMultiPointDialog>(() => PointsHost.ClickButton(oGrid, ixHeaderAdd, ixColAdd), oDialog =>
+                    {
+                        SetField(oDialog, "txtMin", 0.0);
+                        SetField(oDialog, "txtMax", 10.0);
+                        oDialog.Controls.Find("chkReplace", true).OfType<CheckBox>().Single().Checked = true;
+                        oDialog.DialogResult = DialogResult.OK;
+                    });
+                    Assert.Equal(new[] { 0, 2, 4, 6, 8, 10.0 }, oTest.TestPoints.Select(p => p.Value.CurrentValue).ToArray());
+
+                    oPoints.Resync();
+                    UiHost.Pump(200);
+                    Assert.Equal(ixFirstPoint + 6 + 1, oGrid.RowCount);
+                    UiHost.Shot("transducer-points");
+
+                    Assert.True(PointsHost.Type(oGrid, ixFirstPoint + 1, ixColInput, "3"));
+                    Assert.Equal(3, oTest.TestPoints[1].Value.CurrentValue, 9);
+                }
+            }
+            finally
+            {
+                TabPanelBase.SessionPreferences = oSaved;
+                oScope.Dispose();
+            }
+        }
+
+        private static void SetField(Form oDialog, string sName, double dValue)
+        {
+            var oBox = (Syncfusion.Windows.Forms.Tools.DoubleTextBox)oDialog.Controls.Find(sName, true).Single();
+            oBox.DoubleValue = dValue;
+        }
+    }
+}
