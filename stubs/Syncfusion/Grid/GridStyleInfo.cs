@@ -329,6 +329,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridControlBase GetActiveGridView() { return m_oModel == null ? null : m_oModel.ActiveGridView; }
 
 		public string BaseStyle { get { return Get<string>("BaseStyle", null); } set { Set("BaseStyle", value); } }
+		public void ResetBaseStyle() { Reset("BaseStyle"); }
 		public string CellType { get { return Get("CellType", "TextBox"); } set { Set("CellType", value); } }
 		public bool Enabled { get { return Get("Enabled", true); } set { Set("Enabled", value); } }
 		public bool ReadOnly { get { return Get("ReadOnly", false); } set { Set("ReadOnly", value); } }
@@ -490,6 +491,22 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridBaseStyle(string sName, bool bSystem) : this()
 		{
 			Name = sName;
+		}
+
+		/// <summary>A range's style as the designer gives it: its base style and text.</summary>
+		public GridBaseStyle(string sBaseStyle, string sText) : this(sBaseStyle, sText, null, null)
+		{
+		}
+
+		public GridBaseStyle(string sBaseStyle, string sText, string sFormat, object oTag) : this()
+		{
+			StyleInfo.BaseStyle = sBaseStyle;
+			if(sText != null)
+				StyleInfo.Text = sText;
+			if(sFormat != null)
+				StyleInfo.Format = sFormat;
+			if(oTag != null)
+				StyleInfo.Tag = oTag;
 		}
 
 		public string Name { get; set; }
