@@ -626,6 +626,37 @@ namespace Obsaro.F6.Model
 		/*
 		 * How analog wired inputs are to be scaled for display and results. The default is Primary.
 		 */
+		/// <summary>
+		/// The battery voltage a TransWin test runs with (a protection suite step keeps its own formula).
+		/// </summary>
+		[XmlIgnore]
+		public double BatteryVoltage
+		{
+			get { return m_dfBatteryVoltage; }
+			set { m_dfBatteryVoltage = value; }
+		}
+
+		[XmlAttribute("tw-battery-voltage"), DefaultValue(0d)]
+		public double XML_TwBatteryVoltage
+		{
+			get { return m_dfBatteryVoltage; }
+			set { m_dfBatteryVoltage = value; }
+		}
+
+		[XmlAttribute("turn-on-battery-at-test-start"), DefaultValue(false)]
+		public bool BatteryOnAtTestStart
+		{
+			get { return m_bBatteryOnAtTestStart; }
+			set { m_bBatteryOnAtTestStart = value; }
+		}
+
+		[XmlAttribute("turn-off-battery-at-test-end"), DefaultValue(false)]
+		public bool BatteryOffAtTestEnd
+		{
+			get { return m_bBatteryOffAtTestEnd; }
+			set { m_bBatteryOffAtTestEnd = value; }
+		}
+
 		[XmlAttribute("wired-input-scaling")]
 		public EScaling WiredInputScaling
 		{
@@ -638,6 +669,23 @@ namespace Obsaro.F6.Model
 		{
 			get { return (Relay?.NominalFrequency.CurrentValue ?? ((SessionPreferences)TestPlanBase.SessionF6Preferences).CyclesReferenceFrequency); }
 		}
+
+		/// <summary>
+		/// The frequency that times given in cycles refer to; until one is set, the relay's nominal frequency.
+		/// </summary>
+		[XmlAttribute("cycles-reference-frequency"), DefaultValue(0d)]
+		public double CyclesReferenceFrequency
+		{
+			get { return m_dfCyclesReferenceFrequency > 0 ? m_dfCyclesReferenceFrequency : RelayNominalFrequency; }
+			set { m_dfCyclesReferenceFrequency = value; }
+		}
+		private double m_dfCyclesReferenceFrequency;
+
+		/// <summary>
+		/// When a TransWin run of this test last started (local time); MinValue if it never ran.
+		/// </summary>
+		[XmlIgnore]
+		public DateTime TimestampLastRun { get; set; } = DateTime.MinValue;
 
 		[XmlAttribute("last-run-date-time")]
 		public string XML_TimestampLastRunString

@@ -71,6 +71,20 @@ namespace Obsaro.F6.Model
 			set { m_bIncludeStates = value; }
 		}
 
+		/// <summary>
+		/// The start chosen for a run, as the two start flags hold it.
+		/// </summary>
+		[XmlIgnore]
+		public ERunMode RunMode
+		{
+			get { return IsPresetUntil ? ERunMode.PresetUntil : IsGoAt ? ERunMode.GoAt : ERunMode.Immediate; }
+			set
+			{
+				IsGoAt = value == ERunMode.GoAt;
+				IsPresetUntil = value == ERunMode.PresetUntil;
+			}
+		}
+
 		[XmlAttribute("start-at-satellite-time")]
 		public bool IsGoAt
 		{

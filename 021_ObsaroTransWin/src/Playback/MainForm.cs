@@ -5,10 +5,11 @@ using Obsaro.TransWin.StateSimulation;
 using Obsaro.TransWin.Shared;
 using Obsaro.F6.UI;
 using System.Windows.Forms;
-using LocalizedStrings = CysaRo.LocalizedStrings;
 
 namespace Obsaro.TransWin.Playback
 {
+    using LocalizedStrings = CysaRo.LocalizedStrings;
+
     public class MainForm : TransWinMainFormBase
     {
         #region Fields

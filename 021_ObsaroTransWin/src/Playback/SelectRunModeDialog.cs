@@ -44,7 +44,7 @@ namespace Obsaro.TransWin.Playback
 
             switch(eRunMode)
             {
-                case ERunMode.RunImmediately :
+                case ERunMode.Immediate :
                     rbRunModeImmediate.Checked = true;
                     break;
 
@@ -286,7 +286,7 @@ namespace Obsaro.TransWin.Playback
             {
                 if(rbRunModeImmediate.Checked)
                 {
-                    return ERunMode.RunImmediately;
+                    return ERunMode.Immediate;
                 }
                 else if(rbRunModeGoAt.Checked)
                 {

@@ -218,7 +218,7 @@ namespace Obsaro.TransWin.Playback
 			// Grid rows map to the WiredOutputs list by subtracting s_ixRowFirstOutput, so row 4
 			// is output 0 and row 6 is output 2. Any change to the header row count must keep this
 			// offset in step.
-			m_oActiveTargetOutput = m_oTest.WiredOutputs[grid1.CurrentCell.RowIndex - s_ixRowFirstOutput];
+			m_oActiveTargetOutput = m_oTest.DefaultWiredOutputs[grid1.CurrentCell.RowIndex - s_ixRowFirstOutput];
 
 			m_oComtradeIDsMenu.ParentBarItem.Items[0].Enabled = false;
 			m_oComtradeIDsMenu.ParentBarItem.Items[1].Enabled = false;
@@ -299,7 +299,7 @@ namespace Obsaro.TransWin.Playback
 				return;
 
 			int ixRow = 4;
-			int cOutputs = TWPlaybackTest.WiredOutputs.Count;
+			int cOutputs = TWPlaybackTest.DefaultWiredOutputs.Count;
 
 			oGrid.RowCount += cOutputs;
 
@@ -315,7 +315,7 @@ namespace Obsaro.TransWin.Playback
 
 				for (int ix = 0; ix < cOutputs; ix++, ixRow++)
 				{
-					WiredOutput oOutput = TWPlaybackTest.WiredOutputs[ix];
+					WiredOutput oOutput = TWPlaybackTest.DefaultWiredOutputs[ix];
 
 					// Column 0 is hidden, so its tag carries the output object for the row without
 					// showing it.
@@ -365,7 +365,7 @@ namespace Obsaro.TransWin.Playback
 						oWiredOutput.Enabled = true;
 						oWiredOutput.ParentTest = TWPlaybackTest;
 
-						TWPlaybackTest.WiredOutputs.Add(oWiredOutput);
+						TWPlaybackTest.DefaultWiredOutputs.Add(oWiredOutput);
 					}
 					
 					bNotify = true;
@@ -378,7 +378,7 @@ namespace Obsaro.TransWin.Playback
 					// shifts later outputs down, so the grid must be resynced before another
 					// index-based action is used.
 					int ix = (int)oTag;
-					m_oTest.WiredOutputs.RemoveAt(ix);
+					m_oTest.DefaultWiredOutputs.RemoveAt(ix);
 					bNotify = true;
 				}
 				break;

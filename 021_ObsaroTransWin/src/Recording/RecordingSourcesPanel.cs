@@ -327,7 +327,7 @@ namespace Obsaro.TransWin.Recording
                 // trigger type.
                 m_oTest.SetDefaultRecordingTrigger();
                 string strTriggerType = ((EnumLocalizer)TWLib.Localizer).EnumString(typeof(ERecordingTrigger), m_oTest.RecordingModel.Trigger.RecordingTriggerType);
-                string strMessage = TransWin.LocalizedStrings.SR.Warn_SourceTrigger(strTriggerChannelId, strTriggerType);
+                string strMessage = Obsaro.TransWin.LocalizedStrings.SR.Warn_SourceTrigger(strTriggerChannelId, strTriggerType);
                 MessageBox.Show(this, strMessage, CysaRo.LocalizedStrings.SR.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
@@ -464,11 +464,11 @@ namespace Obsaro.TransWin.Recording
 
         void InitializeGridLiterals()
         {
-            grid1.SetCellValue(1, 2, TransWin.LocalizedStrings.SR.RecordingSources_Sources);
-            grid1.SetCellValue(2, 2, TransWin.LocalizedStrings.SR.RecordingSources_Source);
-            grid1.SetCellValue(2, 4, TransWin.LocalizedStrings.SR.RecordingSources_Enable_Recd);
-            grid1.SetCellValue(3, 2, TransWin.LocalizedStrings.SR.RecordingSources_Name);
-            grid1.SetCellValue(3, 3, TransWin.LocalizedStrings.SR.RecordingSources_Label);
+            grid1.SetCellValue(1, 2, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Sources);
+            grid1.SetCellValue(2, 2, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Source);
+            grid1.SetCellValue(2, 4, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Enable_Recd);
+            grid1.SetCellValue(3, 2, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Name);
+            grid1.SetCellValue(3, 3, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Label);
         }
 
         /// <summary>
@@ -535,8 +535,8 @@ namespace Obsaro.TransWin.Recording
 
         void InitializeLiterals()
         {
-            btnGetConfig.Text = TransWin.LocalizedStrings.SR.RecSrc_BtnGetSources;
-            toolTip1.SetToolTip(btnGetConfig, TransWin.LocalizedStrings.SR.RecSrc_BtnGetSourcesTT);
+            btnGetConfig.Text = Obsaro.TransWin.LocalizedStrings.SR.RecSrc_BtnGetSources;
+            toolTip1.SetToolTip(btnGetConfig, Obsaro.TransWin.LocalizedStrings.SR.RecSrc_BtnGetSourcesTT);
         }
 
 

@@ -813,6 +813,27 @@ namespace Obsaro.TransWin.Shared
         public void SaveFilesToEvroviaWeb(IFileDescriptor[] aoFiles)
         {
         }
+
+        /// <summary>
+        /// TransWin keeps no queue of files to process.
+        /// </summary>
+        public void EnqueueFiles(IFileDescriptor[] aoFiles)
+        {
+        }
+
+        public void EMailFiles(IFileDescriptor[] aoFiles)
+        {
+            string sFileNames = " ";
+            string sFilePaths = string.Empty;
+            Mailer oMail = new Mailer();
+            foreach (IFileDescriptor oFile in aoFiles)
+            {
+                sFileNames = sFileNames + Path.GetFileNameWithoutExtension(oFile.FullPath) + " ";
+                sFilePaths = sFilePaths + oFile.FullPath + "\n";
+                oMail.AddAttachment(oFile.FullPath);
+            }
+            oMail.SendMailPopup(CysaRo.LocalizedStrings.SR.EMailSubjectLine(Application.ProductName) + sFileNames, sFilePaths);
+        }
         public void ReportFiles(IFileDescriptor[] aoFiles)
         {
             MainForm.Cursor = Cursors.WaitCursor;

@@ -488,7 +488,7 @@ namespace Obsaro.TransWin.Shared
 
             // The plan can be exported only when the test drives outputs: sources, wired outputs
             // or, for playback, generated signals.
-            Boolean     bHasOutputs = (null != oTest)  && ( (0 < oTest.Sources.Count) || (0 < oTest.WiredOutputs.Count));
+            Boolean     bHasOutputs = (null != oTest)  && ( (0 < oTest.Sources.Count) || (0 < oTest.DefaultWiredOutputs.Count));
             if (oTest is IPlaybackTest ipbt)
             {
                 bHasOutputs |= (0 < ipbt.SignalGenerator.GeneratedSignals.Count);

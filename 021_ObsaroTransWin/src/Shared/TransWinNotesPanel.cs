@@ -58,11 +58,11 @@ namespace Obsaro.TransWin.Shared
 
             if (m_eType == Obsaro.UI.ENotesType.TestPlan)
             {
-                return m_oTest.PlanNotesRTF;
+                return m_oTest.XML_OriginatorNotesRTF;
             }
             else
             {
-                return m_oTest.ResultNotesRTF;
+                return m_oTest.XML_UserNotesRTF;
             }
         }
 
@@ -74,11 +74,11 @@ namespace Obsaro.TransWin.Shared
         {
             if (m_eType == Obsaro.UI.ENotesType.TestPlan)
             {
-                m_oTest.PlanNotesRTF = sRtf;
+                m_oTest.XML_OriginatorNotesRTF = sRtf;
             }
             else
             {
-                m_oTest.ResultNotesRTF = sRtf;
+                m_oTest.XML_UserNotesRTF = sRtf;
             }
 
             // Marks the model dirty so the edited notes get saved along with the test.

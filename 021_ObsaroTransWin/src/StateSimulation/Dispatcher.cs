@@ -58,7 +58,7 @@ namespace Obsaro.TransWin.StateSimulation
 
     protected override string RunCaption
     {
-      get { return TransWin.LocalizedStrings.SR.Disp_SSimCaption; }
+      get { return Obsaro.TransWin.LocalizedStrings.SR.Disp_SSimCaption; }
     }
 
     #endregion
@@ -232,7 +232,7 @@ namespace Obsaro.TransWin.StateSimulation
       // The plots tab is enabled when at least one source, input or output exists, even though
       // input channels are not plotted.
       bool bEnable = SSTest.Sources.Count > 0 || SSTest.WiredInputs.Count > 0
-        || SSTest.WiredOutputs.Count > 0;
+        || SSTest.DefaultWiredOutputs.Count > 0;
       m_oMainForm.SetInnerTabEnabled(ESharedMainTabs.TestPlan, ESharedTestPlanTab.Plots, bEnable);
     }
     #endregion
@@ -241,7 +241,7 @@ namespace Obsaro.TransWin.StateSimulation
 
     IList<WiredOutput> IWiredOutputsModelProvider.WiredOutputs
     {
-      get { return Test.WiredOutputs; }
+      get { return Test.DefaultWiredOutputs; }
     }
 
     IList<State> IWiredOutputsModelProvider.States

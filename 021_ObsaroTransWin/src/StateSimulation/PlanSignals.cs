@@ -55,7 +55,7 @@ namespace Obsaro.TransWin.StateSimulation
         oRegion.AddSignal(oInfo, false);
       };
 
-      foreach (WiredOutput oOutput in oTest.WiredOutputs)
+      foreach (WiredOutput oOutput in oTest.DefaultWiredOutputs)
       {
         Obsaro.Plotting.Model.PlotRegionDigital oRegion = oPlotModel.AddNewDigitalRegion(0.2);
         oRegion.LegendGroupTitle = SR.PlotSig_WiredOutputs;

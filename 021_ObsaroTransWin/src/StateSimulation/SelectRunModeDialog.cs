@@ -35,7 +35,7 @@ namespace Obsaro.TransWin.StateSimulation
 			InitializeLiterals();
             switch (eRunMode)
             {
-                case ERunMode.ImmediateRunSingleShot:
+                case ERunMode.Immediate:
                     rbRunModeImmediate.Checked = true;
                     break;
                 case ERunMode.GoAt:
@@ -180,7 +180,7 @@ namespace Obsaro.TransWin.StateSimulation
             {
                 // PresetUntil is the fallback, also returned when no button is checked.
                 if (rbRunModeImmediate.Checked)
-                    return ERunMode.ImmediateRunSingleShot;
+                    return ERunMode.Immediate;
                 else if (rbRunModeGoAt.Checked)
                     return ERunMode.GoAt;
                 else

@@ -901,7 +901,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 		// get the available wired output channels
 		TwStateSimulationTest oTest = (TwStateSimulationTest)m_oTest;
-		int cchOutputChans = oTest.WiredOutputs.Count;
+		int cchOutputChans = oTest.DefaultWiredOutputs.Count;
 		int cStates = oTest.States.Count;
 
 		if( m_oTest == null || cStates < 1 || cchOutputChans < 1 )
@@ -924,7 +924,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 			int ixRow = 3 + ixChannel;
 
 			// get the matching objects from the list
-			WiredOutput oOutput = oTest.WiredOutputs[ixChannel];
+			WiredOutput oOutput = oTest.DefaultWiredOutputs[ixChannel];
 			TwStateSimulationState oState;
 			ELogicOut eChannelStateVal;
 

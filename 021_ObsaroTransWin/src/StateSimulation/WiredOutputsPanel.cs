@@ -255,7 +255,7 @@ namespace Obsaro.TransWin.StateSimulation
             if (iStateCount < 1) return;
 
             this.SuspendLayout();
-            int iOutputCount = oTest.WiredOutputs.Count;
+            int iOutputCount = oTest.DefaultWiredOutputs.Count;
             // Example: 2 states and 3 outputs give RowCount 6 and ColCount 8. Output rows are 4 to
             // 6 and state columns are 7 to 8.
             oGrid.RowCount += iOutputCount;
@@ -290,7 +290,7 @@ namespace Obsaro.TransWin.StateSimulation
             for (int i=0 ; i<iOutputCount ; i++)
             {
                 int    iRow   = s_ixRowFirstOuput + i;
-                WiredOutput oOutput = oTest.WiredOutputs[i];
+                WiredOutput oOutput = oTest.DefaultWiredOutputs[i];
 
                 grid1.SetChoiceListBinding(iRow, 2, this, i, oOutput, "ChannelID", m_cOutputIDs);
                 grid1.SetTextBinding(iRow, 3, this, i, oOutput, "Label");

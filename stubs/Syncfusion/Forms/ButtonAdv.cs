@@ -9,9 +9,12 @@ namespace Syncfusion.Windows.Forms
 	{
 		public ButtonAppearance Appearance { get; set; }
 		public ButtonTypes ButtonType { get; set; }
+		public ButtonAdvBorderStyle BorderStyleAdv { get; set; }
+		public System.Drawing.Color ComboEditBackColor { get; set; }
+		public bool UseVisualStyle { get; set; }
 
 		/// <summary>True while the left mouse button is held down on the button.</summary>
-		public bool IsMouseDown { get; private set; }
+		public bool IsMouseDown { get; set; }
 
 		protected override void OnMouseDown(MouseEventArgs mevent)
 		{

@@ -77,8 +77,15 @@ namespace Syncfusion.Windows.Forms.Grid
 		[Browsable(false)]
 		public GridModelCoveredRanges CoveredRanges { get { return m_oModel.CoveredRanges; } }
 		public GridRangeStyleCollection RangeStyles { get { return m_oModel.RangeStyles; } }
+		public GridCellInfoCollection GridCells { get { return m_oGridCells ?? (m_oGridCells = new GridCellInfoCollection(m_oModel)); } }
+		private GridCellInfoCollection m_oGridCells;
 		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
-		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
+		/// <summary>The widths of all columns; setting it gives the columns the widths it holds.</summary>
+		public GridColWidthCollection ColWidthEntries
+		{
+			get { return new GridColWidthCollection(m_oModel); }
+			set { foreach(GridColWidth oEntry in value) ColWidths[oEntry.Index] = oEntry.Size; }
+		}
 		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
 		public GridRowColEntriesCollection<GridRowHidden> RowHiddenEntries { get { return m_oModel.RowHiddenEntries; } }
 		public GridRowColEntriesCollection<GridColHidden> ColHiddenEntries { get { return m_oModel.ColHiddenEntries; } }
@@ -455,7 +462,14 @@ namespace Syncfusion.Windows.Forms.Grid
 				ControlPaint.DrawBorder3D(g, r, Border3DStyle.RaisedInner);
 			bool bEditing = m_oCurrentCell.IsEditing && m_oCurrentCell.RowIndex == ixRow && m_oCurrentCell.ColIndex == ixCol;
 			GridCellRendererBase oRenderer = GetCellRenderer(ixRow, ixCol);
-			if(!bEditing)
+			if(oSI.Control != null)
+			{
+				if(oSI.Control.Parent != this)
+					Controls.Add(oSI.Control);
+				oSI.Control.Bounds = Rectangle.Inflate(r, -1, -1);
+				oSI.Control.Visible = true;
+			}
+			else if(!bEditing)
 				oRenderer.OnDraw(g, r, ixRow, ixCol, oSI);
 			DrawBorders(g, r, oSI);
 			if(m_oSelections.Contains(ixRow, ixCol))
@@ -897,7 +911,12 @@ namespace Syncfusion.Windows.Forms.Grid
 		protected virtual void OnResizingColumns(GridResizingColumnsEventArgs e) { }
 		protected virtual void OnResizingRows(GridResizingRowsEventArgs e) { }
 		protected virtual void OnPasteCellText(GridPasteCellTextEventArgs e) { }
-		protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e) { }
+		public event GridSelectionChangingEventHandler SelectionChanging;
+		protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e)
+		{
+			if(SelectionChanging != null)
+				SelectionChanging(this, e);
+		}
 		protected virtual void OnSelectionChanged(GridSelectionChangedEventArgs e) { }
 		protected virtual void OnDrawCurrentCellBorder(GridDrawCurrentCellBorderEventArgs e) { }
 		protected virtual void OnCurrentCellControlKeyMessage(GridCurrentCellControlKeyMessageEventArgs e) { }

@@ -22,14 +22,17 @@ namespace Syncfusion.Windows.Forms.Grid
 		// ways of resizing that the stand-in does alike: each lets the user drag column edges
 		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
 		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
-		IncludeHeaders = ResizeColumn, Both = ResizeColumn }
+		IncludeHeaders = ResizeColumn, Both = ResizeColumn, ResizeWholeLeft = ResizeColumn, ResizeWholeRight = ResizeColumn, ResizeExactLeft = ResizeColumn,
+		ResizeExactRight = ResizeColumn, ResizeTable = ResizeColumn, OutlineRange = ResizeColumn, ModifyCurrentRange = ResizeColumn,
+		IntelliResizeCellsBehavior = ResizeColumn, ResizeSingleRowColWithMouse = ResizeColumn }
 	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell,
-		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly }
+		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly, SingleClickOnControl }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
-		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly }
+		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly, IncludeStaticRows, SerializeAllCells, SerializeValues }
 	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
-		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell }
+		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell,
+		NoAction, None, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 
@@ -85,6 +88,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public MouseEventArgs MouseEventArgs { get; private set; }
 	}
 	public delegate void GridCellClickEventHandler(object sender, GridCellClickEventArgs e);
+	public delegate void GridSelectionChangingEventHandler(object sender, GridSelectionChangingEventArgs e);
 
 	public class GridCellButtonClickedEventArgs : EventArgs
 	{

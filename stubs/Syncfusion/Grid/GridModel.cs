@@ -172,6 +172,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int Count { get { return m_cRanges.Count; } }
 
+		/// <summary>The covered ranges, a copy.</summary>
+		public GridRangeInfo[] Ranges { get { return m_cRanges.ToArray(); } }
+
 		public void Add(GridRangeInfo oRange)
 		{
 			m_cRanges.RemoveAll(r => r.IntersectsWith(oRange));
@@ -304,6 +307,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelRowColOperations Cols { get; private set; }
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
 		public GridRangeStyleCollection RangeStyles { get; private set; }
+		public GridRowColHidden HideRows { get { return Rows.Hidden; } }
+		public GridRowColHidden HideCols { get { return Cols.Hidden; } }
 		public GridRangeInfoList BanneredRanges { get; private set; }
 		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get; private set; }
 		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get; private set; }

@@ -39,6 +39,12 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int Count { get { return m_cEntries.Count; } }
 
+		/// <summary>Holds an entry without applying it (an entry read from the grid).</summary>
+		internal void Hold(T oEntry)
+		{
+			m_cEntries.Add(oEntry);
+		}
+
 		public void Add(T oEntry)
 		{
 			m_cEntries.Add(oEntry);

@@ -12,7 +12,7 @@ using Syncfusion.Styles;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard }
+	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard, Raised }
 	public enum GridBorderWeight { ExtraThin, Thin, Medium, Thick, ExtraThick }
 	public enum GridHorizontalAlignment { Left, Center, Right }
 	public enum GridVerticalAlignment { Top, Middle, Bottom }
@@ -25,6 +25,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public static readonly GridBorder Empty = new GridBorder(GridBorderStyle.None);
 
 		public GridBorder(GridBorderStyle eStyle) : this(eStyle, SystemColors.ControlDark, GridBorderWeight.Thin) { }
+
+		public GridBorder(GridBorderStyle eStyle, Color oColor) : this(eStyle, oColor, GridBorderWeight.Thin) { }
 
 		public GridBorder(GridBorderStyle eStyle, Color oColor, GridBorderWeight eWeight)
 		{
@@ -334,6 +336,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public bool ReadOnly { get { return Get("ReadOnly", false); } set { Set("ReadOnly", value); } }
 		public bool Clickable { get { return Get("Clickable", true); } set { Set("Clickable", value); } }
 		public object Tag { get { return Get<object>("Tag", null); } set { Set("Tag", value); } }
+		/// <summary>A control shown in the cell: the grid places it over the cell when it draws the cell.</summary>
+		public Control Control { get { return Get<Control>("Control", null); } set { Set("Control", value); } }
 		public string Format { get { return Get<string>("Format", null); } set { Set("Format", value); } }
 		public string CellTipText { get { return Get("CellTipText", string.Empty); } set { Set("CellTipText", value); } }
 		public string Description { get { return Get("Description", string.Empty); } set { Set("Description", value); } }

@@ -6,6 +6,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		Normal,
 		Up,
 		Down,
-		Toggle
+		Toggle,
+		Drop
 	}
 }

@@ -21,6 +21,27 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		public event EventHandler IntegerValueChanged;
 
+		/// <summary>Kept for the designer: a minus typed over a whole selection is taken at once here.</summary>
+		public bool NegativeInputPendingOnSelectAll { get; set; }
+
+		private System.Drawing.Color m_oReadOnlyBackColor = System.Drawing.Color.Empty;
+
+		/// <summary>The back colour while the box is read-only.</summary>
+		public System.Drawing.Color ReadOnlyBackColor
+		{
+			get { return m_oReadOnlyBackColor; }
+			set { m_oReadOnlyBackColor = value; if(ReadOnly && !value.IsEmpty) BackColor = value; }
+		}
+
+		protected override void OnReadOnlyChanged(EventArgs e)
+		{
+			if(ReadOnly && !m_oReadOnlyBackColor.IsEmpty)
+				BackColor = m_oReadOnlyBackColor;
+			else if(!ReadOnly)
+				ResetBackColor();
+			base.OnReadOnlyChanged(e);
+		}
+
 		public long IntegerValue
 		{
 			get { return m_lValue; }

@@ -399,6 +399,68 @@ namespace Obsaro.UI.Grid
     [DefaultValue(null)]
     public List<int> RowGroupSelectionExcludedCols { get; set; }
 
+    /// <summary>
+    /// Columns are set off in groups of this many by a heavier line at the right of each group; 0 for none.
+    /// </summary>
+    [Category( "Break Groups")]
+    [DefaultValue(0)]
+    public int BreakGroupColsModulo { get; set; }
+
+    /// <summary>
+    /// Rows are set off in groups of this many, counted from the last row up, by a heavier line above each group; 0 for none.
+    /// </summary>
+    [Category( "Break Groups")]
+    [DefaultValue(0)]
+    public int BreakGroupRowsModulo { get; set; }
+
+    /// <summary>
+    /// The sizes of the first column groups from the left; the groups after them have BreakGroupColsModulo columns.
+    /// </summary>
+    [Category( "Break Groups")]
+    [DefaultValue(null)]
+    public int[] CountBreakColGroups_L2R { get; set; }
+
+    /// <summary>
+    /// The sizes of the first row groups from the bottom; the groups above them have BreakGroupRowsModulo rows.
+    /// </summary>
+    [Category( "Break Groups")]
+    [DefaultValue(null)]
+    public int[] CountBreakRowGroups_B2T { get; set; }
+
+    /// <summary>
+    /// The indexes of the last column (or the first row) of each break group.
+    /// </summary>
+    private List<int> BreakGroupEdges( bool bRows ) {
+      List<int> cEdges = new List<int>();
+      int iModulo = bRows ? BreakGroupRowsModulo : BreakGroupColsModulo;
+      int[] aiCounts = bRows ? CountBreakRowGroups_B2T : CountBreakColGroups_L2R;
+      int icItems = bRows ? RowCount : ColCount;
+      if ( iModulo <= 0 && ( aiCounts == null || aiCounts.Length == 0 ) ) { return cEdges; }
+      int icDone = 0;
+      int ixGroup = 0;
+      while ( icDone < icItems ) {
+        int icGroup = ( aiCounts != null && ixGroup < aiCounts.Length ) ? aiCounts[ixGroup] : iModulo;
+        if ( icGroup <= 0 ) { break; }
+        icDone += icGroup;
+        ixGroup++;
+        if ( icDone < icItems ) { cEdges.Add( bRows ? icItems - icDone + 1 : icDone ); }
+      }
+      return cEdges;
+    }
+
+    private void DrawBreakGroups( Graphics g ) {
+      using ( Pen oPen = new Pen( Color.DimGray, 2 ) ) {
+        foreach ( int ixCol in BreakGroupEdges( false ) ) {
+          Rectangle r = RangeInfoToRectangle( GridRangeInfo.Col( ixCol ) );
+          if ( r.Width > 0 ) { g.DrawLine( oPen, r.Right - 1, r.Top, r.Right - 1, r.Bottom ); }
+        }
+        foreach ( int ixRow in BreakGroupEdges( true ) ) {
+          Rectangle r = RangeInfoToRectangle( GridRangeInfo.Row( ixRow ) );
+          if ( r.Height > 0 ) { g.DrawLine( oPen, r.Left, r.Top, r.Right, r.Top ); }
+        }
+      }
+    }
+
     public event SelectedRowChangedEventHandler SelectedRowChanged;
 
     /// <summary>
@@ -1592,6 +1654,7 @@ namespace Obsaro.UI.Grid
 
     protected override void OnPaint( PaintEventArgs pe ) {
       base.OnPaint( pe );
+      DrawBreakGroups( pe.Graphics );
       // A null or empty watermark draws nothing. Otherwise the text is painted over the grid,
       // rotated by -35 degrees, centered and unwrapped.
       if ( !string.IsNullOrEmpty( m_sWatermark ) ) {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
 
-namespace Obsaro.PSLib.UI
+namespace Obsaro.Util
 {
 	/// <summary>
 	/// Opens a new message in the user's mail program with the files attached.
