@@ -84,7 +84,11 @@ namespace Obsaro.IO
 		/// <summary>
 		/// Open the file given at start-up for viewing.
 		/// </summary>
-		InitMergeForView
+		InitMergeForView,
+
+		// the names TransWin uses: an explicit open replaces the window, a default one follows the preference
+		Open = Replace,
+		Default = UseDefault
 	}
 	#endregion
 

@@ -73,7 +73,8 @@ namespace Obsaro.Infrastructure
         Hertz60,
         Hertz50,
         Hertz25,
-        Custom
+        Custom,
+        _60Hz = Hertz60
     }
 
     /// <summary>

@@ -17,6 +17,9 @@ namespace Obsaro.Preferences
 		None,
 		// the names PSLib uses for the same hints
 		Unit = Units,
-		Preferences = General
+		Preferences = General,
+		// the names TransWin uses
+		PreferenceChanged = ItemChanged,
+		Undefined = None
 	}
 }

@@ -20,6 +20,9 @@ namespace Obsaro.Preferences
 		PriSecMode,
 		Font_Reports,
 		FrequencyFormat,
-		TimeBase = UnitsTime
+		TimeBase = UnitsTime,
+		// the names TransWin uses
+		Display_TimeUnits = UnitsTime,
+		Test_Frequency = ReferenceFrequency
 	}
 }

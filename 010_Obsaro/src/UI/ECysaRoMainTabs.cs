@@ -11,6 +11,7 @@ namespace Obsaro.UI
 		Preferences,
 		Files,
 		Help,
-		File = Files
+		File = Files,
+		FileManager = Files
 	}
 }

@@ -11,6 +11,7 @@ namespace Obsaro.UI
 		WebService,
 		// the names PSLib uses for the same tabs
 		PWebTab = WebService,
-		Open = Recent
+		Open = Recent,
+		FileNavigator = Browser
 	}
 }

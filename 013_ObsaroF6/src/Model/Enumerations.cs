@@ -179,7 +179,8 @@ namespace Obsaro.F6.Model
         Trip = 33,
         USA = 34,
         Unknown = 35,
-        Valid = 36
+        Valid = 36,
+        Pickup = Operation
     }
 
     public enum ETestState
@@ -338,7 +339,9 @@ namespace Obsaro.F6.Model
     {
         Valid = 0,
         Warning = 1,
-        Error = 2
+        Error = 2,
+        Warnings = Warning,
+        FatalErrors = Error
     }
 
     public enum EPulseEdgeType
@@ -383,7 +386,9 @@ namespace Obsaro.F6.Model
         Percent = 1,
         PercentOfValue = 2,
         Absolute = 3,
-        MinMax = 4
+        MinMax = 4,
+        None = Undefined,
+        Time = Absolute
     }
 
     public enum EScale
@@ -662,7 +667,9 @@ namespace Obsaro.F6.Model
         None = 1,
         Operation = 2,
         NoOperation = 3,
-        NoStart = 4
+        NoStart = 4,
+        Operational = Operation,
+        Range = Timed
     }
 
     public enum EResultExpected
@@ -931,7 +938,8 @@ namespace Obsaro.F6.Model.PSM
         ParallelLine,
         SingleLineTap,
         ParallelLineTap,
-        RadialLine
+        RadialLine,
+        Unspecified = Undefined
     }
 
     public enum EPsmFault

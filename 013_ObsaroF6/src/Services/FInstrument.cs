@@ -584,7 +584,8 @@ namespace Obsaro.F6.Services
             HardwarePresentPending,
             TestProcessing,
             TestRunning,
-            ResultsGathering
+            ResultsGathering,
+            RunningTest = TestRunning
         };
         #endregion
         #region RecordingState
@@ -593,7 +594,9 @@ namespace Obsaro.F6.Services
             Idle,
             Armed,
             Collecting,
-            Saving
+            Saving,
+            WaitingAIMResults,
+            Downloading = Saving
         };
         #endregion
         #endregion

@@ -160,6 +160,7 @@ namespace Obsaro.F6.UI
     {
         Instrument,
         Metering = Instrument,
+        Instruments = Instrument,
     }
     public enum EFolderBrowseType
     {

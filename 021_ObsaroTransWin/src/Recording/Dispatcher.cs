@@ -56,7 +56,7 @@ namespace Obsaro.TransWin.Recording
             oTest.CyclesReferenceFrequency = TransWin.SessionPreferences.CyclesReferenceFrequency;
 
 			NotifyFileChanged( null );
-			MainForm.FindInnerTabPanelBySelectors( ECysaRoMainTabs.TestPlan, EFilePanelTab.States, true );
+			MainForm.FindInnerTabPanelBySelectors( ESharedMainTabs.TestPlan, ESharedTestPlanTab.Sources, true );
 			// A new plan has the Plots tab enabled only if its recording model already reports
 			// results.
 			MainForm.SetInnerTabEnabled( ESharedMainTabs.TestResults, ESharedTestResultsTab.Plots, m_oTestPlan.Test.RecordingModel.HasResults );

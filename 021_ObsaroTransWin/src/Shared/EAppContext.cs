@@ -9,5 +9,7 @@ namespace Obsaro.TransWin.Shared
         Playback,
         StateSimul,
         Recording,
+        Viewer,
+        PlayBack = Playback,
     } // enum EAppContext
 } // namespace Obsaro.TransWin.Shared

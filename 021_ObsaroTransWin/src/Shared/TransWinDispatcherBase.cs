@@ -46,7 +46,11 @@ namespace Obsaro.TransWin.Shared
             ss1,
             ss2,
             pl4,
-            Comtrade
+            Comtrade,
+            SS1 = ss1,
+            SS2 = ss2,
+            PLA = pl4,
+            XplDef = Comtrade
         }
 
         public enum ETestStatus
@@ -318,7 +322,7 @@ namespace Obsaro.TransWin.Shared
         /// </summary>
         public DialogResult CheckSave()
         {
-            if (ModelNeedsSave)
+            if (IsModelChanged)
             {
                 DialogResult eResult = MessageBox.Show(MainForm, CysaRo.LocalizedStrings.SR.SaveFileConfirmDialogMessage, CysaRo.LocalizedStrings.SR.SaveFileConfirmDialogTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
@@ -917,7 +921,7 @@ namespace Obsaro.TransWin.Shared
             // After a load the plan counts as unchanged, even though NotifyModelChanged has just
             // run.
             NotifyModelChanged(true);
-            ModelNeedsSave = false;
+            IsModelChanged = false;
             SetRecordingEnabledIcon(Test.RecordingModel.RecordingEnabled);
         }
 
@@ -1052,7 +1056,7 @@ namespace Obsaro.TransWin.Shared
             TestPlan.XmlSave(sFile);
             Cursor.Current = Cursors.Default;
 
-            ModelNeedsSave = false;
+            IsModelChanged = false;
         }
 
         private void GetTarget(out string sFile, out string sTargetFolder)
@@ -1134,7 +1138,7 @@ namespace Obsaro.TransWin.Shared
 
                 // Note that this checks this dispatcher's pending changes, not those of the found
                 // form.
-                if (ModelNeedsSave)
+                if (IsModelChanged)
                 {
                     if (!bUserDeclinedSave)
                     {

@@ -82,7 +82,7 @@ namespace Obsaro.TransWin.Shared
             }
 
             // Marks the model dirty so the edited notes get saved along with the test.
-            Dispatcher.ModelNeedsSave = true;
+            Dispatcher.IsModelChanged = true;
         }
         #endregion
     }

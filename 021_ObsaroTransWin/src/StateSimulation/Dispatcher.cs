@@ -83,7 +83,7 @@ namespace Obsaro.TransWin.StateSimulation
       m_oTestPlan = StateSimulationTestPlan.CreateNewTestPlan();
       m_oTestPlan.Label = NewTestPlanName;
       NotifyFileChanged(null);
-      TWMainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.TestPlan, EFilePanelTab.Details, true);
+      TWMainForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ETestPlanTab.Details, true);
       TWMainForm.SetInnerTabEnabled(ESharedMainTabs.TestResults, ESharedTestResultsTab.Plots,
         m_oTestPlan.Test.RecordingModel.HasResults);
       SetFileDescriptor(null, m_oTestPlan);

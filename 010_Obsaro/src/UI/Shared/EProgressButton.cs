@@ -7,6 +7,7 @@ namespace Obsaro.UI.Shared
         /// </summary>
         Stop,
         Collect,
-        Continue
+        Continue,
+        Play
     }
 }

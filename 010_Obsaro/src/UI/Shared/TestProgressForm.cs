@@ -90,7 +90,7 @@ namespace Obsaro.UI.Shared
 			set
 			{
 				m_eButtonType = value;
-				m_oButton.Text = value == EProgressButton.Collect ? SR.BtnCollect : value == EProgressButton.Continue ? value.ToString() : SR.BtnStop;
+				m_oButton.Text = value == EProgressButton.Collect ? SR.BtnCollect : (value == EProgressButton.Continue || value == EProgressButton.Play) ? value.ToString() : SR.BtnStop;
 			}
 		}
 
