@@ -90,12 +90,12 @@ namespace Obsaro.TransWin
             // One preferences object is shared by tab panels, plots and test plans.
             // SessionPreferences reads it back through PlotModel.
             SessionF6Preferences oSessionPrefs = new SessionF6Preferences();
-			oSessionPrefs.LineFrequency = Obsaro.Infrastructure.ELineFrequency._60Hz;
+			oSessionPrefs.LineFrequency = Obsaro.Infrastructure.ELineFrequency.Hertz60;
 			oSessionPrefs.EnableSignalGenerator = false;
 			oSessionPrefs.EnableSwing = false;
 			TabPanelBase.SessionPreferences = oSessionPrefs;
 			PlotModel.PlotPreferences = oSessionPrefs;
-			TestPlanBase.SessionPreferences = oSessionPrefs;
+			TestPlanBase.SessionF6Preferences = oSessionPrefs;
 
 			BoundGrid.FormulasEnabled = false;
 		}

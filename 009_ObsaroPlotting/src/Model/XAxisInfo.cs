@@ -38,6 +38,8 @@ namespace Obsaro.Plotting.Model
         public bool IsTimeSamples { get { return m_bIsTimeSamples; } set { m_bIsTimeSamples = value; } }
         public bool IsDateAxis { get { return m_bIsDateAxis; } set { m_bIsDateAxis = value; } }
         public double SamplePeriod { get { return m_dfSamplePeriod; } set { m_dfSamplePeriod = value; } }
+        /// <summary>The sample period in whole microseconds.</summary>
+        public int SamplePeriod_µs { get { return (int)Math.Round(m_dfSamplePeriod); } }
         public double MinX
         {
             // For time samples, MinX and MaxX are computed from the sample counts and the stored

@@ -73,8 +73,7 @@ namespace Obsaro.Infrastructure
         Hertz60,
         Hertz50,
         Hertz25,
-        Custom,
-        _60Hz = Hertz60
+        Custom
     }
 
     /// <summary>

@@ -13,9 +13,6 @@ namespace Obsaro.F6.Model
         HIGH = 8,
         LOW = 9,
         lo_off = 10,
-        eDropped = 11,
-        // an energized output closes its contact
-        Energized = Closed,
-        Deenergized = Open
+        eDropped = 11
     }
 }

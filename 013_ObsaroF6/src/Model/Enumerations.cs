@@ -179,8 +179,7 @@ namespace Obsaro.F6.Model
         Trip = 33,
         USA = 34,
         Unknown = 35,
-        Valid = 36,
-        Pickup = Operation
+        Valid = 36
     }
 
     public enum ETestState
@@ -339,9 +338,7 @@ namespace Obsaro.F6.Model
     {
         Valid = 0,
         Warning = 1,
-        Error = 2,
-        Warnings = Warning,
-        FatalErrors = Error
+        Error = 2
     }
 
     public enum EPulseEdgeType
@@ -386,9 +383,7 @@ namespace Obsaro.F6.Model
         Percent = 1,
         PercentOfValue = 2,
         Absolute = 3,
-        MinMax = 4,
-        None = Undefined,
-        Time = Absolute
+        MinMax = 4
     }
 
     public enum EScale
@@ -667,9 +662,7 @@ namespace Obsaro.F6.Model
         None = 1,
         Operation = 2,
         NoOperation = 3,
-        NoStart = 4,
-        Operational = Operation,
-        Range = Timed
+        NoStart = 4
     }
 
     public enum EResultExpected
@@ -938,8 +931,7 @@ namespace Obsaro.F6.Model.PSM
         ParallelLine,
         SingleLineTap,
         ParallelLineTap,
-        RadialLine,
-        Unspecified = Undefined
+        RadialLine
     }
 
     public enum EPsmFault

@@ -172,6 +172,27 @@ namespace Obsaro.F6.Model
             }
         }
 
+        /// <summary>
+        /// The instrument as the older EInstrument names it, read back from the properties the
+        /// obsolete instrument type sets.
+        /// </summary>
+        [XmlIgnore]
+        public EInstrument InstrumentType
+        {
+            get
+            {
+                if (SlaveInstrumentClass == ESlaveClass.F6300)
+                    return EInstrument.F6300;
+                if (LowLevelOnly)
+                    return EInstrument.F6150LL;
+                if (CountISources == 1 && CountViSources == 1)
+                    return EInstrument.F6150SP;
+                if (CountISources == 2 && CountViSources == 2)
+                    return EInstrument.F6150A;
+                return EInstrument.F6150;
+            }
+        }
+
         [XmlAttribute(AttributeName = "instrument-class")]
         public EInstrumentClass InstrumentClass { get; set; }
 

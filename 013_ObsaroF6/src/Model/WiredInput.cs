@@ -16,7 +16,6 @@ namespace Obsaro.F6.Model
         Undefined = NotDefined,
         [XmlEnum("contact")]
         Contact,
-        BinaryState = Contact,
         [XmlEnum("potential-1.5v")]
         Potential1dot5,
         [XmlEnum("potential-15v")]

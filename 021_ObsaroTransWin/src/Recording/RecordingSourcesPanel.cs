@@ -480,7 +480,7 @@ namespace Obsaro.TransWin.Recording
         {
             TestPlan oPlan = m_oTest.ParentPlan;
             string strFreeLetters = InstrumentConfiguration.GetDefaultSourceNames(
-                F6.Globals.EGroupType.FirstVoltage, TestPlanBase.SessionPreferences );
+                F6.Globals.EGroupType.FirstVoltage, TestPlanBase.SessionF6Preferences );
             foreach (Source oSrc in m_oTest.Sources)
                 if ((oSrc != oTargetSource) && (oSrc.IsVoltageSource == true))
                 {

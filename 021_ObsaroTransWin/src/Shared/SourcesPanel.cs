@@ -985,12 +985,12 @@ namespace Obsaro.TransWin.Shared
 			}
 			// Counts of voltage and current sources give the number of default names needed; each
 			// name string is indexed one character per source.
-			string sVNames = InstrumentConfiguration.GetDefaultSourceNames( ixVSrc, TestPlanBase.SessionPreferences );
+			string sVNames = InstrumentConfiguration.GetDefaultSourceNames( ixVSrc, TestPlanBase.SessionF6Preferences );
 			// The fixed digit string supplies at most nine current names; a tenth current source
 			// would index past its end.
-			string sINames = TestPlanBase.SessionPreferences.UseNumbersForISources ? 
+			string sINames = TestPlanBase.SessionF6Preferences.UseNumbersForISources ? 
 				"123456789" : 
-				InstrumentConfiguration.GetDefaultSourceNames( ixISrc, TestPlanBase.SessionPreferences );
+				InstrumentConfiguration.GetDefaultSourceNames( ixISrc, TestPlanBase.SessionF6Preferences );
 
 			int ixCurV = 0, ixCurI = 0;
 			foreach ( Source source in m_oTest.Sources )
@@ -1251,7 +1251,7 @@ namespace Obsaro.TransWin.Shared
 			// removes stale rows when the model has fewer sources or none.
 			grid1.RowCount = 3; // Reset in case model has no sources
 
-			grid1.SetDecimalBinding(      1, 11, this, null, m_oTest, "CyclesReferenceFrequency", TestPlanBase.SessionPreferences.GridBasicFormatStringCycles );
+			grid1.SetDecimalBinding(      1, 11, this, null, m_oTest, "CyclesReferenceFrequency", TestPlanBase.SessionF6Preferences.GridBasicFormatStringCycles );
 
 			int icSrc = m_oTest.Sources.Count;
 			if ( icSrc > 0 )

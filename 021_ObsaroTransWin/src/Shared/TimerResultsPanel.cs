@@ -332,10 +332,10 @@ namespace Obsaro.TransWin.Shared {
  				this.grid1.SetEnumBinding(ixRow, EXPEC, this, ixTimer, oTimer, "ExpectedOperation", F6Shared.Localizer, typeof(ETwResultExpected), "SYMB");
 				// Time and tolerance cells are bound only when an operation is expected; otherwise
 				// they are made read-only below.
-				if (oTimer.ExpectedOperation == ETwResultExpected.Operational) {
+				if (oTimer.ExpectedOperation == ETwResultExpected.Operation) {
  					this.grid1.SetTimeUnitsBinding(ixRow, TIME, this, ixTimer, oTimer, "ExpectedTime", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency, false);
 					// A time tolerance is edited in time units, any other type as a percentage.
-					if (oTimer.Tolerance.ToleranceType == ETolerance.Time) {
+					if (oTimer.Tolerance.ToleranceType == ETolerance.Absolute) {
 						this.grid1.SetTimeUnitsBinding(ixRow, TOLR, this, ixTimer, oTimer.Tolerance, "MinusTolerance", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency, false);
 						this.grid1.SetTimeUnitsBinding(ixRow, PLUS, this, ixTimer, oTimer.Tolerance, "PlusTolerance", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency, false);
 					}
@@ -344,7 +344,7 @@ namespace Obsaro.TransWin.Shared {
 						this.grid1.SetDecimalBinding(ixRow, PLUS, this, ixTimer, oTimer.Tolerance, "PlusTolerance", "0.00 \\%");
 					}
 					this.grid1.SetBaseStyle(EGridBaseStyle.ToleranceTypeCell, GridRangeInfo.Cell(ixRow, 9));
-					this.grid1.SetEnumBinding(ixRow, 9, this, ixTimer, oTimer.Tolerance, "ToleranceType", CysaRo.CysaRo.Localizer, typeof(ETolerance), null, ETolerance.None);
+					this.grid1.SetEnumBinding(ixRow, 9, this, ixTimer, oTimer.Tolerance, "ToleranceType", CysaRo.CysaRo.Localizer, typeof(ETolerance), null, ETolerance.Undefined);
 				}
 				else {
 					// Covers time, minus, plus and the tolerance type column, because none of them
@@ -365,12 +365,12 @@ namespace Obsaro.TransWin.Shared {
 					this.grid1.SetCellValueAndTip(ixRow, 10, sResultSymbol, sResultString);
 					// Only a pickup yields a measured time and deviation; any other result type
 					// leaves both blank.
-					if (op == EResultOperation.Pickup) {
+					if (op == EResultOperation.Operation) {
 						this.grid1.SetTimeUnitsBinding(ixRow, ACTUL, this, ixTimer, oTimer.Result, "ActualValue", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency);
 						// The deviation needs an expected time, so it stays blank when no
 						// operation is expected.
-						if (oTimer.ExpectedOperation == ETwResultExpected.Operational) {
-							if (oTimer.Tolerance.ToleranceType == ETolerance.Time) {
+						if (oTimer.ExpectedOperation == ETwResultExpected.Operation) {
+							if (oTimer.Tolerance.ToleranceType == ETolerance.Absolute) {
 								this.grid1.SetTimeUnitsBinding(ixRow, DELTA, this, ixTimer, oTimer.Result, "ErrorDelta_µs", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency);
 							}
 							else {

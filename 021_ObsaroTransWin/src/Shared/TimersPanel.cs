@@ -376,7 +376,7 @@ namespace Obsaro.TransWin.Shared
 
 					// Time and tolerance cells are bound only for Range expectations; other
 					// operations get those cells, from TIME through ABSPC, set read-only instead.
-					if (oTimer.ExpectedOperation==ETwResultExpected.Range)
+					if (oTimer.ExpectedOperation==ETwResultExpected.Timed)
 					{
 						grid1.SetTimeUnitsBinding(row,TIME,
                             this,ix,
@@ -417,7 +417,7 @@ namespace Obsaro.TransWin.Shared
                             CysaRo.CysaRo.Localizer,
                             typeof(ETolerance),
                             null,
-                            ETolerance.None);
+                            ETolerance.Undefined);
 					}
 					else
 					{

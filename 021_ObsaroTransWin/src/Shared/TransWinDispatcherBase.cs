@@ -471,13 +471,13 @@ namespace Obsaro.TransWin.Shared
 		    // button.
 		    ETestValidity eValidity = Test.Validate(ref sModelErrors);
 
-		    if ((eValidity & ETestValidity.FatalErrors) != 0)
+		    if ((eValidity & ETestValidity.Error) != 0)
 		    {
 			    sModelErrors = SR.RunTest_Error(sModelErrors);
 			    MessageBox.Show(m_oMainForm, sModelErrors, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			    return false;
 		    }
-		    else if ((eValidity & ETestValidity.Warnings) != 0)
+		    else if ((eValidity & ETestValidity.Warning) != 0)
 		    {
 			    sModelErrors = SR.RunTest_Warning(sModelErrors);
 			    DialogResult dr = MessageBox.Show(m_oMainForm, sModelErrors, CysaRo.LocalizedStrings.SR.Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
@@ -971,7 +971,7 @@ namespace Obsaro.TransWin.Shared
                 {
                     sFile = FileNameOrLabel;
                     FileBrowser oFB = (FileBrowser)TWMainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.FileManager, EFilePanelTab.FileNavigator);
-                    sCurrentDir = oFB.CurrentFolder;
+                    sCurrentDir = oFB.Folder;
                 }
 
                 string sFilter = string.Empty;
@@ -1070,7 +1070,7 @@ namespace Obsaro.TransWin.Shared
             {
                 sFile = FileNameOrLabel;
                 FileBrowser oFB = (FileBrowser)TWMainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.FileManager, EFilePanelTab.FileNavigator);
-                sTargetFolder = oFB.CurrentFolder;
+                sTargetFolder = oFB.Folder;
             }
         }
 

@@ -16,7 +16,7 @@ namespace Obsaro.TransWin.Shared
         /// </summary>
         protected TransWinDispatcherBase TWDispatcher
         {
-            get { return (TransWinDispatcherBase) m_oDispatcher; }
+            get { return (TransWinDispatcherBase) Dispatcher; }
         }
                 
         protected TwTimerBase m_oCurrentTimer;

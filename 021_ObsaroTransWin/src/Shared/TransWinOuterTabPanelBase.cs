@@ -23,7 +23,7 @@ namespace Obsaro.TransWin.Shared
 
         protected TransWinDispatcherBase TWDispatcher
         {
-            get { return (TransWinDispatcherBase) m_oDispatcher; }
+            get { return (TransWinDispatcherBase) MainForm.Dispatcher; }
         }
 
 		/// <summary>

@@ -643,7 +643,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 				TwStateSimulationState oState = (TwStateSimulationState)oTest.States[ixState];
 				ELogicOut eOutput = (ELogicOut)oState.LogicOutValues[ixOutput];
-				oState.LogicOutValues[ixOutput] = ( eOutput != ELogicOut.Energized ) ?  ELogicOut.Energized : ELogicOut.Deenergized;
+				oState.LogicOutValues[ixOutput] = ( eOutput != ELogicOut.Closed ) ?  ELogicOut.Closed : ELogicOut.Open;
 				ResyncSingleGridToModel( grdOutputs, false );
 			}
 			break;
@@ -940,7 +940,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 			{
 				oPrevState = (TwStateSimulationState)oTest.States[ixCurrState-1];
 				ePrevVal = (ELogicOut)oPrevState.LogicOutValues[ixChannel];
-				oGrid.SetImageIndex( ixRow, 4, ePrevVal == ELogicOut.Energized ? 1 : 0 );
+				oGrid.SetImageIndex( ixRow, 4, ePrevVal == ELogicOut.Closed ? 1 : 0 );
 				oGrid.SetButtonBinding( ixRow, 4, this, new Point( ixChannel, ixCurrState-1 ), null, null, ECustomCellModel.None, "ToggleOutput" );
 			}
 			else
@@ -951,7 +951,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 			// Current state col
 			oState = (TwStateSimulationState)oTest.States[ixCurrState];
 			eChannelStateVal = (ELogicOut)oState.LogicOutValues[ixChannel];
-			oGrid.SetImageIndex( ixRow, 5, eChannelStateVal == ELogicOut.Energized ? 1 : 0 );
+			oGrid.SetImageIndex( ixRow, 5, eChannelStateVal == ELogicOut.Closed ? 1 : 0 );
 			oGrid.SetButtonBinding( ixRow, 5, this, new Point( ixChannel, ixCurrState ), null, null, ECustomCellModel.None, "ToggleOutput" );
 
 			// next col
@@ -959,7 +959,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 			{
 				TwStateSimulationState oNextState = (TwStateSimulationState)oTest.States[ixCurrState+1];
 				ELogicOut eNextChanStateVal = (ELogicOut)oNextState.LogicOutValues[ixChannel];
-				oGrid.SetImageIndex( ixRow, 6, eNextChanStateVal == ELogicOut.Energized ? 1 : 0 );
+				oGrid.SetImageIndex( ixRow, 6, eNextChanStateVal == ELogicOut.Closed ? 1 : 0 );
 				oGrid.SetButtonBinding( ixRow, 6, this, new Point( ixChannel, ixCurrState+1 ), null, null, ECustomCellModel.None, "ToggleOutput" );
 			}
 			else
@@ -991,7 +991,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 				}
 				else
 				{
-					string sTriggerMedium = ( oTimer.Trigger.InputType == EWiredInput.BinaryState ) ? "Contact" : "Potential";
+					string sTriggerMedium = ( oTimer.Trigger.InputType == EWiredInput.Contact ) ? "Contact" : "Potential";
 					string sTriggerEvent = F6.F6Shared.Localizer.EnumString( typeof(ETriggerEvent), oTimer.Event, sTriggerMedium );
 					oGrid.SetCellValue( ixRow, 2, string.Format( "{0} {1}", oTimer.Trigger.ChannelID, sTriggerEvent ) );
 				}

@@ -1326,7 +1326,7 @@ namespace Obsaro.TransWin.StateSimulation
             TWSSimTest.IsConnectedPSM = this.chkEnablePSM.Checked;
             if (this.chkEnablePSM.Checked)
             {
-                if (TWSSimTest.PSMInput == null || TWSSimTest.PSMInput.Configuration == EPsmConfiguration.Unspecified)
+                if (TWSSimTest.PSMInput == null || TWSSimTest.PSMInput.Configuration == EPsmConfiguration.Undefined)
                 {
                     if (TWSSimTest.PSMInput == null)
                         TWSSimTest.PSMInput = new LoadFlowInput(EPsmConfiguration.System, TWSSimTest);

@@ -36,6 +36,24 @@ namespace Obsaro.UI.Grid
 		BitmapButtonCell,
 		OverlayButtonCell,
 		DataBoundTextButton,
-		ColorSelector
+		ColorSelector,
+
+		// the names TransWin uses for the same cell models
+		CommandList = DropdownCellModel,
+		DropDownButton = DropdownCellModel,
+		BitmapControl = BitmapButtonCell,
+		CloseXButton = RemoveItemCellModel,
+		RemoveButton = RemoveItemCellModel,
+		ListRemoveButton = RemoveItemCellModel,
+		RemovableText = RemoveItemCellModel,
+		ListAppendButton = AddItemCellModel,
+		AddableString = AddItemCellModel,
+		AddRemoveCombo = AddRemoveItemCellModel,
+		ReferenceClickableLink = Hotspot,
+		NavigableString = NavigateButton,
+		Advanced = EllipsisCellModel,
+		Selector = EllipsisCellModel,
+		InputTypeEdit = ComboEllipsisCellModel,
+		ImagePopUp = Image
 	}
 }

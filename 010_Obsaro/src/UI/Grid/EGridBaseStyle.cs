@@ -177,6 +177,37 @@ namespace Obsaro.UI.Grid
 		GradientEnabled,
 		GradientDisabled,
 		StaticText,
-		ComboBox
+		ComboBox,
+
+		// the names TransWin uses for the same styles
+		TextBox = TwoClickEditable,
+		Text = TwoClickEditable,
+		STRING = TwoClickEditable,
+		TextLeft = TwoClickEditable,
+		ReadOnlyCell = ReadOnly,
+		CellReadOnly = ReadOnly,
+		Enabled_Normal_NotEditable = ReadOnly,
+		NumericNoEdit = ReadOnly,
+		MultilineInfo = Static,
+		Column = Static,
+		Column2 = Static,
+		Column4 = Static,
+		SPIN = Spin,
+		CHECKBOX = Checkbox,
+		CheckboxColumn = Checkbox,
+		POPUP_MENU = ComboList,
+		PopupMenu = ComboList,
+		DropDownList = ComboExclusive,
+		ToleranceTypeCell = ComboExclusive,
+		ViewTriggerCells = ComboEditRO,
+		ColumnGap = DeadCell,
+		CoverLine = DeadCell,
+		ColumnHeaders = ColumnHeader,
+		ColumnHeaderSelected = ColumnHeader2Selected,
+		StateBanner = TableBanner,
+		SourceNameCells = RowHeader,
+		SourceID = RowHeader,
+		Digits0 = NumericEntry,
+		Numbers3 = NumericEntry
 	}
 }
