@@ -348,14 +348,14 @@ namespace Obsaro.TransWin.Playback
 			switch (sDataMember)
 			{
 				case "ChannelID":
-					bNotify = HandleChannelRenamed(oDataSource as WiredOutput, (string)oOldValue, (string)oNewValue, true);
+					bNotify = HandleChannelRenamed(m_oTest.DefaultWiredOutputs, oDataSource as WiredOutput, (string)oOldValue, (string)oNewValue, true, true);
 					break;
 
 				case "AddWiredOutput":
 				{
 					// An empty ID means no output point is free. Nothing is added then, but the
 					// change is still reported.
-					string channelID = TWPlaybackTest.GetFirstUnusedOutput();
+					string channelID = TWPlaybackTest.GetFirstUnusedOutput(EFaultType.AllFaults);
 					if(channelID.Length > 0)
 					{
 						WiredOutput oWiredOutput = new WiredOutput();

@@ -305,7 +305,7 @@ namespace Obsaro.TransWin.Recording
             m_oTest.Sources.Clear();
             foreach (string strChannelId in oDispatcher.GetRecordingSources())
             {
-                m_oTest.InsertNewSourceAt(ixSource);
+                m_oTest.InsertNewSourceAt(ixSource, null);
                 m_oTest.Sources[ixSource].ChannelID = strChannelId;
                 // The trigger is rebound to the newly created source object with the same channel
                 // ID. Nulling the ID marks it as found, so the fallback below is skipped.
@@ -374,7 +374,7 @@ namespace Obsaro.TransWin.Recording
 					// refused add leaves the model untouched.
 					if (m_oTest.Sources.Count >= 12 )
 						return;
-					Source oNewSource = m_oTest.InsertNewSourceAt( m_oTest.Sources.Count );
+					Source oNewSource = m_oTest.InsertNewSourceAt( m_oTest.Sources.Count, null );
                     InitializeSource(oNewSource);
 					bUpdateModel = true;
 					break;
@@ -407,7 +407,7 @@ namespace Obsaro.TransWin.Recording
         //-------------------------------------------
         protected override void ResyncToModel()
         {
-			m_oTest = ((TransWin.Shared.TransWinDispatcherBase)Dispatcher).Test;
+			m_oTest = ((Obsaro.TransWin.Shared.TransWinDispatcherBase)Dispatcher).Test;
 
 			m_oGridListSourceMenu = BuildGridListSourceMenu( m_evtGridListSourceMenuClick );
  			// The last item of the menu built by the base class is dropped before the menu is

@@ -48,7 +48,7 @@ namespace Obsaro.TransWin.Shared
 			this.TopLevelControl.Refresh();
 
 			//don't save the file to disk if there is no actual file yet, OR if the model has changed!
-			bool bNeedTemp = !oDispatcher.HasFilename || oDispatcher.ModelNeedsSave || !oDispatcher.IsNativeTransWinFile;
+			bool bNeedTemp = !oDispatcher.HasFilename || oDispatcher.IsModelChanged || !oDispatcher.IsNativeTransWinFile;
 
 			string temp_path = bNeedTemp ? oDispatcher.SaveActiveTestPlanToTemp() : oFD.FullPath;
 			// Shows the user's own file name in the report whenever one exists, not the temp name.

@@ -15,7 +15,8 @@ namespace Obsaro.TransWin.Shared
 		{
 			TurnOff,
 			LeaveAsIs,
-			Change
+			Change,
+			Close
 		}
 
 		private System.ComponentModel.IContainer components;

@@ -985,12 +985,12 @@ namespace Obsaro.TransWin.Shared
 			}
 			// Counts of voltage and current sources give the number of default names needed; each
 			// name string is indexed one character per source.
-			string sVNames = InstrumentConfiguration.GetDefaultSourceNames( ixVSrc, TestPlanBase.SessionF6Preferences );
+			string sVNames = InstrumentConfiguration.GetDefaultSourceNames( ixVSrc, m_oTest.Relay );
 			// The fixed digit string supplies at most nine current names; a tenth current source
 			// would index past its end.
 			string sINames = TestPlanBase.SessionF6Preferences.UseNumbersForISources ? 
 				"123456789" : 
-				InstrumentConfiguration.GetDefaultSourceNames( ixISrc, TestPlanBase.SessionF6Preferences );
+				InstrumentConfiguration.GetDefaultSourceNames( ixISrc, m_oTest.Relay );
 
 			int ixCurV = 0, ixCurI = 0;
 			foreach ( Source source in m_oTest.Sources )

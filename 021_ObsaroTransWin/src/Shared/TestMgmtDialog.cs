@@ -63,7 +63,7 @@ namespace Obsaro.TransWin.Shared
 
                 listView1.Items.Add(AsListViewItem(oTest));
                 btnDelete.Enabled = listView1.Items.Count > 1;
-                m_oDispatcher.ModelNeedsSave = true;
+                m_oDispatcher.IsModelChanged = true;
             }
         }
 
@@ -86,7 +86,7 @@ namespace Obsaro.TransWin.Shared
                 // whose tag was removed from the plan above.
                 listView1.Items.RemoveAt(listView1.SelectedIndices[0]);
                 btnDelete.Enabled = listView1.Items.Count > 1;
-                m_oDispatcher.ModelNeedsSave = true;
+                m_oDispatcher.IsModelChanged = true;
             }
         }
 
@@ -123,7 +123,7 @@ namespace Obsaro.TransWin.Shared
 
             // The typed text is stored as-is; an empty or duplicate name is not rejected.
             oTest.Label = txtRename.Text;
-            m_oDispatcher.ModelNeedsSave = true;
+            m_oDispatcher.IsModelChanged = true;
             listView1.SelectedItems[0].Text = txtRename.Text;
             grpRename.Visible = false;
             pnlControls.Enabled = true;

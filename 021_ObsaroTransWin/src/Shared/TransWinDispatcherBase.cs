@@ -778,7 +778,7 @@ namespace Obsaro.TransWin.Shared
                 // Only the first file of this window's own type may reuse the window.
                 bool bCanCloseExistingIfNoMatch = bShouldCloseOriginal && !bClosedOriginal && (int)FileType == oFile.FileType;
 
-                EFileLoaded eFileLoaded = BasicCreateNewMainForm((Obsaro.TransWin.EFileType)oFile.FileType, oFile, 
+                EFileLoaded eFileLoaded = BasicCreateNewMainForm((Obsaro.TransWin.Shared.EFileType)oFile.FileType, oFile, 
                                                                   bCanCloseExistingIfNoMatch, ref bUserDeclinedSave, 
                                                                   bUserDeclinedSaveOfMatchingFile);
 
@@ -1295,7 +1295,7 @@ namespace Obsaro.TransWin.Shared
 
                         // Load the companion TST file
 
-                        TSTFileIO.TSTLoad(sFile + ".TST", null, oPlan.Tests, null);
+                        TSTFileIO.TSTLoad(sFile + ".TST", null, oPlan.Tests, null, false);
 
                         // Set up the default recording for each test
                         foreach (TwStateSimulationTest oTest in oPlan.Tests)

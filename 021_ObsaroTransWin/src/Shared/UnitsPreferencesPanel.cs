@@ -45,8 +45,8 @@ namespace Obsaro.TransWin.Shared
 			InitializeLiterals();
 			
 			// Populate Combos
-			CysaRo.Localizer.FillFromEnum(cmbTime, typeof(EDisplayUnitsTime));
-			CysaRo.Localizer.FillFromEnum(cmbPhaseRotation, typeof(ERotation));
+			CysaRo.CysaRo.Localizer.FillFromEnum(cmbTime, typeof(EDisplayUnitsTime));
+			CysaRo.CysaRo.Localizer.FillFromEnum(cmbPhaseRotation, typeof(ERotation));
 			
 			// Observe
 			cmbTime.SelectedValueChanged += new System.EventHandler(cmbTime_SelectedValueChanged);

@@ -105,7 +105,7 @@ namespace Obsaro.TransWin.StateSimulation
           // format evidently lacks them.
           oTestPlan = OpenLegacyTestPlan(MainForm, sResultsFilePath, (sExtension == ".ss1") ? ELegacyFile.SS1 : ELegacyFile.SS2);
           // Load Results
-          TSTFileIO.TSTLoad(sResultsFilePath + ".TST", null, oTestPlan.Tests, null);
+          TSTFileIO.TSTLoad(sResultsFilePath + ".TST", null, oTestPlan.Tests, null, false);
           foreach (TwStateSimulationTest oTestModel in oTestPlan.Tests)
           {
             oTestModel.SetupDefaultRecording();
@@ -256,7 +256,7 @@ namespace Obsaro.TransWin.StateSimulation
 
     string IWiredOutputsModelProvider.FirstUnusedOutput
     {
-      get { return Test.GetFirstUnusedOutput(); }
+      get { return Test.GetFirstUnusedOutput(EFaultType.AllFaults); }
     }
 
     #endregion

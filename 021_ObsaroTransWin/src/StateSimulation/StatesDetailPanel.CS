@@ -712,7 +712,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 	private void btnPhaseRotate_Click(object sender, System.EventArgs e)
 	{
-		if( m_oTest.CanPhaseRotate() )
+		if( m_oTest.CanPhaseRotate )
 		{
 			m_oTest.RotatePhases();
 			NotifyModelChanged( true );

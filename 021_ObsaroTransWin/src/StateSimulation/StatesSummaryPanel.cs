@@ -582,7 +582,7 @@ namespace Obsaro.TransWin.StateSimulation
         /// </summary>
         private void phaseRotate_Click(object sender, System.EventArgs e)
         {
-            if (m_oTest.CanPhaseRotate())
+            if (m_oTest.CanPhaseRotate)
             {
                 m_oTest.RotatePhases();
                 this.NotifyModelChanged(true);
@@ -620,7 +620,7 @@ namespace Obsaro.TransWin.StateSimulation
                 return;
 
           this.grid1.BeginUpdate();
-          TwStateSimulationTest OTest = (TwStateSimulationTest)this.Dispatcher.Test;
+          TwStateSimulationTest OTest = (TwStateSimulationTest)this.F6Dispatcher.Test;
           OTest.UseCommonFrequencyInAllStates = m_chkUseCommonFrequency.Checked;
           ShowSourceFrequencyInEachState(!m_chkUseCommonFrequency.Checked);
           NotifyModelChanged(false);
@@ -889,7 +889,7 @@ namespace Obsaro.TransWin.StateSimulation
         {
             TestBase OOldTest = m_oTest;
 
-            m_oTest = this.Dispatcher.Test;
+            m_oTest = this.F6Dispatcher.Test;
 
             // The source menu is rebuilt and its BeforePopup handler reattached on every resync.
             m_oSourceIDsMenu = this.BuildGridListSourceMenu(m_evtSourceIDHandler);

@@ -347,7 +347,7 @@ namespace Obsaro.TransWin.StateSimulation
             switch (sDataMember)
             {
                 case "ChannelID":
-                    bModelChanged = HandleChannelRenamed(oDataSource as WiredOutput, (string)oOldValue, (string)oNewValue, true);
+                    bModelChanged = HandleChannelRenamed(m_oTest.DefaultWiredOutputs, oDataSource as WiredOutput, (string)oOldValue, (string)oNewValue, true, true);
                     break;
 
                 case "AddWiredOutput":
@@ -359,7 +359,7 @@ namespace Obsaro.TransWin.StateSimulation
                     // The index comes from the binding tag set at the last resync, so it matches
                     // WiredOutputs only until the rows are rebuilt.
                     int iIx = (int)oTag;
-                    oTest.RemoveWiredOutput(iIx);
+                    oTest.RemoveWiredOutputAt(EFaultType.AllFaults, iIx);
                     bModelChanged = true;
                     break;
 

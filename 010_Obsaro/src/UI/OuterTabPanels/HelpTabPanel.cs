@@ -42,6 +42,13 @@ namespace Obsaro.UI.OuterTabPanels
 		/// folder, named after the executable with a .chm extension. For C:\App\bin\Tool.exe this
 		/// is C:\App\documentation\Tool.chm.
 		/// </summary>
+		/// <summary>
+		/// The online help button shows when the help file exists.
+		/// </summary>
+		public HelpTabPanel(bool bShowDocStuff) : this(bShowDocStuff, true)
+		{
+		}
+
 		public HelpTabPanel(bool bShowDocStuff, bool bShowOnlineHelpButtonIfFileExists) {
 			InitializeComponent();
 

@@ -17,7 +17,7 @@ namespace Obsaro.UI.OuterTabPanels
 	public class OuterTabPanelBase : TabPanelBase
 	{
 		protected TabControlAdv m_oInnerTabControl;
-		private HintPanel m_oHintPanel;
+		protected HintPanel m_oHintPanel;
 		private Label m_oHintLabel;
 		private FlowLayoutPanel m_oHintButtons;
 		private bool m_bHintPanelEnabled = true;
