@@ -9,7 +9,7 @@ namespace Obsaro.UI.LeafPanels
 	/// </summary>
 	public abstract class NotesPanel : LeafPanelBase
 	{
-		private readonly RichTextBox m_oRtfEditor = new RichTextBox();
+		private readonly AppStartup.RtfEditor m_oRtfEditor = new AppStartup.RtfEditor();
 		private bool m_bIgnoreTextChanged;
 
 		protected NotesPanel()
