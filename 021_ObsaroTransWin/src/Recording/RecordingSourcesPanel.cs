@@ -305,7 +305,7 @@ namespace Obsaro.TransWin.Recording
             m_oTest.Sources.Clear();
             foreach (string strChannelId in oDispatcher.GetRecordingSources())
             {
-                m_oTest.InsertNewSourceAt(ixSource);
+                m_oTest.InsertNewSourceAt(ixSource, null);
                 m_oTest.Sources[ixSource].ChannelID = strChannelId;
                 // The trigger is rebound to the newly created source object with the same channel
                 // ID. Nulling the ID marks it as found, so the fallback below is skipped.
@@ -327,7 +327,7 @@ namespace Obsaro.TransWin.Recording
                 // trigger type.
                 m_oTest.SetDefaultRecordingTrigger();
                 string strTriggerType = ((EnumLocalizer)TWLib.Localizer).EnumString(typeof(ERecordingTrigger), m_oTest.RecordingModel.Trigger.RecordingTriggerType);
-                string strMessage = TransWin.LocalizedStrings.SR.Warn_SourceTrigger(strTriggerChannelId, strTriggerType);
+                string strMessage = Obsaro.TransWin.LocalizedStrings.SR.Warn_SourceTrigger(strTriggerChannelId, strTriggerType);
                 MessageBox.Show(this, strMessage, CysaRo.LocalizedStrings.SR.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
@@ -374,7 +374,7 @@ namespace Obsaro.TransWin.Recording
 					// refused add leaves the model untouched.
 					if (m_oTest.Sources.Count >= 12 )
 						return;
-					Source oNewSource = m_oTest.InsertNewSourceAt( m_oTest.Sources.Count );
+					Source oNewSource = m_oTest.InsertNewSourceAt( m_oTest.Sources.Count, null );
                     InitializeSource(oNewSource);
 					bUpdateModel = true;
 					break;
@@ -407,7 +407,7 @@ namespace Obsaro.TransWin.Recording
         //-------------------------------------------
         protected override void ResyncToModel()
         {
-			m_oTest = ((TransWin.Shared.TransWinDispatcherBase)Dispatcher).Test;
+			m_oTest = ((Obsaro.TransWin.Shared.TransWinDispatcherBase)Dispatcher).Test;
 
 			m_oGridListSourceMenu = BuildGridListSourceMenu( m_evtGridListSourceMenuClick );
  			// The last item of the menu built by the base class is dropped before the menu is
@@ -464,11 +464,11 @@ namespace Obsaro.TransWin.Recording
 
         void InitializeGridLiterals()
         {
-            grid1.SetCellValue(1, 2, TransWin.LocalizedStrings.SR.RecordingSources_Sources);
-            grid1.SetCellValue(2, 2, TransWin.LocalizedStrings.SR.RecordingSources_Source);
-            grid1.SetCellValue(2, 4, TransWin.LocalizedStrings.SR.RecordingSources_Enable_Recd);
-            grid1.SetCellValue(3, 2, TransWin.LocalizedStrings.SR.RecordingSources_Name);
-            grid1.SetCellValue(3, 3, TransWin.LocalizedStrings.SR.RecordingSources_Label);
+            grid1.SetCellValue(1, 2, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Sources);
+            grid1.SetCellValue(2, 2, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Source);
+            grid1.SetCellValue(2, 4, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Enable_Recd);
+            grid1.SetCellValue(3, 2, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Name);
+            grid1.SetCellValue(3, 3, Obsaro.TransWin.LocalizedStrings.SR.RecordingSources_Label);
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace Obsaro.TransWin.Recording
         {
             TestPlan oPlan = m_oTest.ParentPlan;
             string strFreeLetters = InstrumentConfiguration.GetDefaultSourceNames(
-                F6.Globals.EGroupType.FirstVoltage, TestPlanBase.SessionPreferences );
+                F6.Globals.EGroupType.FirstVoltage, TestPlanBase.SessionF6Preferences );
             foreach (Source oSrc in m_oTest.Sources)
                 if ((oSrc != oTargetSource) && (oSrc.IsVoltageSource == true))
                 {
@@ -535,8 +535,8 @@ namespace Obsaro.TransWin.Recording
 
         void InitializeLiterals()
         {
-            btnGetConfig.Text = TransWin.LocalizedStrings.SR.RecSrc_BtnGetSources;
-            toolTip1.SetToolTip(btnGetConfig, TransWin.LocalizedStrings.SR.RecSrc_BtnGetSourcesTT);
+            btnGetConfig.Text = Obsaro.TransWin.LocalizedStrings.SR.RecSrc_BtnGetSources;
+            toolTip1.SetToolTip(btnGetConfig, Obsaro.TransWin.LocalizedStrings.SR.RecSrc_BtnGetSourcesTT);
         }
 
 

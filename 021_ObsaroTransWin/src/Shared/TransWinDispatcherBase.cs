@@ -46,7 +46,11 @@ namespace Obsaro.TransWin.Shared
             ss1,
             ss2,
             pl4,
-            Comtrade
+            Comtrade,
+            SS1 = ss1,
+            SS2 = ss2,
+            PLA = pl4,
+            XplDef = Comtrade
         }
 
         public enum ETestStatus
@@ -318,7 +322,7 @@ namespace Obsaro.TransWin.Shared
         /// </summary>
         public DialogResult CheckSave()
         {
-            if (ModelNeedsSave)
+            if (IsModelChanged)
             {
                 DialogResult eResult = MessageBox.Show(MainForm, CysaRo.LocalizedStrings.SR.SaveFileConfirmDialogMessage, CysaRo.LocalizedStrings.SR.SaveFileConfirmDialogTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
@@ -467,13 +471,13 @@ namespace Obsaro.TransWin.Shared
 		    // button.
 		    ETestValidity eValidity = Test.Validate(ref sModelErrors);
 
-		    if ((eValidity & ETestValidity.FatalErrors) != 0)
+		    if ((eValidity & ETestValidity.Error) != 0)
 		    {
 			    sModelErrors = SR.RunTest_Error(sModelErrors);
 			    MessageBox.Show(m_oMainForm, sModelErrors, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			    return false;
 		    }
-		    else if ((eValidity & ETestValidity.Warnings) != 0)
+		    else if ((eValidity & ETestValidity.Warning) != 0)
 		    {
 			    sModelErrors = SR.RunTest_Warning(sModelErrors);
 			    DialogResult dr = MessageBox.Show(m_oMainForm, sModelErrors, CysaRo.LocalizedStrings.SR.Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
@@ -774,7 +778,7 @@ namespace Obsaro.TransWin.Shared
                 // Only the first file of this window's own type may reuse the window.
                 bool bCanCloseExistingIfNoMatch = bShouldCloseOriginal && !bClosedOriginal && (int)FileType == oFile.FileType;
 
-                EFileLoaded eFileLoaded = BasicCreateNewMainForm((Obsaro.TransWin.EFileType)oFile.FileType, oFile, 
+                EFileLoaded eFileLoaded = BasicCreateNewMainForm((Obsaro.TransWin.Shared.EFileType)oFile.FileType, oFile, 
                                                                   bCanCloseExistingIfNoMatch, ref bUserDeclinedSave, 
                                                                   bUserDeclinedSaveOfMatchingFile);
 
@@ -812,6 +816,27 @@ namespace Obsaro.TransWin.Shared
 
         public void SaveFilesToEvroviaWeb(IFileDescriptor[] aoFiles)
         {
+        }
+
+        /// <summary>
+        /// TransWin keeps no queue of files to process.
+        /// </summary>
+        public void EnqueueFiles(IFileDescriptor[] aoFiles)
+        {
+        }
+
+        public void EMailFiles(IFileDescriptor[] aoFiles)
+        {
+            string sFileNames = " ";
+            string sFilePaths = string.Empty;
+            Mailer oMail = new Mailer();
+            foreach (IFileDescriptor oFile in aoFiles)
+            {
+                sFileNames = sFileNames + Path.GetFileNameWithoutExtension(oFile.FullPath) + " ";
+                sFilePaths = sFilePaths + oFile.FullPath + "\n";
+                oMail.AddAttachment(oFile.FullPath);
+            }
+            oMail.SendMailPopup(CysaRo.LocalizedStrings.SR.EMailSubjectLine(Application.ProductName) + sFileNames, sFilePaths);
         }
         public void ReportFiles(IFileDescriptor[] aoFiles)
         {
@@ -896,7 +921,7 @@ namespace Obsaro.TransWin.Shared
             // After a load the plan counts as unchanged, even though NotifyModelChanged has just
             // run.
             NotifyModelChanged(true);
-            ModelNeedsSave = false;
+            IsModelChanged = false;
             SetRecordingEnabledIcon(Test.RecordingModel.RecordingEnabled);
         }
 
@@ -946,7 +971,7 @@ namespace Obsaro.TransWin.Shared
                 {
                     sFile = FileNameOrLabel;
                     FileBrowser oFB = (FileBrowser)TWMainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.FileManager, EFilePanelTab.FileNavigator);
-                    sCurrentDir = oFB.CurrentFolder;
+                    sCurrentDir = oFB.Folder;
                 }
 
                 string sFilter = string.Empty;
@@ -1031,7 +1056,7 @@ namespace Obsaro.TransWin.Shared
             TestPlan.XmlSave(sFile);
             Cursor.Current = Cursors.Default;
 
-            ModelNeedsSave = false;
+            IsModelChanged = false;
         }
 
         private void GetTarget(out string sFile, out string sTargetFolder)
@@ -1045,7 +1070,7 @@ namespace Obsaro.TransWin.Shared
             {
                 sFile = FileNameOrLabel;
                 FileBrowser oFB = (FileBrowser)TWMainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.FileManager, EFilePanelTab.FileNavigator);
-                sTargetFolder = oFB.CurrentFolder;
+                sTargetFolder = oFB.Folder;
             }
         }
 
@@ -1113,7 +1138,7 @@ namespace Obsaro.TransWin.Shared
 
                 // Note that this checks this dispatcher's pending changes, not those of the found
                 // form.
-                if (ModelNeedsSave)
+                if (IsModelChanged)
                 {
                     if (!bUserDeclinedSave)
                     {
@@ -1270,7 +1295,7 @@ namespace Obsaro.TransWin.Shared
 
                         // Load the companion TST file
 
-                        TSTFileIO.TSTLoad(sFile + ".TST", null, oPlan.Tests, null);
+                        TSTFileIO.TSTLoad(sFile + ".TST", null, oPlan.Tests, null, false);
 
                         // Set up the default recording for each test
                         foreach (TwStateSimulationTest oTest in oPlan.Tests)

@@ -25,14 +25,19 @@ namespace Syncfusion.Windows.Forms.Grid
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
 		ExcludeSpannedCells = ResizeColumn, RaiseUnboundColWidthEvents = ResizeColumn, OnDoubleClick = ResizeColumn, ResizeColumnMixed = ResizeColumn,
 		OnDoubleClickFitColumnWidthToHeaderText = ResizeColumn, OnDoubleClickFitColumnWidthToCells = ResizeColumn, BestFitFixed = ResizeColumn, SizeInPixels = ResizeColumn,
-		ExcelMinimum = ResizeColumn, RightToLeftCells = ResizeColumn, ResizeInvisibleCells = ResizeColumn, ResizeDisabledCells = ResizeColumn }
+		ExcelMinimum = ResizeColumn, RightToLeftCells = ResizeColumn, ResizeInvisibleCells = ResizeColumn, ResizeDisabledCells = ResizeColumn,
+		ResizeWholeLeft = ResizeColumn, ResizeWholeRight = ResizeColumn, ResizeExactLeft = ResizeColumn,
+		ResizeExactRight = ResizeColumn, ResizeTable = ResizeColumn, OutlineRange = ResizeColumn, ModifyCurrentRange = ResizeColumn,
+		IntelliResizeCellsBehavior = ResizeColumn, ResizeSingleRowColWithMouse = ResizeColumn }
 	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell,
-		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly, SelectFocusedElement, ClickOnDisplayedText }
+		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly, SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
-		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly, SerializeColumnsOnly, SerializeComposits, SaveTextAsIs, SerializeOnlyBoundValues }
+		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly, SerializeColumnsOnly, SerializeComposits, SaveTextAsIs, SerializeOnlyBoundValues,
+		IncludeStaticRows, SerializeAllCells, SerializeValues }
 	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
-		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell, SelectRows, SelectAndDisplayDisabledColor, MoveCurrentCell }
+		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell, SelectRows, SelectAndDisplayDisabledColor, MoveCurrentCell,
+		NoAction, None, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 
@@ -88,6 +93,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public MouseEventArgs MouseEventArgs { get; private set; }
 	}
 	public delegate void GridCellClickEventHandler(object sender, GridCellClickEventArgs e);
+	public delegate void GridSelectionChangingEventHandler(object sender, GridSelectionChangingEventArgs e);
 
 	public class GridCellButtonClickedEventArgs : EventArgs
 	{

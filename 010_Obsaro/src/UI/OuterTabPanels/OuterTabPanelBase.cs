@@ -17,7 +17,7 @@ namespace Obsaro.UI.OuterTabPanels
 	public class OuterTabPanelBase : TabPanelBase
 	{
 		protected TabControlAdv m_oInnerTabControl;
-		private HintPanel m_oHintPanel;
+		protected HintPanel m_oHintPanel;
 		private Label m_oHintLabel;
 		private FlowLayoutPanel m_oHintButtons;
 		private bool m_bHintPanelEnabled = true;
@@ -119,6 +119,22 @@ namespace Obsaro.UI.OuterTabPanels
 			get { return m_oInnerTabControl; }
 		}
 		#endregion
+
+		/// <summary>
+		/// The images the inner tabs show (by their ImageIndex).
+		/// </summary>
+		protected void SetTabControlImageList(ImageList oImageList)
+		{
+			m_oInnerTabControl.ImageList = oImageList;
+		}
+
+		/// <summary>
+		/// The bottom-right corner of a control, on the screen (where a menu or dialog for it is placed).
+		/// </summary>
+		protected static Point GetBottomRight(Control oControl)
+		{
+			return oControl.PointToScreen(new Point(oControl.Width, oControl.Height));
+		}
 
 		#region Inner tabs
 		public void AddInnerTabPanel(Control oChild, string sTitle, object oSelector)
