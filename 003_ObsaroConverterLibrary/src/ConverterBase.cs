@@ -317,7 +317,7 @@ namespace Obsaro.Converter.Library
             else
             {
                 // Unrecognized evaluation text yields no operation rather than an exception.
-                return EResultOperation.eNone;
+                return EResultOperation.None;
             }
         }
 

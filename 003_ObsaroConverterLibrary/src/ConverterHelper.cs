@@ -989,13 +989,13 @@ namespace Obsaro.Converter.Library
                 switch (ReadRowString(row, (int)F6tDataCol.ILdRes))
                 {
                     case "KN":
-                        this.ResidualCompMode = EResidualCompMode.ZPh;
+                        this.ResidualCompMode = EResidualCompMode.KN;
                         break;
                     case "RN/RPh,XN/XPh":
-                        this.ResidualCompMode = EResidualCompMode.RNXNRphXPh;
+                        this.ResidualCompMode = EResidualCompMode.RN_RPh_XN_XPh;
                         break;
                     case "Z0/Z1":
-                        this.ResidualCompMode = EResidualCompMode.ZERO;
+                        this.ResidualCompMode = EResidualCompMode.Z0_Z1;
                         break;
                 }
 

@@ -182,16 +182,16 @@ namespace Obsaro.Converter.Library
         /// </summary>
         protected EResultOperation ConvertActualResult(int value)
         {
-            EResultOperation eResult = EResultOperation.NONE;
+            EResultOperation eResult = EResultOperation.None;
             switch (value)
             {
                 case -999999:   //F6t_NotAvailable    
                 case -999:      //F6t_BlankField
                 case -405:      //F6t_TestMechanism_Unknown     
-                    eResult = EResultOperation.NONE;
+                    eResult = EResultOperation.None;
                     break;
                 case -1011:     //F6t_TestMechanism_None        
-                    eResult = EResultOperation.NONE;
+                    eResult = EResultOperation.None;
                     break;
                 case -1010:     //F6t_TestMechanism_TimedReset  
                 case -1009:     //F6t_TestMechanism_TimedBD     
@@ -229,13 +229,13 @@ namespace Obsaro.Converter.Library
         /// </summary>
         protected EResultOperation GetActualResultOperation(int value)
         {
-            EResultOperation eOperation = EResultOperation.NONE;
+            EResultOperation eOperation = EResultOperation.None;
             switch (value)
             {
                 case -999999:
                 case -999:
                 case -405:
-                    eOperation = EResultOperation.NONE;
+                    eOperation = EResultOperation.None;
                     break;
                 case -1011:
                     eOperation = EResultOperation.UsrDef10;

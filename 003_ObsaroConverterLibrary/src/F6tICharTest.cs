@@ -187,7 +187,7 @@ namespace Obsaro.Converter.Library
                 {
                     // For equipment voltage sources only the first three source indices are
                     // enabled.
-                    if (TestCommonCharData.TestVoltageSource == EVoltSource.equipment && data.SourceIndex < 3) data.EnableSource = true;
+                    if (TestCommonCharData.TestVoltageSource == ESourceUsage.Conventional && data.SourceIndex < 3) data.EnableSource = true;
                 }
 
                 #region Enable External Sources if Configuration is Ext I Pol

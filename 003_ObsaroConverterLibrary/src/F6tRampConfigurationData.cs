@@ -228,7 +228,7 @@ namespace Obsaro.Converter.Library
                 }
                 else
                 {
-                    eVaryType = EVaryType.Magnitude; eCanVarySrc = ECanVarySource.IAB;
+                    eVaryType = EVaryType.Amplitude; eCanVarySrc = ECanVarySource.IAB;
                 }
             }
             else
@@ -237,17 +237,17 @@ namespace Obsaro.Converter.Library
                 switch (rampFunctionType)
                 {
                     case 0:
-                        eVaryType = EVaryType.Magnitude; eCanVarySrc = ECanVarySource.U12U23U31; break;
+                        eVaryType = EVaryType.Amplitude; eCanVarySrc = ECanVarySource.U12U23U31; break;
                     case 1:
-                        eVaryType = EVaryType.Angle; eCanVarySrc = ECanVarySource.U12U23U31; break;
+                        eVaryType = EVaryType.Phase; eCanVarySrc = ECanVarySource.U12U23U31; break;
                     case 11:
-                        eVaryType = EVaryType.Angle; eCanVarySrc = ECanVarySource.Test; break;
+                        eVaryType = EVaryType.Phase; eCanVarySrc = ECanVarySource.Test; break;
                     case 20:
                     case 21:
-                        eVaryType = EVaryType.Frequency; eCanVarySrc = ECanVarySource.UAB; break;
+                        eVaryType = EVaryType.Freq; eCanVarySrc = ECanVarySource.UAB; break;
 
                     default: 
-                        eVaryType = EVaryType.Magnitude; eCanVarySrc = ECanVarySource.Test;break;
+                        eVaryType = EVaryType.Amplitude; eCanVarySrc = ECanVarySource.Test;break;
                 }
                 
             }

@@ -1,6 +1,7 @@
 namespace Obsaro.Converter.Library
 {
     using System;
+    using Obsaro.FormulaEngine;
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
@@ -535,7 +536,7 @@ namespace Obsaro.Converter.Library
                 }
                 else if (timerData.ExpectedFormula.Length > 0)
                 {
-                    testTimer.Expected.Operation = EResultExpected.Operate;
+                    testTimer.Expected.Operation = EResultExpected.Operation;
                     testTimer.Expected.Value.InvariantFormula = timerData.ExpectedFormula;
                     ((FormulaHolderTime)testTimer.Expected.Value).FormulaUnits = timeUnit;
 
@@ -547,7 +548,7 @@ namespace Obsaro.Converter.Library
                 }
                 else
                 {
-                    testTimer.Expected.Operation = EResultExpected.Operate;
+                    testTimer.Expected.Operation = EResultExpected.Operation;
                     testTimer.Expected.Value.CurrentValue = ConvertTimeValue(timeUnit, timerData.Expected, _baseFrequency);
                 }
 

@@ -209,7 +209,7 @@ namespace Obsaro.Converter.Library
                 this.ZoneId = ReadRowInt(row, 2);
                 // Angles are normalized as they are read so that later comparisons see one
                 // canonical range; the magnitudes are stored as read.
-                this.ZExpectedAngle = Polar.Deg.Normalize(ReadRowDouble(row, 3));
+                this.ZExpectedAngle = Obsaro.Util.Complex.Polar.Deg.Normalize(ReadRowDouble(row, 3));
                 this.ZExpected = ReadRowDouble(row, 4);
                 this.ZMax = ReadRowDouble(row, 5);
                 this.ZMin = ReadRowDouble(row, 6);
@@ -224,9 +224,9 @@ namespace Obsaro.Converter.Library
                 this.XUserLineStart = ReadRowDouble(row, 16);
                 this.RUserLineEnd = ReadRowDouble(row, 20);
                 this.XUserLineEnd = ReadRowDouble(row, 21);
-                this.ZMinAngle = Polar.Deg.Normalize(ReadRowDouble(row, 17));
-                this.ZMaxAngle = Polar.Deg.Normalize(ReadRowDouble(row, 18));
-                this.ZActualAngle = Polar.Deg.Normalize(ReadRowDouble(row, 19));
+                this.ZMinAngle = Obsaro.Util.Complex.Polar.Deg.Normalize(ReadRowDouble(row, 17));
+                this.ZMaxAngle = Obsaro.Util.Complex.Polar.Deg.Normalize(ReadRowDouble(row, 18));
+                this.ZActualAngle = Obsaro.Util.Complex.Polar.Deg.Normalize(ReadRowDouble(row, 19));
 
                 // Columns 22 to 27 alternate magnitude and angle formulas in the order expected,
                 // min, max, which differs from the order of the value columns.

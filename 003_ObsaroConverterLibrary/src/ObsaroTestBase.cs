@@ -989,16 +989,16 @@ namespace Obsaro.Converter.Library
                 ProtectionSuiteTestBase.Label = Test.Name;
                 ProtectionSuiteTestBase.Comments = Test.Comments;
 
-                ProtectionSuiteTestBase.ChangeInfo.DateCreated_utc = Test.TimeStamp.ConvertToUtc();
+                ProtectionSuiteTestBase.ChangeInfo.DateCreated_utc = Obsaro.Util.DateHelper.ConvertToUtc(Test.TimeStamp);
                 ProtectionSuiteTestBase.ChangeInfo.CreatedBy = Test.UserName;               
-                ProtectionSuiteTestBase.ChangeInfo.DateModified_utc = Test.LatestTime.ConvertToUtc();
+                ProtectionSuiteTestBase.ChangeInfo.DateModified_utc = Obsaro.Util.DateHelper.ConvertToUtc(Test.LatestTime);
                 if (IsF6TesTDatabase)
                 {
-                    ProtectionSuiteTestBase.ChangeInfo.DateModified_utc = Test.LastTestPoint.ConvertToUtc();
+                    ProtectionSuiteTestBase.ChangeInfo.DateModified_utc = Obsaro.Util.DateHelper.ConvertToUtc(Test.LastTestPoint);
                     
-                    ProtectionSuiteTestBase.IncludeInAutorun.CurrentValue = Test.AutoRun == EAutorunType.None ? false : true;
+                    ProtectionSuiteTestBase.IncludeInAutorun.CurrentValue = Test.AutoRun == (int)EAutorunType.None ? false : true;
                     ProtectionSuiteTestBase.IncludeInAutorun.InvariantFormula = Test.AutoRunFormula;
-                    ProtectionSuiteTestBase.Enabled.CurrentValue = Test.Enabled == EEnabledType.False ? false : true;
+                    ProtectionSuiteTestBase.Enabled.CurrentValue = Test.Enabled == (int)EEnabledType.False ? false : true;
                     ProtectionSuiteTestBase.Enabled.InvariantFormula = Test.EnabledFormula;
                 }
             }

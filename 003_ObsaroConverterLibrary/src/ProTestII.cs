@@ -456,10 +456,10 @@ namespace Obsaro.Converter.Library
             {
                 switch (oDataTestElement.ElementType)
                 {
-                    case Obsaro.F6.Model.ERelayElement.G:
+                    case Obsaro.F6.Model.ERelayElement.IdG:
                         oDifferentialTest.IncludeGElement = true;
                         break;
-                    case Obsaro.F6.Model.ERelayElement.GG:
+                    case Obsaro.F6.Model.ERelayElement.IdGG:
                         oDifferentialTest.IncludeGGElement = true;
                         break;
                 }

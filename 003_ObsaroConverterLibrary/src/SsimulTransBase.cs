@@ -1045,11 +1045,11 @@ namespace Obsaro.Converter.Library
                 {
                     if (expectedValueFormula == "Op()")
                     {
-                        timer.Expected.Operation = F6Model.EResultExpected.Operate;
+                        timer.Expected.Operation = F6Model.EResultExpected.Operation;
                     }
                     else if (expectedValueFormula == "NoOp()")
                     {
-                        timer.Expected.Operation = F6Model.EResultExpected.NoOperate;
+                        timer.Expected.Operation = F6Model.EResultExpected.NoOperation;
                     }
                     else
                     {
@@ -1067,11 +1067,11 @@ namespace Obsaro.Converter.Library
                 }
                 else if (ConverterHelper.IsOp(expectedValue))
                 {
-                    timer.Expected.Operation = F6Model.EResultExpected.Operate;
+                    timer.Expected.Operation = F6Model.EResultExpected.Operation;
                 }
                 else if (ConverterHelper.IsNoOp(expectedValue))
                 {
-                    timer.Expected.Operation = F6Model.EResultExpected.NoOperate;
+                    timer.Expected.Operation = F6Model.EResultExpected.NoOperation;
                 }
                 else
                 {
@@ -1143,13 +1143,13 @@ namespace Obsaro.Converter.Library
                 wiredInput.InputType = GetSenseTransitionType(timerData.InputType, timerData.SenseCondition);
 
                 timer.Trigger = wiredInput;
-                if (timerData.ResultExpected == F6Model.EResultExpected.Operate)
+                if (timerData.ResultExpected == F6Model.EResultExpected.Operation)
                 {
-                    timer.Expected.Operation = F6Model.EResultExpected.Operate;
+                    timer.Expected.Operation = F6Model.EResultExpected.Operation;
                 }
-                else if (timerData.ResultExpected == F6Model.EResultExpected.NoOperate)
+                else if (timerData.ResultExpected == F6Model.EResultExpected.NoOperation)
                 {
-                    timer.Expected.Operation = F6Model.EResultExpected.NoOperate;
+                    timer.Expected.Operation = F6Model.EResultExpected.NoOperation;
                 }
                 else if (timerData.ExpectedFormula.Length > 0)
                 {

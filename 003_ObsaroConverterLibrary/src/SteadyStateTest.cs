@@ -9,6 +9,8 @@ using Obsaro.Util;
 using F6Messages = Obsaro.F6.LocalizedStrings;
 
 using Obsaro.F6.Model;
+using EFaultPhases = Obsaro.F6.Model.EFaultPhases;
+using EVoltOrientation = Obsaro.F6.Model.EVoltOrientation;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 
@@ -324,12 +326,12 @@ namespace Obsaro.Converter.Library
 				// the operation before any numeric parse.
 				if (ConverterHelper.IsOp(expValue) || expValueFormula.Equals("OP()", StringComparison.OrdinalIgnoreCase))
 				{
-					oPsExpVal.Operation = EResultExpected.Operate;
+					oPsExpVal.Operation = EResultExpected.Operation;
 				}
 				else if (ConverterHelper.IsNoOp(expValue) || expValueFormula.Equals("NOOP()", StringComparison.OrdinalIgnoreCase) ||
 				         ((expValue.Length == 0) && (expValueFormula.Length == 0)))
 				{
-					oPsExpVal.Operation = EResultExpected.NoOperate;
+					oPsExpVal.Operation = EResultExpected.NoOperation;
 				}
 				else
 				{
@@ -3620,10 +3622,10 @@ namespace Obsaro.Converter.Library
 									    ? (ResponseTestBase)new ResponseTestRampTimedSmooth()
 				                      : new ResponseTestRampSmooth();
 					  break;
-				case ERampMode.Double_Stepped:
+				case ERampMode.DoubleStepped:
 					resTestBase = new ResponseTestRampDoubleStepped();
 					break;
-				case ERampMode.Double_Smooth:
+				case ERampMode.DoubleSmooth:
 					resTestBase = new ResponseTestRampDoubleSmooth();
 					break;
 				case ERampMode.Manual:

@@ -32,6 +32,9 @@ namespace Obsaro.ETAModel
         /// <summary>
         /// all three lines short-circuit 
         /// </summary>
-        ABC = 6
+        ABC = 6,
+        EndtoEnd = 7,
+        LinetoGround = 8,
+        LinetoLine = 9
     }
 }

@@ -216,7 +216,9 @@ namespace Obsaro.Infrastructure
         NA = -11,
         NotImplemented = -12,
         Invalid = -13,
-        Any = -14
+        Any = -14,
+        Info = 5,
+        nonPassFail = 6
     } // EPassFail
 
     /// <summary>

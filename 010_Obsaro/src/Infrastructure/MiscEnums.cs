@@ -40,7 +40,8 @@ namespace Obsaro.Infrastructure
 		/// Explicit values are serialized with settings, so Wye must stay zero and Delta one.
 		/// </summary>
 		Wye = 0,
-		Delta = 1
+		Delta = 1,
+		OpenDelta = 2
 	}
 
 	/// <summary>

@@ -87,6 +87,14 @@ namespace Obsaro.Units
 		}
 
 		/// <summary>
+		/// Sets the value given in the display units.
+		/// </summary>
+		public void SetCurrentValueInUnits(double dValue)
+		{
+			SetCurrentValueInUnits(dValue, m_eDisplayUnits);
+		}
+
+		/// <summary>
 		/// Also takes the formula units, so that the copied formula keeps its meaning.
 		/// </summary>
 		public override void CopyFrom(FormulaHolderBase value)

@@ -6,5 +6,6 @@ namespace Obsaro.F6.Model
     public enum EExternInputHandlingOption
     {
         DoNothing = 0,
+        Text = 1
     } // enum EExternInputHandlingOption
 }

@@ -123,7 +123,20 @@ namespace Obsaro.F6.Model
         NoOperation = 2,
         Operation = 3,
         NotFound = 4,
-        InsideRange = 5
+        InsideRange = 5,
+        AbsValue = 6,
+        AbsoluteValue = 7,
+        Block = 8,
+        FromCharEq = 9,
+        InfeedTestFailed = 10,
+        NoTrip = 11,
+        None = 12,
+        OFF = 13,
+        Percent = 14,
+        SpecificValue = 15,
+        TolSingle = 16,
+        TolUp = 17,
+        Values = 18
     }
 
     public enum ETest
@@ -179,7 +192,28 @@ namespace Obsaro.F6.Model
         Trip = 33,
         USA = 34,
         Unknown = 35,
-        Valid = 36
+        Valid = 36,
+        CONTACTS = 37,
+        CheckedBool = 38,
+        GOOSE_DROPOUT = 39,
+        GOOSE_ONLY = 40,
+        GOOSE_PICKUP = 41,
+        GOOSE_RT = 42,
+        IsLessThanOrEquals = 43,
+        LESS_OP = 44,
+        LessEqual = 45,
+        MANUAL = 46,
+        NoComparison = 47,
+        NotChecked = 48,
+        NotExecuted = 49,
+        Numeric = 50,
+        OPEN = 51,
+        OPERATED = 52,
+        TIMED = 53,
+        UsrDef10 = 54,
+        eToFrom = 55,
+        eToLimit = 56,
+        Equals = 57
     }
 
     public enum ETestState
@@ -197,7 +231,14 @@ namespace Obsaro.F6.Model
     public enum ETimePlot
     {
         Over = 0,
-        Under = 1
+        Under = 1,
+        Definite = 2,
+        Inverse = 3,
+        NonTrip = 4,
+        Seconds = 5,
+        Time = 6,
+        TimeRatio = 7,
+        Trip = 8
     }
 
     public enum ERecordingTrigger
@@ -272,14 +313,27 @@ namespace Obsaro.F6.Model
         BCN = 8,
         CAN = 9,
         ABC = 10,
-        Blank = 11
+        Blank = 11,
+        BackOfRelayI = 12,
+        BackOfRelayIV = 13,
+        BackOfRelayV = 14,
+        Custom = 15,
+        DragPoint = 16,
+        End = 17,
+        FrontOfRelayIV = 18,
+        NA = 19,
+        PerfaultNp1WithSource = 20,
+        PerfaultNp1WithoutSource = 21,
+        PreFault = 22,
+        Start = 23
     }
 
     public enum ESimulationPointDirection
     {
         Forward = 0,
         Reverse = 1,
-        Blank = 2
+        Blank = 2,
+        NA = 3
     }
 
     public enum ERecordingRunMode
@@ -350,7 +404,12 @@ namespace Obsaro.F6.Model
     public enum ERelayElement
     {
         IdG = 0,
-        IdGG = 1
+        IdGG = 1,
+        Element1 = 2,
+        Element2 = 3,
+        Restrained = 4,
+        Standard = 5,
+        Unrestrained = 6
     }
 
     public enum ESampling
@@ -367,7 +426,9 @@ namespace Obsaro.F6.Model
     public enum ETimeConstantOption
     {
         Fixed = 0,
-        AutoCalculate = 1
+        AutoCalculate = 1,
+        OFF = 2,
+        ON = 3
     }
 
     public enum EResidualCompMode
@@ -383,7 +444,10 @@ namespace Obsaro.F6.Model
         Percent = 1,
         PercentOfValue = 2,
         Absolute = 3,
-        MinMax = 4
+        MinMax = 4,
+        Ms = 5,
+        None = 6,
+        RelativeErrorPercentage = 7
     }
 
     public enum EScale
@@ -394,7 +458,17 @@ namespace Obsaro.F6.Model
         Volts = 3,
         Hertz = 4,
         VpHz = 5, // Volts per Hertz
-        TestQuantity = 6
+        TestQuantity = 6,
+        Clsd = 7,
+        CurrentDiff = 8,
+        DynamicFaultMeter = 9,
+        Open = 10,
+        OperatingCharacteristic = 11,
+        Reach = 12,
+        Secondary = 13,
+        TimeDiff = 14,
+        operating_current = 15,
+        operating_frequency = 16
     }
 
     public enum EScaling
@@ -528,7 +602,18 @@ namespace Obsaro.F6.Model
         Angle = 7,
         Manual = 8,
         RateOfChange = 9,
-        VperHz = 10
+        VperHz = 10,
+        Asymetrical = 11,
+        Magnitude = 12,
+        ROC = 13,
+        ReclosingMagnitude = 14,
+        Symetrical = 15,
+        TestDuration = 16,
+        TestDurationConstant = 17,
+        TripAsymetrical = 18,
+        UsePredefinedMagnitudeConfiguration = 19,
+        UsePredefinedPhaseConfiguration = 20,
+        vpHzSlope = 21
     }
 
     public enum ESenseType
@@ -536,7 +621,9 @@ namespace Obsaro.F6.Model
         Single = 0,
         Delta = 1,
         Manual = 2,
-        Undefined = 3
+        Undefined = 3,
+        Logic = 4,
+        Wired = 5
     }
 
     public enum ETestMode
@@ -552,13 +639,18 @@ namespace Obsaro.F6.Model
     {
         None = 0,
         BoundaryPointPlus = 1,
-        BoundaryPointMinus = 2
+        BoundaryPointMinus = 2,
+        Custom = 3,
+        ZoneEnd = 4,
+        ZoneStart = 5
     }
 
     public enum ETestLine
     {
         Radial = 0,
-        UserDrawn = 1
+        UserDrawn = 1,
+        A = 2,
+        B = 3
     }
 
     public enum ESlaveClass
@@ -638,7 +730,10 @@ namespace Obsaro.F6.Model
         Undefined = 0,
         Information = 1,
         Warning = 2,
-        Error = 3
+        Error = 3,
+        Greater = 4,
+        Pass = 5,
+        Trip = 6
     }
 
     public enum EReferenceAngleOption
@@ -646,7 +741,11 @@ namespace Obsaro.F6.Model
         Voltage = 0,
         FaultVoltage = 1,
         PolarizingQuantity = 2,
-        MTALine = 3
+        MTALine = 3,
+        ActualI1 = 4,
+        ActualV1 = 5,
+        ManualAngle = 6,
+        None = 7
     }
 
     public enum EZeroCrossings
@@ -672,13 +771,36 @@ namespace Obsaro.F6.Model
         Operation = 2,
         NoOperation = 3,
         NoStart = 4,
-        Unknown = 5
+        Unknown = 5,
+        Actual = 6,
+        CloseSensing = 7,
+        Equal = 8,
+        Fixed = 9,
+        Greater = 10,
+        GreaterThan = 11,
+        GreaterThanBELRAVEL = 12,
+        LessEqual = 13,
+        LessThanBELRAVEL = 14,
+        Magnitude = 15,
+        NA = 16,
+        NoOp = 17,
+        NoOperateWithSeverity = 18,
+        NotOperate = 19,
+        Number = 20,
+        OpenSensing = 21,
+        Operated = 22,
+        OperationMinMax = 23,
+        Other = 24,
+        Pickup = 25,
+        Trip = 26
     }
 
     public enum EZonePlot
     {
         RXPlane = 0,
-        ZTPlane = 1
+        ZTPlane = 1,
+        OperatingCharacteristicAngle = 2,
+        ReachImpedance = 3
     }
 
     public enum ETypeOfPlot
@@ -864,7 +986,10 @@ namespace Obsaro.F6.Model
     {
         Local,
         RelayFunctions,
-        Public
+        Public,
+        Editor,
+        SetGroups,
+        SetGroupsAndEditorNo
     }
 
     public enum ESettingValidationError
@@ -878,14 +1003,20 @@ namespace Obsaro.F6.Model
     public enum EVfCharLimitType
     {
         Voltage,
-        Frequency
+        Frequency,
+        Free,
+        Lock
     }
 
     public enum EVFCharTestMethod
     {
         VaryFrequency,
         VaryVoltage,
-        VaryVoltageAndFrequency
+        VaryVoltageAndFrequency,
+        FrequencyLike,
+        ROCOFLike,
+        VaryVFLimit,
+        VoltageLike
     }
     // ReSharper restore InconsistentNaming
 }

@@ -15,5 +15,17 @@ namespace Obsaro.F6.Model
 
         [XmlAttribute("path")]
         public string Path { get; set; }
+
+        [XmlAttribute("txt-encoding")]
+        public EExternEncoding TxtEncoding { get; set; }
+
+        [XmlAttribute("append")]
+        public bool IsAppend { get; set; }
+
+        /// <summary>
+        /// Text handed to the program (input) or kept from it (output).
+        /// </summary>
+        [XmlElement("raw-text")]
+        public string RawText { get; set; }
     }
 }

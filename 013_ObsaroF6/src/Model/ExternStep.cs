@@ -25,6 +25,18 @@ namespace Obsaro.F6.Model
 		[XmlAttribute("working-directory")]
 		public string WorkingDirectory { get; set; }
 
+		[XmlAttribute("use-shell")]
+		public bool UseShell { get; set; }
+
+		[XmlAttribute("verb")]
+		public string Verb { get; set; }
+
+		[XmlAttribute("username")]
+		public string Username { get; set; }
+
+		[XmlAttribute("password")]
+		public string Password { get; set; }
+
 		/// <summary>
 		/// ExePath with environment variables expanded; a relative path is looked up in the
 		/// working directory, then along PATH.

@@ -899,6 +899,14 @@ namespace Obsaro.F6.Model
 		}
 
 		/// <summary>
+		/// A new test without a test to clone.
+		/// </summary>
+		public void InitializeNewTest(Relay oRelay)
+		{
+			InitializeNewTest(oRelay, null);
+		}
+
+		/// <summary>
 		/// Sets up a new step. A clone source is copied only when this step has no sources yet;
 		/// otherwise defaults come from the 6150 configuration.
 		/// </summary>

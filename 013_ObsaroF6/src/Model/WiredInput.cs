@@ -19,7 +19,15 @@ namespace Obsaro.F6.Model
         [XmlEnum("potential-1.5v")]
         Potential1dot5,
         [XmlEnum("potential-15v")]
-        Potential15
+        Potential15,
+        Contactless,
+        Contactless100,
+        IRIG,
+        Isolated,
+        None,
+        Range300,
+        Range72,
+        Unknown
     };
     #endregion
 
