@@ -1273,9 +1273,9 @@ namespace Obsaro.Converter.Library
 							ProtectionSuiteTest.SenseDuration.CurrentValue = ConverterHelper.ConvertMSecToSec(TestMacro.SenseDuration);
 						}
 
-						ProtectionSuiteTest.SenseInput1.Trigger.InputType = ConverterBase.GetSenseTransitionType(SenseTransitionType, SenseTransitionValue);
+						ProtectionSuiteTest.SenseInput1.Trigger.InputType = GetSenseTransitionType(SenseTransitionType, SenseTransitionValue);
 
-						ProtectionSuiteTest.SenseInput1.Event = ConverterBase.GetTriggerEvent(SenseTransitionValue);
+						ProtectionSuiteTest.SenseInput1.Event = GetTriggerEvent(SenseTransitionValue);
 
 						ProtectionSuiteTest.SenseInput1.Trigger.Connections.CurrentValue = Test.Sense;
 
@@ -2855,13 +2855,13 @@ namespace Obsaro.Converter.Library
 			switch (value)
 			{
 				case "A-G":
-					efp = EFaultPhases.AG;
+					efp = EFaultPhases.AN;
 					break;
 				case "B-G":
-					efp = EFaultPhases.BG;
+					efp = EFaultPhases.BN;
 					break;
 				case "C-G":
-					efp = EFaultPhases.CG;
+					efp = EFaultPhases.CN;
 					break;
 				case "A-B":
 					efp = EFaultPhases.AB;
@@ -3734,9 +3734,9 @@ namespace Obsaro.Converter.Library
 					ProtectionSuiteTest.SenseDuration.FormulaUnits = F6tRampConfigData.TimeUnit;
 				}
 				
-				ProtectionSuiteTest.SenseInput1.Trigger.InputType = ConverterBase.GetSenseTransitionType(_f6tRampActionData.InputType, _f6tRampActionData.SenseCondtion);
+				ProtectionSuiteTest.SenseInput1.Trigger.InputType = GetSenseTransitionType(_f6tRampActionData.InputType, _f6tRampActionData.SenseCondtion);
 
-				ProtectionSuiteTest.SenseInput1.Event = ConverterBase.GetTriggerEvent(_f6tRampActionData.SenseCondtion);
+				ProtectionSuiteTest.SenseInput1.Event = GetTriggerEvent(_f6tRampActionData.SenseCondtion);
 			}
 		}
 

@@ -196,7 +196,8 @@ namespace Obsaro.Converter.Library
         private static Boolean IsDriverMissing(Exception e)
         {
             return e.Message.Contains("[IM002]", StringComparison.OrdinalIgnoreCase) ||
-                e.Message.Contains("[IM003]", StringComparison.OrdinalIgnoreCase);
+                e.Message.Contains("[IM003]", StringComparison.OrdinalIgnoreCase) ||
+                e.Message.Contains("Can't open lib", StringComparison.OrdinalIgnoreCase);
         }
     }
 
