@@ -309,7 +309,7 @@ namespace Obsaro.Converter.Library
                             oDummyCharacteristicElement.ParentSpec = oTimeFaultSpec;
                             oDummyCharacteristicElement.Enabled.CurrentValue = false;
                             AddElement(oTimeFaultSpec, oElementValue, oDummyCharacteristicElement);
-                            System.Diagnostics.Debug.Assert(oTimeFaultSpec.DefinedElements.Contains(oDummyCharacteristicElement));
+                            System.Diagnostics.Debug.Assert(oTimeFaultSpec.Elements.Contains(oDummyCharacteristicElement));
                         }
                         // The saved count is one past the target, because the post-increment also
                         // runs on the final failing test. The next element of the same kind

@@ -1,4 +1,5 @@
 using System;
+using Obsaro.Units;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -252,24 +253,24 @@ namespace Obsaro.Converter.Library
                     if (!String.IsNullOrEmpty(testPointData.ExpectedFormula))
                     {
                         testPoint.Expected.Value.InvariantFormula = testPointData.ExpectedFormula;
-                        testPoint.Expected.Value.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)testPoint.Expected.Value).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
 
                     if (!String.IsNullOrEmpty(testPointData.MaxFormula))
                     {
                         testPoint.Expected.Tolerance.Plus.InvariantFormula = testPointData.MaxFormula;
-                        testPoint.Expected.Tolerance.Plus.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)testPoint.Expected.Tolerance.Plus).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
 
                     if (!String.IsNullOrEmpty(testPointData.MinFormula))
                     {
                         testPoint.Expected.Tolerance.Minus.InvariantFormula = testPointData.MinFormula;
-                        testPoint.Expected.Tolerance.Minus.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)testPoint.Expected.Tolerance.Minus).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
 
                     // The test's plot type ends up as that of the last point written.
                     oIVFTest.TimePlot = testPointData.PlotType;
-                    oIVFTest.EnsureTestPointFaultInfo(kvp.Key).AddTestPoint(testPointData.PlotType, testPoint);
+                    ((F6tIVFTestPointFaultInfo)oIVFTest.EnsureTestPointFaultInfo(kvp.Key)).AddTestPoint(testPointData.PlotType, testPoint);
                     // Points are appended, so selecting index 0 each time leaves the first point
                     // of each fault selected.
                     oIVFTest.SetSelectedPointIndex(kvp.Key, 0);
@@ -315,7 +316,7 @@ namespace Obsaro.Converter.Library
             var dp = relayFunctions?.FirstFault(eElementFaultType) as TimeFaultSpec;
             if (dp != null)
             {
-                oFaultInfo.SelectedFault = dp;
+                ((ElementFaultInfoTime)oFaultInfo).SelectedFault = dp;
                 foreach (TimeCharacteristicElement element in dp.Elements)
                 {
                     FormulaHolder<bool> fh = new FormulaHolder<bool>();

@@ -1504,7 +1504,7 @@ namespace Obsaro.Converter.Library
             // stored only under other fault types do not count toward this check.
             if (GetResultCount(oTestRun) > 0)
             {
-                ProtectionSuiteTestBase.AddNewTestRun(oTestRun);
+                ((HistorizedTestBase)ProtectionSuiteTestBase).AddNewTestRun(oTestRun);
             }
         }
 

@@ -451,7 +451,7 @@ namespace Obsaro.Converter.Library
                     {
                         oTestPointZChar.MinAngle.InvariantFormula = testPointsData.ZMinAngleFormula;
                     }
-                    oImpedanceCharTest.EnsureElementFaultInfo(faultType.Key).TestPoints.Add(oTestPointZChar);
+                    ((ElementFaultInfoImpedanceChar)oImpedanceCharTest.EnsureElementFaultInfo(faultType.Key)).TestPoints.Add(oTestPointZChar);
                     // The selected point is reset to the first point of this fault type after
                     // every point is added.
                     oImpedanceCharTest.SetSelectedPointIndex(faultType.Key, 0);

@@ -237,6 +237,30 @@ namespace Obsaro.Converter.Library
              }            
         }
 
+        /// <summary>
+        /// The test points of each fault type, expecting the MTA within 45 degrees either side;
+        /// the first point of each fault is selected.
+        /// </summary>
+        private void WriteExpectedValue()
+        {
+            foreach (KeyValuePair<EFaultType, F6tZMTATestPointDataCollection> kvp in F6tZMTATestPoints)
+            {
+                foreach (F6tZMTATestPointsData oData in kvp.Value.TestPoints)
+                {
+                    F6tTestPointImpedanceMTA testPoint = new F6tTestPointImpedanceMTA(string.Empty);
+                    testPoint.ZoneName = oData.ZoneName;
+                    testPoint.Expected.Operation = EResultExpected.Magnitude;
+                    testPoint.Expected.Value.CurrentValue = oData.ExpectedMTA;
+                    testPoint.Expected.Tolerance.MaxType = EToleranceValueType.Value;
+                    testPoint.Expected.Tolerance.Plus.CurrentValue = oData.ExpectedMTA + 45.0;
+                    testPoint.Expected.Tolerance.MinType = EToleranceValueType.Value;
+                    testPoint.Expected.Tolerance.Minus.CurrentValue = oData.ExpectedMTA - 45.0;
+                    ((ElementFaultInfoImpedanceMTA)oImpedanceMTATest.EnsureElementFaultInfo(kvp.Key)).TestPoints.Add(testPoint);
+                    oImpedanceMTATest.SetSelectedPointIndex(kvp.Key, 0);
+                }
+            }
+        }
+
         #endregion
     }
 }

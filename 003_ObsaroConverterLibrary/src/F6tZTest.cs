@@ -242,7 +242,7 @@ namespace Obsaro.Converter.Library
              {
                  oElementFaultInfo.SelectedFault = oIFaultSpeci;
              
-                 for(int i = 0;i< oElementFaultInfo.SelectedFault.Zones.Count;i++)
+                 for(int i = 0;i< oIFaultSpeci.Zones.Count;i++)
                  {
                      ZoneElementBase oElement = oIFaultSpeci.Zones[i] as ZoneElementBase;
                      FormulaHolder<bool> oE = new FormulaHolder<bool>();

@@ -6,6 +6,7 @@ using System.Linq;
 using Obsaro.ProTesT.Common;
 using Obsaro.FormulaEngine;
 using Obsaro.F6.Model;
+using Obsaro.Units;
 
 namespace Obsaro.Converter.Library {
     /// <summary>
@@ -498,5 +499,41 @@ namespace Obsaro.Converter.Library {
             }
         }
 
+
+        /// <summary>
+        /// The test points of each fault type with their expected times and tolerances; the first
+        /// point of each fault is selected.
+        /// </summary>
+        private void WriteExpectedValue()
+        {
+            foreach (KeyValuePair<EFaultType, F6tZTimeTestPointDataCollection> kvp in F6tZTimeTestPoints)
+            {
+                foreach (F6tZTimeTestPointsData oData in kvp.Value.TestPoints)
+                {
+                    F6tTestPointImpedanceTime testPoint = new F6tTestPointImpedanceTime(Obsaro.Infrastructure.EUnitsType.Primary);
+                    testPoint.ZoneName = oData.ZoneName;
+                    testPoint.Expected.Operation = oData.ResultExpected;
+                    testPoint.Expected.Value.SetCurrentValueInUnits(oData.NominalTime, TestCommonCharData.TimeUnit);
+                    testPoint.Expected.Tolerance.MaxType = oData.MaxTimeType;
+                    testPoint.Expected.Tolerance.Plus.SetCurrentValueInUnits(oData.MaxTime, TestCommonCharData.TimeUnit);
+                    testPoint.Expected.Tolerance.MinType = oData.MinTimeType;
+                    testPoint.Expected.Tolerance.Minus.SetCurrentValueInUnits(oData.MinTime, TestCommonCharData.TimeUnit);
+                    if (!string.IsNullOrEmpty(oData.NominalTimeFormula))
+                    {
+                        testPoint.Expected.Value.InvariantFormula = oData.NominalTimeFormula;
+                    }
+                    if (!string.IsNullOrEmpty(oData.MaxTimeFormula))
+                    {
+                        testPoint.Expected.Tolerance.Plus.InvariantFormula = oData.MaxTimeFormula;
+                    }
+                    if (!string.IsNullOrEmpty(oData.MinTimeFormula))
+                    {
+                        testPoint.Expected.Tolerance.Minus.InvariantFormula = oData.MinTimeFormula;
+                    }
+                    ((ElementFaultInfoImpedanceTime)oImpedanceTimeTest.EnsureElementFaultInfo(kvp.Key)).TestPoints.Add(testPoint);
+                    oImpedanceTimeTest.SetSelectedPointIndex(kvp.Key, 0);
+                }
+            }
+        }
     }//EOC F6tZTimeTest
 }

@@ -1124,24 +1124,24 @@ namespace Obsaro.Converter.Library
                             Zone.AddNewZone(zoneElementBase);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Reach1");
-                            SetCharacteristicValue(quadPolarZone.Points[0].Z, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[0]).Z, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("Angle1");
-                            SetCharacteristicValue(quadPolarZone.Points[0].Theta, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[0]).Theta, labelValueFormula);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Reach2");
-                            SetCharacteristicValue(quadPolarZone.Points[1].Z, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[1]).Z, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("Angle2");
-                            SetCharacteristicValue(quadPolarZone.Points[1].Theta, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[1]).Theta, labelValueFormula);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Reach3");
-                            SetCharacteristicValue(quadPolarZone.Points[2].Z, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[2]).Z, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("Angle3");
-                            SetCharacteristicValue(quadPolarZone.Points[2].Theta, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[2]).Theta, labelValueFormula);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Reach4");
-                            SetCharacteristicValue(quadPolarZone.Points[3].Z, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[3]).Z, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("Angle4");
-                            SetCharacteristicValue(quadPolarZone.Points[3].Theta, labelValueFormula);
+                            SetCharacteristicValue(((PolarPointFormula)quadPolarZone.Points[3]).Theta, labelValueFormula);
                             charDataLabelsExclude = ConverterHelper.QuadPolarLabels;
                             break;
 
@@ -1154,24 +1154,24 @@ namespace Obsaro.Converter.Library
                             Zone.AddNewZone(zoneElementBase);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Res1");
-                            SetCharacteristicValue(quadRectZone.Points[0].R, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[0]).R, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("React1");
-                            SetCharacteristicValue(quadRectZone.Points[0].X, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[0]).X, labelValueFormula);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Res2");
-                            SetCharacteristicValue(quadRectZone.Points[1].R, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[1]).R, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("React2");
-                            SetCharacteristicValue(quadRectZone.Points[1].X, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[1]).X, labelValueFormula);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Res3");
-                            SetCharacteristicValue(quadRectZone.Points[2].R, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[2]).R, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("React3");
-                            SetCharacteristicValue(quadRectZone.Points[2].X, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[2]).X, labelValueFormula);
 
                             labelValueFormula = charCurveData.CharData.FindByLabel("Res4");
-                            SetCharacteristicValue(quadRectZone.Points[3].R, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[3]).R, labelValueFormula);
                             labelValueFormula = charCurveData.CharData.FindByLabel("React4");
-                            SetCharacteristicValue(quadRectZone.Points[3].X, labelValueFormula);
+                            SetCharacteristicValue(((CartesianPointFormula)quadRectZone.Points[3]).X, labelValueFormula);
                             charDataLabelsExclude = ConverterHelper.QuadRectangularLabels;
                             break;
                     }

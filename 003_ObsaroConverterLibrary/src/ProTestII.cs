@@ -1,4 +1,5 @@
 using System;
+using Obsaro.Units;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
@@ -616,19 +617,19 @@ namespace Obsaro.Converter.Library
                     if (!String.IsNullOrEmpty(oC37234TestPointsData.TexpFormula))
                     {
                         oTestPoint.Expected.Value.InvariantFormula = oC37234TestPointsData.TexpFormula;
-                        oTestPoint.Expected.Value.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)oTestPoint.Expected.Value).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
 
                     if (!String.IsNullOrEmpty(oC37234TestPointsData.TmaxFormula))
                     {
                         oTestPoint.Expected.Tolerance.Plus.InvariantFormula = oC37234TestPointsData.TmaxFormula;
-                        oTestPoint.Expected.Tolerance.Plus.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)oTestPoint.Expected.Tolerance.Plus).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
 
                     if (!String.IsNullOrEmpty(oC37234TestPointsData.TminFormula))
                     {
                         oTestPoint.Expected.Tolerance.Minus.InvariantFormula = oC37234TestPointsData.TminFormula;
-                        oTestPoint.Expected.Tolerance.Minus.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)oTestPoint.Expected.Tolerance.Minus).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
                     oDiffTimeTest.TestPoints.Add(oTestPoint);
                 }

@@ -17,6 +17,15 @@ namespace Obsaro.F6.Model
         public abstract string Units { get; set; }
 
         /// <summary>
+        /// The + and - range, as each kind of tolerance holds it.
+        /// </summary>
+        [XmlIgnore]
+        public abstract FormulaHolder<double> Plus { get; set; }
+
+        [XmlIgnore]
+        public abstract FormulaHolder<double> Minus { get; set; }
+
+        /// <summary>
         /// Kept only so older files still load. Reads give an empty holder and writes are dropped.
         /// </summary>
         [XmlElement("absolute-minimum")]
@@ -182,7 +191,7 @@ namespace Obsaro.F6.Model
         /// </summary>
         [XmlElement("plus", Type = typeof(FormulaHolderPriSec))]
         [XmlElement("time-plus", Type = typeof(FormulaHolderTime))]
-        public FormulaHolder<double> Plus
+        public override FormulaHolder<double> Plus
         {
             get { return m_oPlus; }
             set {  m_oPlus = value;}
@@ -190,7 +199,7 @@ namespace Obsaro.F6.Model
 
         [XmlElement("minus", Type = typeof(FormulaHolderPriSec))]
         [XmlElement("time-minus", Type = typeof(FormulaHolderTime))]
-        public FormulaHolder<double> Minus
+        public override FormulaHolder<double> Minus
         {
             get { return m_oMinus; }
             set {  m_oMinus = value; }

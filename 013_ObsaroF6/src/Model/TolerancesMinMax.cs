@@ -76,7 +76,7 @@ namespace Obsaro.F6.Model
         /// </summary>
         [XmlElement("max", typeof(FormulaHolderPriSec))]
         [XmlElement("time-max", typeof(FormulaHolderTime))]
-        public FormulaHolder<double> Plus
+        public override FormulaHolder<double> Plus
         {
             get { return m_oMax; }
             // Replaces the holder reference, unlike the percent class, so the XML element name
@@ -88,7 +88,7 @@ namespace Obsaro.F6.Model
         /// </summary>
         [XmlElement("min", typeof(FormulaHolderPriSec))]
         [XmlElement("time-min", typeof(FormulaHolderTime))]
-        public FormulaHolder<double> Minus
+        public override FormulaHolder<double> Minus
         {
             get { return m_oMin; }
             set { m_oMin = value; }

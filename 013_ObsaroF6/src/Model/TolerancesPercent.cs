@@ -65,7 +65,7 @@ namespace Obsaro.F6.Model
         /// The + range of the tolerance
         /// </summary>
         [XmlElement("plus-percent")]
-        public FormulaHolder<double> Plus
+        public override FormulaHolder<double> Plus
         {
             get { return m_oPlus; }
             // Copies into the existing holder instead of replacing it, so the holder keeps its
@@ -76,7 +76,7 @@ namespace Obsaro.F6.Model
         /// The - range of the tolerance
         /// </summary>
         [XmlElement("minus-percent")]
-        public FormulaHolder<double> Minus
+        public override FormulaHolder<double> Minus
         {
             get { return m_oMinus; }
             set { m_oMinus.CopyFrom(value); }

@@ -41,6 +41,26 @@ namespace Obsaro.F6.Model
 
         private SignalGeneratorModel m_oSignalGenerator = new SignalGeneratorModel();
 
+        private Obsaro.Units.FormulaHolderTime m_oSenseDelay = new Obsaro.Units.FormulaHolderTime(LocalizedStrings.SR.SenseDelay, Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
+        private Obsaro.Units.FormulaHolderTime m_oSenseDuration = new Obsaro.Units.FormulaHolderTime(LocalizedStrings.SR.SenseDuration, Obsaro.Infrastructure.EDisplayUnitsTime.Seconds);
+
+        /// <summary>
+        /// Delay and duration of the sense input after the transition that starts it.
+        /// </summary>
+        [XmlElement("sense-delay")]
+        public Obsaro.Units.FormulaHolderTime SenseDelay
+        {
+            get { return m_oSenseDelay; }
+            set { m_oSenseDelay.CopyFrom(value); }
+        }
+
+        [XmlElement("sense-duration")]
+        public Obsaro.Units.FormulaHolderTime SenseDuration
+        {
+            get { return m_oSenseDuration; }
+            set { m_oSenseDuration.CopyFrom(value); }
+        }
+
         private EPlaybackRunMode m_ePlaybackRunMode;
         [XmlAttribute("playback-run-mode")]
         public EPlaybackRunMode PlaybackRunMode
