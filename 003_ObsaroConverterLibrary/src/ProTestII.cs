@@ -1,4 +1,5 @@
 using System;
+using Obsaro.Units;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
@@ -456,10 +457,10 @@ namespace Obsaro.Converter.Library
             {
                 switch (oDataTestElement.ElementType)
                 {
-                    case Obsaro.F6.Model.ERelayElement.G:
+                    case Obsaro.F6.Model.ERelayElement.IdG:
                         oDifferentialTest.IncludeGElement = true;
                         break;
-                    case Obsaro.F6.Model.ERelayElement.GG:
+                    case Obsaro.F6.Model.ERelayElement.IdGG:
                         oDifferentialTest.IncludeGGElement = true;
                         break;
                 }
@@ -616,19 +617,19 @@ namespace Obsaro.Converter.Library
                     if (!String.IsNullOrEmpty(oC37234TestPointsData.TexpFormula))
                     {
                         oTestPoint.Expected.Value.InvariantFormula = oC37234TestPointsData.TexpFormula;
-                        oTestPoint.Expected.Value.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)oTestPoint.Expected.Value).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
 
                     if (!String.IsNullOrEmpty(oC37234TestPointsData.TmaxFormula))
                     {
                         oTestPoint.Expected.Tolerance.Plus.InvariantFormula = oC37234TestPointsData.TmaxFormula;
-                        oTestPoint.Expected.Tolerance.Plus.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)oTestPoint.Expected.Tolerance.Plus).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
 
                     if (!String.IsNullOrEmpty(oC37234TestPointsData.TminFormula))
                     {
                         oTestPoint.Expected.Tolerance.Minus.InvariantFormula = oC37234TestPointsData.TminFormula;
-                        oTestPoint.Expected.Tolerance.Minus.FormulaUnits = TestCommonCharData.TimeUnit;
+                        ((Obsaro.Units.FormulaHolderTime)oTestPoint.Expected.Tolerance.Minus).FormulaUnits = TestCommonCharData.TimeUnit;
                     }
                     oDiffTimeTest.TestPoints.Add(oTestPoint);
                 }

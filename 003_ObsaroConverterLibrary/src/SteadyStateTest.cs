@@ -9,6 +9,8 @@ using Obsaro.Util;
 using F6Messages = Obsaro.F6.LocalizedStrings;
 
 using Obsaro.F6.Model;
+using EFaultPhases = Obsaro.F6.Model.EFaultPhases;
+using EVoltOrientation = Obsaro.F6.Model.EVoltOrientation;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 
@@ -324,12 +326,12 @@ namespace Obsaro.Converter.Library
 				// the operation before any numeric parse.
 				if (ConverterHelper.IsOp(expValue) || expValueFormula.Equals("OP()", StringComparison.OrdinalIgnoreCase))
 				{
-					oPsExpVal.Operation = EResultExpected.Operate;
+					oPsExpVal.Operation = EResultExpected.Operation;
 				}
 				else if (ConverterHelper.IsNoOp(expValue) || expValueFormula.Equals("NOOP()", StringComparison.OrdinalIgnoreCase) ||
 				         ((expValue.Length == 0) && (expValueFormula.Length == 0)))
 				{
-					oPsExpVal.Operation = EResultExpected.NoOperate;
+					oPsExpVal.Operation = EResultExpected.NoOperation;
 				}
 				else
 				{
@@ -1271,9 +1273,9 @@ namespace Obsaro.Converter.Library
 							ProtectionSuiteTest.SenseDuration.CurrentValue = ConverterHelper.ConvertMSecToSec(TestMacro.SenseDuration);
 						}
 
-						ProtectionSuiteTest.SenseInput1.Trigger.InputType = ConverterBase.GetSenseTransitionType(SenseTransitionType, SenseTransitionValue);
+						ProtectionSuiteTest.SenseInput1.Trigger.InputType = GetSenseTransitionType(SenseTransitionType, SenseTransitionValue);
 
-						ProtectionSuiteTest.SenseInput1.Event = ConverterBase.GetTriggerEvent(SenseTransitionValue);
+						ProtectionSuiteTest.SenseInput1.Event = GetTriggerEvent(SenseTransitionValue);
 
 						ProtectionSuiteTest.SenseInput1.Trigger.Connections.CurrentValue = Test.Sense;
 
@@ -2853,13 +2855,13 @@ namespace Obsaro.Converter.Library
 			switch (value)
 			{
 				case "A-G":
-					efp = EFaultPhases.AG;
+					efp = EFaultPhases.AN;
 					break;
 				case "B-G":
-					efp = EFaultPhases.BG;
+					efp = EFaultPhases.BN;
 					break;
 				case "C-G":
-					efp = EFaultPhases.CG;
+					efp = EFaultPhases.CN;
 					break;
 				case "A-B":
 					efp = EFaultPhases.AB;
@@ -3620,10 +3622,10 @@ namespace Obsaro.Converter.Library
 									    ? (ResponseTestBase)new ResponseTestRampTimedSmooth()
 				                      : new ResponseTestRampSmooth();
 					  break;
-				case ERampMode.Double_Stepped:
+				case ERampMode.DoubleStepped:
 					resTestBase = new ResponseTestRampDoubleStepped();
 					break;
-				case ERampMode.Double_Smooth:
+				case ERampMode.DoubleSmooth:
 					resTestBase = new ResponseTestRampDoubleSmooth();
 					break;
 				case ERampMode.Manual:
@@ -3732,9 +3734,9 @@ namespace Obsaro.Converter.Library
 					ProtectionSuiteTest.SenseDuration.FormulaUnits = F6tRampConfigData.TimeUnit;
 				}
 				
-				ProtectionSuiteTest.SenseInput1.Trigger.InputType = ConverterBase.GetSenseTransitionType(_f6tRampActionData.InputType, _f6tRampActionData.SenseCondtion);
+				ProtectionSuiteTest.SenseInput1.Trigger.InputType = GetSenseTransitionType(_f6tRampActionData.InputType, _f6tRampActionData.SenseCondtion);
 
-				ProtectionSuiteTest.SenseInput1.Event = ConverterBase.GetTriggerEvent(_f6tRampActionData.SenseCondtion);
+				ProtectionSuiteTest.SenseInput1.Event = GetTriggerEvent(_f6tRampActionData.SenseCondtion);
 			}
 		}
 
