@@ -17,7 +17,7 @@ using Obsaro.UI.Grid;
 using Obsaro.PSLib.IO;
 using Obsaro.PSLib.ProtectionWeb.BELRAVEL;
 
-using ProtSuite = Obsaro.PSLib.PSLibGlobal;
+using ProtSuite = Obsaro.PSLib.UI.ProtSuite;
 using PU = Obsaro.PSLib.Utility;
 using SR = Obsaro.PSLib.LocalizedStrings.SR;
 

@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public class GridControlBase : Control, ISupportInitialize
+	public partial class GridControlBase : Control, ISupportInitialize
 	{
 		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
@@ -77,6 +77,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		[Browsable(false)]
 		public GridModelCoveredRanges CoveredRanges { get { return m_oModel.CoveredRanges; } }
 		public GridRangeStyleCollection RangeStyles { get { return m_oModel.RangeStyles; } }
+		public GridCellInfoCollection GridCells { get { return m_oModel.GridCells; } }
 		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
 		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
 		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
@@ -352,6 +353,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			if(!bRows)
 				OnColWidthsChanged(new GridRowColSizeChangedEventArgs(GridRangeInfo.Col(ix)));
+			else
+				RaiseRowHeightsChanged(ix);
 			Invalidate();
 		}
 
@@ -547,7 +550,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			GridResizingColumnsEventArgs e = new GridResizingColumnsEventArgs(GridRangeInfo.Col(ixCol), pt, iWidth, eReason);
 			OnResizingColumns(e);
-			if(e.Cancel)
+			if(e.Cancel || !ColWidthChanging(ixCol, Math.Max(0, iWidth)))
 				return false;
 			ColWidths[ixCol] = Math.Max(0, iWidth);
 			UpdateScrollBars();
@@ -755,6 +758,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			do { c += iCols; } while(iCols != 0 && c > 0 && c <= ColCount && HideCols[c]);
 			if(r < 1 || r > RowCount || c < 1 || c > ColCount)
 				return;
+			GridDirectionType eDirection = iRows > 0 || iCols > 0 ? GridDirectionType.Forward : GridDirectionType.Back;
+			if(!QueryNextCell(eDirection, ref r, ref c) || r < 1 || r > RowCount || c < 1 || c > ColCount)
+				return;
 			if(m_oCurrentCell.MoveTo(r, c))
 				ScrollCellInView(r, c);
 		}
@@ -893,12 +899,12 @@ namespace Syncfusion.Windows.Forms.Grid
 				CurrentCellShowingDropDown(this, e);
 		}
 
-		protected virtual void OnColWidthsChanged(GridRowColSizeChangedEventArgs e) { }
-		protected virtual void OnResizingColumns(GridResizingColumnsEventArgs e) { }
-		protected virtual void OnResizingRows(GridResizingRowsEventArgs e) { }
+		protected virtual void OnColWidthsChanged(GridRowColSizeChangedEventArgs e) { RaiseColWidthsChangedEvent(e); }
+		protected virtual void OnResizingColumns(GridResizingColumnsEventArgs e) { RaiseResizingColumnsEvent(e); }
+		protected virtual void OnResizingRows(GridResizingRowsEventArgs e) { RaiseResizingRowsEvent(e); }
 		protected virtual void OnPasteCellText(GridPasteCellTextEventArgs e) { }
-		protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e) { }
-		protected virtual void OnSelectionChanged(GridSelectionChangedEventArgs e) { }
+		protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e) { RaiseSelectionChangingEvent(e); }
+		protected virtual void OnSelectionChanged(GridSelectionChangedEventArgs e) { RaiseSelectionChangedEvent(e); }
 		protected virtual void OnDrawCurrentCellBorder(GridDrawCurrentCellBorderEventArgs e) { }
 		protected virtual void OnCurrentCellControlKeyMessage(GridCurrentCellControlKeyMessageEventArgs e) { }
 		protected virtual void OnCurrentCellControlGotFocus(ControlEventArgs e) { }

@@ -70,6 +70,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			IsModified = false;
 			ErrorMessage = null;
 			m_oGrid.Invalidate();
+			m_oGrid.RaiseCurrentCellMoved(ixRow, ixCol);
 			return true;
 		}
 

@@ -6,7 +6,9 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public enum GridScrollbarMode { Disabled, Automatic, Shared, Enabled, Normal }
+	public enum GridScrollbarMode { Disabled, Automatic, Shared, Enabled, Normal,
+		// names 027 gives
+		AddRemove, Smart }
 	[Flags]
 	public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Table = 4, Cell = 8, Multiple = 16, Shift = 32, Keyboard = 64, AlphaBlend = 128, Any = Row | Column | Table | Cell | Multiple | Shift | Keyboard | AlphaBlend }
 	public enum GridSelectionReason { SetCurrentCell, MouseDown, MouseClick, MouseDrag, MouseBrush, MoveTo, DragExtend, DragAutoScroll, SelectRange, Clear, ArrowKey }
@@ -22,14 +24,81 @@ namespace Syncfusion.Windows.Forms.Grid
 		// ways of resizing that the stand-in does alike: each lets the user drag column edges
 		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
 		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
-		IncludeHeaders = ResizeColumn, Both = ResizeColumn }
+		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
+		// names 027 gives: ResizeDisabled resizes nothing, the others let the user drag column edges like ResizeColumn
+		ResizeDisabled = None,
+		AlignedAfterCell = ResizeColumn, AllBorders = ResizeColumn, AllowSizeColByMouseDrag = ResizeColumn, AllowSmartSizeCol = ResizeColumn,
+		AutoResizeHeaders = ResizeColumn, AutoSizeExtendRightHeader = ResizeColumn, BaseActionOnNextBorder = ResizeColumn, BaseOnHeaderOnly = ResizeColumn,
+		BestFitOnSelection = ResizeColumn, CellAware = ResizeColumn, CellEdge = ResizeColumn, ColResizeColCols = ResizeColumn,
+		ColResizeTable = ResizeColumn, Column = ResizeColumn, CombinedBehavior = ResizeColumn, Compat = ResizeColumn,
+		CopyToAllColsRight = ResizeColumn, DblClickSelectionHandle = ResizeColumn, EnableOnAnyCell = ResizeColumn, EndResizeRepaint = ResizeColumn,
+		EnhanceWithColumnSpan = ResizeColumn, ExactAny = ResizeColumn, ExactElasticResize = ResizeColumn, ExactResizing = ResizeColumn,
+		ExcelWithFloatExpand = ResizeColumn, ExcludeColumnHeaderFromAutoRowHeight = ResizeColumn, ExcludeFrozenColumnsForResizing = ResizeColumn, ExcludeFrozenRowsForResizing = ResizeColumn,
+		ExcludeHeader = ResizeColumn, ExcludeRowHeader = ResizeColumn, FillWidth = ResizeColumn, FixedResizing = ResizeColumn,
+		FixedRowHeight = ResizeColumn, ForceRange = ResizeColumn, Full = ResizeColumn, Header = ResizeColumn,
+		IgnoreHiddenCols = ResizeColumn, IgnoreHiddenRows = ResizeColumn, ImmediateRealtimeRepaint = ResizeColumn, IncludeDataRows = ResizeColumn,
+		IncludeIntermediateCoveredCells = ResizeColumn, IncludeTableBanner = ResizeColumn, IndividualBehaviorAdjacentCellsOnly = ResizeColumn, IntelliMouse = ResizeColumn,
+		LeftExpands = ResizeColumn, LikeExcel = ResizeColumn, MaintainColCount = ResizeColumn, Modifier = ResizeColumn,
+		MouseDoubleClickToFit = ResizeColumn, MultiColHeader = ResizeColumn, Multiple = ResizeColumn, NoSpecial = ResizeColumn,
+		NotFocusAnchorCell = ResizeColumn, OnClipboardCopy = ResizeColumn, OnDataSourceChanged = ResizeColumn, OnDoubleClick = ResizeColumn,
+		OnExactBorders = ResizeColumn, OnIndirectMode = ResizeColumn, OnMouseDrag = ResizeColumn, OnProgrammaticResizing = ResizeColumn,
+		OnServerResetView = ResizeColumn, OnSpecialKeysOnly = ResizeColumn, OneCellVariableSize = ResizeColumn, OnlyHeaders = ResizeColumn,
+		OnlyTableHeader = ResizeColumn, OppositeInsideGrowShrink = ResizeColumn, OppositeInsideResizeProportionally = ResizeColumn, OutlineCurrentCell = ResizeColumn,
+		OutlineVisibleBounds = ResizeColumn, OutsideDrag = ResizeColumn, Persistent = ResizeColumn, PersistentColumnResizing = ResizeColumn,
+		PressShiftKey = ResizeColumn, ProportionalColResizing = ResizeColumn, ProportionalResize = ResizeColumn, RaiseColWidthResizingEvents = ResizeColumn,
+		RaiseEvent = ResizeColumn, ResetChiselResizingLine = ResizeColumn, ResetDefault = ResizeColumn, ResizeAllBorders = ResizeColumn,
+		ResizeByCellSelection = ResizeColumn, ResizeByRange = ResizeColumn, ResizeCells = ResizeColumn, ResizeCellsAll = ResizeColumn,
+		ResizeCellsAlways = ResizeColumn, ResizeCellsDuringResizing = ResizeColumn, ResizeCellsLocked = ResizeColumn, ResizeCellsToFit = ResizeColumn,
+		ResizeCellsWithDblHandleAndClick = ResizeColumn, ResizeCellsWithOneClick = ResizeColumn, ResizeColsPreserveSame = ResizeColumn, ResizeColumnInRange = ResizeColumn,
+		ResizeColumnInvalidate = ResizeColumn, ResizeCoveredCell = ResizeColumn, ResizeCoveredRanges = ResizeColumn, ResizeCurrentAndFormerCol = ResizeColumn,
+		ResizeDoubleClick = ResizeColumn, ResizeExact = ResizeColumn, ResizeExcel2003 = ResizeColumn, ResizeFormStyle = ResizeColumn,
+		ResizeHeight = ResizeColumn, ResizeLastColToAutoFit = ResizeColumn, ResizeMemberCellsInCoveredRangeCol = ResizeColumn, ResizeOnlyCells = ResizeColumn,
+		ResizeOuter = ResizeColumn, ResizeOwnsGrid = ResizeColumn, ResizeProportionally = ResizeColumn, ResizeRightRangeBorders = ResizeColumn,
+		ResizeRowHeightToFitText = ResizeColumn, ResizeSameCell = ResizeColumn, ResizeSameMode = ResizeColumn, ResizeSelectedRangeOnly = ResizeColumn,
+		ResizeSharp = ResizeColumn, ResizeSheetInUI = ResizeColumn, ResizeSheetInterior = ResizeColumn, ResizeStandard = ResizeColumn,
+		ResizeStandardCell = ResizeColumn, ResizeStandardFrozenLineCols = ResizeColumn, ResizeSyncGridAndExcel = ResizeColumn, ResizeSyncRows = ResizeColumn,
+		ResizeSyncfusionStyle = ResizeColumn, ResizeSynchronized = ResizeColumn, ResizeToFit = ResizeColumn, ResizeToFitWithoutChangeCount = ResizeColumn,
+		ResizingColumns = ResizeColumn, SameBorderSameTable = ResizeColumn, SameRowSizeAllRows = ResizeColumn, SameWidthResizing = ResizeColumn,
+		SelectAll = ResizeColumn, SelectNullCells = ResizeColumn, SimpleMode = ResizeColumn, SimpleMouse = ResizeColumn,
+		SimpleProportionalResizing = ResizeColumn, SimpleRowHeader = ResizeColumn, SingleClick = ResizeColumn, SizeInPixels = ResizeColumn,
+		SizeToFit = ResizeColumn, SizeToFitText = ResizeColumn, SizeToHeader = ResizeColumn, SizingTip = ResizeColumn,
+		SolidPreview = ResizeColumn, SystemScrollbar = ResizeColumn, UseWheelMouse = ResizeColumn, Verify = ResizeColumn,
+		VeryLazyResizing = ResizeColumn, XorResizing = ResizeColumn }
 	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell,
-		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly }
+		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly,
+		// names 027 gives
+		ActivateAndEdit, ActivateCurrentCellAndOnlyEditAction2, ClickAgainOnCellToEdit, ClickOnCellButtonOrEnterKey, ClickOnCellButtonOrTextAndResetCurrentCell, ClickOnCellButtons,
+		ClickOnCellEditAsRequiredNoKey, ClickOnCellEditElementOnce, ClickOnCellEnterKeyTab, ClickOnCellOrDoubleClickOnCell, ClickOnSelectedCell, ClickOnceToEdit,
+		DblClickOnCellEdit, OtherControlActivate, SelectContentsOnDblClickAlways, SelectFocusOnly, SelectionMoveThenActivate, SingleClickOnText,
+		WhenCellIsCurrentAndClicked }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
-		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly }
+		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly,
+		// names 027 gives
+		CellsProperty, CoveredCells, CurrentSelection, CurrentSelectionOnly, CustomCellTypesAndStyleKey, Default,
+		DoNotSerializeRowCol, Formula, IgnoreCellLoop, IgnoreEmptyCells, IncludeBaseStyles, IncludeCellsWithText,
+		IncludeContent, IncludeCoveredCells, IncludeDefaultValues, IncludeEmptyCells, IncludeHeaders, IncludeHidden,
+		IncludeHiddenState, IncludeRowHeaders, IncludeStyles, IncludeTrailingEmptyCells, IncludeTrailingSpaces, IncludeValuesAndSpans,
+		NoData, None, OnlyCurrentGridRange, OnlyDirty, RowBasedArray, SerializeAllCells,
+		SerializeAllCellsStyleInfo, SerializeAllNonEmptyStringCells, SerializeAlways, SerializeAsArray, SerializeAsFormattedCells, SerializeAsRangeContent,
+		SerializeByRowCol, SerializeCells, SerializeColumns, SerializeContent, SerializeContents, SerializeCoveredCells,
+		SerializeDataBindingAndCurrentCell, SerializeDisplayText, SerializeIntoCode, SerializeInvisibleCells, SerializeModel, SerializeValues,
+		SpecifiedArea }
 	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
-		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell }
+		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell,
+		// names 027 gives: those that keep the current cell act as FreezeSelectionAndCurrentCell, the others as Default
+		DoNotChangeCurrentCell = FreezeSelectionAndCurrentCell, DontChangeCurrentCell = FreezeSelectionAndCurrentCell, NoAction = FreezeSelectionAndCurrentCell, NotAllowed = FreezeSelectionAndCurrentCell, PreventFocusCell = FreezeSelectionAndCurrentCell,
+		ActivateCurrentCell, ActivateGridWithCurrentCellBorder, ActivateParent, ActivateTopControlAndForwardToControl, ActiveNoEdit, AllowAfterScrolling,
+		AllowClickOnCell, BeepAtResizing, BehaveScrollPointAsLeftTopCell, CallCellClick, CellsCanReceiveFocus, Change,
+		ChangeCurrentCell, ClearCell, ClearCurrentCell, ClickDefaultToExternal, ClickToActivateCell, Deactivate,
+		DoNothingAndResetTableCurrentCell, EnterEditModeAndContinue, ExitCurrentCellSelection, Focus, FocusGrid, ForwardClickFurther,
+		GiveFocusToGrid, LooseCurrentCell, MakeCurrentCell, MakeGridVisualCellCurrentAndForwardClick, MakeNextEnabledCellCurrent, MoveCurrentCell,
+		MoveCurrentCellIgnoreBehavior, MoveCurrentCellOnly, MoveCurrentCellToNextValidCell, NoCellClickEvent, None, Normal,
+		OnFirstEnabledCell, OpenButtons, PerformBeep, PerformCustomDisabledActionAndRaiseClickCell, PlayErrorSound, PostCellClicked,
+		PropagateToParentOnLeftRight, ReactivateCurrentCellAfterError, ReadOnlyCell, ReadOnlyCurrentCell, ScrollToStartOfDisabledSelection, SelectCellAndTriggerClickEvent,
+		SelectCellLine, SelectCellsAndClearSelectedCells, SelectCurrentCell, SelectWholeTable, SendWithoutNotification, ShowDefaultContextMenu,
+		ShowEditor, ShowErrorMessage, StartCellEditing, StartEditing, StartEditingOnPrimaryCell, SurroundingGridLinesColored,
+		ThemedNoEditWhenSelected, WriteRow }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

@@ -177,6 +177,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_cRanges.RemoveAll(r => r.IntersectsWith(oRange));
 			m_cRanges.Add(oRange);
 			m_oModel.Invalidate();
+			if(m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(new GridRangeInfo[] { oRange }, true);
 		}
 
 		public void AddRange(GridRangeInfo[] aoRanges)
@@ -187,14 +189,20 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public void Remove(GridRangeInfo oRange)
 		{
-			m_cRanges.Remove(oRange);
+			if(!m_cRanges.Remove(oRange))
+				return;
 			m_oModel.Invalidate();
+			if(m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(new GridRangeInfo[] { oRange }, false);
 		}
 
 		public void Clear()
 		{
+			GridRangeInfo[] aoRanges = m_cRanges.ToArray();
 			m_cRanges.Clear();
 			m_oModel.Invalidate();
+			if(aoRanges.Length > 0 && m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(aoRanges, false);
 		}
 
 		/// <summary>The covered range holding a cell, or null.</summary>
@@ -261,6 +269,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			Cols = new GridModelRowColOperations(this, false);
 			CoveredRanges = new GridModelCoveredRanges(this);
 			RangeStyles = new GridRangeStyleCollection(this);
+			GridCells = new GridCellInfoCollection(this);
 			BanneredRanges = new GridRangeInfoList();
 			ColWidthEntries = new GridRowColEntriesCollection<GridColWidth>(o => ColWidths[o.Index] = o.Size);
 			RowHeightEntries = new GridRowColEntriesCollection<GridRowHeight>(o => RowHeights[o.Index] = o.Size);
@@ -304,6 +313,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelRowColOperations Cols { get; private set; }
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
 		public GridRangeStyleCollection RangeStyles { get; private set; }
+		public GridCellInfoCollection GridCells { get; private set; }
 		public GridRangeInfoList BanneredRanges { get; private set; }
 		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get; private set; }
 		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get; private set; }

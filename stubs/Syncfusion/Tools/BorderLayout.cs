@@ -143,7 +143,9 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 		Near,
 		Center,
-		Far
+		Far,
+		// names 027 gives
+		Justified, TopLeftForward, TopRightBackward, VCenter
 	}
 
 	/// <summary>Places the container's children in a row, wrapping to the next row when one is full.</summary>

@@ -47,7 +47,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public IEnumerator GetEnumerator() { return m_cNodes.ToArray().GetEnumerator(); }
 	}
 
-	public class TreeNodeAdv
+	public partial class TreeNodeAdv
 	{
 		internal TreeNodeAdv m_oParent;
 		internal TreeViewAdv m_oTree;
@@ -134,7 +134,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		Metro
 	}
 
-	public class TreeViewAdv : TreeView, System.ComponentModel.ISupportInitialize
+	public partial class TreeViewAdv : TreeView, System.ComponentModel.ISupportInitialize
 	{
 		private readonly TreeNodeAdv m_oRoot = new TreeNodeAdv();
 		private readonly Dictionary<TreeNode, TreeNodeAdv> m_cMap = new Dictionary<TreeNode, TreeNodeAdv>();
@@ -226,6 +226,7 @@ namespace Syncfusion.Windows.Forms.Tools
 					t.NodeFont = n.Font;
 				if(n.TextColor != Color.Empty)
 					t.ForeColor = n.TextColor;
+				ShowNodeState(t, n);
 				Add(t.Nodes, n);
 				if(n.Expanded)
 					t.Expand();

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools.XPMenus
 {
-	public class BarItem : Component
+	public partial class BarItem : Component
 	{
 		private string m_sText = string.Empty;
 		private bool m_bEnabled = true;
@@ -68,6 +68,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			oItem.Enabled = m_bEnabled;
 			oItem.Checked = Checked;
 			oItem.Image = ShownImage;
+			ApplyLook(oItem);
 			oItem.Click += delegate { PerformClick(); };
 			return oItem;
 		}

@@ -17,7 +17,9 @@ namespace Obsaro.UI.OuterTabPanels
 	public class OuterTabPanelBase : TabPanelBase
 	{
 		protected TabControlAdv m_oInnerTabControl;
-		private HintPanel m_oHintPanel;
+		/// <summary>The area below the hint panel that holds the inner tab control.</summary>
+		protected Panel m_oInnerTabForm;
+		protected HintPanel m_oHintPanel;
 		private Label m_oHintLabel;
 		private FlowLayoutPanel m_oHintButtons;
 		private bool m_bHintPanelEnabled = true;
@@ -52,7 +54,11 @@ namespace Obsaro.UI.OuterTabPanels
 			m_oInnerTabControl.SelectedIndexChanging += new SelectedIndexChangingEventHandler(innerTabControl_SelectedIndexChanging);
 			m_oInnerTabControl.SelectedIndexChanged += new EventHandler(innerTabControl_SelectedIndexChanged);
 
-			Controls.Add(m_oInnerTabControl);
+			m_oInnerTabForm = new Panel();
+			m_oInnerTabForm.Dock = DockStyle.Fill;
+			m_oInnerTabForm.Controls.Add(m_oInnerTabControl);
+
+			Controls.Add(m_oInnerTabForm);
 			Controls.Add(m_oHintPanel);
 		}
 
@@ -342,7 +348,7 @@ namespace Obsaro.UI.OuterTabPanels
 			base.OnLayout(e);
 			if(m_oMaxInnerTabControlSize.IsEmpty)
 				return;
-			Rectangle r = new Rectangle(0, m_oHintPanel.Visible ? m_oHintPanel.Height : 0, Width, Height - (m_oHintPanel.Visible ? m_oHintPanel.Height : 0));
+			Rectangle r = m_oInnerTabForm.ClientRectangle;
 			m_oInnerTabControl.Dock = DockStyle.None;
 			m_oInnerTabControl.Bounds = new Rectangle(r.Left, r.Top, Math.Min(r.Width, m_oMaxInnerTabControlSize.Width), Math.Min(r.Height, m_oMaxInnerTabControlSize.Height));
 		}

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Obsaro.UI.Shared
@@ -5,7 +6,7 @@ namespace Obsaro.UI.Shared
 	/// <summary>
 	/// The strip on top of an outer tab panel that shows the current hint in its label.
 	/// </summary>
-	public class HintPanel : Panel
+	public class HintPanel : Panel, ISupportInitialize
 	{
 		private readonly Label m_oHintLabel;
 
@@ -17,6 +18,17 @@ namespace Obsaro.UI.Shared
 		public Label HintLabel
 		{
 			get { return m_oHintLabel; }
+		}
+
+		/// <summary>Designer code brackets its settings with BeginInit/EndInit: layout waits until EndInit.</summary>
+		public void BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		public void EndInit()
+		{
+			ResumeLayout(true);
 		}
 	}
 }
