@@ -107,8 +107,8 @@ namespace Obsaro.PSLib.UI
                                         LocalizedStrings.SR.QueryFamilyDlg_LabelCopyTo);
 
             this.lblError.Text = LocalizedStrings.SR.QueryFamily_Missing;
-            this.btnCancel.Text = Shared.LocalizedStrings.SR.BtnCancel;
-            this.btnOK.Text = Shared.LocalizedStrings.SR.BtnOK;
+            this.btnCancel.Text = CysaRo.LocalizedStrings.SR.BtnCancel;
+            this.btnOK.Text = CysaRo.LocalizedStrings.SR.BtnOK;
         }
 
         protected override void Dispose(bool disposing)

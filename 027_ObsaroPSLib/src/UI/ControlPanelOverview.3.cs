@@ -129,7 +129,7 @@ namespace Obsaro.PSLib.UI
 			// The pulse duration is stored in milliseconds; the 0.001 factor turns it into seconds
 			// before the display units factor is applied.
 			double dFactor = 0.001 * TimeUnitsConverter.Instance.UnitsFactor(eDisplayUnitsTime);
-			string sLabel = CysaRo.Localizer.EnumString(typeof(EDisplayUnitsTime), eDisplayUnitsTime, "SYMBOL");
+			string sLabel = CysaRo.CysaRo.Localizer.EnumString(typeof(EDisplayUnitsTime), eDisplayUnitsTime, "SYMBOL");
 			this.gridStepRampPulse.SetMinValidation(6, 2, SR.CPTestOv_PulseDuration, sLabel, dFactor);
 		}
 

@@ -333,7 +333,7 @@ namespace Obsaro.PSLib.UI
 					}
 					gridTimers.SetBaseStyle(EGridBaseStyle.Dropdown, GridRangeInfo.Cell(ixRow, ABSPC));
 					gridTimers.SetBaseStyle(EGridBaseStyle.Dropdown, GridRangeInfo.Cell(ixRow, SEVER));
-					gridTimers.SetEnumBinding(ixRow, ABSPC, this, i, oTimer.Expected, "ToleranceType", CysaRo.Localizer, typeof(ETolerance), null, ETolerance.None, ETolerance.Msec);
+					gridTimers.SetEnumBinding(ixRow, ABSPC, this, i, oTimer.Expected, "ToleranceType", CysaRo.CysaRo.Localizer, typeof(ETolerance), null, ETolerance.None, ETolerance.Msec);
 				}
 				else
 				{

@@ -118,7 +118,7 @@ namespace Obsaro.PSLib.UI
                     this.gridEntries.SetCellValue(ixRow, 1, 1 + ixItem);
                     this.gridEntries.SetCellValue(ixRow, 2, oItem.Label);
                     this.gridEntries.SetCellValue(ixRow, 3, oItem.Detail);
-                    this.gridEntries.SetCellValue(ixRow, 5, CysaRo.Localizer.EnumString(typeof(EPassFail), oItem.Rating));
+                    this.gridEntries.SetCellValue(ixRow, 5, CysaRo.CysaRo.Localizer.EnumString(typeof(EPassFail), oItem.Rating));
                     this.gridEntries.SetImageIndex(ixRow, 6, (int)oItem.Rating);
                     this.gridEntries.SetCellValue(ixRow, 4, oItem.Value);
                     // Padding above and below the detail text gives the row height fitted below

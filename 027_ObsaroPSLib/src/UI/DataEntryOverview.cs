@@ -494,12 +494,12 @@ namespace Obsaro.PSLib.UI
             gridRuntime.SetCellReadOnly(ixGridRow, RPFE, true);
             // Evaluate ratings are shown as localized text in a read-only cell. CellChanged
             // rewrites that text when the value changes.
-            gridRuntime.SetCellValue(ixGridRow, RPFE, ((EnumLocalizer)CysaRo.Localizer).EnumString(typeof(EPassFail), oData.Rating, "MANUAL"));
+            gridRuntime.SetCellValue(ixGridRow, RPFE, ((EnumLocalizer)CysaRo.CysaRo.Localizer).EnumString(typeof(EPassFail), oData.Rating, "MANUAL"));
             break;
 
           case EDataEntryRatingPrompt.Prompt:
             gridRuntime.SetBaseStyle(ixGridRow, RPFE, EGridBaseStyle.ChoiceNumberedList);
-            gridRuntime.SetEnumBinding(ixGridRow, RPFE, this, oItem, oData, "Rating", (EnumLocalizer)CysaRo.Localizer, 
+            gridRuntime.SetEnumBinding(ixGridRow, RPFE, this, oItem, oData, "Rating", (EnumLocalizer)CysaRo.CysaRo.Localizer, 
                                        typeof(EPassFail), "MANUAL", EPassFail.None);
             gridRuntime.SetImageIndex(ixGridRow, RPFI, (int)oData.Rating);
             break;
@@ -581,7 +581,7 @@ namespace Obsaro.PSLib.UI
             // The rating cell is read-only for Evaluate items, so read-only is lifted only long
             // enough to write the computed rating.
             oSrcGrid.IgnoreReadOnly = true;
-            oSrcGrid.SetCellValue(ixRow, RPFE, ((EnumLocalizer)CysaRo.Localizer).EnumString(typeof(EPassFail), oData.Rating, "MANUAL"));
+            oSrcGrid.SetCellValue(ixRow, RPFE, ((EnumLocalizer)CysaRo.CysaRo.Localizer).EnumString(typeof(EPassFail), oData.Rating, "MANUAL"));
             oSrcGrid.SetImageIndex(ixRow, RPFI, (int)oData.Rating);
             oSrcGrid.IgnoreReadOnly = false;
           }
@@ -652,9 +652,9 @@ namespace Obsaro.PSLib.UI
 
       if(DataEntryStep.RatingPrompt == EDataEntryRatingPrompt.Prompt)
         gridRuntime.SetEnumBinding(ixRow, RPFE, this, null, CurrentResult, "PassFail",
-          (EnumLocalizer)CysaRo.Localizer, typeof(EPassFail), "MANUAL", EPassFail.None, EPassFail.NotApplicable);
+          (EnumLocalizer)CysaRo.CysaRo.Localizer, typeof(EPassFail), "MANUAL", EPassFail.None, EPassFail.NotApplicable);
       else
-        gridRuntime.SetCellValue(ixRow, RPFE, ((EnumLocalizer)CysaRo.Localizer).EnumString(typeof(EPassFail), CurrentResult.PassFail, "MANUAL"));
+        gridRuntime.SetCellValue(ixRow, RPFE, ((EnumLocalizer)CysaRo.CysaRo.Localizer).EnumString(typeof(EPassFail), CurrentResult.PassFail, "MANUAL"));
 
       // Only a prompted overall rating still at None is flagged; computed ratings never are.
       bool bNeedsEntry = CurrentResult.PassFail == EPassFail.None && DataEntryStep.RatingPrompt == EDataEntryRatingPrompt.Prompt;

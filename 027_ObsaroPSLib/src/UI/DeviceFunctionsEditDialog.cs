@@ -266,7 +266,7 @@ namespace Obsaro.PSLib.UI
 						gridFaults.SetButtonBinding(ixRow, ADDFL, this, ixFault + 1, ECustomCellModel.IconAdd, new string[] { ADD_FAULT });
 						gridFaults.SetTextBinding(ixRow, FLNAM, this, null, oFault, "Label");
 						gridFaults.SetButtonBinding(ixRow, DELFL, this, ixFault, ECustomCellModel.IconDelete, new string[] { DEL_FAULT });
-						if (!bM7005) gridFaults.SetEnumBinding(ixRow, FLTYP, this, null, oFault, "FaultType", CysaRo.Localizer, typeof(EFault), null, aeEnum);
+						if (!bM7005) gridFaults.SetEnumBinding(ixRow, FLTYP, this, null, oFault, "FaultType", CysaRo.CysaRo.Localizer, typeof(EFault), null, aeEnum);
 					}
 					//Reselect the fault (if any) we were pointing to before
 					if (m_ixSelectedFault < 0 && gridFaults.RowCount > s_ixRow1stFault)
@@ -373,7 +373,7 @@ namespace Obsaro.PSLib.UI
 			EventHandler oAdd = MenuAddFault_Clicked;
 
 			foreach (EFault eType in new EFault[] { EFault.ALL3, EFault.ABG, EFault.Custom })
-				oRoot.Items.Add(MenuHelper.CreateItem(CysaRo.Localizer.EnumString(typeof(EFault), eType), oAdd, eType));
+				oRoot.Items.Add(MenuHelper.CreateItem(CysaRo.CysaRo.Localizer.EnumString(typeof(EFault), eType), oAdd, eType));
 
 			m_oMenuAddFault = new PopupMenu();
 			m_oMenuAddFault.ParentBarItem = oRoot;

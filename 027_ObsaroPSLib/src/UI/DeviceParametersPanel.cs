@@ -414,7 +414,7 @@ namespace Obsaro.PSLib.UI
         private void ResyncParamsGrid()
         {
             gridParams.SetDecimalBinding(VN, 3, this, null, m_oRelay, "NominalVoltage", "#,##0.0## V");
-            gridParams.SetEnumBinding(VN, 4, this, null, m_oRelay, "VoltOrientation", CysaRo.Localizer, typeof(EVoltOrientation));
+            gridParams.SetEnumBinding(VN, 4, this, null, m_oRelay, "VoltOrientation", CysaRo.CysaRo.Localizer, typeof(EVoltOrientation));
             gridParams.SetDecimalBinding(IN, 4, this, null, m_oRelay, "NominalCurrent", "0.0## A");
             gridParams.SetDecimalBinding(FN, 4, this, null, m_oRelay, "NominalFrequency", "0.00 " + UnitsConverterBase.EscapedFormatString("Hz"));
 
@@ -427,13 +427,13 @@ namespace Obsaro.PSLib.UI
             gridParams.SetTextBinding(PHN, 6, this, null, m_oRelay, "PhaseSymbolC");
 
             gridParams.SetCheckBoxBinding(PHI, 4, this, null, m_oRelay, "UseNumbersForISources");
-            gridParams.SetEnumBinding(PHR, 4, this, null, m_oRelay, "PhaseRotation", CysaRo.Localizer, typeof(ERotation));
+            gridParams.SetEnumBinding(PHR, 4, this, null, m_oRelay, "PhaseRotation", CysaRo.CysaRo.Localizer, typeof(ERotation));
 
             gridParams.SetDecimalBinding(MXV, 4, this, null, m_oRelay, "MaxTestVoltage", "0.0## V");
             gridParams.SetDecimalBinding(MXI, 4, this, null, m_oRelay, "MaxTestCurrent", "0.00# A");
 
             // Max V axis definition
-            gridParams.SetEnumBinding(MXV, 6, this, null, m_oRelay, "MaxTestVoltOrientation", CysaRo.Localizer, typeof(EVoltOrientation), "SYMB");
+            gridParams.SetEnumBinding(MXV, 6, this, null, m_oRelay, "MaxTestVoltOrientation", CysaRo.CysaRo.Localizer, typeof(EVoltOrientation), "SYMB");
         }
 
         private void ResyncCtVtGrid()
@@ -444,7 +444,7 @@ namespace Obsaro.PSLib.UI
 
             gridCTVT.SetDecimalBinding(VTR, 4, this, null, m_oRelay.DefaultVTRatio, "Primary", "0.###");
             gridCTVT.SetDecimalBinding(VTR, 5, this, null, m_oRelay.DefaultVTRatio, "Secondary", "0.###");
-            gridCTVT.SetEnumBinding(VTR, 6, this, null, m_oRelay, "DefaultVTConnect", CysaRo.Localizer, typeof(EVTConnect));
+            gridCTVT.SetEnumBinding(VTR, 6, this, null, m_oRelay, "DefaultVTConnect", CysaRo.CysaRo.Localizer, typeof(EVTConnect));
 
             gridCTVT.SetDecimalBinding(CTR, 4, this, null, m_oRelay.DefaultCTRatio, "Primary", "0.###");
             gridCTVT.SetDecimalBinding(CTR, 5, this, null, m_oRelay.DefaultCTRatio, "Secondary", "0.###");
@@ -474,7 +474,7 @@ namespace Obsaro.PSLib.UI
                     // transformers, column 6 is read-only.
                     if (oCtVt is VoltageTransformer)
                     {
-                        gridCTVT.SetEnumBinding(ixRow, 6, this, null, oCtVt, "VTConnect", CysaRo.Localizer, typeof(EVTConnect));
+                        gridCTVT.SetEnumBinding(ixRow, 6, this, null, oCtVt, "VTConnect", CysaRo.CysaRo.Localizer, typeof(EVTConnect));
                     }
                     else
                     {
@@ -523,7 +523,7 @@ namespace Obsaro.PSLib.UI
             gridTransd.SetDecimalBinding(XTO, 2, this, null, oRelayTd, "Tolerance", "0.0# " + UnitsConverterBase.EscapedFormatString(" %"));
 
             gridTransd.SetDecimalBinding(XOV, 3, this, null, oRelayTd, "MaxContinuousVoltage_V", "0.000" + sUnitsVstr);
-            gridTransd.SetEnumBinding(XOV, 4, this, null, oRelayTd, "MaxConVOrientation", CysaRo.Localizer, typeof(EVoltOrientation));
+            gridTransd.SetEnumBinding(XOV, 4, this, null, oRelayTd, "MaxConVOrientation", CysaRo.CysaRo.Localizer, typeof(EVoltOrientation));
 
             gridTransd.SetDecimalBinding(XOC, 3, this, null, oRelayTd, "MaxContinuousCurrent_A", "0.000" + sUnitsIstr);
 

@@ -150,9 +150,9 @@ namespace Obsaro.PSLib.UI
 			gridEX.SetTextBinding       (EXE,  DAT1, this, null, oExtern, "ExePath");
 			gridEX.SetTextBinding       (DIR,  DAT1, this, null, oExtern, "WorkingDirectory");
 			gridEX.SetTextBinding       (ARGS, DAT1, this, null, oExtern, "Arguments");
-			gridEX.SetEnumBinding		(WSTY, DAT1, this, null, oExtern, "WindowStyle", F6Shared.Localizer, typeof(EWindowStyle), null, EWindowStyle.Normal);
+			gridEX.SetEnumBinding		(WSTY, DAT1, this, null, oExtern, "WindowStyle", Obsaro.F6.F6Shared.Localizer, typeof(EWindowStyle), null, EWindowStyle.Normal);
 			gridEX.SetCheckBoxBinding   (AUTO, DAT1, this, null, oExtern, "ContinueAutorun");
-			gridEX.SetEnumBinding		(DONE, DAT1, this, null, oExtern, "OnCompletion", F6Shared.Localizer, typeof(ECompletion));
+			gridEX.SetEnumBinding		(DONE, DAT1, this, null, oExtern, "OnCompletion", Obsaro.F6.F6Shared.Localizer, typeof(ECompletion));
 			SetCompletionDetail			(DONE, DET1, oExtern);
 			gridEX.SetCheckBoxBinding   (SHEL, DAT1, this, null, oExtern, "UseShell");
 			gridEX.SetTextBinding       (SHEL, VRBD, this, null, oExtern, "Verb");
@@ -189,16 +189,16 @@ namespace Obsaro.PSLib.UI
 			gridIO.SetCheckBoxBinding   (ERR,  ENBL, this, null, oExtern.Error,  "Enabled");
 
 			object[] aEStdHandling = {EIOHandling.StandardIO};
-			gridIO.SetEnumBinding       (INP,  TYPE, this, null, oExtern.Input,  "IOHandling", F6Shared.Localizer, typeof(EIOHandling), "IN", aEStdHandling);
-			gridIO.SetEnumBinding       (OUT,  TYPE, this, null, oExtern.Output, "IOHandling", F6Shared.Localizer, typeof(EIOHandling), "OUT");
-			gridIO.SetEnumBinding       (ERR,  TYPE, this, null, oExtern.Error,  "IOHandling", F6Shared.Localizer, typeof(EIOHandling), "ERR", aEStdHandling);
+			gridIO.SetEnumBinding       (INP,  TYPE, this, null, oExtern.Input,  "IOHandling", Obsaro.F6.F6Shared.Localizer, typeof(EIOHandling), "IN", aEStdHandling);
+			gridIO.SetEnumBinding       (OUT,  TYPE, this, null, oExtern.Output, "IOHandling", Obsaro.F6.F6Shared.Localizer, typeof(EIOHandling), "OUT");
+			gridIO.SetEnumBinding       (ERR,  TYPE, this, null, oExtern.Error,  "IOHandling", Obsaro.F6.F6Shared.Localizer, typeof(EIOHandling), "ERR", aEStdHandling);
 			SetFileDetail				(INP, oExtern.Input);
 			SetFileDetail				(OUT, oExtern.Output);
 			SetFileDetail				(ERR, oExtern.Error);
 
-			gridIO.SetEnumBinding       (INP,  ENCD, this, null, oExtern.Input,  "TxtEncoding", F6Shared.Localizer, typeof(EExternEncoding));
-			gridIO.SetEnumBinding       (OUT,  ENCD, this, null, oExtern.Output, "TxtEncoding", F6Shared.Localizer, typeof(EExternEncoding));
-			gridIO.SetEnumBinding       (ERR,  ENCD, this, null, oExtern.Error,  "TxtEncoding", F6Shared.Localizer, typeof(EExternEncoding));
+			gridIO.SetEnumBinding       (INP,  ENCD, this, null, oExtern.Input,  "TxtEncoding", Obsaro.F6.F6Shared.Localizer, typeof(EExternEncoding));
+			gridIO.SetEnumBinding       (OUT,  ENCD, this, null, oExtern.Output, "TxtEncoding", Obsaro.F6.F6Shared.Localizer, typeof(EExternEncoding));
+			gridIO.SetEnumBinding       (ERR,  ENCD, this, null, oExtern.Error,  "TxtEncoding", Obsaro.F6.F6Shared.Localizer, typeof(EExternEncoding));
 											
 			gridIO.SetCheckBoxBinding   (OUT,  APPN, this, null, oExtern.Output, "IsAppend");
 			gridIO.SetCheckBoxBinding   (ERR,  APPN, this, null, oExtern.Error,  "IsAppend");
@@ -224,7 +224,7 @@ namespace Obsaro.PSLib.UI
 			if (oExtern.OnCompletion == ECompletion.ExternManual)
 			{
 				gridEX.SetBaseStyle			(ixRow, ixCol, EGridBaseStyle.EnumComboReadOnly);
-				gridEX.SetEnumBinding       (ixRow, ixCol, this, null, oExtern, "ManualTestStatus", Shared.CysaRo.Localizer, typeof(EPassFail), null, EPassFail.Indeterminate, EPassFail.Aborted);
+				gridEX.SetEnumBinding       (ixRow, ixCol, this, null, oExtern, "ManualTestStatus", CysaRo.CysaRo.Localizer, typeof(EPassFail), null, EPassFail.Indeterminate, EPassFail.Aborted);
 			}
 			else
 			{

@@ -652,8 +652,8 @@ namespace Obsaro.PSLib.UI
             btnAction.Text = SR.ExternTestUpdate_FindExternPaths;
             btnView.Text = SR.ExternTestUpdate_ViewLog;
             lblStatus.Text = SR.ExternTestUpdate_FindResults;
-            btnCancel.Text = Shared.LocalizedStrings.SR.BtnCancel;
-            btnClose.Text = Shared.LocalizedStrings.SR.BtnClose;
+            btnCancel.Text = CysaRo.LocalizedStrings.SR.BtnCancel;
+            btnClose.Text = CysaRo.LocalizedStrings.SR.BtnClose;
         }
 
         /// <summary>
@@ -755,7 +755,7 @@ namespace Obsaro.PSLib.UI
             string sCurrentDirectory = Directory.GetCurrentDirectory();
 
             FolderSelectDialog dlg = new FolderSelectDialog();
-            dlg.Title = Shared.LocalizedStrings.SR.BrowserSelectFolder;
+            dlg.Title = CysaRo.LocalizedStrings.SR.BrowserSelectFolder;
             dlg.InitialDirectory = FileHelper.DefaultPersonalDataFolder;
 
             if (dlg.ShowDialog(System.IntPtr.Zero))

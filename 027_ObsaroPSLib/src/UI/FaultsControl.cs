@@ -164,7 +164,7 @@ namespace Obsaro.PSLib.UI
             foreach (PowerModelConstFault f in oModel.Faults)
             {
                     grid1.SetEnumBinding(ixRow, TYP, this, null, f,
-                        "FaultType", CysaRo.Localizer, typeof(EFaultPhases));
+                        "FaultType", CysaRo.CysaRo.Localizer, typeof(EFaultPhases));
 
                     //convert seconds to cycles or seconds(depending on cycles flag from session.preferences)
                     grid1.SetTimeUnitsBinding(ixRow, FOT, this, null,

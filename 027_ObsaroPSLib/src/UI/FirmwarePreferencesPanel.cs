@@ -407,7 +407,7 @@ namespace Obsaro.PSLib.UI
                 // A null response and a failed response give different messages; only a failed
                 // response carries an exception message.
                 string sErrordetails = (null == oResponse ? SR.FWAdmin_UnknownError : SR.FWAdmin_ListError(oResponse.ExceptionMessage));
-                MessageBox.Show(this.TopLevelControl, sErrordetails, Shared.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this.TopLevelControl, sErrordetails, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

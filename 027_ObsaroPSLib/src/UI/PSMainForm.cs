@@ -50,7 +50,7 @@ namespace Obsaro.PSLib.UI {
         /// <summary>Suppresses the timebase combo box handler while it is synced from preferences.</summary>
         private bool m_bIgnoreTimebaseEvent = false;
 
-        protected OuterTabPanels.FilesTabPanel m_oPnlFiles;
+        protected Obsaro.UI.OuterTabPanels.FilesTabPanel m_oPnlFiles;
 
         protected PopupMenu m_oMenuRun;
         protected PopupMenu m_oMenuSave;
@@ -70,7 +70,7 @@ namespace Obsaro.PSLib.UI {
         private TestNavigator testNavigator1;
         private BatteryWidget batteryWidget1;
         private TestProgressAddInCreep m_oAddInCreepPanel;
-        private TestProgressAddInPassFail m_oAddInPassFail;
+        private TestProgressAddInExtern m_oAddInPassFail;
         private HintPanelButton m_oAddInHintButton;
         private TimeSpan m_oCountdownStart;
         private TimeSpan m_oStartTime;
@@ -658,7 +658,7 @@ namespace Obsaro.PSLib.UI {
         protected override void HandleStopTest() {
             // For a creeper ramp, the output is driven back to zero before the base stop logic
             // runs.
-            if (PSDispatcher.Test is Obsaro.F6.Model.GenericResponseTest && ((Obsaro.F6.Model.GenericResponseTest)PSDispatcher.Test).RampMode == ERampMode.Creeper) {
+            if (PSDispatcher.Test is Obsaro.F6.Model.GenericResponseTest && ((Obsaro.F6.Model.GenericResponseTest)PSDispatcher.Test).RampMode == ERampMode.Manual) {
                 PSDispatcher.HandleCreepEvent(ECreepAction.BackToZero);
             }
             base.HandleStopTest();
@@ -1049,7 +1049,7 @@ namespace Obsaro.PSLib.UI {
                 } else {
                     bool bPasteAtEnd = ERelayFunctionCutPaste.PasteAtEnd == (ERelayFunctionCutPaste)oTag;
                     Relay oR = this.PSDispatcher.Relay;
-                    DeviceFunctionBase oFunctionToPaste = ClipboardHelper.GetRelayFunction(this);
+                    DeviceFunctionBase oFunctionToPaste = ClipboardHelper.GetRelayFunction(this, oR);
 
                     if (oFunctionToPaste != null) {
                         // Paste at end appends at Count. Otherwise the selected function is
@@ -1076,7 +1076,7 @@ namespace Obsaro.PSLib.UI {
                     bool bPasteAtEnd = EDataEntryCutPaste.PasteAtEnd == eCutPaste;
                     bool bPasteBefore = EDataEntryCutPaste.PasteBeforeTarget == eCutPaste;
                     DataEntryStep oStep = (DataEntryStep)this.PSDispatcher.Test;
-                    List<DataEntryItem> oItemToPaste = ClipboardHelper.GetDataEntryItems(this);
+                    List<DataEntryItem> oItemToPaste = ClipboardHelper.GetDataEntryItems(this, oStep);
 
                     if (oItemToPaste != null) {
                         // Items are inserted in clipboard order, and the index advances after each
@@ -1333,7 +1333,7 @@ namespace Obsaro.PSLib.UI {
 
         public void SetProgressPassFailStep(bool bDisableOtherOuterTabs, params object[] aoInnerTabSelectors) {
             if (m_oAddInPassFail == null) {
-                m_oAddInPassFail = new TestProgressAddInPassFail(new EventHandler(AddInPassFailProgress_click));
+                m_oAddInPassFail = new TestProgressAddInExtern(new EventHandler(AddInPassFailProgress_click));
             }
             this.BeginUserInteraction(m_oAddInPassFail, EPSMainTabs.Details, bDisableOtherOuterTabs, aoInnerTabSelectors);
         }
@@ -1470,7 +1470,7 @@ namespace Obsaro.PSLib.UI {
             // width to 0, or restored to their default width.
             for (int i = 0; i < 2; i++) {
                 int ix = i + F6.IO.RelayDescriptor.TestDueColumnIndex;
-                m_oPnlFiles.FileBrowser.ListView.List.Columns[ix].Width = bHideDates ? 0 : F6.IO.RelayDescriptor.ColumnsInfo[ix].Width;
+                m_oPnlFiles.FileBrowser.List.Columns[ix].Width = bHideDates ? 0 : F6.IO.RelayDescriptor.ColumnsInfo[ix].Width;
             }
         }
         #endregion
@@ -1566,8 +1566,8 @@ namespace Obsaro.PSLib.UI {
         protected void CreatePopupMenu_Save(bool bAllowExtendedOptions) {
             EventHandler oHandler = new EventHandler(menuSave_Clicked);
             ParentBarItem oParentItems = new ParentBarItem();
-            oParentItems.Items.Add(MenuHelper.CreateItem(Shared.LocalizedStrings.SR.Save, oHandler, ESave.Save));
-            oParentItems.Items.Add(MenuHelper.CreateItem(Shared.LocalizedStrings.SR.SaveAs, oHandler, ESave.SaveAs));
+            oParentItems.Items.Add(MenuHelper.CreateItem(CysaRo.LocalizedStrings.SR.Save, oHandler, ESave.Save));
+            oParentItems.Items.Add(MenuHelper.CreateItem(CysaRo.LocalizedStrings.SR.SaveAs, oHandler, ESave.SaveAs));
             if (bAllowExtendedOptions) {
                 oParentItems.Items.Add(MenuHelper.CreateItem(PSLib.LocalizedStrings.SR.HintBtn_SaveToProtectionWeb, oHandler, ESave.SaveToWebService));
                 // The indices are recorded right after each add. Adding or removing items shifts
@@ -1666,14 +1666,14 @@ namespace Obsaro.PSLib.UI {
             // The files panel must be created before any tab is added, because it is added first
             // and rewired below.
             CreateNewFilesTabPanel();
-            this.AddOuterTabPanel(m_oPnlFiles, Shared.LocalizedStrings.SR.MainTab_Files, ECysaRoMainTabs.Files);
+            this.AddOuterTabPanel(m_oPnlFiles, CysaRo.LocalizedStrings.SR.MainTab_Files, ECysaRoMainTabs.Files);
             this.AddOuterTabPanel(new DevicePanel(), PSLib.LocalizedStrings.SR.MainTab_Relay, EPSMainTabs.Device);
             this.AddOuterTabPanel(new TestPlanPanel(), PSLib.LocalizedStrings.SR.MainTab_TestPlan, EPSMainTabs.TestPlan);
             this.AddOuterTabPanel(new DetailsOuterPanelBase(), PSLib.LocalizedStrings.SR.MainTab_Details, EPSMainTabs.Details);
             this.AddOuterTabPanel(new GRTHistoryPanel(), PSLib.LocalizedStrings.SR.MainTab_ResultsHistory, EPSMainTabs.Results);
             this.AddOuterTabPanel(new ReportsPanel(), PSLib.LocalizedStrings.SR.MainTab_Reports, EPSMainTabs.Reports);
             InstrumentsTabPanel oPnlInstruments = new InstrumentsTabPanel(true);
-            this.AddOuterTabPanel(oPnlInstruments, Shared.LocalizedStrings.SR.MainTab_Instrument, EF6SharedMainTabs.Metering);
+            this.AddOuterTabPanel(oPnlInstruments, CysaRo.LocalizedStrings.SR.MainTab_Instrument, EF6SharedMainTabs.Metering);
             oPnlInstruments.AddInnerTabPanel(new SampleValueConfigPanel(), PSLib.LocalizedStrings.SR.ToolsTab_61850Test, EToolsTabs.Iec61850Tools);
             this.AddOuterTabPanel(new ToolsPanel(), PSLib.LocalizedStrings.SR.MainTab_Tools, EPSMainTabs.Tools);
 
@@ -1683,7 +1683,7 @@ namespace Obsaro.PSLib.UI {
             }
 
             this.AddOuterTabPanel(new ControlPanelDetailsPanel(true), PSLib.LocalizedStrings.SR.MainForm_ControlPanelTab, EPSMainTabs.StandaloneControlPanel);
-            this.AddOuterTabPanel(new PreferencesTabPanel(), Shared.LocalizedStrings.SR.MainTab_Preferences, ECysaRoMainTabs.Preferences);
+            this.AddOuterTabPanel(new PreferencesTabPanel(), CysaRo.LocalizedStrings.SR.MainTab_Preferences, ECysaRoMainTabs.Preferences);
 
             bool bOldPassResults = true;
             // The developer edition gets PsOldLicensePanel. Every other edition gets
@@ -1691,15 +1691,15 @@ namespace Obsaro.PSLib.UI {
             if (ProtSuite.IsDeveloperProduct) { bOldPassResults = false; }
             HelpTabPanel oPnlHelp = new HelpTabPanel(false, true);
             oPnlHelp.AddInnerTabPanel(bOldPassResults ? new PsLicensePanel() : (Control)new PsOldLicensePanel(),
-                                      Shared.LocalizedStrings.SR.HelpTabLicenseTab, EHelpTab.License);
-            this.AddOuterTabPanel(oPnlHelp, Shared.LocalizedStrings.SR.MainTab_Help, ECysaRoMainTabs.Help);
+                                      CysaRo.LocalizedStrings.SR.HelpTabLicenseTab, EHelpTab.License);
+            this.AddOuterTabPanel(oPnlHelp, CysaRo.LocalizedStrings.SR.MainTab_Help, ECysaRoMainTabs.Help);
 
             // Now that all tabs exist, wire the New hint buttons.
             m_oPnlFiles.FileBrowser.HintControls[m_oPnlFiles.FileBrowser.HintButtonIndex_New] =
-                new HintPanelButton(Shared.LocalizedStrings.SR.HintBtn_New, new EventHandler(HintButton_Clicked), EButtonHint.New);
+                new HintPanelButton(CysaRo.LocalizedStrings.SR.HintBtn_New, new EventHandler(HintButton_Clicked), EButtonHint.New);
 
             m_oPnlFiles.MruPanel.HintControls[m_oPnlFiles.MruPanel.HintButtonIndex_New] =
-                new HintPanelButton(Shared.LocalizedStrings.SR.HintBtn_New, new EventHandler(HintButton_Clicked), EButtonHint.New);
+                new HintPanelButton(CysaRo.LocalizedStrings.SR.HintBtn_New, new EventHandler(HintButton_Clicked), EButtonHint.New);
 
             // The PWeb browser tab exists only when web support is licensed. Handlers must allow
             // for its absence.
@@ -1707,7 +1707,7 @@ namespace Obsaro.PSLib.UI {
                 PWebFileBrowser oFileBrowser = new PWebFileBrowser(this.PSDispatcher.WebServicesHelper, this.PSDispatcher, ProtectionWebDeviceDescriptor.ColumnsInfo);
                 m_oPnlFiles.AddInnerTabPanel(oFileBrowser, PSLib.LocalizedStrings.SR.ProtectionWeb_TabTitle, EFilePanelTab.PWebTab);
                 oFileBrowser.HintControls[oFileBrowser.HintButtonIndex_New] =
-                    new HintPanelButton(Shared.LocalizedStrings.SR.HintBtn_New, new EventHandler(HintButton_Clicked), EButtonHint.New);
+                    new HintPanelButton(CysaRo.LocalizedStrings.SR.HintBtn_New, new EventHandler(HintButton_Clicked), EButtonHint.New);
             }
             if (ProtSuite.IsBELRAVELProduct) {
                 m_oPnlFiles.AddInnerTabPanel(new BelravelWorkordersPanel(m_oPnlFiles, false), "My (BELRAVEL) Workorders", EToolsTabs.MyBelravelWorkorders);
@@ -1715,7 +1715,7 @@ namespace Obsaro.PSLib.UI {
 
             // Applied after all panels exist, because it looks up the Tools, Admin and PWeb tabs.
             this.LicenseUpdated();
-            m_oPnlFiles.RefreshHintControls();
+            m_oPnlFiles.RefreshHint();
         }
         protected void CreateNewFilesTabPanel() {
             m_oPnlFiles = new FilesTabPanel(this.PSDispatcher);

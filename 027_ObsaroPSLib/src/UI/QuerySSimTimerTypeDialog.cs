@@ -39,7 +39,7 @@ namespace Obsaro.PSLib.UI
             IntializeLiterals();
             // Must run after InitializeComponent, which creates cmbOperation. DefaultOperation
             // reads the values filled in here.
-            Localizer.FillFromEnum(cmbOperation, typeof(EResultExpected), EResultExpected.SkipAllUnExecuted);
+            PS.Localizer.FillFromEnum(cmbOperation, typeof(EResultExpected), EResultExpected.SkipAllUnExecuted);
             
         }
         #endregion C-tor

@@ -376,7 +376,7 @@ namespace Obsaro.PSLib.UI
             {
                 oStatesGrid.SetDecimalBinding(ixRow, m_ixStartCol + 4,
                     this, null,
-                    oInfo.ActionInfo, "Phase", "0.0 " + UnitsConverterBase.EscapedFormatString(Shared.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL));
+                    oInfo.ActionInfo, "Phase", "0.0 " + UnitsConverterBase.EscapedFormatString(CysaRo.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL));
             }            
 
             // The phase action

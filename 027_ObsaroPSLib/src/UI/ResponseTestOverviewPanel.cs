@@ -368,7 +368,7 @@ namespace Obsaro.PSLib.UI
 				{
 					// With no results the change is applied without asking; with results it is
 					// applied only if the user accepts that they will be deleted.
-					if (!GRT.HasAnyResults || DialogResult.OK == MessageBox.Show(this, SR.WarningDeleteResults, Shared.LocalizedStrings.SR.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
+					if (!GRT.HasAnyResults || DialogResult.OK == MessageBox.Show(this, SR.WarningDeleteResults, CysaRo.LocalizedStrings.SR.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
 					{
 						// The configuration is applied before the results are cleared and the
 						// navigator refreshed.
@@ -1271,9 +1271,9 @@ namespace Obsaro.PSLib.UI
 
 				gridFaultInfo.SetCellValue(ANGL, CHR, bIsAngle ? SR.FaultInfo_K_Angle : SR.FaultInfo_PhaseComp);
 				if (bIsAngle)
-					gridFaultInfo.SetDecimalBinding(ANGL, 2, this, null, cImpedanceInfo, "KFactAngle_deg", "0.00" + Shared.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL);
+					gridFaultInfo.SetDecimalBinding(ANGL, 2, this, null, cImpedanceInfo, "KFactAngle_deg", "0.00" + CysaRo.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL);
 				else
-					gridFaultInfo.SetDecimalBinding(ANGL, 2, this, null, cImpedanceInfo, "PhaseCompAngle", "0.00" + Shared.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL);
+					gridFaultInfo.SetDecimalBinding(ANGL, 2, this, null, cImpedanceInfo, "PhaseCompAngle", "0.00" + CysaRo.LocalizedStrings.SR.EDisplayUnitsRotation_Degrees_SYMBOL);
 			}
 
 			SetupGeneratedSourcesCell(GSRC, 2);
@@ -1564,7 +1564,7 @@ namespace Obsaro.PSLib.UI
 			}
 
 
-			gridFaultInfo.SetEnumBindingList(ixRow, ixCol, this, null, m_oInnerGRT.ResponseTest, "FaultPhases", CysaRo.Localizer, typeof(EFaultPhases), null, cList);
+			gridFaultInfo.SetEnumBindingList(ixRow, ixCol, this, null, m_oInnerGRT.ResponseTest, "FaultPhases", CysaRo.CysaRo.Localizer, typeof(EFaultPhases), null, cList);
 			// A previous choice that is no longer offered is reset to None during resync, with no
 			// undo step.
 			if (!cList.Contains(eOldSelection))

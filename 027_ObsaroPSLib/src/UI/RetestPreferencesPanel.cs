@@ -346,7 +346,7 @@ namespace Obsaro.PSLib.UI
 			// enum and selects by text instead of by value.
 			if (m == null || m.RetestIntervals == null)
 			{
-				Localizer.FillFromEnum(cmbDefaultCategory, typeof(EBuiltinTBMCategory));
+				PS.Localizer.FillFromEnum(cmbDefaultCategory, typeof(EBuiltinTBMCategory));
 				cmbDefaultCategory.Text = p.DefaultTBMCategoryCode;
 			}
 			else

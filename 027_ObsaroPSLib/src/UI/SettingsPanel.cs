@@ -310,7 +310,7 @@ namespace Obsaro.PSLib.UI
         private void btnClearAll_Click(object sender, EventArgs e)
         {
             if (DialogResult.Yes == MessageBox.Show(Dispatcher.MainForm,
-                SR.RelaySettings_Confirm, Shared.LocalizedStrings.SR.Confirm,
+                SR.RelaySettings_Confirm, CysaRo.LocalizedStrings.SR.Confirm,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Hand))
             {
                 Cursor.Current = Cursors.WaitCursor;

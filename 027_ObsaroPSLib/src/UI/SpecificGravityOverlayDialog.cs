@@ -611,7 +611,7 @@ namespace Obsaro.PSLib.UI
                     EDisplayUnitsTemperature.DisplayAsC, ProtSuite.SessionF6Preferences.UnitsTemperature, "0.0");
                 this.gridT.SetBaseStyle(1, 3, EGridBaseStyle.UomSymbol);
                 this.gridT.SetEnumBinding(1, 3, this, null, ProtSuite.SessionF6Preferences, "UnitsTemperature",
-                    CysaRo.Localizer, typeof(EDisplayUnitsTemperature), "SYMB", EDisplayUnitsTemperature.DisplayAsF);
+                    CysaRo.CysaRo.Localizer, typeof(EDisplayUnitsTemperature), "SYMB", EDisplayUnitsTemperature.DisplayAsF);
                 // The checkbox is bound to this dialog's own IsSampleSix, so toggling it arrives
                 // in CellChanged.
                 this.gridT.SetCheckBoxBinding(1, 5, this, null, this, "IsSampleSix");

@@ -287,7 +287,7 @@ namespace Obsaro.PSLib.UI
                 gridEntries.SetCellValue(row, NUM, 1 + i);
                 gridEntries.SetCellValue(row, LBL, oResultItem.Label);
                 gridEntries.SetCellValue(row, TXT, oResultItem.Detail);
-                gridEntries.SetCellValue(row, PFE, ((EnumLocalizer)CysaRo.Localizer).EnumString(typeof(EPassFail), oResultItem.Rating));
+                gridEntries.SetCellValue(row, PFE, ((EnumLocalizer)CysaRo.CysaRo.Localizer).EnumString(typeof(EPassFail), oResultItem.Rating));
                 // The image index is the integer value of the rating, so the order of
                 // PassFailImageList has to follow the EPassFail values.
                 gridEntries.SetImageIndex(row, PFI, (int)oResultItem.Rating);

@@ -615,7 +615,7 @@ namespace Obsaro.PSLib.UI
             this.gridSteps[TestStepsPanel.s_ixRow1stTest - 2, CRE].Text = SR.TestSteps_Created;
             this.gridSteps[TestStepsPanel.s_ixRow1stTest - 2, RUN].Text = SR.TestSteps_LastRun;
             this.gridSteps[TestStepsPanel.s_ixRow1stTest - 2, MOD].Text = SR.TestSteps_Modified;
-            this.gridSteps[TestStepsPanel.s_ixRow1stTest - 2, ERR].Text = Shared.LocalizedStrings.SR.FormulaUI_FormulaErrors;
+            this.gridSteps[TestStepsPanel.s_ixRow1stTest - 2, ERR].Text = CysaRo.LocalizedStrings.SR.FormulaUI_FormulaErrors;
 
             this.gridHeader[1, 1].Text = SR.TestLists_DeviceName;
             this.gridHeader[1, 3].Text = SR.TestLists_PlanName;

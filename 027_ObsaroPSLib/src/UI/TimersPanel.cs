@@ -541,7 +541,7 @@ namespace Obsaro.PSLib.UI
                         grid1.SetBaseStyle(EGridBaseStyle.DoubleDashes, GridRangeInfo.Cell(ixRow, SEVER));
 
                         // Automatic and None are left out of the tolerance type choices.
-                        grid1.SetEnumBinding(ixRow, ABSPC, this, i, timer.Expected, "ToleranceType", CysaRo.Localizer,
+                        grid1.SetEnumBinding(ixRow, ABSPC, this, i, timer.Expected, "ToleranceType", CysaRo.CysaRo.Localizer,
                             typeof(ETolerance), null, new object[] { ETolerance.Automatic, ETolerance.None });
                     }
                     else

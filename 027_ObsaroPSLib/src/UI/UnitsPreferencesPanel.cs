@@ -66,11 +66,11 @@ namespace Obsaro.PSLib.UI
          InitializeLiterals();
 
          // Dereference and fill combo's
-         CysaRo.Localizer.FillFromEnum(cmbTime, typeof(EDisplayUnitsTime) );
+         CysaRo.CysaRo.Localizer.FillFromEnum(cmbTime, typeof(EDisplayUnitsTime) );
          // The combos are filled before any handlers are attached, so loading the enum items does
          // not trigger preference writes.
-         CysaRo.Localizer.FillFromEnum(cmbLineFrequency, typeof(ELineFrequency));
-         CysaRo.Localizer.FillFromEnum(cmbPhaseRotation, typeof(ERotation)   );
+         CysaRo.CysaRo.Localizer.FillFromEnum(cmbLineFrequency, typeof(ELineFrequency));
+         CysaRo.CysaRo.Localizer.FillFromEnum(cmbPhaseRotation, typeof(ERotation)   );
 
          //Selection changes on combo's
          cmbTime.SelectedValueChanged += new EventHandler(cmbTime_SelectedValueChanged);

@@ -318,7 +318,7 @@ namespace Obsaro.PSLib.UI
             // The template comes from the row's column 0 Tag, not from the model by index.
             WizardPlanInfo template = grid1[gridRow, 0].Tag as WizardPlanInfo;
             string message = string.Format(LocalizedStrings.PWebWizardPlan_ConfirmDelete, Path.GetFileNameWithoutExtension(template.Filename), template.Metadata);
-            if (DialogResult.Yes == MessageBox.Show(TopLevelControl, message, Shared.LocalizedStrings.SR.Confirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            if (DialogResult.Yes == MessageBox.Show(TopLevelControl, message, CysaRo.LocalizedStrings.SR.Confirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {                
                 // The grid row and model entry are removed only after the server confirms the
                 // delete. On failure both stay, and the user sees an error.
@@ -328,7 +328,7 @@ namespace Obsaro.PSLib.UI
                     m_aoWizardPlans.Remove(template); // also remove the plan from the model
                 }
                 else
-                    MessageBox.Show(TopLevelControl, LocalizedStrings.PWebWizardPlan_FailDelete, Shared.LocalizedStrings.SR.Error, 
+                    MessageBox.Show(TopLevelControl, LocalizedStrings.PWebWizardPlan_FailDelete, CysaRo.LocalizedStrings.SR.Error, 
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -406,7 +406,7 @@ namespace Obsaro.PSLib.UI
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show(this, LocalizedStrings.PWebWizardPlan_ReadFail(e.Message), Shared.LocalizedStrings.SR.Error,
+                    MessageBox.Show(this, LocalizedStrings.PWebWizardPlan_ReadFail(e.Message), CysaRo.LocalizedStrings.SR.Error,
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
@@ -459,7 +459,7 @@ namespace Obsaro.PSLib.UI
             }
             catch (Exception)
             {
-                MessageBox.Show(this, LocalizedStrings.PWebWizardPlan_UnableToLoadTemplate, Shared.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, LocalizedStrings.PWebWizardPlan_UnableToLoadTemplate, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
@@ -478,12 +478,12 @@ namespace Obsaro.PSLib.UI
                 else
                     sErrorMsg = string.Format(LocalizedStrings.PWebWizardPlan_FailUpload, "unknown");
 
-                MessageBox.Show(this, sErrorMsg, Shared.LocalizedStrings.SR.Error,
+                MessageBox.Show(this, sErrorMsg, CysaRo.LocalizedStrings.SR.Error,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
-            MessageBox.Show(this, LocalizedStrings.PWebWizardPlan_UploadSuccess, Shared.LocalizedStrings.SR.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(this, LocalizedStrings.PWebWizardPlan_UploadSuccess, CysaRo.LocalizedStrings.SR.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
             // The query is rerun so the uploaded template appears in the grid.
             btnGo_Click(null, null);
         }

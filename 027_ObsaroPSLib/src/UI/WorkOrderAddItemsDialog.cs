@@ -477,7 +477,7 @@ namespace Obsaro.PSLib.UI
         private void AddTestPlanDetails(TreeNodeAdv oNode, DateTime? dtTimestamp, EPassFail eStatus, bool bIncludePFIcon)
         {
             AddNewSubItem(oNode, dtTimestamp.HasValue ? FormatTimestamp(dtTimestamp.Value) : string.Empty);
-            AddNewSubItem(oNode, Shared.CysaRo.Localizer.EnumString(typeof(EPassFail), eStatus));
+            AddNewSubItem(oNode, CysaRo.CysaRo.Localizer.EnumString(typeof(EPassFail), eStatus));
             AddNewSubItem(oNode, string.Empty);
 
             if (bIncludePFIcon)

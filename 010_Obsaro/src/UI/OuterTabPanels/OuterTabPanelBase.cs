@@ -83,6 +83,14 @@ namespace Obsaro.UI.OuterTabPanels
 			get { return m_oInnerTabControl.Width; }
 		}
 
+		/// <summary>The dispatcher of the main window the panel is in; null while it is in none.</summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public DispatcherBase Dispatcher
+		{
+			get { return MainForm == null ? null : MainForm.Dispatcher; }
+		}
+
 		public HintPanel HintPanel
 		{
 			get { return m_oHintPanel; }

@@ -132,6 +132,15 @@ namespace Obsaro.UI.Shared
 			Width = Math.Max(Width, m_oWidgets.Right + 20);
 		}
 
+		/// <summary>The first added widget of the type, or null.</summary>
+		public Control FindAddedWidgetByType(Type oType)
+		{
+			foreach(Control c in m_cAddedWidgets)
+				if(oType.IsInstanceOfType(c))
+					return c;
+			return null;
+		}
+
 		public void RemoveAddedWidgets()
 		{
 			foreach(Control c in m_cAddedWidgets)

@@ -313,7 +313,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
                 // Sentinel dates (MinValue or MaxValue) are shown as "n/a" rather than as a year-1
                 // or year-9999 date.
                 string sCompDate = (tpLastComplianceRunDate_utc < DateTime.MaxValue && tpLastComplianceRunDate_utc > DateTime.MinValue) ? tpLastComplianceRunDate_utc.ToString("yyyy-MM-dd") : "n/a";
-                string pf = CysaRo.Localizer.EnumString(typeof(EPassFail), tpLastComplianceRunStatus, "ABBR");
+                string pf = CysaRo.CysaRo.Localizer.EnumString(typeof(EPassFail), tpLastComplianceRunStatus, "ABBR");
                 string sTestPlan = string.Format("{0} ({1})", tpd.Name, tpRegcode);
                 string[] tpItemSubStrings = new string[] { sTestPlan, tpRequired.ToString(), sCompDate, pf };
                 ListViewItem itemLv = new ListViewItem(tpItemSubStrings);

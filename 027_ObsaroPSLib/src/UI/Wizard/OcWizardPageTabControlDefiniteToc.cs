@@ -42,7 +42,7 @@ namespace Obsaro.PSLib.UI.Wizard
                             }
                             
                             var oPanel = new OcElementDetailsPanelDefinteToc(element);
-                            oPanel.Title = F6Shared.Localizer.EnumString(typeof(EWizGroup), eOcGroup, "OC") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
+                            oPanel.Title = Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EWizGroup), eOcGroup, "OC") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
                             oPanel.Dock = DockStyle.Fill;
 							TabPageAdv oTab = new TabPageAdv(element.PickupLabelOrId);
                             oTab.Controls.Add(oPanel);

@@ -41,7 +41,7 @@ namespace Obsaro.PSLib.UI.Wizard
                             }
 
                                 var oPanel = new OcElementDetailsPanelInversToc(element);
-                                oPanel.Title = F6Shared.Localizer.EnumString(typeof(EWizGroup), eOcGroup, "OC") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
+                                oPanel.Title = Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EWizGroup), eOcGroup, "OC") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
                                 oPanel.Dock = DockStyle.Fill;
                                 oTab.Controls.Add(oPanel);
                             

@@ -36,7 +36,7 @@ namespace Obsaro.PSLib.UI.Wizard
                         OcElementDetailsPanelMultipoint oPanel = new OcElementDetailsPanelMultipoint(oGroup.CombinedTimedInfo, true);
                         oPanel.Title = oGroup.CombinedTimeTestLabel;
                         oPanel.Dock = DockStyle.Fill;
-                        TabPageAdv oTab = new TabPageAdv(F6Shared.Localizer.EnumString(typeof(EWizGroup), eOcGroup, "TIM"));
+                        TabPageAdv oTab = new TabPageAdv(Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EWizGroup), eOcGroup, "TIM"));
                         oTab.Controls.Add(oPanel);
                         TabPages.Add(oTab);
                     }

@@ -41,7 +41,7 @@ namespace Obsaro.PSLib.UI.Wizard
                                 element.IsInitialized = true;
                             }
                             var oPanel = new OfElementDetailsPanelDefinteTof(element);
-                            oPanel.Title = F6Shared.Localizer.EnumString(typeof(EWizGroup) , eOfGroup , "OF") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
+                            oPanel.Title = Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EWizGroup) , eOfGroup , "OF") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
                             oPanel.Dock = DockStyle.Fill;
                             TabPageAdv oTab = new TabPageAdv(element.PickupLabelOrId);
                             oTab.Controls.Add(oPanel);

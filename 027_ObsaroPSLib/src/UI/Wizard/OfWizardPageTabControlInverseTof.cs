@@ -45,7 +45,7 @@ namespace Obsaro.PSLib.UI.Wizard
                             }
                             TabPageAdv oTab = new TabPageAdv(element.PickupLabelOrId);
                             var oPanel = new OfElementDetailsPanelInverseTof(element);
-                            oPanel.Title = F6Shared.Localizer.EnumString(typeof(EWizGroup) , eOfGroup , "OF") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
+                            oPanel.Title = Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EWizGroup) , eOfGroup , "OF") + string.Format(" - {0}  {1}", element.ElementID, element.PickupInfo.Label);
                             oPanel.Dock = DockStyle.Fill;
                             oTab.Controls.Add(oPanel);
                             TabPages.Add(oTab);

@@ -337,7 +337,7 @@ namespace Obsaro.PSLib.UI.Wizard {
             // is hidden on the next line and stays unbound.
             if (m_oElement.PickupInfo.RawTest == EProtestGRT.BinarySearch) {
                 // We have some combo boxes to deal with, so lets first do binary search before we get into taps etc
-                oGrid.SetEnumBinding(BSRM, VAL, this, null, oTestInfo, "BinarySrchRampType", F6Shared.Localizer, typeof(EWizBinarySrchRampType));
+                oGrid.SetEnumBinding(BSRM, VAL, this, null, oTestInfo, "BinarySrchRampType", Obsaro.F6.F6Shared.Localizer, typeof(EWizBinarySrchRampType));
             }
 
             //Sadly hide it if it aint binary search

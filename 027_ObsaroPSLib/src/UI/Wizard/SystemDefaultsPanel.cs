@@ -70,11 +70,11 @@ namespace Obsaro.PSLib.UI.Wizard
 			gridDefaults.SetDecimalBinding(NV, 2, this, null, Model.NominalVoltage, "Value", "0.0# V");
 			gridDefaults.SetDecimalBinding(NC, 2, this, null, Model.NominalCurrent, "Value", "0.0# A");
 			gridDefaults.SetDecimalBinding(FRQ, 2, this, null, Model.NominalFrequency, "Value", "0.0# Hz");
-			gridDefaults.SetEnumBinding(GLU, 2, this, null, Model, "TimeUnits", CysaRo.Localizer, typeof (EDisplayUnitsTime));
+			gridDefaults.SetEnumBinding(GLU, 2, this, null, Model, "TimeUnits", CysaRo.CysaRo.Localizer, typeof (EDisplayUnitsTime));
 
 			// Orientation sits in column 3 beside the nominal voltage. Column 3 of rows 3–5 is
 			// covered into one blank block.
-			gridDefaults.SetEnumBinding(2, 3, this, null, Model, "VoltageOrientation", CysaRo.Localizer, typeof (EVoltOrientation));
+			gridDefaults.SetEnumBinding(2, 3, this, null, Model, "VoltageOrientation", CysaRo.CysaRo.Localizer, typeof (EVoltOrientation));
 
 			int numRatedInfos = Model.DefaultTolerances.ToleranceInfos.Length;
 			for (int toleranceIndex = 0; toleranceIndex < numRatedInfos; toleranceIndex++)

@@ -40,7 +40,7 @@ namespace Obsaro.PSLib.UI.Wizard
                             }
 
                             UfElementDetailsPanelDefinteTuf oPanel = new UfElementDetailsPanelDefinteTuf(oFreqElement);
-                            oPanel.Title = Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
+                            oPanel.Title = PS.Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
                                          + string.Format(@" - {0}  {1}", oFreqElement.ElementID, oFreqElement.PickupInfo.Label);
 
                             oPanel.Dock = DockStyle.Fill;

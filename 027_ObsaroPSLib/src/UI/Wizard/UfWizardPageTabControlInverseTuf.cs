@@ -44,7 +44,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                             TabPageAdv oTab = new TabPageAdv(oElement.PickupLabelOrId);
                             UfElementDetailsPanelInverseTuf oPanel = new UfElementDetailsPanelInverseTuf(oElement);
-                            oPanel.Title = Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
+                            oPanel.Title = PS.Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
                                          + string.Format(@" - {0}  {1}", oElement.ElementID, oElement.PickupInfo.Label);
                             oPanel.Dock  = DockStyle.Fill;
                             oTab.Controls.Add( oPanel );

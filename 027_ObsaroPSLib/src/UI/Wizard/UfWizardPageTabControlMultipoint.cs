@@ -30,7 +30,7 @@ namespace Obsaro.PSLib.UI.Wizard
                         oPanel.Title = oGrp.CombinedTimeTestLabel;
                         oPanel.Dock = DockStyle.Fill;
                             
-                        TabPageAdv oTab = new TabPageAdv(Localizer.EnumString(typeof(EWizGroup), ixGrp, "TIM"));
+                        TabPageAdv oTab = new TabPageAdv(PS.Localizer.EnumString(typeof(EWizGroup), ixGrp, "TIM"));
                         oTab.Controls.Add( oPanel );
                         TabPages.Add(oTab);
                     }

@@ -124,7 +124,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // Entries follow the order Enum.GetValues returns, which is by underlying value.
             foreach (EDisplayUnitsTime eTime in Enum.GetValues(typeof(EDisplayUnitsTime)))
             {
-                m_cTimeUnits.Add(CysaRo.Localizer.EnumString(typeof(EDisplayUnitsTime), eTime));
+                m_cTimeUnits.Add(CysaRo.CysaRo.Localizer.EnumString(typeof(EDisplayUnitsTime), eTime));
             }
         }
         public virtual bool PreparePage(WizardModel oModel)
@@ -278,12 +278,12 @@ namespace Obsaro.PSLib.UI.Wizard
                     oGrid.SetCellReadOnly(ixRow, ixColumn, true);
                     break;
                 case EWizAllowedSenses.Single:
-                    oGrid.SetCellValue(ixRow, ixColumn, F6Shared.Localizer.EnumString(typeof(EWizSense), oMethodInfo.Sense));
+                    oGrid.SetCellValue(ixRow, ixColumn, Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EWizSense), oMethodInfo.Sense));
                     oGrid.SetCellReadOnly(ixRow, ixColumn, true);
                     break;
                 case EWizAllowedSenses.Multiple:
                     oGrid.SetEnumBinding(ixRow, ixColumn, oListener, oElement, oMethodInfo, "Sense",
-                        F6Shared.Localizer, typeof(EWizSense), null, new object[] { EWizSense.Neutral });
+                        Obsaro.F6.F6Shared.Localizer, typeof(EWizSense), null, new object[] { EWizSense.Neutral });
                     break;
                 default:
                     return;
@@ -295,7 +295,7 @@ namespace Obsaro.PSLib.UI.Wizard
             if (bWithTimeUnits)
             {
                 oGrid.SetEnumBinding(ixRow, OFFSET_UNITS + ixValColumn, oListner, null, oDataSource, "TimeUnits",
-                    CysaRo.Localizer, typeof(EDisplayUnitsTime));
+                    CysaRo.CysaRo.Localizer, typeof(EDisplayUnitsTime));
             }
             oGrid.SetTextBinding(ixRow, OFFSET_COMMENT + ixValColumn, oListner, null, oDataSource, "Comment");
             oGrid.SetTextBinding(ixRow, OFFSET_SETTING + ixValColumn, oListner, null, oDataSource, "SettingName", string.Empty);

@@ -513,7 +513,7 @@ namespace Obsaro.PSLib.UI.psm
             // PT ratio, is hidden as well, so only the coordinate selector and the CT ratio show.
             gridDisplay.Rows.Hidden[3] = true;
             gridDisplay.SetEnumBinding(2, SEL, this, EGridAction.Polar, m_oDisplayParams, "Coordinates", F6Shared.Localizer, typeof(EVectorMode));
-            gridDisplay.SetEnumBinding(3, SEL, this, EGridAction.Primary, m_oDisplayParams, "PriSecondary", CysaRo.Localizer, typeof(EPriSec));
+            gridDisplay.SetEnumBinding(3, SEL, this, EGridAction.Primary, m_oDisplayParams, "PriSecondary", CysaRo.CysaRo.Localizer, typeof(EPriSec));
             gridDisplay.HideRows[5] = true;
             gridDisplay.EndUpdate();
         }
