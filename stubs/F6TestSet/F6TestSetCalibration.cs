@@ -132,7 +132,7 @@ namespace F6TestSet
             Put(o, FirmwareVersion, 4);
             Put(o, 0, 2);                   // wet logic inputs
             Put(o, 0, 2);                   // reserved
-            Put(o, 6150, 4);                // CPU serial number
+            Put(o, SerialNumber, 4);        // CPU serial number
             return o.ToArray();
         }
 

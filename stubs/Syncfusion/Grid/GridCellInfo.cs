@@ -1,6 +1,6 @@
-// Stand-in for Syncfusion.Windows.Forms.Grid.GridCellInfo (Essential Grid): a style given to one cell at design time
-// (Row -1 for a whole column, Col -1 for a whole row, both -1 for the table); the grid keeps it as a range style, so
-// the cell keeps it when rows or columns are added.
+// Stand-in for Syncfusion.Windows.Forms.Grid.GridCellInfo and GridCellInfoCollection (Essential Grid): a cell's
+// style given at design time (row -1: the whole column; column -1: the whole row; both -1: the table), which the
+// grid applies as a range style, also to the cells that come with more rows or columns.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -9,6 +9,18 @@ namespace Syncfusion.Windows.Forms.Grid
 	public class GridCellInfo
 	{
 		private GridStyleInfo m_oStyleInfo = new GridStyleInfo();
+
+		public GridCellInfo()
+		{
+			Row = -1;
+			Col = -1;
+		}
+
+		public GridCellInfo(int ixRow, int ixCol)
+		{
+			Row = ixRow;
+			Col = ixCol;
+		}
 
 		public int Row { get; set; }
 		public int Col { get; set; }
@@ -19,7 +31,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			set { m_oStyleInfo = value ?? new GridStyleInfo(); }
 		}
 
-		internal GridRangeInfo Range
+		/// <summary>The cells the info stands for.</summary>
+		public GridRangeInfo Range
 		{
 			get
 			{
@@ -45,6 +58,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 
 		public int Count { get { return m_cCells.Count; } }
+		public GridCellInfo this[int ix] { get { return m_cCells[ix]; } }
 
 		public void Add(GridCellInfo oCell)
 		{

@@ -75,6 +75,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			IsModified = false;
 			ErrorMessage = null;
 			m_oGrid.Invalidate();
+			m_oGrid.RaiseCurrentCellMoved(ixRow, ixCol);
 			return true;
 		}
 

@@ -180,6 +180,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_cRanges.RemoveAll(r => r.IntersectsWith(oRange));
 			m_cRanges.Add(oRange);
 			m_oModel.Invalidate();
+			if(m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(new GridRangeInfo[] { oRange }, true);
 		}
 
 		public void AddRange(GridRangeInfo[] aoRanges)
@@ -190,14 +192,20 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public void Remove(GridRangeInfo oRange)
 		{
-			m_cRanges.Remove(oRange);
+			if(!m_cRanges.Remove(oRange))
+				return;
 			m_oModel.Invalidate();
+			if(m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(new GridRangeInfo[] { oRange }, false);
 		}
 
 		public void Clear()
 		{
+			GridRangeInfo[] aoRanges = m_cRanges.ToArray();
 			m_cRanges.Clear();
 			m_oModel.Invalidate();
+			if(aoRanges.Length > 0 && m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(aoRanges, false);
 		}
 
 		/// <summary>
@@ -282,6 +290,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			Cols = new GridModelRowColOperations(this, false);
 			CoveredRanges = new GridModelCoveredRanges(this);
 			RangeStyles = new GridRangeStyleCollection(this);
+			GridCells = new GridCellInfoCollection(this);
 			BanneredRanges = new GridRangeInfoList();
 			ColWidthEntries = new GridRowColEntriesCollection<GridColWidth>(o => ColWidths[o.Index] = o.Size);
 			RowHeightEntries = new GridRowColEntriesCollection<GridRowHeight>(o => RowHeights[o.Index] = o.Size);
@@ -327,6 +336,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRangeStyleCollection RangeStyles { get; private set; }
 		public GridRowColHidden HideRows { get { return Rows.Hidden; } }
 		public GridRowColHidden HideCols { get { return Cols.Hidden; } }
+		public GridCellInfoCollection GridCells { get; private set; }
 		public GridRangeInfoList BanneredRanges { get; private set; }
 		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get; private set; }
 		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get; private set; }
