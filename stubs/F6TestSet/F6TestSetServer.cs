@@ -12,7 +12,7 @@ using System.Threading;
 
 namespace F6TestSet
 {
-    public class F6TestSetServer : IDisposable
+    public partial class F6TestSetServer : IDisposable
     {
         public const int MasterPort = 3339;
         public const int SlavePort = 3340;
@@ -23,7 +23,6 @@ namespace F6TestSet
         private const byte IPSet = 25;
         private const byte FlashLoader = 22;
         private const byte KeyCode = 23;
-        private const byte ReadHardwarePresent = 41;
         private const byte GetSystemErrors = 43;
         private const byte ClearSystemErrors = 44;
         private const byte GpsGetUtcMode = 68;
@@ -231,8 +230,6 @@ namespace F6TestSet
                     return new byte[0];
                 case IPGet:
                     return m_abIpSettings;
-                case ReadHardwarePresent:
-                    return HardwarePresent();
                 case GetSystemErrors:
                     return new byte[8 + 2];     // no error bits, no source errors
                 case GetMarketingIdentifier:
@@ -244,7 +241,7 @@ namespace F6TestSet
                 case FlashLoader:
                     return FlashReply(abBody);
             }
-            return new byte[0];
+            return CalibrationBody(bCommand, abBody) ?? new byte[0];
         }
 
         private static bool ChecksumChecks(byte[] abFrame)
@@ -268,23 +265,6 @@ namespace F6TestSet
             o.Add((byte)(ui >> 16));
             o.Add((byte)(ui >> 8));
             o.Add((byte)ui);
-        }
-
-        /// <summary>
-        /// Hardware mask (VI1 and I1 amplifiers), page, model (F6150), capabilities (none),
-        /// firmware version (5.60.0), wetting mask, reserved, serial number.
-        /// </summary>
-        private byte[] HardwarePresent()
-        {
-            List<byte> o = new List<byte>();
-            Put(o, 0x3);
-            Put(o, 0);
-            Put(o, 1175979520);
-            Put(o, 0);
-            Put(o, 0x053C00);
-            Put(o, 0);
-            Put(o, (uint)SerialNumber);
-            return o.ToArray();
         }
 
         /// <summary>

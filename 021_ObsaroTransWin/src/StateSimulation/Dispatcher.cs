@@ -58,7 +58,7 @@ namespace Obsaro.TransWin.StateSimulation
 
     protected override string RunCaption
     {
-      get { return TransWin.LocalizedStrings.SR.Disp_SSimCaption; }
+      get { return Obsaro.TransWin.LocalizedStrings.SR.Disp_SSimCaption; }
     }
 
     #endregion
@@ -83,7 +83,7 @@ namespace Obsaro.TransWin.StateSimulation
       m_oTestPlan = StateSimulationTestPlan.CreateNewTestPlan();
       m_oTestPlan.Label = NewTestPlanName;
       NotifyFileChanged(null);
-      TWMainForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.TestPlan, EFilePanelTab.Details, true);
+      TWMainForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ETestPlanTab.Details, true);
       TWMainForm.SetInnerTabEnabled(ESharedMainTabs.TestResults, ESharedTestResultsTab.Plots,
         m_oTestPlan.Test.RecordingModel.HasResults);
       SetFileDescriptor(null, m_oTestPlan);
@@ -105,7 +105,7 @@ namespace Obsaro.TransWin.StateSimulation
           // format evidently lacks them.
           oTestPlan = OpenLegacyTestPlan(MainForm, sResultsFilePath, (sExtension == ".ss1") ? ELegacyFile.SS1 : ELegacyFile.SS2);
           // Load Results
-          TSTFileIO.TSTLoad(sResultsFilePath + ".TST", null, oTestPlan.Tests, null);
+          TSTFileIO.TSTLoad(sResultsFilePath + ".TST", null, oTestPlan.Tests, null, false);
           foreach (TwStateSimulationTest oTestModel in oTestPlan.Tests)
           {
             oTestModel.SetupDefaultRecording();
@@ -232,7 +232,7 @@ namespace Obsaro.TransWin.StateSimulation
       // The plots tab is enabled when at least one source, input or output exists, even though
       // input channels are not plotted.
       bool bEnable = SSTest.Sources.Count > 0 || SSTest.WiredInputs.Count > 0
-        || SSTest.WiredOutputs.Count > 0;
+        || SSTest.DefaultWiredOutputs.Count > 0;
       m_oMainForm.SetInnerTabEnabled(ESharedMainTabs.TestPlan, ESharedTestPlanTab.Plots, bEnable);
     }
     #endregion
@@ -241,7 +241,7 @@ namespace Obsaro.TransWin.StateSimulation
 
     IList<WiredOutput> IWiredOutputsModelProvider.WiredOutputs
     {
-      get { return Test.WiredOutputs; }
+      get { return Test.DefaultWiredOutputs; }
     }
 
     IList<State> IWiredOutputsModelProvider.States
@@ -256,7 +256,7 @@ namespace Obsaro.TransWin.StateSimulation
 
     string IWiredOutputsModelProvider.FirstUnusedOutput
     {
-      get { return Test.GetFirstUnusedOutput(); }
+      get { return Test.GetFirstUnusedOutput(EFaultType.AllFaults); }
     }
 
     #endregion

@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public class GridControlBase : Control, ISupportInitialize
+	public partial class GridControlBase : Control, ISupportInitialize
 	{
 		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
@@ -77,8 +77,14 @@ namespace Syncfusion.Windows.Forms.Grid
 		[Browsable(false)]
 		public GridModelCoveredRanges CoveredRanges { get { return m_oModel.CoveredRanges; } }
 		public GridRangeStyleCollection RangeStyles { get { return m_oModel.RangeStyles; } }
+		public GridCellInfoCollection GridCells { get { return m_oModel.GridCells; } }
 		public GridRangeInfoList BanneredRanges { get { return m_oModel.BanneredRanges; } }
-		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get { return m_oModel.ColWidthEntries; } }
+		/// <summary>The widths of all columns; setting it gives the columns the widths it holds.</summary>
+		public GridColWidthCollection ColWidthEntries
+		{
+			get { return new GridColWidthCollection(m_oModel); }
+			set { foreach(GridColWidth oEntry in value) ColWidths[oEntry.Index] = oEntry.Size; }
+		}
 		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get { return m_oModel.RowHeightEntries; } }
 		public GridRowColEntriesCollection<GridRowHidden> RowHiddenEntries { get { return m_oModel.RowHiddenEntries; } }
 		public GridRowColEntriesCollection<GridColHidden> ColHiddenEntries { get { return m_oModel.ColHiddenEntries; } }
@@ -352,6 +358,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			if(!bRows)
 				OnColWidthsChanged(new GridRowColSizeChangedEventArgs(GridRangeInfo.Col(ix)));
+			else
+				RaiseRowHeightsChanged(ix);
 			Invalidate();
 		}
 
@@ -455,7 +463,14 @@ namespace Syncfusion.Windows.Forms.Grid
 				ControlPaint.DrawBorder3D(g, r, Border3DStyle.RaisedInner);
 			bool bEditing = m_oCurrentCell.IsEditing && m_oCurrentCell.RowIndex == ixRow && m_oCurrentCell.ColIndex == ixCol;
 			GridCellRendererBase oRenderer = GetCellRenderer(ixRow, ixCol);
-			if(!bEditing)
+			if(oSI.Control != null)
+			{
+				if(oSI.Control.Parent != this)
+					Controls.Add(oSI.Control);
+				oSI.Control.Bounds = Rectangle.Inflate(r, -1, -1);
+				oSI.Control.Visible = true;
+			}
+			else if(!bEditing)
 				oRenderer.OnDraw(g, r, ixRow, ixCol, oSI);
 			DrawBorders(g, r, oSI);
 			if(m_oSelections.Contains(ixRow, ixCol))
@@ -547,7 +562,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			GridResizingColumnsEventArgs e = new GridResizingColumnsEventArgs(GridRangeInfo.Col(ixCol), pt, iWidth, eReason);
 			OnResizingColumns(e);
-			if(e.Cancel)
+			if(e.Cancel || !ColWidthChanging(ixCol, Math.Max(0, iWidth)))
 				return false;
 			ColWidths[ixCol] = Math.Max(0, iWidth);
 			UpdateScrollBars();
@@ -755,6 +770,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			do { c += iCols; } while(iCols != 0 && c > 0 && c <= ColCount && HideCols[c]);
 			if(r < 1 || r > RowCount || c < 1 || c > ColCount)
 				return;
+			GridDirectionType eDirection = iRows > 0 || iCols > 0 ? GridDirectionType.Forward : GridDirectionType.Back;
+			if(!QueryNextCell(eDirection, ref r, ref c) || r < 1 || r > RowCount || c < 1 || c > ColCount)
+				return;
 			if(m_oCurrentCell.MoveTo(r, c))
 				ScrollCellInView(r, c);
 		}
@@ -893,18 +911,24 @@ namespace Syncfusion.Windows.Forms.Grid
 				CurrentCellShowingDropDown(this, e);
 		}
 
-		protected virtual void OnColWidthsChanged(GridRowColSizeChangedEventArgs e) { }
-		protected virtual void OnResizingColumns(GridResizingColumnsEventArgs e) { }
-		protected virtual void OnResizingRows(GridResizingRowsEventArgs e) { }
+		protected virtual void OnColWidthsChanged(GridRowColSizeChangedEventArgs e) { RaiseColWidthsChangedEvent(e); }
+		protected virtual void OnResizingColumns(GridResizingColumnsEventArgs e) { RaiseResizingColumnsEvent(e); }
+		protected virtual void OnResizingRows(GridResizingRowsEventArgs e) { RaiseResizingRowsEvent(e); }
 		protected virtual void OnPasteCellText(GridPasteCellTextEventArgs e) { }
-		protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e) { }
-		protected virtual void OnSelectionChanged(GridSelectionChangedEventArgs e) { }
+		protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e) { RaiseSelectionChangingEvent(e); }
+		protected virtual void OnSelectionChanged(GridSelectionChangedEventArgs e) { RaiseSelectionChangedEvent(e); }
 		protected virtual void OnDrawCurrentCellBorder(GridDrawCurrentCellBorderEventArgs e) { }
 		protected virtual void OnCurrentCellControlKeyMessage(GridCurrentCellControlKeyMessageEventArgs e) { }
 		protected virtual void OnCurrentCellControlGotFocus(ControlEventArgs e) { }
 		protected virtual void OnCurrentCellControlLostFocus(ControlEventArgs e) { }
 
-		public virtual void OnCurrentCellKeyDown(KeyEventArgs e) { }
+		public event KeyEventHandler CurrentCellKeyDown;
+
+		public virtual void OnCurrentCellKeyDown(KeyEventArgs e)
+		{
+			if(CurrentCellKeyDown != null)
+				CurrentCellKeyDown(this, e);
+		}
 
 		public virtual void OnCurrentCellKeyPress(KeyPressEventArgs e)
 		{

@@ -172,11 +172,16 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int Count { get { return m_cRanges.Count; } }
 
+		/// <summary>The covered ranges, a copy.</summary>
+		public GridRangeInfo[] Ranges { get { return m_cRanges.ToArray(); } }
+
 		public void Add(GridRangeInfo oRange)
 		{
 			m_cRanges.RemoveAll(r => r.IntersectsWith(oRange));
 			m_cRanges.Add(oRange);
 			m_oModel.Invalidate();
+			if(m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(new GridRangeInfo[] { oRange }, true);
 		}
 
 		public void AddRange(GridRangeInfo[] aoRanges)
@@ -187,14 +192,38 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public void Remove(GridRangeInfo oRange)
 		{
-			m_cRanges.Remove(oRange);
+			if(!m_cRanges.Remove(oRange))
+				return;
 			m_oModel.Invalidate();
+			if(m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(new GridRangeInfo[] { oRange }, false);
 		}
 
 		public void Clear()
 		{
+			GridRangeInfo[] aoRanges = m_cRanges.ToArray();
 			m_cRanges.Clear();
 			m_oModel.Invalidate();
+			if(aoRanges.Length > 0 && m_oModel.ActiveGridView != null)
+				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(aoRanges, false);
+		}
+
+		/// <summary>
+		/// Moves the ranges at or below row ixFrom by iCount rows, as rows are inserted (iCount &gt; 0)
+		/// or removed (iCount &lt; 0); a range that had a removed row in it is dropped.
+		/// </summary>
+		internal void ShiftRows(int ixFrom, int iCount)
+		{
+			for(int ix = m_cRanges.Count - 1; ix >= 0; ix--)
+			{
+				GridRangeInfo r = m_cRanges[ix];
+				if(r.Bottom < ixFrom)
+					continue;
+				if(iCount < 0 && r.Bottom >= ixFrom && r.Top < ixFrom - iCount)
+					m_cRanges.RemoveAt(ix);
+				else if(r.Top >= ixFrom)
+					m_cRanges[ix] = GridRangeInfo.Cells(r.Top + iCount, r.Left, r.Bottom + iCount, r.Right);
+			}
 		}
 
 		/// <summary>The covered range holding a cell, or null.</summary>
@@ -261,6 +290,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			Cols = new GridModelRowColOperations(this, false);
 			CoveredRanges = new GridModelCoveredRanges(this);
 			RangeStyles = new GridRangeStyleCollection(this);
+			GridCells = new GridCellInfoCollection(this);
 			BanneredRanges = new GridRangeInfoList();
 			ColWidthEntries = new GridRowColEntriesCollection<GridColWidth>(o => ColWidths[o.Index] = o.Size);
 			RowHeightEntries = new GridRowColEntriesCollection<GridRowHeight>(o => RowHeights[o.Index] = o.Size);
@@ -304,6 +334,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelRowColOperations Cols { get; private set; }
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
 		public GridRangeStyleCollection RangeStyles { get; private set; }
+		public GridRowColHidden HideRows { get { return Rows.Hidden; } }
+		public GridRowColHidden HideCols { get { return Cols.Hidden; } }
+		public GridCellInfoCollection GridCells { get; private set; }
 		public GridRangeInfoList BanneredRanges { get; private set; }
 		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get; private set; }
 		public GridRowColEntriesCollection<GridRowHeight> RowHeightEntries { get; private set; }
@@ -429,6 +462,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			foreach(KeyValuePair<long, GridStyleInfo> kv in cNew)
 				m_cCells[kv.Key] = kv.Value;
 			RowHeights.Shift(ixFrom, iCount);
+			CoveredRanges.ShiftRows(ixFrom, iCount);
 			m_icRows = Math.Max(0, m_icRows + iCount);
 			Invalidate();
 		}

@@ -12,7 +12,7 @@ using Syncfusion.Styles;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard }
+	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard, Raised }
 	public enum GridBorderWeight { ExtraThin, Thin, Medium, Thick, ExtraThick }
 	public enum GridHorizontalAlignment { Left, Center, Right }
 	public enum GridVerticalAlignment { Top, Middle, Bottom }
@@ -25,6 +25,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public static readonly GridBorder Empty = new GridBorder(GridBorderStyle.None);
 
 		public GridBorder(GridBorderStyle eStyle) : this(eStyle, SystemColors.ControlDark, GridBorderWeight.Thin) { }
+
+		public GridBorder(GridBorderStyle eStyle, Color oColor) : this(eStyle, oColor, GridBorderWeight.Thin) { }
 
 		public GridBorder(GridBorderStyle eStyle, Color oColor, GridBorderWeight eWeight)
 		{
@@ -329,11 +331,14 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridControlBase GetActiveGridView() { return m_oModel == null ? null : m_oModel.ActiveGridView; }
 
 		public string BaseStyle { get { return Get<string>("BaseStyle", null); } set { Set("BaseStyle", value); } }
+		public void ResetBaseStyle() { Reset("BaseStyle"); }
 		public string CellType { get { return Get("CellType", "TextBox"); } set { Set("CellType", value); } }
 		public bool Enabled { get { return Get("Enabled", true); } set { Set("Enabled", value); } }
 		public bool ReadOnly { get { return Get("ReadOnly", false); } set { Set("ReadOnly", value); } }
 		public bool Clickable { get { return Get("Clickable", true); } set { Set("Clickable", value); } }
 		public object Tag { get { return Get<object>("Tag", null); } set { Set("Tag", value); } }
+		/// <summary>A control shown in the cell: the grid places it over the cell when it draws the cell.</summary>
+		public Control Control { get { return Get<Control>("Control", null); } set { Set("Control", value); } }
 		public string Format { get { return Get<string>("Format", null); } set { Set("Format", value); } }
 		public string CellTipText { get { return Get("CellTipText", string.Empty); } set { Set("CellTipText", value); } }
 		public string Description { get { return Get("Description", string.Empty); } set { Set("Description", value); } }
@@ -490,6 +495,22 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridBaseStyle(string sName, bool bSystem) : this()
 		{
 			Name = sName;
+		}
+
+		/// <summary>A range's style as the designer gives it: its base style and text.</summary>
+		public GridBaseStyle(string sBaseStyle, string sText) : this(sBaseStyle, sText, null, null)
+		{
+		}
+
+		public GridBaseStyle(string sBaseStyle, string sText, string sFormat, object oTag) : this()
+		{
+			StyleInfo.BaseStyle = sBaseStyle;
+			if(sText != null)
+				StyleInfo.Text = sText;
+			if(sFormat != null)
+				StyleInfo.Format = sFormat;
+			if(oTag != null)
+				StyleInfo.Tag = oTag;
 		}
 
 		public string Name { get; set; }

@@ -90,7 +90,7 @@ namespace Obsaro.UI.Shared
 			set
 			{
 				m_eButtonType = value;
-				m_oButton.Text = value == EProgressButton.Collect ? SR.BtnCollect : value == EProgressButton.Continue ? value.ToString() : SR.BtnStop;
+				m_oButton.Text = value == EProgressButton.Collect ? SR.BtnCollect : (value == EProgressButton.Continue || value == EProgressButton.Play) ? value.ToString() : SR.BtnStop;
 			}
 		}
 
@@ -130,6 +130,15 @@ namespace Obsaro.UI.Shared
 			m_oWidgets.Controls.Add(oControl);
 			Height = m_oWidgets.Bottom + 40;
 			Width = Math.Max(Width, m_oWidgets.Right + 20);
+		}
+
+		/// <summary>The first added widget of the type, or null.</summary>
+		public Control FindAddedWidgetByType(Type oType)
+		{
+			foreach(Control c in m_cAddedWidgets)
+				if(oType.IsInstanceOfType(c))
+					return c;
+			return null;
 		}
 
 		public void RemoveAddedWidgets()
