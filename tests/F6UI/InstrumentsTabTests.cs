@@ -237,6 +237,30 @@ namespace Obsaro.Tests.F6UI
             m_oHost.F6Dispatcher.StopInstrument();
         }
 
+        [Fact]
+        public void ControlPanelContentIsUploadedIntoTheSetsFlash_AndAMissingFileIsRefused()
+        {
+            ChooseF6OnThisMachine();
+            Assert.True(m_oHost.F6Dispatcher.InitializeInstrument(false, false, false, false));
+            MethodInfo oLoadFlash = typeof(F6ToolsPanel).GetMethod("LoadFlash", BindingFlags.Instance | BindingFlags.NonPublic);
+            string sFile = Path.Combine(Path.GetTempPath(), "i14-content-" + Guid.NewGuid().ToString("N") + ".mcp");
+            try
+            {
+                Assert.False((bool)oLoadFlash.Invoke(m_oHost.Tools, new object[] { sFile, 0xffb00000u }));
+
+                byte[] abContent = Enumerable.Range(0, 2500).Select(i => (byte)(i % 251)).ToArray();
+                File.WriteAllBytes(sFile, abContent);
+                Assert.True((bool)oLoadFlash.Invoke(m_oHost.Tools, new object[] { sFile, 0xffb00000u }));
+                Assert.Equal(abContent, m_oSet.ReadFlash(0xffb00000u, abContent.Length));
+                Assert.Equal(F6SR.F6ToolsPanel_EmbeddedUploadRebooting, Find<TextBox>(m_oHost.Tools, "txtMessage").Text);
+            }
+            finally
+            {
+                File.Delete(sFile);
+                m_oHost.F6Dispatcher.StopInstrument();
+            }
+        }
+
         /// <summary>
         /// A firmware package: a 120-byte header (title, four version texts, boot structure place,
         /// boot structure, sum of the header's first 29 words) and the image.
