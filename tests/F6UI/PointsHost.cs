@@ -61,6 +61,35 @@ namespace Obsaro.Tests.F6UI
             return oGrid.CurrentCell.Deactivate(false);
         }
 
+        /// <summary>Runs fnAct and closes the message it shows, if any; gives the message's text or null.</summary>
+        public static string DismissMessage(Func<bool> fnAct, out bool bResult)
+        {
+            string sMessage = null;
+            Form[] aoBefore = Application.OpenForms.OfType<Form>().ToArray();
+            Timer oTimer = new Timer { Interval = 100 };
+            oTimer.Tick += (s, e) =>
+            {
+                Form oBox = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && !aoBefore.Contains(f));
+                if (oBox == null)
+                    return;
+                oTimer.Stop();
+                sMessage = string.Join(" ", oBox.Controls.OfType<Control>().Select(c => c.Text)) + " " + oBox.Text;
+                UiHost.Shot("refused-edit");
+                oBox.Close();
+            };
+            oTimer.Start();
+            try
+            {
+                bResult = fnAct();
+            }
+            finally
+            {
+                oTimer.Stop();
+                oTimer.Dispose();
+            }
+            return sMessage;
+        }
+
         /// <summary>Runs fnAct, which opens a modal dialog of type T, and handles the dialog with fnOnDialog.</summary>
         public static void WithDialog<T>(Action fnAct, Action<T> fnOnDialog) where T : Form
         {

@@ -86,6 +86,58 @@ namespace Obsaro.Tests.F6UI
             }
         }
 
+        /// <summary>A power factor point takes an input from -1 to 1; a value outside, or no value, is refused.</summary>
+        [Fact]
+        public void APowerFactorInputOutsideItsRangeOrEmptyIsRefused()
+        {
+            var oSaved = TabPanelBase.SessionPreferences;
+            var oScope = new F6PreferencesScope();
+            try
+            {
+                TabPanelBase.SessionPreferences = oScope.Preferences;
+                Relay oRelay = Relay.CreateNewRelay();
+                ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+                oPlan.Relay = oRelay;
+                oRelay.IOHelper.InsertTestPlan(oPlan, 0);
+                TransducerTestBase oTest = TransducerTestBase.CreateTest(oRelay, ETransducerFunction.PowerFactor);
+                oPlan.AddNewTest(oTest);
+                using (PointsHost oHost = new PointsHost("Power factor points", new Size(1100, 500)))
+                {
+                    TransducerPointsGrid oPoints = new TransducerPointsGrid { AddDropVisible = true };
+                    oHost.Leaf.Controls.Add(oPoints);
+                    oPoints.Dock = DockStyle.Fill;
+                    oPoints.SetConditions(null, oTest);
+                    oHost.StartUI();
+                    UiHost.Pump(200);
+                    oPoints.Resync();
+                    BoundGrid oGrid = PointsGrid(oPoints);
+                    PointsHost.ClickButton(oGrid, ixFirstPoint - 1, ixColAdd);
+                    oPoints.Resync();
+                    double dBefore = oTest.TestPoints[0].Value.CurrentValue;
+
+                    bool bTaken;
+                    string sMessage = PointsHost.DismissMessage(() => PointsHost.Type(oGrid, ixFirstPoint, ixColInput, "1.5"), out bTaken);
+                    Assert.False(bTaken);
+                    Assert.NotNull(sMessage);
+                    oGrid.CurrentCell.Deactivate(true);
+                    Assert.Equal(dBefore, oTest.TestPoints[0].Value.CurrentValue);
+
+                    // An emptied cell leaves the point's input as it was.
+                    PointsHost.DismissMessage(() => PointsHost.Type(oGrid, ixFirstPoint, ixColInput, ""), out bTaken);
+                    oGrid.CurrentCell.Deactivate(true);
+                    Assert.Equal(dBefore, oTest.TestPoints[0].Value.CurrentValue);
+
+                    Assert.True(PointsHost.Type(oGrid, ixFirstPoint, ixColInput, "0.5"));
+                    Assert.Equal(0.5, oTest.TestPoints[0].Value.CurrentValue, 9);
+                }
+            }
+            finally
+            {
+                TabPanelBase.SessionPreferences = oSaved;
+                oScope.Dispose();
+            }
+        }
+
         private static void SetField(Form oDialog, string sName, double dValue)
         {
             var oBox = (Syncfusion.Windows.Forms.Tools.DoubleTextBox)oDialog.Controls.Find(sName, true).Single();

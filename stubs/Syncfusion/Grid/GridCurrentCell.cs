@@ -89,6 +89,25 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_oRenderer.ShowControl(m_oGrid.RangeInfoToRectangle(GridRangeInfo.Cell(m_ixRow, m_ixCol)));
 		}
 
+		/// <summary>
+		/// The cell's ValidateValue: a number typed outside its minimum and maximum is refused, with
+		/// the cell's error message.
+		/// </summary>
+		private bool InValidateRange(string sText)
+		{
+			GridStyleInfo oSI = m_oGrid.Model[m_ixRow, m_ixCol];
+			double dValue;
+			if(!oSI.HasValidateValue || !double.TryParse(sText, out dValue))
+				return true;
+			GridCellValidateValueInfo oRange = oSI.ValidateValue;
+			if((oRange.HasMinimum && dValue < oRange.Minimum) || (oRange.HasMaximum && dValue > oRange.Maximum))
+			{
+				ErrorMessage = oRange.ErrorMessage;
+				return false;
+			}
+			return true;
+		}
+
 		/// <summary>Validates the edit and writes it into the cell; false (and the cell stays in edit) when refused.</summary>
 		public bool ConfirmChanges()
 		{
@@ -99,6 +118,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			if(e.Cancel)
 				return false;
 			if(IsEditing && !m_oRenderer.ValidateString(m_oRenderer.ControlText))
+				return false;
+			if(IsEditing && !InValidateRange(m_oRenderer.ControlText))
 				return false;
 			m_oGrid.RaiseCurrentCellValidated();
 			if(!m_oRenderer.SaveChanges())
