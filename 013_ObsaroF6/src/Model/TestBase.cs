@@ -1127,8 +1127,8 @@ namespace Obsaro.F6.Model
 			}
 			else if (ParentPlan != null)
 			{
-				// The cast assumes that any other parent plan is a ProtectionSuiteTestPlan.
-				sVersion = ((ProtectionSuiteTestPlan)ParentPlan).GeneratedBy;
+				// A TransWin plan (not a ProtectionSuiteTestPlan) gives no version, like a test without a plan.
+				sVersion = (ParentPlan as ProtectionSuiteTestPlan)?.GeneratedBy;
 			}
 			else if (oRoot is Relay)
 			{

@@ -501,7 +501,7 @@ namespace Obsaro.TransWin.Shared
 		
 		    // The timestamp and cleared results are set only after the instrument has started.
 		    Test.TimestampLastRun = DateTime.Now;
-		    Test.ClearAllResults();
+		    Test.ClearResults(null, EClearResultsSelector.All);
 		
 		    return true;
 	    }

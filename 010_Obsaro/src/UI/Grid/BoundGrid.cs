@@ -195,6 +195,14 @@ namespace Obsaro.UI.Grid
 			this.SetupBinding(oSI, oBinding);	   
 		}
 
+		/// <summary>
+		/// A whole number shown without a format of its own.
+		/// </summary>
+		public void SetIntegerBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember)
+		{
+			SetIntegerBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, null, false);
+		}
+
 		public void SetIntegerBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember, string sFormat)
 		{
 			SetIntegerBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormat, false);
