@@ -359,7 +359,7 @@ namespace Obsaro.TransWin.Playback {
                 Point ptScreenPosition = grid1.PointToScreen(grid1.RangeInfoToRectangle(GridRangeInfo.Cell(ixRow, ixCol)).Location);
                 ptScreenPosition.Y += grid1.DefaultRowHeight;
                 ptScreenPosition.X += 5;
-                HandleExtendStateAction((int)oTag, ptScreenPosition);
+                HandleResizeStateAction((int)oTag, ptScreenPosition);
                 bNotify = true;
                 break;
             case Action_RemoveState:
@@ -614,7 +614,7 @@ namespace Obsaro.TransWin.Playback {
                         grid1.MakeImageCells(GridRangeInfo.Cell(12, ixGridColumn), wiredInputTypesImageList);
 
                         // Twelfth row
-                        SetTriggerEventCell(grid1, 12, ixGridColumn, this, ix, oTransition.Trigger, oTransition, oWI.InputType, false);
+                        SetupTriggerEventCell(grid1, 12, ixGridColumn, this, ix, oTransition.Trigger, oTransition, oWI.InputType, false);
 
                         // Thirteenth row
                         oGrid.SetEnumBinding(13, ixGridColumn, this, ix, oState, "TransitionMode", F6.F6Shared.Localizer, typeof(EPBTransitionMode));

@@ -451,7 +451,7 @@ namespace Obsaro.TransWin.Shared
 
                     // Without a trigger the condition cell falls back to input type value 0.
                     EWiredInput iInputType = ((oTimer.Trigger != null)? oTimer.Trigger.InputType : (EWiredInput)(0));
-                    this.SetTriggerEventCell(grid1,row,COND,this,ix,oTimer.Trigger,oTimer,iInputType,m_eAppContext==EAppContext.StateSimul);
+                    this.SetupTriggerEventCell(grid1,row,COND,this,ix,oTimer.Trigger,oTimer,iInputType,m_eAppContext==EAppContext.StateSimul);
                     grid1.SetButtonBinding(row,DELET,this,ix,null,null,ECustomCellModel.ListRemoveButton,null,"RemoveTimer");
 
                 }

@@ -21,5 +21,15 @@ namespace Obsaro.TransWin.Shared
                 
         protected TwTimerBase m_oCurrentTimer;
 
+        /// <summary>
+        /// The actions the states grids' buttons and menus give their listener.
+        /// </summary>
+        protected const string Action_AddState = "AddState";
+        protected const string Action_ExtendState = "ExtendState";
+        protected const string Action_RemoveState = "RemoveState";
+        protected const string Action_SelectTrigger = "SelectTrigger";
+        protected const string Action_SelectNextState = "SelectNextState";
+        protected const string Action_NavigateWiredInputs = "NavigateWiredInputs";
+
 	}	
 }

@@ -1037,7 +1037,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 			// 5.3 Trigger On
 			oGrid.MakeImageCells( GridRangeInfo.Cell(5,3), this.wiredInputTypesImageList, -1 );
-			SetTriggerEventCell( oGrid, 5, 3, this, ixCurrState, oTransition.Trigger, oTransition, oTrigger.InputType, false );
+			SetupTriggerEventCell( oGrid, 5, 3, this, ixCurrState, oTransition.Trigger, oTransition, oTrigger.InputType, false );
 
 			// 6.3 Next State
 			oGrid.SetBaseStyle( EGridBaseStyle.CellReadOnly, GridRangeInfo.Cell( 6,3 ) );

@@ -1055,7 +1055,7 @@ namespace Obsaro.TransWin.StateSimulation
                     this.grid1.SetCellValue(2 + ixRowState, ixBaseColumn, sNameLabel, true);
                     this.grid1.MakeImageCells(GridRangeInfo.Cell(3 + ixRowState, ixBaseColumn),
                                               this.wiredInputTypesImageList, -1);
-                    this.SetTriggerEventCell(this.grid1, 3 + ixRowState, ixBaseColumn, this, ixState,
+                    this.SetupTriggerEventCell(this.grid1, 3 + ixRowState, ixBaseColumn, this, ixState,
                         OTransition.Trigger, OTransition, OTrigger.InputType, false);
 
                     oGrid.SetBaseStyle(EGridBaseStyle.ViewTriggerCells, GridRangeInfo.Cell(4 + ixRowState, ixBaseColumn));
