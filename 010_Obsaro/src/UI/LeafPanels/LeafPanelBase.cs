@@ -42,6 +42,22 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
+		/// Where the panel sits in its tab page (a docked panel fills the page instead).
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public System.Drawing.Point PreferredLocation
+		{
+			get { return m_oPreferredLocation; }
+			set
+			{
+				m_oPreferredLocation = value;
+				Location = value;
+			}
+		}
+		private System.Drawing.Point m_oPreferredLocation;
+
+		/// <summary>
 		/// Tells every panel of the application that a preference was changed here.
 		/// </summary>
 		protected void NotifyPreferencesChanged(Obsaro.Preferences.EPreferenceHint eHint, object oItem, object oValue = null)

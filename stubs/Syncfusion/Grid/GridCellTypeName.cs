@@ -1,0 +1,10 @@
+// Stand-in for Syncfusion.Windows.Forms.Grid.GridCellTypeName (Essential Grid): the names of the cell types a
+// style's CellType takes.
+namespace Syncfusion.Windows.Forms.Grid
+{
+	public static class GridCellTypeName
+	{
+		/// <summary>A cell showing the control of its style.</summary>
+		public const string Control = "Control";
+	}
+}
