@@ -352,6 +352,22 @@ namespace Obsaro.F6.Model.Comtrade
             ComtradeHeader.ComtradeSampleRates.Add(oRate);
         }
 
+        /// <summary>
+        /// Gives the record one rate whose samples lie iSampleInterval microseconds apart (see SetSampleRate).
+        /// </summary>
+        public void SetSampleInterval(int iSampleInterval)
+        {
+            SetSampleRate((uint)Math.Round(1e6 / iSampleInterval));
+        }
+
+        /// <summary>
+        /// The time of a sample (1-based) in microseconds: from the timestamps when the header gives no rate.
+        /// </summary>
+        public double GetTimeStamp(int iSampleNumber)
+        {
+            return (ComtradeHeader.MaxSampleRate == 0) ? GetScaledTimeStamp(iSampleNumber) : ComtradeHeader.GetTrueTimeStamp(iSampleNumber);
+        }
+
         private double GetTimeStamp(ComtradeSampleRate oRate, int iSampleNumber)
         {
             if (oRate.Rate == 0)
