@@ -631,8 +631,8 @@ namespace Obsaro.ProTesTConverter
 			Cursor.Current = Cursors.Default;
 
 			((FileLeafPanelBase)base.Dispatcher.MainForm.FindInnerTabPanelBySelectors(
-				ECysaRoMainTabs.FilePanel,
-				EFilePanelTab.FilePanelTab)).RefreshFileList();
+				ECysaRoMainTabs.Files,
+				EFilePanelTab.Browser)).RefreshFileList();
 
 			// The flag is set after every finished run, including failed and cancelled ones,
 			// because this line is outside all the branches.
