@@ -69,6 +69,14 @@ namespace Obsaro.F6.UI
         /// <summary>
         /// The active TestBase 
         /// </summary>
+        /// <summary>
+        /// True while the panel has no test to edit, so its controls only show.
+        /// </summary>
+        protected bool TestReadOnly
+        {
+            get { return m_oTest == null; }
+        }
+
         protected TestBase Test
         {
             get { return m_oTest; }

@@ -113,7 +113,7 @@ namespace Obsaro.F6.UI
             // and 0 otherwise.
             int ixImage = PsmSSimTest != null ? (PsmSSimTest.IsLiveSyncPSM && PsmSSimTest.IsConnectedPSM && PsmSSimTest.HasPsmStates ? 1 : 0) : -1;
 
-            m_oParentTabPage.ImageIndex = ixImage;
+            ParentTabPage.ImageIndex = ixImage;
         }
 
         protected override void OnLoad(EventArgs e)

@@ -63,7 +63,7 @@ namespace Obsaro.F6.UI
 		    gridDisplay.SetBaseStyle(3, 2, EGridBaseStyle.ViewOnly);
 
 		    gridDisplay.SetEnumBinding(2, 2, this, EGridAction.Polar, m_oDisplayParams, "Coordinates", F6Shared.Localizer, typeof(EVectorMode));
-		    gridDisplay.SetEnumBinding(3, 2, this, EGridAction.Primary, m_oDisplayParams, "PriSecondary", CysaRo.Localizer, typeof(EPriSec));
+		    gridDisplay.SetEnumBinding(3, 2, this, EGridAction.Primary, m_oDisplayParams, "PriSecondary", CysaRo.CysaRo.Localizer, typeof(EPriSec));
 		    gridDisplay.SetCellDisabled(3, 2, true);
 		    gridDisplay.EndUpdate();
 
@@ -205,7 +205,7 @@ namespace Obsaro.F6.UI
             bool bEnabled =
                 (PsmSSimTest != null) &&
                 (PsmSSimTest.PSMInput != null) &&
-                (PsmSSimTest.PSMInput.Configuration != EPsmConfiguration.Unknown) &&
+                (PsmSSimTest.PSMInput.Configuration != EPsmConfiguration.Undefined) &&
                 (PsmSSimTest.PSMInput.Configuration != EPsmConfiguration.RadialLine);
 
 		    gridImpedance.Enabled = gridLocations.Enabled = gridVoltages.Enabled = gridDisplay.Enabled =gridCover.Enabled = gridResults.Enabled = grpPsmControl.Enabled = bEnabled;
@@ -309,7 +309,7 @@ namespace Obsaro.F6.UI
 				    eType == ESourceImpedanceType.Strong ? 0.1 : 5.0;
                 // A single configuration takes its reference from the fault generator; otherwise
                 // the main source is used.
-                EImpedanceLocation eLocationSrc = (m_oPsmIn.IsSingle ? EImpedanceLocation.FaultGenerator : EImpedanceLocation.MainSource);
+                EImpedanceLocation eLocationSrc = (m_oPsmIn.IsSingle ? EImpedanceLocation.Line1 : EImpedanceLocation.Line1);
                 // Relies on Source1, Source2 and Source3 being consecutive in the enum, so
                 // ixSource 0..2 selects the matching source.
                 EImpedanceLocation eLocationDest = (EImpedanceLocation)((int)EImpedanceLocation.Source1 + ixSource);

@@ -27,6 +27,9 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		public HorizontalAlignment TextAlign { get; set; }
 
+		/// <summary>The look of the box; the Windows Forms combo keeps its own drawing.</summary>
+		public new ComboFlatStyle FlatStyle { get; set; }
+
 		public void BeginInit()
 		{
 		}

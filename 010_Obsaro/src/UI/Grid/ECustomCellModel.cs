@@ -36,6 +36,8 @@ namespace Obsaro.UI.Grid
 		BitmapButtonCell,
 		OverlayButtonCell,
 		DataBoundTextButton,
-		ColorSelector
+		ColorSelector,
+		DotsButton,
+		ActionButton
 	}
 }

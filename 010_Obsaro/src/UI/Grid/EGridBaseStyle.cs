@@ -177,6 +177,12 @@ namespace Obsaro.UI.Grid
 		GradientEnabled,
 		GradientDisabled,
 		StaticText,
-		ComboBox
+		ComboBox,
+		ViewOnly,
+		Label,
+		DynamicText,
+		DynamicText0,
+		CheckBox,
+		Custom
 	}
 }

@@ -254,6 +254,22 @@ namespace Obsaro.UI.Grid
     }
 
     /// <summary>
+    /// The designer's column and row grouping: a group break every so many columns (rows), or
+    /// after the counts given (left to right, bottom to top).
+    /// </summary>
+    [DefaultValue( 0 )]
+    public int BreakGroupColsModulo { get; set; }
+
+    [DefaultValue( 0 )]
+    public int BreakGroupRowsModulo { get; set; }
+
+    [DefaultValue( null )]
+    public int[] CountBreakColGroups_L2R { get; set; }
+
+    [DefaultValue( null )]
+    public int[] CountBreakRowGroups_B2T { get; set; }
+
+    /// <summary>
     /// Whether the grid should only fit vertically, despire overages in size of width
     /// </summary>
     public bool ForceVerticalFitToParent {
@@ -1737,6 +1753,17 @@ namespace Obsaro.UI.Grid
           return "Static";
         case EGridBaseStyle.ComboBox:
           return "ComboExclusive";
+        case EGridBaseStyle.ViewOnly:
+          return "ReadOnly";
+        case EGridBaseStyle.Label:
+        case EGridBaseStyle.DynamicText:
+          return "Static";
+        case EGridBaseStyle.DynamicText0:
+          return "ColumnHeader2Selected";
+        case EGridBaseStyle.CheckBox:
+          return "Checkbox";
+        case EGridBaseStyle.Custom:
+          return "Standard";
       }
       // An enum value with no case yields null, which leaves a cell with no base style.
       return null;
@@ -1787,6 +1814,10 @@ namespace Obsaro.UI.Grid
                 return FillDownCellModel.CELL_TYPE;
             case ECustomCellModel.FindCellModel:
                 return FindCellModel.CELL_TYPE;
+            // Names the code uses for button cells it has under other names.
+            case ECustomCellModel.DotsButton:
+            case ECustomCellModel.ActionButton:
+                return EllipsisCellModel.CELL_TYPE;
 
 
         }

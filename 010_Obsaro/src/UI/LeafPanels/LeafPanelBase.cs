@@ -14,6 +14,7 @@ namespace Obsaro.UI.LeafPanels
 	public class LeafPanelBase : TabPanelBase
 	{
 		private bool m_bIsShowing;
+		private System.Drawing.Point m_oPreferredLocation;
 		private readonly Stack<UndoRedoAction> m_cUndoStack = new Stack<UndoRedoAction>();
 		private readonly Stack<UndoRedoAction> m_cRedoStack = new Stack<UndoRedoAction>();
 
@@ -144,6 +145,32 @@ namespace Obsaro.UI.LeafPanels
 		public void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
 		{
 			ResyncWithGridHeld(oGrid, () => ResyncGridToModel(oGrid, bPreserveColumnWidths));
+		}
+
+		/// <summary>
+		/// Shows one grid's model values anew; with bHoldPainting false the grid repaints as it is filled.
+		/// </summary>
+		public void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths, bool bHoldPainting)
+		{
+			if (bHoldPainting)
+				ResyncSingleGridToModel(oGrid, bPreserveColumnWidths);
+			else
+				ResyncGridToModel(oGrid, bPreserveColumnWidths);
+		}
+
+		/// <summary>
+		/// Where the panel sits in its tab page; setting it moves the panel there.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public System.Drawing.Point PreferredLocation
+		{
+			get { return m_oPreferredLocation; }
+			set
+			{
+				m_oPreferredLocation = value;
+				Location = value;
+			}
 		}
 
 		internal static void ResyncWithGridHeld(BoundGrid oGrid, System.Action fnResync)
