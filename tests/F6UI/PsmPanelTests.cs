@@ -4,16 +4,12 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Obsaro.Data.PowerSystemModelData;
-using Obsaro.F6.IO;
 using Obsaro.F6.Model;
-using Obsaro.FormulaEngine;
 using Obsaro.F6.Model.PSM;
 using Obsaro.F6.UI;
 using Obsaro.Tests.F6Model;
 using Obsaro.Tests.UI;
 using Obsaro.UI.Grid;
-using Obsaro.UI.OuterTabPanels;
-using Obsaro.UI.Shared;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
 
@@ -38,40 +34,16 @@ namespace Obsaro.Tests.F6UI
             m_oScope.Dispose();
         }
 
-        /// <summary> The dispatcher of a host showing one test. </summary>
-        private class HostDispatcher : F6Dispatcher
+        private class HostForm : F6PanelHost
         {
-            private readonly TestBase m_oTest;
-            public HostDispatcher(MainFormBase oForm, TestBase oTest) : base(oForm) { m_oTest = oTest; }
-            public override bool IsInstrumentBatteryOn { get { return false; } }
-            public override double InstrumentBatteryVoltage { get { return 0; } }
-            public override FormulaOwnerCollection<SVSourceSet> SVSourceSets { get { return null; } }
-            public override TestPlanDescriptor TestPlanDescriptor { get { return null; } }
-            public override bool EnableCalibration { get { return false; } }
-            public override TestBase Test { get { return m_oTest; } }
-        }
-
-        /// <summary> A main form with one outer tab whose inner tab is the PSM panel. </summary>
-        private class HostForm : MainFormBase
-        {
-            public HostForm(TestBase oTest)
-            {
-                m_oDispatcher = new HostDispatcher(this, oTest);
-                var oOuter = new OuterTabPanelBase();
-                AddOuterTabPanel(oOuter, "Test", "TEST");
-                Panel = new PSMPanel();
-                oOuter.AddInnerTabPanel(Panel, "PSM", "PSM");
-                StartPosition = FormStartPosition.Manual;
-                Location = new Point(0, 0);
-                Size = new Size(1270, 1000);
-            }
-
+            public HostForm(TestBase oTest) : this(oTest, new PSMPanel()) { }
+            private HostForm(TestBase oTest, PSMPanel oPanel) : base(oTest, oPanel) { Panel = oPanel; }
             public PSMPanel Panel { get; private set; }
         }
 
         private static T Field<T>(object oOwner, string sName)
         {
-            return (T)oOwner.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oOwner);
+            return F6PanelHost.Field<T>(oOwner, sName);
         }
 
         private static void Mouse(Control oControl, string sMethod, PointF oAt)

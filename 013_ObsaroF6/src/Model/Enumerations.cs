@@ -400,7 +400,8 @@ namespace Obsaro.F6.Model
     public enum EScaling
     {
         Standard = 0,
-        Advanced = 1
+        Advanced = 1,
+        BasedOnUnits = 2
     }
 
     public enum ETestPointType

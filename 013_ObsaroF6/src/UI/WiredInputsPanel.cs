@@ -654,7 +654,7 @@ namespace Obsaro.F6.UI
             // answer, and a negative answer means cancelled.
             int         ixDest      = ixPos + ((eMove == EItemMove.Up) ? -1 : 1);
 
-            if (eMove == EItemMove.MoveTo)
+            if (eMove == EItemMove.To)
             {
                 ixDest      = MoveToPositionDialog.Show(Dispatcher.MainForm, ixPos, m_oTest.WiredInputs.Count);
                 if (ixDest < 0)
@@ -1242,7 +1242,7 @@ namespace Obsaro.F6.UI
         {
             m_oMenuMoveItem = new PopupMenu();
             m_oMenuMoveItem.ParentBarItem = CommonMenuElements.BuildMoveItemSubmenu(new EventHandler(moveItemMenu_Click));
-            m_oMenuMoveItem.BeforePopup += new CancelMouseEventHandler(moveItemMenu_BeforePopup);
+            m_oMenuMoveItem.BeforePopup += new Syncfusion.Windows.Forms.CancelMouseEventHandler(moveItemMenu_BeforePopup);
         }
 
         private void InputCleanup(BoundGrid oGrid, int ixRow, int ixCol, ref EWiredInput eInput)

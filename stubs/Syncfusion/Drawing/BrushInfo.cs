@@ -19,6 +19,12 @@ namespace Syncfusion.Drawing
 		private Color m_oBackColor;
 		private Color m_oForeColor;
 
+		/// <summary>An empty brush: nothing is painted with it.</summary>
+		public BrushInfo()
+			: this(Color.Empty)
+		{
+		}
+
 		public BrushInfo(Color oColor)
 		{
 			m_eGradient = GradientStyle.None;

@@ -38,6 +38,9 @@ namespace Obsaro.UI.Grid
 		DataBoundTextButton,
 		ColorSelector,
 		DotsButton,
-		ActionButton
+		ActionButton,
+		TritonRowButtonModel,
+		TextBoxButtonModel,
+		SelectOnlyRatio
 	}
 }

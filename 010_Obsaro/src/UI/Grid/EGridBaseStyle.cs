@@ -183,6 +183,10 @@ namespace Obsaro.UI.Grid
 		DynamicText,
 		DynamicText0,
 		CheckBox,
-		Custom
+		Custom,
+		SelectOnly,
+		ImageClipBoardBtn,
+		ImagePopupMenuButton,
+		Gray
 	}
 }

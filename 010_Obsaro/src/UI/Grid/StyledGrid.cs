@@ -1764,6 +1764,13 @@ namespace Obsaro.UI.Grid
           return "Checkbox";
         case EGridBaseStyle.Custom:
           return "Standard";
+        case EGridBaseStyle.SelectOnly:
+          return "ComboExclusive";
+        case EGridBaseStyle.ImageClipBoardBtn:
+        case EGridBaseStyle.ImagePopupMenuButton:
+          return "Image";
+        case EGridBaseStyle.Gray:
+          return "ReadOnly";
       }
       // An enum value with no case yields null, which leaves a cell with no base style.
       return null;
@@ -1817,7 +1824,12 @@ namespace Obsaro.UI.Grid
             // Names the code uses for button cells it has under other names.
             case ECustomCellModel.DotsButton:
             case ECustomCellModel.ActionButton:
+            case ECustomCellModel.TextBoxButtonModel:
                 return EllipsisCellModel.CELL_TYPE;
+            case ECustomCellModel.TritonRowButtonModel:
+                return AddItemCellModel.CELL_TYPE;
+            case ECustomCellModel.SelectOnlyRatio:
+                return RemoveItemCellModel.CELL_TYPE;
 
 
         }
