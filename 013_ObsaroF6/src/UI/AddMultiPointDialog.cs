@@ -4,10 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Model;
-using Shared = CysaRo;
 
 namespace Obsaro.F6.UI
 {
+	using Shared = CysaRo;
+
     /// <summary>Represents the form used to add multiple points to the sweep</summary>
     public class AddMultiPointDialog : Form
     {

@@ -10,10 +10,11 @@ using Obsaro.Infrastructure;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Util;
 using Obsaro.UI.Shared;
-using Shared = CysaRo;
 
 namespace Obsaro.F6.UI
 {
+	using Shared = CysaRo;
+
 	#region Class SettingsExportOptionsDlg Declaration
 
 	/// <summary>

@@ -37,6 +37,12 @@ namespace Obsaro.UI.Grid
 		OverlayButtonCell,
 		DataBoundTextButton,
 		ColorSelector,
+		// names the test and signal screens use
+		DotsButton,
+		ActionButton,
+		TritonRowButtonModel,
+		TextBoxButtonModel,
+		SelectOnlyRatio,
 
 		// the names TransWin uses for the same cell models
 		CommandList = DropdownCellModel,

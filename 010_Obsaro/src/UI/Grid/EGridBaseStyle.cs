@@ -178,6 +178,17 @@ namespace Obsaro.UI.Grid
 		GradientDisabled,
 		StaticText,
 		ComboBox,
+		// names the test and signal screens use
+		ViewOnly,
+		Label,
+		DynamicText,
+		DynamicText0,
+		CheckBox,
+		Custom,
+		SelectOnly,
+		ImageClipBoardBtn,
+		ImagePopupMenuButton,
+		Gray,
 
 		// the names TransWin uses for the same styles
 		TextBox = TwoClickEditable,

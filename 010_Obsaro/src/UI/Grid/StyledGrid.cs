@@ -1800,6 +1800,24 @@ namespace Obsaro.UI.Grid
           return "Static";
         case EGridBaseStyle.ComboBox:
           return "ComboExclusive";
+        case EGridBaseStyle.ViewOnly:
+          return "ReadOnly";
+        case EGridBaseStyle.Label:
+        case EGridBaseStyle.DynamicText:
+          return "Static";
+        case EGridBaseStyle.DynamicText0:
+          return "ColumnHeader2Selected";
+        case EGridBaseStyle.CheckBox:
+          return "Checkbox";
+        case EGridBaseStyle.Custom:
+          return "Standard";
+        case EGridBaseStyle.SelectOnly:
+          return "ComboExclusive";
+        case EGridBaseStyle.ImageClipBoardBtn:
+        case EGridBaseStyle.ImagePopupMenuButton:
+          return "Image";
+        case EGridBaseStyle.Gray:
+          return "ReadOnly";
       }
       // An enum value with no case yields null, which leaves a cell with no base style.
       return null;
@@ -1850,6 +1868,15 @@ namespace Obsaro.UI.Grid
                 return FillDownCellModel.CELL_TYPE;
             case ECustomCellModel.FindCellModel:
                 return FindCellModel.CELL_TYPE;
+            // Names the code uses for button cells it has under other names.
+            case ECustomCellModel.DotsButton:
+            case ECustomCellModel.ActionButton:
+            case ECustomCellModel.TextBoxButtonModel:
+                return EllipsisCellModel.CELL_TYPE;
+            case ECustomCellModel.TritonRowButtonModel:
+                return AddItemCellModel.CELL_TYPE;
+            case ECustomCellModel.SelectOnlyRatio:
+                return RemoveItemCellModel.CELL_TYPE;
 
 
         }

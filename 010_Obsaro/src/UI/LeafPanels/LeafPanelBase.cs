@@ -162,6 +162,17 @@ namespace Obsaro.UI.LeafPanels
 			ResyncWithGridHeld(oGrid, () => ResyncGridToModel(oGrid, bPreserveColumnWidths));
 		}
 
+		/// <summary>
+		/// Shows one grid's model values anew; with bHoldPainting false the grid repaints as it is filled.
+		/// </summary>
+		public void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths, bool bHoldPainting)
+		{
+			if (bHoldPainting)
+				ResyncSingleGridToModel(oGrid, bPreserveColumnWidths);
+			else
+				ResyncGridToModel(oGrid, bPreserveColumnWidths);
+		}
+
 		internal static void ResyncWithGridHeld(BoundGrid oGrid, System.Action fnResync)
 		{
 			oGrid.BeginUpdate();
