@@ -318,7 +318,7 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 	}
 
-	public class GridTextBoxCellRenderer : GridCellRendererBase
+	public partial class GridTextBoxCellRenderer : GridCellRendererBase
 	{
 		private GridTextBoxControl m_oTextBox;
 		private string m_sLastValid;
@@ -366,6 +366,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_oTextBox.ReadOnly = IsReadOnly();
 			m_oTextBox.TextAlign = oSI.HorizontalAlignment == GridHorizontalAlignment.Right ? HorizontalAlignment.Right
 				: oSI.HorizontalAlignment == GridHorizontalAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
+			ApplyTextBoxOptions(m_oTextBox, oSI);
 			m_oTextBox.Font = oSI.ResolveFont(Grid.Font);
 			m_oTextBox.BackColor = oSI.BackColor.IsEmpty ? SystemColors.Window : oSI.BackColor;
 			Rectangle rEdit = rBounds;

@@ -219,7 +219,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	/// <summary>Cell values by row and column, detached from a grid (as put on the clipboard).</summary>
 	[Serializable]
-	public class GridData
+	public partial class GridData
 	{
 		private readonly Dictionary<long, GridStyleInfoStore> m_cCells = new Dictionary<long, GridStyleInfoStore>();
 
@@ -233,10 +233,18 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			get
 			{
+				if(m_oLiveModel != null)
+					return m_oLiveModel[ixRow, ixCol].Store;
 				GridStyleInfoStore o;
 				return m_cCells.TryGetValue(((long) ixRow << 32) | (uint) ixCol, out o) ? o : null;
 			}
-			set { m_cCells[((long) ixRow << 32) | (uint) ixCol] = value; }
+			set
+			{
+				if(m_oLiveModel != null)
+					m_oLiveModel[ixRow, ixCol].SetStore(value);
+				else
+					m_cCells[((long) ixRow << 32) | (uint) ixCol] = value;
+			}
 		}
 	}
 
@@ -245,7 +253,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridWrapCellBehavior WrapCellBehavior { get; set; }
 	}
 
-	public class GridModel
+	public partial class GridModel
 	{
 		private readonly Dictionary<long, GridStyleInfo> m_cCells = new Dictionary<long, GridStyleInfo>();
 		private int m_icRows, m_icCols;
@@ -302,6 +310,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			CellModels.Add("PushButton", new GridPushButtonCellModel(this));
 			CellModels.Add("Image", new GridImageCellModel(this));
 			CellModels.Add("NumericUpDown", new GridNumericUpDownCellModel(this));
+			CellModels.Add("Control", new GridGenericControlCellModel(this));
 		}
 
 		public GridControlBase ActiveGridView { get; private set; }
@@ -455,6 +464,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		internal void OnStyleChanged(GridStyleInfo oSI)
 		{
+			if(oSI.m_ixColStyle >= 0)
+				ChangeCells(GridRangeInfo.Col(oSI.m_ixColStyle), oSI);
 			if(oSI.CellIdentity != null && SaveCellInfo != null && !m_bInQuery)
 				SaveCellInfo(this, new GridSaveCellInfoEventArgs(oSI.CellIdentity.RowIndex, oSI.CellIdentity.ColIndex, oSI));
 			if(m_iUpdateDepth == 0)

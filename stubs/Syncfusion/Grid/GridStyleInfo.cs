@@ -194,7 +194,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 	}
 
-	public class GridStyleInfo
+	public partial class GridStyleInfo
 	{
 		private readonly Dictionary<string, object> m_cValues = new Dictionary<string, object>();
 		internal GridModel m_oModel;

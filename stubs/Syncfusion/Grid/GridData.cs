@@ -1,0 +1,98 @@
+// Stand-in for Syncfusion.Windows.Forms.Grid (Essential Grid): the grid's cell data by row and column (GridData,
+// GridStyleInfo.Store), the column styles (ColStyles) and the model's hidden rows and columns.
+using System;
+using System.Collections.Generic;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+	public partial class GridStyleInfo
+	{
+		/// <summary>The column whose style this is (ColStyles), or -1.</summary>
+		internal int m_ixColStyle = -1;
+
+		/// <summary>A copy of the values set on this style.</summary>
+		public GridStyleInfoStore Store
+		{
+			get { return ToStore(); }
+		}
+
+		/// <summary>Gives the style the store's values, replacing its own.</summary>
+		internal void SetStore(GridStyleInfoStore oStore)
+		{
+			m_cValues.Clear();
+			if(oStore != null)
+				foreach(KeyValuePair<string, object> kv in oStore.m_cValues)
+					m_cValues[kv.Key] = kv.Value;
+			if(m_oModel != null)
+				m_oModel.OnStyleChanged(this);
+		}
+	}
+
+	public partial class GridData
+	{
+		/// <summary>The grid whose cells a live GridData reads and writes (GridControlBase.Data); null for a copy.</summary>
+		[NonSerialized]
+		private readonly GridModel m_oLiveModel;
+
+		public GridData() { }
+
+		internal GridData(GridModel oModel)
+		{
+			m_oLiveModel = oModel;
+			RowCount = oModel.RowCount + 1;
+			ColCount = oModel.ColCount + 1;
+		}
+	}
+
+	/// <summary>The style of each column: what is set on it goes to the column's cells, also to those that
+	/// come with more rows.</summary>
+	public class GridColStylesCollection
+	{
+		private readonly GridModel m_oModel;
+		private readonly Dictionary<int, GridStyleInfo> m_cStyles = new Dictionary<int, GridStyleInfo>();
+
+		internal GridColStylesCollection(GridModel oModel)
+		{
+			m_oModel = oModel;
+		}
+
+		public GridStyleInfo this[int ixCol]
+		{
+			get
+			{
+				GridStyleInfo oSI;
+				if(!m_cStyles.TryGetValue(ixCol, out oSI))
+				{
+					oSI = new GridStyleInfo();
+					m_oModel.RangeStyles.Add(new GridRangeStyle(GridRangeInfo.Col(ixCol), oSI));
+					oSI.m_oModel = m_oModel;
+					oSI.m_ixColStyle = ixCol;
+					m_cStyles[ixCol] = oSI;
+				}
+				return oSI;
+			}
+		}
+	}
+
+	public partial class GridModel
+	{
+		private GridColStylesCollection m_cColStyles;
+
+		public GridColStylesCollection ColStyles { get { return m_cColStyles ?? (m_cColStyles = new GridColStylesCollection(this)); } }
+		public GridRowColHidden HideCols { get { return Cols.Hidden; } }
+		public GridRowColHidden HideRows { get { return Rows.Hidden; } }
+	}
+
+	public partial class GridControlBase
+	{
+		/// <summary>The cells' values, read and written in place.</summary>
+		public GridData Data { get { return new GridData(Model); } }
+		public GridColStylesCollection ColStyles { get { return Model.ColStyles; } }
+
+		/// <summary>Uncovers every covered range.</summary>
+		public void ResetCoveredRanges()
+		{
+			CoveredRanges.Clear();
+		}
+	}
+}
