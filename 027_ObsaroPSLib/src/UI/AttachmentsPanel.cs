@@ -246,8 +246,8 @@ namespace Obsaro.PSLib.UI
                 return;
             int ixRowLastDoc = oGrid.RowCount = oGrid.RowCount + iDocCount;
 
-            grid1.SetBaseStyle(EGridBaseStyle.Readonly, GridRangeInfo.Cells(s_ixRowFirstDoc, ROW, ixRowLastDoc, ROW));
-            grid1.SetBaseStyle(EGridBaseStyle.Readonly, GridRangeInfo.Cells(s_ixRowFirstDoc, ATT, ixRowLastDoc, PTH));
+            grid1.SetBaseStyle(EGridBaseStyle.ReadOnly, GridRangeInfo.Cells(s_ixRowFirstDoc, ROW, ixRowLastDoc, ROW));
+            grid1.SetBaseStyle(EGridBaseStyle.ReadOnly, GridRangeInfo.Cells(s_ixRowFirstDoc, ATT, ixRowLastDoc, PTH));
             grid1.SetBaseStyle(EGridBaseStyle.DateRange, GridRangeInfo.Cells(s_ixRowFirstDoc, MNU, ixRowLastDoc, 6));
 
             for (int i = 0; i < iDocCount; i++)

@@ -9,6 +9,7 @@ using Obsaro.F6.Model;
 using CysaRo;
 using Obsaro.Infrastructure;
 using Obsaro.PSLib.LocalizedStrings;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI
 {
@@ -322,9 +323,9 @@ namespace Obsaro.PSLib.UI
 			gridEX.SetTextTrimming		   (EXE, DAT1, StringTrimming.EllipsisPath, false);
 			gridEX.SetTextTrimming		   (DIR, DAT1, StringTrimming.EllipsisPath, false);
 			gridEX.SetBaseStyle			   (EGridBaseStyle.EnumComboReadOnly, GridRangeInfo.Cell(WSTY, DAT1));
-			gridEX.SetBaseStyle			   (EGridBaseStyle.Readonly, GridRangeInfo.Cell(AUTO, DAT1));
+			gridEX.SetBaseStyle			   (EGridBaseStyle.ReadOnly, GridRangeInfo.Cell(AUTO, DAT1));
 			gridEX.SetBaseStyle			   (EGridBaseStyle.EnumComboReadOnly, GridRangeInfo.Cell(DONE, DAT1));
-			gridEX.SetBaseStyle			   (EGridBaseStyle.Readonly, GridRangeInfo.Cell(SHEL, DAT1));
+			gridEX.SetBaseStyle			   (EGridBaseStyle.ReadOnly, GridRangeInfo.Cell(SHEL, DAT1));
 			// Masks the password column as it is typed. The designer sets the same mask on cell
 			// (13, 4).
 			gridEX[PASW, DAT1].PasswordChar = '*';

@@ -490,7 +490,7 @@ namespace Obsaro.PSLib.UI
             {
                 gridHarmonics.Rows.InsertRange(s_ixRow1stHarmonic, nHarmonics);
                 // Column 4 is HENB, so every harmonic row gets a check box base style.
-                gridHarmonics.SetBaseStyle(EGridBaseStyle.CheckBox, GridRangeInfo.Cells(s_ixRow1stHarmonic, 4, gridHarmonics.RowCount, 4));
+                gridHarmonics.SetBaseStyle(EGridBaseStyle.Checkbox, GridRangeInfo.Cells(s_ixRow1stHarmonic, 4, gridHarmonics.RowCount, 4));
 
                 for (int ix = 0; ix < oTest.Harmonics.Count; ix++)
                 {

@@ -270,12 +270,12 @@ namespace Obsaro.PSLib.UI {
             grid1.RowCount = rowCount;
 
             // set styles for display values
-            grid1.SetBaseStyle(EGridBaseStyle.Readonly, GridRangeInfo.Cells(s_ixRow1stData, CNUM, rowCount, CTYP));
+            grid1.SetBaseStyle(EGridBaseStyle.ReadOnly, GridRangeInfo.Cells(s_ixRow1stData, CNUM, rowCount, CTYP));
             // Only the label, enabled, preview and ratio cells remain editable. The enabled and
             // preview checkbox columns get the Blank style instead.
-            grid1.SetBaseStyle(EGridBaseStyle.Readonly, GridRangeInfo.Cells(s_ixRow1stData, CLOC, rowCount, CLOC));
+            grid1.SetBaseStyle(EGridBaseStyle.ReadOnly, GridRangeInfo.Cells(s_ixRow1stData, CLOC, rowCount, CLOC));
             grid1.SetBaseStyle(EGridBaseStyle.Blank, GridRangeInfo.Cells(s_ixRow1stData, CENABLED, rowCount, CPREVIEW));
-            grid1.SetBaseStyle(EGridBaseStyle.Readonly, GridRangeInfo.Cells(s_ixRow1stData, CMODTYPE, rowCount, CMODTYPE));
+            grid1.SetBaseStyle(EGridBaseStyle.ReadOnly, GridRangeInfo.Cells(s_ixRow1stData, CMODTYPE, rowCount, CMODTYPE));
 
             int i = 1;
             foreach (var transformer in instrumentTransformers) {

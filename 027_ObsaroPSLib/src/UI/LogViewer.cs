@@ -11,6 +11,7 @@ using Obsaro.F6.IO;
 using CysaRo.LocalizedStrings;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.Util;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
@@ -17,6 +18,29 @@ namespace Obsaro.PSLib.UI
 		/// The relay the panel shows; panels set it from the dispatcher when they resync.
 		/// </summary>
 		protected Relay m_oRelay;
+
+		private Point m_oPreferredLocation = Point.Empty;
+
+		/// <summary>
+		/// Where the panel places itself in the tab page that holds it, when it is not docked.
+		/// </summary>
+		public Point PreferredLocation
+		{
+			get { return m_oPreferredLocation; }
+			set
+			{
+				m_oPreferredLocation = value;
+				if (Parent != null && Dock == System.Windows.Forms.DockStyle.None)
+					Location = value;
+			}
+		}
+
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if (Parent != null && Dock == System.Windows.Forms.DockStyle.None && !m_oPreferredLocation.IsEmpty)
+				Location = m_oPreferredLocation;
+		}
 
 		/// <summary>
 		/// Cast of the shared dispatcher; it throws if the panel was given a dispatcher of any

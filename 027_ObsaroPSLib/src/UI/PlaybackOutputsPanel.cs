@@ -433,7 +433,7 @@ namespace Obsaro.PSLib.UI
                 // ColumnHeader2 range also covers.
                 grid1.SetBaseStyle(EGridBaseStyle.ColumnHeaderSmall, GridRangeInfo.Cells(s_ixRowFirstOutput, 2, grid1.RowCount, 2));
                 grid1.SetBaseStyle(EGridBaseStyle.DropDown, GridRangeInfo.Cells(s_ixRowFirstOutput, 3, grid1.RowCount, 4));
-                grid1.SetBaseStyle(EGridBaseStyle.CheckBox, GridRangeInfo.Cells(s_ixRowFirstOutput, 6, grid1.RowCount, 7));
+                grid1.SetBaseStyle(EGridBaseStyle.Checkbox, GridRangeInfo.Cells(s_ixRowFirstOutput, 6, grid1.RowCount, 7));
                 // The COMTRADE channel column shows a single line and trims long labels with an
                 // ellipsis.
                 grid1.SetTextTrimming(StringTrimming.EllipsisCharacter, GridRangeInfo.Cells(s_ixRowFirstOutput, 4, grid1.RowCount, 4));

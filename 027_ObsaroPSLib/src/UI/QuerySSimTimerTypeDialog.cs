@@ -8,6 +8,7 @@ using Obsaro.F6.Model;
 using CysaRo.LocalizedStrings;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.Util;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI
 {
@@ -39,7 +40,7 @@ namespace Obsaro.PSLib.UI
             IntializeLiterals();
             // Must run after InitializeComponent, which creates cmbOperation. DefaultOperation
             // reads the values filled in here.
-            PS.Localizer.FillFromEnum(cmbOperation, typeof(EResultExpected), EResultExpected.SkipAllUnExecuted);
+            Localizer.FillFromEnum(cmbOperation, typeof(EResultExpected), EResultExpected.SkipAllUnExecuted);
             
         }
         #endregion C-tor

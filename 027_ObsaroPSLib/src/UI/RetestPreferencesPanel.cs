@@ -11,6 +11,7 @@ using Obsaro.Preferences;
 using Obsaro.UI.Grid;
 
 using Syncfusion.Windows.Forms.Grid;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI
 {
@@ -346,7 +347,7 @@ namespace Obsaro.PSLib.UI
 			// enum and selects by text instead of by value.
 			if (m == null || m.RetestIntervals == null)
 			{
-				PS.Localizer.FillFromEnum(cmbDefaultCategory, typeof(EBuiltinTBMCategory));
+				Localizer.FillFromEnum(cmbDefaultCategory, typeof(EBuiltinTBMCategory));
 				cmbDefaultCategory.Text = p.DefaultTBMCategoryCode;
 			}
 			else

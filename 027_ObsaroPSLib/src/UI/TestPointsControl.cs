@@ -220,7 +220,7 @@ namespace Obsaro.PSLib.UI
             grid1.SetBaseStyle(EGridBaseStyle.GridReadOnly, GridRangeInfo.Cells(s_ixRow1stData, c_ixColData1, rowCount, c_ixColData1));
             grid1.SetBaseStyle(EGridBaseStyle.CenterTextBox, GridRangeInfo.Cells(s_ixRow1stData, NUM, rowCount, NUM));
             grid1.SetBaseStyle(EGridBaseStyle.DecimalTextBox, GridRangeInfo.Cells(s_ixRow1stData, LOC, rowCount, LOC));
-            grid1.SetBaseStyle(EGridBaseStyle.CheckBox, GridRangeInfo.Cells(s_ixRow1stData, ENB, rowCount, ENB));
+            grid1.SetBaseStyle(EGridBaseStyle.Checkbox, GridRangeInfo.Cells(s_ixRow1stData, ENB, rowCount, ENB));
             grid1.SetBaseStyle(EGridBaseStyle.DecimalTextBox, GridRangeInfo.Cells(s_ixRow1stData, BLOC, rowCount, BLOC));
             int iTestNum = 1;
             int ixTestRow = s_ixRow1stData;

@@ -480,7 +480,7 @@ namespace Obsaro.PSLib.UI
                 grid1.RowCount += nTimers;
                 grid1.SetBaseStyle(EGridBaseStyle.Label, GridRangeInfo.Cells(s_ixRow1stTimer, 1, grid1.RowCount, 1));
                 // Playback start cells are check box styled; other contexts use double dashes.
-                EGridBaseStyle eEGridBaseStyle1 = this.IsPlaybackTestContext ? EGridBaseStyle.CheckBox : EGridBaseStyle.DoubleDashes;
+                EGridBaseStyle eEGridBaseStyle1 = this.IsPlaybackTestContext ? EGridBaseStyle.Checkbox : EGridBaseStyle.DoubleDashes;
                 grid1.SetBaseStyle(eEGridBaseStyle1, GridRangeInfo.Cells(s_ixRow1stTimer, START, grid1.RowCount, START));
                 grid1.SetBaseStyle(EGridBaseStyle.DoubleDashes, GridRangeInfo.Cells(s_ixRow1stTimer, EXPEC, grid1.RowCount, EXPEC));
                 grid1.MakeImageCells(GridRangeInfo.Cells(s_ixRow1stTimer, 12, grid1.RowCount, 12), wiredInputTypesImageList, -1);

@@ -250,7 +250,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 //Sense Type
                 grid1.MakeImageCell(ix, TYP, F6ImagesHelper.ContactPotentialImageList);
-                grid1.SetBaseStyle(ix, TYP + 1, EGridBaseStyle.CheckBox);
+                grid1.SetBaseStyle(ix, TYP + 1, EGridBaseStyle.Checkbox);
                 grid1.SetBaseStyle(ix, TYP + 2, EGridBaseStyle.ConfigureBtn);
 
                 grid1.SetButtonBinding(ix, TYP + 2, this, oElt1, ECustomCellModel.SelectSenseInputItemButton, SENSBTN);
@@ -308,7 +308,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 //Sense Type
                 grid1.MakeImageCell(ix, TYP, F6ImagesHelper.ContactPotentialImageList);
-                grid1.SetBaseStyle(ix, TYP + 1, EGridBaseStyle.CheckBox);
+                grid1.SetBaseStyle(ix, TYP + 1, EGridBaseStyle.Checkbox);
                 grid1.SetBaseStyle(ix, TYP + 2, EGridBaseStyle.ConfigureBtn);
 
                 grid1.SetButtonBinding(ix, TYP + 2, this, oElt1, ECustomCellModel.SelectSenseInputItemButton, SENSBTN);
@@ -355,7 +355,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                     //Sense Type
                     grid1.MakeImageCell(ix, TYP, F6ImagesHelper.ContactPotentialImageList);
-                    grid1.SetBaseStyle(ix, TYP + 1, EGridBaseStyle.CheckBox);
+                    grid1.SetBaseStyle(ix, TYP + 1, EGridBaseStyle.Checkbox);
                     grid1.SetBaseStyle(ix, TYP + 2, EGridBaseStyle.ConfigureBtn);
                     grid1.SetButtonBinding(ix, TYP + 2, this, oElt1, ECustomCellModel.SelectSenseInputItemButton, SENSBTN);
                     DisplayWiredInputType(grid1, ix, TYP + 2, oElt1.SenseType);

@@ -342,7 +342,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // Set base styles
             // ================================================================================
             oGrid.SetBaseStyle(EGridBaseStyle.TextLocked, GridRangeInfo.Cells(s_ixRow1stGroup,TYP,oGrid.RowCount,TYP));
-            oGrid.SetBaseStyle(EGridBaseStyle.CheckBox,   GridRangeInfo.Cells(s_ixRow1stGroup,ENB,oGrid.RowCount,ENB));
+            oGrid.SetBaseStyle(EGridBaseStyle.Checkbox,   GridRangeInfo.Cells(s_ixRow1stGroup,ENB,oGrid.RowCount,ENB));
             oGrid.SetBaseStyle(EGridBaseStyle.StaticText, GridRangeInfo.Cells(s_ixRow1stGroup,CTO,oGrid.RowCount,CTO));
             oGrid.SetBaseStyle(EGridBaseStyle.StaticText, GridRangeInfo.Cells(s_ixRow1stGroup,VTO,oGrid.RowCount,VTO));
             oGrid.SetBaseStyle(EGridBaseStyle.Text,       GridRangeInfo.Cells(s_ixRow1stGroup,CTB,oGrid.RowCount,CTB));

@@ -5,6 +5,7 @@ using Obsaro.F6.Model;
 using Obsaro.Util;
 
 using Obsaro.Reporting.Services;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -12,6 +12,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {
@@ -122,7 +123,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
             grid1.SetBaseStyle(ixRow, NUM, EGridBaseStyle.ArrowButtonCell);
             grid1.SetBaseStyle(ixRow, DEL, EGridBaseStyle.DeleteButtonCell);
-            grid1.SetCellValue(ixRow, NUM, PS.Localizer.EnumString(typeof(EWizGroup), oGrp.Group, @"El"));
+            grid1.SetCellValue(ixRow, NUM, Localizer.EnumString(typeof(EWizGroup), oGrp.Group, @"El"));
             grid1.SetButtonBinding(ixRow, INS, this, oGrp, ECustomCellModel.ContextMenu, ADD_ELEMENT); // Add button
             grid1[ixRow, 0].Tag = oGrp;
 
@@ -134,7 +135,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 // The number shown starts at 1, but the index i stored in the delete tuple starts
                 // at 0.
                 grid1.SetCellValue(ixRow, NUM, i+1);                           // Row number
-                grid1.SetCellValue(ixRow, TYP, PS.Localizer.EnumString(typeof(EWizElementType), oElem.ElementType) + @" - (" + oElem.ElementID + @")");
+                grid1.SetCellValue(ixRow, TYP, Localizer.EnumString(typeof(EWizElementType), oElem.ElementType) + @" - (" + oElem.ElementID + @")");
                 grid1.SetTextBinding(ixRow, LBL, this, oElem, oElem.PickupInfo, "Label");
                 grid1.SetTextBinding(ixRow, COM, this, null, oElem.PickupInfo, "Comment");
                 // The delete button stores the group and the element's position, so if rows are

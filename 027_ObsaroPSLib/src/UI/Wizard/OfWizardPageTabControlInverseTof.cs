@@ -3,6 +3,7 @@ using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.Reporting.Services;
 using Obsaro.Util;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -4,6 +4,7 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.Reporting.Services;
 using Obsaro.Util;
+using static Obsaro.F6.F6Shared;
 
 
 namespace Obsaro.PSLib.UI.Wizard

@@ -244,7 +244,7 @@ namespace Obsaro.PSLib.UI.Wizard
       oGrid.RowCount += this.Model.UfGroups.Count;
 
       oGrid.SetBaseStyle (EGridBaseStyle.LabelCheckBox, GridRangeInfo.Cells (s_ixRow1stGroup, 1, oGrid.RowCount, 1));
-      oGrid.SetBaseStyle (EGridBaseStyle.CheckBox, GridRangeInfo.Cells (s_ixRow1stGroup, 2, oGrid.RowCount, 2));
+      oGrid.SetBaseStyle (EGridBaseStyle.Checkbox, GridRangeInfo.Cells (s_ixRow1stGroup, 2, oGrid.RowCount, 2));
       oGrid.SetBaseStyle (EGridBaseStyle.DropDown, GridRangeInfo.Cells (s_ixRow1stGroup, 7, oGrid.RowCount, 7));
       oGrid.SetBaseStyle (EGridBaseStyle.DropDown | EGridBaseStyle.Button, GridRangeInfo.Cells (s_ixRow1stGroup, 8, oGrid.RowCount, 8));
       oGrid.SetBaseStyle (EGridBaseStyle.DropDown, GridRangeInfo.Cells (s_ixRow1stGroup, 9, oGrid.RowCount, 9));

@@ -1,6 +1,8 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model.Wizard;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {
@@ -40,7 +42,7 @@ namespace Obsaro.PSLib.UI.Wizard
                             }
 
                             UfElementDetailsPanelDefinteTuf oPanel = new UfElementDetailsPanelDefinteTuf(oFreqElement);
-                            oPanel.Title = PS.Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
+                            oPanel.Title = Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
                                          + string.Format(@" - {0}  {1}", oFreqElement.ElementID, oFreqElement.PickupInfo.Label);
 
                             oPanel.Dock = DockStyle.Fill;

@@ -1,5 +1,7 @@
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model.Wizard;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {
@@ -44,7 +46,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                             TabPageAdv oTab = new TabPageAdv(oElement.PickupLabelOrId);
                             UfElementDetailsPanelInverseTuf oPanel = new UfElementDetailsPanelInverseTuf(oElement);
-                            oPanel.Title = PS.Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
+                            oPanel.Title = Localizer.EnumString(typeof(EWizGroup), ixGrp, "UF")
                                          + string.Format(@" - {0}  {1}", oElement.ElementID, oElement.PickupInfo.Label);
                             oPanel.Dock  = DockStyle.Fill;
                             oTab.Controls.Add( oPanel );

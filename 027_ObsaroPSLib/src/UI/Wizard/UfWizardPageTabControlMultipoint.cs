@@ -1,6 +1,8 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model.Wizard;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {
@@ -30,7 +32,7 @@ namespace Obsaro.PSLib.UI.Wizard
                         oPanel.Title = oGrp.CombinedTimeTestLabel;
                         oPanel.Dock = DockStyle.Fill;
                             
-                        TabPageAdv oTab = new TabPageAdv(PS.Localizer.EnumString(typeof(EWizGroup), ixGrp, "TIM"));
+                        TabPageAdv oTab = new TabPageAdv(Localizer.EnumString(typeof(EWizGroup), ixGrp, "TIM"));
                         oTab.Controls.Add( oPanel );
                         TabPages.Add(oTab);
                     }

@@ -1,6 +1,8 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Tools;
 using Obsaro.F6.Model.Wizard;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -17,6 +17,7 @@ using Obsaro.Plotting;
 using Obsaro.Util;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
+using static Obsaro.F6.F6Shared;
 
 namespace Obsaro.PSLib.UI.psm
 {
