@@ -60,7 +60,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public class GridFontInfo
 	{
-		internal bool? m_bBold, m_bItalic, m_bUnderline;
+		internal bool? m_bBold, m_bItalic, m_bUnderline, m_bStrikeout;
 		internal float? m_fSize;
 		internal string m_sFacename;
 
@@ -71,6 +71,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_bBold = oFont.Bold;
 			m_bItalic = oFont.Italic;
 			m_bUnderline = oFont.Underline;
+			m_bStrikeout = oFont.Strikeout;
 			m_fSize = oFont.SizeInPoints;
 			m_sFacename = oFont.FontFamily.Name;
 		}
@@ -78,6 +79,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		public bool Bold { get { return m_bBold ?? false; } set { m_bBold = value; } }
 		public bool Italic { get { return m_bItalic ?? false; } set { m_bItalic = value; } }
 		public bool Underline { get { return m_bUnderline ?? false; } set { m_bUnderline = value; } }
+		public bool Strikeout { get { return m_bStrikeout ?? false; } set { m_bStrikeout = value; } }
+		/// <summary>The unit of Size; the grid reads sizes in points.</summary>
+		public GraphicsUnit Unit { get; set; } = GraphicsUnit.Point;
 		public float Size { get { return m_fSize ?? 8.25f; } set { m_fSize = value; } }
 		public string Facename { get { return m_sFacename ?? "Tahoma"; } set { m_sFacename = value; } }
 
@@ -86,6 +90,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			if(o.m_bBold.HasValue) m_bBold = o.m_bBold;
 			if(o.m_bItalic.HasValue) m_bItalic = o.m_bItalic;
 			if(o.m_bUnderline.HasValue) m_bUnderline = o.m_bUnderline;
+			if(o.m_bStrikeout.HasValue) m_bStrikeout = o.m_bStrikeout;
 			if(o.m_fSize.HasValue) m_fSize = o.m_fSize;
 			if(o.m_sFacename != null) m_sFacename = o.m_sFacename;
 		}
@@ -436,7 +441,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 			for(int i = cFonts.Count - 1; i >= 0; i--)
 				oFont.CopyFrom(cFonts[i]);
-			FontStyle eStyle = (oFont.Bold ? FontStyle.Bold : 0) | (oFont.Italic ? FontStyle.Italic : 0) | (oFont.Underline ? FontStyle.Underline : 0);
+			FontStyle eStyle = (oFont.Bold ? FontStyle.Bold : 0) | (oFont.Italic ? FontStyle.Italic : 0) | (oFont.Underline ? FontStyle.Underline : 0) | (oFont.Strikeout ? FontStyle.Strikeout : 0);
 			try
 			{
 				return new Font(oFont.m_sFacename ?? oFallback.FontFamily.Name, oFont.m_fSize ?? oFallback.SizeInPoints, eStyle);

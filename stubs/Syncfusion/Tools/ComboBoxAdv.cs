@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-	public class ComboBoxAdv : ComboBox, ISupportInitialize
+	public partial class ComboBoxAdv : ComboBox, ISupportInitialize
 	{
 		private readonly DropDownList m_oListBox;
 

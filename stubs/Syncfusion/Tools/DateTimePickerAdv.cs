@@ -13,10 +13,25 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 		public ButtonAppearance Appearance { get; set; }
 		public bool UseVisualStyle { get; set; }
+
+		/// <summary>True while the left mouse button is held down on the button.</summary>
+		public bool IsMouseDown { get; private set; }
+
+		protected override void OnMouseDown(MouseEventArgs mevent)
+		{
+			IsMouseDown = mevent.Button == MouseButtons.Left;
+			base.OnMouseDown(mevent);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs mevent)
+		{
+			base.OnMouseUp(mevent);
+			IsMouseDown = false;
+		}
 	}
 
 	/// <summary>The drop-down calendar's settings.</summary>
-	public class MonthCalendarAdv : Control, ISupportInitialize
+	public partial class MonthCalendarAdv : Control, ISupportInitialize
 	{
 		public MonthCalendarAdv()
 		{
@@ -46,7 +61,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public void EndInit() { }
 	}
 
-	public class DateTimePickerAdv : DateTimePicker, ISupportInitialize
+	public partial class DateTimePickerAdv : DateTimePicker, ISupportInitialize
 	{
 		private readonly MonthCalendarAdv m_oCalendar = new MonthCalendarAdv();
 		private bool m_bIsNullDate;

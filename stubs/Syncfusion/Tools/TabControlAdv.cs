@@ -31,7 +31,7 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 	}
 
-	public class TabPageAdv : Panel
+	public partial class TabPageAdv : Panel
 	{
 		private bool m_bTabEnabled = true;
 		private bool m_bTabVisible = true;
@@ -120,7 +120,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public IEnumerator GetEnumerator() { return m_cPages.ToArray().GetEnumerator(); }
 	}
 
-	public class TabControlAdv : Control, ISupportInitialize
+	public partial class TabControlAdv : Control, ISupportInitialize
 	{
 		private readonly TabPageAdvCollection m_cPages;
 		private int m_ixSelected = -1;

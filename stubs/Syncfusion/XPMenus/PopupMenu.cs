@@ -161,6 +161,8 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		public event CancelMouseEventHandler BeforePopup;
 
 		/// <summary>The control the menu was last shown on; null after a show at a screen point.</summary>
+		public Control SourceControl { get { return m_oParentControl; } }
+
 		public Control GetPopupParentControl()
 		{
 			return m_oParentControl;

@@ -20,6 +20,11 @@ namespace Syncfusion.XlsIO
 		string Text { get; set; }
 		string Value { get; set; }
 		string DisplayText { get; }
+		/// <summary>True when the cell holds a number; Number is then its value (NaN otherwise).</summary>
+		bool HasNumber { get; }
+		double Number { get; }
+		/// <summary>True when the cell holds text that is not a number.</summary>
+		bool HasString { get; }
 		IRange[] Cells { get; }
 		IRange this[int iRow, int iColumn] { get; }
 		IRange this[int iRow, int iColumn, int iLastRow, int iLastColumn] { get; }
@@ -317,6 +322,20 @@ namespace Syncfusion.XlsIO
 			public string Value { get { return Text; } set { Text = value; } }
 
 			public string DisplayText { get { return Text; } }
+
+			public bool HasNumber { get { return !double.IsNaN(Number); } }
+
+			public double Number
+			{
+				get
+				{
+					double d;
+					return double.TryParse(Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)
+						|| double.TryParse(Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out d) ? d : double.NaN;
+				}
+			}
+
+			public bool HasString { get { return Text.Length > 0 && !HasNumber; } }
 
 			public IRange[] Cells
 			{

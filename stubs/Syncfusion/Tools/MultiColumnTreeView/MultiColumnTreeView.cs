@@ -50,7 +50,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 		public bool Highlighted { get; set; }
 	}
 
-	public class TreeNodeAdvSubItem
+	public partial class TreeNodeAdvSubItem
 	{
 		public TreeNodeAdvSubItem()
 		{
@@ -113,7 +113,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 		public IEnumerator GetEnumerator() { return m_cNodes.ToArray().GetEnumerator(); }
 	}
 
-	public class TreeNodeAdv
+	public partial class TreeNodeAdv
 	{
 		internal TreeNodeAdv m_oParent;
 		internal MultiColumnTreeView m_oTree;
@@ -224,7 +224,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 		public IEnumerator GetEnumerator() { return m_cNodes.ToArray().GetEnumerator(); }
 	}
 
-	public class MultiColumnTreeView : UserControl, ISupportInitialize
+	public partial class MultiColumnTreeView : UserControl, ISupportInitialize
 	{
 		private readonly TreeNodeAdv m_oRoot = new TreeNodeAdv();
 		private readonly TreeView m_oTree = new TreeView();
@@ -280,7 +280,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 		/// <summary>Shows the node tree anew.</summary>
 		internal void Rebuild()
 		{
-			if(m_bRebuilding)
+			if(m_bRebuilding || m_iUpdateDepth > 0)
 				return;
 			m_bRebuilding = true;
 			m_oTree.BeginUpdate();
@@ -359,7 +359,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 				return;
 			}
 			bool bSelected = (e.State & TreeNodeStates.Selected) != 0;
-			Color oFore = bSelected ? SystemColors.HighlightText : ForeColor;
+			Color oFore = bSelected ? SystemColors.HighlightText : n.Enabled ? ForeColor : SystemColors.GrayText;
 			if(bSelected)
 				e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
 			int iFirstRight = Columns.Count > 0 ? Columns[0].Width : m_oTree.ClientSize.Width;
@@ -370,6 +370,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 				Rectangle r = new Rectangle(ColumnLeft(i + 1), e.Bounds.Top, Columns[i + 1].Width, e.Bounds.Height);
 				TextFormatFlags eAlign = oSub.Alignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter : oSub.Alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
 				TextRenderer.DrawText(e.Graphics, oSub.Text, Font, r, oFore, eAlign | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+				DrawRightImages(e.Graphics, r, oSub);
 			}
 		}
 
