@@ -240,7 +240,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	/// <summary>Cell values by row and column, detached from a grid (as put on the clipboard).</summary>
 	[Serializable]
-	public class GridData
+	public partial class GridData
 	{
 		private readonly Dictionary<long, GridStyleInfoStore> m_cCells = new Dictionary<long, GridStyleInfoStore>();
 
@@ -254,10 +254,18 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			get
 			{
+				if(m_oLiveModel != null)
+					return m_oLiveModel[ixRow, ixCol].Store;
 				GridStyleInfoStore o;
 				return m_cCells.TryGetValue(((long) ixRow << 32) | (uint) ixCol, out o) ? o : null;
 			}
-			set { m_cCells[((long) ixRow << 32) | (uint) ixCol] = value; }
+			set
+			{
+				if(m_oLiveModel != null)
+					m_oLiveModel[ixRow, ixCol].SetStore(value);
+				else
+					m_cCells[((long) ixRow << 32) | (uint) ixCol] = value;
+			}
 		}
 	}
 
@@ -266,7 +274,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridWrapCellBehavior WrapCellBehavior { get; set; }
 	}
 
-	public class GridModel
+	public partial class GridModel
 	{
 		private readonly Dictionary<long, GridStyleInfo> m_cCells = new Dictionary<long, GridStyleInfo>();
 		private int m_icRows, m_icCols;
@@ -323,6 +331,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			CellModels.Add("PushButton", new GridPushButtonCellModel(this));
 			CellModels.Add("Image", new GridImageCellModel(this));
 			CellModels.Add("NumericUpDown", new GridNumericUpDownCellModel(this));
+			CellModels.Add("Control", new GridGenericControlCellModel(this));
 		}
 
 		public GridControlBase ActiveGridView { get; private set; }
@@ -334,8 +343,6 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelRowColOperations Cols { get; private set; }
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
 		public GridRangeStyleCollection RangeStyles { get; private set; }
-		public GridRowColHidden HideRows { get { return Rows.Hidden; } }
-		public GridRowColHidden HideCols { get { return Cols.Hidden; } }
 		public GridCellInfoCollection GridCells { get; private set; }
 		public GridRangeInfoList BanneredRanges { get; private set; }
 		public GridRowColEntriesCollection<GridColWidth> ColWidthEntries { get; private set; }
@@ -479,6 +486,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		internal void OnStyleChanged(GridStyleInfo oSI)
 		{
+			if(oSI.m_ixColStyle >= 0)
+				ChangeCells(GridRangeInfo.Col(oSI.m_ixColStyle), oSI);
 			if(oSI.CellIdentity != null && SaveCellInfo != null && !m_bInQuery)
 				SaveCellInfo(this, new GridSaveCellInfoEventArgs(oSI.CellIdentity.RowIndex, oSI.CellIdentity.ColIndex, oSI));
 			if(m_iUpdateDepth == 0)

@@ -40,6 +40,10 @@ namespace Syncfusion.XlsIO
 		DateTime DateTime { get; set; }
 		string NumberFormat { get; set; }
 		IStyle CellStyle { get; }
+		/// <summary>True when the cell holds a number; Number is then its value (NaN otherwise).</summary>
+		bool HasNumber { get; }
+		/// <summary>True when the cell holds text that is not a number.</summary>
+		bool HasString { get; }
 		IRange[] Cells { get; }
 		IRange this[int iRow, int iColumn] { get; }
 		IRange this[int iRow, int iColumn, int iLastRow, int iLastColumn] { get; }
@@ -474,6 +478,8 @@ namespace Syncfusion.XlsIO
 
 			public string DisplayText { get { return Text; } }
 
+			public bool HasNumber { get { return !double.IsNaN(Number); } }
+
 			public double Number
 			{
 				get
@@ -529,6 +535,8 @@ namespace Syncfusion.XlsIO
 			}
 
 			public IStyle CellStyle { get { return new Style(this); } }
+
+			public bool HasString { get { return Text.Length > 0 && !HasNumber; } }
 
 			public IRange[] Cells
 			{
