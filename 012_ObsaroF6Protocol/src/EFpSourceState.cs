@@ -11,6 +11,7 @@ namespace Obsaro.F6.Protocol
 
     // The calibration's names.
     eFP_SOURCE_IS_ON = On,
-    eFP_SOURCE_IS_OFF = Off
+    eFP_SOURCE_IS_OFF = Off,
+    eOn = On
   }
 }

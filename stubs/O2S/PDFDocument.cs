@@ -75,13 +75,25 @@ namespace O2S.Components.PDFView4NET
         public PDFPageLayout PageLayout
         {
             get { return PDFPageLayout.SinglePage; }
-            set { m_oDocument.Internals.Catalog.Elements.SetName("/PageLayout", "/" + value); }
+            set
+            {
+                if (value == PDFPageLayout.Default)
+                    m_oDocument.Internals.Catalog.Elements.Remove("/PageLayout");
+                else
+                    m_oDocument.Internals.Catalog.Elements.SetName("/PageLayout", "/" + value);
+            }
         }
 
         public PDFPageMode PageMode
         {
             get { return PDFPageMode.UseNone; }
-            set { m_oDocument.Internals.Catalog.Elements.SetName("/PageMode", "/" + value); }
+            set
+            {
+                if (value == PDFPageMode.Default)
+                    m_oDocument.Internals.Catalog.Elements.Remove("/PageMode");
+                else
+                    m_oDocument.Internals.Catalog.Elements.SetName("/PageMode", "/" + value);
+            }
         }
 
         /// <summary>The licence serial number the program hands on; the stand-in only keeps it.</summary>
@@ -105,6 +117,15 @@ namespace O2S.Components.PDFView4NET
             m_oForm = m_oDocument.AcroForm != null ? new PDFForm(this, m_oDocument.AcroForm) : null;
             if (Loaded != null)
                 Loaded(this, EventArgs.Empty);
+        }
+
+        /// <summary>Lets go of the loaded file; the document is empty afterwards.</summary>
+        public void Close()
+        {
+            m_oDocument.Dispose();
+            m_oDocument = new PdfSharp.Pdf.PdfDocument();
+            m_oForm = null;
+            m_aFile = null;
         }
 
         public void Save(string sPath)

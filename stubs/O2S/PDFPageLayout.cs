@@ -3,6 +3,8 @@ namespace O2S.Components.PDFView4NET
 {
     public enum PDFPageLayout
     {
-        SinglePage
+        SinglePage,
+        /// <summary>No layout named: the catalog's entry is taken out and the viewer chooses.</summary>
+        Default
     }
 }

@@ -3,6 +3,8 @@ namespace O2S.Components.PDFView4NET
 {
     public enum PDFPageMode
     {
-        UseNone
+        UseNone,
+        /// <summary>No mode named: the catalog's entry is taken out and the viewer chooses.</summary>
+        Default
     }
 }

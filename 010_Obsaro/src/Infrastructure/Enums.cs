@@ -188,7 +188,8 @@ namespace Obsaro.Infrastructure
     {
         Celsius,
         Fahrenheit,
-        Kelvin
+        Kelvin,
+        auto
     }
 
     /// <summary>

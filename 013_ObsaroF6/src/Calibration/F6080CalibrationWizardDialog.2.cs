@@ -9,15 +9,15 @@ using System.Media;
 using System.Reflection;
 using System.Windows.Forms;
 
-using ObsaroCore;
+using static Obsaro.F6.F6Shared;
 using CysaRo;
 
 using Obsaro.Infrastructure;
-using Obsaro.F6.CalibrationData;
-using Obsaro.F6.IOModules.Layout;
+using Obsaro.F6.Calibration;
+using Obsaro.F6.IO;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.F6.Protocol;
-using Obsaro.F6.Reporting;
+using Obsaro.F6;
 using Obsaro.F6.UI;
 
 using Microsoft.VisualBasic;
@@ -177,7 +177,7 @@ namespace Obsaro.F6.Calibration
 
                 long lSysErrors = oGetSysErrors.SystemErrorMask;
                 // arSourceErrors is read but does not appear in the message.
-                Byte[] arSourceErrors = oGetSysErrors.SourceErrors;
+                PtSrcError[] arSourceErrors = oGetSysErrors.SourceErrors;
 
                 string sMsg = String.Format(SR.Cal_WizardDialog_ErrorSystemMessage, sErrorMsg, lSysErrors);
                 MessageBox.Show(sMsg);
@@ -506,7 +506,7 @@ namespace Obsaro.F6.Calibration
 
             object[] oExcludeTemp = { EDisplayUnitsTemperature.auto };
             CysaRo.CysaRo.Localizer.FillFromEnum(cmbTemperatureUnits, typeof(EDisplayUnitsTemperature), oExcludeTemp);
-            cmbTemperatureUnits.SelectedValue = EDisplayUnitsTemperature.fahrenheit; // default
+            cmbTemperatureUnits.SelectedValue = EDisplayUnitsTemperature.Fahrenheit; // default
         }
 
         private void InitializeUI()

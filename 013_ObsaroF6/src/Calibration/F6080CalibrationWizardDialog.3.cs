@@ -13,10 +13,11 @@ using Syncfusion.Pdf.Interactive;
 using Obsaro.Infrastructure;
 using Obsaro.F6.UI;
 using O2S.Components.PDFView4NET;
+using O2S.Components.PDFView4NET.Forms;
 
-using Obsaro.Calibration.Communications;
+using Obsaro.Util;
 using F6150SVIAMP = Obsaro.Calibration.Communications.F6150SVIAMP;
-using AmplifierAutoCalibration = Obsaro.F6.UI.AmplifierAutoCalibration;
+using AmplifierAutoCalibration = Obsaro.F6.Calibration.AmplifierCalibration;
 
 namespace Obsaro.F6.Calibration
 {

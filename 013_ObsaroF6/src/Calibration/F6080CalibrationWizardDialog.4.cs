@@ -1,8 +1,8 @@
 using Obsaro.Communications;
-using Obsaro.F6.Documents;
+using Obsaro.F6;
 using Obsaro.F6.Protocol;
 using Obsaro.Util;
-using F6Comm.F6080Components;
+using O2S.Components;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -9,5 +9,12 @@ namespace O2S.Components.PDFView4NET.Forms
             : base(oForm, oField)
         {
         }
+
+        /// <summary>The field's text (its value).</summary>
+        public string Text
+        {
+            get { return GetValueText(); }
+            set { SetValueText(value ?? string.Empty); }
+        }
     }
 }

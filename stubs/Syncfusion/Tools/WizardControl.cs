@@ -36,8 +36,48 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 		private string m_sTitle = string.Empty;
 		private string m_sDescription = string.Empty;
+		private bool m_bBackEnabled = true, m_bBackVisible = true, m_bNextEnabled = true, m_bNextVisible = true;
+		private bool m_bFinishEnabled = true, m_bFinishVisible = true, m_bCancelEnabled = true, m_bCancelVisible = true;
+		private bool m_bHelpEnabled = true, m_bHelpVisible = true, m_bCancelOverFinish = true;
 
 		public event EventHandler PageLoad;
+
+		public WizardControlPage()
+		{
+		}
+
+		public WizardControlPage(IContainer oContainer)
+		{
+			oContainer.Add(this);
+		}
+
+		// The states the wizard gives its buttons while this page is shown.
+		public bool BackEnabled { get { return m_bBackEnabled; } set { m_bBackEnabled = value; RefreshButtons(); } }
+		public bool BackVisible { get { return m_bBackVisible; } set { m_bBackVisible = value; RefreshButtons(); } }
+		public bool NextEnabled { get { return m_bNextEnabled; } set { m_bNextEnabled = value; RefreshButtons(); } }
+		public bool NextVisible { get { return m_bNextVisible; } set { m_bNextVisible = value; RefreshButtons(); } }
+		public bool FinishEnabled { get { return m_bFinishEnabled; } set { m_bFinishEnabled = value; RefreshButtons(); } }
+		public bool FinishVisible { get { return m_bFinishVisible; } set { m_bFinishVisible = value; RefreshButtons(); } }
+		public bool CancelEnabled { get { return m_bCancelEnabled; } set { m_bCancelEnabled = value; RefreshButtons(); } }
+		public bool CancelVisible { get { return m_bCancelVisible; } set { m_bCancelVisible = value; RefreshButtons(); } }
+		public bool HelpEnabled { get { return m_bHelpEnabled; } set { m_bHelpEnabled = value; RefreshButtons(); } }
+		public bool HelpVisible { get { return m_bHelpVisible; } set { m_bHelpVisible = value; RefreshButtons(); } }
+
+		/// <summary>When set, Cancel takes Finish's place while Finish is hidden.</summary>
+		public bool CancelOverFinish { get { return m_bCancelOverFinish; } set { m_bCancelOverFinish = value; RefreshButtons(); } }
+
+		/// <summary>A full page covers the banner as well.</summary>
+		public bool FullPage { get; set; }
+
+		/// <summary>The name of the page in the wizard's card layout.</summary>
+		public string LayoutName { get; set; }
+
+		private void RefreshButtons()
+		{
+			WizardControl oWizard = FindWizard();
+			if(oWizard != null && oWizard.SelectedPage == this)
+				oWizard.RefreshButtons();
+		}
 
 		public string Title
 		{
@@ -105,6 +145,8 @@ namespace Syncfusion.Windows.Forms.Tools
 		private readonly ButtonAdv m_btnNext = new ButtonAdv();
 		private readonly ButtonAdv m_btnFinish = new ButtonAdv();
 		private readonly ButtonAdv m_btnCancel = new ButtonAdv();
+		private readonly ButtonAdv m_btnHelp = new ButtonAdv();
+		private Panel m_pnlBannerPanel;
 		private readonly GridBagLayout m_oGridBagLayout = new GridBagLayout();
 		private WizardContainer m_oContainer;
 		private WizardControlPage[] m_aoPages = new WizardControlPage[0];
@@ -116,6 +158,9 @@ namespace Syncfusion.Windows.Forms.Tools
 		public event CancelEventHandler BeforeBack;
 		public event WizardPageSelectEventHandler BeforePageSelect;
 		public event WizardPageSelectEventHandler AfterPageSelect;
+
+		/// <summary>Raised after Next has moved to the next page.</summary>
+		public event EventHandler Next;
 
 		public WizardControl()
 		{
@@ -131,7 +176,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			m_btnNext.Text = "Next >";
 			m_btnFinish.Text = "Finish";
 			m_btnCancel.Text = "Cancel";
-			foreach(ButtonAdv btn in new ButtonAdv[] { m_btnBack, m_btnNext, m_btnFinish, m_btnCancel })
+			m_btnHelp.Text = "Help";
+			foreach(ButtonAdv btn in new ButtonAdv[] { m_btnBack, m_btnNext, m_btnFinish, m_btnCancel, m_btnHelp })
 			{
 				btn.Size = new Size(80, 26);
 				Controls.Add(btn);
@@ -146,6 +192,43 @@ namespace Syncfusion.Windows.Forms.Tools
 		public ButtonAdv NextButton { get { return m_btnNext; } }
 		public ButtonAdv FinishButton { get { return m_btnFinish; } }
 		public new ButtonAdv CancelButton { get { return m_btnCancel; } }
+		public ButtonAdv HelpButton { get { return m_btnHelp; } }
+
+		// Whether the banner's parts are laid out by the wizard; this wizard always places its own banner.
+		public bool AutoLayoutBanner { get; set; }
+		public bool AutoLayoutDescription { get; set; }
+		public bool AutoLayoutTitle { get; set; }
+
+		public bool BackButtonCausesValidation
+		{
+			get { return m_btnBack.CausesValidation; }
+			set { m_btnBack.CausesValidation = value; }
+		}
+
+		/// <summary>The banner's image, title and description controls; null leaves them to the banner panel.</summary>
+		public Control Banner { get; set; }
+		public Control Title { get; set; }
+		public Control Description { get; set; }
+
+		public Theme Style { get; set; }
+
+		/// <summary>A panel of the wizard's own children put in the place of its banner.</summary>
+		public Panel BannerPanel
+		{
+			get { return m_pnlBannerPanel; }
+			set
+			{
+				m_pnlBannerPanel = value;
+				m_pnlBanner.Visible = value == null;
+				PerformLayout();
+			}
+		}
+
+		public WizardControlPage SelectedWizardPage
+		{
+			get { return SelectedPage as WizardControlPage; }
+			set { SelectedPage = value; }
+		}
 
 		/// <summary>Places children added to the wizard beside its own parts (anchor and insets of their constraints).</summary>
 		public GridBagLayout GridBagLayout { get { return m_oGridBagLayout; } }
@@ -201,6 +284,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				RefreshBanner();
 				m_btnBack.Enabled = m_oSelectedPage.PreviousPage != null;
 				m_btnNext.Enabled = m_oSelectedPage.NextPage != null;
+				RefreshButtons();
 				if(AfterPageSelect != null)
 					AfterPageSelect(this, new WizardPageSelectEventArgs(m_oSelectedPage));
 				if(m_oSelectedPage is WizardControlPage)
@@ -213,6 +297,25 @@ namespace Syncfusion.Windows.Forms.Tools
 			WizardControlPage oPage = m_oSelectedPage as WizardControlPage;
 			m_lblTitle.Text = oPage != null ? oPage.Title : string.Empty;
 			m_lblDescription.Text = oPage != null ? oPage.Description : string.Empty;
+		}
+
+		/// <summary>Gives the buttons the states the selected page asks for.</summary>
+		internal void RefreshButtons()
+		{
+			WizardControlPage oPage = m_oSelectedPage as WizardControlPage;
+			if(oPage == null)
+				return;
+			m_btnBack.Visible = oPage.BackVisible;
+			m_btnBack.Enabled = oPage.BackEnabled && oPage.PreviousPage != null;
+			m_btnNext.Visible = oPage.NextVisible;
+			m_btnNext.Enabled = oPage.NextEnabled && oPage.NextPage != null;
+			m_btnFinish.Visible = oPage.FinishVisible;
+			m_btnFinish.Enabled = oPage.FinishEnabled;
+			m_btnCancel.Visible = oPage.CancelVisible;
+			m_btnCancel.Enabled = oPage.CancelEnabled;
+			m_btnHelp.Visible = oPage.HelpVisible;
+			m_btnHelp.Enabled = oPage.HelpEnabled;
+			PerformLayout();
 		}
 
 		private void MoveBy(bool bForward)
@@ -228,7 +331,11 @@ namespace Syncfusion.Windows.Forms.Tools
 				return;
 			WizardPage oTarget = bForward ? m_oSelectedPage.NextPage : m_oSelectedPage.PreviousPage;
 			if(oTarget != null)
+			{
 				SelectedPage = oTarget;
+				if(bForward && Next != null)
+					Next(this, EventArgs.Empty);
+			}
 		}
 
 		protected override void OnLayout(LayoutEventArgs levent)
@@ -236,11 +343,19 @@ namespace Syncfusion.Windows.Forms.Tools
 			base.OnLayout(levent);
 			Rectangle r = DisplayRectangle;
 			m_pnlBanner.SetBounds(r.Left, r.Top, r.Width, BANNER_HEIGHT);
-			if(m_oContainer != null)
-				m_oContainer.SetBounds(r.Left, r.Top + BANNER_HEIGHT, r.Width, Math.Max(0, r.Height - BANNER_HEIGHT - BUTTON_BAR_HEIGHT));
-			int x = r.Right - 10;
-			foreach(ButtonAdv btn in new ButtonAdv[] { m_btnCancel, m_btnFinish, m_btnNext, m_btnBack })
+			int iBanner = BANNER_HEIGHT;
+			if(m_pnlBannerPanel != null)
 			{
+				iBanner = m_pnlBannerPanel.Height;
+				m_pnlBannerPanel.SetBounds(r.Left, r.Top, r.Width, iBanner);
+			}
+			if(m_oContainer != null)
+				m_oContainer.SetBounds(r.Left, r.Top + iBanner, r.Width, Math.Max(0, r.Height - iBanner - BUTTON_BAR_HEIGHT));
+			int x = r.Right - 10;
+			foreach(ButtonAdv btn in new ButtonAdv[] { m_btnCancel, m_btnFinish, m_btnNext, m_btnBack, m_btnHelp })
+			{
+				if(!btn.Visible && btn.Parent != null && btn.Parent.Visible)
+					continue;
 				x -= btn.Width;
 				btn.Location = new Point(x, r.Bottom - BUTTON_BAR_HEIGHT + (BUTTON_BAR_HEIGHT - btn.Height) / 2);
 				x -= 6;
