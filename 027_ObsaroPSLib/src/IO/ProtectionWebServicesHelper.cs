@@ -26,6 +26,8 @@ using Obsaro.PSLib.ProtectionWeb.Authentication;
 using Obsaro.PSLib.ProtectionWeb.Device;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
 using Obsaro.PSLib.ProtectionWeb.Notification;
+using EConcurrencyStrategy = Protection.Web.Interface.Enums.EConcurrencyStrategy;
+using EUploadLevel = Protection.Web.Interface.Enums.PbEUploadLevel;
 using Obsaro.PSLib.UI;
 using Obsaro.PSLib.Util;
 using Obsaro.UI.Shared;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Obsaro.PSLib.ProtectionWeb.Device;
+using EConcurrencyStrategy = Protection.Web.Interface.Enums.EConcurrencyStrategy;
 
 namespace Obsaro.PSLib.Util
 {

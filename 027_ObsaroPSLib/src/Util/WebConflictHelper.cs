@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.PSLib.ProtectionWeb.Device;
+using EObjectType = Protection.Web.Interface.Enums.EObjectType;
 
 namespace Obsaro.PSLib.Util
 {

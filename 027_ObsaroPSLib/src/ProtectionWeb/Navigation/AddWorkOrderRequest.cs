@@ -4,6 +4,7 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
     using System.CodeDom.Compiler;
     using System.Diagnostics;
     using System.Runtime.Serialization;
+    using Obsaro.F6.Model;
 
     [DebuggerStepThroughAttribute()]
     [GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -165,7 +165,7 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
 		private string WorkOrderNumberField;
 		
 		[global::System.Runtime.Serialization.OptionalFieldAttribute()]
-		private Obsaro.PSLib.ProtectionWeb.Navigation.EWorkOrderStatus WorkOrderStatusField;
+		private Obsaro.F6.Model.EWorkOrderStatus WorkOrderStatusField;
 		
 		[global::System.ComponentModel.BrowsableAttribute(false)]
 		public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -387,7 +387,7 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
 		}
 		
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		public Obsaro.PSLib.ProtectionWeb.Navigation.EWorkOrderStatus WorkOrderStatus {
+		public Obsaro.F6.Model.EWorkOrderStatus WorkOrderStatus {
 			get {
 				return this.WorkOrderStatusField;
 			}
@@ -472,7 +472,7 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
 		private Obsaro.PSLib.ProtectionWeb.Navigation.TestPlanInfo TestPlanInfoField;
 		
 		[global::System.Runtime.Serialization.OptionalFieldAttribute()]
-		private Obsaro.PSLib.ProtectionWeb.Navigation.EWorkOrderItemStatus WorkOrderItemStatusField;
+		private Obsaro.F6.Model.EWorkOrderItemStatus WorkOrderItemStatusField;
 		
 		[global::System.ComponentModel.BrowsableAttribute(false)]
 		public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -645,7 +645,7 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
 		}
 		
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		public Obsaro.PSLib.ProtectionWeb.Navigation.EWorkOrderItemStatus WorkOrderItemStatus {
+		public Obsaro.F6.Model.EWorkOrderItemStatus WorkOrderItemStatus {
 			get {
 				return this.WorkOrderItemStatusField;
 			}

@@ -1,0 +1,16 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+
+namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/ObsaroBELRAVELInternals.Classes")]
+    public class GetTransactionLogRequest
+    {
+        [DataMember]
+        public int Count { get; set; }
+
+        [DataMember]
+        public DateTime DateSince { get; set; }
+    }
+}

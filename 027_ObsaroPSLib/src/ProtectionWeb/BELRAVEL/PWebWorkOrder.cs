@@ -1,0 +1,19 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+
+namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/ObsaroBELRAVELInternals.Classes")]
+    public class PWebWorkOrder
+    {
+        [DataMember]
+        public string ProcessIndicator { get; set; }
+
+        [DataMember]
+        public SAPWorkOrder SAPWorkOrder { get; set; }
+
+        [DataMember]
+        public BELRAVELNewInstallEquipmentInformation SAPNewInstallEquipmentInformation { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+
+namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/ObsaroBELRAVELInternals.Classes")]
+    public class PWorkOrderStatus
+    {
+        [DataMember]
+        public bool Success { get; set; }
+
+        [DataMember]
+        public string[] ErrorCodes { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+
+namespace Obsaro.PSLib.ProtectionWeb.Device
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
+    public class GetClientFileListRequest : SessionRequest
+    {
+        [DataMember]
+        public string RelativePath { get; set; }
+
+        [DataMember]
+        public string FilePattern { get; set; }
+
+        [DataMember]
+        public bool IncludeSubFolders { get; set; }
+    }
+}

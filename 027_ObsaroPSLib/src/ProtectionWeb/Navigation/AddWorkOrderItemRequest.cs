@@ -1,0 +1,23 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+using Obsaro.F6.Model;
+
+namespace Obsaro.PSLib.ProtectionWeb.Navigation
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
+    public class AddWorkOrderItemRequest : SessionRequest
+    {
+        [DataMember]
+        public Guid WorkOrderId { get; set; }
+
+        [DataMember]
+        public Guid DeviceId { get; set; }
+
+        [DataMember]
+        public Guid PsxTestPlanId { get; set; }
+
+        [DataMember]
+        public EWorkOrderItemStatus WorkOrderItemStatus { get; set; }
+    }
+}

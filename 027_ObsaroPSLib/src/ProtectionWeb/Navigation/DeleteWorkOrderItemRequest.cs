@@ -1,0 +1,19 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+
+namespace Obsaro.PSLib.ProtectionWeb.Navigation
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
+    public class DeleteWorkOrderItemRequest : SessionRequest
+    {
+        [DataMember]
+        public Guid WorkOrderId { get; set; }
+
+        [DataMember]
+        public Guid DeviceId { get; set; }
+
+        [DataMember]
+        public Guid PsxTestPlanId { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Service reference contract written from the client's calls: the channel the client's factories make.
+using System.ServiceModel;
+
+namespace Obsaro.PSLib.ProtectionWeb.Navigation
+{
+    public interface INavigationServiceChannel : INavigationService, IClientChannel
+    {
+    }
+}

@@ -1,0 +1,13 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+
+namespace Obsaro.PSLib.ProtectionWeb.Notification
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
+    public class GetNotificationsResponse : Response
+    {
+        [DataMember]
+        public NotificationInfo[] Notifications { get; set; }
+    }
+}
