@@ -11,6 +11,9 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
         public Guid UserId { get; set; }
 
         [DataMember]
+        public string EmailAddress { get; set; }
+
+        [DataMember]
         public string UserSid { get; set; }
 
         [DataMember]
