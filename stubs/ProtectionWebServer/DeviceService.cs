@@ -23,7 +23,7 @@ namespace ProtectionWebServer
 
         private static T Refuse<T>(EProtectionWebError eError) where T : Response, new()
         {
-            return new T { Success = false, ErrorNumber = (int)eError, ErrorMessage = eError.ToString() };
+            return new T { Success = false, ErrorNumber = (int)eError, ExceptionMessage = eError.ToString() };
         }
 
         private UserRecord UserOf(SessionRequest oRequest)

@@ -24,7 +24,7 @@ namespace ProtectionWebServer
 
         private static T Refuse<T>(EProtectionWebError eError) where T : Response, new()
         {
-            return new T { Success = false, ErrorNumber = (int)eError, ErrorMessage = eError.ToString() };
+            return new T { Success = false, ErrorNumber = (int)eError, ExceptionMessage = eError.ToString() };
         }
 
         /// <summary>The session's user, when it holds the right asked for on the database (admin, or any right).</summary>

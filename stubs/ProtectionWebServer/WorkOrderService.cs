@@ -55,14 +55,14 @@ namespace ProtectionWebServer
         public PWorkOrderStatus CloseObsaroWorkOrderAction(PWebCloseWorkOrder pWebCloseWorkOrder) { return Refuse(NOT_KEPT); }
         public PWorkOrderStatus UpdateMasterDataAsset(PWebMasterDataAsset[] pWebMasterDataAsset) { return Refuse(NOT_KEPT); }
         public PWorkOrderStatus ProcessBELRAVELAspenStatus(BELRAVELAspenStatus belravelAspenStatus) { return Refuse(NOT_KEPT); }
-        public GetAssetResponse GetAllAssets() { return new GetAssetResponse { Success = false, ErrorMessage = NOT_KEPT }; }
-        public GetAssetResponse GetAsset(GetAssetRequest request) { return new GetAssetResponse { Success = false, ErrorMessage = NOT_KEPT }; }
-        public GetWorkOrdersResponse GetUserWorkOrders(GetUserWorkOrdersRequest request) { return new GetWorkOrdersResponse { Success = false, ErrorMessage = NOT_KEPT }; }
-        public GetWorkOrdersResponse GetWorkOrders(GetWorkOrdersRequest request) { return new GetWorkOrdersResponse { Success = false, ErrorMessage = NOT_KEPT }; }
-        public GetAspenStateResponse GetAllAspenState() { return new GetAspenStateResponse { Success = false, ErrorMessage = NOT_KEPT }; }
-        public GetTransactionLogResponse GetTransactionLogs(GetTransactionLogRequest request) { return new GetTransactionLogResponse { Success = false, ErrorMessage = NOT_KEPT }; }
-        public GetNameplateChangesResponse GetNameplateChanges(GetNameplateChangesRequest request) { return new GetNameplateChangesResponse { Success = false, ErrorMessage = NOT_KEPT }; }
-        public Response UpdateNameplateChanges(UpdateNameplateChangesRequest request) { return new Response { Success = false, ErrorMessage = NOT_KEPT }; }
-        public Response DeleteNameplateChanges(DeleteNameplateChangesRequest request) { return new Response { Success = false, ErrorMessage = NOT_KEPT }; }
+        public GetAssetResponse GetAllAssets() { return new GetAssetResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public GetAssetResponse GetAsset(GetAssetRequest request) { return new GetAssetResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public GetWorkOrdersResponse GetUserWorkOrders(GetUserWorkOrdersRequest request) { return new GetWorkOrdersResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public GetWorkOrdersResponse GetWorkOrders(GetWorkOrdersRequest request) { return new GetWorkOrdersResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public GetAspenStateResponse GetAllAspenState() { return new GetAspenStateResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public GetTransactionLogResponse GetTransactionLogs(GetTransactionLogRequest request) { return new GetTransactionLogResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public GetNameplateChangesResponse GetNameplateChanges(GetNameplateChangesRequest request) { return new GetNameplateChangesResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public Response UpdateNameplateChanges(UpdateNameplateChangesRequest request) { return new Response { Success = false, ExceptionMessage = NOT_KEPT }; }
+        public Response DeleteNameplateChanges(DeleteNameplateChangesRequest request) { return new Response { Success = false, ExceptionMessage = NOT_KEPT }; }
     }
 }

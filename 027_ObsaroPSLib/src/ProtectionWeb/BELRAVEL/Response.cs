@@ -14,10 +14,10 @@ namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
         public bool Success { get; set; }
 
         [DataMember]
-        public int ErrorNumber { get; set; }
+        public int? ErrorNumber { get; set; }
 
         [DataMember]
-        public string ErrorMessage { get; set; }
+        public string ExceptionMessage { get; set; }
 
         public event PropertyChangedEventHandler PropertyChanged;
 

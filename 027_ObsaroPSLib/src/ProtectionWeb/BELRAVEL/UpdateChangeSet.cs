@@ -7,5 +7,10 @@ namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/ObsaroBELRAVELInternals.Classes")]
     public class UpdateChangeSet
     {
+        [DataMember]
+        public bool Handled { get; set; }
+
+        [DataMember]
+        public string HandledByUser { get; set; }
     }
 }

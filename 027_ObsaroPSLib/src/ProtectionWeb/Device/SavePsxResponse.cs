@@ -7,5 +7,13 @@ namespace Obsaro.PSLib.ProtectionWeb.Device
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class SavePsxResponse : Response
     {
+        [DataMember]
+        public byte[] Psx { get; set; }
+
+        [DataMember]
+        public UploadInfo UploadInfo { get; set; }
+
+        [DataMember]
+        public int NewResultsCount { get; set; }
     }
 }

@@ -7,5 +7,10 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class CreateSubDatabaseResponse : Response
     {
+        [DataMember]
+        public bool NoPermission { get; set; }
+
+        [DataMember]
+        public DatabaseInfo DatabaseInfo { get; set; }
     }
 }

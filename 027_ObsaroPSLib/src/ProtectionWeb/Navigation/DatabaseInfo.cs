@@ -24,5 +24,8 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
 
         [DataMember]
         public int NumberOfDevicesInDatabase { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
     }
 }

@@ -7,5 +7,10 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class QueryDeviceSettingsResponse : Response
     {
+        [DataMember]
+        public DeviceSettingsInfo[] Records { get; set; }
+
+        [DataMember]
+        public string Extra1 { get; set; }
     }
 }

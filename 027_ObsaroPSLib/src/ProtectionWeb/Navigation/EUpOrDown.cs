@@ -1,0 +1,15 @@
+// Service reference contract written from the client's calls.
+using System;
+using System.Runtime.Serialization;
+
+namespace Obsaro.PSLib.ProtectionWeb.Navigation
+{
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
+    public enum EUpOrDown
+    {
+        [EnumMember]
+        Up,
+        [EnumMember]
+        Down,
+    }
+}
