@@ -65,6 +65,36 @@ namespace ProtectionWebServer
             };
         }
 
+        private DatabaseInfo MakeDatabase(UserRecord oUser, DatabaseRecord oDb)
+        {
+            return new DatabaseInfo
+            {
+                Id = oDb.Id,
+                ParentId = oDb.ParentId,
+                Name = oDb.Name,
+                Description = oDb.Description,
+                Level = m_oStore.LevelOf(oDb),
+                NumberOfDevicesInDatabase = m_oStore.Data.Devices.Count(d => d.DatabaseId == oDb.Id),
+                Permissions = MakePermission(m_oStore.PermissionOf(oUser.Id, oDb.Id))
+            };
+        }
+
+        private HistoryInfo[] MakeHistory(UserRecord oUser, IEnumerable<HistoryRecord> cRecords)
+        {
+            // Only the uploads and downloads, of the databases the user may query.
+            return cRecords.Where(o => (o.Action == "Upload" || o.Action == "Download") && m_oStore.PermissionOf(oUser.Id, o.DatabaseId) != null)
+                .Select(o =>
+                {
+                    var oDb = m_oStore.Data.Databases.FirstOrDefault(d => d.Id == o.DatabaseId);
+                    var oDevice = m_oStore.Data.Devices.FirstOrDefault(d => d.Id == o.DeviceId);
+                    return new HistoryInfo
+                    {
+                        LogDateTime = o.When, UpOrDown = o.Action == "Upload" ? EUpOrDown.Up : EUpOrDown.Down, UserName = o.UserName, Comments = o.Comment,
+                        DatabaseName = oDb == null ? null : oDb.Name, DeviceName = oDevice == null ? null : oDevice.RelativePath
+                    };
+                }).ToArray();
+        }
+
         private IEnumerable<Guid> DatabaseAndBelow(Guid oDatabaseId, bool bSubFolders)
         {
             yield return oDatabaseId;
@@ -89,15 +119,7 @@ namespace ProtectionWebServer
                 {
                     return Refuse<GetDatabasesResponse>(EProtectionWebError.UserIsNotAuthorizedForThisAction);
                 }
-                var aoDatabases = m_oStore.Data.Databases.Select(o => new DatabaseInfo
-                {
-                    Id = o.Id,
-                    ParentId = o.ParentId,
-                    Name = o.Name,
-                    Level = m_oStore.LevelOf(o),
-                    NumberOfDevicesInDatabase = m_oStore.Data.Devices.Count(d => d.DatabaseId == o.Id),
-                    Permissions = MakePermission(m_oStore.PermissionOf(oUser.Id, o.Id))
-                }).ToArray();
+                var aoDatabases = m_oStore.Data.Databases.Select(o => MakeDatabase(oUser, o)).ToArray();
                 return new GetDatabasesResponse { Success = true, Databases = aoDatabases };
             }
         }
@@ -108,15 +130,19 @@ namespace ProtectionWebServer
             {
                 if (Allowed(request, request.DatabaseId, true) == null || !m_oStore.Data.Databases.Any(o => o.Id == request.DatabaseId))
                 {
-                    return Refuse<CreateSubDatabaseResponse>(EProtectionWebError.UserIsNotAuthorizedForThisAction);
+                    var oRefused = Refuse<CreateSubDatabaseResponse>(EProtectionWebError.UserIsNotAuthorizedForThisAction);
+                    oRefused.NoPermission = true;
+                    return oRefused;
                 }
                 if (String.IsNullOrWhiteSpace(request.DatabaseName) || m_oStore.Data.Databases.Any(o => o.ParentId == request.DatabaseId && String.Equals(o.Name, request.DatabaseName, StringComparison.OrdinalIgnoreCase)))
                 {
                     return Refuse<CreateSubDatabaseResponse>(EProtectionWebError.InvalidData);
                 }
-                m_oStore.Data.Databases.Add(new DatabaseRecord { Id = Guid.NewGuid(), ParentId = request.DatabaseId, Name = request.DatabaseName, Description = request.Description });
+                var oDb = new DatabaseRecord { Id = Guid.NewGuid(), ParentId = request.DatabaseId, Name = request.DatabaseName, Description = request.Description };
+                m_oStore.Data.Databases.Add(oDb);
                 m_oStore.Save();
-                return new CreateSubDatabaseResponse { Success = true };
+                var oUser = m_oSessions.UserOf(request.SessionToken, request.UserId);
+                return new CreateSubDatabaseResponse { Success = true, DatabaseInfo = MakeDatabase(oUser, oDb) };
             }
         }
 
@@ -170,13 +196,14 @@ namespace ProtectionWebServer
                 {
                     return Refuse<CreateUserResponse>(EProtectionWebError.InvalidData);
                 }
+                var oNewId = Guid.NewGuid();
                 m_oStore.Data.Users.Add(new UserRecord
                 {
-                    Id = Guid.NewGuid(), Name = oInfo.EmailAddress, PasswordHash = request.Password, UserTypeCode = oInfo.UserType ?? EUserType.Custom.ToString(),
+                    Id = oNewId, Name = oInfo.EmailAddress, PasswordHash = request.Password, UserTypeCode = oInfo.UserType ?? EUserType.Custom.ToString(),
                     FirstName = oInfo.FirstName, MiddleInitials = oInfo.MiddleInitials, LastName = oInfo.LastName, Sid = oInfo.UserSid
                 });
                 m_oStore.Save();
-                return new CreateUserResponse { Success = true };
+                return new CreateUserResponse { Success = true, NewUserId = oNewId };
             }
         }
 
@@ -546,9 +573,37 @@ namespace ProtectionWebServer
             }
         }
 
-        // What the stand-in does not keep (test history and retest plans, instruments, wizard plans,
+        public QueryHistoryResponse QueryHistory(QueryRequest request)
+        {
+            lock (m_oStore.Lock)
+            {
+                var oUser = Allowed(request, request.DatabaseId, false);
+                if (oUser == null)
+                {
+                    return Refuse<QueryHistoryResponse>(EProtectionWebError.UserIsNotAuthorizedForThisAction);
+                }
+                var cIds = new HashSet<Guid>(DatabaseAndBelow(request.DatabaseId == Guid.Empty ? m_oStore.Root.Id : request.DatabaseId, request.IncludeSubFolders));
+                return new QueryHistoryResponse { Success = true, Records = MakeHistory(oUser, m_oStore.Data.History.Where(o => cIds.Contains(o.DatabaseId))) };
+            }
+        }
+
+        public GetUploadDownloadHistoryResponse GetUploadDownloadHistory(GetUploadDownloadHistoryRequest request)
+        {
+            lock (m_oStore.Lock)
+            {
+                var oUser = Allowed(request, Guid.Empty, false);
+                if (oUser == null)
+                {
+                    return Refuse<GetUploadDownloadHistoryResponse>(EProtectionWebError.UserIsNotAuthorizedForThisAction);
+                }
+                // An empty database id asks for everything the user has had access to.
+                var cRecords = request.DatabaseId == Guid.Empty ? m_oStore.Data.History : m_oStore.Data.History.Where(o => o.DatabaseId == request.DatabaseId);
+                return new GetUploadDownloadHistoryResponse { Success = true, HistoryInfoList = MakeHistory(oUser, cRecords) };
+            }
+        }
+
+        // What the stand-in does not keep (test results and retest plans, instruments, wizard plans,
         // settings, archive lists, the server's log) is refused, as a server without them would.
-        public QueryHistoryResponse QueryHistory(QueryRequest request) { return Refuse<QueryHistoryResponse>(EProtectionWebError.TechnicalError); }
         public QueryInstrumentResponse QueryInstruments(QueryRequest request) { return Refuse<QueryInstrumentResponse>(EProtectionWebError.TechnicalError); }
         public QueryRetestPlanResponse QueryRetestPlan(QueryRetestPlanRequest request) { return Refuse<QueryRetestPlanResponse>(EProtectionWebError.TechnicalError); }
         public QueryDeviceSettingsResponse QueryDeviceSettings(QueryDeviceSettingsRequest request) { return Refuse<QueryDeviceSettingsResponse>(EProtectionWebError.TechnicalError); }
@@ -560,7 +615,6 @@ namespace ProtectionWebServer
         public ModifyInstrumentResponse ModifyInstrument(ModifyInstrumentRequest request) { return Refuse<ModifyInstrumentResponse>(EProtectionWebError.TechnicalError); }
         public GetTestScheduleResponse GetTestSchedule(GetTestScheduleRequest request) { return Refuse<GetTestScheduleResponse>(EProtectionWebError.TechnicalError); }
         public GetArchiveDeviceListResponse GetArchiveDeviceList(GetArchiveDeviceListRequest request) { return Refuse<GetArchiveDeviceListResponse>(EProtectionWebError.TechnicalError); }
-        public GetUploadDownloadHistoryResponse GetUploadDownloadHistory(GetUploadDownloadHistoryRequest request) { return Refuse<GetUploadDownloadHistoryResponse>(EProtectionWebError.TechnicalError); }
         public GetWorkOrderDevicesExtendedResponse GetWorkOrderDevicesStatus(GetWorkOrderDevicesRequest request) { return Refuse<GetWorkOrderDevicesExtendedResponse>(EProtectionWebError.TechnicalError); }
         public GetLogFileResponse GetServerLogFile(GetLogFileRequest request) { return Refuse<GetLogFileResponse>(EProtectionWebError.TechnicalError); }
     }
