@@ -63,9 +63,9 @@ namespace Obsaro.Tests.ProtectionWeb
             Directory.Delete(m_sFolder, true);
         }
 
-        private EndpointAddress MakeAddress(string sService)
+        private EndpointAddress MakeAddress(string sService, string sEndpoint = "ServiceBinding")
         {
-            return new EndpointAddress(String.Format("{0}/Obsaro.ProtectionWeb.Service.{1}.svc/{2}", m_sUrl, sService, "ServiceBinding"));
+            return new EndpointAddress(String.Format("{0}/Obsaro.ProtectionWeb.Service.{1}.svc/{2}", m_sUrl, sService, sEndpoint));
         }
 
         private AuthenticateResponse SignIn(string sUser, string sPassword)
@@ -85,7 +85,9 @@ namespace Obsaro.Tests.ProtectionWeb
             var oAuth = SignIn("tech@example.com", "Relay#42");
             Assert.True(oAuth.Success);
 
-            var oNavigation = new ChannelFactory<INavigationServiceChannel>("ServiceBinding", MakeAddress("NavigationService"));
+            // The navigation channel of a version 4 server goes over the compressed endpoint, as MakeFactories makes it.
+            Assert.StartsWith("4", oAuth.ServerCurrentVersion);
+            var oNavigation = new ChannelFactory<INavigationServiceChannel>("compressBinding", MakeAddress("NavigationService", "compressBinding"));
             var oNavChannel = oNavigation.CreateChannel();
             var oDatabases = oNavChannel.GetDatabases(new GetDatabasesRequest { SessionToken = oAuth.SessionToken, UserId = oAuth.UserId });
             oNavChannel.Close();
