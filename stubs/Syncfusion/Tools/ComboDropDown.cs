@@ -52,6 +52,12 @@ namespace Syncfusion.Windows.Forms.Tools
 			MaxDropDownItems = 8;
 		}
 
+		protected void OnDropDown(EventArgs e)
+		{
+			if(DropDown != null)
+				DropDown(this, e);
+		}
+
 		public TextBox TextBox { get { return m_txtText; } }
 		public PopupControlContainer PopupContainer { get { return m_oPopupContainer; } }
 
@@ -113,8 +119,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		protected virtual void ShowPopup()
 		{
-			if(DropDown != null)
-				DropDown(this, EventArgs.Empty);
+			OnDropDown(EventArgs.Empty);
 			Control oContent = m_oPopupControl ?? m_lstItems;
 			if(oContent.Parent != m_oPopupContainer)
 			{
