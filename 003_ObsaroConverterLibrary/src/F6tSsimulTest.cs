@@ -13,6 +13,7 @@ namespace Obsaro.Converter.Library
         public F6tSsimulTest(TestData testData, F6tTestDefinitionData testDefData, int dbVersion, double baseFreq, ELegacyDb eLegacyDb, OdbcDb odbcDb)
             : base(testData, dbVersion, baseFreq, eLegacyDb)
         {
+            TestData = testData;
             TestDefinition = testDefData;
             DbConnection = odbcDb;
         }
@@ -61,11 +62,23 @@ namespace Obsaro.Converter.Library
             StateSimulationTest oTest = (StateSimulationTest)ProtectionSuiteTestBase;
             int iFirstStateId = F6tStateDataList[0].StateId;
             List<F6tSsimulSourceData> cSources = F6tSourceDataList.FindAll(s => s.StateId == iFirstStateId);
+            // The predefined configuration as the other F6Test tests take it: 20 (6150) and 21
+            // (open delta) get an entry per source, 22 and none leave the test without one.
+            int ixConfig = F6tSsimulConfigData.PredefinedConfigIndex;
+            InstrumentConfiguration oConfig = null;
+            if (ixConfig == 21)
+            {
+                oConfig = new InstrumentConfiguration();
+            }
+            else if (ixConfig >= 0 && ixConfig != 22)
+            {
+                oConfig = InstrumentConfiguration.GetConfiguration(ixConfig);
+            }
             int ixSVSource = 0;
             foreach (F6tSsimulSourceData oSourceData in cSources)
             {
                 int ixSource = oTest.Sources.Count;
-                AddSSimulTransSource(null, oSourceData, ixSource, ixSVSource, true, false);
+                AddSSimulTransSource(oConfig, oSourceData, ixSource, ixSVSource, oConfig == null, ixConfig == 20 || ixConfig == 21);
                 if (oSourceData.SourceIndex > 11)
                 {
                     ixSVSource++;
@@ -96,6 +109,7 @@ namespace Obsaro.Converter.Library
                     }
                 }
             }
+            oTest.Configuration = oConfig;
         }
 
         protected override void MakeValidLogicInputList()

@@ -25,7 +25,9 @@ namespace Obsaro.Tests.ProTesTConverter
             // opened ("Can't open lib"); the 5.0 driver is not registered at all.
             string sIniFolder = Path.Combine(Path.GetTempPath(), "c17-odbc-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sIniFolder);
-            File.WriteAllText(Path.Combine(sIniFolder, "odbcinst.ini"), "[SQL Anywhere 12]\nDriver=" + Path.Combine(sIniFolder, "libdbodbc12.so") + "\n");
+            // The machine's other drivers stay registered for the tests that run after this one.
+            string sSystemDrivers = File.Exists("/etc/odbcinst.ini") ? File.ReadAllText("/etc/odbcinst.ini") + "\n" : string.Empty;
+            File.WriteAllText(Path.Combine(sIniFolder, "odbcinst.ini"), sSystemDrivers + "[SQL Anywhere 12]\nDriver=" + Path.Combine(sIniFolder, "libdbodbc12.so") + "\n");
             File.WriteAllText(Path.Combine(sIniFolder, "odbc.ini"), "");
             string sIniBefore = Environment.GetEnvironmentVariable("ODBCSYSINI");
             Environment.SetEnvironmentVariable("ODBCSYSINI", sIniFolder);

@@ -1,0 +1,129 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using Obsaro.Converter.Library;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.ProTesT.Common;
+using Obsaro.Tests.F6Model;
+using Xunit;
+
+namespace Obsaro.Tests.ProTesTConverter
+{
+    /// <summary>
+    /// An F6Test database (a SQLite file over unixODBC, with the tables and columns the
+    /// converter's SQL reads) converted into relay files.
+    /// </summary>
+    public class F6TestConversionTests
+    {
+        /// <summary>
+        /// The F6Test converter on the SQLite ODBC driver; the Access driver it names is not here.
+        /// </summary>
+        private class SqliteF6TestDataConverter : F6TestDataConverter
+        {
+            protected override void SetDbConnectionString(string dbFile, bool bSetToSybase12)
+            {
+                DbConnectionString = "Driver={SQLite3};Database=" + dbFile;
+            }
+        }
+
+        private static readonly string[] s_asDatabase =
+        {
+            "create table Version_Master (Version_No text)",
+            "insert into Version_Master values ('3.12.82')",
+            "create table Location (Location_Id integer, Parent_Location_Id integer, Level integer, Order_Number real, Name text, Asset_Number text)",
+            "insert into Location values (1, 0, 0, 1, 'Substation', 'S1')",
+            "create table Relay (Relay_ID integer, Location_ID integer, Order_No integer, Serial_No text, Time_Stamp text, Originator text, Label text, Model_ID integer, Nom_Freq real, Nom_Volt real, Nom_Curr real, Max_Test_Volt real, Max_Test_Curr real, Phase_Rotate text, Debounce real, Deglitch real, Station text, Prot_Object text, Prot_Object_Param text, Manufacturer_ID integer, VT_Primary real, VT_Secondary real, CT_Primary real, CT_Secondary real, Asset_Code text, User_Name text, Latest_Time text, Last_Tested text, Test_Interval integer, Maintenance_Status integer)",
+            "insert into Relay values (1, 1, 1, 'SN1', '2020-01-01', 'me', 'Feeder 1', 0, 50, 110, 1, 300, 30, 'A-B-C-N', 0, 0, '', '', '', 0, 11000, 110, 400, 1, 'A1', 'me', '', '', 0, 0)",
+            "create table Test_Plan (Test_Plan_Id integer, Description text, Relay_Id integer, Order_number real, Time_Stamp text, Originator text, User_Name text, Latest_Time text, Last_Tested text)",
+            "insert into Test_Plan values (1, 'Commissioning', 1, 1, '2020-01-01', 'me', 'me', '', '')",
+            "create table Notebook (Notebook_Id integer, R_T_Id integer, R_T_Type integer, Time_Stamp text, Originator_Notes text, User_Notes text, User_Name text, Eval text)",
+            "create table NoteBook_File (Notebook_ID integer, File_Name text, File_Data blob)",
+            "create table SV_Output_Parameters (Relay_ID integer)",
+            "create table Relay_Firmware (Relay_Firmware_ID integer, Relay_ID integer, Firmware_No text, Firmware_Changed text)",
+            "create table Manufacturer (Mfcr_Id integer, Manufacturer_Name text)",
+            "create table Model (Model_ID integer, Model_Number text)",
+            "create table Apparatus_Type (Apparatus_Id integer, Apparatus_Name text)",
+            "create table Station_Names (Station_Id integer, Station_Name text)",
+            "create table Test_Defaults (Parameter_Name text, Parameter_Value text)",
+            "create table Generic_Functions (Generic_Id integer, Relay_ID integer, Relay_Fn_ID integer)",
+            "create table RelayCompSetting (Relay_Fn_ID integer, Wdg_No integer, NomCurrent real, CTCurrentPrimary real)",
+            "create table Wavesim_Test_Config (Test_Definition_ID integer, Type_Of_Simulation integer)",
+            "create table Relay_Functions (Relay_Fn_ID integer, Relay_ID integer, Order_Number integer, Function_Name text, Function_Type integer, Relay_Type integer)",
+            "create table Test (Test_Id integer, Test_Plan_Id integer, Order_number real, Name text, Test_Type integer, Comments text, Time_Stamp text, Eval text, Last_Tested text, Last_Test_Point text, User_Name text, Edited_By text)",
+            "insert into Test values (1, 1, 1, 'Trip sequence', 9, '', '2020-01-01', '', '', '', 'me', 'me')",
+            "create table Test_Definition_Main (Test_Definition_ID integer, Test_ID integer, Relay_Fn_ID integer, Name text, Description text, Time_Stamp text, Test_Definition_Status integer, F6XHardware_Id integer, c8 text, c9 text, No_Error integer, Error_Type integer, c12 text, Primary_Values integer, No_Eval integer, Force_Transient integer, c16 text, c17 text, Tested_By text, Last_Tested text, Last_Edited text, Edited_By text, Created_By text, c23 text, c24 text, c25 text, c26 text, Comment_Flags text)",
+            "insert into Test_Definition_Main values (1, 1, 0, 'Trip sequence', '', '2020-01-01', -1, 1, '', '', 0, 1, '', 0, 0, 0, '', '', 'me', '', '', 'me', 'me', '', '', '', '', '')",
+            "create table F6XHardware (F6XHardware_Id integer, Firmware text, Options integer, CPU_ID integer, Model_No text)",
+            "insert into F6XHardware values (1, '4.0', 0, 7, 'F6150')",
+            "create table Test_Elements (Test_Definition_ID integer, Relay_Fn_ID integer, Element_Id integer, Fault_Type integer)",
+            "create table Worksheet (Worksheet_Id integer, Test_Definition_ID integer, Label text, Value text, Formula text, Remarks text, Time_Unit integer, Type text, Ws_Level integer, c9 text, c10 integer, Selected integer)",
+            "create table Logic_Output (Test_Definition_ID integer, Fault_Type integer, LO_Name text, Signal_Name text, State_No integer, Logic_Out integer)",
+            "create table Ssimul_Main (SSimul_ID integer, Test_Definition_ID integer, Time_Unit integer, Instrument_Code integer, Same_Freq_All_States integer, Run_Mode integer, CT_Star_Point integer, Model_No text)",
+            "insert into Ssimul_Main values (1, 1, 0, 20, 0, 0, 0, 'F6150')",
+            "create table Ssimul_Detail (SSimul_State_ID integer, SSimul_ID integer, State_No integer, Name text, Sense_Condition text, Transition_Trg text, LO_Name text, Max_Duration real, c8 text, Trigger_Name text, LR_Constant real, Max_Duration_Formula text, LR_Constant_Formula text)",
+            "insert into Ssimul_Detail values (1, 1, 0, 'Prefault', '', '', '', 1.0, '', '', 0, '', '')",
+            "insert into Ssimul_Detail values (2, 1, 1, 'Fault', '', '', '', 0.5, '', '', 0, '', '')",
+            "create table Ssimul_Detail_Source (SSimul_State_ID integer, Source_Id integer, Source_Name text, Amplitude real, Phase real, Frequency real, Source_Index integer, Ampl_Formula text, Phase_Formula text, Freq_Formula text)",
+            "insert into Ssimul_Detail_Source values (1, 1, 'VA', 63.5, 0, 50, 0, '', '', '')",
+            "insert into Ssimul_Detail_Source values (1, 2, 'IA', 1, -30, 50, 3, '', '', '')",
+            "insert into Ssimul_Detail_Source values (2, 1, 'VA', 20, 0, 50, 0, '', '', '')",
+            "insert into Ssimul_Detail_Source values (2, 2, 'IA', 10, -80, 50, 3, '', '', '')",
+            "create table Ssimul_Measurement_View (Timer_ID integer, Test_Definition_ID integer, Timer_Name text, c3 text, Start_State text, Stop text, Expected real, Minus_Tol real, Plus_Tol real, Actual real, Error real, Eval text, Sense integer, Expected_Formula text, Minus_Formula text, Plus_Formula text, Trigger_Name text, Test_Status integer)",
+            "create table Test_Merging_Unit (Test_Definition_ID integer, SV_Channel_No integer)",
+        };
+
+        [Fact]
+        public void AnF6TestDatabaseWithAStateSimulationTestBecomesARelayFile()
+        {
+            string sRoot = Path.Combine(Path.GetTempPath(), "c17-f6t-" + Guid.NewGuid().ToString("N"));
+            string sDest = Path.Combine(sRoot, "out");
+            Directory.CreateDirectory(sDest);
+            string sDb = Path.Combine(sRoot, "f6.mdb");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in s_asDatabase)
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+            try
+            {
+                using (var oScope = new F6PreferencesScope())
+                {
+                var oConverter = new SqliteF6TestDataConverter();
+                oConverter.DbConversionFileList.Add(new ConversionFile(string.Empty, sDb));
+                oConverter.DestinationFolderPath = sDest;
+                oConverter.BaseFrequency = 50;
+                var oWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+                var oArgs = new DoWorkEventArgs(null);
+                oConverter.ConvertData(oWorker, oArgs);
+                Assert.False(oArgs.Cancel, Convert.ToString(oConverter.ErrorException));
+
+                string sFile = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).Single();
+                Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, true, true);
+                try
+                {
+                    Assert.Equal(50, oRelay.NominalFrequency.CurrentValue);
+                    TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
+                    Assert.Equal("Commissioning", oPlan.Label);
+                    StateSimulationTest oTest = (StateSimulationTest)oPlan.Tests.Single();
+                    Assert.Equal(new[] { "Prefault", "Fault" }, oTest.States.Select(o => o.Label).ToArray());
+                    Assert.Equal(2, oTest.Sources.Count);
+                    var oFault = (StateSimulationState)oTest.States[1];
+                    Assert.Equal(10.0, oFault.SourceStateInfos[1].Amplitude.CurrentValue, 6);
+                    Assert.Equal(-80.0, oFault.SourceStateInfos[1].Phase.CurrentValue, 6);
+                    Assert.Equal(0.5, oFault.MaxDurationTime.CurrentValueInSeconds, 6);
+                }
+                finally
+                {
+                    oRelay.IOHelper.ClosePackage();
+                }
+                }
+            }
+            finally
+            {
+                Directory.Delete(sRoot, true);
+            }
+        }
+    }
+}
