@@ -23,7 +23,8 @@ namespace Obsaro.Tests.ProTesTConverter
         {
             // unixODBC finds the SQL Anywhere 12 driver registered, but its library can't be
             // opened ("Can't open lib"); the 5.0 driver is not registered at all.
-            string sIniFolder = Path.Combine(Path.GetTempPath(), "c17-odbc-" + Guid.NewGuid().ToString("N"));
+            // unixODBC keeps the first ODBCSYSINI it reads for the rest of the process, so the folder stays.
+            string sIniFolder = Path.Combine(Path.GetTempPath(), "obsaro-tests-odbc");
             Directory.CreateDirectory(sIniFolder);
             // The machine's other drivers stay registered for the tests that run after this one.
             string sSystemDrivers = File.Exists("/etc/odbcinst.ini") ? File.ReadAllText("/etc/odbcinst.ini") + "\n" : string.Empty;
@@ -50,7 +51,6 @@ namespace Obsaro.Tests.ProTesTConverter
             finally
             {
                 Environment.SetEnvironmentVariable("ODBCSYSINI", sIniBefore);
-                Directory.Delete(sIniFolder, true);
             }
         }
     }
