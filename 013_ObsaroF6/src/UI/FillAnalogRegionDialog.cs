@@ -6,7 +6,6 @@ using Obsaro.F6.Model.Comtrade;
 using Obsaro.F6.LocalizedStrings;
 using Obsaro.Preferences;
 using Obsaro.F6.Model;
-using Obsaro.Core;
 using Obsaro.Units;
 
 namespace Obsaro.F6.UI

@@ -161,7 +161,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(ContainerControl == null)
 				return;
 			Rectangle r = ContainerControl.DisplayRectangle;
-			if(LayoutMode == FlowLayoutMode.TopDown)
+			if(LayoutMode == FlowLayoutMode.TopDown || LayoutMode == FlowLayoutMode.Vertical)
 			{
 				LayoutTopDown(r);
 				return;

@@ -4,6 +4,7 @@ namespace Syncfusion.Windows.Forms.Tools
 	public enum FlowLayoutMode
 	{
 		Horizontal,
-		TopDown
+		TopDown,
+		Vertical
 	}
 }

@@ -41,6 +41,8 @@ namespace Obsaro.UI.Grid
 		ActionButton,
 		TritonRowButtonModel,
 		TextBoxButtonModel,
-		SelectOnlyRatio
+		SelectOnlyRatio,
+		Button,
+		Cross
 	}
 }

@@ -1827,8 +1827,10 @@ namespace Obsaro.UI.Grid
             case ECustomCellModel.TextBoxButtonModel:
                 return EllipsisCellModel.CELL_TYPE;
             case ECustomCellModel.TritonRowButtonModel:
+            case ECustomCellModel.Button:
                 return AddItemCellModel.CELL_TYPE;
             case ECustomCellModel.SelectOnlyRatio:
+            case ECustomCellModel.Cross:
                 return RemoveItemCellModel.CELL_TYPE;
 
 
