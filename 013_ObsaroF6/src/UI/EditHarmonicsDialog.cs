@@ -2,23 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Obsaro.UI.Reporting.PDF;
 
 using Obsaro.F6.Model;
 using Obsaro.FormulaEngine;
-using Obsaro.UI.Editors;
 using Obsaro.UI.Grid;
-using Obsaro.UI.Reporting.Document;
-using Obsaro.UI.Reporting.Document.Controls;
 using Obsaro.UI.Shared;
-using Obsaro.UI.Shared.Util;
 using System.Drawing;
 
 
 using Syncfusion.Windows.Forms.Grid;
 using Obsaro.F6.LocalizedStrings;
 
-using Obsaro.UI.ModelingTool;
 
 namespace Obsaro.F6.UI
 {

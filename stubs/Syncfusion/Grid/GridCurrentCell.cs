@@ -95,6 +95,8 @@ namespace Syncfusion.Windows.Forms.Grid
 				return false;
 			if(IsEditing && !m_oRenderer.ValidateString(m_oRenderer.ControlText))
 				return false;
+			if(IsEditing && !IsInValidateRange(m_oRenderer.ControlText))
+				return false;
 			m_oGrid.RaiseCurrentCellValidated();
 			if(!m_oRenderer.SaveChanges())
 				return false;
@@ -105,6 +107,28 @@ namespace Syncfusion.Windows.Forms.Grid
 				return false;
 			IsModified = false;
 			m_oGrid.Invalidate();
+			return true;
+		}
+
+		/// <summary>
+		/// A number typed into a cell with a ValidateValue range must lie in it; outside, the cell's error message
+		/// is kept and the edit refused.
+		/// </summary>
+		private bool IsInValidateRange(string sText)
+		{
+			GridStyleInfo oSI = m_oGrid.Model[m_ixRow, m_ixCol];
+			if(!oSI.HasValidateValue)
+				return true;
+			System.Text.RegularExpressions.Match oMatch = System.Text.RegularExpressions.Regex.Match(sText ?? string.Empty, @"^\s*[-+]?[0-9]*[.,]?[0-9]+([eE][-+]?[0-9]+)?");
+			double dValue;
+			if(!oMatch.Success || !double.TryParse(oMatch.Value.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out dValue))
+				return true;
+			GridCellValidateValueInfo oRange = oSI.ValidateValue;
+			if((oRange.HasMinimum && dValue < oRange.Minimum) || (oRange.HasMaximum && dValue > oRange.Maximum))
+			{
+				ErrorMessage = oRange.ErrorMessage;
+				return false;
+			}
 			return true;
 		}
 

@@ -43,6 +43,8 @@ namespace Obsaro.UI.Grid
 		TextBoxButtonModel,
 		SelectOnlyRatio,
 		Button,
-		Cross
+		Cross,
+		AddControl,
+		ConfirmDeleteSmall
 	}
 }

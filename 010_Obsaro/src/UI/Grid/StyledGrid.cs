@@ -1828,9 +1828,11 @@ namespace Obsaro.UI.Grid
                 return EllipsisCellModel.CELL_TYPE;
             case ECustomCellModel.TritonRowButtonModel:
             case ECustomCellModel.Button:
+            case ECustomCellModel.AddControl:
                 return AddItemCellModel.CELL_TYPE;
             case ECustomCellModel.SelectOnlyRatio:
             case ECustomCellModel.Cross:
+            case ECustomCellModel.ConfirmDeleteSmall:
                 return RemoveItemCellModel.CELL_TYPE;
 
 
