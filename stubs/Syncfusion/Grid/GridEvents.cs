@@ -64,7 +64,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		SizeToFit = ResizeColumn, SizeToFitText = ResizeColumn, SizeToHeader = ResizeColumn, SizingTip = ResizeColumn,
 		SolidPreview = ResizeColumn, SystemScrollbar = ResizeColumn, UseWheelMouse = ResizeColumn, Verify = ResizeColumn,
 		VeryLazyResizing = ResizeColumn, XorResizing = ResizeColumn,
-		ExcludeSpannedCells = ResizeColumn, RaiseUnboundColWidthEvents = ResizeColumn, ResizeColumnMixed = ResizeColumn, OnDoubleClickFitColumnWidthToHeaderText = ResizeColumn, OnDoubleClickFitColumnWidthToCells = ResizeColumn, BestFitFixed = ResizeColumn, ExcelMinimum = ResizeColumn, RightToLeftCells = ResizeColumn, ResizeInvisibleCells = ResizeColumn, ResizeDisabledCells = ResizeColumn, ResizeWholeLeft = ResizeColumn, ResizeWholeRight = ResizeColumn, ResizeExactLeft = ResizeColumn, ResizeExactRight = ResizeColumn, ResizeTable = ResizeColumn, OutlineRange = ResizeColumn, ModifyCurrentRange = ResizeColumn, IntelliResizeCellsBehavior = ResizeColumn, ResizeSingleRowColWithMouse = ResizeColumn }
+		ExcludeSpannedCells = ResizeColumn, RaiseUnboundColWidthEvents = ResizeColumn, ResizeColumnMixed = ResizeColumn, OnDoubleClickFitColumnWidthToHeaderText = ResizeColumn, OnDoubleClickFitColumnWidthToCells = ResizeColumn, BestFitFixed = ResizeColumn, ExcelMinimum = ResizeColumn, RightToLeftCells = ResizeColumn, ResizeInvisibleCells = ResizeColumn, ResizeDisabledCells = ResizeColumn, ResizeWholeLeft = ResizeColumn, ResizeWholeRight = ResizeColumn, ResizeExactLeft = ResizeColumn, ResizeExactRight = ResizeColumn, ResizeTable = ResizeColumn, OutlineRange = ResizeColumn, ModifyCurrentRange = ResizeColumn, IntelliResizeCellsBehavior = ResizeColumn, ResizeSingleRowColWithMouse = ResizeColumn, LastColumnClientArea = ResizeColumn }
 	public enum GridCellActivateAction { None, SetCurrent, SelectAll, ClickOnCellDown, DblClickOnCell, PositionCaret, ClickOnCell,
 		SingleClickOnCell, EnterKeyOnCell, OnMouseClickAndPreserveSelectionWhenFocusReturns, SingleClickOnCheckBoxOnly,
 		// names 027 gives
@@ -72,7 +72,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		ClickOnCellEditAsRequiredNoKey, ClickOnCellEditElementOnce, ClickOnCellEnterKeyTab, ClickOnCellOrDoubleClickOnCell, ClickOnSelectedCell, ClickOnceToEdit,
 		DblClickOnCellEdit, OtherControlActivate, SelectContentsOnDblClickAlways, SelectFocusOnly, SelectionMoveThenActivate, SingleClickOnText,
 		WhenCellIsCurrentAndClicked,
-		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl }
+		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
 		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly,
@@ -86,7 +86,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		SerializeByRowCol, SerializeCells, SerializeColumns, SerializeContent, SerializeContents, SerializeCoveredCells,
 		SerializeDataBindingAndCurrentCell, SerializeDisplayText, SerializeIntoCode, SerializeInvisibleCells, SerializeModel, SerializeValues,
 		SpecifiedArea,
-		SerializeColumnsOnly, SerializeComposits, SaveTextAsIs, SerializeOnlyBoundValues, IncludeStaticRows }
+		SerializeColumnsOnly, SerializeComposits, SaveTextAsIs, SerializeOnlyBoundValues, IncludeStaticRows, Disabled }
 	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
 		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell,
 		// names 027 gives: those that keep the current cell act as FreezeSelectionAndCurrentCell, the others as Default
@@ -102,7 +102,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		SelectCellLine, SelectCellsAndClearSelectedCells, SelectCurrentCell, SelectWholeTable, SendWithoutNotification, ShowDefaultContextMenu,
 		ShowEditor, ShowErrorMessage, StartCellEditing, StartEditing, StartEditingOnPrimaryCell, SurroundingGridLinesColored,
 		ThemedNoEditWhenSelected, WriteRow,
-		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly }
+		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly, AllowFocus }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

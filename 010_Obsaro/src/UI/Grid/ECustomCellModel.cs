@@ -43,6 +43,10 @@ namespace Obsaro.UI.Grid
 		TritonRowButtonModel,
 		TextBoxButtonModel,
 		SelectOnlyRatio,
+		Button,
+		Cross,
+		AddControl,
+		ConfirmDeleteSmall,
 
 		// the names TransWin uses for the same cell models
 		CommandList = DropdownCellModel,

@@ -1874,8 +1874,12 @@ namespace Obsaro.UI.Grid
             case ECustomCellModel.TextBoxButtonModel:
                 return EllipsisCellModel.CELL_TYPE;
             case ECustomCellModel.TritonRowButtonModel:
+            case ECustomCellModel.Button:
+            case ECustomCellModel.AddControl:
                 return AddItemCellModel.CELL_TYPE;
             case ECustomCellModel.SelectOnlyRatio:
+            case ECustomCellModel.Cross:
+            case ECustomCellModel.ConfirmDeleteSmall:
                 return RemoveItemCellModel.CELL_TYPE;
 
 
