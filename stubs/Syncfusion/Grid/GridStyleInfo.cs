@@ -12,7 +12,9 @@ using Syncfusion.Styles;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard }
+	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard,
+		// names 027 gives; they draw as solid lines
+		MediumLight, Double, ThickGradient }
 	public enum GridBorderWeight { ExtraThin, Thin, Medium, Thick, ExtraThick }
 	public enum GridHorizontalAlignment { Left, Center, Right }
 	public enum GridVerticalAlignment { Top, Middle, Bottom }

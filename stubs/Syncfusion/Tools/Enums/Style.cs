@@ -8,6 +8,8 @@ namespace Syncfusion.Windows.Forms.Tools.Enums
 		Office2003,
 		Style5,
 		Metro,
-		Office2016Colorful
+		Office2016Colorful,
+		// names 027 gives
+		Enterprise, Office2007, Office2007Blue, Office2010, Standard2010, Style10, Style7, VS2005
 	}
 }
