@@ -196,7 +196,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		/// <summary>Shows the node tree anew, keeping the selection.</summary>
 		internal void Rebuild()
 		{
-			if(m_bRebuilding)
+			if(m_bRebuilding || UpdatesHeld)
 				return;
 			m_bRebuilding = true;
 			TreeNodeAdv oSelected = SelectedNode;

@@ -121,7 +121,24 @@ namespace Syncfusion.Windows.Forms.Tools
 		/// <summary>Kept; the stand-in selects one node at a time.</summary>
 		public TreeSelectionMode SelectionMode { get; set; }
 		public bool ShowDragNodeCue { get; set; }
-		public bool SuspendExpandRecalculate { get; set; }
+		private bool m_bSuspendExpandRecalculate;
+		private bool m_bRecalculateExpansion = true;
+
+		/// <summary>While true (or while RecalculateExpansion is false) changes to the nodes are not shown;
+		/// the tree shows them all once both allow it again.</summary>
+		public bool SuspendExpandRecalculate
+		{
+			get { return m_bSuspendExpandRecalculate; }
+			set { m_bSuspendExpandRecalculate = value; if(!UpdatesHeld) Rebuild(); }
+		}
+
+		public bool RecalculateExpansion
+		{
+			get { return m_bRecalculateExpansion; }
+			set { m_bRecalculateExpansion = value; if(!UpdatesHeld) Rebuild(); }
+		}
+
+		private bool UpdatesHeld { get { return m_bSuspendExpandRecalculate || !m_bRecalculateExpansion; } }
 		public ImageList NodeStateImageList { get; set; }
 		public int DefaultExpandImageIndex { get; set; } = -1;
 		public int DefaultCollapseImageIndex { get; set; } = -1;
@@ -161,12 +178,6 @@ namespace Syncfusion.Windows.Forms.Tools
 		public event TreeNodeAdvEditEventHandler NodeEditorValidated;
 		public event TreeNodeAdvEditEventHandler EditCancelled;
 		public event TreeNodeAdvEventHandler AfterInteractiveChecks;
-
-		/// <summary>Shows the expansion anew.</summary>
-		public void RecalculateExpansion()
-		{
-			Rebuild();
-		}
 
 		/// <summary>Starts editing the node's text.</summary>
 		public void BeginEdit(TreeNodeAdv oNode)
