@@ -12,8 +12,10 @@ using Syncfusion.Styles;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard, Raised }
 	public enum GridBorderWeight { ExtraThin, Thin, Medium, Thick, ExtraThick }
+	public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard, Raised,
+		// names 027 gives; they draw as solid lines
+		MediumLight, Double, ThickGradient }
 	public enum GridHorizontalAlignment { Left, Center, Right }
 	public enum GridVerticalAlignment { Top, Middle, Bottom }
 	public enum GridCellAppearance { Flat, Raised, Sunken }
