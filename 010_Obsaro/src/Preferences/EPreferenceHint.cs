@@ -18,6 +18,7 @@ namespace Obsaro.Preferences
 		// the names PSLib uses for the same hints
 		Unit = Units,
 		Preferences = General,
+		ValueChanged = ItemChanged,
 		// the names TransWin uses
 		PreferenceChanged = ItemChanged,
 		Undefined = None

@@ -568,7 +568,7 @@ namespace Obsaro.TransWin.Shared
 
             if (Test.RecordingModel.RecordingEnabled && m_oInstrument.HardwareConfiguration != null)
             {
-                if ((m_oInstrument.HardwareConfiguration.Capability & HardwareConfiguration.ECapability.AIM) == 0)
+                if ((m_oInstrument.HardwareConfiguration.Capability & Obsaro.F6.Protocol.EHardwareOptions.AIM) == 0)
                 {
                     // A recording test cannot run without AIM, so it is refused outright; other
                     // tests may go on without recording.

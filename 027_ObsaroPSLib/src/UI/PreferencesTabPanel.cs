@@ -1,3 +1,4 @@
+using Obsaro.Plotting.UI;
 using Obsaro.PSLib.LocalizedStrings;
 using System.ComponentModel;
 using System.Drawing;

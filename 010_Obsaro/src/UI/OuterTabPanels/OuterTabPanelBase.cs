@@ -134,6 +134,22 @@ namespace Obsaro.UI.OuterTabPanels
 		}
 		#endregion
 
+		/// <summary>
+		/// The images the inner tabs show (by their ImageIndex).
+		/// </summary>
+		protected void SetTabControlImageList(ImageList oImageList)
+		{
+			m_oInnerTabControl.ImageList = oImageList;
+		}
+
+		/// <summary>
+		/// The bottom-right corner of a control, on the screen (where a menu or dialog for it is placed).
+		/// </summary>
+		protected static Point GetBottomRight(Control oControl)
+		{
+			return oControl.PointToScreen(new Point(oControl.Width, oControl.Height));
+		}
+
 		#region Inner tabs
 		public void AddInnerTabPanel(Control oChild, string sTitle, object oSelector)
 		{

@@ -1,6 +1,7 @@
-namespace Obsaro.PSLib.UI
+namespace Obsaro.Plotting.UI
 {
     using Obsaro.F6.Preferences;
+    using Obsaro.F6.UI;
     using System;
     using System.Drawing;
     using System.Windows.Forms;
@@ -15,7 +16,7 @@ namespace Obsaro.PSLib.UI
     /// session preferences and announces the change; ResyncToModel copies the preferences back into
     /// the controls.
     /// </summary>
-    public class PlotPreferencesPanel : PSLeafPanelBase
+    public class PlotPreferencesPanel : F6LeafPanelBase
     {
         #region Fields
 
@@ -656,7 +657,7 @@ namespace Obsaro.PSLib.UI
                 return;
 
             m_oPrefs.ShowPhasorGrid = chkShowPhasorGridLines.Checked;
-            NotifyPreferencesChanged(EPreferenceHint.ValueChanged, EPreferenceItemF6.ShowPhasorGrid, m_oPrefs.ShowPhasorGrid);
+            NotifyPreferencesChanged(EPreferenceHint.ValueChanged, EPreferenceItemF6.ShowPhasorGridlines, m_oPrefs.ShowPhasorGrid);
         }
 
         /// <summary>
@@ -743,19 +744,19 @@ namespace Obsaro.PSLib.UI
         /// </summary>
         private void InitializeLiterals()
         {
-            lblThickness.Text = PSLib.LocalizedStrings.SR.PlotPrefs_LineThickness;
-            lblDrawYOrigin.Text = PSLib.LocalizedStrings.SR.PlotPrefs_YAxisOrigins;
-            lblfCursorCount.Text = PSLib.LocalizedStrings.SR.PlotPrefs_DefaultCursors;
-            lblPlotBg.Text = PSLib.LocalizedStrings.SR.PlotPrefs_BackgroundColor;
+            lblThickness.Text = F6.LocalizedStrings.SR.PlotPrefs_LineThickness;
+            lblDrawYOrigin.Text = F6.LocalizedStrings.SR.PlotPrefs_YAxisOrigins;
+            lblfCursorCount.Text = F6.LocalizedStrings.SR.PlotPrefs_DefaultCursors;
+            lblPlotBg.Text = F6.LocalizedStrings.SR.PlotPrefs_BackgroundColor;
             chkCommonVScaling.Text = Plotting.LocalizedStrings.SR.PrefPlot_CommonScalingVoltage;
             chkCommonAScaling.Text = Plotting.LocalizedStrings.SR.PrefPlot_CommonScalingCurrent;
-            chkIncludeYAxisZero.Text =PSLib.LocalizedStrings.SR.PlotPrefs_IncludeY0;
-            lnkRestoreDefaults.Text = PSLib.LocalizedStrings.SR.PlotPrefs_RestoreDefaults;
+            chkIncludeYAxisZero.Text =F6.LocalizedStrings.SR.PlotPrefs_IncludeY0;
+            lnkRestoreDefaults.Text = F6.LocalizedStrings.SR.PlotPrefs_RestoreDefaults;
             chkShowPlotGridLines.Text = Plotting.LocalizedStrings.SR.PrefPlot_ShowGrid;
-            lblColor.Text  =lblColor1.Text= PSLib.LocalizedStrings.SR.PlotPrefs_Color;
-            chkShowPhasorGridLines.Text = PSLib.LocalizedStrings.SR.PlotPrefs_ShowPhasorGrid;
-            lblPhasorBg.Text = PSLib.LocalizedStrings.SR.PlotPrefs_PhasorBG;
-            lblTraceColor.Text = PSLib.LocalizedStrings.SR.PlotPrefs_TraceColor;
+            lblColor.Text  =lblColor1.Text= F6.LocalizedStrings.SR.PlotPrefs_Color;
+            chkShowPhasorGridLines.Text = F6.LocalizedStrings.SR.PlotPrefs_ShowPhasorGrid;
+            lblPhasorBg.Text = F6.LocalizedStrings.SR.PlotPrefs_PhasorBG;
+            lblTraceColor.Text = F6.LocalizedStrings.SR.PlotPrefs_TraceColor;
         }
 
         /// <summary>
