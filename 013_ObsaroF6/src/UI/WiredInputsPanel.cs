@@ -80,7 +80,7 @@ namespace Obsaro.F6.UI
             get { return "345"; }
         }
 
-        public WiredInputsPanel(bool bSupportGSEInputs, object oOuterSelector, object oOverviewSelector, object oStatesSelector, object oTimerSelector, object oRecordingSelector)
+        public WiredInputsPanel(bool bSupportGSEInputs, object oOuterSelector = null, object oOverviewSelector = null, object oStatesSelector = null, object oTimerSelector = null, object oRecordingSelector = null)
         {
             InitializeComponent();
             InitializeGrid();

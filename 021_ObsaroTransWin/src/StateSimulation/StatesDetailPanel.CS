@@ -825,7 +825,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 			Source oSource = m_oTest.Sources[ixSource]; // source config
 			TwSourceStateValues oObjValues = oState.SourceStateValues[ixSource]; // state held values
-			System.Collections.Specialized.StringCollection cDevChoices = Source.GetChannelIDChoiceList( oSource.SourceType );
+			string[] cDevChoices = Source.GetChannelIDChoices( oSource.Config.SourceType );
 			string sDevUnit  = oSource.IsAnyCurrentSource ? LocalizedStrings.SR.CurrentUnits : LocalizedStrings.SR.VoltageUnits;
 
 			// drop-down of available channels
