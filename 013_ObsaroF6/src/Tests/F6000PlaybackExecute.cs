@@ -82,7 +82,7 @@ namespace Obsaro.F6.Tests
                     oVerify.TotalNumberOfValues = (uint)nSampleCount;
                     oVerify.TypeOfWaveform = EWaveform.Analog;
                     oVerify.TestName = "Obsaro";
-                    oVerify.SourceLabel = test.GetChannelID(src.Index);
+                    oVerify.SourceLabel = test.Sources[src.Index].ChannelID;
                     oVerify.CheckSum = (uint)chk_sum;
                     oVerify.Execute(instrument.Channel);
                     // A nonzero verify error is taken to mean the instrument lacks this exact
@@ -97,7 +97,7 @@ namespace Obsaro.F6.Tests
                             new TransientWaveformStart();
                         oStart.TotalNumberOfSamples = (uint)nSampleCount;
                         oStart.TypeOfWaveform = EWaveform.Analog;
-                        oStart.SourceLabel = test.GetChannelID(src.Index);
+                        oStart.SourceLabel = test.Sources[src.Index].ChannelID;
                         oStart.TestName = "Obsaro";
                         oStart.Execute(instrument.Channel);
                         CheckError(oStart.Error);
@@ -142,7 +142,7 @@ namespace Obsaro.F6.Tests
             }
 
             // Next the digital waveforms...
-            foreach(WiredOutput wrOut in test.WiredOutputs)
+            foreach(WiredOutput wrOut in test.DefaultWiredOutputs)
             {
                 if (instrument.RequestAbortTest) break;
                 
@@ -283,7 +283,7 @@ namespace Obsaro.F6.Tests
             oDetailedConfiguration.FilterFrequency = SAMPLE_RATE;
             oDetailedConfiguration.FilterType = EFilterType.None;
 
-            List<TimerBase> oTimers = test.Timers;
+            var oTimers = test.Timers;
             foreach(PlaybackTimer itm in oTimers)
             {
                 if (itm.Trigger != null) {
@@ -304,7 +304,7 @@ namespace Obsaro.F6.Tests
 			    if (iwfp != null)
 			    {
 				    TrDetailedSrcCfg oSrcCfg = new TrDetailedSrcCfg();
-				    oSrcCfg.FrontPanelLabel = test.GetChannelID(src.Index);
+				    oSrcCfg.FrontPanelLabel = test.Sources[src.Index].ChannelID;
 				    // The range is TestMaximum / √2 scaled by 1e6. For example, a TestMaximum of
 				    // 100 gives round(70.7107 × 1e6) = 70710678. Amplitude is set equal to the
 				    // range.
@@ -317,9 +317,9 @@ namespace Obsaro.F6.Tests
 
             // Generate TrLogicOutputStates based on TwPlaybackTest.WiredOutputs
             oDetailedConfiguration.LogicOutStates.Clear();
-            for(int ii = 0; ii < test.WiredOutputs.Count; ++ii)
+            for(int ii = 0; ii < test.DefaultWiredOutputs.Count; ++ii)
             {
-                WiredOutput wrOut = test.WiredOutputs[ii];
+                WiredOutput wrOut = test.DefaultWiredOutputs[ii];
                 if (wrOut.Enabled) {
                     TrLogicOutState oLogicOutState = new TrLogicOutState();
                     oLogicOutState.LogicOutLabel = wrOut.ChannelID;
@@ -522,7 +522,7 @@ namespace Obsaro.F6.Tests
         private static void CheckError(ETrError eTransientError)
         {
             // Any error other than None aborts the whole playback with an exception.
-            if (eTransientError != ETrError.None)
+            if (eTransientError != ETrError.NoError)
                 throw new Exception(SR.TransientResponseError(
                     eTransientError.ToString()));
  
@@ -535,7 +535,7 @@ namespace Obsaro.F6.Tests
         /// to check.</param>
         private static void CheckError(ETrConfigError eTransientError)
         {
-            if (eTransientError != ETrConfigError.None)
+            if (eTransientError != ETrConfigError.NoError)
                 throw new Exception(SR.TransientResponseError(
                     eTransientError.ToString()));
         }

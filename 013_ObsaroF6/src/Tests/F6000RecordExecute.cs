@@ -252,7 +252,7 @@ namespace Obsaro.F6.Tests
                     {
                         RecordingTriggerSource oSource = oModelInfo.Trigger as RecordingTriggerSource;
                         oConfigMsg.Trigger = EAIMTriggerSource.OnSourceLevel;
-                        oConfigMsg.SourceName = oModel.GetChannelID(oSource.Source.Index);
+                        oConfigMsg.SourceName = oModel.Sources[oSource.Source.Index].ChannelID;
                         oConfigMsg.TrigThreshold = oSource.TriggerThresholdPercent(0);
                     }
                     break;
@@ -301,7 +301,7 @@ namespace Obsaro.F6.Tests
             foreach (Source oSource in oModel.Sources)
             {
                 if (oSource.RecordingEnabled)
-                    oConfigMsg.SourceRecordingNames.Add(oModel.GetChannelID(oSource.Index));
+                    oConfigMsg.SourceRecordingNames.Add(oModel.Sources[oSource.Index].ChannelID);
             }
 
             oConfigMsg.LogicOutMask = 0;

@@ -65,7 +65,7 @@ namespace Obsaro.F6.Tests
 				{
 					Source oSource = (Source)oTest.Sources[i];
 					PtDetailedSrcCfg config = new PtDetailedSrcCfg();
-					config.FrontPanelLabel = oTest.GetChannelID(i);
+					config.FrontPanelLabel = oTest.Sources[i].ChannelID;
 					double dMaxAmplitude;
                     if (oSource.UseHighestRange)
                     {
@@ -95,7 +95,7 @@ namespace Obsaro.F6.Tests
 					msgConfig.SourceConfigurations.Add(config);
 				}
 
-                List<TimerBase> timers = oTest.Timers;
+                var timers = oTest.Timers;
 				foreach (TWStateSimulationTimer oTimer in timers)
 				{
 					// Timers without a trigger are skipped and send nothing to the instrument.
@@ -147,7 +147,7 @@ namespace Obsaro.F6.Tests
 				int totalStates = oTest.States.Count;
 				foreach(TwStateSimulationState oState in oTest.States)
 				{
-					if (oState.HasTransition && oState.Transitions[0].TransitionDelay != 0) totalStates++;
+					if (oState.HasTransition && oState.Transitions[0].TransitionDelaySec.CurrentValueInSeconds != 0) totalStates++;
 				}
 				
 				initInputReportMessage.NumberOfStates = (ushort) totalStates;
@@ -190,7 +190,7 @@ namespace Obsaro.F6.Tests
 					// Handle Abort
 					if (instrument.RequestAbortTest) break;
 
-					if (state.HasTransition && state.Transitions[0].TransitionDelay != 0)
+					if (state.HasTransition && state.Transitions[0].TransitionDelaySec.CurrentValueInSeconds != 0)
 					{
 
 						int iBaseFrequency = oTest.CalculateBaseFrequencyForState(state);
@@ -355,7 +355,7 @@ namespace Obsaro.F6.Tests
 			if(bIsDummy)
 			{
 				// A delay state lasts as long as the transition delay of its state.
-				inputReportState.Duration = (ulong)state.Transitions[0].TransitionDelay;
+				inputReportState.Duration = (ulong)Math.Round(state.Transitions[0].TransitionDelaySec.CurrentValueInSeconds * 1000000.0);
 			}
 			else
 			{
@@ -405,7 +405,7 @@ namespace Obsaro.F6.Tests
 				StateTransition transition = state.Transitions[0];
 				inputReportState.SenseSourceName = transition.Trigger.ChannelID;
 				inputReportState.SenseContact = transition.Trigger.DetermineSenseContact(transition.Event);
-				if (state.Transitions[0].TransitionDelay != 0)
+				if (state.Transitions[0].TransitionDelaySec.CurrentValueInSeconds != 0)
 				{
                     // The sensed transition goes into this state's delay state, and the counter
                     // moves on to the next one.
@@ -456,7 +456,7 @@ namespace Obsaro.F6.Tests
                           
                 PtSrcState sourceState = new PtSrcState();
                 sourceState.SourceOn = true;
-                sourceState.FrontPanelLabel = oTest.GetChannelID(i);
+                sourceState.FrontPanelLabel = oTest.Sources[i].ChannelID;
                 sourceState.Amplitude.Value = (int)(oSourceStateValues.Amplitude * 1000000);
                 sourceState.Amplitude.ValueType = EPtValueType.Set;
                 sourceState.Phase.Value = (int)(oSourceStateValues.Phase * 1000000);
@@ -481,9 +481,9 @@ namespace Obsaro.F6.Tests
 
             inputReportState.OutputSettings.Clear();
 
-            for (int i = 0; i < oTest.WiredOutputs.Count; i++)
+            for (int i = 0; i < oTest.DefaultWiredOutputs.Count; i++)
             {
-                WiredOutput oWiredOutput = oTest.WiredOutputs[i];
+                WiredOutput oWiredOutput = oTest.DefaultWiredOutputs[i];
                 // LogicOutValues is indexed like WiredOutputs, so it needs an entry for disabled
                 // outputs too.
                 ELogicOut logicOutValues = (ELogicOut)state.LogicOutValues[i];
