@@ -623,6 +623,16 @@ namespace Obsaro.F6.Model
 			set { m_dtRuntime = value; }
 		}
 
+		/// <summary>
+		/// A TransWin run started at a go-at time: today's UTC date with that time of day, as a
+		/// satellite-sync step sets its run time.
+		/// </summary>
+		public void SetTimeStampFromGoAtTime(TimeSpan oGoAtTime)
+		{
+			var t = DateTime.UtcNow;
+			RunTime = new DateTime(t.Year, t.Month, t.Day, oGoAtTime.Hours, oGoAtTime.Minutes, oGoAtTime.Seconds);
+		}
+
 		/*
 		 * How analog wired inputs are to be scaled for display and results. The default is Primary.
 		 */

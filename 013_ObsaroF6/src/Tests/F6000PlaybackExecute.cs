@@ -374,7 +374,7 @@ namespace Obsaro.F6.Tests
                         oTransientState.TransitionState = (short)ii_state;
                         oTransientState.TransitionMode =
                             state.TransitionMode == EPBTransitionMode.SenseEndLoop ?
-                                ETransientTransitionMode.Sense : ETransientTransitionMode.Seek;
+                                ETransientTransitionMode.EndLoop : ETransientTransitionMode.Immediate;
                         oTransientState.TransitionContact =
                             transition.Trigger.DetermineSenseContact(transition.Event);
                     }

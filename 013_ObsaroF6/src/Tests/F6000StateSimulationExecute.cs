@@ -230,7 +230,7 @@ namespace Obsaro.F6.Tests
 
 				// Both GoAt and PresetUntil show the dialog; its time goes into TimeOfDay and the
 				// test time stamp.
-				if (oTest.RunMode != ERunMode.Manual)
+				if (oTest.RunMode != ERunMode.Immediate)
 				{
 					GoAtDialog goAtDialog = new GoAtDialog(oTest.RunMode, instrument);
 					DialogResult res = goAtDialog.ShowDialog();
