@@ -1,0 +1,148 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using Microsoft.Win32;
+using Obsaro.Converter.Library;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.ProTesT.Common;
+using Obsaro.Tests.F6Model;
+using Xunit;
+
+namespace Obsaro.Tests.ProTesTConverter
+{
+    /// <summary>
+    /// A ProTesT database (a SQLite file over unixODBC, attached under the ProTesT schema its SQL
+    /// names, with the tables and columns that SQL reads) converted into relay files.
+    /// </summary>
+    public class ProTesTConversionTests
+    {
+        /// <summary>
+        /// The ProTesT converter on the SQLite ODBC driver; the SQL Anywhere drivers it names are not here.
+        /// </summary>
+        private class SqlitePtDataConverter : PtDataConverter
+        {
+            protected override void SetDbConnectionString(string dbFile, bool bSetToSybase12)
+            {
+                DbConnectionString = "Driver={SQLite3};Database=" + dbFile;
+            }
+
+            protected override bool CheckDbVersion()
+            {
+                ConverterOdbcDb.ExecuteScalar("attach database '" + DbFilename + "' as ProTesT");
+                return base.CheckDbVersion();
+            }
+        }
+
+        private static readonly string s_sMacroSources = string.Join(", ", Enumerable.Range(1, 12).Select(i => string.Format(
+            "Source{0}_Name text, Source{0}_High real, Source{0}_Low real, Source{0}_Amplitude real, Source{0}_Phase real, Source{0}_Frequency real", i)));
+
+        private static readonly string s_sWorktable = string.Join(", ", new[] { "Pre_Char_Name_", "Post_Char_Name_", "User_Defined_" }
+            .SelectMany(p => new[] { "Label", "Value", "Comments" }.SelectMany(c => new[] { p + c + "1", p + c + "2" }))
+            .Concat(new[] { "Sense_Parameters_Label", "Sense_Parameters_Value", "Sense_Parameters_Comments" }));
+
+        private static readonly string s_sWorksheetMacro = string.Join(", ", Enumerable.Range(1, 12)
+            .SelectMany(i => new[] { "amplitude", "phase", "frequency" }.Select(c => "Source" + i + "_" + c))
+            .Concat(new[] { "Battery_Amplitude", "DC_Source1_Amplitude", "DC_Source2_Amplitude", "Action_Conditions", "Expected_Result" }));
+
+        private static readonly string[] s_asDatabase =
+        {
+            "create table Db_Version (Version_Number text)",
+            "insert into Db_Version values ('5.0.43')",
+            "create table Location (Location_Id integer, Parent_Location_Id integer, Level integer, Order_Number real, Name text, User_Name text, Time_Stamp text)",
+            "insert into Location values (1, null, 0, 1, 'Substation', 'me', '2020-01-01')",
+            "create table Relay (Relay_Id integer, Location_Id integer, Order_Number real, Label text, Serial_Number text, Manufacturer text, Time_Stamp text, Originator text, Relay_Function text, Relay_Asset_Code text, Relay_Firmware_Version text, Relay_FW_Change_Date text, User_Name text, Latest_Time text)",
+            "insert into Relay values (1, 1, 1, 'Feeder 1', 'SN1', 'Maker', '2020-01-01', 'me', '51', 'A1', '1.0', '2020-01-01', 'me', '2020-01-01')",
+            "insert into Relay values (2, 1, 2, 'Feeder 2', 'SN2', 'Maker', '2020-01-01', 'me', '51', 'A2', '1.0', '2020-01-01', 'me', '2020-01-01')",
+            "create table Settings (Setting_Id integer, Relay_Id integer, Protection_Setting_Label text, Protection_Setting_Value text, Protection_Setting_Comments text, Calculated_Setting_Label1 text, Calculated_Setting_Value1 text, Calculated_Setting_Comments1 text, Calculated_Setting_Label2 text, Calculated_Setting_Value2 text, Calculated_Setting_Comments2 text, Characteristic_Table_Type text, Characteristic_Table_Name text, Characteristic_Table_Mfr text, Characteristic_Curve text, Filename text, User_Name text, Time_Stamp text)",
+            "insert into Settings values (1, 1, 'Pickup\tTime dial', '1.5\t2', 'A\t', '', '', '', '', '', '', '', '', '', '', '', 'me', '2020-01-01')",
+            "insert into Settings values (2, 2, 'Pickup', '3', '', '', '', '', '', '', '', '', '', '', '', '', 'me', '2020-01-01')",
+            "create table Test_Plan (Test_Plan_Id integer, Relay_Id integer, Order_Number real, Description text, Time_Stamp text, Originator text, Revision text, User_Name text, Latest_Time text)",
+            "insert into Test_Plan values (1, 1, 1, 'Commissioning', '2020-01-01', 'me', '', 'me', '2020-01-01')",
+            "create table Test (Test_Id integer, Test_Plan_Id integer, Order_Number real, Name text, Macro_Type text, Comments text, Time_Stamp text, Zero_Crossing text, Battery_Voltage real, Sense_Delay real, Sense_Duration real, Alternate_Source_Name text, Alternate_Clock_Driver text, Main_Clock_Driver text, Exec_Type text, Sense text, Jumpers text, User_Name text, Latest_Time text)",
+            "insert into Test values (1, 1, 1, 'Trip time', 'TIMEI', '', '2020-01-01', 'N', 0, 0, 0, '', 'N', 'N', 0, '', '', 'me', '2020-01-01')",
+            "create table Macro (Macro_Id integer, Test_Id integer, Order_Number real, " + s_sMacroSources + ", Battery_Name text, Battery_High real, Battery_Low real, Battery_Amplitude real, DC_Source1_Name text, DC_Source1_High real, DC_Source1_Low real, DC_Source1_Amplitude real, DC_Source2_Name text, DC_Source2_High real, DC_Source2_Low real, DC_Source2_Amplitude real, Sense_Source text, Time_Units text, Pre_Del real, Pre_Zero text, Act_Del real, Act_Zero text, Sense_Delay real, Sense_Duration real, Action_Conditions text, Use_Prefault text, User_Name text, Time_Stamp text)",
+            "insert into Macro (Macro_Id, Test_Id, Order_Number, Source1_Name, Source1_Amplitude, Source1_Phase, Source1_Frequency, Time_Units, Action_Conditions, User_Name, Time_Stamp) values (1, 1, 1, 'IA', 0, 0, 50, 'Seconds', '0, 0, 5, 10, 1.2, 5, 5, 0, 0', 'me', '2020-01-01')",
+            "create table Notebook (Notebook_Id integer, Test_Plan_Id integer, Test_Id integer, Originator_Notes text, User_Notes text, User_Name text, Time_Stamp text)",
+            "create table Prefault (Macro_Id integer)",
+            "create table WorkSheet_Worktable (Work_Sheet_Id integer, Test_Id integer, " + s_sWorktable + ")",
+            "create table Worksheet_Macro (Ws_Macro_Id integer, Test_Id integer, " + s_sWorksheetMacro + ")",
+            "create table Test_Result_Summary (Test_Result_Id integer, Test_Id integer, Order_Number real)",
+        };
+
+        [Fact]
+        public void AProTesTDatabaseWithTwoRelaysBecomesRelayFilesWithTheirSettingsAndTest()
+        {
+            string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
+            string sDest = Path.Combine(sRoot, "out");
+            Directory.CreateDirectory(sDest);
+            string sDb = Path.Combine(sRoot, "pt.db");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in s_asDatabase)
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+            // The machine environment key a Windows machine has, read for the PATH the converter
+            // rearranges before it looks for the database engine.
+            const string sEnvKey = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
+            bool bEnvKeyAdded = Registry.LocalMachine.OpenSubKey(sEnvKey) == null;
+            if (bEnvKeyAdded)
+                Registry.LocalMachine.CreateSubKey(sEnvKey).SetValue("PATH", Environment.GetEnvironmentVariable("PATH"));
+            try
+            {
+                using (var oScope = new F6PreferencesScope())
+                {
+                    // As the ProTesT converter panel sets it up.
+                    var oConverter = new SqlitePtDataConverter();
+                    oConverter.DbFilename = sDb;
+                    oConverter.BaseFrequency = 50;
+                    oConverter.TestOrWorksheetType = ETestOrWorksheetType.WorksheetInTest;
+                    oConverter.DbConversionFileList.Add(new ConversionFile(string.Empty, sDb));
+                    oConverter.DestinationFolderPath = sDest;
+                    oConverter.PhaseRotation = oScope.Preferences.PhaseRotation;
+                    var oWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+                    var oArgs = new DoWorkEventArgs(null);
+                    oConverter.ConvertData(oWorker, oArgs);
+                    Assert.False(oArgs.Cancel, Convert.ToString(oConverter.ErrorException));
+
+                    string[] asFiles = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).OrderBy(s => s).ToArray();
+                    Assert.Equal(new[] { "Feeder 1.psx", "Feeder 2.psx" }, asFiles.Select(Path.GetFileName).ToArray());
+
+                    Relay oRelay = RelayIOHelper.OpenRelayFile(asFiles[0], true, true);
+                    try
+                    {
+                        Assert.Equal("1.5", oRelay.FindSetting("Pickup", 0).Value);
+                        Assert.Equal("2", oRelay.FindSetting("Time dial", 0).Value);
+                        TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
+                        Assert.Equal("Commissioning", oPlan.Label);
+                        GenericResponseTest oTest = (GenericResponseTest)oPlan.Tests.Single();
+                        Assert.Equal("Trip time", oTest.Label);
+                        var oSingle = (ResponseTestSingle)oTest.ResponseTest;
+                        Assert.Equal(5.0, oSingle.TestValue.CurrentValue, 6);
+                    }
+                    finally
+                    {
+                        oRelay.IOHelper.ClosePackage();
+                    }
+
+                    oRelay = RelayIOHelper.OpenRelayFile(asFiles[1], true, true);
+                    try
+                    {
+                        Assert.Equal("3", oRelay.FindSetting("Pickup", 0).Value);
+                    }
+                    finally
+                    {
+                        oRelay.IOHelper.ClosePackage();
+                    }
+                }
+            }
+            finally
+            {
+                if (bEnvKeyAdded)
+                    Registry.LocalMachine.DeleteSubKeyTree(sEnvKey);
+                Directory.Delete(sRoot, true);
+            }
+        }
+    }
+}
