@@ -87,6 +87,7 @@ namespace Obsaro.Tests.ProTesTConverter
             // rearranges before it looks for the database engine.
             const string sEnvKey = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
             bool bEnvKeyAdded = Registry.LocalMachine.OpenSubKey(sEnvKey) == null;
+            bool bSystemKeyAdded = Registry.LocalMachine.OpenSubKey("SYSTEM") == null;
             if (bEnvKeyAdded)
                 Registry.LocalMachine.CreateSubKey(sEnvKey).SetValue("PATH", Environment.GetEnvironmentVariable("PATH"));
             try
@@ -140,7 +141,7 @@ namespace Obsaro.Tests.ProTesTConverter
             finally
             {
                 if (bEnvKeyAdded)
-                    Registry.LocalMachine.DeleteSubKeyTree(sEnvKey);
+                    Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
                 Directory.Delete(sRoot, true);
             }
         }
