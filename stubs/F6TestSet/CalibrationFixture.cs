@@ -1,7 +1,8 @@
 // Stand-in for the calibration fixture (a device on a serial line): a pseudo-terminal whose slave is the fixture's
 // port. It reads the fixture's command lines (two-character code, parameters, CR LF) and answers those of the logic
 // timing: "05t,a,b" drives all eight logic inputs of the F6 set wired to it for t x 10 ms, "0D" resets its timer
-// and "*CLS" clears its error queue.
+// and "*CLS" clears its error queue; and its clock: "90MM,dd,yy,HH,mm" sets it, "91" reads it, "92" stamps it as the
+// calibration date and "93" reads that date (each read is five lines: month, day, two-digit year, hour, minute).
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -41,7 +42,12 @@ namespace F6TestSet
         [DllImport("libc", SetLastError = true)]
         private static extern IntPtr read(int fd, byte[] ab, UIntPtr n);
         [DllImport("libc", SetLastError = true)]
+        private static extern IntPtr write(int fd, byte[] ab, UIntPtr n);
+        [DllImport("libc", SetLastError = true)]
         private static extern int close(int fd);
+
+        // the fixture's clock runs this far from the machine's
+        private TimeSpan m_oClockOffset = TimeSpan.Zero;
 
         /// <summary>
         /// Opens the pseudo-terminal; the fixture's logic outputs are wired to oWiredSet's logic inputs.
@@ -67,6 +73,16 @@ namespace F6TestSet
         /// The command lines received so far.
         /// </summary>
         public int CommandCount { get; private set; }
+
+        /// <summary>
+        /// The fixture's clock.
+        /// </summary>
+        public DateTime Now { get { return DateTime.Now + m_oClockOffset; } }
+
+        /// <summary>
+        /// When the fixture itself was last calibrated (stamped by "92"); a new fixture was calibrated when made.
+        /// </summary>
+        public DateTime CalibrationDate { get; set; } = DateTime.Now;
 
         public void Start()
         {
@@ -134,6 +150,31 @@ namespace F6TestSet
                     m_oWiredSet.DriveLogicInputs(0xFF, iTime * 10);
                 }
             }
+            else if (sCode == "90" && asParams.Length == 5)
+            {
+                DateTime oSet = new DateTime(2000 + int.Parse(asParams[2]), int.Parse(asParams[0]), int.Parse(asParams[1]),
+                                             int.Parse(asParams[3]), int.Parse(asParams[4]), 0);
+                m_oClockOffset = oSet - DateTime.Now;
+            }
+            else if (sCode == "91")
+            {
+                Answer(Now);
+            }
+            else if (sCode == "92")
+            {
+                CalibrationDate = Now;
+            }
+            else if (sCode == "93")
+            {
+                Answer(CalibrationDate);
+            }
+        }
+
+        private void Answer(DateTime oTime)
+        {
+            string sLines = string.Join("\r\n", oTime.ToString("MM"), oTime.ToString("dd"), oTime.ToString("yy"), oTime.ToString("HH"), oTime.ToString("mm")) + "\r\n";
+            byte[] ab = Encoding.ASCII.GetBytes(sLines);
+            write(m_iMaster, ab, (UIntPtr)ab.Length);
         }
     }
 }

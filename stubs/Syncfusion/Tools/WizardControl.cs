@@ -26,10 +26,19 @@ namespace Syncfusion.Windows.Forms.Tools
 		public WizardPage Page { get; set; }
 	}
 
-	public class WizardPage : Panel
+	public class WizardPage : Panel, ISupportInitialize
 	{
-		public WizardPage NextPage { get; set; }
-		public WizardPage PreviousPage { get; set; }
+		// designer-generated initialisation brackets: nothing is deferred
+		public void BeginInit() { }
+		public void EndInit() { }
+
+		private WizardPage m_oNextPage, m_oPreviousPage;
+
+		// a page chained after the wizard showed it changes its Back and Next buttons
+		public WizardPage NextPage { get { return m_oNextPage; } set { m_oNextPage = value; OnChainChanged(); } }
+		public WizardPage PreviousPage { get { return m_oPreviousPage; } set { m_oPreviousPage = value; OnChainChanged(); } }
+
+		protected virtual void OnChainChanged() { }
 	}
 
 	public class WizardControlPage : WizardPage
@@ -71,6 +80,11 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		/// <summary>The name of the page in the wizard's card layout.</summary>
 		public string LayoutName { get; set; }
+
+		protected override void OnChainChanged()
+		{
+			RefreshButtons();
+		}
 
 		private void RefreshButtons()
 		{
@@ -133,8 +147,12 @@ namespace Syncfusion.Windows.Forms.Tools
 		}
 	}
 
-	public class WizardControl : Panel
+	public class WizardControl : Panel, ISupportInitialize
 	{
+		// designer-generated initialisation brackets: nothing is deferred
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		private const int BANNER_HEIGHT = 56;
 		private const int BUTTON_BAR_HEIGHT = 44;
 
