@@ -1242,7 +1242,7 @@ namespace Obsaro.F6.UI
                 return;
 
             // Set interface under examination
-            if (sConnect.StartsWith("COM"))
+            if (sConnect.StartsWith("COM") || sConnect.StartsWith("/dev/"))
             {
                 rbSerial.Checked = true;
                 if (cmbComPort.Items.Contains(sConnect))
