@@ -160,10 +160,10 @@ namespace Obsaro.Tests.F6UI
         }
 
         [Fact]
-        public void TheWizardOpensFromTheCalibrationTab_AndItsSessionStepTakesTheResultsFileAndCustomer()
+        public void TheWizardOpensFromTheCalibrationTab_AndItsSessionAndConnectStepsLeadToTheTests()
         {
             string sFile = Path.Combine(m_sFolder, "Results.xls");
-            WizardControlPage oPage = null;
+            WizardControlPage oPage = null, oTests = null;
             RunWizard(oWizard =>
             {
                 F6PanelHost.Field<TextBox>(oWizard, "txtResultsFile").Text = sFile;
@@ -174,8 +174,13 @@ namespace Obsaro.Tests.F6UI
                 UiHost.Pump(300);
                 UiHost.Shot("wizard-connect");
                 oPage = oControl.SelectedWizardPage;
+                oControl.NextButton.PerformClick();
+                UiHost.Pump(300);
+                UiHost.Shot("wizard-calibrations");
+                oTests = oControl.SelectedWizardPage;
             });
             Assert.Equal("wpConnect", oPage.Name);
+            Assert.Equal("wpCalibrations", oTests.Name);
             Assert.True(File.Exists(sFile));
         }
 
