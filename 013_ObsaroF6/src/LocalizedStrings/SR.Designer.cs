@@ -9551,5 +9551,239 @@ namespace Obsaro.F6.LocalizedStrings {
                 return Keys_SR.GetString("ZoneParam_Width");
             }
         }
+        
+        public static string Comtrade_AnalogChnls {
+            get {
+                return Keys_SR.GetString("Comtrade_AnalogChnls");
+            }
+        }
+        
+        public static string Comtrade_AnalogDetails {
+            get {
+                return Keys_SR.GetString("Comtrade_AnalogDetails");
+            }
+        }
+        
+        public static string Comtrade_ChanNo {
+            get {
+                return Keys_SR.GetString("Comtrade_ChanNo");
+            }
+        }
+        
+        public static string Comtrade_ChannelInfoCaption {
+            get {
+                return Keys_SR.GetString("Comtrade_ChannelInfoCaption");
+            }
+        }
+        
+        public static string Comtrade_ChannelNone {
+            get {
+                return Keys_SR.GetString("Comtrade_ChannelNone");
+            }
+        }
+        
+        public static string Comtrade_ChannelSampling {
+            get {
+                return Keys_SR.GetString("Comtrade_ChannelSampling");
+            }
+        }
+        
+        public static string Comtrade_ComtradeChnl {
+            get {
+                return Keys_SR.GetString("Comtrade_ComtradeChnl");
+            }
+        }
+        
+        public static string Comtrade_Dig_ChanNo {
+            get {
+                return Keys_SR.GetString("Comtrade_Dig_ChanNo");
+            }
+        }
+        
+        public static string Comtrade_Dig_ComtradeChnl {
+            get {
+                return Keys_SR.GetString("Comtrade_Dig_ComtradeChnl");
+            }
+        }
+        
+        public static string Comtrade_Dig_Use_In_Playback {
+            get {
+                return Keys_SR.GetString("Comtrade_Dig_Use_In_Playback");
+            }
+        }
+        
+        public static string Comtrade_DigitalChnls {
+            get {
+                return Keys_SR.GetString("Comtrade_DigitalChnls");
+            }
+        }
+        
+        public static string Comtrade_DigitalDetails {
+            get {
+                return Keys_SR.GetString("Comtrade_DigitalDetails");
+            }
+        }
+        
+        public static string Comtrade_FilesInfo {
+            get {
+                return Keys_SR.GetString("Comtrade_FilesInfo");
+            }
+        }
+        
+        public static string Comtrade_LnkSelectAll {
+            get {
+                return Keys_SR.GetString("Comtrade_LnkSelectAll");
+            }
+        }
+        
+        public static string Comtrade_LnkSelectAllAnalog {
+            get {
+                return Keys_SR.GetString("Comtrade_LnkSelectAllAnalog");
+            }
+        }
+        
+        public static string Comtrade_LnkSelectAllDigital {
+            get {
+                return Keys_SR.GetString("Comtrade_LnkSelectAllDigital");
+            }
+        }
+        
+        public static string Comtrade_LnkSelectNone {
+            get {
+                return Keys_SR.GetString("Comtrade_LnkSelectNone");
+            }
+        }
+        
+        public static string Comtrade_LnkSelectNoneAnalog {
+            get {
+                return Keys_SR.GetString("Comtrade_LnkSelectNoneAnalog");
+            }
+        }
+        
+        public static string Comtrade_LnkSelectNoneDigital {
+            get {
+                return Keys_SR.GetString("Comtrade_LnkSelectNoneDigital");
+            }
+        }
+        
+        public static string Comtrade_LnkShowHideUnused {
+            get {
+                return Keys_SR.GetString("Comtrade_LnkShowHideUnused");
+            }
+        }
+        
+        public static string Comtrade_Maximum {
+            get {
+                return Keys_SR.GetString("Comtrade_Maximum");
+            }
+        }
+        
+        public static string Comtrade_Normal_State {
+            get {
+                return Keys_SR.GetString("Comtrade_Normal_State");
+            }
+        }
+        
+        public static string Comtrade_POverS {
+            get {
+                return Keys_SR.GetString("Comtrade_POverS");
+            }
+        }
+        
+        public static string Comtrade_Phase {
+            get {
+                return Keys_SR.GetString("Comtrade_Phase");
+            }
+        }
+        
+        public static string Comtrade_PrimMaxVal {
+            get {
+                return Keys_SR.GetString("Comtrade_PrimMaxVal");
+            }
+        }
+        
+        public static string Comtrade_Primary {
+            get {
+                return Keys_SR.GetString("Comtrade_Primary");
+            }
+        }
+        
+        public static string Comtrade_Scaling {
+            get {
+                return Keys_SR.GetString("Comtrade_Scaling");
+            }
+        }
+        
+        public static string Comtrade_Secondary {
+            get {
+                return Keys_SR.GetString("Comtrade_Secondary");
+            }
+        }
+        
+        public static string Comtrade_SecondaryMaxVal {
+            get {
+                return Keys_SR.GetString("Comtrade_SecondaryMaxVal");
+            }
+        }
+        
+        public static string Comtrade_Source {
+            get {
+                return Keys_SR.GetString("Comtrade_Source");
+            }
+        }
+        
+        public static string Comtrade_Test {
+            get {
+                return Keys_SR.GetString("Comtrade_Test");
+            }
+        }
+        
+        public static string Comtrade_Use_In_Playback {
+            get {
+                return Keys_SR.GetString("Comtrade_Use_In_Playback");
+            }
+        }
+        
+        public static string Comtrade_Wired_Output {
+            get {
+                return Keys_SR.GetString("Comtrade_Wired_Output");
+            }
+        }
+        
+        public static string Comtrade_XformerRatio {
+            get {
+                return Keys_SR.GetString("Comtrade_XformerRatio");
+            }
+        }
+        
+        public static string ShowHideUnused_Hide {
+            get {
+                return Keys_SR.GetString("ShowHideUnused_Hide");
+            }
+        }
+        
+        public static string ShowHideUnused_Show {
+            get {
+                return Keys_SR.GetString("ShowHideUnused_Show");
+            }
+        }
+        
+        public static string EChannelPS_Primary {
+            get {
+                return Keys_SR.GetString("EChannelPS_Primary");
+            }
+        }
+        
+        public static string EChannelPS_Secondary {
+            get {
+                return Keys_SR.GetString("EChannelPS_Secondary");
+            }
+        }
+        
+        public static string ComtradeFileDetails_Caption {
+            get {
+                return Keys_SR.GetString("ComtradeFileDetails_Caption");
+            }
+        }
     }
 }

@@ -857,5 +857,35 @@ namespace Obsaro.F6.LocalizedStrings
 
         public static string InstrumentWarning_UnknownInstrumentType(object o0)
             { return Keys_SR.GetString("InstrumentWarning_UnknownInstrumentType", new object [] { o0 }); }
+
+        public static string Comtrade_DigitalChannelInfo(string sCircuitComponent)
+            { return Keys_SR.GetString("Comtrade_DigitalChannelInfo", new object [] { sCircuitComponent }); }
+
+        public static string Comtrade_AnalogChannelInfo(string sCircuitComponent, double dScale, double dOffset, double dSkew)
+            { return Keys_SR.GetString("Comtrade_AnalogChannelInfo", new object [] { sCircuitComponent, dScale, dOffset, dSkew }); }
+
+        public static string Comtrade_AnalogChannelMax(double dPrimary, double dSecondary, double dTest, int iSample)
+            { return Keys_SR.GetString("Comtrade_AnalogChannelMax", new object [] { dPrimary, dSecondary, dTest, iSample }); }
+
+        public static string Comtrade_AnalogChannelMin(double dPrimary, double dSecondary, double dTest, int iSample)
+            { return Keys_SR.GetString("Comtrade_AnalogChannelMin", new object [] { dPrimary, dSecondary, dTest, iSample }); }
+
+        public static string ComtradeFileDetails_Station(string sStation, string sDevice)
+            { return Keys_SR.GetString("ComtradeFileDetails_Station", new object [] { sStation, sDevice }); }
+
+        public static string ComtradeFileDetails_Version(int iVersion, double dFrequency)
+            { return Keys_SR.GetString("ComtradeFileDetails_Version", new object [] { iVersion, dFrequency }); }
+
+        public static string ComtradeFileDetails_FirstSample(string sTime)
+            { return Keys_SR.GetString("ComtradeFileDetails_FirstSample", new object [] { sTime }); }
+
+        public static string ComtradeFileDetails_Trigger(string sTime)
+            { return Keys_SR.GetString("ComtradeFileDetails_Trigger", new object [] { sTime }); }
+
+        public static string ComtradeFileDetails_Samples(int icSamples, double dDuration)
+            { return Keys_SR.GetString("ComtradeFileDetails_Samples", new object [] { icSamples, dDuration }); }
+
+        public static string ComtradeFileDetails_Rate(double dRate, int ixEndSample)
+            { return Keys_SR.GetString("ComtradeFileDetails_Rate", new object [] { dRate, ixEndSample }); }
     }
 }

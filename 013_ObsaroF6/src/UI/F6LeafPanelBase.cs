@@ -1633,7 +1633,9 @@ namespace Obsaro.F6.UI
 
         public enum ESimpleSourceMenu
         {
-            VoltageOnly, CurrentOnly, Any
+            VoltageOnly, CurrentOnly, Any,
+            // the names the COMTRADE channel grid uses
+            Voltage = VoltageOnly, Current = CurrentOnly, Customize = Any
         }
 
         public class ResyncSingleGridAction : GridCellChangeAction

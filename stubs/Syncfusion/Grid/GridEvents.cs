@@ -25,6 +25,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
 		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
+		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
+		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
 		// names 027 gives: ResizeDisabled resizes nothing, the others let the user drag column edges like ResizeColumn
 		ResizeDisabled = None,
 		AlignedAfterCell = ResizeColumn, AllBorders = ResizeColumn, AllowSizeColByMouseDrag = ResizeColumn, AllowSmartSizeCol = ResizeColumn,
@@ -102,7 +104,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		SelectCellLine, SelectCellsAndClearSelectedCells, SelectCurrentCell, SelectWholeTable, SendWithoutNotification, ShowDefaultContextMenu,
 		ShowEditor, ShowErrorMessage, StartCellEditing, StartEditing, StartEditingOnPrimaryCell, SurroundingGridLinesColored,
 		ThemedNoEditWhenSelected, WriteRow,
-		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly, AllowFocus }
+		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly, AllowFocus,
+		// name 013's COMTRADE grids give: it keeps no current cell, as Default
+		CancelSelection = Default }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

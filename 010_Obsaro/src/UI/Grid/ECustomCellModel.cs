@@ -64,6 +64,12 @@ namespace Obsaro.UI.Grid
 		Advanced = EllipsisCellModel,
 		Selector = EllipsisCellModel,
 		InputTypeEdit = ComboEllipsisCellModel,
-		ImagePopUp = Image
+		ImagePopUp = Image,
+
+		// the names the COMTRADE channel grids use
+		InfoButton = HelpCellModel,
+		CustomAssignmentMenu = DropdownCellModel,
+		DeleteButton = RemoveItemCellModel,
+		CustomAddButton = AddItemCellModel
 	}
 }

@@ -219,6 +219,11 @@ namespace Obsaro.UI.Grid
 		SourceNameCells = RowHeader,
 		SourceID = RowHeader,
 		Digits0 = NumericEntry,
-		Numbers3 = NumericEntry
+		Numbers3 = NumericEntry,
+		// the names the COMTRADE channel grids use
+		TextCell = TwoClickEditable,
+		DecimalCell = NumericEntry,
+		CustomSourceCell = Standard,
+		SpaceRow = DeadCell
 	}
 }
