@@ -89,7 +89,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRowColEntriesCollection<GridRowHidden> RowHiddenEntries { get { return m_oModel.RowHiddenEntries; } }
 		public GridRowColEntriesCollection<GridColHidden> ColHiddenEntries { get { return m_oModel.ColHiddenEntries; } }
 		public int RowCount { get { return m_oModel.RowCount; } set { m_oModel.RowCount = value; UpdateScrollBars(); } }
-		public int ColCount { get { return m_oModel.ColCount; } set { m_oModel.ColCount = value; UpdateScrollBars(); } }
+		public int ColCount { get { return m_oModel.ColCount; } set { int icOld = m_oModel.ColCount; m_oModel.ColCount = value; UpdateScrollBars(); RaiseColCountChanged(icOld, m_oModel.ColCount); } }
 		public int DefaultColWidth { get { return ColWidths.DefaultSize; } set { ColWidths.DefaultSize = value; } }
 		public int DefaultRowHeight { get { return RowHeights.DefaultSize; } set { RowHeights.DefaultSize = value; } }
 		public bool IgnoreReadOnly { get { return m_oModel.IgnoreReadOnly; } set { m_oModel.IgnoreReadOnly = value; } }

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using Obsaro.F6.Model;
+using Obsaro.F6.Model.Comtrade;
+using Obsaro.F6.UI;
+using Obsaro.Tests.F6Model;
+using Obsaro.Tests.UI;
+using Obsaro.UI.Grid;
+using Obsaro.Preferences;
+using Obsaro.UI.Shared;
+using Xunit;
+
+namespace Obsaro.Tests.F6UI
+{
+    /// <summary>
+    /// The COMTRADE tab of a playback test: a record opened from its .cfg/.dat shows its channels, and a
+    /// transformer ratio term is edited; a term below 1 is refused.
+    /// </summary>
+    public class ComtradePanelTests : IDisposable
+    {
+        private readonly F6PreferencesScope m_oScope = new F6PreferencesScope();
+        private readonly SessionPreferences m_oSavedPreferences = TabPanelBase.SessionPreferences;
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "comtrade-ui-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            TabPanelBase.SessionPreferences = m_oSavedPreferences;
+            m_oScope.Dispose();
+            Directory.Delete(m_sFolder, true);
+        }
+
+        /// <summary> A tiny record: one voltage, one trip contact, three samples. </summary>
+        internal static string WriteRecord(string sFolder)
+        {
+            Directory.CreateDirectory(sFolder);
+            string sFile = Path.Combine(sFolder, "REC");
+            File.WriteAllText(sFile + ".CFG", "Station,Dev,1999\r\n2,1A,1D\r\n1,VA,A,,V,0.5,0,0,-2048,2047,1,1,S\r\n1,Trip,,,1\r\n50\r\n1\r\n1000,3\r\n01/02/2003,04:05:06.000000\r\n01/02/2003,04:05:06.001000\r\nASCII\r\n1\r\n");
+            File.WriteAllText(sFile + ".DAT", "1,0,100,0\r\n2,1000,-200,1\r\n3,2000,300,1\r\n");
+            return sFile;
+        }
+
+        [Fact]
+        public void OpenedRecordShowsItsChannelsAndRefusesARatioBelowOne()
+        {
+            TabPanelBase.SessionPreferences = m_oScope.Preferences;
+            var oTest = new TwPlaybackTest();
+            oTest.InitializeNewTest(null, null);
+            string sFile = WriteRecord(m_sFolder);
+            ComtradeFileIO.ComtradeCfgLoad(sFile, oTest.Comtrade);
+            ComtradeFileIO.ComtradeDataLoad(sFile, oTest.Comtrade);
+            var oPanel = new ComtradePanel();
+            using (var oForm = new F6PanelHost(oTest, oPanel))
+            {
+                oForm.StartUI();
+                UiHost.Pump(300);
+                BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oPanel, "gridAnalog");
+                AnalogChannel oChan = oTest.Comtrade.AnalogChannels[0];
+                Assert.Equal("VA", oGrid[5, 3].Text);
+
+                UiHost.Shot("comtrade-panel");
+                Assert.True(PointsHost.Type(oGrid, 5, 8, "1000"));
+                Assert.Equal(1000, oChan.Primary);
+
+                bool bTaken;
+                string sMessage = PointsHost.DismissMessage(() => PointsHost.Type(oGrid, 5, 9, "0"), out bTaken);
+                Assert.NotNull(sMessage);
+                Assert.Equal(1, oChan.Secondary);
+                oGrid.CurrentCell.CancelEdit();
+            }
+        }
+    }
+}
