@@ -29,13 +29,16 @@ namespace Obsaro.Tests.F6UI
             Directory.Delete(m_sFolder, true);
         }
 
-        /// <summary> A tiny record: one voltage, one trip contact, three samples. </summary>
+        /// <summary> A tiny record: one voltage, one trip contact, 40 samples at 1 kHz. </summary>
         internal static string WriteRecord(string sFolder)
         {
             Directory.CreateDirectory(sFolder);
             string sFile = Path.Combine(sFolder, "REC");
-            File.WriteAllText(sFile + ".CFG", "Station,Dev,1999\r\n2,1A,1D\r\n1,VA,A,,V,0.5,0,0,-2048,2047,1,1,S\r\n1,Trip,,,1\r\n50\r\n1\r\n1000,3\r\n01/02/2003,04:05:06.000000\r\n01/02/2003,04:05:06.001000\r\nASCII\r\n1\r\n");
-            File.WriteAllText(sFile + ".DAT", "1,0,100,0\r\n2,1000,-200,1\r\n3,2000,300,1\r\n");
+            File.WriteAllText(sFile + ".CFG", "Station,Dev,1999\r\n2,1A,1D\r\n1,VA,A,,V,0.5,0,0,-2048,2047,1,1,S\r\n1,Trip,,,1\r\n50\r\n1\r\n1000,40\r\n01/02/2003,04:05:06.000000\r\n01/02/2003,04:05:06.001000\r\nASCII\r\n1\r\n");
+            var oData = new System.Text.StringBuilder();
+            for (int ix = 0; ix < 40; ix++)
+                oData.AppendFormat("{0},{1},{2},{3}\r\n", ix + 1, ix * 1000, (ix % 4 - 1) * 100, ix < 20 ? 0 : 1);
+            File.WriteAllText(sFile + ".DAT", oData.ToString());
             return sFile;
         }
 

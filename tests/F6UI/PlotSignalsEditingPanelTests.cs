@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Obsaro.F6.Model;
+using Obsaro.F6.Model.Comtrade;
+using Obsaro.F6.UI;
+using Obsaro.Preferences;
+using Obsaro.Tests.F6Model;
+using Obsaro.Tests.UI;
+using Obsaro.UI.Shared;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
+using Xunit;
+
+namespace Obsaro.Tests.F6UI
+{
+    /// <summary>
+    /// The plots tab of a playback test: outside editing its Edit menu refuses (disables) the region edits;
+    /// once all signals are put under the cursors they are offered.
+    /// </summary>
+    public class PlotSignalsEditingPanelTests : IDisposable
+    {
+        private readonly F6PreferencesScope m_oScope = new F6PreferencesScope();
+        private readonly SessionPreferences m_oSavedPreferences = TabPanelBase.SessionPreferences;
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "plot-edit-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            TabPanelBase.SessionPreferences = m_oSavedPreferences;
+            m_oScope.Dispose();
+            Directory.Delete(m_sFolder, true);
+        }
+
+        [Fact]
+        public void RegionEditsAreOfferedOnlyWhileEditingSignals()
+        {
+            TabPanelBase.SessionPreferences = m_oScope.Preferences;
+            var oTest = new TwPlaybackTest();
+            oTest.InitializeNewTest(null, null);
+            string sFile = ComtradePanelTests.WriteRecord(m_sFolder);
+            ComtradeFileIO.ComtradeCfgLoad(sFile, oTest.Comtrade);
+            ComtradeFileIO.ComtradeDataLoad(sFile, oTest.Comtrade);
+            var oPanel = new PlotSignalsEditingPanel();
+            using (var oForm = new F6PanelHost(oTest, oPanel))
+            {
+                oForm.StartUI();
+                UiHost.Pump(300);
+                PopupMenu oMenu = F6PanelHost.Field<PopupMenu>(oPanel, "m_oEditMenu");
+                ParentBarItem oEdit = oMenu.ParentBarItem;
+
+                F6PanelHost.Field<Button>(oPanel, "btnEdit").PerformClick();
+                Assert.False(oEdit.Items[5].Enabled);
+                oMenu.ShownMenu.Close();
+
+                oEdit.Items[0].PerformClick();
+                UiHost.Pump(200);
+                F6PanelHost.Field<Button>(oPanel, "btnEdit").PerformClick();
+                Assert.True(oEdit.Items[0].Checked);
+                Assert.True(oEdit.Items[5].Enabled);
+                UiHost.Shot("plot-signals-editing");
+                oMenu.ShownMenu.Close();
+            }
+        }
+    }
+}
