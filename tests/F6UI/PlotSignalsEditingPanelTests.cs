@@ -15,7 +15,8 @@ namespace Obsaro.Tests.F6UI
 {
     /// <summary>
     /// The plots tab of a playback test: outside editing its Edit menu refuses (disables) the region edits;
-    /// once all signals are put under the cursors they are offered.
+    /// once all signals are put under the cursors, the region between the first two is copied after the record
+    /// and undone.
     /// </summary>
     public class PlotSignalsEditingPanelTests : IDisposable
     {
@@ -58,6 +59,16 @@ namespace Obsaro.Tests.F6UI
                 Assert.True(oEdit.Items[5].Enabled);
                 UiHost.Shot("plot-signals-editing");
                 oMenu.ShownMenu.Close();
+
+                int icSamples = oTest.Comtrade.ComtradeHeader.SampleCount;
+                oEdit.Items[5].PerformClick();
+                UiHost.Pump(200);
+                Assert.Equal(icSamples + 4, oTest.Comtrade.ComtradeHeader.SampleCount);
+                F6PanelHost.Field<Button>(oPanel, "btnEdit").PerformClick();
+                oMenu.ShownMenu.Close();
+                oEdit.Items[11].PerformClick();
+                UiHost.Pump(200);
+                Assert.Equal(icSamples, oTest.Comtrade.ComtradeHeader.SampleCount);
             }
         }
     }
