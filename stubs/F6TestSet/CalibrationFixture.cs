@@ -1,7 +1,9 @@
 // Stand-in for the calibration fixture (a device on a serial line): a pseudo-terminal whose slave is the fixture's
 // port. It reads the fixture's command lines (two-character code, parameters, CR LF) and answers those of the logic
 // timing: "05t,a,b" drives all eight logic inputs of the F6 set wired to it for t x 10 ms, "0D" resets its timer
-// and "*CLS" clears its error queue.
+// and "*CLS" clears its error queue. Its clock: "90MM,dd,yy,HH,mm" sets it, "91" answers it (one line each for month,
+// day, year, hour and minute), "92" takes it as the calibration date and "93" answers that date (a "*** 1" error line
+// while none was set).
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -41,7 +43,12 @@ namespace F6TestSet
         [DllImport("libc", SetLastError = true)]
         private static extern IntPtr read(int fd, byte[] ab, UIntPtr n);
         [DllImport("libc", SetLastError = true)]
+        private static extern IntPtr write(int fd, byte[] ab, UIntPtr n);
+        [DllImport("libc", SetLastError = true)]
         private static extern int close(int fd);
+
+        private TimeSpan m_oClockOffset = TimeSpan.Zero;
+        private DateTime? m_dtCalibration;
 
         /// <summary>
         /// Opens the pseudo-terminal; the fixture's logic outputs are wired to oWiredSet's logic inputs.
@@ -134,6 +141,45 @@ namespace F6TestSet
                     m_oWiredSet.DriveLogicInputs(0xFF, iTime * 10);
                 }
             }
+            else if (sCode == "90")
+            {
+                DateTime dtSet;
+                if (DateTime.TryParseExact(sLine.Substring(2), "MM,dd,yy,HH,mm", System.Globalization.CultureInfo.InvariantCulture,
+                    System.Globalization.DateTimeStyles.None, out dtSet))
+                {
+                    m_oClockOffset = dtSet - DateTime.Now;
+                }
+            }
+            else if (sCode == "91")
+            {
+                Answer(DateTime.Now + m_oClockOffset);
+            }
+            else if (sCode == "92")
+            {
+                m_dtCalibration = DateTime.Now + m_oClockOffset;
+            }
+            else if (sCode == "93")
+            {
+                if (m_dtCalibration.HasValue)
+                {
+                    Answer(m_dtCalibration.Value);
+                }
+                else
+                {
+                    Answer("*** 1 no calibration date");
+                }
+            }
+        }
+
+        private void Answer(DateTime dt)
+        {
+            Answer(dt.ToString("MM\r\ndd\r\nyy\r\nHH\r\nmm", System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        private void Answer(string sText)
+        {
+            byte[] ab = Encoding.ASCII.GetBytes(sText + "\r\n");
+            write(m_iMaster, ab, (UIntPtr)ab.Length);
         }
     }
 }

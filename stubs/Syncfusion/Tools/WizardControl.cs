@@ -28,11 +28,38 @@ namespace Syncfusion.Windows.Forms.Tools
 
 	public class WizardPage : Panel
 	{
-		public WizardPage NextPage { get; set; }
-		public WizardPage PreviousPage { get; set; }
+		private WizardPage m_oNextPage;
+		private WizardPage m_oPreviousPage;
+
+		public WizardPage NextPage
+		{
+			get { return m_oNextPage; }
+			set { m_oNextPage = value; RefreshWizardButtons(); }
+		}
+
+		public WizardPage PreviousPage
+		{
+			get { return m_oPreviousPage; }
+			set { m_oPreviousPage = value; RefreshWizardButtons(); }
+		}
+
+		/// <summary>Gives the wizard's buttons this page's states when it is the page shown.</summary>
+		protected void RefreshWizardButtons()
+		{
+			for(Control c = Parent; c != null; c = c.Parent)
+			{
+				WizardControl oWizard = c as WizardControl;
+				if(oWizard != null)
+				{
+					if(oWizard.SelectedPage == this)
+						oWizard.RefreshButtons();
+					return;
+				}
+			}
+		}
 	}
 
-	public class WizardControlPage : WizardPage
+	public class WizardControlPage : WizardPage, ISupportInitialize
 	{
 		private string m_sTitle = string.Empty;
 		private string m_sDescription = string.Empty;
@@ -66,6 +93,14 @@ namespace Syncfusion.Windows.Forms.Tools
 		/// <summary>When set, Cancel takes Finish's place while Finish is hidden.</summary>
 		public bool CancelOverFinish { get { return m_bCancelOverFinish; } set { m_bCancelOverFinish = value; RefreshButtons(); } }
 
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
 		/// <summary>A full page covers the banner as well.</summary>
 		public bool FullPage { get; set; }
 
@@ -74,9 +109,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		private void RefreshButtons()
 		{
-			WizardControl oWizard = FindWizard();
-			if(oWizard != null && oWizard.SelectedPage == this)
-				oWizard.RefreshButtons();
+			RefreshWizardButtons();
 		}
 
 		public string Title
@@ -133,7 +166,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		}
 	}
 
-	public class WizardControl : Panel
+	public class WizardControl : Panel, ISupportInitialize
 	{
 		private const int BANNER_HEIGHT = 56;
 		private const int BUTTON_BAR_HEIGHT = 44;
@@ -297,6 +330,15 @@ namespace Syncfusion.Windows.Forms.Tools
 			WizardControlPage oPage = m_oSelectedPage as WizardControlPage;
 			m_lblTitle.Text = oPage != null ? oPage.Title : string.Empty;
 			m_lblDescription.Text = oPage != null ? oPage.Description : string.Empty;
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+			PerformLayout();
 		}
 
 		/// <summary>Gives the buttons the states the selected page asks for.</summary>
