@@ -22,6 +22,18 @@ namespace Obsaro.Tests.F6UI
         private const int ixColAdd = 2;
         private const int ixColInput = 4;
 
+        /// <summary>A transducer test of the function in a plan of a new relay.</summary>
+        private static TransducerTestBase NewTest(ETransducerFunction eFunction)
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+            oPlan.Relay = oRelay;
+            oRelay.IOHelper.InsertTestPlan(oPlan, 0);
+            TransducerTestBase oTest = TransducerTestBase.CreateTest(oRelay, eFunction);
+            oPlan.AddNewTest(oTest);
+            return oTest;
+        }
+
         private static BoundGrid PointsGrid(TransducerPointsGrid oGrid)
         {
             return oGrid.Controls.OfType<BoundGrid>().Single(g => g.Name == "gridPoints");
@@ -35,12 +47,7 @@ namespace Obsaro.Tests.F6UI
             try
             {
                 TabPanelBase.SessionPreferences = oScope.Preferences;
-                Relay oRelay = Relay.CreateNewRelay();
-                ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
-                oPlan.Relay = oRelay;
-                oRelay.IOHelper.InsertTestPlan(oPlan, 0);
-                TransducerTestBase oTest = TransducerTestBase.CreateTest(oRelay, ETransducerFunction.Current);
-                oPlan.AddNewTest(oTest);
+                TransducerTestBase oTest = NewTest(ETransducerFunction.Current);
                 using (PointsHost oHost = new PointsHost("Transducer points", new Size(1100, 500)))
                 {
                     TransducerPointsGrid oPoints = new TransducerPointsGrid { AddDropVisible = true };
@@ -95,12 +102,7 @@ namespace Obsaro.Tests.F6UI
             try
             {
                 TabPanelBase.SessionPreferences = oScope.Preferences;
-                Relay oRelay = Relay.CreateNewRelay();
-                ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
-                oPlan.Relay = oRelay;
-                oRelay.IOHelper.InsertTestPlan(oPlan, 0);
-                TransducerTestBase oTest = TransducerTestBase.CreateTest(oRelay, ETransducerFunction.PowerFactor);
-                oPlan.AddNewTest(oTest);
+                TransducerTestBase oTest = NewTest(ETransducerFunction.PowerFactor);
                 using (PointsHost oHost = new PointsHost("Power factor points", new Size(1100, 500)))
                 {
                     TransducerPointsGrid oPoints = new TransducerPointsGrid { AddDropVisible = true };
