@@ -1181,18 +1181,7 @@ namespace Obsaro.Converter.Library
 
                 foreach (F6tZMTATestPointsData oData in kvp.Value.TestPoints)
                 {
-                    F6tTestPointImpedanceMTA testPoint = new F6tTestPointImpedanceMTA(string.Empty);
-                    testPoint.ZoneName = oData.ZoneName;
-                    testPoint.Expected.Operation = EResultExpected.Magnitude;
-                    testPoint.Expected.Value.CurrentValue = oData.ExpectedMTA;
-
-                    testPoint.Expected.Tolerance.MaxType = EToleranceValueType.Value;
-                    // The MTA window is always ±45 degrees around the expected angle. For example,
-                    // an expected 75 degrees gives a band from 30 to 120.
-                    testPoint.Expected.Tolerance.Plus.CurrentValue = oData.ExpectedMTA + 45.0;
-
-                    testPoint.Expected.Tolerance.MinType = EToleranceValueType.Value;
-                    testPoint.Expected.Tolerance.Minus.CurrentValue = oData.ExpectedMTA - 45.0;
+                    F6tTestPointImpedanceMTA testPoint = NewZMTATestPoint(oData);
 
                     oResult = new F6tResultInfoImpedanceMTA();
                     oResult.ZoneName = oData.ZoneName;
@@ -1205,6 +1194,26 @@ namespace Obsaro.Converter.Library
                     psTestRun.SetF6tTestPointResult(kvp.Key, oPointResult);
                 }
             }
+        }
+
+        /// <summary>
+        /// The MTA test point of a row: its zone and expected angle, with the expected window.
+        /// </summary>
+        protected static F6tTestPointImpedanceMTA NewZMTATestPoint(F6tZMTATestPointsData oData)
+        {
+            F6tTestPointImpedanceMTA testPoint = new F6tTestPointImpedanceMTA(string.Empty);
+            testPoint.ZoneName = oData.ZoneName;
+            testPoint.Expected.Operation = EResultExpected.Magnitude;
+            testPoint.Expected.Value.CurrentValue = oData.ExpectedMTA;
+
+            testPoint.Expected.Tolerance.MaxType = EToleranceValueType.Value;
+            // The MTA window is always ±45 degrees around the expected angle. For example,
+            // an expected 75 degrees gives a band from 30 to 120.
+            testPoint.Expected.Tolerance.Plus.CurrentValue = oData.ExpectedMTA + 45.0;
+
+            testPoint.Expected.Tolerance.MinType = EToleranceValueType.Value;
+            testPoint.Expected.Tolerance.Minus.CurrentValue = oData.ExpectedMTA - 45.0;
+            return testPoint;
         }
 
         private bool IsTestRunZMTA(KeyValuePair<EFaultType, F6tZMTATestPointDataCollection> cResults)

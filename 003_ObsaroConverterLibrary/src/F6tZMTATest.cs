@@ -247,14 +247,7 @@ namespace Obsaro.Converter.Library
             {
                 foreach (F6tZMTATestPointsData oData in kvp.Value.TestPoints)
                 {
-                    F6tTestPointImpedanceMTA testPoint = new F6tTestPointImpedanceMTA(string.Empty);
-                    testPoint.ZoneName = oData.ZoneName;
-                    testPoint.Expected.Operation = EResultExpected.Magnitude;
-                    testPoint.Expected.Value.CurrentValue = oData.ExpectedMTA;
-                    testPoint.Expected.Tolerance.MaxType = EToleranceValueType.Value;
-                    testPoint.Expected.Tolerance.Plus.CurrentValue = oData.ExpectedMTA + 45.0;
-                    testPoint.Expected.Tolerance.MinType = EToleranceValueType.Value;
-                    testPoint.Expected.Tolerance.Minus.CurrentValue = oData.ExpectedMTA - 45.0;
+                    F6tTestPointImpedanceMTA testPoint = NewZMTATestPoint(oData);
                     ((ElementFaultInfoImpedanceMTA)oImpedanceMTATest.EnsureElementFaultInfo(kvp.Key)).TestPoints.Add(testPoint);
                     oImpedanceMTATest.SetSelectedPointIndex(kvp.Key, 0);
                 }
