@@ -8,6 +8,28 @@ namespace Obsaro.UI.Grid
 		Disabled,
 		Single,
 		Multiple,
-		SingleRow = Single
+		SingleRow = Single,
+		// the names 027's panels use for the same modes
+		DisableSelection = Disabled,
+		NoSelection = Disabled,
+		None = Disabled,
+		SelectionDisallowed = Disabled,
+		CellSelect = Disabled,
+		CellRange = Disabled,
+		One = Single,
+		SingleSelect = Single,
+		FullRowsSingleSelect = Single,
+		HighlightSelectedRow = Single,
+		OnlyClickedRow = Single,
+		RowSelection = Single,
+		WholeRow = Single,
+		MarkAfterFirstCol = Single,
+		Partial = Single,
+		MultipleRows = Multiple,
+		AnyNonfrozenRows = Multiple,
+		RowExt = Multiple,
+		RowRange = Multiple,
+		ExtendedCell = Multiple,
+		Ticked = Multiple
 	}
 }
