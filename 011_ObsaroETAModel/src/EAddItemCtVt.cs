@@ -8,6 +8,10 @@ namespace Obsaro.ETAModel
      {
          Ct,
          Vt,
-         CCVt
+         CCVt,
+         // the names 027's panels use
+         ADD_CT = Ct,
+         ADD_VT = Vt,
+         ADD_CVT = CCVt
      }
 }

@@ -8,6 +8,10 @@ namespace Obsaro.ETAModel
      {
          Ct,
          Vt,
-         CCVt
+         CCVt,
+         // the names 027's panels use
+         CT = Ct,
+         VT = Vt,
+         CVT = CCVt
      }
 }

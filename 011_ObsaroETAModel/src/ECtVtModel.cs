@@ -6,6 +6,9 @@ namespace Obsaro.ETAModel
      public enum ECtVtModel
      {
          Linear,
-         Nonlinear
+         Nonlinear,
+         // the names 027's panels use
+         LnrNoMag = Linear,
+         NonLnr = Nonlinear
      }
 }

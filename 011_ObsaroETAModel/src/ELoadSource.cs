@@ -6,6 +6,9 @@ namespace Obsaro.ETAModel
      public enum ELoadSource
      {
          Load,
-         Source
+         Source,
+         // the names 027's panels use
+         LoadSourceInvalid,
+         LoadSourceSource = Source
      }
 }

@@ -18,6 +18,9 @@ namespace Obsaro.ETAModel
          RelayI,
          RelayJ,
          RelayK,
-         RelayL
+         RelayL,
+         // the names 027's panels use
+         None = Undefined,
+         eUndefined = Undefined
      }
 }

@@ -88,7 +88,9 @@ namespace Obsaro.IO
 
 		// the names TransWin uses: an explicit open replaces the window, a default one follows the preference
 		Open = Replace,
-		Default = UseDefault
+		Default = UseDefault,
+		// the names 027's panels use
+		ReOpen = Replace
 	}
 	#endregion
 

@@ -18,6 +18,10 @@ namespace Obsaro.Infrastructure
         /// <summary>
         /// All values are specified as required
         /// </summary>
-        AllComplete
+        AllComplete,
+        // the names 027's panels use
+        IncompleteRequiredData,
+        IncompleteData = Incomplete,
+        OK = AllComplete
     } // EDataEntryStatus
 } // Obsaro.Infrastructure

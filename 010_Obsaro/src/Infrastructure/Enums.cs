@@ -73,7 +73,11 @@ namespace Obsaro.Infrastructure
         Hertz60,
         Hertz50,
         Hertz25,
-        Custom
+        Custom,
+        // the names 027's panels use
+        Line60Hz = Hertz60,
+        Line50Hz = Hertz50,
+        Line25Hz = Hertz25
     }
 
     /// <summary>
@@ -86,7 +90,20 @@ namespace Obsaro.Infrastructure
         Cycles,
         Microseconds,
         /// <summary>The model's own unit, seconds.</summary>
-        Primary
+        Primary,
+        // the names 027's panels use
+        MilliSeconds = Milliseconds,
+        Milliseconds_and_Cycles = Milliseconds,
+        SecondsPreferredToMilliSeconds = Seconds,
+        Seconds_and_Cycles = Seconds,
+        Seconds_dHHMMSSsss_or_xxxxs = Seconds,
+        FractionCycle = Cycles,
+        Auto = Primary,
+        CurrentPreferences = Primary,
+        TimeUnitsConverterInfer = Primary,
+        Full = Primary,
+        SlashN = Primary,
+        Unknown = Primary
     }
 
     /// <summary>
@@ -106,7 +123,9 @@ namespace Obsaro.Infrastructure
     {
         Secondary,
         Primary,
-        SI
+        SI,
+        // the names 027's panels use
+        Pri = Primary
     }
 
     /// <summary>
@@ -189,7 +208,11 @@ namespace Obsaro.Infrastructure
         Celsius,
         Fahrenheit,
         Kelvin,
-        auto
+        auto,
+        // the names 027's panels use
+        DisplayAsC = Celsius,
+        DisplayAsF = Fahrenheit,
+        Farenheit = Fahrenheit
     }
 
     /// <summary>
@@ -219,7 +242,17 @@ namespace Obsaro.Infrastructure
         Invalid = -13,
         Any = -14,
         Info = 5,
-        nonPassFail = 6
+        nonPassFail = 6,
+        // the names 027's panels use
+        pass = Pass,
+        fail = Fail,
+        warning = Warning,
+        unknown = Unknown,
+        notEvaluated = NotRun,
+        eNotEvaluated = NotRun,
+        Indeterminate = UNDETERMINED,
+        Aborted = DidNotComplete,
+        NotApplicable = NA
     } // EPassFail
 
     /// <summary>
@@ -234,7 +267,12 @@ namespace Obsaro.Infrastructure
         DateTimeMinutes,
 
         /// <summary>Date and time, seconds, e.g. May 27, 2005 @ 19:05:38</summary>
-        DateTimeSeconds
+        DateTimeSeconds,
+        // the names 027's panels use
+        DateHourSecond = DateTimeSeconds,
+        DateTime = DateTimeMinutes,
+        Relay = DateOnly,
+        Standard = DateTimeSeconds
     } // ETimestampFormat
 
     public enum EDisplayUnitsPower

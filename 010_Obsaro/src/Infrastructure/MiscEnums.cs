@@ -54,7 +54,11 @@ namespace Obsaro.Infrastructure
 		/// Polar is zero, so a default-initialized field shows vectors as magnitude and angle.
 		/// </summary>
 		Polar = 0,
-		Cartesian = 1
+		Cartesian = 1,
+		// the names 027's panels use
+		MagnitudeAngle = Polar,
+		RealImaginary = Cartesian,
+		Rectangular = Cartesian
 	}
 
 
@@ -69,6 +73,8 @@ namespace Obsaro.Infrastructure
 		/// default.
 		/// </summary>
 		LineNeutral = 0,
-		LineLine = 1
+		LineLine = 1,
+		// the names 027's panels use
+		Phase = LineNeutral
 	}
 }

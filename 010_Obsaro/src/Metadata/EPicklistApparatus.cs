@@ -31,6 +31,8 @@ namespace Obsaro.Metadata
 		/// <summary>
 		/// Station battery specific list.
 		/// </summary>
-		StationBattery = 4
+		StationBattery = 4,
+		// the names 027's panels use
+		General = Common
 	}
 }

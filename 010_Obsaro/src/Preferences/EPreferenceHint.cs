@@ -21,6 +21,19 @@ namespace Obsaro.Preferences
 		ValueChanged = ItemChanged,
 		// the names TransWin uses
 		PreferenceChanged = ItemChanged,
-		Undefined = None
+		Undefined = None,
+		// the names 027's panels use
+		CommonUnits = Units,
+		CommonPreferencesSubItem = General,
+		F6 = General,
+		F6Preferences = General,
+		Global = General,
+		GlobalPreferences = General,
+		Local = Session,
+		PerProject = Session,
+		Value = ItemChanged,
+		ValueExtended = ItemChanged,
+		ModelChanged = Changed,
+		NotifyAll = PreferenceSetChanged
 	}
 }

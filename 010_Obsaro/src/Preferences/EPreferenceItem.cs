@@ -20,9 +20,23 @@ namespace Obsaro.Preferences
 		PriSecMode,
 		Font_Reports,
 		FrequencyFormat,
+		// the names 027's panels use
+		Application,
+		Format,
+		Units,
+		Reporting,
+		Compliance,
+		Equipment,
+		Testing,
+		InstrumentDisplayFormat,
+		ShowActiveCondition,
+		Timer,
+		UnitsPercent,
 		TimeBase = UnitsTime,
 		// the names TransWin uses
 		Display_TimeUnits = UnitsTime,
-		Test_Frequency = ReferenceFrequency
+		Test_Frequency = ReferenceFrequency,
+		// the names 027's panels use
+		UI_TIME_SETTING = UnitsTime
 	}
 }

@@ -12,6 +12,8 @@ namespace Obsaro.UI
 		Files,
 		Help,
 		File = Files,
-		FileManager = Files
+		FileManager = Files,
+		// the names 027's panels use
+		Settings = Preferences
 	}
 }

@@ -12,6 +12,8 @@ namespace Obsaro.UI
 		Files,  // Main file lists (visible).
 		MRU,    // Invisible list for MRU purposes.
 		WebService,
-		Popup   // Non MRU list used by the Popup window.
+		Popup,   // Non MRU list used by the Popup window.
+		// the names 027's panels use
+		ProtectionWeb = WebService
 	}
 }

@@ -15,6 +15,8 @@ namespace Obsaro.UI.Grid
 		Top = 0x1,
 		Left = 0x2,
 		Bottom = 0x4,
-		Right = 0x8
+		Right = 0x8,
+		// the names 027's panels use
+		BottomOnly = Bottom
 	}
 }
