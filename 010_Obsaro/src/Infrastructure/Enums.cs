@@ -106,7 +106,9 @@ namespace Obsaro.Infrastructure
     {
         Secondary,
         Primary,
-        SI
+        SI,
+        // s15a: the name the signal generator grid uses
+        Pri = Primary
     }
 
     /// <summary>

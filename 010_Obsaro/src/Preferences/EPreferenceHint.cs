@@ -15,6 +15,8 @@ namespace Obsaro.Preferences
 		Changed,
 		ClassRedifinedViaAdmin,
 		None,
+		// s15a: a change of the grid styles, which the signal generator screen realigns its grids on
+		Style,
 		// the names PSLib uses for the same hints
 		Unit = Units,
 		Preferences = General,

@@ -20,6 +20,8 @@ namespace Obsaro.Preferences
 		PriSecMode,
 		Font_Reports,
 		FrequencyFormat,
+		// s15a: the grid styles (with EPreferenceHint.Style)
+		Grid,
 		TimeBase = UnitsTime,
 		// the names TransWin uses
 		Display_TimeUnits = UnitsTime,

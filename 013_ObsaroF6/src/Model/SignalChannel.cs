@@ -59,19 +59,23 @@ namespace Obsaro.F6.Model
 			get { return Math.Max(Math.Abs(Min), Math.Abs(Max)); }
 		}
 
+		private bool m_bIsVoltage;
+
 		/// <summary>
-		/// Only swing channels carry voltages; other signals count as currents.
+		/// A swing channel says this itself; a generated signal is a current until the signal
+		/// generator screen sets its units to V.
 		/// </summary>
 		[XmlIgnore]
 		public virtual bool IsVoltage
 		{
-			get { return false; }
+			get { return m_bIsVoltage; }
+			set { m_bIsVoltage = value; }
 		}
 
 		[XmlIgnore]
 		public virtual string UnitsLabel
 		{
-			get { return string.Empty; }
+			get { return IsVoltage ? "V" : "A"; }
 		}
 
 		[XmlIgnore]

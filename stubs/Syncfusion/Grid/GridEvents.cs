@@ -27,6 +27,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
 		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
 		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
+		// s15a: the name 013's signal generator grids give; it lets the user drag column edges like ResizeColumn
+		ResizeByDoubleClickOnRightBorder = ResizeColumn,
 		// names 027 gives: ResizeDisabled resizes nothing, the others let the user drag column edges like ResizeColumn
 		ResizeDisabled = None,
 		AlignedAfterCell = ResizeColumn, AllBorders = ResizeColumn, AllowSizeColByMouseDrag = ResizeColumn, AllowSmartSizeCol = ResizeColumn,
@@ -88,6 +90,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		SerializeByRowCol, SerializeCells, SerializeColumns, SerializeContent, SerializeContents, SerializeCoveredCells,
 		SerializeDataBindingAndCurrentCell, SerializeDisplayText, SerializeIntoCode, SerializeInvisibleCells, SerializeModel, SerializeValues,
 		SpecifiedArea,
+		SerializeByColumn,
 		SerializeColumnsOnly, SerializeComposits, SaveTextAsIs, SerializeOnlyBoundValues, IncludeStaticRows, Disabled }
 	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
 		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell,

@@ -47,6 +47,8 @@ namespace Obsaro.UI.Grid
 		Cross,
 		AddControl,
 		ConfirmDeleteSmall,
+		// s15a: a remove button then an insert button in one cell (the state header of the signal screens)
+		DeleteInsertButtons,
 
 		// the names TransWin uses for the same cell models
 		CommandList = DropdownCellModel,
@@ -70,6 +72,14 @@ namespace Obsaro.UI.Grid
 		InfoButton = HelpCellModel,
 		CustomAssignmentMenu = DropdownCellModel,
 		DeleteButton = RemoveItemCellModel,
-		CustomAddButton = AddItemCellModel
+		CustomAddButton = AddItemCellModel,
+
+		// s15a: the names the signal generator grids use
+		CheckBoxSetButtonPlugin = AddItemCellModel,
+		MenuButtonPlugin = DropdownCellModel,
+		SingleDropDownMenuPlugin = DropdownCellModel,
+		DeleteButtonPlugin = RemoveItemCellModel,
+		EllipsisButtonPlugin = EllipsisCellModel,
+		TwoDropDownMenusPlugin = DeleteInsertButtons
 	}
 }

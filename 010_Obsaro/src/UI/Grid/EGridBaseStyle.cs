@@ -224,6 +224,9 @@ namespace Obsaro.UI.Grid
 		TextCell = TwoClickEditable,
 		DecimalCell = NumericEntry,
 		CustomSourceCell = Standard,
-		SpaceRow = DeadCell
+		SpaceRow = DeadCell,
+		// s15a: the names the signal generator grids use: a raised cell its button sits in, and the units choice list
+		ButtonCell = Static,
+		ListCombo = ComboExclusive
 	}
 }

@@ -113,6 +113,7 @@ namespace Obsaro.UI.Grid
       base.CellModels.Add( ResizeLRCellModel.CELL_TYPE, new ResizeLRCellModel( Model ) );
       base.CellModels.Add( FillDownCellModel.CELL_TYPE, new FillDownCellModel( Model ));
       base.CellModels.Add( AddRemoveItemCellModel.CELL_TYPE, new AddRemoveItemCellModel( Model ) );
+      base.CellModels.Add( DeleteInsertCellModel.CELL_TYPE, new DeleteInsertCellModel( Model ) );
       base.CellModels.Add( EllipsisCellModel.CELL_TYPE, new EllipsisCellModel( Model ) );
       base.CellModels.Add( HelpCellModel.CELL_TYPE, new HelpCellModel( Model ) );
       base.CellModels.Add( ComboEllipsisCellModel.CELL_TYPE, new ComboEllipsisCellModel( Model ) );
@@ -1844,6 +1845,8 @@ namespace Obsaro.UI.Grid
                 return ResizeLRCellModel.CELL_TYPE;
             case ECustomCellModel.AddRemoveItemCellModel:
                 return AddRemoveItemCellModel.CELL_TYPE;
+            case ECustomCellModel.DeleteInsertButtons:
+                return DeleteInsertCellModel.CELL_TYPE;
             case ECustomCellModel.EllipsisCellModel:
                 return EllipsisCellModel.CELL_TYPE;
             case ECustomCellModel.HelpCellModel:

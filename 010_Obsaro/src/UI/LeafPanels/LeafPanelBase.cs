@@ -214,7 +214,7 @@ namespace Obsaro.UI.LeafPanels
 		/// <summary>
 		/// True when the user cancels deleting a grid row; asked only when the preferences say so.
 		/// </summary>
-		protected bool VerifyGridRowDelete(BoundGrid oGrid)
+		protected bool VerifyGridRowDelete(StyledGrid oGrid)
 		{
 			return CancelGridRowDelete(oGrid);
 		}
