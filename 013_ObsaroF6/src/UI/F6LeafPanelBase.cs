@@ -1635,7 +1635,9 @@ namespace Obsaro.F6.UI
         {
             VoltageOnly, CurrentOnly, Any,
             // the names the COMTRADE channel grid uses
-            Voltage = VoltageOnly, Current = CurrentOnly, Customize = Any
+            Voltage = VoltageOnly, Current = CurrentOnly, Customize = Any,
+            // s15a: the names the swing screen uses
+            VoltageSrcMenu = VoltageOnly, CurrentSrcMenu = CurrentOnly
         }
 
         public class ResyncSingleGridAction : GridCellChangeAction

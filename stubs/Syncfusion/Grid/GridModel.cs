@@ -162,7 +162,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public class GridModelCoveredRanges : IEnumerable
 	{
-		private readonly List<GridRangeInfo> m_cRanges = new List<GridRangeInfo>();
+		private readonly GridRangeInfoList m_cRanges = new GridRangeInfoList();
 		private readonly GridModel m_oModel;
 
 		internal GridModelCoveredRanges(GridModel oModel)
@@ -172,8 +172,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int Count { get { return m_cRanges.Count; } }
 
-		/// <summary>The covered ranges, a copy.</summary>
-		public GridRangeInfo[] Ranges { get { return m_cRanges.ToArray(); } }
+		/// <summary>The covered ranges themselves: a range removed from this list is uncovered at the next paint.</summary>
+		public GridRangeInfoList Ranges { get { return m_cRanges; } }
 
 		public void Add(GridRangeInfo oRange)
 		{

@@ -428,6 +428,16 @@ namespace Obsaro.UI.Grid
 			SetDecimalBinding(ixRow, ixColumnL, oListener, oTag, (object)oDataSource, "FormulaHolder1", "0.000");
 			SetDecimalBinding(ixRow, ixColumnR, oListener, oTag, (object)oDataSource, "FormulaHolder2", "0.000");
 		}
+
+		/// <summary>
+		/// As above, with the vector shown in primary or secondary units.
+		/// </summary>
+		public void SetVectorBinding(int ixRow, int ixColumnL, int ixColumnR, ICellChangeListener oListener, object oTag, VectorFormula oDataSource, EVectorMode eDisplayMode, EDisplayUnitsPriSec eDisplayUnits)
+		{
+			oDataSource.DisplayMode = eDisplayMode;
+			oDataSource.DisplayUnits = eDisplayUnits;
+			SetVectorBinding(ixRow, ixColumnL, ixColumnR, oListener, oTag, (VectorFormulaBase)oDataSource, eDisplayMode);
+		}
 		#endregion
 
 		#region Binding methods -- internal support

@@ -80,6 +80,10 @@ namespace Obsaro.UI.Grid
 		SingleDropDownMenuPlugin = DropdownCellModel,
 		DeleteButtonPlugin = RemoveItemCellModel,
 		EllipsisButtonPlugin = EllipsisCellModel,
-		TwoDropDownMenusPlugin = DeleteInsertButtons
+		TwoDropDownMenusPlugin = DeleteInsertButtons,
+		// s15a: the names the swing grids use
+		PopupMenu = DropdownCellModel,
+		InsertButton = AddItemCellModel,
+		EllipsesButton = EllipsisCellModel
 	}
 }

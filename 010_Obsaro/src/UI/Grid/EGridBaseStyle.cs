@@ -227,6 +227,8 @@ namespace Obsaro.UI.Grid
 		SpaceRow = DeadCell,
 		// s15a: the names the signal generator grids use: a raised cell its button sits in, and the units choice list
 		ButtonCell = Static,
-		ListCombo = ComboExclusive
+		ListCombo = ComboExclusive,
+		// s15a: the name the swing grids use
+		ComboBoxEnabled = ComboBox
 	}
 }

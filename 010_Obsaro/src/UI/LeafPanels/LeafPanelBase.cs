@@ -163,6 +163,14 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
+		/// Shows one grid's model values anew, its column widths fitted again.
+		/// </summary>
+		public void ResyncSingleGridToModel(BoundGrid oGrid)
+		{
+			ResyncSingleGridToModel(oGrid, false);
+		}
+
+		/// <summary>
 		/// Shows one grid's model values anew; with bHoldPainting false the grid repaints as it is filled.
 		/// </summary>
 		public void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths, bool bHoldPainting)
