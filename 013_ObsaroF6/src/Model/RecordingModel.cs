@@ -153,6 +153,38 @@ namespace Obsaro.F6.Model
         }
 
         /// <summary>
+        /// The rate of the instrument the parent test records on: a runnable step's own, else the
+        /// F6's 10 kSa/s, at which the TransWin runs play and record.
+        /// </summary>
+        internal uint InstrumentSampleRate
+        {
+            get
+            {
+                RunnableTestBase oRunnable = ParentTest as RunnableTestBase;
+                return (oRunnable != null) ? oRunnable.InstrumentSampleRate : 10000;
+            }
+        }
+
+        /// <summary>
+        /// The number of samples the recording holds at the parent test's instrument rate.
+        /// </summary>
+        [XmlIgnore]
+        public int SampleCount
+        {
+            get { return GetSampleCount(InstrumentSampleRate); }
+        }
+
+        /// <summary>
+        /// The time between recorded samples at the parent test's instrument rate; K10 on the F6
+        /// gives 100.
+        /// </summary>
+        [XmlIgnore]
+        public int MicroSecondsPerSample
+        {
+            get { return (int)Math.Round(1000000.0 / GetSampleRate(InstrumentSampleRate)); }
+        }
+
+        /// <summary>
         /// Trigger must not be null here. PostProcessDeserialization replaces a missing trigger,
         /// but Trigger can still be set to null later.
         /// </summary>

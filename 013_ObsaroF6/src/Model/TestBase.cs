@@ -2478,6 +2478,42 @@ namespace Obsaro.F6.Model
 			}
 		}
 
+		/// <summary>
+		/// Sizes the recorded results for the recording model's sample count and notes the rate
+		/// they are recorded at (the TransWin runs; a runnable step allocates its own).
+		/// </summary>
+		public void AllocateRecordingResults()
+		{
+			bool bRecordedAnything = false;
+			m_oRecordingModel.RecordedSampleRate = m_oRecordingModel.GetSampleRate(m_oRecordingModel.InstrumentSampleRate);
+			int nSamples = m_oRecordingModel.SampleCount;
+
+			foreach (WiredInput oInput in m_cWiredInputs)
+			{
+				if (oInput.AnalogRecordingEnabled)
+				{
+					oInput.AnalogResults = new int[nSamples];
+					bRecordedAnything = true;
+				}
+				if (WiredInput.CanRecordDigital(oInput.ChannelID) && oInput.DigitalRecordingEnabled)
+				{
+					oInput.DigitalResults = new bool[nSamples];
+					bRecordedAnything = true;
+				}
+			}
+
+			foreach (Source oSource in Sources)
+			{
+				if (oSource.RecordingEnabled)
+				{
+					oSource.Results = new int[nSamples];
+					bRecordedAnything = true;
+				}
+			}
+
+			m_oRecordingModel.HasResults = bRecordedAnything;
+		}
+
 		#endregion Default Recording Setup
 
 		#region Result Management

@@ -7,6 +7,8 @@ using Obsaro.Communications;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Model;
 using Obsaro.Infrastructure;
+using Obsaro.F6.Tests;
+using Obsaro.F6.UI;
 using log4net;
 namespace Obsaro.F6.Services
 {
@@ -786,6 +788,58 @@ namespace Obsaro.F6.Services
         #endregion
         #region IsGatewayAvailable
         public abstract Boolean IsGatewayAvailable();
+        #endregion
+        #region TransWin runs
+        public event OperationCompleteEventHandler OperationComplete;
+
+        /// <summary>
+        /// Plays a TransWin playback test on the instrument on a thread of its own;
+        /// OperationComplete follows, with TestException set if the run failed.
+        /// </summary>
+        public void PerformPlaybackTest(TestBase oTest, ICountdownDisplay oDisplay)
+        {
+            PerformOperation(delegate { F6000PlaybackExecute.F6000Playback(this, (TwPlaybackTest)oTest, oDisplay); });
+        }
+
+        public void PerformStateSimulation(TestBase oTest, ICountdownDisplay oDisplay)
+        {
+            PerformOperation(delegate { F6000StateSimulationExecute.F6000StateSimulation(this, (TwStateSimulationTest)oTest, oDisplay); });
+        }
+
+        public void PerformRecording(TestBase oTest)
+        {
+            PerformOperation(delegate { F6000RecordExecute.F6000RecordOnly(this, (RecordingTest)oTest); });
+        }
+
+        /// <summary>
+        /// Source errors and the exception of the previous run are cleared first. The thread is
+        /// STA because a go-at run opens its dialog on it.
+        /// </summary>
+        private void PerformOperation(ThreadStart oOperation)
+        {
+            m_oTestException = null;
+            m_cSourceErrors.Clear();
+            Thread oThread = new Thread(delegate()
+            {
+                try
+                {
+                    oOperation();
+                }
+                catch (Exception ex)
+                {
+                    ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+                    logger.Error(ex.ToString());
+                    m_oTestException = ex;
+                }
+                finally
+                {
+                    EventHelper.Fire(OperationComplete, this, EventArgs.Empty);
+                }
+            });
+            oThread.SetApartmentState(ApartmentState.STA);
+            oThread.IsBackground = true;
+            oThread.Start();
+        }
         #endregion
     }
     #endregion

@@ -31,7 +31,7 @@ namespace Obsaro.F6.Tests
             foreach (Source oSource in oTest.Sources)
             {
                 SourceConfig oSourceConfig = oSource.Config;
-                string sName = oTest.GetChannelID(oSource.Index);
+                string sName = oTest.Sources[oSource.Index].ChannelID;
                 // A source spanning several terminals writes its name into each one, starting at
                 // its TerminalPosition.
                 for (int k = 0; k < oSourceConfig.TerminalSpan; k++)

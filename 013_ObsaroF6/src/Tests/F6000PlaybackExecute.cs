@@ -40,7 +40,7 @@ namespace Obsaro.F6.Tests
         {
             // Configure the F6000 based on the test.  This will just
             // establish the number of sources and timers.
-            test.SignalGenerator.GenerateAllSignals(SAMPLE_RATE);
+            test.SignalGenerator.GenerateAllSignals(SAMPLE_RATE, test.Comtrade.GetStateEndSamples(test, SAMPLE_RATE));
             F6000AutoConfigure.ConfigureInstrument(instrument, test, false); // Don't force channels...
             if (instrument.RequestAbortTest) return;
 

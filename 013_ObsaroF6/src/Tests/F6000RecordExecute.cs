@@ -44,7 +44,7 @@ namespace Obsaro.F6.Tests
             while (!instrument.RequestAbortTest)
             {
                 bool bDone = false;
-                if (oTest.RecordingRunMode == ERecordingRunMode.ExternalTest)
+                if (oTest.RecordingRunMode == ERecordingRunMode.Manual)
                     bDone = instrument.Proceed;
                 else
                     bDone = DateTime.Now >= oEndDelay;
@@ -103,7 +103,7 @@ namespace Obsaro.F6.Tests
                     Source oSource = oModel.FindSourceByChannelID(oInfo.Name);
                     if (oSource != null)
                     {
-                        oSource.RecordedRange = oSource.AdjustRecordedRange(oInfo.Range);
+                        oSource.RecordedRange = oSource.AdjustRecordedRange(oInfo.Range, 0, oInfo.AcDc == EPtRangeAcDc.DC);
                         oSource.RecordedDCSource = (oInfo.AcDc == EPtRangeAcDc.DC);
                     }
                 }
@@ -235,7 +235,7 @@ namespace Obsaro.F6.Tests
                         RecordingTriggerDigital oDigital = oModelInfo.Trigger as RecordingTriggerDigital;
                         oConfigMsg.Trigger = EAIMTriggerSource.OnTransition;
                         oConfigMsg.TransitionInput = (ushort)oDigital.WiredInput.HardwareChannelIndex;
-                        oConfigMsg.TransitionType = (oDigital.TriggerTransition == ETriggerEvent.OnClose_OffOpen_OnClose) ? EInputSense.CloseOpenClose : EInputSense.OpenClose;
+                        oConfigMsg.TransitionType = (oDigital.TriggerTransition == ETriggerEvent.OnClose_OffOpen_OnClose) ? EInputSense.CloseOpen : EInputSense.OpenClose;
                     }
                     break;
 
@@ -253,7 +253,7 @@ namespace Obsaro.F6.Tests
                         RecordingTriggerSource oSource = oModelInfo.Trigger as RecordingTriggerSource;
                         oConfigMsg.Trigger = EAIMTriggerSource.OnSourceLevel;
                         oConfigMsg.SourceName = oModel.Sources[oSource.Source.Index].ChannelID;
-                        oConfigMsg.TrigThreshold = oSource.TriggerThresholdPercent(0);
+                        oConfigMsg.TrigThreshold = oSource.TriggerThresholdPercent(0, oModel is RecordingTest);
                     }
                     break;
             }

@@ -72,7 +72,7 @@ namespace Obsaro.F6.Tests
                         // With UseHighestRange the source is configured for its largest range;
                         // otherwise the range only has to cover the largest amplitude this source
                         // reaches in any state.
-                        dMaxAmplitude = oTest.MaxRange(i);
+                        dMaxAmplitude = oTest.MaxRange(i, 0);
                     }else
                     {
                         dMaxAmplitude = oTest.GetMaximumAmplitudeForSource(i);

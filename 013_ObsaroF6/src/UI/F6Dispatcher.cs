@@ -375,6 +375,22 @@ namespace Obsaro.F6.UI
             SaveAsComtrade(oComtrade, sFile, sTargetFolder);
         }
 
+        /// <summary>
+        /// The recording of a test that is no runnable step (a TransWin test), taken at its
+        /// recording model's instrument rate.
+        /// </summary>
+        public void SaveRecordingAsComtrade(TestBase oTest, string sFile, string sTargetFolder)
+        {
+            RecordingModel oRecording = oTest.RecordingModel;
+            var oComtrade = MakeComtrade(oRecording.GetSampleRate(oRecording.InstrumentSampleRate), oRecording.SampleCount);
+            oComtrade.ComtradeHeader.FirstSampleDateTime = oTest.TimestampLastRun_utc;
+            oComtrade.ComtradeHeader.TriggerDateTime = oTest.TimestampLastRun_utc;
+
+            MakeAnalogRecordingComtradeChannels(oComtrade, oTest);
+            MakeDigitalRecordingComtradeChannels(oComtrade, oTest);
+            SaveAsComtrade(oComtrade, sFile, sTargetFolder);
+        }
+
         public void SaveSSimulPlanAsComtrade(IStateSimulationTest oTest, string sFile, string sTargetFolder)
         {
             // A sample period of 100 matches the fixed 10000 samples per second passed below, e.g.
