@@ -386,6 +386,16 @@ namespace Obsaro.Preferences
         private EDisplayUnitsRotation m_eUnitsRotation = EDisplayUnitsRotation.Degrees;
 
         /// <summary>
+        /// phase display units
+        /// </summary>
+        public EDisplayUnitsPhase UnitsPhase
+        {
+            get { return m_eUnitsPhase; }
+            set { m_eUnitsPhase = value; }
+        }
+        private EDisplayUnitsPhase m_eUnitsPhase = EDisplayUnitsPhase.Both;
+
+        /// <summary>
         /// current display units
         /// </summary>
         public EDisplayUnitsCurrent UnitsCurrent

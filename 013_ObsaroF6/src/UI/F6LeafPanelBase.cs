@@ -953,6 +953,22 @@ namespace Obsaro.F6.UI
             SetAmplitudeValidation(oGrid, ixRow, ixCol, oSrc.ForceDCSource, oDataSource.Amplitude, oSrc.ParentTest.MaxAllowableRange(oSrc), false, ePriSec);
         }
 
+        /// <summary>
+        /// The amplitude of a state held as a plain value (a TransWin state's source values), with
+        /// the source's amplitude limits.
+        /// </summary>
+        protected void SetupAmplitude(BoundGrid oGrid, int ixRow, int ixCol, ICellChangeListener oListener, object oTag, object oDataSource, Source oSrc)
+        {
+            oGrid.SetDecimalBinding(ixRow, ixCol, oListener, oTag, oDataSource, "Amplitude", FormatString(oSrc, -1.0, false));
+            double dMaxAmplitude = oSrc.ParentTest.MaxAllowableRange(oSrc);
+            if (dMaxAmplitude == 0)
+                oGrid.ResetValidation(ixRow, ixCol);
+            else if (oSrc.ForceDCSource)
+                oGrid.SetMinMaxValidation(ixRow, ixCol, CysaRo.LocalizedStrings.SR.DCAmplitude, string.Empty, -dMaxAmplitude, dMaxAmplitude);
+            else
+                oGrid.SetMinMaxValidation(ixRow, ixCol, CysaRo.LocalizedStrings.SR.ACAmplitude, string.Empty, 0.0, dMaxAmplitude);
+        }
+
         protected void SetAmplitudeValidation(BoundGrid oGrid, int ixRow, int ixCol, bool bIsDC, FormulaHolderPriSec oHolder, double dMaxAmplitude, bool bIsAction, Infrastructure.EDisplayUnitsPriSec eUnits)
         {
             // Actions and a zero maximum get no limits; DC amplitudes may be negative, AC ones

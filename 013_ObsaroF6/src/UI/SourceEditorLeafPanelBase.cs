@@ -97,6 +97,31 @@ namespace Obsaro.F6.UI
            
         }
 
+        /// <summary>
+        /// The tag of a source-list menu item (BuildGridListSourceMenu) that inserts, removes or
+        /// swaps sources: the tag and ID the grid menu gave the item.
+        /// </summary>
+        public class MenuPinAction
+        {
+            internal MenuPinAction(object oTag, string sID)
+            {
+                Tag = oTag;
+                ID = sID;
+            }
+
+            public object Tag { get; private set; }
+
+            public string ID { get; private set; }
+
+            /// <summary>
+            /// The menu adjusters compare the SV items by their tag's text.
+            /// </summary>
+            public override string ToString()
+            {
+                return Tag.ToString();
+            }
+        }
+
         #endregion Enumerations
 
         #region Fields (77)
@@ -1309,6 +1334,115 @@ namespace Obsaro.F6.UI
 
         #endregion
         #endregion Methods 
+        #region Source-list menus (panels that handle the menu clicks themselves)
+
+        /// <summary>
+        /// The grid's source menu of BuildGridSourceMenu for the panel's test, every item reporting
+        /// to evtItemClick. The items that insert, remove or swap sources carry a MenuPinAction;
+        /// the naming items and the moves keep their tags. The panel puts the source in the menu's
+        /// tag before it pops up.
+        /// </summary>
+        protected XPMenus.PopupMenu BuildGridListSourceMenu(EventHandler evtItemClick)
+        {
+            AdjustTest(m_oTest);
+            BuildGridSourceMenu();
+            m_oGridSourcesMenu.BeforePopup -= GridMenu_BeforePopup;
+            HandOverMenuItems(m_oGridSourcesMenu.ParentBarItem, evtItemClick);
+            return m_oGridSourcesMenu;
+        }
+
+        private void HandOverMenuItems(XPMenus.ParentBarItem oParent, EventHandler evtItemClick)
+        {
+            foreach (XPMenus.BarItem oItem in oParent.Items)
+            {
+                if (oItem is XPMenus.ParentBarItem)
+                {
+                    HandOverMenuItems((XPMenus.ParentBarItem) oItem, evtItemClick);
+                    continue;
+                }
+                oItem.Click -= GridMenuItem_Click;
+                oItem.Click += evtItemClick;
+                if (oItem.Tag != null && !(oItem.Tag is EMenuAction) && !IsToggle(oItem))
+                {
+                    oItem.Tag = new MenuPinAction(oItem.Tag, oItem.ID);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A move, add, remove, grow, merge or uncombine at the pin (oSource is the source there, if
+        /// any).
+        /// </summary>
+        protected void HandleSourceReconfigure(EMenuAction eAction, Source oSource, int ixPin)
+        {
+            ReconfigureSource(eAction, oSource, m_oInstrumentConfig.FindSourceConfigAtTerminalPosition(ixPin), ixPin);
+        }
+
+        /// <summary>
+        /// Inserts, removes or swaps sources as the grid menu's item does, at oSource.
+        /// </summary>
+        protected void HandleSourceReconfigure(MenuPinAction oAction, Source oSource)
+        {
+            if (!HandleSVSourceMenuItem(oSource, oAction.ID, oAction.Tag))
+            {
+                HandleConventionalSourceMenuItem(oSource, oAction.Tag);
+            }
+        }
+
+        /// <summary>
+        /// Renames source ixSource of oTest (or toggles its T/I name); returns the index of the
+        /// source that held the new name and took the old one, else -1.
+        /// </summary>
+        protected int HandleSourceNameChange(TestBase oTest, int ixSource, bool bIsToggle, string sNewName)
+        {
+            var oNewConfig = ChangeSourceName(oTest.Sources[ixSource].Config, bIsToggle, sNewName, false);
+            var oOther = oNewConfig == null ? null : oTest.FindSourceByChannelID(oNewConfig.ChannelID);
+            return oOther == null ? -1 : oOther.Index;
+        }
+
+        /// <summary>
+        /// A click on the source-list menu of oSource in a grid whose source rows start at
+        /// ixRow1stSource, the names in column 1.
+        /// </summary>
+        protected void HandleSourceIDMenuClick(BoundGrid oGrid, int ixRow1stSource, XPMenus.BarItem oItem, Source oSource)
+        {
+            if (oItem.Tag is MenuPinAction)
+            {
+                HandleSourceReconfigure((MenuPinAction) oItem.Tag, oSource);
+                return;
+            }
+            if (oItem.Tag is EMenuAction)
+            {
+                HandleSourceReconfigure((EMenuAction) oItem.Tag, oSource, oSource.Config.TerminalPosition);
+                return;
+            }
+            var ixOther = HandleSourceNameChange(m_oTest, oSource.Index, IsToggle(oItem), oItem.Text);
+            oGrid.RefreshBinding(ixRow1stSource + oSource.Index, 1);
+            if (ixOther >= 0)
+            {
+                oGrid.RefreshBinding(ixRow1stSource + ixOther, 1);
+            }
+            NotifyModelChanged(true);
+        }
+
+        /// <summary>
+        /// The predefined configuration the configurations of the sources match, else -1.
+        /// </summary>
+        protected int GetIndexOfMatchingPredefinedConfig(IEnumerable<Source> cSources)
+        {
+            var cConfigs = new List<SourceConfig>();
+            foreach (var oSource in cSources)
+            {
+                if (oSource.Config != null)
+                {
+                    cConfigs.Add(oSource.Config);
+                }
+            }
+            return GetIndexOfMatchingPredefinedConfig(cConfigs);
+        }
+
+        #endregion
+
         #region Private Class Methods (2)
 
         private SourceConfig GetSourceConfigAtPin(InstrumentConfiguration oCfg, int ixPin)

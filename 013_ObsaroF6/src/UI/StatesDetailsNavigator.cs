@@ -69,13 +69,13 @@ namespace Obsaro.F6.UI
 		/// Lists the states of oTest; the current state is kept when the test still has it, else the
 		/// last state becomes current.
 		/// </summary>
-		public void SetStates(StateSimulationTest oTest)
+		public void SetStates(IStateSimulationTest oTest)
 		{
 			m_bIgnoreEvents = true;
 			cmbStates.Items.Clear();
-			int cStates = oTest == null ? 0 : oTest.StatesCount;
+			int cStates = oTest == null ? 0 : oTest.States.Count;
 			for (int ix = 0; ix < cStates; ix++)
-				cmbStates.Items.Add((ix + 1).ToString() + ". " + oTest.GetStateLabel(ix));
+				cmbStates.Items.Add((ix + 1).ToString() + ". " + oTest.States[ix].Label);
 			m_bIgnoreEvents = false;
 			if (m_ixCurrentState >= cStates)
 				m_ixCurrentState = Math.Max(0, cStates - 1);

@@ -266,7 +266,7 @@ namespace Obsaro.TransWin.Recording
             m_oGridListSourceMenu.ParentBarItem.Tag = oSource;
 
 
-            AdjustRecordOnlyMenuItems( m_oGridListSourceMenu, oSource, m_evtGridListSourceMenuClick );
+            AdjustRecordOnlyGridMenuItems( m_oGridListSourceMenu, oSource, m_evtGridListSourceMenuClick );
         }
 
 		//==========================================================
@@ -478,9 +478,9 @@ namespace Obsaro.TransWin.Recording
         /// <param name="oTargetSource">The newly inserted source.</param>
         private void InitializeSource( Source oTargetSource)
         {
-            TestPlan oPlan = m_oTest.ParentPlan;
+            TestPlanBase oPlan = m_oTest.ParentPlan;
             string strFreeLetters = InstrumentConfiguration.GetDefaultSourceNames(
-                F6.Globals.EGroupType.FirstVoltage, TestPlanBase.SessionF6Preferences );
+                1, null );
             foreach (Source oSrc in m_oTest.Sources)
                 if ((oSrc != oTargetSource) && (oSrc.IsVoltageSource == true))
                 {

@@ -8,6 +8,7 @@ namespace Obsaro.TransWin.Shared
 		Playback,
 		StateSimul,
 		Recording,
-		Undefined
+		Undefined,
+		TWP
 	}
 }

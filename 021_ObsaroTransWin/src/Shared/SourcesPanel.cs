@@ -628,11 +628,11 @@ namespace Obsaro.TransWin.Shared
 				// the only other EInstrument tag this menu builds.
 				if ( eNewInstrument == EInstrument.F6150 )
 				{
-					bNewSetup = m_oTest.ChangeTo6150( pnlFaceplate );
+					bNewSetup = m_oTest.Configuration.ChangeConfiguration( m_oTest, pnlFaceplate, 3, 3, false, false, true );
 				}
 				else
 				{
-					bNewSetup = m_oTest.ChangeTo6150A( pnlFaceplate );
+					bNewSetup = m_oTest.Configuration.ChangeConfiguration( m_oTest, pnlFaceplate, 2, 2, false, false, true );
 				}
 
 				if ( bNewSetup )
@@ -701,7 +701,7 @@ namespace Obsaro.TransWin.Shared
 
 			m_oSourceIDsMenu.ParentBarItem.Tag = oSrc;
 
-			AdjustSourceMenuItems( m_oSourceIDsMenu, oSrc, m_evtGridListSourceMenuClick );
+			AdjustGridMenuItems( m_oSourceIDsMenu, oSrc, m_evtGridListSourceMenuClick );
 		}
 
 		private void sourceMenuGridList_Click(object oSender, System.EventArgs e)
@@ -1160,7 +1160,7 @@ namespace Obsaro.TransWin.Shared
 
 		private void InitializeConfigList()
 		{
-			InstrumentConfiguration[] aoConfig = InstrumentConfiguration.AllConfigurations;
+			System.Collections.Generic.List<InstrumentConfiguration> aoConfig = InstrumentConfiguration.AllConfigurations;
 
 			foreach( InstrumentConfiguration oConfig in aoConfig )
 			{

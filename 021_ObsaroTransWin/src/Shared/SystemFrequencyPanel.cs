@@ -79,7 +79,7 @@ namespace Obsaro.TransWin.Shared
 
             // The getter and the handlers cast SelectedValue to ELineFrequency, so the combo's
             // values must come from this enum.
-            CysaRo.Localizer.FillFromEnum(cmbLineFrequency, typeof(ELineFrequency));
+            CysaRo.CysaRo.Localizer.FillFromEnum(cmbLineFrequency, typeof(ELineFrequency));
         }
 
         #endregion

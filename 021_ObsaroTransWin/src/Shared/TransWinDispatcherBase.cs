@@ -804,6 +804,26 @@ namespace Obsaro.TransWin.Shared
             MainForm.Cursor = Cursors.Default;
         }
 
+        /// <summary>
+        /// Opens the plan picked in a list of recent plans (the sender), as the kind of file whose
+        /// templates its name matches.
+        /// </summary>
+        public void OnOpenFile(object oSender, EventArgs e)
+        {
+            DefaultFileDescriptor oFile = new DefaultFileDescriptor();
+            oFile.FullPath = ((RecentTestPlansPanel)oSender).SelectedFile;
+            oFile.FileType = (int)EFileType.Undefined;
+            foreach (FileTypeInfo oInfo in FileBrowserInfo.FileTypesInfo)
+            {
+                foreach (string sTemplate in oInfo.Templates)
+                {
+                    if (oFile.FullPath.EndsWith(sTemplate.TrimStart('*'), StringComparison.OrdinalIgnoreCase))
+                        oFile.FileType = oInfo.FileType;
+                }
+            }
+            OpenFiles(new IFileDescriptor[] { oFile }, EFileOpenType.Default, true);
+        }
+
         public void HandleNewWindowMenuItemClick(object oSender)
         {
             BarItem oItem = oSender as BarItem;

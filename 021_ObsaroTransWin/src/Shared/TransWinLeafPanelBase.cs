@@ -31,5 +31,16 @@ namespace Obsaro.TransWin.Shared
         protected const string Action_SelectNextState = "SelectNextState";
         protected const string Action_NavigateWiredInputs = "NavigateWiredInputs";
 
+        /// <summary>
+        /// The output-ID drop-downs of the wired outputs grids show the 16 logic points (LP1-LP16) at
+        /// once.
+        /// </summary>
+        protected void ChannelIDComboBox_ShowingDropDown(object oSender, Syncfusion.Windows.Forms.Grid.GridCurrentCellShowingDropDownEventArgs e)
+        {
+            Syncfusion.Windows.Forms.Grid.GridComboBoxCellRenderer oCR = ((Syncfusion.Windows.Forms.Grid.GridControlBase)oSender).CurrentCell.Renderer as Syncfusion.Windows.Forms.Grid.GridComboBoxCellRenderer;
+            if (oCR != null)
+                ((Syncfusion.Windows.Forms.Grid.GridComboBoxListBoxPart)oCR.ListBoxPart).DropDownRows = 16;
+        }
+
 	}	
 }

@@ -759,7 +759,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 	{
 		Source oSource = m_oTest.Sources[grdSources.CurrentCell.RowIndex - 4];
 		m_oSourceIDsMenu.ParentBarItem.Tag = oSource;
-		AdjustSourceMenuItems( m_oSourceIDsMenu, oSource, m_evtSourceIDHandler );
+		AdjustGridMenuItems( m_oSourceIDsMenu, oSource, m_evtSourceIDHandler );
 	}
 
 	private void sourceIDMenu_Click(object oSender, EventArgs e)
@@ -838,7 +838,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 			oGrid.SetCheckBoxBinding( ixRow, 5, this, ixSource, oSource, "ForceDCSource" );
 			oGrid.SetTextBinding( ixRow, 6, this, ixSource, oSource, "Label" );
 
-			double fVmax = m_oTest.MaxAllowableRange( ixSource );
+			double fVmax = m_oTest.MaxAllowableRange( oSource );
 			if( oSource.ForceDCSource )
 				oGrid.SetMinMaxValidation( ixRow, 7, CysaRo.LocalizedStrings.SR.DCAmplitude, sDevUnit, -fVmax,  fVmax );
 			else

@@ -636,7 +636,7 @@ namespace Obsaro.TransWin.StateSimulation
         {
             Source OSource = m_oTest.Sources[grid1.CurrentCell.RowIndex - s_ixRowFirstSource];
             m_oSourceIDsMenu.ParentBarItem.Tag = OSource;
-            this.AdjustSourceMenuItems(m_oSourceIDsMenu, OSource, m_evtSourceIDHandler);
+            this.AdjustGridMenuItems(m_oSourceIDsMenu, OSource, m_evtSourceIDHandler);
         }
 
         private void sourceIDMenu_Click(object oSender, System.EventArgs e)
@@ -1329,9 +1329,9 @@ namespace Obsaro.TransWin.StateSimulation
                 if (TWSSimTest.PSMInput == null || TWSSimTest.PSMInput.Configuration == EPsmConfiguration.Undefined)
                 {
                     if (TWSSimTest.PSMInput == null)
-                        TWSSimTest.PSMInput = new LoadFlowInput(EPsmConfiguration.System, TWSSimTest);
+                        TWSSimTest.PSMInput = new LoadFlowInput(EPsmConfiguration.SingleLine, TWSSimTest);
                     else
-                        TWSSimTest.PSMInput.InitializeNewConfiguration(EPsmConfiguration.System);
+                        TWSSimTest.PSMInput.InitializeNewConfiguration(EPsmConfiguration.SingleLine);
                     PSMHelper.SetupPsmRelaySelector(TWSSimTest, this.cmbRelay);
                     NotifyModelChanged(false);
                     this.Dispatcher.MainForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.PSM, true);

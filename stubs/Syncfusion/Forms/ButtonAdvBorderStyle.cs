@@ -4,6 +4,7 @@ namespace Syncfusion.Windows.Forms
 	public enum ButtonAdvBorderStyle
 	{
 		Default,
-		Custom
+		Custom,
+		Inset
 	}
 }

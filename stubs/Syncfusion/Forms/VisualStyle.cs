@@ -24,6 +24,7 @@ namespace Syncfusion.Windows.Forms
 		Classic,
 		Office2003,
 		Office2007,
-		Metro
+		Metro,
+		Flat
 	}
 }

@@ -66,6 +66,16 @@ namespace Obsaro.UI.OuterTabPanels
             BuildUI(bShowDocStuff, bShowOnlineHelpButtonIfFileExists && fileExists);
 		}
 
+		/// <summary>
+		/// The recent test plans, below the help tabs; hidden until the application shows it.
+		/// </summary>
+		public RecentTestPlansPanel RecentTestPlansPanel { get; private set; }
+
+		/// <summary>
+		/// The kind of file (the application's file type enum) the window shows.
+		/// </summary>
+		public Enum CurrentFileType { get; set; }
+
 		#region Event Handlers
         /// <summary>
         /// The file is checked again at click time because it can be removed after the panel was
@@ -113,6 +123,10 @@ namespace Obsaro.UI.OuterTabPanels
 
         private void BuildUI(bool bShowDocStuff, bool bAddOnlineHelpButton) {
 			MaxInnerTabControlSize = new Size(900, 500);
+			RecentTestPlansPanel = new RecentTestPlansPanel();
+			RecentTestPlansPanel.Dock = DockStyle.Bottom;
+			RecentTestPlansPanel.Visible = false;
+			Controls.Add(RecentTestPlansPanel);
 			HintText = SR.HelpTabHintText;
 	
 			// The contents, index and search tabs are plain LeafPanelBase placeholders with no

@@ -1,0 +1,10 @@
+namespace Obsaro.Infrastructure
+{
+    /// <summary>
+    /// Display units of a phase angle
+    /// </summary>
+    public enum EDisplayUnitsPhase
+    {
+        Both
+    }
+}
