@@ -92,7 +92,7 @@ namespace Obsaro.TransWin.Playback
 		    // later leaves this panel's tabs unchanged.
 		    if ( ((Obsaro.F6.Preferences.SessionF6Preferences) TransWin.SessionPreferences).EnableSignalGenerator )
 		    {
-				AddInnerTabPanel( new SignalGeneratorPanel(),
+				AddInnerTabPanel( new WaveGenPanel(),
 					SR.PlanTab_Generator,
 					ETestPlanTab.Generator );
 		    }
