@@ -124,7 +124,7 @@ namespace Obsaro.Infrastructure
         Secondary,
         Primary,
         SI,
-        // the names 027's panels use
+        // s15a: the name the signal generator grid uses
         Pri = Primary
     }
 

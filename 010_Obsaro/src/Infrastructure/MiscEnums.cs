@@ -55,8 +55,9 @@ namespace Obsaro.Infrastructure
 		/// </summary>
 		Polar = 0,
 		Cartesian = 1,
-		// the names 027's panels use
+		// s15a: the name the swing screen uses
 		MagnitudeAngle = Polar,
+		// the names 027's panels use
 		RealImaginary = Cartesian,
 		Rectangular = Cartesian
 	}

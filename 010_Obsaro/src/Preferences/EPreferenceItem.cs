@@ -20,6 +20,8 @@ namespace Obsaro.Preferences
 		PriSecMode,
 		Font_Reports,
 		FrequencyFormat,
+		// s15a: the grid styles (with EPreferenceHint.Style)
+		Grid,
 		// the names 027's panels use
 		Application,
 		Format,

@@ -225,6 +225,11 @@ namespace Obsaro.UI.Grid
 		DecimalCell = NumericEntry,
 		CustomSourceCell = Standard,
 		SpaceRow = DeadCell,
+		// s15a: the names the signal generator grids use: a raised cell its button sits in, and the units choice list
+		ButtonCell = Static,
+		ListCombo = ComboExclusive,
+		// s15a: the name the swing grids use
+		ComboBoxEnabled = ComboBox,
 		// the names 027's panels (and 013's screens still out) use for the same styles
 		ActionMenuCell = ComboList,
 		AnyPositiveDouble = NumericEntry,
@@ -247,7 +252,6 @@ namespace Obsaro.UI.Grid
 		BrushAmberBackground = TableBanner,
 		BrushAmberGrn = TableBanner,
 		Button = Static,
-		ButtonCell = Static,
 		ButtonPushNoTracking = Static,
 		CannotBeChanged = ReadOnly,
 		CellProtected = ReadOnly,
@@ -268,7 +272,6 @@ namespace Obsaro.UI.Grid
 		ColumnHeaderBlueGradient = ColumnHeader2BlueGradient,
 		ColumnHeaderSmall = ColumnHeader3,
 		Combo = ComboExclusive,
-		ComboBoxEnabled = ComboExclusive,
 		ComboBoxIn = ComboExclusive,
 		ComboBoxReadOnly = ComboEditRO,
 		ComboEditableList = ComboEdit,
@@ -342,7 +345,6 @@ namespace Obsaro.UI.Grid
 		LimitedEditable = Standard,
 		LimitedEditableSpecial = Standard,
 		LineRight = Static,
-		ListCombo = ComboExclusive,
 		Literal = RowHeader,
 		NUMERICSTARTERCELL = NumericEntry,
 		NameCell = RowHeader,
