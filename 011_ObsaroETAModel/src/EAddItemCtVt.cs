@@ -8,10 +8,6 @@ namespace Obsaro.ETAModel
      {
          Ct,
          Vt,
-         CCVt,
-         // the names 027's panels use
-         ADD_CT = Ct,
-         ADD_VT = Vt,
-         ADD_CVT = CCVt
+         CCVt
      }
 }

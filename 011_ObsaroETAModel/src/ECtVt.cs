@@ -8,10 +8,6 @@ namespace Obsaro.ETAModel
      {
          Ct,
          Vt,
-         CCVt,
-         // the names 027's panels use
-         CT = Ct,
-         VT = Vt,
-         CVT = CCVt
+         CCVt
      }
 }

@@ -6,9 +6,6 @@ namespace Obsaro.ETAModel
      public enum ECtVtModel
      {
          Linear,
-         Nonlinear,
-         // the names 027's panels use
-         LnrNoMag = Linear,
-         NonLnr = Nonlinear
+         Nonlinear
      }
 }

@@ -8,7 +8,6 @@ namespace Obsaro.ETAModel
          Load,
          Source,
          // the names 027's panels use
-         LoadSourceInvalid,
-         LoadSourceSource = Source
+         LoadSourceInvalid
      }
 }

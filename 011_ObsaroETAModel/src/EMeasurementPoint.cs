@@ -18,9 +18,6 @@ namespace Obsaro.ETAModel
          RelayI,
          RelayJ,
          RelayK,
-         RelayL,
-         // the names 027's panels use
-         None = Undefined,
-         eUndefined = Undefined
+         RelayL
      }
 }

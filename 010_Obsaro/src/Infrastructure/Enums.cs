@@ -73,11 +73,7 @@ namespace Obsaro.Infrastructure
         Hertz60,
         Hertz50,
         Hertz25,
-        Custom,
-        // the names 027's panels use
-        Line60Hz = Hertz60,
-        Line50Hz = Hertz50,
-        Line25Hz = Hertz25
+        Custom
     }
 
     /// <summary>
@@ -208,11 +204,7 @@ namespace Obsaro.Infrastructure
         Celsius,
         Fahrenheit,
         Kelvin,
-        auto,
-        // the names 027's panels use
-        DisplayAsC = Celsius,
-        DisplayAsF = Fahrenheit,
-        Farenheit = Fahrenheit
+        auto
     }
 
     /// <summary>
@@ -242,17 +234,7 @@ namespace Obsaro.Infrastructure
         Invalid = -13,
         Any = -14,
         Info = 5,
-        nonPassFail = 6,
-        // the names 027's panels use
-        pass = Pass,
-        fail = Fail,
-        warning = Warning,
-        unknown = Unknown,
-        notEvaluated = NotRun,
-        eNotEvaluated = NotRun,
-        Indeterminate = UNDETERMINED,
-        Aborted = DidNotComplete,
-        NotApplicable = NA
+        nonPassFail = 6
     } // EPassFail
 
     /// <summary>

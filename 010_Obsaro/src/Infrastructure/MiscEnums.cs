@@ -56,10 +56,7 @@ namespace Obsaro.Infrastructure
 		Polar = 0,
 		Cartesian = 1,
 		// s15a: the name the swing screen uses
-		MagnitudeAngle = Polar,
-		// the names 027's panels use
-		RealImaginary = Cartesian,
-		Rectangular = Cartesian
+		MagnitudeAngle = Polar
 	}
 
 
@@ -74,8 +71,6 @@ namespace Obsaro.Infrastructure
 		/// default.
 		/// </summary>
 		LineNeutral = 0,
-		LineLine = 1,
-		// the names 027's panels use
-		Phase = LineNeutral
+		LineLine = 1
 	}
 }

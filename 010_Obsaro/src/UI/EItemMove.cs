@@ -19,14 +19,6 @@ namespace Obsaro.UI
 		/// Moves the current node up to the position specified by the supplied ixPos.
 		/// </summary>
 		To,
-		Undefined,
-		// the names 027's panels use
-		Choose = To,
-		MOVE_UP = Up,
-		MOVE_DOWN = Down,
-		MOVE_TO_POSITION = To,
-		MoveTo = To,
-		MoveUp = Up,
-		ToPosition = To
+		Undefined
 	}
 }

@@ -425,7 +425,7 @@ namespace Obsaro.PSLib.UI
         DataEntryResultItem oData = CurrentResult.ResultItems[ixItem];
 
         // This only clears NeedsEntry; nothing in this loop sets it back to true.
-        if(!string.IsNullOrEmpty(oData.Value) && oData.Rating != EPassFail.NotApplicable)
+        if(!string.IsNullOrEmpty(oData.Value) && oData.Rating != EPassFail.NA)
         {
           oItem.NeedsEntry = false;
         }
@@ -652,7 +652,7 @@ namespace Obsaro.PSLib.UI
 
       if(DataEntryStep.RatingPrompt == EDataEntryRatingPrompt.Prompt)
         gridRuntime.SetEnumBinding(ixRow, RPFE, this, null, CurrentResult, "PassFail",
-          (EnumLocalizer)CysaRo.CysaRo.Localizer, typeof(EPassFail), "MANUAL", EPassFail.None, EPassFail.NotApplicable);
+          (EnumLocalizer)CysaRo.CysaRo.Localizer, typeof(EPassFail), "MANUAL", EPassFail.None, EPassFail.NA);
       else
         gridRuntime.SetCellValue(ixRow, RPFE, ((EnumLocalizer)CysaRo.CysaRo.Localizer).EnumString(typeof(EPassFail), CurrentResult.PassFail, "MANUAL"));
 
@@ -688,11 +688,11 @@ namespace Obsaro.PSLib.UI
 
         case EDataEntryRatingPrompt.Evaluate:
           // Evaluate items also need entry while the computed rating is NotApplicable.
-          return oData.Rating == EPassFail.NotApplicable ? true : oItem.NeedsEntry;
+          return oData.Rating == EPassFail.NA ? true : oItem.NeedsEntry;
 
         case EDataEntryRatingPrompt.Prompt:
           // Prompt items depend only on the rating and ignore NeedsEntry.
-          return oData.Rating == EPassFail.NotApplicable;
+          return oData.Rating == EPassFail.NA;
       }
       return oItem.NeedsEntry;
     }

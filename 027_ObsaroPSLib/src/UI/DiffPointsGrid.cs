@@ -361,7 +361,7 @@ namespace Obsaro.PSLib.UI
       /// </summary>
       protected int PassFailImage(F6tResultInfoValue oResult, double dActual, F6tExpectedValue oExpected, bool bIsPercent, ref double dError)
       {
-         EPassFail ePF = EPassFail.eNotEvaluated;
+         EPassFail ePF = EPassFail.NotRun;
          if (oResult != null)
          {
             if (IsHistory)

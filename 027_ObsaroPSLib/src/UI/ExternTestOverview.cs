@@ -225,7 +225,7 @@ namespace Obsaro.PSLib.UI
 			if (oExtern.OnCompletion == ECompletion.ExternManual)
 			{
 				gridEX.SetBaseStyle			(ixRow, ixCol, EGridBaseStyle.EnumComboReadOnly);
-				gridEX.SetEnumBinding       (ixRow, ixCol, this, null, oExtern, "ManualTestStatus", CysaRo.CysaRo.Localizer, typeof(EPassFail), null, EPassFail.Indeterminate, EPassFail.Aborted);
+				gridEX.SetEnumBinding       (ixRow, ixCol, this, null, oExtern, "ManualTestStatus", CysaRo.CysaRo.Localizer, typeof(EPassFail), null, EPassFail.UNDETERMINED, EPassFail.DidNotComplete);
 			}
 			else
 			{

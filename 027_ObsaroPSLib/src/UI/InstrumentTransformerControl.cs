@@ -161,9 +161,9 @@ namespace Obsaro.PSLib.UI {
             if (oModel != null) {
                 // CTs are offered at every measurement point when a model exists. VTs and CVTs are
                 // offered only if the model has them, and otherwise the list is empty.
-                if (eTransformerType == ECtVt.CT ||
-                    (eTransformerType == ECtVt.VT && oModel.HasVTs()) ||
-                    (eTransformerType == ECtVt.CVT && oModel.HasCVTs())) {
+                if (eTransformerType == ECtVt.Ct ||
+                    (eTransformerType == ECtVt.Vt && oModel.HasVTs()) ||
+                    (eTransformerType == ECtVt.CCVt && oModel.HasCVTs())) {
                     return oModel.GetMeasurementPoints();
                 }
             }
@@ -187,15 +187,15 @@ namespace Obsaro.PSLib.UI {
             EMeasurementPoint eLocation = tuple.Item2;
 
             switch (eTransformerType) {
-                case ECtVt.CT:
+                case ECtVt.Ct:
                     PowerModelCT oCT = PowerModelCT.Create(eLocation, oModel.GetDefaultCTType(), Obsaro.ETAModel.LocalizedStrings.SR.DefaultCTLabel(ETA.Localizer.EnumString(typeof(ENode), ParentDiagramControl.GetEMeasurementPointToENodeDictionary()[eLocation])));
                     oModel.CTs.Add(oCT);
                     break;
-                case ECtVt.VT:
+                case ECtVt.Vt:
                     PowerModelVT oVT = PowerModelVT.Create(eLocation, oModel.GetDefaultVTType(), Obsaro.ETAModel.LocalizedStrings.SR.DefaultVTLabel(ETA.Localizer.EnumString(typeof(ENode), ParentDiagramControl.GetEMeasurementPointToENodeDictionary()[eLocation])));
                     oModel.VTs.Add(oVT);
                     break;
-                case ECtVt.CVT:
+                case ECtVt.CCVt:
                     PowerModelCVT oCVT = PowerModelCVT.Create(eLocation, oModel.GetDefaultCVTType(), Obsaro.ETAModel.LocalizedStrings.SR.DefaultCVTLabel(ETA.Localizer.EnumString(typeof(ENode), ParentDiagramControl.GetEMeasurementPointToENodeDictionary()[eLocation])));
                     oModel.CVTs.Add(oCVT);
                     break;
@@ -216,10 +216,10 @@ namespace Obsaro.PSLib.UI {
             SelectedCtVtModel.Model = eCtVtModel;
 
             switch (eCtVtModel) {
-                case ECtVtModel.LnrNoMag:
+                case ECtVtModel.Linear:
                     bDoModelChanged = true;
                     break;
-                case ECtVtModel.NonLnr:
+                case ECtVtModel.Nonlinear:
                     using (NonLinearDialog oDlg = new NonLinearDialog(SelectedCtVtModel)) {
                         var result = oDlg.ShowDialog();
                     }
@@ -260,9 +260,9 @@ namespace Obsaro.PSLib.UI {
 
             // Rows are listed as all CTs, then VTs, then CVTs. Numbering runs on across the types.
             var instrumentTransformers = new List<PowerModelInstrumentTransformer>();
-            instrumentTransformers.AddRange(GetInstrumentTransformers(ECtVt.CT));
-            instrumentTransformers.AddRange(GetInstrumentTransformers(ECtVt.VT));
-            instrumentTransformers.AddRange(GetInstrumentTransformers(ECtVt.CVT));
+            instrumentTransformers.AddRange(GetInstrumentTransformers(ECtVt.Ct));
+            instrumentTransformers.AddRange(GetInstrumentTransformers(ECtVt.Vt));
+            instrumentTransformers.AddRange(GetInstrumentTransformers(ECtVt.CCVt));
 
             // The row count is the header rows plus one per transformer. For example, 2 CTs and 1
             // VT give 3 + 3 = 6 rows, and the last data row is 6.
@@ -279,15 +279,15 @@ namespace Obsaro.PSLib.UI {
 
             int i = 1;
             foreach (var transformer in instrumentTransformers) {
-                var ct = ECtVt.CT;
+                var ct = ECtVt.Ct;
                 // CVT is tested before VT so a CVT still gets the CVT label if it also matches
                 // PowerModelVT.
                 if (transformer is PowerModelCT)
-                    ct = ECtVt.CT;
+                    ct = ECtVt.Ct;
                 else if (transformer is PowerModelCVT)
-                    ct = ECtVt.CVT;
+                    ct = ECtVt.CCVt;
                 else if (transformer is PowerModelVT)
-                    ct = ECtVt.VT;
+                    ct = ECtVt.Vt;
 
                 BindCtVt(grid1, i, transformer, ct);
                 i++;
@@ -417,13 +417,13 @@ namespace Obsaro.PSLib.UI {
         /// Event handler for deleting a transformer.
         /// </summary>
         private bool HandleDropCtVt(int iNum, PowerModelInstrumentTransformer oTransformer) {
-            ECtVt eCtVt = ECtVt.CT;
+            ECtVt eCtVt = ECtVt.Ct;
             if (oTransformer is PowerModelCT)
-                eCtVt = ECtVt.CT;
+                eCtVt = ECtVt.Ct;
             else if (oTransformer is PowerModelCVT)
-                eCtVt = ECtVt.CVT;
+                eCtVt = ECtVt.CCVt;
             else if (oTransformer is PowerModelVT)
-                eCtVt = ECtVt.VT;
+                eCtVt = ECtVt.Vt;
 
             var sCtVt = ETA.Localizer.EnumString(typeof(ECtVt), eCtVt);
 
@@ -436,13 +436,13 @@ namespace Obsaro.PSLib.UI {
                 // Each type lives in its own list, so the removal has to target the matching
                 // collection.
                 switch (eCtVt) {
-                    case ECtVt.CT:
+                    case ECtVt.Ct:
                         oModel.CTs.Remove((PowerModelCT)oTransformer);
                         break;
-                    case ECtVt.VT:
+                    case ECtVt.Vt:
                         oModel.VTs.Remove((PowerModelVT)oTransformer);
                         break;
-                    case ECtVt.CVT:
+                    case ECtVt.CCVt:
                         oModel.CVTs.Remove((PowerModelCVT)oTransformer);
                         break;
                 }
@@ -461,17 +461,17 @@ namespace Obsaro.PSLib.UI {
             ParentBarItem popRootMenu = MenuHelper.CreateParentItem(string.Empty);
 
             // add CT menu
-            ParentBarItem popCtMenu = MenuHelper.CreateParentItem(ETA.Localizer.EnumString(typeof(EAddItemCtVt), EAddItemCtVt.ADD_CT), ECtVt.CT);
+            ParentBarItem popCtMenu = MenuHelper.CreateParentItem(ETA.Localizer.EnumString(typeof(EAddItemCtVt), EAddItemCtVt.Ct), ECtVt.Ct);
             popCtMenu.BeforePopup += eventHandler_menuItem_BeforePopup;
             MenuHelper.AddItem(popRootMenu, popCtMenu);
 
             // add VT menu
-            ParentBarItem popVtMenu = MenuHelper.CreateParentItem(ETA.Localizer.EnumString(typeof(EAddItemCtVt), EAddItemCtVt.ADD_VT), ECtVt.VT);
+            ParentBarItem popVtMenu = MenuHelper.CreateParentItem(ETA.Localizer.EnumString(typeof(EAddItemCtVt), EAddItemCtVt.Vt), ECtVt.Vt);
             popVtMenu.BeforePopup += eventHandler_menuItem_BeforePopup;
             MenuHelper.AddItem(popRootMenu, popVtMenu);
 
             // add CVT menu
-            ParentBarItem popPtMenu = MenuHelper.CreateParentItem(ETA.Localizer.EnumString(typeof(EAddItemCtVt), EAddItemCtVt.ADD_CVT), ECtVt.CVT);
+            ParentBarItem popPtMenu = MenuHelper.CreateParentItem(ETA.Localizer.EnumString(typeof(EAddItemCtVt), EAddItemCtVt.CCVt), ECtVt.CCVt);
             popPtMenu.BeforePopup += eventHandler_menuItem_BeforePopup;
             MenuHelper.AddItem(popRootMenu, popPtMenu);
 
@@ -491,16 +491,16 @@ namespace Obsaro.PSLib.UI {
                 var count = GetMeasurementPoints(eTransformerType).Count;
 
                 switch (eTransformerType) {
-                    case ECtVt.CT:
+                    case ECtVt.Ct:
                         // The add item stays enabled while some measurement point still lacks this
                         // type. With 4 points and 4 CTs it is disabled. With no points available
                         // the count is 0, so the item is always disabled.
                         bitem.Enabled = (count - oModel.CTs.Count) > 0;
                         break;
-                    case ECtVt.VT:
+                    case ECtVt.Vt:
                         bitem.Enabled = (count - oModel.VTs.Count) > 0;
                         break;
-                    case ECtVt.CVT:
+                    case ECtVt.CCVt:
                         bitem.Enabled = (count - oModel.CVTs.Count) > 0;
                         break;
                 }
@@ -513,8 +513,8 @@ namespace Obsaro.PSLib.UI {
 
             EventHandler EH = new EventHandler(MenuLinearNon_ItemClick);
 
-            MenuHelper.AddItem<ECtVtModel>(popUtilityMenu, EH, ETA.Localizer, ECtVtModel.LnrNoMag);
-            MenuHelper.AddItem<ECtVtModel>(popUtilityMenu, EH, ETA.Localizer, ECtVtModel.NonLnr);
+            MenuHelper.AddItem<ECtVtModel>(popUtilityMenu, EH, ETA.Localizer, ECtVtModel.Linear);
+            MenuHelper.AddItem<ECtVtModel>(popUtilityMenu, EH, ETA.Localizer, ECtVtModel.Nonlinear);
 
             m_oMenuLinearNon = new PopupMenu();
             m_oMenuLinearNon.ParentBarItem = popUtilityMenu;
@@ -524,11 +524,11 @@ namespace Obsaro.PSLib.UI {
             var oModel = (PowerSystemModelBase)TransientPowerModelTest.PowerModelInput;
 
             switch (eTransformerType) {
-                case ECtVt.CT:
+                case ECtVt.Ct:
                     return oModel.CTs;
-                case ECtVt.VT:
+                case ECtVt.Vt:
                     return oModel.VTs;
-                case ECtVt.CVT:
+                case ECtVt.CCVt:
                     return oModel.CVTs;
                 default:
                     // Only CT, VT and CVT have lists, so any other value is rejected.

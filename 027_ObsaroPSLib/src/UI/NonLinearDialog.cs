@@ -108,18 +108,18 @@ namespace Obsaro.PSLib.UI {
 
 			m_oTransformer = oTransformer;
 			if(oTransformer is PowerModelCT)
-				m_eCtVtType = ECtVt.CT;
+				m_eCtVtType = ECtVt.Ct;
 			else if(oTransformer is PowerModelCVT)
-				m_eCtVtType = ECtVt.CVT;
+				m_eCtVtType = ECtVt.CCVt;
 			else if(oTransformer is PowerModelVT)
-				m_eCtVtType = ECtVt.VT;
+				m_eCtVtType = ECtVt.Vt;
 
 			// InitializeGrid hides gridVI and InitializeLiterals builds the banner from
 			// m_eCtVtType, so the type must be set before these calls.
 			this.InitializeGrid();
 			this.InitializeLiterals();
 			this.PopulateDataGrid(gridData);
-			if (m_eCtVtType == ECtVt.CT) {
+			if (m_eCtVtType == ECtVt.Ct) {
 				// Create the CT data
 				m_cVICharacteristics.Clear();
 				// The curve is copied into a list, and the model arrays are only rebuilt in
@@ -173,7 +173,7 @@ namespace Obsaro.PSLib.UI {
 			this.gridVI.SetButtonBinding(RHDR1, CINS, this, null, ECustomCellModel.BUTTON_PLUS, new string[]{"ADD"});
       this.gridVI.UseNewLayoutApproach = false;
 			this.gridVI.ColWidths[CINS] = this.gridVI.ColWidths[CDEL] = Preferences.StylePreferences.GridButtonCellWidth;
-			if (m_eCtVtType != ECtVt.CT)
+			if (m_eCtVtType != ECtVt.Ct)
 				this.gridVI.Hide();
 			this.gridVI.EndUpdate();
 		}
@@ -191,11 +191,11 @@ namespace Obsaro.PSLib.UI {
 			oGrid.RowCount = RFIRSTDATA - 1;
 
 			string[,] apOHMs = null;
-			if (m_eCtVtType == ECtVt.CT)
+			if (m_eCtVtType == ECtVt.Ct)
 				apOHMs = this.PowerModelCT_DisplayAttributes;
-			else if (m_eCtVtType == ECtVt.VT)
+			else if (m_eCtVtType == ECtVt.Vt)
 				apOHMs = this.PowerModelVT_DisplayAttributes;
-			else if (m_eCtVtType == ECtVt.CVT)
+			else if (m_eCtVtType == ECtVt.CCVt)
 				apOHMs = this.PowerModelCVT_DisplayAttributes;
 
 			// Three strings per attribute row: the CT table has 12 elements, giving 4 rows.
@@ -269,7 +269,7 @@ namespace Obsaro.PSLib.UI {
 		}
 
 		private void DoneButton_Click(object sender, EventArgs e) {
-			if (m_eCtVtType == ECtVt.CT) {
+			if (m_eCtVtType == ECtVt.Ct) {
 				// Samples, Rm, Current and Voltage are kept in step: three index-aligned arrays of
 				// length Samples, or all null with Samples 0 when the list is empty.
 				this.PowerModelCT.Samples = m_cVICharacteristics.Count;

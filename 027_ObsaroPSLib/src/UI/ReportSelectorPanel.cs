@@ -605,7 +605,7 @@ namespace Obsaro.PSLib.UI
             TreeNodeAdv tnPlan = AddTreeNode(oRelayNode.Nodes, oNI);
             // The plan row starts with an unknown status; UpdateNodeStatus replaces it with the
             // rollup once the plan has tests.
-            this.AddSubItems(tnPlan, string.Empty, DateTime.MinValue, EPassFail.unknown,false);
+            this.AddSubItems(tnPlan, string.Empty, DateTime.MinValue, EPassFail.Unknown,false);
             // Plans that are not enabled show a box the user cannot click.
             tnPlan.InteractiveCheckBox = oPlanDesc.PlanEnabled;
 
@@ -725,7 +725,7 @@ namespace Obsaro.PSLib.UI
                                     // Runs with a notEvaluated status are disabled and unchecked
                                     // here. Select All and Select None then pass them over because
                                     // they are disabled.
-                                    tnTestRun.Enabled = oNI.Status != EPassFail.notEvaluated;
+                                    tnTestRun.Enabled = oNI.Status != EPassFail.NotRun;
 									if ( !tnTestRun.Enabled)
 										tnTestRun.Checked = false;
                                     bIsLatest = false;
@@ -843,9 +843,9 @@ namespace Obsaro.PSLib.UI
 
 			switch(ePassFail)
 				{
-					case EPassFail.pass	:	iFlag = PASS_FLAG;	break;
-					case EPassFail.fail :	iFlag = FAIL_FLAG;	break;
-					case EPassFail.warning  :	iFlag = WARN_FLAG;	break;
+					case EPassFail.Pass	:	iFlag = PASS_FLAG;	break;
+					case EPassFail.Fail :	iFlag = FAIL_FLAG;	break;
+					case EPassFail.Warning  :	iFlag = WARN_FLAG;	break;
 
 					default				:	return false;
 				}
@@ -867,7 +867,7 @@ namespace Obsaro.PSLib.UI
 
         private EPassFail RollupChildPassFails(TreeNodeAdv oParent)
         {   
-            EPassFail ePassFail = EPassFail.unknown;
+            EPassFail ePassFail = EPassFail.Unknown;
 
             foreach (TreeNodeAdv tnKid in (ArrayList)oParent.Nodes)
             {
@@ -882,7 +882,7 @@ namespace Obsaro.PSLib.UI
                         return ePassFail;
                     // For plans the scan stops at the first fail. Otherwise the result is the most
                     // severe status among visible children, or unknown when none is visible.
-                    if (ePassFail == EPassFail.fail)
+                    if (ePassFail == EPassFail.Fail)
                         return ePassFail;
                 }
             }

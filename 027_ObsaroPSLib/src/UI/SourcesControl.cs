@@ -498,7 +498,7 @@ namespace Obsaro.PSLib.UI
 
                 if (model is PowerModelSource)
                 {
-                    etype = ELoadSource.LoadSourceSource;
+                    etype = ELoadSource.Source;
 
                     PowerModelSource source = (PowerModelSource)model;
 

@@ -816,9 +816,9 @@ namespace Obsaro.PSLib.UI
             double dFrequency;
             // Frequency follows the session line frequency: 60, 50 or 25 Hz, and 0 for any other
             // setting.
-            dFrequency = (TestPlanBase.SessionF6Preferences.LineFrequency == ELineFrequency.Line60Hz ? 60 :
-                                                             (TestPlanBase.SessionF6Preferences.LineFrequency == ELineFrequency.Line50Hz ? 50 :
-                                                             (TestPlanBase.SessionF6Preferences.LineFrequency == ELineFrequency.Line25Hz ? 25 : 0)));
+            dFrequency = (TestPlanBase.SessionF6Preferences.LineFrequency == ELineFrequency.Hertz60 ? 60 :
+                                                             (TestPlanBase.SessionF6Preferences.LineFrequency == ELineFrequency.Hertz50 ? 50 :
+                                                             (TestPlanBase.SessionF6Preferences.LineFrequency == ELineFrequency.Hertz25 ? 25 : 0)));
 
             SourceInfo oSrcInfo = null;
             oSrcInfo = oGenRespT.SourceInfo[index];

@@ -608,10 +608,10 @@ namespace Obsaro.PSLib.UI
                 // ResultInfoStationBattery. Any other type makes the cast throw.
                 ResultInfoStationBattery oResInfo = (ResultInfoStationBattery)this.m_oSBTest.CurrentTestRun.TestPointResults[0].PrimaryResult;
                 this.gridT.SetTemperatureBinding(1, 2, this, null, oResInfo, "Temperature_celsius",
-                    EDisplayUnitsTemperature.DisplayAsC, ProtSuite.SessionF6Preferences.UnitsTemperature, "0.0");
+                    EDisplayUnitsTemperature.Celsius, ProtSuite.SessionF6Preferences.UnitsTemperature, "0.0");
                 this.gridT.SetBaseStyle(1, 3, EGridBaseStyle.UomSymbol);
                 this.gridT.SetEnumBinding(1, 3, this, null, ProtSuite.SessionF6Preferences, "UnitsTemperature",
-                    CysaRo.CysaRo.Localizer, typeof(EDisplayUnitsTemperature), "SYMB", EDisplayUnitsTemperature.DisplayAsF);
+                    CysaRo.CysaRo.Localizer, typeof(EDisplayUnitsTemperature), "SYMB", EDisplayUnitsTemperature.Fahrenheit);
                 // The checkbox is bound to this dialog's own IsSampleSix, so toggling it arrives
                 // in CellChanged.
                 this.gridT.SetCheckBoxBinding(1, 5, this, null, this, "IsSampleSix");

@@ -327,7 +327,7 @@ namespace Obsaro.PSLib.UI
             // The model stores Celsius. The binding converts to the user's unit, and this format
             // adds the unit suffix, e.g. "77.0°F".
             string sTempFmtStr = String.Format(@"0.0{0}",
-                ProtSuite.SessionF6Preferences.UnitsTemperature == EDisplayUnitsTemperature.Farenheit ?
+                ProtSuite.SessionF6Preferences.UnitsTemperature == EDisplayUnitsTemperature.Fahrenheit ?
                 "°F" : "°C");
             this.gridX.SetTemperatureBinding(NUM, 8, this, null,
                 this.SBResult, "Temperature_celsius",

@@ -652,7 +652,7 @@ namespace Obsaro.PSLib.UI
             this.txtNomVoltage.DoubleValue = oRelay.NominalVoltage.CurrentValue;
             // Index 0 of cmbNomVoltage means phase orientation. Any other VoltOrientation selects
             // index 1, so the combo's item order must stay in step with this.
-            this.cmbNomVoltage.SelectedIndex = oRelay.VoltOrientation == EVoltOrientation.Phase ? 0 : 1;
+            this.cmbNomVoltage.SelectedIndex = oRelay.VoltOrientation == EVoltOrientation.LineNeutral ? 0 : 1;
             this.txtNomCurrent.DoubleValue = oRelay.NominalCurrent.CurrentValue;
 
             // Called directly with null arguments so the phase check boxes are shown or hidden to

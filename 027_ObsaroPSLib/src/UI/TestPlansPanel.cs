@@ -273,7 +273,7 @@ namespace Obsaro.PSLib.UI
 					// answer cancels.
 					int ixDest = ixPos + ((EItemMove)oTag == EItemMove.Up ? -1 : 1);
 
-					if ((EItemMove)oTag == EItemMove.Choose)
+					if ((EItemMove)oTag == EItemMove.To)
 					{
 						Rectangle oRect = gridPlans.RangeInfoToRectangle(GridRangeInfo.Cell(ixPos + s_ixRow1stPlan, EBL));
 						ixDest = Obsaro.UI.Shared.MoveToPositionDialog.Show(Dispatcher.MainForm, ixPos, m_cTestPlanDescriptors.Count, gridPlans.PointToScreen(oRect.Location));
@@ -340,7 +340,7 @@ namespace Obsaro.PSLib.UI
 			// Rows are one-based, so RowCount is the index of the last plan row.
 			m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.Down].Enabled = gridPlans.CurrentCell.RowIndex < gridPlans.RowCount;
 			// Choose is offered only when more than two plans exist.
-			m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.Choose].Enabled = m_cTestPlanDescriptors.Count > 2;
+			m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.To].Enabled = m_cTestPlanDescriptors.Count > 2;
 		}
 
 		private void moveItemMenu_Click(object oSender, EventArgs e)
@@ -349,7 +349,7 @@ namespace Obsaro.PSLib.UI
 			int ixPosition = (int)m_oMenuMoveItem.ParentBarItem.Tag;
 			int ixDest = ixPosition + (eMove == EItemMove.Up ? -1 : 1);
 
-			if (eMove == EItemMove.Choose)
+			if (eMove == EItemMove.To)
 			{
 				Rectangle oRect = gridPlans.RangeInfoToRectangle(GridRangeInfo.Cell(ixPosition + s_ixRow1stPlan, EBL));
 				ixDest = Obsaro.UI.Shared.MoveToPositionDialog.Show(Dispatcher.MainForm, ixPosition, m_cTestPlanDescriptors.Count, gridPlans.PointToScreen(oRect.Location));

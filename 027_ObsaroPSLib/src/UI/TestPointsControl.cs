@@ -113,7 +113,7 @@ namespace Obsaro.PSLib.UI
             // an existing one.
             tp.Label = "TestPoint" + ((oModel.TestPoints == null) ? 1 : oModel.TestPoints.Count + 1);
             tp.Enabled.CurrentValue = true;
-            tp.BreakerPosition = EMeasurementPoint.None;
+            tp.BreakerPosition = EMeasurementPoint.Undefined;
             tp.FaultLocation_Percent.CurrentValue = 0;
             oModel.TestPoints.Add(tp);
         }
@@ -274,7 +274,7 @@ namespace Obsaro.PSLib.UI
                 // With no breaker, the opening and closing time cells stay unbound. Otherwise the
                 // times are bound in seconds, using the relay nominal frequency of the current
                 // test.
-                if (oTestPoint.BreakerPosition == EMeasurementPoint.None)
+                if (oTestPoint.BreakerPosition == EMeasurementPoint.Undefined)
                 {
                     grid1.SetBaseStyle(ixTestRow, OPEN, EGridBaseStyle.CenterTextBox);
                     grid1.SetBaseStyle(ixTestRow, CLOS, EGridBaseStyle.CenterTextBox);                    
@@ -489,7 +489,7 @@ namespace Obsaro.PSLib.UI
                 #endregion
                 #region BrkLoc
                 case "BreakerPosition":
-                    if ((EMeasurementPoint)oNewValue == EMeasurementPoint.None)
+                    if ((EMeasurementPoint)oNewValue == EMeasurementPoint.Undefined)
                     {
                         // Clearing the breaker resets the circuit breaker at the previously chosen
                         // position to its defaults. oOldValue must name a position that has a

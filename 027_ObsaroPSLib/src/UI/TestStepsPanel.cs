@@ -897,7 +897,7 @@ namespace Obsaro.PSLib.UI
                 ixCurrentTest--;
                 int ixDest = ixCurrentTest + ((EItemMove)oStepType == EItemMove.Up ? -1 : 1);
 
-                if ((EItemMove)oStepType == EItemMove.ToPosition)
+                if ((EItemMove)oStepType == EItemMove.To)
                 {
                     Rectangle rc = gridSteps.RangeInfoToRectangle(GridRangeInfo.Cell(ixCurrentTest + TestStepsPanel.s_ixRow1stTest, ENB));
                     ixDest = MoveToPositionDialog.Show(Dispatcher.MainForm as IWin32Window, ixCurrentTest, m_oTestPlan.Tests.Count, gridSteps.PointToScreen(rc.Location));
@@ -1010,7 +1010,7 @@ namespace Obsaro.PSLib.UI
             EItemMove moveTestStep = (EItemMove)((BarItem)oSender).Tag;
             int ixPos = (int)((BarItem)m_oMenuMoveItem.ParentBarItem).Tag;
             int ixDest = ixPos + (moveTestStep == (EItemMove)EItemMove.Up ? -1 : 1);
-            if (moveTestStep == EItemMove.ToPosition)
+            if (moveTestStep == EItemMove.To)
             {
                 Rectangle rc = gridSteps.RangeInfoToRectangle(GridRangeInfo.Cell(ixPos + TestStepsPanel.s_ixRow1stTest, ENB));
                 ixDest = MoveToPositionDialog.Show(Dispatcher.MainForm as IWin32Window, ixPos, m_oTestPlan.Tests.Count, gridSteps.PointToScreen(rc.Location));

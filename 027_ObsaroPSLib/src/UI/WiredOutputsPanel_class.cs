@@ -62,12 +62,12 @@ namespace Obsaro.PSLib.UI
       // The Tag holds the zero-based output index for this row, e.g. row 4 is output 0 and row 6
       // is output 2; moveItemMenu_Click reads it back.
       m_oMenuMoveItem.ParentBarItem.Tag = gridOutputs.CurrentCell.RowIndex - s_ixRowFirstOuput;
-      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.MOVE_UP].Enabled = gridOutputs.CurrentCell.RowIndex > s_ixRowFirstOuput;
+      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.Up].Enabled = gridOutputs.CurrentCell.RowIndex > s_ixRowFirstOuput;
       // In Essential Grid, RowCount is the index of the last row, so the last output cannot move
       // down.
-      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.MOVE_DOWN].Enabled = gridOutputs.CurrentCell.RowIndex < gridOutputs.RowCount;
+      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.Down].Enabled = gridOutputs.CurrentCell.RowIndex < gridOutputs.RowCount;
       // With only two outputs, up and down already reach every position.
-      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.MOVE_TO_POSITION].Enabled = m_oTest.WiredOutputs.Count > 2;
+      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.To].Enabled = m_oTest.WiredOutputs.Count > 2;
     }
 
     void moveItemMenu_Click(Object oSender, EventArgs e)
@@ -76,8 +76,8 @@ namespace Obsaro.PSLib.UI
       int ixFrom = (int)m_oMenuMoveItem.ParentBarItem.Tag;
       // Up moves by -1 and any other choice by +1; move-to-position then replaces this with the
       // dialog result.
-      int ixTo = ixFrom + (eMove == EItemMove.MOVE_UP ? -1 : 1);
-      if (eMove == EItemMove.MOVE_TO_POSITION)
+      int ixTo = ixFrom + (eMove == EItemMove.Up ? -1 : 1);
+      if (eMove == EItemMove.To)
       {
         ixTo = MoveToPositionDialog.Show(Dispatcher.MainForm, ixFrom, m_oTest.WiredOutputs.Count);
         // A negative result means the dialog was cancelled, so the model is left untouched.

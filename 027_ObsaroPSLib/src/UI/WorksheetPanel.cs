@@ -277,7 +277,7 @@ namespace Obsaro.PSLib.UI
             // For ToPosition this provisional index is replaced by the dialog result.
             int ixNewEntry = ixOldEntry + ((eWorksheetMove == EItemMove.Up) ? -1 : 1);
 
-            if (eWorksheetMove == EItemMove.ToPosition)
+            if (eWorksheetMove == EItemMove.To)
             {
                 ixNewEntry = MoveToPositionDialog.Show(this.Dispatcher.MainForm, ixOldEntry, m_oWorksheet.Count);
                 // A negative result means the dialog was dismissed without a move.

@@ -60,7 +60,10 @@ namespace Obsaro.F6.Model.Wizard
     public enum ECtVtPuUnits
     {
         V,
-        A
+        A,
+        // the names 027's wizard panels use
+        VoltagePu,
+        CurrentPu
     }
 
     public enum EValueType { Current, Voltage, Frequency, Impedance };
@@ -113,10 +116,16 @@ namespace Obsaro.F6.Model.Wizard
     /// </summary>
     public enum EWizFaultPhase { A, B, C, AB, BC, CA, ABC, ACB, N, AN, BN, CN};
     public enum EWizSense { Start, Trip, Undefined };
-    public enum EWizAllowedSenses { NotApplicable, Fixed, Choice };
+    public enum EWizAllowedSenses { NotApplicable, Fixed, Choice,
+        // the names 027's wizard panels use
+        None = NotApplicable, Single = Fixed, Multiple = Choice };
     public enum EWizBinarySrchRampType { Pulsed, Linear };
-    public enum EWizProtectionFunction { Overcurrent, Overvoltage, Undervoltage, Overfrequency, Underfrequency };
-    public enum EWizGroup { Phase, NeutralGround, ResidualGround, Ground, NegSequence, Frequency };
+    public enum EWizProtectionFunction { Overcurrent, Overvoltage, Undervoltage, Overfrequency, Underfrequency,
+        // the names 027's wizard panels use
+        OC = Overcurrent, Oc = Overcurrent, OV = Overvoltage, Ov = Overvoltage, UV = Undervoltage, Uv = Undervoltage, OF = Overfrequency, Of = Overfrequency, UF = Underfrequency, Uf = Underfrequency, F = Underfrequency, Pickup = Overvoltage, Timing = Undervoltage };
+    public enum EWizGroup { Phase, NeutralGround, ResidualGround, Ground, NegSequence, Frequency,
+        // the names 027's wizard panels use
+        Tap, Calibration, LooProt, _27DT };
     public enum EWizDirectionalBoundary { Lead, Lag };
     /// <summary>
     /// Foward is spelled this way in the member name. Renaming it changes the name that any
@@ -124,7 +133,9 @@ namespace Obsaro.F6.Model.Wizard
     /// </summary>
     public enum EWizFunctionalDirection { None, Foward, Reverse };
     public enum EWizCloseAngleUnits { Deg, Op };
-    public enum EWizTolerance { Current, Voltage, Frequency, Impedance };
+    public enum EWizTolerance { Current, Voltage, Frequency, Impedance,
+        // the names 027's wizard panels use
+        DefiniteTimeOvercurrent = Current, DefiniteTimeVoltage = Voltage, OvElements = Voltage, TUV = Voltage, UndervoltageOvervoltage = Voltage, VOvDefTime = Voltage, AngleDifference = Frequency, Duplicate = Frequency, TimeDelayFunctionPickup = Frequency };
     public enum EWizDirTestRegion { Op, NoOp };
     /// <summary>
     /// Source configurations, named by the generators used. V123N, for example, means three phases

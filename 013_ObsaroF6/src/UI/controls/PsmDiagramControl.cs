@@ -238,7 +238,7 @@ namespace Obsaro.F6.UI.controls
 
             foreach (EMeasurementPoint value in oValues)
             {
-                if (value == EMeasurementPoint.eUndefined)
+                if (value == EMeasurementPoint.Undefined)
                 {
                     oDictionary.Add(value, ENode.eFaultLocation); // undefined point gets the same node as fault location
                     continue;

@@ -56,7 +56,7 @@ namespace Obsaro.PSLib.UI.Wizard
             txtNomCurrent.DoubleValue = oInfo.NominalValue;
 
             //Set for V or for C
-            m_bIsV = oInfo.Units == ECtVtPuUnits.Voltage;
+            m_bIsV = oInfo.Units == ECtVtPuUnits.V;
 
             // Set orientation
             CysaRo.CysaRo.Localizer.FillFromEnum(cmbOrientation, typeof(EVoltOrientation));
@@ -158,7 +158,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 do
                 {
                     // For example, current gives "CT1", "CT2" and so on, and voltage gives "VT1".
-                    sCandidate = (oInfo.Units == ECtVtPuUnits.Current ? "C" : "V") + "T" + iNextIndex++;
+                    sCandidate = (oInfo.Units == ECtVtPuUnits.A ? "C" : "V") + "T" + iNextIndex++;
                 } while (oModel.IsNameInUse(sCandidate));
 
                 m_sTmpCTVTName = sCandidate;
@@ -178,7 +178,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 do
                 {
-                    sCandidate = (oInfo.Units == ECtVtPuUnits.Voltage ? "VBase" : "IBase") + iNextIndex++;
+                    sCandidate = (oInfo.Units == ECtVtPuUnits.V ? "VBase" : "IBase") + iNextIndex++;
                 } while (oModel.IsNameInUse(sCandidate));
 
                 m_sTmpPUBaseName = sCandidate;

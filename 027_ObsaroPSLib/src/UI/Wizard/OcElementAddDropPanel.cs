@@ -55,7 +55,7 @@ namespace Obsaro.PSLib.UI.Wizard
             sAddType = (string)((BarItem)oSender).Tag;
 
             // Any tag other than the TOC tag yields a definite-time element.
-            eType = (sAddType == ADD_TOC) ? EWizElementType.TOC : EWizElementType.DTOC;
+            eType = (sAddType == ADD_TOC) ? EWizElementType.InverseTime : EWizElementType.DefiniteTime;
 
             ((WizGroupBase)m_oAddMenu.ParentBarItem.Tag).AddElement(eType);
 

@@ -95,7 +95,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // Disable if there is only one.
             // ================================================================================
             m_oCTMenu.ParentBarItem.Items[m_oCTMenu.ParentBarItem.Items.Count - 1].Enabled =
-                Model.InputConfigCountByType(ECtVtPuUnits.Current) > 1;
+                Model.InputConfigCountByType(ECtVtPuUnits.A) > 1;
 
             // Save a reference to the row-specific group in the menu item so our Click
             // handler knows which group to update when the user makes a selection.
@@ -109,7 +109,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // Disable if there is only one.
             // ================================================================================
             m_oVTMenu.ParentBarItem.Items[m_oVTMenu.ParentBarItem.Items.Count - 1].Enabled =
-                Model.InputConfigCountByType(ECtVtPuUnits.Voltage) > 1;
+                Model.InputConfigCountByType(ECtVtPuUnits.V) > 1;
 
             // Save a reference to the row-specific group in the menu item so our Click
             // handler knows which group to update when the user makes a selection.
@@ -367,9 +367,9 @@ namespace Obsaro.PSLib.UI.Wizard
                 SetupSourceConfigBinding(ixRow,oGrp);
 
                 oGrid.SetEnumBinding(ixRow, IUN,  this, null, oGrp,"ISettings",
-                        F6Shared.Localizer,typeof( EWizTestUnitsC ),String.Empty,EWizTestUnitsC.None);
+                        F6Shared.Localizer,typeof( EWizTestUnitsC ),String.Empty,EWizTestUnitsC.Disabled);
                 oGrid.SetEnumBinding(ixRow, VUN, this, null, oGrp, "VSettings",
-                        F6Shared.Localizer, typeof(EWizTestUnitsV), String.Empty, EWizTestUnitsV.None);
+                        F6Shared.Localizer, typeof(EWizTestUnitsV), String.Empty, EWizTestUnitsV.Disabled);
 
                 // You can't select a CT config for groups that don't contain CTs (i.e. voltage-only
                 // groups (at present this is lt-ground but could conceivably be other stuff). Show
@@ -419,7 +419,7 @@ namespace Obsaro.PSLib.UI.Wizard
         {
             // Phase-to-gnd groups las like a Type 2 source config list
             // ================================================================================
-            if( oGrp.Group == EWizGroup.PhaseToPhase || oGrp.Group == EWizGroup.LooProt )
+            if( oGrp.Group == EWizGroup.Phase || oGrp.Group == EWizGroup.LooProt )
 			{
                 // The binding stores the position in the list. The order of the names in
                 // RebuildSrcConfigChoices must therefore match the values of
@@ -476,13 +476,13 @@ namespace Obsaro.PSLib.UI.Wizard
 				
             foreach( InputConfigInfo cvi in Model.InputConfigs )
             {
-				if( cvi.Units == ECtVtPuUnits.Current )
+				if( cvi.Units == ECtVtPuUnits.A )
 				{
 					MenuHelper.AddItem(m_oCTMenu.ParentBarItem,cvi.MenuLabel,oMenuEventHandlerCT,Model.InputConfigs.IndexOf(cvi));
 					MenuHelper.AddItem(pmiEditCT,cvi.MenuLabel,oMenuEventHandlerCT,EDTCTVT);
 				}
 
-				if( bIncludVT && cvi.Units == ECtVtPuUnits.Voltage )
+				if( bIncludVT && cvi.Units == ECtVtPuUnits.V )
 				{
 					MenuHelper.AddItem(m_oVTMenu.ParentBarItem,cvi.MenuLabel,oMenuEventHandlerVT,Model.InputConfigs.IndexOf(cvi));
 					MenuHelper.AddItem(pmiEditVT, cvi.MenuLabel,oMenuEventHandlerVT,EDTCTVT);

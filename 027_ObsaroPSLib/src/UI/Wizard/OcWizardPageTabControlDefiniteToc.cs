@@ -30,7 +30,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 {
                     foreach (WizOcElement element in oGroup.Elements)
                     {
-                        if (element.ElementType == EWizElementType.DEFINITE)
+                        if (element.ElementType == EWizElementType.DefiniteTime)
                         {
                             // The flag ensures later rebuilds keep the user's target instead of
                             // resetting it to the default.

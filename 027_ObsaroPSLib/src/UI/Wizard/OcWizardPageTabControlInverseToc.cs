@@ -29,7 +29,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 {
                     foreach (WizOcElement element in oGroup.Elements)
                     {
-                        if ( element.ElementType == EWizElementType.INVERSE)
+                        if ( element.ElementType == EWizElementType.InverseTime)
                         {
                             TabPageAdv oTab = new TabPageAdv(element.PickupLabelOrId);
                             // Seeds the default target only the first time. Unlike over-frequency,

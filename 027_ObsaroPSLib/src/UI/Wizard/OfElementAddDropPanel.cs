@@ -57,9 +57,9 @@ namespace Obsaro.PSLib.UI.Wizard
             WizOfGroup oGrp = (WizOfGroup) m_oAddMenu.ParentBarItem.Tag;
 
             if (sType == ADD_ITOV)
-               oGrp.AddElement(EWizElementType.ITOF_Element);
+               oGrp.AddElement(EWizElementType.InverseTime);
             else
-                oGrp.AddElement(EWizElementType.DTOF_Element);
+                oGrp.AddElement(EWizElementType.DefiniteTime);
 
             // The model change is reported with true so that the grid is rebuilt to show the new
             // element.

@@ -322,7 +322,7 @@ namespace Obsaro.PSLib.UI.Wizard
         // PerUnit is passed as an excluded choice, so frequency units cannot be set to per unit
         // here.
         oGrid.SetEnumBinding(ixRow, s_ixColFun,this, null,oGrp, "FSettings", F6Shared.Localizer, typeof(EWizTestUnitsF),
-          string.Empty, new object[] { EWizTestUnitsF.PerUnit });
+          string.Empty, new object[] { EWizTestUnitsF.PU });
   
         // .. for CT's set the currently selected input config and the button.
         if(WizardHelper.IsCTNotInGroup(oGrp))

@@ -28,7 +28,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 {
                     foreach (WizOfElement element in oGroup.Elements)
                     {
-                        if (element.ElementType == EWizElementType.DEFINITE)
+                        if (element.ElementType == EWizElementType.DefiniteTime)
                         {
                             // Defaults are seeded only on the first visit. Setting IsInitialized
                             // keeps user edits from being overwritten when the page is rebuilt.

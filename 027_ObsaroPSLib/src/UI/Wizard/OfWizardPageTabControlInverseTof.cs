@@ -30,7 +30,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 {
                     foreach (WizOfElement element in oGroup.Elements)
                     {
-                        if ( element.ElementType == EWizElementType.INVERSE)
+                        if ( element.ElementType == EWizElementType.InverseTime)
                         {
                             // The default target is applied only once per element. After
                             // IsInitialized is set, later visits keep whatever value the user

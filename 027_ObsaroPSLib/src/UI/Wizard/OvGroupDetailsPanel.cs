@@ -53,7 +53,7 @@ namespace Obsaro.PSLib.UI.Wizard
         {
             // Delete is always added last by RebuildMenus, so the last item is the one disabled
             // here; at least one voltage input config must remain after a delete.
-            m_oVTMenu.ParentBarItem.Items[m_oVTMenu.ParentBarItem.Items.Count - 1].Enabled = Model.InputConfigCountByType( ECtVtPuUnits.Volts ) > 1;   // Disable Delete item if there is only one voltage input config available
+            m_oVTMenu.ParentBarItem.Items[m_oVTMenu.ParentBarItem.Items.Count - 1].Enabled = Model.InputConfigCountByType( ECtVtPuUnits.V ) > 1;   // Disable Delete item if there is only one voltage input config available
             // Column 0 of each group row holds that group's object, set in ResyncGridToModel, so
             // the click handler knows which group the menu was opened for.
             m_oVTMenu.ParentBarItem.Tag = grid1[grid1.CurrentCell.RowIndex, 0].Tag;
@@ -172,7 +172,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 SetupSourceConfigBinding( ixRow, oGrp );
 
-                oGrid.SetEnumBinding( ixRow, VUN, this, null, oGrp, "VSettings", (EnumLocalizer)F6Shared.Localizer, typeof( EWizTestUnitsV ), string.Empty, EWizTestUnitsV.None );
+                oGrid.SetEnumBinding( ixRow, VUN, this, null, oGrp, "VSettings", (EnumLocalizer)F6Shared.Localizer, typeof( EWizTestUnitsV ), string.Empty, EWizTestUnitsV.Disabled );
 
                 // if this entry doesn't use VT's don't have a menu for it and disable it
                 if( WizardHelper.IsVTNotInGroup( oGrp ) )
@@ -192,7 +192,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // Only the residual group uses the second list, which has the neutral-voltage choices;
             // the index bound to the property is a position in that list, so the order of entries
             // must not change.
-            if( EWizGroup.OverVoltageResidual == oGrp.Group )
+            if( EWizGroup.ResidualGround == oGrp.Group )
                 grid1.SetChoiceListIndexBinding( ixRow, SRC, this, null, oGrp, "SourceConfigType2_int", s_cConfigNamesType2 );
             else
                 grid1.SetChoiceListIndexBinding( ixRow, SRC, this, null, oGrp, "SourceConfigType1_int", s_cConfigNamesType1 ); ;
@@ -227,7 +227,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // Put an item in the parent's context menu for each of the voltage input configs
             foreach( InputConfigInfo oInf in Model.InputConfigs )
             {
-                if( (ECtVtPuUnits.Volts == oInf.Units) )
+                if( (ECtVtPuUnits.V == oInf.Units) )
                 {
                     MenuHelper.AddItem( m_oVTMenu.ParentBarItem, oInf.MenuLabel, VTMenuHandler, Model.InputConfigs.IndexOf(oInf) );
                     // Every Edit entry carries the same EDTCTVT tag, and the handler edits the

@@ -27,7 +27,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                     foreach( WizOvElement oElem in oGrp.Elements )
                     {
-                        if( EWizElementType.InverseElementTov != oElem.ElementType )
+                        if( EWizElementType.InverseTime != oElem.ElementType )
                             continue ; // Skip Elements that are not of supported tests
 
                         // The default pickup target is written only once, on the first visit;
@@ -71,7 +71,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 foreach( WizOvElement oElem in oGrp.Elements )
                 {
-                    if( EWizElementType.DefiniteTimeTov != oElem.ElementType )
+                    if( EWizElementType.DefiniteTime != oElem.ElementType )
                         continue ; // Skip Elements that are not of supported tests
 
                     // Initialization is shared through the element, so whichever of the two pages

@@ -85,11 +85,11 @@ namespace Obsaro.PSLib.UI.Wizard
       // checkboxes
       grid1.SetCheckBoxBinding(OC,CH1,this,null,Model,"IncludeOcElements");
       grid1.SetCheckBoxBinding(OCD,CH2,this,null,Model,"IncludeOcDirectional");
-      grid1.SetCheckBoxBinding(OCN,CH2,this,null,Model.OcGroups[EWizGroup.NegSeq],"Enabled");
+      grid1.SetCheckBoxBinding(OCN,CH2,this,null,Model.OcGroups[EWizGroup.NegSequence],"Enabled");
       grid1.SetCheckBoxBinding(OV,CH1,this,null,Model,"IncludeOvElements");
-      grid1.SetCheckBoxBinding(OVN,CH2,this,null,Model.OvGroups[EWizGroup.NegSeq],"Enabled");
+      grid1.SetCheckBoxBinding(OVN,CH2,this,null,Model.OvGroups[EWizGroup.NegSequence],"Enabled");
       grid1.SetCheckBoxBinding(UV,CH1,this,null,Model,"IncludeUvElements");
-      grid1.SetCheckBoxBinding(UVN,CH2,this,null,Model.UvGroups[EWizGroup.NegSeq],"Enabled");
+      grid1.SetCheckBoxBinding(UVN,CH2,this,null,Model.UvGroups[EWizGroup.NegSequence],"Enabled");
       grid1.SetCheckBoxBinding(OF,CH1,this,null,Model,"IncludeOfElements");
       grid1.SetCheckBoxBinding(UF,CH1,this,null,Model,"IncludeUfElements");
 

@@ -62,7 +62,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			BarItem oItem = (BarItem)oSender;
 			string sType = (string)oItem.Tag;
 			WizGroupBase oGroup = (WizGroupBase)((BarItem)this.m_oAddMenu.ParentBarItem).Tag;
-			oGroup.AddElement(sType == ADD_ITOV ? EWizElementType.InvTUfDTov : EWizElementType.DefTimeDTov);
+			oGroup.AddElement(sType == ADD_ITOV ? EWizElementType.InverseTime : EWizElementType.DefiniteTime);
 			NotifyModelChanged(true);
 		}
 

@@ -78,7 +78,7 @@ namespace Obsaro.PSLib.UI.Wizard
       // Delete is always added last by RebuildMenus. It is enabled only while more than one
       // current configuration exists, so the last one cannot be deleted.
       this.m_oCTMenu.ParentBarItem.Items[m_oCTMenu.ParentBarItem.Items.Count - 1].Enabled = 
-        Model.InputConfigCountByType(ECtVtPuUnits.Amperes) > 1;
+        Model.InputConfigCountByType(ECtVtPuUnits.A) > 1;
       // Saves the group bound to the clicked row (column 0 tag, set during resync) so CTMenu_Click
       // knows which group to change.
       this.m_oCTMenu.ParentBarItem.Tag = this.grid1[this.grid1.CurrentCell.RowIndex, 0].Tag;
@@ -87,7 +87,7 @@ namespace Obsaro.PSLib.UI.Wizard
     private void VTMenu_BeforePopup(Object oSender, Syncfusion.Windows.Forms.CancelMouseEventArgs e)
     {
       this.m_oVTMenu.ParentBarItem.Items[m_oVTMenu.ParentBarItem.Items.Count - 1].Enabled = 
-        Model.InputConfigCountByType(ECtVtPuUnits.Volts) > 1;
+        Model.InputConfigCountByType(ECtVtPuUnits.V) > 1;
       this.m_oVTMenu.ParentBarItem.Tag = this.grid1[this.grid1.CurrentCell.RowIndex, 0].Tag;
     }
 
@@ -265,7 +265,7 @@ namespace Obsaro.PSLib.UI.Wizard
        oGrid.SetEnumBinding(ixRow, FUN, this, null, oGrp, "FSettings",
          Obsaro.F6.F6Shared.Localizer, typeof(Obsaro.F6.Model.Wizard.EWizTestUnitsF), string.Empty, new object[]
          {
-           EWizTestUnitsF.Neither
+           EWizTestUnitsF.Disabled
          });
         // When the group has no current input, the current selector and its button are hidden and
         // have no menu bound.
@@ -281,7 +281,7 @@ namespace Obsaro.PSLib.UI.Wizard
         }
 
         // the VT selection is hidden when the voltage settings are nominal-or-one or neither
-        if (oGrp.VSettings == EWizTestUnitsV.NominalOrOne || oGrp.VSettings == EWizTestUnitsV.Neither)
+        if (oGrp.VSettings == EWizTestUnitsV.PU || oGrp.VSettings == EWizTestUnitsV.Disabled)
         {
           oGrid.SetBaseStyle (ixRow, 9, EGridBaseStyle.Invisible | EGridBaseStyle.InvisibleEnabled);
           oGrid.SetBaseStyle (ixRow, VTB, EGridBaseStyle.Invisible | EGridBaseStyle.InvisibleEnabled);
@@ -333,12 +333,12 @@ namespace Obsaro.PSLib.UI.Wizard
       Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem oVTEditItem = MenuHelper.CreateParentItem ("$Edit...");
       foreach (InputConfigInfo ctvt in this.Model.InputConfigs)
       {
-        if (ctvt.Units == ECtVtPuUnits.Amperes)
+        if (ctvt.Units == ECtVtPuUnits.A)
         {
           MenuHelper.AddItem (this.m_oCTMenu.ParentBarItem, ctvt.MenuLabel, oCT_Clicked, this.Model.InputConfigs.IndexOf(ctvt));
           MenuHelper.AddItem (oCTEditItem, ctvt.MenuLabel, oCT_Clicked, EDTCTVT);
         }
-        if (ctvt.Units == ECtVtPuUnits.Volts)
+        if (ctvt.Units == ECtVtPuUnits.V)
         {
           MenuHelper.AddItem (this.m_oVTMenu.ParentBarItem, ctvt.MenuLabel, oVT_Clicked, this.Model.InputConfigs.IndexOf(ctvt));
           MenuHelper.AddItem (oVTEditItem, ctvt.MenuLabel, oVT_Clicked, EDTCTVT);

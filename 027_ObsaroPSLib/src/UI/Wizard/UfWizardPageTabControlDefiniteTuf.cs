@@ -28,7 +28,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     {
                         // Only definite-time elements get a tab here, and the defaults step below
                         // applies to them alone.
-                        if (oFreqElement.ElementType == EWizElementType.DTOF_Element)
+                        if (oFreqElement.ElementType == EWizElementType.DefiniteTime)
                         {
                             // Defaults run only on the first visit, because IsInitialized is set
                             // right after, so user edits survive later calls to PreparePage.

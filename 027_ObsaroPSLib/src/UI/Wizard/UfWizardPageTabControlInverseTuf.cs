@@ -27,7 +27,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     {
                         // Only inverse-time elements get a tab here; definite-time elements are
                         // handled by the definite-time tab control.
-                        if (oElement.ElementType == EWizElementType.ITOF_Element)
+                        if (oElement.ElementType == EWizElementType.InverseTime)
                         {
                             // Defaults are applied only once per element, so that a target the
                             // user has already edited is not overwritten when the page is shown

@@ -74,7 +74,7 @@ namespace Obsaro.PSLib.UI.Wizard
 		private void MenuAdd_Click(object oSender, EventArgs e)
 		{
 			string sType = (string)((BarItem)oSender).Tag;
-			((WizGroupBase)((BarItem)m_oAddMenu.ParentBarItem).Tag).AddElement(sType == ADD_TOC ? EWizElementType.TimeOvercurrent : EWizElementType.DefiniteTime);
+			((WizGroupBase)((BarItem)m_oAddMenu.ParentBarItem).Tag).AddElement(sType == ADD_TOC ? EWizElementType.InverseTime : EWizElementType.DefiniteTime);
 			NotifyModelChanged(true);
 		}
 

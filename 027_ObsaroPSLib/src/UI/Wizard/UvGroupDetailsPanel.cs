@@ -77,7 +77,7 @@ namespace Obsaro.PSLib.UI.Wizard
 		private void VTMenu_BeforePopup(object oSender, CancelMouseEventArgs e)
 		{
 			// disable the delete if there's only one config
-			m_oVTMenu.ParentBarItem.Items[m_oVTMenu.ParentBarItem.Items.Count - 1].Enabled = Model.InputConfigCountByType(ECtVtPuUnits.Primary) > 1;
+			m_oVTMenu.ParentBarItem.Items[m_oVTMenu.ParentBarItem.Items.Count - 1].Enabled = Model.InputConfigCountByType(ECtVtPuUnits.V) > 1;
 
 			// set the menu tag to the group object (to be used in the click handler)
 			m_oVTMenu.ParentBarItem.Tag = grid1[grid1.CurrentCell.RowIndex, 0].Tag;
@@ -377,7 +377,7 @@ namespace Obsaro.PSLib.UI.Wizard
 				SetupSourceConfigBinding(ixRow, oGrp);
 
 				oGrid.SetEnumBinding(ixRow, 4, this, null, oGrp, "VSettings",
-					F6Shared.Localizer, typeof(EWizTestUnitsV), string.Empty, EWizTestUnitsV.NotSet);
+					F6Shared.Localizer, typeof(EWizTestUnitsV), string.Empty, EWizTestUnitsV.Disabled);
 
 				// Rows whose group has no VT get disabled input configuration and button cells
 				// instead of a binding.
@@ -459,7 +459,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			// add all the configs to the choice list & the edit submenu
 			foreach (InputConfigInfo oVI in Model.InputConfigs)
 			{
-				if (oVI.Units == ECtVtPuUnits.Primary)
+				if (oVI.Units == ECtVtPuUnits.V)
 				{
 					MenuHelper.AddItem(m_oVTMenu.ParentBarItem, oVI.MenuLabel, oClick,
 						Model.InputConfigs.IndexOf(oVI));

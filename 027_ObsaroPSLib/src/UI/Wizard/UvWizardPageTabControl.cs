@@ -37,7 +37,7 @@ namespace Obsaro.PSLib.UI.Wizard
 					{
 						// Only inverse-time elements get a tab on this page; definite-time ones
 						// appear on the definite-time page.
-						if (oElm.ElementType == EWizElementType.UTOC)
+						if (oElm.ElementType == EWizElementType.InverseTime)
 						{                                            
 							// initialize the target setting once
 							if (!oElm.IsInitialized)
@@ -99,7 +99,7 @@ namespace Obsaro.PSLib.UI.Wizard
 					{
 						// Only definite-time elements are shown here; inverse-time ones have their
 						// own page.
-						if (oElm.ElementType == EWizElementType.UDT)
+						if (oElm.ElementType == EWizElementType.DefiniteTime)
 						{
 							// initialize the target setting once
 							if (!oElm.IsInitialized)

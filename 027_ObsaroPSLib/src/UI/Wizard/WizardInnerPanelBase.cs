@@ -269,7 +269,7 @@ namespace Obsaro.PSLib.UI.Wizard
         protected void SetupSenseCell(BoundGrid oGrid, int ixRow, int ixColumn, ICellChangeListener oListener, WizElementBase oElement, WizMethodInfoBase oMethodInfo)
         {
             // None clears the cell and makes it read-only, and Single shows the one fixed sense
-            // read-only. Multiple binds a dropdown with EWizSense.Neutral passed in the trailing
+            // read-only. Multiple binds a dropdown with EWizSense.Undefined passed in the trailing
             // array. Any other value leaves the cell as it is.
             switch (oMethodInfo.AllowedSenses)
             {
@@ -283,7 +283,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     break;
                 case EWizAllowedSenses.Multiple:
                     oGrid.SetEnumBinding(ixRow, ixColumn, oListener, oElement, oMethodInfo, "Sense",
-                        Obsaro.F6.F6Shared.Localizer, typeof(EWizSense), null, new object[] { EWizSense.Neutral });
+                        Obsaro.F6.F6Shared.Localizer, typeof(EWizSense), null, new object[] { EWizSense.Undefined });
                     break;
                 default:
                     return;

@@ -145,7 +145,7 @@ namespace Obsaro.PSLib.UI.psm
             splitContainerAdv1.Panel1.BackgroundColor = new BrushInfo(Color.AliceBlue);
             splitContainerAdv1.Panel2.BackgroundColor = new BrushInfo(Color.AliceBlue);
 
-            m_oDisplayParams.Coordinates = EVectorMode.Rectangular;
+            m_oDisplayParams.Coordinates = EVectorMode.Cartesian;
 
             ctrlAnalogTimePlot.TimebaseControlVisible = false;
 

@@ -311,7 +311,7 @@ namespace Obsaro.PSLib.UI.psm
                     TransmissionLineTestPoint tp =
                         oModel.TestPoints[oModel.CurrentTestPointIndex];
                     if (tp.Enabled.CurrentValue
-                        && tp.BreakerPosition != EMeasurementPoint.None)
+                        && tp.BreakerPosition != EMeasurementPoint.Undefined)
                     {
                         ctrlBreaker.Show();
                         ctrlSwitch.Show();

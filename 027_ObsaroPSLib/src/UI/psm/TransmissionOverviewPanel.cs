@@ -117,7 +117,7 @@ namespace Obsaro.PSLib.UI.psm
 
          splitContainerAdv1.Panel1.BackgroundColor = new BrushInfo(Color.AliceBlue);
          splitContainerAdv1.Panel2.BackgroundColor = new BrushInfo(Color.AliceBlue);
-         m_oDisplayParams.Coordinates = EVectorMode.RealImaginary;
+         m_oDisplayParams.Coordinates = EVectorMode.Cartesian;
          InitializeDiagram();
 
          ctrlSources.ParentDiagramControl = DiagramControl;
@@ -276,7 +276,7 @@ namespace Obsaro.PSLib.UI.psm
             {
                TransmissionLineTestPoint tp = oPsm.TestPoints[oPsm.CurrentTestPointIndex];
 
-               if (tp.Enabled.CurrentValue && tp.BreakerPosition != EMeasurementPoint.None)
+               if (tp.Enabled.CurrentValue && tp.BreakerPosition != EMeasurementPoint.Undefined)
                {
                   ctrlBreaker.Show();
                   ctrlSwitch.Show();
