@@ -536,7 +536,14 @@ namespace Obsaro.F6.Model
         Reference = 4,
         Master = 5,
         AsDesigned = 6,
-        AsBuilt = 7
+        AsBuilt = 7,
+        // the names 027's panels use
+        User1 = 8,
+        User2 = 9,
+        User3 = 10,
+        User4 = 11,
+        User5 = 12,
+        STUserCreated = 13
     }
 
     public enum ESettingsTruncateChar
@@ -678,7 +685,9 @@ namespace Obsaro.F6.Model
         OK = 2,
         Warning = 3,
         Fail = 4,
-        Blank = 5
+        Blank = 5,
+        // the names 027's panels use
+        Verified = 6
     }
 
     public enum EResponseTestState

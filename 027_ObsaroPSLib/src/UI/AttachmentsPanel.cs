@@ -116,7 +116,7 @@ namespace Obsaro.PSLib.UI
                 AttachedDocument oDoc = m_oRelay.AttachedDocuments[ixDoc];
                 string sOldValue = oDoc.UserTag;
                 ESettingsSnapshot eTag = (ESettingsSnapshot)oTag;
-                oDoc.UserTag = (eTag == ESettingsSnapshot.NULL) ? string.Empty : oMenuItem.Text;
+                oDoc.UserTag = (eTag == ESettingsSnapshot.Undefined) ? string.Empty : oMenuItem.Text;
                 grid1.RefreshBinding(ixRow, TAG);
                 UndoRedoAction oAction = new UserTagSwapAction(sOldValue, oDoc);
                 DoAction(oAction);

@@ -69,7 +69,7 @@ namespace Obsaro.PSLib.UI
 			// can use it.
 			m_oInnerTabControl.ImageList = GeneralImagesHelper.IkkaCheckmarkImageList;
 
-			var oPnlSources = new SourcesPanel(ETestContext.ControlPanel);
+			var oPnlSources = new SourcesPanel(ETestContext.CPTest);
 			// The overview gets the same standalone flag, and is kept in a field so its click
 			// handler can serve the standalone hint buttons below.
 			m_oPnlOverview = new ControlPanelOverview(this.IsStandaloneCP);

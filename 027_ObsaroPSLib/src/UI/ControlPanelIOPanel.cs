@@ -650,8 +650,8 @@ namespace Obsaro.PSLib.UI {
             // Image 0 is for Contact, and both voltage-level types share image 1 of the two-image
             // list.
             oInputTypeRoot.Items.Add(NewBarItem(EWiredInput.Contact, oInputTypeHandler, 0));
-            oInputTypeRoot.Items.Add(NewBarItem(EWiredInput.Pot0To80V, oInputTypeHandler, 1));
-            oInputTypeRoot.Items.Add(NewBarItem(EWiredInput.Pot0To300V, oInputTypeHandler, 1));
+            oInputTypeRoot.Items.Add(NewBarItem(EWiredInput.Range72, oInputTypeHandler, 1));
+            oInputTypeRoot.Items.Add(NewBarItem(EWiredInput.Range300, oInputTypeHandler, 1));
             m_oInputTypeMenu = new PopupMenu();
             m_oInputTypeMenu.ParentBarItem = oInputTypeRoot;
         }

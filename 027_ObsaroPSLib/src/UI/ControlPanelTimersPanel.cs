@@ -333,13 +333,13 @@ namespace Obsaro.PSLib.UI
 					}
 					gridTimers.SetBaseStyle(EGridBaseStyle.Dropdown, GridRangeInfo.Cell(ixRow, ABSPC));
 					gridTimers.SetBaseStyle(EGridBaseStyle.Dropdown, GridRangeInfo.Cell(ixRow, SEVER));
-					gridTimers.SetEnumBinding(ixRow, ABSPC, this, i, oTimer.Expected, "ToleranceType", CysaRo.CysaRo.Localizer, typeof(ETolerance), null, ETolerance.None, ETolerance.Msec);
+					gridTimers.SetEnumBinding(ixRow, ABSPC, this, i, oTimer.Expected, "ToleranceType", CysaRo.CysaRo.Localizer, typeof(ETolerance), null, ETolerance.None, ETolerance.Ms);
 				}
 				else
 				{
 					gridTimers.SetCellReadOnly(GridRangeInfo.Cells(ixRow, TIME, ixRow, ABSPC), true);
 				}
-				gridTimers.SetEnumBinding(ixRow, SEVER, this, i, oTimer.Expected, "Severity", F6Shared.Localizer, typeof(ESeverity), "SHORT", ESeverity.Trivial, ETolerance.Msec);
+				gridTimers.SetEnumBinding(ixRow, SEVER, this, i, oTimer.Expected, "Severity", F6Shared.Localizer, typeof(ESeverity), "SHORT", ESeverity.Trivial, ETolerance.Ms);
 
 				// The tag is the timer index, which CellChanged reads as oTag for DROP_TIMER.
 				gridTimers.SetButtonBinding(ixRow, DELTM, this, i, ECustomCellModel.DropdownUnpressed, new string[] { DROP_TIMER });

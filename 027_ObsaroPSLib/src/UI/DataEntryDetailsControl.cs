@@ -595,7 +595,7 @@ namespace Obsaro.PSLib.UI
 
                     // Tolerance entry row
                     gridDesign.SetEnumBinding(ixRow, TTY, this, null, oItem.Expected, oItem.Expected.Member(z => z.ToleranceType),
-                        CysaRo.CysaRo.Localizer, typeof(ETolerance), "", ETolerance.None, ETolerance.Fixed);
+                        CysaRo.CysaRo.Localizer, typeof(ETolerance), "", ETolerance.None, ETolerance.Absolute);
 
                     gridDesign.SetDecimalBinding(ixRow, MNV, this, null, oItem.Expected.Tolerance, oItem.Expected.Tolerance.Member(z => z.Minus), sNumberFormat);
                     gridDesign.SetDecimalBinding(ixRow, MXV, this, null, oItem.Expected.Tolerance, oItem.Expected.Tolerance.Member(z => z.Plus), sNumberFormat);

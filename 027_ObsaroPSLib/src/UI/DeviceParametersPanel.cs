@@ -705,7 +705,7 @@ namespace Obsaro.PSLib.UI
                     if (m_oRelay.Transducer.Elements == ETransducerElements.ThreePhaseAutomatic ||
                         m_oRelay.Transducer.Elements == ETransducerElements.WyeManual)
                     {
-                        m_oRelay.Transducer.PhaseSelections = ETransducerPhaseSelections.A_B;
+                        m_oRelay.Transducer.PhaseSelections = ETransducerPhaseSelections.AB;
                     }
                     else
                     {

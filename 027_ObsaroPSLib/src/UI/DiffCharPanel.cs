@@ -34,7 +34,7 @@ namespace Obsaro.PSLib.UI
         {
             // The sources panel is built with the common test context rather than a
             // differential-specific one.
-            SourcesPanel oSourcesPanel = new SourcesPanel(ETestContext.Common);
+            SourcesPanel oSourcesPanel = new SourcesPanel(ETestContext.Global);
             WiredInputsPanel oInputsPanel = new WiredInputsPanel(true, EPSMainTabs.Details);
 
             // Overview and Points tabs reuse one panel type; the boolean selects which of the two

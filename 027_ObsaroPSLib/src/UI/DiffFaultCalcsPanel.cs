@@ -116,11 +116,11 @@ namespace Obsaro.PSLib.UI
             {
                 // Any button other than the first four maps to SagToTripping.
                 this.DiffTest.TestMethod =
-                    rbThis == this.rbMethod1 ? EDiffCharTestMethod.AngleDifference :
-                    rbThis == this.rbMethod2 ? EDiffCharTestMethod.NoSag :
-                    rbThis == this.rbMethod3 ? EDiffCharTestMethod.SagToAngleDifference :
-                    rbThis == this.rbMethod4 ? EDiffCharTestMethod.SagToBoundedNoSag :
-                    EDiffCharTestMethod.SagToTripping;
+                    rbThis == this.rbMethod1 ? EDiffCharTestMethod.Method1 :
+                    rbThis == this.rbMethod2 ? EDiffCharTestMethod.Method2 :
+                    rbThis == this.rbMethod3 ? EDiffCharTestMethod.Method3 :
+                    rbThis == this.rbMethod4 ? EDiffCharTestMethod.Method4 :
+                    EDiffCharTestMethod.Method5;
                 this.NotifyModelChanged(true);
             }
         }
@@ -133,15 +133,15 @@ namespace Obsaro.PSLib.UI
             this.m_bIgnoreEvents = true;
             switch (this.DiffTest.TestMethod)
             {
-                case EDiffCharTestMethod.AngleDifference:
+                case EDiffCharTestMethod.Method1:
                     this.rbMethod1.Checked = true; break;
-                case EDiffCharTestMethod.NoSag:
+                case EDiffCharTestMethod.Method2:
                     this.rbMethod2.Checked = true; break;
-                case EDiffCharTestMethod.SagToAngleDifference:
+                case EDiffCharTestMethod.Method3:
                     this.rbMethod3.Checked = true; break;
-                case EDiffCharTestMethod.SagToBoundedNoSag:
+                case EDiffCharTestMethod.Method4:
                     this.rbMethod4.Checked = true; break;
-                case EDiffCharTestMethod.SagToTripping:
+                case EDiffCharTestMethod.Method5:
                     this.rbMethod5.Checked = true; break;
             }
             this.m_bIgnoreEvents = false;

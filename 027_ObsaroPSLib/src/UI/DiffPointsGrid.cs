@@ -167,9 +167,9 @@ namespace Obsaro.PSLib.UI
          StyledGrid.BeginUpdate(this.gridUpper, this.gridLower);
          SetFaultType();
          // The upper plot is resynced only when it is shown, because its rows exist only then.
-         ResyncActuals(EPlotType.eLowerPlot, this.gridLower);
+         ResyncActuals(EPlotType.Lower, this.gridLower);
          if (this.gridUpper.Visible)
-            ResyncActuals(EPlotType.eUpperPlot, this.gridUpper);
+            ResyncActuals(EPlotType.Upper, this.gridUpper);
          StyledGrid.EndUpdate(this.gridUpper, this.gridLower);
       }
 
@@ -223,16 +223,16 @@ namespace Obsaro.PSLib.UI
       protected override void ResyncGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
       {
          if (oGrid == gridLower)
-            ResyncGrid(EPlotType.eLowerPlot, oGrid);
+            ResyncGrid(EPlotType.Lower, oGrid);
          else
-            ResyncGrid(EPlotType.eUpperPlot, oGrid);
+            ResyncGrid(EPlotType.Upper, oGrid);
       }
 
       private void ResyncGrid(EPlotType ePlot, BoundGrid oGrid)
       {
          int iCount = PointCount(ePlot);
 
-         if (ePlot == EPlotType.eLowerPlot)
+         if (ePlot == EPlotType.Lower)
          {
             // Rows from the first point row on are rebuilt, and then one row is inserted per point
             // of this plot.
@@ -295,7 +295,7 @@ namespace Obsaro.PSLib.UI
          int resultsPerPhase = tctrlPhase.SelectedIndex * planned * (gridUpper.Visible ? 2 : 1);
          // The upper plot's run follows the lower one inside the same phase block, so it is offset
          // by one run of `planned`.
-         resultsPerPhase = ePlot == EPlotType.eUpperPlot ? resultsPerPhase + planned : resultsPerPhase;
+         resultsPerPhase = ePlot == EPlotType.Upper ? resultsPerPhase + planned : resultsPerPhase;
          // A null list means no result carries the selected fault type, and every row's actual
          // columns are cleared instead.
          List<TestPointResult> results = GetResults(m_eFaultType);
@@ -313,7 +313,7 @@ namespace Obsaro.PSLib.UI
                // The index comes only from the block arithmetic above. The result list must hold
                // at least start+planned entries laid out in that order.
                F6tResultInfoDifferential oResult = (F6tResultInfoDifferential)DiffTest.CurrentTestRun.TestPointResults[resultsPerPhase].PrimaryResult;
-               var isPercent = oResult.ErrorType == ETolerance.ePercent;
+               var isPercent = oResult.ErrorType == ETolerance.Percent;
                // The actual cell is blanked first so that a point that did not operate shows no
                // stale value from an earlier tab.
                oGrid.SetCellValue(ixActualRow, ACT, string.Empty);
@@ -324,7 +324,7 @@ namespace Obsaro.PSLib.UI
                {
                   dActual = DiffTest.GetActual(oResult);
                   oGrid.SetCellValue(ixActualRow, ACT, dActual, "0.000");
-                  if (oResult.ErrorType == ETolerance.ePercent)
+                  if (oResult.ErrorType == ETolerance.Percent)
                      oGrid.SetDecimalBinding(ixActualRow, ERR, this, null, oResult, "ErrorPercent", "0.00");
                   else
                      oGrid.SetDecimalBinding(ixActualRow, ERR, this, null, oResult, "Error", "0.000");

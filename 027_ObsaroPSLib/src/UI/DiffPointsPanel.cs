@@ -216,10 +216,10 @@ namespace Obsaro.PSLib.UI
                 // RestraintOnly add a percentage point, so RestraintOnly adds both and returns the
                 // index of the percentage point.
                 if (this.DiffTest.TestMethod != EDiffCharTestMethod.ToleranceBand)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.EqualsTo, EPlotType.Numeric, EToleranceValueType.Value, EToleranceValueType.Value);
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Equal, EPlotType.Numeric, EToleranceValueType.Value, EToleranceValueType.Value);
 
                 if (this.DiffTest.TestMethod == EDiffCharTestMethod.ToleranceBand || this.DiffTest.TestMethod == EDiffCharTestMethod.RestraintOnly)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.EqualsTo, EPlotType.Percentage, EToleranceValueType.Value, EToleranceValueType.Value);
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Equal, EPlotType.Percentage, EToleranceValueType.Value, EToleranceValueType.Value);
             }
             else
             {
@@ -239,10 +239,10 @@ namespace Obsaro.PSLib.UI
                 }
 
                 if (this.DiffTest.TestMethod != EDiffCharTestMethod.ToleranceBand)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Between, EPlotType.Numeric, EToleranceValueType.Percentage, EToleranceValueType.Percentage);
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Between, EPlotType.Numeric, EToleranceValueType.Percent, EToleranceValueType.Percent);
 
                 if (this.DiffTest.TestMethod == EDiffCharTestMethod.ToleranceBand || this.DiffTest.TestMethod == EDiffCharTestMethod.RestraintOnly)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Between, EPlotType.Percentage, EToleranceValueType.Percentage, EToleranceValueType.Percentage);
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Between, EPlotType.Percentage, EToleranceValueType.Percent, EToleranceValueType.Percent);
 
             }
             // At least one point has been added on every path that reaches here.

@@ -225,25 +225,25 @@ namespace Obsaro.PSLib.UI
 
                 switch ((EFaultPhases)oNewValue)
                 {
-                    case EFaultPhases.PhABG:
-                    case EFaultPhases.PhBCG:
-                    case EFaultPhases.PhCAG:
-                    case EFaultPhases.ThreePhaseToGround:
+                    case EFaultPhases.ABN:
+                    case EFaultPhases.BCN:
+                    case EFaultPhases.CAN:
+                    case EFaultPhases.ABCN:
                         oFault.FaultResNeutralGround.CurrentValue = 1000; //infinity value
                         break;
 
-                    case EFaultPhases.PhA:
-                    case EFaultPhases.PhB:
-                    case EFaultPhases.PhC:
-                    case EFaultPhases.PhAB:
-                    case EFaultPhases.PhBC:
-                    case EFaultPhases.PhCA:
-                    case EFaultPhases.ThreePhase:
+                    case EFaultPhases.AN:
+                    case EFaultPhases.BN:
+                    case EFaultPhases.CN:
+                    case EFaultPhases.AB:
+                    case EFaultPhases.BC:
+                    case EFaultPhases.CA:
+                    case EFaultPhases.ABC:
                         oFault.FaultResPhaseNeutral.CurrentValue = 0.000001;
                         oFault.FaultResNeutralGround.CurrentValue = 0;
                         break;
 
-                    case EFaultPhases.clNPH:
+                    case EFaultPhases.None:
                     default:
                         oFault.FaultResPhaseNeutral.CurrentValue = 1000; //infinity value
                         oFault.FaultResNeutralGround.CurrentValue = 1000; //infinity value

@@ -453,7 +453,7 @@ namespace Obsaro.PSLib.UI
             gridSense.SetTextBinding(4, SCON, this, (int)SenseInput.ETrigger.Contact1, oTrigger, "Connections");
             // With no trigger, NormallyOpen is used so the condition cell still has an input type
             // to show.
-            var eTrigger = oTrigger?.InputType ?? EWiredInput.NormallyOpen;
+            var eTrigger = oTrigger?.InputType ?? EWiredInput.Contact;
             SetTriggerEventCell(gridSense, 4, TYPE, this, (int)SenseInput.ETrigger.Contact1, oTrigger, oTest.SenseInput, eTrigger);
             gridSense.SetCellDisabled(4, TYPE, PanelReadOnly);
             if (PanelReadOnly)

@@ -301,7 +301,7 @@ namespace Obsaro.PSLib.UI {
 			if (oRunner.Progress == ETestProgress.NewTestSelected) {
 				m_iPrevPoint = 0;
 			}
-			if (oRunner.Progress == ETestProgress.Started) {
+			if (oRunner.Progress == ETestProgress.Starting) {
 				// We stop ignoring status events as soon as we start getting point progress indication
 				m_bIgnoreProgress = false;
 
@@ -317,7 +317,7 @@ namespace Obsaro.PSLib.UI {
 				return;
 			}
 
-			if (oRunner.Progress == ETestProgress.CurrentPointComplete || oRunner.Progress == ETestProgress.NormalComplete || oRunner.Progress == ETestProgress.PreProcessComplete) {
+			if (oRunner.Progress == ETestProgress.TestStepDone || oRunner.Progress == ETestProgress.TestComplete || oRunner.Progress == ETestProgress.PreProcessComplete) {
 				// Model changed because maybe the last point played updated the mag & ang calcs
 				NotifyModelChanged(true);
 

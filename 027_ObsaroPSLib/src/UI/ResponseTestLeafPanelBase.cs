@@ -420,7 +420,7 @@ namespace Obsaro.PSLib.UI
 
             // local setups
             bool bStateCell = true;
-            bool bCanVary = GRT.ResponseTest.CanVary(EVaryType.Frequency, oSrc);
+            bool bCanVary = GRT.ResponseTest.CanVary(EVaryType.Freq, oSrc);
             bool bHasFormula = oInfo.ActionInfo.Frequency.HasFormula;
 
             // The machine column
@@ -915,7 +915,7 @@ namespace Obsaro.PSLib.UI
 
                 switch (eState)
                 {
-                    case EResponseTestState.PreFault:
+                    case EResponseTestState.Prefault:
                         oSSI = oSI.PrefaultInfo;
                         break;
                     case EResponseTestState.PostFault:

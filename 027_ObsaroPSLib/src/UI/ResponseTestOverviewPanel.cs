@@ -1183,7 +1183,7 @@ namespace Obsaro.PSLib.UI
 				gridSense.SetTextBinding(ixRow, SCON, this, ixSenseInput, oInput.Trigger, "Connections");
 
 				// condition
-				EWiredInput eInputType = oInput.Trigger != null ? oInput.Trigger.InputType : EWiredInput.TTLActiveLow;
+				EWiredInput eInputType = oInput.Trigger != null ? oInput.Trigger.InputType : EWiredInput.Potential1dot5;
 				SetTriggerEventCell(gridSense, ixRow, SCON + 1, this, ixSenseInput, oInput.Trigger, oInput, eInputType, bIsDigital);
 				gridSense.SetCellDisabled(ixRow, SCON + 1, PanelReadOnly);
 
@@ -1315,13 +1315,13 @@ namespace Obsaro.PSLib.UI
 
 			switch (m_oInnerGRT.ResponseTest.FaultPhases)
 			{
-				case EFaultPhases.N_ABC:
+				case EFaultPhases.ABC:
 					cList.Add(EGenerateFaultSources.ConfigureFaultOnly);
 					cList.Add(EGenerateFaultSources.ConfigurePartial);
 					break;
-				case EFaultPhases.G_A:
-				case EFaultPhases.G_B:
-				case EFaultPhases.G_C:
+				case EFaultPhases.AN:
+				case EFaultPhases.BN:
+				case EFaultPhases.CN:
 					cList.Add(EGenerateFaultSources.ConfigurePartial);
 					break;
 			}
@@ -1547,19 +1547,19 @@ namespace Obsaro.PSLib.UI
 			switch (eFaultType)
 			{
 				case EFault.None:
-					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.G_A, EFaultPhases.G_B, EFaultPhases.G_C });
+					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.AN, EFaultPhases.BN, EFaultPhases.CN });
 					break;
 				case EFault.PhaseToPhase:
-					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.CS_AB, EFaultPhases.CS_AC, EFaultPhases.CS_BC, EFaultPhases.N_ABC });
+					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.AB, EFaultPhases.CA, EFaultPhases.BC, EFaultPhases.ABC });
 					break;
 				case EFault.ThreePhase:
-					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.G_A, EFaultPhases.G_B, EFaultPhases.G_C, EFaultPhases.N_ABC });
+					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.AN, EFaultPhases.BN, EFaultPhases.CN, EFaultPhases.ABC });
 					break;
 				case EFault.PhaseToPhaseToGround:
-					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.G_A, EFaultPhases.G_B, EFaultPhases.G_C, EFaultPhases.CS_AB, EFaultPhases.CS_AC, EFaultPhases.CS_BC });
+					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.AN, EFaultPhases.BN, EFaultPhases.CN, EFaultPhases.AB, EFaultPhases.CA, EFaultPhases.BC });
 					break;
 				default:
-					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.G_A, EFaultPhases.G_B, EFaultPhases.G_C, EFaultPhases.CS_AB, EFaultPhases.CS_AC, EFaultPhases.CS_BC, EFaultPhases.N_ABC });
+					cList = new ArrayList(new[] { EFaultPhases.None, EFaultPhases.AN, EFaultPhases.BN, EFaultPhases.CN, EFaultPhases.AB, EFaultPhases.CA, EFaultPhases.BC, EFaultPhases.ABC });
 					break;
 			}
 
@@ -1705,12 +1705,12 @@ namespace Obsaro.PSLib.UI
 				case EFaultPhases.None:
 					eResult = EGenerateFaultSources.None;
 					break;
-				case EFaultPhases.N_ABC:
+				case EFaultPhases.ABC:
 					eResult = EGenerateFaultSources.ConfigureAll;
 					break;
-				case EFaultPhases.G_A:
-				case EFaultPhases.G_B:
-				case EFaultPhases.G_C:
+				case EFaultPhases.AN:
+				case EFaultPhases.BN:
+				case EFaultPhases.CN:
 					if (eResult != EGenerateFaultSources.ConfigureAll && eResult != EGenerateFaultSources.ConfigureFaultOnly)
 						eResult = EGenerateFaultSources.ConfigureAll;
 					break;

@@ -1874,7 +1874,7 @@ namespace Obsaro.PSLib.UI
                 // Enabling with no PSM input, or with configuration None, creates a load-flow
                 // setup, opens the PSM tab and returns early. That skips the notify and icon
                 // update below.
-                if (SSimTest.PSMInput == null || SSimTest.PSMInput.Configuration == EPsmConfiguration.None)
+                if (SSimTest.PSMInput == null || SSimTest.PSMInput.Configuration == EPsmConfiguration.Undefined)
 				{
                     if (SSimTest.PSMInput == null)
                         SSimTest.PSMInput = new LoadFlowInput(EPsmConfiguration.LoadFlow, SSimTest);

@@ -184,7 +184,7 @@ namespace Obsaro.PSLib.UI
 			{
 				m_bEditorNeedsSave = true;
 				ScriptInfo oScriptInfo = m_oRelay.Scripts[m_ixSelectedScript];
-				EScriptStatus eScriptStatus = oScriptInfo.IsEmpty(edtCode.Text) ? EScriptStatus.Empty : EScriptStatus.Modified;
+				EScriptStatus eScriptStatus = oScriptInfo.IsEmpty(edtCode.Text) ? EScriptStatus.Blank : EScriptStatus.Uncompiled;
 				if( oScriptInfo.Status != eScriptStatus )
 				{
 					oScriptInfo.Status = eScriptStatus;
@@ -570,17 +570,17 @@ namespace Obsaro.PSLib.UI
 			{
 				// Unknown statuses fall through to -1, which means no image is shown.
 				default:
-				case EScriptStatus.None:
-				case EScriptStatus.Empty:
+				case EScriptStatus.Undefined:
+				case EScriptStatus.Blank:
 					return -1; // no image
 
-				case EScriptStatus.CompileFail:
+				case EScriptStatus.Fail:
 					return 1; // Shortcut - MediumSmallRedX
 				
 				case EScriptStatus.Verified:
 					return 4; // Shortcut - MediumSquareGreenCheck
 
-				case EScriptStatus.Compiled:
+				case EScriptStatus.OK:
 					return 2; // Shortcut - MediumSquareYellowQ
 			}
 		}

@@ -169,26 +169,26 @@ namespace Obsaro.PSLib.UI
 				{
 					// Multi-phase faults to ground get 1000 as the neutral-ground resistance. The
 					// phase-neutral resistance is left unchanged.
-					case EFaultPhases.PhAPhBPhCGround:
-					case EFaultPhases.PhBPhCGround:
-					case EFaultPhases.PhCPhAPhBGround:
-					case EFaultPhases.PhAPhBGround:
+					case EFaultPhases.ABCN:
+					case EFaultPhases.BCN:
+					case EFaultPhases.CAN:
+					case EFaultPhases.ABN:
 						oModel.FaultResNeutralGround.CurrentValue= 1000.0;
 						break;
 					// Single phase-to-ground faults and the short-circuit-resistance types set the
 					// neutral-ground resistance to 0.
-					case EFaultPhases.PhAGround:
-					case EFaultPhases.PhBGround:
-					case EFaultPhases.PhCGround:
-					case EFaultPhases.PhBPhCShortCircuitResistance:
-					case EFaultPhases.PhCPhAShortCircuitResistance:
-					case EFaultPhases.PhAPhBShortCircuitResistance:
-					case EFaultPhases.PhAPhBPhCShortCircuitResistance:
+					case EFaultPhases.AN:
+					case EFaultPhases.BN:
+					case EFaultPhases.CN:
+					case EFaultPhases.BC:
+					case EFaultPhases.CA:
+					case EFaultPhases.AB:
+					case EFaultPhases.ABC:
 						oModel.FaultResNeutralGround.CurrentValue = 0.0;
 						break;
 					// Three-phase faults and any value not listed above set both resistances to
 					// 1000.
-					case EFaultPhases.PhAPhBPhC:
+					case EFaultPhases.None:
 					default:
 						oModel.FaultResPhaseNeutral.CurrentValue = 1000;
 						oModel.FaultResNeutralGround.CurrentValue = 1000;

@@ -114,7 +114,7 @@ namespace Obsaro.PSLib.UI
                     {
                         TestPoint oPoint = new TestPoint( EUnitsType.PerUnit );
                         oPoint.Value.CurrentValue = ptCurrent;
-                        oPoint.Expected.Operation = EResultExpected.LE;
+                        oPoint.Expected.Operation = EResultExpected.LessEqual;
                         SetPercentTolerance( oPoint.Expected.Tolerance, txtTimeTolerance.DoubleValue );
                         ptCurrent += txtTimeStep.DoubleValue;
                         oMultiple.TestPoints.Add( oPoint );
@@ -187,7 +187,7 @@ namespace Obsaro.PSLib.UI
                     {
                         oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSmoothPickupDropout,
                             SR.QTW_FreqOver( m_asPhaseNames[ i ] ), 3, 3, cmbOverFreqSense );
-                        SetAction( oGeneric, 0, i, EVaryType.Frequency );
+                        SetAction( oGeneric, 0, i, EVaryType.Freq );
                         ResponseTestRampSmooth oFrequencySearchRamp = oGeneric.ResponseTest as ResponseTestRampSmooth;
                         oFrequencySearchRamp.OffsetValue.CurrentValue = m_oPlan.Relay.NominalFrequency.CurrentValue;
                         oFrequencySearchRamp.OffsetDuration.CurrentValue = 60;
@@ -203,7 +203,7 @@ namespace Obsaro.PSLib.UI
                     {
                         oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSmoothPickupDropout,
                             SR.QTW_FreqUnder( m_asPhaseNames[ i ] ), 3, 3, cmbUnderFreqSense );
-                        SetAction( oGeneric, 0, i, EVaryType.Frequency );
+                        SetAction( oGeneric, 0, i, EVaryType.Freq );
                         ResponseTestRampSmooth oFrequencySearchRamp = oGeneric.ResponseTest as ResponseTestRampSmooth;
                         oFrequencySearchRamp.OffsetValue.CurrentValue = m_oPlan.Relay.NominalFrequency.CurrentValue;
                         oFrequencySearchRamp.OffsetDuration.CurrentValue = 60;
@@ -376,7 +376,7 @@ namespace Obsaro.PSLib.UI
                                         sFaultEquation = "V / (2*I)";
                                         break;
                                     default:
-                                        eFaultPhase = EFaultPhases.All;
+                                        eFaultPhase = EFaultPhases.ABC;
                                         sFaultEquation = "V / I";
                                         break;
                                 }

@@ -244,7 +244,7 @@ namespace Obsaro.PSLib.UI
 								 oInfo.PhaseAction = EPhaseAction.Vary;
 								 break;
 
-							 case EVaryType.Frequency:
+							 case EVaryType.Freq:
 								 oInfo.FrequencyAction = EFrequencyAction.Vary;
                break;
 

@@ -68,8 +68,8 @@ namespace Obsaro.PSLib.UI
         /// The ground faults are listed A, B, C, and the phase-to-phase list below keeps the same
         /// order.
         /// </summary>
-        private EFaultPhases[]              DISTANCE_GROUND_PHASES = { EFaultPhases.AG, EFaultPhases.BG, EFaultPhases.CG};
-        private EFaultPhases[]              DISTANCE_PHASE_PHASES = { EFaultPhases.ABfault, EFaultPhases.BCfault, EFaultPhases.CAfault };
+        private EFaultPhases[]              DISTANCE_GROUND_PHASES = { EFaultPhases.AN, EFaultPhases.BN, EFaultPhases.CN};
+        private EFaultPhases[]              DISTANCE_PHASE_PHASES = { EFaultPhases.AB, EFaultPhases.BC, EFaultPhases.CA };
 
         /// <summary>
         /// These constants are used as distance grid indexes.

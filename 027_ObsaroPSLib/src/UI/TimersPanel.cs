@@ -73,7 +73,7 @@ namespace Obsaro.PSLib.UI
         {
             get
             {
-                return m_eTestContext == ETestContext.Playback || m_eTestContext == ETestContext.MultiPlayback;
+                return m_eTestContext == ETestContext.Transient || m_eTestContext == ETestContext.MultiPlayback;
             }
         }
 
@@ -560,7 +560,7 @@ namespace Obsaro.PSLib.UI
                         // The start sample must lie between 1 and the test's sample count.
                         grid1.SetMinMaxValidation(ixRow, START, LocalizedStrings.SR.PBStates_FirstSample, "", 1, (double)dataPlayback.SampleCount);
                     }
-                    else if (m_eTestContext == ETestContext.StateSimulation)
+                    else if (m_eTestContext == ETestContext.SSim)
                     {
                         PSStateSimulTimer timerStateSimul = (PSStateSimulTimer)timer;
                         grid1.SetButtonBinding(ixRow, START, this, i, timerStateSimul.StartState, "Label", ECustomCellModel.Button_States, null, new string[] { "SelectStartState", "NavigateStartState" });
@@ -578,7 +578,7 @@ namespace Obsaro.PSLib.UI
                     grid1[ixRow, STOP].ReadOnly = true;
 
                     // A timer without a trigger is shown with the Open input type.
-                    EWiredInput inputType = timer.Trigger != null ? timer.Trigger.InputType : EWiredInput.Open;
+                    EWiredInput inputType = timer.Trigger != null ? timer.Trigger.InputType : EWiredInput.Contact;
                     SetTriggerEventCell(grid1, ixRow, COND, this, i, timer.Trigger, timer, inputType, !this.IsPlaybackTestContext);
 
                     grid1.SetButtonBinding(ixRow, DELET, this, i, ECustomCellModel.Button_Delete, new string[] { "RemoveTimer" });
@@ -731,7 +731,7 @@ namespace Obsaro.PSLib.UI
             PSTimerBase oTimer;
             if (IsPlaybackTestContext)
                 oTimer = new PSPlaybackTimer();
-            else if (m_eTestContext == ETestContext.StateSimulation)
+            else if (m_eTestContext == ETestContext.SSim)
                 oTimer = new PSStateSimulTimer();
             else
                 oTimer = new PSResponseTestTimer();
@@ -742,7 +742,7 @@ namespace Obsaro.PSLib.UI
             oTimer.ParentTest = m_oTest;
             oTimer.Label = string.Format("{0} {1}", SR.Timers_Timer, (m_oTest.Timers.Count));
             // New timers start with a Range tolerance.
-            oTimer.Expected.ToleranceType = ETolerance.Range;
+            oTimer.Expected.ToleranceType = ETolerance.MinMax;
         
             return oTimer;
         }

@@ -245,7 +245,7 @@ namespace Obsaro.PSLib.UI
             TestRunner oTestMachine = (TestRunner)oStatus;
             // -2 lies below every index the runner can report, including -1, so the first progress
             // event after a start always resyncs the grid and selection.
-            if (oTestMachine.Progress == ETestProgress.TestStarted)
+            if (oTestMachine.Progress == ETestProgress.Running)
                 m_iPrevTestPoint = -2;
 
             if (oTestMachine.Progress == ETestProgress.StatesDataReceived)

@@ -34,7 +34,7 @@ namespace Obsaro.PSLib.UI
         {
 
 
-            SourcesPanel oSourcesPanel = new SourcesPanel(ETestContext.Common);
+            SourcesPanel oSourcesPanel = new SourcesPanel(ETestContext.Global);
 
             WorksheetPanel oWorksheetPanel = new WorksheetPanel(EUIContext.Test);
 

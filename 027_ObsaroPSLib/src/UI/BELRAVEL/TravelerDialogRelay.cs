@@ -76,7 +76,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
             if (!m_oTraveler.PWebHandledWorkorder)
                 
             {
-                rbRoutine.Checked = m_oCustomData.ScopeOfWork == EScopeOfWork.Routine_Inspection;
+                rbRoutine.Checked = m_oCustomData.ScopeOfWork == EScopeOfWork.Routine;
                 rbOther.Checked = m_oCustomData.ScopeOfWork == EScopeOfWork.Other;
                 rbRepair.Checked = m_oCustomData.ScopeOfWork == EScopeOfWork.Repair;
                 try
@@ -134,7 +134,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
                     outcome = m_eWOStatus == EWorkorderStatus.Pass ? "P" : (m_eWOStatus == EWorkorderStatus.Fail ? "F" : "I");
                     action = "U";
                     m_oTraveler.PSHandledWorkorder = true;
-                    m_oCustomData.ScopeOfWork = EScopeOfWork.Routine_Inspection;
+                    m_oCustomData.ScopeOfWork = EScopeOfWork.Routine;
                     // Failure coding is asked for only when the routine result is not Pass.
                     needEvent = (m_eWOStatus != EWorkorderStatus.Pass);
                 }
@@ -156,7 +156,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
                         wd.PrevAssetID = m_oDevice.OldNameplates.Relay.AssetCode;
                         m_oDevice.OldNameplates.Relay.AssetCode = Guid.NewGuid().ToString();
                     }
-                    m_oCustomData.ScopeOfWork = EScopeOfWork.Like_For_Like;
+                    m_oCustomData.ScopeOfWork = EScopeOfWork.L4L;
                     // Appends to the list built by EvaluateNameplateDiscrepancies in the
                     // constructor.
                     m_oCustomData.NameplateDiscrepancies.Add(new NameplateDiscrepancy("LikeForLike Replacement", "", wd.PrevAssetID));
@@ -166,7 +166,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
                 {
                     action = "N";
                     wd.NewInstallIndicator = "NewInstall";
-                    m_oCustomData.ScopeOfWork = EScopeOfWork.New_Installation;
+                    m_oCustomData.ScopeOfWork = EScopeOfWork.New;
                     needEvent = false;
                 }
                 else if (rbOther.Checked)

@@ -109,7 +109,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     EventHandler oEH = new EventHandler(MenuTimeCharacteristics_Clicked);
 
 					m_oMenuTimeCharacteristics = PSMenuHelper.BuildMenuTimeCharacteristics(
-						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.OcInverseTime), 
+						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.Overcurrent), 
 						oEH, null, true);
                 }
 
@@ -134,7 +134,7 @@ namespace Obsaro.PSLib.UI.Wizard
 							// characteristic unchanged and raises no change notification.
 							m_oElement.TestInfo.CharacteristicProp.Characteristic =
 								DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
-									ETimeFunction.UfInverseTime, dlg.Lookup, dlg.Family);
+									ETimeFunction.UnderFrequency, dlg.Lookup, dlg.Family);
 
 							NotifyModelChanged(true);
                         }

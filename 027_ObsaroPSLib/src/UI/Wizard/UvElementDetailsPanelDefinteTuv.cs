@@ -67,7 +67,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // panels retry here.
             if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null)
             {
-                s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UndervoltageTime, "DT", "COMMON");
+                s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderVoltage, "DT", "COMMON");
                 m_cDTimeCharsData = new List<DataSourceElement>();
                 m_cDTimeCharsData.Add(new DataSourceElement(null, SR.TimeCharacteristic_None));
                 m_cDTimeCharsData.Add(new DataSourceElement(s_oDefTime, s_oDefTime.Name));
@@ -84,7 +84,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
 			// The lookup is repeated on load without a null check, so CharacteristicsLibrary must
 			// be set by the time the panel loads.
-			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UndervoltageTime, "DT", "COMMON");
+			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderVoltage, "DT", "COMMON");
         }
 		
 		/// <summary>

@@ -26,7 +26,7 @@ namespace Obsaro.PSLib.UI.psm
 		{
 			// Build Tabs
             m_oInnerTabControl.ImageList = GeneralImagesHelper.IkkaCheckmarkImageList;
-			SourcesPanel oSourcesPanel = new SourcesPanel(ETestContext.PowerSystem);
+			SourcesPanel oSourcesPanel = new SourcesPanel(ETestContext.PowerModel);
 			WorksheetPanel oWksPanel = new WorksheetPanel(EUIContext.Test);
 			WiredInputsPanel oInputsPnl = new WiredInputsPanel(true, EPSMainTabs.Details, EPowerModelTabs.Overview, null, ECommonInnerTabs.Timers, ECommonInnerTabs.Recording);
 
@@ -34,7 +34,7 @@ namespace Obsaro.PSLib.UI.psm
 			AddInnerTabPanel(oSourcesPanel, LocalizedStrings.SR.CommonTab_Sources, ECommonInnerTabs.Sources);
 			AddInnerTabPanel(oWksPanel, LocalizedStrings.SR.CommonTab_Worksheet, ECommonInnerTabs.Worksheet);
 			AddInnerTabPanel(oInputsPnl, LocalizedStrings.SR.CommonTab_Inputs, ECommonInnerTabs.Inputs);
-			AddInnerTabPanel(new TimersPanel(ETestContext.PowerSystem), LocalizedStrings.SR.CommonTab_Timers, ECommonInnerTabs.Timers);
+			AddInnerTabPanel(new TimersPanel(ETestContext.PowerModel), LocalizedStrings.SR.CommonTab_Timers, ECommonInnerTabs.Timers);
             AddInnerTabPanel(new PlanSignals(), LocalizedStrings.SR.SSimTab_PlanSignals, EPowerModelTabs.Plots);
             AddInnerTabPanel(new PSDualNotesPanel(EUIContext.Test), LocalizedStrings.SR.CommonTab_Notes, ECommonInnerTabs.Notes);
             AddInnerTabPanel(new RecordingPanel(false), LocalizedStrings.SR.CommonTab_Recording, ECommonInnerTabs.Recording);
