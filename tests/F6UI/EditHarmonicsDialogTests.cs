@@ -36,6 +36,10 @@ namespace Obsaro.Tests.F6UI
         {
         }
 
+        public void ClosePopup()
+        {
+        }
+
         private static TextBox Type(BoundGrid oGrid, int ixRow, int ixCol, string sText)
         {
             Assert.True(oGrid.CurrentCell.MoveTo(ixRow, ixCol));

@@ -509,6 +509,11 @@ namespace Obsaro.F6.UI
             grid1.EndUpdate();
             }
 
+        void ICellChangeListener.CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
+            {
+            CellChanged(ixRow, ixColumn, oDataSource, sDataMember, oTag, oNewValue, oOldValue);
+            }
+
         public void CellChanged(int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
             {
             // Marks the model changed for every bound cell edit as well as for add and drop.
@@ -615,7 +620,7 @@ namespace Obsaro.F6.UI
             lblState.Text        = LocalizedStrings.SR.EditHarmonics_State;
             grid1[grid1.RowCount, HDH].Text
                                  = LocalizedStrings.SR.EditHarmonics_THD_Abrev;
-            grid1.SetCellTipText(grid1.RowCount, HDH, LocalizedStrings.SR.EditHarmonics_THD);
+            grid1.SetCellTipText(grid1.RowCount, HDH, LocalizedStrings.SR.EditHarmonics_THD(string.Empty));
             toolTip1.SetToolTip(btnPrevState, LocalizedStrings.SR.EditHarmonics_PrevState_TT);
             toolTip1.SetToolTip(btnNextState, LocalizedStrings.SR.EditHarmonics_NextState_TT);
             toolTip1.SetToolTip(btnPrevSignal, LocalizedStrings.SR.EditHarmonics_PrevSig_TT);

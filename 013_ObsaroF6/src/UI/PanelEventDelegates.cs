@@ -200,6 +200,10 @@ namespace Obsaro.F6.UI
         /// Raised when the selected state changes.
         /// </summary>
         void StateSelectionChanged(int ixNewState);
+        /// <summary>
+        /// The editor's Close button was pressed: the listener closes the popup holding it.
+        /// </summary>
+        void ClosePopup();
     }
     #endregion IHarmonicsEditorChangeListener
 

@@ -243,6 +243,11 @@ namespace Obsaro.F6.UI
             ShowHarmonicsPopup(m_ixSelectedSignal, ixNewState, false);
         }
 
+        public void ClosePopup()
+        {
+            m_oEditHarmonicsDlg.Close();
+        }
+
         #endregion
 
         #region Grid-related

@@ -109,7 +109,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		ThemedNoEditWhenSelected, WriteRow,
 		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly, AllowFocus,
 		// name 013's COMTRADE grids give: it keeps no current cell, as Default
-		CancelSelection = Default }
+		CancelSelection = Default,
+		// s15a: the name 013's older harmonics editor gives: it keeps no current cell, as Default
+		SelectOnly = Default }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

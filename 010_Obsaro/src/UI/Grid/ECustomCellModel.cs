@@ -84,6 +84,9 @@ namespace Obsaro.UI.Grid
 		// s15a: the names the swing grids use
 		PopupMenu = DropdownCellModel,
 		InsertButton = AddItemCellModel,
-		EllipsesButton = EllipsisCellModel
+		EllipsesButton = EllipsisCellModel,
+		// s15a: the names the older harmonics editor uses
+		Plus = AddItemCellModel,
+		Minus = RemoveItemCellModel
 	}
 }
