@@ -39,7 +39,11 @@ namespace Obsaro.ETAModel
         /// Undefined comes last with value 26, not 0, so a default-initialised field reads as
         /// Location1, not Undefined.
         /// </summary>
-        Undefined
+        Undefined,
+        /// <summary>
+        /// The fault point itself, named for the measurement point that has none (27, after Undefined).
+        /// </summary>
+        eFaultLocation
     }
 
 }

@@ -99,7 +99,7 @@ namespace Obsaro.F6.UI
             // BeginUpdate, and leave TgfConfiguration unchanged.
             switch (eETAModel)
             {
-                case EETAConfiguration.Configuration1:
+                case EETAConfiguration.TgfSimple:
                     sFile = "Tgf1.edd";
                     break;
                 default:
@@ -435,7 +435,7 @@ namespace Obsaro.F6.UI
         private IContainer components;
         private Diagram diagram1;
         private Syncfusion.Windows.Forms.Diagram.Model model1;
-        private EETAConfiguration m_eTgfModel = EETAConfiguration.None;
+        private EETAConfiguration m_eTgfModel = EETAConfiguration.Undefined;
 
         //##################################################################################
         // Variables para el control de eventos del diagrama

@@ -64,8 +64,8 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
 		}
 
 		/// <summary>
-		/// Replaces the model's nodes by those of a saved diagram. The saved layouts this suite names are not
-		/// shipped, so a missing stream leaves the model empty.
+		/// Replaces the model's nodes by those of a saved diagram (the stand-in's text form, see LayoutReader);
+		/// a missing stream leaves the model empty.
 		/// </summary>
 		public void LoadBinary(Stream oStream)
 		{
@@ -73,6 +73,8 @@ namespace Syncfusion.Windows.Forms.Diagram.Controls
 				m_oModel = new Model();
 			m_oModel.Clear();
 			Controller.SelectionList.Clear();
+			if (oStream != null)
+				LayoutReader.Read(oStream, m_oModel);
 		}
 
 		public void BeginInit()

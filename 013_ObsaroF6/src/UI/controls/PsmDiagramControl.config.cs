@@ -40,7 +40,7 @@ namespace Obsaro.F6.UI.controls
                 this.UpdatePosition(fXMin, fXMax, fYMin, fYMax);
             }
 
-            internal bool IsBus { get { return this.NodeType == ENodeType.eBus || this.NodeType == ENodeType.eXfrmr; } }
+            internal bool IsBus { get { return this.NodeType == ENodeType.Bus || this.NodeType == ENodeType.Transformer; } }
 
             internal string Name { get { return string.Format("{0}{1}", this.NodeType, this.Index); } }
 
@@ -67,7 +67,7 @@ namespace Obsaro.F6.UI.controls
                 EFaultLocation eElement;
                 // The element and the location are looked up by type plus index text. A name with
                 // no match gives eUndefined or no location.
-                if (!Enum.TryParse(string.Format("{0}{1}", nodeType, index), out eElement)) { eElement = EFaultLocation.eUndefined; }
+                if (!Enum.TryParse(string.Format("{0}{1}", nodeType, index), out eElement)) { eElement = EFaultLocation.Unknown; }
 
                 ENode? eLoc;
                 ENode node_loc_enum;
@@ -77,19 +77,19 @@ namespace Obsaro.F6.UI.controls
                     eLoc = null;
 
                 // Every transformer gets index 0, so all transformers share one Name.
-                if (nodeType == ENodeType.eXfrmr) { index = 0; }
-                if (nodeType == ENodeType.eTrfrCircuit) {
+                if (nodeType == ENodeType.Transformer) { index = 0; }
+                if (nodeType == ENodeType.CoupledLine) {
                     // For transformer circuits, option "a" or "x" selects circuit A and option "b"
                     // selects circuit B.
                     if (options.Contains("a") || options.Contains("x")) {
-                        eElement = EFaultLocation.eTrfrCircuitA;
+                        eElement = EFaultLocation.CoupledLine1a;
                     }
                     else if (options.Contains("b")) {
-                        eElement = EFaultLocation.eTrfrCircuitB;
+                        eElement = EFaultLocation.CoupledLine1b;
                     }
                 }
 
-                if (nodeType == ENodeType.eLine || nodeType == ENodeType.eTrfrCircuit)
+                if (nodeType == ENodeType.Line || nodeType == ENodeType.CoupledLine)
                 {
                     fXMin = node.BoundingRectangle.Left; fXMax = node.BoundingRectangle.Right;
                     fYMin = node.BoundingRectangle.Top; fYMax = node.BoundingRectangle.Bottom;
@@ -108,7 +108,7 @@ namespace Obsaro.F6.UI.controls
 
                 // Buses may be small at odd case as 3 pixels tall.
                 // Scale down the target to use only the center part of it.
-                if (nodeType == ENodeType.eBus)
+                if (nodeType == ENodeType.Bus)
                 {
                     fXMin = node.BoundingRectangle.Left;
                     fXMax = node.BoundingRectangle.Right;
@@ -124,7 +124,7 @@ namespace Obsaro.F6.UI.controls
                 }
 
                 // treat fault and lmp sources as source lines that are basically a single point
-                if (nodeType == ENodeType.eLmpSrc)
+                if (nodeType == ENodeType.Winding)
                 {
                     if (node.Parent is Node parent)
                     {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using Syncfusion.Windows.Forms.Diagram;
+using Group = Syncfusion.Windows.Forms.Diagram.Group;
 using System.Text.RegularExpressions;
 using Obsaro.ETAModel;
 using LS = Obsaro.F6.LocalizedStrings.SR;
@@ -83,7 +84,7 @@ namespace Obsaro.F6.UI.controls
 
         public EFaultLocation FaultElement
         {
-            get { return m_oFaultInfo != null ? m_oFaultInfo.Element : EFaultLocation.eUndefined; }
+            get { return m_oFaultInfo != null ? m_oFaultInfo.Element : EFaultLocation.Unknown; }
             set
             {
                 // nothing changed
@@ -113,13 +114,13 @@ namespace Obsaro.F6.UI.controls
                 // set node location
                 switch (m_oFaultInfo.NodeType)
                 {
-                    case ENodeType.eLine:
-                    case ENodeType.eTrfrCircuit:
+                    case ENodeType.Line:
+                    case ENodeType.CoupledLine:
                         // The position is linear along the segment's long axis. With XMin 110,
                         // XMax 290 and 25%, X is 110 + 180 * 0.25 = 155.
                         m_oFault.PinPoint = m_oFaultInfo.IsHorizontal ? new PointF(m_oFaultInfo.XMin + ((m_oFaultInfo.XMax - m_oFaultInfo.XMin) * m_fFaultFraction), m_oFaultInfo.YMin) : new PointF(m_oFaultInfo.XMin, m_oFaultInfo.YMin + ((m_oFaultInfo.YMax - m_oFaultInfo.YMin) * m_fFaultFraction));
                         break;
-                    case ENodeType.eLineTap:
+                    case ENodeType.LineTap:
                         {
                             // The tap line is handled as one path: along the horizontal segment
                             // first, then up the vertical segment from its bottom end. With a
@@ -144,7 +145,7 @@ namespace Obsaro.F6.UI.controls
                             }
                         }
                         break;
-                    case ENodeType.eLmpSrc:
+                    case ENodeType.Winding:
                         // Lumped sources pin at the top of their point-like segment. Buses and the
                         // tap pin at (XMin, YMax), which is the same point SnapToPointF gives
                         // them.
@@ -168,17 +169,17 @@ namespace Obsaro.F6.UI.controls
         public IEnumerable<EFaultLocation> CurrentLineElements
         {
             // Unlike CurrentFaultElements, this includes disabled targets.
-            get { return m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.eLine).Select(x => x.Element).Select(x => x).OrderBy(x => x).ToList(); }
+            get { return m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.Line).Select(x => x.Element).Select(x => x).OrderBy(x => x).ToList(); }
         }
 
         public IEnumerable<EFaultLocation> CurrentCoupledLineElements
         {
-            get { return m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.eTrfrCircuit).Select(x => x.Element).Select(x => x).OrderBy(x => x).ToList(); }
+            get { return m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.CoupledLine).Select(x => x.Element).Select(x => x).OrderBy(x => x).ToList(); }
         }
 
         public IEnumerable<EFaultLocation> CurrentBusElements
         {
-            get { return m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.eBus).Select(x => x.Element).Select(x => x).OrderBy(x => x).ToList(); }
+            get { return m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.Bus).Select(x => x.Element).Select(x => x).OrderBy(x => x).ToList(); }
         }
 
         public IEnumerable<ENode> CurrentLocationElements
@@ -192,7 +193,7 @@ namespace Obsaro.F6.UI.controls
             {
                 // Bus targets keep the index of their attached measurement node in A. Any element
                 // with that index is left out.
-                var locationIndicesOnBusses = m_diagramElements.Where(x => x.NodeType == ENodeType.eBus).Select(x => x.A).ToList();
+                var locationIndicesOnBusses = m_diagramElements.Where(x => x.NodeType == ENodeType.Bus).Select(x => x.A).ToList();
                 return m_diagramElements.Where(x => x.Location.HasValue && !locationIndicesOnBusses.Contains(x.Index)).Select(x => x.Location.Value).Select(x => x).OrderBy(x => x).ToList();
             }
         }
@@ -238,7 +239,7 @@ namespace Obsaro.F6.UI.controls
 
             foreach (EMeasurementPoint value in oValues)
             {
-                if (value == EMeasurementPoint.eUndefined)
+                if (value == EMeasurementPoint.Undefined)
                 {
                     oDictionary.Add(value, ENode.eFaultLocation); // undefined point gets the same node as fault location
                     continue;
@@ -345,21 +346,21 @@ namespace Obsaro.F6.UI.controls
             }
 
             // update text for measurement nodes
-            foreach (SnapTarget oTarget in this.m_diagramElements.Where(x => x.NodeType == ENodeType.eMeasurement))
+            foreach (SnapTarget oTarget in this.m_diagramElements.Where(x => x.NodeType == ENodeType.Location))
             {
                 PathNode oPath = oTarget.Node as PathNode;
                 if (oPath != null && oPath.Labels.Count > 0) oPath.Labels[0].Text = oTarget.LabelText;
             }
 
             // lines
-            foreach (SnapTarget oTarget in this.m_diagramElements.Where(x => x.NodeType == ENodeType.eBus))
+            foreach (SnapTarget oTarget in this.m_diagramElements.Where(x => x.NodeType == ENodeType.Bus))
             {
                 // A bus with a measurement node attached through A shows that node's label.
                 oTarget.LabelText = GetBusLabelWithConnectionPoints(oTarget);
                 m_cSnapTargets.Add(oTarget.Name, oTarget);
             }
 
-            foreach (SnapTarget oTarget in this.m_diagramElements.Where(x => x.NodeType == ENodeType.eTrfrBranchSingle))
+            foreach (SnapTarget oTarget in this.m_diagramElements.Where(x => x.NodeType == ENodeType.Transformer))
             {
                 // Only the lumped-source children of a single transformer branch become fault
                 // targets. The group itself does not.
@@ -372,7 +373,7 @@ namespace Obsaro.F6.UI.controls
                     var snapBus = SnapTarget.Create(oGroup.GetChild(i));
                     if (snapBus == null) continue;
 
-                    if (snapBus.NodeType != ENodeType.eLmpSrc) continue;
+                    if (snapBus.NodeType != ENodeType.Winding) continue;
 
                     snapBus.LabelText = GetStandardSnapTargetLabel(snapBus);
                     // Keyed by SnapTarget.Name (type plus index). A repeated name would throw.
@@ -442,15 +443,15 @@ namespace Obsaro.F6.UI.controls
                    }
 
                    // add fault targets
-                   SnapTarget oTarget = new SnapTarget(EFaultLocation.eTapLine, ENodeType.eLineTap, 0, 0, 0, 0);
+                   SnapTarget oTarget = new SnapTarget(EFaultLocation.LineTap, ENodeType.LineTap, 0, 0, 0, 0);
                    oTarget.LabelText = GetStandardSnapTargetLabel(oTarget);
                    m_cSnapTargets.Add(LINE_TAP_H, oTarget);
-                   oTarget = new SnapTarget(EFaultLocation.eTapLine, ENodeType.eLineTap, 0, 0, 0, 0);
+                   oTarget = new SnapTarget(EFaultLocation.LineTap, ENodeType.LineTap, 0, 0, 0, 0);
                    oTarget.LabelText = GetStandardSnapTargetLabel(oTarget);
                    m_cSnapTargets.Add(LINE_TAP_V, oTarget);
                    // The tap target is typed as a transformer, so it counts as a bus: the fault
                    // snaps to its point and its position is 0.
-                   oTarget = new SnapTarget(EFaultLocation.eTap, ENodeType.eXfrmr, 0, 0, 0, 0);
+                   oTarget = new SnapTarget(EFaultLocation.Tap, ENodeType.Transformer, 0, 0, 0, 0);
                    oTarget.LabelText = GetStandardSnapTargetLabel(oTarget);
                    m_cSnapTargets.Add(NODE_TAP, oTarget);
                }
@@ -467,7 +468,7 @@ namespace Obsaro.F6.UI.controls
             else
             {
                 // default fault to the middle of the first line
-                m_oFaultInfo = m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.eLine && x.Enabled).OrderBy(x => x.Index).FirstOrDefault();
+                m_oFaultInfo = m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.Line && x.Enabled).OrderBy(x => x.Index).FirstOrDefault();
                 if (m_oFaultInfo != null)
                 {
                     this.FaultPosition = 50;
@@ -478,7 +479,7 @@ namespace Obsaro.F6.UI.controls
                 else
                 {
                     // or to the first bus
-                    m_oFaultInfo = m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.eBus && x.Enabled).OrderBy(x => x.Index).FirstOrDefault();
+                    m_oFaultInfo = m_cSnapTargets.Values.Where(x => x.NodeType == ENodeType.Bus && x.Enabled).OrderBy(x => x.Index).FirstOrDefault();
                     if (m_oFaultInfo != null)
                     {
                         this.FaultPosition = 0;
@@ -508,8 +509,8 @@ namespace Obsaro.F6.UI.controls
             // Zero for both A and B means the name gave no connection points.
             if (target.A == 0 && target.B == 0) { return GetStandardSnapTargetLabel(target); }
 
-            SnapTarget oTargetA = this.m_diagramElements.FirstOrDefault(x => x.Index == target.A && x.NodeType == ENodeType.eMeasurement);
-            SnapTarget oTargetB = this.m_diagramElements.FirstOrDefault(x => x.Index == target.B && x.NodeType == ENodeType.eMeasurement);
+            SnapTarget oTargetA = this.m_diagramElements.FirstOrDefault(x => x.Index == target.A && x.NodeType == ENodeType.Location);
+            SnapTarget oTargetB = this.m_diagramElements.FirstOrDefault(x => x.Index == target.B && x.NodeType == ENodeType.Location);
 
             if (oTargetA == null && oTargetB == null) 
                 return GetStandardSnapTargetLabel(target);
@@ -522,7 +523,7 @@ namespace Obsaro.F6.UI.controls
         private string GetBusLabelWithConnectionPoints(SnapTarget target)
         {
             if (target.A != 0) {
-                SnapTarget oBusA = this.m_diagramElements.FirstOrDefault(x => x.Index == target.A && x.NodeType == ENodeType.eMeasurement);
+                SnapTarget oBusA = this.m_diagramElements.FirstOrDefault(x => x.Index == target.A && x.NodeType == ENodeType.Location);
 
                 if (oBusA != null && oBusA.LabelText != null)
                     return oBusA.LabelText;
@@ -603,7 +604,7 @@ namespace Obsaro.F6.UI.controls
                     m_oProxyNode.PinPoint = oNewLocation;
 
                     // The tap-line targets move with the tap only when the fault sits on them.
-                    if (m_oFaultInfo.Element == EFaultLocation.eTapLine || m_oFaultInfo.Element == EFaultLocation.eTap)
+                    if (m_oFaultInfo.Element == EFaultLocation.LineTap || m_oFaultInfo.Element == EFaultLocation.Tap)
                         ResetTapLineInfo();
 
                     this.m_faultCache[m_ePsmModel].Position = this.TapPosition;
@@ -705,9 +706,9 @@ namespace Obsaro.F6.UI.controls
             this.m_cSnapTargets[NODE_TAP].UpdatePosition(fTapX, fTapX, fTapY, fTapY);
             // A fault on the moved tap line keeps its fraction and is re-pinned. A fault on the
             // tap stays at the tap point.
-            if (this.FaultElement == EFaultLocation.eTapLine)
+            if (this.FaultElement == EFaultLocation.LineTap)
                 this.FaultPosition = 100.0 * m_fFaultFraction;
-            else if (this.FaultElement == EFaultLocation.eTap)
+            else if (this.FaultElement == EFaultLocation.Tap)
                 this.FaultPosition = 0;
         }
 
@@ -723,12 +724,12 @@ namespace Obsaro.F6.UI.controls
             float fResult;
             switch (m_oFaultInfo.NodeType)
             {
-                case ENodeType.eLine:
-                case ENodeType.eTrfrCircuit:
+                case ENodeType.Line:
+                case ENodeType.CoupledLine:
                     // This is the inverse of the line case in the FaultPosition setter.
                     fResult = m_oFaultInfo.IsHorizontal ? (oFaultNode.PinPoint.X - m_oFaultInfo.XMin) / (m_oFaultInfo.XMax - m_oFaultInfo.XMin) : (oFaultNode.PinPoint.Y - m_oFaultInfo.YMin) / (m_oFaultInfo.YMax - m_oFaultInfo.YMin);
                     break;
-                case ENodeType.eLineTap:
+                case ENodeType.LineTap:
                     SnapTarget oHorizontal = m_cSnapTargets[LINE_TAP_H], oVertical = m_cSnapTargets[LINE_TAP_V];
                     float fHWidth = oHorizontal.XMax - oHorizontal.XMin, fVHeight = oVertical.YMax - oVertical.YMin, fTotalWidth = fHWidth + fVHeight;
                     // On the vertical segment, the distance up from YMax is added to the full
