@@ -705,6 +705,26 @@ namespace Obsaro.F6.Model
 
         }
 
+        /// <summary>
+        /// Judges the result against an expected value as it stands now (the older points grids
+        /// re-judge each result against the point's edited expected value): pass/fail, error and
+        /// error percent. No expected value leaves the result unrated.
+        /// </summary>
+        public void Evaluate(ExpectedValue oExpected, bool bIsAngle)
+        {
+            m_dError = 0;
+            m_dErrorPercent = 0;
+            if (oExpected == null)
+            {
+                m_ePassFail = EPassFail.None;
+                return;
+            }
+
+            m_bIsAngle = bIsAngle;
+            double dExpected = oExpected.Value.CurrentValue;
+            m_ePassFail = EvaluatePassFail(oExpected.Operation, dExpected, oExpected.Severity, oExpected.Tolerance.Min(dExpected), oExpected.Tolerance.Max(dExpected), out m_dError, out m_dErrorPercent);
+        }
+
         private void SetToleranceType(ETolerance eType)
         {
             if (eType != m_eToleranceType)

@@ -466,12 +466,12 @@ namespace Obsaro.F6.UI
             // read from the measured value. At least one of the two must be non-null.
             ExpectedValue cExpectedInfo = (m_oGRT != null) ? m_oGRT.ResponseTest.GetExpectedResultForPoint(ixPoint) : null;
 
-            ResultValueInfo cActualValue = null;
+            ResultInfoValue cActualValue = null;
             // m_cResults can be shorter than the point list, or hold null entries, for points not
             // yet measured.
             if (ixPoint < m_cResults.Count && m_cResults[ixPoint] != null)
             {
-                cActualValue = (ResultValueInfo)m_cResults[ixPoint].PrimaryResult;
+                cActualValue = (ResultInfoValue)m_cResults[ixPoint].PrimaryResult;
             }
 
             ETestPointType ePointType = ResultType(ixPoint);
@@ -554,7 +554,7 @@ namespace Obsaro.F6.UI
                 else
                 {
                     // Cycle values get no unit suffix unless the tolerance is a percentage.
-                    bool noUnitSuffix = ePointType == ETestPointType.Cycles && ! bPct;
+                    bool noUnitSuffix = ePointType == ETestPointType.Time && ! bPct;
                     grid1.SetDecimalOrTimeUnitsBinding(ixGridRow, TOLM,
                         this, ixPoint,
                         cExpectedInfo.Tolerance, "Minus",
@@ -608,11 +608,11 @@ namespace Obsaro.F6.UI
                     {
                         ImpedanceInfo cImpInfo = ((ResponseTestSearchBase)m_oOuterGRT.ResponseTest).ImpedanceInfo;
                         double targetAmplitude = cImpInfo.CalculateAmplitude(cExpectedInfo.Value.CurrentValue);
-                        error = ((ResultImpedanceInfo) cActualValue).Amplitude - targetAmplitude;
+                        error = ((ResultInfoImpedanceValue) cActualValue).Amplitude - targetAmplitude;
                     }
                     // Cycle errors are divided by the display-to-model factor at the reference
                     // frequency, so they show in displayed time units and use the time format.
-                    if (ePointType == ETestPointType.Cycles && !bPct)
+                    if (ePointType == ETestPointType.Time && !bPct)
                     {
                         error /= TimeUnitsConverter.GetDisplayToModelScaleFactor(TabPanelBase.SessionPreferences, ETimeBindingUnits.Seconds, m_oOuterGRT.CyclesReferenceFrequency);
                         strFormat = grid1.GetTimeFormatString(TabPanelBase.SessionPreferences, false, m_oOuterGRT.CyclesReferenceFrequency);

@@ -13,6 +13,7 @@ using Obsaro.UI.LeafPanels;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
 using Obsaro.Infrastructure;
+using Obsaro.FormulaEngine;
 
 namespace Obsaro.F6.UI
 {
@@ -455,7 +456,7 @@ namespace Obsaro.F6.UI
             return eResultType;
         }
 
-        protected void EvaluateResult(int ixPoint, ExpectedValue oExpected, ResultValueInfo oResult, ETestPointType eResultType)
+        protected void EvaluateResult(int ixPoint, ExpectedValue oExpected, ResultInfoValue oResult, ETestPointType eResultType)
         {
             if (oResult != null)
             {
@@ -464,7 +465,7 @@ namespace Obsaro.F6.UI
             }
         }
 
-        protected void SetupExpectedCell(BoundGrid oGrid, int ixRow, int ixCol, ICellChangeListener oListener, ExpectedValue oExpected, ResultValueInfo oResult, ETestPointType eResultType, 
+        protected void SetupExpectedCell(BoundGrid oGrid, int ixRow, int ixCol, ICellChangeListener oListener, ExpectedValue oExpected, ResultInfoValue oResult, ETestPointType eResultType, 
             bool bHasCharacteristic)
         {
             bool bIsImpedanceAmplitude = m_oOuterGRT.ResponseTest.IsImpedanceTest && m_bShowAmplitude;
@@ -504,7 +505,7 @@ namespace Obsaro.F6.UI
             oGrid.SetCellReadOnly(ixRow, ixCol, m_oOuterGRT.RampMode == ERampMode.Angle || bHasCharacteristic || bIsImpedanceAmplitude || (eOp != EResultExpected.Value));
         }
 
-        protected void SetupActualCell(BoundGrid oGrid, int ixRow, int ixCol, ICellChangeListener oListener, ResultValueInfo oResult, ETestPointType eResultType)
+        protected void SetupActualCell(BoundGrid oGrid, int ixRow, int ixCol, ICellChangeListener oListener, ResultInfoValue oResult, ETestPointType eResultType)
         {
             if (oResult == null)
             {
@@ -521,12 +522,12 @@ namespace Obsaro.F6.UI
 
                 // Impedance results show the amplitude property in amplitude mode instead of the
                 // actual value.
-                if (oResult is ResultImpedanceInfo && m_bShowAmplitude)
+                if (oResult is ResultInfoImpedanceValue && m_bShowAmplitude)
                 {
                     sProperty = "Amplitude";
                 }
 
-                oGrid.SetDecimalOrTimeUnitsBinding(ixRow, ixCol, oListener, null, oResult, sProperty, sFormat, ETimeBindingUnits.CurrentPreferences, 
+                oGrid.SetDecimalOrTimeUnitsBinding(ixRow, ixCol, oListener, null, oResult, sProperty, sFormat, ETimeBindingUnits.Seconds, 
                     TabPanelBase.SessionPreferences, m_oOuterGRT.CyclesReferenceFrequency, false, eResultType == ETestPointType.Time);
             }
             else

@@ -229,7 +229,7 @@ namespace Obsaro.F6.UI
             ExpectedValue     oExpected = (m_oGRT != null) ? m_oGRT.ResponseTest.GetExpectedResultForPoint(ixPoint) : null;
             // A point may have no result yet when results are fewer than points, or when the entry
             // is null; oResult is then null.
-            ResultValueInfo   oResult   = ((ixPoint < m_cResults.Count) && (m_cResults[ixPoint] != null)) ? (ResultValueInfo)m_cResults[ixPoint].PrimaryResult : null;
+            ResultInfoValue   oResult   = ((ixPoint < m_cResults.Count) && (m_cResults[ixPoint] != null)) ? (ResultInfoValue)m_cResults[ixPoint].PrimaryResult : null;
             ETestPointType    eType     = ResultType(ixPoint);
             
             // The result is evaluated before any cell is written, so the cells below show its

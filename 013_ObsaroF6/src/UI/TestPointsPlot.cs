@@ -422,7 +422,7 @@ namespace Obsaro.F6.UI
             }
 
             TestPoint oPoint = GetTestPoint( m_ixCurrentPoint );
-            ResultPointInfo oResult = GetPrimaryResult( m_ixCurrentPoint );
+            ResultInfoTestPointValue oResult = GetPrimaryResult( m_ixCurrentPoint );
 
             switch ( m_eFunctionType ) {
                 case EFunctionType.Time:
@@ -533,7 +533,7 @@ namespace Obsaro.F6.UI
             }
             for(int index = 0; index < NumPoints; index++) {
                 TestPoint oPoint = GetTestPoint( index );
-                ResultPointInfo oResult = GetPrimaryResult( index );
+                ResultInfoTestPointValue oResult = GetPrimaryResult( index );
                 if ( IgnorePoint( oPoint, oResult ) ) {
                     continue;
                 }
@@ -582,7 +582,7 @@ namespace Obsaro.F6.UI
             // Enabled elements are kept. Each disabled one adds the current characteristic
             // instead, when one is set.
             if ( m_oFault != null ) {
-                foreach ( TimeCharacteristicElement oElement in ( (TimeFaultSpec)m_oFault ).TimeElements ) {
+                foreach ( TimeCharacteristicElement oElement in ( (TimeFaultSpec)m_oFault ).Elements ) {
                     if ( oElement.Enabled.CurrentValue ) {
                         cElements.Add( oElement );
                     }
@@ -605,7 +605,7 @@ namespace Obsaro.F6.UI
             if(m_oOuterGRT != null) {
                 for ( int index = 0; index < NumPoints; index++ ) {
                     TestPoint oPoint = GetTestPoint( index );
-                    ResultPointInfo oResult = GetPrimaryResult( index );
+                    ResultInfoTestPointValue oResult = GetPrimaryResult( index );
                     GetExpected( oPoint, oResult );
                     double dValue = GetValue( oPoint, oResult ) * m_oOuterGRT.ResponseTest.TestPointValueMultiplier;
                     double dLimitValue = ( (ResponseTestTimedBase)GRT.ResponseTest ).MaxOnTime.CurrentValue;
@@ -621,13 +621,13 @@ namespace Obsaro.F6.UI
                 // curve.
                 if ( oElement == m_oCharacteristic ) {
                     // Draw the extended (lime)
-                    oElement.Plot( oElement.PickupSetting.CurrentValue, s_oCharacteristicLibrary, m_oExtendedLineChan, m_dAxisXMin, m_dAxisXMax, NUM_CHAR_POINTS, m_oLocalSettings.XAxisInfo.IsLogScale );
+                    oElement.Plot( oElement.PickupSetting.CurrentValue, 1.0, m_oExtendedLineChan, m_dAxisXMin, m_dAxisXMax, m_dAxisXMax, -1.0, ref m_dAxisYMin, ref m_dAxisYMax, NUM_CHAR_POINTS, new List<double>(), m_oLocalSettings.XAxisInfo.IsLogScale );
                 }
             }
 
             if ( m_oFault != null ) {
                 // Draw the expected (green)
-                ( (TimeFaultSpec)m_oFault ).Plot( m_dTapValue, s_oCharacteristicLibrary, m_oExpectedLineChan, m_dAxisXMin, m_dAxisXMax, NUM_CHAR_POINTS, m_oLocalSettings.XAxisInfo.IsLogScale );
+                ( (TimeFaultSpec)m_oFault ).Plot( m_dTapValue, 1.0, m_oExpectedLineChan, m_dAxisXMin, m_dAxisXMax, m_dAxisXMax, -1.0, ref m_dAxisYMin, ref m_dAxisYMax, NUM_CHAR_POINTS, new List<double>(), m_oLocalSettings.XAxisInfo.IsLogScale );
             }
 
             // The expected curve widens the axes only when visible.
@@ -670,7 +670,7 @@ namespace Obsaro.F6.UI
                 // Draw the test points as if they are within bounds first.
                 for ( int index = 0; index < NumPoints; index++ ) {
                     TestPoint oPoint = GetTestPoint( index );
-                    ResultPointInfo oResult = GetPrimaryResult( index );
+                    ResultInfoTestPointValue oResult = GetPrimaryResult( index );
 
                     if ( IgnorePoint( oPoint, oResult ) ) {
                         continue;
@@ -690,7 +690,7 @@ namespace Obsaro.F6.UI
                 dOpLimt = Math.Min( dOpLimt, Math.Abs( m_dAxisYMin ) );
                 for(int index = 0; index < NumPoints; index++ ) {
                     TestPoint oPoint = GetTestPoint( index );
-                    ResultPointInfo oResult = GetPrimaryResult( index );
+                    ResultInfoTestPointValue oResult = GetPrimaryResult( index );
                     if ( IgnorePoint( oPoint, oResult ) ) {
                         continue;
                     }
@@ -757,7 +757,7 @@ namespace Obsaro.F6.UI
             if ( m_oOuterGRT != null ) {
                 for ( int index = 0; index < NumPoints; index++ ) {
                     TestPoint oPoint = GetTestPoint( index );
-                    ResultPointInfo oResult = GetPrimaryResult( index );
+                    ResultInfoTestPointValue oResult = GetPrimaryResult( index );
 
                     if ( IgnorePoint( oPoint, oResult ) ) {
                         continue;
@@ -802,7 +802,7 @@ namespace Obsaro.F6.UI
         /// converted to radians. The same angle serves as both the position angle and the
         /// tolerance-bar angle, so the bar lies along the radius.
         /// </summary>
-        private void DrawPointWithTolerance( double dX, double dAngle, TestPoint oPoint, ResultPointInfo oResult, double dLimit, bool bPlotExpectedPoint ) {
+        private void DrawPointWithTolerance( double dX, double dAngle, TestPoint oPoint, ResultInfoTestPointValue oResult, double dLimit, bool bPlotExpectedPoint ) {
             double dExpectedOperation = GetExpected( oPoint, oResult );
             double dMinTolerance = GetMin( oPoint, oResult ) - dExpectedOperation;
             double dMaxTolerance = GetMax( oPoint, oResult ) - dExpectedOperation;
@@ -819,7 +819,7 @@ namespace Obsaro.F6.UI
         /// The point is then drawn as a radius of dEndY at π/2 from x = dEndX, which puts the
         /// expected point exactly at (dEndX, dEndY).
         /// </summary>
-        private void DrawDifferentialPointWithTolerance( TestPoint oPoint, ResultPointInfo oResult ) {
+        private void DrawDifferentialPointWithTolerance( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             double dPresetValue = GetValue( oPoint, oResult );
             double dActualValue = oResult == null ? double.MinValue : oResult.Actual;
             double dExpectedOperation = GetExpected( oPoint, oResult );
@@ -872,7 +872,7 @@ namespace Obsaro.F6.UI
         private void DrawPointWithTolerance( double dExpX, double dActualX, double dAngle, double dActual, double dExp, double dDeltaMin, double dDeltaMax, double dTolAngle, double dLimit, EResultExpected eExpOp, EResultOperation eActualOp, EPassFail ePassFail, bool bPlotExpectedLine ) {
 
             bool bNoExpectedOp = eExpOp == EResultExpected.NoOperation;
-            bool bAddEpected = ( ( eExpOp == EResultExpected.Trip ) || ( eExpOp == EResultExpected.NoOperation ) );
+            bool bAddEpected = ( ( eExpOp == EResultExpected.Value ) || ( eExpOp == EResultExpected.NoOperation ) );
 
             // An expected no-operation has no finite expected value, so it is drawn at the limit
             // radius instead.
@@ -972,7 +972,7 @@ namespace Obsaro.F6.UI
         /// The same angle serves as both position and bar direction, so the tails cap a bar along
         /// the radius.
         /// </summary>
-        private void DrawToleranceTails( double dX, double dAngle, TestPoint oPoint, ResultPointInfo oResult ) {
+        private void DrawToleranceTails( double dX, double dAngle, TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             double dExpectedOperation = GetExpected( oPoint, oResult );
             double dMinTolerance = GetMin( oPoint, oResult ) - dExpectedOperation;
             double dMaxTolerance = GetMax( oPoint, oResult ) - dExpectedOperation;
@@ -985,7 +985,7 @@ namespace Obsaro.F6.UI
         /// This uses the same geometry as DrawDifferentialPointWithTolerance, so the tails line up
         /// with the bars drawn there.
         /// </summary>
-        private void DrawDifferentialToleranceTails( TestPoint oPoint, ResultPointInfo oResult ) {
+        private void DrawDifferentialToleranceTails( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             double dPresetValue = GetValue( oPoint, oResult );
             double dExpectedOperation = GetExpected( oPoint, oResult );
             double dMaxTolerance = GetMax( oPoint, oResult );
@@ -1021,7 +1021,7 @@ namespace Obsaro.F6.UI
         /// </summary>
         private void DrawToleranceTails( double dX, double dAngle, double dExp, double dDeltaMin, double dDeltaMax, double dTolAngle, EResultExpected eOp ) {
 
-            if ( eOp != EResultExpected.Trip ) {
+            if ( eOp != EResultExpected.Value ) {
                 return;
             }
 
@@ -1113,7 +1113,7 @@ namespace Obsaro.F6.UI
         }
 
         // ---------------------------- Markers -----------------------------------
-        protected PlotAnnotationBase MakeImpedanceMarker( TestPoint oPoint, ResultPointInfo oResult ) {
+        protected PlotAnnotationBase MakeImpedanceMarker( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             // For impedance, the point's value is its angle, so the marker is a ray at that angle.
             PlotAnnotationLine oMarker = MakeRadius( GetValue( oPoint, oResult ) );
 
@@ -1124,11 +1124,11 @@ namespace Obsaro.F6.UI
             return oMarker;
         }
 
-        protected PlotAnnotationBase MakeTimeMarker( TestPoint oPoint, ResultPointInfo oResult ) {
+        protected PlotAnnotationBase MakeTimeMarker( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             return MakeVerticalMarker( GetValue( oPoint, oResult ) * m_oOuterGRT.ResponseTest.TestPointValueMultiplier );
         }
 
-        protected PlotAnnotationBase MakeDifferentialMarker( TestPoint oPoint, ResultPointInfo oResult ) {
+        protected PlotAnnotationBase MakeDifferentialMarker( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             double dPresetValue = GetValue( oPoint, oResult );
             // Without a result, the marker sits at the expected operation. With one, it sits at
             // the measured value.
@@ -1231,21 +1231,21 @@ namespace Obsaro.F6.UI
         /// <param name="oPoint">The point to be plotted, may be null</param>
         /// <param name="oResult">The result, may be null</param>
         /// <returns>True if the point is not plottable; false otherwise.</returns>
-        private bool IgnorePoint( TestPoint oPoint, ResultPointInfo oResult ) {
+        private bool IgnorePoint( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             // A zero value is skipped for time and differential points. For impedance, the value
             // is an angle and 0° is a valid angle.
             return GetValue( oPoint, oResult ) == 0.0 && m_eFunctionType != EFunctionType.Impedance;
         }
 
         // **********************   GRT Indifference **************************
-        private ResultPointInfo GetPrimaryResult( int ixPoint ) {
+        private ResultInfoTestPointValue GetPrimaryResult( int ixPoint ) {
             // A missing or short result list, or an empty slot, gives null, which is treated as
             // "not yet run".
             if ( m_cResults == null || ixPoint >= m_cResults.Count || m_cResults[ixPoint] == null ) {
                 return null;
             }
 
-            return (ResultPointInfo)( m_cResults[ixPoint].PrimaryResult );
+            return (ResultInfoTestPointValue)( m_cResults[ixPoint].PrimaryResult );
         }
 
         private TestPoint GetTestPoint( int ixPoint ) {
@@ -1271,23 +1271,23 @@ namespace Obsaro.F6.UI
         /// These helpers read the planned test point when present and fall back to the recorded
         /// result, so plots work with either source.
         /// </summary>
-        private double GetValue( TestPoint oPoint, ResultPointInfo oResult ) {
+        private double GetValue( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             return oPoint != null ? oPoint.Value.CurrentValue : oResult.Value;
         }
 
-        private double GetExpected( TestPoint oPoint, ResultPointInfo oResult ) {
+        private double GetExpected( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             return oPoint != null ? oPoint.Expected.Value.CurrentValue : oResult.Expected;
         }
 
-        private double GetMin( TestPoint oPoint, ResultPointInfo oResult ) {
+        private double GetMin( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             return oPoint != null ? oPoint.Expected.Tolerance.Min( oPoint.Expected.Value.CurrentValue ) : oResult.Min;
         }
 
-        private double GetMax( TestPoint oPoint, ResultPointInfo oResult ) {
+        private double GetMax( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             return oPoint != null ? oPoint.Expected.Tolerance.Max( oPoint.Expected.Value.CurrentValue ) : oResult.Max;
         }
 
-        private EResultExpected GetExpectedOperation( TestPoint oPoint, ResultPointInfo oResult ) {
+        private EResultExpected GetExpectedOperation( TestPoint oPoint, ResultInfoTestPointValue oResult ) {
             return oPoint != null ? oPoint.Expected.Operation : oResult.ExpectedOperation;
         }
 

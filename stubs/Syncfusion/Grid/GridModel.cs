@@ -362,7 +362,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			set
 			{
 				if(value < m_icRows)
+				{
+					// rows cut off take their cells and the ranges covering them along
 					DropCells(r => r > value);
+					CoveredRanges.ShiftRows(value + 1, value - m_icRows);
+				}
 				m_icRows = Math.Max(0, value);
 				Invalidate();
 			}

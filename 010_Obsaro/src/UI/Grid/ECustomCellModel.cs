@@ -70,6 +70,9 @@ namespace Obsaro.UI.Grid
 		InfoButton = HelpCellModel,
 		CustomAssignmentMenu = DropdownCellModel,
 		DeleteButton = RemoveItemCellModel,
-		CustomAddButton = AddItemCellModel
+		CustomAddButton = AddItemCellModel,
+
+		// the name the older test-point grids use
+		DropMe = RemoveItemCellModel
 	}
 }

@@ -224,6 +224,13 @@ namespace Obsaro.UI.Grid
 		TextCell = TwoClickEditable,
 		DecimalCell = NumericEntry,
 		CustomSourceCell = Standard,
-		SpaceRow = DeadCell
+		SpaceRow = DeadCell,
+		// the names the older test-point grids use
+		NoInputsAndCentered = Static,
+		FooterGradient = RowHeaderFooter,
+		ROWTYPE = RowHeader,
+		ENUM_PICKER = ComboExclusive,
+		STX = ReadOnly,
+		TableCell = TableBanner
 	}
 }

@@ -8,6 +8,11 @@ namespace Obsaro.UI.Grid
 		Disabled,
 		Single,
 		Multiple,
-		SingleRow = Single
+		SingleRow = Single,
+		// the names the older test-point grids use
+		None = Disabled,
+		RowExt = Single,
+		RowSelection = Single,
+		Ticked = Single
 	}
 }
