@@ -87,6 +87,8 @@ namespace Obsaro.UI.Grid
 		EllipsesButton = EllipsisCellModel,
 		// s15a: the names the older harmonics editor uses
 		Plus = AddItemCellModel,
-		Minus = RemoveItemCellModel
+		Minus = RemoveItemCellModel,
+		// the name the older test-point grids use
+		DropMe = RemoveItemCellModel
 	}
 }

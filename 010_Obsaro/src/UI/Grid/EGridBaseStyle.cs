@@ -229,6 +229,13 @@ namespace Obsaro.UI.Grid
 		ButtonCell = Static,
 		ListCombo = ComboExclusive,
 		// s15a: the name the swing grids use
-		ComboBoxEnabled = ComboBox
+		ComboBoxEnabled = ComboBox,
+		// the names the older test-point grids use
+		NoInputsAndCentered = Static,
+		FooterGradient = RowHeaderFooter,
+		ROWTYPE = RowHeader,
+		ENUM_PICKER = ComboExclusive,
+		STX = ReadOnly,
+		TableCell = TableBanner
 	}
 }
