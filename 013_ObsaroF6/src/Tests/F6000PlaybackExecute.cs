@@ -57,7 +57,7 @@ namespace Obsaro.F6.Tests
             int nSampleCount = test.Comtrade.ComtradeHeader.SampleCount;
 
             // First the analog waveforms...
-            foreach(PlaybackSource src in test.Sources)
+            foreach(Source src in test.Sources)
             {
                 // Checked once per source, so an abort stops the upload before the next signal
                 // starts; the download session is still closed below if any data was already sent.
@@ -298,7 +298,7 @@ namespace Obsaro.F6.Tests
                 }
             }
 		    // Set all SourceCfg entries - Bench and Source, for each SignalGenerator 
-		    foreach (PlaybackSource src in test.Sources)
+		    foreach (Source src in test.Sources)
 		    {
 			    IWaveformProvider iwfp = src.WaveformProvider;
 			    if (iwfp != null)
