@@ -128,7 +128,7 @@ namespace F6TestSet
             Put(o, HardwareMask, 4);
             Put(o, 0, 4);                   // page
             Put(o, ModelCode, 4);
-            Put(o, 0, 4);                   // capability: no options
+            Put(o, HardwareCapability, 4);  // capability: the options given, none by default
             Put(o, FirmwareVersion, 4);
             Put(o, 0, 2);                   // wet logic inputs
             Put(o, 0, 2);                   // reserved
