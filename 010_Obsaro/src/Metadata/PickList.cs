@@ -19,6 +19,19 @@ namespace Obsaro.Metadata
             this.Type = EPicklistListType.List;
         }
 
+        public Picklist(string sCode) : this()
+        {
+            this.Code = sCode;
+        }
+
+        /// <summary>
+        /// Adds a choice shown as sName that stands for sCode.
+        /// </summary>
+        public void AddValue(string sName, string sCode)
+        {
+            this.m_cList.Add(new PicklistItem { Name = sName, Code = sCode });
+        }
+
         public object Clone()
         {
             // The shallow copy shares m_cList, so a new list is set before items are cloned into

@@ -3,15 +3,13 @@ using System.Xml.Serialization;
 namespace Obsaro.F6.Model
 {
     /// <summary>
-    /// A file an external program step reads its input from or writes an output to.
+    /// A file an external program step reads its input from or writes an output to: what the input,
+    /// output and error files share (the suite's screens take any of the three).
     /// </summary>
-    public class ExternFileIO<T> where T : struct
+    public abstract class ExternFileIO
     {
         [XmlAttribute("enabled")]
         public bool Enabled { get; set; }
-
-        [XmlAttribute("io-handling")]
-        public T IOHandling { get; set; }
 
         [XmlAttribute("path")]
         public string Path { get; set; }
@@ -27,5 +25,15 @@ namespace Obsaro.F6.Model
         /// </summary>
         [XmlElement("raw-text")]
         public string RawText { get; set; }
+    }
+
+    /// <summary>
+    /// A file an external program step reads its input from or writes an output to, with the
+    /// handling option of its kind.
+    /// </summary>
+    public class ExternFileIO<T> : ExternFileIO where T : struct
+    {
+        [XmlAttribute("io-handling")]
+        public T IOHandling { get; set; }
     }
 }

@@ -13,6 +13,7 @@ namespace Obsaro.PSLib.IO
 	using Obsaro.Metadata;
 	using Obsaro.PSLib.ProtectionWeb.Navigation;
 	using Obsaro.PSLib.UI;
+	using PickList = Obsaro.Metadata.Picklist;
 
 	public class ProtectionWebDeviceDescriptor : F6DescriptorBase, IFileDescriptor
 	{

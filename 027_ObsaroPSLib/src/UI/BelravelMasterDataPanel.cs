@@ -18,7 +18,7 @@ using Obsaro.PSLib.IO;
 using Obsaro.PSLib.ProtectionWeb.BELRAVEL;
 
 using ProtSuite = Obsaro.PSLib.UI.ProtSuite;
-using PU = Obsaro.PSLib.Utility;
+using PU = Obsaro.PSLib.Util;
 using SR = Obsaro.PSLib.LocalizedStrings.SR;
 
 namespace Obsaro.PSLib.UI

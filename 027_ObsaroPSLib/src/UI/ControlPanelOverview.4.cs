@@ -18,7 +18,6 @@ namespace Obsaro.PSLib.UI
     public partial class ControlPanelOverview : SourceEditorLeafPanelBase, ICellChangeListener
     {
 
-        private ControlPanelStep CPTest { get { return (ControlPanelStep)m_oTest; } }
 
 
         /// <summary>

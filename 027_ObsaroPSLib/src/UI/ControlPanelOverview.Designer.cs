@@ -2,11 +2,6 @@ namespace Obsaro.PSLib.UI
 {
     public partial class ControlPanelOverview : Obsaro.F6.UI.SourceEditorLeafPanelBase, Obsaro.UI.Grid.ICellChangeListener
     {
-        /// <summary> 
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
         private System.Windows.Forms.ToolTip toolTip1;
         private Obsaro.F6.UI.Phasor phasor1;
         private Obsaro.UI.Grid.BoundGrid gridCPSources;

@@ -4,7 +4,7 @@ namespace Obsaro.PSLib.UI
     using Obsaro.PSLib.LocalizedStrings;
     using Obsaro.UI.Shared;
     using Obsaro.Util;
-    using ProtTest = Obsaro.RPM.PS1.Tests.ProtTest;
+    using ProtTest = Obsaro.F6.Model.TestBase;
     using Obsaro.F6.UI;
     using System.ComponentModel;
     using Syncfusion.Windows.Forms.Tools;

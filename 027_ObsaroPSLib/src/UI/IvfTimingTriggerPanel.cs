@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Obsaro.UI.Grid;
-using CysaRoForm = Obsaro.UI.Shared.Forms;
+using CysaRoForm = Obsaro.UI.Shared;
 
 namespace Obsaro.PSLib.UI
 {

@@ -6,6 +6,7 @@ using Obsaro.F6.Model;
 using Obsaro.PSLib.IO;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
 using Syncfusion.Windows.Forms.Tools;
+using PickList = Obsaro.Metadata.Picklist;
 
 namespace Obsaro.PSLib.UI
 {

@@ -13,6 +13,7 @@ using Obsaro.Infrastructure;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.UI.Shared;
 using System.Linq;
+using PickList = Obsaro.Metadata.Picklist;
 
 namespace Obsaro.PSLib.UI
 {

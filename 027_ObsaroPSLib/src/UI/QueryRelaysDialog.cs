@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
 using Obsaro.PSLib.IO;
+using PickList = Obsaro.Metadata.Picklist;
 
 namespace Obsaro.PSLib.UI
 {

@@ -14,7 +14,7 @@ namespace Obsaro.PSLib.UI
         private Syncfusion.Windows.Forms.Tools.BorderLayout borderLayout1;
         private System.Windows.Forms.Panel pnlSouth;
         private System.Windows.Forms.Panel pnlCenter;
-        private Obsaro.Reporting.Services.UI.TestSelectionControl ctrlTestSelection;
+        private Obsaro.UI.Shared.TestSelectionControl ctrlTestSelection;
         private Syncfusion.Windows.Forms.Tools.FlowLayout flowLayoutReportTitle;
         private System.Windows.Forms.GroupBox grpDrilldown;
         private System.Windows.Forms.CheckBox chkFilterWarning;
@@ -87,7 +87,7 @@ namespace Obsaro.PSLib.UI
             this.chkFilterLatestRun = new System.Windows.Forms.CheckBox();
             this.rbFilterBy = new System.Windows.Forms.RadioButton();
             this.rbFilterShowAll = new System.Windows.Forms.RadioButton();
-            this.ctrlTestSelection = new Obsaro.Reporting.Services.UI.TestSelectionControl();
+            this.ctrlTestSelection = new Obsaro.UI.Shared.TestSelectionControl();
             this.pnlNorth = new System.Windows.Forms.Panel();
             this.borderLayout1 = new Syncfusion.Windows.Forms.Tools.BorderLayout(this.components);
             this.chkSuppressStatusRollup = new System.Windows.Forms.CheckBox();

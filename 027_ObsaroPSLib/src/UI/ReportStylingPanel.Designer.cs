@@ -19,7 +19,7 @@ namespace Obsaro.PSLib.UI
 
         private void InitializeComponent()
         {
-            this.ctrlStyling = new Obsaro.Reporting.Services.ReportStylingControl();
+            this.ctrlStyling = new Obsaro.F6.UI.ReportStylingControl();
             this.SuspendLayout();
             // 
             // ctrlStyling
@@ -44,7 +44,7 @@ namespace Obsaro.PSLib.UI
 
         }
 
-        private Obsaro.Reporting.Services.ReportStylingControl ctrlStyling;
+        private Obsaro.F6.UI.ReportStylingControl ctrlStyling;
 
         #endregion
     }

@@ -5,7 +5,7 @@ using DFM = Obsaro.F6.Model;
 using DFP = Obsaro.F6.Preferences;
 using DI = Obsaro.Infrastructure;
 using DIO = Obsaro.IO;
-using DMP = Obsaro.F6.Model.Protest;
+using DMP = Obsaro.F6.UI;
 using DPS = Obsaro.PSLib;
 using DS = CysaRo;
 

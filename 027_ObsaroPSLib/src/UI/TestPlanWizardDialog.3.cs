@@ -7,6 +7,7 @@ using Obsaro.FormulaEngine;
 using Obsaro.Infrastructure;
 
 using Obsaro.PSLib.LocalizedStrings;
+using EFaultPhases = Obsaro.F6.Model.EFaultPhases;
 
 namespace Obsaro.PSLib.UI
 {

@@ -14,6 +14,7 @@ using Obsaro.F6.Model;
 
 using Obsaro.UI.Grid;
 using Syncfusion.Windows.Forms.Grid;
+using EFaultPhases = Obsaro.F6.Model.EFaultPhases;
 
 namespace Obsaro.PSLib.UI
 {

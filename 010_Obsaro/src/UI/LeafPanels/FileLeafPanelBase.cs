@@ -183,7 +183,25 @@ namespace Obsaro.UI.LeafPanels
 
 		private void fileList_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			fileListView_SelectedIndexChanged(sender, e);
+		}
+
+		/// <summary>
+		/// The selection of the file list changed; browsers with hint buttons of their own override
+		/// this.
+		/// </summary>
+		protected virtual void fileListView_SelectedIndexChanged(object sender, EventArgs e)
+		{
 			UpdateHintButtons();
+		}
+
+		/// <summary>
+		/// Whether the files listed can be merged into the open one; a browser of files that
+		/// can't says so.
+		/// </summary>
+		protected virtual bool SupportsMerge
+		{
+			get { return true; }
 		}
 
 		private void newButton_Click(object sender, EventArgs e)

@@ -83,6 +83,18 @@ namespace Obsaro.UI.LeafPanels
 		{
 		}
 
+		/// <summary>
+		/// A preference was changed; the controls showing it override this.
+		/// </summary>
+		protected virtual void HandlePreferencesChanged(PreferencesChangedEventArgs e)
+		{
+		}
+
+		internal void RaisePreferencesChanged(PreferencesChangedEventArgs e)
+		{
+			HandlePreferencesChanged(e);
+		}
+
 		protected virtual void ResyncGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
 		{
 		}

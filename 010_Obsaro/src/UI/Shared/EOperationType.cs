@@ -10,6 +10,9 @@ namespace Obsaro.UI.Shared
 		Drop,
 		Type,
 		Apply,
-		Revert
+		Revert,
+		// The names the picklists panel uses for adding and deleting a picklist.
+		New = Add,
+		Delete = Drop
 	}
 }

@@ -7,5 +7,10 @@ namespace Obsaro.PSLib.ProtectionWeb.Notification
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class Recipient
     {
+        /// <summary>
+        /// The user the notification goes to, by user name.
+        /// </summary>
+        [DataMember]
+        public string UserName { get; set; }
     }
 }

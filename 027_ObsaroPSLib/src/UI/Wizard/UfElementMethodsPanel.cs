@@ -1,0 +1,10 @@
+namespace Obsaro.PSLib.UI.Wizard
+{
+    /// <summary>
+    /// Methods panel for under frequency relays, as the advanced wizard dialog holds it; the dialog uses
+    /// none of its members yet.
+    /// </summary>
+    public class UfElementMethodsPanel : WizardInnerPanelBase
+    {
+    }
+}
