@@ -1,6 +1,7 @@
 using System.Drawing;
 
 using Obsaro.Reporting.Services;
+using Obsaro.F6.UI;
 using Obsaro.UI.LeafPanels;
 using Obsaro.UI.Shared;
 
