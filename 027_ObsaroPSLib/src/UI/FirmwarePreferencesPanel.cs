@@ -6,7 +6,7 @@ using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.IO;
 using Obsaro.Preferences;
-using Obsaro.PSLib.ProtectionWeb.Common;
+using Obsaro.PSLib.ProtectionWeb.Navigation;
 using Obsaro.PSLib.ProtectionWeb.Device;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;

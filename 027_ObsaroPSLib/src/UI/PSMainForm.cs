@@ -24,7 +24,7 @@ using Obsaro.F6.IO;
 using Obsaro.Infrastructure;
 using Obsaro.Preferences;
 using System.Text;
-using Obsaro.F6.UI.Iec61850Wizard;
+using Obsaro.PSLib.UI.Wizard;
 using Diag = System.Diagnostics;
 using BarItem = Syncfusion.Windows.Forms.Tools.XPMenus.BarItem;
 using ParentBarItem = Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem;

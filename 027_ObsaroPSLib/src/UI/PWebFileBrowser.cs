@@ -7,7 +7,7 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 
 using Obsaro.PSLib.ProtectionWeb.Navigation;
-using Obsaro.PSLib.ProtectionWeb.Documents;
+using Obsaro.PSLib.ProtectionWeb.Device;
 using Obsaro.PSLib.IO;
 using Obsaro.UI.Shared;
 using CysaRo.LocalizedStrings;

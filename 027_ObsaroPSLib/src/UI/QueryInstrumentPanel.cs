@@ -9,7 +9,7 @@ using Obsaro.F6.IO;
 using Obsaro.F6.Protocol;
 using Obsaro.F6.Util;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
-using Obsaro.PSLib.ProtectionWeb.Util;
+using Obsaro.PSLib.Util;
 using Obsaro.Preferences;
 using Obsaro.Util;
 using Obsaro.UI.Grid;

@@ -9,7 +9,7 @@ using Obsaro.F6.Model;
 using Obsaro.Util;
 
 using Syncfusion.GridExcelConverter;
-using Syncfusion.Shared;
+using Syncfusion.Drawing;
 using Syncfusion.Styles;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
