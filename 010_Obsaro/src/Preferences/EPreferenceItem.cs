@@ -22,9 +22,23 @@ namespace Obsaro.Preferences
 		FrequencyFormat,
 		// s15a: the grid styles (with EPreferenceHint.Style)
 		Grid,
+		// the names 027's panels use
+		Application,
+		Format,
+		Units,
+		Reporting,
+		Compliance,
+		Equipment,
+		Testing,
+		InstrumentDisplayFormat,
+		ShowActiveCondition,
+		Timer,
+		UnitsPercent,
 		TimeBase = UnitsTime,
 		// the names TransWin uses
 		Display_TimeUnits = UnitsTime,
-		Test_Frequency = ReferenceFrequency
+		Test_Frequency = ReferenceFrequency,
+		// the names 027's panels use
+		UI_TIME_SETTING = UnitsTime
 	}
 }

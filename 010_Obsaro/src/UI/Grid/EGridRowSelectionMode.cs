@@ -13,6 +13,24 @@ namespace Obsaro.UI.Grid
 		None = Disabled,
 		RowExt = Single,
 		RowSelection = Single,
-		Ticked = Single
+		Ticked = Single,
+		// the names 027's panels use for the same modes
+		DisableSelection = Disabled,
+		NoSelection = Disabled,
+		SelectionDisallowed = Disabled,
+		CellSelect = Disabled,
+		CellRange = Disabled,
+		One = Single,
+		SingleSelect = Single,
+		FullRowsSingleSelect = Single,
+		HighlightSelectedRow = Single,
+		OnlyClickedRow = Single,
+		WholeRow = Single,
+		MarkAfterFirstCol = Single,
+		Partial = Single,
+		MultipleRows = Multiple,
+		AnyNonfrozenRows = Multiple,
+		RowRange = Multiple,
+		ExtendedCell = Multiple
 	}
 }
