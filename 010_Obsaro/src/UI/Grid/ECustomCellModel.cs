@@ -85,6 +85,11 @@ namespace Obsaro.UI.Grid
 		PopupMenu = DropdownCellModel,
 		InsertButton = AddItemCellModel,
 		EllipsesButton = EllipsisCellModel,
+		// s15a: the names the older harmonics editor uses
+		Plus = AddItemCellModel,
+		Minus = RemoveItemCellModel,
+		// the name the older test-point grids use
+		DropMe = RemoveItemCellModel,
 		// the names 027's panels (and 013's screens still out) use for the same cell models
 		Add = AddItemCellModel,
 		AddBtn = AddItemCellModel,
@@ -108,7 +113,6 @@ namespace Obsaro.UI.Grid
 		IconAdd = AddItemCellModel,
 		OneClickButton = AddItemCellModel,
 		OwnerDrawnButtonCellModel = AddItemCellModel,
-		Plus = AddItemCellModel,
 		SmallAndPin = AddItemCellModel,
 		StaticCommandButton = AddItemCellModel,
 		TableInsertControl = AddItemCellModel,
@@ -129,11 +133,9 @@ namespace Obsaro.UI.Grid
 		DelBtn = RemoveItemCellModel,
 		Delete = RemoveItemCellModel,
 		DropButtonModel = RemoveItemCellModel,
-		DropMe = RemoveItemCellModel,
 		Dropbutton = RemoveItemCellModel,
 		DropdownUnpressed = RemoveItemCellModel,
 		IconDelete = RemoveItemCellModel,
-		Minus = RemoveItemCellModel,
 		MinusButton = RemoveItemCellModel,
 		OpaqueTrash = RemoveItemCellModel,
 		OwnerDrawnPlainButtonCellModel = RemoveItemCellModel,

@@ -9,10 +9,14 @@ namespace Obsaro.UI.Grid
 		Single,
 		Multiple,
 		SingleRow = Single,
+		// the names the older test-point grids use
+		None = Disabled,
+		RowExt = Single,
+		RowSelection = Single,
+		Ticked = Single,
 		// the names 027's panels use for the same modes
 		DisableSelection = Disabled,
 		NoSelection = Disabled,
-		None = Disabled,
 		SelectionDisallowed = Disabled,
 		CellSelect = Disabled,
 		CellRange = Disabled,
@@ -21,15 +25,12 @@ namespace Obsaro.UI.Grid
 		FullRowsSingleSelect = Single,
 		HighlightSelectedRow = Single,
 		OnlyClickedRow = Single,
-		RowSelection = Single,
 		WholeRow = Single,
 		MarkAfterFirstCol = Single,
 		Partial = Single,
 		MultipleRows = Multiple,
 		AnyNonfrozenRows = Multiple,
-		RowExt = Multiple,
 		RowRange = Multiple,
-		ExtendedCell = Multiple,
-		Ticked = Multiple
+		ExtendedCell = Multiple
 	}
 }
