@@ -474,7 +474,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				oRenderer.OnDraw(g, r, ixRow, ixCol, oSI);
 			DrawBorders(g, r, oSI);
 			if(m_oSelections.Contains(ixRow, ixCol))
-				using(SolidBrush b = new SolidBrush(Color.FromArgb(64, SystemColors.Highlight)))
+				using(SolidBrush b = new SolidBrush(m_oAlphaBlendSelectionColor))
 					g.FillRectangle(b, r);
 		}
 
@@ -525,7 +525,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				return -1;
 			GridStyleInfo oSI = m_oModel[r, c];
 			string sBase = oSI.BaseStyle ?? m_oModel.DefaultBaseStyleName(r, c) ?? string.Empty;
-			if(r != 0 && oSI.CellType != "Header" && sBase.IndexOf("Header", StringComparison.OrdinalIgnoreCase) < 0)
+			if(!AllowColumnResizeUsingCellBoundaries && r != 0 && oSI.CellType != "Header" && sBase.IndexOf("Header", StringComparison.OrdinalIgnoreCase) < 0)
 				return -1;
 			int x = 0;
 			foreach(int ixCol in VisibleIndexes(false))
