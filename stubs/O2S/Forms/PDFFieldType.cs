@@ -10,6 +10,8 @@ namespace O2S.Components.PDFView4NET.Forms
         PushButton,
         ListBox,
         DropDownList,
-        DigitalSignature
+        DigitalSignature,
+        // a choice field shown as a drop-down list
+        ComboBox = DropDownList
     }
 }

@@ -5,7 +5,7 @@ using System.ComponentModel;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public enum GridDirectionType { None, Forward, Back, Up, Down, Left, Right }
+	public enum GridDirectionType { None, Forward, Back, Up, Down, Left, Right, Backward = Back }
 	public enum GridSelectionStyles { None }
 
 	public class GridRowColSizeChangingEventArgs : CancelEventArgs

@@ -33,9 +33,15 @@ namespace Syncfusion.Windows.Forms.Grid
 		public string ErrorMessage { get; set; }
 		public GridCellRendererBase Renderer { get { return m_oRenderer; } }
 
+		/// <summary>Moves the current cell; SetFocus also gives the grid the focus, ForceRefresh redraws it.</summary>
 		public bool MoveTo(int ixRow, int ixCol, GridSetCurrentCellOptions eOptions)
 		{
-			return MoveTo(ixRow, ixCol);
+			bool bMoved = MoveTo(ixRow, ixCol);
+			if(bMoved && (eOptions & GridSetCurrentCellOptions.SetFocus) != 0)
+				m_oGrid.Focus();
+			if((eOptions & GridSetCurrentCellOptions.ForceRefresh) != 0)
+				m_oGrid.Refresh();
+			return bMoved;
 		}
 
 		public bool MoveTo(int ixRow, int ixCol)

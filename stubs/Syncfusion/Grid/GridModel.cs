@@ -51,7 +51,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// </summary>
 		public void ResizeToFit(GridRangeInfo oRange, GridResizeToFitOptions eOptions)
 		{
-			GridRangeInfo oCells = oRange.ExpandRange(1, 1, m_oModel.RowCount, m_oModel.ColCount);
+			int ixFirst = (eOptions & GridResizeToFitOptions.IncludeHeaders) != 0 ? 0 : 1;
+			GridRangeInfo oCells = oRange.ExpandRange(ixFirst, ixFirst, m_oModel.RowCount, m_oModel.ColCount);
 			for(int ix = m_bRows ? oCells.Top : oCells.Left; ix <= (m_bRows ? oCells.Bottom : oCells.Right); ix++)
 			{
 				int iSize = 0;
