@@ -18,6 +18,9 @@ namespace Obsaro.Preferences
 		// s15a: a change of the grid styles, which the signal generator screen realigns its grids on
 		Style,
 		// the names PSLib uses for the same hints
+		// the hints 027's panels raise and listen for
+		File,
+		F6MetadataNeedsReload,
 		Unit = Units,
 		Preferences = General,
 		ValueChanged = ItemChanged,

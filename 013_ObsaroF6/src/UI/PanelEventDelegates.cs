@@ -290,7 +290,24 @@ namespace Obsaro.F6.UI
             /// </summary>
             SuppresBindingEvents,
 
-            OverlayLatestResult
+            OverlayLatestResult,
+            // the items 027's panels and 013's screens still out listen for
+            DropOffCurve,
+            EnergizeTimeSecs,
+            HideDisabledTests,
+            SeqOutputSignMode,
+            TestSuite,
+            TransducerPointSortBy,
+            TransducerValueUnits,
+            ZoneLabelFont,
+            DisplayFormat,
+            TimersPassFailColors,
+            ShowExpectedActualTolerance,
+            PointsTrimMode,
+            PlotAxisOption,
+            TM__DEFAULT_UNITS,
+            TM__CHART_PREFERENCES,
+            SuppressEventBindings = SuppresBindingEvents
         }
     }
     #endregion F6PlotPrefs//
