@@ -747,11 +747,11 @@ namespace Obsaro.PSLib.IO
                             }
 
                             // Version verification failed
-                            if(authresponse.ErrorNumber == (int)EProtectionWebError.ServerVersionStillTooOld)
+                            if(authresponse.ErrorNumber == (int)EProtectionWebError.ServerTooOld)
                             {
                                 sError = SR.EProtectionWebError_ServerTooOld(authresponse.ServerCurrentVersion, ClientVersion.MinServerVersion);
                             }
-                            else if (authresponse.ErrorNumber == (int)EProtectionWebError.ClientUpgradeRequired)
+                            else if (authresponse.ErrorNumber == (int)EProtectionWebError.ClientNeedsToUpgradeToUseServices)
                             {
                                 sError = SR.EProtectionWebError_ClientNeedsToUpgradeToUseServices(authresponse.ServerBackwardCompatibilityVersion, ClientVersion.ExpectedServerVersion);
                             }

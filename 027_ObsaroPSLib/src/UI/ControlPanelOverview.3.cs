@@ -103,7 +103,7 @@ namespace Obsaro.PSLib.UI
 						// whether they are primary or secondary
 						this.gridTimers[1, ixCol].CellValueType = typeof(string);
 						// CR changed to show EResultOperation
-						this.gridTimers[1, ixCol].Text = F6Shared.Localizer.EnumString(typeof(EResultOperation), EResultOperation.Operate, "SYMB");
+						this.gridTimers[1, ixCol].Text = F6Shared.Localizer.EnumString(typeof(EResultOperation), EResultOperation.Operation, "SYMB");
 					}
 					else
 					{

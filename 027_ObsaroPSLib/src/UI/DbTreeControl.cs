@@ -187,7 +187,7 @@ namespace Obsaro.PSLib.UI
         {
             // MouseDown comes before the selection changes, so AfterSelect can report whether a
             // right or left press caused it.
-            m_eRecentAction = e.Button == MouseButtons.Right ? EDbTreeControlAction.RMouseDown : EDbTreeControlAction.NormalSelection;
+            m_eRecentAction = e.Button == MouseButtons.Right ? EDbTreeControlAction.RightMouseClick : EDbTreeControlAction.NormalSelection;
         }
         private void treeDatabases_MouseUp( object sender, MouseEventArgs e )
         {

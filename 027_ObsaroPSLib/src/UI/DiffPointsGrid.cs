@@ -320,7 +320,7 @@ namespace Obsaro.PSLib.UI
                double dActual = 0;
                // Only an operated result gets an actual and an error cell. Otherwise dActual stays
                // 0 for the pass/fail evaluation.
-               if (oResult.Operation == EF6tResultOperation.eOperated)
+               if (oResult.Operation == EF6tResultOperation.Operation)
                {
                   dActual = DiffTest.GetActual(oResult);
                   oGrid.SetCellValue(ixActualRow, ACT, dActual, "0.000");

@@ -19,5 +19,7 @@ namespace Obsaro.PSLib.UI
         , Admin
         , BelravelAdmin
         , StandaloneControlPanel
+        // the control panel tab of the main window (the name its panels select it by)
+        , ManualControlPanel
     }
 }

@@ -105,7 +105,7 @@ namespace Obsaro.PSLib.UI
                 return;
             }
 
-            if (eAction == EDbTreeControlAction.SelChanged || 
+            if (eAction == EDbTreeControlAction.NormalSelection || 
                 eAction == EDbTreeControlAction.MenuDelete)
             {
                 // A null selection keeps the current grid contents.

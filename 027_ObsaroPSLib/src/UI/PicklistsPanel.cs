@@ -276,7 +276,7 @@ namespace Obsaro.PSLib.UI
         // Only Advanced and CustomFreeEntry picklists can be edited. Other types are shown with
         // the editor disabled.
         ctrlItemEditor.Enabled = (oCurrentPicklist.Type == EPicklistListType.Advanced ||
-                                  oCurrentPicklist.Type == EPicklistListType.CustomFreeEntry);
+                                  oCurrentPicklist.Type == EPicklistListType.FreeText);
 
         ctrlItemEditor.Picklist = oCurrentPicklist;
       }

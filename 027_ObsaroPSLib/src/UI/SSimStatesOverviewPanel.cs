@@ -1944,7 +1944,7 @@ namespace Obsaro.PSLib.UI
 			if (oOptionsToRemove == null) { return; } // old license
 
 			if (SSimTest.BoundRelay == EPsmRelayBinding.None)
-				SSimTest.BoundRelay = EPsmRelayBinding.PrimaryRelay; // default to primary relay
+				SSimTest.BoundRelay = EPsmRelayBinding.A; // default to primary relay
 
 			// programatically make overlayed controls work
 			grid1.SetEnumBinding(grid1.RowCount - 5, 4, this, null, SSimTest, "BoundRelay", Obsaro.F6.F6Shared.Localizer,

@@ -1035,7 +1035,7 @@ namespace Obsaro.PSLib.UI
 		{
 			// The clock number cell is editable only for Local_Clock. Other options clear its
 			// binding and blank it so no stale number shows.
-			var bEnable = oCfg.SyncOption == E61850Sync.Local_Clock;
+			var bEnable = oCfg.SyncOption == E61850Sync.InternalClock;
 			grid1.SetCellReadOnly(ixRow, ixCol, !bEnable);
 			if (bEnable)
 			{

@@ -192,9 +192,9 @@ namespace Obsaro.PSLib.UI
 			oWCL.Add(new DataSourceElement('Y',
 										  F6Shared.Localizer.EnumString(typeof(EWindingConfiguration), EWindingConfiguration.Wye)));
 			oWCL.Add(new DataSourceElement('D',
-										  F6Shared.Localizer.EnumString(typeof(EWindingConfiguration), EWindingConfiguration.DELTA)));
+										  F6Shared.Localizer.EnumString(typeof(EWindingConfiguration), EWindingConfiguration.Delta)));
 			oWCL.Add(new DataSourceElement('Z',
-										  F6Shared.Localizer.EnumString(typeof(EWindingConfiguration), EWindingConfiguration.Zigzag)));
+										  F6Shared.Localizer.EnumString(typeof(EWindingConfiguration), EWindingConfiguration.ZigZag)));
 			int firstRow = 1;
 			int curRow = s_ixRow1stData;
 			int lastRow = s_ixRow1stData;
