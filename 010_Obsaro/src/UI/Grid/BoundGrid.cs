@@ -1143,7 +1143,7 @@ namespace Obsaro.UI.Grid
 			GridStyleInfo oSI = this[e.RowIndex, e.ColIndex];
 			// Exclusive combos reject pasted text with a beep, since free text may not match a
 			// choice.
-			if (oSI.BaseStyle == EGridBaseStyle.ComboExclusive.ToString())
+			if (oSI.BaseStyle == BaseStyleName(EGridBaseStyle.ComboExclusive))
 			{ // Note that checkboxes appear in a non-exclusive combo, so they're all right, but they aren't useful from these paste events.
 				e.Cancel = true;
 				System.Media.SystemSounds.Beep.Play();
