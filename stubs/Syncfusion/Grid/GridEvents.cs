@@ -25,6 +25,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
 		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
+		// names 013's arc angles dialog gives: they let the user drag column edges like ResizeColumn
+		ResizeStyle = ResizeColumn, ResizeCellsOnly = ResizeColumn, SimpleStyle = ResizeColumn,
 		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
 		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
 		// names 027 gives: ResizeDisabled resizes nothing, the others let the user drag column edges like ResizeColumn
@@ -74,7 +76,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		ClickOnCellEditAsRequiredNoKey, ClickOnCellEditElementOnce, ClickOnCellEnterKeyTab, ClickOnCellOrDoubleClickOnCell, ClickOnSelectedCell, ClickOnceToEdit,
 		DblClickOnCellEdit, OtherControlActivate, SelectContentsOnDblClickAlways, SelectFocusOnly, SelectionMoveThenActivate, SingleClickOnText,
 		WhenCellIsCurrentAndClicked,
-		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly }
+		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly,
+		// name 013's arc angles dialog gives: a click makes the cell current and edits it
+		ActivateSingleClickArrowKeysAndEdit }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
 		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly,
@@ -106,7 +110,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		ThemedNoEditWhenSelected, WriteRow,
 		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly, AllowFocus,
 		// name 013's COMTRADE grids give: it keeps no current cell, as Default
-		CancelSelection = Default }
+		CancelSelection = Default,
+		// name 013's arc angles dialog gives: as Default
+		ActivateWrappingCell = Default }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

@@ -70,6 +70,10 @@ namespace Obsaro.UI.Grid
 		InfoButton = HelpCellModel,
 		CustomAssignmentMenu = DropdownCellModel,
 		DeleteButton = RemoveItemCellModel,
-		CustomAddButton = AddItemCellModel
+		CustomAddButton = AddItemCellModel,
+
+		// the names 013's arc angles dialog uses
+		BUTTON_ADDITIONAL = AddItemCellModel,
+		BUTTON_DELETE = RemoveItemCellModel
 	}
 }
