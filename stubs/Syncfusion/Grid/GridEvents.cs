@@ -25,6 +25,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
 		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
+		// names 013's arc angles dialog gives: they let the user drag column edges like ResizeColumn
+		ResizeStyle = ResizeColumn, ResizeCellsOnly = ResizeColumn, SimpleStyle = ResizeColumn,
 		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
 		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
 		// s15a: the name 013's signal generator grids give; it lets the user drag column edges like ResizeColumn
@@ -76,7 +78,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		ClickOnCellEditAsRequiredNoKey, ClickOnCellEditElementOnce, ClickOnCellEnterKeyTab, ClickOnCellOrDoubleClickOnCell, ClickOnSelectedCell, ClickOnceToEdit,
 		DblClickOnCellEdit, OtherControlActivate, SelectContentsOnDblClickAlways, SelectFocusOnly, SelectionMoveThenActivate, SingleClickOnText,
 		WhenCellIsCurrentAndClicked,
-		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly }
+		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly,
+		// name 013's arc angles dialog gives: a click makes the cell current and edits it
+		ActivateSingleClickArrowKeysAndEdit }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
 		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly,
@@ -111,7 +115,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		// name 013's COMTRADE grids give: it keeps no current cell, as Default
 		CancelSelection = Default,
 		// s15a: the name 013's older harmonics editor gives: it keeps no current cell, as Default
-		SelectOnly = Default }
+		SelectOnly = Default,
+		// name 013's arc angles dialog gives: as Default
+		ActivateWrappingCell = Default }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

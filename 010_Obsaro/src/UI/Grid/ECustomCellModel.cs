@@ -195,5 +195,6 @@ namespace Obsaro.UI.Grid
 		BtnDownload = DownloadCellModel,
 		HOTSPOT = Hotspot,
 		Hyperlink = Hotspot
+		// the names 013's arc angles dialog uses
 	}
 }
