@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using Obsaro.Data.PowerSystemModelData;
+using Obsaro.F6.Model;
+using Obsaro.F6.Model.TW;
+using Obsaro.F6.Preferences;
+using Obsaro.FControl.PowerSystemModelControls;
+using Obsaro.Services;
+using Xunit;
+
+namespace Obsaro.Tests.TransWin
+{
+    /// <summary>
+    /// The .ss1 file the power system model writes for a relay, opened as TransWin's state
+    /// simulation window opens a legacy file (StateSimulationTestPlan.SS1Load).
+    /// </summary>
+    public class SS1ImportTests : IDisposable
+    {
+        private readonly SessionF6Preferences m_oPrefsBefore = TestPlanBase.SessionF6Preferences;
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "tw-ss1-" + Guid.NewGuid().ToString("N"));
+
+        public SS1ImportTests()
+        {
+            Directory.CreateDirectory(m_sFolder);
+            TestPlanBase.SessionF6Preferences = new SessionF6Preferences();
+        }
+
+        public void Dispose()
+        {
+            PSMDataObject.psmDataObject = null;
+            TestPlanBase.SessionF6Preferences = m_oPrefsBefore;
+            Directory.Delete(m_sFolder, true);
+        }
+
+        [Fact]
+        public void TheStatesOfThePowerSystemModelOpenAsATransWinTest()
+        {
+            PSMDataObject.psmDataObject = null;
+            PSMDataObject model = PSMDataObject.GetInstance(0, m_sFolder);
+            model.faultPS.SelectedFaultElement = FaultElement.FaultOnLineCD;
+            model = new SingleLineFaultCalculation(model).CalculateFault();
+            SSimulInfo info = SS1Analysis.FillSSimulInfo(0, model);
+            string sFile = Path.Combine(m_sFolder, "BreakerC");
+            Assert.True(info.WriteSSimulFile(sFile + ".SS1"));
+
+            StateSimulationTestPlan oPlan = new StateSimulationTestPlan();
+            oPlan.SS1Load(sFile, 0);
+
+            TwStateSimulationTest oTest = oPlan.StateSimulationTest;
+            Assert.NotNull(oTest);
+            // prefault, fault, postfault
+            Assert.Equal(3, oTest.States.Count);
+            TwStateSimulationState oFault = (TwStateSimulationState)oTest.States[1];
+            Assert.Equal(oTest.Sources.Count, oFault.SourceStateValues.Count);
+            // the fault current of phase A is the amplitude of the test's IA in the fault state
+            Obsaro.Data.PowerSystemModelData.Source ia = model.relays.relayLocationList[0].sourceList[3];
+            double faultIA = Math.Sqrt(ia.Magnitude * ia.Magnitude + ia.angle * ia.angle);
+            int ixIA = oTest.Sources.ToList().FindIndex(o => o.ChannelID == "IA");
+            Assert.True(ixIA >= 0);
+            Assert.Equal(faultIA, oFault.SourceStateValues[ixIA].Amplitude, 2);
+            Assert.All(oTest.States, o => Assert.True(((TwStateSimulationState)o).MaxDurationTime > 0));
+        }
+    }
+}
