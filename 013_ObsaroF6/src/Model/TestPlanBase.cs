@@ -77,6 +77,29 @@ namespace Obsaro.F6.Model
             get { return s_oSessionPreferences; }
             set { s_oSessionPreferences = value; }
         }        
+        /// <summary>
+        /// The layout version of the plan XML written here. A plan read from XML without it was
+        /// written in an older layout.
+        /// </summary>
+        public const int CURRENT_PLAN_XML_VERSION = 1;
+        private int m_iPlanXmlVersion;
+
+        [XmlAttribute("plan-xml-version")]
+        public int XML_PlanXmlVersion
+        {
+            get { return CURRENT_PLAN_XML_VERSION; }
+            set { m_iPlanXmlVersion = value; }
+        }
+
+        /// <summary>
+        /// False for a plan read from XML of an older layout.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsAcceptableXmlVersion
+        {
+            get { return m_iPlanXmlVersion >= CURRENT_PLAN_XML_VERSION; }
+        }
+
         [XmlIgnore]
         public override object[] Children
         {
