@@ -63,7 +63,7 @@ namespace Obsaro.F6.UI
             get => m_PmuCalibrationOffset_sec; set => m_PmuCalibrationOffset_sec = value; 
         }
 
-        public double RelayNominalFrequency => Relay.NominalFrequency.CurrentValue;
+        public double RelayNominalFrequency => Relay?.NominalFrequency.CurrentValue ?? ((Obsaro.Preferences.SessionPreferences)TestPlanBase.SessionF6Preferences).CyclesReferenceFrequency;
         public IPlaybackTest PlaybackTest => (IPlaybackTest)Test;
         public FInstrument Instrument => m_oInstrument;
         public bool CharacteristicNeedsSave { get; set; }

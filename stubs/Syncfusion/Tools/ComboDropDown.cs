@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-	public class ComboDropDown : UserControl
+	public class ComboDropDown : UserControl, ISupportInitialize
 	{
 		private readonly TextBox m_txtText = new TextBox();
 		private readonly Button m_btnDrop = new Button();
@@ -116,6 +116,14 @@ namespace Syncfusion.Windows.Forms.Tools
 		public bool UseBackColor { get; set; }
 		public bool UseMetroColorsInActiveMode { get; set; }
 		public bool UseOffice2007ColorsInActiveMode { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 
 		protected virtual void ShowPopup()
 		{
