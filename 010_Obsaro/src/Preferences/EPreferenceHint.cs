@@ -15,12 +15,27 @@ namespace Obsaro.Preferences
 		Changed,
 		ClassRedifinedViaAdmin,
 		None,
+		// s15a: a change of the grid styles, which the signal generator screen realigns its grids on
+		Style,
 		// the names PSLib uses for the same hints
 		Unit = Units,
 		Preferences = General,
 		ValueChanged = ItemChanged,
 		// the names TransWin uses
 		PreferenceChanged = ItemChanged,
-		Undefined = None
+		Undefined = None,
+		// the names 027's panels use
+		CommonUnits = Units,
+		CommonPreferencesSubItem = General,
+		F6 = General,
+		F6Preferences = General,
+		Global = General,
+		GlobalPreferences = General,
+		Local = Session,
+		PerProject = Session,
+		Value = ItemChanged,
+		ValueExtended = ItemChanged,
+		ModelChanged = Changed,
+		NotifyAll = PreferenceSetChanged
 	}
 }

@@ -162,7 +162,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public class GridModelCoveredRanges : IEnumerable
 	{
-		private readonly List<GridRangeInfo> m_cRanges = new List<GridRangeInfo>();
+		private readonly GridRangeInfoList m_cRanges = new GridRangeInfoList();
 		private readonly GridModel m_oModel;
 
 		internal GridModelCoveredRanges(GridModel oModel)
@@ -172,8 +172,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int Count { get { return m_cRanges.Count; } }
 
-		/// <summary>The covered ranges, a copy.</summary>
-		public GridRangeInfo[] Ranges { get { return m_cRanges.ToArray(); } }
+		/// <summary>The covered ranges themselves: a range removed from this list is uncovered at the next paint.</summary>
+		public GridRangeInfoList Ranges { get { return m_cRanges; } }
 
 		public void Add(GridRangeInfo oRange)
 		{
@@ -362,7 +362,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			set
 			{
 				if(value < m_icRows)
+				{
+					// rows cut off take their cells and the ranges covering them along
 					DropCells(r => r > value);
+					CoveredRanges.ShiftRows(value + 1, value - m_icRows);
+				}
 				m_icRows = Math.Max(0, value);
 				Invalidate();
 			}

@@ -8,6 +8,29 @@ namespace Obsaro.UI.Grid
 		Disabled,
 		Single,
 		Multiple,
-		SingleRow = Single
+		SingleRow = Single,
+		// the names the older test-point grids use
+		None = Disabled,
+		RowExt = Single,
+		RowSelection = Single,
+		Ticked = Single,
+		// the names 027's panels use for the same modes
+		DisableSelection = Disabled,
+		NoSelection = Disabled,
+		SelectionDisallowed = Disabled,
+		CellSelect = Disabled,
+		CellRange = Disabled,
+		One = Single,
+		SingleSelect = Single,
+		FullRowsSingleSelect = Single,
+		HighlightSelectedRow = Single,
+		OnlyClickedRow = Single,
+		WholeRow = Single,
+		MarkAfterFirstCol = Single,
+		Partial = Single,
+		MultipleRows = Multiple,
+		AnyNonfrozenRows = Multiple,
+		RowRange = Multiple,
+		ExtendedCell = Multiple
 	}
 }

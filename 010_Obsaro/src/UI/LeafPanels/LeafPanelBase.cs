@@ -163,6 +163,14 @@ namespace Obsaro.UI.LeafPanels
 		}
 
 		/// <summary>
+		/// Shows one grid's model values anew, its column widths fitted again.
+		/// </summary>
+		public void ResyncSingleGridToModel(BoundGrid oGrid)
+		{
+			ResyncSingleGridToModel(oGrid, false);
+		}
+
+		/// <summary>
 		/// Shows one grid's model values anew; with bHoldPainting false the grid repaints as it is filled.
 		/// </summary>
 		public void ResyncSingleGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths, bool bHoldPainting)
@@ -214,7 +222,7 @@ namespace Obsaro.UI.LeafPanels
 		/// <summary>
 		/// True when the user cancels deleting a grid row; asked only when the preferences say so.
 		/// </summary>
-		protected bool VerifyGridRowDelete(BoundGrid oGrid)
+		protected bool VerifyGridRowDelete(StyledGrid oGrid)
 		{
 			return CancelGridRowDelete(oGrid);
 		}
