@@ -428,7 +428,7 @@ namespace Obsaro.TransWin.Shared
                                 StopInstrument();
                             }
                         }
-                        else if (eAction == QueryChangeBatteryDialog.EBatteryChange.Close)
+                        else if (eAction == QueryChangeBatteryDialog.EBatteryChange.TurnOff)
                         {
                             if (InitializeInstrument(false))
                             {
