@@ -71,6 +71,14 @@ namespace Obsaro.Util
 		}
 
 		/// <summary>
+		/// An item for a value of the enum T: its text is the value's localized name, its tag the value.
+		/// </summary>
+		public static BarItem AddItem<T>(ParentBarItem oParent, EventHandler oClickHandler, EnumLocalizer oLocalizer, T eValue) where T : struct
+		{
+			return AddItem(oParent, oClickHandler, oLocalizer, (object)eValue);
+		}
+
+		/// <summary>
 		/// An item for an enum value, named by the localized text of the given variant.
 		/// </summary>
 		public static BarItem AddItem(ParentBarItem oParent, EventHandler oClickHandler, EnumLocalizer oLocalizer, string sVariant, object oValue)

@@ -116,7 +116,7 @@ namespace Obsaro.PSLib.UI
                 AttachedDocument oDoc = m_oRelay.AttachedDocuments[ixDoc];
                 string sOldValue = oDoc.UserTag;
                 ESettingsSnapshot eTag = (ESettingsSnapshot)oTag;
-                oDoc.UserTag = (eTag == ESettingsSnapshot.NULL) ? string.Empty : oMenuItem.Text;
+                oDoc.UserTag = (eTag == ESettingsSnapshot.Undefined) ? string.Empty : oMenuItem.Text;
                 grid1.RefreshBinding(ixRow, TAG);
                 UndoRedoAction oAction = new UserTagSwapAction(sOldValue, oDoc);
                 DoAction(oAction);
@@ -188,7 +188,7 @@ namespace Obsaro.PSLib.UI
             grid1.ColWidths[DEL] = colWidths[5] = colWidths[ixColRow] = Obsaro.Preferences.StylePreferences.GridButtonCellWidth;
             grid1.ForceVerticalFitToParent = true;
             grid1.HeaderRowCount = grid1.Rows.FrozenCount = 3;
-            grid1.RowSelectionMode = EGridRowSelectionMode.MultipleRows;
+            grid1.RowSelectionMode = EGridRowSelectionMode.Multiple;
             grid1.DropDownRowCount = 18;
 
             // Append the Add document button
@@ -260,10 +260,10 @@ namespace Obsaro.PSLib.UI
                 grid1.SetPopupMenuBinding(ixRow, MNU, this, i, oAtt, "UserTag", m_oPopupMenuTag);
 				grid1.SetCellValue(ixRow, MNU, null);
                 grid1.SetChoiceListBinding(ixRow, CAT, this, null, oAtt, "CategoryTag", m_cRegulatoryChoices);
-                grid1.SetCellTimestamp(ixRow, ATT, oAtt.Attached_utc, Infrastructure.ETimestampFormat.Date);
+                grid1.SetCellTimestamp(ixRow, ATT, oAtt.Attached_utc, Infrastructure.ETimestampFormat.DateOnly);
                 grid1.SetCellValue(ixRow, FIL, Path.GetFileName(oAtt.Filepath));
-                grid1.SetCellTimestamp(ixRow, CRE, oAtt.Created_utc, Infrastructure.ETimestampFormat.Date);
-                grid1.SetCellTimestamp(ixRow, MOD, oAtt.Modified_utc, Infrastructure.ETimestampFormat.Date);
+                grid1.SetCellTimestamp(ixRow, CRE, oAtt.Created_utc, Infrastructure.ETimestampFormat.DateOnly);
+                grid1.SetCellTimestamp(ixRow, MOD, oAtt.Modified_utc, Infrastructure.ETimestampFormat.DateOnly);
                 grid1.SetCellValue(ixRow, PTH, oAtt.Filepath, Obsaro.PSLib.LocalizedStrings.SR.AttachedDocPnl_Path_TT(oAtt.Filepath));
                 grid1.SetTextWrapping(false, GridRangeInfo.Cells(s_ixRowFirstDoc, ROW, ixRowLastDoc, PTH));
                 grid1.SetButtonBinding(ixRow, DEL, this, i, ECustomCellModel.CellButton, DELDOC);

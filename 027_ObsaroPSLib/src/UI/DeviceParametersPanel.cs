@@ -21,6 +21,7 @@ using CysaRo;
 using Obsaro.UI.Shared;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.F6;
+using EVoltOrientation = Obsaro.F6.Model.EVoltOrientation;
 
 namespace Obsaro.PSLib.UI
 {
@@ -527,9 +528,9 @@ namespace Obsaro.PSLib.UI
 
             gridTransd.SetDecimalBinding(XOC, 3, this, null, oRelayTd, "MaxContinuousCurrent_A", "0.000" + sUnitsIstr);
 
-            gridTransd.SetTimeUnitsBinding(XRT, 2, this, null, oRelayTd, "ResponseTime_ms", ETimeBindingUnits.MilliSeconds,
+            gridTransd.SetTimeUnitsBinding(XRT, 2, this, null, oRelayTd, "ResponseTime_ms", ETimeBindingUnits.Milliseconds,
                 TabPanelBase.SessionPreferences, m_oRelay.NominalFrequency.CurrentValue);
-            gridTransd.SetTimeUnitsBinding(XSR, 5, this, null, oRelayTd, "SettleTime_ms", ETimeBindingUnits.MilliSeconds,
+            gridTransd.SetTimeUnitsBinding(XSR, 5, this, null, oRelayTd, "SettleTime_ms", ETimeBindingUnits.Milliseconds,
                 TabPanelBase.SessionPreferences, m_oRelay.NominalFrequency.CurrentValue);
             SetupTransducerOutputRangeGroup(gridTransd, oRelayTd, XRN, 2, false);
             InitializeOnOutputRangeValue(oRelayTd );

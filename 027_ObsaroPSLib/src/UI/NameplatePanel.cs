@@ -399,7 +399,7 @@ namespace Obsaro.PSLib.UI
             foreach (var code in codes)
             {
                 var oPickList = oMeta.PickLists[code];
-                if (oPickList.Apparatus == EPicklistApparatus.General ||
+                if (oPickList.Apparatus == EPicklistApparatus.Common ||
                     (oPickList.Apparatus == EPicklistApparatus.Battery) && m_oRelay.IsStationBattery ||
                     (oPickList.Apparatus == EPicklistApparatus.Relay) && !m_oRelay.IsStationBattery)
                 {

@@ -17,6 +17,7 @@ using Obsaro.Infrastructure;
 using Obsaro.Util;
 
 using Obsaro.PSLib.LocalizedStrings;
+using Obsaro.PSLib.UI.BELRAVEL;
 
 namespace Obsaro.PSLib.UI
 {
@@ -38,6 +39,7 @@ namespace Obsaro.PSLib.UI
 		private TestRunner m_oTestRunner;
 		private bool m_bBatteryTestRunning;
 		private TimeSpan m_oGoAtTime;
+		private Obsaro.PSLib.IO.ProtectionWebServicesHelper m_oWebServicesHelper;
 		#endregion
 
 		#region Constructor
@@ -53,10 +55,21 @@ namespace Obsaro.PSLib.UI
 			// The form shows the relay once its tabs are built (StartUI).
 			m_oRelay = Relay.CreateNewRelay();
 			new RelayIOHelper(m_oRelay);
+			// Editions with ProtectionWeb talk to it through one helper; the others have none.
+			if (ProtSuite.SupportsPWeb)
+				m_oWebServicesHelper = new Obsaro.PSLib.IO.ProtectionWebServicesHelper(this);
 		}
 		#endregion
 
 		#region Properties
+		/// <summary>
+		/// The ProtectionWeb helper, or null in an edition without ProtectionWeb.
+		/// </summary>
+		public Obsaro.PSLib.IO.ProtectionWebServicesHelper WebServicesHelper
+		{
+			get { return m_oWebServicesHelper; }
+		}
+
 		public PSMainForm PSMainForm
 		{
 			get { return (PSMainForm)m_oMainForm; }
@@ -781,6 +794,28 @@ namespace Obsaro.PSLib.UI
 				SaveAsComtradeWithGeneratedSignals((IPlaybackTest)oTest, Path.GetFileName(sFile), Path.GetDirectoryName(sFile));
 		}
 
+		/// <summary>
+		/// Writes the results and raw samples of the current run of the selected PMU test to a CSV
+		/// file the user names.
+		/// </summary>
+		public void SaveRawPmuResult()
+		{
+			HistorizedTestBase oTest = Test as HistorizedTestBase;
+			TestRunPMU oRun = (oTest != null) ? oTest.CurrentTestRun as TestRunPMU : null;
+			if (oRun == null)
+				return;
+			using (SaveFileDialog oDialog = new SaveFileDialog())
+			{
+				oDialog.Filter = "CSV (*.csv)|*.csv";
+				oDialog.DefaultExt = "csv";
+				oDialog.FileName = oTest.Label;
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return;
+				using (StreamWriter oWriter = new StreamWriter(oDialog.FileName))
+					oRun.WriteTestResults(oWriter);
+			}
+		}
+
 		public void SaveRecordingAsComtrade(TestBase oTest)
 		{
 			RunnableTestBase oRunnable = oTest as RunnableTestBase;
@@ -797,6 +832,45 @@ namespace Obsaro.PSLib.UI
 				oDialog.FileName = (oTest != null) ? oTest.Label : string.Empty;
 				return (oDialog.ShowDialog(m_oMainForm) == DialogResult.OK) ? oDialog.FileName : null;
 			}
+		}
+		#endregion
+
+		#region ProtectionWeb and traveler
+		/// <summary>
+		/// Uploads the open relay file to ProtectionWeb (a file never saved is saved first); the
+		/// upload dialog asks the database and settles conflicts.
+		/// </summary>
+		public void SaveRelayToWebService()
+		{
+			if (m_oWebServicesHelper == null)
+				return;
+			if (string.IsNullOrEmpty(PackagePath) && (!QueryTraveler() || !SaveRelay(false, false)))
+				return;
+			using (BulkUploadStatusDialog oDialog = new BulkUploadStatusDialog(this, m_oWebServicesHelper, new IFileDescriptor[] { m_oRelay.IOHelper.RelayDescriptor }))
+				oDialog.ShowDialog(m_oMainForm);
+		}
+
+		/// <summary>
+		/// In the editions with work travelers, asks the traveler of the open relay (the work done)
+		/// before it is saved; false when the user cancels. Other editions ask nothing.
+		/// </summary>
+		public bool QueryTraveler()
+		{
+			if (!ProtSuite.IsBELRAVELProduct || m_oRelay == null)
+				return true;
+			using (TravelerDialogRelay oDialog = new TravelerDialogRelay(m_oRelay, this))
+				return oDialog.ShowDialog(m_oMainForm) != DialogResult.Cancel;
+		}
+
+		/// <summary>
+		/// Shows the traveler of the open relay: the work recorded on it so far.
+		/// </summary>
+		public void ShowPrevTravelerWork()
+		{
+			if (m_oRelay == null)
+				return;
+			using (TravelerDialogRelay oDialog = new TravelerDialogRelay(m_oRelay, this))
+				oDialog.ShowDialog(m_oMainForm);
 		}
 		#endregion
 

@@ -519,8 +519,8 @@ namespace Obsaro.PSLib.UI
             // Move up targets the position one less, and the other items one more. MoveTo replaces
             // this with the dialog's answer. The dialog is given the 1-based current position and
             // the setting count, and a negative result abandons the move.
-            int ixDest = m_ixTargetSettingPos + (eItem == EItemMove.MoveUp ? -1 : 1);
-            if (eItem == EItemMove.MoveTo)
+            int ixDest = m_ixTargetSettingPos + (eItem == EItemMove.Up ? -1 : 1);
+            if (eItem == EItemMove.To)
             {
                 ixDest = MoveToPositionDialog.Show(Dispatcher.MainForm,
                     m_ixTargetSettingPos+1, m_bIsActiveGlobalGrid ? m_icGlobalSettings : m_icGroupSettings);
@@ -774,7 +774,7 @@ namespace Obsaro.PSLib.UI
                 Picklist oPicklist = ProtSuite.SessionF6Preferences.F6Metadata.GetPicklist(EBuiltInPicklist.SettingsSnapshotTags);
 
                 gridSnapshot.SetTextBinding(ixRow, HNM, this, (object)null, oSS, "Label");
-                gridSnapshot.SetCellTimestamp(ixRow, CRE, oSS.Created_utc, ETimestampFormat.DateHourSecond);
+                gridSnapshot.SetCellTimestamp(ixRow, CRE, oSS.Created_utc, ETimestampFormat.DateTimeSeconds);
                 gridSnapshot.SetBaseStyle(ixRow, OPR, EGridBaseStyle.Combo);
                 gridSnapshot.SetCellValue(ixRow, OPR, oSS.Operator);
                 gridSnapshot.SetPicklistBinding(ixRow, TYP, this, null, oSS, "SnapshotTag", oPicklist, false);

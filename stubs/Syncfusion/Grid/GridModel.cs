@@ -45,6 +45,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			return iTotal;
 		}
 
+		public void ResizeToFit(GridRangeInfo oRange)
+		{
+			ResizeToFit(oRange, (GridResizeToFitOptions)0);
+		}
+
 		/// <summary>
 		/// Sizes the rows (or columns) the range covers to fit the text of its cells, wrapped to
 		/// the column widths; NoShrinkSize keeps a size that is already larger.
