@@ -774,7 +774,7 @@ namespace Obsaro.PSLib.UI
                 Picklist oPicklist = ProtSuite.SessionF6Preferences.F6Metadata.GetPicklist(EBuiltInPicklist.SettingsSnapshotTags);
 
                 gridSnapshot.SetTextBinding(ixRow, HNM, this, (object)null, oSS, "Label");
-                gridSnapshot.SetCellTimestamp(ixRow, CRE, oSS.Created_utc, ETimestampFormat.DateHourSecond);
+                gridSnapshot.SetCellTimestamp(ixRow, CRE, oSS.Created_utc, ETimestampFormat.DateTimeSeconds);
                 gridSnapshot.SetBaseStyle(ixRow, OPR, EGridBaseStyle.Combo);
                 gridSnapshot.SetCellValue(ixRow, OPR, oSS.Operator);
                 gridSnapshot.SetPicklistBinding(ixRow, TYP, this, null, oSS, "SnapshotTag", oPicklist, false);
