@@ -28,10 +28,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public bool ScrollFrozen { get; set; }
 
-		public bool EnableIntelliMouse { get; set; }
-
-		public bool NumberedColHeaders { get; set; }
-
 		public OfficeScrollBars GridOfficeScrollBars { get; set; }
 
 		public Office2010ColorScheme Office2010ScrollBarsColorScheme { get; set; }
