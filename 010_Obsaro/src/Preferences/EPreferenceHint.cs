@@ -17,10 +17,10 @@ namespace Obsaro.Preferences
 		None,
 		// s15a: a change of the grid styles, which the signal generator screen realigns its grids on
 		Style,
-		// the names PSLib uses for the same hints
 		// the hints 027's panels raise and listen for
 		File,
 		F6MetadataNeedsReload,
+		// the names PSLib uses for the same hints
 		Unit = Units,
 		Preferences = General,
 		ValueChanged = ItemChanged,
