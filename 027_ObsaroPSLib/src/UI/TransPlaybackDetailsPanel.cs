@@ -25,7 +25,7 @@ namespace Obsaro.PSLib.UI
 
             // Sources here use the playback context and can link back to the Details main tab and
             // the COMTRADE inner tab.
-            SourcesPanel sourcesPanel = new SourcesPanel(EF6TestContext.Playback, EPSMainTabs.Details, null, ETransTabs.Comtrade);
+            SourcesPanel sourcesPanel = new SourcesPanel(EF6TestContext.Transient, EPSMainTabs.Details, null, ETransTabs.Comtrade);
             WorksheetPanel worksheetPanel = new WorksheetPanel(EUIContext.Test);
             WiredInputsPanel inputsPanel = new WiredInputsPanel(true, EPSMainTabs.Details, null, ESSimTabs.Details, ETransTabs.States, ECommonInnerTabs.Recording);
 
@@ -34,7 +34,7 @@ namespace Obsaro.PSLib.UI
             this.AddInnerTabPanel(worksheetPanel, SR.CommonTab_Worksheet, ECommonInnerTabs.Worksheet);
             this.AddInnerTabPanel(inputsPanel, SR.CommonTab_Inputs, ECommonInnerTabs.Inputs);
 
-            this.AddInnerTabPanel(new TimersPanel(EF6TestContext.Playback), SR.CommonTab_Timers, ECommonInnerTabs.Timers);
+            this.AddInnerTabPanel(new TimersPanel(EF6TestContext.Transient), SR.CommonTab_Timers, ECommonInnerTabs.Timers);
 
             this.AddInnerTabPanel(new PlaybackOutputsPanel(), SR.CommonTab_Outputs, ECommonInnerTabs.Outputs);
             this.AddInnerTabPanel(new PlaybackStatesPanel(), SR.TransTab_States, ETransTabs.States);
