@@ -9,8 +9,9 @@ using Xunit;
 namespace Obsaro.Tests.UI
 {
     /// <summary>
-    /// A state cell with a drop and an insert button, as 027's and 013's state grids bind it
-    /// (DeleteInsertButtons, names the drop action first): each button reaches the listener by its name.
+    /// Button cells as 027's and 013's grids bind them: a state cell with a drop and an insert button
+    /// (DeleteInsertButtons, the drop action named first) and a hotspot link; each click reaches the
+    /// listener by its name.
     /// </summary>
     public class RemoveAddCellTests : ICellChangeListener
     {
@@ -38,6 +39,23 @@ namespace Obsaro.Tests.UI
                 oMouseDown.Invoke(oGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Right - 2, r.Top + r.Height / 2, 0) });
                 UiHost.Shot("remove-add-cell");
                 Assert.Equal(new[] { "DropState@7", "InsertState@7" }, m_cClicked);
+            }
+        }
+        [Fact]
+        public void AHotspotCellIsClickedAnywhereOnIt()
+        {
+            BoundGrid oGrid = new BoundGrid { RowCount = 2, ColCount = 2, Dock = DockStyle.Fill };
+            oGrid.ColWidths[2] = 120;
+            oGrid.SetCellValue(2, 2, "Overcurrent");
+            oGrid.SetButtonBinding(2, 2, this, "OC", ECustomCellModel.HOTSPOT, "Go");
+            using (Form oForm = UiHost.Host(oGrid, "Hotspot cell", new Size(300, 150)))
+            {
+                oForm.Show();
+                UiHost.Pump(200);
+                Rectangle r = oGrid.RangeInfoToRectangle(GridRangeInfo.Cell(2, 2));
+                MethodInfo oMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                oMouseDown.Invoke(oGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Left + 3, r.Top + r.Height / 2, 0) });
+                Assert.Equal(new[] { "Go@OC" }, m_cClicked);
             }
         }
     }

@@ -125,6 +125,7 @@ namespace Obsaro.UI.Grid
       base.CellModels.Add( RedoCellModel.CELL_TYPE, new RedoCellModel( Model ) );
       base.CellModels.Add( DownloadCellModel.CELL_TYPE, new DownloadCellModel( Model ) );
       base.CellModels.Add( FindCellModel.CELL_TYPE, new FindCellModel( Model ) );
+      base.CellModels.Add( HotspotCellModel.CELL_TYPE, new HotspotCellModel( Model ) );
 
       // Register a factory style so that the SortHeader renderer is rendered
       base.CellModels.Add( "SortHeader", new GridSortColumnHeaderCellModel( Model ) );
@@ -1871,6 +1872,8 @@ namespace Obsaro.UI.Grid
                 return FillDownCellModel.CELL_TYPE;
             case ECustomCellModel.FindCellModel:
                 return FindCellModel.CELL_TYPE;
+            case ECustomCellModel.Hotspot:
+                return HotspotCellModel.CELL_TYPE;
             // Names the code uses for button cells it has under other names.
             case ECustomCellModel.DotsButton:
             case ECustomCellModel.ActionButton:
