@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Obsaro.UI.Grid.Helper;
 
 namespace Obsaro.F6.UI
 {

@@ -27,6 +27,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
 		// names 013's arc angles dialog gives: they let the user drag column edges like ResizeColumn
 		ResizeStyle = ResizeColumn, ResizeCellsOnly = ResizeColumn, SimpleStyle = ResizeColumn,
+		ResizeSyncronizedBorder = ResizeColumn,
 		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
 		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
 		// names 027 gives: ResizeDisabled resizes nothing, the others let the user drag column edges like ResizeColumn
@@ -112,7 +113,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		// name 013's COMTRADE grids give: it keeps no current cell, as Default
 		CancelSelection = Default,
 		// name 013's arc angles dialog gives: as Default
-		ActivateWrappingCell = Default }
+		ActivateWrappingCell = Default,
+		// names 013's plot property pages give: as Default
+		BehaveAsDefaultBackground = Default, SetRangeFocus = Default }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

@@ -211,6 +211,7 @@ namespace Obsaro.UI.Grid
 		DropDownList = ComboExclusive,
 		ToleranceTypeCell = ComboExclusive,
 		ViewTriggerCells = ComboEditRO,
+		ComboBoxReadOnly = ComboEditRO,	// the name 013's plot property pages use
 		ColumnGap = DeadCell,
 		CoverLine = DeadCell,
 		ColumnHeaders = ColumnHeader,
