@@ -1,3 +1,4 @@
+using System;
 namespace Obsaro.F6.Model.Comtrade
 {
     /// <summary>
@@ -193,6 +194,59 @@ namespace Obsaro.F6.Model.Comtrade
         }
         
 
+
+        /// <summary>
+        /// The .TST companion of a record (the name without its extension; null for none) read into
+        /// a new TransWin playback test: TSTFileIO fills a playback step, whose sources, wired
+        /// inputs and outputs, configuration and states the TransWin test takes over, and whose
+        /// timers are carried over with their times in microseconds.
+        /// </summary>
+        public static void TSTLoad(string filename, TwPlaybackTest oTest, Comtrade oComtrade)
+        {
+            TransientPlaybackTest oImport = new TransientPlaybackTest();
+            TSTLoad(filename, oImport, oComtrade, true);
+
+            oTest.Configuration = oImport.Configuration;
+            foreach (Source oSource in oImport.Sources)
+            {
+                oSource.ParentTest = oTest;
+                oTest.Sources.Add(oSource);
+            }
+            foreach (WiredInput oInput in oImport.WiredInputs)
+                oTest.WiredInputs.Add(oInput);
+            foreach (WiredOutput oOutput in oImport.DefaultWiredOutputs)
+                oTest.DefaultWiredOutputs.Add(oOutput);
+            oTest.States.Clear();
+            foreach (State oState in oImport.States)
+            {
+                oState.ParentTest = oTest;
+                oTest.States.Add(oState);
+            }
+
+            foreach (TimerBase oTimer in oImport.Timers)
+            {
+                PSPlaybackTimer oOld = oTimer as PSPlaybackTimer;
+                if (oOld == null)
+                    continue;
+                PlaybackTimer oNew = new PlaybackTimer();
+                oNew.ParentTest = oTest;
+                oNew.Label = oOld.Label;
+                oNew.Trigger = oOld.Trigger;
+                oNew.Event = oOld.Event;
+                oNew.StartSample = oOld.StartSample;
+                oNew.ExpectedOperation = ETwResultExpected.Timed;
+                oNew.ExpectedTime = (long)Math.Round(oOld.Expected.Value.CurrentValue * 1000000.0);
+                TolerancesAbsolute oAbsolute = oOld.Expected.Tolerance as TolerancesAbsolute;
+                if (oAbsolute != null)
+                {
+                    TwToleranceAbsolute oTolerance = new TwToleranceAbsolute();
+                    oTolerance.MinusTolerance = (long)Math.Round(oAbsolute.Minus.CurrentValue * 1000000.0);
+                    oTolerance.PlusTolerance = (long)Math.Round(oAbsolute.Plus.CurrentValue * 1000000.0);
+                    oNew.Tolerance = oTolerance;
+                }
+                oTest.Timers.Add(oNew);
+            }
+        }
 
         /// <summary>
         /// Appends the .CFG extension to the filename.
