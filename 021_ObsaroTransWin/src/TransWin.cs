@@ -98,6 +98,10 @@ namespace Obsaro.TransWin
 			TestPlanBase.SessionF6Preferences = oSessionPrefs;
 
 			BoundGrid.FormulasEnabled = false;
+			// TransWin keeps its tests' notes as RTF (the notes panels read and write them so, and the
+			// plan files carry them so); the model's default form is Docx.
+			Relay.NotesSerializationMode = ENotesRepresentation.RTF;
+			Relay.NotesDeserializationMode = ENotesRepresentation.RTF;
 		}
 
 		/// <summary>

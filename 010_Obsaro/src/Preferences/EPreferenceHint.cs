@@ -21,9 +21,10 @@ namespace Obsaro.Preferences
 		Unit = Units,
 		Preferences = General,
 		ValueChanged = ItemChanged,
-		// the names TransWin uses
+		// the names TransWin uses (its units preferences and its window's time units tell each other of a change
+		// under one or the other, so they are one value)
 		PreferenceChanged = ItemChanged,
-		Undefined = None,
+		Undefined = ItemChanged,
 		// the names 027's panels use
 		CommonUnits = Units,
 		CommonPreferencesSubItem = General,
