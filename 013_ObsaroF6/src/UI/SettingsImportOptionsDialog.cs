@@ -62,6 +62,15 @@ namespace Obsaro.F6.UI
         public Model.SettingsSnapshot ExistingSnapshot { get; set; }
         public F6Dispatcher F6Dispatcher { get; set; }
 
+        /// <summary>
+        /// The delimiter chosen for a delimited file (a comma until one is chosen).
+        /// </summary>
+        public EDelimiter Delimiter
+        {
+            get { return (cmbDelimiter.SelectedValue is EDelimiter) ? (EDelimiter)cmbDelimiter.SelectedValue : EDelimiter.Comma; }
+            set { cmbDelimiter.SelectedValue = value; }
+        }
+
         public string DelimiterString
         {
             get

@@ -835,6 +835,81 @@ namespace Obsaro.PSLib.UI
 		}
 		#endregion
 
+		#region Settings and scripts
+		/// <summary>
+		/// Writes the global settings (or those of the active group) to a delimited text file, with
+		/// the columns, delimiter and culture the export options ask.
+		/// </summary>
+		public void ExportCsv(bool bGlobal)
+		{
+			using (SettingsExportOptionsDialog oOptions = new SettingsExportOptionsDialog())
+			{
+				if (oOptions.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return;
+				using (SaveFileDialog oDialog = new SaveFileDialog())
+				{
+					oDialog.Filter = "CSV (*.csv)|*.csv|Text (*.txt)|*.txt";
+					oDialog.DefaultExt = "csv";
+					oDialog.FileName = m_oRelay.Name;
+					if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+						return;
+					m_oRelay.ExportSettingsDelimited(bGlobal, oOptions.Delimiter, oOptions.IsTextQuoted, oDialog.FileName,
+						oOptions.IsInvariantCulture, oOptions.SettingColumnsSelections, m_oMainForm);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads the settings file the import options name into the relay: the global settings when
+		/// ixGroup is negative, else those of group ixGroup.
+		/// </summary>
+		public void ReadSettingsFile(SettingsImportOptionsDialog oOptions, int ixGroup)
+		{
+			if (string.IsNullOrEmpty(oOptions.SettingsFileName))
+				return;
+			SettingsSnapshot oSnapshot = ReadSettingsToSnapshot(oOptions, ixGroup, oOptions.SettingsFileName);
+			if (oSnapshot == null)
+				return;
+			m_oRelay.Settings.CopySettingFromSnapshot(m_oRelay, oSnapshot, ixGroup);
+			IsModelChanged = true;
+		}
+
+		/// <summary>
+		/// Runs an event binding's script in oContext. A test run (bTest) runs it even when it is
+		/// disabled or bindings are suppressed. Returns what the script returned, or the error;
+		/// bShowErrors also shows the error.
+		/// </summary>
+		public string ExecuteBinding(EventBinding oBinding, FormulaContext oContext, bool bTest, bool bShowErrors)
+		{
+			if (oBinding == null)
+				return string.Empty;
+			if (!bTest && (!oBinding.IsActive || TestPlanBase.SessionF6Preferences.SuppressEventBindings))
+				return string.Empty;
+			EBindingExecutionResult eResult = oBinding.Execute(oContext, bTest);
+			string sError = null;
+			if (eResult == EBindingExecutionResult.Invalid)
+				sError = Obsaro.F6.LocalizedStrings.SR.InvalidBindingFormula;
+			else if (eResult == EBindingExecutionResult.Failure)
+				sError = oBinding.ExecutionReturn ?? Obsaro.F6.LocalizedStrings.SR.InvalidBindingFormula;
+			if (sError != null)
+			{
+				if (bShowErrors)
+					MessageBox.Show(m_oMainForm, sError, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return sError;
+			}
+			return oBinding.ExecutionReturn ?? string.Empty;
+		}
+
+		/// <summary>
+		/// Compiles the relay's scripts (progress in oProgressLabel when given); null on success,
+		/// else the errors.
+		/// </summary>
+		public string CompileScripts(Label oProgressLabel)
+		{
+			return m_oRelay.CompileScripts(m_oTestPlan, oProgressLabel);
+		}
+		#endregion
+
 		#region ProtectionWeb and traveler
 		/// <summary>
 		/// Uploads the open relay file to ProtectionWeb (a file never saved is saved first); the
