@@ -281,7 +281,6 @@ namespace Obsaro.UI.Grid
 		ColumnHeaderSmall = ColumnHeader3,
 		Combo = ComboExclusive,
 		ComboBoxIn = ComboExclusive,
-		ComboBoxReadOnly = ComboEditRO,
 		ComboEditableList = ComboEdit,
 		ConfigureBtn = Static,
 		DATA_NUMBER = NumericEntry,
