@@ -106,9 +106,7 @@ namespace Obsaro.Infrastructure
     {
         Secondary,
         Primary,
-        SI,
-        // s15a: the name the signal generator grid uses
-        Pri = Primary
+        SI
     }
 
     /// <summary>

@@ -54,9 +54,7 @@ namespace Obsaro.Infrastructure
 		/// Polar is zero, so a default-initialized field shows vectors as magnitude and angle.
 		/// </summary>
 		Polar = 0,
-		Cartesian = 1,
-		// s15a: the name the swing screen uses
-		MagnitudeAngle = Polar
+		Cartesian = 1
 	}
 
 

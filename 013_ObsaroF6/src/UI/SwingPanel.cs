@@ -691,7 +691,7 @@ namespace Obsaro.F6.UI
 		{
 			// These are the row 3 headers over the two impedance columns. They follow the
 			// coordinate mode.
-			bool bIsMagAng = (m_eCoordinates == EVectorMode.MagnitudeAngle);
+			bool bIsMagAng = (m_eCoordinates == EVectorMode.Polar);
 
 			gridModel[3, LBL1].Text = bIsMagAng ? SharedSR.PSM_Magnitude : SharedSR.PSM_Resistance;
 			gridModel[3, LBL1 + 1].Text = bIsMagAng ? SharedSR.PSM_Angle : SharedSR.PSM_Reactance;

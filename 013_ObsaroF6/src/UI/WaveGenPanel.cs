@@ -398,7 +398,7 @@ namespace Obsaro.F6.UI
                 {
                     GenStateInfo oHarmonic = PlaybackTest.SignalGenerator.GeneratedSignals[m_ixSelectedSignal].HarmonicComponents[ixState];
                     gridHarmonics.SetFormulaPriSecBinding(AMPL, ixCol, this, null, oHarmonic,
-                        "Amplitude", EDisplayUnitsPriSec.Pri, true, "#.00");
+                        "Amplitude", EDisplayUnitsPriSec.Primary, true, "#.00");
                     gridHarmonics.SetDecimalBinding(PHAS, ixCol, this, null, oHarmonic,
                         "Phase", "#.00");
                     gridHarmonics.SetDecimalBinding(FREQ, ixCol, this, null, oHarmonic,
