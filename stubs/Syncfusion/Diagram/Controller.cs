@@ -10,7 +10,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 		Center
 	}
 
-	public class Controller
+	public partial class Controller
 	{
 		public Controller()
 		{

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
-	public class Diagram : Control, ISupportInitialize
+	public partial class Diagram : Control, ISupportInitialize
 	{
 		private Model m_oModel;
 		private int m_icUpdates;

@@ -6,16 +6,6 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Diagram
 {
-	public enum AlignmentType
-	{
-		Top,
-		Bottom,
-		Left,
-		Right,
-		Center,
-		Middle
-	}
-
 	public enum PathGradientBrushStyle
 	{
 		Ellipse,
@@ -44,9 +34,8 @@ namespace Syncfusion.Windows.Forms.Diagram
 		public int ForeColorAlphaFactor { get; set; } = 255;
 	}
 
-	public class PageScale
+	public class PageScale : MeasureSize
 	{
-		public string DisplayName { get; set; }
 		public float Height { get; set; } = 1F;
 		public float Width { get; set; } = 1F;
 	}
@@ -73,7 +62,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 			}
 		}
 
-		public AlignmentType AlignmentType { get; set; }
+		public global::AlignmentType AlignmentType { get; set; }
 		public BrushStyle BackgroundStyle { get; } = new BrushStyle();
 		public PageScale DocumentScale { get; } = new PageScale();
 		public PageSize DocumentSize { get; } = new PageSize();
