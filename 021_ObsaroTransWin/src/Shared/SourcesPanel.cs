@@ -1036,7 +1036,7 @@ namespace Obsaro.TransWin.Shared
 			chkBatteryOffAtTestAbort.Checked = m_oTest.BatteryOffAtTestAbort;
 			m_bIgnoreCheckboxEvents = false;
 
-			if( m_eAppContext == EAppContext.StateSimul )
+			if( m_eAppContext == EAppContext.Playback )
 			{
 				m_oPlaybackIDsMenu = BuildPlaybackChannelsMenu( (TwPlaybackTest)m_oTest, new EventHandler( comtradeIDMenu_Click ) );
 				m_oPlaybackIDsMenu.BeforePopup += new CancelMouseEventHandler(comtradeIDMenu_BeforePopup);
@@ -1094,7 +1094,7 @@ namespace Obsaro.TransWin.Shared
 			grid1.Rows.FrozenCount = s_ixFirstSourceRow - 1;
 
 			// Playback not available in productivity
-			if( m_eAppContext == EAppContext.StateSimul )
+			if( m_eAppContext == EAppContext.Playback )
 			{
 				grid1.ColWidths[ PBSRC ] = 150;
 				grid1.HideCols[ HI ] = true;
@@ -1135,7 +1135,7 @@ namespace Obsaro.TransWin.Shared
 			grid1.SetCellValue( 1,      TITLE,        SR.Sources_Sources );
 			grid1.SetCellValue( 1,      FRQH,         SR.Sources_RefFrequency );
 			grid1.SetCellValue( 2,      SRC,          SR.Sources_Source );
-			if( m_eAppContext == EAppContext.StateSimul )
+			if( m_eAppContext == EAppContext.Playback )
 			{
 				grid1.SetCellValue( 2,      PBSRC,        SR.Sources_PlaybackChan );
 			}
@@ -1262,7 +1262,7 @@ namespace Obsaro.TransWin.Shared
 				grid1.SetBaseStyle( EGridBaseStyle.SPIN,		Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, PIN, grid1.RowCount, PIN ) );
 				// The DC column is shared with the playback column (PBSRC and DC are both 4): it
 				// holds text in StateSimul and a checkbox otherwise.
-				grid1.SetBaseStyle( m_eAppContext == EAppContext.StateSimul ? 
+				grid1.SetBaseStyle( m_eAppContext == EAppContext.Playback ? 
 					EGridBaseStyle.STRING : EGridBaseStyle.CHECKBOX,    Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, DC, grid1.RowCount, DC ) );
 				grid1.SetBaseStyle( EGridBaseStyle.CHECKBOX,    Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, ENABL, grid1.RowCount, HI ) );
 				grid1.SetBaseStyle( EGridBaseStyle.SPIN,		Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, TYPE, grid1.RowCount, grid1.ColCount ) );
@@ -1277,7 +1277,7 @@ namespace Obsaro.TransWin.Shared
 					grid1.SetCellValue( ixRow, PIN, oDef.Pins );
 					grid1.SetTextBinding(  ixRow, LBL, this, ixSrc, oSrc,    "Label" );
 
-					if ( m_eAppContext == EAppContext.StateSimul )
+					if ( m_eAppContext == EAppContext.Playback )
 					{
 						// In StateSimul every source is assumed to be a PlaybackSource; the cast
 						// throws otherwise.
