@@ -787,7 +787,7 @@ namespace Obsaro.TransWin.Shared
 		private void comtradeIDMenu_Click(object oSender, System.EventArgs e)
 		{
 			BarItem         mnuItem      = oSender as BarItem;
-			PlaybackSource  oGridPlaySrc = (PlaybackSource)m_oPlaybackIDsMenu.ParentBarItem.Tag;
+			Source  oGridPlaySrc = (Source)m_oPlaybackIDsMenu.ParentBarItem.Tag;
 			IWaveformProvider oNewLibrarySource = null;
 			
 			if ( mnuItem != null )
@@ -1281,7 +1281,7 @@ namespace Obsaro.TransWin.Shared
 					{
 						// In StateSimul every source is assumed to be a PlaybackSource; the cast
 						// throws otherwise.
-						PlaybackSource oPBSrc  = (PlaybackSource)oSrc;
+						Source oPBSrc  = oSrc;
 					
 						grid1.SetPopupMenuBinding( ixRow, PBSRC, this, ixSrc, null, null, m_oPlaybackIDsMenu );
 						grid1.SetCellValue( ixRow, PBSRC, oPBSrc.WaveformProvider == null ? null : oPBSrc.WaveformProvider.AsChannelBase.Label );
