@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Obsaro.F6.Model;
+using Obsaro.F6.Model.TW;
+using Obsaro.Infrastructure;
+using Obsaro.TransWin.Shared;
+using Obsaro.UI.Shared;
+using Xunit;
+using SSimForm = Obsaro.TransWin.StateSimulation.MainForm;
+using TW = Obsaro.TransWin.TransWin;
+
+namespace Obsaro.Tests.TransWin
+{
+    /// <summary>
+    /// TransWin's state simulation window as its start choice opens it: its preferences, notes and
+    /// battery question.
+    /// </summary>
+    public class TransWinWindowTests : IDisposable
+    {
+        private readonly SSimForm m_oForm;
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "twui-" + Guid.NewGuid().ToString("N"));
+        private readonly Timer m_oAnswerTimer = new Timer { Interval = 100 };
+
+        public TransWinWindowTests()
+        {
+            Directory.CreateDirectory(m_sFolder);
+            m_oForm = (SSimForm)TW.SingletonInstance.CreateForm(EFileType.StateSimul, true);
+            m_oForm.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            m_oAnswerTimer.Dispose();
+            m_oForm.Dispose();
+            Directory.Delete(m_sFolder, true);
+        }
+
+        private TransWinDispatcherBase Dispatcher
+        {
+            get { return m_oForm.TWDispatcher; }
+        }
+
+        private static T Find<T>(Control oParent, string sName) where T : Control
+        {
+            return (T)oParent.Controls.Find(sName, true).First();
+        }
+
+        /// <summary>
+        /// Answers the dialogs the window opens while the test waits on it (a modal dialog runs its
+        /// own message loop, which still ticks the timer).
+        /// </summary>
+        private void Answer(Action<Form> fnAnswer)
+        {
+            m_oAnswerTimer.Tick += delegate
+            {
+                foreach (Form oForm in Application.OpenForms.Cast<Form>().ToArray())
+                    if (oForm != m_oForm && oForm.Modal)
+                        fnAnswer(oForm);
+            };
+            m_oAnswerTimer.Start();
+        }
+
+        [Fact]
+        public void TheStartChoiceOpensTheStateSimulationWindowOnANewPlan()
+        {
+            Assert.IsType<StateSimulationTestPlan>(Dispatcher.TestPlan);
+            Assert.IsType<TwStateSimulationTest>(Dispatcher.Test);
+            Assert.NotNull(m_oForm.FindOuterTabPageBySelector(ESharedMainTabs.TestPlan));
+            Assert.NotNull(m_oForm.FindOuterTabPageBySelector(ESharedMainTabs.Preferences));
+        }
+
+        [Fact]
+        public void AChoiceOfNoWindowKindOpensNone()
+        {
+            Assert.Null(TW.SingletonInstance.CreateForm(EFileType.Undefined, true));
+        }
+
+        [Fact]
+        public void TheUnitsPreferencesSetTheSessionsTimeUnits()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.Preferences, ESharedPrefTab.Units, true);
+
+            Find<ComboBox>(oPanel, "cmbTime").SelectedValue = EDisplayUnitsTime.Seconds;
+
+            Assert.Equal(EDisplayUnitsTime.Seconds, TabPanelBase.SessionPreferences.UnitsTime);
+        }
+
+        /// <summary>
+        /// Leaving the units preferences with two phases of one name is refused: the names stay as
+        /// they were and the units tab comes back.
+        /// </summary>
+        [Fact]
+        public void LeavingTheUnitsWithTwoPhasesOfOneNameIsRefused()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.Preferences, ESharedPrefTab.Units, true);
+            string sPhaseB = TabPanelBase.SessionPreferences.PhaseSymbol_B;
+            Find<TextBox>(oPanel, "txtPhaseB").Text = TabPanelBase.SessionPreferences.PhaseSymbol_A;
+            Answer(oDialog => oDialog.Close());
+
+            m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.Preferences, ESharedPrefTab.General, true);
+
+            Assert.Equal(sPhaseB, TabPanelBase.SessionPreferences.PhaseSymbol_B);
+            Assert.Same(oPanel, m_oForm.CurrentLeaf);
+        }
+
+        [Fact]
+        public void NotesTypedInThePlanAreSavedWithIt()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.Notes, true);
+            RichTextBox oEditor = oPanel.Controls.OfType<RichTextBox>().First();
+
+            oEditor.Text = "Relay 21, bench B";
+            string sPath = Path.Combine(m_sFolder, "notes");
+            ((StateSimulationTestPlan)Dispatcher.TestPlan).XmlSave(sPath);
+            TwStateSimulationTest oRead = StateSimulationTestPlan.XmlLoad(sPath).StateSimulationTest;
+
+            Assert.True(Dispatcher.IsModelChanged);
+            Assert.Contains("Relay 21, bench B", oRead.XML_OriginatorNotesRTF);
+        }
+
+        /// <summary>
+        /// With the battery on at another voltage than the plan's, the question is asked; leaving the
+        /// battery as it is gives the plan the battery's voltage.
+        /// </summary>
+        [Fact]
+        public void LeavingTheBatteryAsItIsGivesThePlanTheBatterysVoltage()
+        {
+            Dispatcher.OnBatteryStatusChanged(125, true);
+            Dispatcher.Test.BatteryVoltage = 48;
+            Dispatcher.IsModelChanged = false;
+            bool bAsked = false;
+            Answer(oDialog =>
+            {
+                bAsked = oDialog is QueryChangeBatteryDialog;
+                oDialog.DialogResult = DialogResult.No;
+            });
+
+            Dispatcher.SetBatteryFromTest();
+
+            Assert.True(bAsked);
+            Assert.Equal(125, Dispatcher.Test.BatteryVoltage);
+            Assert.True(Dispatcher.IsModelChanged);
+            Assert.True(m_oForm.BatteryWidget.IsBatteryOn);
+        }
+
+        [Fact]
+        public void WithTheBatteryOffThePlansVoltageIsShownWithoutAQuestion()
+        {
+            Dispatcher.OnBatteryStatusChanged(125, false);
+            Dispatcher.Test.BatteryVoltage = 48;
+            bool bAsked = false;
+            Answer(oDialog => { bAsked = true; oDialog.Close(); });
+
+            Dispatcher.SetBatteryFromTest();
+
+            Assert.False(bAsked);
+            Assert.Equal(48, m_oForm.BatteryWidget.Voltage);
+        }
+    }
+}
