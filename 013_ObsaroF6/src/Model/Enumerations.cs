@@ -536,7 +536,14 @@ namespace Obsaro.F6.Model
         Reference = 4,
         Master = 5,
         AsDesigned = 6,
-        AsBuilt = 7
+        AsBuilt = 7,
+        // A snapshot the user made from the settings tab, and the user tags of attachments.
+        STUserCreated = 8,
+        User1 = 9,
+        User2 = 10,
+        User3 = 11,
+        User4 = 12,
+        User5 = 13
     }
 
     public enum ESettingsTruncateChar

@@ -63,9 +63,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		[Browsable(false)]
 		protected GridBaseStylesMap BaseStylesMap { get { return m_oModel.BaseStylesMap; } set { m_oModel.BaseStylesMap = value; } }
 		[Browsable(false)]
-		public GridRowColSizeCollection ColWidths { get { return m_oModel.ColWidths; } }
+		public GridModelRowColSizeIndexer ColWidths { get { return m_oModel.ColWidths; } }
 		[Browsable(false)]
-		public GridRowColSizeCollection RowHeights { get { return m_oModel.RowHeights; } }
+		public GridModelRowColSizeIndexer RowHeights { get { return m_oModel.RowHeights; } }
 		[Browsable(false)]
 		public GridModelRowColOperations Rows { get { return m_oModel.Rows; } }
 		[Browsable(false)]

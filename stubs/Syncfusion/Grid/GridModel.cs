@@ -6,13 +6,13 @@ using System.Collections.Generic;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public class GridRowColSizeCollection
+	public class GridModelRowColSizeIndexer
 	{
 		private readonly Dictionary<int, int> m_cSizes = new Dictionary<int, int>();
 		private readonly GridModel m_oModel;
 		private readonly bool m_bRows;
 
-		internal GridRowColSizeCollection(GridModel oModel, bool bRows)
+		internal GridModelRowColSizeIndexer(GridModel oModel, bool bRows)
 		{
 			m_oModel = oModel;
 			m_bRows = bRows;
@@ -143,7 +143,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridRowColHidden Hidden { get; private set; }
 
 		/// <summary>The heights of the rows or the widths of the columns.</summary>
-		public GridRowColSizeCollection Size { get { return m_bRows ? m_oModel.RowHeights : m_oModel.ColWidths; } }
+		public GridModelRowColSizeIndexer Size { get { return m_bRows ? m_oModel.RowHeights : m_oModel.ColWidths; } }
 
 		/// <summary>Inserts icCount rows before row ixAt.</summary>
 		public void InsertRange(int ixAt, int icCount)
@@ -295,8 +295,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			ActiveGridView = oGrid;
 			BaseStylesMap = new GridBaseStylesMap(this);
 			CellModels = new GridCellModelCollection();
-			RowHeights = new GridRowColSizeCollection(this, true);
-			ColWidths = new GridRowColSizeCollection(this, false);
+			RowHeights = new GridModelRowColSizeIndexer(this, true);
+			ColWidths = new GridModelRowColSizeIndexer(this, false);
 			RowHeights.DefaultSize = 20;
 			ColWidths.DefaultSize = 65;
 			Rows = new GridModelRowColOperations(this, true);
@@ -342,8 +342,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridControlBase ActiveGridView { get; private set; }
 		public GridBaseStylesMap BaseStylesMap { get; internal set; }
 		public GridCellModelCollection CellModels { get; private set; }
-		public GridRowColSizeCollection RowHeights { get; private set; }
-		public GridRowColSizeCollection ColWidths { get; private set; }
+		public GridModelRowColSizeIndexer RowHeights { get; private set; }
+		public GridModelRowColSizeIndexer ColWidths { get; private set; }
 		public GridModelRowColOperations Rows { get; private set; }
 		public GridModelRowColOperations Cols { get; private set; }
 		public GridModelCoveredRanges CoveredRanges { get; private set; }
