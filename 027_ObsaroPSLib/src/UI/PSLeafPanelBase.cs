@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
 using Obsaro.UI.Grid;
 using Obsaro.Util;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
 
 namespace Obsaro.PSLib.UI
 {
@@ -66,6 +69,26 @@ namespace Obsaro.PSLib.UI
 		protected void SetModInfoCell(StyledGrid oGrid, int ixRow, int ixCol, DateTime dtUtc, string sUser, bool bWithTime)
 		{
 			SetChangeInfoCell(oGrid, ixRow, ixCol, dtUtc, sUser, bWithTime);
+		}
+
+		/// <summary>
+		/// The menu of the battery makes and models the metadata holds, a submenu per maker; each
+		/// item's tag is its BatteryInfo. Null when the metadata holds none.
+		/// </summary>
+		protected PopupMenu BuildBelravelBatteryMakeModelMenu(EventHandler oClickHandler)
+		{
+			List<BatteryInfo> cInfos = ProtSuite.SessionF6Preferences.F6Metadata.BatteryInfos;
+			if (cInfos == null || cInfos.Count == 0)
+				return null;
+			ParentBarItem oRoot = new ParentBarItem();
+			foreach (IGrouping<string, BatteryInfo> oMaker in cInfos.OrderBy(o => o.Manufacturer).ThenBy(o => o.Model).GroupBy(o => o.Manufacturer))
+			{
+				ParentBarItem oMakerItem = MenuHelper.CreateParentItem(oMaker.Key);
+				foreach (BatteryInfo oInfo in oMaker)
+					oMakerItem.Items.Add(MenuHelper.CreateItem(oInfo.Model, oClickHandler, oInfo));
+				oRoot.Items.Add(oMakerItem);
+			}
+			return new PopupMenu() { ParentBarItem = oRoot };
 		}
 
 		private static void SetChangeInfoCell(StyledGrid oGrid, int ixRow, int ixCol, DateTime dtUtc, string sUser, bool bWithTime)
