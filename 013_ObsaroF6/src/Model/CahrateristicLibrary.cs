@@ -11,7 +11,7 @@ namespace Obsaro.F6.Model
 	/// characteristic library editor.  The root object is BusinessServices, but it doesn't have any BLL.
 	/// All functionality is encapsulated in this library.
 	/// </summary>
-	public class CharacteristicLibrary : BusinessBase
+	public partial class CharacteristicLibrary : BusinessBase
 	{
 		/// <summary>
 		/// This is for backward compatibility and will be converted into families when loaded.
@@ -435,7 +435,7 @@ namespace Obsaro.F6.Model
 	/// <summary>
 	/// This encapsulates an equation, including the formula and any parameters.
 	/// </summary>
-	public class Equation
+	public partial class Equation
 	{
 		/// Contexts for bookkeeping evaluators.
 		private FormulaContext m_oContext = new FormulaContext("Equation");
@@ -1046,6 +1046,11 @@ namespace Obsaro.F6.Model
 		public FormulaTimeCharacteristic(ECharacteristic eTimeFunction)
 		{
 			SetTimeFunction(eTimeFunction);
+		}
+
+		public FormulaTimeCharacteristic(ETimeFunction eTimeFunction)
+			: this((ECharacteristic)eTimeFunction)
+		{
 		}
 
 		/// <summary>

@@ -159,6 +159,7 @@ namespace Obsaro.F6.Model
         Ramp = 154,
         TwoPhaseFault = 155,
         PickupTime = 156,
-        OverCurrent = 157
+        OverCurrent = 157,
+        PhaseToPhaseToGround = 158
     }
 }

@@ -94,6 +94,11 @@ namespace Obsaro.F6.Model
             SetTimeFunction(eTimeFunction);
         }
 
+        public TableTimeCharacteristic(ETimeFunction eTimeFunction)
+            : this((ECharacteristic)eTimeFunction)
+        {
+        }
+
         #endregion
 
         // Table Characteristic Specific Members

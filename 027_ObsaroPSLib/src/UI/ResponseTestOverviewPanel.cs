@@ -16,6 +16,8 @@ using Obsaro.Util;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
+using EFault = Obsaro.F6.Model.EFaultType;
+using EFaultPhases = Obsaro.F6.Model.EFaultPhases;
 
 namespace Obsaro.PSLib.UI
 {

@@ -31,7 +31,7 @@ namespace Obsaro.PSLib.UI
                 string sOverCurve = SR.TestPlanBuilder_51Title;
                 TimeFaultSpec oTimeFault = new TimeFaultSpec();
                 oTimeFault.Label = sFaultName;
-                oTimeFault.FaultType = EFault.F1Ph;
+                oTimeFault.FaultType = EFaultType.PhaseToNeutral;
                 oTimeFault.ParentFunction = oFunction;
                 oFunction.TimeFaults.Add( oTimeFault );
 
@@ -241,7 +241,7 @@ namespace Obsaro.PSLib.UI
                 {
                     ImpedanceFaultSpec oImpFaultSpec = new ImpedanceFaultSpec();
                     oImpFaultSpec.Label = DISTANCE_FAULTS[ i ];
-                    oImpFaultSpec.FaultType = oImpFaultSpec.Label == "Ph-G" ? EFault.F1Ph : EFault.F2Ph;
+                    oImpFaultSpec.FaultType = oImpFaultSpec.Label == "Ph-G" ? EFaultType.PhaseToNeutral : EFaultType.PhaseToPhase;
                     oImpFaultSpec.ParentFunction = oFunction;
                     oFunction.ImpedanceFaults.Add( oImpFaultSpec );
 

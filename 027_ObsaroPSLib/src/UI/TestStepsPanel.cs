@@ -26,6 +26,7 @@ namespace Obsaro.PSLib.UI
     using System.Drawing;
     using System.Windows.Forms;
     using F6SR = Obsaro.F6.LocalizedStrings.SR;
+    using SR = Obsaro.PSLib.LocalizedStrings.SR;
 
     /// <summary>
     /// Panel for editing a set of test steps.

@@ -19,6 +19,8 @@ using Obsaro.Preferences;
 
 namespace Obsaro.PSLib.UI
 {
+    using LocalizedStrings = Obsaro.PSLib.LocalizedStrings.SR;
+
     /// <summary>
     /// This class is the Wizard Plans panel on the Protection Web tab.
     /// Derived from <see cref="PWebQueryLeafPanelBase"/>.

@@ -92,7 +92,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			// finds the library.
 			if ( null == s_oDefTime && null != DeviceFunctionBase.CharacteristicsLibrary )
 			{
-				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Definite, "DT", "COMMON");
+				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Overcurrent, "DT", "COMMON");
 
 				m_cDTimeCharsData = new List<DataSourceElement>();
 				// The first entry lets the user pick no characteristic, shown by a null value.
@@ -110,7 +110,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
 			// The definite-time characteristic is looked up again on every load, while the choice
 			// list keeps the instance captured when it was built.
-			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Definite, "DT", "COMMON");
+			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Overcurrent, "DT", "COMMON");
 		}
 
 		protected override void OnLayout(LayoutEventArgs e)
@@ -150,12 +150,12 @@ namespace Obsaro.PSLib.UI.Wizard
 		{
 			// The element's local tolerance is only created on first use, by copying the
 			// definite-time overcurrent defaults. After that, the dialog edits that copy.
-			if ( null == m_oElement.LocalTolerance )
+			if ( null == m_oElement.LocalToleranceInfo )
 			{
-				m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.DefiniteTimeOvercurrent);
+				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.DefiniteTimeOvercurrent);
 			}
 
-			using( TolerancesDialog dlg = new TolerancesDialog(m_oElement.LocalTolerance) )
+			using( TolerancesDialog dlg = new TolerancesDialog(m_oElement.LocalToleranceInfo) )
 				dlg.ShowDialog(TopLevelControl);
 		}
 

@@ -47,7 +47,7 @@ namespace Obsaro.PSLib.UI.Wizard
             if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null)
             {
                 s_oDefTime = (TimeCharacteristic)
-                    DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Landsman, "DT", "COMMON");
+                    DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.OverFrequency, "DT", "COMMON");
                 m_cDTimeCharsData = new List<DataSourceElement>();
                 m_cDTimeCharsData.Add(new DataSourceElement(null, SR.TimeCharacteristic_None));
                 m_cDTimeCharsData.Add(new DataSourceElement(s_oDefTime, s_oDefTime.Name));
@@ -65,7 +65,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // The definite-time characteristic is looked up again every time a panel loads. This
             // replaces the shared static value for all instances.
             s_oDefTime = (TimeCharacteristic)
-                    DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Landsman, "DT", "COMMON");
+                    DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.OverFrequency, "DT", "COMMON");
         }
         protected override void OnLayout(LayoutEventArgs e)
         {
@@ -106,10 +106,10 @@ namespace Obsaro.PSLib.UI.Wizard
         {
             //if we do not have a local tolerance copy it from the default tolerances
             //so we can override it
-            if (m_oElement.LocalTolerance == null)
-                m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.Duplicate);
+            if (m_oElement.LocalToleranceInfo == null)
+                m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.Duplicate);
 
-            using (var dlg = new TolerancesDialog(m_oElement.LocalTolerance))
+            using (var dlg = new TolerancesDialog(m_oElement.LocalToleranceInfo))
             {
                 dlg.ShowDialog(this.TopLevelControl);
             }

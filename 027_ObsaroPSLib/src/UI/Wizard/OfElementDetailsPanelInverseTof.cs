@@ -151,7 +151,7 @@ namespace Obsaro.PSLib.UI.Wizard
 				{
 					EventHandler oEH = new EventHandler(MenuTimeCharacteristics_Clicked);
 					m_oMenuTimeCharacteristics = PSMenuHelper.BuildMenuTimeCharacteristics(
-						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.Inverse), oEH, null, true);
+						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.OverFrequency), oEH, null, true);
 				}
 			
 				Rectangle rc = grid1.RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(grid1.CurrentCell.RowIndex, grid1.CurrentCell.ColIndex));
@@ -172,7 +172,7 @@ namespace Obsaro.PSLib.UI.Wizard
 						if (dlg.ShowDialog() == DialogResult.OK)
 						{
 							m_oElement.TestInfo.CharacteristicProp.Characteristic = 
-								DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Inverse, dlg.Lookup, dlg.Family);		            
+								DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.OverFrequency, dlg.Lookup, dlg.Family);		            
 							NotifyModelChanged(true);
 						}
 					}
@@ -217,11 +217,11 @@ namespace Obsaro.PSLib.UI.Wizard
 		{
 			// Defaults are copied only on first use, so the dialog edits the element's own
 			// tolerances rather than the shared defaults.
-			if (m_oElement.LocalTolerance == null)
+			if (m_oElement.LocalToleranceInfo == null)
 			{
-				m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.TimeDelayFunctionPickup);
+				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.TimeDelayFunctionPickup);
 			}
-			using (TolerancesDialog dlg = new TolerancesDialog(m_oElement.LocalTolerance))
+			using (TolerancesDialog dlg = new TolerancesDialog(m_oElement.LocalToleranceInfo))
 			{
 				dlg.ShowDialog(this.TopLevelControl);
 			}

@@ -113,7 +113,7 @@ namespace Obsaro.PSLib.UI.Wizard {
                 // repeats it on every load, so the cached reference can be replaced later while
                 // the list keeps the object found here.
                 s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
-                    ETimeFunction.UniversalResettingCurve, 
+                    ETimeFunction.OverVoltage, 
                     "DT", 
                     "COMMON");
 
@@ -148,7 +148,7 @@ namespace Obsaro.PSLib.UI.Wizard {
             // This repeats the constructor lookup with no null test on CharacteristicsLibrary, so
             // this call expects the library to be loaded by the time the panel loads.
             s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
-                ETimeFunction.UniversalResettingCurve,
+                ETimeFunction.OverVoltage,
                 "DT",
                 "COMMON");
         }//endmethod
@@ -216,10 +216,10 @@ namespace Obsaro.PSLib.UI.Wizard {
         private void btnTolerances_Click(Object sender, EventArgs e) {
             // The local tolerance is created only when first needed, by copying the overvoltage
             // definite-time defaults. After that the dialog edits that copy directly.
-            if (m_oElement.LocalTolerance == null) {
-                m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.VOvDefTime);
+            if (m_oElement.LocalToleranceInfo == null) {
+                m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.VOvDefTime);
             }//endif
-            using (TolerancesDialog oDlg = new TolerancesDialog(m_oElement.LocalTolerance)) {
+            using (TolerancesDialog oDlg = new TolerancesDialog(m_oElement.LocalToleranceInfo)) {
                 oDlg.ShowDialog(TopLevelControl);
             }//end using
         }//endmethod

@@ -90,7 +90,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     System.EventHandler oCharacteristicHandler = new System.EventHandler(this.MenuTimeCharacteristics_Clicked);
 
                             m_oMenuTimeCharacteristics = PSMenuHelper.BuildMenuTimeCharacteristics(
-                                DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.EIT),
+                                DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.OverVoltage),
                                 oCharacteristicHandler, null, true);
                 }
 
@@ -126,7 +126,7 @@ namespace Obsaro.PSLib.UI.Wizard
                             // NotifyModelChanged(true) refreshes the page from the model.
                             m_oElement.TestInfo.CharacteristicProp.Characteristic =
                                 DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
-                                ETimeFunction.EIT, oDlg.Lookup, oDlg.Family);
+                                ETimeFunction.OverVoltage, oDlg.Lookup, oDlg.Family);
 
                             NotifyModelChanged(true);
                         }
@@ -165,13 +165,13 @@ namespace Obsaro.PSLib.UI.Wizard
         {
             // The first click copies the default OV-element tolerances into this element. Later
             // clicks edit that local copy, not the defaults.
-            if (m_oElement.LocalTolerance == null)
+            if (m_oElement.LocalToleranceInfo == null)
             {
-                m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.OvElements);
+                m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.OvElements);
             }
 
 
-            using (TolerancesDialog oDlg = new TolerancesDialog(m_oElement.LocalTolerance))
+            using (TolerancesDialog oDlg = new TolerancesDialog(m_oElement.LocalToleranceInfo))
             {
                 oDlg.ShowDialog(this.TopLevelControl);
             }

@@ -50,7 +50,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // each time that lookup runs, so it is left empty until a library is present.
             if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null)
 			{
-				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.DefiniteTime, "DT", "COMMON");
+				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderFrequency, "DT", "COMMON");
 
 			s_cDTimeCharsData = new List<DataSourceElement>();
 			s_cDTimeCharsData.Add(new DataSourceElement(null,SR.TimeCharacteristic_None));
@@ -76,7 +76,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
             // The lookup is repeated on every load and dereferences the library without a null
             // check. The cached list built in the constructor is not rebuilt from this result.
-            s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.DefiniteTime, "DT", "COMMON");
+            s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderFrequency, "DT", "COMMON");
 		}
 
 		/// <summary>
@@ -120,11 +120,11 @@ namespace Obsaro.PSLib.UI.Wizard
 		{
 			// Local tolerances are created lazily from the model defaults, so the dialog always
 			// edits a per-element copy. Once set, later clicks reuse that copy.
-			if (m_oElement.LocalTolerance == null)
+			if (m_oElement.LocalToleranceInfo == null)
 			{
-				m_oElement.LocalTolerance = this.Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.AngleDifference);
+				m_oElement.LocalToleranceInfo = this.Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.AngleDifference);
 			}
-			using(TolerancesDialog dlg = new TolerancesDialog(m_oElement.LocalTolerance))
+			using(TolerancesDialog dlg = new TolerancesDialog(m_oElement.LocalToleranceInfo))
 			{	
 				dlg.ShowDialog(this.TopLevelControl);
 			}

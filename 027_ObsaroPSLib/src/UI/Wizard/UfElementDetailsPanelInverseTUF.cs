@@ -177,12 +177,12 @@ namespace Obsaro.PSLib.UI.Wizard
 		{
 			// If we click on the openDlg button and we don't have any tolerance object yet...
 			// Create it.
-			if (m_oElement.LocalTolerance == null) 
+			if (m_oElement.LocalToleranceInfo == null) 
 			{
-				m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.UndervoltageOvervoltage);
+				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.UndervoltageOvervoltage);
 			}
 
-			using (TolerancesDialog tolDialog = new TolerancesDialog (m_oElement.LocalTolerance)) 
+			using (TolerancesDialog tolDialog = new TolerancesDialog (m_oElement.LocalToleranceInfo)) 
 			{
 				tolDialog.ShowDialog(TopLevelControl);
 			}

@@ -125,12 +125,12 @@ namespace Obsaro.PSLib.UI.Wizard
 		{
 			// The first click copies the definite-time voltage defaults into the element, so edits
 			// in the dialog change only this element's tolerances.
-			if (m_oElement.LocalTolerance == null)
+			if (m_oElement.LocalToleranceInfo == null)
 			{
-				m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.DefiniteTimeVoltage);
+				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.DefiniteTimeVoltage);
 			}
 
-			using (TolerancesDialog td = new TolerancesDialog(m_oElement.LocalTolerance))
+			using (TolerancesDialog td = new TolerancesDialog(m_oElement.LocalToleranceInfo))
 			{
 				td.ShowDialog(this.TopLevelControl);
 			}

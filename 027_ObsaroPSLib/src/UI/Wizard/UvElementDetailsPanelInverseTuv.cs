@@ -87,7 +87,7 @@ namespace Obsaro.PSLib.UI.Wizard
         if ( m_oMenuTimeCharacteristics == null )
         {
           EventHandler oEventSource = new EventHandler( MenuTimeCharacteristics_Clicked );
-          m_oMenuTimeCharacteristics = PSMenuHelper.BuildMenuTimeCharacteristics( DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType( ETimeFunction.Inverse ),
+          m_oMenuTimeCharacteristics = PSMenuHelper.BuildMenuTimeCharacteristics( DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType( ETimeFunction.UnderVoltage ),
                                                                                   oEventSource, null, true );
         }
 
@@ -121,7 +121,7 @@ namespace Obsaro.PSLib.UI.Wizard
           {
             if ( oDlg.ShowDialog() == DialogResult.OK )
             {
-              m_oElement.TestInfo.CharacteristicProp.Characteristic = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup( ETimeFunction.Inverse, oDlg.Lookup, oDlg.Family );
+              m_oElement.TestInfo.CharacteristicProp.Characteristic = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup( ETimeFunction.UnderVoltage, oDlg.Lookup, oDlg.Family );
               NotifyModelChanged( true );
             }
           }
@@ -157,12 +157,12 @@ namespace Obsaro.PSLib.UI.Wizard
     {
       // Tolerances are copied from the model defaults only on first use, so edits in the dialog
       // change this element's own copy and never the shared defaults.
-      if ( m_oElement.LocalTolerance == null )
+      if ( m_oElement.LocalToleranceInfo == null )
       {
-        m_oElement.LocalTolerance = this.Model.DefaultTolerances.CopyFromDefaultTolerance( EWizTolerance.TUV );
+        m_oElement.LocalToleranceInfo = this.Model.DefaultTolerances.CopyFromDefaultTolerance( EWizTolerance.TUV );
       }
 
-      using ( TolerancesDialog l_oDialog = new TolerancesDialog( m_oElement.LocalTolerance ) )
+      using ( TolerancesDialog l_oDialog = new TolerancesDialog( m_oElement.LocalToleranceInfo ) )
       {
         l_oDialog.ShowDialog( TopLevelControl );
       }
