@@ -531,7 +531,7 @@ namespace Obsaro.PSLib.UI {
                 for(int nRow = 0; nRow < cInputs; ++nRow) {
                     int ixRow = nRow + 5;
                     WiredInput oInput = ((TestBase)CPTest).WiredInputs[nRow];
-                    WiredOutput oOutput = ((TestBase)CPTest).WiredOutputs[nRow];
+                    WiredOutput oOutput = ((TestBase)CPTest).DefaultWiredOutputs[nRow];
                     // This writes to the model during display, and no undo action is recorded.
                     if(oInput.AnalogRecordingRange == EAnalogRange.Unknown)
                         oInput.AnalogRecordingRange = EAnalogRange.EightyVolts;
@@ -627,7 +627,7 @@ namespace Obsaro.PSLib.UI {
 
         private void SetInvertOutEnabled(bool bEnable) {
             int cOutputs = (((object)m_oTest != null &&
-                m_oTest.WiredOutputs != null) ? m_oTest.WiredOutputs.Count : 0);
+                m_oTest.DefaultWiredOutputs != null) ? m_oTest.DefaultWiredOutputs.Count : 0);
             // Enable/Disable - but always visible when panel is included in CONFIGURE
             if(bEnable || base.IsShowing) {
                 for(int ixRow = 0; ixRow < cOutputs; ++ixRow) {

@@ -14,6 +14,7 @@ using Obsaro.UI;
 using Obsaro.UI.Grid;
 using Obsaro.UI.LeafPanels;
 using Obsaro.UI.Shared;
+using EFaultPhases = Obsaro.Infrastructure.EFaultPhases;
 
 namespace Obsaro.PSLib.UI
 {

@@ -276,7 +276,7 @@ namespace Obsaro.PSLib.UI
             // Maps the grid row to an output index: row 4 is output 0, and row 6 is output 2. The
             // current cell must sit on an output row (row 4 or below). The output stored here is
             // the one that the click handler and ChannelIdSwapAction later change.
-            m_oActiveTargetOutput = m_oTest.WiredOutputs[grid1.CurrentCell.RowIndex - s_ixRowFirstOutput];
+            m_oActiveTargetOutput = m_oTest.DefaultWiredOutputs[grid1.CurrentCell.RowIndex - s_ixRowFirstOutput];
 
             // The item states are reset every time the menu opens, so earlier states never carry
             // over. Only the third item is left enabled.
@@ -418,7 +418,7 @@ namespace Obsaro.PSLib.UI
             if (m_oTest == null)
                 return;
 
-            int ixCTRow = ((TestBase)TransTest).WiredOutputs.Count;
+            int ixCTRow = ((TestBase)TransTest).DefaultWiredOutputs.Count;
             // The row count is the 3 header rows plus one row per output. For example, 5 outputs
             // give RowCount 8, with outputs on rows 4 to 8.
             oGrid.RowCount += ixCTRow;
@@ -443,7 +443,7 @@ namespace Obsaro.PSLib.UI
                 {
                     // Grid row for output ix. For example, output 0 goes on row 4.
                     int ixCTRow2 = ix + s_ixRowFirstOutput;
-                    WiredOutput oOutput = ((TestBase)TransTest).WiredOutputs[ix];
+                    WiredOutput oOutput = ((TestBase)TransTest).DefaultWiredOutputs[ix];
                     // The hidden column 0 keeps the output object with its row.
                     grid1[ixCTRow2, 0].Tag = oOutput;
 
@@ -517,7 +517,7 @@ namespace Obsaro.PSLib.UI
 
                 // No output is passed in, and the index is the current count, so the new output
                 // goes at the end of the list.
-                oAct = new WiredOutputInsertDeleteAction(oSrcGrid, ixRow, null, m_oTest.WiredOutputs.Count, m_oTest);
+                oAct = new WiredOutputInsertDeleteAction(oSrcGrid, ixRow, null, m_oTest.DefaultWiredOutputs.Count, m_oTest);
                 bCreateNewDialog = true;
                 break;
 
@@ -529,7 +529,7 @@ namespace Obsaro.PSLib.UI
                 // The tag is the output index that ResyncGridToModel gave this row's Delete
                 // button.
                 int ixRemove = (int)oTag;
-                WiredOutput oToRemove = m_oTest.WiredOutputs[ixRemove];
+                WiredOutput oToRemove = m_oTest.DefaultWiredOutputs[ixRemove];
                 oAct = new WiredOutputInsertDeleteAction(oSrcGrid, ixRow, oToRemove, ixRemove, m_oTest);
                 bCreateNewDialog = true;
                 break;
@@ -613,7 +613,7 @@ namespace Obsaro.PSLib.UI
             protected override void InsertEntry(int ixPosition, WiredOutput oOutput, EUndoRedoAction eAction)
             {
                 // Uses the stored index, not ixPosition.
-                m_oTest.WiredOutputs.Insert(this.m_ixChannel, oOutput);
+                m_oTest.DefaultWiredOutputs.Insert(this.m_ixChannel, oOutput);
             }
 
 
@@ -626,7 +626,7 @@ namespace Obsaro.PSLib.UI
             {
                 // Removes by the stored index, not by reference. The list must have the same order
                 // it had when the action was built.
-                m_oTest.WiredOutputs.RemoveAt(this.m_ixChannel);
+                m_oTest.DefaultWiredOutputs.RemoveAt(this.m_ixChannel);
             }
 
             /// -------------------------------------------------------------------------------

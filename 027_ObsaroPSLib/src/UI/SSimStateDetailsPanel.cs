@@ -1382,7 +1382,7 @@ namespace Obsaro.PSLib.UI
       grdOutputs.RowCount = ixRow1stOutput - 1;
 
       StateSimulationTest oTest = SSimTest;
-      int iNumOutputs = oTest.WiredOutputs.Count;
+      int iNumOutputs = oTest.DefaultWiredOutputs.Count;
       int iNumStates = oTest.States.Count;
 
       if (m_oTest == null || iNumStates < 1 || iNumOutputs < 1)
@@ -1406,7 +1406,7 @@ namespace Obsaro.PSLib.UI
       {
         // a row for every wired output in the test
         int ixRow = ixRow1stOutput + ixOutput;
-        WiredOutput oOutput = oTest.WiredOutputs[ixOutput];
+        WiredOutput oOutput = oTest.DefaultWiredOutputs[ixOutput];
 
         // Channel ID
         grdOutputs.SetChoiceListBinding(ixRow, ixOutputs, this, ixOutput, oOutput, "ChannelID", m_cOutputIDs);

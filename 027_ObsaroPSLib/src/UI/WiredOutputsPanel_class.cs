@@ -54,7 +54,7 @@ namespace Obsaro.PSLib.UI
     void moveItemMenu_BeforePopup(Object oSender, System.ComponentModel.CancelEventArgs e)
     {
       // With fewer than two outputs there is nothing to reorder, so the menu is not shown.
-      if (m_oTest.WiredOutputs.Count < 2)
+      if (m_oTest.DefaultWiredOutputs.Count < 2)
       {
         e.Cancel = true;
         return;
@@ -67,7 +67,7 @@ namespace Obsaro.PSLib.UI
       // down.
       m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.Down].Enabled = gridOutputs.CurrentCell.RowIndex < gridOutputs.RowCount;
       // With only two outputs, up and down already reach every position.
-      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.To].Enabled = m_oTest.WiredOutputs.Count > 2;
+      m_oMenuMoveItem.ParentBarItem.Items[(int)EItemMove.To].Enabled = m_oTest.DefaultWiredOutputs.Count > 2;
     }
 
     void moveItemMenu_Click(Object oSender, EventArgs e)
@@ -79,7 +79,7 @@ namespace Obsaro.PSLib.UI
       int ixTo = ixFrom + (eMove == EItemMove.Up ? -1 : 1);
       if (eMove == EItemMove.To)
       {
-        ixTo = MoveToPositionDialog.Show(Dispatcher.MainForm, ixFrom, m_oTest.WiredOutputs.Count);
+        ixTo = MoveToPositionDialog.Show(Dispatcher.MainForm, ixFrom, m_oTest.DefaultWiredOutputs.Count);
         // A negative result means the dialog was cancelled, so the model is left untouched.
         if (ixTo < 0)
         {
@@ -135,7 +135,7 @@ namespace Obsaro.PSLib.UI
           WiredOutputInsertDeleteAction oIDA = new WiredOutputInsertDeleteAction(gridOutputs, gridOutputs.CurrentCell.RowIndex, null, -1, m_oTest);
           DoAction(oIDA);
           // NewEntry appends the new output, so the last item is the one just inserted.
-          WiredOutput oOutput = m_oTest.WiredOutputs[m_oTest.WiredOutputs.Count - 1];
+          WiredOutput oOutput = m_oTest.DefaultWiredOutputs[m_oTest.DefaultWiredOutputs.Count - 1];
           // The output is renamed "GP" plus the number, e.g. 3 gives "GP3".
           HandleChannelRenamed(oOutput, oOutput.ChannelID, string.Format("GP{0}", oInt), true, true);
         }
@@ -247,7 +247,7 @@ namespace Obsaro.PSLib.UI
       }
       SuspendLayout();
 
-      int nOutputs = m_oTest.WiredOutputs.Count;
+      int nOutputs = m_oTest.DefaultWiredOutputs.Count;
 
       // e.g. 2 outputs and 3 states give RowCount 5 and ColCount 12, with states in columns 10-12.
       oGrid.RowCount += nOutputs;
@@ -278,7 +278,7 @@ namespace Obsaro.PSLib.UI
       for (int ixR1 = 0; ixR1 < nOutputs; ixR1++)
       {
         int ixR0 = s_ixRowFirstOuput + ixR1;
-        WiredOutput oOutput = m_oTest.WiredOutputs[ixR1];
+        WiredOutput oOutput = m_oTest.DefaultWiredOutputs[ixR1];
         oGrid[ixR0, 0].Tag = oOutput;
         // The item number cell opens the move menu; its tag is the zero-based output index.
         oGrid.SetItemNumberBtnPopup(ixR0, 2, this, ixR1, m_oMenuMoveItem, ixR1);
@@ -328,7 +328,7 @@ namespace Obsaro.PSLib.UI
             return;
           }
           int ixOutput = (int)oTag;
-          WiredOutput oOutput = ((TestBase)oTest).WiredOutputs[ixOutput];
+          WiredOutput oOutput = ((TestBase)oTest).DefaultWiredOutputs[ixOutput];
           oAction = new WiredOutputInsertDeleteAction(oSrcGrid, ixRow, oOutput, ixOutput, oTest);
           ClearSimDetailsStack(m_oTest);
           bNotify = true;
@@ -421,9 +421,9 @@ namespace Obsaro.PSLib.UI
       {
         // NewEntry already puts a new output in the list, so only a redo after a delete reinserts
         // it here.
-        if (!m_oTest.WiredOutputs.Contains(oOutput))
+        if (!m_oTest.DefaultWiredOutputs.Contains(oOutput))
         {
-          m_oTest.WiredOutputs.Insert(m_ixChannel, oOutput);
+          m_oTest.DefaultWiredOutputs.Insert(m_ixChannel, oOutput);
           m_oTest.ProcessNewWiredOutput(oOutput);
         }
       }
@@ -436,7 +436,7 @@ namespace Obsaro.PSLib.UI
       {
         WiredOutput oOutput = m_oTest.AddNewWiredOutput();
         // e.g. with three outputs already present, the new one is at index 3.
-        m_ixChannel = m_oTest.WiredOutputs.Count - 1;
+        m_ixChannel = m_oTest.DefaultWiredOutputs.Count - 1;
         return oOutput;
       }
     }

@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public partial class GridControlBase : Control, ISupportInitialize
+	public partial class GridControlBase : ScrollControl, ISupportInitialize
 	{
 		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
@@ -100,12 +100,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		protected bool HScroll { get; set; }
 		public SelectionMode ListBoxSelectionMode { get; set; }
 		public GridSelectionFlags AllowSelection { get; set; }
-		public bool SmartSizeBox { get; set; }
 		public bool ThemesEnabled { get; set; }
 		public bool HScrollPixel { get; set; }
 		public bool VScrollPixel { get; set; }
-		public bool VerticalThumbTrack { get; set; }
-		public bool HorizontalThumbTrack { get; set; }
 		public bool HighlightFrozenLine { get; set; }
 		public bool UseRightToLeftCompatibleTextBox { get; set; }
 
