@@ -98,19 +98,19 @@ namespace Obsaro.PSLib.UI
             if (e.ColIndex == 4) // check button on left channels
             {
                 this.CPTest.Recalculate(e.RowIndex == 3
-                    ? SymmetricalComponentCalcModel.ECalcDirection.Sequence_TO_Channel
-                    : SymmetricalComponentCalcModel.ECalcDirection.Channel_TO_Sequence);
+                    ? SymmetricalComponentCalcModel.ECalcDirection.RightToLeft
+                    : SymmetricalComponentCalcModel.ECalcDirection.LeftToRight);
                 if (this.CPTest.SymmetricalCalcModel.LiveSync && e.RowIndex == 3)
                 {
-                    this.CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.Calc_TO_Control);
+                    this.CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.ToTest);
                 }
             }
             else if (e.RowIndex == 3)
-                this.CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.Calc_TO_Control);
+                this.CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.ToTest);
             else
             {
-                this.CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.Control_TO_Calc);
-                if (this.CPTest.SymmetricalCalcModel.AutoCalc) this.CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.Channel_TO_Sequence);
+                this.CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.FromTest);
+                if (this.CPTest.SymmetricalCalcModel.AutoCalc) this.CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.LeftToRight);
             }
             this.NotifyModelChanged(true);
         }
@@ -129,9 +129,9 @@ namespace Obsaro.PSLib.UI
             // channels just copied in.
             if (chkLiveSync.Checked || oldTest != this.CPTest)
                 {
-                CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.Control_TO_Calc);
+                CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.FromTest);
                 if (this.chkAutoCalc.Checked || oldTest != this.CPTest)
-                    { this.CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.Channel_TO_Sequence); }
+                    { this.CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.LeftToRight); }
                 }
             this.ResyncSingleGridToModel(this.grid1, true);
         }
@@ -186,15 +186,15 @@ namespace Obsaro.PSLib.UI
             // channel, and an edit in columns 6 or 7 drives channel to sequence.
             if (CPTest.SymmetricalCalcModel.AutoCalc)
                 CPTest.Recalculate(ixCol < 4 ?
-                           SymmetricalComponentCalcModel.ECalcDirection.Sequence_TO_Channel :
-                           SymmetricalComponentCalcModel.ECalcDirection.Channel_TO_Sequence);
+                           SymmetricalComponentCalcModel.ECalcDirection.RightToLeft :
+                           SymmetricalComponentCalcModel.ECalcDirection.LeftToRight);
             if (CPTest.SymmetricalCalcModel.LiveSync)
             {
                 // A sequence-side edit is pushed to the test only when auto calculation has just
                 // refreshed the channels, so channel values that no longer match the sequence
                 // values are never copied. Channel-side edits are always pushed.
                 if (CPTest.SymmetricalCalcModel.AutoCalc || ixCol > 4)
-                    CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.Calc_TO_Control);
+                    CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.ToTest);
             }
             NotifyModelChanged(CPTest.SymmetricalCalcModel.AutoCalc);
         }

@@ -69,7 +69,7 @@ namespace Obsaro.PSLib.UI
         {
             get
             {
-                return TransientPowerModelTest.PowerModelInput;
+                return (PowerSystemModelBase)TransientPowerModelTest.PowerModelInput;
             }
         }
 

@@ -454,7 +454,7 @@ namespace Obsaro.PSLib.UI
             // With no trigger, NormallyOpen is used so the condition cell still has an input type
             // to show.
             var eTrigger = oTrigger?.InputType ?? EWiredInput.Contact;
-            SetTriggerEventCell(gridSense, 4, TYPE, this, (int)SenseInput.ETrigger.Contact1, oTrigger, oTest.SenseInput, eTrigger);
+            SetupTriggerEventCell(gridSense, 4, TYPE, this, (int)SenseInput.ETrigger.Contact1, oTrigger, oTest.SenseInput, eTrigger, false);
             gridSense.SetCellDisabled(4, TYPE, PanelReadOnly);
             if (PanelReadOnly)
             {

@@ -75,7 +75,7 @@ namespace Obsaro.PSLib.UI
         }
         protected PowerSystemModelBase TransmissionLineModel
         {
-            get { return TransientPowerModelTest.PowerModelInput; }
+            get { return (PowerSystemModelBase)TransientPowerModelTest.PowerModelInput; }
         }
 
         public Size GridExactSize
@@ -168,10 +168,10 @@ namespace Obsaro.PSLib.UI
 
             foreach (TransmissionLine tl in model.TransLines)
             {
-                if (tl.LineType == eTransLineType.Transformer)
+                if (tl.LineType == eTransLineType.TapLine)
                     hasLengthDefinedLine = true;
 
-                if (tl.LineType == eTransLineType.MainLineCoupled || tl.LineType == eTransLineType.ParallelLineCoupled)
+                if (tl.LineType == eTransLineType.CoupledLine1 || tl.LineType == eTransLineType.CoupledLine2)
                     hasCoupledLine = true;
             }
 
@@ -201,7 +201,7 @@ namespace Obsaro.PSLib.UI
                 this.grid1.SetCellValue(ixRow, CBUSFROM, ParentDiagramControl.GetFaultLocationLabel((EFaultLocation)tl.FromBusId));
                 this.grid1.SetCellValue(ixRow, CBUSTO, ParentDiagramControl.GetFaultLocationLabel((EFaultLocation)tl.ToBusId));
                 this.grid1.SetDecimalBinding(ixRow, CLEN, this, tl, tl, "Length_km", "0.0");
-                if (tl.LineType == eTransLineType.Transformer)
+                if (tl.LineType == eTransLineType.TapLine)
                 {
                     this.grid1.SetDecimalBinding(ixRow, CDIST, this, tl, tl, "TapLocation", "0.0" + Units.UnitsConverterBase.EscapedFormatString("%"));
                 }
@@ -210,14 +210,14 @@ namespace Obsaro.PSLib.UI
                     this.grid1.SetBaseStyle(ixRow, CDIST, EGridBaseStyle.ValueTerse);
                 }
 
-                if (tl.LineType == eTransLineType.MainLineCoupled)
+                if (tl.LineType == eTransLineType.CoupledLine1)
                 {
                     this.grid1.SetBaseStyle(ixRow, CEND, EGridBaseStyle.ValueTerse);
                 }
 
                 // Coupled lines bind their zone limits, and their sequence impedance cells are
                 // left unbound. Other lines bind the per-km R, X and B instead.
-                if (tl.LineType == eTransLineType.MainLineCoupled || tl.LineType == eTransLineType.ParallelLineCoupled)
+                if (tl.LineType == eTransLineType.CoupledLine1 || tl.LineType == eTransLineType.CoupledLine2)
                 {
                     this.grid1.SetDecimalBinding(ixRow, CSTRT, this, tl, tl, "CoupledStart", "0.0" + Units.UnitsConverterBase.EscapedFormatString("%"));
                     this.grid1.SetDecimalBinding(ixRow, CEND, this, tl, tl, "CoupledEnd", "0.0" + Units.UnitsConverterBase.EscapedFormatString("%"));
@@ -245,7 +245,7 @@ namespace Obsaro.PSLib.UI
 
 
 
-                if (tl.LineType == eTransLineType.MainLineCoupled)
+                if (tl.LineType == eTransLineType.CoupledLine1)
                 {
                     oGrid.SetButtonBinding(ixRow, CBTN, this, tl, ECustomCellModel.DialogLauncher, new string[] { DOUBLEPROPS });
                 }
@@ -274,7 +274,7 @@ namespace Obsaro.PSLib.UI
 
             bool notifyModelChanged = true;
 
-            if (tl.LineType == eTransLineType.MainLineCoupled)
+            if (tl.LineType == eTransLineType.CoupledLine1)
             {
                 CoupledLine cl = TransmissionLineModel.FindCoupledLinebyId(tl.ObjectId);
 
@@ -307,7 +307,7 @@ namespace Obsaro.PSLib.UI
             }
 
             // Edits to a parallel coupled line go to the Line2 fields of the shared CoupledLine.
-            if (tl.LineType == eTransLineType.ParallelLineCoupled)
+            if (tl.LineType == eTransLineType.CoupledLine2)
             {
                 CoupledLine cl = TransmissionLineModel.FindCoupledLinebyId(tl.ObjectId);
                 switch (sDataMember)

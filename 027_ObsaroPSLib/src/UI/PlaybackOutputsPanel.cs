@@ -509,7 +509,7 @@ namespace Obsaro.PSLib.UI
 
                 // The rename is handled before its undo action is built, and the result decides
                 // the value passed to NotifyModelChanged.
-                bCreateNewDialog = HandleChannelRenamed(oDataSource as WiredOutput, (string)oOldValue, (string)oNewValue, false, true);
+                bCreateNewDialog = HandleChannelRenamed(m_oTest.DefaultWiredOutputs, oDataSource as WiredOutput, (string)oOldValue, (string)oNewValue, false, true);
                 oAct = new ChannelIdGridAction(oSrcGrid, ixRow, ixColumn, oDataSource, sDataMember, oOldValue, (string)oNewValue, true, this);
                 break;
 
@@ -638,7 +638,7 @@ namespace Obsaro.PSLib.UI
             {
                 // When no unused channel id is returned (an empty string), no entry is built and
                 // null is returned.
-                string sOutput = m_oTest.GetFirstUnusedOutput();
+                string sOutput = m_oTest.GetFirstUnusedOutput(EFaultType.AllFaults);
                 WiredOutput oNew = null;
 
                 if (sOutput.Length > 0)

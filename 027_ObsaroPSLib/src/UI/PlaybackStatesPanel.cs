@@ -612,7 +612,7 @@ namespace Obsaro.PSLib.UI
 						this.grid1.SetTextTrimming( 11, ixCol, StringTrimming.EllipsisCharacter );
 
 						this.grid1.MakeImageCells( GridRangeInfo.Cell( 12, ixCol ),  wiredInputTypesImageList, -1 );
-						SetTriggerEventCell( grid1, 12, ixCol, this, ix, oTransition.Trigger, oTransition, oInput.InputType, false );
+						SetupTriggerEventCell( grid1, 12, ixCol, this, ix, oTransition.Trigger, oTransition, oInput.InputType, false );
 
 						oGrid.SetEnumBinding( 13, ixCol, this, ix, oState, "TransitionMode", F6.F6Shared.Localizer, typeof( EPBTransitionMode ), null );
 

@@ -17,6 +17,7 @@ using Syncfusion.Drawing;
 using Obsaro.PSLib.Util;
 using Obsaro.F6.Services;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
+using EFieldNumber = Obsaro.F6.UI.EContextMenuField;
 
 
 namespace Obsaro.PSLib.UI
@@ -1111,7 +1112,7 @@ namespace Obsaro.PSLib.UI
         // FieldNum tells FrequencyCellContextMenu_click whether to copy the all-states or the
         // this-state frequency.
         info.FieldNum = (e.Col == (int)ESrcCols.ColFrequencyAll) ?
-                            (int)EFieldNumber.CommonFrequency :
+                            (int)EFieldNumber.FreqCommon :
                             (int)EFieldNumber.Frequency;
 
         MenuHelper.AddItem(
@@ -1204,7 +1205,7 @@ namespace Obsaro.PSLib.UI
       if(SSimTest.CopyFrequencyToAllSources(
           info.StateNum,
           info.SourceNum,
-          info.FieldNum == (int)EFieldNumber.CommonFrequency))
+          info.FieldNum == (int)EFieldNumber.FreqCommon))
       {
         NotifyModelChanged(true);
       }
@@ -1527,7 +1528,7 @@ namespace Obsaro.PSLib.UI
           sValue = string.Format("{0} ({1})", oTrigger.ChannelID, oTrigger.Label);
           grdDetails.SetCellValue((int)EStateCols.Trigger, (int)EDetailCols.ColAdd, sValue, true);
           grdDetails.MakeImageCells(GridRangeInfo.Cell((int)EStateCols.Event, (int)EDetailCols.ColAdd), wiredInputTypesImageList, -1 );
-          SetTriggerEventCell(grdDetails, (int)EStateCols.Event, (int)EDetailCols.ColAdd, this, ixState, oTrigger, oTran, oTrigger.InputType, false);
+          SetupTriggerEventCell(grdDetails, (int)EStateCols.Event, (int)EDetailCols.ColAdd, this, ixState, oTrigger, oTran, oTrigger.InputType, false);
         }
         grdDetails.SetBaseStyle(EGridBaseStyle.RowHeader1, GridRangeInfo.Cell((int)EStateCols.TransTo, (int)EDetailCols.ColAdd ));
 

@@ -1310,7 +1310,7 @@ namespace Obsaro.PSLib.UI
 							sText = String.Format ("{0} ({1})", oTrigger.ChannelID, oTrigger.Label);
 							grid1.SetCellValue(ixCurRow+2, ixCol, sText, true);
 							grid1.MakeImageCells(GridRangeInfo.Cell(3 + ixCurRow, ixCol), wiredInputTypesImageList);
-					    SetTriggerEventCell(grid1, ixCurRow + 3, ixCol, this, ixState, oTrigger, oTransition, oTrigger.InputType);
+					    SetupTriggerEventCell(grid1, ixCurRow + 3, ixCol, this, ixState, oTrigger, oTransition, oTrigger.InputType, false);
 						}
 						oGrid.SetBaseStyle(ixCurRow+4, ixCol, EGridBaseStyle.DataCellUnitsLabel);
 						sText = oNextState == null ?

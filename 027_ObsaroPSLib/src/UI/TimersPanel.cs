@@ -579,7 +579,7 @@ namespace Obsaro.PSLib.UI
 
                     // A timer without a trigger is shown with the Open input type.
                     EWiredInput inputType = timer.Trigger != null ? timer.Trigger.InputType : EWiredInput.Contact;
-                    SetTriggerEventCell(grid1, ixRow, COND, this, i, timer.Trigger, timer, inputType, !this.IsPlaybackTestContext);
+                    SetupTriggerEventCell(grid1, ixRow, COND, this, i, timer.Trigger, timer, inputType, !this.IsPlaybackTestContext);
 
                     grid1.SetButtonBinding(ixRow, DELET, this, i, ECustomCellModel.Button_Delete, new string[] { "RemoveTimer" });
                 }

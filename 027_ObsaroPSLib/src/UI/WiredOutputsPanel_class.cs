@@ -103,7 +103,7 @@ namespace Obsaro.PSLib.UI
       WiredOutput oOutput = (WiredOutput)gridOutputs[oCC.RowIndex, 0].Tag;
       string sOldID = oOutput.ChannelID;
       string sRename = (string)((BarItem)oSender).Tag;
-      bNotify = HandleChannelRenamed(oOutput, sOldID, sRename, true, true);
+      bNotify = HandleChannelRenamed(m_oTest.DefaultWiredOutputs, oOutput, sOldID, sRename, true, true);
       // Old and new IDs are both kept so the rename can be undone and redone.
       UndoRedoAction oAction = new ChannelIdGridAction(gridOutputs, oCC.RowIndex, oCC.ColIndex, oOutput, "ChannelID", sOldID, sRename, true, this);
       DoAction(oAction);
@@ -137,7 +137,7 @@ namespace Obsaro.PSLib.UI
           // NewEntry appends the new output, so the last item is the one just inserted.
           WiredOutput oOutput = m_oTest.DefaultWiredOutputs[m_oTest.DefaultWiredOutputs.Count - 1];
           // The output is renamed "GP" plus the number, e.g. 3 gives "GP3".
-          HandleChannelRenamed(oOutput, oOutput.ChannelID, string.Format("GP{0}", oInt), true, true);
+          HandleChannelRenamed(m_oTest.DefaultWiredOutputs, oOutput, oOutput.ChannelID, string.Format("GP{0}", oInt), true, true);
         }
         NotifyModelChanged(true);
       }
@@ -294,7 +294,7 @@ namespace Obsaro.PSLib.UI
         for (int ixS1 = 0; ixS1 < nStates; ixS1++)
         {
           int ixS0 = s_ixColFirstState + ixS1;
-          ELogicOut eState = oTest.GetStateWiredOutputValue(ixS1, ixR1);
+          ELogicOut eState = oTest.GetStateWiredOutputValue(ixS1, ixR1, EFaultType.AllFaults);
           oGrid.SetImageIndex(ixR0, ixS0, eState == ELogicOut.HIGH ? (int)OutputImages.OUTPUT_LOW : (int)OutputImages.OUTPUT_HIGH);
           // The Point stores X as the output index and Y as the state index.
           oGrid.SetButtonBinding(ixR0, ixS0
@@ -390,9 +390,9 @@ namespace Obsaro.PSLib.UI
       int ixWiredOutput = oPoint.X;
       int ixState = oPoint.Y;
       RunnableTestBase oTest = m_oTest;
-      ELogicOut eVal = oTest.GetStateWiredOutputValue(ixState, ixWiredOutput);
+      ELogicOut eVal = oTest.GetStateWiredOutputValue(ixState, ixWiredOutput, EFaultType.AllFaults);
       eVal = (eVal == ELogicOut.HIGH) ? ELogicOut.LOW : ELogicOut.HIGH;
-      oTest.SetStateWiredOutputValue(ixState, ixWiredOutput, eVal);
+      oTest.SetStateWiredOutputValue(ixState, ixWiredOutput, eVal, EFaultType.AllFaults);
       gridOutputs.SetImageIndex(ixRow, ixColumn, eVal == ELogicOut.HIGH ? (int)OutputImages.OUTPUT_LOW : (int)OutputImages.OUTPUT_HIGH);
 
     }
@@ -424,7 +424,7 @@ namespace Obsaro.PSLib.UI
         if (!m_oTest.DefaultWiredOutputs.Contains(oOutput))
         {
           m_oTest.DefaultWiredOutputs.Insert(m_ixChannel, oOutput);
-          m_oTest.ProcessNewWiredOutput(oOutput);
+          m_oTest.ProcessNewWiredOutput(oOutput, EFaultType.AllFaults);
         }
       }
       protected override void DeleteEntry(WiredOutput oOutput, EUndoRedoAction eAction)
@@ -474,9 +474,9 @@ namespace Obsaro.PSLib.UI
         base.Act(eAction);
         int ixWiredOutput = m_oPoint.X;
         int ixState = m_oPoint.Y;
-        ELogicOut eVal = m_oTest.GetStateWiredOutputValue(ixState, ixWiredOutput);
+        ELogicOut eVal = m_oTest.GetStateWiredOutputValue(ixState, ixWiredOutput, EFaultType.AllFaults);
         eVal = (eVal == ELogicOut.HIGH) ? ELogicOut.LOW : ELogicOut.HIGH;
-        m_oTest.SetStateWiredOutputValue(ixState, ixWiredOutput, eVal);
+        m_oTest.SetStateWiredOutputValue(ixState, ixWiredOutput, eVal, EFaultType.AllFaults);
         m_oGrid.SetImageIndex(m_ixRow, m_ixCol, eVal == ELogicOut.HIGH ? (int)OutputImages.OUTPUT_LOW : (int)OutputImages.OUTPUT_HIGH);
       }
     }

@@ -12,14 +12,19 @@ namespace Syncfusion.Windows.Forms
 	{
 		CustomColors = 1,
 		StandardColors = 2,
-		SystemColors = 4
+		SystemColors = 4,
+		BasicColors = 8,
+		UserColors = 16
 	}
 
 	public enum ColorUISelectedGroup
 	{
 		CustomColors,
 		StandardColors,
-		SystemColors
+		SystemColors,
+		BasicColors,
+		UserColors,
+		MetroColor
 	}
 
 	/// <summary>

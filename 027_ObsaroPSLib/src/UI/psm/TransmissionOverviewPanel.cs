@@ -177,7 +177,7 @@ namespace Obsaro.PSLib.UI.psm
             List<string> lstLines = new List<string>(
                m_oPnlDiagram.CurrentLineElements.Select(x => m_oPnlDiagram.GetFaultLocationLabel(x)));
             List<string> lstBusses = new List<string>(
-               m_oPnlDiagram.CurrentBusElements.Select(x => LocalizedStrings.SR.DefaultBusLabel(m_oPnlDiagram.GetFaultLocationLabel(x))));
+               m_oPnlDiagram.CurrentBusElements.Select(x => Obsaro.ETAModel.LocalizedStrings.SR.DefaultBusLabel(m_oPnlDiagram.GetFaultLocationLabel(x))));
             List<string> lstTestPoints = new List<string>(
                m_oPnlDiagram.CurrentNonBusLocationElements.Select(x => m_oPnlDiagram.GetLocationLabel(x)));
             List<string> lstCoupledLines = new List<string>(
