@@ -1,13 +1,13 @@
 namespace Obsaro.Reporting.Services
 {
     using Obsaro.F6.Model;
-    using Obsaro.F6.Service;
+    using Obsaro.F6.Services;
     using Obsaro.Reporting.Services.Data;
     using Obsaro.Reporting.Services.Extensions;
-    using Obsaro.Reporting.Services.Shared;
+    using Obsaro.UI.Shared;
     using CysaRo;
-    using CysaRo.Services;
-    using CysaRo.Utils;
+    using Obsaro.IO;
+    using CysaRo.Util;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -5,7 +5,7 @@ using System.Linq;
 
 using Obsaro.F6.Model;
 using Obsaro.Reporting.Services.Extensions;
-using Obsaro.Reporting.Services.Service.F6;
+using Obsaro.F6.Services;
 using Obsaro.Reporting.Services.Data;
 
 namespace Obsaro.Reporting.Services

@@ -1,8 +1,9 @@
 using Obsaro.Reporting.Services.Data;
-using Obsaro.Reporting.Services.Properties;
+using CysaRo.LocalizedStrings;
 
 namespace Obsaro.Reporting.Services.Builders
 {
+    using ReportParameters = Obsaro.Reporting.Services.Data.ReportParameters;
     static internal class BuilderFactory
     {
         /// <summary>

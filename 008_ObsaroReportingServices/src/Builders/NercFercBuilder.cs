@@ -11,6 +11,7 @@ using Obsaro.Reporting.Services.Extensions;
 
 namespace Obsaro.Reporting.Services.Builders
 {
+    using ReportParameters = Obsaro.Reporting.Services.Data.ReportParameters;
     /// <summary>
     /// Builds the NercFerc compliance report from a single flat data table with no subreports.
     /// </summary>

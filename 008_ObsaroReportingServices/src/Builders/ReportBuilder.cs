@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using Microsoft.Reporting.WinForms;
+using Obsaro.Reporting.Services.Extensions;
 
 namespace Obsaro.Reporting.Services.Builders
 {
@@ -29,6 +30,27 @@ namespace Obsaro.Reporting.Services.Builders
     public virtual void Build(ReportViewer oViewer, ReportDataBase oData, ReportParameters parameters)
     {
       Build(oViewer.LocalReport, oData, parameters);
+    }
+
+    /// <summary>
+    /// The rows the older builders hand to the report as its data source.
+    /// </summary>
+    protected object Data { get; set; }
+
+    /// <summary>
+    /// The older builders (Data.ReportParameters) fill a viewer's report; this base sets its definition only.
+    /// </summary>
+    internal virtual void Build(ReportViewer oViewer, Obsaro.Reporting.Services.Data.ReportParameters parameters)
+    {
+      oViewer.LocalReport.ReportPath = BuildRdlc(parameters);
+    }
+
+    /// <summary>
+    /// The path of the report definition of the older parameters' report type, beside the application.
+    /// </summary>
+    protected string BuildRdlc(Obsaro.Reporting.Services.Data.ReportParameters parameters)
+    {
+      return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, parameters.ReportType.GetFilename());
     }
 
     /// <summary>

@@ -10,6 +10,7 @@ using Obsaro.Reporting.Services.Extensions;
 
 namespace Obsaro.Reporting.Services.Builders
 {
+	using ReportParameters = Obsaro.Reporting.Services.Data.ReportParameters;
 	internal class SimplePassFailBuilder : ReportBuilder
 	{
 		#region ReportParameter...

@@ -8,6 +8,7 @@ using Obsaro.Reporting.Services.Extensions;
 
 namespace Obsaro.Reporting.Services.Builders
 {
+    using ReportParameters = Obsaro.Reporting.Services.Data.ReportParameters;
     /// <summary>
     /// Builds the detailed test sheet, with one subreport per test that is filled on demand from
     /// the cached report data.

@@ -6,6 +6,7 @@ using Obsaro.Reporting.Services.Rdl;
 
 namespace Obsaro.Reporting.Services.Extensions
 {
+    using ReportParameters = Obsaro.Reporting.Services.Data.ReportParameters;
     internal static class EReportTypeExtension
     {
         /// <summary>
