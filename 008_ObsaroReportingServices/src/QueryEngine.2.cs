@@ -13,7 +13,7 @@ namespace Obsaro.Reporting.Services
         #region Methods
 
         private static void AddTestPlanData(
-            ReportParameters parameters,
+            Data.ReportParameters parameters,
             int relayId,
             int testplanOffset,
             ReportData result,
@@ -37,7 +37,7 @@ namespace Obsaro.Reporting.Services
             var tests = plan.Tests.Select(t => new { tst = t, sst = t as F6.Model.TwStateSimulationTest })
                 .Select(c => new { c, id = testId++ })
                 .Where(c => c.c.tst != null)
-                .Select(c => new { StateSimulationTest = c.c.sst, Test = Converters.ConvertToTest.Convert(c.c.tst, c.c.tst.Timers, c.c.sst, c.id, testPlanId) }).ToList();
+                .Select(c => new { StateSimulationTest = c.c.sst, Test = Converters.ConvertToTest.Convert(c.c.sst, c.id, testPlanId) }).ToList();
             var testresults = tests.Select(t => t.Test);
             result.Tests.AddRange(testresults);
 

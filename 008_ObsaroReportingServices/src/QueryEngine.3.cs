@@ -16,7 +16,7 @@ namespace Obsaro.Reporting.Services
 	internal partial class QueryEngine
 	{
 
-		private static void AddTestPlanData(ReportParameters parameters, int relayId, int testplanOffset, ReportData result, ProtectionSuiteTestPlan plan, RelayDescriptor relayDescriptor)
+		private static void AddTestPlanData(Data.ReportParameters parameters, int relayId, int testplanOffset, ReportData result, ProtectionSuiteTestPlan plan, RelayDescriptor relayDescriptor)
 		{
 			var testPlan = ConvertToTestPlan.Convert(plan);
 			// Ids are relayId plus 1000 per plan offset, so relay 7 at offset 2 starts at 2007;
@@ -28,7 +28,7 @@ namespace Obsaro.Reporting.Services
 			TraceHelper.Trace("QueryEngine.AddTestPlanData", "Number of testplans extracted: 1.");
 			var testId = relayId + (1000 * testplanOffset);
 			var originalTestId = testId;
-			var selectedTests = parameters.Filter.TestsToIncludeInReport.Tests.Where(test => relayDescriptor.RelayId == test.RelayId).Select(test => test.TestId).ToList();
+			var selectedTests = parameters.Filter.TestsToIncludeInReport.Tests.Where(test => relayDescriptor.RelayID == test.RelayId).Select(test => test.TestId).ToList();
 
 			// The query is deferred, so testId++ runs only when ToList enumerates it; worksheet
 			// tests take ids from the start value in plan order.
@@ -66,7 +66,7 @@ namespace Obsaro.Reporting.Services
 				// Both bounds are exclusive, and a test whose DateLastRun is null fails the lifted
 				// comparisons and is dropped.
 				testsFilteredForReport = testsFilteredForReport.Where(
-					test => test.DateLastRun > parameters.Filter.ReportWindow.StartDate && test.DateLastRun < parameters.Filter.ReportWindow.EndDate).ToList();
+					test => test.DateLastRun > parameters.Filter.ReportWindow.From && test.DateLastRun < parameters.Filter.ReportWindow.Until).ToList();
 
 				TraceHelper.Trace("QueryEngine.AddTestPlanData", "Number of tests extracted after filtering on ReportWindow: {0}.", testsFilteredForReport.Count());
 			}
@@ -142,10 +142,10 @@ namespace Obsaro.Reporting.Services
 						           ReportType = string.Empty,
 						           TestType = "notebook",
 						           TestStatus = EPassFail.Pass.ToResult(),
-						           OriginatorNotesRTF = item.Test.OriginatorNotesRTF,
-							       OriginatorNotes = GetTextFromRTF(item.Test.OriginatorNotesRTF),
-						           UserNotesRTF = item.Test.UserNotesRTF,
-						           UserNotes = GetTextFromRTF(item.Test.UserNotesRTF)
+						           OriginatorNotesRTF = item.Test.XML_OriginatorNotesRTF,
+							       OriginatorNotes = GetTextFromRTF(item.Test.XML_OriginatorNotesRTF),
+						           UserNotesRTF = item.Test.XML_UserNotesRTF,
+						           UserNotes = GetTextFromRTF(item.Test.XML_UserNotesRTF)
 					           };
 				result.Tests.Add(test);
 			}

@@ -171,7 +171,7 @@ namespace Obsaro.Reporting.Services
                             // This sets the display units on the parameter itself to the session
                             // time units before it is formatted, so the change stays on the test
                             // model after the report is built.
-                            t.DisplayUnits = TestPlanBase.SessionPreferences.UnitsTime;
+                            t.DisplayUnits = TestPlanBase.SessionF6Preferences.UnitsTime;
                             result.TestConditions.Add(new TestCondition
                             {
                                 Id = o.Id + id++,
@@ -205,7 +205,7 @@ namespace Obsaro.Reporting.Services
         {
             try
             {
-                var image = test.GetResultPlot();
+                var image = test.GetResultPlot(test.CurrentTestRun);
                 if (image == null) // Some tests do not have a results plot.
                     return null;
                 byte[] results = image.ToByteArray(ImageFormat.Png);

@@ -21,6 +21,7 @@ namespace Obsaro.Reporting.Services
             public int Id { get; set; }
             public int TestPlanId { get; set; }
             public WorksheetTestBase Test { get; set; }
+            public TestBase Item { get; set; }
         }
 
 
@@ -96,14 +97,14 @@ namespace Obsaro.Reporting.Services
 
                     if ((st != null) && TimerStartsWithinState(st.StartSample, pbState.StartSample, pbState.EndSample))
                     {
-                        row.TimerLabel = ((PlaybackTimer)st).Label;
+                        row.TimerLabel = ((TimerBase)st).Label;
                         // A timer may have no trigger, in which case the description is left
                         // empty.
-                        if ((((PlaybackTimer)st).Trigger) != null)
+                        if ((((TimerBase)st).Trigger) != null)
                         {
-                            row.TimerDescription = ((PlaybackTimer)st).Trigger.Label;
+                            row.TimerDescription = ((TimerBase)st).Trigger.Label;
                         }
-                        row.TimerCondition = ((PlaybackTimer)st).Event.ReportValue();
+                        row.TimerCondition = ((TimerBase)st).Event.ReportValue();
                         row.TimerStartAtSample = st.StartSample.ToString();
                     }
                     else // No timer, update the fields with invalid data

@@ -21,10 +21,10 @@ namespace Obsaro.Reporting.Services.Converters
             {
                 Id = 0,
                 Name = plan.Label,
-                Description = "This plan was last run on: " + plan.LastRunDate,
-                Version = plan.Version.ToString(),
-                LastModified = plan.ChangeInfo.DateModified.ToNullableDateTime(),
-                NextTestDate = plan.NextTestDate.ToNullableDateTime()
+                Description = "This plan was last run on: " + plan.LastRunDate_utc,
+                Version = plan.XML_PlanXmlVersion.ToString(),
+                LastModified = plan.ChangeInfo.DateModified_utc.ToNullableDateTime(),
+                NextTestDate = plan.TestDue_utc.ToNullableDateTime()
             };
 
             return testPlan;
@@ -41,7 +41,7 @@ namespace Obsaro.Reporting.Services.Converters
                 Id = 0,
                 Name = plan.Label,
                 Description = "This plan was last run on: " + lastDate,
-                Version = plan.Version.ToString(),
+                Version = plan.XML_PlanXmlVersion.ToString(),
                 LastModified = null,
                 NextTestDate = null
             };
@@ -59,7 +59,7 @@ namespace Obsaro.Reporting.Services.Converters
                 Id = 0,
                 Name = plan.Label,
                 Description = "This plan was last run on: " + lastDate,
-                Version = plan.Version.ToString(),
+                Version = plan.XML_PlanXmlVersion.ToString(),
                 LastModified = null,
                 NextTestDate = null
             };

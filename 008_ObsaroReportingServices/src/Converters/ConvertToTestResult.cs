@@ -68,6 +68,35 @@ namespace Obsaro.Reporting.Services.Converters
             return data;
         }
 
+        /// <summary>
+        /// A TransWin timer's result, mapped as a timer result.
+        /// </summary>
+        static internal TestResult Convert(TWTimerResult result,
+            int id, int testId, DateTime? timestamp,
+            String sn, String calibrated, String firmware,
+            double actual, double expected, double negativeDeviationAllowed, double postiveDeviationAllowed)
+        {
+            double errorPercentage = (actual / expected * 100.0) - 100.0;
+
+            TestResult data = new TestResult
+            {
+                Id = id,
+                TestId = testId,
+                Actual = actual.ToString(3),
+                ErrorPercentage = errorPercentage.ToString(3),
+                Expected = expected.ToString(3),
+                Passed = result.PassFail.ToBoolean(),
+                NegativeDeviationAllowed = negativeDeviationAllowed.ToString(3),
+                PostiveDeviationAllowed = postiveDeviationAllowed.ToString(3),
+                TimeStamp = timestamp,
+                ResultInstrumentSerialNumber = sn,
+                ResultInstrumentCalibrationDate = calibrated,
+                ResultRelayFirmwareVersion = firmware,
+                Label = result.Timer.Label,
+            };
+            return data;
+        }
+
         #endregion
     }
 }

@@ -248,6 +248,7 @@ namespace Obsaro.Reporting.Services.Data
 			{
 				public string Filename { get; set; }                
 				public Guid TestId { get; set; }
+				public object RelayId { get; set; }
 			}
 			public class TestSelection
 			{

@@ -16,5 +16,14 @@ namespace Obsaro.Reporting.Services.Data
         public string Frequency { get; set; }
         public string Duration { get; set; }
         public string Type { get; set; }
+        public string ActionAmplitude { get; set; }
+        public string ActionFrequency { get; set; }
+        public string ActionPhase { get; set; }
+        public string PrefaultAmplitude { get; set; }
+        public string PrefaultFrequency { get; set; }
+        public string PrefaultPhase { get; set; }
+        public string ResetAmplitude { get; set; }
+        public string ResetFrequency { get; set; }
+        public string ResetPhase { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace Obsaro.Reporting.Services.Extensions
             switch (value)
             {
                 // Only NoStart and NoOperation produce text.
-                case EResultOperation.NoStart:
+                case EResultOperation.DidNotStart:
                     result = "No Start";
                     break;
                 case EResultOperation.NoOperation:

@@ -14,19 +14,19 @@ namespace Obsaro.Reporting.Services.Extensions
             var result = String.Empty;
             switch (value)
             {
-                case ETriggerEvent.Transition01:
+                case ETriggerEvent.OffOpen_OnClose:
                     result = "0 -> 1";
                     break;
 
-                case ETriggerEvent.Transition101:
+                case ETriggerEvent.OffOpen_OnClose_OffOpen:
                     result = "0 -> 1 -> 0";
                     break;
 
-                case ETriggerEvent.Transition10:
+                case ETriggerEvent.OnClose_OffOpen:
                     result = "1 -> 0";
                     break;
 
-                case ETriggerEvent.TransitionMinus101:
+                case ETriggerEvent.OnClose_OffOpen_OnClose:
                     result = "0 -> 1 -> 0";
                     break;
             }

@@ -18,7 +18,7 @@ namespace Obsaro.Reporting.Services.Extensions
             string retVal;
 
             // use StoredUnits from the converter to convert the current value to milliseconds.
-            const EDisplayUnitsTime millisecondEnum = EDisplayUnitsTime.Millisecond;
+            const EDisplayUnitsTime millisecondEnum = EDisplayUnitsTime.Milliseconds;
 
             double convertFactor = value.Converter.Factor(value.StoredUnits, millisecondEnum);
             var msvalue = convertFactor * value.CurrentValue;
