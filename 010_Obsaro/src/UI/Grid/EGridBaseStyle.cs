@@ -211,6 +211,7 @@ namespace Obsaro.UI.Grid
 		DropDownList = ComboExclusive,
 		ToleranceTypeCell = ComboExclusive,
 		ViewTriggerCells = ComboEditRO,
+		ComboBoxReadOnly = ComboEditRO,	// the name 013's plot property pages use
 		ColumnGap = DeadCell,
 		CoverLine = DeadCell,
 		ColumnHeaders = ColumnHeader,
@@ -280,7 +281,6 @@ namespace Obsaro.UI.Grid
 		ColumnHeaderSmall = ColumnHeader3,
 		Combo = ComboExclusive,
 		ComboBoxIn = ComboExclusive,
-		ComboBoxReadOnly = ComboEditRO,
 		ComboEditableList = ComboEdit,
 		ConfigureBtn = Static,
 		DATA_NUMBER = NumericEntry,
