@@ -910,6 +910,33 @@ namespace Obsaro.PSLib.UI
 		}
 		#endregion
 
+		#region Standalone control panel
+		/// <summary>
+		/// Set while the standalone control panel is connected to the test set.
+		/// </summary>
+		public bool IsStandaloneCPRunning { get; set; }
+
+		/// <summary>
+		/// Whether the main window shows the standalone control panel tab.
+		/// </summary>
+		public bool StandaloneCPTabActive
+		{
+			get { return m_oMainForm.OuterTabSelector != null && m_oMainForm.OuterTabSelector.Equals(EPSMainTabs.StandaloneControlPanel); }
+		}
+
+		/// <summary>
+		/// Makes oTest the relay's standalone control panel test (an imported one), hooked up to the
+		/// relay's formulas.
+		/// </summary>
+		public void SetStandaloneCPTest(ControlPanelStep oTest)
+		{
+			m_oRelay.StandaloneCPTest = oTest;
+			oTest.FormulaContext.SetParentContext(m_oRelay.FormulaContext);
+			oTest.OnRelayHookup(m_oRelay);
+			IsModelChanged = true;
+		}
+		#endregion
+
 		#region ProtectionWeb and traveler
 		/// <summary>
 		/// Uploads the open relay file to ProtectionWeb (a file never saved is saved first); the
