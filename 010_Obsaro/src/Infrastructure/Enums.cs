@@ -86,7 +86,20 @@ namespace Obsaro.Infrastructure
         Cycles,
         Microseconds,
         /// <summary>The model's own unit, seconds.</summary>
-        Primary
+        Primary,
+        // the names 027's panels use
+        MilliSeconds = Milliseconds,
+        Milliseconds_and_Cycles = Milliseconds,
+        SecondsPreferredToMilliSeconds = Seconds,
+        Seconds_and_Cycles = Seconds,
+        Seconds_dHHMMSSsss_or_xxxxs = Seconds,
+        FractionCycle = Cycles,
+        Auto = Primary,
+        CurrentPreferences = Primary,
+        TimeUnitsConverterInfer = Primary,
+        Full = Primary,
+        SlashN = Primary,
+        Unknown = Primary
     }
 
     /// <summary>
@@ -234,7 +247,12 @@ namespace Obsaro.Infrastructure
         DateTimeMinutes,
 
         /// <summary>Date and time, seconds, e.g. May 27, 2005 @ 19:05:38</summary>
-        DateTimeSeconds
+        DateTimeSeconds,
+        // the names 027's panels use
+        DateHourSecond = DateTimeSeconds,
+        DateTime = DateTimeMinutes,
+        Relay = DateOnly,
+        Standard = DateTimeSeconds
     } // ETimestampFormat
 
     public enum EDisplayUnitsPower

@@ -685,7 +685,9 @@ namespace Obsaro.F6.Model
         OK = 2,
         Warning = 3,
         Fail = 4,
-        Blank = 5
+        Blank = 5,
+        // the names 027's panels use
+        Verified = 6
     }
 
     public enum EResponseTestState

@@ -63,7 +63,7 @@ namespace Obsaro.F6.UI
             get => m_PmuCalibrationOffset_sec; set => m_PmuCalibrationOffset_sec = value; 
         }
 
-        public double RelayNominalFrequency => Relay.NominalFrequency.CurrentValue;
+        public double RelayNominalFrequency => Relay?.NominalFrequency.CurrentValue ?? ((Obsaro.Preferences.SessionPreferences)TestPlanBase.SessionF6Preferences).CyclesReferenceFrequency;
         public IPlaybackTest PlaybackTest => (IPlaybackTest)Test;
         public FInstrument Instrument => m_oInstrument;
         public bool CharacteristicNeedsSave { get; set; }
@@ -367,6 +367,22 @@ namespace Obsaro.F6.UI
             int iSampleCount = oTest.RecordingModel.GetSampleCount(oTest.InstrumentSampleRate);
 
             var oComtrade = MakeComtrade(dSampleRate, iSampleCount);
+            oComtrade.ComtradeHeader.FirstSampleDateTime = oTest.TimestampLastRun_utc;
+            oComtrade.ComtradeHeader.TriggerDateTime = oTest.TimestampLastRun_utc;
+
+            MakeAnalogRecordingComtradeChannels(oComtrade, oTest);
+            MakeDigitalRecordingComtradeChannels(oComtrade, oTest);
+            SaveAsComtrade(oComtrade, sFile, sTargetFolder);
+        }
+
+        /// <summary>
+        /// The recording of a test that is no runnable step (a TransWin test), taken at its
+        /// recording model's instrument rate.
+        /// </summary>
+        public void SaveRecordingAsComtrade(TestBase oTest, string sFile, string sTargetFolder)
+        {
+            RecordingModel oRecording = oTest.RecordingModel;
+            var oComtrade = MakeComtrade(oRecording.GetSampleRate(oRecording.InstrumentSampleRate), oRecording.SampleCount);
             oComtrade.ComtradeHeader.FirstSampleDateTime = oTest.TimestampLastRun_utc;
             oComtrade.ComtradeHeader.TriggerDateTime = oTest.TimestampLastRun_utc;
 

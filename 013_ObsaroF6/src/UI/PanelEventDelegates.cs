@@ -200,6 +200,10 @@ namespace Obsaro.F6.UI
         /// Raised when the selected state changes.
         /// </summary>
         void StateSelectionChanged(int ixNewState);
+        /// <summary>
+        /// The editor's Close button was pressed: the listener closes the popup holding it.
+        /// </summary>
+        void ClosePopup();
     }
     #endregion IHarmonicsEditorChangeListener
 
@@ -286,7 +290,24 @@ namespace Obsaro.F6.UI
             /// </summary>
             SuppresBindingEvents,
 
-            OverlayLatestResult
+            OverlayLatestResult,
+            // the items 027's panels and 013's screens still out listen for
+            DropOffCurve,
+            EnergizeTimeSecs,
+            HideDisabledTests,
+            SeqOutputSignMode,
+            TestSuite,
+            TransducerPointSortBy,
+            TransducerValueUnits,
+            ZoneLabelFont,
+            DisplayFormat,
+            TimersPassFailColors,
+            ShowExpectedActualTolerance,
+            PointsTrimMode,
+            PlotAxisOption,
+            TM__DEFAULT_UNITS,
+            TM__CHART_PREFERENCES,
+            SuppressEventBindings = SuppresBindingEvents
         }
     }
     #endregion F6PlotPrefs//

@@ -453,8 +453,8 @@ namespace Obsaro.PSLib.UI
             gridSense.SetTextBinding(4, SCON, this, (int)SenseInput.ETrigger.Contact1, oTrigger, "Connections");
             // With no trigger, NormallyOpen is used so the condition cell still has an input type
             // to show.
-            var eTrigger = oTrigger?.InputType ?? EWiredInput.NormallyOpen;
-            SetTriggerEventCell(gridSense, 4, TYPE, this, (int)SenseInput.ETrigger.Contact1, oTrigger, oTest.SenseInput, eTrigger);
+            var eTrigger = oTrigger?.InputType ?? EWiredInput.Contact;
+            SetupTriggerEventCell(gridSense, 4, TYPE, this, (int)SenseInput.ETrigger.Contact1, oTrigger, oTest.SenseInput, eTrigger, false);
             gridSense.SetCellDisabled(4, TYPE, PanelReadOnly);
             if (PanelReadOnly)
             {

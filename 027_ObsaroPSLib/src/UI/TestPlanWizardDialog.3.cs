@@ -31,7 +31,7 @@ namespace Obsaro.PSLib.UI
                 string sOverCurve = SR.TestPlanBuilder_51Title;
                 TimeFaultSpec oTimeFault = new TimeFaultSpec();
                 oTimeFault.Label = sFaultName;
-                oTimeFault.FaultType = EFault.F1Ph;
+                oTimeFault.FaultType = EFaultType.PhaseToNeutral;
                 oTimeFault.ParentFunction = oFunction;
                 oFunction.TimeFaults.Add( oTimeFault );
 
@@ -115,7 +115,7 @@ namespace Obsaro.PSLib.UI
                     {
                         TestPoint oPoint = new TestPoint( EUnitsType.PerUnit );
                         oPoint.Value.CurrentValue = ptCurrent;
-                        oPoint.Expected.Operation = EResultExpected.LE;
+                        oPoint.Expected.Operation = EResultExpected.LessEqual;
                         SetPercentTolerance( oPoint.Expected.Tolerance, txtTimeTolerance.DoubleValue );
                         ptCurrent += txtTimeStep.DoubleValue;
                         oMultiple.TestPoints.Add( oPoint );
@@ -188,7 +188,7 @@ namespace Obsaro.PSLib.UI
                     {
                         oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSmoothPickupDropout,
                             SR.QTW_FreqOver( m_asPhaseNames[ i ] ), 3, 3, cmbOverFreqSense );
-                        SetAction( oGeneric, 0, i, EVaryType.Frequency );
+                        SetAction( oGeneric, 0, i, EVaryType.Freq );
                         ResponseTestRampSmooth oFrequencySearchRamp = oGeneric.ResponseTest as ResponseTestRampSmooth;
                         oFrequencySearchRamp.OffsetValue.CurrentValue = m_oPlan.Relay.NominalFrequency.CurrentValue;
                         oFrequencySearchRamp.OffsetDuration.CurrentValue = 60;
@@ -204,7 +204,7 @@ namespace Obsaro.PSLib.UI
                     {
                         oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSmoothPickupDropout,
                             SR.QTW_FreqUnder( m_asPhaseNames[ i ] ), 3, 3, cmbUnderFreqSense );
-                        SetAction( oGeneric, 0, i, EVaryType.Frequency );
+                        SetAction( oGeneric, 0, i, EVaryType.Freq );
                         ResponseTestRampSmooth oFrequencySearchRamp = oGeneric.ResponseTest as ResponseTestRampSmooth;
                         oFrequencySearchRamp.OffsetValue.CurrentValue = m_oPlan.Relay.NominalFrequency.CurrentValue;
                         oFrequencySearchRamp.OffsetDuration.CurrentValue = 60;
@@ -241,7 +241,7 @@ namespace Obsaro.PSLib.UI
                 {
                     ImpedanceFaultSpec oImpFaultSpec = new ImpedanceFaultSpec();
                     oImpFaultSpec.Label = DISTANCE_FAULTS[ i ];
-                    oImpFaultSpec.FaultType = oImpFaultSpec.Label == "Ph-G" ? EFault.F1Ph : EFault.F2Ph;
+                    oImpFaultSpec.FaultType = oImpFaultSpec.Label == "Ph-G" ? EFaultType.PhaseToNeutral : EFaultType.PhaseToPhase;
                     oImpFaultSpec.ParentFunction = oFunction;
                     oFunction.ImpedanceFaults.Add( oImpFaultSpec );
 
@@ -377,7 +377,7 @@ namespace Obsaro.PSLib.UI
                                         sFaultEquation = "V / (2*I)";
                                         break;
                                     default:
-                                        eFaultPhase = EFaultPhases.All;
+                                        eFaultPhase = EFaultPhases.ABC;
                                         sFaultEquation = "V / I";
                                         break;
                                 }

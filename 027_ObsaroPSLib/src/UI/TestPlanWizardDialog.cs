@@ -69,8 +69,8 @@ namespace Obsaro.PSLib.UI
         /// The ground faults are listed A, B, C, and the phase-to-phase list below keeps the same
         /// order.
         /// </summary>
-        private EFaultPhases[]              DISTANCE_GROUND_PHASES = { EFaultPhases.AG, EFaultPhases.BG, EFaultPhases.CG};
-        private EFaultPhases[]              DISTANCE_PHASE_PHASES = { EFaultPhases.ABfault, EFaultPhases.BCfault, EFaultPhases.CAfault };
+        private EFaultPhases[]              DISTANCE_GROUND_PHASES = { EFaultPhases.AN, EFaultPhases.BN, EFaultPhases.CN};
+        private EFaultPhases[]              DISTANCE_PHASE_PHASES = { EFaultPhases.AB, EFaultPhases.BC, EFaultPhases.CA };
 
         /// <summary>
         /// These constants are used as distance grid indexes.
@@ -653,7 +653,7 @@ namespace Obsaro.PSLib.UI
             this.txtNomVoltage.DoubleValue = oRelay.NominalVoltage.CurrentValue;
             // Index 0 of cmbNomVoltage means phase orientation. Any other VoltOrientation selects
             // index 1, so the combo's item order must stay in step with this.
-            this.cmbNomVoltage.SelectedIndex = oRelay.VoltOrientation == EVoltOrientation.Phase ? 0 : 1;
+            this.cmbNomVoltage.SelectedIndex = oRelay.VoltOrientation == EVoltOrientation.LineNeutral ? 0 : 1;
             this.txtNomCurrent.DoubleValue = oRelay.NominalCurrent.CurrentValue;
 
             // Called directly with null arguments so the phase check boxes are shown or hidden to

@@ -26,6 +26,7 @@ namespace Obsaro.PSLib.UI
     using System.Drawing;
     using System.Windows.Forms;
     using F6SR = Obsaro.F6.LocalizedStrings.SR;
+    using SR = Obsaro.PSLib.LocalizedStrings.SR;
 
     /// <summary>
     /// Panel for editing a set of test steps.
@@ -897,7 +898,7 @@ namespace Obsaro.PSLib.UI
                 ixCurrentTest--;
                 int ixDest = ixCurrentTest + ((EItemMove)oStepType == EItemMove.Up ? -1 : 1);
 
-                if ((EItemMove)oStepType == EItemMove.ToPosition)
+                if ((EItemMove)oStepType == EItemMove.To)
                 {
                     Rectangle rc = gridSteps.RangeInfoToRectangle(GridRangeInfo.Cell(ixCurrentTest + TestStepsPanel.s_ixRow1stTest, ENB));
                     ixDest = MoveToPositionDialog.Show(Dispatcher.MainForm as IWin32Window, ixCurrentTest, m_oTestPlan.Tests.Count, gridSteps.PointToScreen(rc.Location));
@@ -1010,7 +1011,7 @@ namespace Obsaro.PSLib.UI
             EItemMove moveTestStep = (EItemMove)((BarItem)oSender).Tag;
             int ixPos = (int)((BarItem)m_oMenuMoveItem.ParentBarItem).Tag;
             int ixDest = ixPos + (moveTestStep == (EItemMove)EItemMove.Up ? -1 : 1);
-            if (moveTestStep == EItemMove.ToPosition)
+            if (moveTestStep == EItemMove.To)
             {
                 Rectangle rc = gridSteps.RangeInfoToRectangle(GridRangeInfo.Cell(ixPos + TestStepsPanel.s_ixRow1stTest, ENB));
                 ixDest = MoveToPositionDialog.Show(Dispatcher.MainForm as IWin32Window, ixPos, m_oTestPlan.Tests.Count, gridSteps.PointToScreen(rc.Location));

@@ -9,7 +9,7 @@ using Syncfusion.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
-	public partial class GridControlBase : Control, ISupportInitialize
+	public partial class GridControlBase : ScrollControl, ISupportInitialize
 	{
 		private Color m_oGridLineColor = SystemColors.ControlLight;
 		private readonly GridModel m_oModel;
@@ -100,12 +100,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		protected bool HScroll { get; set; }
 		public SelectionMode ListBoxSelectionMode { get; set; }
 		public GridSelectionFlags AllowSelection { get; set; }
-		public bool SmartSizeBox { get; set; }
 		public bool ThemesEnabled { get; set; }
 		public bool HScrollPixel { get; set; }
 		public bool VScrollPixel { get; set; }
-		public bool VerticalThumbTrack { get; set; }
-		public bool HorizontalThumbTrack { get; set; }
 		public bool HighlightFrozenLine { get; set; }
 		public bool UseRightToLeftCompatibleTextBox { get; set; }
 
@@ -474,7 +471,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				oRenderer.OnDraw(g, r, ixRow, ixCol, oSI);
 			DrawBorders(g, r, oSI);
 			if(m_oSelections.Contains(ixRow, ixCol))
-				using(SolidBrush b = new SolidBrush(Color.FromArgb(64, SystemColors.Highlight)))
+				using(SolidBrush b = new SolidBrush(m_oAlphaBlendSelectionColor))
 					g.FillRectangle(b, r);
 		}
 
@@ -525,7 +522,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				return -1;
 			GridStyleInfo oSI = m_oModel[r, c];
 			string sBase = oSI.BaseStyle ?? m_oModel.DefaultBaseStyleName(r, c) ?? string.Empty;
-			if(r != 0 && oSI.CellType != "Header" && sBase.IndexOf("Header", StringComparison.OrdinalIgnoreCase) < 0)
+			if(!AllowColumnResizeUsingCellBoundaries && r != 0 && oSI.CellType != "Header" && sBase.IndexOf("Header", StringComparison.OrdinalIgnoreCase) < 0)
 				return -1;
 			int x = 0;
 			foreach(int ixCol in VisibleIndexes(false))

@@ -25,8 +25,13 @@ namespace Syncfusion.Windows.Forms.Grid
 		ResizeCol = ResizeColumn, ResizeCellsUnsorted = ResizeColumn, ResizeWithRightNeighbor = ResizeColumn, SupressLastColumnUnsizing = ResizeColumn,
 		LimitMinRowHeightToMinPreferred = ResizeColumn, ResizeSyncronized = ResizeColumn, OnMouseMove = ResizeColumn, ResizeSiblingsProportionally = ResizeColumn,
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
+		// names 013's arc angles dialog gives: they let the user drag column edges like ResizeColumn
+		ResizeStyle = ResizeColumn, ResizeCellsOnly = ResizeColumn, SimpleStyle = ResizeColumn,
+		ResizeSyncronizedBorder = ResizeColumn,
 		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
 		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
+		// s15a: the name 013's signal generator grids give; it lets the user drag column edges like ResizeColumn
+		ResizeByDoubleClickOnRightBorder = ResizeColumn,
 		// names 027 gives: ResizeDisabled resizes nothing, the others let the user drag column edges like ResizeColumn
 		ResizeDisabled = None,
 		AlignedAfterCell = ResizeColumn, AllBorders = ResizeColumn, AllowSizeColByMouseDrag = ResizeColumn, AllowSmartSizeCol = ResizeColumn,
@@ -74,7 +79,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		ClickOnCellEditAsRequiredNoKey, ClickOnCellEditElementOnce, ClickOnCellEnterKeyTab, ClickOnCellOrDoubleClickOnCell, ClickOnSelectedCell, ClickOnceToEdit,
 		DblClickOnCellEdit, OtherControlActivate, SelectContentsOnDblClickAlways, SelectFocusOnly, SelectionMoveThenActivate, SingleClickOnText,
 		WhenCellIsCurrentAndClicked,
-		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly }
+		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly,
+		// name 013's arc angles dialog gives: a click makes the cell current and edits it
+		ActivateSingleClickArrowKeysAndEdit }
 	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
 		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly,
@@ -88,6 +95,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		SerializeByRowCol, SerializeCells, SerializeColumns, SerializeContent, SerializeContents, SerializeCoveredCells,
 		SerializeDataBindingAndCurrentCell, SerializeDisplayText, SerializeIntoCode, SerializeInvisibleCells, SerializeModel, SerializeValues,
 		SpecifiedArea,
+		SerializeByColumn,
 		SerializeColumnsOnly, SerializeComposits, SaveTextAsIs, SerializeOnlyBoundValues, IncludeStaticRows, Disabled }
 	public enum GridClickedOnDisabledCellBehavior { Default, FreezeSelectionAndCurrentCell, DoNothing, SelectGridDisplay, PreventCurrentCellMove, BeepEnabledBehavior, BringClickedCellIntoView, ResetCurrentCell, SelectCell,
 		ActivateAndPerformAction, EnabledInAllWindows, PreventCurrentCellMovement, AllowDrillthrough, ShowTextControl, ActivateCell,
@@ -106,7 +114,13 @@ namespace Syncfusion.Windows.Forms.Grid
 		ThemedNoEditWhenSelected, WriteRow,
 		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly, AllowFocus,
 		// name 013's COMTRADE grids give: it keeps no current cell, as Default
-		CancelSelection = Default }
+		CancelSelection = Default,
+		// s15a: the name 013's older harmonics editor gives: it keeps no current cell, as Default
+		SelectOnly = Default,
+		// name 013's arc angles dialog gives: as Default
+		ActivateWrappingCell = Default,
+		// names 013's plot property pages give: as Default
+		BehaveAsDefaultBackground = Default, SetRangeFocus = Default }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 

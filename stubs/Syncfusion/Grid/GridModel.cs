@@ -56,7 +56,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// </summary>
 		public void ResizeToFit(GridRangeInfo oRange, GridResizeToFitOptions eOptions)
 		{
-			GridRangeInfo oCells = oRange.ExpandRange(1, 1, m_oModel.RowCount, m_oModel.ColCount);
+			int ixFirst = (eOptions & GridResizeToFitOptions.IncludeHeaders) != 0 ? 0 : 1;
+			GridRangeInfo oCells = oRange.ExpandRange(ixFirst, ixFirst, m_oModel.RowCount, m_oModel.ColCount);
 			for(int ix = m_bRows ? oCells.Top : oCells.Left; ix <= (m_bRows ? oCells.Bottom : oCells.Right); ix++)
 			{
 				int iSize = 0;
@@ -167,7 +168,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public class GridModelCoveredRanges : IEnumerable
 	{
-		private readonly List<GridRangeInfo> m_cRanges = new List<GridRangeInfo>();
+		private readonly GridRangeInfoList m_cRanges = new GridRangeInfoList();
 		private readonly GridModel m_oModel;
 
 		internal GridModelCoveredRanges(GridModel oModel)
@@ -177,8 +178,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int Count { get { return m_cRanges.Count; } }
 
-		/// <summary>The covered ranges, a copy.</summary>
-		public GridRangeInfo[] Ranges { get { return m_cRanges.ToArray(); } }
+		/// <summary>The covered ranges themselves: a range removed from this list is uncovered at the next paint.</summary>
+		public GridRangeInfoList Ranges { get { return m_cRanges; } }
 
 		public void Add(GridRangeInfo oRange)
 		{
@@ -367,7 +368,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			set
 			{
 				if(value < m_icRows)
+				{
+					// rows cut off take their cells and the ranges covering them along
 					DropCells(r => r > value);
+					CoveredRanges.ShiftRows(value + 1, value - m_icRows);
+				}
 				m_icRows = Math.Max(0, value);
 				Invalidate();
 			}

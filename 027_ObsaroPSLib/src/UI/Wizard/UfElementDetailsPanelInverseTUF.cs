@@ -109,7 +109,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     EventHandler oEH = new EventHandler(MenuTimeCharacteristics_Clicked);
 
 					m_oMenuTimeCharacteristics = PSMenuHelper.BuildMenuTimeCharacteristics(
-						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.OcInverseTime), 
+						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.Overcurrent), 
 						oEH, null, true);
                 }
 
@@ -134,7 +134,7 @@ namespace Obsaro.PSLib.UI.Wizard
 							// characteristic unchanged and raises no change notification.
 							m_oElement.TestInfo.CharacteristicProp.Characteristic =
 								DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
-									ETimeFunction.UfInverseTime, dlg.Lookup, dlg.Family);
+									ETimeFunction.UnderFrequency, dlg.Lookup, dlg.Family);
 
 							NotifyModelChanged(true);
                         }
@@ -177,12 +177,12 @@ namespace Obsaro.PSLib.UI.Wizard
 		{
 			// If we click on the openDlg button and we don't have any tolerance object yet...
 			// Create it.
-			if (m_oElement.LocalTolerance == null) 
+			if (m_oElement.LocalToleranceInfo == null) 
 			{
-				m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.UndervoltageOvervoltage);
+				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.UndervoltageOvervoltage);
 			}
 
-			using (TolerancesDialog tolDialog = new TolerancesDialog (m_oElement.LocalTolerance)) 
+			using (TolerancesDialog tolDialog = new TolerancesDialog (m_oElement.LocalToleranceInfo)) 
 			{
 				tolDialog.ShowDialog(TopLevelControl);
 			}

@@ -67,7 +67,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // panels retry here.
             if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null)
             {
-                s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UndervoltageTime, "DT", "COMMON");
+                s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderVoltage, "DT", "COMMON");
                 m_cDTimeCharsData = new List<DataSourceElement>();
                 m_cDTimeCharsData.Add(new DataSourceElement(null, SR.TimeCharacteristic_None));
                 m_cDTimeCharsData.Add(new DataSourceElement(s_oDefTime, s_oDefTime.Name));
@@ -84,7 +84,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
 			// The lookup is repeated on load without a null check, so CharacteristicsLibrary must
 			// be set by the time the panel loads.
-			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UndervoltageTime, "DT", "COMMON");
+			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderVoltage, "DT", "COMMON");
         }
 		
 		/// <summary>
@@ -125,12 +125,12 @@ namespace Obsaro.PSLib.UI.Wizard
 		{
 			// The first click copies the definite-time voltage defaults into the element, so edits
 			// in the dialog change only this element's tolerances.
-			if (m_oElement.LocalTolerance == null)
+			if (m_oElement.LocalToleranceInfo == null)
 			{
-				m_oElement.LocalTolerance = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.DefiniteTimeVoltage);
+				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.DefiniteTimeVoltage);
 			}
 
-			using (TolerancesDialog td = new TolerancesDialog(m_oElement.LocalTolerance))
+			using (TolerancesDialog td = new TolerancesDialog(m_oElement.LocalToleranceInfo))
 			{
 				td.ShowDialog(this.TopLevelControl);
 			}

@@ -117,7 +117,7 @@ namespace Obsaro.PSLib.UI.psm
 
          splitContainerAdv1.Panel1.BackgroundColor = new BrushInfo(Color.AliceBlue);
          splitContainerAdv1.Panel2.BackgroundColor = new BrushInfo(Color.AliceBlue);
-         m_oDisplayParams.Coordinates = EVectorMode.RealImaginary;
+         m_oDisplayParams.Coordinates = EVectorMode.Cartesian;
          InitializeDiagram();
 
          ctrlSources.ParentDiagramControl = DiagramControl;
@@ -177,7 +177,7 @@ namespace Obsaro.PSLib.UI.psm
             List<string> lstLines = new List<string>(
                m_oPnlDiagram.CurrentLineElements.Select(x => m_oPnlDiagram.GetFaultLocationLabel(x)));
             List<string> lstBusses = new List<string>(
-               m_oPnlDiagram.CurrentBusElements.Select(x => LocalizedStrings.SR.DefaultBusLabel(m_oPnlDiagram.GetFaultLocationLabel(x))));
+               m_oPnlDiagram.CurrentBusElements.Select(x => Obsaro.ETAModel.LocalizedStrings.SR.DefaultBusLabel(m_oPnlDiagram.GetFaultLocationLabel(x))));
             List<string> lstTestPoints = new List<string>(
                m_oPnlDiagram.CurrentNonBusLocationElements.Select(x => m_oPnlDiagram.GetLocationLabel(x)));
             List<string> lstCoupledLines = new List<string>(
@@ -276,7 +276,7 @@ namespace Obsaro.PSLib.UI.psm
             {
                TransmissionLineTestPoint tp = oPsm.TestPoints[oPsm.CurrentTestPointIndex];
 
-               if (tp.Enabled.CurrentValue && tp.BreakerPosition != EMeasurementPoint.None)
+               if (tp.Enabled.CurrentValue && tp.BreakerPosition != EMeasurementPoint.Undefined)
                {
                   ctrlBreaker.Show();
                   ctrlSwitch.Show();
