@@ -41,7 +41,7 @@ namespace Syncfusion.Calculate
 
     /// <summary>
     /// Computes the formula with each [key] standing for the value kept under that key; a key
-    /// that has no value stays in the text and makes the formula invalid.
+    /// that has no value stays in the text and makes the formula invalid, which throws.
     /// </summary>
     public string ParseAndCompute(string formula)
     {
@@ -68,7 +68,14 @@ namespace Syncfusion.Calculate
         }
         i = nClose + 1;
       }
-      return m_oEngine.ParseAndComputeFormula(sb.ToString());
+      // A formula that does not parse is refused with an exception (the callers catch it); a
+      // value error comes back as its text.
+      string sResult = m_oEngine.ParseAndComputeFormula(sb.ToString());
+      if (sResult == CalcEngine.cInvalidExpression)
+      {
+        throw new ArgumentException(sResult, "formula");
+      }
+      return sResult;
     }
   }
 }
