@@ -14,7 +14,10 @@ namespace Obsaro.Util
 			Execute = Initial,
 			Do = Initial,
 			CATALOG = Initial,
-			DeleteEntry
+			DeleteEntry,
+			Setup = Initial,
+			Discard,
+			RecallUnapplied
 		}
 
 		/// <summary>

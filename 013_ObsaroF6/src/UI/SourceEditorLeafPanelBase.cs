@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
@@ -1334,6 +1335,35 @@ namespace Obsaro.F6.UI
 
         #endregion
         #endregion Methods 
+        #region Source colour popup
+
+        /// <summary>
+        /// Opens the colour popup under the clicked cell; the pick arrives through the colour
+        /// control's ColorSelected event.
+        /// </summary>
+        protected void ShowColorSelector(BoundGrid oGrid, ColorUIControl oColorUI, PopupControlContainer oPopup, int ixRow, int ixCol)
+        {
+            Rectangle oCell = oGrid.RangeInfoToRectangle(GridRangeInfo.Cell(ixRow, ixCol));
+            oPopup.ParentControl = oGrid;
+            oPopup.ShowPopup(oGrid.PointToScreen(new Point(oCell.Left, oCell.Bottom)));
+        }
+
+        /// <summary>
+        /// Gives the source the colour picked in the popup, redraws its swatch and closes the popup.
+        /// A caller that records the change as an undo action itself passes bCallerNotifies, so the
+        /// model is not reported changed twice.
+        /// </summary>
+        protected void ProcessColorSelection(Source oSource, BoundGrid oGrid, ColorUIControl oColorUI, PopupControlContainer oPopup, int ixRow, int ixCol, bool bCallerNotifies = false)
+        {
+            oSource.CustomColor = oColorUI.SelectedColor;
+            oGrid.DrawColorSwatchCell(ixRow, ixCol, oColorUI.SelectedColor);
+            oGrid.Invalidate();
+            oPopup.HidePopup(PopupCloseType.Done);
+            if (!bCallerNotifies)
+                NotifyModelChanged(false);
+        }
+
+        #endregion
         #region Source-list menus (panels that handle the menu clicks themselves)
 
         /// <summary>

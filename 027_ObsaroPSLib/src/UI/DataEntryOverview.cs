@@ -12,6 +12,7 @@ namespace Obsaro.PSLib.UI
   using Obsaro.Preferences;
   using Obsaro.PSLib.LocalizedStrings;
   using CysaRo;
+  using CysaRo = global::CysaRo;
   using Obsaro.Util;
   using Obsaro.UI.Grid;
   using Obsaro.UI.LeafPanels;

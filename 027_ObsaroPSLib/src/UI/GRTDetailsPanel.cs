@@ -10,6 +10,7 @@ namespace Obsaro.PSLib.UI
     using Syncfusion.Windows.Forms.Tools;
     using Syncfusion.Windows.Forms.Diagram;
     using CysaRo;
+    using CysaRo = global::CysaRo;
     using System.Windows.Forms;
     using EF6TestContext = Obsaro.F6.UI.ETestContext;
 

@@ -538,7 +538,7 @@ namespace Obsaro.PSLib.UI
 
                 // Text and check box edits are recorded with their old value so they can be
                 // undone.
-                oAct = new Util.GridCellChangeAction(oSrcGrid, ixRow, ixColumn, oDataSource, sDataMember, oOldValue);
+                oAct = new Obsaro.Util.GridCellChangeAction(oSrcGrid, ixRow, ixColumn, oDataSource, sDataMember, oOldValue);
                 break;
             }
 

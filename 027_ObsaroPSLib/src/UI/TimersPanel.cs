@@ -58,6 +58,7 @@ namespace Obsaro.PSLib.UI
 
         // Contextual menu for Item Clicked
         private PopupMenu m_oMenuMoveItem;
+        private PSTimerBase m_oCurrentTimer;
 
         private BoundGrid grid1;
 
