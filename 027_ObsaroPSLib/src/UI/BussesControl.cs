@@ -98,7 +98,7 @@ namespace Obsaro.PSLib.UI
             // PowerModelPlaybackTest.
             m_oTest = ((F6Dispatcher)Dispatcher).Test;
 
-            ResyncSingleGridToModel(grid1, preserveColumnWidths: true);
+            ResyncSingleGridToModel(grid1, bPreserveColumnWidths: true);
 
             // The row count may have changed, so the panel is resized to the new grid.
             DoLayout();

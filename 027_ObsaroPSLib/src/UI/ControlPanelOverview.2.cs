@@ -418,7 +418,7 @@ namespace Obsaro.PSLib.UI
                 this.gridCPSources.SetCellDisabled(iRow, 5, this.CPTest.IsConnected);
                 this.gridCPSources.SetCheckBoxBinding(iRow, 8, this, null, oCPInfo, "IncludeInRampSet");
 
-                this.SetupAmplitude(this.gridCPSources, iRow, AMP, this, null, oCPInfo, oSrc, this.GetMaxAmplitudeForSelectedRange(oSrc));
+                this.SetupAmplitude(this.gridCPSources, iRow, AMP, this, oCPInfo, oSrc, this.GetMaxAmplitudeForSelectedRange(oSrc));
                 this.SetupPhase(this.gridCPSources, iRow, 11, this, null, oCPInfo, oSrc);
 
                 // A DC source has no frequency. Column 12 shows the DC symbol, and the spin cell

@@ -541,7 +541,7 @@ namespace Obsaro.PSLib.UI
 				{
 					//we have a valid measurement of the selected channel:
 					//display in Operating Status Page
-					double dFinalValue = CPTest.MeteringInfo.TranslateOutputToInput(dTranslated);
+					double dFinalValue = CPTest.MeteringInfo.TranslateOutputToInput(dTranslated, CPTest.TargetValue(CPTest.Relay));
 					// The value is scaled to the display units chosen by the primary/secondary
 					// preference, and the unit symbol is taken from the same preference so number
 					// and label agree.

@@ -701,7 +701,7 @@ namespace Obsaro.PSLib.UI
                 case DELITEM:
                     // A true result abandons the delete before any change is made or any action is
                     // recorded.
-                    if (VerifyGridRowDelete((StyledGrid)oSrcGrid))
+                    if (VerifyGridRowDelete((BoundGrid)oSrcGrid))
                         return;
                     // oTag is the model index, not the grid row; ignored types and sub-rows make
                     // the two differ.
@@ -852,7 +852,7 @@ namespace Obsaro.PSLib.UI
 
             // The action is recorded before the model-changed notice, which rebuilds the grid when
             // bResync is set.
-            m_oParentLeafPanel.DoAction(oAction);
+            ParentLeaf.DoAction(oAction);
             NotifyModelChanged(bResync);
         }
   

@@ -583,7 +583,7 @@ namespace Obsaro.PSLib.UI
                         // This sits inside the test plan loop and bFileChanged is not reset per
                         // plan, so once any plan in the file changes, the file is saved after that
                         // plan and after every later plan.
-                        oRelay.IOHelper.SaveRelay(sFilename, false, true);
+                        oRelay.IOHelper.SaveRelay(sFilename, false, true, true);
                     }
                 }
 

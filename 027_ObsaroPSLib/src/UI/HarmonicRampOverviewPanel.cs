@@ -395,7 +395,7 @@ namespace Obsaro.PSLib.UI
                     var oRange = m_oTest.MaxAllowableRange(oChannel);
                     gridStates.SetCheckBoxBinding(ixRow, ENBH, this, null, oStateInfo, "HarmonicEnabled");
                     // Amplitude is shown in primary units, formatted for each channel's kind.
-                    gridStates.SetFormulaPriSecBinding(ixRow, AMPL, this, null, oStateInfo, "Amplitude", EDisplayUnitsPriSec.Primary, true, FormatString(oChannel));
+                    gridStates.SetFormulaPriSecBinding(ixRow, AMPL, this, null, oStateInfo, "Amplitude", EDisplayUnitsPriSec.Primary, true, FormatString(oChannel, 0.0, false));
                     gridStates.SetDecimalBinding(ixRow, PHAS, this, null, oStateInfo, "Phase", "0.0°");
                     gridStates.SetDecimalBinding(ixRow, FREQ, this, null, oStateInfo, "Frequency", "0.000 Hz");
                 }

@@ -68,7 +68,7 @@ namespace Obsaro.PSLib.UI
         #region Construction
         public QueryInstrumentPanel(PSOuterTabPanelBase oOuter)
         {
-            this.Init(oOuter);
+            this.Init(oOuter, null);
             InitializeComponent();
 
             Grid = grid1;

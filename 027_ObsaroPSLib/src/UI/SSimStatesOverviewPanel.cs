@@ -1266,7 +1266,7 @@ namespace Obsaro.PSLib.UI
 				    }
 
 				    // amplitude & phase edits follow
-				    SetupAmplitude(grid1, ixRow, ixCol, this, null, OSS, oSource, -1);
+				    SetupAmplitude(grid1, ixRow, ixCol, this, OSS, oSource, -1);
 				    SetupPhase(grid1, ixRow, ixCol+1, this, null, OSS, oSource);
 
 				    // frequency override

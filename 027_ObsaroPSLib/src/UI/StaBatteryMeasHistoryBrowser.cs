@@ -524,6 +524,14 @@ namespace Obsaro.PSLib.UI
         #endregion PSLeafPanelBase Overrides
 
         #region PS Class Specific
+        /// <summary>
+        /// A reading for a grid cell: double.MinValue marks a missing reading, shown blank.
+        /// </summary>
+        private static object DoubleCellValue(double dValue)
+        {
+            return dValue == double.MinValue ? (object)string.Empty : dValue;
+        }
+
 
         /// <summary>
         /// Do all the Syncfusion grid initialization that makes this

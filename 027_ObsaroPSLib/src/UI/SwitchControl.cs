@@ -9,6 +9,7 @@ using Obsaro.F6.UI;
 using Obsaro.UI.LeafPanels;
 using Obsaro.F6.Model;
 using Obsaro.ETAModel;
+using EFaultPhases = Obsaro.Infrastructure.EFaultPhases;
 
 
 namespace Obsaro.PSLib.UI

@@ -28,6 +28,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public bool IsEditing { get { return IsActive && m_oRenderer.Control != null; } }
 		public bool IsModified { get; internal set; }
 		public bool IsInMoveTo { get; private set; }
+		/// <summary>Whether the text in the cell's editor would pass validation (true when nothing is being edited).</summary>
+		public bool IsValid { get { return !IsEditing || (m_oRenderer.ValidateString(m_oRenderer.ControlText) && IsInValidateRange(m_oRenderer.ControlText)); } }
 		public int MoveToRowIndex { get; private set; }
 		public int MoveToColIndex { get; private set; }
 		public string ErrorMessage { get; set; }
