@@ -430,7 +430,7 @@ namespace Obsaro.PSLib.UI
       protected override void DeleteEntry(WiredOutput oOutput, EUndoRedoAction eAction)
       {
         // Removes by the stored index, not by the object.
-        m_oTest.RemoveWiredOutputAt(m_ixChannel);
+        m_oTest.RemoveWiredOutputAt(EFaultType.AllFaults, m_ixChannel);
       }
       protected override WiredOutput NewEntry()
       {
