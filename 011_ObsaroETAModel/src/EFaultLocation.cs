@@ -45,6 +45,21 @@ namespace Obsaro.ETAModel
         Winding2 = 22,
         Winding3 = 23,
         CoupledLine1a = 24,
-        CoupledLine1b = 25
+        CoupledLine1b = 25,
+
+        // the fault places of the transmission test points as 027's test-point grid names them
+        LocalBus = 26,
+        RemoteBusLeg1End = 27,
+        RemoteBusLeg1Middle = 28,
+        RemoteBusLeg1TEEInternalEnd = 29,
+        RemoteBusLeg1TEETransInternalEnd = 30,
+        RemoteBusLeg1TEETransInternalMiddle = 31,
+        RemoteBusLeg2End = 32,
+        RemoteBusLeg2Middle = 33,
+        RemoteBusLeg2TEETransInternalEnd = 34,
+        RemoteBusLeg2InternalTEEEnd = 35,
+        RemoteBusLeg2InternalTEEMiddle = 36,
+        RemoteBusLeg3End = 37,
+        RemoteBusLeg3Middle = 38
     }
 }

@@ -90,7 +90,8 @@ namespace Obsaro.IO
 		Open = Replace,
 		Default = UseDefault,
 		// the names 027's panels use
-		ReOpen = Replace
+		ReOpen = Replace,
+		Explicit = Replace
 	}
 	#endregion
 

@@ -525,6 +525,14 @@ namespace Obsaro.F6.Model {
     }
 
     /// <summary>
+    /// Whether the plan is enabled, kept on its proxy in the relay.
+    /// </summary>
+    [XmlIgnore]
+    public FormulaHolder<bool> Enabled {
+      get { return GetProxy().Enabled; }
+    }
+
+    /// <summary>
     /// Renaming the plan also renames its proxy, but only when the relay already has a proxy
     /// collection and this plan is found in it.
     /// </summary>

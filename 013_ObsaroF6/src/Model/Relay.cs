@@ -2385,6 +2385,14 @@ namespace Obsaro.F6.Model
             SettingsNode oNode = GetNonRCENode(ix);
         }
 
+        /// <summary>
+        /// Finds or creates a setting known by one name, its id and its symbol alike.
+        /// </summary>
+        public Setting FindOrCreateSetting(SettingsNode oNode, string sName, bool bIsActiveGroup)
+        {
+            return FindOrCreateSetting(oNode, sName, sName, bIsActiveGroup);
+        }
+
         public Setting FindOrCreateSetting(SettingsNode oNode, string sUniqueId, string sSymbol, bool bIsActiveGroup)
         {
             Setting setting = null;

@@ -138,6 +138,13 @@ namespace Obsaro.F6.UI
         AddMultipleTestPoints = 1L << 40,
         AddArcAngleTestPoints = 1L << 41,
         CreateRelayFromTemplate = 1L << 42,
+        InsertTestAtEnd = 1L << 43,
+        PasteTestAtEnd = 1L << 44,
+        InsertFirst = 1L << 45,
+        SelectItem = 1L << 46,
+        NotifyParent = 1L << 47,
+        // every append action: tested with & by the plan and step panels
+        Append = AppendNewPlan | AppendPlanClone | AppendPlanClipboard | AppendTestClone | AppendTestClipboard,
         // the names PSLib uses for the same actions
         ClearResultsByUsersAndAllVersions = ClearResultsByUser,
         Topper_NewTestSet = AddTestPlanBuilderPlan

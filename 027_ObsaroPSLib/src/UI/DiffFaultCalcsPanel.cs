@@ -116,11 +116,11 @@ namespace Obsaro.PSLib.UI
             {
                 // Any button other than the first four maps to SagToTripping.
                 this.DiffTest.TestMethod =
-                    rbThis == this.rbMethod1 ? EDiffCharTestMethod.Method1 :
-                    rbThis == this.rbMethod2 ? EDiffCharTestMethod.Method2 :
-                    rbThis == this.rbMethod3 ? EDiffCharTestMethod.Method3 :
-                    rbThis == this.rbMethod4 ? EDiffCharTestMethod.Method4 :
-                    EDiffCharTestMethod.Method5;
+                    rbThis == this.rbMethod1 ? EDiffTestMethod.Method1 :
+                    rbThis == this.rbMethod2 ? EDiffTestMethod.Method2 :
+                    rbThis == this.rbMethod3 ? EDiffTestMethod.Method3 :
+                    rbThis == this.rbMethod4 ? EDiffTestMethod.Method4 :
+                    EDiffTestMethod.Method5;
                 this.NotifyModelChanged(true);
             }
         }
@@ -133,15 +133,15 @@ namespace Obsaro.PSLib.UI
             this.m_bIgnoreEvents = true;
             switch (this.DiffTest.TestMethod)
             {
-                case EDiffCharTestMethod.Method1:
+                case EDiffTestMethod.Method1:
                     this.rbMethod1.Checked = true; break;
-                case EDiffCharTestMethod.Method2:
+                case EDiffTestMethod.Method2:
                     this.rbMethod2.Checked = true; break;
-                case EDiffCharTestMethod.Method3:
+                case EDiffTestMethod.Method3:
                     this.rbMethod3.Checked = true; break;
-                case EDiffCharTestMethod.Method4:
+                case EDiffTestMethod.Method4:
                     this.rbMethod4.Checked = true; break;
-                case EDiffCharTestMethod.Method5:
+                case EDiffTestMethod.Method5:
                     this.rbMethod5.Checked = true; break;
             }
             this.m_bIgnoreEvents = false;

@@ -13,6 +13,7 @@ using Obsaro.PSLib.Util;
 using Obsaro.UI.Grid;
 using Obsaro.Units;
 using Obsaro.Util;
+using Obsaro.FormulaEngine;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 

@@ -13,6 +13,8 @@ using CysaRo;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
+using Obsaro.FormulaEngine;
+using Obsaro.Units;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;

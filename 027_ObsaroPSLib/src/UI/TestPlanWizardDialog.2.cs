@@ -464,10 +464,10 @@ namespace Obsaro.PSLib.UI
 			// The first combo entry means line-to-neutral, and any other selection means
 			// line-to-line.
 			oRelay.VoltOrientation = 
-				(DI.EVoltOrientation)
+				(Obsaro.F6.Model.EVoltOrientation)
 				(cmbNomVoltage.SelectedIndex == 0 ?
-					DI.EVoltOrientation.LineNeutral :
-					DI.EVoltOrientation.LinePair);
+					Obsaro.F6.Model.EVoltOrientation.LineNeutral :
+					Obsaro.F6.Model.EVoltOrientation.LineLine);
 			if(oRelay.NominalFrequency.CurrentValue != oSession.CyclesReferenceFrequency)
 				oRelay.NominalFrequency.SetCurrentValueAndClearFormula(oSession.CyclesReferenceFrequency);
 			// This frequency is cached for the cycle and second conversions in the build methods.

@@ -15,6 +15,7 @@ using Obsaro.F6.Model;
 using Obsaro.UI.Grid;
 using Syncfusion.Windows.Forms.Grid;
 using EFaultPhases = Obsaro.F6.Model.EFaultPhases;
+using EVoltOrientation = Obsaro.F6.Model.EVoltOrientation;
 
 namespace Obsaro.PSLib.UI
 {

@@ -179,7 +179,7 @@ namespace Obsaro.PSLib.UI
                 PSDispatcher.MultiSelectPlansList.Add((TestPlanDescriptor)gridPlans[row, 0].Tag);
 			}
 
-			((OuterTabPanelBase)Dispatcher.MainForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).HintPanel.HintControls[1].Enabled = (gridPlans.SelectedRows.Count == 1);
+			((OuterTabPanelBase)Dispatcher.MainForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).HintControls[1].Enabled = (gridPlans.SelectedRows.Count == 1);
 		}
 
 		private void gridPlans_CellClick(object sender, GridCellClickEventArgs e)

@@ -276,7 +276,7 @@ namespace Obsaro.PSLib.UI
             }
 
             // set the enabled state of the 'Add Test' button on the hint bar
-            (this.Dispatcher.MainForm.FindOuterTabPanelBySelector(EPSMainTabs.TestPlan) as OuterTabPanelBase).HintPanel.HintControls[1].Enabled
+            (this.Dispatcher.MainForm.FindOuterTabPanelBySelector(EPSMainTabs.TestPlan) as OuterTabPanelBase).HintControls[1].Enabled
                 = this.gridSteps.SelectedRows.Count.Equals(1);
         }
 

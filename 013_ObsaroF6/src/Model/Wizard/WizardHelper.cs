@@ -1039,6 +1039,35 @@ namespace Obsaro.F6.Model.Wizard
             }
         }
 
+        /// <summary>
+        /// True when the group's source configuration takes no current (a voltage-only group).
+        /// </summary>
+        public static bool IsCTNotInGroup(WizGroupBase oGroup)
+        {
+            return !GetSourceConfigName(oGroup).Contains("I");
+        }
+
+        /// <summary>
+        /// True when the group's source configuration takes no voltage (a current-only group).
+        /// </summary>
+        public static bool IsVTNotInGroup(WizGroupBase oGroup)
+        {
+            return !GetSourceConfigName(oGroup).Contains("V");
+        }
+
+        private static string GetSourceConfigName(WizGroupBase oGroup)
+        {
+            if (oGroup is WizOcGroup)
+                return ((WizOcGroup)oGroup).SourceConfig.ToString();
+            if (oGroup is WizFrequencyGroupBase)
+                return ((WizFrequencyGroupBase)oGroup).SourceConfig.ToString();
+            if (oGroup is WizOvGroup)
+                return ((WizOvGroup)oGroup).SourceConfig.ToString();
+            if (oGroup is WizUvGroup)
+                return ((WizUvGroup)oGroup).SourceConfig.ToString();
+            return string.Empty;
+        }
+
         #endregion
     }
 

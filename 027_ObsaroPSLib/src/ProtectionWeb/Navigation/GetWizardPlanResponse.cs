@@ -7,5 +7,7 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class GetWizardPlanResponse : Response
     {
+        [DataMember]
+        public byte[] File { get; set; }
     }
 }

@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Media;
 using System.Windows.Forms;
+using EVoltOrientation = Obsaro.F6.Model.EVoltOrientation;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

@@ -243,7 +243,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			BindReferenceProperty( oGrid, SMUL, VAL, this, oTestInfo.TargetSettingMultiplier, false );
 
 			// Only show binary search for pickup test
-			bool bShowBinarySearch = m_oElement.PickupInfo.RawTest == EProtestGRT.Binary;
+			bool bShowBinarySearch = m_oElement.PickupInfo.RawTest == EWizardTest.BSRHOI;
 			// The ramp type binding is only set when the pickup test uses binary search. Otherwise
 			// the row is just hidden below, and any earlier binding stays in place.
 			if( true == bShowBinarySearch )

@@ -47,7 +47,7 @@ namespace Obsaro.PSLib.UI.Wizard
                         {
                             // Selection is by timing test kind, so one element may also appear on
                             // pickup pages chosen by element type.
-                            if (element.TimedInfo.RawTest == EProtestGRT.OC_MultiPoint)
+                            if (element.TimedInfo.RawTest == EWizardTest.TOCPLT)
                             {
                                 OcElementDetailsPanelMultipoint oPanel = new OcElementDetailsPanelMultipoint(element.TimedInfo, false);
                                 oPanel.Title = element.TimingLabelOrId;

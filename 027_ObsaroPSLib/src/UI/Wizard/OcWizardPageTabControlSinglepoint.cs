@@ -30,7 +30,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 {
                     foreach (WizOcElement element in oGroup.Elements)
                     {
-                        if ( element.TimedInfo.RawTest == EProtestGRT.OC_SinglePoint)
+                        if ( element.TimedInfo.RawTest == EWizardTest.TIMEI)
                         {
                             OcElementDetailsPanelSinglepoint oPanel = new OcElementDetailsPanelSinglepoint(element.TimedInfo);
                             oPanel.Title = element.TimingLabelOrId;

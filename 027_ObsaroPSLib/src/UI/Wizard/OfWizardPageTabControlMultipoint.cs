@@ -47,7 +47,7 @@ namespace Obsaro.PSLib.UI.Wizard
                         {
                             // Elements are selected by their timing test kind, not by their
                             // element type.
-                            if ( element.TimedInfo.RawTest == EProtestGRT.OF_MultiPoint)
+                            if ( element.TimedInfo.RawTest == EWizardTest.TFRPLT)
                             {
                                 OfElementDetailsPanelMultipoint oPanel = new OfElementDetailsPanelMultipoint(element.TimedInfo, false);
                                 oPanel.Title = element.TimingLabelOrId;

@@ -28,7 +28,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     foreach (WizOfElement element in oGroup.Elements)
                     {
                         // Rate-of-change (df/dt) tests share this single-point panel.
-                        if ( element.TimedInfo.RawTest == EProtestGRT.OF_SinglePoint || element.TimedInfo.RawTest == EProtestGRT.Df_Over_Dt)
+                        if ( element.TimedInfo.RawTest == EWizardTest.TIMEF || element.TimedInfo.RawTest == EWizardTest.FRRMPT)
                         {
                             OfElementDetailsPanelSinglepoint oPanel = new OfElementDetailsPanelSinglepoint(element.TimedInfo);
                             oPanel.Title = element.TimingLabelOrId;

@@ -336,13 +336,13 @@ namespace Obsaro.PSLib.UI.Wizard {
 
             // The ramp-type combo is bound only for binary-search tests. For other tests the row
             // is hidden on the next line and stays unbound.
-            if (m_oElement.PickupInfo.RawTest == EProtestGRT.BinarySearch) {
+            if (m_oElement.PickupInfo.RawTest == EWizardTest.BSRHOV) {
                 // We have some combo boxes to deal with, so lets first do binary search before we get into taps etc
                 oGrid.SetEnumBinding(BSRM, VAL, this, null, oTestInfo, "BinarySrchRampType", Obsaro.F6.F6Shared.Localizer, typeof(EWizBinarySrchRampType));
             }
 
             //Sadly hide it if it aint binary search
-            oGrid.HideRows[BSRM] = (m_oElement.PickupInfo.RawTest != EProtestGRT.BinarySearch);
+            oGrid.HideRows[BSRM] = (m_oElement.PickupInfo.RawTest != EWizardTest.BSRHOV);
 
             //Do dropdown boxes for time chars, Universal resetting curves
             oGrid.SetChoiceDatasourceBinding(CHAR, VAL, this, null, oTestInfo.CharacteristicProp, "Characteristic",

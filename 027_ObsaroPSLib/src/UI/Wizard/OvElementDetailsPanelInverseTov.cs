@@ -254,7 +254,7 @@ namespace Obsaro.PSLib.UI.Wizard
             }
 
             // Binary Search Ramp Type
-            bool bIsValidRawTestBinary = m_oElement.PickupInfo.RawTest == EProtestGRT.TOV_BinaryRamp;
+            bool bIsValidRawTestBinary = m_oElement.PickupInfo.RawTest == EWizardTest.BSRHOV;
             // The ramp-type row is bound and shown only for binary-ramp tests. In every other case
             // it stays hidden.
             if (bIsValidRawTestBinary)

@@ -129,7 +129,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     {
                         // Only elements whose raw timed test is the multipoint one get a tab;
                         // unlike the other pages, no default target is set here.
-                        if( EProtestGRT.MultipointOverTimed != oElem.TimedInfo.RawTest )
+                        if( EWizardTest.TOVPLT != oElem.TimedInfo.RawTest )
                             continue ;
 
                         OvElementDetailsPanelMultipoint oPanel = new OvElementDetailsPanelMultipoint( oElem.TimedInfo, false); 

@@ -21,7 +21,7 @@ namespace Obsaro.PSLib.UI.Wizard
         {
           foreach (WizOvElement element in ovGroup.Elements)
           {
-            if (element.TimedInfo.RawTest == EProtestGRT.Singlepoint)
+            if (element.TimedInfo.RawTest == EWizardTest.TIMEV)
             {
               OvElementDetailsPanelSinglepoint panel = new OvElementDetailsPanelSinglepoint(element.TimedInfo);
               panel.Title = element.TimingLabelOrId;

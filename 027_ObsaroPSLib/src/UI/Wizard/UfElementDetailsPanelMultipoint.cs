@@ -10,6 +10,7 @@ using Obsaro.F6;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.PSLib.UI.Wizard;
+using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.PSLib.UI.Wizard {
 	public class UfElementDetailsPanelMultipoint : WizardInnerPanelBase, ICellChangeListener, ILeafControlHost {

@@ -8,6 +8,7 @@ using Obsaro.F6.Model.Wizard;
 using Obsaro.F6.Preferences;
 using Obsaro.UI.Grid;
 using Obsaro.Util;
+using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.PSLib.UI.Wizard
 {

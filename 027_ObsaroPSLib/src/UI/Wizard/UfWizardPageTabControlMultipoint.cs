@@ -42,7 +42,7 @@ namespace Obsaro.PSLib.UI.Wizard
                         {
                             // Only elements whose raw timing test is Multipoint get a tab;
                             // single-point elements belong to the single-point page.
-                            if (oElement.TimedInfo.RawTest == EProtestGRT.Multipoint)
+                            if (oElement.TimedInfo.RawTest == EWizardTest.TFRPLT)
                             {
                                 UfElementDetailsPanelMultipoint oPanel = new UfElementDetailsPanelMultipoint(oElement.TimedInfo, false);
                                 oPanel.Title = oElement.TimingLabelOrId;

@@ -28,7 +28,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     {
                         // Both the Singlepoint and Imu_Singlepoint kinds of test are edited with
                         // the same single-point panel.
-                        if (oElement.TimedInfo.RawTest == EProtestGRT.Singlepoint || oElement.TimedInfo.RawTest == EProtestGRT.Imu_Singlepoint)
+                        if (oElement.TimedInfo.RawTest == EWizardTest.TIMEF || oElement.TimedInfo.RawTest == EWizardTest.FRRMPT)
                         {
                             UfElementDetailsPanelSinglepoint oPanel = new UfElementDetailsPanelSinglepoint(oElement.TimedInfo);
                             oPanel.Title = oElement.TimingLabelOrId;

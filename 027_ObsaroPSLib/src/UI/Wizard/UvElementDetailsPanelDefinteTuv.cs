@@ -191,7 +191,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			BindReferenceProperty(oGrid, SMUL, VAL, this, oDefTime.TargetSettingMultiplier, false);
 
 			// Initialize binary serach ramp type
-			bool bRawSearch = m_oElement.PickupInfo.RawTest == EProtestGRT.BinarySearch;
+			bool bRawSearch = m_oElement.PickupInfo.RawTest == EWizardTest.BSRHOV;
 			// The ramp-type row is bound only for binary-search pickup tests and is hidden
 			// otherwise, so its value stays unbound in other modes.
 			if (bRawSearch)

@@ -232,7 +232,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
       // The ramp-type row is bound and shown only for the binary ramp test; otherwise it stays
       // hidden and unbound.
-      bool bIsBinaryRamp = ( m_oElement.PickupInfo.RawTest == EProtestGRT.BRC );
+      bool bIsBinaryRamp = ( m_oElement.PickupInfo.RawTest == EWizardTest.BSRHOV );
       if ( bIsBinaryRamp )
       {
         oGrid.SetEnumBinding( BSRM, VAL, this, null, oInfo, "BinarySrchRampType", F6Shared.Localizer, typeof( EWizBinarySrchRampType ) );

@@ -9,6 +9,8 @@ namespace Obsaro.PSLib.UI.Wizard
 
 	using Obsaro.F6.Model;
 	using Obsaro.F6.Model.Wizard;
+	using Obsaro.Infrastructure;
+	using Obsaro.UI.Grid;
 
 
 	/// <summary>

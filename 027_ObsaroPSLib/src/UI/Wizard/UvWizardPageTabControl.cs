@@ -173,7 +173,7 @@ namespace Obsaro.PSLib.UI.Wizard
 						{
 							// Only elements whose raw test is UV_Z get a multipoint tab; others
 							// are skipped.
-							if (oElm.TimedInfo.RawTest == EProtestGRT.UV_Z)
+							if (oElm.TimedInfo.RawTest == EWizardTest.TOVPLT)
 							{
 								UvElementDetailsPanelMultipoint	oPanel = new UvElementDetailsPanelMultipoint(
 									oElm.TimedInfo, false

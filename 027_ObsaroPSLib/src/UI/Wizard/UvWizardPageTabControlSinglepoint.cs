@@ -22,7 +22,7 @@ namespace Obsaro.PSLib.UI.Wizard
           foreach (WizUvElement element in uvGroup.Elements)
           {
             // Only single-point timing tests get a tab here.
-            if (element.TimedInfo.RawTest == EProtestGRT.Singlepoint)
+            if (element.TimedInfo.RawTest == EWizardTest.TIMEV)
             {
 
             UvElementDetailsPanelSinglepoint panel = new UvElementDetailsPanelSinglepoint(element.TimedInfo);

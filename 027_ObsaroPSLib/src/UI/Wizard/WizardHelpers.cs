@@ -38,7 +38,7 @@ namespace Obsaro.PSLib.UI.Wizard
             {
                 foreach (Setting oSetting in oParentNode.Settings)
                 {
-                    MenuHelper.AddItem(oMenuItem, oSetting.Name, oEvent, oSetting.Name);
+                    MenuHelper.AddItem(oMenuItem, oSetting.Symbol, oEvent, oSetting.Symbol);
                 }
                 foreach (SettingsNode oChildNode in oParentNode.Children)
                 {

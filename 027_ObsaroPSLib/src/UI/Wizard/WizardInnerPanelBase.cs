@@ -319,6 +319,11 @@ namespace Obsaro.PSLib.UI.Wizard
         //====================================================================
         #region Expected Values
 
+        GenericResponseTest MakeTemporaryGRT(EWizardTest eRawTest)
+        {
+            return MakeTemporaryGRT(WizardHelper.ConvertWizardTest(eRawTest));
+        }
+
         GenericResponseTest MakeTemporaryGRT(EProtestGRT eMacro)
         {
             return new GenericResponseTest()
