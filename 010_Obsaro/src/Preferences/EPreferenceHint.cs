@@ -17,13 +17,17 @@ namespace Obsaro.Preferences
 		None,
 		// s15a: a change of the grid styles, which the signal generator screen realigns its grids on
 		Style,
+		// the hints 027's panels raise and listen for
+		File,
+		F6MetadataNeedsReload,
 		// the names PSLib uses for the same hints
 		Unit = Units,
 		Preferences = General,
 		ValueChanged = ItemChanged,
-		// the names TransWin uses
+		// the names TransWin uses (its units preferences and its window's time units tell each other of a change
+		// under one or the other, so they are one value)
 		PreferenceChanged = ItemChanged,
-		Undefined = None,
+		Undefined = ItemChanged,
 		// the names 027's panels use
 		CommonUnits = Units,
 		CommonPreferencesSubItem = General,

@@ -27,6 +27,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		IncludeHeaders = ResizeColumn, Both = ResizeColumn,
 		// names 013's arc angles dialog gives: they let the user drag column edges like ResizeColumn
 		ResizeStyle = ResizeColumn, ResizeCellsOnly = ResizeColumn, SimpleStyle = ResizeColumn,
+		ResizeSyncronizedBorder = ResizeColumn,
 		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
 		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
 		// s15a: the name 013's signal generator grids give; it lets the user drag column edges like ResizeColumn
@@ -117,7 +118,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		// s15a: the name 013's older harmonics editor gives: it keeps no current cell, as Default
 		SelectOnly = Default,
 		// name 013's arc angles dialog gives: as Default
-		ActivateWrappingCell = Default }
+		ActivateWrappingCell = Default,
+		// names 013's plot property pages give: as Default
+		BehaveAsDefaultBackground = Default, SetRangeFocus = Default }
 	public enum GridCellSizeKind { ActualSize, VisibleSize }
 	public enum GridSelectionMode { None, One, MultiSimple, MultiExtended }
 
