@@ -14,6 +14,7 @@ namespace Obsaro.Util
 			Execute = Initial,
 			Do = Initial,
 			CATALOG = Initial,
+			None = Initial,
 			DeleteEntry
 		}
 

@@ -1104,7 +1104,7 @@ namespace Obsaro.PSLib.UI
 				gridStates.SetCellValue(iCount, BPUL, SR.RTOStateSummary_BetweenPulses);
 				// The choice is re-read from the model on every resync.
 				m_eBetweenPulses = ((ResponseTestBinarySearch)cResponseTest).AdvancedBinarySearch ? EBetweenPulses.Prefault : EBetweenPulses.Offset;
-				gridStates.SetEnumBinding(iCount, BPCM, this, null, this, "BetweenPulses", this.PS.Localizer, typeof(EBetweenPulses));
+				gridStates.SetEnumBinding(iCount, BPCM, this, null, this, "BetweenPulses", PS.Localizer, typeof(EBetweenPulses));
 
 				// The L/R time is shown only with Prefault.
 				if (m_eBetweenPulses != EBetweenPulses.Offset)
