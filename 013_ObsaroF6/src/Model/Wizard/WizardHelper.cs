@@ -973,6 +973,14 @@ namespace Obsaro.F6.Model.Wizard
         }
 
         /// <summary>
+        /// For a frequency element's test info held as its base type.
+        /// </summary>
+        public static void SetTestQuantitiesForFrequencyElement(WizardModel oModel, WizElementTestInfoBase oTestInfo)
+        {
+            SetTestQuantitiesForFrequencyElement(oModel, (WizFrequencyElementTestInfoBase)oTestInfo);
+        }
+
+        /// <summary>
         /// Frequency tests are run at nominal voltage and current.
         /// </summary>
         public static void SetTestQuantitiesForFrequencyElement(WizardModel oModel, WizFrequencyElementTestInfoBase oFrequencyElementTestInfoBase)

@@ -202,7 +202,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 // The time cell is bound only when the expected operation is NullResult. For any
                 // other operation it is cleared to an empty string.
-                if (oTestPt.Operation != EResultExpected.NullResult)
+                if (oTestPt.Operation != EResultExpected.Greater)
                     grid1.SetCellValue(ixRow, TIM, string.Empty);
                 else
                 {

@@ -152,7 +152,7 @@ namespace Obsaro.PSLib.UI.Wizard
             }
             // Without an expected-time result the time cell is blanked and left unbound, and the
             // read-only step below is skipped.
-            if (oPoint.Operation != EResultExpected.ExpectedTime)
+            if (oPoint.Operation != EResultExpected.Greater)
             {
                 grid1.SetCellValue(s_ixRow1stPoint, TIM, string.Empty);
                 return;

@@ -32,7 +32,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			// The tag holds ADD_ITOV or ADD_DTOV. Any tag other than ADD_ITOV adds a definite-time
 			// element.
 			string sSel = (string)((Syncfusion.Windows.Forms.Tools.XPMenus.BarItem)oSender).Tag;
-			((F6.Model.Wizard.WizGroupBase)((Syncfusion.Windows.Forms.Tools.XPMenus.BarItem)m_oAddMenu.ParentBarItem).Tag).AddElement(sSel == ADD_ITOV ? F6.Model.Wizard.EWizElementType.OvInverseTimeRelay : F6.Model.Wizard.EWizElementType.OvDefiniteTimeRelay);
+			((F6.Model.Wizard.WizGroupBase)((Syncfusion.Windows.Forms.Tools.XPMenus.BarItem)m_oAddMenu.ParentBarItem).Tag).AddElement(sSel == ADD_ITOV ? F6.Model.Wizard.EWizElementType.InverseTime : F6.Model.Wizard.EWizElementType.DefiniteTime);
 			NotifyModelChanged(true);
 		}
 

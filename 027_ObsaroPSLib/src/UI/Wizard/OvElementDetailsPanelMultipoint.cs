@@ -164,7 +164,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
 				// nko when the expected value is a toggle event then we might as well indicate that with
 				// and empty time value
-				if (oTestPoint.Operation != EResultExpected.Boolean)
+				if (oTestPoint.Operation != EResultExpected.Greater)
 				{
 					grid1.SetCellValue(ixRow, TIM, string.Empty);
 				}

@@ -177,7 +177,7 @@ namespace Obsaro.PSLib.UI.Wizard {
 				
 				// Only Simple points have an editable expected time. Other operations show an
 				// empty, unbound cell.
-				if (oPoint.Operation != EResultExpected.Simple) 
+				if (oPoint.Operation != EResultExpected.Greater) 
 					grid1.SetCellValue(ixRow, TIM, String.Empty);	// Time cell empty for dependent variables
 				else
 					grid1.SetDecimalBinding(ixRow, TIM, this, null, oPoint, "ExpectedTime", sTimeFormat);

@@ -117,7 +117,7 @@ namespace Obsaro.PSLib.UI.Wizard
    // an earlier pass on top of new ones.
    grid1.RowCount = s_ixRow1stPoint - 1;
 
-   TestPointsCollection oTestPoints = m_oMethodInfo.TestPoints;
+   System.Collections.Generic.List<WizTestPoint> oTestPoints = m_oMethodInfo.TestPoints;
    int  nPoints = oTestPoints.Count;
 
    grid1.RowCount += nPoints;
@@ -145,7 +145,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
    // Time is bound only for LessThan; any other operation shows an empty, unbound time cell, so
    // the model's ExpectedTime stays untouched.
-   if (oWizPoint.Operation != EResultExpected.LessThan)
+   if (oWizPoint.Operation != EResultExpected.Greater)
     grid1.SetCellValue(s_ixRow1stPoint, TIM, string.Empty);
    else
     grid1.SetDecimalBinding(s_ixRow1stPoint, TIM, this, null, oWizPoint, "ExpectedTime",

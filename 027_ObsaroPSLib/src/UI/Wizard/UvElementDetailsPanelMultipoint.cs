@@ -192,7 +192,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
             // Only a Nominal operation has an expected time; other operations show a blank time
             // cell.
-            if (oPoint.Operation != EResultExpected.Nominal)
+            if (oPoint.Operation != EResultExpected.Greater)
             {
                grid1.SetCellValue(ixRow, TIM, string.Empty);
             }

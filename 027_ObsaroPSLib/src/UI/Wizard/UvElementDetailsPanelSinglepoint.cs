@@ -155,7 +155,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
 			// A trip time only applies when Pass is expected; for any other outcome the Time cell
 			// is blanked instead of bound.
-			if (oTp.Operation != EResultExpected.Pass)
+			if (oTp.Operation != EResultExpected.Greater)
 			{
 				grid1.SetCellValue(s_ixRow1stPoint, 5, string.Empty);
 			}

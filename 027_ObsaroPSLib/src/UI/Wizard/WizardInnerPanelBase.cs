@@ -412,7 +412,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 oWizPoint.ExpectedTime = oPoint.Expected.Value.CurrentValue;
                 // Non-negative expected times get Greater and negative ones get NotEqual.
                 oWizPoint.Operation = oPoint.Expected.Value.CurrentValue >= 0 ?
-                    EResultExpected.Greater : EResultExpected.NotEqual;
+                    EResultExpected.Greater : EResultExpected.NoOperation;
             }
         }
         /// <summary>
@@ -426,7 +426,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 WizardHelper.SetupCombined(oMethodInfo, dFrequency) :
                 WizardHelper.SetupSingle(oMethodInfo, dFrequency);
 
-            oPlot.PlotUsage = GRTPointsPlot.EPlotUsage.CurrentTpValues;
+            oPlot.PlotUsage = GRTPointsPlot.EPlotUsage.TestPoints;
             oPlot.PlotLabel.Text = string.Empty;
 
             GenericResponseTest oGRT = MakeTemporaryGRT(oMethodInfo.RawTest);
