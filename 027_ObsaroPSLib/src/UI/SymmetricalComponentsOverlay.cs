@@ -209,8 +209,8 @@ namespace Obsaro.PSLib.UI
 		{
 			// Copy from the model before the backward recalculation, or the grid would show stale
 			// values.
-			CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.FromModelToCalcModel);
-			CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.Backward);
+			CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.FromTest);
+			CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.LeftToRight);
 
 			SymmetricalComponents[] aSequenceComponents = CPTest.SymmetricalCalcModel.SymmetricalComponents;
 
@@ -234,8 +234,8 @@ namespace Obsaro.PSLib.UI
 		{
 			// Recalculate before copying back, so the model gets the values derived from the edit,
 			// then report the change.
-			CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.Forward);
-			CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.FromCalcModelToModel);
+			CPTest.Recalculate(SymmetricalComponentCalcModel.ECalcDirection.RightToLeft);
+			CPTest.CopyCalcData(SymmetricalComponentCalcModel.ECopyDirection.ToTest);
 			m_oDispatcher.NotifyModelChanged(true);
 		}
 
