@@ -14,8 +14,10 @@ namespace Obsaro.Util
 			Execute = Initial,
 			Do = Initial,
 			CATALOG = Initial,
-			DeleteEntry,
 			Setup = Initial,
+			None = Initial,
+			// actions of their own, after Redo
+			DeleteEntry = 3,
 			Discard,
 			RecallUnapplied
 		}
