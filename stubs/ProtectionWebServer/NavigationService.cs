@@ -275,7 +275,8 @@ namespace ProtectionWebServer
                     m_oStore.Data.Permissions.Add(new PermissionRecord { UserId = request.AddUserId, DatabaseId = request.DatabaseId, CanQuery = true, UploadLevel = Protection.Web.Interface.Enums.PbEUploadLevel.None });
                     m_oStore.Save();
                 }
-                return new AddUserToDbResponse { Success = true };
+                var oRecord = m_oStore.Data.Permissions.First(o => o.UserId == request.AddUserId && o.DatabaseId == request.DatabaseId);
+                return new AddUserToDbResponse { Success = true, AddUserId = request.AddUserId, Permissions = MakePermission(oRecord) };
             }
         }
 

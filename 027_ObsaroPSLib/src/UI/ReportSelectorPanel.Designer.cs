@@ -386,12 +386,12 @@ namespace Obsaro.PSLib.UI
             this.ctrlTestSelection.Location = new System.Drawing.Point(12, 0);
             this.ctrlTestSelection.Name = "ctrlTestSelection";
             this.ctrlTestSelection.RecentMonths = 12;
-            this.ctrlTestSelection.RecentTestsOption = false;
+            this.ctrlTestSelection.IsRecentDates = false;
             this.ctrlTestSelection.Size = new System.Drawing.Size(775, 122);
             this.ctrlTestSelection.TabIndex = 37;
             this.ctrlTestSelection.TestCountText = "Tests Selected";
             this.ctrlTestSelection.ToDate = new System.DateTime(2009, 7, 7, 17, 14, 17, 46);
-            this.ctrlTestSelection.TreeListGroupTitle = "Select Tests to Report";
+            this.ctrlTestSelection.TestGroupTitle = "Select Tests to Report";
             // 
             // pnlNorth
             // 

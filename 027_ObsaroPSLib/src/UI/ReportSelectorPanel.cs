@@ -436,10 +436,10 @@ namespace Obsaro.PSLib.UI
 			m_oReportSelectorPreferences.ToDate = ctrlTestSelection.ToDate;
 			if (ctrlTestSelection.AllAvailableOption)
 				m_oReportSelectorPreferences.ReportingReportOption = ReportSelectorPreferences.EDateOption.AllAvailable;
-			else if (ctrlTestSelection.RecentTestsOption)
-				m_oReportSelectorPreferences.ReportingReportOption = ReportSelectorPreferences.EDateOption.LatestRuns;
+			else if (ctrlTestSelection.IsRecentDates)
+				m_oReportSelectorPreferences.ReportingReportOption = ReportSelectorPreferences.EDateOption.RecentTests;
 			else
-				m_oReportSelectorPreferences.ReportingReportOption = ReportSelectorPreferences.EDateOption.SpecificRange;
+				m_oReportSelectorPreferences.ReportingReportOption = ReportSelectorPreferences.EDateOption.FromTo;
 			m_oReportSelectorPreferences.ReportingTestMonths = ctrlTestSelection.RecentMonths;
 
             UpdateNodeStatus(true);
@@ -463,7 +463,7 @@ namespace Obsaro.PSLib.UI
 				m_oReportSelectorPreferences.FilterFailed = chkFilterFailed.Checked;
 				m_oReportSelectorPreferences.FilterWarning = chkFilterWarning.Checked;
 				m_oReportSelectorPreferences.ShowOnlyLatest = chkFilterLatestRun.Checked;
-				m_oReportSelectorPreferences.FilterOption = this.rbFilterShowAll.Checked ? ReportSelectorPreferences.ETestRunFiltering.All : ReportSelectorPreferences.ETestRunFiltering.ByStatus;
+				m_oReportSelectorPreferences.FilterOption = this.rbFilterShowAll.Checked ? ReportSelectorPreferences.ETestRunFiltering.ShowAll : ReportSelectorPreferences.ETestRunFiltering.ShowOnlyTestRuns;
 
                 UpdateNodeStatus(true);
             }
@@ -1200,8 +1200,8 @@ namespace Obsaro.PSLib.UI
 			switch(m_oReportSelectorPreferences.ReportingReportOption)
 				{
 					case ReportSelectorPreferences.EDateOption.AllAvailable  : this.ctrlTestSelection.AllAvailableOption  = true; break;
-					case ReportSelectorPreferences.EDateOption.LatestRuns    : this.ctrlTestSelection.RecentTestsOption    = true; break;
-					case ReportSelectorPreferences.EDateOption.SpecificRange : this.ctrlTestSelection.DateRangeOption      = true; break;
+					case ReportSelectorPreferences.EDateOption.RecentTests    : this.ctrlTestSelection.IsRecentDates    = true; break;
+					case ReportSelectorPreferences.EDateOption.FromTo : this.ctrlTestSelection.DateRangeOption      = true; break;
 				}
 			this.ctrlTestSelection.RecentMonths = m_oReportSelectorPreferences.ReportingTestMonths;
 			// A range never set defaults to the past year up to now.
@@ -1223,8 +1223,8 @@ namespace Obsaro.PSLib.UI
             this.chkSuppressStatusRollup.Checked = m_oReportSelectorPreferences.SuppressStatusRollup;
 			switch(m_oReportSelectorPreferences.FilterOption)
 				{
-					case ReportSelectorPreferences.ETestRunFiltering.All		:	this.rbFilterShowAll.Checked = true;	break;
-					case ReportSelectorPreferences.ETestRunFiltering.ByStatus	:	this.rbFilterBy.Checked = true;	break;
+					case ReportSelectorPreferences.ETestRunFiltering.ShowAll		:	this.rbFilterShowAll.Checked = true;	break;
+					case ReportSelectorPreferences.ETestRunFiltering.ShowOnlyTestRuns	:	this.rbFilterBy.Checked = true;	break;
 				}
 
 			this.chkNercFercIncludeResults.Checked = m_oReportSelectorPreferences.IncludeTestResults;

@@ -19,6 +19,7 @@ namespace Obsaro.UI.Shared
 		const int LEVEL_RUN  = 4;
   
     	private int m_icPrevCount = 0;
+    	private int m_icSortColumns = 0;
     	private DateTime m_oDateRangeStart_utc, m_oDateRangeEnd_utc;
     	private System.Windows.Forms.GroupBox grpTests;
 		private System.ComponentModel.IContainer components;
@@ -142,7 +143,7 @@ namespace Obsaro.UI.Shared
     {
       // CheckedNodes can change without its count changing, so listeners are told only when the
       // count differs from the last one seen.
-      if (multiColumnTreeView1.CheckedNodes.Count != m_icPrevCount)
+      if (!IgnoreCollectionChanged && multiColumnTreeView1.CheckedNodes.Count != m_icPrevCount)
       {
         m_icPrevCount = multiColumnTreeView1.CheckedNodes.Count;
         if (this.TestCountChanged != null)
@@ -234,6 +235,87 @@ namespace Obsaro.UI.Shared
 			subItem.Alignment = StringAlignment.Center;
 			oParentNode.SubItems.Add(subItem);
 		}
+
+		public void AddNewSubItem(TreeNodeAdv oParentNode, string s, object oTag)
+		{
+			AddNewSubItem(oParentNode, s);
+			oParentNode.SubItems[oParentNode.SubItems.Count - 1].Tag = oTag;
+		}
+
+    public bool AllAvailableOption
+    {
+      get { return this.rbAll.Checked; }
+      set { this.rbAll.Checked = value; }
+    }
+
+    public bool DateRangeOption
+    {
+      get { return this.rbDates.Checked; }
+      set { this.rbDates.Checked = value; }
+    }
+
+    public int RecentMonths
+    {
+      get { return (int) this.spinMonths.Value; }
+      set { this.spinMonths.Value = value; }
+    }
+
+    public DateTime FromDate
+    {
+      get { return this.dtFrom.Value; }
+      set { this.dtFrom.Value = value; }
+    }
+
+    public DateTime ToDate
+    {
+      get { return this.dtTo.Value; }
+      set { this.dtTo.Value = value; }
+    }
+
+    /// <summary>
+    /// While set, changes of the checked nodes raise no TestCountChanged (the owner fills the tree
+    /// and tells its listeners once at the end).
+    /// </summary>
+    public bool IgnoreCollectionChanged { get; set; }
+
+    public LinkLabel SelectAllLink
+    {
+      get { return this.lnkAll; }
+    }
+
+    public LinkLabel SelectNoneLink
+    {
+      get { return this.lnkNone; }
+    }
+
+    public GroupBox ReportingWindowGrp
+    {
+      get { return this.grpWindow; }
+    }
+
+    /// <summary>
+    /// The sort fields shown as columns between the tree column and the fixed columns (type, last
+    /// run, pass/fail), in the order the sub-items are added.
+    /// </summary>
+    public List<string> ColumnHeaders
+    {
+      set
+      {
+        var cColumns = this.multiColumnTreeView1.Columns;
+        if (m_icSortColumns > 0)
+        {
+          cColumns.RemoveRange(1, m_icSortColumns);
+        }
+        m_icSortColumns = value == null ? 0 : value.Count;
+        for (int i = 0; i < m_icSortColumns; i++)
+        {
+          var oColumn = new Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeColumnAdv();
+          oColumn.Text = value[i];
+          cColumns.Insert(1 + i, oColumn);
+        }
+        this.multiColumnTreeView1.Invalidate(true);
+      }
+    }
 
 		public void ShowRootNode(string sText)
 		{

@@ -24,5 +24,8 @@ namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
 
         [DataMember]
         public Change[] Changes { get; set; }
+
+        [DataMember]
+        public Guid DatabaseId { get; set; }
     }
 }

@@ -12,5 +12,8 @@ namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
 
         [DataMember]
         public string HandledByUser { get; set; }
+
+        [DataMember]
+        public Guid DatabaseId { get; set; }
     }
 }

@@ -15,5 +15,8 @@ namespace Obsaro.PSLib.ProtectionWeb.Device
 
         [DataMember]
         public int NewResultsCount { get; set; }
+
+        [DataMember]
+        public Guid TargetDatabaseId { get; set; }
     }
 }

@@ -7,5 +7,10 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class AddUserToDbResponse : Response
     {
+        [DataMember]
+        public Guid AddUserId { get; set; }
+
+        [DataMember]
+        public PermissionInfo Permissions { get; set; }
     }
 }

@@ -45,5 +45,8 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
 
         [DataMember]
         public NameplateDetailInfo[] NameplateDetails { get; set; }
+
+        [DataMember]
+        public TestPlanInfo[] TestPlans { get; set; }
     }
 }

@@ -19,5 +19,11 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
 
         [DataMember]
         public bool UserIsAdmin { get; set; }
+
+        [DataMember]
+        public bool UserCanExtract { get; set; }
+
+        [DataMember]
+        public bool UserInheritInChild { get; set; }
     }
 }

@@ -67,7 +67,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 		public StringAlignment Alignment { get; set; }
 	}
 
-	public class TreeNodeAdvCollection : IEnumerable
+	public partial class TreeNodeAdvCollection : IEnumerable
 	{
 		private readonly TreeNodeAdv m_oOwner;
 		private readonly List<TreeNodeAdv> m_cNodes = new List<TreeNodeAdv>();
@@ -165,6 +165,8 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 				MultiColumnTreeView oTree = Tree;
 				if(oTree != null)
 					oTree.OnNodeCheckChanged(this);
+				if(CheckStateChanged != null)
+					CheckStateChanged(this, EventArgs.Empty);
 			}
 		}
 
