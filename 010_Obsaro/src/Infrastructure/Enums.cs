@@ -119,9 +119,7 @@ namespace Obsaro.Infrastructure
     {
         Secondary,
         Primary,
-        SI,
-        // s15a: the name the signal generator grid uses
-        Pri = Primary
+        SI
     }
 
     /// <summary>
