@@ -7,6 +7,7 @@ using Obsaro.F6.Model.BELRAVEL;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.PSLib.ProtectionWeb.BELRAVEL;
 using Obsaro.PSLib.UI;
+using Obsaro.PSLib.IO;
 
 namespace Obsaro.PSLib
 {

@@ -20,6 +20,8 @@ namespace Obsaro.Preferences
 		// the hints 027's panels raise and listen for
 		File,
 		F6MetadataNeedsReload,
+		// r027: the battery pick lists were changed (027's pick-list admin)
+		Battery,
 		// the names PSLib uses for the same hints
 		Unit = Units,
 		Preferences = General,

@@ -7260,6 +7260,12 @@ namespace Obsaro.F6.LocalizedStrings {
             }
         }
         
+        public static string Report_TabNameSelector {
+            get {
+                return Keys_SR.GetString("Report_TabNameSelector");
+            }
+        }
+        
         public static string Report_AllDetails {
             get {
                 return Keys_SR.GetString("Report_AllDetails");

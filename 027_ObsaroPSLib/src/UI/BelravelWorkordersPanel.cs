@@ -624,7 +624,7 @@ namespace Obsaro.PSLib.UI
 
       BELRAVELWorkOrderInfo oWOI = (BELRAVELWorkOrderInfo)gridOrders[e.NewRow, 0].Tag;
       // The asset is fetched by SAP id on every change of selected row.
-      propAsset.SelectedObject = Obsaro.PSLib.IO.BELRAVELServicesHelper.SingletonInstance.GetAsset(oWOI.SAPId);
+      propAsset.SelectedObject = Obsaro.PSLib.BELRAVELServicesHelper.SingletonInstance.GetAsset(oWOI.SAPId);
       propWorkorder.SelectedObject = oWOI;
     }
 

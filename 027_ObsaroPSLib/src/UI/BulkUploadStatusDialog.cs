@@ -20,6 +20,7 @@ using CysaRo.LocalizedStrings;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
+using EConcurrencyStrategy = Protection.Web.Interface.Enums.EConcurrencyStrategy;
 
 /// <summary>
 /// Displays status while uploading multiple files to EVROVIAWeb.

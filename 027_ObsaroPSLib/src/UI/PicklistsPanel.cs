@@ -275,7 +275,7 @@ namespace Obsaro.PSLib.UI
       {
         // Only Advanced and CustomFreeEntry picklists can be edited. Other types are shown with
         // the editor disabled.
-        ctrlItemEditor.Enabled = (oCurrentPicklist.Type == EPicklistListType.Advanced ||
+        ctrlItemEditor.Enabled = (oCurrentPicklist.Type == EPicklistListType.List ||
                                   oCurrentPicklist.Type == EPicklistListType.FreeText);
 
         ctrlItemEditor.Picklist = oCurrentPicklist;

@@ -14,6 +14,7 @@ using Obsaro.PSLib.IO;
 using Syncfusion.Windows.Forms.Tools;
 using Obsaro.PSLib.Util;
 using Obsaro.Util;
+using EUploadLevel = Protection.Web.Interface.Enums.PbEUploadLevel;
 
 namespace Obsaro.PSLib.UI {
     public class UsersPanel : PWebLeafPanelBase, ICellChangeListener, IPWebTreeListener {

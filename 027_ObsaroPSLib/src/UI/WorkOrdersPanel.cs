@@ -16,6 +16,8 @@ using Obsaro.Util;
 using Obsaro.Preferences;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
 using SR = Obsaro.PSLib.LocalizedStrings.SR;
+using EWorkOrderStatus = Obsaro.F6.Model.EWorkOrderStatus;
+using EWorkOrderItemStatus = Obsaro.F6.Model.EWorkOrderItemStatus;
 
 
 namespace Obsaro.PSLib.UI 
