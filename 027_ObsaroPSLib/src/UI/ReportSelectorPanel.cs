@@ -874,7 +874,7 @@ namespace Obsaro.PSLib.UI
                 if (tnKid.Visible)
                 {
                     int ix_subItem = m_oSortFields == null ? 0 : m_oSortFields.Count;
-                    ePassFail = TestRun.MostSevere(ePassFail, (EPassFail)tnKid.SubItems[ix_subItem + s_ixPassFailSubItem].Tag);
+                    ePassFail = TestRun.MoreSevere(ePassFail, (EPassFail)tnKid.SubItems[ix_subItem + s_ixPassFailSubItem].Tag);
                     // For a test node only the first visible run counts, so the test shows that
                     // run's status, not the worst of all its runs. Index 0 is the run treated as
                     // latest.

@@ -434,7 +434,7 @@ namespace Obsaro.PSLib.UI
                                                          oIfileDescriptor);
                     oRelayNode.InteractiveCheckBox = true;
 
-                    foreach (TestPlanInfo oInfo in oIfileDescriptor.DeviceInfo.TestPlans)
+                    foreach (ProtectionWeb.Navigation.TestPlanInfo oInfo in oIfileDescriptor.DeviceInfo.TestPlans)
                     {
                         var oSelected = CreateWoItemSelection(oIfileDescriptor.DeviceInfo.DeviceId, oInfo.PsxTestPlanId);
 
