@@ -270,7 +270,7 @@ namespace Obsaro.Reporting.Services
                                 Frequency = ssInfo.Frequency.CurrentValue.ToString(3),
                                 Phase = ssInfo.Phase.CurrentValue.ToString(3),
                                 TransitionDelay = 
-                                stateTransition != null ? stateTransition.TransitionDelay.ToString(3) : string.Empty,
+                                stateTransition != null ? stateTransition.TransitionDelaySec.CurrentValue.ToString(3) : string.Empty,
                                 TransitionTrigger = stateTransition != null ? stateTransition.Trigger.Label : "N/a",
                                 TransitionEvent = stateTransition != null ? stateTransition.Event.ReportValue() : string.Empty,
                                 TransitionTo = stateTransition != null && stateTransition.NextState != null ? stateTransition.NextState.Label : string.Empty,
