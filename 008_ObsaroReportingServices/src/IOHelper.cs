@@ -5,6 +5,8 @@ using System.Xml;
 using Obsaro.Util;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
 
 namespace Obsaro.Reporting.Services
 {
@@ -41,6 +43,25 @@ namespace Obsaro.Reporting.Services
         // Any parse or serializer error gives default(T), which is null for reference types.
         return default(T);
       }
+    }
+
+    /// <summary>
+    /// Opens the relay file read-only and loads its first test plan; the relay and its descriptor come back
+    /// for the later plans.
+    /// </summary>
+    static internal ProtectionSuiteTestPlan LoadFirstTestPlanFromFile(string sFilename, out RelayDescriptor oDescriptor, out Relay oRelay)
+    {
+      oRelay = RelayIOHelper.OpenRelayFile(sFilename, false, true);
+      oDescriptor = oRelay.IOHelper.RelayDescriptor;
+      return LoadTestPlan(0, oDescriptor, oRelay);
+    }
+
+    /// <summary>
+    /// The test plan at ixPlan of the descriptor's catalog, from the relay's package.
+    /// </summary>
+    static internal ProtectionSuiteTestPlan LoadTestPlan(int ixPlan, RelayDescriptor oDescriptor, Relay oRelay)
+    {
+      return oRelay.IOHelper.OpenTestPlanAt(ixPlan);
     }
 
     /// <summary>
