@@ -537,13 +537,13 @@ namespace Obsaro.F6.Model
         Master = 5,
         AsDesigned = 6,
         AsBuilt = 7,
-        // the names 027's panels use
-        User1 = 8,
-        User2 = 9,
-        User3 = 10,
-        User4 = 11,
-        User5 = 12,
-        STUserCreated = 13
+        // A snapshot the user made from the settings tab, and the user tags of attachments.
+        STUserCreated = 8,
+        User1 = 9,
+        User2 = 10,
+        User3 = 11,
+        User4 = 12,
+        User5 = 13
     }
 
     public enum ESettingsTruncateChar
