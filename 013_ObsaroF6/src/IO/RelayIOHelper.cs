@@ -467,6 +467,14 @@ namespace Obsaro.F6.IO
         #endregion
 
         #region Saving
+        /// <summary>
+        /// A plain save: plans not open are copied from the open package as they are.
+        /// </summary>
+        public RelayDescriptor SaveRelay(string sFilePath, bool bStripFormulas, bool bCloseFile)
+        {
+            return SaveRelay(sFilePath, bStripFormulas, bCloseFile, false);
+        }
+
         public RelayDescriptor SaveRelay(string sFilePath, bool bStripFormulas, bool bCloseFile, bool bLoadEverything)
         {
             try
