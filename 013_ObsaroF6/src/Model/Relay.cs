@@ -2265,6 +2265,22 @@ namespace Obsaro.F6.Model
         }
 
         /// <summary>
+        /// True when a global setting or a setting of any group has the symbol (case ignored).
+        /// </summary>
+        public bool SettingNameExists(string sSymbol)
+        {
+            for (int i = -1; i < SettingsGroupCount; i++)
+            {
+                foreach (Setting oSetting in GetNonRCENode(i).Settings)
+                {
+                    if (string.Equals(oSetting.Symbol, sSymbol, StringComparison.OrdinalIgnoreCase))
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// The first clash adds "_(copy)", and later clashes add a number starting at 2. For
         /// example: X, then X_(copy), then X_(copy)_2.
         /// </summary>

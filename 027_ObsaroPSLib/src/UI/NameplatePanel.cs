@@ -829,14 +829,14 @@ namespace Obsaro.PSLib.UI
 			{
 				// The two string picklist types differ only in the last flag passed to
 				// SetPicklistBinding. Unknown types are left unbound after ClearBinding.
-				case Obsaro.Metadata.EPicklistListType.String_GoAway:
+				case Obsaro.Metadata.EPicklistListType.List:
 					gridCustom.SetPicklistBinding (ixRow, ixCol+1, this, sCode, oItem, "Value", oPL, true);
 					break;
-				case Obsaro.Metadata.EPicklistListType.String_Only:
+				case Obsaro.Metadata.EPicklistListType.ExclusiveList:
 					gridCustom.SetPicklistBinding (ixRow, ixCol+1, this, sCode, oItem, "Value", oPL, false);
 					break;
-				case Obsaro.Metadata.EPicklistListType.String:
-				case Obsaro.Metadata.EPicklistListType.Decimal:
+				case Obsaro.Metadata.EPicklistListType.StringField:
+				case Obsaro.Metadata.EPicklistListType.Text:
 					gridCustom.SetTextBinding (ixRow, ixCol+1, this, null, oItem, "Value");
 					break;
 				case Obsaro.Metadata.EPicklistListType.Date:
@@ -844,7 +844,7 @@ namespace Obsaro.PSLib.UI
 					// normalization.
 					gridCustom.SetTextBinding (ixRow, ixCol+1, this, "DATE", oItem, "Value");
 					break;
-				case Obsaro.Metadata.EPicklistListType.DateTime:
+				case Obsaro.Metadata.EPicklistListType.DateTimeField:
 					gridCustom.SetTextBinding (ixRow, ixCol+1, this, "DATETIME", oItem, "Value");
 					break;
 				default:

@@ -681,7 +681,7 @@ namespace Obsaro.PSLib.UI
                     m_oMenuMoveItem, oSetting.UIIndex);
 
                 // Bindings are keyed by display row position, which follows the sorted order.
-                oSetting.SetupNameBinding(ixGridRow, NAM, this, ixRow, gridGlobalSettings);
+                oSetting.SetupSymbolBinding(ixGridRow, NAM, this, ixRow, gridGlobalSettings);
                 gridGlobalSettings.SetTextBinding(ixGridRow, VAL, this, ixRow, oSetting, "Value");
                 gridGlobalSettings.SetTextBinding(ixGridRow, COM, this, ixRow, oSetting, "Comment");
                 gridGlobalSettings.SetTextTrimming(ixGridRow, COM, StringTrimming.EllipsisCharacter);
@@ -729,7 +729,7 @@ namespace Obsaro.PSLib.UI
                 gridGroupSettings.SetItemNumberBtnPopup(ixGridRow, NUM, this, oSetting.UIIndex,
                     m_oMenuMoveItem, oSetting.UIIndex);
 
-                oSetting.SetupNameBinding(ixGridRow, NAM, this, ixRow, gridGroupSettings);
+                oSetting.SetupSymbolBinding(ixGridRow, NAM, this, ixRow, gridGroupSettings);
                 gridGroupSettings.SetTextBinding(ixGridRow, VAL, this, ixRow, oSetting, "Value");
                 gridGroupSettings.SetTextBinding(ixGridRow, COM, this, ixRow, oSetting, "Comment");
                 gridGroupSettings.SetTextTrimming(ixGridRow, COM, StringTrimming.EllipsisCharacter);
@@ -1099,7 +1099,7 @@ namespace Obsaro.PSLib.UI
                     Setting oSetting = m_oRelay.InsertSetting(m_bIsActiveGlobalGrid,
                         ixDest + iRow, String.Empty);
                     // Pasted names are made unique against every setting in the relay.
-                    oSetting.Name = UniqueSettingName(m_aasClipboardTextRows[iRow, 0]);
+                    oSetting.Symbol = UniqueSettingName(m_aasClipboardTextRows[iRow, 0]);
                     if (iCol > 1)
                     {
                         oSetting.Value = m_aasClipboardTextRows[iRow, 1];
@@ -1771,7 +1771,7 @@ namespace Obsaro.PSLib.UI
                 {
                     case NAM:
                         // Name, value and comment use a natural string comparison.
-                        iCompared = NaturalStringSorter.Compare(o1.Name, o2.Name);
+                        iCompared = NaturalStringSorter.Compare(o1.Symbol, o2.Symbol);
                         break;
 
                     case VAL:

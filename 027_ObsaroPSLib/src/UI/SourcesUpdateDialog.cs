@@ -717,7 +717,7 @@ namespace Obsaro.PSLib.UI
                         // file as left by any earlier row's save. A file with several selected
                         // rows gets one copy per row.
                         sBackupFile = FileHelper.CreateCopyFilename(oSrc.Filename);
-                        oRelay.IOHelper.SaveRelay(sBackupFile, false, true);
+                        oRelay.IOHelper.SaveRelay(sBackupFile, false, true, true);
                     }
 
                     oSrc.OutputFilename = sInputFile;
@@ -760,7 +760,7 @@ namespace Obsaro.PSLib.UI
 
                     if (!string.IsNullOrEmpty(sInputFile))
                     {
-                        oRelay.IOHelper.SaveRelay(sInputFile, false, true);
+                        oRelay.IOHelper.SaveRelay(sInputFile, false, true, true);
                         // Counted once per save, not once per distinct file. Three selected tests
                         // in one file add 3 here.
                         m_iFilesUpdated++;
@@ -796,7 +796,7 @@ namespace Obsaro.PSLib.UI
 
                 if (!FindSourceExists(oTest, oSource.ChannelID))
                 {
-                    Source oAddedSource = oTest.InsertNewSourceAt(iInsertPosition);
+                    Source oAddedSource = oTest.InsertNewSourceAt(iInsertPosition, oSource.ChannelID);
                     oAddedSource.ChannelID = oSource.ChannelID;
 
                     oSource.Label = oSource.Label;
