@@ -14,7 +14,12 @@ namespace Obsaro.Util
 			Execute = Initial,
 			Do = Initial,
 			CATALOG = Initial,
-			DeleteEntry
+			Setup = Initial,
+			None = Initial,
+			// actions of their own, after Redo
+			DeleteEntry = 3,
+			Discard,
+			RecallUnapplied
 		}
 
 		/// <summary>

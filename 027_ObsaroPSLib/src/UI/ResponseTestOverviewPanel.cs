@@ -13,6 +13,8 @@ using CysaRo;
 using Obsaro.UI.Grid;
 using Obsaro.UI.Shared;
 using Obsaro.Util;
+using Obsaro.FormulaEngine;
+using Obsaro.Units;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
@@ -1102,7 +1104,7 @@ namespace Obsaro.PSLib.UI
 				gridStates.SetCellValue(iCount, BPUL, SR.RTOStateSummary_BetweenPulses);
 				// The choice is re-read from the model on every resync.
 				m_eBetweenPulses = ((ResponseTestBinarySearch)cResponseTest).AdvancedBinarySearch ? EBetweenPulses.Prefault : EBetweenPulses.Offset;
-				gridStates.SetEnumBinding(iCount, BPCM, this, null, this, "BetweenPulses", this.PS.Localizer, typeof(EBetweenPulses));
+				gridStates.SetEnumBinding(iCount, BPCM, this, null, this, "BetweenPulses", PS.Localizer, typeof(EBetweenPulses));
 
 				// The L/R time is shown only with Prefault.
 				if (m_eBetweenPulses != EBetweenPulses.Offset)

@@ -10,6 +10,7 @@ using Obsaro.F6;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.PSLib.UI.Wizard;
+using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.PSLib.UI.Wizard {
 	public class UfElementDetailsPanelMultipoint : WizardInnerPanelBase, ICellChangeListener, ILeafControlHost {
@@ -176,7 +177,7 @@ namespace Obsaro.PSLib.UI.Wizard {
 				
 				// Only Simple points have an editable expected time. Other operations show an
 				// empty, unbound cell.
-				if (oPoint.Operation != EResultExpected.Simple) 
+				if (oPoint.Operation != EResultExpected.Greater) 
 					grid1.SetCellValue(ixRow, TIM, String.Empty);	// Time cell empty for dependent variables
 				else
 					grid1.SetDecimalBinding(ixRow, TIM, this, null, oPoint, "ExpectedTime", sTimeFormat);
