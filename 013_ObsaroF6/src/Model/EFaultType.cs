@@ -160,6 +160,8 @@ namespace Obsaro.F6.Model
         TwoPhaseFault = 155,
         PickupTime = 156,
         OverCurrent = 157,
-        PhaseToPhaseToGround = 158
+        PhaseToPhaseToGround = 158,
+        // A fault the user defines (027's relay functions dialog).
+        Custom = 159
     }
 }

@@ -188,6 +188,19 @@ namespace Obsaro.F6.Model
         }
         #endregion
         #region Public Methods
+        /// <summary>
+        /// The number of faults in FaultList; 0 for a function that has none.
+        /// </summary>
+        public int FaultCount
+        {
+            get { return (FaultList != null) ? FaultList.Count() : 0; }
+        }
+
+        public FaultSpecBase GetFault(int ixFault)
+        {
+            return FaultList.ElementAt(ixFault);
+        }
+
         public virtual void RemoveFaultAt(int ixFault)
         {
         }
