@@ -53,7 +53,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public void SaveToCurrentCell()
 		{
 			GridCurrentCell oCC = m_oGrid != null ? m_oGrid.CurrentCell : null;
-			if(m_bShowing || !Modified || oCC == null || oCC.RowIndex <= 0 || oCC.ColIndex <= 0)
+			if(m_bShowing || !Modified || oCC == null || oCC.RowIndex <= 0 || oCC.ColIndex <= 0
+				|| m_oGrid.Model[oCC.RowIndex, oCC.ColIndex].RefusesUserEdit)
 				return;
 			m_oGrid.Model[oCC.RowIndex, oCC.ColIndex].Text = Text;
 			Modified = false;

@@ -207,7 +207,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 		}
 
-		internal bool SaveChanges() { return OnSaveChanges(); }
+		internal bool SaveChanges() { return Style.RefusesUserEdit || OnSaveChanges(); }
 
 		public virtual bool ValidateString(string sText) { return true; }
 

@@ -337,7 +337,7 @@ namespace Syncfusion.Windows.Forms.Grid
 					GridStyleInfo oSI = m_oGrid.Model[ixRow, ixCol];
 					GridPasteCellTextEventArgs ep = new GridPasteCellTextEventArgs(ixRow, ixCol, asCells[j], oSI);
 					m_oGrid.RaisePasteCellText(ep);
-					if(ep.Cancel)
+					if(ep.Cancel || oSI.RefusesUserEdit)
 						continue;
 					try { oSI.Text = ep.Text; }
 					catch(FormatException) { }

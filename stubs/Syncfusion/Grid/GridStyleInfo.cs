@@ -225,10 +225,14 @@ namespace Syncfusion.Windows.Forms.Grid
 		#region Store
 		internal bool HasOwn(string sName) { return m_cValues.ContainsKey(sName); }
 
+		/// <summary>A read-only cell refuses what the user types or pastes into it; the program still sets its value.</summary>
+		internal bool RefusesUserEdit
+		{
+			get { return m_oModel != null && !m_bIsBaseStyle && !m_oModel.IgnoreReadOnly && ReadOnly; }
+		}
+
 		private void Set(string sName, object oValue)
 		{
-			if(sName == "CellValue" && m_oModel != null && !m_bIsBaseStyle && !m_oModel.IgnoreReadOnly && ReadOnly)
-				return;
 			m_cValues[sName] = oValue;
 			if(m_oModel != null)
 				m_oModel.OnStyleChanged(this);
