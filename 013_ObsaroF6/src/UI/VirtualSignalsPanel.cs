@@ -163,7 +163,7 @@ namespace Obsaro.F6.UI
 				oGrid.SetCellValue(ixRow, NUM, i);
 
 				oGrid.SetTextBinding(ixRow, NAM, this, i, oChannel, "Label", false);
-				oGrid.SetTextBinding(ixRow, BLF, this, i, oChannel, "VirtualFormula", false);
+				oGrid.SetTextBinding(ixRow, BLF, this, i, oChannel, "BaselineFormula", false);
 				oGrid.SetButtonBinding(ixRow, DELA, this, i, Obsaro.UI.Grid.ECustomCellModel.Cross, DROP_ANALOG);
 			}
 		}
