@@ -521,7 +521,7 @@ namespace Obsaro.PSLib.UI
 
 			oTimer.ParentTest = m_oTest;
 			oTimer.Label = string.Format("{0} {1}", F6.LocalizedStrings.SR.Timers_Timer, m_oTest.Timers.Count);
-			oTimer.Expected.ToleranceType = ETolerance.Sec;
+			oTimer.Expected.ToleranceType = ETolerance.Absolute;
 
 			return oTimer;
 		}

@@ -590,8 +590,8 @@ namespace Obsaro.PSLib.UI
                     gridDesign.SetCellValue(ixRow, TLB, SR.DEStep_Tolerances);
                     // Min tolerances are labelled Min and Max; the other types label the same
                     // cells Minus and Plus. This is why a tolerance-type change forces a resync.
-                    gridDesign.SetCellValue(ixRow, MNL, eTol == ETolerance.Min ? F6SR.Min : F6SR.Minus);
-                    gridDesign.SetCellValue(ixRow, MXL, eTol == ETolerance.Min ? F6SR.Max : F6SR.Plus);
+                    gridDesign.SetCellValue(ixRow, MNL, eTol == ETolerance.MinMax ? F6SR.Min : F6SR.Minus);
+                    gridDesign.SetCellValue(ixRow, MXL, eTol == ETolerance.MinMax ? F6SR.Max : F6SR.Plus);
 
                     // Tolerance entry row
                     gridDesign.SetEnumBinding(ixRow, TTY, this, null, oItem.Expected, oItem.Expected.Member(z => z.ToleranceType),

@@ -15,7 +15,7 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using SR = Obsaro.PSLib.LocalizedStrings.SR;
 using SharedSR = CysaRo.LocalizedStrings.SR;
-using EFault = Obsaro.F6.Model.EFault;
+using EFault = Obsaro.F6.Model.EFaultType;
 
 namespace Obsaro.PSLib.UI
 {
@@ -241,13 +241,13 @@ namespace Obsaro.PSLib.UI
 				switch (oFunction.FunctionType)
 				{
 					case EFunctionType.BackupGround: 
-						aeEnum = new EFault[] { EFault.AG, EFault.CG, EFault.BG, EFault.NoFault }; break;
+						aeEnum = new EFault[] { EFault.AG, EFault.CG, EFault.BG, EFault.NotFaulted }; break;
 					case EFunctionType.Undervoltage:
-						aeEnum = new EFault[] { EFault.AG, EFault.AB, EFault.BC, EFault.NoFault }; break;
+						aeEnum = new EFault[] { EFault.AG, EFault.AB, EFault.BC, EFault.NotFaulted }; break;
 					case EFunctionType.Bf:
-						aeEnum = new EFault[] { EFault.ALL3, EFault.CG, EFault.BG, EFault.AB, EFault.BC, EFault.NoFault }; break;
+						aeEnum = new EFault[] { EFault.ABC, EFault.CG, EFault.BG, EFault.AB, EFault.BC, EFault.NotFaulted }; break;
 					default:
-						aeEnum = new EFault[] { EFault.AG, EFault.CG, EFault.BG, EFault.AB, EFault.BC, EFault.NoFault }; break;
+						aeEnum = new EFault[] { EFault.AG, EFault.CG, EFault.BG, EFault.AB, EFault.BC, EFault.NotFaulted }; break;
 				}
 
 				// Test name NA for 50BF
@@ -308,7 +308,7 @@ namespace Obsaro.PSLib.UI
 					if (m_oRelay.Functions[m_ixSelectedFunction].FunctionType == EFunctionType.Bf)
 					{
 						//Add directly
-						InsertNewFault(ixRow - s_ixRow1stFault + 1, EFault.Custom);
+						InsertNewFault(ixRow - s_ixRow1stFault + 1, EFault.None);
 						RebuildFaultsGrid();
 						m_bIschanged = true;
 					}
@@ -372,7 +372,7 @@ namespace Obsaro.PSLib.UI
 			ParentBarItem oRoot = new ParentBarItem();
 			EventHandler oAdd = MenuAddFault_Clicked;
 
-			foreach (EFault eType in new EFault[] { EFault.ALL3, EFault.ABG, EFault.Custom })
+			foreach (EFault eType in new EFault[] { EFault.ABC, EFault.ABG, EFault.None })
 				oRoot.Items.Add(MenuHelper.CreateItem(CysaRo.CysaRo.Localizer.EnumString(typeof(EFault), eType), oAdd, eType));
 
 			m_oMenuAddFault = new PopupMenu();
@@ -393,7 +393,7 @@ namespace Obsaro.PSLib.UI
 				m_ixSelectedFunction = ixLocation;
 
 			// Every new relay function starts with one ALL3 fault.
-			if (oFunction is RelayFunctionBase) InsertNewFault(0, EFault.ALL3);
+			if (oFunction is RelayFunctionBase) InsertNewFault(0, EFault.ABC);
 
 			//Insert and update
 			RebuildFunctionsGrid();

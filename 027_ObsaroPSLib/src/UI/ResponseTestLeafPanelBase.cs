@@ -919,14 +919,14 @@ namespace Obsaro.PSLib.UI
                     case EResponseTestState.Prefault:
                         oSSI = oSI.PrefaultInfo;
                         break;
-                    case EResponseTestState.PostFault:
+                    case EResponseTestState.Reset:
                         oSSI = oSI.ResetInfo;
                         break;
                     case EResponseTestState.Offset:
                         oSSI = GetOffsetSourceStateInfo(oTest, ixSrc, oSI.ActionInfo);
                         break;
                     case EResponseTestState.Action:
-                    case EResponseTestState.PseudoAction:
+                    case EResponseTestState.Fault:
                         oSSI = GetActionSourceStateInfo(oTest, ixSrc, oSI.ActionInfo, ixSelectedTestPoint);
                         break;
                     default:

@@ -515,7 +515,7 @@ namespace Obsaro.PSLib.UI
                     {
                         // Row 3 holds one header cell per column for all timers, so the last
                         // Timing timer in the loop decides whether it reads Minus/Plus or Min/Max.
-                        if (timer.Expected.ToleranceType == ETolerance.Limits)
+                        if (timer.Expected.ToleranceType == ETolerance.MinMax)
                         {
                             grid1[3, MINUS].Text = SR.Timers_Min;
                             grid1[3, PLUS].Text = SR.Timers_Max;
@@ -543,7 +543,7 @@ namespace Obsaro.PSLib.UI
 
                         // Automatic and None are left out of the tolerance type choices.
                         grid1.SetEnumBinding(ixRow, ABSPC, this, i, timer.Expected, "ToleranceType", CysaRo.CysaRo.Localizer,
-                            typeof(ETolerance), null, new object[] { ETolerance.Automatic, ETolerance.None });
+                            typeof(ETolerance), null, new object[] { ETolerance.Undefined, ETolerance.None });
                     }
                     else
                     {

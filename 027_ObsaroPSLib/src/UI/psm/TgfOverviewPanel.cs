@@ -156,7 +156,7 @@ namespace Obsaro.PSLib.UI.psm
             InitializeLiterals();
 
             // Fill the Model Configuration Drop-Down Combo Box
-            F6Shared.Localizer.FillFromEnum(cmbModel, typeof(EETAConfiguration), EETAConfiguration.OneBusNorthFaults);
+            F6Shared.Localizer.FillFromEnum(cmbModel, typeof(EETAConfiguration), EETAConfiguration.Undefined);
             // The handler is attached after the combo is filled, so filling it does not replace
             // the model input.
             cmbModel.SelectedValueChanged += new EventHandler(cmbModel_SelectedValueChanged);
@@ -255,7 +255,7 @@ namespace Obsaro.PSLib.UI.psm
 
             // LoadDiagram is always asked for the TGF layout. If there is no input or the load
             // fails, layout is resumed and the grids keep their old bindings.
-            if (m_oPowerModelInput == null || !m_oPnlDiagram.LoadDiagram(EETAConfiguration.TGF))
+            if (m_oPowerModelInput == null || !m_oPnlDiagram.LoadDiagram(EETAConfiguration.TgfSimple))
             {
                 ResumeLayout(true);
                 return;

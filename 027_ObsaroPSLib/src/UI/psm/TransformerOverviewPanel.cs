@@ -204,7 +204,7 @@ namespace Obsaro.PSLib.UI.psm
 
                 switch (eType)
                 {
-                    case EPsmDiagramType.FourBus2XTransformer:
+                    case EPsmDiagramType.FourBusTransformer:
                         this.TransientPowerModelTest.PowerModelInput = new FourBus2xTransformerModel(oBusLabels, oFaultLocations, oNonBusLocationLabels);
                         break;
                     case EPsmDiagramType.TwoWindingTransformer:
@@ -213,7 +213,7 @@ namespace Obsaro.PSLib.UI.psm
                     case EPsmDiagramType.ThreeWindingTransformer:
                         this.TransientPowerModelTest.PowerModelInput = new ThreeWindingTransformerModel(oBusLabels, oNonBusLocationLabels);
                         break;
-                    case EPsmDiagramType.TwoBusMagneticInrush:
+                    case EPsmDiagramType.MagneticInrush:
                         this.TransientPowerModelTest.PowerModelInput = new TwoBusMagneticInrushModel(oBusLabels, oFaultLocations, oNonBusLocationLabels);
                         break;
                     default:
@@ -221,7 +221,7 @@ namespace Obsaro.PSLib.UI.psm
                         // Clear everything out
                         this.TransientPowerModelTest.PowerModelInput = null;
                         m_oPnlDiagram.Clear();
-                        this.cmbModel.SelectedValue = EPsmDiagramType.NoPSM;  // Clear current selection.
+                        this.cmbModel.SelectedValue = EPsmDiagramType.Undefined;  // Clear current selection.
                         break;
                 }
             }
@@ -508,14 +508,14 @@ namespace Obsaro.PSLib.UI.psm
         private void InitializeSelectedModelType()
         {
             PowerSystemModelBase oModel = (PowerSystemModelBase)this.TransientPowerModelTest.PowerModelInput;
-            var nType = EPsmDiagramType.NoPSM;
+            var nType = EPsmDiagramType.Undefined;
             if (oModel is FourBus2xTransformerModel)
             {
-                nType = EPsmDiagramType.FourBus2XTransformer;
+                nType = EPsmDiagramType.FourBusTransformer;
             }
             else if (oModel is TwoBusMagneticInrushModel)
             {
-                nType = EPsmDiagramType.TwoBusMagneticInrush;
+                nType = EPsmDiagramType.MagneticInrush;
             }
             else if (oModel is TwoWindingTransformerModel)
             {
@@ -560,7 +560,7 @@ namespace Obsaro.PSLib.UI.psm
             {
                 // Only DoubleLine lines receive the tap position. Other line types keep their
                 // current value.
-                if (tline.LineType == eTransLineType.DoubleLine)
+                if (tline.LineType == eTransLineType.CoupledLine1)
                 {
                     tline.TapLocation.CurrentValue = fPosition;
                 }

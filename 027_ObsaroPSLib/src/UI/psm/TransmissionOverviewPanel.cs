@@ -185,31 +185,31 @@ namespace Obsaro.PSLib.UI.psm
 
             switch (newModelType)
             {
-               case EPsmDiagramType._2Bus1PhShntR:
+               case EPsmDiagramType.SingleLine:
                   TransientPowerModelTest.PowerModelInput = new TwoBusSingleLineModel(lstBusses, lstTestPoints, lstLines);
                   break;
-               case EPsmDiagramType._2Bus1PhShntRTap:
+               case EPsmDiagramType.ParallelLine:
                   TransientPowerModelTest.PowerModelInput = new TwoBusParallelLineModel(lstBusses, lstTestPoints, lstLines);
                   break;
-               case EPsmDiagramType._2Bus1PhSrsRL:
+               case EPsmDiagramType.SingleLineTap:
                   TransientPowerModelTest.PowerModelInput = new TwoBusSingleLineWithTapModel(lstBusses, lstTestPoints, lstLines);
                   break;
-               case EPsmDiagramType._2Bus1PhSrsRLTap:
+               case EPsmDiagramType.ParallelLineTap:
                   TransientPowerModelTest.PowerModelInput = new TwoBusParallelLineWithTapModel(lstBusses, lstTestPoints, lstLines);
                   break;
-               case EPsmDiagramType._4Bus1PhShrt:
+               case EPsmDiagramType.SingleLineRemote:
                   TransientPowerModelTest.PowerModelInput = new FourBusSingleLineModel(lstBusses, lstTestPoints, lstLines);
                   break;
-               case EPsmDiagramType._4BusCoupled:
+               case EPsmDiagramType.CoupledLineRemote:
                   TransientPowerModelTest.PowerModelInput = new FourBusCoupledLineModel(lstBusses, lstTestPoints, lstLines, lstCoupledLines);
                   break;
-               case EPsmDiagramType._4Bus1PhSrsRLTap:
+               case EPsmDiagramType.SingleLineRemoteTap:
                   TransientPowerModelTest.PowerModelInput = new FourBusSingleLineWithTapModel(lstBusses, lstTestPoints, lstLines);
                   break;
-               case EPsmDiagramType._4Bus1PhSrsRL:
+               case EPsmDiagramType.ParallelLineRemoteTap:
                   TransientPowerModelTest.PowerModelInput = new FourBusParallelLineWithTapModel(lstBusses, lstLines, lstTestPoints);
                   break;
-               case EPsmDiagramType._BusDiff:
+               case EPsmDiagramType.BusDifferential:
                   TransientPowerModelTest.PowerModelInput = new BusDifferentialModel(lstBusses, lstTestPoints, lstLines);
                   break;
                // Unsupported types leave the test with no model input and an empty diagram.
@@ -480,39 +480,39 @@ namespace Obsaro.PSLib.UI.psm
 
          if (oMod is TwoBusSingleLineModel)
          {
-            modeType = EPsmDiagramType._2Bus1PhShntR;
+            modeType = EPsmDiagramType.SingleLine;
          }
          else if (oMod is TwoBusParallelLineModel)
          {
-            modeType = EPsmDiagramType._2Bus1PhShntRTap;
+            modeType = EPsmDiagramType.ParallelLine;
          }
          else if (oMod is TwoBusSingleLineWithTapModel)
          {
-            modeType = EPsmDiagramType._2Bus1PhSrsRL;
+            modeType = EPsmDiagramType.SingleLineTap;
          }
          else if (oMod is TwoBusParallelLineWithTapModel)
          {
-            modeType = EPsmDiagramType._2Bus1PhSrsRLTap;
+            modeType = EPsmDiagramType.ParallelLineTap;
          }
          else if (oMod is FourBusSingleLineModel)
          {
-            modeType = EPsmDiagramType._4Bus1PhShrt;
+            modeType = EPsmDiagramType.SingleLineRemote;
          }
          else if (oMod is FourBusCoupledLineModel)
          {
-            modeType = EPsmDiagramType._4BusCoupled;
+            modeType = EPsmDiagramType.CoupledLineRemote;
          }
          else if (oMod is FourBusSingleLineWithTapModel)
          {
-            modeType = EPsmDiagramType._4Bus1PhSrsRLTap;
+            modeType = EPsmDiagramType.SingleLineRemoteTap;
          }
          else if (oMod is FourBusParallelLineWithTapModel)
          {
-            modeType = EPsmDiagramType._4Bus1PhSrsRL;
+            modeType = EPsmDiagramType.ParallelLineRemoteTap;
          }
          else if (oMod is BusDifferentialModel)
          {
-            modeType = EPsmDiagramType._BusDiff;
+            modeType = EPsmDiagramType.BusDifferential;
          }
 
          // The flag stops SelectedValueChanged from rebuilding the model input or notifying
@@ -556,7 +556,7 @@ namespace Obsaro.PSLib.UI.psm
          // Every tap line receives the same position.
          foreach (TransmissionLine oLine in oPsm.TransLines)
          {
-            if (oLine.LineType == eTransLineType.LineTap)
+            if (oLine.LineType == eTransLineType.LineWithTap)
                oLine.TapLocation.CurrentValue = fPosition;
          }
 
