@@ -312,11 +312,11 @@ namespace Obsaro.PSLib.UI
 					gridTimers.SetCellValue(ixRow, ENCND, oTimer.StopDescription, true);
 				}
 
-				gridTimers.SetEnumBinding(ixRow, OPNOP, this, i, oTimer.Expected, "Operation", F6Shared.Localizer, typeof(EResultExpected), "SYMB", EResultExpected.Not);
+				gridTimers.SetEnumBinding(ixRow, OPNOP, this, i, oTimer.Expected, "Operation", F6Shared.Localizer, typeof(EResultExpected), "SYMB", EResultExpected.NotOperate);
 				// Time, tolerance and tolerance-type cells are bound only for Calc. For other
 				// operations, TIME through ABSPC are made read-only. Severity (column 17) is bound
 				// either way.
-				if (oTimer.Expected.Operation == EResultExpected.Calc)
+				if (oTimer.Expected.Operation == EResultExpected.Value)
 				{
 					gridTimers.SetFormulaTimeBinding(ixRow, TIME, this, i, oTimer.Expected, "Value", eTimeUnits);
 					// A percent tolerance is edited as a decimal percentage. Other tolerances are
@@ -339,7 +339,7 @@ namespace Obsaro.PSLib.UI
 				{
 					gridTimers.SetCellReadOnly(GridRangeInfo.Cells(ixRow, TIME, ixRow, ABSPC), true);
 				}
-				gridTimers.SetEnumBinding(ixRow, SEVER, this, i, oTimer.Expected, "Severity", F6Shared.Localizer, typeof(ESeverity), "SHORT", ESeverity.Trivial, ETolerance.Ms);
+				gridTimers.SetEnumBinding(ixRow, SEVER, this, i, oTimer.Expected, "Severity", F6Shared.Localizer, typeof(ESeverity), "SHORT", ESeverity.Information, ETolerance.Ms);
 
 				// The tag is the timer index, which CellChanged reads as oTag for DROP_TIMER.
 				gridTimers.SetButtonBinding(ixRow, DELTM, this, i, ECustomCellModel.DropdownUnpressed, new string[] { DROP_TIMER });
@@ -514,7 +514,7 @@ namespace Obsaro.PSLib.UI
 		private CPTimer AppendTimer()
 		{
 			CPTimer oTimer = new CPTimer();
-			oTimer.Expected.Operation = EResultExpected.Equals;
+			oTimer.Expected.Operation = EResultExpected.Equal;
 			// The timer is added before it is labelled so the count includes it, making the first
 			// timer "Timer 1". New timers default to Equals with a seconds tolerance.
 			m_oTest.Timers.Add(oTimer);

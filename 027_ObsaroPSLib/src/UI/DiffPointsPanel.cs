@@ -239,10 +239,10 @@ namespace Obsaro.PSLib.UI
                 }
 
                 if (this.DiffTest.TestMethod != EDiffCharTestMethod.ToleranceBand)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Between, EPlotType.Numeric, EToleranceValueType.Percent, EToleranceValueType.Percent);
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.OperationMinMax, EPlotType.Numeric, EToleranceValueType.Percent, EToleranceValueType.Percent);
 
                 if (this.DiffTest.TestMethod == EDiffCharTestMethod.ToleranceBand || this.DiffTest.TestMethod == EDiffCharTestMethod.RestraintOnly)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Between, EPlotType.Percentage, EToleranceValueType.Percent, EToleranceValueType.Percent);
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.OperationMinMax, EPlotType.Percentage, EToleranceValueType.Percent, EToleranceValueType.Percent);
 
             }
             // At least one point has been added on every path that reaches here.

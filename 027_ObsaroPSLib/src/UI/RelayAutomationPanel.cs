@@ -300,7 +300,7 @@ namespace Obsaro.PSLib.UI
 		{
 			using ( SettingsImportOptionsDialog dlg = new SettingsImportOptionsDialog() )
 			{
-				dlg.Delimiter = EDelimiter.Auto;
+				dlg.Delimiter = EDelimiter.Comma;
 				if ( DialogResult.OK == dlg.ShowDialog( this.TopLevelControl ) )
 				{
 					// -1 reads into the global settings; otherwise the active group index is used.

@@ -606,7 +606,7 @@ namespace Obsaro.PSLib.UI
 				eCharacteristicType == EFunctionType.VoltageTime;
 
 			// hide the close angle textbox unless it makes sense to
-			m_bShowCloseAngle = m_oInnerGRT.ResponseTest is ResponseTestSearchBase && m_oInnerGRT.RampMode == ERampMode.DualStateCloseAngle;
+			m_bShowCloseAngle = m_oInnerGRT.ResponseTest is ResponseTestSearchBase && m_oInnerGRT.RampMode == ERampMode.Angle;
 			// The close angle shows only for search tests in DualStateCloseAngle ramp mode, and is
 			// hidden again when both lag and lead expected values are set.
 			if (m_bShowCloseAngle)
@@ -1128,7 +1128,7 @@ namespace Obsaro.PSLib.UI
 			gridSense.SetCellReadOnly(8, 4, false);
 			gridSense.SetCellReadOnly(9, 4, false);
 
-			bool bIsContinuous = m_oInnerGRT.RampMode == ERampMode.ContinuousRamp;
+			bool bIsContinuous = m_oInnerGRT.RampMode == ERampMode.Smooth;
 			bool bIsDigital = m_oInnerGRT.ResponseTest is ResponseTestTimedBase;
 			bool bIsAnalog = !bIsDigital && !(m_oInnerGRT.ResponseTest is ResponseTestRampTimedSmooth);
 			ESenseType eSenseType = bIsContinuous ? ESenseType.Analog : ESenseType.Digital;

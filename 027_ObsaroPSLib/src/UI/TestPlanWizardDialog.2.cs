@@ -566,7 +566,7 @@ namespace Obsaro.PSLib.UI
 					// fundamental 50 measurement test
 					oTest = BuildProtestMacro(
 						m_oPlan,
-						DFM.EProtestGRT.CurrentBinarySearchForPickup,
+						DFM.EProtestGRT.BSRHOI,
 						DPS.LocalizedStrings.SR.QTW_CurrentBsrch(m_asPhaseNames[iPhase]),
 						(short)DFM.ETestPointQuantityIndex.Fundamental,
 						(short)DFM.EGRTPickupSearchMethod.GreaterThanForPickup,
@@ -604,7 +604,7 @@ namespace Obsaro.PSLib.UI
 					{
 						oTest = BuildProtestMacro(
 							m_oPlan,
-							DFM.EProtestGRT.CurrentOverTime,
+							DFM.EProtestGRT.TIMEI,
 							DPS.LocalizedStrings.SR.QTW_CurrentTimeI(m_asPhaseNames[iPhase]),
 							(short)DFM.ETestPointQuantityIndex.Fundamental,
 							(short)DFM.EGRTPickupSearchMethod.GreaterThanForPickup,

@@ -54,7 +54,7 @@ namespace Obsaro.PSLib.UI
                 if ( m_abIsPhaseSelected[ i ] )
                 {
                     #region Pickup search
-                    oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampIndividualPickupPhaseAngle,
+                    oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.INDPUI,
                         SR.QTW_TimeBsrch( m_asPhaseNames[ i ] ), 3, 3, cmbTimeSense );
                     SetAction( oGeneric, 3, i, EVaryType.Amplitude );
                     ClearNonActionCurrents( oGeneric );
@@ -81,7 +81,7 @@ namespace Obsaro.PSLib.UI
                     #endregion
 
                     #region Complete search
-                    oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSteadyStateTripStart,
+                    oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.TOCPLT,
                         SR.QTW_TimeTocplt( m_asPhaseNames[ i ] ), 3, 3, cmbTimeSense2 );
                     SetAction( oGeneric, 3, i, EVaryType.Amplitude );
                     ClearNonActionCurrents( oGeneric );
@@ -138,7 +138,7 @@ namespace Obsaro.PSLib.UI
                 {
                     if ( chkVoltageOver.Checked )
                     {
-                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSteppedPickupDropout,
+                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.LRAMPV,
                             SR.QTW_VoltageOver( m_asPhaseNames[ i ] ), 3, 3, cmbOverVoltageSense );
                         ResponseTestRampStepped oVoltageSearchRamp = oGeneric.ResponseTest as ResponseTestRampStepped;
                         SetAction( oGeneric, 0, i, EVaryType.Amplitude );
@@ -156,7 +156,7 @@ namespace Obsaro.PSLib.UI
                     }
                     if ( chkVoltageUnder.Checked )
                     {
-                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSteppedPickupDropout,
+                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.LRAMPV,
                             SR.QTW_VoltageUnder( m_asPhaseNames[ i ] ), 3, 3, cmbUnderVoltageSense );
                         SetAction( oGeneric, 0, i, EVaryType.Amplitude );
                         ResponseTestRampStepped oVoltageSearchRamp = oGeneric.ResponseTest as ResponseTestRampStepped;
@@ -186,7 +186,7 @@ namespace Obsaro.PSLib.UI
                 {
                     if ( chkFreqOver.Checked )
                     {
-                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSmoothPickupDropout,
+                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.LRAMPF,
                             SR.QTW_FreqOver( m_asPhaseNames[ i ] ), 3, 3, cmbOverFreqSense );
                         SetAction( oGeneric, 0, i, EVaryType.Freq );
                         ResponseTestRampSmooth oFrequencySearchRamp = oGeneric.ResponseTest as ResponseTestRampSmooth;
@@ -202,7 +202,7 @@ namespace Obsaro.PSLib.UI
                     }
                     if ( chkFreqUnder.Checked )
                     {
-                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.RampSmoothPickupDropout,
+                        oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.LRAMPF,
                             SR.QTW_FreqUnder( m_asPhaseNames[ i ] ), 3, 3, cmbUnderFreqSense );
                         SetAction( oGeneric, 0, i, EVaryType.Freq );
                         ResponseTestRampSmooth oFrequencySearchRamp = oGeneric.ResponseTest as ResponseTestRampSmooth;
@@ -291,8 +291,8 @@ namespace Obsaro.PSLib.UI
                             {
                                 string sPhase = m_asPhaseNames[ kk ];
                                 string sName = SR.QTW_DistAngle( DISTANCE_FAULTS[ i ], j + 1, sPhase );
-                                EProtestGRT eType = bfSigned ? EProtestGRT.RampSteppedACSDroopReach :
-                                    EProtestGRT.RampSteppedDCSReach;
+                                EProtestGRT eType = bfSigned ? EProtestGRT.MAXTAI :
+                                    EProtestGRT.MAXTAV;
 
                                 GenericResponseTest oGenericAngle = BuildProtestMacro( m_oPlan, eType, sName, 3, 3, cmbDistanceSense );
                                 oGenericAngle.SenseInput1.Event = ETriggerEvent.Start;
@@ -308,7 +308,7 @@ namespace Obsaro.PSLib.UI
                                 SetPercentTolerance( oRampAngle.ExpectedValue.Tolerance, txtDistanceTolerance.DoubleValue );
 
                                 sName = SR.QTW_DistReach( DISTANCE_FAULTS[ i ], j + 1, sPhase );
-                                eType = bUseCurrent ? EProtestGRT.RampSearchAngle : EProtestGRT.RampSearch;
+                                eType = bUseCurrent ? EProtestGRT.RCHBOI : EProtestGRT.RCHBOV;
                                 GenericResponseTest oGenericReach = BuildProtestMacro( m_oPlan, eType, sName, 3, 3, cmbDistanceSense );
                                 ResponseTestBinarySearch oBinSearch = oGenericReach.ResponseTest as ResponseTestBinarySearch;
                                 oBinSearch.LimitValue.CurrentValue = 15;
@@ -342,7 +342,7 @@ namespace Obsaro.PSLib.UI
                                 SetPercentTolerance( oBinSearch.ExpectedValue.Tolerance, txtDistanceTolerance.DoubleValue );
 
                                 sName = SR.QTW_DistPlot( DISTANCE_FAULTS[ i ], j + 1, sPhase );
-                                eType = bUseCurrent ? EProtestGRT.CurrentZoneImpedancePlot : EProtestGRT.VoltageZoneImpedancePlot;
+                                eType = bUseCurrent ? EProtestGRT.ZPLBOI : EProtestGRT.ZPLBOV;
                                 oGeneric = BuildProtestMacro( m_oPlan, eType, sName, 3, 3, cmbDistanceSense );
                                 oBinSearch = oGeneric.ResponseTest as ResponseTestBinarySearch;
                                 oBinSearch.ExpectedValue.Value.CurrentValue = txtCurrPickup.DoubleValue;
@@ -460,7 +460,7 @@ namespace Obsaro.PSLib.UI
             BuildDocumentsStep( SR.QTW_DocSync );
             if ( rbSyncCheck.Checked )
             {
-                GenericResponseTest oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.SyncCheckTest,
+                GenericResponseTest oGeneric = BuildProtestMacro( m_oPlan, EProtestGRT.CLOSEA,
                     SR.QTW_SyncCheck, 3, 3, cmbSyncSense );
                 ResponseTestRampAngle oRampAngle = oGeneric.ResponseTest as ResponseTestRampAngle;
                 oRampAngle.OffsetDuration.CurrentValue = 300;
@@ -474,7 +474,7 @@ namespace Obsaro.PSLib.UI
             else
             {
                 GenericResponseTest oGeneric = BuildProtestMacro( m_oPlan,
-                    EProtestGRT.AutosyncAndPhaseCompTest, SR.QTW_AutoSync, 3, 3, cmbSyncSense );
+                    EProtestGRT.ASYNCH, SR.QTW_AutoSync, 3, 3, cmbSyncSense );
                 ResponseTestAsynch oSync = oGeneric.ResponseTest as ResponseTestAsynch;
 
                 // One cycle time, 1/60 s at 60 Hz. The test value adds the slip setting to it.

@@ -52,7 +52,7 @@ namespace Obsaro.PSLib.UI
 				  //   we only ramp on the operating currents
               ResponseTestRampStepped oStepped =
                 (ResponseTestRampStepped)BuildProtestMacro( m_oPlan
-                                                					    , EProtestGRT.BiasMinPickupDual
+                                                					    , EProtestGRT.LRAMPI
                                                         , sLabel
                                                         , 3
                                                         , 3
@@ -68,7 +68,7 @@ namespace Obsaro.PSLib.UI
                                                   , sPhase
                                                   );
               oStepped = (ResponseTestRampStepped)BuildProtestMacro( m_oPlan
-                                                					         , EProtestGRT.BiasMinPickupDual
+                                                					         , EProtestGRT.LRAMPI
                                                                    , sLabel
                                                                    , 3
                                                                    , 3
@@ -84,7 +84,7 @@ namespace Obsaro.PSLib.UI
 															    );
               ResponseTestRampPulsed oPulsed =
                 (ResponseTestRampPulsed)BuildProtestMacro( m_oPlan
-                                                 					   , EProtestGRT.BiasMinPickupPulsed
+                                                 					   , EProtestGRT.PRAMPI
                                                            , sLabel
                                                            , 3
                                                            , 3
@@ -104,7 +104,7 @@ namespace Obsaro.PSLib.UI
           {
             ResponseTestRampStepped oStepped =
               (ResponseTestRampStepped)BuildProtestMacro( m_oPlan
-                                                							, EProtestGRT.BiasMinPickupDual
+                                                							, EProtestGRT.LRAMPI
                                                 							, SR.QTW_Harmonic2nd
 																	          , 3
 																	          , 3
@@ -116,7 +116,7 @@ namespace Obsaro.PSLib.UI
           {
             ResponseTestRampStepped oStepped =
               (ResponseTestRampStepped)BuildProtestMacro( m_oPlan
-                                                							, EProtestGRT.BiasMinPickupDual
+                                                							, EProtestGRT.LRAMPI
                                                 							, SR.QTW_Harmonic5th
 																	          , 3
 																	          , 3

@@ -496,11 +496,11 @@ namespace Obsaro.PSLib.UI
                     grid1.SetItemNumberBtnPopup(ixRow, NUMBR, this, i, m_oMenuMoveItem, i);
                     grid1.SetTextBinding(ixRow, LABEL, this, i, timer, "Label");
                     grid1.SetEnumBinding(ixRow, OPNOP, this, i, timer.Expected, "Operation", F6Shared.Localizer,
-                        typeof(EResultExpected), "SYMB", new object[] { EResultExpected.Closed });
+                        typeof(EResultExpected), "SYMB", new object[] { EResultExpected.CloseSensing });
                     grid1.SetCellDisabled(ixRow, OPNOP, bExpectedWithFormula);
                     // The time cell takes input only for a Timing operation or when the expected
                     // value has a formula; otherwise it shows "*" and is read-only.
-                    bool bTimeDisabled = timer.Expected.Operation != EResultExpected.Timing &&
+                    bool bTimeDisabled = timer.Expected.Operation != EResultExpected.Value &&
                                          !timer.Expected.Value.HasFormula;
                     if (bTimeDisabled)
                     {
@@ -511,7 +511,7 @@ namespace Obsaro.PSLib.UI
                         grid1.SetFormulaTimeBinding(ixRow, TIME, this, i, timer.Expected, "Value", eTimeUnits);
                     }
                     grid1.SetCellReadOnly(ixRow, TIME, bTimeDisabled);
-                    if (timer.Expected.Operation == EResultExpected.Timing)
+                    if (timer.Expected.Operation == EResultExpected.Value)
                     {
                         // Row 3 holds one header cell per column for all timers, so the last
                         // Timing timer in the loop decides whether it reads Minus/Plus or Min/Max.
@@ -552,7 +552,7 @@ namespace Obsaro.PSLib.UI
                         grid1.SetCellReadOnly(GridRangeInfo.Cells(ixRow, MINUS, ixRow, ABSPC), true);
                     }
                     grid1.SetEnumBinding(ixRow, SEVER, this, i, timer.Expected, "Severity", F6Shared.Localizer,
-                        typeof(ESeverity), "SHORT", new object[] { ESeverity.Disabled, ETolerance.None });
+                        typeof(ESeverity), "SHORT", new object[] { ESeverity.Undefined, ETolerance.None });
                     if (IsPlaybackTestContext)
                     {
                         PlaybackTestBase dataPlayback = (PlaybackTestBase)m_oTest;
