@@ -402,6 +402,10 @@ namespace Obsaro.F6.UI
         /// </summary>
         Global,
         F6tSwing,
+        Test,
+        Locked,
+        MultiPlayback,
+        Station,
     }
 
     #endregion EPsmContext
