@@ -146,7 +146,7 @@ namespace Obsaro.Converter.Library
                 {
                     externTest.Input.Enabled = true;
                     externTest.Input.Path = _fileToExternalProgram;
-                    externTest.Input.IOHandling = F6Shared.EExternInputHandlingOption.Text;
+                    externTest.Input.IOHandling = F6Shared.EIOHandling.Text;
                     externTest.Input.TxtEncoding = F6Shared.EExternEncoding.ANSI;
                     if (this.NotebookData != null)
                     {
@@ -166,7 +166,7 @@ namespace Obsaro.Converter.Library
                     // the output overwrite.
                     externTest.Output.IsAppend = _appendDataFromExternalProgram.Equals("APPEND", StringComparison.OrdinalIgnoreCase);
                     externTest.Output.Path = _fileFromExternalProgram;
-                    externTest.Output.IOHandling = F6Shared.EExternOutputHandlingOption.Text;
+                    externTest.Output.IOHandling = F6Shared.EIOHandling.Text;
                     externTest.Output.TxtEncoding = F6Shared.EExternEncoding.ANSI;
                     if (this.NotebookData != null)
                     {

@@ -6,7 +6,7 @@ namespace Obsaro.F6.Model
     /// A file an external program step reads its input from or writes an output to: what the input,
     /// output and error files share (the suite's screens take any of the three).
     /// </summary>
-    public abstract class ExternFileIO
+    public class ExternFileIO
     {
         [XmlAttribute("enabled")]
         public bool Enabled { get; set; }
@@ -20,20 +20,13 @@ namespace Obsaro.F6.Model
         [XmlAttribute("append")]
         public bool IsAppend { get; set; }
 
+        [XmlAttribute("io-handling")]
+        public EIOHandling IOHandling { get; set; }
+
         /// <summary>
         /// Text handed to the program (input) or kept from it (output).
         /// </summary>
         [XmlElement("raw-text")]
         public string RawText { get; set; }
-    }
-
-    /// <summary>
-    /// A file an external program step reads its input from or writes an output to, with the
-    /// handling option of its kind.
-    /// </summary>
-    public class ExternFileIO<T> : ExternFileIO where T : struct
-    {
-        [XmlAttribute("io-handling")]
-        public T IOHandling { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -75,13 +76,16 @@ namespace Obsaro.F6.Model
 		public EPassFail ManualTestStatus { get; set; }
 
 		[XmlElement("input")]
-		public ExternFileIO<EExternInputHandlingOption> Input { get; set; } = new ExternFileIO<EExternInputHandlingOption>();
+		public ExternFileIO Input { get; set; } = new ExternFileIO();
 
 		[XmlElement("output")]
-		public ExternFileIO<EExternOutputHandlingOption> Output { get; set; } = new ExternFileIO<EExternOutputHandlingOption>();
+		public ExternFileIO Output { get; set; } = new ExternFileIO();
 
 		[XmlElement("error")]
-		public ExternFileIO<EExternErrorHandlingOption> Error { get; set; } = new ExternFileIO<EExternErrorHandlingOption>();
+		public ExternFileIO Error { get; set; } = new ExternFileIO();
+
+		[XmlArray("environment"), XmlArrayItem("var")]
+		public List<EnvironmentVar> EnvironmentVars { get; set; } = new List<EnvironmentVar>();
 
 		[XmlIgnore]
 		public override bool NeedsInstrument

@@ -97,5 +97,15 @@ namespace Obsaro.PSLib.UI
 			oGrid.SetCellValue(ixRow, ixCol, DateHelper.GetTimestampString(dtLocal, bWithTime ? ETimestampFormat.DateTimeMinutes : ETimestampFormat.DateOnly));
 			oGrid.SetCellTipText(ixRow, ixCol, DateHelper.GetTimestampString(dtLocal, ETimestampFormat.DateTimeSeconds) + " " + sUser);
 		}
+
+		/// <summary>
+		/// Clears the undo/redo stacks of the other panels on the test's Details tab, whose
+		/// actions an inserted or removed item (output, timer) would leave pointing at wrong rows.
+		/// </summary>
+		protected void ClearSimDetailsStack(TestBase oTest)
+		{
+			object oInner = (oTest is StateSimulationTest) ? (object)ESSimTabs.Details : ECommonInnerTabs.States;
+			Dispatcher.MainForm.ClearOtherPanelStacks(EPSMainTabs.Details, oInner);
+		}
 	}
 }

@@ -52,7 +52,7 @@ namespace Obsaro.F6.Validation.Validations
                 }
             }
 
-            if (externStep.Input.Enabled && externStep.Input.IOHandling != EExternInputHandlingOption.DoNothing)
+            if (externStep.Input.Enabled && externStep.Input.IOHandling != EIOHandling.None)
             {
                 if (string.IsNullOrWhiteSpace(externStep.Input.Path))
                 {
@@ -64,7 +64,7 @@ namespace Obsaro.F6.Validation.Validations
                 }
             }
 
-            if (externStep.Output.Enabled && externStep.Output.IOHandling != EExternOutputHandlingOption.DoNothing)
+            if (externStep.Output.Enabled && externStep.Output.IOHandling != EIOHandling.None)
             {
                 if (string.IsNullOrWhiteSpace(externStep.Output.Path))
                 {
@@ -92,7 +92,7 @@ namespace Obsaro.F6.Validation.Validations
                     result.AddError(EValidationMessages.ExternOutputFileCannotWrite);
                 }
             }
-            if (externStep.Error.Enabled && externStep.Error.IOHandling != EExternErrorHandlingOption.DoNothing)
+            if (externStep.Error.Enabled && externStep.Error.IOHandling != EIOHandling.None)
             {
                 if (string.IsNullOrWhiteSpace(externStep.Error.Path))
                 {
