@@ -64,5 +64,12 @@ namespace Obsaro.F6.Services
         Failed,
         Ramp,
         Ready,
+        TransientModelUpdate,
+        PreProcessComplete,
+        StatesDataReceived,
+        StimulusSignalChanged,
+        MeteringStarted,
+        MeteringStopped,
+        SignalsChanged,
     }
 }
