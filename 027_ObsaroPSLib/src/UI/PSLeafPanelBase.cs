@@ -97,7 +97,7 @@ namespace Obsaro.PSLib.UI
 		/// </summary>
 		protected static object DoubleCellValue(double dValue)
 		{
-			return (dValue == double.MinValue) ? null : (object)dValue;
+			return (dValue == double.MinValue) ? (object)string.Empty : dValue;
 		}
 
 		/// <summary>
