@@ -12,7 +12,7 @@ namespace Obsaro.UI.Shared
 	public class HintPanelButton : Button, IHintButton
 	{
 		private bool m_bIsPulldown;
-		private static readonly int PULLDOWN_WIDTH = 14;
+		protected static readonly int PULLDOWN_WIDTH = 14;
 
 		/// <summary>
 		/// The size new buttons take (some languages need taller buttons).

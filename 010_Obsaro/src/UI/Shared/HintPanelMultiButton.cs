@@ -18,5 +18,15 @@ namespace Obsaro.UI.Shared
 			: base(sText, oClickHandler, oTag, bIsPulldown)
 		{
 		}
+
+		/// <summary>
+		/// The width of the button's main part, left of the pulldown arrow when it has one.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public int MainButtonWidth
+		{
+			get { return Width - (IsPulldown ? PULLDOWN_WIDTH : 0); }
+			set { Width = value + (IsPulldown ? PULLDOWN_WIDTH : 0); }
+		}
 	}
 }
