@@ -601,7 +601,7 @@ namespace Obsaro.PSLib.UI
       gridT.SetBaseStyle(1, 3, EGridBaseStyle.DropdownEditor);
       // This dropdown edits the session temperature unit directly. Its changes reach CellChanged
       // as "UnitsTemperature".
-      gridT.SetEnumBinding(1, 3, this, null, ProtSuite.SessionF6Preferences, "UnitsTemperature", (EnumLocalizer)CysaRo.CysaRo.Localizer, typeof(Obsaro.Infrastructure.EDisplayUnitsTemperature), "SYMB", Obsaro.Infrastructure.EDisplayUnitsTemperature.Custom);
+      gridT.SetEnumBinding(1, 3, this, null, ProtSuite.SessionF6Preferences, "UnitsTemperature", (EnumLocalizer)CysaRo.CysaRo.Localizer, typeof(Obsaro.Infrastructure.EDisplayUnitsTemperature), "SYMB", Obsaro.Infrastructure.EDisplayUnitsTemperature.auto);
       gridT.SetCellReadOnly(1, 2, true);
       gridT.EndUpdate();
       #endregion
