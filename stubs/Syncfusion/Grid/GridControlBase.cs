@@ -860,7 +860,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		internal void RaiseClipboardCut(GridCutPasteEventArgs e) { if(ClipboardCut != null) ClipboardCut(this, e); }
 		internal void RaiseClipboardCopy(GridCutPasteEventArgs e) { if(ClipboardCopy != null) ClipboardCopy(this, e); }
-		internal void RaiseClipboardPaste(GridCutPasteEventArgs e) { if(ClipboardPaste != null) ClipboardPaste(this, e); }
+		internal void RaiseClipboardPaste(GridCutPasteEventArgs e) { m_oModel.RaiseClipboardPaste(e); if(ClipboardPaste != null) ClipboardPaste(this, e); }
 		internal void RaisePasteCellText(GridPasteCellTextEventArgs e) { OnPasteCellText(e); }
 		internal void RaiseSelectionChanged(GridSelectionChangedEventArgs e) { OnSelectionChanged(e); }
 		internal void RaiseCurrentCellControlGotFocus(Control c) { OnCurrentCellControlGotFocus(new ControlEventArgs(c)); }

@@ -214,6 +214,14 @@ namespace Syncfusion.Windows.Forms.Grid
 				m_oModel.ActiveGridView.RaiseCoveredRangesChanged(aoRanges, false);
 		}
 
+		/// <summary>Drops the covered ranges that lie over any of the rows ixTop..ixBottom.</summary>
+		public void RemoveRows(int ixTop, int ixBottom)
+		{
+			foreach(GridRangeInfo r in m_cRanges.ToArray())
+				if(r.Top <= ixBottom && r.Bottom >= ixTop)
+					Remove(r);
+		}
+
 		/// <summary>
 		/// Moves the ranges at or below row ixFrom by iCount rows, as rows are inserted (iCount &gt; 0)
 		/// or removed (iCount &lt; 0); a range that had a removed row in it is dropped.
@@ -361,6 +369,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public event GridQueryCellInfoEventHandler QueryCellInfo;
 		public event GridSaveCellInfoEventHandler SaveCellInfo;
+		/// <summary>Raised by the grid before it pastes clipboard text into the model's cells.</summary>
+		public event GridCutPasteEventHandler ClipboardPaste;
+		internal void RaiseClipboardPaste(GridCutPasteEventArgs e) { if(ClipboardPaste != null) ClipboardPaste(this, e); }
 
 		public int RowCount
 		{

@@ -103,6 +103,18 @@ namespace Syncfusion.Windows.Forms.Grid
 	public class GridMarginsInfo
 	{
 		internal int? m_iLeft, m_iTop, m_iRight, m_iBottom;
+
+		public GridMarginsInfo()
+		{
+		}
+
+		public GridMarginsInfo(int iLeft, int iTop, int iRight, int iBottom)
+		{
+			m_iLeft = iLeft;
+			m_iTop = iTop;
+			m_iRight = iRight;
+			m_iBottom = iBottom;
+		}
 		public int Left { get { return m_iLeft ?? 1; } set { m_iLeft = value; } }
 		public int Top { get { return m_iTop ?? 0; } set { m_iTop = value; } }
 		public int Right { get { return m_iRight ?? 1; } set { m_iRight = value; } }
@@ -379,7 +391,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridFontInfo Font { get { return Sub<GridFontInfo>("Font"); } set { Set("Font", value); } }
 		public GridBordersInfo Borders { get { return Sub<GridBordersInfo>("Borders"); } }
 		public GridMarginsInfo TextMargins { get { return Sub<GridMarginsInfo>("TextMargins"); } }
-		public GridMarginsInfo BorderMargins { get { return Sub<GridMarginsInfo>("BorderMargins"); } }
+		public GridMarginsInfo BorderMargins { get { return Sub<GridMarginsInfo>("BorderMargins"); } set { Set("BorderMargins", value); } }
 		public GridCheckBoxCellInfo CheckBoxOptions { get { return Get<GridCheckBoxCellInfo>("CheckBoxOptions", null) ?? Sub<GridCheckBoxCellInfo>("CheckBoxOptions"); } }
 		public GridCellValidateValueInfo ValidateValue { get { return Sub<GridCellValidateValueInfo>("ValidateValue"); } }
 		public bool HasValidateValue { get { foreach(GridStyleInfo o in Chain()) if(o.HasOwn("ValidateValue")) return true; return false; } }

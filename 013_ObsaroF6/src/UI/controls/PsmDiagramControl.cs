@@ -504,6 +504,36 @@ namespace Obsaro.F6.UI.controls
             this.m_ePsmModel = EPsmDiagramType.Undefined;
         }
 
+        // The colours the elements had before they were drawn disabled, restored when enabled again.
+        private readonly Dictionary<Node, Color> m_cEnabledColors = new Dictionary<Node, Color>();
+
+        public void EnableSource(Node oSource) { SetElementEnabled(oSource, true); }
+        public void DisableSource(Node oSource) { SetElementEnabled(oSource, false); }
+        public void EnableLoad(Node oLoad) { SetElementEnabled(oLoad, true); }
+        public void DisableLoad(Node oLoad) { SetElementEnabled(oLoad, false); }
+
+        /// <summary>
+        /// Draws a source or load element (with all its parts) in its own colours when enabled
+        /// and greyed out when disabled.
+        /// </summary>
+        private void SetElementEnabled(Node oNode, bool bEnabled)
+        {
+            Group oGroup = oNode as Group;
+            if (oGroup != null)
+            {
+                for (int ix = 0; ix < oGroup.ChildCount; ix++)
+                    SetElementEnabled(oGroup.GetChild(ix), bEnabled);
+            }
+            Color oColor;
+            if (!m_cEnabledColors.TryGetValue(oNode, out oColor))
+            {
+                oColor = oNode.LineStyle.LineColor;
+                m_cEnabledColors[oNode] = oColor;
+            }
+            oNode.LineStyle.LineColor = bEnabled ? oColor : Color.LightGray;
+            diagram1.Invalidate();
+        }
+
         private string GetLineLabelWithConnectionPoints(SnapTarget target)
         {
             // Zero for both A and B means the name gave no connection points.
