@@ -107,5 +107,33 @@ namespace Obsaro.PSLib.UI
 			object oInner = (oTest is StateSimulationTest) ? (object)ESSimTabs.Details : ECommonInnerTabs.States;
 			Dispatcher.MainForm.ClearOtherPanelStacks(EPSMainTabs.Details, oInner);
 		}
+
+		/// <summary>
+		/// A reading for a grid cell: double.MinValue marks a missing reading, shown blank.
+		/// </summary>
+		protected static object DoubleCellValue(double dValue)
+		{
+			return dValue == double.MinValue ? (object)string.Empty : dValue;
+		}
+
+		/// <summary>
+		/// The resume-previous-data-entry button is offered while a stored run is shown and the
+		/// test has a run that entry can go on with.
+		/// </summary>
+		protected bool CanEnableResumePreviousDataEntryButton(HistorizedTestBase oTest, bool bShowingStoredRun)
+		{
+			return bShowingStoredRun && oTest != null && oTest.CurrentTestRun != null;
+		}
+
+		/// <summary>
+		/// Tips a jar's swap cell with the date the jar was last replaced between the two times;
+		/// no replacement there leaves the cell without a tip.
+		/// </summary>
+		protected void SetJarReplacementToolTip(StyledGrid oGrid, int ixRow, int ixCol, StationBatteryInfo oInfo, int ixJar, DateTime dtFrom, DateTime dtTo)
+		{
+			JarReplacement oReplacement = oInfo.LastJarReplacement(ixJar, dtFrom, dtTo);
+			oGrid.SetCellTipText(ixRow, ixCol, oReplacement == null ? string.Empty :
+				DateHelper.GetTimestampString(oReplacement.ReplacementDate_utc.ToLocalTime(), ETimestampFormat.DateOnly));
+		}
 	}
 }
