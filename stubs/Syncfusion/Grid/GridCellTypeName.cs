@@ -6,5 +6,7 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 		/// <summary>A cell showing the control of its style.</summary>
 		public const string Control = "Control";
+		/// <summary>A cell showing its value that takes no edit.</summary>
+		public const string Static = "Static";
 	}
 }

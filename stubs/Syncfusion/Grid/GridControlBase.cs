@@ -738,7 +738,19 @@ namespace Syncfusion.Windows.Forms.Grid
 				case Keys.Left: MoveCurrentCellBy(0, -1); e.Handled = true; break;
 				case Keys.Right: MoveCurrentCellBy(0, 1); e.Handled = true; break;
 				case Keys.Tab: MoveCurrentCellBy(0, e.Shift ? -1 : 1); e.Handled = true; break;
-				case Keys.F2: case Keys.Enter: m_oCurrentCell.BeginEdit(); e.Handled = true; break;
+				case Keys.Enter:
+					// Enter moves the current cell where the model's options say; with none it starts the edit.
+					switch(m_oModel.Options.EnterKeyBehavior)
+					{
+						case GridDirectionType.Down: MoveCurrentCellBy(1, 0); break;
+						case GridDirectionType.Up: MoveCurrentCellBy(-1, 0); break;
+						case GridDirectionType.Right: case GridDirectionType.Forward: MoveCurrentCellBy(0, 1); break;
+						case GridDirectionType.Left: case GridDirectionType.Back: MoveCurrentCellBy(0, -1); break;
+						default: m_oCurrentCell.BeginEdit(); break;
+					}
+					e.Handled = true;
+					break;
+				case Keys.F2: m_oCurrentCell.BeginEdit(); e.Handled = true; break;
 			}
 		}
 

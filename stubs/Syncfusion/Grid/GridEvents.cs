@@ -82,7 +82,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		SelectFocusedElement, ClickOnDisplayedText, SingleClickOnControl, ClickOnCellButtonOnly,
 		// name 013's arc angles dialog gives: a click makes the cell current and edits it
 		ActivateSingleClickArrowKeysAndEdit }
-	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow }
+	public enum GridWrapCellBehavior { None, WrapRow, NextControlInForm, ToNextFixedRow, WrapHeader }
 	public enum GridSerializeCellsBehavior { SerializeAsRangeStylesIntoCode, SkipReadOnlyCells, SerializeDataSource, IncludeReadOnly, SerializeValue,
 		OnlySpecial, IncludeValues, SerializeVisibleCellsOnly,
 		// names 027 gives

@@ -286,6 +286,8 @@ namespace Syncfusion.Windows.Forms.Grid
 	public class GridModelOptions
 	{
 		public GridWrapCellBehavior WrapCellBehavior { get; set; }
+		/// <summary>Where Enter moves the current cell; None starts the edit instead.</summary>
+		public GridDirectionType EnterKeyBehavior { get; set; }
 	}
 
 	public partial class GridModel

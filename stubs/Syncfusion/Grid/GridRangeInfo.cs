@@ -156,6 +156,12 @@ namespace Syncfusion.Windows.Forms.Grid
 			get { return Count > 0 ? this[Count - 1] : GridRangeInfo.Empty; }
 		}
 
+		/// <summary>True when one of the ranges holds the whole of oRange.</summary>
+		public bool AnyRangeContains(GridRangeInfo oRange)
+		{
+			return Exists(r => r.Contains(oRange));
+		}
+
 		public override string ToString()
 		{
 			return string.Join(";", ConvertAll(r => r.ToString()).ToArray());

@@ -18,7 +18,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		MediumLight, Double, ThickGradient }
 	public enum GridHorizontalAlignment { Left, Center, Right }
 	public enum GridVerticalAlignment { Top, Middle, Bottom }
-	public enum GridCellAppearance { Flat, Raised, Sunken }
+	public enum GridCellAppearance { Flat, Raised, Sunken, Standard }
 	public enum GridDropDownStyle { Editable, Exclusive, AutoComplete }
 
 	public class GridBorder

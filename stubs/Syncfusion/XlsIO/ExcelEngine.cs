@@ -47,6 +47,8 @@ namespace Syncfusion.XlsIO
 		IRange[] Cells { get; }
 		IRange this[int iRow, int iColumn] { get; }
 		IRange this[int iRow, int iColumn, int iLastRow, int iLastColumn] { get; }
+		/// <summary>The cell or range at an A1-style address ("B4", "A1:C3") of the sheet.</summary>
+		IRange this[string sAddress] { get; }
 		void MoveTo(IRange oDestination);
 		void CopyTo(IRange oDestination);
 	}
@@ -83,6 +85,7 @@ namespace Syncfusion.XlsIO
 		IWorkbook this[int ix] { get; }
 		IWorkbook Create(int icSheets);
 		IWorkbook Open(string sFileName);
+		IWorkbook Open(string sFileName, ExcelOpenType eOpenType);
 		IWorkbook PasteWorkbook();
 	}
 
@@ -122,6 +125,12 @@ namespace Syncfusion.XlsIO
 					oBook.m_oBook.CreateSheet("Sheet" + (i + 1));
 				m_cBooks.Add(oBook);
 				return oBook;
+			}
+
+			/// <summary>Reads a workbook; the file's kind is told by its extension whatever the open type.</summary>
+			public IWorkbook Open(string sFileName, ExcelOpenType eOpenType)
+			{
+				return Open(sFileName);
 			}
 
 			/// <summary>Reads a workbook from an Excel file (.xls, .xlsx) or a tab-separated text file.</summary>
@@ -552,6 +561,35 @@ namespace Syncfusion.XlsIO
 
 			public IRange this[int iRow, int iColumn] { get { return new Range(m_oSheet, iRow, iColumn, iRow, iColumn); } }
 			public IRange this[int iRow, int iColumn, int iLastRow, int iLastColumn] { get { return new Range(m_oSheet, iRow, iColumn, iLastRow, iLastColumn); } }
+
+			public IRange this[string sAddress]
+			{
+				get
+				{
+					string[] asParts = sAddress.Split(':');
+					int iRow, iCol, iLastRow, iLastCol;
+					ParseCell(asParts[0], out iRow, out iCol);
+					if(asParts.Length > 1)
+						ParseCell(asParts[1], out iLastRow, out iLastCol);
+					else
+					{
+						iLastRow = iRow;
+						iLastCol = iCol;
+					}
+					return new Range(m_oSheet, iRow, iCol, iLastRow, iLastCol);
+				}
+			}
+
+			// "AB12" -> row 12, column 28 (both from 1).
+			private static void ParseCell(string sCell, out int iRow, out int iCol)
+			{
+				string s = sCell.Trim().Replace("$", "").ToUpperInvariant();
+				int ix = 0;
+				iCol = 0;
+				while(ix < s.Length && char.IsLetter(s[ix]))
+					iCol = iCol * 26 + (s[ix++] - 'A' + 1);
+				iRow = int.Parse(s.Substring(ix), CultureInfo.InvariantCulture);
+			}
 
 			/// <summary>Moves the range's cells (values, formulas, styles) so that its top left cell lands on the destination's.</summary>
 			public void MoveTo(IRange oDestination)
