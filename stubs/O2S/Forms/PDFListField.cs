@@ -30,6 +30,31 @@ namespace O2S.Components.PDFView4NET.Forms
             }
         }
 
+        /// <summary>The position among the items of the chosen one, or -1; setting it chooses that item.</summary>
+        public int SelectedIndex
+        {
+            get
+            {
+                string sValue = GetValueText();
+                for (int ix = 0; ix < Items.Count; ix++)
+                    if (Items[ix].Value == sValue)
+                        return ix;
+                return -1;
+            }
+            set { SetValueText(value < 0 ? string.Empty : Items[value].Value); }
+        }
+
+        /// <summary>The chosen item, or null; setting it writes the item's export value to the field.</summary>
+        public PDFListItem SelectedItem
+        {
+            get
+            {
+                int ix = SelectedIndex;
+                return ix < 0 ? null : Items[ix];
+            }
+            set { SetValueText(value == null ? string.Empty : value.Value); }
+        }
+
         public bool Sort
         {
             get { return GetFlag(c_iSortFlag); }
