@@ -607,6 +607,11 @@ namespace Obsaro.UI.Grid
 			SetChoiceDatasourceBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, cList, "Display", "Value", null);
 		}
 
+		public void SetChoiceDatasourceBinding(int ixRow, int ixCol, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember, object oChoicesDatasource, string sDisplayMember, string sValueMember)
+		{
+			SetChoiceDatasourceBinding(ixRow, ixCol, oListener, oTag, oDataSource, sDataMember, oChoicesDatasource, sDisplayMember, sValueMember, null);
+		}
+
 		public void SetChoiceDatasourceBinding(int ixRow, int ixCol, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember, object oChoicesDatasource, string sDisplayMember, string sValueMember, object oInitialValue)
 		{
 			SetChoiceDatasourceBinding(ixRow, ixCol, oListener, oTag, oDataSource, sDataMember, oChoicesDatasource, sDisplayMember, sValueMember, oInitialValue, true);
