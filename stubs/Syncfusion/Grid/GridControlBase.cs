@@ -738,7 +738,19 @@ namespace Syncfusion.Windows.Forms.Grid
 				case Keys.Left: MoveCurrentCellBy(0, -1); e.Handled = true; break;
 				case Keys.Right: MoveCurrentCellBy(0, 1); e.Handled = true; break;
 				case Keys.Tab: MoveCurrentCellBy(0, e.Shift ? -1 : 1); e.Handled = true; break;
-				case Keys.F2: case Keys.Enter: m_oCurrentCell.BeginEdit(); e.Handled = true; break;
+				case Keys.Enter:
+					// Enter moves the current cell where the model's options say; with none it starts the edit.
+					switch(m_oModel.Options.EnterKeyBehavior)
+					{
+						case GridDirectionType.Down: MoveCurrentCellBy(1, 0); break;
+						case GridDirectionType.Up: MoveCurrentCellBy(-1, 0); break;
+						case GridDirectionType.Right: case GridDirectionType.Forward: MoveCurrentCellBy(0, 1); break;
+						case GridDirectionType.Left: case GridDirectionType.Back: MoveCurrentCellBy(0, -1); break;
+						default: m_oCurrentCell.BeginEdit(); break;
+					}
+					e.Handled = true;
+					break;
+				case Keys.F2: m_oCurrentCell.BeginEdit(); e.Handled = true; break;
 			}
 		}
 
@@ -860,7 +872,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		internal void RaiseClipboardCut(GridCutPasteEventArgs e) { if(ClipboardCut != null) ClipboardCut(this, e); }
 		internal void RaiseClipboardCopy(GridCutPasteEventArgs e) { if(ClipboardCopy != null) ClipboardCopy(this, e); }
-		internal void RaiseClipboardPaste(GridCutPasteEventArgs e) { if(ClipboardPaste != null) ClipboardPaste(this, e); }
+		internal void RaiseClipboardPaste(GridCutPasteEventArgs e) { m_oModel.RaiseClipboardPaste(e); if(ClipboardPaste != null) ClipboardPaste(this, e); }
 		internal void RaisePasteCellText(GridPasteCellTextEventArgs e) { OnPasteCellText(e); }
 		internal void RaiseSelectionChanged(GridSelectionChangedEventArgs e) { OnSelectionChanged(e); }
 		internal void RaiseCurrentCellControlGotFocus(Control c) { OnCurrentCellControlGotFocus(new ControlEventArgs(c)); }
