@@ -8,10 +8,10 @@ namespace Obsaro.F6.Util
         /// </summary>
         public class WoTestPlanSelection : IEquatable<WoTestPlanSelection>
         {
-            public decimal RelayId { get; set; }
+            public Guid RelayId { get; set; }
             public Guid PsxTestPlanId { get; set; }
             
-            public WoTestPlanSelection(decimal oRelayId, Guid oPsxTestPlanId)
+            public WoTestPlanSelection(Guid oRelayId, Guid oPsxTestPlanId)
             {
                 RelayId = oRelayId;
                 PsxTestPlanId = oPsxTestPlanId;

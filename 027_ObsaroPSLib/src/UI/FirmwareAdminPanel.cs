@@ -95,7 +95,7 @@ namespace Obsaro.PSLib.UI
 			HintControls = new Control[ixOldLength + 1];
 			Array.Copy(aMoreHints, HintControls, ixOldLength);
 
-			HintPanelMultiButton oBtnVersions = new HintPanelMultiButton(LocalizedStrings.SR.FWAdmin_BtnVersions, btnVersions_Clicked);
+			HintPanelMultiButton oBtnVersions = new HintPanelMultiButton(LocalizedStrings.SR.FWAdmin_BtnVersions, btnVersions_Clicked, null);
 			HintControls[ixOldLength] = oBtnVersions;
 		}
 
@@ -265,7 +265,7 @@ namespace Obsaro.PSLib.UI
 			{
 				// Throws KeyNotFoundException if the server returns firmware of a type that has no
 				// editor.
-				m_cControls[fwInfo.Type].AddToVersionsList(fwInfo.Version);
+				m_cControls[fwInfo.Type].AddToVersionsList(fwInfo.Version.ToString());
 			}
 
 			FirmwareConstraintList cConstraints = WebServicesHelper.F6Metadata.FirmwareConstraintList;

@@ -51,6 +51,27 @@ namespace Obsaro.PSLib.UI
         /// This is used to initialize state which does not depend on whether everything is
         /// still in the base reconstitute state.
 		/// </summary>
+		private string m_sWatermark;
+
+		/// <summary>
+		/// Text the designer gives the panel's watermark; drawn faintly across the panel when set.
+		/// </summary>
+		public string WatermarkString
+		{
+			get { return m_sWatermark; }
+			set { m_sWatermark = value; Invalidate(); }
+		}
+
+		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (string.IsNullOrEmpty(m_sWatermark))
+				return;
+			using (System.Drawing.Brush oBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(40, ForeColor)))
+			using (System.Drawing.StringFormat oFormat = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Center, LineAlignment = System.Drawing.StringAlignment.Center })
+				e.Graphics.DrawString(m_sWatermark, Font, oBrush, ClientRectangle, oFormat);
+		}
+
 		private bool m_bHasActivated = false;
 
 		/// <summary>

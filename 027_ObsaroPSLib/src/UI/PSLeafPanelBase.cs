@@ -55,6 +55,14 @@ namespace Obsaro.PSLib.UI
 		}
 
 		/// <summary>
+		/// Tells the application the user changed the model, the showing panel resynced.
+		/// </summary>
+		public void NotifyModelChanged()
+		{
+			NotifyModelChanged(true);
+		}
+
+		/// <summary>
 		/// Shows when an item was created: the date (with the time when bWithTime) in the cell, the
 		/// time to the second and who created it in the cell's tip.
 		/// </summary>

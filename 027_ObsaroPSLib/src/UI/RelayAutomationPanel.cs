@@ -266,7 +266,7 @@ namespace Obsaro.PSLib.UI
 				foreach ( Obsaro.F6.Model.Setting setting in oParent.Settings )
 				{
 					// A null setting name becomes an empty node label.
-					var item = oTreeNode.Nodes.Add( setting.Name ?? String.Empty );
+					var item = oTreeNode.Nodes.Add( setting.Symbol ?? String.Empty );
 					item.SubItems.Add( new Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeNodeAdvSubItem( setting.Value ) );
 					item.SubItems.Add( new Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.TreeNodeAdvSubItem( setting.Comment ) );
 					this.m_bHasSettings = true;

@@ -406,8 +406,8 @@ namespace Obsaro.PSLib.UI
 					else
 						if (sLangToUse.Equals(".vb"))
 					{
-						SetLanguage(Obsaro.FormulaEngine.Code.EProjectLanguage.VBNet);
-						oInfo.Language      = Obsaro.FormulaEngine.Code.EProjectLanguage.VBNet;
+						SetLanguage(Obsaro.FormulaEngine.Code.EProjectLanguage.VB);
+						oInfo.Language      = Obsaro.FormulaEngine.Code.EProjectLanguage.VB;
 					}
 
 					m_oRelay.Scripts.Insert(iLocation, oInfo);

@@ -29,6 +29,51 @@ namespace Obsaro.PSLib.UI
             return oGrid;
         }
 
+        private BorderStyle m_eBorderStyle = BorderStyle.None;
+
+        /// <summary>Whether the row numbers (column 0) show.</summary>
+        public bool ShowRowHeaders
+        {
+            get { return !HideCols[0]; }
+            set { HideCols[0] = !value; Invalidate(); }
+        }
+
+        /// <summary>Whether the column letters (row 0) show.</summary>
+        public bool ShowColumnHeaders
+        {
+            get { return !HideRows[0]; }
+            set { HideRows[0] = !value; Invalidate(); }
+        }
+
+        /// <summary>The frame drawn around the grid.</summary>
+        public BorderStyle BorderStyle
+        {
+            get { return m_eBorderStyle; }
+            set
+            {
+                if (m_eBorderStyle == value)
+                    return;
+                m_eBorderStyle = value;
+                if (IsHandleCreated)
+                    RecreateHandle();
+            }
+        }
+
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                const int WS_BORDER = 0x00800000;
+                const int WS_EX_CLIENTEDGE = 0x00000200;
+                CreateParams oParams = base.CreateParams;
+                if (m_eBorderStyle == BorderStyle.FixedSingle)
+                    oParams.Style |= WS_BORDER;
+                else if (m_eBorderStyle == BorderStyle.Fixed3D)
+                    oParams.ExStyle |= WS_EX_CLIENTEDGE;
+                return oParams;
+            }
+        }
+
         /// <summary>The cells' values, as the step stores them.</summary>
         public GridData Data
         {

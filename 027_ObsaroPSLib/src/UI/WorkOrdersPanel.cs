@@ -865,7 +865,7 @@ namespace Obsaro.PSLib.UI
                         oGrid.SetCellValue(ixTargetRow, PLAN, oItemInfo.TestPlanInfo.Name);
                     }
                     oGrid.SetCellValue(ixTargetRow, LRUN,
-                        oItemInfo.LastRun.HasValue ? DateHelper.GetTimestampString(oItemInfo.LastRun.Value) : "*");
+                        oItemInfo.LastRun.HasValue ? DateHelper.GetTimestampString(oItemInfo.LastRun.Value, ETimestampFormat.DateTimeMinutes) : "*");
                     oGrid.SetEnumBinding(ixTargetRow, ADMS,
                         (ICellChangeListener)this, null, oItemInfo, "WorkOrderItemStatus",
                         PS.Localizer, typeof(EWorkOrderItemStatus));

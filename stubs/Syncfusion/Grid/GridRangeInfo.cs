@@ -36,6 +36,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public static GridRangeInfo Col(int ixCol) { return new GridRangeInfo(GridRangeInfoType.Cols, 0, ixCol, 0, ixCol); }
 		public static GridRangeInfo Cols(int iLeft, int iRight) { return new GridRangeInfo(GridRangeInfoType.Cols, 0, iLeft, 0, iRight); }
 		public static GridRangeInfo Table() { return new GridRangeInfo(GridRangeInfoType.Table, 0, 0, 0, 0); }
+		/// <summary>A cell range given by its top-left cell, height and width (all in cells).</summary>
+		public static GridRangeInfo FromTlhw(int iTop, int iLeft, int iHeight, int iWidth) { return Cells(iTop, iLeft, iTop + iHeight - 1, iLeft + iWidth - 1); }
 
 		public GridRangeInfoType RangeType { get { return m_eType; } }
 		public bool IsEmpty { get { return m_eType == GridRangeInfoType.Empty; } }
