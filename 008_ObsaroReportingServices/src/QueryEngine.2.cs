@@ -59,7 +59,7 @@ namespace Obsaro.Reporting.Services
                 .Where(c => c.c.c.c.c.c.c.c.sst != null && c.c.c.c.c.c.stimer != null)
                 .Select(r => new
                 {
-                    TimeStamp = r.c.c.c.c.c.stimer.StartTime,
+                    TimeStamp = r.c.c.c.c.c.c.c.tt.Test.DateLastRun,
                     TestResultId = testResultId++,
                     TestId = r.c.c.c.c.c.c.c.tt.Test.Id,
                     SingleResult = r.c.c.c.c.r,

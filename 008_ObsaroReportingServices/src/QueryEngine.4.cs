@@ -54,12 +54,12 @@ namespace Obsaro.Reporting.Services
                                 let count = mr.TestPointResults.Count
                                 from singleResult in mr.TestPointResults
                                 let index = mr.TestPointResults.IndexOf(singleResult)
-                                let primary = singleResult.PrimaryResult as ResultValueInfo
-                                let expected = primary.ExpectedOperation == EResultExpected.Numeric ? primary.Expected : -1
+                                let primary = singleResult.PrimaryResult as ResultInfoValue
+                                let expected = primary.ExpectedOperation == EResultExpected.Value ? primary.Expected : -1
                                 let negativeDeviation = (expected == 0 || expected == -1) ? 0 : (100 * ((expected) - primary.Min) / (expected))
                                 let postitiveDeviation = expected == 0 || expected == -1 ? 0 : (100 * (primary.Max - expected) / expected)
                                 let expectedValue = expected == -1 ? primary.ExpectedOperation.ReportValue() : expected.ToString(3)
-                                let actualValue = primary.Operation == EResultOperation.Actual ? primary.Actual.ToString(3) : primary.Operation.ReportValue()
+                                let actualValue = primary.Operation == EResultOperation.Operation ? primary.Actual.ToString(3) : primary.Operation.ReportValue()
                                 let local = (actionSource != null ? actionSource.ChannelID + (count > 1 ? " - " : "") : "")
                                 let l1 = count > 1 ? local + GetTestPointValue(item.ResponseTest, index) : local
                                 select new
@@ -73,8 +73,8 @@ namespace Obsaro.Reporting.Services
                                     TimeStamp = item.TimeStamp_utc,
                                     Expected = expectedValue,
                                     Actual = actualValue,
-                                    SN = mr.InstrumentSerialNumber,
-                                    Calibrated = mr.InstrumentCalibrationDate,
+                                    SN = mr.InstrumentInfo.SerialNumber,
+                                    Calibrated = mr.InstrumentInfo.CalibrationDate,
                                     NegativeDeviationAllowed = negativeDeviation,
                                     PostiveDeviationAllowed = postitiveDeviation,
                                     Index = index,

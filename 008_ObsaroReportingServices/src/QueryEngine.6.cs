@@ -31,7 +31,7 @@ namespace Obsaro.Reporting.Services
                          .Select(c => new { c, negativeDeviation = (c.c.Expected == 0 ? 0 : 100 * ((c.c.item.singleResult.Max - c.c.Expected)) / c.c.Expected) }).ToList();
 
             // Ids are taken in row order because ToList runs the projection at once.
-            var values = allValus.Select(r => ConvertToTestResult.Convert(r.c.c.item.singleResult, testResultId++, r.c.c.item.tp.item.TestId, r.c.c.item.tp.item.TimeStamp, r.c.c.item.tp.item.Tranient.Box.SerialNumber, r.c.c.item.tp.item.Tranient.Box.CalibrationDate, r.c.c.item.singleResult.FirmwareInformation, r.c.c.Expected, r.negativeDeviation, r.c.devFromexp)).ToList();
+            var values = allValus.Select(r => ConvertToTestResult.Convert(r.c.c.item.singleResult, testResultId++, r.c.c.item.tp.item.TestId, r.c.c.item.tp.item.TimeStamp, r.c.c.item.tp.item.TestRun.InstrumentInfo.SerialNumber, r.c.c.item.tp.item.TestRun.InstrumentInfo.CalibrationDate, r.c.c.item.tp.item.TestRun.RelayFirmwareVersion, r.c.c.Expected, r.negativeDeviation, r.c.devFromexp)).ToList();
             testResults.AddRange(values);
             return testResultId;
         }

@@ -23,14 +23,14 @@ namespace Obsaro.Reporting.Services
             // Setting names get zero-based Ids in list order, so a name lines up with a group
             // value by position: the value at index 2 in a group pairs with the setting whose Id
             // is 2.
-            var settingNames = plan.Relay.Settings.Select(v => new { Id = settingNamesId++, Name = v.Id, Comment = v.Name }).ToList();
+            var settingNames = plan.Relay.Settings_OBS.Select(v => new { Id = settingNamesId++, Name = v.Symbol, Comment = v.Comment }).ToList();
 
             int groupId = 1;
             int testRelaySettingId = 0;
             // The counters are captured by the lambdas and advance as the query runs, so the ids
             // depend on enumeration order and the query must be enumerated only once; ToList fixes
             // them. GroupId counts from 1 in list order, while GroupLabel uses the group's own Id.
-            var groupsWithIndex = plan.Relay.SettingsGroups
+            var groupsWithIndex = plan.Relay.SettingsGroups_OBS
                 .Select(g => new { g, groupId = groupId++ })
                 .SelectMany(c => c.g.Values, (c, v) => new { c, v })
                 .Select(c => new { c, index = c.c.g.Values.IndexOf(c.v) })
@@ -39,7 +39,7 @@ namespace Obsaro.Reporting.Services
                     Id = testRelaySettingId++,
                     TestId = relayId,
                     GroupId = c.c.c.groupId,
-                    GroupLabel = "Group " + c.c.c.g.Id,
+                    GroupLabel = "Group " + c.c.c.g.Name,
                     SettingId = c.index,
                     SettingValue = c.c.v
                 }).ToList();
@@ -129,8 +129,8 @@ namespace Obsaro.Reporting.Services
                             ChannelId = o.Test.SenseInput1.Trigger.ChannelID,
                             Label = o.Test.SenseInput1.Trigger.Label,
                             Condition = o.Test.SenseInput1.Trigger.InputType.ToString(),
-                            Low = o.Test.SenseInput1.Trigger.ConnectionsLO.CurrentValue,
-                            High = o.Test.SenseInput1.Trigger.ConnectionsHI.CurrentValue,
+                            Low = o.Test.SenseInput1.Trigger.OBS_OBS_ConnectionsLO.CurrentValue,
+                            High = o.Test.SenseInput1.Trigger.OBS_OBS_ConnectionsHI.CurrentValue,
                             Name = "S1",
                             Delay = senseDelay,
                             Duration = senseDuration,
@@ -150,8 +150,8 @@ namespace Obsaro.Reporting.Services
                             ChannelId = o.Test.SenseInput2.Trigger.ChannelID,
                             Label = o.Test.SenseInput2.Trigger.Label,
                             Condition = o.Test.SenseInput2.Trigger.InputType.ToString(),
-                            Low = o.Test.SenseInput2.Trigger.ConnectionsLO.CurrentValue,
-                            High = o.Test.SenseInput2.Trigger.ConnectionsHI.CurrentValue,
+                            Low = o.Test.SenseInput2.Trigger.OBS_OBS_ConnectionsLO.CurrentValue,
+                            High = o.Test.SenseInput2.Trigger.OBS_OBS_ConnectionsHI.CurrentValue,
                             Name = "S2",
                             Delay = senseDelay,
                             Duration = senseDuration,

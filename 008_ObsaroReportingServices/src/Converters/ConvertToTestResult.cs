@@ -13,7 +13,7 @@ namespace Obsaro.Reporting.Services.Converters
         /// Maps a measured result whose actual value and error percentage come from the test set;
         /// all numbers become text with three decimals.
         /// </summary>
-        static internal TestResult Convert(ResultValueInfo result, 
+        static internal TestResult Convert(ResultInfoValue result, 
            int id, int testId, DateTime? timestamp, 
            String sn, String calibrated, String firmware, 
            double expected, double negativeDeviationAllowed, double postiveDeviationAllowed)

@@ -20,5 +20,14 @@ namespace Obsaro.Reporting.Services.Extensions
             string result = DoubleExtension.ToString(value.CurrentValue, decimals);
             return result;
         }
+
+        /// <summary>
+        /// An action parameter of any kind: a number is rounded as above, anything else gives its current text.
+        /// </summary>
+        internal static string ReportValue(this FormulaHolderBase value, int decimals)
+        {
+            FormulaHolder<double> oDouble = value as FormulaHolder<double>;
+            return oDouble != null ? oDouble.ReportValue(decimals) : value.CurrentValueString;
+        }
     }
 }

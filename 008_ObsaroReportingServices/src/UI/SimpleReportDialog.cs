@@ -16,6 +16,10 @@ namespace Obsaro.Reporting.Services.UI
 
     private EReportOutput m_eReportOutput;
 
+    // The older generation's parameters, with whether the report stays shown after a print or export.
+    private Data.ReportParameters m_oOlderParameters;
+    private bool m_bShowReport;
+
     private System.ComponentModel.IContainer components;
     private ObsaroReportControl simpleReportControl1;
 
@@ -28,6 +32,18 @@ namespace Obsaro.Reporting.Services.UI
       Text = m_oParameters.Style.TitleText;
     }
 
+    /// <summary>
+    /// The older generation's report (TransWin's pass/fail report): built from the parameters' sources, then
+    /// displayed, printed or exported as their action says. A print or export closes the dialog when it is done
+    /// unless bShowReport.
+    /// </summary>
+    public SimpleReportDialog(Data.ReportParameters oParameters, bool bShowReport) : this()
+    {
+      m_oOlderParameters = oParameters;
+      m_bShowReport = bShowReport;
+      Text = m_oOlderParameters.Layout.TitleText;
+    }
+
     public SimpleReportDialog()
     {
       InitializeComponent();
@@ -36,6 +52,13 @@ namespace Obsaro.Reporting.Services.UI
     protected override void OnLoad(EventArgs e)
     {
       base.OnLoad(e);
+
+      if (m_oOlderParameters != null)
+      {
+        if (!simpleReportControl1.InitializeReport(m_oOlderParameters, m_bShowReport))
+          BeginInvoke(new MethodInvoker(Close));
+        return;
+      }
 
       // With the parameterless constructor, Parameters must be set before the dialog is shown.
       if (m_oParameters == null)

@@ -17,7 +17,11 @@ namespace Obsaro.F6.Model
         /// Run at a specified time after an
         /// arming contact closes.
         /// </summary>
-        PresetUntil = 2 	
+        PresetUntil = 2,
+        /// <summary>
+        /// Run on the test set (the older reports' mode of a test they can't read).
+        /// </summary>
+        LiveHardware = 3
     } // enum ERunMode
 
 } // namespace Obsaro.F6.Model

@@ -213,7 +213,11 @@ namespace Obsaro.F6.Model
         UsrDef10 = 54,
         eToFrom = 55,
         eToLimit = 56,
-        Equals = 57
+        Equals = 57,
+        // The older reports' outcomes of a run.
+        Skipped = 58,
+        Completed = 59,
+        Terminated = 60
     }
 
     public enum ETestState
