@@ -58,6 +58,15 @@ namespace Obsaro.UI.Shared
 		}
 
 		/// <summary>
+		/// The width of the button without its pulldown arrow.
+		/// </summary>
+		public int MainButtonWidth
+		{
+			get { return Width - (m_bIsPulldown ? PULLDOWN_WIDTH : 0); }
+			set { Width = value + (m_bIsPulldown ? PULLDOWN_WIDTH : 0); }
+		}
+
+		/// <summary>
 		/// Sizes the button to its text, plus room for the pulldown arrow.
 		/// </summary>
 		public void AutofitToText()
