@@ -391,7 +391,7 @@ namespace Obsaro.PSLib.UI
         return;
       }
 
-      ctrlDetails.HandleResyncToModel();
+      ctrlDetails.Resync();
     }
 
     private void ResyncRuntimeGrid()

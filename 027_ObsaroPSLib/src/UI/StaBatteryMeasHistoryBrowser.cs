@@ -578,7 +578,7 @@ namespace Obsaro.PSLib.UI
             // Order matters: the global run is set and the history control resynced before the
             // grids, which read ctrlTestRunHistory.SelectedTestRun.
             this.F6Dispatcher.SetTestRun(oTestRun, false);
-            ctrlTestRunHistory.HandleResyncToModel();
+            ctrlTestRunHistory.Resync();
             this.ctrlTestRunHistory.Refresh();
 
             this.ResyncSingleGridToModel(this.grid1, false);
