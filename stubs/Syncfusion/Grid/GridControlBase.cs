@@ -96,8 +96,10 @@ namespace Syncfusion.Windows.Forms.Grid
 		public bool ReadOnly { get { return m_oModel.ReadOnly; } set { m_oModel.ReadOnly = value; } }
 		public GridScrollbarMode VScrollBehavior { get; set; }
 		public GridScrollbarMode HScrollBehavior { get; set; }
-		protected bool VScroll { get; set; }
-		protected bool HScroll { get; set; }
+		/// <summary>Whether the vertical scroll bar shows now (UpdateScrollBars works it out again).</summary>
+		public bool VScroll { get { return m_oVScroll.Visible; } set { m_oVScroll.Visible = value; } }
+		/// <summary>Whether the horizontal scroll bar shows now.</summary>
+		public bool HScroll { get { return m_oHScroll.Visible; } set { m_oHScroll.Visible = value; } }
 		public SelectionMode ListBoxSelectionMode { get; set; }
 		public GridSelectionFlags AllowSelection { get; set; }
 		public bool ThemesEnabled { get; set; }

@@ -158,6 +158,15 @@ namespace Syncfusion.Windows.Forms.Grid
 			get { return Count > 0 ? this[Count - 1] : GridRangeInfo.Empty; }
 		}
 
+		/// <summary>Each range as cells, rows/columns/table bounded by the given cells (ExpandRange of each).</summary>
+		public GridRangeInfoList ExpandRanges(int iMinRow, int iMinCol, int iMaxRow, int iMaxCol)
+		{
+			GridRangeInfoList cExpanded = new GridRangeInfoList();
+			foreach (GridRangeInfo oRange in this)
+				cExpanded.Add(oRange.ExpandRange(iMinRow, iMinCol, iMaxRow, iMaxCol));
+			return cExpanded;
+		}
+
 		public override string ToString()
 		{
 			return string.Join(";", ConvertAll(r => r.ToString()).ToArray());
