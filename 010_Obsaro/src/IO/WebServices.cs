@@ -113,7 +113,7 @@ namespace Obsaro.IO
 
         protected object[] m_aoDownloadDbInfo = null;          // Web Download Database selections
         protected object[] m_aoUploadDbInfo = null;            // ditto uploads
-        private object m_oSelectedDownloadDB;
+        protected object m_oSelectedDownloadDB;
         protected object m_oSelectedUploadDB;
         private object m_oPrevSelectedDownloadDB;
         private object m_oPrevSelectedUploadDB;

@@ -136,7 +136,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
 	public partial class TreeViewAdv : TreeView, System.ComponentModel.ISupportInitialize
 	{
-		private readonly TreeNodeAdv m_oRoot = new TreeNodeAdv();
+		private TreeNodeAdv m_oRoot = new TreeNodeAdv();
 		private readonly Dictionary<TreeNode, TreeNodeAdv> m_cMap = new Dictionary<TreeNode, TreeNodeAdv>();
 		private bool m_bRebuilding;
 
@@ -148,7 +148,18 @@ namespace Syncfusion.Windows.Forms.Tools
 		private readonly Label m_lblHelpText = new Label();
 		private readonly Label m_lblToolTip = new Label();
 
-		public TreeNodeAdv Root { get { return m_oRoot; } }
+		/// <summary>The invisible root whose children are the top nodes; a new root replaces them all.</summary>
+		public TreeNodeAdv Root
+		{
+			get { return m_oRoot; }
+			set
+			{
+				m_oRoot.m_oTree = null;
+				m_oRoot = value;
+				m_oRoot.m_oTree = this;
+				Rebuild();
+			}
+		}
 		public ButtonBorderStyle BorderSingle { get; set; }
 		public bool CanSelectDisabledNode { get; set; }
 		public Color MetroColor { get; set; }
