@@ -210,7 +210,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			RangeList = cRanges;
 		}
 
-		public GridRangeInfoList RangeList { get; private set; }
+		public GridRangeInfoList RangeList { get; set; }
 		public bool Handled { get; set; }
 		public bool Result { get; set; }
 	}
