@@ -209,7 +209,7 @@ namespace Obsaro.F6.UI
                 // value i + 1, so the list order must follow the enum values from 1 upward.
                 if (eSampleRate != Obsaro.F6.Model.ESampling.Undefined) {
                     double oDouble = Obsaro.F6.Model.RecordingModel.GetSampleRate(eSampleRate,
-                        ((Model.RunnableTestBase)m_oTest).InstrumentSampleRate);
+                        oRM.InstrumentSampleRate);
                     // "0,000" groups thousands and shows at least four digits. For example, 9600
                     // becomes "9,600" under en-US.
                     oChoiceList.Add(LocalizedStrings.SR.ESampling(oDouble.ToString("0,000")));
