@@ -99,24 +99,6 @@ namespace Obsaro.PSLib.UI
 			return new PopupMenu() { ParentBarItem = oRoot };
 		}
 
-		/// <summary>
-		/// The value of a plain (unbound) cell for a measured double: a value never entered, which
-		/// the model keeps as double.MinValue, shows as an empty cell.
-		/// </summary>
-		protected static object DoubleCellValue(double dValue)
-		{
-			return (dValue == double.MinValue) ? (object)string.Empty : dValue;
-		}
-
-		/// <summary>
-		/// The Details tab's resume button: a data entry test can resume its previous run while no
-		/// test runs (bIdle) and it has a run to resume.
-		/// </summary>
-		protected bool CanEnableResumePreviousDataEntryButton(HistorizedTestBase oTest, bool bIdle)
-		{
-			return bIdle && oTest != null && oTest.CurrentTestRun != null;
-		}
-
 		private static void SetChangeInfoCell(StyledGrid oGrid, int ixRow, int ixCol, DateTime dtUtc, string sUser, bool bWithTime)
 		{
 			DateTime dtLocal = dtUtc.ToLocalTime();
