@@ -174,6 +174,12 @@ namespace Obsaro.F6.IO
         /// <summary>
         /// Builds the grid column info out of base columns and the custom Nameplate fields in the session metadata.
         /// </summary>
+        protected static FileListColumnInfo[] AddCustomNameplateColumns(FileListColumnInfo[] aoBaseColumns)
+        {
+            // The custom picklists follow the base columns.
+            return AddCustomNameplateColumns(aoBaseColumns, -1, true);
+        }
+
         protected static FileListColumnInfo[] AddCustomNameplateColumns(FileListColumnInfo[] aoBaseColumns, int ixPos, bool bCustomOnly)
         {
             List<FileListColumnInfo> colColumns = new List<FileListColumnInfo>();

@@ -794,6 +794,12 @@ namespace Obsaro.F6.Model
         /// <param name="sContainer"></param>
         /// <param name="editOption"></param>
         /// <param name="bIncludeItems"></param>
+        public void AddCustomPickList(String sCode, String sName, Boolean bIncludeItems)
+        {
+            // A list of no container, whose entries may be edited.
+            AddCustomPickList(sCode, sName, null, DropDownEdit.Yes, bIncludeItems);
+        }
+
         public void AddCustomPickList(String sCode, String sName, String sContainer, DropDownEdit editOption, Boolean bIncludeItems)
         {
             Picklist picklist = CreateNewCustomPicklist(sCode, sName, sContainer, editOption);

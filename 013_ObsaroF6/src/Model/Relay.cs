@@ -1888,6 +1888,27 @@ namespace Obsaro.F6.Model
             return bRes;
         }
 
+        /// <summary>
+        /// Gives every test plan of the relay its proxy, opening the plans that have none yet.
+        /// </summary>
+        public void EnsureProxies()
+        {
+            List<TestPlanDescriptor> planDescriptors = IOHelper.GetTestPlanDescriptors();
+            if (TestPlanProxies == null)
+            {
+                TestPlanProxies = new FormulaOwnerCollection<TestPlanProxy>();
+                TestPlanProxies.SetContext(FormulaContext);
+            }
+            // One slot per plan, so that GetProxy finds the plan's slot by its index.
+            while (TestPlanProxies.Count < planDescriptors.Count)
+                TestPlanProxies.Add(null);
+            for (int i = 0; i < planDescriptors.Count; i++)
+            {
+                if (TestPlanProxies[i] == null)
+                    IOHelper.OpenTestPlan(planDescriptors[i]).GetProxy();
+            }
+        }
+
         public void HealProxies()
         {
             List<TestPlanDescriptor> planDescriptors = IOHelper.GetTestPlanDescriptors();

@@ -528,7 +528,7 @@ public class AutomationPanel : PSLeafPanelBase, ICellChangeListener
       {
          // This was the global control.  Update the big grid colors.
          gridOverlay[1, 1].Interior = gridOverlay[1, 2].Interior;
-         NotifyPreferencesChanged(Obsaro.Preferences.EPreferenceHint.ChangedItem,
+         NotifyPreferencesChanged(Obsaro.Preferences.EPreferenceHint.ItemChanged,
             EPreferenceItemF6.SuppressEventBindings, ProtSuite.SessionF6Preferences.SuppressEventBindings);
          return;
       }
@@ -545,7 +545,7 @@ public class AutomationPanel : PSLeafPanelBase, ICellChangeListener
 
    protected override void HandlePreferencesChanged(PreferencesChangedEventArgs e)
    {
-      if (e.Hint == Obsaro.Preferences.EPreferenceHint.ChangedItem && e.IsItemEqual(EPreferenceItemF6.SuppressEventBindings))
+      if (e.Hint == Obsaro.Preferences.EPreferenceHint.ItemChanged && e.IsItemEqual(EPreferenceItemF6.SuppressEventBindings))
       {
          // Brings the checkbox back in step when the preference is changed outside this panel.
          gridOverlay.RefreshBinding(1, 1);

@@ -965,6 +965,82 @@ namespace Obsaro.PSLib.UI
 		}
 
 		/// <summary>
+		/// Whether the name is one a new relay is given (the numbered new relay name), so a
+		/// relay still named so is named after its file.
+		/// </summary>
+		public static bool IsDefaultRelayName(string sName)
+		{
+			if (string.IsNullOrEmpty(sName))
+				return false;
+			const int ixMarker = 987654321;
+			string sPattern = System.Text.RegularExpressions.Regex.Escape(Obsaro.F6.LocalizedStrings.SR.NewRelay(ixMarker)).Replace(ixMarker.ToString(), @"\d+");
+			return System.Text.RegularExpressions.Regex.IsMatch(sName.Trim(), "^" + sPattern + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+		}
+
+		/// <summary>
+		/// Downloads the devices of a work order from ProtectionWeb into a folder the user picks,
+		/// one relay file each, and tells how many came down and which failed.
+		/// </summary>
+		public void DownloadWorkOrderItems(Guid oWorkOrderId)
+		{
+			if (m_oWebServicesHelper == null || (!m_oWebServicesHelper.IsSessionAlive && !m_oWebServicesHelper.Login()))
+				return;
+
+			Obsaro.PSLib.ProtectionWeb.Navigation.DeviceInfo[] aoDevices = m_oWebServicesHelper.GetWorkOrderDevices(oWorkOrderId);
+			if (aoDevices == null || aoDevices.Length == 0)
+			{
+				MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadNone, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+
+			string sFolder;
+			using (FolderBrowserDialog oDialog = new FolderBrowserDialog())
+			{
+				oDialog.Description = SR.PSDispatcher_PWebDownloadFolder;
+				oDialog.SelectedPath = FileHelper.DefaultPersonalFolder;
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return;
+				sFolder = oDialog.SelectedPath;
+			}
+
+			Cursor oCursor = m_oMainForm.Cursor;
+			m_oMainForm.Cursor = Cursors.WaitCursor;
+			int icDownloaded = 0;
+			List<string> cFailed = new List<string>();
+			try
+			{
+				foreach (Obsaro.PSLib.ProtectionWeb.Navigation.DeviceInfo oInfo in aoDevices)
+				{
+					Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor oDevice = new Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor(oInfo);
+					Relay oRelay = m_oWebServicesHelper.DownloadPackage(oDevice);
+					if (oRelay == null)
+					{
+						cFailed.Add(oDevice.Name);
+						continue;
+					}
+					try
+					{
+						oRelay.IOHelper.SaveRelay(Path.Combine(sFolder, FileHelper.MakeValidFileName(oDevice.Name) + ".psx"), false, true);
+						icDownloaded++;
+					}
+					catch (Exception ex)
+					{
+						s_oLog.Debug("DownloadWorkOrderItems " + oDevice.Name, ex);
+						cFailed.Add(oDevice.Name);
+					}
+				}
+			}
+			finally
+			{
+				m_oMainForm.Cursor = oCursor;
+			}
+
+			if (cFailed.Count > 0)
+				MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadFailed(string.Join(", ", cFailed.ToArray())), CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadOK(icDownloaded), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		/// <summary>
 		/// Shows the traveler of the open relay: the work recorded on it so far.
 		/// </summary>
 		public void ShowPrevTravelerWork()

@@ -7,6 +7,8 @@ using Obsaro.UI.Shared;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.Util;
+// the hint panel's label (010's HintPanel.HintLabel)
+using HintLabel = System.Windows.Forms.Label;
 
 namespace Obsaro.PSLib.UI
 {

@@ -13,6 +13,8 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 		public ButtonAppearance Appearance { get; set; }
 		public bool UseVisualStyle { get; set; }
+		/// <summary>Kept; the stand-in draws a plain button.</summary>
+		public Office2007Theme Office2007ColorScheme { get; set; }
 
 		/// <summary>True while the left mouse button is held down on the button.</summary>
 		public bool IsMouseDown { get; private set; }

@@ -40,7 +40,7 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 		public TreeViewAdvCancelableSelectionEventArgs(TreeNodeAdv[] aoSelectedNodes) { SelectedNodes = aoSelectedNodes; }
 		/// <summary>The nodes that are to be selected.</summary>
-		public TreeNodeAdv[] SelectedNodes { get; private set; }
+		public IList<TreeNodeAdv> SelectedNodes { get; private set; }
 	}
 
 	public delegate void TreeNodeAdvEventHandler(object sender, TreeNodeAdvEventArgs e);

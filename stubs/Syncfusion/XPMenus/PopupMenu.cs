@@ -168,6 +168,8 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			return m_oParentControl;
 		}
 		public event EventHandler CloseUp;
+		/// <summary>Raised when the shown menu closes (as CloseUp).</summary>
+		public event EventHandler Collapse;
 
 		/// <summary>Raises BeforePopup; true when a handler cancelled the popup.</summary>
 		private bool CancelPopup(Point oLocation)
@@ -189,6 +191,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			m_oStrip = new ContextMenuStrip();
 			ParentBarItem.Fill(m_oStrip.Items);
 			m_oStrip.Closed += delegate { if(CloseUp != null) CloseUp(this, EventArgs.Empty); };
+			m_oStrip.Closed += delegate { if(Collapse != null) Collapse(this, EventArgs.Empty); };
 			m_oParentControl = oControl;
 			m_oStrip.Show(oControl, oLocation);
 		}
@@ -201,6 +204,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 				m_oStrip.Dispose();
 			m_oStrip = new ContextMenuStrip();
 			ParentBarItem.Fill(m_oStrip.Items);
+			m_oStrip.Closed += delegate { if(Collapse != null) Collapse(this, EventArgs.Empty); };
 			m_oParentControl = null;
 			m_oStrip.Show(oScreenLocation);
 		}

@@ -92,7 +92,7 @@ namespace Obsaro.UI.LeafPanels
 		{
 			get
 			{
-				FileBrowserInfo oInfo = m_oFileHost.FileBrowserInfo;
+				FileBrowserInfo oInfo = m_oFileHandler.FileBrowserInfo;
 				List<FileTypeInfo> cTypes = new List<FileTypeInfo>();
 				if(oInfo.FileTypesInfo != null)
 					foreach(FileTypeInfo oType in oInfo.FileTypesInfo)

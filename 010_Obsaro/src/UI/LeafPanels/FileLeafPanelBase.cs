@@ -15,8 +15,10 @@ namespace Obsaro.UI.LeafPanels
 	/// </summary>
 	public class FileLeafPanelBase : LeafPanelBase
 	{
-		protected IFileHandler m_oFileHost;
+		protected IFileHandler m_oFileHandler;
 		protected ListView m_oFileList;
+		/// <summary>The list control of a browser that builds it with BasicBuildListView; its List is m_oFileList.</summary>
+		protected FileListView m_oListView;
 		private bool m_bSaveToWebEnabled;
 
 		public FileLeafPanelBase()
@@ -25,7 +27,7 @@ namespace Obsaro.UI.LeafPanels
 
 		public FileLeafPanelBase(IFileHandler oFileHost)
 		{
-			m_oFileHost = oFileHost;
+			m_oFileHandler = oFileHost;
 			m_oFileList = new ListView();
 			m_oFileList.View = View.Details;
 			m_oFileList.FullRowSelect = true;
@@ -35,12 +37,41 @@ namespace Obsaro.UI.LeafPanels
 			m_oFileList.ShowItemToolTips = true;
 			m_oFileList.DoubleClick += new EventHandler(fileList_DoubleClick);
 			m_oFileList.SelectedIndexChanged += new EventHandler(fileList_SelectedIndexChanged);
+			BuildHintControls();
+		}
 
+		/// <summary>
+		/// Builds the file list as a FileListView in oParent with the columns given; the hint
+		/// buttons are those of the file handler set before (m_oFileHandler). bSortable sorts the
+		/// rows by a clicked column.
+		/// </summary>
+		protected void BasicBuildListView(Control oParent, FileListColumnInfo[] aoColumnInfo, EFileList eList, bool bSortable)
+		{
+			m_oListView = new FileListView(aoColumnInfo, bSortable);
+			m_oFileList = m_oListView.List;
+			m_oFileList.MultiSelect = m_oFileHandler != null && m_oFileHandler.FileBrowserInfo.CanMultiFileOpen;
+			m_oFileList.DoubleClick += new EventHandler(fileList_DoubleClick);
+			m_oFileList.SelectedIndexChanged += new EventHandler(fileList_SelectedIndexChanged);
+			oParent.Controls.Add(m_oListView);
+			if(m_oFileHandler != null)
+				BuildHintControls();
+		}
+
+		/// <summary>
+		/// The list built by BasicBuildListView; null in the browsers that show a plain list.
+		/// </summary>
+		public FileListView ListView
+		{
+			get { return m_oListView; }
+		}
+
+		private void BuildHintControls()
+		{
 			List<Control> cHints = new List<Control> {
 				new HintPanelMultiButton(SR.HintBtn_New, new EventHandler(newButton_Click), EHint.New),
 				new HintPanelButton(SR.HintBtn_Open, new EventHandler(openButton_Click), EHint.Open)
 			};
-			if(oFileHost.FileBrowserInfo.CanReport)
+			if(m_oFileHandler.FileBrowserInfo.CanReport)
 				cHints.Add(new HintPanelButton(SR.HintButtonReports, new EventHandler(reportsButton_Click), EHint.Reports));
 			HintControls = cHints.ToArray();
 			UpdateHintButtons();
@@ -59,7 +90,7 @@ namespace Obsaro.UI.LeafPanels
 		/// </summary>
 		public int HintButtonIndex_Reports
 		{
-			get { return (m_oFileHost != null && m_oFileHost.FileBrowserInfo.CanReport) ? 2 : -1; }
+			get { return (m_oFileHandler != null && m_oFileHandler.FileBrowserInfo.CanReport) ? 2 : -1; }
 		}
 
 		/// <summary>
@@ -167,7 +198,7 @@ namespace Obsaro.UI.LeafPanels
 		{
 			IFileDescriptor[] aoFiles = SelectedFileDescriptors;
 			if(aoFiles.Length > 0)
-				m_oFileHost.OpenFiles(aoFiles, EFileOpenType.UseDefault, true);
+				m_oFileHandler.OpenFiles(aoFiles, EFileOpenType.UseDefault, true);
 		}
 
 		private void UpdateHintButtons()
@@ -206,7 +237,7 @@ namespace Obsaro.UI.LeafPanels
 
 		private void newButton_Click(object sender, EventArgs e)
 		{
-			m_oFileHost.HandleNewWindowMenuItemClick(sender);
+			m_oFileHandler.HandleNewWindowMenuItemClick(sender);
 		}
 
 		private void openButton_Click(object sender, EventArgs e)
@@ -218,7 +249,7 @@ namespace Obsaro.UI.LeafPanels
 		{
 			IFileDescriptor[] aoFiles = SelectedFileDescriptors;
 			if(aoFiles.Length > 0)
-				m_oFileHost.ReportFiles(aoFiles);
+				m_oFileHandler.ReportFiles(aoFiles);
 		}
 	}
 }

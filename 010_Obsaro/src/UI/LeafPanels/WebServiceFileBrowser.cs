@@ -24,7 +24,7 @@ namespace Obsaro.UI.LeafPanels
 			m_oDatabaseTree = new TreeViewAdv();
 			m_oDatabaseTree.Dock = DockStyle.Left;
 			m_oDatabaseTree.Width = 240;
-			m_oDatabaseTree.AfterSelect += new TreeViewEventHandler(databaseTree_AfterSelect);
+			m_oDatabaseTree.AfterSelect += new EventHandler(databaseTree_AfterSelect);
 			m_oStatusLabel = new Label();
 			m_oStatusLabel.Dock = DockStyle.Top;
 			m_oStatusLabel.Height = 22;
@@ -39,7 +39,7 @@ namespace Obsaro.UI.LeafPanels
 
 		private WebServicesHelper Helper
 		{
-			get { return m_oFileHost.FileBrowserInfo.WebServicesHelper; }
+			get { return m_oFileHandler.FileBrowserInfo.WebServicesHelper; }
 		}
 
 		protected override void ResyncToModel()
@@ -57,7 +57,7 @@ namespace Obsaro.UI.LeafPanels
 				oHelper.FillDatabaseTree(m_oDatabaseTree, true);
 		}
 
-		private void databaseTree_AfterSelect(object sender, TreeViewEventArgs e)
+		private void databaseTree_AfterSelect(object sender, EventArgs e)
 		{
 			TreeNodeAdv oNode = m_oDatabaseTree.SelectedNode;
 			if(oNode == null || oNode.Tag == null || Helper == null)
@@ -70,7 +70,7 @@ namespace Obsaro.UI.LeafPanels
 		{
 			IFileDescriptor[] aoFiles = SelectedFileDescriptors;
 			if(aoFiles.Length > 0)
-				((IWebServicesFileHandler) m_oFileHost).DownloadFilesFromWebService(aoFiles);
+				((IWebServicesFileHandler) m_oFileHandler).DownloadFilesFromWebService(aoFiles);
 		}
 	}
 }

@@ -351,6 +351,14 @@ namespace Obsaro.UI.OuterTabPanels
 			return null;
 		}
 
+		/// <summary>
+		/// Paints the inner tabs anew.
+		/// </summary>
+		public void RefreshTabControl()
+		{
+			m_oInnerTabControl.Refresh();
+		}
+
 		public void RefreshHint()
 		{
 			TabPanelBase oLeaf = CurrentLeaf as TabPanelBase;

@@ -7,5 +7,10 @@ namespace Obsaro.PSLib.ProtectionWeb.Device
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class PWebFileInfo
     {
+        [DataMember]
+        public Guid DeviceId { get; set; }
+
+        [DataMember]
+        public Guid DatabaseId { get; set; }
     }
 }

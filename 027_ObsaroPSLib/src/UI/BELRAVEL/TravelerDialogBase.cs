@@ -7,6 +7,8 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Model.BELRAVEL;
 using Obsaro.Util;
 using Obsaro.F6.IO;
+// the plans a relay's IO helper opens and caches
+using TestPlan = Obsaro.F6.Model.ProtectionSuiteTestPlan;
 
 namespace Obsaro.PSLib.UI.BELRAVEL
 {
