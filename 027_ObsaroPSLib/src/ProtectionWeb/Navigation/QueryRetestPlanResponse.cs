@@ -7,5 +7,7 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Obsaro.ProtectionWeb.Service")]
     public class QueryRetestPlanResponse : Response
     {
+        [DataMember]
+        public RetestPlanInfo[] Records { get; set; }
     }
 }

@@ -9,5 +9,20 @@ namespace Obsaro.PSLib.ProtectionWeb.Notification
     {
         [DataMember]
         public string Status { get; set; }
+
+        [DataMember]
+        public string Message { get; set; }
+
+        [DataMember]
+        public string SenderName { get; set; }
+
+        [DataMember]
+        public string RecipientName { get; set; }
+
+        [DataMember]
+        public DateTime? Sent_utc { get; set; }
+
+        [DataMember]
+        public DateTime? CompleteBy_utc { get; set; }
     }
 }
