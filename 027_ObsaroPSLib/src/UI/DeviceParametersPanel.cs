@@ -508,14 +508,14 @@ namespace Obsaro.PSLib.UI
             // Line-to-line phases offer two element types and all other phase settings offer four.
             // The list is rebound on each resync, so a change to Phases takes effect on the next
             // resync.
-            if (oRelayTd.Phases == ETransducerPhases.LineToLine)
+            if (oRelayTd.Phases == ETransducerPhases.Three)
             {
-                oElmnts = new ETransducerElements[] { ETransducerElements.Wye, ETransducerElements.Delta };
+                oElmnts = new ETransducerElements[] { ETransducerElements.One, ETransducerElements.OnePointFive };
             }
             else
             {
-                oElmnts = new ETransducerElements[] {ETransducerElements.ThreePhaseAutomatic, ETransducerElements.Delta, 
-                    ETransducerElements.WyeManual, ETransducerElements.OpenDelta};
+                oElmnts = new ETransducerElements[] {ETransducerElements.TwoPointFive, ETransducerElements.OnePointFive, 
+                    ETransducerElements.Two, ETransducerElements.Three};
             }
             gridTransd.SetEnumBinding(XPH, XOC, this, null, oRelayTd, "Elements", F6Shared.Localizer, typeof(ETransducerElements), null, oElmnts);
 
@@ -688,13 +688,13 @@ namespace Obsaro.PSLib.UI
                     // Changing Phases also overwrites Elements. bNotifyRecorder is set because
                     // more than the edited cell has changed. The undo action records only the
                     // Phases cell.
-                    if (m_oRelay.Transducer.Phases == ETransducerPhases.LineToLine)
+                    if (m_oRelay.Transducer.Phases == ETransducerPhases.Three)
                     {
-                        m_oRelay.Transducer.Elements = ETransducerElements.OpenDelta;
+                        m_oRelay.Transducer.Elements = ETransducerElements.Three;
                     }
                     else
                     {
-                        m_oRelay.Transducer.Elements = ETransducerElements.Wye;
+                        m_oRelay.Transducer.Elements = ETransducerElements.One;
                     }
                     bNotifyRecorder = true;
                     oAction = new GridCellChangeAction(oSrcGrid, ixRow, ixCol, oDataSource, sDataMember, oOldValue);
@@ -703,14 +703,14 @@ namespace Obsaro.PSLib.UI
                     // These are the same two element types for which InitializePhaseSelections
                     // shows the phase-selection combo. They default to A_B, and every other type
                     // uses All.
-                    if (m_oRelay.Transducer.Elements == ETransducerElements.ThreePhaseAutomatic ||
-                        m_oRelay.Transducer.Elements == ETransducerElements.WyeManual)
+                    if (m_oRelay.Transducer.Elements == ETransducerElements.TwoPointFive ||
+                        m_oRelay.Transducer.Elements == ETransducerElements.Two)
                     {
                         m_oRelay.Transducer.PhaseSelections = ETransducerPhaseSelections.AB;
                     }
                     else
                     {
-                        m_oRelay.Transducer.PhaseSelections = ETransducerPhaseSelections.All;
+                        m_oRelay.Transducer.PhaseSelections = ETransducerPhaseSelections.None;
                     }
                     bNotifyRecorder = true;
                     oAction = new GridCellChangeAction(oSrcGrid, ixRow, ixCol, oDataSource, sDataMember, oOldValue);
@@ -753,11 +753,28 @@ namespace Obsaro.PSLib.UI
         public void InitializeOnOutputRangeValue(ITransducerOutputRangeProvider oRangeProvider)
         {
             // A digital output range hides the sample-rate and response-time rows.
-            bool lIsDigital = (oRangeProvider.TransducerRange == ETransducerOutputRange.Digital);
+            bool lIsDigital = (oRangeProvider.TransducerRange == ETransducerOutputRange.ManualEntry);
 
             // Digital fields to hide 
             gridTransd.HideRows[XSR] = lIsDigital;
             gridTransd.HideRows[XRT] = lIsDigital;
+        }
+
+        /// <summary>
+        /// Binds an output range group: the range choice at ixRow, ixCol, and below it the minimum
+        /// and, two columns right, the maximum, both in the provider's output units.
+        /// </summary>
+        private void SetupTransducerOutputRangeGroup(BoundGrid oGrid, ITransducerOutputRangeProvider oProvider, int ixRow, int ixCol, bool bReadOnly)
+        {
+            string sUnits = " " + UnitsConverterBase.EscapedFormatString(F6Shared.Localizer.EnumString(typeof(ETransducerOutputUnits), oProvider.OutputUnits));
+
+            oGrid.SetEnumBinding(ixRow, ixCol, this, null, oProvider, "TransducerRange", F6Shared.Localizer, typeof(ETransducerOutputRange));
+            oGrid.SetDecimalBinding(ixRow + 1, ixCol, this, null, oProvider.OutputRange, "Minimum", "0.000" + sUnits);
+            oGrid.SetDecimalBinding(ixRow + 1, ixCol + 2, this, null, oProvider.OutputRange, "Maximum", "0.000" + sUnits);
+
+            oGrid.SetCellReadOnly(ixRow, ixCol, bReadOnly);
+            oGrid.SetCellReadOnly(ixRow + 1, ixCol, bReadOnly);
+            oGrid.SetCellReadOnly(ixRow + 1, ixCol + 2, bReadOnly);
         }
 
         private void UpdateVisualComCues()
@@ -899,8 +916,8 @@ namespace Obsaro.PSLib.UI
 
             // The phase-selection cells are used only for these two element types. For every other
             // type the combo is removed.
-            if (oRelayTd.Elements == ETransducerElements.ThreePhaseAutomatic ||
-                oRelayTd.Elements == ETransducerElements.WyeManual)
+            if (oRelayTd.Elements == ETransducerElements.TwoPointFive ||
+                oRelayTd.Elements == ETransducerElements.Two)
             {
                 gridTransd[XPS, XPS].Text = SR.DevParm_TransPhSelections;
                 gridTransd.SetBaseStyle(XPS, XPS, EGridBaseStyle.VComboValue);
@@ -908,7 +925,7 @@ namespace Obsaro.PSLib.UI
                 gridTransd.SetBaseStyle(XPS, XOC, EGridBaseStyle.VIntTextBoxValue);
 
                 gridTransd.SetEnumBinding(XPS, XOC, this, null, oRelayTd, "PhaseSelections", F6Shared.Localizer,
-                    typeof(ETransducerPhaseSelections), null, ETransducerPhaseSelections.All);
+                    typeof(ETransducerPhaseSelections), null, ETransducerPhaseSelections.None);
             }
             else
             {

@@ -143,5 +143,49 @@ namespace Obsaro.PSLib.UI
 			oGrid.SetCellTipText(ixRow, ixCol, oReplacement == null ? string.Empty :
 				DateHelper.GetTimestampString(oReplacement.ReplacementDate_utc.ToLocalTime(), ETimestampFormat.DateOnly));
 		}
+
+		/// <summary>
+		/// Shows on the phasor the sources of a transducer test at one of its points, as the test
+		/// drives them there: the hookup amplitude and phase, with the point's action applied to
+		/// the sources it varies. No point selected clears the phasor.
+		/// </summary>
+		protected void ResyncPhasor(TransducerTestBase oTest, Phasor oPhasor, int ixSelectedTestPoint)
+		{
+			if (oTest == null || ixSelectedTestPoint < 0 || ixSelectedTestPoint >= oTest.TestPoints.Count)
+			{
+				oPhasor.ClearSignals();
+				return;
+			}
+			double dActionValue = oTest.GetActionValue(ixSelectedTestPoint);
+			List<SourceStateInfo> cSourceStateInfos = new List<SourceStateInfo>();
+			for (int ixSrc = 0; ixSrc < oTest.Sources.Count; ixSrc++)
+			{
+				double dAmplitude = oTest.GetSourceAmplitude(ixSrc);
+				double dPhase = oTest.GetSourcePhase(ixSrc) + oTest.Sources[ixSrc].PhaseComp;
+				if (oTest.IsAction(EVaryType.Amplitude, ixSrc))
+					dAmplitude = oTest.GetActionAmplitude(dActionValue, ref dPhase);
+				if (oTest.IsAction(EVaryType.Phase, ixSrc))
+					dPhase += oTest.GetActionPhaseDelta(dActionValue, oTest.Sources[ixSrc].IsVoltageSource);
+				SourceStateInfo oInfo = new SourceStateInfo();
+				oInfo.Amplitude.CurrentValue = dAmplitude;
+				oInfo.Phase.CurrentValue = oTest.NormalizeAngleAroundZero(dPhase);
+				oInfo.Frequency.CurrentValue = oTest.IsAction(EVaryType.Freq, ixSrc) ? dActionValue : oTest.RelayNominalFrequency;
+				cSourceStateInfos.Add(oInfo);
+			}
+			oPhasor.SetSourcesAndStateInfo(ixSelectedTestPoint, oTest.Sources, cSourceStateInfos);
+		}
+
+		/// <summary>
+		/// Fills a transducer plot type selector and selects the type the dispatcher remembers.
+		/// bIgnoreSelectionEvent is set while the list changes, so the panel's selection handler
+		/// does not take the filling for a user choice.
+		/// </summary>
+		protected void SetupPlotTypeSelector(TransducerTestBase oTest, System.Windows.Forms.ComboBox cmbPlotType, ref bool bIgnoreSelectionEvent)
+		{
+			bIgnoreSelectionEvent = true;
+			F6.F6Shared.Localizer.FillFromEnum(cmbPlotType, typeof(ETransducerPlot));
+			cmbPlotType.SelectedValue = F6Dispatcher.TransducerPlotType;
+			bIgnoreSelectionEvent = false;
+		}
 	}
 }

@@ -800,6 +800,25 @@ namespace Obsaro.PSLib.UI
 			Launch61850Test();
 		}
 
+		/// <summary>
+		/// Starts the 61850 test program set in the general preferences; a program that cannot be
+		/// started is reported to the user.
+		/// </summary>
+		private void Launch61850Test()
+		{
+			string sPath = ProtSuite.SessionF6Preferences.GsePath;
+			if (String.IsNullOrWhiteSpace(sPath))
+				return;
+			try
+			{
+				System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(sPath) { UseShellExecute = true });
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, SRShared.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+		}
+
 		private void Grid1_SizeChanged(object sender, EventArgs e)
 		{
 			LayoutThisPanel();

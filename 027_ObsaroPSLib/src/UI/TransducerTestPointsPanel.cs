@@ -306,7 +306,7 @@ namespace Obsaro.PSLib.UI
             base.HandlePreferencesChanged(e);
             // Frequency and unit changes affect both grid and plot values; chart preferences below
             // affect only the plot.
-            if (e.IsItemEqual(Preferences.EPreferenceItem.COMMON__FREQUENCY__NOM_FREQUENCY) ||
+            if (e.IsItemEqual(Preferences.EPreferenceItem.ReferenceFrequency) ||
                 e.IsItemEqual(Obsaro.F6.Preferences.EPreferenceItemF6.TM__DEFAULT_UNITS)
                 )
             {

@@ -117,7 +117,7 @@ namespace Obsaro.PSLib.UI.psm
             this.splitContainerAdv1.Panel2.BackgroundColor = new Syncfusion.Drawing.BrushInfo(this.BackColor);
 
             // We are going to always want to have the grid in complex mode
-            m_oDisplayParams.Coordinates = Infrastructure.EVectorMode.Complex;
+            m_oDisplayParams.Coordinates = Infrastructure.EVectorMode.Cartesian;
 
             // Add the diagram control
             InitializeDiagram();
@@ -145,15 +145,15 @@ namespace Obsaro.PSLib.UI.psm
 
             // Config Selection
             F6.F6Shared.Localizer.FillFromEnum(cmbModel, typeof(EPsmDiagramType),
-                    EPsmDiagramType.TwoBusGeneric,
-                    EPsmDiagramType.ThreeBusGeneric,
-                    EPsmDiagramType.FourBusGeneric,
-                    EPsmDiagramType.TwoBusSeriesCompensated,
-                    EPsmDiagramType.TwoBusMutualInductance,
-                    EPsmDiagramType.TwoBusSubStation,
-                    EPsmDiagramType.ThreeBusSubStation,
-                    EPsmDiagramType.FourBusSubStation,
-                    EPsmDiagramType.ThreeTerminalLine);
+                    EPsmDiagramType.SingleLine,
+                    EPsmDiagramType.ParallelLine,
+                    EPsmDiagramType.SingleLineTap,
+                    EPsmDiagramType.ParallelLineTap,
+                    EPsmDiagramType.SingleLineRemote,
+                    EPsmDiagramType.CoupledLineRemote,
+                    EPsmDiagramType.SingleLineRemoteTap,
+                    EPsmDiagramType.ParallelLineRemoteTap,
+                    EPsmDiagramType.BusDifferential);
 
             // The handlers are attached only after the combo is filled. Otherwise filling it could
             // run cmbModel_SelectedValueChanged before any test is bound, and that handler writes
@@ -336,7 +336,7 @@ namespace Obsaro.PSLib.UI.psm
             double fFaultPosition = 0;
             if (oModel != null && oModel.Faults.Count > 0)
             {
-                oModel.CopyFaultFromModel(ref eFaultLocation, ref fFaultPosition);
+                oModel.CopyFaultFromModel(out eFaultLocation, out fFaultPosition);
                 m_oPnlDiagram.FaultElement = eFaultLocation;
                 m_oPnlDiagram.FaultPosition = fFaultPosition;
                 textBoxDiag.Text = string.Format("Fault {0} at {1}", eFaultLocation, fFaultPosition);

@@ -134,8 +134,8 @@ namespace Obsaro.PSLib.UI.psm
          InitializeLiterals();
 
          //Fill the PSM config dropdown with only the ones that are supported by Transmission
-         Obsaro.F6.F6Shared.Localizer.FillFromEnum(cmbModel, typeof(EPsmDiagramType), new object[] { EPsmDiagramType._FourBusSingleLine, EPsmDiagramType._TwoBusParallelLine,
-            EPsmDiagramType._TwoBusSingleLineTap, EPsmDiagramType._TwoBusSingleLine, EPsmDiagramType._FourBusCoupled });
+         Obsaro.F6.F6Shared.Localizer.FillFromEnum(cmbModel, typeof(EPsmDiagramType), new object[] { EPsmDiagramType.MagneticInrush, EPsmDiagramType.TwoWindingTransformer,
+            EPsmDiagramType.ThreeWindingTransformer, EPsmDiagramType.FourBusTransformer, EPsmDiagramType.GeneratorSingleLine });
 
          cmbModel.SelectedValueChanged += cmbModel_SelectedValueChanged;
          splitContainerAdv1.SplitterMoved += splitContainerAdv1_SplitterMoved;
@@ -300,7 +300,7 @@ namespace Obsaro.PSLib.UI.psm
          {
             // The ref arguments receive the model's fault location and position. They keep their
             // defaults when the model has no faults, since the call is skipped then.
-            oPsm.CopyFaultFromModel(ref eLocation, ref fFPos);
+            oPsm.CopyFaultFromModel(out eLocation, out fFPos);
 
             m_oPnlDiagram.FaultElement = eLocation;
             m_oPnlDiagram.FaultPosition = fFPos;
