@@ -816,6 +816,65 @@ namespace Obsaro.PSLib.UI
 			}
 		}
 
+		/// <summary>
+		/// Runs a PMU calibration on the instrument: a one-point test at 90 degrees against the
+		/// relay's PMU. The mean angle error the PMU reports is turned into the time offset that
+		/// cancels it at nominal frequency and added to the offset the run used. The panel is
+		/// called back when the run ends, with false when no offset could be found.
+		/// </summary>
+		public void CalibratePMU(DeviceParametersPanel oPanel)
+		{
+			if (m_oTestPlan == null || IsTestRunning || !ConnectInstrument())
+			{
+				oPanel.RefreshCalibration(false);
+				return;
+			}
+
+			Relay oRelay = m_oTestPlan.Relay;
+			ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+			oPlan.Relay = oRelay;
+			PmuCalibrationTest oTest = new PmuCalibrationTest(oRelay.PMUInfo.DefaultResponseTime.CurrentValueInSeconds);
+			oPlan.InsertNewTest(oTest, 0);
+			oTest.ApplyCustomConfiguration(3, 3);
+
+			m_oTestRunner = new TestRunner(m_oInstrument, m_oInstrumentAdminInfo, oPlan, ETestRunOptions.SingleTestStep, 0, 1, this);
+			m_oTestRunner.RunWorkerCompleted += delegate (object oSender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+			{
+				m_bRunningTest = false;
+				m_oTestRunner = null;
+				m_oMainForm.HideProgressPanel();
+
+				bool bOK = false;
+				TestRunPMU oRun = oTest.CurrentTestRun as TestRunPMU;
+				if (e.Error == null && oRun != null && PmuCalibrationOffset_microsec != double.MinValue)
+				{
+					double dSum = 0.0;
+					int iCount = 0;
+					foreach (TestPointResult oPoint in oRun.TestPointResults)
+					{
+						ResultInfoPMU oResult = oPoint.PrimaryResult as ResultInfoPMU;
+						if (oResult != null && !oResult.Pretest && !double.IsNaN(oResult.OverallAngleError))
+						{
+							dSum += oResult.OverallAngleError;
+							iCount++;
+						}
+					}
+					if (iCount > 0)
+					{
+						// The waveforms run shifted by the offset, so an angle error of e degrees
+						// at f Hz is cancelled by e / (360 f) seconds less.
+						double dFrequency = oRelay.NominalFrequency.CurrentValue;
+						PmuCalibrationOffset_microsec -= dSum / iCount / (360.0 * dFrequency) * 1E6;
+						bOK = true;
+					}
+				}
+				oPanel.RefreshCalibration(bOK);
+			};
+			m_bRunningTest = true;
+			m_oMainForm.ShowProgressPanel(oTest.Label, F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), ETestProgress.Starting), true);
+			m_oTestRunner.RunWorkerAsync();
+		}
+
 		public void SaveRecordingAsComtrade(TestBase oTest)
 		{
 			RunnableTestBase oRunnable = oTest as RunnableTestBase;
