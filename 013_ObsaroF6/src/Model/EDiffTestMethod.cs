@@ -13,6 +13,8 @@ namespace Obsaro.F6.Model
         Manual = 8,
         AutomatedHB5Single = 9,
         TVB = 10,
-        FreqGrid = 11
+        FreqGrid = 11,
+        // the tolerance-band method 027's points panel asks for; no test of this model runs it
+        ToleranceBand = 12
     }
 }

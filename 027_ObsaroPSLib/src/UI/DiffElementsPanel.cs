@@ -110,7 +110,7 @@ namespace Obsaro.PSLib.UI
                 // Also, get the windings that are set up on the differential function           
                 m_cWindings.Clear();
                 
-                Obsaro.F6.Model.RelayFunctionDifferential oFnDif = DiffTest.GetDiffFunction();
+                Obsaro.F6.Model.RelayFunctionDifferential oFnDif = DiffTest.DifferentialFunction;
                 if (oFnDif != null)
                 {
                     foreach(CompensationSetting oComp in oFnDif.CompensationSettings)

@@ -176,12 +176,12 @@ namespace Obsaro.PSLib.UI
             oGrid.SetTextBinding(VEC, DS2, this, null, diffTest.SecondarySideCompSetting, "VectorGroup");
             oGrid.SetIntegerBinding(SHF, DS2, this, null, diffTest.SecondarySideCompSetting, "PhaseShift", "0° lag");
 
-            oGrid.SetCheckBoxBinding(SQR, DS2, this, null, diffTest.GetDiffFunction(), "InternallyCompensated");
+            oGrid.SetCheckBoxBinding(SQR, DS2, this, null, diffTest.DifferentialFunction, "InternallyCompensated");
 
             // The bias equation is written as a plain cell value, not bound like the cells around
             // it.
             oGrid.SetCellValue(EQN, DS1, diffTest.BiasEquation);
-            RelayFunctionDifferential diffFunc = diffTest.GetDiffFunction();
+            RelayFunctionDifferential diffFunc = diffTest.DifferentialFunction;
             oGrid.SetDecimalBinding(AAA, DS1, this, null, diffFunc, "ConstantA", "0.000");
             oGrid.SetDecimalBinding(BBB, DS1, this, null, diffFunc, "ConstantB", "0.000");
             oGrid.SetDecimalBinding(CCC, DS1, this, null, diffFunc, "ConstantC", "0.000");

@@ -184,7 +184,7 @@ namespace Obsaro.PSLib.UI
       protected override void HandlePreferencesChanged(PreferencesChangedEventArgs e)
       {
          base.HandlePreferencesChanged(e);
-         if (e.Hint == Obsaro.Preferences.EPreferenceHint.NonSpecific)
+         if (e.Hint == Obsaro.Preferences.EPreferenceHint.Preferences)
          {
             // The tolerance display preference changes what the cells show, so a full resync is
             // required.
@@ -202,12 +202,12 @@ namespace Obsaro.PSLib.UI
 
          // The upper plot is used only for the Icharact < Ibias method, and never for
          // amplitude-bias characteristics.
-         this.gridUpper.Visible = DiffTest.TestMethod == EDiffCharTestMethod.eMethodICharactLessThanIBias && !(DiffTest.CharacteristicType == ECharacteristicType.eAmplitudeBias);
+         this.gridUpper.Visible = DiffTest.TestMethod == EDiffTestMethod.Method5 && !(DiffTest.PlotType == EDiffPlot.IbiasVsIdiff);
          // When both grids show, the lower grid's banner row is hidden so that the banner appears
          // only once.
          this.gridLower.HideRows[BNR] = this.gridUpper.Visible;
          // The ABC tab is enabled only for single-phase differential functions.
-         this.tctrlPhase.TabPages[3].TabEnabled = DiffTest.GetDiffFunction().NumberOfPhases == EPhases.esingle;
+         this.tctrlPhase.TabPages[3].TabEnabled = DiffTest.DifferentialFunction.NumberOfPhases == EPhases.SinglePhase;
 
          SetFaultType();
          UpdateGridHeaders();
@@ -251,7 +251,7 @@ namespace Obsaro.PSLib.UI
          int ixRow = 0;
          foreach (F6tTestPointDifferential oPoint in DiffTest.TestPoints)
          {
-            if (oPoint.PlotType == ePlot)
+            if (oPoint.PointGrid == (ePlot == EPlotType.Upper ? EDiffPointGrid.Upper : EDiffPointGrid.Lower))
             {
                int ixActualRow = s_ixRow1stItem + ixRow;
 
@@ -261,8 +261,8 @@ namespace Obsaro.PSLib.UI
                oGrid.SetDecimalBinding(ixActualRow, PNT, this, null, oPoint, "IbiasIpIs", "0.000");
                oGrid.SetDecimalBinding(ixActualRow, EXP, this, null, oPoint.Expected, "Value", "0.000");
                oGrid.SetCellReadOnly(ixActualRow, EXP, true); // value is off of characteristic line
-               oGrid.SetDecimalBinding(ixActualRow, MIN, this, null, oPoint.Expected, "Min", "0.000");
-               oGrid.SetDecimalBinding(ixActualRow, MAX, this, null, oPoint.Expected, "Max", "0.000");
+               oGrid.SetDecimalBinding(ixActualRow, MIN, this, null, oPoint.Expected.Tolerance, "Minus", "0.000");
+               oGrid.SetDecimalBinding(ixActualRow, MAX, this, null, oPoint.Expected.Tolerance, "Plus", "0.000");
 
                // In the overview, unless the latest result is overlaid (or this is history),
                // actuals are shown empty.
@@ -320,9 +320,9 @@ namespace Obsaro.PSLib.UI
                double dActual = 0;
                // Only an operated result gets an actual and an error cell. Otherwise dActual stays
                // 0 for the pass/fail evaluation.
-               if (oResult.Operation == EF6tResultOperation.Operation)
+               if (oResult.Operation == EResultOperation.Operation)
                {
-                  dActual = DiffTest.GetActual(oResult);
+                  dActual = oResult.Actual;
                   oGrid.SetCellValue(ixActualRow, ACT, dActual, "0.000");
                   if (oResult.ErrorType == ETolerance.Percent)
                      oGrid.SetDecimalBinding(ixActualRow, ERR, this, null, oResult, "ErrorPercent", "0.00");
@@ -349,7 +349,7 @@ namespace Obsaro.PSLib.UI
       {
          int pointCount = 0;
          foreach (F6tTestPointDifferential oPoint in DiffTest.TestPoints)
-            if (oPoint.PlotType == ePlot)
+            if (oPoint.PointGrid == (ePlot == EPlotType.Upper ? EDiffPointGrid.Upper : EDiffPointGrid.Lower))
                pointCount++;
          return pointCount;
       }
@@ -369,17 +369,17 @@ namespace Obsaro.PSLib.UI
             else
             {
                double dMagTarget = oExpected.Value.CurrentValue;
-               double dMagMin = oExpected.Min.CurrentValue;
-               double dMagMax = oExpected.Max.CurrentValue;
+               double dMagMin = oExpected.Tolerance.Minus.CurrentValue;
+               double dMagMax = oExpected.Tolerance.Plus.CurrentValue;
                double dErrorTemp = 0.0;
                double dErrorPercent = 0.0;
 
                ePF = oResult.EvaluatePassFail(oExpected.Operation,
                                               dActual,
                                               dMagTarget,
-                                              oExpected.MaxType,
+                                              oExpected.Tolerance.MaxType,
                                               dMagMax,
-                                              oExpected.MinType,
+                                              oExpected.Tolerance.MinType,
                                               dMagMin,
                                               out dErrorTemp, out dErrorPercent);
                // dError receives the percent error or the absolute error, according to the
@@ -437,17 +437,17 @@ namespace Obsaro.PSLib.UI
       {
          string upper = null;
          string lower = null;
-         switch (this.DiffTest.CharacteristicType)
+         switch (this.DiffTest.PlotType)
          {
-            case ECharacteristicType.eAmplitudeBias:
+            case EDiffPlot.IbiasVsIdiff:
                upper = "Ibias";
                lower = "Idiff";
                break;
-            case ECharacteristicType.eAmplitude:
+            case EDiffPlot.IpVsIs:
                upper = "Ip";
                lower = "Is";
                break;
-            case ECharacteristicType.ePolarization:
+            case EDiffPlot.Ip1VsIs1:
                upper = @"Ip'";
                lower = @"Is'";
                break;

@@ -113,10 +113,10 @@ namespace Obsaro.PSLib.UI
             // model, so it changes once.
             if (oRB.Checked == true)
             {
-                ECharacteristicType eType = oRB == this.rbIbiasIdiff ? ECharacteristicType.IbiasVsIdiff :
-                oRB == this.rbIpIs ? ECharacteristicType.IpVsIs : ECharacteristicType.Ip1VsIs1;
+                EDiffPlot eType = oRB == this.rbIbiasIdiff ? EDiffPlot.IbiasVsIdiff :
+                oRB == this.rbIpIs ? EDiffPlot.IpVsIs : EDiffPlot.Ip1VsIs1;
 
-                this.DiffTest.ChangeCharacteristicType(eType);
+                this.DiffTest.ChangePlotType(eType, this.diffPointsGrid1.SelectedFaultType);
 
                 this.NotifyModelChanged(true);
             }
@@ -132,18 +132,18 @@ namespace Obsaro.PSLib.UI
 
             this.m_bIgnoreEvents = true;
 
-            switch (this.DiffTest.CharacteristicType)
+            switch (this.DiffTest.PlotType)
             {
-                case ECharacteristicType.IbiasVsIdiff:
+                case EDiffPlot.IbiasVsIdiff:
                     this.rbIbiasIdiff.Checked = true;
                     break;
 
-                case ECharacteristicType.IpVsIs:
+                case EDiffPlot.IpVsIs:
                     this.rbIpIs.Checked = true;
                     break;
 
                 // Any other type leaves the radio buttons as they were.
-                case ECharacteristicType.Ip1VsIs1:
+                case EDiffPlot.Ip1VsIs1:
                     this.rbIp1Is1.Checked = true;
                     break;
             }
@@ -157,7 +157,7 @@ namespace Obsaro.PSLib.UI
             this.diffPointsGrid1.ResyncToModel(m_oTest);
 
             if (this.DiffTest != null)
-                this.chkABC.Enabled = this.DiffTest.GetDiffFunction().NumberOfPhases == EPhases.Single;
+                this.chkABC.Enabled = this.DiffTest.DifferentialFunction.NumberOfPhases == EPhases.SinglePhase;
 
             this.LayoutThisPanel();
         }
@@ -210,39 +210,39 @@ namespace Obsaro.PSLib.UI
             dIbisIpIs = dX;
 
             // Dual-phase points keep an expected value of 0 and use absolute tolerances.
-            if (this.DiffTest.DifferentialCharType == EDifferentialCharType.DualPhase)
+            if (this.DiffTest.IsUnknownCharacteristic)
             {
                 // Every method except ToleranceBand adds a numeric point. ToleranceBand and
                 // RestraintOnly add a percentage point, so RestraintOnly adds both and returns the
                 // index of the percentage point.
-                if (this.DiffTest.TestMethod != EDiffCharTestMethod.ToleranceBand)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Equal, EPlotType.Numeric, EToleranceValueType.Value, EToleranceValueType.Value);
+                if (this.DiffTest.TestMethod != EDiffTestMethod.ToleranceBand)
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Equal, EPlotType.Lower, EToleranceValueType.Value, EToleranceValueType.Value);
 
-                if (this.DiffTest.TestMethod == EDiffCharTestMethod.ToleranceBand || this.DiffTest.TestMethod == EDiffCharTestMethod.RestraintOnly)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Equal, EPlotType.Percentage, EToleranceValueType.Value, EToleranceValueType.Value);
+                if (this.DiffTest.TestMethod == EDiffTestMethod.ToleranceBand || this.DiffTest.TestMethod == EDiffTestMethod.Method5)
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Equal, EPlotType.Upper, EToleranceValueType.Value, EToleranceValueType.Value);
             }
             else
             {
-                switch (this.DiffTest.CharacteristicType)
+                switch (this.DiffTest.PlotType)
                 {
-                    case ECharacteristicType.IpVsIs:
-                        dExpected = this.DiffTest.GetIsValue(dIbisIpIs);
+                    case EDiffPlot.IpVsIs:
+                        dExpected = this.DiffTest.GetIsOrIpValue(dIbisIpIs);
                         break;
 
-                    case ECharacteristicType.Ip1VsIs1:
-                        dExpected = this.DiffTest.GetIs1Value(dIbisIpIs);
+                    case EDiffPlot.Ip1VsIs1:
+                        dExpected = this.DiffTest.GetIs1OrIp1Value(dIbisIpIs);
                         break;
 
                     default:
-                        dExpected = this.DiffTest.GetDiffValue(dIbisIpIs);
+                        dExpected = this.DiffTest.GetIDiffValue(dIbisIpIs);
                         break;
                 }
 
-                if (this.DiffTest.TestMethod != EDiffCharTestMethod.ToleranceBand)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.OperationMinMax, EPlotType.Numeric, EToleranceValueType.Percent, EToleranceValueType.Percent);
+                if (this.DiffTest.TestMethod != EDiffTestMethod.ToleranceBand)
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.OperationMinMax, EPlotType.Lower, EToleranceValueType.Percent, EToleranceValueType.Percent);
 
-                if (this.DiffTest.TestMethod == EDiffCharTestMethod.ToleranceBand || this.DiffTest.TestMethod == EDiffCharTestMethod.RestraintOnly)
-                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.OperationMinMax, EPlotType.Percentage, EToleranceValueType.Percent, EToleranceValueType.Percent);
+                if (this.DiffTest.TestMethod == EDiffTestMethod.ToleranceBand || this.DiffTest.TestMethod == EDiffTestMethod.Method5)
+                    nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.OperationMinMax, EPlotType.Upper, EToleranceValueType.Percent, EToleranceValueType.Percent);
 
             }
             // At least one point has been added on every path that reaches here.
@@ -259,7 +259,7 @@ namespace Obsaro.PSLib.UI
 
             for (; i < this.DiffTest.TestPoints.Count; i++)
             {
-                if ((this.DiffTest.TestPoints[i].IbiasIpIs.CurrentValue > dIbisIpIs) && (this.DiffTest.TestPoints[i].PlotType == ePlotType))
+                if ((this.DiffTest.TestPoints[i].IbiasIpIs.CurrentValue > dIbisIpIs) && (this.DiffTest.TestPoints[i].PointGrid == (ePlotType == EPlotType.Upper ? EDiffPointGrid.Upper : EDiffPointGrid.Lower)))
                 {
                     break;
                 }
@@ -268,18 +268,18 @@ namespace Obsaro.PSLib.UI
             // Percentage points take the tolerance from x, numeric points from the expected value.
             // ToleranceMinus is added as it is, so -5 gives 0.95 × base, while TolerancePlus 5
             // gives 1.05 × base.
-            dMax = ePlotType == EPlotType.Percentage ? (dIbisIpIs * (1 + (this.DiffTest.IdGElementInfo.TolerancePlus / 100.0))) : (dExpected * (1 + (this.DiffTest.IdGElementInfo.TolerancePlus / 100.0)));
-            dMin = ePlotType == EPlotType.Percentage ? (dIbisIpIs * (1 + (this.DiffTest.IdGElementInfo.ToleranceMinus / 100.0))) : (dExpected * (1 + (this.DiffTest.IdGElementInfo.ToleranceMinus / 100.0)));
+            dMax = ePlotType == EPlotType.Upper ? (dIbisIpIs * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.TolerancePlus / 100.0))) : (dExpected * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.TolerancePlus / 100.0)));
+            dMin = ePlotType == EPlotType.Upper ? (dIbisIpIs * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.ToleranceMinus / 100.0))) : (dExpected * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.ToleranceMinus / 100.0)));
 
             F6tTestPointDifferential oTestPoint = new F6tTestPointDifferential(string.Empty);
             oTestPoint.IbiasIpIs.CurrentValue = dIbisIpIs;
             oTestPoint.Expected.Value.CurrentValue = dExpected;
             oTestPoint.Expected.Operation = eResultExpected;
-            oTestPoint.Expected.Max.CurrentValue = dMax;
-            oTestPoint.Expected.MaxType = eMaxType;
-            oTestPoint.Expected.Min.CurrentValue = dMin;
-            oTestPoint.Expected.MinType = eMinType;
-            oTestPoint.PlotType = ePlotType;
+            oTestPoint.Expected.Tolerance.Plus.CurrentValue = dMax;
+            oTestPoint.Expected.Tolerance.MaxType = eMaxType;
+            oTestPoint.Expected.Tolerance.Minus.CurrentValue = dMin;
+            oTestPoint.Expected.Tolerance.MinType = eMinType;
+            oTestPoint.PointGrid = ePlotType == EPlotType.Upper ? EDiffPointGrid.Upper : EDiffPointGrid.Lower;
 
             // The return value is this insert index, so callers can locate the new row.
             this.DiffTest.InsertTestPointAt(oTestPoint, i);

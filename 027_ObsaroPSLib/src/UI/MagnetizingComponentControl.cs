@@ -163,7 +163,7 @@ namespace Obsaro.PSLib.UI
 
 
                 //Configratuion Button
-                oGrid.SetButtonBinding(rIdx, CBTN, this, oTfmrCfg, Obsaro.UI.Grid.ECustomCellModel.AdvancedConfigurationCell, new string[] { MAGNETIZATIONDATA });
+                oGrid.SetButtonBinding(rIdx, CBTN, this, oTfmrCfg, Obsaro.UI.Grid.ECustomCellModel.EllipsisCellModel, new string[] { MAGNETIZATIONDATA });
                
                 ixTfmr++;
                 rIdx++;

@@ -271,7 +271,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				if(!p.TabVisible)
 					continue;
 				Font f = i == m_ixSelected && ActiveTabFont != null ? ActiveTabFont : Font;
-				int w = (int)g.MeasureString(p.Text, f).Width + 16;
+				int w = (int)g.MeasureString(p.Text, f).Width + 2 * (Padding.X + 2);
 				c[i] = new Rectangle(x, 2, w, STRIP_HEIGHT - 2);
 				x += w + 2;
 			}
