@@ -200,8 +200,8 @@ namespace Obsaro.PSLib.UI
       {
          m_oTest = oTest;
 
-         // The upper plot is used only for the Icharact < Ibias method, and never for
-         // amplitude-bias characteristics.
+         // The upper plot is used only for Method5 (Icharact < Ibias), and never for Ibias/Idiff
+         // plots.
          this.gridUpper.Visible = DiffTest.TestMethod == EDiffTestMethod.Method5 && !(DiffTest.PlotType == EDiffPlot.IbiasVsIdiff);
          // When both grids show, the lower grid's banner row is hidden so that the banner appears
          // only once.

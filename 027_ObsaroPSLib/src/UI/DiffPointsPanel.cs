@@ -209,12 +209,13 @@ namespace Obsaro.PSLib.UI
 
             dIbisIpIs = dX;
 
-            // Dual-phase points keep an expected value of 0 and use absolute tolerances.
+            // With no known characteristic, points keep an expected value of 0 and use absolute
+            // tolerances.
             if (this.DiffTest.IsUnknownCharacteristic)
             {
-                // Every method except ToleranceBand adds a numeric point. ToleranceBand and
-                // RestraintOnly add a percentage point, so RestraintOnly adds both and returns the
-                // index of the percentage point.
+                // Every method except ToleranceBand adds a lower-grid point. ToleranceBand and
+                // Method5 add an upper-grid point, so Method5 adds both and returns the index of
+                // the upper one.
                 if (this.DiffTest.TestMethod != EDiffTestMethod.ToleranceBand)
                     nRet = this.AddTestPoint(dIbisIpIs, dExpected, EResultExpected.Equal, EPlotType.Lower, EToleranceValueType.Value, EToleranceValueType.Value);
 
@@ -265,11 +266,11 @@ namespace Obsaro.PSLib.UI
                 }
             }
 
-            // Percentage points take the tolerance from x, numeric points from the expected value.
-            // ToleranceMinus is added as it is, so -5 gives 0.95 × base, while TolerancePlus 5
-            // gives 1.05 × base.
+            // Upper-grid points take the tolerance from x, lower-grid points from the expected value.
+            // Both tolerances are percent magnitudes, so ToleranceMinus 5 gives 0.95 × base and
+            // TolerancePlus 5 gives 1.05 × base.
             dMax = ePlotType == EPlotType.Upper ? (dIbisIpIs * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.TolerancePlus / 100.0))) : (dExpected * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.TolerancePlus / 100.0)));
-            dMin = ePlotType == EPlotType.Upper ? (dIbisIpIs * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.ToleranceMinus / 100.0))) : (dExpected * (1 + (this.DiffTest.IdGElementInfo.AmplitudeTolerances.ToleranceMinus / 100.0)));
+            dMin = ePlotType == EPlotType.Upper ? (dIbisIpIs * (1 - (this.DiffTest.IdGElementInfo.AmplitudeTolerances.ToleranceMinus / 100.0))) : (dExpected * (1 - (this.DiffTest.IdGElementInfo.AmplitudeTolerances.ToleranceMinus / 100.0)));
 
             F6tTestPointDifferential oTestPoint = new F6tTestPointDifferential(string.Empty);
             oTestPoint.IbiasIpIs.CurrentValue = dIbisIpIs;
