@@ -22,6 +22,9 @@ namespace Obsaro.Preferences
 		F6MetadataNeedsReload,
 		// r027: the battery pick lists were changed (027's pick-list admin)
 		Battery,
+		// leaf: the points grid view (trim mode) and the language were changed
+		GridView,
+		LanguageChanged,
 		// the names PSLib uses for the same hints
 		Unit = Units,
 		Preferences = General,

@@ -34,6 +34,8 @@ namespace Obsaro.Preferences
 		ShowActiveCondition,
 		Timer,
 		UnitsPercent,
+		// leaf: the F6 installation options (with EPreferenceHint.LanguageChanged)
+		F6InstallationOptions,
 		TimeBase = UnitsTime,
 		// the names TransWin uses
 		Display_TimeUnits = UnitsTime,

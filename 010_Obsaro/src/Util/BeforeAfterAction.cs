@@ -13,5 +13,16 @@ namespace Obsaro.Util
 		{
 			m_oCurrentValue = oAfter;
 		}
+
+		/// <summary>
+		/// Makes oValue the current value and returns the one it replaced; subclasses that write
+		/// the value into their model do so and call this.
+		/// </summary>
+		protected override T SwapValue(string sKey, T oValue)
+		{
+			T oReplaced = m_oCurrentValue;
+			m_oCurrentValue = oValue;
+			return oReplaced;
+		}
 	}
 }

@@ -10,6 +10,15 @@ namespace Obsaro.F6.Model
     public class SenseInput : BusinessBase, ITriggerHolder
     {
         /// <summary>
+        /// Which contact of a test the sense input stands for (the tag 027's harmonic ramp
+        /// grid gives its one sense row).
+        /// </summary>
+        public enum ETrigger
+        {
+            Contact1 = 0
+        }
+
+        /// <summary>
         /// Event that will occur on the parent source when the WiredInput device changes state.
         /// </summary>
         [XmlAttribute("event")]

@@ -948,8 +948,17 @@ namespace Obsaro.F6.UI
 
         protected void SetupAmplitude(BoundGrid oGrid, int ixRow, int ixCol, ICellChangeListener oListener, SourceStateInfo oDataSource, Source oSrc, double dRange = -1.0)
         {
+            SetupAmplitude(oGrid, ixRow, ixCol, oListener, null, oDataSource, oSrc, dRange);
+        }
+
+        /// <summary>
+        /// The same with a tag the listener gets back with each change (027's response test
+        /// states give the source index).
+        /// </summary>
+        protected void SetupAmplitude(BoundGrid oGrid, int ixRow, int ixCol, ICellChangeListener oListener, object oTag, SourceStateInfo oDataSource, Source oSrc, double dRange)
+        {
             Infrastructure.EDisplayUnitsPriSec ePriSec = TestPlanBase.SessionF6Preferences.PriSecMode;
-            oGrid.SetFormulaPriSecBinding(ixRow, ixCol, oListener, null, oDataSource, "Amplitude", ePriSec, false, FormatString(oSrc, dRange, false));
+            oGrid.SetFormulaPriSecBinding(ixRow, ixCol, oListener, oTag, oDataSource, "Amplitude", ePriSec, false, FormatString(oSrc, dRange, false));
             SetAmplitudeValidation(oGrid, ixRow, ixCol, oSrc.ForceDCSource, oDataSource.Amplitude, oSrc.ParentTest.MaxAllowableRange(oSrc), false, ePriSec);
         }
 

@@ -107,7 +107,7 @@ namespace Obsaro.PSLib.UI
 
 			if (ProtSuite.IsBELRAVELProduct && !ProtSuite.IsElectricianProduct)
 			{
-				Control[] aoAll = this.Dispatcher.MainForm.OuterTabPanel.HintControls;
+				Control[] aoAll = ((Obsaro.UI.Shared.TabPanelBase)this.Dispatcher.MainForm.OuterTabPanel).HintControls;
 				// Copies hint controls 2 through Length-2, leaving out the first two and the last
 				// one of the outer tab panel's list; this needs at least 3 entries.
 				int cLen = aoAll.Length - 3;

@@ -102,7 +102,7 @@ namespace Obsaro.PSLib.UI
                 // ixLastLine to 6, matching items in rows 3 to 6.
                 var ixLastLine = this.gridEntries.RowCount += cntRows;
 
-                gridEntries.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.TableBlank, GridRangeInfo.Cells(3, 1, ixLastLine, 5));
+                gridEntries.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.Blank, GridRangeInfo.Cells(3, 1, ixLastLine, 5));
                 // Column 6 shows the rating as an image from the pass/fail list, indexed by the
                 // numeric value of the rating.
                 gridEntries.MakeImageCells(GridRangeInfo.Cells(3, 6, ixLastLine, 6), Obsaro.Util.GeneralImagesHelper.PassFailImageList, -1);

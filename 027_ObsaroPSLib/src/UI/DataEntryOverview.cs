@@ -296,6 +296,21 @@ namespace Obsaro.PSLib.UI
       }
     }
 
+    /// <summary>
+    /// While a cell is being entered the incomplete-data cue is put away; it is shown again, for
+    /// the values as they then stand, when the cell is left.
+    /// </summary>
+    void gridRuntime_CurrentCellActivated(object sender, EventArgs e)
+    {
+      gridOverlay.Visible = false;
+    }
+
+    void gridRuntime_CurrentCellDeactivating(object sender, CancelEventArgs e)
+    {
+      if(m_bShowLiveData && CurrentResult != null)
+        UpdateIncompleteDataCue();
+    }
+
     void gridRuntime_OnKeyDown(object sender, KeyEventArgs e)
     {
       // Enter skips rows with nothing to type. It acts in the rating column, or in the value

@@ -36,8 +36,8 @@ namespace Obsaro.PSLib.UI
 			// Assumes the run has at least one test point result and that its primary result is a
 			// document step; otherwise this throws.
 			ResultInfoDocumentStep oStep = (ResultInfoDocumentStep)oTestRun.TestPointResults[0].PrimaryResult;
-			dualNotesControl1.OriginatorNotes = oStep.OriginatorNotesRTF;
-			dualNotesControl1.UserNotes = oStep.UserNotesRTF;
+			dualNotesControl1.OriginatorNotes = oStep.XML_OriginatorNotesRTF;
+			dualNotesControl1.UserNotes = oStep.XML_UserNotesRTF;
 		}
 
 		/// <summary> 

@@ -261,7 +261,7 @@ namespace Obsaro.PSLib.UI
         else
           this.NeedsResync = true;
       }
-      else if ((Obsaro.Preferences.EPreferenceHint.PlotView == e.Hint) && (e.Item is Obsaro.F6.Preferences.EPreferenceItemF6) 
+      else if ((Obsaro.Preferences.EPreferenceHint.Plot == e.Hint) && (e.Item is Obsaro.F6.Preferences.EPreferenceItemF6) 
            && (((Obsaro.F6.Preferences.EPreferenceItemF6)e.Item) == Obsaro.F6.Preferences.EPreferenceItemF6.PlotAxisOption))
       {
         if (this.IsShowing)
@@ -310,7 +310,7 @@ namespace Obsaro.PSLib.UI
       if (bHasResults)
       {
         GenericResponseTest oRun = (GenericResponseTest)oTestRun.TestConditions.Test;
-        ResyncPhasor(oRun, phasor1, EResponseTestState.EndingValue, ctrlTestPoints.SelectedTestPointIndex);
+        ResyncPhasor(oRun, phasor1, EResponseTestState.Action, ctrlTestPoints.SelectedTestPointIndex);
       }     
       // plot
       plot1.BuildNewPlot(oTestRun, GRT, CurrentCharacteristic, CurrentCharIsUnder);      

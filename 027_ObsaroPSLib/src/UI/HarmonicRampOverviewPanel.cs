@@ -627,7 +627,7 @@ namespace Obsaro.PSLib.UI
             bool bHasFormula = bUseExpected && !bIsNew ? oExpected.Value.HasFormula : false;
             // The cell shows a read-only star when no expected value exists or its operation is
             // not Margin, unless the expected value has a formula.
-            if ((bIsNew || (bUseExpected ? (int)oExpected.Operation : (int)oResult.ExpectedOperation) != (int)EExpectedOperation.Margin) && !bHasFormula)
+            if ((bIsNew || (bUseExpected ? (int)oExpected.Operation : (int)oResult.ExpectedOperation) != (int)EResultExpected.Value) && !bHasFormula)
             {
                 gridStates.SetCellValue(ixRow, ixCol, "*");
                 gridStates.SetCellReadOnly(ixRow, ixCol, true);

@@ -935,6 +935,58 @@ namespace Obsaro.PSLib.UI
 			oTest.OnRelayHookup(m_oRelay);
 			IsModelChanged = true;
 		}
+
+		/// <summary>
+		/// Shows the standalone control panel set up like the response test: its sources with
+		/// their action-state values, the sources the test varies at the values of test point
+		/// ixPoint (none selected: the action values as entered). A panel connected to the test
+		/// set is kept as it is and only shown.
+		/// </summary>
+		public void ShowCompatibleControlPanel(GenericResponseTest oGRT, int ixPoint)
+		{
+			if (!IsStandaloneCPRunning)
+			{
+				ControlPanelStep oCP = new ControlPanelStep();
+				oCP.BaseFrequency.CurrentValue = m_oRelay.NominalFrequency.CurrentValue;
+				oCP.InitializeNewTest(m_oRelay, oGRT);
+
+				ResponseTestBase oRT = oGRT.ResponseTest;
+				bool bAtPoint = ixPoint >= 0 && oRT.CanComputeActionPhasors;
+				for (int ixSrc = 0; ixSrc < oGRT.Sources.Count; ixSrc++)
+				{
+					// Sampled-value sources are not copied, so the panel's sources are found by
+					// channel.
+					int ixCP = oCP.Sources.Count - 1;
+					while (ixCP >= 0 && oCP.Sources[ixCP].ChannelID != oGRT.Sources[ixSrc].ChannelID)
+						ixCP--;
+					if (ixCP < 0)
+						continue;
+					SourceInfo oInfo = oGRT.SourceInfo[ixSrc];
+					SourceStateInfo oAction = oInfo.ActionInfo;
+					double dAmplitude = oAction.Amplitude.CurrentValue;
+					double dPhase = oAction.Phase.CurrentValue;
+					if (bAtPoint && oRT.IsAmplitudeVaryingSource(ixSrc))
+					{
+						dAmplitude = oRT.GetActionPhasorValue(ixSrc, ixPoint, true);
+						if (oInfo.AmplitudeAction == EAmplitudeAction.MultipleOfPrefault || oInfo.AmplitudeAction == EAmplitudeAction.MultipleOfAction)
+							dAmplitude *= oAction.Amplitude.CurrentValue;
+					}
+					if (bAtPoint && oRT.IsPhaseVaryingSource(ixSrc))
+					{
+						dPhase = oRT.GetActionPhasorValue(ixSrc, ixPoint, false);
+						if (oInfo.PhaseAction == EPhaseAction.ActionShift)
+							dPhase += oAction.Phase.CurrentValue;
+					}
+					ControlPanelSourceStateInfo oCPInfo = oCP.SourceInfos[ixCP];
+					oCPInfo.Amplitude.CurrentValue = dAmplitude;
+					oCPInfo.Phase.CurrentValue = dPhase;
+					oCPInfo.Frequency.CurrentValue = oAction.Frequency.CurrentValue;
+				}
+				oCP.SetChangeInfoForNewTest(UserName);
+				SetStandaloneCPTest(oCP);
+			}
+			m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.StandaloneControlPanel);
+		}
 		#endregion
 
 		#region ProtectionWeb and traveler

@@ -143,5 +143,44 @@ namespace Obsaro.PSLib.UI
 			oGrid.SetCellTipText(ixRow, ixCol, oReplacement == null ? string.Empty :
 				DateHelper.GetTimestampString(oReplacement.ReplacementDate_utc.ToLocalTime(), ETimestampFormat.DateOnly));
 		}
+
+		private static readonly Color s_oBatteryOutOfLimitsBackColor = Color.FromArgb(255, 199, 206);
+
+		/// <summary>
+		/// Highlights the readings of one battery row that lie outside the test's tolerances: the
+		/// cell voltage against the nominal voltage, the corrected specific gravity against its
+		/// limits, the corrected conductance when it fell below its baseline by more than allowed,
+		/// and the strap resistance against the battery's strap baseline. Readings that cannot
+		/// be taken at this row, or are missing, are left as they are.
+		/// </summary>
+		protected void BatteryColorizeRow(StyledGrid oGrid, int ixRow, int ixColVoltage, int ixColGravity, int ixColConductance, int ixColStrap,
+			BatteryResult oReading, ResultInfoStationBattery oResult, StationBatteryInfo oInfo, StationBatteryTest oTest,
+			bool bNoVoltage, bool bNoStraps)
+		{
+			if (!bNoVoltage)
+				ColorizeBatteryCell(oGrid, ixRow, ixColVoltage, oReading.Voltage, oTest.VoltageTolerances, oResult.NominalCellVoltage, false);
+
+			if (oInfo.CanMeasureSpecificGravity)
+				ColorizeBatteryCell(oGrid, ixRow, ixColGravity, oReading.CorrectedSpecificGravity, oTest.SpecificGravityTolerances, 0.0, false);
+
+			if (oInfo.CanMeasureCellConductance && !bNoVoltage)
+				ColorizeBatteryCell(oGrid, ixRow, ixColConductance, Obsaro.Units.ResistanceUnitsConverter.MicroOhmsToMhos(oReading.CorrectedInternalResistance_microOhms),
+					oTest.CellConductanceBaselineTolerances, oReading.BaselineInternalConductance_Mhos, true);
+
+			if (!bNoStraps && oResult.BaselineStrapRes_microOhms > 0.0)
+			{
+				ColorizeBatteryCell(oGrid, ixRow, ixColStrap, oReading.StrapResistance1_microOhms, oTest.StrapResistanceTolerances, oResult.BaselineStrapRes_microOhms, false);
+				if (oInfo.HasDoubleStraps)
+					ColorizeBatteryCell(oGrid, ixRow, ixColStrap + 1, oReading.StrapResistance2_microOhms, oTest.StrapResistanceTolerances, oResult.BaselineStrapRes_microOhms, false);
+			}
+		}
+
+		private static void ColorizeBatteryCell(StyledGrid oGrid, int ixRow, int ixCol, double dValue, Tolerances oTolerances, double dExpected, bool bLowOnly)
+		{
+			// A missing (MinValue) or unread (0) value is not judged.
+			bool bOut = dValue != 0.0 && dValue != double.MinValue && oTolerances.Evaluate(dValue, dExpected) == EPassFail.Fail
+				&& (!bLowOnly || dValue < dExpected);
+			oGrid.SetCellBackColor(ixRow, ixCol, bOut ? s_oBatteryOutOfLimitsBackColor : Obsaro.Preferences.StylePreferences.GridNormalCellBackColor);
+		}
 	}
 }

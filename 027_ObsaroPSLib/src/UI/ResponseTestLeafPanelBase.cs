@@ -306,7 +306,7 @@ namespace Obsaro.PSLib.UI
                     sFormat);
 
                 SetAmplitudeValidation(oStatesGrid, ixRow, m_ixStartCol + 1,
-                    oSrc, dfMaxAmplitude, bDiffCurrx2);
+                    oSrc.ForceDCSource, oInfo.ActionInfo.Amplitude, dfMaxAmplitude, bDiffCurrx2, EDisplayUnitsPriSec.Primary);
             }
             if (bCanVary)
             {
@@ -526,7 +526,7 @@ namespace Obsaro.PSLib.UI
                                 ixSelectedCharacteristic = index;
                             m_cCharacteristics.Add(oZone);
                             m_cIsUnder.Add(false);
-                            m_cRelayFunctions.Add(oFunc);
+                            m_cRelayFunctions.Add((RelayFunctionBase)oFunc);
                         }
                     }
                 }
@@ -595,7 +595,7 @@ namespace Obsaro.PSLib.UI
                 ixSelectedCharacteristic = index;
             m_cCharacteristics.Add(oCharacteristic);
             m_cIsUnder.Add(bIsUnder);
-            m_cRelayFunctions.Add(oFunc);
+            m_cRelayFunctions.Add((RelayFunctionBase)oFunc);
         }
 
         protected string HandleCharacteristicChange(GenericResponseTest oGRT)
@@ -750,8 +750,8 @@ namespace Obsaro.PSLib.UI
                 oRefPoint = GRT.ResponseTest.MultipleTestPoints[(0 == ixTarget) ? 0 : (ixTarget - 1)];
             // Create a New Test Point
             TestPoint oPoint;
-            if (GRT.ResponseTest.ResultType == ETestPointType.TimeBinarySearch)
-                oPoint = new TestPoint(EUnitsType.Time);
+            if (GRT.ResponseTest.ResultType == ETestPointType.Time)
+                oPoint = new TestPoint(true);
             else
                 oPoint = new TestPoint();
             oPoint.Expected.ToleranceType = GRT.ToleranceType;

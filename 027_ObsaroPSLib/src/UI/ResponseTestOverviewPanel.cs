@@ -595,7 +595,9 @@ namespace Obsaro.PSLib.UI
 
 			// History mode skips calculation; a null m_oFaultCalculation then goes to
 			// IsSourceUnderFaultModelControl for each source.
-			m_oFaultCalculation = m_bIsHistoryUsage ? null : m_oInnerGRT.PerformAllCalculations();
+			if (!m_bIsHistoryUsage)
+				m_oInnerGRT.PerformAllCalculations();
+			m_oFaultCalculation = m_bIsHistoryUsage ? null : m_oInnerGRT.FaultCalculation;
 
 			bool bIsDifferential = m_oInnerGRT.ResponseTest.IsDifferentialTest;
 			EFunctionType eCharacteristicType = m_oInnerGRT.ResponseTest.CharacteristicType;
@@ -1131,19 +1133,19 @@ namespace Obsaro.PSLib.UI
 			bool bIsContinuous = m_oInnerGRT.RampMode == ERampMode.Smooth;
 			bool bIsDigital = m_oInnerGRT.ResponseTest is ResponseTestTimedBase;
 			bool bIsAnalog = !bIsDigital && !(m_oInnerGRT.ResponseTest is ResponseTestRampTimedSmooth);
-			ESenseType eSenseType = bIsContinuous ? ESenseType.Analog : ESenseType.Digital;
+			ESenseType eSenseType = bIsContinuous ? ESenseType.Delta : ESenseType.Manual;
 
 			// first row
 			gridSense.SetEnumBinding(7, 4, this, null, m_oInnerGRT, "SenseInputType", PS.Localizer, typeof(ESenseType), null, eSenseType);
 			gridSense.SetFormulaTimeBinding(8, 4, this, null, m_oInnerGRT, "SenseDelay", SessionPreferences.UnitsTime);
 			gridSense.SetFormulaTimeBinding(9, 4, this, null, m_oInnerGRT, "SenseDuration", SessionPreferences.UnitsTime);
-			gridSense.Rows.Hidden[4] = m_oInnerGRT.SenseInputType == ESenseType.Digital;
-			gridSense.Rows.Hidden[5] = m_oInnerGRT.SenseInputType != ESenseType.Analog;
+			gridSense.Rows.Hidden[4] = m_oInnerGRT.SenseInputType == ESenseType.Manual;
+			gridSense.Rows.Hidden[5] = m_oInnerGRT.SenseInputType != ESenseType.Delta;
 			gridSense.Rows.Hidden[8] = !bIsAnalog; // hide for timed tests and smooth ramps
 			gridSense.Rows.Hidden[9] = !bIsAnalog; // hide for timed tests and smooth ramps
 
 			// Analog sensing uses both inputs, otherwise only S1.
-			int iCountSources = m_oInnerGRT.SenseInputType == ESenseType.Analog ? 2 : 1;
+			int iCountSources = m_oInnerGRT.SenseInputType == ESenseType.Delta ? 2 : 1;
 			for (int ixSenseInput = 0; ixSenseInput < iCountSources; ixSenseInput++)
 			{
 				int ixRow = S1 + ixSenseInput;
@@ -1188,7 +1190,7 @@ namespace Obsaro.PSLib.UI
 
 				// condition
 				EWiredInput eInputType = oInput.Trigger != null ? oInput.Trigger.InputType : EWiredInput.Potential1dot5;
-				SetTriggerEventCell(gridSense, ixRow, SCON + 1, this, ixSenseInput, oInput.Trigger, oInput, eInputType, bIsDigital);
+				SetupTriggerEventCell(gridSense, ixRow, SCON + 1, this, ixSenseInput, oInput.Trigger, oInput, eInputType, bIsDigital);
 				gridSense.SetCellDisabled(ixRow, SCON + 1, PanelReadOnly);
 
 				// setting righthand labels

@@ -113,7 +113,7 @@ namespace Obsaro.PSLib.UI
         /// </summary>
         private StationBatteryInfo SBInfo
         {
-            get { return Dispatcher.Relay.StationBattery; }
+            get { return PSDispatcher.Relay.StationBattery; }
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace Obsaro.PSLib.UI
             // Kept so the splitter is reset only when a different test is loaded, not on every
             // resync.
             TestBase oPreviousTest = this.m_oTest;
-            this.m_oTest = this.Dispatcher.Test;
+            this.m_oTest = this.PSDispatcher.Test;
             // With no current test the panel is left as it is.
             if (this.m_oTest == null)
                 return;
@@ -249,7 +249,7 @@ namespace Obsaro.PSLib.UI
             
             this.SelectNewTestRun(this.ctrlTestRunHistory.SelectedTestRun);
 
-            ProtectionSuiteTestPlan oTestPlan = this.Dispatcher.TestPlan;
+            ProtectionSuiteTestPlan oTestPlan = this.PSDispatcher.TestPlan;
             ctrlTestRunHistory.SetTitle(
                 1 + oTestPlan.Tests.IndexOf(this.m_oTest),
                 ProtectionSuiteTestPlan.GetLocalizedTestType(this.m_oTest));

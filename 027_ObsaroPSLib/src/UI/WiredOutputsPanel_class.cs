@@ -87,7 +87,7 @@ namespace Obsaro.PSLib.UI
         }
       }
 
-      m_oTest.MoveWiredOutputAtTo(ixFrom, ixTo);
+      m_oTest.MoveWiredOutputAtTo(EFaultType.AllFaults, ixFrom, ixTo);
       NotifyModelChanged(true);
     }
 
@@ -119,7 +119,7 @@ namespace Obsaro.PSLib.UI
       // query.
       if ((int)((BarItem)oSender).Tag == 0)
       {
-        WiredOutputInsertDeleteAction oIDA = new WiredOutputInsertDeleteAction(gridOutputs, gridOutputs.CurrentCell.RowIndex, null, -1, m_oTest);
+        WiredOutputInsertDeleteAction oIDA = new WiredOutputInsertDeleteAction(gridOutputs, gridOutputs.CurrentCell.RowIndex, null, -1, (RunnableTestBase)m_oTest);
         ClearSimDetailsStack(m_oTest);
         DoAction(oIDA);
         NotifyModelChanged(true);
@@ -132,7 +132,7 @@ namespace Obsaro.PSLib.UI
       {
         foreach (int oInt in lsNewGOOOutputs)
         {
-          WiredOutputInsertDeleteAction oIDA = new WiredOutputInsertDeleteAction(gridOutputs, gridOutputs.CurrentCell.RowIndex, null, -1, m_oTest);
+          WiredOutputInsertDeleteAction oIDA = new WiredOutputInsertDeleteAction(gridOutputs, gridOutputs.CurrentCell.RowIndex, null, -1, (RunnableTestBase)m_oTest);
           DoAction(oIDA);
           // NewEntry appends the new output, so the last item is the one just inserted.
           WiredOutput oOutput = m_oTest.DefaultWiredOutputs[m_oTest.DefaultWiredOutputs.Count - 1];
@@ -229,7 +229,7 @@ namespace Obsaro.PSLib.UI
     {
       // Check if m_oTest is TransientPlayback and only show comtrade and invert is playback
       // is so...
-      RunnableTestBase oTest = m_oTest;
+      RunnableTestBase oTest = (RunnableTestBase)m_oTest;
 
       // Comtrade (4) and Invert (7) columns are shown only for TransientPlaybackTest.
       oGrid.HideCols[4] = oGrid.HideCols[7] = !(m_oTest is TransientPlaybackTest);
@@ -313,7 +313,7 @@ namespace Obsaro.PSLib.UI
     {
       bool bNotify = false;
       UndoRedoAction oAction = null;
-      RunnableTestBase oTest = m_oTest;
+      RunnableTestBase oTest = (RunnableTestBase)m_oTest;
 
       switch (sDataMember)
       {
@@ -389,7 +389,7 @@ namespace Obsaro.PSLib.UI
     {
       int ixWiredOutput = oPoint.X;
       int ixState = oPoint.Y;
-      RunnableTestBase oTest = m_oTest;
+      RunnableTestBase oTest = (RunnableTestBase)m_oTest;
       ELogicOut eVal = oTest.GetStateWiredOutputValue(ixState, ixWiredOutput, EFaultType.AllFaults);
       eVal = (eVal == ELogicOut.HIGH) ? ELogicOut.LOW : ELogicOut.HIGH;
       oTest.SetStateWiredOutputValue(ixState, ixWiredOutput, eVal, EFaultType.AllFaults);

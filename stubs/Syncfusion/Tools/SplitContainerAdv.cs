@@ -25,7 +25,7 @@ namespace Syncfusion.Windows.Forms.Tools.Events
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-	public class SplitContainerAdv : SplitContainer
+	public partial class SplitContainerAdv : SplitContainer
 	{
 		private readonly SplitterPanelAdv m_oPanel1 = new SplitterPanelAdv();
 		private readonly SplitterPanelAdv m_oPanel2 = new SplitterPanelAdv();
