@@ -816,6 +816,65 @@ namespace Obsaro.PSLib.UI
 			}
 		}
 
+		/// <summary>
+		/// Runs a PMU calibration on the instrument: a one-point test at 90 degrees against the
+		/// relay's PMU. The mean angle error the PMU reports is turned into the time offset that
+		/// cancels it at nominal frequency and added to the offset the run used. The panel is
+		/// called back when the run ends, with false when no offset could be found.
+		/// </summary>
+		public void CalibratePMU(DeviceParametersPanel oPanel)
+		{
+			if (m_oTestPlan == null || IsTestRunning || !ConnectInstrument())
+			{
+				oPanel.RefreshCalibration(false);
+				return;
+			}
+
+			Relay oRelay = m_oTestPlan.Relay;
+			ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+			oPlan.Relay = oRelay;
+			PmuCalibrationTest oTest = new PmuCalibrationTest(oRelay.PMUInfo.DefaultResponseTime.CurrentValueInSeconds);
+			oPlan.InsertNewTest(oTest, 0);
+			oTest.ApplyCustomConfiguration(3, 3);
+
+			m_oTestRunner = new TestRunner(m_oInstrument, m_oInstrumentAdminInfo, oPlan, ETestRunOptions.SingleTestStep, 0, 1, this);
+			m_oTestRunner.RunWorkerCompleted += delegate (object oSender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+			{
+				m_bRunningTest = false;
+				m_oTestRunner = null;
+				m_oMainForm.HideProgressPanel();
+
+				bool bOK = false;
+				TestRunPMU oRun = oTest.CurrentTestRun as TestRunPMU;
+				if (e.Error == null && oRun != null && PmuCalibrationOffset_microsec != double.MinValue)
+				{
+					double dSum = 0.0;
+					int iCount = 0;
+					foreach (TestPointResult oPoint in oRun.TestPointResults)
+					{
+						ResultInfoPMU oResult = oPoint.PrimaryResult as ResultInfoPMU;
+						if (oResult != null && !oResult.Pretest && !double.IsNaN(oResult.OverallAngleError))
+						{
+							dSum += oResult.OverallAngleError;
+							iCount++;
+						}
+					}
+					if (iCount > 0)
+					{
+						// The waveforms run shifted by the offset, so an angle error of e degrees
+						// at f Hz is cancelled by e / (360 f) seconds less.
+						double dFrequency = oRelay.NominalFrequency.CurrentValue;
+						PmuCalibrationOffset_microsec -= dSum / iCount / (360.0 * dFrequency) * 1E6;
+						bOK = true;
+					}
+				}
+				oPanel.RefreshCalibration(bOK);
+			};
+			m_bRunningTest = true;
+			m_oMainForm.ShowProgressPanel(oTest.Label, F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), ETestProgress.Starting), true);
+			m_oTestRunner.RunWorkerAsync();
+		}
+
 		public void SaveRecordingAsComtrade(TestBase oTest)
 		{
 			RunnableTestBase oRunnable = oTest as RunnableTestBase;
@@ -934,6 +993,58 @@ namespace Obsaro.PSLib.UI
 			oTest.FormulaContext.SetParentContext(m_oRelay.FormulaContext);
 			oTest.OnRelayHookup(m_oRelay);
 			IsModelChanged = true;
+		}
+
+		/// <summary>
+		/// Shows the standalone control panel set up like the response test: its sources with
+		/// their action-state values, the sources the test varies at the values of test point
+		/// ixPoint (none selected: the action values as entered). A panel connected to the test
+		/// set is kept as it is and only shown.
+		/// </summary>
+		public void ShowCompatibleControlPanel(GenericResponseTest oGRT, int ixPoint)
+		{
+			if (!IsStandaloneCPRunning)
+			{
+				ControlPanelStep oCP = new ControlPanelStep();
+				oCP.BaseFrequency.CurrentValue = m_oRelay.NominalFrequency.CurrentValue;
+				oCP.InitializeNewTest(m_oRelay, oGRT);
+
+				ResponseTestBase oRT = oGRT.ResponseTest;
+				bool bAtPoint = ixPoint >= 0 && oRT.CanComputeActionPhasors;
+				for (int ixSrc = 0; ixSrc < oGRT.Sources.Count; ixSrc++)
+				{
+					// Sampled-value sources are not copied, so the panel's sources are found by
+					// channel.
+					int ixCP = oCP.Sources.Count - 1;
+					while (ixCP >= 0 && oCP.Sources[ixCP].ChannelID != oGRT.Sources[ixSrc].ChannelID)
+						ixCP--;
+					if (ixCP < 0)
+						continue;
+					SourceInfo oInfo = oGRT.SourceInfo[ixSrc];
+					SourceStateInfo oAction = oInfo.ActionInfo;
+					double dAmplitude = oAction.Amplitude.CurrentValue;
+					double dPhase = oAction.Phase.CurrentValue;
+					if (bAtPoint && oRT.IsAmplitudeVaryingSource(ixSrc))
+					{
+						dAmplitude = oRT.GetActionPhasorValue(ixSrc, ixPoint, true);
+						if (oInfo.AmplitudeAction == EAmplitudeAction.MultipleOfPrefault || oInfo.AmplitudeAction == EAmplitudeAction.MultipleOfAction)
+							dAmplitude *= oAction.Amplitude.CurrentValue;
+					}
+					if (bAtPoint && oRT.IsPhaseVaryingSource(ixSrc))
+					{
+						dPhase = oRT.GetActionPhasorValue(ixSrc, ixPoint, false);
+						if (oInfo.PhaseAction == EPhaseAction.ActionShift)
+							dPhase += oAction.Phase.CurrentValue;
+					}
+					ControlPanelSourceStateInfo oCPInfo = oCP.SourceInfos[ixCP];
+					oCPInfo.Amplitude.CurrentValue = dAmplitude;
+					oCPInfo.Phase.CurrentValue = dPhase;
+					oCPInfo.Frequency.CurrentValue = oAction.Frequency.CurrentValue;
+				}
+				oCP.SetChangeInfoForNewTest(UserName);
+				SetStandaloneCPTest(oCP);
+			}
+			m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.StandaloneControlPanel);
 		}
 		#endregion
 
