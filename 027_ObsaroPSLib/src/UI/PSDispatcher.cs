@@ -1089,16 +1089,17 @@ namespace Obsaro.PSLib.UI
 		}
 
 		/// <summary>
-		/// Downloads the devices of a work order from ProtectionWeb into a folder the user picks,
-		/// one relay file each, and tells how many came down and which failed.
+		/// Downloads the devices of a work order's items from ProtectionWeb into a folder the user
+		/// picks, one relay file each; the items whose device came down and that were not yet
+		/// worked on are marked downloaded. Tells how many came down and which failed.
 		/// </summary>
 		public void DownloadWorkOrderItems(Guid oWorkOrderId)
 		{
 			if (m_oWebServicesHelper == null || (!m_oWebServicesHelper.IsSessionAlive && !m_oWebServicesHelper.Login()))
 				return;
 
-			Obsaro.PSLib.ProtectionWeb.Navigation.DeviceInfo[] aoDevices = m_oWebServicesHelper.GetWorkOrderDevices(oWorkOrderId);
-			if (aoDevices == null || aoDevices.Length == 0)
+			Obsaro.PSLib.ProtectionWeb.Navigation.WorkOrderItemInfo[] aoItems = m_oWebServicesHelper.GetWorkOrderItems(oWorkOrderId);
+			if (aoItems == null || aoItems.Length == 0)
 			{
 				MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadNone, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
@@ -1116,28 +1117,23 @@ namespace Obsaro.PSLib.UI
 
 			Cursor oCursor = m_oMainForm.Cursor;
 			m_oMainForm.Cursor = Cursors.WaitCursor;
-			int icDownloaded = 0;
+			// A device of several items (one per test plan) is downloaded once.
+			Dictionary<Guid, bool> cDevicesDone = new Dictionary<Guid, bool>();
 			List<string> cFailed = new List<string>();
 			try
 			{
-				foreach (Obsaro.PSLib.ProtectionWeb.Navigation.DeviceInfo oInfo in aoDevices)
+				foreach (Obsaro.PSLib.ProtectionWeb.Navigation.WorkOrderItemInfo oItem in aoItems)
 				{
-					Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor oDevice = new Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor(oInfo);
-					Relay oRelay = m_oWebServicesHelper.DownloadPackage(oDevice);
-					if (oRelay == null)
+					bool bDownloaded;
+					if (!cDevicesDone.TryGetValue(oItem.DeviceId, out bDownloaded))
 					{
-						cFailed.Add(oDevice.Name);
-						continue;
+						bDownloaded = DownloadWorkOrderDevice(oItem.DeviceInfo, sFolder, cFailed);
+						cDevicesDone[oItem.DeviceId] = bDownloaded;
 					}
-					try
+					if (bDownloaded && (oItem.WorkOrderItemStatus == EWorkOrderItemStatus.Undefined || oItem.WorkOrderItemStatus == EWorkOrderItemStatus.Created))
 					{
-						oRelay.IOHelper.SaveRelay(Path.Combine(sFolder, FileHelper.MakeValidFileName(oDevice.Name) + ".psx"), false, true);
-						icDownloaded++;
-					}
-					catch (Exception ex)
-					{
-						s_oLog.Debug("DownloadWorkOrderItems " + oDevice.Name, ex);
-						cFailed.Add(oDevice.Name);
+						oItem.WorkOrderItemStatus = EWorkOrderItemStatus.Downloaded;
+						m_oWebServicesHelper.UpdateWorkOrderItem(oItem);
 					}
 				}
 			}
@@ -1148,7 +1144,41 @@ namespace Obsaro.PSLib.UI
 
 			if (cFailed.Count > 0)
 				MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadFailed(string.Join(", ", cFailed.ToArray())), CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			int icDownloaded = 0;
+			foreach (bool bDownloaded in cDevicesDone.Values)
+			{
+				if (bDownloaded)
+					icDownloaded++;
+			}
 			MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadOK(icDownloaded), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		/// <summary>
+		/// Saves a ProtectionWeb device as a relay file named after it in the folder; a device that
+		/// can't be read is added to the failed names.
+		/// </summary>
+		private bool DownloadWorkOrderDevice(Obsaro.PSLib.ProtectionWeb.Navigation.DeviceInfo oInfo, string sFolder, List<string> cFailed)
+		{
+			if (oInfo == null)
+				return false;
+			Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor oDevice = new Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor(oInfo);
+			Relay oRelay = m_oWebServicesHelper.DownloadPackage(oDevice);
+			if (oRelay == null)
+			{
+				cFailed.Add(oDevice.Name);
+				return false;
+			}
+			try
+			{
+				oRelay.IOHelper.SaveRelay(Path.Combine(sFolder, FileHelper.MakeValidFileName(oDevice.Name) + ".psx"), false, true);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				s_oLog.Debug("DownloadWorkOrderItems " + oDevice.Name, ex);
+				cFailed.Add(oDevice.Name);
+				return false;
+			}
 		}
 
 		/// <summary>
