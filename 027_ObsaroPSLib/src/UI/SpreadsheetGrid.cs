@@ -74,6 +74,9 @@ namespace Obsaro.PSLib.UI
             }
         }
 
+        /// <summary>The formula context of the step whose sheet the grid shows.</summary>
+        public Obsaro.FormulaEngine.FormulaContext FormulaContext { get; set; }
+
         /// <summary>The cells' values, as the step stores them.</summary>
         public GridData Data
         {

@@ -309,9 +309,9 @@ namespace Obsaro.PSLib.UI
             m_oRelay = oDispatcher.Relay;
 
             // Any context other than Relay or TestPlan shows the current test's worksheet.
-            Worksheet oWorksheet = (m_eWorksheetContext == EUIContext.Relay) ? oDispatcher.Relay.Worksheet :
+            Worksheet oWorksheet = (m_eWorksheetContext == EUIContext.Relay) ? oDispatcher.Relay.DefaultWorksheet :
                                    (m_eWorksheetContext == EUIContext.TestPlan) ? oDispatcher.TestPlan.Worksheet :
-                                                                                  m_oTest.Worksheet;
+                                                                                  (m_oTest as WorksheetTestBase)?.Worksheet;
 
             // Undo history is cleared only when a different worksheet object is shown, so a resync
             // of the same worksheet keeps it.
@@ -347,7 +347,7 @@ namespace Obsaro.PSLib.UI
             gridWorksheet.RowCount = gridWorksheet.RowCount + cEntries;
 
             int ixLastRow = gridWorksheet.RowCount;
-            gridWorksheet.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.CenteredBold, Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(s_ixRowFirstEntry, 1, ixLastRow, 1));
+            gridWorksheet.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.Static, Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(s_ixRowFirstEntry, 1, ixLastRow, 1));
 
             for (int ix = 0; ix < cEntries; ix++)
             {
@@ -364,8 +364,8 @@ namespace Obsaro.PSLib.UI
                 if (oWsEntry.HasFormula) gridWorksheet.SetCellReadOnly(nRow, VAL, true);
                 gridWorksheet.SetFormulaTextBinding(nRow, FOR, this, null, oWsEntry);
                 gridWorksheet.SetTextBinding(nRow, COM, this, null, oWsEntry, "Comment");
-                gridWorksheet.SetButtonBinding(nRow, ADD, this, null, Obsaro.UI.Grid.ECustomCellModel.ButtonItemAdd, "InsertWorksheetEntry");
-                gridWorksheet.SetButtonBinding(nRow, DEL, this, oWsEntry, Obsaro.UI.Grid.ECustomCellModel.ButtonItemDelete, "RemoveWorksheetEntry");
+                gridWorksheet.SetButtonBinding(nRow, ADD, this, null, Obsaro.UI.Grid.ECustomCellModel.AddItemCellModel, "InsertWorksheetEntry");
+                gridWorksheet.SetButtonBinding(nRow, DEL, this, oWsEntry, Obsaro.UI.Grid.ECustomCellModel.RemoveItemCellModel, "RemoveWorksheetEntry");
             }
         }
         #endregion Updating Overrides
@@ -437,7 +437,7 @@ namespace Obsaro.PSLib.UI
             gridWorksheet.ColWidths[HDR] = 29;
 
             //Add button for general use
-            gridWorksheet.SetButtonBinding(3, ADD, this, (int)-1, Obsaro.UI.Grid.ECustomCellModel.ButtonItemAdd, "InsertWorksheetEntry");
+            gridWorksheet.SetButtonBinding(3, ADD, this, (int)-1, Obsaro.UI.Grid.ECustomCellModel.AddItemCellModel, "InsertWorksheetEntry");
 
             gridWorksheet.EndUpdate(true);
         }

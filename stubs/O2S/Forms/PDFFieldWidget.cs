@@ -32,6 +32,8 @@ namespace O2S.Components.PDFView4NET.Forms
                     return new PDFTextBoxWidget(oField, oWidget);
                 case PDFFieldType.CheckBox:
                     return new PDFCheckBoxWidget(oField, oWidget);
+                case PDFFieldType.RadioButton:
+                    return new PDFRadioButtonItem(oField, oWidget);
                 case PDFFieldType.ListBox:
                     return new PDFListBoxWidget(oField, oWidget);
                 case PDFFieldType.DropDownList:

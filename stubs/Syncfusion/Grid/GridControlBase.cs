@@ -472,7 +472,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			else if(!bEditing)
 				oRenderer.OnDraw(g, r, ixRow, ixCol, oSI);
 			DrawBorders(g, r, oSI);
-			if(m_oSelections.Contains(ixRow, ixCol))
+			if(m_oSelections.Contains(ixRow, ixCol) && !m_bPrinting)
 				using(SolidBrush b = new SolidBrush(m_oAlphaBlendSelectionColor))
 					g.FillRectangle(b, r);
 		}

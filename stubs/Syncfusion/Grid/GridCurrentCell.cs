@@ -304,18 +304,38 @@ namespace Syncfusion.Windows.Forms.Grid
 			return true;
 		}
 
+		/// <summary>Copies the selected cells, then empties those the user may edit.</summary>
 		public bool Cut()
 		{
+			if(!m_oGrid.CanCut(Ranges()))
+				return false;
 			GridCutPasteEventArgs e = new GridCutPasteEventArgs(Ranges());
 			m_oGrid.RaiseClipboardCut(e);
 			if(e.Handled)
 				return e.Result;
-			return Copy();
+			if(!Copy() || e.RangeList.Count == 0)
+				return false;
+			GridRangeInfo r = e.RangeList.ActiveRange.ExpandRange(1, 1, m_oGrid.RowCount, m_oGrid.ColCount);
+			m_oGrid.BeginUpdate();
+			try
+			{
+				for(int ixRow = r.Top; ixRow <= r.Bottom; ixRow++)
+					for(int ixCol = r.Left; ixCol <= r.Right; ixCol++)
+						if(!m_oGrid.Model[ixRow, ixCol].RefusesUserEdit)
+							m_oGrid.Model[ixRow, ixCol].Text = string.Empty;
+			}
+			finally
+			{
+				m_oGrid.EndUpdate();
+			}
+			return true;
 		}
 
 		/// <summary>Pastes clipboard text from the current cell on, one cell per tab-separated value.</summary>
 		public bool Paste()
 		{
+			if(!m_oGrid.CanPaste(Ranges()))
+				return false;
 			GridCutPasteEventArgs e = new GridCutPasteEventArgs(Ranges());
 			m_oGrid.RaiseClipboardPaste(e);
 			if(e.Handled)
@@ -326,6 +346,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			string sText = (string)oData.GetData(DataFormats.Text);
 			GridRangeInfo oStart = e.RangeList.ActiveRange.ExpandRange(1, 1, m_oGrid.RowCount, m_oGrid.ColCount);
 			string[] asLines = sText.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+			m_oGrid.BeginUpdate();
 			for(int i = 0; i < asLines.Length; i++)
 			{
 				string[] asCells = asLines[i].Split('\t');
@@ -343,6 +364,8 @@ namespace Syncfusion.Windows.Forms.Grid
 					catch(FormatException) { }
 				}
 			}
+			m_oGrid.EndUpdate();
+			m_oGrid.Model.RaiseClipboardPasted(e);
 			return true;
 		}
 	}

@@ -278,6 +278,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		public Point Point { get; private set; }
 		public int Width { get; private set; }
 		public GridResizeCellsReason Reason { get; private set; }
+		/// <summary>The borders a handler asks the sizing indicators to be drawn with (the grid sizes on mouse-up and draws none).</summary>
+		public GridBorder BoundsIndicatorBorder { get; set; }
+		public GridBorder SizeIndicatorBorder { get; set; }
 	}
 
 	public class GridResizingRowsEventArgs : CancelEventArgs
@@ -294,6 +297,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		public Point Point { get; private set; }
 		public int Height { get; private set; }
 		public GridResizeCellsReason Reason { get; private set; }
+		/// <summary>The borders a handler asks the sizing indicators to be drawn with (the grid sizes on mouse-up and draws none).</summary>
+		public GridBorder BoundsIndicatorBorder { get; set; }
+		public GridBorder SizeIndicatorBorder { get; set; }
 	}
 
 	public class GridDrawCurrentCellBorderEventArgs : CancelEventArgs

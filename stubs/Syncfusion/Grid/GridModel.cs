@@ -497,9 +497,10 @@ namespace Syncfusion.Windows.Forms.Grid
 			Invalidate();
 		}
 
-		internal void BeginUpdate() { m_iUpdateDepth++; }
+		internal void BeginUpdate() { m_iUpdateDepth++; CommandStack.BeginTrans(); }
 		internal void EndUpdate()
 		{
+			CommandStack.CommitTrans();
 			if(--m_iUpdateDepth <= 0)
 			{
 				m_iUpdateDepth = 0;
@@ -539,6 +540,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			set
 			{
 				// Replaces every cell with the values held in the copy.
+				CommandStack.m_iPaused++;
 				m_cCells.Clear();
 				m_icRows = Math.Max(0, value.RowCount - 1);
 				m_icCols = Math.Max(0, value.ColCount - 1);
@@ -552,6 +554,7 @@ namespace Syncfusion.Windows.Forms.Grid
 						foreach(KeyValuePair<string, object> kv in oStore.m_cValues)
 							oSI.SetValue(new Syncfusion.Styles.StyleInfoProperty(typeof(object), kv.Key), kv.Value);
 					}
+				CommandStack.m_iPaused--;
 				Invalidate();
 			}
 		}

@@ -21,6 +21,7 @@ namespace Syncfusion.Windows.Forms.Grid
 	public enum GridCellAppearance { Flat, Raised, Sunken, Standard }
 	public enum GridDropDownStyle { Editable, Exclusive, AutoComplete }
 
+	[System.ComponentModel.TypeConverter(typeof(GridBorderConverter))]
 	public class GridBorder
 	{
 		/// <summary>No border line.</summary>
@@ -245,6 +246,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		private void Set(string sName, object oValue)
 		{
+			RecordChange();
 			m_cValues[sName] = oValue;
 			if(m_oModel != null)
 				m_oModel.OnStyleChanged(this);
@@ -252,6 +254,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		private void Reset(string sName)
 		{
+			if(m_cValues.ContainsKey(sName))
+				RecordChange();
 			if(m_cValues.Remove(sName) && m_oModel != null)
 				m_oModel.OnStyleChanged(this);
 		}
@@ -313,6 +317,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// <summary>Copies the values set on oSource into this style (Override/ApplyNew/Changes), or replaces them (Copy).</summary>
 		internal void ModifyStyle(GridStyleInfo oSource, StyleModifyType eType)
 		{
+			RecordChange();
 			if(eType == StyleModifyType.Copy)
 				m_cValues.Clear();
 			foreach(KeyValuePair<string, object> kv in oSource.m_cValues)

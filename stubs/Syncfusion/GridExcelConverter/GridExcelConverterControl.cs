@@ -5,7 +5,7 @@ using Syncfusion.XlsIO;
 
 namespace Syncfusion.GridExcelConverter
 {
-	public class GridExcelConverterControl
+	public partial class GridExcelConverterControl
 	{
 		public void GridCellToExcel(GridModel oModel, int ixRow, int ixCol, IRange oRange)
 		{

@@ -91,7 +91,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		public IEnumerator GetEnumerator() { return m_cItems.GetEnumerator(); }
 	}
 
-	public class ParentBarItem : BarItem
+	public partial class ParentBarItem : BarItem
 	{
 		private readonly BarItems m_cItems = new BarItems();
 		private readonly List<int> m_cSeparators = new List<int>();

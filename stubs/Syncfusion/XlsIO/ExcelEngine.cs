@@ -27,7 +27,7 @@ namespace Syncfusion.XlsIO
 		IFont Font { get; }
 	}
 
-	public interface IRange
+	public partial interface IRange
 	{
 		int Row { get; }
 		int Column { get; }
@@ -53,7 +53,7 @@ namespace Syncfusion.XlsIO
 		void CopyTo(IRange oDestination);
 	}
 
-	public interface IWorksheet
+	public partial interface IWorksheet
 	{
 		string Name { get; set; }
 		string CodeName { get; }
@@ -70,7 +70,7 @@ namespace Syncfusion.XlsIO
 		IWorksheet this[int ix] { get; }
 	}
 
-	public interface IWorkbook
+	public partial interface IWorkbook
 	{
 		IWorksheets Worksheets { get; }
 		void CopyToClipboard();
@@ -79,7 +79,7 @@ namespace Syncfusion.XlsIO
 		void Close();
 	}
 
-	public interface IWorkbooks
+	public partial interface IWorkbooks
 	{
 		int Count { get; }
 		IWorkbook this[int ix] { get; }
@@ -89,12 +89,12 @@ namespace Syncfusion.XlsIO
 		IWorkbook PasteWorkbook();
 	}
 
-	public interface IApplication
+	public partial interface IApplication
 	{
 		IWorkbooks Workbooks { get; }
 	}
 
-	public class ExcelEngine : IDisposable
+	public partial class ExcelEngine : IDisposable
 	{
 		private readonly Application m_oApplication = new Application();
 
@@ -105,13 +105,13 @@ namespace Syncfusion.XlsIO
 		{
 		}
 
-		private class Application : IApplication
+		private partial class Application : IApplication
 		{
 			private readonly Workbooks m_cBooks = new Workbooks();
 			public IWorkbooks Workbooks { get { return m_cBooks; } }
 		}
 
-		private class Workbooks : IWorkbooks
+		private partial class Workbooks : IWorkbooks
 		{
 			private readonly List<Workbook> m_cBooks = new List<Workbook>();
 
@@ -147,7 +147,7 @@ namespace Syncfusion.XlsIO
 				{
 					oBook = new Workbook(new HSSFWorkbook(), sFileName);
 					oBook.m_oBook.CreateSheet("Sheet1");
-					oBook.Sheet.SetText(File.ReadAllText(sFileName));
+					oBook.Sheet.SetText(File.ReadAllText(sFileName), sExt == ".csv" ? ',' : '\t');
 				}
 				m_cBooks.Add(oBook);
 				return oBook;
@@ -169,11 +169,11 @@ namespace Syncfusion.XlsIO
 			}
 		}
 
-		private class Workbook : IWorkbook
+		private partial class Workbook : IWorkbook
 		{
 			internal const string CLIP_FORMAT = "Biff8";
-			internal readonly NPOI.SS.UserModel.IWorkbook m_oBook;
-			internal readonly IFormulaEvaluator m_oEvaluator;
+			internal NPOI.SS.UserModel.IWorkbook m_oBook;
+			internal IFormulaEvaluator m_oEvaluator;
 			private string m_sFileName;
 
 			public Workbook(NPOI.SS.UserModel.IWorkbook oBook, string sFileName)
@@ -236,7 +236,7 @@ namespace Syncfusion.XlsIO
 			public IWorksheet this[int ix] { get { return new Worksheet(m_oBook, m_oBook.m_oBook.GetSheetAt(ix)); } }
 		}
 
-		private class Worksheet : IWorksheet
+		private partial class Worksheet : IWorksheet
 		{
 			private const short SID_CODENAME = 0x1BA;
 			internal readonly Workbook m_oBook;
@@ -441,7 +441,7 @@ namespace Syncfusion.XlsIO
 			public IFont Font { get { return m_oFont; } }
 		}
 
-		private class Range : IRange
+		private partial class Range : IRange
 		{
 			private readonly Worksheet m_oSheet;
 			private readonly int m_iRow, m_iCol, m_iLastRow, m_iLastCol;
