@@ -96,7 +96,8 @@ namespace Obsaro.F6.Model
         TimeToTrip = 73,
         Timer = 74,
         UFBloadbank = 75,
-        VoltageTimeCurve = 76
+        VoltageTimeCurve = 76,
+        Combined = 77
     }
 
     public enum EProtestNonGRT
@@ -806,7 +807,8 @@ namespace Obsaro.F6.Model
         OperationMinMax = 23,
         Other = 24,
         Pickup = 25,
-        Trip = 26
+        Trip = 26,
+        SkipAllUnExecuted = 27
     }
 
     public enum EZonePlot

@@ -263,7 +263,7 @@ namespace Obsaro.PSLib.UI
             grid1.RowCount++;
             // Hack the final row to 5 pixels.
             grid1.RowHeights[grid1.RowCount] = 5;
-            grid1.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.FooterBlue, GridRangeInfo.Row(grid1.RowCount));
+            grid1.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.RowHeaderFooter, GridRangeInfo.Row(grid1.RowCount));
             DoLayout();
 
         }

@@ -368,7 +368,7 @@ namespace Obsaro.PSLib.UI
                     grid1.RowCount++;
                     // The extra row is a 5-pixel spacer below the data and holds no record.
                     grid1.RowHeights[grid1.RowCount] = 5;
-                    grid1.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.TableStyleBase, GridRangeInfo.Row(grid1.RowCount));
+                    grid1.SetBaseStyle(Obsaro.UI.Grid.EGridBaseStyle.Standard, GridRangeInfo.Row(grid1.RowCount));
 
                     // Trim the long texts with ellipses
                     if (grid1.RowCount > 4)

@@ -519,7 +519,7 @@ namespace Obsaro.PSLib.UI
 				DFI.TestPlanDescriptor oDescriptor = oRelay.IOHelper.InsertTestPlan(m_oPlan, -1);	//inserts the plan and associates it with the relay
 
 				// display it
-				m_oDispatcher.OpenFile(oDescriptor,  DIO.EFileOpenType.Template, true);
+				m_oDispatcher.OpenFile(oDescriptor,  DIO.EFileOpenType.ExistentFile, true);
 			}
 
 			// remove the old empty template file
@@ -574,7 +574,7 @@ namespace Obsaro.PSLib.UI
 						);
 
 					// set action
-					SetAction(oTest, (int)DFM.EProtestDefaultTests.Current, iPhase, DFM.EVaryType.Current);
+					SetAction(oTest, (int)DFM.EProtestDefaultTests.Current, iPhase, DFM.EVaryType.Amplitude);
 
 					// clear other currents
 					ClearNonActionCurrents(oTest);
@@ -612,7 +612,7 @@ namespace Obsaro.PSLib.UI
 							);
 
 						// set action
-						SetAction(oTest, (int)DFM.EProtestDefaultTests.Current, iPhase, DFM.EVaryType.Current);
+						SetAction(oTest, (int)DFM.EProtestDefaultTests.Current, iPhase, DFM.EVaryType.Amplitude);
 
 						// clear other currents
 						ClearNonActionCurrents(oTest);

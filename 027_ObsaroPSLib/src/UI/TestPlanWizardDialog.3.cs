@@ -113,7 +113,7 @@ namespace Obsaro.PSLib.UI
                     double ptCurrent = txtTimeFirstPt.DoubleValue;
                     for ( int j = 0; j < txtTimePoints.IntegerValue; j++ )
                     {
-                        TestPoint oPoint = new TestPoint( EUnitsType.PerUnit );
+                        TestPoint oPoint = new TestPoint( true );
                         oPoint.Value.CurrentValue = ptCurrent;
                         oPoint.Expected.Operation = EResultExpected.LessEqual;
                         SetPercentTolerance( oPoint.Expected.Tolerance, txtTimeTolerance.DoubleValue );
@@ -269,7 +269,7 @@ namespace Obsaro.PSLib.UI
                         oMhoZone.Label = SR.QTW_DistMhoZone( j + 1, DISTANCE_FAULTS[ i ] );
                         oMhoZone.Angle.CurrentValue = rAngle;
                         oMhoZone.Reach.CurrentValue = rReach;
-                        oMhoZone.TimeDelay.CurrentValue = rDelay / m_dfReferenceFrequency;
+                        oMhoZone.NominalOpTime.CurrentValue = rDelay / m_dfReferenceFrequency;
                         oMhoZone.ParentSpec = oImpFaultSpec;
                         oImpFaultSpec.Zones.Add( oMhoZone );
 
@@ -295,7 +295,7 @@ namespace Obsaro.PSLib.UI
                                     EProtestGRT.MAXTAV;
 
                                 GenericResponseTest oGenericAngle = BuildProtestMacro( m_oPlan, eType, sName, 3, 3, cmbDistanceSense );
-                                oGenericAngle.SenseInput1.Event = ETriggerEvent.Start;
+                                oGenericAngle.SenseInput1.Event = ETriggerEvent.OffOpen_OnClose;
                                 ResponseTestRampAngle oRampAngle = oGenericAngle.ResponseTest as ResponseTestRampAngle;
                                 // In current mode the ramp starts at the negated zone angle. The
                                 // expected angle is taken as that start value.
@@ -409,7 +409,7 @@ namespace Obsaro.PSLib.UI
                                 }
 
                                 // Generate fault sources calculates the sequence impedances.  
-                                oGeneric.ProcessFaultType( false );
+                                oGeneric.PerformFaultCalculation();
 
                                 for ( int l = 0; l < 6; l++ )
                                 {
@@ -424,7 +424,7 @@ namespace Obsaro.PSLib.UI
                                     {
                                         double dfPhase = oSSInfoAngle.Phase.CurrentValue;
                                         dfPhase += oImpInfo.PhaseCompAngle.CurrentValue;
-                                        dfPhase = BuiltInFunctions.Normalize( dfPhase );
+                                        dfPhase = Obsaro.Util.Complex.Polar.Deg.Normalize( dfPhase );
                                         oSSInfoAngle.Phase.CurrentValue = dfPhase;
                                         // Puts the angle test 5% beyond the expected value.
                                         // Current is divided and voltage multiplied, so an
@@ -438,7 +438,7 @@ namespace Obsaro.PSLib.UI
                                         // The reach test starts at the compensated phase plus the
                                         // angle ramp offset. It then varies phase from there.
                                         dfPhase += oRampAngle.OffsetValue.CurrentValue;
-                                        oSSInfoReach.Phase.CurrentValue = BuiltInFunctions.Normalize( dfPhase );
+                                        oSSInfoReach.Phase.CurrentValue = Obsaro.Util.Complex.Polar.Deg.Normalize( dfPhase );
                                         oGenericReach.SourceInfo[ l ].PhaseAction = EPhaseAction.Vary;
                                         oGenericReach.SourceInfo[ l ].AmplitudeAction = oGeneric.SourceInfo[ l ].AmplitudeAction;
                                     }

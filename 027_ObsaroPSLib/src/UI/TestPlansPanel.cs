@@ -264,7 +264,7 @@ namespace Obsaro.PSLib.UI
 			object oTag = ((BarItem)oSender).Tag;
 			if (oTag != null)
 			{
-				m_oRelay.EnsureProxies();
+				m_oRelay.HealProxies();
 
 				if (oTag is EItemMove)
 				{

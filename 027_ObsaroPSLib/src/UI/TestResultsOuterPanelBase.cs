@@ -88,7 +88,7 @@ namespace Obsaro.PSLib.UI
                     new HintPanelMultiButton(             // HintControls[5]
                         CysaRo.LocalizedStrings.SR.HintBtn_Run,
                         onHintButtonClicked, 
-                        EButtonHint.Run, !AppStartup.ProtSuite.IsOfficeProduct)
+                        EButtonHint.Run, !ProtSuite.IsOfficeProduct)
                 };
 
             ((IHintButton)HintControls[2]).AutofitToText();
@@ -96,7 +96,7 @@ namespace Obsaro.PSLib.UI
 
             // Show Close and PrevTraveler buttons only on field test, electrician and inspector products
             HintControls[2].Visible = HintControls[3].Visible =
-                AppStartup.ProtSuite.IsFieldTestProduct || AppStartup.ProtSuite.IsElectricianProduct || AppStartup.ProtSuite.IsInspectorProduct;
+                ProtSuite.IsFieldTestProduct || ProtSuite.IsElectricianProduct || ProtSuite.IsInspectorProduct;
         }
 
         #endregion

@@ -643,7 +643,7 @@ namespace Obsaro.PSLib.UI
         private void BuildPopupMenuAddTest()
         {
             this.m_oMenuAddTest = new PopupMenu();
-            this.m_oMenuAddTest.ParentBarItem = CommonMenuElements.BuildAddTestSubMenu(new EventHandler(this.menuAddTest_Click), ProtSuite.IsBasicProduct, ProtSuite.IsDeveloperProduct);
+            this.m_oMenuAddTest.ParentBarItem = CommonMenuElements.BuildAddTestSubMenu(new EventHandler(this.menuAddTest_Click), ProtSuite.IsBasicProduct, ProtSuite.IsDeveloperProduct, Obsaro.F6.UI.F6Dispatcher.IncludeF6TesTFeatures);
             this.m_oMenuAddTest.BeforePopup += new CancelMouseEventHandler(this.menuAddTest_BeforePopup);
         }
 

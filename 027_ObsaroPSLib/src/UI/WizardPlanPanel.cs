@@ -414,7 +414,7 @@ namespace Obsaro.PSLib.UI
                 }
 
                 //open wizard
-                using (WizardDialogAdv oDlg = new WizardDialogAdv(this.PSDispatcher))
+                using (WizardDialogAdv oDlg = new WizardDialogAdv(this.PSDispatcher, Obsaro.F6.UI.EEditHint.AddTestPlanBuilderAdvPlan, 0))
                 {
                     oDlg.Model = oModel;
                     oDlg.ShowDialog(this);                    

@@ -149,7 +149,7 @@ namespace Syncfusion.Windows.Forms.Tools
 	}
 
 	/// <summary>Places the container's children in a row, wrapping to the next row when one is full.</summary>
-	public class FlowLayout : LayoutManager
+	public partial class FlowLayout : LayoutManager
 	{
 		public FlowLayout() { }
 		public FlowLayout(IContainer oContainer) : base(oContainer) { }
@@ -220,6 +220,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(iShift > 0)
 				foreach(Control c in cRow)
 					c.Left += iShift;
+			AlignRowVertically(cRow);
 			cRow.Clear();
 		}
 	}

@@ -79,6 +79,18 @@ namespace Syncfusion.Windows.Forms.Tools
 			base.OnTextChanged(e);
 		}
 
+		protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
+		{
+			if(MinMaxValidation == MinMaxValidation.KeyPress && !char.IsControl(e.KeyChar))
+			{
+				string sText = Text.Substring(0, SelectionStart) + e.KeyChar + Text.Substring(SelectionStart + SelectionLength);
+				double dValue;
+				if(double.TryParse(sText, NumberStyles.Float, CultureInfo.CurrentCulture, out dValue) && dValue > m_dMaxValue)
+					e.Handled = true;
+			}
+			base.OnKeyPress(e);
+		}
+
 		protected override void OnValidating(CancelEventArgs e)
 		{
 			double dValue;

@@ -6,6 +6,8 @@ namespace Syncfusion.Windows.Forms.Tools
 	{
 		None,
 		Validate,
-		SelectOnValidation
+		SelectOnValidation,
+		// each key press is refused that would put the value above MaxValue (MinValue is checked on leaving)
+		KeyPress
 	}
 }

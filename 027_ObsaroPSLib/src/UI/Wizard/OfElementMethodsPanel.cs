@@ -239,7 +239,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 // on the combined row.
                 grid1.SetCellValue(ixRow, TST,
                     F6Shared.Localizer.EnumString(typeof(EProtestGRT),
-                    EProtestGRT.COMBINEDTIMING));
+                    EProtestGRT.Combined));
                 // No element is passed because the combined row belongs to the group, not to a
                 // single element.
                 this.SetupSenseCell(grid1, ixRow, SEN, this, null, oInfo);

@@ -270,7 +270,7 @@ namespace Obsaro.PSLib.UI.Wizard
             
 
             // Max time initial V
-            bool bIsValidCoordinated = m_oElement.PickupInfo.RawTest == EProtestGRT.TOV_FixedDigitalTargetTimesResponse;
+            bool bIsValidCoordinated = m_oElement.PickupInfo.RawTest == EWizardTest.INDPUV;
             // The max-time row is bound only for fixed digital target-time tests, and it is hidden
             // otherwise.
             if (bIsValidCoordinated)

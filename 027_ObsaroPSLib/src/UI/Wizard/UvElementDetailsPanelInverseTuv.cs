@@ -242,7 +242,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
       // The max-time row appears only for the HCO test; its unit cell is already Invisible from
       // InitializeGrid.
-      bool bIsHCO = ( m_oElement.PickupInfo.RawTest == EProtestGRT.HCO );
+      bool bIsHCO = ( m_oElement.PickupInfo.RawTest == EWizardTest.INDPUV );
       if ( bIsHCO )
       {
         BindReferenceProperty( oGrid, MAXT, VAL, this, oInfo.MaxTimeInitialCurrent, true );
