@@ -315,6 +315,11 @@ namespace Syncfusion.Windows.Forms.Tools
 			WizardControlPage oPage = m_oSelectedPage as WizardControlPage;
 			m_lblTitle.Text = oPage != null ? oPage.Title : string.Empty;
 			m_lblDescription.Text = oPage != null ? oPage.Description : string.Empty;
+			// the banner controls a form names as its title and description show the page's own
+			if(Title != null)
+				Title.Text = m_lblTitle.Text;
+			if(Description != null)
+				Description.Text = m_lblDescription.Text;
 		}
 
 		/// <summary>Gives the buttons the states the selected page asks for.</summary>
