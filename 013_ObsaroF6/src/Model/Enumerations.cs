@@ -806,7 +806,8 @@ namespace Obsaro.F6.Model
         OperationMinMax = 23,
         Other = 24,
         Pickup = 25,
-        Trip = 26
+        Trip = 26,
+        SkipAllUnExecuted = 27
     }
 
     public enum EZonePlot

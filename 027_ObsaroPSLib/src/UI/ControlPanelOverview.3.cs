@@ -63,10 +63,10 @@ namespace Obsaro.PSLib.UI
 				if (dTarget != double.MinValue)
 				{
 					// display input Source Values before transducer conversion
-					dTarget *= CPTest.MeteringInfo.InputUnitsConverter.UnitsFactor(ProtSuite.SessionF6Preferences.DisplayCtVtPriSec);
+					dTarget *= CPTest.MeteringInfo.InputUnitsConverter.UnitsFactor(ProtSuite.SessionF6Preferences.PriSecMode);
 
 					// target value description includes symbolic input units, eg "A"
-					string sTargUnitSymbol = CPTest.MeteringInfo.InputUnitsConverter.UnitSymbol(ProtSuite.SessionF6Preferences.DisplayCtVtPriSec);
+					string sTargUnitSymbol = CPTest.MeteringInfo.InputUnitsConverter.UnitSymbol(ProtSuite.SessionF6Preferences.PriSecMode);
 					// Example: a target of 1.5 with unit symbol "A" is shown as "1.5000 A"; at
 					// least four decimals, at most five.
 					this.gridMetering.SetCellValue(1, 2, string.Format("{0:0.0000#} {1}", dTarget, sTargUnitSymbol));

@@ -545,8 +545,8 @@ namespace Obsaro.PSLib.UI
 					// The value is scaled to the display units chosen by the primary/secondary
 					// preference, and the unit symbol is taken from the same preference so number
 					// and label agree.
-					dFinalValue *= CPTest.MeteringInfo.InputUnitsConverter.UnitsFactor(ProtSuite.SessionF6Preferences.DisplayCtVtPriSec);
-					string sUnits = CPTest.MeteringInfo.InputUnitsConverter.UnitSymbol(ProtSuite.SessionF6Preferences.DisplayCtVtPriSec);
+					dFinalValue *= CPTest.MeteringInfo.InputUnitsConverter.UnitsFactor(ProtSuite.SessionF6Preferences.PriSecMode);
+					string sUnits = CPTest.MeteringInfo.InputUnitsConverter.UnitSymbol(ProtSuite.SessionF6Preferences.PriSecMode);
 					
 					gridMetering.SetCellValue(1, 5, string.Format("{0:0.0000#} {1}", dFinalValue, sUnits));
 					
@@ -772,5 +772,46 @@ namespace Obsaro.PSLib.UI
         }
 		#endregion Amplitude and Frequency Ramp/Step
 		#endregion GUI events
+
+		#region Helpers
+		/// <summary>
+		/// A step of a source's frequency spin cell is taken at once, so a connected source follows
+		/// each step and not only the value the cell is left with.
+		/// </summary>
+		private void gridCPSources_CurrentCellChanged(object sender, EventArgs e)
+		{
+			GridCurrentCell oCurCell = gridCPSources.CurrentCell;
+			if (oCurCell.ColIndex != UDN || oCurCell.RowIndex < GridRow1stSource || !oCurCell.IsEditing || !oCurCell.IsValid)
+				return;
+			GridStyleInfo oStyleInfo = gridCPSources[oCurCell.RowIndex, oCurCell.ColIndex];
+			GridCellBinding oBinding = oStyleInfo.Tag as GridCellBinding;
+			if (oBinding != null)
+			{
+				oCurCell.EndEdit();
+				oBinding.Deactivate(oStyleInfo);
+			}
+		}
+
+		/// <summary>
+		/// The sound of a refused click.
+		/// </summary>
+		private static void Ping()
+		{
+			System.Media.SystemSounds.Beep.Play();
+		}
+
+		/// <summary>
+		/// The nearest form that holds oControl (the standalone control panel's own window, else
+		/// the main window); null when it stands in none.
+		/// </summary>
+		private static Form FindInnerForm(Control oControl)
+		{
+			while (oControl != null && !(oControl is Form))
+			{
+				oControl = oControl.Parent;
+			}
+			return (Form)oControl;
+		}
+		#endregion Helpers
 	}
 }

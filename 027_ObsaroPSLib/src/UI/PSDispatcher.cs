@@ -935,6 +935,132 @@ namespace Obsaro.PSLib.UI
 			oTest.OnRelayHookup(m_oRelay);
 			IsModelChanged = true;
 		}
+
+		// sources: control panel files and the control panel of a test's state
+		private const string CPX_FILTER = "ProtectionSuite control panel files (*.cpx)|*.cpx";
+		private const string F6X_FILTER = "F6x control panel files (*.f6x)|*.f6x";
+
+		/// <summary>
+		/// Asks for a control panel file saved by SaveAsPsCpxFile and reads the control panel step
+		/// in it (new ids, so it stands beside the one it was saved from); null when the user
+		/// cancels or the file cannot be read.
+		/// </summary>
+		public ControlPanelStep OpenPsCpxFile()
+		{
+			string sFile = AskControlPanelFile(CPX_FILTER);
+			if (sFile == null)
+				return null;
+			try
+			{
+				ControlPanelStep oStep = XmlSerializerHelper.DeserializeFromFile<ControlPanelStep>(sFile);
+				oStep.PostProcessDeserialization();
+				oStep.CreateNewGuids();
+				return oStep;
+			}
+			catch (Exception ex)
+			{
+				s_oLog.Error(ex);
+				MessageBox.Show(m_oMainForm, SR.CPImportFailed + Environment.NewLine + ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Asks for an f6x control panel file and builds a control panel step from it for the open
+		/// relay; null when the user cancels or the file cannot be read.
+		/// </summary>
+		public ControlPanelStep OpenF6xFile()
+		{
+			string sFile = AskControlPanelFile(F6X_FILTER);
+			if (sFile == null)
+				return null;
+			ControlPanelStep oStep = null;
+			try
+			{
+				oStep = F6xImportAdapter.CreateTestFromFile(m_oRelay, sFile);
+			}
+			catch (Exception ex)
+			{
+				s_oLog.Error(ex);
+			}
+			if (oStep == null)
+				MessageBox.Show(m_oMainForm, SR.CPImportFailed, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return oStep;
+		}
+
+		/// <summary>
+		/// Saves oTest alone in a control panel file (read back by OpenPsCpxFile).
+		/// </summary>
+		public void SaveAsPsCpxFile(ControlPanelStep oTest)
+		{
+			using (SaveFileDialog oDialog = new SaveFileDialog())
+			{
+				oDialog.Filter = CPX_FILTER;
+				oDialog.DefaultExt = "cpx";
+				oDialog.FileName = oTest.Label;
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return;
+				try
+				{
+					XmlSerializerHelper.SerializeToFile(oTest, oDialog.FileName);
+				}
+				catch (Exception ex)
+				{
+					s_oLog.Error(ex);
+					MessageBox.Show(m_oMainForm, ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+			}
+		}
+
+		private string AskControlPanelFile(string sFilter)
+		{
+			using (OpenFileDialog oDialog = new OpenFileDialog())
+			{
+				oDialog.Filter = sFilter;
+				oDialog.CheckFileExists = true;
+				return oDialog.ShowDialog(m_oMainForm) == DialogResult.OK ? oDialog.FileName : null;
+			}
+		}
+
+		/// <summary>
+		/// Makes a control panel with the sources of oTest (same terminals and names) the relay's
+		/// standalone control panel and shows it. A response test's sources take their action values
+		/// (ixState is then the selected test point, which they do not depend on); the sources of
+		/// a test with states (a state simulation) take their values in state ixState.
+		/// </summary>
+		public void ShowCompatibleControlPanel(TestBase oTest, int ixState)
+		{
+			ControlPanelStep oStep = ControlPanelStep.CreateNewTest(m_oRelay);
+			oStep.ClearSources();
+			oStep.InitializeSources((InstrumentConfiguration)oTest.Configuration.Clone());
+
+			GenericResponseTest oResponse = oTest as GenericResponseTest;
+			StateSimulationState oState = (ixState >= 0 && ixState < oTest.States.Count) ? oTest.States[ixState] as StateSimulationState : null;
+			for (int ixCP = 0; ixCP < oStep.Sources.Count; ixCP++)
+			{
+				Source oSource = oTest.FindSourceAtTerminalPosition(oStep.Sources[ixCP].Config.TerminalPosition);
+				if (oSource == null)
+					continue;
+				oStep.Sources[ixCP].ChannelID = oSource.ChannelID;
+				oStep.Sources[ixCP].Config.ChannelID = oSource.ChannelID;
+
+				SourceStateInfo oValues = null;
+				if (oResponse != null)
+					oValues = oSource.Index < oResponse.SourceInfo.Count ? oResponse.SourceInfo[oSource.Index].ActionInfo : null;
+				else if (oState != null && oSource.Index < oState.SourceStateInfos.Count)
+					oValues = oState.SourceStateInfos[oSource.Index];
+				if (oValues == null)
+					continue;
+				ControlPanelSourceStateInfo oInfo = oStep.SourceInfos[ixCP];
+				oInfo.Amplitude.CurrentValue = oValues.Amplitude.CurrentValue;
+				oInfo.Phase.CurrentValue = oValues.Phase.CurrentValue;
+				oInfo.Frequency.CurrentValue = oValues.Frequency.CurrentValue;
+			}
+
+			SetStandaloneCPTest(oStep);
+			m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.StandaloneControlPanel);
+			NotifyModelChanged(true);
+		}
 		#endregion
 
 		#region ProtectionWeb and traveler

@@ -40,7 +40,7 @@ namespace Obsaro.PSLib.UI
             AddInnerTabPanel(oWiredInputsPanel, LocalizedStrings.SR.CommonTab_Inputs, (ECommonInnerTabs.Inputs));
             AddInnerTabPanel(new TimersPanel(ETestContext.Test), LocalizedStrings.SR.CommonTab_Timers, ECommonInnerTabs.Timers);
             AddInnerTabPanel(new WiredOutputsPanel(), LocalizedStrings.SR.CommonTab_Outputs, ECommonInnerTabs.Outputs);
-            AddInnerTabPanel(new PSMLegacyPanel(), LocalizedStrings.SR.SSimTab_PSM, ESSimTabs.PSM);
+            AddInnerTabPanel(new PSMPanel(), LocalizedStrings.SR.SSimTab_PSM, ESSimTabs.PSM);
             AddInnerTabPanel(new PlanSignals(), LocalizedStrings.SR.SSimTab_PlanSignals, ESSimTabs.Plots);
             AddInnerTabPanel(new PSDualNotesPanel(EUIContext.Test), LocalizedStrings.SR.CommonTab_Notes, (ECommonInnerTabs.Notes));
             AddInnerTabPanel(new RecordingPanel(false), LocalizedStrings.SR.CommonTab_Recording, ECommonInnerTabs.Recording);
@@ -66,7 +66,7 @@ namespace Obsaro.PSLib.UI
             bool bVis = !ProtSuite.IsBasicProduct;
             // Lookup by the selector given to the legacy module tab in BuildUI; the result is used
             // without a null check, so that tab must have been added before this runs.
-            InnerTabPage inner = FindInnerTabPageBySelector(ESSimTabs.PSM);
+            Syncfusion.Windows.Forms.Tools.TabPageAdv inner = FindInnerTabPageBySelector(ESSimTabs.PSM);
 
             inner.TabVisible = bVis;
         }

@@ -1877,9 +1877,9 @@ namespace Obsaro.PSLib.UI
                 if (SSimTest.PSMInput == null || SSimTest.PSMInput.Configuration == EPsmConfiguration.Undefined)
 				{
                     if (SSimTest.PSMInput == null)
-                        SSimTest.PSMInput = new LoadFlowInput(EPsmConfiguration.LoadFlow, SSimTest);
+                        SSimTest.PSMInput = new LoadFlowInput(EPsmConfiguration.SingleLine, SSimTest);
                     else
-                        SSimTest.PSMInput.InitializeNewConfiguration(EPsmConfiguration.LoadFlow);
+                        SSimTest.PSMInput.InitializeNewConfiguration(EPsmConfiguration.SingleLine);
 
                     SetupPsmRelaySelector();
 					NotifyModelChanged(false);
@@ -1927,7 +1927,7 @@ namespace Obsaro.PSLib.UI
 
 	    private void AdjustPsmPanelIcon()
 	    {
-	        var oPsmPanel = (PSMLegacyPanel) Dispatcher.MainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ESSimTabs.PSM, false);
+	        var oPsmPanel = (PSMPanel) Dispatcher.MainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ESSimTabs.PSM, false);
 	        if (oPsmPanel != null)
 	        {
 	            oPsmPanel.AdjustPSMPanelIcon();
