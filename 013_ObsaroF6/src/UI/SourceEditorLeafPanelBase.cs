@@ -85,7 +85,7 @@ namespace Obsaro.F6.UI
             {
                 // On redo the rename is replayed through the panel using the saved name; on undo
                 // nothing is replayed here and the base class restores the value by swapping.
-                if (eAction != EUndoRedoAction.Undo)
+                if (eAction == EUndoRedoAction.Redo)
                 {
                     // Passing the saved name overwrites the stored menu item's text, so the rename
                     // is driven by the name and not by whichever menu entry was clicked first.
