@@ -179,10 +179,10 @@ namespace Obsaro.PSLib.UI
 
             // The input range in the units of the function (A, V, W ...).
             grid1.SetCellValue(s_ixRowMinimum, LABEL, LocalizedStrings.SR.TransdTest_XdGrid_Irange + " " + LocalizedStrings.SR.TransdTest_XdGrid_Min);
-            grid1.SetFormulaPriSecBinding(s_ixRowMinimum, VALUE, this, null, oInfo.InputRange, "Minimum", ePriSec, true, null);
+            grid1.SetFormulaPriSecBinding(s_ixRowMinimum, VALUE, this, null, oInfo.InputRange, "Minimum", ePriSec, true, "0.0###");
             grid1.SetCellValue(s_ixRowMinimum, UNITS, oInfo.InputRangeUnits);
             grid1.SetCellValue(s_ixRowMaximum, LABEL, LocalizedStrings.SR.TransdTest_XdGrid_Irange + " " + LocalizedStrings.SR.TransdTest_XdGrid_Max);
-            grid1.SetFormulaPriSecBinding(s_ixRowMaximum, VALUE, this, null, oInfo.InputRange, "Maximum", ePriSec, true, null);
+            grid1.SetFormulaPriSecBinding(s_ixRowMaximum, VALUE, this, null, oInfo.InputRange, "Maximum", ePriSec, true, "0.0###");
             grid1.SetCellValue(s_ixRowMaximum, UNITS, oInfo.InputRangeUnits);
 
             if (oInfo.IsDigital)
@@ -191,7 +191,7 @@ namespace Obsaro.PSLib.UI
                 grid1.SetCellValue(5, LABEL, LocalizedStrings.SR.TransdTest_XdGrid_DigType);
                 grid1.SetEnumBinding(5, VALUE, this, null, oDigital, "DigitalType", F6Shared.Localizer, typeof(EDigitalTransducerType));
                 grid1.SetCellValue(6, LABEL, LocalizedStrings.SR.TransdTest_XdGrid_ScaleF);
-                grid1.SetFormulaPriSecBinding(6, VALUE, this, null, oDigital, "DigitalScaleFactor", ePriSec, true, null);
+                grid1.SetFormulaPriSecBinding(6, VALUE, this, null, oDigital, "DigitalScaleFactor", ePriSec, true, "0.0###");
                 grid1.SetCellValue(7, LABEL, LocalizedStrings.SR.TransdTest_XdGrid_ScUnits);
                 grid1.SetEnumBinding(7, VALUE, this, null, oDigital, "DigitalScaleUnits", F6Shared.Localizer, typeof(EDigitalTransducerScaleUnits));
             }
