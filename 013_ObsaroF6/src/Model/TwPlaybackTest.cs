@@ -119,7 +119,7 @@ namespace Obsaro.F6.Model
 		public string GenerateAllSignals( uint iSampleRate )
 		{
 			// Generated signals are written into the generator. This method always returns null.
-			SignalGenerator.GenerateAllSignals( iSampleRate, null );
+			SignalGenerator.GenerateAllSignals( iSampleRate, Comtrade.GetStateEndSamples( this, iSampleRate ) );
 			return null;
 		}
 

@@ -19,7 +19,8 @@ namespace Obsaro.F6.Tests
         {
             ProtestExtendedBasicConfiguration oConfig = new ProtestExtendedBasicConfiguration();
 
-            oConfig.SlaveIP = IPAddress.Parse(oInstrument.SlaveIP);
+            // an instrument without a slave (the F63X0 reached directly) has no slave address: 0.0.0.0
+            oConfig.SlaveIP = string.IsNullOrEmpty(oInstrument.SlaveIP) ? IPAddress.Any : IPAddress.Parse(oInstrument.SlaveIP);
             oConfig.SlaveSubnetMask = IPAddress.Parse("255.0.0.0");
             oConfig.SlaveSourceMask = oTest.Configuration.GetSourceMask();
 

@@ -8,7 +8,6 @@ namespace Obsaro.TransWin.Shared
 		Playback,
 		StateSimul,
 		Recording,
-		Undefined,
-		TWP
+		Undefined
 	}
 }

@@ -53,7 +53,7 @@ namespace Obsaro.TransWin.Shared
 			string temp_path = bNeedTemp ? oDispatcher.SaveActiveTestPlanToTemp() : oFD.FullPath;
 			// Shows the user's own file name in the report whenever one exists, not the temp name.
 			string sDisplayName = oDispatcher.HasFilename ? oFD.FullPath : temp_path;
-            ReportSources.ReportSourceType eSourceType = (oDispatcher.FileType == EFileType.TWP) ? ReportSources.ReportSourceType.TransWinPart : ReportSources.ReportSourceType.TransWinTest;
+            ReportSources.ReportSourceType eSourceType = (oDispatcher.FileType == EFileType.Playback) ? ReportSources.ReportSourceType.TransWinPart : ReportSources.ReportSourceType.TransWinTest;
 
             oParams.Action.Action   = eAction;
             oParams.ReportType      = Obsaro.Reporting.Services.Data.ReportParameters.EReportType.PASS_FAIL;

@@ -568,7 +568,8 @@ namespace Obsaro.TransWin.Shared
 
             if (Test.RecordingModel.RecordingEnabled && m_oInstrument.HardwareConfiguration != null)
             {
-                if ((m_oInstrument.HardwareConfiguration.Capability & Obsaro.F6.Protocol.EHardwareOptions.AIM) == 0)
+                // the recorder (AIM) is the F6820 option, as the recording run itself checks it
+                if ((m_oInstrument.HardwareConfiguration.Capability & Obsaro.F6.Protocol.EHardwareOptions.F6820) == 0)
                 {
                     // A recording test cannot run without AIM, so it is refused outright; other
                     // tests may go on without recording.
@@ -1340,6 +1341,8 @@ namespace Obsaro.TransWin.Shared
                     PlaybackTestPlan oPlan2 = new PlaybackTestPlan();
                     TwPlaybackTest oTest2 = new TwPlaybackTest();
                     oTest2.ParentPlan = oPlan2;
+                    // the window's test list shows the test by its label: the record's name
+                    oTest2.Label = Path.GetFileName(sFile);
 
                     oPlan2.Tests.Add(oTest2);
                     oPlan2.SelectedTestIndex = 0;

@@ -333,6 +333,7 @@ namespace Obsaro.TransWin.Shared
             btnManage.Click += btnManage_Click;
             cmbTestName.SelectedIndexChanged += cmbTestName_SelectedIndexChanged;
             cmbTimebase.SelectedIndexChanged += cmbTimebase_SelectedIndexChanged;
+            Dispatcher.PreferencesChanged += Dispatcher_PreferencesChanged;
             
         }
 

@@ -291,6 +291,11 @@ namespace Obsaro.UI.Grid
 		public void SetTimeUnitsBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, object oDataSource, string sDataMember,
 			ETimeBindingUnits eModelUnits, SessionPreferences oPreferences, double dfCyclesRefFreq, bool bShowRefFreq) 
 		{
+			// a time kept in whole microseconds (a long member, e.g. a TransWin timer's expected time) is
+			// in microseconds whatever the display choice the caller names
+			System.Reflection.PropertyInfo oMember = oDataSource == null ? null : oDataSource.GetType().GetProperty(sDataMember);
+			if(oMember != null && oMember.PropertyType == typeof(long))
+				eModelUnits = ETimeBindingUnits.Microseconds;
 			double dfFactor = TimeUnitsConverter.GetDisplayToModelScaleFactor(oPreferences, eModelUnits, dfCyclesRefFreq);
 			string sFormat = GetTimeFormatString(oPreferences, bShowRefFreq, dfCyclesRefFreq);
 			SetScaledBinding(ixRow, ixColumn, oListener, oTag, oDataSource, sDataMember, sFormat, dfFactor);

@@ -24,11 +24,12 @@ namespace Obsaro.UI.Grid
 
 		public override void Push(GridStyleInfo oSI, object oValue)
 		{
-			if(oValue is double || oValue is float || oValue is int)
+			if(oValue is double || oValue is float || oValue is int || oValue is long)
 			{
 				double dfStored = Convert.ToDouble(oValue) * m_dfScaleFactor;
 				Type oType = m_oPropertyInfo != null && !m_bIsList ? m_oPropertyInfo.PropertyType : typeof(double);
-				oValue = oType == typeof(float) ? (object)(float) dfStored : oType == typeof(int) ? (object)(int) Math.Round(dfStored) : dfStored;
+				oValue = oType == typeof(float) ? (object)(float) dfStored : oType == typeof(int) ? (object)(int) Math.Round(dfStored) :
+					oType == typeof(long) ? (object)(long) Math.Round(dfStored) : dfStored;
 			}
 			base.Push(oSI, oValue);
 		}
@@ -36,7 +37,7 @@ namespace Obsaro.UI.Grid
 		protected override object AdjustValue(object oValue)
 		{
 			oValue = base.AdjustValue(oValue);
-			if(oValue is double || oValue is float || oValue is int)
+			if(oValue is double || oValue is float || oValue is int || oValue is long)
 				return Convert.ToDouble(oValue) / m_dfScaleFactor;
 			return oValue;
 		}
