@@ -332,7 +332,7 @@ namespace Obsaro.TransWin.Shared {
  				this.grid1.SetEnumBinding(ixRow, EXPEC, this, ixTimer, oTimer, "ExpectedOperation", F6Shared.Localizer, typeof(ETwResultExpected), "SYMB");
 				// Time and tolerance cells are bound only when an operation is expected; otherwise
 				// they are made read-only below.
-				if (oTimer.ExpectedOperation == ETwResultExpected.Operation) {
+				if (oTimer.ExpectedOperation == ETwResultExpected.Timed) {
  					this.grid1.SetTimeUnitsBinding(ixRow, TIME, this, ixTimer, oTimer, "ExpectedTime", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency, false);
 					// A time tolerance is edited in time units, any other type as a percentage.
 					if (oTimer.Tolerance.ToleranceType == ETolerance.Absolute) {
@@ -369,7 +369,7 @@ namespace Obsaro.TransWin.Shared {
 						this.grid1.SetTimeUnitsBinding(ixRow, ACTUL, this, ixTimer, oTimer.Result, "ActualValue", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency);
 						// The deviation needs an expected time, so it stays blank when no
 						// operation is expected.
-						if (oTimer.ExpectedOperation == ETwResultExpected.Operation) {
+						if (oTimer.ExpectedOperation == ETwResultExpected.Timed) {
 							if (oTimer.Tolerance.ToleranceType == ETolerance.Absolute) {
 								this.grid1.SetTimeUnitsBinding(ixRow, DELTA, this, ixTimer, oTimer.Result, "ErrorDelta_µs", ETimeBindingUnits.Seconds, TabPanelBase.SessionPreferences, m_oTest.CyclesReferenceFrequency);
 							}

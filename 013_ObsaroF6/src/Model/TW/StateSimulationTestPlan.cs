@@ -100,6 +100,13 @@ namespace Obsaro.F6.Model.TW
                     oSource.ParentTest = oTest;
                     oTest.Sources.Add(oSource);
                 }
+                // a legacy file names no configuration: it is built from the sources, as for a plan
+                // read without one (TestBase.PostProcessDeserialization)
+                if (oTest.Configuration == null)
+                {
+                    oTest.Configuration = InstrumentConfiguration.BuildFromSources(oTest.Sources, 3, false, null);
+                    oTest.Configuration.SetupRangesAndRatings(oTest);
+                }
                 foreach (WiredInput oInput in oSSim.WiredInputs)
                     oTest.WiredInputs.Add(oInput);
                 foreach (WiredOutput oOutput in oSSim.DefaultWiredOutputs)
