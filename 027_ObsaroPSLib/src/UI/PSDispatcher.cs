@@ -693,12 +693,13 @@ namespace Obsaro.PSLib.UI
 			if (!ConnectInstrument())
 				return;
 
+			// The runner's stop index is exclusive.
 			int ixStart = m_oTestPlan.SelectedTestIndex;
-			int ixStop = ixStart;
+			int ixStop = ixStart + 1;
 			if (eRun == ETestRunOptions.AutoRunTop || eRun == ETestRunOptions.AutorunSatelliteSync)
 				ixStart = 0;
 			if (eRun == ETestRunOptions.AutoRunTop || eRun == ETestRunOptions.AutoRunFromSelection || eRun == ETestRunOptions.AutorunSatelliteSync)
-				ixStop = m_oTestPlan.Tests.Count - 1;
+				ixStop = m_oTestPlan.Tests.Count;
 
 			m_oTestRunner = new TestRunner(m_oInstrument, m_oInstrumentAdminInfo, m_oTestPlan, eRun, ixStart, ixStop, this);
 			m_oTestRunner.ResumePrevious = (eRun == ETestRunOptions.SingleTestResume);
@@ -717,6 +718,9 @@ namespace Obsaro.PSLib.UI
 				return;
 			string sStatus = !string.IsNullOrEmpty(oState.StatusText) ? oState.StatusText : F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), oState.Progress);
 			m_oMainForm.SetProgress(sStatus);
+			LeafPanelBase oLeaf = m_oMainForm.CurrentLeaf as LeafPanelBase;
+			if (oLeaf != null)
+				oLeaf.HandleTestProgressChanged(oState);
 			if (oState.Progress == ETestProgress.WaitConfirmProceed)
 			{
 				if (oState.PromptForPassFail)
@@ -724,6 +728,9 @@ namespace Obsaro.PSLib.UI
 				else
 					PSMainForm.SetProgressWaitStep();
 			}
+			// The runner waits after each test until the reports posted before this one are shown.
+			else if (oState.Progress == ETestProgress.WaitMsgQueEmpty)
+				oState.WaitHandle.Set();
 		}
 
 		private void testRunner_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
