@@ -1508,7 +1508,7 @@ namespace Obsaro.PSLib.UI
 			F6ReportParameters.Serializer.Serialize(oParms, sTempParmsPath);
 
 			// Launch PSReporter with the parameters file
-			string sReporterPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "PSReporter.Exe");
+			string sReporterPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "PSReporter.exe");
             StringBuilder sb = new StringBuilder();
             if ((Obsaro.F6.Util.F6LicenseHelper.Features & 8) > 0 || Environment.CommandLine.ToUpper().Contains(ReportEngine.PRODUCT_BELRAVEL))
             {

@@ -996,7 +996,7 @@ namespace Obsaro.PSLib.UI
       var shortCmdLineArg = ReportEngine.REPORT_CONTEXT_FLAG + ReportEngine.PARMS_ARG_TAG + sParmsFile;
 
       // get path to PSReporter.exe
-      string sExePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "PSReporter.Exe");
+      string sExePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "PSReporter.exe");
 
       // launch, passing cmd line arg and wait for it to exit
       ProcessStartInfo psi = new ProcessStartInfo(sExePath, shortCmdLineArg);
