@@ -281,9 +281,11 @@ namespace Obsaro.F6.UI
                         Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(DET1, 2, DET2, 2));
                     gridRecording[DET1, 2].CellType = "TextBox";
                     var oSource = oTS.Source;
-                    var oRT = (Model.RunnableTestBase)m_oTest;
-                    // The maximum range is taken at the last protocol point.
-                    double dMaxRng = oRT.MaxRecordingRange(oSource, oRT.ProtocolPointsCount - 1);
+                    var oRT = m_oTest as Model.RunnableTestBase;
+                    // The maximum range is taken at the last protocol point. A TransWin test is no
+                    // RunnableTestBase and knows no amplitude: the source's largest range stands in.
+                    double dMaxRng = oRT != null ? oRT.MaxRecordingRange(oSource, oRT.ProtocolPointsCount - 1)
+                        : oSource.Config.ActualMaxRange(oSource.IsTransientCurrentSource, double.PositiveInfinity);
                     string sUnits = ((Model.Source) oTS.Source).IsVoltageSource ? "V" : "A";
                     if (m_bIsRecordOnly) {
                         gridRecording.SetCellValue(DET1, 1, SR.RecordingPnl_Threshold);
@@ -307,7 +309,10 @@ namespace Obsaro.F6.UI
                 }
             }
 
-            if (m_bIsRecordOnly) {
+            // only a record-only step has a completion and rating; TransWin's recording test, also
+            // shown record-only, has neither
+            gridRecording.HideRows[DONE] = gridRecording.HideRows[RATE] = !(m_oTest is Model.RecordOnlyStep);
+            if (m_oTest is Model.RecordOnlyStep) {
                 gridRecording.SetEnumBinding(DONE, 2, this, null, m_oTest, "OnCompletion",
                                              F6Shared.Localizer, typeof (Model.ECompletion), null,
                                              Model.ECompletion.ExitCode);
