@@ -896,6 +896,7 @@ namespace Obsaro.PSLib.UI
             this.rbDefault1Ph.Size = new System.Drawing.Size(100, 22);
             this.rbDefault1Ph.Name = "rbDefault1Ph";
             this.rbDefault1Ph.Text = "1 phase";
+            this.rbDefault1Ph.CheckChanged += new System.EventHandler(this.rbRelay1Ph_CheckChanged);
             this.rbDefault1Ph.TabIndex = 5;
             // 
             // lblTestPhases
@@ -956,7 +957,7 @@ namespace Obsaro.PSLib.UI
             // 
             // chkDefaultAB
             // 
-            this.chkDefaultAB.Location = new System.Drawing.Point(70, 28);
+            this.chkDefaultAB.Location = new System.Drawing.Point(0, 28);
             this.chkDefaultAB.Size = new System.Drawing.Size(65, 22);
             this.chkDefaultAB.Name = "chkDefaultAB";
             this.chkDefaultAB.Text = "AB";
@@ -964,7 +965,7 @@ namespace Obsaro.PSLib.UI
             // 
             // chkDefaultBC
             // 
-            this.chkDefaultBC.Location = new System.Drawing.Point(140, 28);
+            this.chkDefaultBC.Location = new System.Drawing.Point(70, 28);
             this.chkDefaultBC.Size = new System.Drawing.Size(65, 22);
             this.chkDefaultBC.Name = "chkDefaultBC";
             this.chkDefaultBC.Text = "BC";
@@ -972,7 +973,7 @@ namespace Obsaro.PSLib.UI
             // 
             // chkDefaultCA
             // 
-            this.chkDefaultCA.Location = new System.Drawing.Point(210, 28);
+            this.chkDefaultCA.Location = new System.Drawing.Point(140, 28);
             this.chkDefaultCA.Size = new System.Drawing.Size(65, 22);
             this.chkDefaultCA.Name = "chkDefaultCA";
             this.chkDefaultCA.Text = "CA";
@@ -1615,6 +1616,7 @@ namespace Obsaro.PSLib.UI
             this.txtDistanceZones.IntegerValue = ((long)(2));
             this.txtDistanceZones.MinValue = ((long)(1));
             this.txtDistanceZones.MaxValue = ((long)(5));
+            this.txtDistanceZones.IntegerValueChanged += new System.EventHandler(this.fault_or_zonesChanged);
             this.txtDistanceZones.TabIndex = 52;
             // 
             // lblDistanceVary
@@ -1674,6 +1676,7 @@ namespace Obsaro.PSLib.UI
             this.chkDistancePG.Name = "chkDistancePG";
             this.chkDistancePG.Text = "Ph-G";
             this.chkDistancePG.Checked = true;
+            this.chkDistancePG.CheckedChanged += new System.EventHandler(this.fault_or_zonesChanged);
             this.chkDistancePG.TabIndex = 55;
             // 
             // chkDistancePP
@@ -1683,6 +1686,7 @@ namespace Obsaro.PSLib.UI
             this.chkDistancePP.Name = "chkDistancePP";
             this.chkDistancePP.Text = "Ph-Ph";
             this.chkDistancePP.Checked = true;
+            this.chkDistancePP.CheckedChanged += new System.EventHandler(this.fault_or_zonesChanged);
             this.chkDistancePP.TabIndex = 56;
             // 
             // chkDistance3P
@@ -1692,6 +1696,7 @@ namespace Obsaro.PSLib.UI
             this.chkDistance3P.Name = "chkDistance3P";
             this.chkDistance3P.Text = "3Ph";
             this.chkDistance3P.Checked = true;
+            this.chkDistance3P.CheckedChanged += new System.EventHandler(this.fault_or_zonesChanged);
             this.chkDistance3P.TabIndex = 57;
             // 
             // lblDistanceTolerance
@@ -1737,7 +1742,7 @@ namespace Obsaro.PSLib.UI
             this.gridDistance.ColCount = 5;
             this.gridDistance.RowCount = 2;
             this.gridDistance.DefaultRowHeight = 20;
-            this.gridDistance.ColWidthEntries.AddRange(new Syncfusion.Windows.Forms.Grid.GridColWidth[] { new Syncfusion.Windows.Forms.Grid.GridColWidth(0, 10), new Syncfusion.Windows.Forms.Grid.GridColWidth(1, 110), new Syncfusion.Windows.Forms.Grid.GridColWidth(2, 80), new Syncfusion.Windows.Forms.Grid.GridColWidth(3, 80), new Syncfusion.Windows.Forms.Grid.GridColWidth(4, 80), new Syncfusion.Windows.Forms.Grid.GridColWidth(5, 80) });
+            this.gridDistance.ColWidthEntries.AddRange(new Syncfusion.Windows.Forms.Grid.GridColWidth[] { new Syncfusion.Windows.Forms.Grid.GridColWidth(0, 10), new Syncfusion.Windows.Forms.Grid.GridColWidth(1, 150), new Syncfusion.Windows.Forms.Grid.GridColWidth(2, 75), new Syncfusion.Windows.Forms.Grid.GridColWidth(3, 75), new Syncfusion.Windows.Forms.Grid.GridColWidth(4, 75), new Syncfusion.Windows.Forms.Grid.GridColWidth(5, 75) });
             this.gridDistance.CoveredRanges.AddRange(new Syncfusion.Windows.Forms.Grid.GridRangeInfo[] { Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(1, 1, 1, 5) });
             this.gridDistance.TabIndex = 60;
             // 
