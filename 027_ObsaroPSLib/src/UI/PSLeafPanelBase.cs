@@ -143,5 +143,88 @@ namespace Obsaro.PSLib.UI
 			oGrid.SetCellTipText(ixRow, ixCol, oReplacement == null ? string.Empty :
 				DateHelper.GetTimestampString(oReplacement.ReplacementDate_utc.ToLocalTime(), ETimestampFormat.DateOnly));
 		}
+
+		/// <summary>
+		/// Shows on the phasor the sources of a transducer test at one of its points, as the test
+		/// drives them there: the hookup amplitude and phase, with the point's action applied to
+		/// the sources it varies. No point selected clears the phasor.
+		/// </summary>
+		protected void ResyncPhasor(TransducerTestBase oTest, Phasor oPhasor, int ixSelectedTestPoint)
+		{
+			if (oTest == null || ixSelectedTestPoint < 0 || ixSelectedTestPoint >= oTest.TestPoints.Count)
+			{
+				oPhasor.ClearSignals();
+				return;
+			}
+			double dActionValue = oTest.GetActionValue(ixSelectedTestPoint);
+			List<SourceStateInfo> cSourceStateInfos = new List<SourceStateInfo>();
+			for (int ixSrc = 0; ixSrc < oTest.Sources.Count; ixSrc++)
+			{
+				double dAmplitude = oTest.GetSourceAmplitude(ixSrc);
+				double dPhase = oTest.GetSourcePhase(ixSrc) + oTest.Sources[ixSrc].PhaseComp;
+				if (oTest.IsAction(EVaryType.Amplitude, ixSrc))
+					dAmplitude = oTest.GetActionAmplitude(dActionValue, ref dPhase);
+				if (oTest.IsAction(EVaryType.Phase, ixSrc))
+					dPhase += oTest.GetActionPhaseDelta(dActionValue, oTest.Sources[ixSrc].IsVoltageSource);
+				SourceStateInfo oInfo = new SourceStateInfo();
+				oInfo.Amplitude.CurrentValue = dAmplitude;
+				oInfo.Phase.CurrentValue = oTest.NormalizeAngleAroundZero(dPhase);
+				oInfo.Frequency.CurrentValue = oTest.IsAction(EVaryType.Freq, ixSrc) ? dActionValue : oTest.RelayNominalFrequency;
+				cSourceStateInfos.Add(oInfo);
+			}
+			oPhasor.SetSourcesAndStateInfo(ixSelectedTestPoint, oTest.Sources, cSourceStateInfos);
+		}
+
+		/// <summary>
+		/// Fills a transducer plot type selector and selects the type the dispatcher remembers.
+		/// bIgnoreSelectionEvent is set while the list changes, so the panel's selection handler
+		/// does not take the filling for a user choice.
+		/// </summary>
+		protected void SetupPlotTypeSelector(TransducerTestBase oTest, System.Windows.Forms.ComboBox cmbPlotType, ref bool bIgnoreSelectionEvent)
+		{
+			bIgnoreSelectionEvent = true;
+			F6.F6Shared.Localizer.FillFromEnum(cmbPlotType, typeof(ETransducerPlot));
+			cmbPlotType.SelectedValue = F6Dispatcher.TransducerPlotType;
+			bIgnoreSelectionEvent = false;
+		}
+
+		private static readonly Color s_oBatteryOutOfLimitsBackColor = Color.FromArgb(255, 199, 206);
+
+		/// <summary>
+		/// Highlights the readings of one battery row that lie outside the test's tolerances: the
+		/// cell voltage against the nominal voltage, the corrected specific gravity against its
+		/// limits, the corrected conductance when it fell below its baseline by more than allowed,
+		/// and the strap resistance against the battery's strap baseline. Readings that cannot
+		/// be taken at this row, or are missing, are left as they are.
+		/// </summary>
+		protected void BatteryColorizeRow(StyledGrid oGrid, int ixRow, int ixColVoltage, int ixColGravity, int ixColConductance, int ixColStrap,
+			BatteryResult oReading, ResultInfoStationBattery oResult, StationBatteryInfo oInfo, StationBatteryTest oTest,
+			bool bNoVoltage, bool bNoStraps)
+		{
+			if (!bNoVoltage)
+				ColorizeBatteryCell(oGrid, ixRow, ixColVoltage, oReading.Voltage, oTest.VoltageTolerances, oResult.NominalCellVoltage, false);
+
+			if (oInfo.CanMeasureSpecificGravity)
+				ColorizeBatteryCell(oGrid, ixRow, ixColGravity, oReading.CorrectedSpecificGravity, oTest.SpecificGravityTolerances, 0.0, false);
+
+			if (oInfo.CanMeasureCellConductance && !bNoVoltage)
+				ColorizeBatteryCell(oGrid, ixRow, ixColConductance, Obsaro.Units.ResistanceUnitsConverter.MicroOhmsToMhos(oReading.CorrectedInternalResistance_microOhms),
+					oTest.CellConductanceBaselineTolerances, oReading.BaselineInternalConductance_Mhos, true);
+
+			if (!bNoStraps && oResult.BaselineStrapRes_microOhms > 0.0)
+			{
+				ColorizeBatteryCell(oGrid, ixRow, ixColStrap, oReading.StrapResistance1_microOhms, oTest.StrapResistanceTolerances, oResult.BaselineStrapRes_microOhms, false);
+				if (oInfo.HasDoubleStraps)
+					ColorizeBatteryCell(oGrid, ixRow, ixColStrap + 1, oReading.StrapResistance2_microOhms, oTest.StrapResistanceTolerances, oResult.BaselineStrapRes_microOhms, false);
+			}
+		}
+
+		private static void ColorizeBatteryCell(StyledGrid oGrid, int ixRow, int ixCol, double dValue, Tolerances oTolerances, double dExpected, bool bLowOnly)
+		{
+			// A missing (MinValue) or unread (0) value is not judged.
+			bool bOut = dValue != 0.0 && dValue != double.MinValue && oTolerances.Evaluate(dValue, dExpected) == EPassFail.Fail
+				&& (!bLowOnly || dValue < dExpected);
+			oGrid.SetCellBackColor(ixRow, ixCol, bOut ? s_oBatteryOutOfLimitsBackColor : Obsaro.Preferences.StylePreferences.GridNormalCellBackColor);
+		}
 	}
 }
