@@ -264,7 +264,7 @@ namespace Obsaro.PSLib.UI
 			object oTag = ((BarItem)oSender).Tag;
 			if (oTag != null)
 			{
-				m_oRelay.HealProxies();
+				m_oRelay.EnsureProxies();
 
 				if (oTag is EItemMove)
 				{
