@@ -23,7 +23,8 @@ namespace Obsaro.Tests.F6UI
             public HostDispatcher(MainFormBase oForm, TestBase oTest) : base(oForm) { m_oTest = oTest; }
             public override bool IsInstrumentBatteryOn { get { return false; } }
             public override double InstrumentBatteryVoltage { get { return 0; } }
-            public override FormulaOwnerCollection<SVSourceSet> SVSourceSets { get { return null; } }
+            public override FormulaOwnerCollection<SVSourceSet> SVSourceSets { get { return m_cSVSourceSets; } }
+            private readonly FormulaOwnerCollection<SVSourceSet> m_cSVSourceSets = new FormulaOwnerCollection<SVSourceSet>();
             public override TestPlanDescriptor TestPlanDescriptor { get { return null; } }
             public override bool EnableCalibration { get { return false; } }
             public override TestBase Test { get { return m_oTest; } }
