@@ -265,7 +265,8 @@ namespace Obsaro.PSLib.UI
 
             grid1.RowCount += icSrc;
 
-            grid1.SetBaseStyle(EGridBaseStyle.POPUP_MENU, GridRangeInfo.Cells(s_ixRow1stSource, NAME, grid1.RowCount, NAME));
+            grid1.SetBaseStyle(m_eTestContext == ETestContext.Locked ? EGridBaseStyle.STRING : EGridBaseStyle.POPUP_MENU,
+                GridRangeInfo.Cells(s_ixRow1stSource, NAME, grid1.RowCount, NAME));
             // The DC column holds the playback channel's name in a playback test and a check box
             // otherwise.
             grid1.SetBaseStyle(IsPlaybackTestContext ? EGridBaseStyle.STRING : EGridBaseStyle.CHECKBOX,
@@ -278,7 +279,16 @@ namespace Obsaro.PSLib.UI
                 Source oSrc = m_oTest.Sources[ixSrc];
                 SourceConfig oDef = oSrc.Config;
 
-                grid1.SetPopupMenuBinding(ixRow, NAME, this, ixSrc, oSrc, "ChannelID", m_oGridSourcesMenu);
+                // A test whose sources are locked keeps them as they are: no source menu.
+                if (m_eTestContext == ETestContext.Locked)
+                {
+                    grid1.SetCellValue(ixRow, NAME, oSrc.ChannelID);
+                    grid1.SetCellReadOnly(ixRow, NAME, true);
+                }
+                else
+                {
+                    grid1.SetPopupMenuBinding(ixRow, NAME, this, ixSrc, oSrc, "ChannelID", m_oGridSourcesMenu);
+                }
                 grid1.SetCellValue(ixRow, PIN, oDef == null ? null : oDef.Pins);
                 grid1.SetCellReadOnly(ixRow, PIN, true);
                 grid1.SetTextBinding(ixRow, LBL, this, ixSrc, oSrc, "Label");
