@@ -775,20 +775,15 @@ namespace Obsaro.PSLib.UI
 
 		#region Helpers
 		/// <summary>
-		/// A step of a source's frequency spin cell is taken at once, so a connected source follows
-		/// each step and not only the value the cell is left with.
+		/// A click on a source's check box (DC, step/ramp set, output enable) is taken at once, so a
+		/// connected test set follows the click and not only the cell being left.
 		/// </summary>
 		private void gridCPSources_CurrentCellChanged(object sender, EventArgs e)
 		{
 			GridCurrentCell oCurCell = gridCPSources.CurrentCell;
-			if (oCurCell.ColIndex != UDN || oCurCell.RowIndex < GridRow1stSource || !oCurCell.IsEditing || !oCurCell.IsValid)
-				return;
-			GridStyleInfo oStyleInfo = gridCPSources[oCurCell.RowIndex, oCurCell.ColIndex];
-			GridCellBinding oBinding = oStyleInfo.Tag as GridCellBinding;
-			if (oBinding != null)
+			if (oCurCell.Renderer is GridCheckBoxCellRenderer)
 			{
-				oCurCell.EndEdit();
-				oBinding.Deactivate(oStyleInfo);
+				oCurCell.ConfirmChanges();
 			}
 		}
 
