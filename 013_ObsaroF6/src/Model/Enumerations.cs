@@ -96,7 +96,8 @@ namespace Obsaro.F6.Model
         TimeToTrip = 73,
         Timer = 74,
         UFBloadbank = 75,
-        VoltageTimeCurve = 76
+        VoltageTimeCurve = 76,
+        Combined = 77
     }
 
     public enum EProtestNonGRT

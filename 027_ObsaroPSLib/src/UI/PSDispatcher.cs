@@ -693,12 +693,13 @@ namespace Obsaro.PSLib.UI
 			if (!ConnectInstrument())
 				return;
 
+			// The runner's stop index is exclusive.
 			int ixStart = m_oTestPlan.SelectedTestIndex;
-			int ixStop = ixStart;
+			int ixStop = ixStart + 1;
 			if (eRun == ETestRunOptions.AutoRunTop || eRun == ETestRunOptions.AutorunSatelliteSync)
 				ixStart = 0;
 			if (eRun == ETestRunOptions.AutoRunTop || eRun == ETestRunOptions.AutoRunFromSelection || eRun == ETestRunOptions.AutorunSatelliteSync)
-				ixStop = m_oTestPlan.Tests.Count - 1;
+				ixStop = m_oTestPlan.Tests.Count;
 
 			m_oTestRunner = new TestRunner(m_oInstrument, m_oInstrumentAdminInfo, m_oTestPlan, eRun, ixStart, ixStop, this);
 			m_oTestRunner.ResumePrevious = (eRun == ETestRunOptions.SingleTestResume);
@@ -717,6 +718,9 @@ namespace Obsaro.PSLib.UI
 				return;
 			string sStatus = !string.IsNullOrEmpty(oState.StatusText) ? oState.StatusText : F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), oState.Progress);
 			m_oMainForm.SetProgress(sStatus);
+			LeafPanelBase oLeaf = m_oMainForm.CurrentLeaf as LeafPanelBase;
+			if (oLeaf != null)
+				oLeaf.HandleTestProgressChanged(oState);
 			if (oState.Progress == ETestProgress.WaitConfirmProceed)
 			{
 				if (oState.PromptForPassFail)
@@ -724,6 +728,9 @@ namespace Obsaro.PSLib.UI
 				else
 					PSMainForm.SetProgressWaitStep();
 			}
+			// The runner waits after each test until the reports posted before this one are shown.
+			else if (oState.Progress == ETestProgress.WaitMsgQueEmpty)
+				oState.WaitHandle.Set();
 		}
 
 		private void testRunner_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -814,6 +821,65 @@ namespace Obsaro.PSLib.UI
 				using (StreamWriter oWriter = new StreamWriter(oDialog.FileName))
 					oRun.WriteTestResults(oWriter);
 			}
+		}
+
+		/// <summary>
+		/// Runs a PMU calibration on the instrument: a one-point test at 90 degrees against the
+		/// relay's PMU. The mean angle error the PMU reports is turned into the time offset that
+		/// cancels it at nominal frequency and added to the offset the run used. The panel is
+		/// called back when the run ends, with false when no offset could be found.
+		/// </summary>
+		public void CalibratePMU(DeviceParametersPanel oPanel)
+		{
+			if (m_oTestPlan == null || IsTestRunning || !ConnectInstrument())
+			{
+				oPanel.RefreshCalibration(false);
+				return;
+			}
+
+			Relay oRelay = m_oTestPlan.Relay;
+			ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+			oPlan.Relay = oRelay;
+			PmuCalibrationTest oTest = new PmuCalibrationTest(oRelay.PMUInfo.DefaultResponseTime.CurrentValueInSeconds);
+			oPlan.InsertNewTest(oTest, 0);
+			oTest.ApplyCustomConfiguration(3, 3);
+
+			m_oTestRunner = new TestRunner(m_oInstrument, m_oInstrumentAdminInfo, oPlan, ETestRunOptions.SingleTestStep, 0, 1, this);
+			m_oTestRunner.RunWorkerCompleted += delegate (object oSender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+			{
+				m_bRunningTest = false;
+				m_oTestRunner = null;
+				m_oMainForm.HideProgressPanel();
+
+				bool bOK = false;
+				TestRunPMU oRun = oTest.CurrentTestRun as TestRunPMU;
+				if (e.Error == null && oRun != null && PmuCalibrationOffset_microsec != double.MinValue)
+				{
+					double dSum = 0.0;
+					int iCount = 0;
+					foreach (TestPointResult oPoint in oRun.TestPointResults)
+					{
+						ResultInfoPMU oResult = oPoint.PrimaryResult as ResultInfoPMU;
+						if (oResult != null && !oResult.Pretest && !double.IsNaN(oResult.OverallAngleError))
+						{
+							dSum += oResult.OverallAngleError;
+							iCount++;
+						}
+					}
+					if (iCount > 0)
+					{
+						// The waveforms run shifted by the offset, so an angle error of e degrees
+						// at f Hz is cancelled by e / (360 f) seconds less.
+						double dFrequency = oRelay.NominalFrequency.CurrentValue;
+						PmuCalibrationOffset_microsec -= dSum / iCount / (360.0 * dFrequency) * 1E6;
+						bOK = true;
+					}
+				}
+				oPanel.RefreshCalibration(bOK);
+			};
+			m_bRunningTest = true;
+			m_oMainForm.ShowProgressPanel(oTest.Label, F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), ETestProgress.Starting), true);
+			m_oTestRunner.RunWorkerAsync();
 		}
 
 		public void SaveRecordingAsComtrade(TestBase oTest)
@@ -934,6 +1000,58 @@ namespace Obsaro.PSLib.UI
 			oTest.FormulaContext.SetParentContext(m_oRelay.FormulaContext);
 			oTest.OnRelayHookup(m_oRelay);
 			IsModelChanged = true;
+		}
+
+		/// <summary>
+		/// Shows the standalone control panel set up like the response test: its sources with
+		/// their action-state values, the sources the test varies at the values of test point
+		/// ixPoint (none selected: the action values as entered). A panel connected to the test
+		/// set is kept as it is and only shown.
+		/// </summary>
+		public void ShowCompatibleControlPanel(GenericResponseTest oGRT, int ixPoint)
+		{
+			if (!IsStandaloneCPRunning)
+			{
+				ControlPanelStep oCP = new ControlPanelStep();
+				oCP.BaseFrequency.CurrentValue = m_oRelay.NominalFrequency.CurrentValue;
+				oCP.InitializeNewTest(m_oRelay, oGRT);
+
+				ResponseTestBase oRT = oGRT.ResponseTest;
+				bool bAtPoint = ixPoint >= 0 && oRT.CanComputeActionPhasors;
+				for (int ixSrc = 0; ixSrc < oGRT.Sources.Count; ixSrc++)
+				{
+					// Sampled-value sources are not copied, so the panel's sources are found by
+					// channel.
+					int ixCP = oCP.Sources.Count - 1;
+					while (ixCP >= 0 && oCP.Sources[ixCP].ChannelID != oGRT.Sources[ixSrc].ChannelID)
+						ixCP--;
+					if (ixCP < 0)
+						continue;
+					SourceInfo oInfo = oGRT.SourceInfo[ixSrc];
+					SourceStateInfo oAction = oInfo.ActionInfo;
+					double dAmplitude = oAction.Amplitude.CurrentValue;
+					double dPhase = oAction.Phase.CurrentValue;
+					if (bAtPoint && oRT.IsAmplitudeVaryingSource(ixSrc))
+					{
+						dAmplitude = oRT.GetActionPhasorValue(ixSrc, ixPoint, true);
+						if (oInfo.AmplitudeAction == EAmplitudeAction.MultipleOfPrefault || oInfo.AmplitudeAction == EAmplitudeAction.MultipleOfAction)
+							dAmplitude *= oAction.Amplitude.CurrentValue;
+					}
+					if (bAtPoint && oRT.IsPhaseVaryingSource(ixSrc))
+					{
+						dPhase = oRT.GetActionPhasorValue(ixSrc, ixPoint, false);
+						if (oInfo.PhaseAction == EPhaseAction.ActionShift)
+							dPhase += oAction.Phase.CurrentValue;
+					}
+					ControlPanelSourceStateInfo oCPInfo = oCP.SourceInfos[ixCP];
+					oCPInfo.Amplitude.CurrentValue = dAmplitude;
+					oCPInfo.Phase.CurrentValue = dPhase;
+					oCPInfo.Frequency.CurrentValue = oAction.Frequency.CurrentValue;
+				}
+				oCP.SetChangeInfoForNewTest(UserName);
+				SetStandaloneCPTest(oCP);
+			}
+			m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.StandaloneControlPanel);
 		}
 
 		// sources: control panel files and the control panel of a test's state
@@ -1088,6 +1206,112 @@ namespace Obsaro.PSLib.UI
 				return true;
 			using (TravelerDialogRelay oDialog = new TravelerDialogRelay(m_oRelay, this))
 				return oDialog.ShowDialog(m_oMainForm) != DialogResult.Cancel;
+		}
+
+		/// <summary>
+		/// Whether the name is one a new relay is given (the numbered new relay name), so a
+		/// relay still named so is named after its file.
+		/// </summary>
+		public static bool IsDefaultRelayName(string sName)
+		{
+			if (string.IsNullOrEmpty(sName))
+				return false;
+			const int ixMarker = 987654321;
+			string sPattern = System.Text.RegularExpressions.Regex.Escape(Obsaro.F6.LocalizedStrings.SR.NewRelay(ixMarker)).Replace(ixMarker.ToString(), @"\d+");
+			return System.Text.RegularExpressions.Regex.IsMatch(sName.Trim(), "^" + sPattern + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+		}
+
+		/// <summary>
+		/// Downloads the devices of a work order's items from ProtectionWeb into a folder the user
+		/// picks, one relay file each; the items whose device came down and that were not yet
+		/// worked on are marked downloaded. Tells how many came down and which failed.
+		/// </summary>
+		public void DownloadWorkOrderItems(Guid oWorkOrderId)
+		{
+			if (m_oWebServicesHelper == null || (!m_oWebServicesHelper.IsSessionAlive && !m_oWebServicesHelper.Login()))
+				return;
+
+			Obsaro.PSLib.ProtectionWeb.Navigation.WorkOrderItemInfo[] aoItems = m_oWebServicesHelper.GetWorkOrderItems(oWorkOrderId);
+			if (aoItems == null || aoItems.Length == 0)
+			{
+				MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadNone, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+
+			string sFolder;
+			using (FolderBrowserDialog oDialog = new FolderBrowserDialog())
+			{
+				oDialog.Description = SR.PSDispatcher_PWebDownloadFolder;
+				oDialog.SelectedPath = FileHelper.DefaultPersonalFolder;
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return;
+				sFolder = oDialog.SelectedPath;
+			}
+
+			Cursor oCursor = m_oMainForm.Cursor;
+			m_oMainForm.Cursor = Cursors.WaitCursor;
+			// A device of several items (one per test plan) is downloaded once.
+			Dictionary<Guid, bool> cDevicesDone = new Dictionary<Guid, bool>();
+			List<string> cFailed = new List<string>();
+			try
+			{
+				foreach (Obsaro.PSLib.ProtectionWeb.Navigation.WorkOrderItemInfo oItem in aoItems)
+				{
+					bool bDownloaded;
+					if (!cDevicesDone.TryGetValue(oItem.DeviceId, out bDownloaded))
+					{
+						bDownloaded = DownloadWorkOrderDevice(oItem.DeviceInfo, sFolder, cFailed);
+						cDevicesDone[oItem.DeviceId] = bDownloaded;
+					}
+					if (bDownloaded && (oItem.WorkOrderItemStatus == EWorkOrderItemStatus.Undefined || oItem.WorkOrderItemStatus == EWorkOrderItemStatus.Created))
+					{
+						oItem.WorkOrderItemStatus = EWorkOrderItemStatus.Downloaded;
+						m_oWebServicesHelper.UpdateWorkOrderItem(oItem);
+					}
+				}
+			}
+			finally
+			{
+				m_oMainForm.Cursor = oCursor;
+			}
+
+			if (cFailed.Count > 0)
+				MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadFailed(string.Join(", ", cFailed.ToArray())), CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			int icDownloaded = 0;
+			foreach (bool bDownloaded in cDevicesDone.Values)
+			{
+				if (bDownloaded)
+					icDownloaded++;
+			}
+			MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadOK(icDownloaded), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		/// <summary>
+		/// Saves a ProtectionWeb device as a relay file named after it in the folder; a device that
+		/// can't be read is added to the failed names.
+		/// </summary>
+		private bool DownloadWorkOrderDevice(Obsaro.PSLib.ProtectionWeb.Navigation.DeviceInfo oInfo, string sFolder, List<string> cFailed)
+		{
+			if (oInfo == null)
+				return false;
+			Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor oDevice = new Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor(oInfo);
+			Relay oRelay = m_oWebServicesHelper.DownloadPackage(oDevice);
+			if (oRelay == null)
+			{
+				cFailed.Add(oDevice.Name);
+				return false;
+			}
+			try
+			{
+				oRelay.IOHelper.SaveRelay(Path.Combine(sFolder, FileHelper.MakeValidFileName(oDevice.Name) + ".psx"), false, true);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				s_oLog.Debug("DownloadWorkOrderItems " + oDevice.Name, ex);
+				cFailed.Add(oDevice.Name);
+				return false;
+			}
 		}
 
 		/// <summary>
