@@ -32,7 +32,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			MinimizeBox = MaximizeBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(360, 330);
+			ClientSize = new Size(380, 330);
 
 			GridStyleInfo oCell = m_oGrid.Model[Math.Max(0, m_oGrid.CurrentCell.RowIndex), Math.Max(0, m_oGrid.CurrentCell.ColIndex)];
 			m_oStart.Format = oCell.Format ?? string.Empty;
@@ -77,10 +77,10 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_oBold.Checked = m_oStart.Font.Bold;
 			m_oItalic.Checked = m_oStart.Font.Italic;
 			m_oUnderline.Checked = m_oStart.Font.Underline;
-			FlowLayoutPanel oStyles = new FlowLayoutPanel { Height = 26, Width = 220 };
+			FlowLayoutPanel oStyles = new FlowLayoutPanel { Height = 26, Width = 250 };
 			oStyles.Controls.AddRange(new Control[] { m_oBold, m_oItalic, m_oUnderline });
 			foreach(Control c in oStyles.Controls)
-				c.Width = 70;
+				c.Width = 75;
 			AddRow(string.Empty, oStyles, ref y);
 			SetupColorButton(m_oTextColor, m_oStart.TextColor);
 			AddRow("Text colour:", m_oTextColor, ref y);

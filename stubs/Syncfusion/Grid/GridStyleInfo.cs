@@ -41,6 +41,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridBorderStyle Style { get; private set; }
 		public Color Color { get; private set; }
 		public GridBorderWeight Weight { get; private set; }
+		[System.ComponentModel.Browsable(false)]
 		public int Width { get { return Style == GridBorderStyle.None ? 0 : (Weight <= GridBorderWeight.Thin ? 1 : Weight == GridBorderWeight.Medium ? 2 : 3); } }
 	}
 
