@@ -31,6 +31,31 @@ namespace Obsaro.PSLib.UI
 
         private BorderStyle m_eBorderStyle = BorderStyle.None;
 
+        public SpreadsheetGrid()
+        {
+            Model.QueryCellInfo += new GridQueryCellInfoEventHandler(Model_QueryCellInfo);
+        }
+
+        /// <summary>
+        /// Rows and columns added after the sheet was made (a larger count, an imported sheet) are
+        /// numbered and lettered as the first ones: a header without text shows its number or
+        /// letters (A..Z, AA..).
+        /// </summary>
+        private void Model_QueryCellInfo(object sender, GridQueryCellInfoEventArgs e)
+        {
+            if ((e.RowIndex == 0) == (e.ColIndex == 0) || !string.IsNullOrEmpty(e.Style.Text))
+                return;
+            if (e.RowIndex == 0)
+            {
+                string sLetters = string.Empty;
+                for (int ix = e.ColIndex; ix > 0; ix = (ix - 1) / 26)
+                    sLetters = (char)('A' + (ix - 1) % 26) + sLetters;
+                e.Style.Text = sLetters;
+            }
+            else
+                e.Style.Text = e.RowIndex.ToString();
+        }
+
         /// <summary>Whether the row numbers (column 0) show.</summary>
         public bool ShowRowHeaders
         {
