@@ -231,7 +231,11 @@ namespace Obsaro.PSLib.UI
 			Relay oRelay = Relay.CreateNewRelay();
 			oRelay.IsStationBattery = bStationBattery;
 			new RelayIOHelper(oRelay);
+			// A new relay starts with one empty plan, so the Test Plan tab the launcher's New
+			// choice shows has a plan to add tests to.
+			oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan() { Relay = oRelay, Label = oRelay.UniqueNewTestPlanName }, 0);
 			SetRelay(oRelay);
+			SelectTestPlanAt(0);
 			return true;
 		}
 

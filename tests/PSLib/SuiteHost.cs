@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Obsaro.F6.IO;
+using Obsaro.F6.Util;
+using Obsaro.PSLib.UI;
+using Obsaro.Startup;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// Starts the suite behind its licence check: the edition's feature bits are set as an applied
+    /// licence sets them, and the rest goes on as ProtSuite.Start does after the check (licence
+    /// strings, descriptor settings, the application starter, then the launcher or a main window).
+    /// </summary>
+    public static class SuiteHost
+    {
+        public const int Professional = 1;
+
+        public static ApplicationStarter BehindLicence(int iFeatures)
+        {
+            F6LicenseHelper.Features = iFeatures;
+            ProtSuite.SetLicenseStrings();
+            ApplicationStarter oStarter = new ApplicationStarter(new Bitmap(typeof(ProtSuite).Assembly.GetManifestResourceStream("Obsaro.PSLib.image.AltSplash.jpg")), ProtSuite.SingletonInstance);
+            typeof(ProtSuite).GetField("m_oStarter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ProtSuite.SingletonInstance, oStarter);
+            RelayDescriptor.IsRestrictedFileBehavior = ProtSuite.RestrictFiles;
+            RelayDescriptor.IsElectricianEdition = ProtSuite.IsElectricianProduct;
+            RelayDescriptor.IsInspectorEdition = ProtSuite.IsInspectorProduct;
+            RelayDescriptor.ProductEdition = ProtSuite.ProductEditionString;
+            return oStarter;
+        }
+
+        /// <summary>
+        /// A main window with a new relay, as the launcher's New Relay choice opens it.
+        /// </summary>
+        public static PSMainForm MainWindow(int iFeatures)
+        {
+            ApplicationStarter oStarter = BehindLicence(iFeatures);
+            PSMainForm oMainForm = ProtSuite.SingletonInstance.CreateNewPSMainForm();
+            oMainForm.PSDispatcher.CreateNewRelay(false);
+            oMainForm.StartUI();
+            oStarter.CloseSplash();
+            return oMainForm;
+        }
+    }
+}
