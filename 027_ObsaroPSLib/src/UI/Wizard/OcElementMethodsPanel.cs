@@ -238,7 +238,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 grid1.SetTextBinding(ix, LBL, this, null, oElt1, "Label");
                 
                 //Iterate over over protests
-                grid1.SetEnumBindingList(ix, TST, this, null, oElt1, "RawTest", F6.F6Shared.Localizer, typeof(EProtestGRT), string.Empty, WizOcMethodInfo.AllowedPickupTests);
+                grid1.SetEnumBindingList(ix, TST, this, null, oElt1, "RawTest", F6.F6Shared.Localizer, typeof(EWizardTest), string.Empty, WizOcMethodInfo.AllowedPickupTests);
 
                 //Sense level
                 SetupSenseCell(grid1, ix, SEN, this, oElt, oElt1);
@@ -345,7 +345,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     grid1.SetTextBinding(ix, LBL, this, null, oElt1, "Label");
 
                     //Iterate over over protests
-                    grid1.SetEnumBindingList(ix, TST, this, null, oElt1, "RawTest", F6.F6Shared.Localizer, typeof(EProtestGRT), string.Empty, WizOcMethodInfo.AllowedTimingTests);
+                    grid1.SetEnumBindingList(ix, TST, this, null, oElt1, "RawTest", F6.F6Shared.Localizer, typeof(EWizardTest), string.Empty, WizOcMethodInfo.AllowedTimingTests);
 
                     //Sense level
                     SetupSenseCell(grid1, ix, SEN, this, oElt, oElt1);

@@ -177,7 +177,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 grid1.SetTextBinding(ixRow, LBL, this, null,
                     oInfo, "Label");
                 grid1.SetEnumBindingList(ixRow, TST, this, null,
-                    oInfo, "RawTest", F6Shared.Localizer, typeof(EProtestGRT), string.Empty,
+                    oInfo, "RawTest", F6Shared.Localizer, typeof(EWizardTest), string.Empty,
                     WizOfMethodInfo.AllowedPickupTests);
 
                 this.SetupSenseCell(grid1, ixRow, SEN, this, oEle, oInfo);
@@ -283,7 +283,7 @@ namespace Obsaro.PSLib.UI.Wizard
                         oInfo, "Label");
 
                     grid1.SetEnumBindingList(ixRow, TST, this, null,
-                        oInfo, "RawTest", F6Shared.Localizer, typeof(EProtestGRT), string.Empty,
+                        oInfo, "RawTest", F6Shared.Localizer, typeof(EWizardTest), string.Empty,
                         WizOfMethodInfo.AllowedTimingTests);
                     this.SetupSenseCell(grid1, ixRow, SEN, this, oEle, oInfo);
 

@@ -175,7 +175,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 this.grid1.SetTextBinding(ix, LBL, this, null, oInfo, "Label");
                 this.grid1.SetEnumBindingList(ix, TST, this, null, oInfo, "RawTest",
-                    F6Shared.Localizer, typeof(EProtestGRT), string.Empty, WizUvMethodInfo.AllowedPickupTests);
+                    F6Shared.Localizer, typeof(EWizardTest), string.Empty, WizUvMethodInfo.AllowedPickupTests);
                 SetupSenseCell(this.grid1, ix, SEN, this, oElem, oInfo);
                 this.grid1.SetBaseStyle(ix, INP, EGridBaseStyle.WizInputGridCell);
                 this.grid1.SetChoiceListBinding(ix, INP, this, null, oInfo, "SenseInput", m_cInputIDs);
@@ -255,7 +255,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     this.grid1.SetBaseStyle(ix, INP, EGridBaseStyle.WizInputGridCell);
                     this.grid1.SetTextBinding(ix, LBL, this, null, oInfo, "Label");
                     this.grid1.SetEnumBindingList(ix, TST, this, null, oInfo, "RawTest",
-                            F6Shared.Localizer, typeof(EProtestGRT), string.Empty, WizUvMethodInfo.AllowedTimingTests);
+                            F6Shared.Localizer, typeof(EWizardTest), string.Empty, WizUvMethodInfo.AllowedTimingTests);
                     SetupSenseCell(this.grid1, ix, SEN, this, oElem, oInfo);
                     this.grid1.SetChoiceListBinding(ix, INP, this, null, oInfo, "SenseInput", m_cInputIDs);
                     this.grid1.MakeImageCell(ix, TYP, F6ImagesHelper.ContactPotentialImageList, -1);
