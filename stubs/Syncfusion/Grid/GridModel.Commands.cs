@@ -6,6 +6,10 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 		private GridModelCommandManager m_oCommandStack;
 
+		/// <summary>
+		/// Made when first asked for: a grid whose code never uses its command stack records nothing (it
+		/// could not undo), and keeps no copies of its cells.
+		/// </summary>
 		public GridModelCommandManager CommandStack
 		{
 			get { return m_oCommandStack ?? (m_oCommandStack = new GridModelCommandManager(this)); }
@@ -24,8 +28,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// <summary>Called before a cell's style changes; changes made while cell info is queried are not the user's.</summary>
 		internal void RecordStyleChange(GridStyleInfo oSI)
 		{
-			if(!m_bInQuery)
-				CommandStack.Record(oSI);
+			if(!m_bInQuery && m_oCommandStack != null)
+				m_oCommandStack.Record(oSI);
 		}
 	}
 

@@ -497,10 +497,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			Invalidate();
 		}
 
-		internal void BeginUpdate() { m_iUpdateDepth++; CommandStack.BeginTrans(); }
+		internal void BeginUpdate() { m_iUpdateDepth++; if(m_oCommandStack != null) m_oCommandStack.BeginTrans(); }
 		internal void EndUpdate()
 		{
-			CommandStack.CommitTrans();
+			if(m_oCommandStack != null)
+				m_oCommandStack.CommitTrans();
 			if(--m_iUpdateDepth <= 0)
 			{
 				m_iUpdateDepth = 0;
@@ -540,7 +541,8 @@ namespace Syncfusion.Windows.Forms.Grid
 			set
 			{
 				// Replaces every cell with the values held in the copy.
-				CommandStack.m_iPaused++;
+				if(m_oCommandStack != null)
+					m_oCommandStack.m_iPaused++;
 				m_cCells.Clear();
 				m_icRows = Math.Max(0, value.RowCount - 1);
 				m_icCols = Math.Max(0, value.ColCount - 1);
@@ -554,7 +556,8 @@ namespace Syncfusion.Windows.Forms.Grid
 						foreach(KeyValuePair<string, object> kv in oStore.m_cValues)
 							oSI.SetValue(new Syncfusion.Styles.StyleInfoProperty(typeof(object), kv.Key), kv.Value);
 					}
-				CommandStack.m_iPaused--;
+				if(m_oCommandStack != null)
+					m_oCommandStack.m_iPaused--;
 				Invalidate();
 			}
 		}

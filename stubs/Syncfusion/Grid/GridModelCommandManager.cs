@@ -1,7 +1,8 @@
 // Stand-in for Syncfusion's GridModelCommandManager (Essential Grid): the grid model's undo and redo of cell
 // changes. Each change of a cell's style (its value, font, alignment, borders...) is recorded with the cell's
 // style as it was; the changes made between the model's BeginUpdate and EndUpdate (a range changed at once, a
-// paste) form one step; the last 100 steps are kept. Undo puts the cells of the last step back as they were, Redo does the step again.
+// paste) form one step; the last 100 steps are kept. A model records once its CommandStack was asked for.
+// Undo puts the cells of the last step back as they were, Redo does the step again.
 using System.Collections.Generic;
 
 namespace Syncfusion.Windows.Forms.Grid
