@@ -5,6 +5,7 @@ using Obsaro.F6.IO;
 using Obsaro.F6.Util;
 using Obsaro.PSLib.UI;
 using Obsaro.Startup;
+using Obsaro.Util;
 
 namespace Obsaro.Tests.PSLib
 {
@@ -17,8 +18,18 @@ namespace Obsaro.Tests.PSLib
     {
         public const int Professional = 1;
 
+        /// <summary>
+        /// Under the test runner no entry assembly is seen, so the version the licence reads is
+        /// taken from the suite's own program library.
+        /// </summary>
+        public static void AsProgram()
+        {
+            typeof(ApplicationAttributesHelper).GetField("s_oAssembly", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, typeof(ProtSuite).Assembly);
+        }
+
         public static ApplicationStarter BehindLicence(int iFeatures)
         {
+            AsProgram();
             F6LicenseHelper.Features = iFeatures;
             ProtSuite.SetLicenseStrings();
             ApplicationStarter oStarter = new ApplicationStarter(new Bitmap(typeof(ProtSuite).Assembly.GetManifestResourceStream("Obsaro.PSLib.image.AltSplash.jpg")), ProtSuite.SingletonInstance);

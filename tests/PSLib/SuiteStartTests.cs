@@ -17,6 +17,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void WithoutALicenceAPastedCodeIsRefusedAndCancelEndsTheStart()
         {
+            SuiteHost.AsProgram();
             F6LicenseHelper.Features = 0;
             DialogDriver oDriver = new DialogDriver()
                 .On("LicenseDialog", f => { DialogDriver.SetText(f, "txtLicense", "AMAAMAB3Tk9UQV9SRUFMX0xJQ0VOU0VfQ09ERQ=="); DialogDriver.Click(f, "btnApply"); })
