@@ -51,6 +51,8 @@ namespace Obsaro.TransWin.Playback
 			m_oTestPlan.Label = NewTestPlanName;
 
 			TwPlaybackTest oPBTest = new TwPlaybackTest();
+			// named as a new state simulation test is (the window's test list shows the label)
+			oPBTest.Label = m_oTestPlan.UniqueNewTestName(oPBTest);
 		    oPBTest.Comtrade.SetSampleInterval(100);
 
 			oPBTest.ParentPlan = TestPlan;

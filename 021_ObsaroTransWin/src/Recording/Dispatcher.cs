@@ -44,6 +44,8 @@ namespace Obsaro.TransWin.Recording
 			m_oTestPlan = new RecordingTestPlan();
 			m_oTestPlan.Label = NewTestPlanName;
 			RecordingTest oTest = new RecordingTest();
+			// named as a new state simulation test is (the window's test list shows the label)
+			oTest.Label = m_oTestPlan.UniqueNewTestName(oTest);
 			oTest.ParentPlan = m_oTestPlan;
 			m_oTestPlan.Tests.Add( oTest );
 			m_oTestPlan.Test = oTest;

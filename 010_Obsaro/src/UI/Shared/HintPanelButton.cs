@@ -7,11 +7,14 @@ namespace Obsaro.UI.Shared
 {
 	/// <summary>
 	/// A button of a hint panel: the text, the click handler and a tag saying which hint it is.
-	/// A pulldown button draws an arrow at its right and is handled by its click handler like any other.
+	/// A pulldown button draws an arrow at its right and is handled by its click handler like any other;
+	/// while that click is handled, IsPulldown tells whether it hit the arrow (the handler then opens
+	/// the button's menu) or the main part.
 	/// </summary>
 	public class HintPanelButton : Button, IHintButton
 	{
 		private bool m_bIsPulldown;
+		private bool m_bArrowHit;
 		protected static readonly int PULLDOWN_WIDTH = 14;
 
 		/// <summary>
@@ -53,7 +56,7 @@ namespace Obsaro.UI.Shared
 		[DefaultValue(false)]
 		public bool IsPulldown
 		{
-			get { return m_bIsPulldown; }
+			get { return m_bIsPulldown && m_bArrowHit; }
 			set { m_bIsPulldown = value; Invalidate(); }
 		}
 
@@ -73,6 +76,18 @@ namespace Obsaro.UI.Shared
 		{
 			Size oText = TextRenderer.MeasureText(Text ?? string.Empty, Font);
 			Width = oText.Width + 20 + (m_bIsPulldown ? PULLDOWN_WIDTH : 0);
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			m_bArrowHit = e.X >= Width - PULLDOWN_WIDTH;
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			m_bArrowHit = false;
 		}
 
 		protected override void OnPaint(PaintEventArgs pevent)

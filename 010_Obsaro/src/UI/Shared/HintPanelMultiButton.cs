@@ -5,12 +5,13 @@ namespace Obsaro.UI.Shared
 {
 	/// <summary>
 	/// A hint panel button that several panels share (New, Save, Run...); the tag tells the
-	/// handler which action was asked for.
+	/// handler which action was asked for. It has a pulldown arrow (its menu of the other actions)
+	/// unless made without one.
 	/// </summary>
 	public class HintPanelMultiButton : HintPanelButton
 	{
 		public HintPanelMultiButton(string sText, EventHandler oClickHandler, object oTag)
-			: base(sText, oClickHandler, oTag)
+			: base(sText, oClickHandler, oTag, true)
 		{
 		}
 
