@@ -88,6 +88,18 @@ namespace Obsaro.Tests.TransWin
             Assert.Equal(EDisplayUnitsTime.Seconds, TabPanelBase.SessionPreferences.UnitsTime);
         }
 
+        [Fact]
+        public void TheStatusStripFollowsTheUnitsPreferences()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.Preferences, ESharedPrefTab.Units, true);
+            EDisplayUnitsTime eOther = TabPanelBase.SessionPreferences.UnitsTime == EDisplayUnitsTime.Seconds
+                ? EDisplayUnitsTime.Milliseconds : EDisplayUnitsTime.Seconds;
+
+            Find<ComboBox>(oPanel, "cmbTime").SelectedValue = eOther;
+
+            Assert.Equal(eOther, Find<ComboBox>(m_oForm, "cmbTimebase").SelectedValue);
+        }
+
         /// <summary>
         /// Leaving the units preferences with two phases of one name is refused: the names stay as
         /// they were and the units tab comes back.
