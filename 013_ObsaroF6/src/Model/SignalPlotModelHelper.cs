@@ -577,12 +577,13 @@ namespace Obsaro.F6.Model
     /// <param name="oSignalControl">Signal Control used for plotting</param>
     /// <param name="ePlotScaling">Scaling to use: Primary, Secondary, Test Instrument</param>
     /// <returns></returns>
-    public static PlotModel CreateRecordedSignalPlotModel(RunnableTestBase oTest, SignalControl oSignalControl, EPlotScaling ePlotScaling)
+    public static PlotModel CreateRecordedSignalPlotModel(TestBase oTest, SignalControl oSignalControl, EPlotScaling ePlotScaling)
     {
       var oPlotModel = oSignalControl.CreateNewPlotModel(null);
 
       // initial setup of x axis, pretrigger samples are before zero
-      uint uiInstrumentSampleRate = oTest.InstrumentSampleRate;
+      // a runnable step's own rate, else the F6's at which TransWin records (RecordingModel)
+      uint uiInstrumentSampleRate = oTest.RecordingModel.InstrumentSampleRate;
       // All sample counts and periods come from the recording model at the instrument's sample
       // rate.
       double dXSamplePeriod = 1000000.0 / oTest.RecordingModel.GetSampleRate(uiInstrumentSampleRate);
@@ -663,7 +664,7 @@ namespace Obsaro.F6.Model
       return oPlotModel;
     }
 
-    private static void FillSignalData(RunnableTestBase oTest, Source oSource, SignalInfo oInfo, EPlotScaling ePlotScaling)
+    private static void FillSignalData(TestBase oTest, Source oSource, SignalInfo oInfo, EPlotScaling ePlotScaling)
     {  // recorded source case
       // With no recorded results, the signal is left without a scale or range.
       oInfo.RawData = oSource.Results;
@@ -688,7 +689,7 @@ namespace Obsaro.F6.Model
       SetScales(oInfo, oTest, dScale, 0);
     }
 
-    private static void FillSignalData(RunnableTestBase oTest, WiredInput oChannel, SignalInfo oInfo, bool bAnalog, EPlotScaling ePlotScaling)
+    private static void FillSignalData(TestBase oTest, WiredInput oChannel, SignalInfo oInfo, bool bAnalog, EPlotScaling ePlotScaling)
     {  // recorded wired input case
       if (bAnalog)
       {
@@ -733,7 +734,7 @@ namespace Obsaro.F6.Model
     /// Sets the raw scale and offset and finds the plotted range from the raw data. It also sets
     /// the recorded x axis so that time zero is the trigger.
     /// </summary>
-    private static void SetScales(SignalInfo oInfo, RunnableTestBase oTest, double dScale, double dOffset)
+    private static void SetScales(SignalInfo oInfo, TestBase oTest, double dScale, double dOffset)
     {
       oInfo.RawScale = dScale;
       oInfo.RawOffset = dOffset;
@@ -754,7 +755,7 @@ namespace Obsaro.F6.Model
       // gives a plotted range of -100..50.
       oInfo.PlotDataMin = ((oInfo.RawScale > 0) ? iRawMin : iRawMax) * oInfo.RawScale + oInfo.RawOffset;
       oInfo.PlotDataMax = ((oInfo.RawScale > 0) ? iRawMax : iRawMin) * oInfo.RawScale + oInfo.RawOffset;
-      oInfo.XAxisInfo.SamplePeriod = 1000000.0 / oTest.RecordingModel.GetSampleRate(oTest.InstrumentSampleRate);
+      oInfo.XAxisInfo.SamplePeriod = 1000000.0 / oTest.RecordingModel.GetSampleRate(oTest.RecordingModel.InstrumentSampleRate);
       // The recorded span starts before zero by the pretrigger. For example, a pretrigger of 100
       // and a duration of 500 give a range of -0.1..0.4.
       oInfo.XMin = -(double)oTest.RecordingModel.Pretrigger / 1000.0;

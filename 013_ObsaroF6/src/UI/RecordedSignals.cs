@@ -74,9 +74,8 @@ namespace Obsaro.F6.UI
         // Create a plot model from currently selected signals
         protected override PlotModel CreatePlotModel()
         {
-            // The double cast compiles even when TestBase is not related to RunnableTestBase; it
-            // throws at run time if the test is not a RunnableTestBase.
-            return SignalPlotModelHelper.CreateRecordedSignalPlotModel((RunnableTestBase)(object)m_oTest, signalControl1, PlotScaling);
+            // Any test with a recording is plotted: TransWin's recording test is no RunnableTestBase.
+            return SignalPlotModelHelper.CreateRecordedSignalPlotModel(m_oTest, signalControl1, PlotScaling);
         }
 
         #endregion
