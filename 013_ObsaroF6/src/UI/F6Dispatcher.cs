@@ -497,7 +497,7 @@ namespace Obsaro.F6.UI
                 return;
             }
 
-            string sPathDat = Path.ChangeExtension(oDialog.FileName, ".dat");
+            string sPathDat = Path.ChangeExtension(oDialog.FileName, ".DAT");
             string sPathCfg = Path.ChangeExtension(oDialog.FileName, ".cfg");
             if (File.Exists(sPathDat) || File.Exists(sPathCfg))
             {
