@@ -40,9 +40,11 @@ namespace Obsaro.PSLib.UI
 
             this.HintText = LocStrings.DevicePanel_Hint;
             EventHandler oHintHandler = new EventHandler(hintButton_Clicked);
+            // The plans panel enables the second button (open the selected plan) by its position.
             this.HintControls = new Control[]
             {
-                new HintPanelMultiButton(LocStrings.HintBtn_SaveRelay, oHintHandler, EButtonHint.Save)
+                new HintPanelMultiButton(LocStrings.HintBtn_SaveRelay, oHintHandler, EButtonHint.Save),
+                new HintPanelButton(LocStrings.HintBtn_OpenPlan, oHintHandler, EButtonHint.OpenPlan)
             };
         }
     }

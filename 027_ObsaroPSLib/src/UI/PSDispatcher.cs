@@ -130,11 +130,11 @@ namespace Obsaro.PSLib.UI
 		}
 
 		/// <summary>
-		/// A new relay nobody changed: the form can take the next file opened.
+		/// No relay in the form (a new relay, saved or not, is one: the plans panel lists its plans).
 		/// </summary>
 		public bool IsEmpty
 		{
-			get { return string.IsNullOrEmpty(PackagePath) && !ModelNeedsSave; }
+			get { return m_oRelay == null; }
 		}
 
 		public bool IsTestRunning
@@ -515,6 +515,11 @@ namespace Obsaro.PSLib.UI
 				case EEditHint.AppendNewPlan:
 				case EEditHint.InsertNewPlan:
 					InsertNewTestPlan(eHint == EEditHint.AppendNewPlan ? m_oRelay.IOHelper.TestPlanCount : Math.Max(0, ixPosition - 1));
+					break;
+				case EEditHint.AddTestPlanBuilderPlan:
+				case EEditHint.InsertTestPlanBuilderTests:
+					using (TestPlanWizardDialog oWizard = new TestPlanWizardDialog(this, eHint, ixPosition))
+						oWizard.ShowDialog(m_oMainForm);
 					break;
 				case EEditHint.CopyTestToClipboard:
 					if (Test is ProtectionSuiteTestBase)
