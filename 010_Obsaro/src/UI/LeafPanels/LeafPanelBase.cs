@@ -38,7 +38,7 @@ namespace Obsaro.UI.LeafPanels
 
 		public DispatcherBase Dispatcher
 		{
-			get { return MainForm == null ? null : MainForm.Dispatcher; }
+			get { return MainForm == null ? s_oDispatcher : MainForm.Dispatcher; }
 		}
 
 		/// <summary>
