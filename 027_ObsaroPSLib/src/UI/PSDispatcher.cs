@@ -55,8 +55,9 @@ namespace Obsaro.PSLib.UI
 			// The form shows the relay once its tabs are built (StartUI).
 			m_oRelay = Relay.CreateNewRelay();
 			new RelayIOHelper(m_oRelay);
-			// Editions with ProtectionWeb talk to it through one helper; the others have none.
-			if (ProtSuite.SupportsPWeb)
+			// Editions with ProtectionWeb talk to it through one helper; the others have none. The
+			// admin and supervisor editions have it too: their Admin tab's panels all query ProtectionWeb.
+			if (ProtSuite.SupportsPWeb || ProtSuite.IsAdminProduct || ProtSuite.IsSupervisorProduct)
 				m_oWebServicesHelper = new Obsaro.PSLib.IO.ProtectionWebServicesHelper(this);
 		}
 		#endregion

@@ -309,7 +309,7 @@ namespace Obsaro.PSLib.UI
                     // list.
                     oLabel.ImageIndex = bConnected ? 0 : 1;
                     oLabel.Text = bConnected ? SR.ProtectionWeb_ConnectedAs(PWebLeafPanelBase.WebServicesHelper.ConnectedUserName) : (PWebLeafPanelBase.WasConnected ? SR.ProtectionWeb_WasConnected : SR.ProtectionWeb_NotConnected);
-                    if (oPanel.HintControls != null)
+                    if (oPanel.HintControls != null && oPanel.HintControls.Length > 1)
                     {
                         // Index 1 is the Disconnect button, because BuildUI always puts Connect
                         // first and Disconnect second.

@@ -47,6 +47,9 @@ namespace Obsaro.PSLib.ProtectionWeb.Navigation
         public string StringValue { get; set; }
 
         [DataMember]
+        public double? NumericValue { get; set; }
+
+        [DataMember]
         public string Comment { get; set; }
     }
 }
