@@ -664,6 +664,9 @@ namespace Obsaro.UI.Grid
 			GridStyleInfo oSI = this[ixRow, ixColumn];
 			GridCellBinding oBinding = new ContextMenuCellBinding(this, oDataSource, sDataMember, oListener, oTag, oMenu, this);
 			this.SetupBinding(oSI, oBinding);
+			// The menu opens from the cell's drop-down button, as a popup-menu cell's does.
+			oSI.CellType = "ComboBox";
+			oSI.DropDownStyle = GridDropDownStyle.Exclusive;
 		}
 
 		public void SetButtonBinding(int ixRow, int ixColumn, ICellChangeListener oListener, object oTag, 
