@@ -36,9 +36,13 @@ namespace Obsaro.UI.LeafPanels
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public bool NeedsResync { get; set; }
 
+		/// <summary>
+		/// The dispatcher of the main form holding the panel; before the panel is placed (panels
+		/// that build their hint buttons in their constructor) the running application's one.
+		/// </summary>
 		public DispatcherBase Dispatcher
 		{
-			get { return MainForm == null ? null : MainForm.Dispatcher; }
+			get { return MainForm == null ? s_oDispatcher : MainForm.Dispatcher; }
 		}
 
 		/// <summary>
