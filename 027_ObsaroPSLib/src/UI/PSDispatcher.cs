@@ -90,9 +90,12 @@ namespace Obsaro.PSLib.UI
 			get { return m_oTestPlanDescriptor; }
 		}
 
+		/// <summary>
+		/// The standalone control panel's step while its tab is shown, else the plan's current test.
+		/// </summary>
 		public override TestBase Test
 		{
-			get { return (m_oTestPlan != null) ? m_oTestPlan.Test : null; }
+			get { return (StandaloneCPTabActive && m_oRelay != null) ? m_oRelay.StandaloneCPTest : (m_oTestPlan != null) ? m_oTestPlan.Test : null; }
 		}
 
 		public override bool IsInstrumentBatteryOn
@@ -230,6 +233,10 @@ namespace Obsaro.PSLib.UI
 
 			Relay oRelay = Relay.CreateNewRelay();
 			oRelay.IsStationBattery = bStationBattery;
+			// The standalone control panel of a new relay gets the sources of a new step, unless
+			// the default panel from the preferences brought its own.
+			if (oRelay.StandaloneCPTest.Configuration == null)
+				oRelay.StandaloneCPTest.InitializeNewTest(oRelay);
 			new RelayIOHelper(oRelay);
 			// A new relay starts with one empty plan, so the Test Plan tab the launcher's New
 			// choice shows has a plan to add tests to.

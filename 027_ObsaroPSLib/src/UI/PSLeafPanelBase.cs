@@ -47,11 +47,12 @@ namespace Obsaro.PSLib.UI
 
 		/// <summary>
 		/// Cast of the shared dispatcher; it throws if the panel was given a dispatcher of any
-		/// other type.
+		/// other type. A panel not yet placed in its main form (its constructor) gets the
+		/// dispatcher last made.
 		/// </summary>
 		public PSDispatcher PSDispatcher
 		{
-			get { return (PSDispatcher)Dispatcher; }
+			get { return (PSDispatcher)(Dispatcher ?? s_oDispatcher); }
 		}
 
 		/// <summary>
