@@ -37,6 +37,7 @@ namespace Obsaro.PSLib.UI
 		private List<ProtectionSuiteTestBase> m_cMultiSelectTests = new List<ProtectionSuiteTestBase>();
 		private FileBrowserInfo m_oFileBrowserInfo;
 		private TestRunner m_oTestRunner;
+		private readonly Dictionary<Type, Control> m_cTestPanels = new Dictionary<Type, Control>();
 		private bool m_bBatteryTestRunning;
 		private TimeSpan m_oGoAtTime;
 		private Obsaro.PSLib.IO.ProtectionWebServicesHelper m_oWebServicesHelper;
@@ -189,7 +190,53 @@ namespace Obsaro.PSLib.UI
 
 		public void AdjustTabDynamics()
 		{
+			ShowPanelsOfTest();
 			PSMainForm.AdjustTabsEnabledAndDynamicTitles();
+		}
+
+		/// <summary>
+		/// Puts the Details and Results panels of the selected test's kind on the main window's
+		/// tabs (one panel of each kind, made when first needed; kinds without a panel of their
+		/// own keep the plain ones the main window starts with).
+		/// </summary>
+		private void ShowPanelsOfTest()
+		{
+			if (m_oMainForm == null || Test == null || m_oMainForm.FindOuterTabPageBySelector(EPSMainTabs.Details) == null)
+				return;
+			Type oDetails = null, oResults = null;
+			TestBase oTest = Test;
+			if (oTest is GenericResponseTest) { oDetails = typeof(GRTDetailsPanel); oResults = typeof(GRTHistoryPanel); }
+			else if (oTest is F6tCurrentCharTest) oDetails = typeof(CurrentCharPanel);
+			else if (oTest is F6tDifferentialTest) oDetails = typeof(DiffCharPanel);
+			else if (oTest is F6tDirectionalTest) oDetails = typeof(DirectionalPanel);
+			else if (oTest is F6tVFCharTest) oDetails = typeof(VoltageFreqCharPanel);
+			else if (oTest is StateSimulationTest) { oDetails = typeof(SSimDetailsPanel); oResults = typeof(SSimHistoryPanel); }
+			else if (oTest is TransientPlaybackTest) { oDetails = typeof(TransPlaybackDetailsPanel); oResults = typeof(TransPlaybackHistoryPanel); }
+			else if (oTest is HarmonicsTest) oDetails = typeof(HarmonicRampDetailsPanel);
+			else if (oTest is PmuTestBase) { oDetails = typeof(PmuDetailsPanel); oResults = typeof(PmuHistoryPanel); }
+			else if (oTest is TransducerTestBase) { oDetails = typeof(TransducerDetailsPanel); oResults = typeof(TransducerHistoryPanel); }
+			else if (oTest is RecordOnlyStep) { oDetails = typeof(RecordOnlyDetailsPanel); oResults = typeof(RecordOnlyHistoryPanel); }
+			else if (oTest is ControlPanelStep) oDetails = typeof(ControlPanelDetailsPanel);
+			else if (oTest is StationBatteryTest) { oDetails = typeof(StationBatteryDetailsPanel); oResults = typeof(StationBatteryHistoryPanel); }
+			else if (oTest is DataEntryStep) oDetails = typeof(DataEntryStepDetailsPanel);
+			else if (oTest is PdfStep) { oDetails = typeof(PdfStepDetailsPanel); oResults = typeof(PdfStepHistoryPanel); }
+			else if (oTest is DocumentsStep) oResults = typeof(DocumentStepHistoryPanel);
+			else if (oTest is ExternStep) oDetails = typeof(ExternStepDetailsPanel);
+			else if (oTest is BatteryStep) oDetails = typeof(BatteryPanel);
+			m_oMainForm.ReplaceOuterTabPanel(TestPanel(oDetails ?? typeof(DetailsOuterPanelBase)), EPSMainTabs.Details, null);
+			m_oMainForm.ReplaceOuterTabPanel(TestPanel(oResults ?? typeof(GRTHistoryPanel)), EPSMainTabs.Results, null);
+		}
+
+		private Control TestPanel(Type oPanelType)
+		{
+			Control oPanel;
+			if (!m_cTestPanels.TryGetValue(oPanelType, out oPanel))
+			{
+				Control oOnTab = m_oMainForm.FindOuterTabPanelBySelector(oPanelType == typeof(GRTHistoryPanel) ? EPSMainTabs.Results : EPSMainTabs.Details);
+				oPanel = (oOnTab != null && oOnTab.GetType() == oPanelType) ? oOnTab : (Control)Activator.CreateInstance(oPanelType);
+				m_cTestPanels[oPanelType] = oPanel;
+			}
+			return oPanel;
 		}
 
 		public void UpdateTestNavigator()
@@ -575,7 +622,7 @@ namespace Obsaro.PSLib.UI
 				return null;
 			switch ((EPSTestStepType)oTestKind)
 			{
-				case EPSTestStepType.ResponseTest: return new GenericResponseTest { CreatedAsResponseTest = true };
+				case EPSTestStepType.ResponseTest: return new GenericResponseTest { CreatedAsResponseTest = true, ProtestMacro = EProtestGRT.LRAMPI };
 				case EPSTestStepType.StationBatteryTest: return new StationBatteryTest();
 				case EPSTestStepType.CurrentChar: return new F6tCurrentCharTest();
 				case EPSTestStepType.DifferentialChar: return new F6tDifferentialCharTest();
@@ -598,6 +645,8 @@ namespace Obsaro.PSLib.UI
 				case EPSTestStepType.PDFStep: return new PdfStep();
 				case EPSTestStepType.BatteryStep: return new BatteryStep();
 				case EPSTestStepType.ControlPanel: return new ControlPanelStep();
+				case EPSTestStepType.RecordOnly: return new RecordOnlyStep();
+				case EPSTestStepType.Harmonic: return new HarmonicsTest();
 			}
 			return null;
 		}
