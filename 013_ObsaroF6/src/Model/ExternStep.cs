@@ -66,6 +66,9 @@ namespace Obsaro.F6.Model
 		[XmlAttribute("arguments")]
 		public string Arguments { get; set; }
 
+		[XmlAttribute("window-style"), DefaultValue(EWindowStyle.Normal)]
+		public EWindowStyle WindowStyle { get; set; }
+
 		[XmlAttribute("continue-autorun")]
 		public bool ContinueAutorun { get; set; }
 

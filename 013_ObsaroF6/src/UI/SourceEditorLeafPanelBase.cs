@@ -238,6 +238,9 @@ namespace Obsaro.F6.UI
         /// </summary>
         public void BuildGridSourceMenu()
         {
+            // The panels set m_oTest themselves before asking for the menu; its sources are those
+            // of that test's instrument configuration.
+            m_oInstrumentConfig = m_oTest.Configuration;
             var oMenu = BuildBasicMenuNamingItems(GridMenuItem_Click);
 
             // SV choices
