@@ -609,6 +609,10 @@ namespace Obsaro.PSLib.UI
 			oTest.ParentPlan = m_oTestPlan;
 			oTest.SetChangeInfoForNewTest(UserName);
 			oTest.InitializeNewTest(m_oRelay, null);
+			oTest.SetupDefaultRecording();
+			// A test without states gets no state trigger: it records at once, as a loaded one does.
+			if (oTest.RecordingModel != null && oTest.RecordingModel.Trigger == null)
+				oTest.RecordingModel.Trigger = new RecordingTriggerImmediate();
 			m_oTestPlan.InsertNewTest(oTest, ixPosition);
 			m_oTestPlan.SelectedTestIndex = ixPosition;
 			UpdateTestNavigator();
