@@ -24,7 +24,7 @@ namespace Obsaro.Tests.F6UI
             m_oScope.Dispose();
         }
 
-        private static void Type(BoundGrid oGrid, int ixRow, string sText)
+        private static void Type(BoundGrid oGrid, int ixRow, string sText, bool bLeaveCell = true)
         {
             Assert.True(oGrid.CurrentCell.MoveTo(ixRow, 2));
             oGrid.CurrentCell.BeginEdit();
@@ -32,7 +32,8 @@ namespace Obsaro.Tests.F6UI
             oEditor.SelectAll();
             foreach (char c in sText)
                 oEditor.SelectedText = c.ToString();
-            Assert.True(oGrid.CurrentCell.Deactivate(false));
+            if (bLeaveCell)
+                Assert.True(oGrid.CurrentCell.Deactivate(false));
         }
 
         [Fact]
@@ -51,6 +52,11 @@ namespace Obsaro.Tests.F6UI
                 Type(oGrid, 5, "30");
                 Assert.Equal(12.5, oDialog.Amplitude);
                 Assert.Equal(30, oDialog.Phase);
+
+                // OK clicked while the amplitude is still in edit: the focus leaving the grid keeps it
+                Type(oGrid, 2, "7", false);
+                Assert.True(oDialog.ValidateChildren());
+                Assert.Equal(7, oDialog.Amplitude);
                 UiHost.Shot("fill-analog-region");
 
                 // the DC box ticked with a click
