@@ -98,6 +98,10 @@ namespace Obsaro.UI.Shared
 		{
 			Title = sTitle;
 			Status = sStatus;
+			// Under Mono a hidden form whose owner was cleared stays parented to a hidden window,
+			// so a form shown again gets a new window (it takes the owner set before this call).
+			if(IsHandleCreated && !Visible)
+				RecreateHandle();
 			Show();
 		}
 
