@@ -5,6 +5,9 @@ using System.Linq;
 using Obsaro.Converter.Library;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
+using Obsaro.IO;
+using Obsaro.PSLib.UI;
+using Obsaro.Tests.PSLib;
 using Obsaro.ProTesT.Common;
 using Obsaro.Tests.F6Model;
 using Xunit;
@@ -100,9 +103,14 @@ namespace Obsaro.Tests.ProTesTConverter
                 Assert.False(oArgs.Cancel, Convert.ToString(oConverter.ErrorException));
 
                 string sFile = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).Single();
-                Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, true, true);
-                try
+                // Opened in the suite, as its file browser opens a chosen relay file.
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                 {
+                    oMainForm.Show();
+                    oMainForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sFile) }, EFileOpenType.UseDefault, true);
+                    Relay oRelay = oMainForm.PSDispatcher.Relay;
+                    Assert.Equal(sFile, oRelay.IOHelper.PackagePath);
                     Assert.Equal(50, oRelay.NominalFrequency.CurrentValue);
                     TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
                     Assert.Equal("Commissioning", oPlan.Label);
@@ -113,10 +121,6 @@ namespace Obsaro.Tests.ProTesTConverter
                     Assert.Equal(10.0, oFault.SourceStateInfos[1].Amplitude.CurrentValue, 6);
                     Assert.Equal(-80.0, oFault.SourceStateInfos[1].Phase.CurrentValue, 6);
                     Assert.Equal(0.5, oFault.MaxDurationTime.CurrentValueInSeconds, 6);
-                }
-                finally
-                {
-                    oRelay.IOHelper.ClosePackage();
                 }
                 }
             }

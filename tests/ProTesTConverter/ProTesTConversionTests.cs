@@ -6,6 +6,9 @@ using Microsoft.Win32;
 using Obsaro.Converter.Library;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
+using Obsaro.IO;
+using Obsaro.PSLib.UI;
+using Obsaro.Tests.PSLib;
 using Obsaro.ProTesT.Common;
 using Obsaro.Tests.F6Model;
 using Xunit;
@@ -110,9 +113,14 @@ namespace Obsaro.Tests.ProTesTConverter
                     string[] asFiles = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).OrderBy(s => s).ToArray();
                     Assert.Equal(new[] { "Feeder 1.psx", "Feeder 2.psx" }, asFiles.Select(Path.GetFileName).ToArray());
 
-                    Relay oRelay = RelayIOHelper.OpenRelayFile(asFiles[0], true, true);
-                    try
+                    // The first file opened in the suite, as its file browser opens a chosen relay file.
+                    ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                    using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                     {
+                        oMainForm.Show();
+                        oMainForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(asFiles[0]) }, EFileOpenType.UseDefault, true);
+                        Relay oRelay = oMainForm.PSDispatcher.Relay;
+                        Assert.Equal(asFiles[0], oRelay.IOHelper.PackagePath);
                         Assert.Equal("1.5", oRelay.FindSetting("Pickup", 0).Value);
                         Assert.Equal("2", oRelay.FindSetting("Time dial", 0).Value);
                         TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
@@ -122,19 +130,15 @@ namespace Obsaro.Tests.ProTesTConverter
                         var oSingle = (ResponseTestSingle)oTest.ResponseTest;
                         Assert.Equal(5.0, oSingle.TestValue.CurrentValue, 6);
                     }
-                    finally
-                    {
-                        oRelay.IOHelper.ClosePackage();
-                    }
 
-                    oRelay = RelayIOHelper.OpenRelayFile(asFiles[1], true, true);
+                    Relay oRelay2 = RelayIOHelper.OpenRelayFile(asFiles[1], true, true);
                     try
                     {
-                        Assert.Equal("3", oRelay.FindSetting("Pickup", 0).Value);
+                        Assert.Equal("3", oRelay2.FindSetting("Pickup", 0).Value);
                     }
                     finally
                     {
-                        oRelay.IOHelper.ClosePackage();
+                        oRelay2.IOHelper.ClosePackage();
                     }
                 }
             }

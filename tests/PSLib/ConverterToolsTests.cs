@@ -2,16 +2,16 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Obsaro.PSLib.UI;
 using Obsaro.ProTesTConverter;
-using Obsaro.Tests.F6Model;
 using Xunit;
 
-namespace Obsaro.Tests.ProTesTConverter
+namespace Obsaro.Tests.PSLib
 {
     /// <summary>
-    /// The ProTesT converter panel on a machine without the legacy database driver.
+    /// The suite's Tools tab and its ProTesT converter.
     /// </summary>
-    public class ProTesTConverterPanelTests
+    public class ConverterToolsTests
     {
         private static T Field<T>(object oPanel, string sName)
         {
@@ -19,7 +19,7 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         [Fact]
-        public void WithoutTheDriverThePanelSaysSoAndConversionIsOff()
+        public void WithoutTheDriverTheProTesTConverterSaysSoAndConversionIsOff()
         {
             // unixODBC finds the SQL Anywhere 12 driver registered, but its library can't be
             // opened ("Can't open lib"); the 5.0 driver is not registered at all.
@@ -34,12 +34,13 @@ namespace Obsaro.Tests.ProTesTConverter
             Environment.SetEnvironmentVariable("ODBCSYSINI", sIniFolder);
             try
             {
-                using (var oScope = new F6PreferencesScope())
-                using (var oForm = new Form())
+                // As a start before this one left it: the characteristics library is known (no question).
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                 {
-                    var oPanel = new ProTesTConverterPanel(oScope.Preferences, false, false);
-                    oForm.Controls.Add(oPanel);
-                    oForm.Show();
+                    oMainForm.Show();
+                    Application.DoEvents();
+                    var oPanel = (ProTesTConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.ProtestConverter, true, true);
                     Application.DoEvents();
 
                     Label oLabel = Field<Label>(oPanel, "lblNoDbEngine");
