@@ -9,7 +9,6 @@ using Obsaro.IO;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.PSLib;
 using Obsaro.ProTesT.Common;
-using Obsaro.Tests.F6Model;
 using Xunit;
 
 namespace Obsaro.Tests.ProTesTConverter
@@ -91,7 +90,10 @@ namespace Obsaro.Tests.ProTesTConverter
             oDb.CloseDbConnection();
             try
             {
-                using (var oScope = new F6PreferencesScope())
+                // The suite's main window, its preferences those the converter reads; as a start
+                // before this one left them, the characteristics library is known (no question).
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                 {
                 var oConverter = new SqliteF6TestDataConverter();
                 oConverter.DbConversionFileList.Add(new ConversionFile(string.Empty, sDb));
@@ -104,8 +106,6 @@ namespace Obsaro.Tests.ProTesTConverter
 
                 string sFile = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).Single();
                 // Opened in the suite, as its file browser opens a chosen relay file.
-                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
-                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                 {
                     oMainForm.Show();
                     oMainForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sFile) }, EFileOpenType.UseDefault, true);

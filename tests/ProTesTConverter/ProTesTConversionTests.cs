@@ -10,7 +10,6 @@ using Obsaro.IO;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.PSLib;
 using Obsaro.ProTesT.Common;
-using Obsaro.Tests.F6Model;
 using Xunit;
 
 namespace Obsaro.Tests.ProTesTConverter
@@ -95,7 +94,10 @@ namespace Obsaro.Tests.ProTesTConverter
                 Registry.LocalMachine.CreateSubKey(sEnvKey).SetValue("PATH", Environment.GetEnvironmentVariable("PATH"));
             try
             {
-                using (var oScope = new F6PreferencesScope())
+                // The suite's main window, its preferences those the converter reads; as a start
+                // before this one left them, the characteristics library is known (no question).
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                 {
                     // As the ProTesT converter panel sets it up.
                     var oConverter = new SqlitePtDataConverter();
@@ -104,7 +106,7 @@ namespace Obsaro.Tests.ProTesTConverter
                     oConverter.TestOrWorksheetType = ETestOrWorksheetType.WorksheetInTest;
                     oConverter.DbConversionFileList.Add(new ConversionFile(string.Empty, sDb));
                     oConverter.DestinationFolderPath = sDest;
-                    oConverter.PhaseRotation = oScope.Preferences.PhaseRotation;
+                    oConverter.PhaseRotation = ProtSuite.SessionF6Preferences.PhaseRotation;
                     var oWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
                     var oArgs = new DoWorkEventArgs(null);
                     oConverter.ConvertData(oWorker, oArgs);
@@ -114,8 +116,6 @@ namespace Obsaro.Tests.ProTesTConverter
                     Assert.Equal(new[] { "Feeder 1.psx", "Feeder 2.psx" }, asFiles.Select(Path.GetFileName).ToArray());
 
                     // The first file opened in the suite, as its file browser opens a chosen relay file.
-                    ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
-                    using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                     {
                         oMainForm.Show();
                         oMainForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(asFiles[0]) }, EFileOpenType.UseDefault, true);
