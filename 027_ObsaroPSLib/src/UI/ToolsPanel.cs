@@ -97,6 +97,9 @@ namespace Obsaro.PSLib.UI
 
 				// ProTesT Conversion
 				AddInnerTabPanel(new D.ProTesTConverterPanel(ProtSuite.SessionF6Preferences, false, ProtSuite.IsBELRAVELProduct), SR.ToolsTab_ProtestConverter, EToolsTabs.ProtestConverter);
+
+				// F6Test Conversion
+				AddInnerTabPanel(new D.F6TestConverterPanel(ProtSuite.SessionF6Preferences), SR.ToolsTab_F6testConverter, EToolsTabs.F6testConverter);
 			}
 			// This tab and all tabs below it are added for every edition except the bulk
 			// converter.
