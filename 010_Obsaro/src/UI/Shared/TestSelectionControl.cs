@@ -143,10 +143,11 @@ namespace Obsaro.UI.Shared
     {
       // CheckedNodes can change without its count changing, so listeners are told only when the
       // count differs from the last one seen.
-      if (!IgnoreCollectionChanged && multiColumnTreeView1.CheckedNodes.Count != m_icPrevCount)
+      if (multiColumnTreeView1.CheckedNodes.Count != m_icPrevCount)
       {
+        // While muted the count is still followed, so the first change after a fill is seen.
         m_icPrevCount = multiColumnTreeView1.CheckedNodes.Count;
-        if (this.TestCountChanged != null)
+        if (!IgnoreCollectionChanged && this.TestCountChanged != null)
         {
           this.TestCountChanged(this, e);
         }
