@@ -493,6 +493,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				m_cCells[kv.Key] = kv.Value;
 			RowHeights.Shift(ixFrom, iCount);
 			CoveredRanges.ShiftRows(ixFrom, iCount);
+			RangeStyles.ShiftRows(ixFrom, iCount);
 			m_icRows = Math.Max(0, m_icRows + iCount);
 			Invalidate();
 		}

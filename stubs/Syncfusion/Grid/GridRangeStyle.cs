@@ -67,6 +67,23 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_cStyles.Clear();
 		}
 
+		/// <summary>Moves the row and cell ranges at or below ixFrom with rows inserted (iCount &gt; 0) or removed
+		/// (iCount &lt; 0) there, as the cells move; a range within removed rows goes.</summary>
+		internal void ShiftRows(int ixFrom, int iCount)
+		{
+			for(int ix = m_cStyles.Count - 1; ix >= 0; ix--)
+			{
+				GridRangeInfo r = m_cStyles[ix].Range;
+				if(!(r.IsRows || r.IsCells) || r.Top < ixFrom)
+					continue;
+				if(iCount < 0 && r.Bottom < ixFrom - iCount)
+					m_cStyles.RemoveAt(ix);
+				else
+					m_cStyles[ix].Range = r.IsRows ? GridRangeInfo.Rows(r.Top + iCount, r.Bottom + iCount)
+						: GridRangeInfo.Cells(r.Top + iCount, r.Left, r.Bottom + iCount, r.Right);
+			}
+		}
+
 		/// <summary>Gives a newly made cell the styles of the ranges it lies in, in the order they were added.</summary>
 		internal void ApplyTo(GridStyleInfo oCell, int ixRow, int ixCol)
 		{
