@@ -50,7 +50,8 @@ namespace Obsaro.Plotting.Model
         {
             m_oPlotRegion = oPlotRegion;
             m_sID = sID;
-            m_sSignalName = sLabel;
+            // A signal without a label of its own is named by its ID (a source with no user label).
+            m_sSignalName = string.IsNullOrEmpty(sLabel) ? sID : sLabel;
             RawScale = 1.0;
         }
 
