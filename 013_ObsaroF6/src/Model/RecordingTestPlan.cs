@@ -38,6 +38,8 @@ namespace Obsaro.F6.Model
         /// Gets the tests of the plan.
         /// </summary>
         [XmlElement("record-only-test", typeof(TwRecordingTest))]
+        // TransWin's recording window keeps a RecordingTest in its plan
+        [XmlElement("recording-test", typeof(RecordingTest))]
         public new List<TestBase> Tests
         {
             get
