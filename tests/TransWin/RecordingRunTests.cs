@@ -60,6 +60,21 @@ namespace Obsaro.Tests.TransWin
             Assert.True(oDone.WaitOne(30000));
         }
 
+        /// <summary>
+        /// The recording window's plan is saved and opens again with its recording test.
+        /// </summary>
+        [Fact]
+        public void ThePlanIsSavedAndOpensWithItsRecordingTest()
+        {
+            string sPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tw-rec-" + Guid.NewGuid().ToString("N"));
+            ((RecordingTestPlan)m_oTest.ParentPlan).XmlSave(sPath);
+            RecordingTestPlan oPlan = RecordingTestPlan.XmlLoad(sPath);
+            System.IO.File.Delete(sPath + RecordingTestPlan.s_sRecordingExtension);
+
+            RecordingTest oTest = Assert.IsType<RecordingTest>(oPlan.Tests.Single());
+            Assert.Equal(ERecordingRunMode.Delay, oTest.RecordingRunMode);
+        }
+
         [Fact]
         public void TheRecordingIsArmedAndCollectedFromTheTestSet()
         {
