@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
 using Obsaro.PSLib.ProtectionWeb.Authentication;
 using Obsaro.PSLib.ProtectionWeb.BELRAVEL;
 using Obsaro.PSLib.ProtectionWeb.Device;
@@ -33,9 +34,10 @@ namespace ProtectionWebServer
             return oBinding;
         }
 
+        // As the suite's configuration makes it (text, see there).
         public static Binding MakeCompressBinding()
         {
-            var oEncoding = new BinaryMessageEncodingBindingElement();
+            var oEncoding = new TextMessageEncodingBindingElement();
             oEncoding.ReaderQuotas.MaxArrayLength = int.MaxValue;
             oEncoding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
             return new CustomBinding(oEncoding, new HttpTransportBindingElement { MaxReceivedMessageSize = int.MaxValue, MaxBufferSize = int.MaxValue });
@@ -55,6 +57,8 @@ namespace ProtectionWebServer
 
             foreach (var oHost in m_cHosts)
             {
+                // Mono's default throttle stops taking requests after a few channels.
+                oHost.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentCalls = 1000, MaxConcurrentSessions = 100000, MaxConcurrentInstances = 100000 });
                 oHost.Open();
             }
         }

@@ -58,7 +58,27 @@ namespace ProtectionWebServer
         public GetAssetResponse GetAllAssets() { return new GetAssetResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
         public GetAssetResponse GetAsset(GetAssetRequest request) { return new GetAssetResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
         public GetWorkOrdersResponse GetUserWorkOrders(GetUserWorkOrdersRequest request) { return new GetWorkOrdersResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
-        public GetWorkOrdersResponse GetWorkOrders(GetWorkOrdersRequest request) { return new GetWorkOrdersResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
+
+        // The work orders kept, as the work-order list reads them: an active one is OPEN, a closed one CLOSED;
+        // a new installation ("N") is a battery's, a maintenance order ("W") a relay's.
+        public GetWorkOrdersResponse GetWorkOrders(GetWorkOrdersRequest request)
+        {
+            lock (m_oStore.Lock)
+            {
+                return new GetWorkOrdersResponse
+                {
+                    Success = true,
+                    WorkOrders = m_oStore.Data.UtilityWorkOrders.Select(o => new WorkOrderInfo
+                    {
+                        SAPId = o.PWebWorkOrder.SAPWorkOrder.AssetID,
+                        AssetType = o.PWebWorkOrder.ProcessIndicator == "N" ? "B" : "R",
+                        EquipmentDescription = o.ShortText,
+                        WorkOrderNumber = o.PWebWorkOrder.SAPWorkOrder.WorkOrderNumber,
+                        Status = o.WorkOrderState == WorkOrderState.Active ? "OPEN" : "CLOSED"
+                    }).ToArray()
+                };
+            }
+        }
         public GetAspenStateResponse GetAllAspenState() { return new GetAspenStateResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
         public GetTransactionLogResponse GetTransactionLogs(GetTransactionLogRequest request) { return new GetTransactionLogResponse { Success = false, ExceptionMessage = NOT_KEPT }; }
         public GetNameplateChangesResponse GetNameplateChanges(GetNameplateChangesRequest request) { return new GetNameplateChangesResponse { Success = false, ExceptionMessage = NOT_KEPT }; }

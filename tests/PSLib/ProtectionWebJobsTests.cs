@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.F6.Util;
+using Obsaro.PSLib;
+using Obsaro.PSLib.IO;
+using Obsaro.PSLib.LocalizedStrings;
+using Obsaro.PSLib.ProtectionWeb.Notification;
+using Obsaro.PSLib.UI;
+using ProtectionWebServer;
+using Protection.Web.Interface.Enums;
+using Xunit;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// The suite's ProtectionWeb jobs through its own services helpers, behind the licence, with the
+    /// ProtectionWeb URL preference pointed at the server stand-in started as a program on 127.0.0.1.
+    /// </summary>
+    public class ProtectionWebJobsTests : IDisposable
+    {
+        private const int Belravel = 8;
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "PWebJobs_" + Guid.NewGuid().ToString("N"));
+        private readonly Process m_oServer;
+        private readonly string m_sUrl;
+
+        public ProtectionWebJobsTests()
+        {
+            Directory.CreateDirectory(m_sFolder);
+            new PWebStore(Path.Combine(m_sFolder, "store")).AddUser("tech@example.com", "Relay#42", true);
+            var oListener = new TcpListener(IPAddress.Loopback, 0);
+            oListener.Start();
+            int iPort = ((IPEndPoint)oListener.LocalEndpoint).Port;
+            oListener.Stop();
+            string sExe = Path.Combine(Path.GetDirectoryName(typeof(PWebStore).Assembly.Location), "ProtectionWebServer.exe");
+            m_oServer = Process.Start(new ProcessStartInfo("mono", String.Format("\"{0}\" {1} \"{2}\"", sExe, iPort, Path.Combine(m_sFolder, "store")))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            string sLine = m_oServer.StandardOutput.ReadLine();
+            m_sUrl = sLine.Substring(sLine.LastIndexOf(' ') + 1);
+        }
+
+        public void Dispose()
+        {
+            m_oServer.StandardInput.Close();
+            if (!m_oServer.WaitForExit(10000))
+            {
+                m_oServer.Kill();
+            }
+            Directory.Delete(m_sFolder, true);
+        }
+
+        private ProtectionWebServicesHelper SignIn(int iFeatures, string sUrl, string sPassword, out string sError)
+        {
+            SuiteHost.BehindLicence(iFeatures);
+            ProtSuite.SessionF6Preferences.PWebURL = sUrl;
+            var oHelper = new ProtectionWebServicesHelper();
+            byte[] abPassword = null;
+            oHelper.Connect(null, null, "tech@example.com", sPassword, null, false, ref abPassword, out sError);
+            return oHelper;
+        }
+
+        [Fact]
+        public void SignInRefusesAWrongPasswordAndAServerNotAnswering()
+        {
+            string sError;
+            Assert.False(SignIn(SuiteHost.Professional, m_sUrl, "relay#42", out sError).IsConnected);
+            Assert.False(String.IsNullOrEmpty(sError));
+
+            Assert.False(SignIn(SuiteHost.Professional, System.Text.RegularExpressions.Regex.Replace(m_sUrl, ":[0-9]+/", ":1/"), "Relay#42", out sError).IsConnected);
+            Assert.Equal(SR.ProtectionWeb_InvalidServer, sError);
+        }
+
+        [Fact]
+        public void BelravelWorkOrderIsFetchedOnceActive()
+        {
+            SuiteHost.BehindLicence(SuiteHost.Professional | Belravel);
+            ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
+            Assert.True(ProtSuite.IsBELRAVELProduct);
+            var oService = BELRAVELServicesHelper.SingletonInstance;
+
+            Assert.Equal(String.Empty, oService.InitiateRelayMaintenanceWorkorder("4100231", "R-88"));
+            Assert.NotEqual(String.Empty, oService.InitiateRelayMaintenanceWorkorder("4100231", "R-88"));
+
+            var oOrder = oService.GetWorkOrders(true).Single();
+            Assert.Equal("4100231", oOrder.WorkOrderNumber);
+            Assert.Equal("R", oOrder.AssetType);
+            Assert.Equal("OPEN", oOrder.Status);
+            F6LicenseHelper.Features = 0;
+        }
+    }
+}
