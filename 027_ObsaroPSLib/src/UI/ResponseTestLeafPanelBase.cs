@@ -736,6 +736,8 @@ namespace Obsaro.PSLib.UI
             GRT.ResponseTest.SetExpected(oPoint, GRT.CurrentCharacteristic);
             // Add the new test point to the test
             GRT.ResponseTest.InsertTestPointAt(oPoint, ixTarget);
+            // the new point takes the test's unit converters, as the points read with the test do
+            GRT.ResponseTest.Converters = GRT.Converters;
             NotifyModelChanged(true);
             PerformLayout();
         }

@@ -29,6 +29,7 @@ namespace Obsaro.PSLib.UI
 			ctrlTestPoints.ValuesChanged += ctrlTestPoints_ValuesChanged;
 			ctrlTestPoints.SelectionChanged += ctrlTestPoints_SelectionChanged;
 			ctrlTestPoints.AddPointRequested += ctrlTestPoints_AddPointRequested;
+			ctrlTestPoints.AddMultiPointRequested += ctrlTestPoints_AddMultiPointRequested;
 			cmbCharacteristic.SelectedIndexChanged += cmbCharacteristic_SelectedIndexChanged;
 			plot1.PlotLabel.Visible = false;
 		}
@@ -99,6 +100,30 @@ namespace Obsaro.PSLib.UI
 			int ixSelected = ctrlTestPoints.SelectedTestPointIndex;
 			int cPoints = GRT.ResponseTest.MultipleTestPoints == null ? 0 : GRT.ResponseTest.MultipleTestPoints.Count;
 			AddSingleTestPointAt(ixSelected < 0 ? cPoints : ixSelected + 1);
+		}
+
+		/// <summary>
+		/// The points grid's multipoint dialog was accepted: its range (a count of points from the
+		/// minimum to the maximum, or a step) is appended as new points with their expected values.
+		/// </summary>
+		private void ctrlTestPoints_AddMultiPointRequested(object sender, EventArgs e)
+		{
+			MultipleTestPointsRange oRange = ctrlTestPoints.PointsRange;
+			long lcPoints = oRange.IsDelta ? (long)Math.Abs((oRange.MaximumValue - oRange.MinimumValue) / oRange.DeltaValue) + 1 : oRange.NumOfTestPoints;
+			double dStep = oRange.IsDelta ? (oRange.IsIncreasingOrder ? oRange.DeltaValue : -oRange.DeltaValue)
+				: (lcPoints > 1 ? (oRange.MaximumValue - oRange.MinimumValue) / (lcPoints - 1) : 0);
+			for (long i = 0; i < lcPoints; i++)
+			{
+				int ixTarget = GRT.ResponseTest.MultipleTestPoints == null ? 0 : GRT.ResponseTest.MultipleTestPoints.Count;
+				TestPoint oPoint = MakeNewTestPoint(ixTarget);
+				oPoint.Value.CurrentValue = oRange.MinimumValue + i * dStep;
+				GRT.ResponseTest.SetExpected(oPoint, GRT.CurrentCharacteristic);
+				GRT.ResponseTest.InsertTestPointAt(oPoint, ixTarget);
+			}
+			// the new points take the test's unit converters, as the points read with the test do
+			GRT.ResponseTest.Converters = GRT.Converters;
+			NotifyModelChanged(true);
+			PerformLayout();
 		}
 
 		private void cmbCharacteristic_SelectedIndexChanged(object sender, EventArgs e)
