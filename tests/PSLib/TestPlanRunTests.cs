@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using F6TestSet;
+using Obsaro.F6.Model;
+using Obsaro.F6.Services;
+using Obsaro.F6.UI;
+using Obsaro.PSLib.UI;
+using Obsaro.Tests.UI;
+using Syncfusion.Windows.Forms.Tools;
+using Xunit;
+using F6SR = Obsaro.F6.LocalizedStrings.SR;
+using PSSR = Obsaro.PSLib.LocalizedStrings.SR;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// Test plans in the suite's main window: a plan added from the edit actions, one built by the
+    /// test-plan wizard, and the plan run on the F6 test-set stand-in from the dispatcher.
+    /// </summary>
+    public class TestPlanRunTests : IDisposable
+    {
+        private readonly PSMainForm m_oForm;
+        private readonly List<string> m_cMessages = new List<string>();
+        private readonly Timer m_oAnswer = new Timer { Interval = 200 };
+
+        public TestPlanRunTests()
+        {
+            // the message boxes the window shows are read and closed, as a user would
+            m_oAnswer.Tick += (s, e) =>
+            {
+                foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    m_cMessages.Add(oBox.Text + ":" + string.Join("|", oBox.Controls.Cast<Control>().Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
+                    oBox.Close();
+                }
+            };
+            m_oAnswer.Start();
+            // (the first start's library notices are among them)
+            m_oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+            m_cMessages.Clear();
+        }
+
+        public void Dispose()
+        {
+            m_oAnswer.Dispose();
+            m_oForm.PSDispatcher.ModelNeedsSave = false;
+            // disposed, not closed: closing the last window brings up the launcher
+            m_oForm.Dispose();
+            Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
+        }
+
+        private PSDispatcher Dispatcher { get { return m_oForm.PSDispatcher; } }
+
+        private static T Find<T>(Control oParent, string sName) where T : Control
+        {
+            return (T)oParent.Controls.Find(sName, true).Single();
+        }
+
+        /// <summary> The Instrument tab set to an F6 on this machine, as the user types it. </summary>
+        private void ChooseF6OnThisMachine()
+        {
+            F6InstrumentPanel oPanel = Dispatcher.InstrumentPanel;
+            Find<RadioButton>(oPanel, "rbF6x").Checked = true;
+            Find<RadioButton>(oPanel, "rbLan").Checked = true;
+            string[] asParts = "127.0.0.1".Split('.');
+            for (int i = 0; i < 4; i++)
+                Find<IntegerTextBox>(oPanel, "ip" + (i + 1)).IntegerValue = long.Parse(asParts[i]);
+        }
+
+        [Fact]
+        public void APlanAppendedFromTheEditActionsBecomesTheOpenPlan()
+        {
+            Dispatcher.HandleEditAction(null, EEditHint.AppendNewPlan);
+
+            Assert.Equal(2, Dispatcher.Relay.IOHelper.TestPlanCount);
+            Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanIndexOf(Dispatcher.TestPlan));
+        }
+
+        [Fact]
+        public void TheWizardBuildsAnOvercurrentPlanInPlaceOfTheEmptyOne()
+        {
+            Form oWizardSeen = null;
+            Timer oUser = new Timer { Interval = 300 };
+            oUser.Tick += (s, e) =>
+            {
+                Form oWizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is TestPlanWizardDialog && f.Visible);
+                if (oWizard == null || oWizardSeen != null)
+                    return;
+                oWizardSeen = oWizard;
+                Find<CheckBoxAdv>(oWizard, "chkEnblCurrent").Checked = true;
+                WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
+                for (int i = 0; i < 20 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+                    oSteps.NextButton.PerformClick();
+                oSteps.FinishButton.PerformClick();
+            };
+            oUser.Start();
+            string sName = Dispatcher.Relay.UniqueTestBuilderPlanName;
+            Dispatcher.HandleEditAction(null, EEditHint.Topper_NewTestSet);
+            oUser.Dispose();
+
+            Assert.NotNull(oWizardSeen);
+            Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanCount);
+            Assert.Equal(sName, Dispatcher.TestPlan.Label);
+            Assert.NotEmpty(Dispatcher.TestPlan.Tests);
+            Assert.NotEmpty(Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>());
+        }
+
+        [Fact]
+        public void ThePlanRunsOnTheTestSetAndTheDocumentStepKeepsItsResult()
+        {
+            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
+            {
+                oSet.Start();
+                ChooseF6OnThisMachine();
+                Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
+                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+                Dispatcher.SelectTestAt(0, true);
+
+                Dispatcher.RunTest(ETestRunOptions.AutoRunTop);
+                // the document step waits for the user's Continue (on the progress window)
+                Button oContinue = null;
+                Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.Cast<Form>().Select(f => FindVisibleButton(f, PSSR.BtnContinue)).FirstOrDefault(b => b != null)) != null, 15000));
+                oContinue.PerformClick();
+                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 15000));
+
+                Assert.Empty(m_cMessages);
+                Assert.True(oSet.RequestCount > 0);
+                DocumentsStep oStep = (DocumentsStep)Dispatcher.TestPlan.Tests[1];
+                Assert.Single(oStep.CurrentTestRun.TestPointResults);
+            }
+        }
+
+        [Fact]
+        public void ARunWithNoTestSetAnsweringIsRefused()
+        {
+            ChooseF6OnThisMachine();
+            Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
+
+            Dispatcher.RunTest(ETestRunOptions.SelectedTest);
+            UiHost.PumpUntil(() => m_cMessages.Count > 0, 15000);
+
+            Assert.False(Dispatcher.IsTestRunning);
+            Assert.StartsWith(F6SR.InstrumentError + ":", m_cMessages.Last());
+        }
+
+        private static Button FindVisibleButton(Control oParent, string sText)
+        {
+            foreach (Control oChild in oParent.Controls)
+            {
+                if (oChild is Button && oChild.Visible && oChild.Text == sText)
+                    return (Button)oChild;
+                Button oFound = FindVisibleButton(oChild, sText);
+                if (oFound != null)
+                    return oFound;
+            }
+            return null;
+        }
+    }
+}
