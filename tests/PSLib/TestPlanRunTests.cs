@@ -37,7 +37,8 @@ namespace Obsaro.Tests.PSLib
                 }
             };
             m_oAnswer.Start();
-            // (the first start's library notices are among them)
+            // (the first start's library notices are among them); no sets remembered from before
+            Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
             m_oForm = SuiteHost.MainWindow(SuiteHost.Professional);
             m_cMessages.Clear();
         }
@@ -46,7 +47,9 @@ namespace Obsaro.Tests.PSLib
         {
             m_oAnswer.Dispose();
             m_oForm.PSDispatcher.ModelNeedsSave = false;
-            // disposed, not closed: closing the last window brings up the launcher
+            // the Files tab's folder scan reports to the window before it goes; disposed, not
+            // closed: closing the last window brings up the launcher
+            UiHost.Pump(500);
             m_oForm.Dispose();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
         }
