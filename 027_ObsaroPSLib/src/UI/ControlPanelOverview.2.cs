@@ -286,6 +286,7 @@ namespace Obsaro.PSLib.UI
                 this.ResetIOIndicators();
             }
 
+            this.AdjustTest(this.m_oTest);
             this.BuildGridSourceMenu();
 
             // The last argument is true only when the current test is the same object as the

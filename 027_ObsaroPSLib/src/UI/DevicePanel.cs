@@ -40,8 +40,11 @@ namespace Obsaro.PSLib.UI
 
             this.HintText = LocStrings.DevicePanel_Hint;
             EventHandler oHintHandler = new EventHandler(hintButton_Clicked);
+            // The plans list enables the Open button (index 1) while one plan is selected.
             this.HintControls = new Control[]
             {
+                new HintPanelButton(CysaRo.LocalizedStrings.SR.HintBtn_Edit, oHintHandler, EButtonHint.EditPlans),
+                new HintPanelButton(LocStrings.HintBtn_OpenPlan, oHintHandler, EButtonHint.OpenPlan),
                 new HintPanelMultiButton(LocStrings.HintBtn_SaveRelay, oHintHandler, EButtonHint.Save)
             };
         }

@@ -236,7 +236,11 @@ namespace Obsaro.PSLib.UI
 			// The standalone control panel of a new relay gets the sources of a new step, unless
 			// the default panel from the preferences brought its own.
 			if (oRelay.StandaloneCPTest.Configuration == null)
+			{
 				oRelay.StandaloneCPTest.InitializeNewTest(oRelay);
+				oRelay.StandaloneCPTest.FormulaContext.SetParentContext(oRelay.FormulaContext);
+				oRelay.StandaloneCPTest.OnRelayHookup(oRelay);
+			}
 			new RelayIOHelper(oRelay);
 			// A new relay starts with one empty plan, so the Test Plan tab the launcher's New
 			// choice shows has a plan to add tests to.
