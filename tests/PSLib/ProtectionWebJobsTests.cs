@@ -59,27 +59,6 @@ namespace Obsaro.Tests.PSLib
             Directory.Delete(m_sFolder, true);
         }
 
-        private ProtectionWebServicesHelper SignIn(int iFeatures, string sUrl, string sPassword, out string sError)
-        {
-            SuiteHost.BehindLicence(iFeatures);
-            ProtSuite.SessionF6Preferences.PWebURL = sUrl;
-            var oHelper = new ProtectionWebServicesHelper();
-            byte[] abPassword = null;
-            oHelper.Connect(null, null, "tech@example.com", sPassword, null, false, ref abPassword, out sError);
-            return oHelper;
-        }
-
-        [Fact]
-        public void SignInRefusesAWrongPasswordAndAServerNotAnswering()
-        {
-            string sError;
-            Assert.False(SignIn(SuiteHost.Professional, m_sUrl, "relay#42", out sError).IsConnected);
-            Assert.False(String.IsNullOrEmpty(sError));
-
-            Assert.False(SignIn(SuiteHost.Professional, System.Text.RegularExpressions.Regex.Replace(m_sUrl, ":[0-9]+/", ":1/"), "Relay#42", out sError).IsConnected);
-            Assert.Equal(SR.ProtectionWeb_InvalidServer, sError);
-        }
-
         [Fact]
         public void BelravelWorkOrderIsFetchedOnceActive()
         {

@@ -30,6 +30,12 @@ namespace Obsaro.Tests.PSLib
         public static ApplicationStarter BehindLicence(int iFeatures)
         {
             AsProgram();
+            // As a second start finds them: the characteristics library already answered for, no
+            // launcher once the last window closes and no exit confirmation, so no unscripted
+            // dialog stops a test.
+            ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = System.IO.Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+            ProtSuite.SessionF6Preferences.ShowMeatballOnLastFormClose = false;
+            ProtSuite.SessionF6Preferences.AlwaysConfirmExit = false;
             F6LicenseHelper.Features = iFeatures;
             ProtSuite.SetLicenseStrings();
             ApplicationStarter oStarter = new ApplicationStarter(new Bitmap(typeof(ProtSuite).Assembly.GetManifestResourceStream("Obsaro.PSLib.image.AltSplash.jpg")), ProtSuite.SingletonInstance);
