@@ -123,6 +123,9 @@ namespace Syncfusion.Windows.Forms.Tools
 							r = new Rectangle(r.Left, r.Top, r.Width, Math.Max(0, r.Height - s.Height - VGap));
 							break;
 						case BorderPosition.West:
+							// with no Center child the west one takes the rest of the width (as designer sizes show)
+							if(!m_cPositions.ContainsValue(BorderPosition.Center))
+								s.Width = r.Width;
 							c.Bounds = new Rectangle(r.Left, r.Top, s.Width, r.Height);
 							r = new Rectangle(r.Left + s.Width + HGap, r.Top, Math.Max(0, r.Width - s.Width - HGap), r.Height);
 							break;
