@@ -24,6 +24,7 @@ namespace F6TestSet
         private const byte FlashLoader = 22;
         private const byte KeyCode = 23;
         private const byte GetSystemErrors = 43;
+        private const byte ProtestSetBatteryVoltage = 37;
         private const byte ClearSystemErrors = 44;
         private const byte GpsGetUtcMode = 68;
         private const byte GetMarketingIdentifier = 90;
@@ -234,6 +235,8 @@ namespace F6TestSet
                     return new byte[8 + 2];     // no error bits, no source errors
                 case GetMarketingIdentifier:
                     return Encoding.ASCII.GetBytes(MarketingIdentifier.PadRight(128));
+                case ProtestSetBatteryVoltage:
+                    return new byte[2];         // the battery is set: error flag (two-byte bool) clear
                 case GpsGetUtcMode:
                     return new byte[6];         // no satellite receiver: mode, UTC offset and time zone 0
                 case KeyCode:
