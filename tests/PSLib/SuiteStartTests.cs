@@ -19,6 +19,7 @@ namespace Obsaro.Tests.PSLib
         {
             SuiteHost.AsProgram();
             F6LicenseHelper.Features = 0;
+            int cFormsBefore = Application.OpenForms.Count;
             DialogDriver oDriver = new DialogDriver()
                 .On("LicenseDialog", f => { DialogDriver.SetText(f, "txtLicense", "AMAAMAB3Tk9UQV9SRUFMX0xJQ0VOU0VfQ09ERQ=="); DialogDriver.Click(f, "btnApply"); })
                 .On("MessageBoxForm", DialogDriver.Close)
@@ -31,7 +32,7 @@ namespace Obsaro.Tests.PSLib
                 Assert.StartsWith("MessageBoxForm:", oDriver.Seen[1]);
                 Assert.True(NewLicensing.UserAbortedLicensing);
                 Assert.Equal(0, F6LicenseHelper.Features);
-                Assert.Empty(Application.OpenForms);
+                Assert.Equal(cFormsBefore, Application.OpenForms.Count);
             }
             finally
             {
