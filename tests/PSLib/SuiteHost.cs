@@ -30,6 +30,11 @@ namespace Obsaro.Tests.PSLib
         public static ApplicationStarter BehindLicence(int iFeatures)
         {
             AsProgram();
+            // the suite's preferences where the program puts them at its start (a test before may
+            // have set others)
+            Obsaro.F6.Model.TestPlanBase.SessionF6Preferences = ProtSuite.SessionF6Preferences;
+            F6DescriptorBase.SessionF6Preferences = ProtSuite.SessionF6Preferences;
+            Obsaro.UI.Shared.TabPanelBase.SessionPreferences = ProtSuite.SessionF6Preferences;
             // As a second start finds them: the characteristics library already answered for, no
             // launcher once the last window closes and no exit confirmation, so no unscripted
             // dialog stops a test.

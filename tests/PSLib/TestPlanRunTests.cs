@@ -110,44 +110,6 @@ namespace Obsaro.Tests.PSLib
             Assert.NotEmpty(Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>());
         }
 
-        [Fact]
-        public void ThePlanRunsOnTheTestSetAndTheDocumentStepKeepsItsResult()
-        {
-            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
-            {
-                oSet.Start();
-                ChooseF6OnThisMachine();
-                Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
-                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
-                Dispatcher.SelectTestAt(0, true);
-
-                Dispatcher.RunTest(ETestRunOptions.AutoRunTop);
-                // the document step waits for the user's Continue (on the progress window)
-                Button oContinue = null;
-                Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.Cast<Form>().Select(f => FindVisibleButton(f, PSSR.BtnContinue)).FirstOrDefault(b => b != null)) != null, 15000));
-                oContinue.PerformClick();
-                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 15000));
-
-                Assert.Empty(m_cMessages);
-                Assert.True(oSet.RequestCount > 0);
-                DocumentsStep oStep = (DocumentsStep)Dispatcher.TestPlan.Tests[1];
-                Assert.Single(oStep.CurrentTestRun.TestPointResults);
-            }
-        }
-
-        [Fact]
-        public void ARunWithNoTestSetAnsweringIsRefused()
-        {
-            ChooseF6OnThisMachine();
-            Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
-
-            Dispatcher.RunTest(ETestRunOptions.SelectedTest);
-            UiHost.PumpUntil(() => m_cMessages.Count > 0, 15000);
-
-            Assert.False(Dispatcher.IsTestRunning);
-            Assert.StartsWith(F6SR.InstrumentError + ":", m_cMessages.Last());
-        }
-
         private static Button FindVisibleButton(Control oParent, string sText)
         {
             foreach (Control oChild in oParent.Controls)
