@@ -62,16 +62,6 @@ namespace Obsaro.Tests.PSLib
         }
 
         /// <summary> The Instrument tab set to an F6 on this machine, as the user types it. </summary>
-        private void ChooseF6OnThisMachine()
-        {
-            F6InstrumentPanel oPanel = Dispatcher.InstrumentPanel;
-            Find<RadioButton>(oPanel, "rbF6x").Checked = true;
-            Find<RadioButton>(oPanel, "rbLan").Checked = true;
-            string[] asParts = "127.0.0.1".Split('.');
-            for (int i = 0; i < 4; i++)
-                Find<IntegerTextBox>(oPanel, "ip" + (i + 1)).IntegerValue = long.Parse(asParts[i]);
-        }
-
         [Fact]
         public void APlanAppendedFromTheEditActionsBecomesTheOpenPlan()
         {
@@ -108,19 +98,6 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(sName, Dispatcher.TestPlan.Label);
             Assert.NotEmpty(Dispatcher.TestPlan.Tests);
             Assert.NotEmpty(Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>());
-        }
-
-        private static Button FindVisibleButton(Control oParent, string sText)
-        {
-            foreach (Control oChild in oParent.Controls)
-            {
-                if (oChild is Button && oChild.Visible && oChild.Text == sText)
-                    return (Button)oChild;
-                Button oFound = FindVisibleButton(oChild, sText);
-                if (oFound != null)
-                    return oFound;
-            }
-            return null;
         }
     }
 }
