@@ -62,7 +62,26 @@ namespace Obsaro.Tests.PSLib
             oMainForm.PSDispatcher.CreateNewRelay(false);
             oMainForm.StartUI();
             oStarter.CloseSplash();
+            WindowWorkEnded(oMainForm);
             return oMainForm;
+        }
+
+        /// <summary>
+        /// A main window starts two jobs on threads of their own that report back to it: the Files
+        /// tab's folder scan and the check of the chosen instrument. A test lets both end before it
+        /// goes on or disposes the window, so no report reaches a disposed window.
+        /// </summary>
+        public static void WindowWorkEnded(PSMainForm oMainForm)
+        {
+            FieldInfo oThread = typeof(RelayFileScanner).GetField("m_oThread", BindingFlags.NonPublic | BindingFlags.Instance);
+            Obsaro.Tests.UI.UiHost.Pump(300);
+            Obsaro.Tests.UI.UiHost.PumpUntil(() => !(oThread.GetValue(oMainForm.PSDispatcher.FileBrowserInfo.FileScanner) is System.Threading.Thread oScan && oScan.IsAlive), 20000);
+            // the check shows "Verifying" in the instrument list's active row (row 4, status column 5)
+            // until its report has arrived
+            Control oInstruments = oMainForm.FindInnerTabPanelBySelectors(Obsaro.F6.UI.EF6SharedMainTabs.Metering, Obsaro.F6.UI.EF6InstrumentTab.Main);
+            Obsaro.UI.Grid.BoundGrid oList = oInstruments == null ? null : (Obsaro.UI.Grid.BoundGrid)typeof(Obsaro.F6.UI.F6InstrumentPanel).GetField("grid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oInstruments);
+            Obsaro.Tests.UI.UiHost.PumpUntil(() => oList == null || oList[4, 5].Text != Obsaro.F6.LocalizedStrings.SR.Verifying, 30000);
+            Obsaro.Tests.UI.UiHost.Pump(100);
         }
     }
 }

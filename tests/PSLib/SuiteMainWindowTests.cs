@@ -42,6 +42,7 @@ namespace Obsaro.Tests.PSLib
         private static void Dispose(PSMainForm oForm)
         {
             oForm.PSDispatcher.ModelNeedsSave = false;
+            SuiteHost.WindowWorkEnded(oForm);
             oForm.Close();
             oForm.Dispose();
         }
@@ -132,6 +133,7 @@ namespace Obsaro.Tests.PSLib
             oDriver.Run(() =>
             {
                 PSMainForm oUnchanged = MainWindow();
+                SuiteHost.WindowWorkEnded(oUnchanged);
                 oUnchanged.Close();
                 Assert.True(oUnchanged.IsDisposed);
 
@@ -142,6 +144,7 @@ namespace Obsaro.Tests.PSLib
                 Assert.False(oForm.IsDisposed);
                 Assert.True(oForm.Visible);
 
+                SuiteHost.WindowWorkEnded(oForm);
                 oForm.Close();
                 return true;
             });

@@ -47,9 +47,8 @@ namespace Obsaro.Tests.PSLib
         {
             m_oAnswer.Dispose();
             m_oForm.PSDispatcher.ModelNeedsSave = false;
-            // the Files tab's folder scan reports to the window before it goes; disposed, not
-            // closed: closing the last window brings up the launcher
-            UiHost.Pump(500);
+            // disposed, not closed: closing the last window brings up the launcher
+            SuiteHost.WindowWorkEnded(m_oForm);
             m_oForm.Dispose();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
         }
