@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.TW;
 using Obsaro.Infrastructure;
+using Obsaro.IO;
 using Obsaro.TransWin.Shared;
 using Obsaro.UI.Shared;
 using Xunit;
@@ -156,6 +157,34 @@ namespace Obsaro.Tests.TransWin
             Assert.Equal(125, Dispatcher.Test.BatteryVoltage);
             Assert.True(Dispatcher.IsModelChanged);
             Assert.True(m_oForm.BatteryWidget.IsBatteryOn);
+        }
+
+        /// <summary>
+        /// A plan opened from the window comes up in a window of its own, as the window's open
+        /// makes one; the battery reported on in the first window is the same test set's, so the
+        /// question is asked there too.
+        /// </summary>
+        [Fact]
+        public void APlanAtAnotherVoltageOpenedInANewWindowAsksTheBatteryQuestion()
+        {
+            Dispatcher.Test.BatteryVoltage = 250;
+            string sPath = Path.Combine(m_sFolder, "at250");
+            ((StateSimulationTestPlan)Dispatcher.TestPlan).XmlSave(sPath);
+            Dispatcher.OnBatteryStatusChanged(125, true);
+            bool bAsked = false;
+            Answer(oDialog =>
+            {
+                bAsked = oDialog is QueryChangeBatteryDialog;
+                oDialog.DialogResult = DialogResult.No;
+            });
+
+            using (TransWinMainFormBase oNew = TW.SingletonInstance.CreateForm(EFileType.StateSimul, false))
+            {
+                oNew.TWDispatcher.OpenTestPlan(new DefaultFileDescriptor { FullPath = sPath + ".ssimul.xml", FileType = (int)EFileType.StateSimul });
+
+                Assert.True(bAsked);
+                Assert.Equal(125, oNew.TWDispatcher.Test.BatteryVoltage);
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Obsaro.F6.Protocol;
@@ -10,7 +11,9 @@ namespace Obsaro.F6.UI
     /// <summary>
     /// Status-bar control for the instrument battery: a voltage choice and an on/off box. It
     /// follows the dispatcher of the main form it sits on (see WireEvents); ticking the box
-    /// switches the instrument battery through that dispatcher.
+    /// switches the instrument battery through that dispatcher. The battery is the one test set's:
+    /// a status reported to any window's widget is shown by all, and a widget of a window opened
+    /// later starts from it.
     /// </summary>
     public class BatteryWidget : UserControl
     {
@@ -20,6 +23,8 @@ namespace Obsaro.F6.UI
         private F6Dispatcher m_oDispatcher;
         private bool m_bIsBatteryOn;
         private bool m_bIgnoreEvents;
+        private static readonly List<BatteryWidget> s_cWidgets = new List<BatteryWidget>();
+        private static BatteryEventArgs? s_oLastStatus;
 
         public BatteryWidget()
         {
@@ -47,6 +52,16 @@ namespace Obsaro.F6.UI
             Controls.Add(m_cmbVoltage);
             Controls.Add(m_chkOn);
             Size = new Size(238, 26);
+
+            s_cWidgets.Add(this);
+            if (s_oLastStatus != null)
+                ShowStatus(s_oLastStatus.Value);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            s_cWidgets.Remove(this);
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -101,6 +116,13 @@ namespace Obsaro.F6.UI
         }
 
         private void dispatcher_BatteryStatusChanged(object sender, BatteryEventArgs e)
+        {
+            s_oLastStatus = e;
+            foreach (BatteryWidget oWidget in s_cWidgets.ToArray())
+                oWidget.ShowStatus(e);
+        }
+
+        private void ShowStatus(BatteryEventArgs e)
         {
             m_bIgnoreEvents = true;
             m_bIsBatteryOn = e.BatteryOn;
