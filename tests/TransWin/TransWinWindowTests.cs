@@ -1,11 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.TW;
 using Obsaro.Infrastructure;
 using Obsaro.IO;
+using Obsaro.Startup;
+using Obsaro.UI;
+using Obsaro.UI.LeafPanels;
 using Obsaro.TransWin.Shared;
 using Obsaro.UI.Shared;
 using Xunit;
@@ -23,6 +27,7 @@ namespace Obsaro.Tests.TransWin
         private readonly SSimForm m_oForm;
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "twui-" + Guid.NewGuid().ToString("N"));
         private readonly Timer m_oAnswerTimer = new Timer { Interval = 100 };
+        private System.Collections.ArrayList m_oWindows;
 
         public TransWinWindowTests()
         {
@@ -35,6 +40,7 @@ namespace Obsaro.Tests.TransWin
         public void Dispose()
         {
             m_oAnswerTimer.Dispose();
+            m_oWindows?.Remove(m_oForm);
             m_oForm.Dispose();
             Directory.Delete(m_sFolder, true);
         }
@@ -62,6 +68,19 @@ namespace Obsaro.Tests.TransWin
                         fnAnswer(oForm);
             };
             m_oAnswerTimer.Start();
+        }
+
+        /// <summary>
+        /// Lists the window among TransWin's open windows as its start does (without the splash
+        /// and the message loop); the windows' open, save and close go through that list.
+        /// </summary>
+        private void ListTheWindowAsTheStartDoes()
+        {
+            FieldInfo oField = typeof(TW).GetField("m_oStarter", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (oField.GetValue(TW.SingletonInstance) == null)
+                oField.SetValue(TW.SingletonInstance, new ApplicationStarter(null));
+            m_oWindows = ((ApplicationStarter)oField.GetValue(TW.SingletonInstance)).Forms;
+            TW.SingletonInstance.AddForm(m_oForm);
         }
 
         [Fact]
@@ -184,6 +203,31 @@ namespace Obsaro.Tests.TransWin
 
                 Assert.True(bAsked);
                 Assert.Equal(125, oNew.TWDispatcher.Test.BatteryVoltage);
+            }
+        }
+
+        /// <summary>
+        /// A plan saved as a new file (the name the dialog offers) is known by the file written,
+        /// so its entry in the recent files opens again in a window.
+        /// </summary>
+        [Fact]
+        public void APlanSavedAsOpensAgainFromTheRecentFiles()
+        {
+            ListTheWindowAsTheStartDoes();
+            Dispatcher.TestPlan.Label = "saved-" + Guid.NewGuid().ToString("N");
+            Answer(oDialog => oDialog.AcceptButton.PerformClick());
+
+            Dispatcher.SaveModel(true);
+            MruFileBrowser oRecent = (MruFileBrowser)m_oForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.Files, EFilePanelTab.Recent);
+            DefaultFileDescriptor oEntry = (DefaultFileDescriptor)oRecent.Files[0];
+            try
+            {
+                using (TransWinMainFormBase oNew = TW.SingletonInstance.CreateForm(EFileType.StateSimul, false))
+                    Assert.True(oNew.TWDispatcher.OpenTestPlan(oEntry));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(TW.DefaultDataFolder, Dispatcher.TestPlan.Label + ".ssimul.xml"));
             }
         }
 

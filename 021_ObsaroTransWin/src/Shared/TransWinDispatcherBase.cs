@@ -1049,9 +1049,9 @@ namespace Obsaro.TransWin.Shared
 
                 DefaultFileDescriptor oFile = new DefaultFileDescriptor();
                 oFile.Model = TestPlan;
-                // The descriptor stores the dialog's name, not sFile with the extension added
-                // above.
-                oFile.FullPath = oDlg.FileName;
+                // The descriptor names the file written (sFile, with the full extension added
+                // above): the dialog's name carries its filter's .tst, a file that never exists.
+                oFile.FullPath = sFile;
                 oFile.FileType = (int)eFileType;
 
                 SetFileDescriptor(oFile, TestPlan);
