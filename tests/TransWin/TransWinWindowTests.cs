@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,7 @@ using Obsaro.Startup;
 using Obsaro.UI;
 using Obsaro.UI.LeafPanels;
 using Obsaro.TransWin.Shared;
+using Obsaro.TransWin.StateSimulation;
 using Obsaro.UI.Shared;
 using Xunit;
 using SSimForm = Obsaro.TransWin.StateSimulation.MainForm;
@@ -229,6 +231,30 @@ namespace Obsaro.Tests.TransWin
             {
                 File.Delete(Path.Combine(TW.DefaultDataFolder, Dispatcher.TestPlan.Label + ".ssimul.xml"));
             }
+        }
+
+        /// <summary>
+        /// An output toggled in a state on the wired outputs tab is a change: closing the window
+        /// asks to save, and Cancel keeps it open.
+        /// </summary>
+        [Fact]
+        public void ClosingAfterAWiredOutputIsToggledAsksToSave()
+        {
+            WiredOutputsPanel oPanel = (WiredOutputsPanel)m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ETestPlanTab.WiredOutputs, true);
+            oPanel.CellChanged(null, 3, 1, null, "AddWiredOutput", -1, null, null);
+            Dispatcher.IsModelChanged = false;
+            bool bAsked = false;
+            Answer(oDialog =>
+            {
+                bAsked = true;
+                oDialog.DialogResult = DialogResult.Cancel;
+            });
+
+            oPanel.CellChanged(null, 4, 7, null, "ToggleOutput", new Point(0, 0), null, null);
+            m_oForm.Close();
+
+            Assert.True(bAsked);
+            Assert.False(m_oForm.IsDisposed);
         }
 
         [Fact]

@@ -377,6 +377,8 @@ namespace Obsaro.TransWin.StateSimulation
                     // a toggle.
                     grid1.SetImageIndex(ixRow, ixColumn, oLogicOutVal == ELogicOut.High ? 1 : 0);
                     bModelChanged = true;
+                    // The plan is changed (a close asks to save), without the resync.
+                    NotifyModelChanged(false);
                     return;
 
             }
