@@ -604,7 +604,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			if(!oSI.Enabled && ClickedOnDisabledCellBehavior == GridClickedOnDisabledCellBehavior.FreezeSelectionAndCurrentCell)
 				return;
 			if(e.Button == MouseButtons.Left && r > 0 && c > 0)
-				SelectByClick(r, c, e);
+				m_oCurrentCell.WhileMovingTo(r, c, () => SelectByClick(r, c, e));
 			if(e.Button != MouseButtons.Left)
 				return;
 			if(!m_oCurrentCell.MoveTo(r, c))
@@ -645,13 +645,15 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// <summary>
 		/// A click selects the row in row selection (list box) mode, added to the others with Ctrl
 		/// when several may be selected; in cell mode it only clears the selection, the clicked
-		/// cell becoming the current cell.
+		/// cell becoming the current cell. As in the library, the list box mode's selection comes
+		/// as a MouseClick while the current cell moves to the clicked cell (a grid may refuse it,
+		/// e.g. for a header row).
 		/// </summary>
 		private void SelectByClick(int r, int c, MouseEventArgs e)
 		{
 			bool bRows = (AllowSelection & GridSelectionFlags.Row) != 0 && (AllowSelection & GridSelectionFlags.Cell) == 0;
 			GridRangeInfo oRange = bRows ? GridRangeInfo.Row(r) : GridRangeInfo.Empty;
-			GridSelectionChangingEventArgs eChanging = new GridSelectionChangingEventArgs(oRange, GridRangeInfo.Cell(r, c), GridSelectionReason.MouseDown);
+			GridSelectionChangingEventArgs eChanging = new GridSelectionChangingEventArgs(oRange, GridRangeInfo.Cell(r, c), bRows ? GridSelectionReason.MouseClick : GridSelectionReason.MouseDown);
 			OnSelectionChanging(eChanging);
 			if(eChanging.Cancel)
 				return;
@@ -664,7 +666,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				m_oSelections.Ranges.Add(oRange);
 			}
 			Invalidate();
-			RaiseSelectionChanged(new GridSelectionChangedEventArgs(oRange, GridSelectionReason.MouseDown));
+			RaiseSelectionChanged(new GridSelectionChangedEventArgs(oRange, eChanging.Reason));
 		}
 
 		protected override void OnMouseClick(MouseEventArgs e)

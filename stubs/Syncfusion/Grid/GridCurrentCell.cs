@@ -70,6 +70,22 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 		}
 
+		/// <summary>Runs oAction as part of a move to the cell (IsInMoveTo, MoveToRowIndex and MoveToColIndex tell it).</summary>
+		internal void WhileMovingTo(int ixRow, int ixCol, Action oAction)
+		{
+			IsInMoveTo = true;
+			MoveToRowIndex = ixRow;
+			MoveToColIndex = ixCol;
+			try
+			{
+				oAction();
+			}
+			finally
+			{
+				IsInMoveTo = false;
+			}
+		}
+
 		private bool Activate(int ixRow, int ixCol)
 		{
 			GridCurrentCellActivatingEventArgs e = new GridCurrentCellActivatingEventArgs(ixRow, ixCol);

@@ -261,9 +261,12 @@ namespace Obsaro.UI.LeafPanels
 		#region Undo and redo
 		/// <summary>
 		/// Records a change just made: it goes on the undo stack and the redo stack is emptied.
+		/// The panels pass null for a change they record no action for (a find, a plan enabled).
 		/// </summary>
 		public void DoAction(UndoRedoAction oAction)
 		{
+			if(oAction == null)
+				return;
 			oAction.Act(UndoRedoAction.EUndoRedoAction.Initial);
 			if(!SupportsUndoRedo)
 				return;
