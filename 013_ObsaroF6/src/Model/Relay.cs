@@ -1814,6 +1814,9 @@ namespace Obsaro.F6.Model
         public DeviceFunctionBase InsertNewFunction(int ixPosition, EFunctionType eType)
         {
             DeviceFunctionBase oFunction = RelayFunctionBase.Create(eType, UniqueFunctionID(eType), this);
+            // a type the factory doesn't make gives null, as the functions editor expects
+            if (oFunction == null)
+                return null;
             oFunction.InitializeFaults();
             InsertFunction(ixPosition, oFunction);
             return oFunction;
