@@ -53,6 +53,8 @@ namespace Obsaro.PSLib.UI
 				new FileTypeInfo(0, PSX_FILTER.Substring(0, PSX_FILTER.IndexOf('|')), new string[] { "*.psx" },
 					RelayDescriptor.ColumnsInfo, "PSX", FileHelper.DefaultPersonalFolder) };
 			m_oFileBrowserInfo.FileScanner = new RelayFileScanner();
+			// the recent list shows the MRU descriptors' own columns (PSMainForm.UpdateMRU wraps each file in one)
+			m_oFileBrowserInfo.MRUColumnInfo = MRUDescriptor.ColumnsInfo;
 			// The form shows the relay once its tabs are built (StartUI).
 			m_oRelay = Relay.CreateNewRelay();
 			new RelayIOHelper(m_oRelay);
@@ -418,6 +420,8 @@ namespace Obsaro.PSLib.UI
 					IsModelChanged = false;
 					ProtSuite.SingletonInstance.UpdateAllMRUs(oDescriptor);
 				}
+				// the Files tab lists the file just written
+				PSMainForm.RefreshFileBrowserFileList();
 			}
 			catch (Exception ex)
 			{
