@@ -96,6 +96,7 @@ namespace Obsaro.PSLib.UI
                     }
                     else
                     {
+                        m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.TestPlan);
                         m_oMainForm.SelectInnerTabPanelBySelectors(EPSMainTabs.TestPlan, ETestPlanTabs.TestSteps);
                     }
                 }

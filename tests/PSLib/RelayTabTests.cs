@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.IO;
+using Obsaro.PSLib.UI;
+using Obsaro.Tests.Licensing;
+using Obsaro.Tests.UI;
+using Obsaro.UI;
+using Obsaro.UI.Grid;
+using Obsaro.UI.OuterTabPanels;
+using Syncfusion.Windows.Forms.Grid;
+using Xunit;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// The suite's Relay tab and its files (Professional edition): settings imported from an xRIO
+    /// file and compared, an attachment, a relay saved and listed by the Files tab and the recent
+    /// list, opened again from each, and Where am I.
+    /// </summary>
+    public class RelayTabTests
+    {
+        private const string XRIO = "<XRio><CUSTOM><Name>REL670</Name><Block Id=\"ROOT\"><Name>Relay</Name>"
+            + "<Block Id=\"ID_LD0_SYS\"><Name>System</Name><Parameter Id=\"ID_LD0_SYS_FREQ\"><Name>FrNom</Name>"
+            + "<Description>Nominal frequency [11234002]</Description><Value>50</Value></Parameter>"
+            + "<Parameter Id=\"ID_LD0_SYS_MODE\"><Name>OpMode</Name><Value>1</Value><EnumList>"
+            + "<EnumValue EnumId=\"0\">Off</EnumValue><EnumValue EnumId=\"1\">On</EnumValue></EnumList></Parameter></Block>"
+            + "<Block Id=\"ID_GRP1_PDIS\"><Name>Distance</Name><Parameter Id=\"ID_GRP1_PDIS_Z1\"><Name>Z1Reach</Name>"
+            + "<Value>4.25</Value></Parameter></Block></Block></CUSTOM></XRio>";
+
+        private static T Field<T>(object o, string sName)
+        {
+            return (T)o.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Answers the program's open or save file dialog with the path, as a user types it.</summary>
+        private static Action<Form> FileDialogAnswer(string sPath)
+        {
+            return FileDialogAnswer(() => sPath);
+        }
+
+        private static Action<Form> FileDialogAnswer(Func<string> oPath)
+        {
+            return f =>
+            {
+                ComboBox oName = AllControls(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                oName.Text = oPath();
+                f.AcceptButton.PerformClick();
+            };
+        }
+
+        private static IEnumerable<Control> AllControls(Control oParent)
+        {
+            foreach (Control o in oParent.Controls)
+            {
+                yield return o;
+                foreach (Control oChild in AllControls(o))
+                    yield return oChild;
+            }
+        }
+
+        private static FilesTabPanel Files(PSMainForm oForm)
+        {
+            return (FilesTabPanel)typeof(PSMainForm).GetField("m_oPnlFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+        }
+
+        /// <summary>The Files tab's scan (started by a save) has reported before the test goes on.</summary>
+        private static void ScanEnded(PSMainForm oForm)
+        {
+            System.Threading.Thread oScan = (System.Threading.Thread)Field<object>(oForm.PSDispatcher.FileBrowserInfo.FileScanner, "m_oThread");
+            UiHost.PumpUntil(() => oScan == null || !oScan.IsAlive, 20000);
+            UiHost.Pump(200);
+        }
+
+        /// <summary>The Relay tab's panel, opened as a user clicks its tab.</summary>
+        private static T DeviceLeaf<T>(PSMainForm oForm, EDeviceTabs eTab)
+        {
+            oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+            Application.DoEvents();
+            ((OuterTabPanelBase)oForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).SelectInnerTabPageBySelector(eTab);
+            Application.DoEvents();
+            return (T)(object)oForm.CurrentLeaf;
+        }
+
+        private static void Dispose(PSMainForm oForm)
+        {
+            oForm.PSDispatcher.ModelNeedsSave = false;
+            oForm.Dispose();
+        }
+
+        [Fact]
+        public void SettingsImportedFromXrioComparedAndAnAttachmentAreInThePsxOpenedAgain()
+        {
+            string sDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h22-" + Guid.NewGuid().ToString("N"))).FullName;
+            string sXrio = Path.Combine(sDir, "relay.xrio");
+            string sNote = Path.Combine(sDir, "note.txt");
+            string sPsx = Path.Combine(sDir, "relay.psx");
+            File.WriteAllText(sXrio, XRIO);
+            File.WriteAllText(sNote, "commissioning note");
+            DialogDriver oDriver = new DialogDriver()
+                .On("DialogForm", FileDialogAnswer(sXrio))
+                .On("SettingCompareDialog", DialogDriver.Close)
+                .On("DialogForm", FileDialogAnswer(sNote));
+            oDriver.Run(() =>
+            {
+                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                PSDispatcher oDispatcher = oForm.PSDispatcher;
+                Relay oRelay = oDispatcher.Relay;
+                SettingsPanel oSettings = DeviceLeaf<SettingsPanel>(oForm, EDeviceTabs.Settings);
+                BoundGrid oGlobal = Field<BoundGrid>(oSettings, "gridGlobalSettings");
+                BoundGrid oSnapshots = Field<BoundGrid>(oSettings, "gridSnapshot");
+                // the find of an empty grid finds nothing and records nothing
+                oSettings.CellChanged(oGlobal, 2, 6, 0, "FindSetting", null, null, null);
+                oRelay.UpdateSetting("CTRatio", -1, "400", "CTRatio", true);
+                oSettings.CellChanged(oSnapshots, 2, 1, 0, "AddSnapshot", null, null, null);
+
+                typeof(SettingsPanel).GetMethod("ImportXRIO", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oSettings, null);
+                Assert.Equal("50", oRelay.FindSetting("FrNom", -1).Value);
+                Assert.Equal("On", oRelay.FindSetting("OpMode", -1).Value);
+                Assert.Equal("4.25", oRelay.FindSetting("Z1Reach", 0).Value);
+
+                // the snapshot selected, its banner's Compare button clicked
+                oSnapshots.SelectRow(3);
+                System.Drawing.Rectangle rCompare = oSnapshots.RangeInfoToRectangle(GridRangeInfo.Cell(1, 4));
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oSnapshots,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, rCompare.X + rCompare.Width / 2, rCompare.Y + rCompare.Height / 2, 0) });
+
+                // a function type this model has no class for adds nothing
+                Assert.Null(oRelay.InsertNewFunction(0, EFunctionType.PhaseDist));
+                AttachmentsPanel oAttachments = DeviceLeaf<AttachmentsPanel>(oForm, EDeviceTabs.Attachments);
+                oAttachments.CellChanged(Field<BoundGrid>(oAttachments, "grid1"), 3, 1, -1, "ADDDOC", null, null, null);
+                Assert.Single(oRelay.AttachedDocuments);
+
+                Assert.NotNull(oRelay.IOHelper.SaveRelay(sPsx, false, false));
+                oDispatcher.CreateNewRelay(false);
+                oDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sPsx) }, EFileOpenType.UseDefault, true);
+                oRelay = oDispatcher.Relay;
+                Assert.Equal("400", oRelay.FindSetting("CTRatio", -1).Value);
+                Assert.Equal("4.25", oRelay.FindSetting("Z1Reach", 0).Value);
+                Assert.Single(oRelay.SettingsSnapshots);
+                Assert.Equal("note.txt", oRelay.AttachedDocuments[0].Label);
+                Dispose(oForm);
+                return true;
+            });
+            Assert.Contains("SettingCompareDialog", oDriver.Seen);
+            Directory.Delete(sDir, true);
+        }
+            /// <summary>A relay saved as a user saves it, into the folder the Files tab browses.</summary>
+        private static string SaveIntoBrowsedFolder(PSMainForm oForm, string sSerial)
+        {
+            string sPsx = Path.Combine(((Obsaro.UI.LeafPanels.FileBrowser)Files(oForm).FileBrowser).Folder, "h22-" + Guid.NewGuid().ToString("N") + ".psx");
+            s_sSaveAs = sPsx;
+            oForm.PSDispatcher.Relay.OldNameplates.Relay.SerialNumber = sSerial;
+            oForm.PSDispatcher.NotifyModelChanged();
+            Assert.True(oForm.PSDispatcher.SaveRelay(true, false));
+            ScanEnded(oForm);
+            return sPsx;
+        }
+
+        private static string s_sSaveAs;
+
+        [Fact]
+        public void ARelaySavedIsListedByTheFilesTabAndOpensFromIt()
+        {
+            string sPsx = null;
+            new DialogDriver().On("DialogForm", FileDialogAnswer(() => s_sSaveAs)).Run(() =>
+            {
+                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                sPsx = SaveIntoBrowsedFolder(oForm, "SN-22-0051");
+                ListView oList = Files(oForm).FileBrowser.List;
+                ListViewItem oItem = oList.Items.Cast<ListViewItem>().Single(i => ((IFileDescriptor)i.Tag).FullPath == sPsx);
+                Assert.Equal(Path.GetFileName(sPsx), oItem.Text);
+
+                oForm.PSDispatcher.CreateNewRelay(false);
+                oItem.Selected = true;
+                Files(oForm).FileBrowser.OpenSelectedFiles();
+                Assert.Equal(sPsx, oForm.PSDispatcher.PackagePath);
+                Assert.Equal("SN-22-0051", oForm.PSDispatcher.Relay.OldNameplates.Relay.SerialNumber);
+                Dispose(oForm);
+                return true;
+            });
+            File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void TheRecentListShowsEachColumnUnderItsHeadingAndOpensTheFile()
+        {
+            string sPsx = null;
+            new DialogDriver().On("DialogForm", FileDialogAnswer(() => s_sSaveAs)).Run(() =>
+            {
+                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                sPsx = SaveIntoBrowsedFolder(oForm, "SN-22-0052");
+                oForm.SelectOuterTabPageBySelector(ECysaRoMainTabs.Files);
+                Files(oForm).SelectInnerTabPageBySelector(EFilePanelTab.Recent);
+                Application.DoEvents();
+                ListView oRecent = Files(oForm).MruPanel.List;
+                Assert.Equal(MRUDescriptor.ColumnsInfo.Select(c => c.Text), oRecent.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+                ListViewItem oItem = oRecent.Items[0];
+                Assert.Equal(Path.GetFileName(sPsx), oItem.SubItems[1].Text);
+
+                oForm.PSDispatcher.CreateNewRelay(false);
+                oItem.Selected = true;
+                Files(oForm).MruPanel.OpenSelectedFiles();
+                Assert.Equal(sPsx, oForm.PSDispatcher.PackagePath);
+                Assert.Equal("SN-22-0052", oForm.PSDispatcher.Relay.OldNameplates.Relay.SerialNumber);
+                Dispose(oForm);
+                return true;
+            });
+            File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void WhereAmIGoesToTheTestStepsOfTheOpenPlan()
+        {
+            DialogDriver oDriver = new DialogDriver().On("WhereAmIDialog", f => DialogDriver.Click(f, "btnGoTo"));
+            oDriver.Run(() =>
+            {
+                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+                ((Button)oForm.Controls.Find("btnWhereAmI", true)[0]).PerformClick();
+                Assert.Equal(EPSMainTabs.TestPlan, oForm.OuterTabSelector);
+                Assert.IsType<TestStepsPanel>(oForm.CurrentLeaf);
+                Dispose(oForm);
+                return true;
+            });
+            Assert.Equal(new[] { "WhereAmIDialog" }, oDriver.Seen);
+        }
+    }
+}
