@@ -878,9 +878,19 @@ namespace Obsaro.PSLib.UI {
             VectorCalcToolsPanel.LaunchVectorCalculator();
         }
 
+        // where 013's BuildEditButtonSubMenu puts the items this form indexes 0 to 24
+        private static readonly int[] s_aixEditItemsOf013 = { 0, 1, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 21, 22, 31, 32, 33, 34 };
+
         private void menuEdit_BeforePopup(object sender, CancelMouseEventArgs e) {
             // The indices below must match the order of items built by BuildEditButtonSubMenu.
             BarItems oParentItems = m_oMenuEdit.ParentBarItem.Items;
+            // 013 builds more items than the indices below know (station battery at 2, a function
+            // Insert, the fault and element groups): those stay hidden, the others are indexed as
+            // s_aixEditItemsOf013 maps them.
+            BarItems oItemsOf013 = oParentItems;
+            oParentItems = new BarItems();
+            foreach (BarItem oItem in oItemsOf013) { oItem.Visible = false; }
+            foreach (int ix in s_aixEditItemsOf013) { oParentItems.Add(oItemsOf013[ix]); }
             oParentItems[0].Visible = !ProtSuite.IsElectricianProduct && !ProtSuite.IsInspectorProduct;
             oParentItems[1].Visible = ProtSuite.IsDeveloperProduct;
             oParentItems[2].Visible = !ProtSuite.IsElectricianProduct;
@@ -1609,6 +1619,8 @@ namespace Obsaro.PSLib.UI {
         private void CreatePopupMenu_Edit() {
             m_oMenuEdit= new PopupMenu();
             m_oMenuEdit.ParentBarItem = F6.UI.CommonMenuElements.BuildEditButtonSubMenu(new EventHandler(menuEdit_Clicked));
+            // 013 tags its move-to item Undefined; menuEdit_Clicked asks for the position on To
+            m_oMenuEdit.ParentBarItem.Items[18].Tag = EItemMove.To;
             m_oMenuEdit.BeforePopup += new CancelMouseEventHandler(menuEdit_BeforePopup);
         }
         #endregion
