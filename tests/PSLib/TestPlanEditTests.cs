@@ -48,6 +48,21 @@ namespace Obsaro.Tests.PSLib
             return cItems;
         }
 
+        /// <summary> The Edit menu's item at the path of texts clicked. </summary>
+        private void ClickEdit(params string[] asPath)
+        {
+            ToolStripItemCollection cItems = ClickEdit();
+            ToolStripMenuItem oItem = null;
+            foreach (string sText in asPath)
+            {
+                oItem = cItems.OfType<ToolStripMenuItem>().Single(i => i.Text == sText);
+                cItems = oItem.DropDownItems;
+            }
+            Assert.True(oItem.Enabled);
+            oItem.PerformClick();
+            UiHost.Pump(100);
+        }
+
         private static IEnumerable<Control> Controls(Control oParent)
         {
             foreach (Control o in oParent.Controls)
@@ -69,6 +84,30 @@ namespace Obsaro.Tests.PSLib
             Assert.Contains(F6SR.EItemMove_Down_Test, cShown);
             Assert.DoesNotContain(F6SR.MenuNewPlan, cShown);
             Assert.DoesNotContain(F6SR.MenuNewStaBattery, cShown);
+        }
+
+        [Fact]
+        public void StepsAndPlansAreCopiedAndPastedFromTheEditMenu()
+        {
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+
+            ClickEdit(F6SR.AddTestMenu_AppendCopy, F6SR.Menu_ExcludeResults);
+            ClickEdit(F6SR.MenuTestCopy);
+            ClickEdit(F6SR.AddTestMenu_AppendClipboard, F6SR.Menu_IncludeResults);
+            ClickEdit(F6SR.EItemMove_Up_Test);
+
+            Assert.Equal(3, Dispatcher.TestPlan.Tests.Count);
+            Assert.Equal(1, Dispatcher.TestPlan.SelectedTestIndex);
+            Assert.All(Dispatcher.TestPlan.Tests, t => Assert.IsType<DocumentsStep>(t));
+
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device));
+            UiHost.Pump(200);
+            ClickEdit(F6SR.MenuPlanCopy);
+            ClickEdit(F6SR.AddPlanMenu_AppendClipboard, F6SR.Menu_IncludeResults);
+
+            Assert.Equal(2, Dispatcher.Relay.IOHelper.TestPlanCount);
+            Assert.Equal(3, Dispatcher.TestPlan.Tests.Count);
+            Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanIndexOf(Dispatcher.TestPlan));
         }
     }
 }

@@ -563,6 +563,9 @@ namespace Obsaro.PSLib.UI
 		/// </summary>
 		public void HandleEditAction(object oSender, EEditHint eHint, int ixPosition = 0)
 		{
+			// a copy's results are left out when the menu's Exclude results item carries the bit
+			bool bExcludeResults = (eHint & EEditHint.ExcludeResults) != 0;
+			eHint &= ~EEditHint.ExcludeResults;
 			switch (eHint)
 			{
 				case EEditHint.CreateRelay:
@@ -579,6 +582,25 @@ namespace Obsaro.PSLib.UI
 				case EEditHint.InsertTestPlanBuilderTests:
 					using (TestPlanWizardDialog oWizard = new TestPlanWizardDialog(this, eHint, ixPosition))
 						oWizard.ShowDialog(m_oMainForm);
+					break;
+				case EEditHint.CopyPlanToClipboard:
+					if (m_cMultiSelectPlans.Count > 0)
+						ClipboardHelper.SaveTestPlansToClipboard(m_oRelay, m_cMultiSelectPlans);
+					else if (m_oTestPlan != null)
+						ClipboardHelper.SaveTestPlanToClipboard(m_oRelay, m_oTestPlan);
+					break;
+				case EEditHint.AppendPlanClone:
+				case EEditHint.InsertPlanClone:
+				case EEditHint.AppendPlanClipboard:
+				case EEditHint.InsertPlanClipboard:
+					InsertPlanCopies(eHint, (eHint & EEditHint.Append) != 0 ? m_oRelay.IOHelper.TestPlanCount : Math.Max(0, ixPosition - 1), bExcludeResults);
+					break;
+				case EEditHint.AppendTestClone:
+				case EEditHint.InsertTestClone:
+				case EEditHint.AppendTestClipboard:
+				case EEditHint.InsertTestClipboard:
+					if (m_oTestPlan != null)
+						InsertTestCopies(eHint, (eHint & EEditHint.Append) != 0 ? m_oTestPlan.Tests.Count : ixPosition, bExcludeResults);
 					break;
 				case EEditHint.CopyTestToClipboard:
 					if (Test is ProtectionSuiteTestBase)
@@ -599,6 +621,58 @@ namespace Obsaro.PSLib.UI
 					MessageBox.Show(m_oMainForm, F6.F6Shared.Localizer.EnumString(typeof(EEditHint), eHint), Application.ProductName);
 					break;
 			}
+		}
+
+		/// <summary>
+		/// Copies of the selected plans (else the open one) or the plans on the clipboard, inserted
+		/// from ixPosition on; the first becomes the open plan.
+		/// </summary>
+		private void InsertPlanCopies(EEditHint eHint, int ixPosition, bool bExcludeResults)
+		{
+			List<PlanPlusProxy> cPlans = new List<PlanPlusProxy>();
+			if (eHint == EEditHint.AppendPlanClipboard || eHint == EEditHint.InsertPlanClipboard)
+				cPlans = ClipboardHelper.GetTestPlans(m_oMainForm);
+			else
+				foreach (TestPlanDescriptor oDescriptor in m_cMultiSelectPlans.Count > 0 ? m_cMultiSelectPlans : new List<TestPlanDescriptor> { m_oTestPlanDescriptor })
+					if (oDescriptor != null)
+						cPlans.Add(new PlanPlusProxy((ProtectionSuiteTestPlan)m_oRelay.IOHelper.OpenTestPlan(oDescriptor).Clone(), null));
+			if (cPlans.Count == 0)
+				return;
+			for (int i = 0; i < cPlans.Count; i++)
+			{
+				cPlans[i].Plan.Relay = m_oRelay;
+				if (bExcludeResults)
+					cPlans[i].Plan.ClearResultsInTests(UserName, null, EClearResultsSelector.All);
+				m_oRelay.IOHelper.InsertTestPlan(cPlans[i].Plan, cPlans[i].Proxy, ixPosition + i);
+			}
+			SelectTestPlanAt(ixPosition);
+			NotifyModelChanged(true);
+		}
+
+		/// <summary>
+		/// Copies of the selected tests (else the open one) or the tests on the clipboard, inserted
+		/// in the open plan from ixPosition on; the first becomes the selected test.
+		/// </summary>
+		private void InsertTestCopies(EEditHint eHint, int ixPosition, bool bExcludeResults)
+		{
+			List<TestPlusProxy> cTests = new List<TestPlusProxy>();
+			if (eHint == EEditHint.AppendTestClipboard || eHint == EEditHint.InsertTestClipboard)
+				cTests = ClipboardHelper.GetTests(m_oMainForm, m_oTestPlan);
+			else
+				foreach (TestBase oTest in m_cMultiSelectTests.Count > 0 ? m_cMultiSelectTests : new List<ProtectionSuiteTestBase> { Test as ProtectionSuiteTestBase })
+					if (oTest != null)
+						cTests.Add(new TestPlusProxy((ProtectionSuiteTestBase)oTest.Clone(), new TestProxy()));
+			if (cTests.Count == 0)
+				return;
+			for (int i = 0; i < cTests.Count; i++)
+			{
+				if (bExcludeResults)
+					cTests[i].Test.ClearResults(UserName, EClearResultsSelector.All);
+				m_oTestPlan.InsertNewTest(cTests[i].Test, cTests[i].Proxy, ixPosition + i);
+			}
+			m_oTestPlan.SelectedTestIndex = ixPosition;
+			UpdateTestNavigator();
+			NotifyModelChanged(true);
 		}
 
 		private void InsertNewTestPlan(int ixPosition)
