@@ -865,7 +865,13 @@ namespace Obsaro.PSLib.UI
 			if (oState == null)
 				return;
 			string sStatus = !string.IsNullOrEmpty(oState.StatusText) ? oState.StatusText : F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), oState.Progress);
-			m_oMainForm.SetProgress(sStatus);
+			// the title follows the test the runner is on (a plan run goes through several)
+			if (oState.CurrentTest != null)
+				m_oMainForm.SetProgress(oState.CurrentTest.Label, sStatus);
+			else
+				m_oMainForm.SetProgress(sStatus);
+			if (oState.Progress == ETestProgress.NewTestSelected)
+				UpdateTestNavigator();
 			LeafPanelBase oLeaf = m_oMainForm.CurrentLeaf as LeafPanelBase;
 			if (oLeaf != null)
 				oLeaf.HandleTestProgressChanged(oState);

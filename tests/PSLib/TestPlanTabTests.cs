@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using F6TestSet;
+using Obsaro.F6.Model;
+using Obsaro.F6.UI;
+using Obsaro.PSLib.UI;
+using Obsaro.Tests.UI;
+using Obsaro.UI.Shared;
+using Syncfusion.Windows.Forms.Tools;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
+using Xunit;
+using F6SR = Obsaro.F6.LocalizedStrings.SR;
+using PSSR = Obsaro.PSLib.LocalizedStrings.SR;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// The Test Plan tab of the suite's main window: its Edit menu, the plans list and a plan run
+    /// on the F6 test-set stand-in.
+    /// </summary>
+    public class TestPlanTabTests : IDisposable
+    {
+        private readonly PSMainForm m_oForm;
+        private readonly List<string> m_cMessages = new List<string>();
+        private readonly Timer m_oAnswer = new Timer { Interval = 200 };
+
+        public TestPlanTabTests()
+        {
+            // a message box the window shows is read and closed, as a user would
+            m_oAnswer.Tick += (s, e) =>
+            {
+                foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    m_cMessages.Add(string.Join("|", oBox.Controls.Cast<Control>().Select(c => c.Text)));
+                    oBox.Close();
+                }
+            };
+            m_oAnswer.Start();
+            Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
+            m_oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+            m_oForm.Show();
+            // the window's start verifies the instrument on a thread that reports to the
+            // instruments panel: it has ended before a test goes on
+            Control oVerify = Dispatcher.InstrumentPanel.Controls.Find("btnVerify", true).Single();
+            Assert.True(UiHost.PumpUntil(() => oVerify.Enabled, 30000));
+            UiHost.Pump(300);
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.TestPlan));
+            UiHost.Pump(200);
+        }
+
+        public void Dispose()
+        {
+            m_oAnswer.Dispose();
+            m_oForm.PSDispatcher.ModelNeedsSave = false;
+            UiHost.Pump(300);
+            m_oForm.Dispose();
+            Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
+        }
+
+        private PSDispatcher Dispatcher { get { return m_oForm.PSDispatcher; } }
+
+        /// <summary> The Edit hint button clicked; the items of the menu it shows. </summary>
+        private ToolStripItemCollection ClickEdit()
+        {
+            HintPanelButton oEdit = Controls(m_oForm).OfType<HintPanelButton>().Single(b => b.Visible && b.Text == CysaRo.LocalizedStrings.SR.HintBtn_Edit);
+            oEdit.PerformClick();
+            return ShownItems("m_oMenuEdit");
+        }
+
+        private ToolStripItemCollection ShownItems(string sMenu)
+        {
+            PopupMenu oMenu = (PopupMenu)typeof(PSMainForm).GetField(sMenu, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_oForm);
+            ToolStripItemCollection cItems = oMenu.ShownMenu.Items;
+            oMenu.ShownMenu.Close();
+            return cItems;
+        }
+
+        /// <summary> The Run button's arrow clicked: its menu's item of that text chosen. </summary>
+        private void ClickRun(string sItem)
+        {
+            HintPanelButton oRun = Controls(m_oForm).OfType<HintPanelButton>().Single(b => b.Visible && (EButtonHint)b.Tag == EButtonHint.Run);
+            typeof(PSMainForm).GetMethod("ShowHintButtonPopupMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_oForm, new object[] { oRun, EButtonHint.Run });
+            ShownItems("m_oMenuRun").OfType<ToolStripMenuItem>().Single(i => i.Text == sItem).PerformClick();
+        }
+
+        /// <summary> The Instrument tab set to an F6 on this machine, as the user types it. </summary>
+        private void ChooseF6OnThisMachine()
+        {
+            F6InstrumentPanel oPanel = Dispatcher.InstrumentPanel;
+            ((RadioButton)oPanel.Controls.Find("rbF6x", true).Single()).Checked = true;
+            ((RadioButton)oPanel.Controls.Find("rbLan", true).Single()).Checked = true;
+            long[] aiAddress = { 127, 0, 0, 1 };
+            for (int i = 0; i < 4; i++)
+                ((IntegerTextBox)oPanel.Controls.Find("ip" + (i + 1), true).Single()).IntegerValue = aiAddress[i];
+        }
+
+        /// <summary> The Edit menu's item at the path of texts clicked. </summary>
+        private void ClickEdit(params string[] asPath)
+        {
+            ToolStripItemCollection cItems = ClickEdit();
+            ToolStripMenuItem oItem = null;
+            foreach (string sText in asPath)
+            {
+                oItem = cItems.OfType<ToolStripMenuItem>().Single(i => i.Text == sText);
+                cItems = oItem.DropDownItems;
+            }
+            Assert.True(oItem.Enabled);
+            oItem.PerformClick();
+            UiHost.Pump(100);
+        }
+
+        private static IEnumerable<Control> Controls(Control oParent)
+        {
+            foreach (Control o in oParent.Controls)
+            {
+                yield return o;
+                foreach (Control oChild in Controls(o))
+                    yield return oChild;
+            }
+        }
+
+        [Fact]
+        public void TheEditMenuOfTheStepsOffersTheStepActions()
+        {
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+
+            List<string> cShown = ClickEdit().OfType<ToolStripMenuItem>().Select(i => i.Text).ToList();
+
+            Assert.Contains(F6SR.MenuTestCopy, cShown);
+            Assert.Contains(F6SR.EItemMove_Down_Test, cShown);
+            Assert.DoesNotContain(F6SR.MenuNewPlan, cShown);
+            Assert.DoesNotContain(F6SR.MenuNewStaBattery, cShown);
+        }
+
+        [Fact]
+        public void StepsAndPlansAreCopiedAndPastedFromTheEditMenu()
+        {
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+
+            ClickEdit(F6SR.AddTestMenu_AppendCopy, F6SR.Menu_ExcludeResults);
+            ClickEdit(F6SR.MenuTestCopy);
+            ClickEdit(F6SR.AddTestMenu_AppendClipboard, F6SR.Menu_IncludeResults);
+            ClickEdit(F6SR.EItemMove_Up_Test);
+
+            Assert.Equal(3, Dispatcher.TestPlan.Tests.Count);
+            Assert.Equal(1, Dispatcher.TestPlan.SelectedTestIndex);
+            Assert.All(Dispatcher.TestPlan.Tests, t => Assert.IsType<DocumentsStep>(t));
+
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device));
+            UiHost.Pump(200);
+            ClickEdit(F6SR.MenuPlanCopy);
+            ClickEdit(F6SR.AddPlanMenu_AppendClipboard, F6SR.Menu_IncludeResults);
+
+            Assert.Equal(2, Dispatcher.Relay.IOHelper.TestPlanCount);
+            Assert.Equal(3, Dispatcher.TestPlan.Tests.Count);
+            Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanIndexOf(Dispatcher.TestPlan));
+        }
+
+        [Fact]
+        public void ThePlanRunsFromTheTestPlanTabShowingEachStepItRuns()
+        {
+            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
+            {
+                oSet.Start();
+                ChooseF6OnThisMachine();
+                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+                TestProgressForm oProgress = null;
+                List<string> cShown = new List<string>();
+
+                ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+                // each document step waits for the user's Continue on the progress window
+                for (int i = 0; i < 2; i++)
+                {
+                    Button oContinue = null;
+                    Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 15000));
+                    oProgress = (TestProgressForm)oContinue.FindForm();
+                    cShown.Add(oProgress.Title);
+                    oContinue.PerformClick();
+                    UiHost.PumpUntil(() => !oContinue.Visible, 5000);
+                }
+                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 15000));
+
+                Assert.Empty(m_cMessages);
+                Assert.Equal(Dispatcher.TestPlan.Tests.Select(t => t.Label), cShown);
+                Assert.All(Dispatcher.TestPlan.Tests, t => Assert.True(((DocumentsStep)t).HasAnyResults));
+            }
+        }
+    }
+}
