@@ -65,6 +65,18 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void RateOfChangeAndPmuKindsAddTheirTests()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.ROCOF))
+            {
+                Assert.Equal(EPSTestStepType.ROCOF, ((ProtectionSuiteTestBase)oMainForm.PSDispatcher.Test).TestType);
+                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.PMU, -1);
+                Assert.True(oMainForm.PSDispatcher.TestPlan.Tests.Count > 2);
+                Assert.All(oMainForm.PSDispatcher.TestPlan.Tests.GetRange(1, oMainForm.PSDispatcher.TestPlan.Tests.Count - 1), t => Assert.IsAssignableFrom<PmuTestBase>(t));
+            }
+        }
+
+        [Fact]
         public void ExternStepsArgumentsTypedInItsOverviewStay()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.ExternalProgram))

@@ -619,10 +619,19 @@ namespace Obsaro.PSLib.UI
 		{
 			if (m_oTestPlan == null)
 				return;
-			ProtectionSuiteTestBase oTest = CreateTest(oTestKind);
+			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
+			// The PMU group: a test of each PMU kind the model makes, but the combined bandwidth one
+			if (EPSTestStepType.PMU.Equals(oTestKind))
+			{
+				int cBefore = m_oTestPlan.Tests.Count;
+				foreach (EPmuTest ePmuTest in Enum.GetValues(typeof(EPmuTest)))
+					if (ePmuTest != EPmuTest.PhasePlusAmplitudeBandwidth)
+						InsertTests(ePmuTest, ixPosition - 1 + m_oTestPlan.Tests.Count - cBefore);
+				return;
+			}
+			ProtectionSuiteTestBase oTest = CreateTest(oTestKind, m_oRelay);
 			if (oTest == null)
 				return;
-			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
 			oTest.ParentPlan = m_oTestPlan;
 			oTest.SetChangeInfoForNewTest(UserName);
 			oTest.InitializeNewTest(m_oRelay, null);
@@ -635,10 +644,12 @@ namespace Obsaro.PSLib.UI
 			UpdateTestNavigator();
 		}
 
-		private static ProtectionSuiteTestBase CreateTest(object oTestKind)
+		private static ProtectionSuiteTestBase CreateTest(object oTestKind, Relay oRelay)
 		{
 			if (oTestKind is EProtestGRT)
 				return new GenericResponseTest { ProtestMacro = (EProtestGRT)oTestKind };
+			if (oTestKind is EPmuTest)
+				return PmuTestBase.MakePMUTest((EPmuTest)oTestKind, oRelay, oRelay.PMUInfo.DefaultResponseTime.CurrentValueInSeconds);
 			if (!(oTestKind is EPSTestStepType))
 				return null;
 			switch ((EPSTestStepType)oTestKind)
@@ -668,8 +679,18 @@ namespace Obsaro.PSLib.UI
 				case EPSTestStepType.ControlPanel: return new ControlPanelStep();
 				case EPSTestStepType.RecordOnly: return new RecordOnlyStep();
 				case EPSTestStepType.Harmonic: return new HarmonicsTest();
+				case EPSTestStepType.ROCOF: return RateOfChangeTest(EActionType.Freq);
+				case EPSTestStepType.ROCOV: return RateOfChangeTest(EActionType.Voltage);
+				case EPSTestStepType.ROCOC: return RateOfChangeTest(EActionType.Current);
 			}
 			return null;
+		}
+
+		private static GenericResponseTest RateOfChangeTest(EActionType eAction)
+		{
+			GenericResponseTest oTest = new GenericResponseTest();
+			oTest.SetupROC(eAction);
+			return oTest;
 		}
 		#endregion
 
