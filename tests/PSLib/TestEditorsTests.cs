@@ -47,6 +47,7 @@ namespace Obsaro.Tests.PSLib
         [InlineData(EPSTestStepType.BatteryStep, typeof(BatteryPanel))]
         [InlineData(EPSTestStepType.RecordOnly, typeof(RecordOnlyDetailsPanel))]
         [InlineData(EPSTestStepType.Harmonic, typeof(HarmonicRampDetailsPanel))]
+        [InlineData(EPSTestStepType.TransientPlayback, typeof(TransPlaybackDetailsPanel))]
         public void DetailsTabShowsTheEditorsOfTheTestsKind(EPSTestStepType eKind, Type oPanelType)
         {
             using (PSMainForm oMainForm = WithNewTest(eKind))

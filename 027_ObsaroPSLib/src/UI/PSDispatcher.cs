@@ -635,6 +635,10 @@ namespace Obsaro.PSLib.UI
 			oTest.ParentPlan = m_oTestPlan;
 			oTest.SetChangeInfoForNewTest(UserName);
 			oTest.InitializeNewTest(m_oRelay, null);
+			// A new playback test starts with one state (and so its signal generator with the
+			// state's swing part), empty until the user sizes it, as a state the States tab inserts.
+			if (oTest is TransientPlaybackTest)
+				oTest.InsertStateAt(0, new PlaybackState { StartSample = 1, EndSample = 0 });
 			oTest.SetupDefaultRecording();
 			// A test without states gets no state trigger: it records at once, as a loaded one does.
 			if (oTest.RecordingModel != null && oTest.RecordingModel.Trigger == null)
