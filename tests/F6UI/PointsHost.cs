@@ -73,7 +73,8 @@ namespace Obsaro.Tests.F6UI
                 if (oBox == null)
                     return;
                 oTimer.Stop();
-                sMessage = string.Join(" ", oBox.Controls.OfType<Control>().Select(c => c.Text)) + " " + oBox.Text;
+                // Mono's message box paints its text (kept in msgbox_text) instead of showing it in a control
+                sMessage = string.Join(" ", oBox.Controls.OfType<Control>().Select(c => c.Text)) + " " + oBox.Text + " " + oBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(oBox);
                 UiHost.Shot("refused-edit");
                 oBox.Close();
             };

@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.UI;
+using Obsaro.Tests.F6UI;
+using Obsaro.UI.Shared;
 using Obsaro.UI.Grid;
 using Obsaro.UI.OuterTabPanels;
 using Xunit;
@@ -74,6 +76,66 @@ namespace Obsaro.Tests.PSLib
                 oMainForm.PSDispatcher.InsertTests(EPSTestStepType.PMU, -1);
                 Assert.True(oMainForm.PSDispatcher.TestPlan.Tests.Count > 2);
                 Assert.All(oMainForm.PSDispatcher.TestPlan.Tests.GetRange(1, oMainForm.PSDispatcher.TestPlan.Tests.Count - 1), t => Assert.IsAssignableFrom<PmuTestBase>(t));
+            }
+        }
+
+        private static BoundGrid GridOf(PSMainForm oMainForm, object eInnerTab, string sGrid)
+        {
+            ShowDetails(oMainForm);
+            object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, eInnerTab, true);
+            Pump();
+            return F6PanelHost.Field<BoundGrid>(oPanel, sGrid);
+        }
+
+        [Fact]
+        public void ResponseTestsFrequencyAboveTheLimitIsRefusedAndOneWithinReachesTheTest()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.ResponseTest))
+            {
+                BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridStates");
+                SourceStateInfo oIA = ((GenericResponseTest)oMainForm.PSDispatcher.Test).SourceInfo[3].ActionInfo;
+                bool bTaken;
+                string sMessage = PointsHost.DismissMessage(() => PointsHost.Type(oGrid, 7, 13, "3000"), out bTaken);
+                Assert.False(bTaken);
+                Assert.Contains("2200", sMessage);
+                Assert.Equal(60.0, oIA.Frequency.CurrentValue);
+                Assert.True(PointsHost.Type(oGrid, 7, 13, "50"));
+                Assert.Equal(50.0, oIA.Frequency.CurrentValue);
+            }
+        }
+
+        [Fact]
+        public void StateSimulationsDurationTypedInItsSummaryReachesTheState()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.StateSimulation))
+            {
+                BoundGrid oGrid = GridOf(oMainForm, ESSimTabs.StateSummary, "grid1");
+                bool bTaken;
+                Assert.Null(PointsHost.DismissMessage(() => PointsHost.Type(oGrid, 12, 8, "500"), out bTaken));
+                Assert.True(bTaken);
+                Assert.Equal(0.5, ((StateSimulationState)oMainForm.PSDispatcher.Test.States[0]).MaxDurationTime.CurrentValueInSeconds, 6);
+            }
+        }
+
+        [Fact]
+        public void DifferentialPlotsPresetTapTypedInItsOverviewReachesTheTest()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EProtestGRT.PLOTII))
+            {
+                BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridDiffDetails");
+                Assert.True(PointsHost.Type(oGrid, 6, 2, "2.5"));
+                Assert.Equal(2.5, ((ResponseTestSearchBase)((GenericResponseTest)oMainForm.PSDispatcher.Test).ResponseTest).DifferentialInfo.PresetTap.CurrentValue);
+            }
+        }
+
+        [Fact]
+        public void PlaybackSwingSourceAmplitudeTypedInItsModelGridReachesTheTest()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.TransientPlayback))
+            {
+                BoundGrid oGrid = GridOf(oMainForm, ETransTabs.Swing, "gridModel");
+                Assert.True(PointsHost.Type(oGrid, 4, 4, "67"));
+                Assert.Equal(67.0, ((TransientPlaybackTest)oMainForm.PSDispatcher.Test).SignalGenerator.SwingComponents[0].Source1Voltage.Amplitude.CurrentValue);
             }
         }
 
