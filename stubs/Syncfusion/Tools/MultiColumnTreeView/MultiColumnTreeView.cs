@@ -124,6 +124,9 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 
 		public TreeNodeAdv()
 		{
+			// SubItems[0] stands for the node's own (first) column, as in the library: the
+			// callers' sub-item indices are column indices.
+			m_cSubItems.Add(new TreeNodeAdvSubItem());
 			m_cNodes = new TreeNodeAdvCollection(this);
 			Visible = true;
 			ShowCheckBox = true;
@@ -137,6 +140,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 
 		public TreeNodeAdv(TreeNodeAdvSubItem[] aoSubItems) : this()
 		{
+			m_cSubItems.Clear();
 			m_cSubItems.AddRange(aoSubItems);
 		}
 
@@ -366,10 +370,10 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 				e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
 			int iFirstRight = Columns.Count > 0 ? Columns[0].Width : m_oTree.ClientSize.Width;
 			TextRenderer.DrawText(e.Graphics, n.Text, Font, new Rectangle(e.Bounds.Left, e.Bounds.Top, Math.Max(0, iFirstRight - e.Bounds.Left), e.Bounds.Height), oFore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
-			for(int i = 0; i < n.SubItems.Count && i + 1 < Columns.Count; i++)
+			for(int i = 1; i < n.SubItems.Count && i < Columns.Count; i++)
 			{
 				TreeNodeAdvSubItem oSub = n.SubItems[i];
-				Rectangle r = new Rectangle(ColumnLeft(i + 1), e.Bounds.Top, Columns[i + 1].Width, e.Bounds.Height);
+				Rectangle r = new Rectangle(ColumnLeft(i), e.Bounds.Top, Columns[i].Width, e.Bounds.Height);
 				TextFormatFlags eAlign = oSub.Alignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter : oSub.Alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
 				TextRenderer.DrawText(e.Graphics, oSub.Text, Font, r, oFore, eAlign | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 				DrawRightImages(e.Graphics, r, oSub);

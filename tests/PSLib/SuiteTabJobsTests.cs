@@ -1,0 +1,131 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Obsaro.F6.IO;
+using Obsaro.F6.Model;
+using Obsaro.Infrastructure;
+using Obsaro.IO;
+using Obsaro.PSLib.UI;
+using Obsaro.Reporting.Services;
+using Xunit;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// The jobs of the suite's Reports, Tools, Preferences and Admin tabs, done in the main window
+    /// as a user does them.
+    /// </summary>
+    public class SuiteTabJobsTests : IDisposable
+    {
+        // lower-case letters and digits only: the path is typed into the report program's dialog
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "suitejobs" + Guid.NewGuid().ToString("N").Substring(0, 8));
+
+        public SuiteTabJobsTests()
+        {
+            Directory.CreateDirectory(m_sFolder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_sFolder, true);
+        }
+
+        private static PSMainForm MainWindow(int iFeatures)
+        {
+            PSMainForm oForm = SuiteHost.MainWindow(iFeatures);
+            oForm.Show();
+            Application.DoEvents();
+            return oForm;
+        }
+
+        private static Control Open(PSMainForm oForm, object oOuter, object oInner)
+        {
+            Control oPanel = oForm.FindInnerTabPanelBySelectors(oOuter, oInner, true);
+            Application.DoEvents();
+            return oPanel;
+        }
+
+        /// <summary>
+        /// A relay file whose plan holds a step that ran once and passed, opened in the window.
+        /// </summary>
+        private void OpenRelayWithARun(PSMainForm oForm, string sFile)
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.OldNameplates.Relay.Name = "Feeder 12 overcurrent";
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Annual plan", Relay = oRelay };
+            ExternStep oStep = new ExternStep { Label = "Breaker check" };
+            TestRun oRun = new TestRun { TimeStamp_utc = DateTime.UtcNow.AddDays(-1) };
+            oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoExternStep { PassFail = EPassFail.Pass, ExePath = "check.exe" } });
+            oStep.TestRuns.Add(oRun);
+            oPlan.Tests.Add(oStep);
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            oHelper.InsertTestPlan(oPlan, -1);
+            Assert.NotNull(oHelper.SaveRelay(sFile, false, true, false));
+            oForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sFile) }, EFileOpenType.UseDefault, true);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Ends a report program this process started (its dialog never came).
+        /// </summary>
+        private static void EndReporter()
+        {
+            string sPid = Process.GetCurrentProcess().Id.ToString();
+            foreach (string sProc in Directory.GetDirectories("/proc").Where(s => char.IsDigit(Path.GetFileName(s)[0])))
+            {
+                try
+                {
+                    if (File.ReadAllText(sProc + "/stat").Split(' ')[3] == sPid && File.ReadAllText(sProc + "/cmdline").Contains("PSReporter.exe"))
+                        Process.GetProcessById(int.Parse(Path.GetFileName(sProc))).Kill();
+                }
+                catch (IOException)
+                {
+                }
+            }
+        }
+
+        [Fact]
+        public void AStyledReportOfTheOpenRelaysTestsIsMadeByTheReportProgram()
+        {
+            string sReport = Path.Combine(m_sFolder, "report.docx");
+            string sLogo = Path.Combine(m_sFolder, "logo.png");
+            using (Bitmap oLogo = new Bitmap(16, 16))
+                oLogo.Save(sLogo, ImageFormat.Png);
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            {
+                OpenRelayWithARun(oForm, Path.Combine(m_sFolder, "feeder.psx"));
+                ReportStylingPanel oStyling = (ReportStylingPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Styling);
+                oStyling.StylingControl.Header = "Substation 7";
+                oStyling.StylingControl.IconFile = sLogo;
+                ReportSelectorPanel oSelector = (ReportSelectorPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Selector);
+                Button btnWord = (Button)oSelector.HintControls.Single(c => EReportOutput.Word.Equals(c.Tag));
+
+                // the report program asks for the file: the user types its path there
+                Thread oUser = new Thread(() =>
+                {
+                    if (!X11Keys.TypeInto(CysaRo.LocalizedStrings.SR.Report_WordFileDlgTitle, sReport, TimeSpan.FromSeconds(120)))
+                        EndReporter();
+                });
+                oUser.Start();
+                btnWord.PerformClick();
+                oUser.Join();
+            }
+
+            string sText;
+            using (ZipArchive oDocx = new ZipArchive(File.OpenRead(sReport)))
+            using (StreamReader oReader = new StreamReader(oDocx.GetEntry("word/document.xml").Open()))
+                sText = oReader.ReadToEnd();
+            Assert.Contains("Substation 7", sText);
+            Assert.Contains("Feeder 12 overcurrent", sText);
+            Assert.Contains("Annual plan", sText);
+            Assert.Contains("Breaker check", sText);
+            Assert.Contains("Pass", sText);
+        }
+    }
+}
