@@ -5,10 +5,12 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
+using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
 using Obsaro.IO;
 using Obsaro.PSLib.UI;
@@ -46,7 +48,7 @@ namespace Obsaro.Tests.PSLib
 
         private static Control Open(PSMainForm oForm, object oOuter, object oInner)
         {
-            Control oPanel = oForm.FindInnerTabPanelBySelectors(oOuter, oInner, true);
+            Control oPanel = oForm.FindInnerTabPanelBySelectors(oOuter, oInner, true, true);
             Application.DoEvents();
             return oPanel;
         }
@@ -69,6 +71,39 @@ namespace Obsaro.Tests.PSLib
             Assert.NotNull(oHelper.SaveRelay(sFile, false, true, false));
             oForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sFile) }, EFileOpenType.UseDefault, true);
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A relay file whose plan holds a new response test, one of its phase voltages removed
+        /// when asked.
+        /// </summary>
+        private static void SaveRelayWithAResponseTest(string sFile, bool bDropVB)
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Commissioning", Relay = oRelay };
+            GenericResponseTest oTest = new GenericResponseTest { CreatedAsResponseTest = true, ProtestMacro = EProtestGRT.LRAMPI, ParentPlan = oPlan };
+            oTest.InitializeNewTest(oRelay, null);
+            oTest.SetupDefaultRecording();
+            oPlan.InsertNewTest(oTest, 0);
+            if (bDropVB)
+                oTest.RemoveSource(Sources(oTest).IndexOf("VB"));
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            oHelper.InsertTestPlan(oPlan, -1);
+            Assert.NotNull(oHelper.SaveRelay(sFile, false, true, false));
+            oHelper.ClosePackage();
+        }
+
+        private static System.Collections.Generic.List<string> Sources(TestBase oTest)
+        {
+            return oTest.Sources.Select(o => o.ChannelID).ToList();
+        }
+
+        private static System.Collections.Generic.List<string> SourcesInFile(string sFile)
+        {
+            Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, false, true);
+            System.Collections.Generic.List<string> cSources = Sources(oRelay.IOHelper.OpenTestPlanAt(0).Tests[0]);
+            oRelay.IOHelper.ClosePackage();
+            return cSources;
         }
 
         /// <summary>
@@ -126,6 +161,54 @@ namespace Obsaro.Tests.PSLib
             Assert.Contains("Annual plan", sText);
             Assert.Contains("Breaker check", sText);
             Assert.Contains("Pass", sText);
+        }
+        [Fact]
+        public void AFoldersRelayFilesGetTheirMissingTestSourcesAndABackup()
+        {
+            string sFile = Path.Combine(m_sFolder, "line4.psx");
+            string sComplete = Path.Combine(m_sFolder, "line5.psx");
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            {
+                SaveRelayWithAResponseTest(sFile, true);
+                SaveRelayWithAResponseTest(sComplete, false);
+                Control oTools = Open(oForm, EPSMainTabs.Tools, EToolsTabs.Touchup);
+                DateTime dtEnd = DateTime.Now.AddSeconds(90);
+                int iStep = 0;
+                System.Windows.Forms.Timer oUser = new System.Windows.Forms.Timer { Interval = 300 };
+                oUser.Tick += (s, e) =>
+                {
+                    Form oDialog = Application.OpenForms.OfType<SourcesUpdateDialog>().FirstOrDefault();
+                    if (oDialog == null)
+                        return;
+                    Control Named(string sName) => oDialog.Controls.Find(sName, true)[0];
+                    if (iStep == 0)
+                    {
+                        // the folder, as the browse button's folder dialog gives it
+                        RelayFileSelectionControl oSelection = (RelayFileSelectionControl)Named("relayFileSelectionControl1");
+                        oSelection.Controls[0].Controls.OfType<RadioButton>().Last().Checked = true;
+                        typeof(RelayFileSelectionControl).GetMethod("SelectFolder", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oSelection, new object[] { m_sFolder });
+                        ((CheckBox)Named("chkCreateParallelFile")).Checked = true;
+                        ((Button)Named("btnAction")).PerformClick();
+                        iStep++;
+                    }
+                    else if (iStep == 1 && Named("btnAction").Text == Obsaro.PSLib.LocalizedStrings.SR.TestSourcesUpdate_Update)
+                    {
+                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Named("lnkSelectAll"), new object[] { EventArgs.Empty });
+                        ((Button)Named("btnAction")).PerformClick();
+                        iStep++;
+                    }
+                    else if ((iStep == 2 && Named("btnView").Visible) || DateTime.Now > dtEnd)
+                        ((Button)Named("btnClose")).PerformClick();
+                };
+                oUser.Start();
+                oTools.Controls.OfType<Button>().Single().PerformClick();
+                oUser.Dispose();
+            }
+
+            Assert.Equal(new[] { "VA", "VB", "VC", "IA", "IB", "IC" }, SourcesInFile(sFile));
+            Assert.Equal(new[] { "VA", "VC", "IA", "IB", "IC" }, SourcesInFile(Path.Combine(m_sFolder, "line4 (copy).psx")));
+            // a file whose test has all its phases is left as it is
+            Assert.False(File.Exists(Path.Combine(m_sFolder, "line5 (copy).psx")));
         }
     }
 }

@@ -585,6 +585,8 @@ namespace Obsaro.PSLib.UI
                             }  // end if (oTest.Configuration != null)
                         }  // end foreach (ProtectionSuiteTestBase oTest in oTestPlan.Tests)
                     }  // end for (int ix=0; ix < oRelayDescriptor.Catalog.PlanDescriptors.Count; ix++)
+                    // the file is let go: the update opens it again for writing
+                    oRelay.IOHelper.ClosePackage();
                 }
                 catch
                 { }
@@ -761,6 +763,8 @@ namespace Obsaro.PSLib.UI
                     if (!string.IsNullOrEmpty(sInputFile))
                     {
                         oRelay.IOHelper.SaveRelay(sInputFile, false, true, true);
+                        // let go for the next row of the same file
+                        oRelay.IOHelper.ClosePackage();
                         // Counted once per save, not once per distinct file. Three selected tests
                         // in one file add 3 here.
                         m_iFilesUpdated++;
