@@ -619,7 +619,7 @@ namespace Obsaro.PSLib.UI
 		{
 			if (m_oTestPlan == null)
 				return;
-			ProtectionSuiteTestBase oTest = CreateTest(oTestKind);
+			ProtectionSuiteTestBase oTest = (oTestKind is EPlaybackFile) ? OpenPlaybackRecord((EPlaybackFile)oTestKind) : CreateTest(oTestKind);
 			if (oTest == null)
 				return;
 			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
@@ -633,6 +633,48 @@ namespace Obsaro.PSLib.UI
 			m_oTestPlan.InsertNewTest(oTest, ixPosition);
 			m_oTestPlan.SelectedTestIndex = ixPosition;
 			UpdateTestNavigator();
+		}
+
+		/// <summary>
+		/// A playback test of a record the user picks, read as TransWin reads one: a COMTRADE record
+		/// (.cfg with its .DAT) or a PL4 file, its .TST companion giving the sources and states; null
+		/// when the user cancels or the record can't be read.
+		/// </summary>
+		private TransientPlaybackTest OpenPlaybackRecord(EPlaybackFile eKind)
+		{
+			if (eKind == EPlaybackFile.TransWin)
+				return null;
+			bool bPL4 = eKind == EPlaybackFile.Pl4;
+			string sFile;
+			using (OpenFileDialog oDialog = new OpenFileDialog())
+			{
+				oDialog.Filter = bPL4 ? "PL4 (*.pl4)|*.pl4" : "COMTRADE (*.cfg)|*.cfg";
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return null;
+				sFile = Path.Combine(Path.GetDirectoryName(oDialog.FileName), Path.GetFileNameWithoutExtension(oDialog.FileName));
+			}
+			TransientPlaybackTest oTest = new TransientPlaybackTest();
+			try
+			{
+				if (bPL4)
+				{
+					new Obsaro.F6.Model.Comtrade.PL4FileIO(sFile, oTest.Comtrade).Load();
+				}
+				else
+				{
+					Obsaro.F6.Model.Comtrade.ComtradeFileIO.ComtradeCfgLoad(sFile, oTest.Comtrade);
+					Obsaro.F6.Model.Comtrade.ComtradeFileIO.ComtradeDataLoad(sFile, oTest.Comtrade);
+				}
+				oTest.CyclesReferenceFrequency = oTest.Comtrade.ComtradeHeader.LineFrequency;
+				Obsaro.F6.Model.Comtrade.ComtradeFileIO.TSTLoad(bPL4 ? null : sFile, oTest, oTest.Comtrade, true);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(m_oMainForm, ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return null;
+			}
+			oTest.Label = Path.GetFileName(sFile);
+			return oTest;
 		}
 
 		private static ProtectionSuiteTestBase CreateTest(object oTestKind)
