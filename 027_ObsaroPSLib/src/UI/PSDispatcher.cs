@@ -619,7 +619,8 @@ namespace Obsaro.PSLib.UI
 		{
 			if (m_oTestPlan == null)
 				return;
-			ProtectionSuiteTestBase oTest = (oTestKind is EPlaybackFile) ? OpenPlaybackRecord((EPlaybackFile)oTestKind) : CreateTest(oTestKind);
+			ProtectionSuiteTestBase oTest = (oTestKind is EPlaybackFile) ? OpenPlaybackRecord((EPlaybackFile)oTestKind)
+				: (oTestKind is ETransducerFunction) ? TransducerTestBase.CreateTest(m_oRelay, (ETransducerFunction)oTestKind) : CreateTest(oTestKind);
 			if (oTest == null)
 				return;
 			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;

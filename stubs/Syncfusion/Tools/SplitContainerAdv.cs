@@ -69,9 +69,29 @@ namespace Syncfusion.Windows.Forms.Tools
 		/// <summary>Raised when the user has moved the splitter.</summary>
 		public new event SplitterMoveEventHandler SplitterMoved;
 
+		private bool m_bSettingDistance;
+
+		/// <summary>Setting the distance in code moves the splitter without raising SplitterMoved.</summary>
+		public new int SplitterDistance
+		{
+			get { return base.SplitterDistance; }
+			set
+			{
+				m_bSettingDistance = true;
+				try
+				{
+					base.SplitterDistance = value;
+				}
+				finally
+				{
+					m_bSettingDistance = false;
+				}
+			}
+		}
+
 		private void base_SplitterMoved(object sender, SplitterEventArgs e)
 		{
-			if(SplitterMoved != null)
+			if(SplitterMoved != null && !m_bSettingDistance)
 				SplitterMoved(this, new SplitterMoveEventArgs(e.SplitX, e.SplitY));
 		}
 
