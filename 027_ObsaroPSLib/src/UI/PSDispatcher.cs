@@ -707,15 +707,17 @@ namespace Obsaro.PSLib.UI
 						InsertTests(ePmuTest, ixPosition - 1 + m_oTestPlan.Tests.Count - cBefore);
 				return;
 			}
-			ProtectionSuiteTestBase oTest = CreateTest(oTestKind, m_oRelay);
+			ProtectionSuiteTestBase oTest = (oTestKind is EPlaybackFile) ? OpenPlaybackRecord((EPlaybackFile)oTestKind)
+				: (oTestKind is ETransducerFunction) ? TransducerTestBase.CreateTest(m_oRelay, (ETransducerFunction)oTestKind) : CreateTest(oTestKind, m_oRelay);
 			if (oTest == null)
 				return;
 			oTest.ParentPlan = m_oTestPlan;
 			oTest.SetChangeInfoForNewTest(UserName);
 			oTest.InitializeNewTest(m_oRelay, null);
 			// A new playback test starts with one state (and so its signal generator with the
-			// state's swing part), empty until the user sizes it, as a state the States tab inserts.
-			if (oTest is TransientPlaybackTest)
+			// state's swing part), empty until the user sizes it, as a state the States tab inserts;
+			// one read from a record has the record's.
+			if (oTest is TransientPlaybackTest && oTest.States.Count == 0)
 				oTest.InsertStateAt(0, new PlaybackState { StartSample = 1, EndSample = 0 });
 			oTest.SetupDefaultRecording();
 			// A test without states gets no state trigger: it records at once, as a loaded one does.
@@ -724,6 +726,48 @@ namespace Obsaro.PSLib.UI
 			m_oTestPlan.InsertNewTest(oTest, ixPosition);
 			m_oTestPlan.SelectedTestIndex = ixPosition;
 			UpdateTestNavigator();
+		}
+
+		/// <summary>
+		/// A playback test of a record the user picks, read as TransWin reads one: a COMTRADE record
+		/// (.cfg with its .DAT) or a PL4 file, its .TST companion giving the sources and states; null
+		/// when the user cancels or the record can't be read.
+		/// </summary>
+		private TransientPlaybackTest OpenPlaybackRecord(EPlaybackFile eKind)
+		{
+			if (eKind == EPlaybackFile.TransWin)
+				return null;
+			bool bPL4 = eKind == EPlaybackFile.Pl4;
+			string sFile;
+			using (OpenFileDialog oDialog = new OpenFileDialog())
+			{
+				oDialog.Filter = bPL4 ? "PL4 (*.pl4)|*.pl4" : "COMTRADE (*.cfg)|*.cfg";
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return null;
+				sFile = Path.Combine(Path.GetDirectoryName(oDialog.FileName), Path.GetFileNameWithoutExtension(oDialog.FileName));
+			}
+			TransientPlaybackTest oTest = new TransientPlaybackTest();
+			try
+			{
+				if (bPL4)
+				{
+					new Obsaro.F6.Model.Comtrade.PL4FileIO(sFile, oTest.Comtrade).Load();
+				}
+				else
+				{
+					Obsaro.F6.Model.Comtrade.ComtradeFileIO.ComtradeCfgLoad(sFile, oTest.Comtrade);
+					Obsaro.F6.Model.Comtrade.ComtradeFileIO.ComtradeDataLoad(sFile, oTest.Comtrade);
+				}
+				oTest.CyclesReferenceFrequency = oTest.Comtrade.ComtradeHeader.LineFrequency;
+				Obsaro.F6.Model.Comtrade.ComtradeFileIO.TSTLoad(bPL4 ? null : sFile, oTest, oTest.Comtrade, true);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(m_oMainForm, ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return null;
+			}
+			oTest.Label = Path.GetFileName(sFile);
+			return oTest;
 		}
 
 		private static ProtectionSuiteTestBase CreateTest(object oTestKind, Relay oRelay)
