@@ -14,6 +14,8 @@ using Obsaro.UI.LeafPanels;
 using Obsaro.TransWin.Shared;
 using Obsaro.TransWin.StateSimulation;
 using Obsaro.UI.Shared;
+using Obsaro.UI.Grid;
+using Syncfusion.Windows.Forms.Grid;
 using Xunit;
 using SSimForm = Obsaro.TransWin.StateSimulation.MainForm;
 using TW = Obsaro.TransWin.TransWin;
@@ -255,6 +257,29 @@ namespace Obsaro.Tests.TransWin
 
             Assert.True(bAsked);
             Assert.False(m_oForm.IsDisposed);
+        }
+
+        /// <summary>
+        /// The cell at the top left of the wired outputs grid adds an output when clicked, and the
+        /// button at the end of the output's row removes it again.
+        /// </summary>
+        [Fact]
+        public void TheWiredOutputsGridsButtonsAddAndRemoveAnOutput()
+        {
+            WiredOutputsPanel oPanel = (WiredOutputsPanel)m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ETestPlanTab.WiredOutputs, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            int icOutputs = Dispatcher.Test.DefaultWiredOutputs.Count;
+            Action<int, int> fnClick = (ixRow, ixCol) =>
+            {
+                Rectangle r = oGrid.RangeInfoToRectangle(GridRangeInfo.Cell(ixRow, ixCol));
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Left + r.Width / 2, r.Top + r.Height / 2, 0) });
+            };
+
+            fnClick(3, 1);
+            Assert.Equal(icOutputs + 1, Dispatcher.Test.DefaultWiredOutputs.Count);
+            fnClick(4, 5);
+            Assert.Equal(icOutputs, Dispatcher.Test.DefaultWiredOutputs.Count);
         }
 
         [Fact]

@@ -1874,6 +1874,9 @@ namespace Obsaro.UI.Grid
                 return FindCellModel.CELL_TYPE;
             case ECustomCellModel.Hotspot:
                 return HotspotCellModel.CELL_TYPE;
+            // A picture that is the cell's one button (its click is button 0).
+            case ECustomCellModel.Image:
+                return "PushButton";
             // Names the code uses for button cells it has under other names.
             case ECustomCellModel.DotsButton:
             case ECustomCellModel.ActionButton:
