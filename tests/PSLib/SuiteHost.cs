@@ -35,6 +35,9 @@ namespace Obsaro.Tests.PSLib
             Obsaro.F6.Model.TestPlanBase.SessionF6Preferences = ProtSuite.SessionF6Preferences;
             F6DescriptorBase.SessionF6Preferences = ProtSuite.SessionF6Preferences;
             Obsaro.UI.Shared.TabPanelBase.SessionPreferences = ProtSuite.SessionF6Preferences;
+            // their registry key opened anew: under Mono a test that closed its own handle on the
+            // same key closed this one too
+            typeof(Obsaro.Preferences.PreferencesBase).GetField("m_oKey", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ProtSuite.SessionF6Preferences, null);
             // As a second start finds them: the characteristics library already answered for, no
             // launcher once the last window closes and no exit confirmation, so no unscripted
             // dialog stops a test.
