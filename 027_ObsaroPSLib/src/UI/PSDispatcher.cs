@@ -227,8 +227,18 @@ namespace Obsaro.PSLib.UI
 			else if (oTest is DocumentsStep) oResults = typeof(DocumentStepHistoryPanel);
 			else if (oTest is ExternStep) oDetails = typeof(ExternStepDetailsPanel);
 			else if (oTest is BatteryStep) oDetails = typeof(BatteryPanel);
-			m_oMainForm.ReplaceOuterTabPanel(TestPanel(oDetails ?? typeof(DetailsOuterPanelBase)), EPSMainTabs.Details, null);
-			m_oMainForm.ReplaceOuterTabPanel(TestPanel(oResults ?? typeof(GRTHistoryPanel)), EPSMainTabs.Results, null);
+			ReplaceTestPanel(TestPanel(oDetails ?? typeof(DetailsOuterPanelBase)), EPSMainTabs.Details);
+			ReplaceTestPanel(TestPanel(oResults ?? typeof(GRTHistoryPanel)), EPSMainTabs.Results);
+		}
+
+		/// <summary>
+		/// Puts the panel on the tab when another is there (replacing a shown tab's panel by itself
+		/// would leave it deactivated, so that it no longer follows the model).
+		/// </summary>
+		private void ReplaceTestPanel(Control oPanel, EPSMainTabs eTab)
+		{
+			if (m_oMainForm.FindOuterTabPanelBySelector(eTab) != oPanel)
+				m_oMainForm.ReplaceOuterTabPanel(oPanel, eTab, null);
 		}
 
 		private Control TestPanel(Type oPanelType)
