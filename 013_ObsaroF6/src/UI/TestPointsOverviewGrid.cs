@@ -66,7 +66,7 @@ namespace Obsaro.F6.UI
             {
                 // Rows above the first point (banner and headers) count as no selection and return
                 // -1, not a row number.
-                return (grid1.SelectedRow >= s_ixRow1stPoint) ? grid1.SelectedRow : -1;
+                return (grid1.SelectedRow >= s_ixRow1stPoint) ? grid1.SelectedRow - s_ixRow1stPoint : -1;
             }
             set
             {
