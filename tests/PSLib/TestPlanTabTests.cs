@@ -34,7 +34,7 @@ namespace Obsaro.Tests.PSLib
             {
                 foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    m_cMessages.Add(string.Join("|", oBox.Controls.Cast<Control>().Select(c => c.Text)));
+                    m_cMessages.Add((string)oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox));
                     oBox.Close();
                 }
             };
@@ -187,6 +187,26 @@ namespace Obsaro.Tests.PSLib
                 Assert.Empty(m_cMessages);
                 Assert.Equal(Dispatcher.TestPlan.Tests.Select(t => t.Label), cShown);
                 Assert.All(Dispatcher.TestPlan.Tests, t => Assert.True(((DocumentsStep)t).HasAnyResults));
+            }
+        }
+
+        [Fact]
+        public void AStepTheValidatorRefusesEndsThePlanRunWithTheRefusalShown()
+        {
+            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
+            {
+                oSet.Start();
+                ChooseF6OnThisMachine();
+                // a response test with no action source: the plan is broken
+                Dispatcher.InsertTests(EPSTestStepType.ResponseTest, -1);
+                Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
+                Dispatcher.SelectTestAt(0, true);
+
+                ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+                Assert.True(UiHost.PumpUntil(() => m_cMessages.Count > 0 && !Dispatcher.IsTestRunning, 20000));
+
+                Assert.Contains(Obsaro.F6.Validation.Messages.SR.EValidationMessages_NoActionSourceDefined, m_cMessages.Single());
+                Assert.False(((GenericResponseTest)Dispatcher.TestPlan.Tests[0]).HasAnyResults);
             }
         }
     }

@@ -872,6 +872,9 @@ namespace Obsaro.PSLib.UI
 				m_oMainForm.SetProgress(sStatus);
 			if (oState.Progress == ETestProgress.NewTestSelected)
 				UpdateTestNavigator();
+			// a step the validator refuses ends the run: the user is told why, as before a run
+			if (oState.Progress == ETestProgress.ValidationError)
+				MessageBox.Show(m_oMainForm, oState.StatusText, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			LeafPanelBase oLeaf = m_oMainForm.CurrentLeaf as LeafPanelBase;
 			if (oLeaf != null)
 				oLeaf.HandleTestProgressChanged(oState);
