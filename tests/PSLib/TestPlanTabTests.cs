@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using F6TestSet;
 using Obsaro.F6.Model;
+using Obsaro.F6.IO;
 using Obsaro.F6.UI;
+using Obsaro.UI.Grid;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.UI;
 using Obsaro.UI.Shared;
@@ -26,6 +28,7 @@ namespace Obsaro.Tests.PSLib
         private readonly PSMainForm m_oForm;
         private readonly List<string> m_cMessages = new List<string>();
         private readonly Timer m_oAnswer = new Timer { Interval = 200 };
+        private bool m_bConfirm;
 
         public TestPlanTabTests()
         {
@@ -35,7 +38,10 @@ namespace Obsaro.Tests.PSLib
                 foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     m_cMessages.Add((string)oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox));
-                    oBox.Close();
+                    if (m_bConfirm)
+                        oBox.Controls.OfType<Button>().First().PerformClick();
+                    else
+                        oBox.Close();
                 }
             };
             m_oAnswer.Start();
@@ -208,6 +214,27 @@ namespace Obsaro.Tests.PSLib
                 Assert.Contains(Obsaro.F6.Validation.Messages.SR.EValidationMessages_NoActionSourceDefined, m_cMessages.Single());
                 Assert.False(((GenericResponseTest)Dispatcher.TestPlan.Tests[0]).HasAnyResults);
             }
+        }
+
+        [Fact]
+        public void APlanIsRemovedFromThePlansListOnceTheUserConfirms()
+        {
+            Dispatcher.HandleEditAction(null, EEditHint.AppendNewPlan);
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device));
+            UiHost.Pump(200);
+            TestPlansPanel oPlans = (TestPlansPanel)m_oForm.CurrentLeaf;
+            BoundGrid oGrid = (BoundGrid)oPlans.Controls.Find("gridPlans", true).Single();
+            TestPlanDescriptor oFirst = (TestPlanDescriptor)oGrid[4, 0].Tag;
+            m_bConfirm = true;
+
+            // the first plan's remove button (its row, column 18)
+            oPlans.CellChanged(oGrid, 4, 18, oFirst, "DeletePlan", 0, null, null);
+            UiHost.Pump(300);
+
+            Assert.Single(m_cMessages);
+            Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanCount);
+            Assert.DoesNotContain(oFirst, Dispatcher.Relay.IOHelper.GetTestPlanDescriptors());
+            Assert.Equal(4, oGrid.RowCount);
         }
     }
 }
