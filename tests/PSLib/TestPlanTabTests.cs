@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using F6TestSet;
 using Obsaro.F6.Model;
+using Obsaro.F6.IO;
 using Obsaro.F6.UI;
+using Obsaro.UI.Grid;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.UI;
 using Obsaro.UI.Shared;
@@ -26,6 +28,7 @@ namespace Obsaro.Tests.PSLib
         private readonly PSMainForm m_oForm;
         private readonly List<string> m_cMessages = new List<string>();
         private readonly Timer m_oAnswer = new Timer { Interval = 200 };
+        private bool m_bConfirm;
 
         public TestPlanTabTests()
         {
@@ -34,8 +37,11 @@ namespace Obsaro.Tests.PSLib
             {
                 foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    m_cMessages.Add(string.Join("|", oBox.Controls.Cast<Control>().Select(c => c.Text)));
-                    oBox.Close();
+                    m_cMessages.Add((string)oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox));
+                    if (m_bConfirm)
+                        oBox.Controls.OfType<Button>().First().PerformClick();
+                    else
+                        oBox.Close();
                 }
             };
             m_oAnswer.Start();
@@ -188,6 +194,47 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal(Dispatcher.TestPlan.Tests.Select(t => t.Label), cShown);
                 Assert.All(Dispatcher.TestPlan.Tests, t => Assert.True(((DocumentsStep)t).HasAnyResults));
             }
+        }
+
+        [Fact]
+        public void AStepTheValidatorRefusesEndsThePlanRunWithTheRefusalShown()
+        {
+            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
+            {
+                oSet.Start();
+                ChooseF6OnThisMachine();
+                // a response test with no action source: the plan is broken
+                Dispatcher.InsertTests(EPSTestStepType.ResponseTest, -1);
+                Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
+                Dispatcher.SelectTestAt(0, true);
+
+                ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+                Assert.True(UiHost.PumpUntil(() => m_cMessages.Count > 0 && !Dispatcher.IsTestRunning, 20000));
+
+                Assert.Contains(Obsaro.F6.Validation.Messages.SR.EValidationMessages_NoActionSourceDefined, m_cMessages.Single());
+                Assert.False(((GenericResponseTest)Dispatcher.TestPlan.Tests[0]).HasAnyResults);
+            }
+        }
+
+        [Fact]
+        public void APlanIsRemovedFromThePlansListOnceTheUserConfirms()
+        {
+            Dispatcher.HandleEditAction(null, EEditHint.AppendNewPlan);
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device));
+            UiHost.Pump(200);
+            TestPlansPanel oPlans = (TestPlansPanel)m_oForm.CurrentLeaf;
+            BoundGrid oGrid = (BoundGrid)oPlans.Controls.Find("gridPlans", true).Single();
+            TestPlanDescriptor oFirst = (TestPlanDescriptor)oGrid[4, 0].Tag;
+            m_bConfirm = true;
+
+            // the first plan's remove button (its row, column 18)
+            oPlans.CellChanged(oGrid, 4, 18, oFirst, "DeletePlan", 0, null, null);
+            UiHost.Pump(300);
+
+            Assert.Single(m_cMessages);
+            Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanCount);
+            Assert.DoesNotContain(oFirst, Dispatcher.Relay.IOHelper.GetTestPlanDescriptors());
+            Assert.Equal(4, oGrid.RowCount);
         }
     }
 }
