@@ -140,6 +140,23 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void DataEntryStepsItemAddedByItsButtonAndLabelledInItsGridShows()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.DataEntryStep))
+            {
+                ShowDetails(oMainForm);
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EDataEntryTabs.TabularData, true);
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<DataEntryDetailsControl>(oOverview, "ctrlDetails").Grid;
+                PointsHost.ClickButton(oGrid, 2, 1);
+                Pump();
+                Assert.True(PointsHost.Type(oGrid, 3, 3, "Torque"));
+                Assert.Equal("Torque", ((DataEntryStep)oMainForm.PSDispatcher.Test).Items[0].Label);
+                Assert.Equal("Torque", oGrid[3, 3].Text);
+            }
+        }
+
+        [Fact]
         public void ExternStepsArgumentsTypedInItsOverviewStay()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.ExternalProgram))

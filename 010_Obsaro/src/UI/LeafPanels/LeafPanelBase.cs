@@ -92,6 +92,7 @@ namespace Obsaro.UI.LeafPanels
 			m_bIsShowing = true;
 			NeedsResync = false;
 			ResyncToModel();
+			ResyncChildControls(this);
 			ResyncChildControlsCompleted();
 			UpdateUndoRedoUI();
 		}
@@ -143,6 +144,21 @@ namespace Obsaro.UI.LeafPanels
 		/// </summary>
 		protected virtual void ResyncChildControlsCompleted()
 		{
+		}
+
+		/// <summary>
+		/// The leaf controls the panel holds (not those inside a leaf panel of its own) show the
+		/// model anew, each fetching what it shows through the dispatcher.
+		/// </summary>
+		private static void ResyncChildControls(Control oParent)
+		{
+			foreach(Control oChild in oParent.Controls)
+			{
+				if(oChild is LeafControlBase)
+					((LeafControlBase) oChild).Resync();
+				else if(!(oChild is LeafPanelBase))
+					ResyncChildControls(oChild);
+			}
 		}
 
 		protected virtual void ResyncGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
@@ -254,7 +270,11 @@ namespace Obsaro.UI.LeafPanels
 		public void Resync()
 		{
 			if(m_bIsShowing)
+			{
 				ResyncToModel();
+				ResyncChildControls(this);
+				ResyncChildControlsCompleted();
+			}
 		}
 		#endregion
 
