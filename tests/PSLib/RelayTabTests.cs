@@ -87,6 +87,14 @@ namespace Obsaro.Tests.PSLib
             return (T)(object)oForm.CurrentLeaf;
         }
 
+        /// <summary>A main window with a new relay, its Files tab's first scan reported.</summary>
+        private static PSMainForm MainWindow()
+        {
+            PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+            ScanEnded(oForm);
+            return oForm;
+        }
+
         private static void Dispose(PSMainForm oForm)
         {
             oForm.PSDispatcher.ModelNeedsSave = false;
@@ -108,7 +116,7 @@ namespace Obsaro.Tests.PSLib
                 .On("DialogForm", FileDialogAnswer(sNote));
             oDriver.Run(() =>
             {
-                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                PSMainForm oForm = MainWindow();
                 PSDispatcher oDispatcher = oForm.PSDispatcher;
                 Relay oRelay = oDispatcher.Relay;
                 SettingsPanel oSettings = DeviceLeaf<SettingsPanel>(oForm, EDeviceTabs.Settings);
@@ -170,7 +178,7 @@ namespace Obsaro.Tests.PSLib
             string sPsx = null;
             new DialogDriver().On("DialogForm", FileDialogAnswer(() => s_sSaveAs)).Run(() =>
             {
-                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                PSMainForm oForm = MainWindow();
                 sPsx = SaveIntoBrowsedFolder(oForm, "SN-22-0051");
                 ListView oList = Files(oForm).FileBrowser.List;
                 ListViewItem oItem = oList.Items.Cast<ListViewItem>().Single(i => ((IFileDescriptor)i.Tag).FullPath == sPsx);
@@ -193,7 +201,7 @@ namespace Obsaro.Tests.PSLib
             string sPsx = null;
             new DialogDriver().On("DialogForm", FileDialogAnswer(() => s_sSaveAs)).Run(() =>
             {
-                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                PSMainForm oForm = MainWindow();
                 sPsx = SaveIntoBrowsedFolder(oForm, "SN-22-0052");
                 oForm.SelectOuterTabPageBySelector(ECysaRoMainTabs.Files);
                 Files(oForm).SelectInnerTabPageBySelector(EFilePanelTab.Recent);
@@ -207,6 +215,7 @@ namespace Obsaro.Tests.PSLib
                 oItem.Selected = true;
                 Files(oForm).MruPanel.OpenSelectedFiles();
                 Assert.Equal(sPsx, oForm.PSDispatcher.PackagePath);
+                Assert.Equal(EPSMainTabs.Device, oForm.OuterTabSelector);
                 Assert.Equal("SN-22-0052", oForm.PSDispatcher.Relay.OldNameplates.Relay.SerialNumber);
                 Dispose(oForm);
                 return true;
@@ -220,7 +229,7 @@ namespace Obsaro.Tests.PSLib
             DialogDriver oDriver = new DialogDriver().On("WhereAmIDialog", f => DialogDriver.Click(f, "btnGoTo"));
             oDriver.Run(() =>
             {
-                PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+                PSMainForm oForm = MainWindow();
                 oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
                 ((Button)oForm.Controls.Find("btnWhereAmI", true)[0]).PerformClick();
                 Assert.Equal(EPSMainTabs.TestPlan, oForm.OuterTabSelector);

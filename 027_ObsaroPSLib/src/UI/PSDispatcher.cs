@@ -362,8 +362,10 @@ namespace Obsaro.PSLib.UI
 		{
 			if (aoFiles == null || aoFiles.Length == 0)
 				return;
-			if (OpenFile(aoFiles[0], eOpenType, bChangeTabs) && bChangeTabs && aoFiles[0] is RelayDescriptor)
-				SelectDefaultTab((RelayDescriptor)aoFiles[0]);
+			// a file of the recent list is a relay file wrapped in its MRU descriptor
+			RelayDescriptor oRelayFile = MRUDescriptor.GetInnerFileDescriptor(aoFiles[0]) as RelayDescriptor;
+			if (OpenFile(aoFiles[0], eOpenType, bChangeTabs) && bChangeTabs && oRelayFile != null)
+				SelectDefaultTab(oRelayFile);
 		}
 
 		/// <summary>
