@@ -693,6 +693,12 @@ namespace Obsaro.PSLib.UI
 		{
 			if (m_oTestPlan == null)
 				return;
+			// the add menu's copy and clipboard entries are edit actions
+			if (oTestKind is EEditHint)
+			{
+				HandleEditAction(null, (EEditHint)oTestKind, (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1);
+				return;
+			}
 			ProtectionSuiteTestBase oTest = CreateTest(oTestKind);
 			if (oTest == null)
 				return;
