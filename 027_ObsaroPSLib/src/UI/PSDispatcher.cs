@@ -710,6 +710,12 @@ namespace Obsaro.PSLib.UI
 			if (m_oTestPlan == null)
 				return;
 			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
+			// the add menu's copy and clipboard entries are edit actions
+			if (oTestKind is EEditHint)
+			{
+				HandleEditAction(null, (EEditHint)oTestKind, ixPosition);
+				return;
+			}
 			// The PMU group: a test of each PMU kind the model makes, but the combined bandwidth one
 			if (EPSTestStepType.PMU.Equals(oTestKind))
 			{
