@@ -92,6 +92,7 @@ namespace Obsaro.UI.LeafPanels
 			m_bIsShowing = true;
 			NeedsResync = false;
 			ResyncToModel();
+			ResyncChildControls(this);
 			ResyncChildControlsCompleted();
 			UpdateUndoRedoUI();
 		}
@@ -143,6 +144,21 @@ namespace Obsaro.UI.LeafPanels
 		/// </summary>
 		protected virtual void ResyncChildControlsCompleted()
 		{
+		}
+
+		/// <summary>
+		/// The leaf controls the panel holds (not those inside a leaf panel of its own) show the
+		/// model anew, each fetching what it shows through the dispatcher.
+		/// </summary>
+		private static void ResyncChildControls(Control oParent)
+		{
+			foreach(Control oChild in oParent.Controls)
+			{
+				if(oChild is LeafControlBase)
+					((LeafControlBase) oChild).Resync();
+				else if(!(oChild is LeafPanelBase))
+					ResyncChildControls(oChild);
+			}
 		}
 
 		protected virtual void ResyncGridToModel(BoundGrid oGrid, bool bPreserveColumnWidths)
@@ -254,16 +270,23 @@ namespace Obsaro.UI.LeafPanels
 		public void Resync()
 		{
 			if(m_bIsShowing)
+			{
 				ResyncToModel();
+				ResyncChildControls(this);
+				ResyncChildControlsCompleted();
+			}
 		}
 		#endregion
 
 		#region Undo and redo
 		/// <summary>
 		/// Records a change just made: it goes on the undo stack and the redo stack is emptied.
+		/// The panels pass null for a change they record no action for (a find, a plan enabled).
 		/// </summary>
 		public void DoAction(UndoRedoAction oAction)
 		{
+			if(oAction == null)
+				return;
 			oAction.Act(UndoRedoAction.EUndoRedoAction.Initial);
 			if(!SupportsUndoRedo)
 				return;
