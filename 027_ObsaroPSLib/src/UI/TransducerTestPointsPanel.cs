@@ -214,8 +214,6 @@ namespace Obsaro.PSLib.UI
             TestRun oTestRun = XDTest.CurrentTestRun;
 
             this.ctrlTestPoints.SetConditions(oTestRun, this.XDTest);
-            // the points grid shows the test's points (the leaf framework resyncs no child control)
-            this.ctrlTestPoints.Resync();
             // The splitter is fitted to the grid only for a new test, so a splitter the user moved
             // survives resyncs of the same test.
             if (bNewTest)
