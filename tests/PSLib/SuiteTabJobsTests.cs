@@ -10,11 +10,14 @@ using System.Threading;
 using System.Windows.Forms;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
+using Obsaro.F6.Preferences;
 using Obsaro.F6.UI;
 using Obsaro.Infrastructure;
 using Obsaro.IO;
 using Obsaro.PSLib.UI;
 using Obsaro.Reporting.Services;
+using Obsaro.Tests.Licensing;
+using Obsaro.UI.Grid;
 using Xunit;
 
 namespace Obsaro.Tests.PSLib
@@ -209,6 +212,50 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(new[] { "VA", "VC", "IA", "IB", "IC" }, SourcesInFile(Path.Combine(m_sFolder, "line4 (copy).psx")));
             // a file whose test has all its phases is left as it is
             Assert.False(File.Exists(Path.Combine(m_sFolder, "line5 (copy).psx")));
+        }
+        /// <summary>
+        /// Types into a grid cell as a user does; false when the cell refuses the text.
+        /// </summary>
+        private static bool TypeInCell(BoundGrid oGrid, int ixRow, int ixCol, string sText)
+        {
+            Assert.True(oGrid.CurrentCell.MoveTo(ixRow, ixCol));
+            oGrid.CurrentCell.BeginEdit();
+            TextBox oEditor = (TextBox)oGrid.CurrentCell.Renderer.Control;
+            oEditor.SelectAll();
+            oEditor.SelectedText = sText;
+            return oGrid.CurrentCell.Deactivate(false);
+        }
+
+        [Fact]
+        public void PlotAndRetestPreferencesChangedAreReadAgainAfterARestart()
+        {
+            bool bGridLines = false;
+            int iMonths = 0;
+            // a retest interval below 0 months is refused with a message
+            DialogDriver oUser = new DialogDriver().On("MessageBoxForm", DialogDriver.Close);
+            oUser.Run(() =>
+            {
+                using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+                {
+                    Control oPlots = Open(oForm, Obsaro.UI.ECysaRoMainTabs.Preferences, EPreferenceTabs.Plotting);
+                    CheckBox chkGridLines = (CheckBox)oPlots.Controls.Find("chkShowPlotGridLines", true).Single();
+                    bGridLines = chkGridLines.Checked = !chkGridLines.Checked;
+
+                    Control oRetest = Open(oForm, Obsaro.UI.ECysaRoMainTabs.Preferences, EPreferenceTabs.Compliance);
+                    BoundGrid oGrid = (BoundGrid)oRetest.Controls.Find("grid1", true).Single();
+                    iMonths = ProtSuite.SessionF6Preferences.F6Metadata.GetRetestIntervalsList(true, true)[0].ComplianceIntervalMonths + 1;
+                    Assert.False(TypeInCell(oGrid, 3, 2, "-1"));
+                    Assert.True(TypeInCell(oGrid, 3, 2, iMonths.ToString()));
+                    oForm.PSDispatcher.ModelNeedsSave = false;
+                    ProtSuite.SingletonInstance.SavePreferences();
+                }
+                return true;
+            });
+            Assert.StartsWith("MessageBoxForm", oUser.Seen.Single());
+
+            SessionF6Preferences oAfterRestart = new SessionF6Preferences();
+            Assert.Equal(bGridLines, oAfterRestart.ShowPlotGridLines);
+            Assert.Equal(iMonths, oAfterRestart.F6Metadata.GetRetestIntervalsList(true, true)[0].ComplianceIntervalMonths);
         }
     }
 }
