@@ -1,12 +1,21 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.TW;
 using Obsaro.Infrastructure;
+using Obsaro.IO;
+using Obsaro.Startup;
+using Obsaro.UI;
+using Obsaro.UI.LeafPanels;
 using Obsaro.TransWin.Shared;
+using Obsaro.TransWin.StateSimulation;
 using Obsaro.UI.Shared;
+using Obsaro.UI.Grid;
+using Syncfusion.Windows.Forms.Grid;
 using Xunit;
 using SSimForm = Obsaro.TransWin.StateSimulation.MainForm;
 using TW = Obsaro.TransWin.TransWin;
@@ -22,6 +31,7 @@ namespace Obsaro.Tests.TransWin
         private readonly SSimForm m_oForm;
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "twui-" + Guid.NewGuid().ToString("N"));
         private readonly Timer m_oAnswerTimer = new Timer { Interval = 100 };
+        private System.Collections.ArrayList m_oWindows;
 
         public TransWinWindowTests()
         {
@@ -34,6 +44,7 @@ namespace Obsaro.Tests.TransWin
         public void Dispose()
         {
             m_oAnswerTimer.Dispose();
+            m_oWindows?.Remove(m_oForm);
             m_oForm.Dispose();
             Directory.Delete(m_sFolder, true);
         }
@@ -61,6 +72,19 @@ namespace Obsaro.Tests.TransWin
                         fnAnswer(oForm);
             };
             m_oAnswerTimer.Start();
+        }
+
+        /// <summary>
+        /// Lists the window among TransWin's open windows as its start does (without the splash
+        /// and the message loop); the windows' open, save and close go through that list.
+        /// </summary>
+        private void ListTheWindowAsTheStartDoes()
+        {
+            FieldInfo oField = typeof(TW).GetField("m_oStarter", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (oField.GetValue(TW.SingletonInstance) == null)
+                oField.SetValue(TW.SingletonInstance, new ApplicationStarter(null));
+            m_oWindows = ((ApplicationStarter)oField.GetValue(TW.SingletonInstance)).Forms;
+            TW.SingletonInstance.AddForm(m_oForm);
         }
 
         [Fact]
@@ -156,6 +180,106 @@ namespace Obsaro.Tests.TransWin
             Assert.Equal(125, Dispatcher.Test.BatteryVoltage);
             Assert.True(Dispatcher.IsModelChanged);
             Assert.True(m_oForm.BatteryWidget.IsBatteryOn);
+        }
+
+        /// <summary>
+        /// A plan opened from the window comes up in a window of its own, as the window's open
+        /// makes one; the battery reported on in the first window is the same test set's, so the
+        /// question is asked there too.
+        /// </summary>
+        [Fact]
+        public void APlanAtAnotherVoltageOpenedInANewWindowAsksTheBatteryQuestion()
+        {
+            Dispatcher.Test.BatteryVoltage = 250;
+            string sPath = Path.Combine(m_sFolder, "at250");
+            ((StateSimulationTestPlan)Dispatcher.TestPlan).XmlSave(sPath);
+            Dispatcher.OnBatteryStatusChanged(125, true);
+            bool bAsked = false;
+            Answer(oDialog =>
+            {
+                bAsked = oDialog is QueryChangeBatteryDialog;
+                oDialog.DialogResult = DialogResult.No;
+            });
+
+            using (TransWinMainFormBase oNew = TW.SingletonInstance.CreateForm(EFileType.StateSimul, false))
+            {
+                oNew.TWDispatcher.OpenTestPlan(new DefaultFileDescriptor { FullPath = sPath + ".ssimul.xml", FileType = (int)EFileType.StateSimul });
+
+                Assert.True(bAsked);
+                Assert.Equal(125, oNew.TWDispatcher.Test.BatteryVoltage);
+            }
+        }
+
+        /// <summary>
+        /// A plan saved as a new file (the name the dialog offers) is known by the file written,
+        /// so its entry in the recent files opens again in a window.
+        /// </summary>
+        [Fact]
+        public void APlanSavedAsOpensAgainFromTheRecentFiles()
+        {
+            ListTheWindowAsTheStartDoes();
+            Dispatcher.TestPlan.Label = "saved-" + Guid.NewGuid().ToString("N");
+            Answer(oDialog => oDialog.AcceptButton.PerformClick());
+
+            Dispatcher.SaveModel(true);
+            MruFileBrowser oRecent = (MruFileBrowser)m_oForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.Files, EFilePanelTab.Recent);
+            DefaultFileDescriptor oEntry = (DefaultFileDescriptor)oRecent.Files[0];
+            try
+            {
+                using (TransWinMainFormBase oNew = TW.SingletonInstance.CreateForm(EFileType.StateSimul, false))
+                    Assert.True(oNew.TWDispatcher.OpenTestPlan(oEntry));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(TW.DefaultDataFolder, Dispatcher.TestPlan.Label + ".ssimul.xml"));
+            }
+        }
+
+        /// <summary>
+        /// An output toggled in a state on the wired outputs tab is a change: closing the window
+        /// asks to save, and Cancel keeps it open.
+        /// </summary>
+        [Fact]
+        public void ClosingAfterAWiredOutputIsToggledAsksToSave()
+        {
+            WiredOutputsPanel oPanel = (WiredOutputsPanel)m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ETestPlanTab.WiredOutputs, true);
+            oPanel.CellChanged(null, 3, 1, null, "AddWiredOutput", -1, null, null);
+            Dispatcher.IsModelChanged = false;
+            bool bAsked = false;
+            Answer(oDialog =>
+            {
+                bAsked = true;
+                oDialog.DialogResult = DialogResult.Cancel;
+            });
+
+            oPanel.CellChanged(null, 4, 7, null, "ToggleOutput", new Point(0, 0), null, null);
+            m_oForm.Close();
+
+            Assert.True(bAsked);
+            Assert.False(m_oForm.IsDisposed);
+        }
+
+        /// <summary>
+        /// The cell at the top left of the wired outputs grid adds an output when clicked, and the
+        /// button at the end of the output's row removes it again.
+        /// </summary>
+        [Fact]
+        public void TheWiredOutputsGridsButtonsAddAndRemoveAnOutput()
+        {
+            WiredOutputsPanel oPanel = (WiredOutputsPanel)m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ETestPlanTab.WiredOutputs, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            int icOutputs = Dispatcher.Test.DefaultWiredOutputs.Count;
+            Action<int, int> fnClick = (ixRow, ixCol) =>
+            {
+                Rectangle r = oGrid.RangeInfoToRectangle(GridRangeInfo.Cell(ixRow, ixCol));
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Left + r.Width / 2, r.Top + r.Height / 2, 0) });
+            };
+
+            fnClick(3, 1);
+            Assert.Equal(icOutputs + 1, Dispatcher.Test.DefaultWiredOutputs.Count);
+            fnClick(4, 5);
+            Assert.Equal(icOutputs, Dispatcher.Test.DefaultWiredOutputs.Count);
         }
 
         [Fact]

@@ -53,6 +53,8 @@ namespace Obsaro.PSLib.UI
 				new FileTypeInfo(0, PSX_FILTER.Substring(0, PSX_FILTER.IndexOf('|')), new string[] { "*.psx" },
 					RelayDescriptor.ColumnsInfo, "PSX", FileHelper.DefaultPersonalFolder) };
 			m_oFileBrowserInfo.FileScanner = new RelayFileScanner();
+			// the recent list shows the MRU descriptors' own columns (PSMainForm.UpdateMRU wraps each file in one)
+			m_oFileBrowserInfo.MRUColumnInfo = MRUDescriptor.ColumnsInfo;
 			// The form shows the relay once its tabs are built (StartUI).
 			m_oRelay = Relay.CreateNewRelay();
 			new RelayIOHelper(m_oRelay);
@@ -227,8 +229,18 @@ namespace Obsaro.PSLib.UI
 			else if (oTest is DocumentsStep) oResults = typeof(DocumentStepHistoryPanel);
 			else if (oTest is ExternStep) oDetails = typeof(ExternStepDetailsPanel);
 			else if (oTest is BatteryStep) oDetails = typeof(BatteryPanel);
-			m_oMainForm.ReplaceOuterTabPanel(TestPanel(oDetails ?? typeof(DetailsOuterPanelBase)), EPSMainTabs.Details, null);
-			m_oMainForm.ReplaceOuterTabPanel(TestPanel(oResults ?? typeof(GRTHistoryPanel)), EPSMainTabs.Results, null);
+			ReplaceTestPanel(TestPanel(oDetails ?? typeof(DetailsOuterPanelBase)), EPSMainTabs.Details);
+			ReplaceTestPanel(TestPanel(oResults ?? typeof(GRTHistoryPanel)), EPSMainTabs.Results);
+		}
+
+		/// <summary>
+		/// Puts the panel on the tab when another is there (replacing a shown tab's panel by itself
+		/// would leave it deactivated, so that it no longer follows the model).
+		/// </summary>
+		private void ReplaceTestPanel(Control oPanel, EPSMainTabs eTab)
+		{
+			if (m_oMainForm.FindOuterTabPanelBySelector(eTab) != oPanel)
+				m_oMainForm.ReplaceOuterTabPanel(oPanel, eTab, null);
 		}
 
 		private Control TestPanel(Type oPanelType)
@@ -360,8 +372,10 @@ namespace Obsaro.PSLib.UI
 		{
 			if (aoFiles == null || aoFiles.Length == 0)
 				return;
-			if (OpenFile(aoFiles[0], eOpenType, bChangeTabs) && bChangeTabs && aoFiles[0] is RelayDescriptor)
-				SelectDefaultTab((RelayDescriptor)aoFiles[0]);
+			// a file of the recent list is a relay file wrapped in its MRU descriptor
+			RelayDescriptor oRelayFile = MRUDescriptor.GetInnerFileDescriptor(aoFiles[0]) as RelayDescriptor;
+			if (OpenFile(aoFiles[0], eOpenType, bChangeTabs) && bChangeTabs && oRelayFile != null)
+				SelectDefaultTab(oRelayFile);
 		}
 
 		/// <summary>
@@ -418,6 +432,8 @@ namespace Obsaro.PSLib.UI
 					IsModelChanged = false;
 					ProtSuite.SingletonInstance.UpdateAllMRUs(oDescriptor);
 				}
+				// the Files tab lists the file just written
+				PSMainForm.RefreshFileBrowserFileList();
 			}
 			catch (Exception ex)
 			{
@@ -563,6 +579,9 @@ namespace Obsaro.PSLib.UI
 		/// </summary>
 		public void HandleEditAction(object oSender, EEditHint eHint, int ixPosition = 0)
 		{
+			// a copy's results are left out when the menu's Exclude results item carries the bit
+			bool bExcludeResults = (eHint & EEditHint.ExcludeResults) != 0;
+			eHint &= ~EEditHint.ExcludeResults;
 			switch (eHint)
 			{
 				case EEditHint.CreateRelay:
@@ -579,6 +598,25 @@ namespace Obsaro.PSLib.UI
 				case EEditHint.InsertTestPlanBuilderTests:
 					using (TestPlanWizardDialog oWizard = new TestPlanWizardDialog(this, eHint, ixPosition))
 						oWizard.ShowDialog(m_oMainForm);
+					break;
+				case EEditHint.CopyPlanToClipboard:
+					if (m_cMultiSelectPlans.Count > 0)
+						ClipboardHelper.SaveTestPlansToClipboard(m_oRelay, m_cMultiSelectPlans);
+					else if (m_oTestPlan != null)
+						ClipboardHelper.SaveTestPlanToClipboard(m_oRelay, m_oTestPlan);
+					break;
+				case EEditHint.AppendPlanClone:
+				case EEditHint.InsertPlanClone:
+				case EEditHint.AppendPlanClipboard:
+				case EEditHint.InsertPlanClipboard:
+					InsertPlanCopies(eHint, (eHint & EEditHint.Append) != 0 ? m_oRelay.IOHelper.TestPlanCount : Math.Max(0, ixPosition - 1), bExcludeResults);
+					break;
+				case EEditHint.AppendTestClone:
+				case EEditHint.InsertTestClone:
+				case EEditHint.AppendTestClipboard:
+				case EEditHint.InsertTestClipboard:
+					if (m_oTestPlan != null)
+						InsertTestCopies(eHint, (eHint & EEditHint.Append) != 0 ? m_oTestPlan.Tests.Count : ixPosition, bExcludeResults);
 					break;
 				case EEditHint.CopyTestToClipboard:
 					if (Test is ProtectionSuiteTestBase)
@@ -601,6 +639,58 @@ namespace Obsaro.PSLib.UI
 			}
 		}
 
+		/// <summary>
+		/// Copies of the selected plans (else the open one) or the plans on the clipboard, inserted
+		/// from ixPosition on; the first becomes the open plan.
+		/// </summary>
+		private void InsertPlanCopies(EEditHint eHint, int ixPosition, bool bExcludeResults)
+		{
+			List<PlanPlusProxy> cPlans = new List<PlanPlusProxy>();
+			if (eHint == EEditHint.AppendPlanClipboard || eHint == EEditHint.InsertPlanClipboard)
+				cPlans = ClipboardHelper.GetTestPlans(m_oMainForm);
+			else
+				foreach (TestPlanDescriptor oDescriptor in m_cMultiSelectPlans.Count > 0 ? m_cMultiSelectPlans : new List<TestPlanDescriptor> { m_oTestPlanDescriptor })
+					if (oDescriptor != null)
+						cPlans.Add(new PlanPlusProxy((ProtectionSuiteTestPlan)m_oRelay.IOHelper.OpenTestPlan(oDescriptor).Clone(), null));
+			if (cPlans.Count == 0)
+				return;
+			for (int i = 0; i < cPlans.Count; i++)
+			{
+				cPlans[i].Plan.Relay = m_oRelay;
+				if (bExcludeResults)
+					cPlans[i].Plan.ClearResultsInTests(UserName, null, EClearResultsSelector.All);
+				m_oRelay.IOHelper.InsertTestPlan(cPlans[i].Plan, cPlans[i].Proxy, ixPosition + i);
+			}
+			SelectTestPlanAt(ixPosition);
+			NotifyModelChanged(true);
+		}
+
+		/// <summary>
+		/// Copies of the selected tests (else the open one) or the tests on the clipboard, inserted
+		/// in the open plan from ixPosition on; the first becomes the selected test.
+		/// </summary>
+		private void InsertTestCopies(EEditHint eHint, int ixPosition, bool bExcludeResults)
+		{
+			List<TestPlusProxy> cTests = new List<TestPlusProxy>();
+			if (eHint == EEditHint.AppendTestClipboard || eHint == EEditHint.InsertTestClipboard)
+				cTests = ClipboardHelper.GetTests(m_oMainForm, m_oTestPlan);
+			else
+				foreach (TestBase oTest in m_cMultiSelectTests.Count > 0 ? m_cMultiSelectTests : new List<ProtectionSuiteTestBase> { Test as ProtectionSuiteTestBase })
+					if (oTest != null)
+						cTests.Add(new TestPlusProxy((ProtectionSuiteTestBase)oTest.Clone(), new TestProxy()));
+			if (cTests.Count == 0)
+				return;
+			for (int i = 0; i < cTests.Count; i++)
+			{
+				if (bExcludeResults)
+					cTests[i].Test.ClearResults(UserName, EClearResultsSelector.All);
+				m_oTestPlan.InsertNewTest(cTests[i].Test, cTests[i].Proxy, ixPosition + i);
+			}
+			m_oTestPlan.SelectedTestIndex = ixPosition;
+			UpdateTestNavigator();
+			NotifyModelChanged(true);
+		}
+
 		private void InsertNewTestPlan(int ixPosition)
 		{
 			ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
@@ -619,13 +709,34 @@ namespace Obsaro.PSLib.UI
 		{
 			if (m_oTestPlan == null)
 				return;
-			ProtectionSuiteTestBase oTest = CreateTest(oTestKind);
+			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
+			// the add menu's copy and clipboard entries are edit actions
+			if (oTestKind is EEditHint)
+			{
+				HandleEditAction(null, (EEditHint)oTestKind, ixPosition);
+				return;
+			}
+			// The PMU group: a test of each PMU kind the model makes, but the combined bandwidth one
+			if (EPSTestStepType.PMU.Equals(oTestKind))
+			{
+				int cBefore = m_oTestPlan.Tests.Count;
+				foreach (EPmuTest ePmuTest in Enum.GetValues(typeof(EPmuTest)))
+					if (ePmuTest != EPmuTest.PhasePlusAmplitudeBandwidth)
+						InsertTests(ePmuTest, ixPosition - 1 + m_oTestPlan.Tests.Count - cBefore);
+				return;
+			}
+			ProtectionSuiteTestBase oTest = (oTestKind is EPlaybackFile) ? OpenPlaybackRecord((EPlaybackFile)oTestKind)
+				: (oTestKind is ETransducerFunction) ? TransducerTestBase.CreateTest(m_oRelay, (ETransducerFunction)oTestKind) : CreateTest(oTestKind, m_oRelay);
 			if (oTest == null)
 				return;
-			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
 			oTest.ParentPlan = m_oTestPlan;
 			oTest.SetChangeInfoForNewTest(UserName);
 			oTest.InitializeNewTest(m_oRelay, null);
+			// A new playback test starts with one state (and so its signal generator with the
+			// state's swing part), empty until the user sizes it, as a state the States tab inserts;
+			// one read from a record has the record's.
+			if (oTest is TransientPlaybackTest && oTest.States.Count == 0)
+				oTest.InsertStateAt(0, new PlaybackState { StartSample = 1, EndSample = 0 });
 			oTest.SetupDefaultRecording();
 			// A test without states gets no state trigger: it records at once, as a loaded one does.
 			if (oTest.RecordingModel != null && oTest.RecordingModel.Trigger == null)
@@ -635,10 +746,54 @@ namespace Obsaro.PSLib.UI
 			UpdateTestNavigator();
 		}
 
-		private static ProtectionSuiteTestBase CreateTest(object oTestKind)
+		/// <summary>
+		/// A playback test of a record the user picks, read as TransWin reads one: a COMTRADE record
+		/// (.cfg with its .DAT) or a PL4 file, its .TST companion giving the sources and states; null
+		/// when the user cancels or the record can't be read.
+		/// </summary>
+		private TransientPlaybackTest OpenPlaybackRecord(EPlaybackFile eKind)
+		{
+			if (eKind == EPlaybackFile.TransWin)
+				return null;
+			bool bPL4 = eKind == EPlaybackFile.Pl4;
+			string sFile;
+			using (OpenFileDialog oDialog = new OpenFileDialog())
+			{
+				oDialog.Filter = bPL4 ? "PL4 (*.pl4)|*.pl4" : "COMTRADE (*.cfg)|*.cfg";
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return null;
+				sFile = Path.Combine(Path.GetDirectoryName(oDialog.FileName), Path.GetFileNameWithoutExtension(oDialog.FileName));
+			}
+			TransientPlaybackTest oTest = new TransientPlaybackTest();
+			try
+			{
+				if (bPL4)
+				{
+					new Obsaro.F6.Model.Comtrade.PL4FileIO(sFile, oTest.Comtrade).Load();
+				}
+				else
+				{
+					Obsaro.F6.Model.Comtrade.ComtradeFileIO.ComtradeCfgLoad(sFile, oTest.Comtrade);
+					Obsaro.F6.Model.Comtrade.ComtradeFileIO.ComtradeDataLoad(sFile, oTest.Comtrade);
+				}
+				oTest.CyclesReferenceFrequency = oTest.Comtrade.ComtradeHeader.LineFrequency;
+				Obsaro.F6.Model.Comtrade.ComtradeFileIO.TSTLoad(bPL4 ? null : sFile, oTest, oTest.Comtrade, true);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(m_oMainForm, ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return null;
+			}
+			oTest.Label = Path.GetFileName(sFile);
+			return oTest;
+		}
+
+		private static ProtectionSuiteTestBase CreateTest(object oTestKind, Relay oRelay)
 		{
 			if (oTestKind is EProtestGRT)
 				return new GenericResponseTest { ProtestMacro = (EProtestGRT)oTestKind };
+			if (oTestKind is EPmuTest)
+				return PmuTestBase.MakePMUTest((EPmuTest)oTestKind, oRelay, oRelay.PMUInfo.DefaultResponseTime.CurrentValueInSeconds);
 			if (!(oTestKind is EPSTestStepType))
 				return null;
 			switch ((EPSTestStepType)oTestKind)
@@ -668,8 +823,18 @@ namespace Obsaro.PSLib.UI
 				case EPSTestStepType.ControlPanel: return new ControlPanelStep();
 				case EPSTestStepType.RecordOnly: return new RecordOnlyStep();
 				case EPSTestStepType.Harmonic: return new HarmonicsTest();
+				case EPSTestStepType.ROCOF: return RateOfChangeTest(EActionType.Freq);
+				case EPSTestStepType.ROCOV: return RateOfChangeTest(EActionType.Voltage);
+				case EPSTestStepType.ROCOC: return RateOfChangeTest(EActionType.Current);
 			}
 			return null;
+		}
+
+		private static GenericResponseTest RateOfChangeTest(EActionType eAction)
+		{
+			GenericResponseTest oTest = new GenericResponseTest();
+			oTest.SetupROC(eAction);
+			return oTest;
 		}
 		#endregion
 
@@ -791,7 +956,16 @@ namespace Obsaro.PSLib.UI
 			if (oState == null)
 				return;
 			string sStatus = !string.IsNullOrEmpty(oState.StatusText) ? oState.StatusText : F6.F6Shared.Localizer.EnumString(typeof(ETestProgress), oState.Progress);
-			m_oMainForm.SetProgress(sStatus);
+			// the title follows the test the runner is on (a plan run goes through several)
+			if (oState.CurrentTest != null)
+				m_oMainForm.SetProgress(oState.CurrentTest.Label, sStatus);
+			else
+				m_oMainForm.SetProgress(sStatus);
+			if (oState.Progress == ETestProgress.NewTestSelected)
+				UpdateTestNavigator();
+			// a step the validator refuses ends the run: the user is told why, as before a run
+			if (oState.Progress == ETestProgress.ValidationError)
+				MessageBox.Show(m_oMainForm, oState.StatusText, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			LeafPanelBase oLeaf = m_oMainForm.CurrentLeaf as LeafPanelBase;
 			if (oLeaf != null)
 				oLeaf.HandleTestProgressChanged(oState);
