@@ -257,5 +257,25 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(bGridLines, oAfterRestart.ShowPlotGridLines);
             Assert.Equal(iMonths, oAfterRestart.F6Metadata.GetRetestIntervalsList(true, true)[0].ComplianceIntervalMonths);
         }
+        [Fact]
+        public void AUserScriptCalledFromTheScriptingTabGivesItsResult()
+        {
+            // the formula engine builds the scripts under %TMP%
+            string sOldTmp = Environment.GetEnvironmentVariable("TMP");
+            Environment.SetEnvironmentVariable("TMP", m_sFolder);
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            {
+                oForm.PSDispatcher.Relay.Scripts.Add(new ScriptInfo("Sums", "using Obsaro.FormulaEngine.Code; public class Sums { [Formula] public string Total(double a, double b) { return (a + b).ToString(); } }"));
+                ScriptSourcesPanel oScripting = (ScriptSourcesPanel)Open(oForm, EPSMainTabs.Tools, EToolsTabs.Scripting);
+                BoundGrid oTestGrid = Obsaro.Tests.F6UI.F6PanelHost.Field<BoundGrid>(oScripting, "gridTest");
+                Assert.True(TypeInCell(oTestGrid, 1, 3, "Total(2.5, 4)"));
+                // the Run button of the call's row
+                typeof(Syncfusion.Windows.Forms.Grid.GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oTestGrid, new object[] { 1, 4, 0 });
+                Assert.Equal(6.5.ToString(), oTestGrid[1, 6].Text);
+                Assert.Equal(EScriptStatus.OK, oForm.PSDispatcher.Relay.Scripts[0].Status);
+                oForm.PSDispatcher.ModelNeedsSave = false;
+            }
+            Environment.SetEnvironmentVariable("TMP", sOldTmp);
+        }
     }
 }
