@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.Windows.Forms.Tools.MultiColumnTreeView (Essential Tools): a tree whose nodes carry sub-items
-// shown in columns. It is a Windows Forms tree drawn by the stand-in: the node's text in the first column, its
+// shown in columns. It is a Windows Forms tree drawn by the stand-in: the node's text in the first column (SubItems[0] stands for it), its
 // sub-items in the next ones, a header above; checking a node's box adds it to CheckedNodes.
 using System;
 using System.Collections;
