@@ -18,6 +18,7 @@ namespace F6TestSet
         private const byte ProtestRunInputReport = 31;
         private const byte ProtestConnectionCheck = 32;
         private const byte ProtestGetTimers = 33;
+        private const byte ProtestGetMeasurements = 34;
         private const byte ProtestAbort = 36;
         private const byte ProtestExtendedBasicConfiguration = 77;
         private const byte ProtestGetTimersExtended = 98;
@@ -87,6 +88,11 @@ namespace F6TestSet
                     case ProtestGetTimers:
                     case ProtestGetTimersExtended:
                         return new byte[2];     // no timer operated
+                    // timer value (8) and status (2): none ran; no action record (count 2), but
+                    // the one record (label 4, initial and final value 4 + 4, duration 8, sense 2)
+                    // the protocol always sends
+                    case ProtestGetMeasurements:
+                        return new byte[8 + 2 + 2 + 22];
                 }
             }
             return null;

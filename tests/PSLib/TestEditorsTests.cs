@@ -1,5 +1,12 @@
 using System;
+using System.ComponentModel;
+using System.Net;
 using System.Windows.Forms;
+using F6TestSet;
+using Obsaro.Communications;
+using Obsaro.F6.Services;
+using Obsaro.F6.UI;
+using Obsaro.Tests.UI;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.F6UI;
@@ -154,6 +161,35 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal("Torque", ((DataEntryStep)oMainForm.PSDispatcher.Test).Items[0].Label);
                 Assert.Equal("Torque", oGrid[3, 3].Text);
             }
+        }
+
+        [Fact]
+        public void AStateSimulationRunOnTheTestSetShowsInItsResultsHistory()
+        {
+            F6TestSetServer oSet = new F6TestSetServer(0);
+            oSet.Start();
+            using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.StateSimulation))
+            {
+                oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
+                StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.Test;
+                ((StateSimulationState)oTest.States[0]).MaxDurationTime.CurrentValue = 0.2;
+                TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, 0, 1, oMainForm.PSDispatcher);
+                RunWorkerCompletedEventArgs oEnd = null;
+                oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                oRunner.RunWorkerAsync();
+                Assert.True(UiHost.PumpUntil(() => oEnd != null, 20000));
+                oMainForm.HideProgressPanel();
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Pump();
+
+                Assert.Single(oTest.TestRuns);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                Assert.IsType<SSimHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
+            }
+            oSet.Stop();
         }
 
         [Fact]
