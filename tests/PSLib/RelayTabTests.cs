@@ -25,7 +25,7 @@ namespace Obsaro.Tests.PSLib
     /// </summary>
     public class RelayTabTests
     {
-        private const string XRIO = "<XRio><CUSTOM><Name>REL670</Name><Block Id=\"ROOT\"><Name>Relay</Name>"
+        private const string XRIO = "<XRio><CUSTOM><Name>Feeder relay</Name><Block Id=\"ROOT\"><Name>Relay</Name>"
             + "<Block Id=\"ID_LD0_SYS\"><Name>System</Name><Parameter Id=\"ID_LD0_SYS_FREQ\"><Name>FrNom</Name>"
             + "<Description>Nominal frequency [11234002]</Description><Value>50</Value></Parameter>"
             + "<Parameter Id=\"ID_LD0_SYS_MODE\"><Name>OpMode</Name><Value>1</Value><EnumList>"
