@@ -239,5 +239,30 @@ namespace Obsaro.Tests.PSLib
             });
             Assert.Equal(new[] { "WhereAmIDialog" }, oDriver.Seen);
         }
+            [Fact]
+        public void AFunctionRenamedInItsEditorIsShownAndMarksTheRelayChanged()
+        {
+            DialogDriver oDriver = new DialogDriver().On("DeviceFunctionsEditDialog", f =>
+            {
+                // as the editor's name cell writes it
+                s_oDispatcher.Relay.Functions[0].Label = "Phase OC 51P";
+                DialogDriver.Click(f, "btnClose");
+            });
+            oDriver.Run(() =>
+            {
+                PSMainForm oForm = MainWindow();
+                s_oDispatcher = oForm.PSDispatcher;
+                oForm.PSDispatcher.Relay.InsertNewFunction(0, EFunctionType.Current);
+                DeviceFunctionPanel oFunctions = DeviceLeaf<DeviceFunctionPanel>(oForm, EDeviceTabs.RelayFunctions);
+                Assert.False(oForm.PSDispatcher.ModelNeedsSave);
+                Field<Button>(oFunctions, "m_btnAddModify").PerformClick();
+                Assert.True(oForm.PSDispatcher.ModelNeedsSave);
+                Assert.Equal("Phase OC 51P", Field<BoundGrid>(oFunctions, "m_oGrid")[2, 2].Text);
+                Dispose(oForm);
+                return true;
+            });
+        }
+
+        private static PSDispatcher s_oDispatcher;
     }
 }

@@ -122,6 +122,14 @@ namespace Obsaro.PSLib.UI
             }
         }
 
+        private string FunctionLabels()
+        {
+            string sLabels = string.Empty;
+            foreach (DeviceFunctionBase oFunction in m_oRelay.Functions)
+                sLabels += oFunction.Label + "\n";
+            return sLabels;
+        }
+
         private static Syncfusion.Windows.Forms.Grid.GridRangeInfo GridRangeInfoOfRow(int ixRow)
         {
             return Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(ixRow, NUM, ixRow, TYP);
@@ -131,10 +139,13 @@ namespace Obsaro.PSLib.UI
         {
             if (m_oRelay == null)
                 return;
+            // the editor's IsChanged tells of functions and faults added or deleted, not of a
+            // function renamed in its grid
+            string sLabels = FunctionLabels();
             using (DeviceFunctionsEditDialog oDialog = new DeviceFunctionsEditDialog(m_oRelay))
             {
                 oDialog.ShowDialog(TopLevelControl);
-                if (oDialog.IsChanged)
+                if (oDialog.IsChanged || FunctionLabels() != sLabels)
                 {
                     NotifyModelChanged(false);
                     ResyncToModel();
