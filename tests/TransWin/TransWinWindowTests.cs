@@ -282,6 +282,22 @@ namespace Obsaro.Tests.TransWin
             Assert.Equal(icOutputs, Dispatcher.Test.DefaultWiredOutputs.Count);
         }
 
+        /// <summary>
+        /// The states summary takes a state duration down to the model's minimum (2000 µs): the
+        /// new plan's own one-cycle state lies in the range its duration cells accept.
+        /// </summary>
+        [Fact]
+        public void TheStatesSummaryAcceptsTheNewPlansOneCycleDuration()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            GridStyleInfo oCell = Enumerable.Range(1, oGrid.RowCount).SelectMany(r => Enumerable.Range(1, oGrid.ColCount).Select(c => oGrid[r, c]))
+                .First(o => o.HasValidateValue && o.ValidateValue.ErrorMessage.Contains(Obsaro.TransWin.LocalizedStrings.SR.SSGrid_MaxDuration));
+
+            double dShown = double.Parse(System.Text.RegularExpressions.Regex.Match(oCell.FormattedText, @"[0-9.]+").Value, System.Globalization.CultureInfo.InvariantCulture);
+            Assert.True(dShown > 0 && oCell.ValidateValue.Minimum < dShown, oCell.FormattedText + " < " + oCell.ValidateValue.Minimum);
+        }
+
         [Fact]
         public void WithTheBatteryOffThePlansVoltageIsShownWithoutAQuestion()
         {
