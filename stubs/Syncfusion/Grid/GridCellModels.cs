@@ -266,6 +266,9 @@ namespace Syncfusion.Windows.Forms.Grid
 				return;
 			GridMarginsInfo oM = style.ResolveMargins();
 			Rectangle rT = new Rectangle(r.Left + oM.Left, r.Top + oM.Top, Math.Max(0, r.Width - oM.Left - oM.Right), Math.Max(0, r.Height - oM.Top - oM.Bottom));
+			// no room left (a cell all button): nothing shows (an empty layout box would not clip the text)
+			if(rT.Width <= 0 || rT.Height <= 0)
+				return;
 			using(StringFormat sf = new StringFormat())
 			{
 				GridHorizontalAlignment eH = style.HorizontalAlignment;
