@@ -298,6 +298,24 @@ namespace Obsaro.Tests.TransWin
             Assert.True(dShown > 0 && oCell.ValidateValue.Minimum < dShown, oCell.FormattedText + " < " + oCell.ValidateValue.Minimum);
         }
 
+        /// <summary>
+        /// A state ending on a wired input (as an SS2 file's trigger gives it) shows its trigger on
+        /// the states summary, with the transition's delay.
+        /// </summary>
+        [Fact]
+        public void TheStatesSummaryShowsAStatesTransition()
+        {
+            WiredInput oInput = new WiredInput { ChannelID = "I1", Label = "Trip" };
+            ((TestBase)Dispatcher.Test).WiredInputs.Add(oInput);
+            State oState = Dispatcher.Test.States[0];
+            oState.Transitions.Add(new StateTransition { ParentState = oState, Trigger = oInput });
+
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+
+            Assert.Contains(Enumerable.Range(1, oGrid.RowCount).SelectMany(r => Enumerable.Range(1, oGrid.ColCount).Select(c => oGrid[r, c].Text)), s => s == "I1 (Trip)");
+        }
+
         [Fact]
         public void WithTheBatteryOffThePlansVoltageIsShownWithoutAQuestion()
         {

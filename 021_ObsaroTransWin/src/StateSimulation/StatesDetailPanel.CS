@@ -1048,7 +1048,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 			oGrid.SetButtonBinding( 6, 3, this, ixCurrState, null, null, ECustomCellModel.Selector, null, "SelectNextState" );
 
 			// 7.3 Transition Delay
-			oGrid.SetTimeUnitsBinding( 7, 3, this, ixCurrState, oTransition, "TransitionDelay", ETimeBindingUnits.Cycles, TabPanelBase.SessionPreferences, oTest.CyclesReferenceFrequency, true );
+			oGrid.SetTimeUnitsBinding( 7, 3, this, ixCurrState, oTransition, "TransitionDelaySec", ETimeBindingUnits.Cycles, TabPanelBase.SessionPreferences, oTest.CyclesReferenceFrequency, true );
 			oGrid[4,3].ReadOnly = true;
 			oGrid[6,3].ReadOnly = true;
 

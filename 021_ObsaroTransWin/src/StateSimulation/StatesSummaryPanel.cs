@@ -1066,7 +1066,7 @@ namespace Obsaro.TransWin.StateSimulation
                     this.grid1.SetButtonBinding(4 + ixRowState, ixBaseColumn, this, ixState, null, null,
                                         ECustomCellModel.InputTypeEdit, null, new[] { "SelectNextState" });
 
-                    this.grid1.SetTimeUnitsBinding(5 + ixRowState, ixBaseColumn, this, ixState, OTransition, "TransitionDelay",
+                    this.grid1.SetTimeUnitsBinding(5 + ixRowState, ixBaseColumn, this, ixState, OTransition, "TransitionDelaySec",
                         ETimeBindingUnits.Cycles, SessionPreferences, m_oTest.CyclesReferenceFrequency, true);
 
                     // Make the two different columns have the same look and feel:
