@@ -282,6 +282,40 @@ namespace Obsaro.Tests.TransWin
             Assert.Equal(icOutputs, Dispatcher.Test.DefaultWiredOutputs.Count);
         }
 
+        /// <summary>
+        /// The states summary takes a state duration down to the model's minimum (2000 µs): the
+        /// new plan's own one-cycle state lies in the range its duration cells accept.
+        /// </summary>
+        [Fact]
+        public void TheStatesSummaryAcceptsTheNewPlansOneCycleDuration()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            GridStyleInfo oCell = Enumerable.Range(1, oGrid.RowCount).SelectMany(r => Enumerable.Range(1, oGrid.ColCount).Select(c => oGrid[r, c]))
+                .First(o => o.HasValidateValue && o.ValidateValue.ErrorMessage.Contains(Obsaro.TransWin.LocalizedStrings.SR.SSGrid_MaxDuration));
+
+            double dShown = double.Parse(System.Text.RegularExpressions.Regex.Match(oCell.FormattedText, @"[0-9.]+").Value, System.Globalization.CultureInfo.InvariantCulture);
+            Assert.True(dShown > 0 && oCell.ValidateValue.Minimum < dShown, oCell.FormattedText + " < " + oCell.ValidateValue.Minimum);
+        }
+
+        /// <summary>
+        /// A state ending on a wired input (as an SS2 file's trigger gives it) shows its trigger on
+        /// the states summary, with the transition's delay.
+        /// </summary>
+        [Fact]
+        public void TheStatesSummaryShowsAStatesTransition()
+        {
+            WiredInput oInput = new WiredInput { ChannelID = "I1", Label = "Trip" };
+            ((TestBase)Dispatcher.Test).WiredInputs.Add(oInput);
+            State oState = Dispatcher.Test.States[0];
+            oState.Transitions.Add(new StateTransition { ParentState = oState, Trigger = oInput });
+
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+
+            Assert.Contains(Enumerable.Range(1, oGrid.RowCount).SelectMany(r => Enumerable.Range(1, oGrid.ColCount).Select(c => oGrid[r, c].Text)), s => s == "I1 (Trip)");
+        }
+
         [Fact]
         public void WithTheBatteryOffThePlansVoltageIsShownWithoutAQuestion()
         {
