@@ -59,6 +59,39 @@ namespace Obsaro.Tests.PSLib
             Directory.Delete(m_sFolder, true);
         }
 
+        private ProtectionWebServicesHelper SignIn(string sUrl, out string sError)
+        {
+            SuiteHost.BehindLicence(SuiteHost.Professional);
+            ProtSuite.SessionF6Preferences.PWebURL = sUrl;
+            var oHelper = new ProtectionWebServicesHelper();
+            byte[] abPassword = null;
+            oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
+            return oHelper;
+        }
+
+        [Fact]
+        public void SignedInTheFollowingCallsAreAnswered()
+        {
+            // On the test thread, as on the suite's UI thread, a window's synchronization context is current.
+            Assert.NotNull(System.Threading.SynchronizationContext.Current);
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            Assert.True(oHelper.IsConnected, sError);
+            bool bNew;
+            Assert.Single(oHelper.GetDatabases(out bNew));
+            Assert.True(oHelper.IsSessionAlive);
+            oHelper.Disconnect();
+            Assert.False(oHelper.IsConnected);
+        }
+
+        [Fact]
+        public void SignInToAWrongUrlGivesItsMessage()
+        {
+            string sError;
+            Assert.False(SignIn(System.Text.RegularExpressions.Regex.Replace(m_sUrl, ":[0-9]+/", ":1/"), out sError).IsConnected);
+            Assert.Equal(SR.ProtectionWeb_InvalidServer, sError);
+        }
+
         [Fact]
         public void BelravelWorkOrderIsFetchedOnceActive()
         {

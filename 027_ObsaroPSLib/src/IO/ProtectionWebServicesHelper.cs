@@ -712,6 +712,7 @@ namespace Obsaro.PSLib.IO
                     return false;
                 }
 
+                using (new NoSynchronizationContextScope())
                 using (var authenticationService = new AuthenticationServiceClient((isWindowsLogin ? "SecuredBinding" : "ServiceBinding")))
                 {
                     authenticationService.Endpoint.Address = MakeAddress("AuthenticationService", null);
@@ -811,6 +812,7 @@ namespace Obsaro.PSLib.IO
         /// </summary>
         public override void Disconnect()
         {
+            using (new NoSynchronizationContextScope())
             using (var authenticationService = new AuthenticationServiceClient(GetEndPointName(false)))
             {
                 try
@@ -839,6 +841,7 @@ namespace Obsaro.PSLib.IO
 
         private bool TestSessionAlive()
         {
+            using (new NoSynchronizationContextScope())
             using (var authenticationService = new AuthenticationServiceClient(GetEndPointName(false)))
             {
                 try
@@ -1434,6 +1437,7 @@ namespace Obsaro.PSLib.IO
 
         public Relay DownloadPackage(ProtectionWebDeviceDescriptor oDescriptor)
         {
+            using (new NoSynchronizationContextScope())
             using (var deviceService = new DeviceServiceClient(GetEndPointName(false)))
             {
                 try
@@ -1499,6 +1503,7 @@ namespace Obsaro.PSLib.IO
                 }
             }
 
+            using (new NoSynchronizationContextScope())
             using (var deviceService = new DeviceServiceClient(GetEndPointName(false)))
             {
                 try
@@ -1584,6 +1589,7 @@ namespace Obsaro.PSLib.IO
             {
                 m_bDbCacheStale = true;
 
+                using (new NoSynchronizationContextScope())
                 using (var deviceService = new DeviceServiceClient(GetEndPointName(false)))
                 {
                     try
@@ -1899,6 +1905,7 @@ namespace Obsaro.PSLib.IO
         /// <param name="cNewWoTestPlans">The new list to store.</param>
         public void UpdateWorkOrderTestPlans(Guid oWorkOrderId, List<WoTestPlanSelection> cOldWoTestPlans, List<WoTestPlanSelection> cNewWoTestPlans)
         {
+            using (new NoSynchronizationContextScope())
             using (var nc = new NavigationServiceClient(GetEndPointName(false)))
             {
                 //Initialize local vars
@@ -2034,6 +2041,7 @@ namespace Obsaro.PSLib.IO
             var bAbortChannel = true;
             TChannel oService = null;
 
+            using (new NoSynchronizationContextScope())
             try
             {
                 oService = (m_serviceFactorySet[typeof(TChannel)] as ChannelFactory<TChannel>).CreateChannel();
@@ -2334,6 +2342,7 @@ namespace Obsaro.PSLib.IO
             {
                 return;
             }
+            using (new NoSynchronizationContextScope())
             using (var deviceService = new DeviceServiceClient(GetEndPointName(false)))
             {
                 deviceService.Endpoint.Address = MakeAddress("DeviceService", null);
@@ -2482,6 +2491,7 @@ namespace Obsaro.PSLib.IO
 
         public DeleteFileResponse DeleteFirmwareFile(FirmwareInfo firmwareInfo)
         {
+            using (new NoSynchronizationContextScope())
             using (var deviceService = new DeviceServiceClient(GetEndPointName(false)))
             {
                 try

@@ -2,6 +2,7 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using Obsaro.PSLib.IO;
 
 namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
 {
@@ -17,72 +18,114 @@ namespace Obsaro.PSLib.ProtectionWeb.BELRAVEL
 
         public PWorkOrderStatus InitiateWorkOrderAction(PWebWorkOrder pWebWorkOrder)
         {
-            return Channel.InitiateWorkOrderAction(pWebWorkOrder);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.InitiateWorkOrderAction(pWebWorkOrder);
+            }
         }
 
         public PWorkOrderStatus CloseObsaroWorkOrderAction(PWebCloseWorkOrder pWebCloseWorkOrder)
         {
-            return Channel.CloseObsaroWorkOrderAction(pWebCloseWorkOrder);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.CloseObsaroWorkOrderAction(pWebCloseWorkOrder);
+            }
         }
 
         public PWebWorkOrderState[] GetActiveWorkOrders()
         {
-            return Channel.GetActiveWorkOrders();
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetActiveWorkOrders();
+            }
         }
 
         public PWorkOrderStatus UpdateMasterDataAsset(PWebMasterDataAsset[] pWebMasterDataAsset)
         {
-            return Channel.UpdateMasterDataAsset(pWebMasterDataAsset);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.UpdateMasterDataAsset(pWebMasterDataAsset);
+            }
         }
 
         public PWorkOrderStatus ProcessBELRAVELAspenStatus(BELRAVELAspenStatus belravelAspenStatus)
         {
-            return Channel.ProcessBELRAVELAspenStatus(belravelAspenStatus);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.ProcessBELRAVELAspenStatus(belravelAspenStatus);
+            }
         }
 
         public GetAssetResponse GetAllAssets()
         {
-            return Channel.GetAllAssets();
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetAllAssets();
+            }
         }
 
         public GetAssetResponse GetAsset(GetAssetRequest request)
         {
-            return Channel.GetAsset(request);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetAsset(request);
+            }
         }
 
         public GetWorkOrdersResponse GetUserWorkOrders(GetUserWorkOrdersRequest request)
         {
-            return Channel.GetUserWorkOrders(request);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetUserWorkOrders(request);
+            }
         }
 
         public GetWorkOrdersResponse GetWorkOrders(GetWorkOrdersRequest request)
         {
-            return Channel.GetWorkOrders(request);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetWorkOrders(request);
+            }
         }
 
         public GetAspenStateResponse GetAllAspenState()
         {
-            return Channel.GetAllAspenState();
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetAllAspenState();
+            }
         }
 
         public GetTransactionLogResponse GetTransactionLogs(GetTransactionLogRequest request)
         {
-            return Channel.GetTransactionLogs(request);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetTransactionLogs(request);
+            }
         }
 
         public GetNameplateChangesResponse GetNameplateChanges(GetNameplateChangesRequest request)
         {
-            return Channel.GetNameplateChanges(request);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.GetNameplateChanges(request);
+            }
         }
 
         public Response UpdateNameplateChanges(UpdateNameplateChangesRequest request)
         {
-            return Channel.UpdateNameplateChanges(request);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.UpdateNameplateChanges(request);
+            }
         }
 
         public Response DeleteNameplateChanges(DeleteNameplateChangesRequest request)
         {
-            return Channel.DeleteNameplateChanges(request);
+            using (new NoSynchronizationContextScope())
+            {
+                return Channel.DeleteNameplateChanges(request);
+            }
         }
     }
 }
