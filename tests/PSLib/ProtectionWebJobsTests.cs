@@ -93,6 +93,39 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void RelayFileIsBrowsedDownloadedChangedAndUploaded()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay }, -1);
+            string sPath = Path.Combine(m_sFolder, "feeder.psx");
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "Substation A/feeder.psx", "commissioning", EConcurrencyStrategy.Abort).Success);
+
+            // browsed in the database chosen, downloaded, a plan added, uploaded as its next version
+            oHelper.SelectedDownloadDB = oRoot;
+            var oDevice = (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+            Relay oBack = oHelper.DownloadPackage(oDevice);
+            Assert.Equal("Plan 87T", oBack.IOHelper.OpenTestPlanAt(0).Label);
+            oBack.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 50BF", Relay = oBack }, -1);
+            string sChanged = Path.Combine(m_sFolder, "feeder2.psx");
+            oBack.IOHelper.SaveRelay(sChanged, false, true, false);
+            oBack.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sChanged, "Substation A/feeder.psx", "plan added", EConcurrencyStrategy.Abort).Success);
+            Relay oLatest = oHelper.DownloadPackage(oDevice);
+            Assert.Equal(2, oLatest.IOHelper.TestPlanCount);
+            oLatest.IOHelper.ClosePackage();
+
+            // a relay no longer in the database is not downloaded
+            Assert.True(oHelper.DeleteDevice(oDevice));
+            Assert.Null(oHelper.DownloadPackage(oDevice));
+            oHelper.Disconnect();
+        }
+
+        [Fact]
         public void BelravelWorkOrderIsFetchedOnceActive()
         {
             SuiteHost.BehindLicence(SuiteHost.Professional | Belravel);
