@@ -126,6 +126,40 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void WorkOrderIsCreatedGivenItemsAndClosed()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            Relay oRelay = Relay.CreateNewRelay();
+            var oPlan = new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay };
+            oRelay.IOHelper.InsertTestPlan(oPlan, -1);
+            string sPath = Path.Combine(m_sFolder, "bay4.psx");
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "bay4.psx", null, EConcurrencyStrategy.Abort).Success);
+            oHelper.SelectedDownloadDB = oRoot;
+            var oDevice = (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+
+            var oCreated = oHelper.CreateWorkOrder("WO-7101", DateTime.Today.AddDays(7), oHelper.CurrentUserId, "R", "Annual test", "", false);
+            Assert.False(oCreated.WorkOrderExists);
+            // a second order under the same number is refused
+            Assert.Null(oHelper.CreateWorkOrder("WO-7101", DateTime.Today, oHelper.CurrentUserId, "R", "again", "", false));
+
+            oHelper.UpdateWorkOrderTestPlans(oCreated.WorkOrderId, new List<WoTestPlanSelection>(), new List<WoTestPlanSelection> { new WoTestPlanSelection(oDevice.DeviceID, Guid.NewGuid()) });
+            Assert.Equal(oDevice.DeviceID, oHelper.GetWorkOrderItems(oCreated.WorkOrderId).Single().DeviceId);
+
+            var oInfo = oHelper.GetWorkOrderInfo(oCreated.WorkOrderId);
+            Assert.Equal("Annual test", oInfo.Description);
+            Assert.Single(oHelper.GetWorkorders(true));
+            oInfo.WorkOrderStatus = EWorkOrderStatus.Completed;
+            Assert.True(oHelper.UpdateWorkOrder(oInfo));
+            Assert.Empty(oHelper.GetWorkorders(true));
+            Assert.Equal(EWorkOrderStatus.Completed, oHelper.GetWorkorders(false).Single().WorkOrderStatus);
+            oHelper.Disconnect();
+        }
+
+        [Fact]
         public void BelravelWorkOrderIsFetchedOnceActive()
         {
             SuiteHost.BehindLicence(SuiteHost.Professional | Belravel);
