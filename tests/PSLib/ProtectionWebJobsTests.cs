@@ -126,6 +126,36 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void RelaysAndHistoryAreQueriedAndAUserIsGivenPermissions()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            foreach (string sName in new[] { "Sub A/f1.psx", "Sub B/f2.psx" })
+            {
+                Relay oRelay = Relay.CreateNewRelay();
+                string sPath = Path.Combine(m_sFolder, Path.GetFileName(sName));
+                oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+                Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, sName, "new", EConcurrencyStrategy.Abort).Success);
+            }
+            var cQuery = new[] { new Obsaro.PSLib.ProtectionWeb.Navigation.PWebQuery { Column = "Path", Operator = "contains", Target = "sub a", IgnoreCase = true } };
+            Assert.Single(oHelper.QueryRelays(oRoot, cQuery, -1, -1));
+            Assert.Equal(2, oHelper.QueryHistory(oRoot, null, -1, -1).Records.Length);
+
+            var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field" };
+            oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
+            Assert.True(oHelper.AddUserToDatabase(oUser, oRoot.Id).Success);
+            Assert.True(oHelper.UpdatePermissions(oUser.UserId, oRoot.Id, new Obsaro.PSLib.ProtectionWeb.Navigation.PermissionInfo { UserCanQuery = true, UserUploadLevel = PbEUploadLevel.None }));
+            var oAdded = oHelper.GetUsersInDatabase(oRoot.Id).Users.Single(o => o.UserInfo.UserId == oUser.UserId);
+            Assert.True(oAdded.Permissions.UserCanQuery);
+            Assert.False(oAdded.Permissions.UserIsAdmin);
+            // a user already held is not created twice
+            Assert.False(oHelper.CreateUser(oUser, "Field#1").Success);
+            oHelper.Disconnect();
+        }
+
+        [Fact]
         public void WorkOrderIsCreatedGivenItemsAndClosed()
         {
             string sError;
