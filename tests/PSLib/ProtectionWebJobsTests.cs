@@ -59,6 +59,136 @@ namespace Obsaro.Tests.PSLib
             Directory.Delete(m_sFolder, true);
         }
 
+        private ProtectionWebServicesHelper SignIn(string sUrl, out string sError)
+        {
+            SuiteHost.BehindLicence(SuiteHost.Professional);
+            ProtSuite.SessionF6Preferences.PWebURL = sUrl;
+            var oHelper = new ProtectionWebServicesHelper();
+            byte[] abPassword = null;
+            oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
+            return oHelper;
+        }
+
+        [Fact]
+        public void SignedInTheFollowingCallsAreAnswered()
+        {
+            // On the test thread, as on the suite's UI thread, a window's synchronization context is current.
+            Assert.NotNull(System.Threading.SynchronizationContext.Current);
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            Assert.True(oHelper.IsConnected, sError);
+            bool bNew;
+            Assert.Single(oHelper.GetDatabases(out bNew));
+            Assert.True(oHelper.IsSessionAlive);
+            oHelper.Disconnect();
+            Assert.False(oHelper.IsConnected);
+        }
+
+        [Fact]
+        public void SignInToAWrongUrlGivesItsMessage()
+        {
+            string sError;
+            Assert.False(SignIn(System.Text.RegularExpressions.Regex.Replace(m_sUrl, ":[0-9]+/", ":1/"), out sError).IsConnected);
+            Assert.Equal(SR.ProtectionWeb_InvalidServer, sError);
+        }
+
+        [Fact]
+        public void RelayFileIsBrowsedDownloadedChangedAndUploaded()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay }, -1);
+            string sPath = Path.Combine(m_sFolder, "feeder.psx");
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "Substation A/feeder.psx", "commissioning", EConcurrencyStrategy.Abort).Success);
+
+            // browsed in the database chosen, downloaded, a plan added, uploaded as its next version
+            oHelper.SelectedDownloadDB = oRoot;
+            var oDevice = (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+            Relay oBack = oHelper.DownloadPackage(oDevice);
+            Assert.Equal("Plan 87T", oBack.IOHelper.OpenTestPlanAt(0).Label);
+            oBack.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 50BF", Relay = oBack }, -1);
+            string sChanged = Path.Combine(m_sFolder, "feeder2.psx");
+            oBack.IOHelper.SaveRelay(sChanged, false, true, false);
+            oBack.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sChanged, "Substation A/feeder.psx", "plan added", EConcurrencyStrategy.Abort).Success);
+            Relay oLatest = oHelper.DownloadPackage(oDevice);
+            Assert.Equal(2, oLatest.IOHelper.TestPlanCount);
+            oLatest.IOHelper.ClosePackage();
+
+            // a relay no longer in the database is not downloaded
+            Assert.True(oHelper.DeleteDevice(oDevice));
+            Assert.Null(oHelper.DownloadPackage(oDevice));
+            oHelper.Disconnect();
+        }
+
+        [Fact]
+        public void RelaysAndHistoryAreQueriedAndAUserIsGivenPermissions()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            foreach (string sName in new[] { "Sub A/f1.psx", "Sub B/f2.psx" })
+            {
+                Relay oRelay = Relay.CreateNewRelay();
+                string sPath = Path.Combine(m_sFolder, Path.GetFileName(sName));
+                oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+                Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, sName, "new", EConcurrencyStrategy.Abort).Success);
+            }
+            var cQuery = new[] { new Obsaro.PSLib.ProtectionWeb.Navigation.PWebQuery { Column = "Path", Operator = "contains", Target = "sub a", IgnoreCase = true } };
+            Assert.Single(oHelper.QueryRelays(oRoot, cQuery, -1, -1));
+            Assert.Equal(2, oHelper.QueryHistory(oRoot, null, -1, -1).Records.Length);
+
+            var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field" };
+            oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
+            Assert.True(oHelper.AddUserToDatabase(oUser, oRoot.Id).Success);
+            Assert.True(oHelper.UpdatePermissions(oUser.UserId, oRoot.Id, new Obsaro.PSLib.ProtectionWeb.Navigation.PermissionInfo { UserCanQuery = true, UserUploadLevel = PbEUploadLevel.None }));
+            var oAdded = oHelper.GetUsersInDatabase(oRoot.Id).Users.Single(o => o.UserInfo.UserId == oUser.UserId);
+            Assert.True(oAdded.Permissions.UserCanQuery);
+            Assert.False(oAdded.Permissions.UserIsAdmin);
+            // a user already held is not created twice
+            Assert.False(oHelper.CreateUser(oUser, "Field#1").Success);
+            oHelper.Disconnect();
+        }
+
+        [Fact]
+        public void WorkOrderIsCreatedGivenItemsAndClosed()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            Relay oRelay = Relay.CreateNewRelay();
+            var oPlan = new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay };
+            oRelay.IOHelper.InsertTestPlan(oPlan, -1);
+            string sPath = Path.Combine(m_sFolder, "bay4.psx");
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "bay4.psx", null, EConcurrencyStrategy.Abort).Success);
+            oHelper.SelectedDownloadDB = oRoot;
+            var oDevice = (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+
+            var oCreated = oHelper.CreateWorkOrder("WO-7101", DateTime.Today.AddDays(7), oHelper.CurrentUserId, "R", "Annual test", "", false);
+            Assert.False(oCreated.WorkOrderExists);
+            // a second order under the same number is refused
+            Assert.Null(oHelper.CreateWorkOrder("WO-7101", DateTime.Today, oHelper.CurrentUserId, "R", "again", "", false));
+
+            oHelper.UpdateWorkOrderTestPlans(oCreated.WorkOrderId, new List<WoTestPlanSelection>(), new List<WoTestPlanSelection> { new WoTestPlanSelection(oDevice.DeviceID, Guid.NewGuid()) });
+            Assert.Equal(oDevice.DeviceID, oHelper.GetWorkOrderItems(oCreated.WorkOrderId).Single().DeviceId);
+
+            var oInfo = oHelper.GetWorkOrderInfo(oCreated.WorkOrderId);
+            Assert.Equal("Annual test", oInfo.Description);
+            Assert.Single(oHelper.GetWorkorders(true));
+            oInfo.WorkOrderStatus = EWorkOrderStatus.Completed;
+            Assert.True(oHelper.UpdateWorkOrder(oInfo));
+            Assert.Empty(oHelper.GetWorkorders(true));
+            Assert.Equal(EWorkOrderStatus.Completed, oHelper.GetWorkorders(false).Single().WorkOrderStatus);
+            oHelper.Disconnect();
+        }
+
         [Fact]
         public void BelravelWorkOrderIsFetchedOnceActive()
         {
