@@ -127,6 +127,9 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			SetRange(ixFrom, ixTo, false);
 		}
+
+		/// <summary>Rows past the last one kept are no longer hidden (a row added there later shows).</summary>
+		internal void DropAfter(int ixLast) { m_cHidden.RemoveWhere(ix => ix > ixLast); }
 	}
 
 	public class GridModelRowColOperations
@@ -383,8 +386,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			{
 				if(value < m_icRows)
 				{
-					// rows cut off take their cells and the ranges covering them along
+					// rows cut off take their cells, hidden states and the ranges covering them along
 					DropCells(r => r > value);
+					Rows.Hidden.DropAfter(value);
 					CoveredRanges.ShiftRows(value + 1, value - m_icRows);
 				}
 				m_icRows = Math.Max(0, value);
