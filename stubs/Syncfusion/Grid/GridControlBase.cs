@@ -335,7 +335,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			{
 				m_oVScroll.Bounds = new Rectangle(ClientSize.Width - m_oVScroll.Width, 0, m_oVScroll.Width, ClientSize.Height - (bH ? m_oHScroll.Height : 0));
 				m_oVScroll.Minimum = FirstScrollRow;
-				m_oVScroll.Maximum = Math.Max(FirstScrollRow, RowCount);
+				// the last top row is the one that still fills the view down to the last row
+				int ixMaxTop = Math.Max(FirstScrollRow, RowCount);
+				while(ixMaxTop > FirstScrollRow && RowHeights.GetTotal(0, FirstScrollRow - 1) + RowHeights.GetTotal(ixMaxTop - 1, RowCount) <= ViewHeight)
+					ixMaxTop--;
+				m_oVScroll.Maximum = ixMaxTop;
 				m_oVScroll.LargeChange = 1;
 				m_oVScroll.Value = Math.Max(m_oVScroll.Minimum, Math.Min(m_ixTopRow, m_oVScroll.Maximum));
 			}
