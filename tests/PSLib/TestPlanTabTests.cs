@@ -7,6 +7,7 @@ using F6TestSet;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.F6.UI;
+using Syncfusion.Windows.Forms.Grid;
 using Obsaro.UI.Grid;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.UI;
@@ -235,6 +236,31 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanCount);
             Assert.DoesNotContain(oFirst, Dispatcher.Relay.IOHelper.GetTestPlanDescriptors());
             Assert.Equal(4, oGrid.RowCount);
+        }
+
+        [Fact]
+        public void ARunStepsRowInTheResultsHistoryTakesTheInvisibleRunColumnsAndKeepsItsComment()
+        {
+            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
+            {
+                oSet.Start();
+                ChooseF6OnThisMachine();
+                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+                ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+                Button oContinue = null;
+                Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 15000));
+                oContinue.PerformClick();
+                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 20000));
+                Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Results));
+                UiHost.Pump(300);
+                GridControlBase oGrid = Controls(m_oForm).OfType<HistoryBrowserGrid>().Where(c => c.Visible).SelectMany(h => h.Controls.Find("gridSummary", true)).OfType<GridControlBase>().First();
+
+                // the run's row (7): run, status and operator in the columns' Invisible style, the comment cell editable
+                Assert.Equal(7, oGrid.RowCount);
+                Assert.All(new[] { 2, 3, 5 }, c => Assert.Equal("Invisible", oGrid.Model[7, c].BaseStyle));
+                Assert.Equal(((DocumentsStep)Dispatcher.TestPlan.Tests[0]).TestRuns[0].TimestampString_Local, oGrid.Model[7, 2].FormattedText);
+                Assert.Equal("TextBox", oGrid.Model[7, 6].CellType);
+            }
         }
     }
 }

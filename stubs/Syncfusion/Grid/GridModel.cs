@@ -460,12 +460,17 @@ namespace Syncfusion.Windows.Forms.Grid
 		public void ChangeCells(GridRangeInfo oRange, GridStyleInfo oStyle, Syncfusion.Styles.StyleModifyType eType)
 		{
 			GridRangeInfo oCells = oRange.ExpandRange(0, 0, m_icRows, m_icCols);
+			// whole columns take it as their column style: beneath the cells' own settings, and
+			// given to the cells of rows that come later
+			bool bColStyle = oRange.IsCols && eType == Syncfusion.Styles.StyleModifyType.Override;
+			if(bColStyle)
+				RangeStyles.Remember(oRange, oStyle);
 			BeginUpdate();
 			try
 			{
 				int r, c;
 				for(bool b = oCells.GetFirstCell(out r, out c); b && r <= oCells.Bottom; b = oCells.GetNextCell(ref r, ref c))
-					this[r, c].ModifyStyle(oStyle, eType);
+					this[r, c].ModifyStyle(oStyle, bColStyle ? Syncfusion.Styles.StyleModifyType.ApplyNew : eType);
 			}
 			finally
 			{

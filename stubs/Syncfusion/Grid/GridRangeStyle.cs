@@ -56,6 +56,13 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_oModel.ChangeCells(oStyle.Range, oStyle.StyleInfo);
 		}
 
+		/// <summary>Keeps a style given to a range so that cells made later in it take it too (once per style).</summary>
+		internal void Remember(GridRangeInfo oRange, GridStyleInfo oStyle)
+		{
+			if(!m_cStyles.Exists(o => o.StyleInfo == oStyle))
+				m_cStyles.Add(new GridRangeStyle { Range = oRange, StyleInfo = oStyle });
+		}
+
 		public void AddRange(GridRangeStyle[] aoStyles)
 		{
 			foreach(GridRangeStyle oStyle in aoStyles)
