@@ -260,6 +260,7 @@ namespace Obsaro.Tests.PSLib
                 Assert.All(new[] { 2, 3, 5 }, c => Assert.Equal("Invisible", oGrid.Model[7, c].BaseStyle));
                 Assert.Equal(((DocumentsStep)Dispatcher.TestPlan.Tests[0]).TestRuns[0].TimestampString_Local, oGrid.Model[7, 2].FormattedText);
                 Assert.Equal("TextBox", oGrid.Model[7, 6].CellType);
+                Assert.Equal("ColumnHeader2", oGrid.Model[2, 2].BaseStyle);
             }
         }
     }

@@ -94,9 +94,11 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// <summary>Gives a newly made cell the styles of the ranges it lies in, in the order they were added.</summary>
 		internal void ApplyTo(GridStyleInfo oCell, int ixRow, int ixCol)
 		{
-			foreach(GridRangeStyle oStyle in m_cStyles)
-				if(oStyle.Range.Contains(ixRow, ixCol))
-					oCell.ModifyStyle(oStyle.StyleInfo, Syncfusion.Styles.StyleModifyType.Override);
+			// column, row and table styles first: a cell range's style lies above them
+			foreach(bool bCells in new[] { false, true })
+				foreach(GridRangeStyle oStyle in m_cStyles)
+					if(oStyle.Range.IsCells == bCells && oStyle.Range.Contains(ixRow, ixCol))
+						oCell.ModifyStyle(oStyle.StyleInfo, Syncfusion.Styles.StyleModifyType.Override);
 		}
 
 		public IEnumerator GetEnumerator() { return m_cStyles.GetEnumerator(); }
