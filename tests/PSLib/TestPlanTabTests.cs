@@ -239,7 +239,7 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
-        public void ARunStepsRowInTheResultsHistoryTakesTheInvisibleRunColumnsAndKeepsItsComment()
+        public void ARunStepsRowInTheResultsHistoryTakesTheInvisibleRunColumnsWithItsCommentCellEditable()
         {
             using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
             {
