@@ -193,6 +193,17 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void BatteryStepsVoltageTypedInItsGridReachesTheStep()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.BatteryStep))
+            {
+                BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Battery, "grid1");
+                Assert.True(PointsHost.Type(oGrid, 2, 3, "125"));
+                Assert.Equal(125.0, ((BatteryStep)oMainForm.PSDispatcher.Test).BatteryVoltage.CurrentValue);
+            }
+        }
+
+        [Fact]
         public void ExternStepsArgumentsTypedInItsOverviewStay()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.ExternalProgram))

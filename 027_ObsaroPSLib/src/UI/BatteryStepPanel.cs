@@ -81,6 +81,10 @@ namespace Obsaro.PSLib.UI {
 			// Format example: 12.54 shows as "12.5 V" and 12 as "12 V". Rows 3 and 6 are spacer
 			// rows, so bindings sit on rows 2, 4, 5 and 7.
 			grid1.SetDecimalBinding(2, 3, this, null, oBattery, "BatteryVoltage", "#0.# \\V");
+			// TestBase's TransWin double of the same name makes the lookup land on it, so the cell is
+			// pointed at the step's own voltage holder.
+			((GridCellBinding)grid1[2, 3].Tag).SetFormulaHolder(oBattery.BatteryVoltage);
+			grid1.RefreshBinding(2, 3);
 			grid1.SetTextBinding(4, 3, this, null, oBattery, "BatteryConnectionsHI");
 			grid1.SetTextBinding(5, 3, this, null, oBattery, "BatteryConnectionsLO");
 			grid1.SetCheckBoxBinding(7, 3, this, null, oBattery, "WaitForOperator");
