@@ -103,7 +103,8 @@ namespace ProtectionWebServer
                 oDevice.LastUploaded = DateTime.UtcNow;
                 AddHistory(oUser, oDevice, "Upload", request.Comment);
                 m_oStore.Save();
-                return new SavePsxResponse { Success = true };
+                // no other version to merge with: the file kept is the one sent, with no conflicts
+                return new SavePsxResponse { Success = true, Psx = request.File, UploadInfo = new UploadInfo(), TargetDatabaseId = request.DatabaseId };
             }
         }
 

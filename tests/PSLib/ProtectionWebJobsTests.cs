@@ -26,6 +26,7 @@ namespace Obsaro.Tests.PSLib
     public class ProtectionWebJobsTests : IDisposable
     {
         private const int Belravel = 8;
+        private const int Developer = 128;
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "PWebJobs_" + Guid.NewGuid().ToString("N"));
         private readonly Process m_oServer;
         private readonly string m_sUrl;
@@ -187,6 +188,57 @@ namespace Obsaro.Tests.PSLib
             Assert.Empty(oHelper.GetWorkorders(true));
             Assert.Equal(EWorkOrderStatus.Completed, oHelper.GetWorkorders(false).Single().WorkOrderStatus);
             oHelper.Disconnect();
+        }
+
+        [Fact]
+        public void SaveRelayToProtectionWebUploadsTheOpenRelay()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | Developer))
+            {
+                ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                string sError;
+                byte[] abPassword = null;
+                oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(Path.Combine(m_sFolder, "bay7.psx"), false, true, false);
+                // the database dialog answered OK, the status dialog closed once its upload has ended
+                string sStatus = null;
+                var oTimer = new System.Windows.Forms.Timer { Interval = 200 };
+                oTimer.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form oForm in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+                    {
+                        string sButton = oForm is QueryUploadDbDialog ? "btnOK" : oForm is BulkUploadStatusDialog ? "btnClose" : null;
+                        var oButton = sButton == null ? null : (System.Windows.Forms.Button)oForm.GetType().GetField(sButton, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oForm);
+                        if (oForm is QueryUploadDbDialog && oForm.Visible)
+                        {
+                            // the user picks the database in the tree
+                            var oTree = ((DbTreeControl)oForm.GetType().GetField("dbTree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oForm)).TreeView;
+                            if (oTree.SelectedNode == null && oTree.Nodes.Count > 0)
+                                oTree.SelectedNode = oTree.Nodes[0];
+                        }
+                        if (oForm.Visible && oButton != null && oButton.Enabled)
+                        {
+                            if (oForm is BulkUploadStatusDialog)
+                            {
+                                sStatus = ((Obsaro.UI.Grid.BoundGrid)oForm.GetType().GetField("grid1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oForm))[3, 5].Text;
+                                oForm.Close();
+                            }
+                            else
+                                oButton.PerformClick();
+                        }
+                    }
+                };
+                oTimer.Start();
+                oMainForm.PSDispatcher.SaveRelayToWebService();
+                oTimer.Dispose();
+                bool bNew;
+                oHelper.SelectedDownloadDB = oHelper.GetDatabases(out bNew).Single();
+                Assert.Single(oHelper.GetDownloadFiles(false, true));
+                Assert.Equal(Obsaro.PSLib.LocalizedStrings.SR.PWebBulkUpload_OK, sStatus);
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
         }
 
         [Fact]
