@@ -69,14 +69,6 @@ namespace Obsaro.Tests.PSLib
             return (FilesTabPanel)typeof(PSMainForm).GetField("m_oPnlFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
         }
 
-        /// <summary>The Files tab's scan (started by a save) has reported before the test goes on.</summary>
-        private static void ScanEnded(PSMainForm oForm)
-        {
-            System.Threading.Thread oScan = (System.Threading.Thread)Field<object>(oForm.PSDispatcher.FileBrowserInfo.FileScanner, "m_oThread");
-            UiHost.PumpUntil(() => oScan == null || !oScan.IsAlive, 20000);
-            UiHost.Pump(200);
-        }
-
         /// <summary>The Relay tab's panel, opened as a user clicks its tab.</summary>
         private static T DeviceLeaf<T>(PSMainForm oForm, EDeviceTabs eTab)
         {
@@ -87,12 +79,9 @@ namespace Obsaro.Tests.PSLib
             return (T)(object)oForm.CurrentLeaf;
         }
 
-        /// <summary>A main window with a new relay, its Files tab's first scan reported.</summary>
         private static PSMainForm MainWindow()
         {
-            PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional);
-            ScanEnded(oForm);
-            return oForm;
+            return SuiteHost.MainWindow(SuiteHost.Professional);
         }
 
         private static void Dispose(PSMainForm oForm)
@@ -166,7 +155,8 @@ namespace Obsaro.Tests.PSLib
             oForm.PSDispatcher.Relay.OldNameplates.Relay.SerialNumber = sSerial;
             oForm.PSDispatcher.NotifyModelChanged();
             Assert.True(oForm.PSDispatcher.SaveRelay(true, false));
-            ScanEnded(oForm);
+            // the Files tab's scan the save started has reported
+            SuiteHost.WindowWorkEnded(oForm);
             return sPsx;
         }
 
