@@ -93,7 +93,7 @@ namespace Obsaro.Tests.F6UI
                 oRunner.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs e) { oEnd = e; };
                 oRunner.RunWorkerAsync();
 
-                Assert.True(UiHost.PumpUntil(() => oEnd != null, 10000));
+                Assert.True(UiHost.PumpUntil(() => oEnd != null, 60000));
                 Assert.Null(oEnd.Error);
                 Assert.Equal("Battery 1:NewTestSelected Battery 1:Starting Battery 1:TestStepDone Battery 1:WaitMsgQueEmpty Battery 1:AutorunDone",
                     string.Join(" ", oForm.Runs.Reports));

@@ -44,6 +44,9 @@ namespace Obsaro.Tests.PSLib
             ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = System.IO.Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
             ProtSuite.SessionF6Preferences.ShowMeatballOnLastFormClose = false;
             ProtSuite.SessionF6Preferences.AlwaysConfirmExit = false;
+            // The instrument list remembers a set on this machine, so the window's instrument check
+            // calls 127.0.0.1 and never the suite's own default address.
+            new Obsaro.F6.Util.MRUList("InstrumentMRU", 10).AddValue("127.0.0.1|127.0.0.1");
             F6LicenseHelper.Features = iFeatures;
             ProtSuite.SetLicenseStrings();
             ApplicationStarter oStarter = new ApplicationStarter(new Bitmap(typeof(ProtSuite).Assembly.GetManifestResourceStream("Obsaro.PSLib.image.AltSplash.jpg")), ProtSuite.SingletonInstance);

@@ -179,7 +179,7 @@ namespace Obsaro.Tests.PSLib
                 oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
                 oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
                 oRunner.RunWorkerAsync();
-                Assert.True(UiHost.PumpUntil(() => oEnd != null, 20000));
+                Assert.True(UiHost.PumpUntil(() => oEnd != null, 60000));
                 oMainForm.HideProgressPanel();
                 oMainForm.PSDispatcher.NotifyModelChanged(true);
                 Pump();

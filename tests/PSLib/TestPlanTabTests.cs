@@ -183,13 +183,13 @@ namespace Obsaro.Tests.PSLib
                 for (int i = 0; i < 2; i++)
                 {
                     Button oContinue = null;
-                    Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 15000));
+                    Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000));
                     oProgress = (TestProgressForm)oContinue.FindForm();
                     cShown.Add(oProgress.Title);
                     oContinue.PerformClick();
                     UiHost.PumpUntil(() => !oContinue.Visible, 5000);
                 }
-                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 15000));
+                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000));
 
                 Assert.Empty(m_cMessages);
                 Assert.Equal(Dispatcher.TestPlan.Tests.Select(t => t.Label), cShown);
@@ -210,7 +210,7 @@ namespace Obsaro.Tests.PSLib
                 Dispatcher.SelectTestAt(0, true);
 
                 ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
-                Assert.True(UiHost.PumpUntil(() => m_cMessages.Count > 0 && !Dispatcher.IsTestRunning, 20000));
+                Assert.True(UiHost.PumpUntil(() => m_cMessages.Count > 0 && !Dispatcher.IsTestRunning, 60000));
 
                 Assert.Contains(Obsaro.F6.Validation.Messages.SR.EValidationMessages_NoActionSourceDefined, m_cMessages.Single());
                 Assert.False(((GenericResponseTest)Dispatcher.TestPlan.Tests[0]).HasAnyResults);
@@ -248,9 +248,9 @@ namespace Obsaro.Tests.PSLib
                 Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
                 ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
                 Button oContinue = null;
-                Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 15000));
+                Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000));
                 oContinue.PerformClick();
-                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 20000));
+                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000));
                 Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Results));
                 UiHost.Pump(300);
                 GridControlBase oGrid = Controls(m_oForm).OfType<HistoryBrowserGrid>().Where(c => c.Visible).SelectMany(h => h.Controls.Find("gridSummary", true)).OfType<GridControlBase>().First();

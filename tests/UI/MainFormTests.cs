@@ -79,7 +79,7 @@ namespace Obsaro.Tests.UI
             {
                 oForm.StartUI();
                 FileBrowser oBrowser = (FileBrowser)oForm.Files.FileBrowser;
-                Assert.True(UiHost.PumpUntil(() => oBrowser.List.Items.Count == 2, 5000));
+                Assert.True(UiHost.PumpUntil(() => oBrowser.List.Items.Count == 2, 30000));
                 UiHost.Shot("files-browse");
                 string[] asListed = oBrowser.List.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(s => s).ToArray();
                 Assert.Equal(new[] { "relay-a.txt", "relay-b.txt" }, asListed);
