@@ -258,6 +258,41 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(iMonths, oAfterRestart.F6Metadata.GetRetestIntervalsList(true, true)[0].ComplianceIntervalMonths);
         }
         [Fact]
+        public void PhaseVoltagesTypedIntoTheSymmetricalComponentsCalculatorGiveTheirSequences()
+        {
+            // the control panel's calculator tab, in a host window with the control panel step
+            Obsaro.UI.Shared.TabPanelBase.SessionPreferences = ProtSuite.SessionF6Preferences;
+            ControlPanelStep oStep = ControlPanelStep.CreateNewTest(Relay.CreateNewRelay(), null);
+            CPSymmetricalComponentsCalculator oPanel = new CPSymmetricalComponentsCalculator();
+            using (Obsaro.Tests.F6UI.F6PanelHost oHost = new Obsaro.Tests.F6UI.F6PanelHost(oStep, oPanel))
+            {
+                oHost.StartUI();
+                Obsaro.Tests.UI.UiHost.Pump(300);
+                BoundGrid oGrid = Obsaro.Tests.F6UI.F6PanelHost.Field<BoundGrid>(oPanel, "grid1");
+                // VA = 100 V at 0°, VB = 100 V at 90°, VC = 0 V (rows 5 to 7: amplitude, phase)
+                foreach (var oCell in new[] { Tuple.Create(5, "100"), Tuple.Create(6, "100") })
+                    Assert.True(Obsaro.Tests.F6UI.PointsHost.Type(oGrid, oCell.Item1, 6, oCell.Item2));
+                Assert.True(Obsaro.Tests.F6UI.PointsHost.Type(oGrid, 5, 7, "0"));
+                Assert.True(Obsaro.Tests.F6UI.PointsHost.Type(oGrid, 6, 7, "90"));
+                // a negative amplitude is refused with a message
+                bool bTaken;
+                Assert.NotNull(Obsaro.Tests.F6UI.PointsHost.DismissMessage(() => Obsaro.Tests.F6UI.PointsHost.Type(oGrid, 7, 6, "-5"), out bTaken));
+                Assert.False(bTaken);
+                Assert.True(Obsaro.Tests.F6UI.PointsHost.Type(oGrid, 7, 6, "0"));
+
+                // the << button: sequences from the phases
+                typeof(Syncfusion.Windows.Forms.Grid.GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { 4, 4, 0 });
+                var oSequences = oStep.SymmetricalCalcModel.SymmetricalVoltages.SequenceComponents;
+                // V0 is a third of the phasor sum: (100 + j100) / 3
+                Assert.Equal(100 * Math.Sqrt(2) / 3, oSequences[2].Amplitude.CurrentValue, 6);
+                Assert.Equal(45, oSequences[2].Phase.CurrentValue, 6);
+                Assert.Equal(17.254603, oSequences[0].Amplitude.CurrentValue, 6);
+                Assert.Equal(-75, oSequences[0].Phase.CurrentValue, 6);
+                Assert.Equal(64.395055, oSequences[1].Amplitude.CurrentValue, 6);
+                Assert.Equal(-15, oSequences[1].Phase.CurrentValue, 6);
+            }
+        }
+        [Fact]
         public void AUserScriptCalledFromTheScriptingTabGivesItsResult()
         {
             // the formula engine builds the scripts under %TMP%
