@@ -26,6 +26,7 @@ namespace Obsaro.Tests.PSLib
     public class ProtectionWebJobsTests : IDisposable
     {
         private const int Belravel = 8;
+        private const int Admin = 2;
         private const int Developer = 128;
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "PWebJobs_" + Guid.NewGuid().ToString("N"));
         private readonly Process m_oServer;
@@ -237,6 +238,52 @@ namespace Obsaro.Tests.PSLib
                 Assert.Single(oHelper.GetDownloadFiles(false, true));
                 Assert.Equal(Obsaro.PSLib.LocalizedStrings.SR.PWebBulkUpload_OK, sStatus);
                 oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
+        public void AdminsPicklistItemAndRetestIntervalAreKeptOnProtectionWeb()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | Admin))
+            {
+                ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
+                oMainForm.Show();
+                PicklistsPanel oPicklists = (PicklistsPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Picklists, true, true);
+                System.Windows.Forms.Application.DoEvents();
+                // signed in through the tab's Connect button and the login dialog
+                F6UI.PointsHost.WithDialog<WebServiceLoginDialog>(() => ((System.Windows.Forms.Button)oPicklists.HintControls[0]).PerformClick(), oDialog =>
+                {
+                    F6UI.F6PanelHost.Field<System.Windows.Forms.TextBox>(oDialog, "txtUsername").Text = "tech@example.com";
+                    F6UI.F6PanelHost.Field<System.Windows.Forms.TextBox>(oDialog, "txtPassword").Text = "Relay#42";
+                    F6UI.F6PanelHost.Field<System.Windows.Forms.Button>(oDialog, "btnLogin").PerformClick();
+                });
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                Assert.True(oHelper.IsConnected);
+
+                // a maker added to the device manufacturers' list, applied
+                var oListEditor = F6UI.F6PanelHost.Field<Obsaro.UI.Shared.PicklistListEditor>(oPicklists, "ctrlListEditor");
+                F6UI.F6PanelHost.Field<System.Windows.Forms.ListView>(oListEditor, "lvPicklists").Items.Cast<System.Windows.Forms.ListViewItem>()
+                    .Single(o => ((Obsaro.Metadata.Picklist)o.Tag).Code == "DeviceMfr").Selected = true;
+                var oItemEditor = F6UI.F6PanelHost.Field<Obsaro.UI.Shared.PicklistItemEditor>(oPicklists, "ctrlItemEditor");
+                F6UI.F6PanelHost.Field<System.Windows.Forms.TextBox>(oItemEditor, "txtNewItem").Text = "Northfield Relays";
+                F6UI.F6PanelHost.Field<System.Windows.Forms.Button>(oItemEditor, "btnAdd").PerformClick();
+                F6UI.F6PanelHost.Field<System.Windows.Forms.Button>(oItemEditor, "btnApply").PerformClick();
+
+                // the first retest category's interval typed, applied
+                RetestCategoriesPanel oCategories = (RetestCategoriesPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.RetestCateg, true, true);
+                System.Windows.Forms.Application.DoEvents();
+                int iMonths = oHelper.F6Metadata.GetRetestIntervalsList(true, true)[0].ComplianceIntervalMonths + 1;
+                Assert.True(F6UI.PointsHost.Type(F6UI.F6PanelHost.Field<Obsaro.UI.Grid.BoundGrid>(oCategories, "grid1"), 3, 2, iMonths.ToString()));
+                F6UI.F6PanelHost.Field<System.Windows.Forms.Button>(oCategories, "btnApply").PerformClick();
+
+                // both read back from the server
+                Assert.True(oHelper.FetchF6Metadata());
+                Assert.Contains(oHelper.F6Metadata.PickLists["DeviceMfr"].Items, o => o.Name == "Northfield Relays");
+                Assert.Equal(iMonths, oHelper.F6Metadata.GetRetestIntervalsList(true, true)[0].ComplianceIntervalMonths);
+                // the Disconnect button ends the session and its connection checks
+                ((System.Windows.Forms.Button)oCategories.HintControls[1]).PerformClick();
+                Assert.False(oHelper.IsConnected);
                 SuiteHost.WindowWorkEnded(oMainForm);
             }
         }
