@@ -591,6 +591,8 @@ namespace Obsaro.ProTesTConverter
         {
 
             string folder = sDestinationFolderPath;
+            // A run whose databases all failed wrote no relay, so the folder may not exist yet.
+            Directory.CreateDirectory(folder);
 
             _logFilename = Path.Combine(folder, "ErrorMessages.xml");
             Obsaro.Util.FileHelper.DeleteFile(_logFilename);

@@ -71,8 +71,8 @@ namespace Obsaro.Tests.ProTesTConverter
         [Fact]
         public void ConverterMessagesAreWrittenToAnErrorFileThatTheViewerShows()
         {
+            // The destination does not exist yet: a run whose databases all failed wrote no relay there.
             string sFolder = Path.Combine(Path.GetTempPath(), "u026-err-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(sFolder);
             var oNoErrors = new XElement("converter", new XElement("database", new XAttribute("name", "a.db")));
             var oErrors = new XElement("converter", new XElement("database", new XAttribute("name", "b.db"),
                 new XElement("message", "Relay R1: unknown test type")));
