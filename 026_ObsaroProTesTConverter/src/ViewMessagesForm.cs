@@ -38,15 +38,33 @@ namespace Obsaro.ProTesTConverter
         private static TreeNode BuildNode(XElement oElement)
         {
             string sText = oElement.Name.LocalName;
-            string sAttributes = string.Join(", ", oElement.Attributes().Select(a => a.Name.LocalName + "=" + a.Value));
+            string sAttributes = string.Join(", ", oElement.Attributes().Where(a => !IsMultiLine(a.Value)).Select(a => a.Name.LocalName + "=" + a.Value));
             if (sAttributes.Length > 0)
                 sText += " (" + sAttributes + ")";
             if (!oElement.HasElements && !string.IsNullOrWhiteSpace(oElement.Value))
                 sText += ": " + oElement.Value;
 
             TreeNode oNode = new TreeNode(sText);
+            // A value of several lines (a message with its exception's stack) gets a node of its
+            // own with a node per line: a tree node draws one line only.
+            foreach (XAttribute oAttribute in oElement.Attributes().Where(a => IsMultiLine(a.Value)))
+                oNode.Nodes.Add(BuildLinesNode(oAttribute.Name.LocalName, oAttribute.Value));
             foreach (XElement oChild in oElement.Elements())
                 oNode.Nodes.Add(BuildNode(oChild));
+            return oNode;
+        }
+
+        private static bool IsMultiLine(string sValue)
+        {
+            return sValue.IndexOfAny(new[] { '\r', '\n' }) >= 0;
+        }
+
+        private static TreeNode BuildLinesNode(string sName, string sValue)
+        {
+            string[] asLines = sValue.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
+            TreeNode oNode = new TreeNode(sName + ": " + asLines[0]);
+            foreach (string sLine in asLines.Skip(1))
+                oNode.Nodes.Add(sLine.Trim());
             return oNode;
         }
     }

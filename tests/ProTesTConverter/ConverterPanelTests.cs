@@ -75,7 +75,8 @@ namespace Obsaro.Tests.ProTesTConverter
             string sFolder = Path.Combine(Path.GetTempPath(), "u026-err-" + Guid.NewGuid().ToString("N"));
             var oNoErrors = new XElement("converter", new XElement("database", new XAttribute("name", "a.db")));
             var oErrors = new XElement("converter", new XElement("database", new XAttribute("name", "b.db"),
-                new XElement("message", "Relay R1: unknown test type")));
+                new XElement("message", "Relay R1: unknown test type"),
+                new XElement("message", new XAttribute("msg", "Odbc error occured during processing.\n[unixODBC]Can't open lib"))));
             try
             {
                 using (var oScope = new F6PreferencesScope())
@@ -93,6 +94,10 @@ namespace Obsaro.Tests.ProTesTConverter
                     TreeNode oDb = oViewer.Controls.OfType<TreeView>().Single().Nodes[0].Nodes[0];
                     Assert.Equal("database (name=b.db)", oDb.Text);
                     Assert.Equal("message: Relay R1: unknown test type", oDb.Nodes[0].Text);
+                    // A message of several lines: a node per line.
+                    TreeNode oLines = oDb.Nodes[1].Nodes[0];
+                    Assert.Equal("msg: Odbc error occured during processing.", oLines.Text);
+                    Assert.Equal("[unixODBC]Can't open lib", oLines.Nodes[0].Text);
                 }
             }
             finally
