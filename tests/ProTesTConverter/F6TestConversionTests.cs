@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Obsaro.Converter.Library;
@@ -8,28 +7,19 @@ using Obsaro.F6.Model;
 using Obsaro.IO;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.PSLib;
+using Obsaro.Tests.UI;
 using Obsaro.ProTesT.Common;
+using Obsaro.ProTesTConverter;
 using Xunit;
 
 namespace Obsaro.Tests.ProTesTConverter
 {
     /// <summary>
-    /// An F6Test database (a SQLite file over unixODBC, with the tables and columns the
-    /// converter's SQL reads) converted into relay files.
+    /// An F6Test database (a SQLite file with the tables and columns the converter's SQL reads,
+    /// opened through the Access driver stand-in) converted in the suite's Tools tab into a relay file.
     /// </summary>
     public class F6TestConversionTests
     {
-        /// <summary>
-        /// The F6Test converter on the SQLite ODBC driver; the Access driver it names is not here.
-        /// </summary>
-        private class SqliteF6TestDataConverter : F6TestDataConverter
-        {
-            protected override void SetDbConnectionString(string dbFile, bool bSetToSybase12)
-            {
-                DbConnectionString = "Driver={SQLite3};Database=" + dbFile;
-            }
-        }
-
         private static readonly string[] s_asDatabase =
         {
             "create table Version_Master (Version_No text)",
@@ -79,6 +69,7 @@ namespace Obsaro.Tests.ProTesTConverter
         [Fact]
         public void AnF6TestDatabaseWithAStateSimulationTestBecomesARelayFile()
         {
+            LegacyOdbcDrivers.Register();
             string sRoot = Path.Combine(Path.GetTempPath(), "c17-f6t-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(sDest);
@@ -91,23 +82,21 @@ namespace Obsaro.Tests.ProTesTConverter
             try
             {
                 // The suite's main window, its preferences those the converter reads; as a start
-                // before this one left them, the characteristics library is known (no question).
+                // before this one left them, the characteristics library is known (no question),
+                // and the database last chosen in a converter and the F6Test destination.
                 ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
+                ProtSuite.SessionF6Preferences.ConverterF6tRelayOutFolder = sDest;
                 using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                 {
-                var oConverter = new SqliteF6TestDataConverter();
-                oConverter.DbConversionFileList.Add(new ConversionFile(string.Empty, sDb));
-                oConverter.DestinationFolderPath = sDest;
-                oConverter.BaseFrequency = 50;
-                var oWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
-                var oArgs = new DoWorkEventArgs(null);
-                oConverter.ConvertData(oWorker, oArgs);
-                Assert.False(oArgs.Cancel, Convert.ToString(oConverter.ErrorException));
-
-                string sFile = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).Single();
-                // Opened in the suite, as its file browser opens a chosen relay file.
-                {
                     oMainForm.Show();
+                    var oPanel = (F6TestConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.F6testConverter, true, true);
+                    UiHost.Pump(100);
+                    ProTesTConversionTests.ConvertInPanel(oPanel, typeof(F6TestConverterPanel));
+                    SuiteHost.WindowWorkEnded(oMainForm);
+
+                    string sFile = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).Single();
+                    // Opened in the suite, as its file browser opens a chosen relay file.
                     oMainForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sFile) }, EFileOpenType.UseDefault, true);
                     Relay oRelay = oMainForm.PSDispatcher.Relay;
                     Assert.Equal(sFile, oRelay.IOHelper.PackagePath);
@@ -121,7 +110,6 @@ namespace Obsaro.Tests.ProTesTConverter
                     Assert.Equal(10.0, oFault.SourceStateInfos[1].Amplitude.CurrentValue, 6);
                     Assert.Equal(-80.0, oFault.SourceStateInfos[1].Phase.CurrentValue, 6);
                     Assert.Equal(0.5, oFault.MaxDurationTime.CurrentValueInSeconds, 6);
-                }
                 }
             }
             finally

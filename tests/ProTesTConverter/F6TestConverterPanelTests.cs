@@ -37,14 +37,21 @@ namespace Obsaro.Tests.ProTesTConverter
         [Fact]
         public void AFolderIsConvertedAndEachDatabasesMessageGoesToTheErrorFile()
         {
-            // No F6Test database of the folder opens here (no Access driver): every one of them
-            // gets its message, the run goes on to the next.
+            // The folder's F6Test databases are of a schema older than the converter reads (3.11):
+            // every one of them gets its message, the run goes on to the next.
+            LegacyOdbcDrivers.Register();
             string sRoot = Path.Combine(Path.GetTempPath(), "c17-bulk-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(Path.Combine(sRoot, "in", "sub"));
             Directory.CreateDirectory(sDest);
-            File.WriteAllText(Path.Combine(sRoot, "in", "a.mdb"), "");
-            File.WriteAllText(Path.Combine(sRoot, "in", "sub", "b.mdb"), "");
+            foreach (string sDb in new[] { Path.Combine(sRoot, "in", "a.mdb"), Path.Combine(sRoot, "in", "sub", "b.mdb") })
+            {
+                var oDb = new Obsaro.ProTesT.Common.OdbcDb("Driver={SQLite3};Database=" + sDb);
+                oDb.OpenDbConnection();
+                oDb.ExecuteScalar("create table Version_Master (Version_No text)");
+                oDb.ExecuteScalar("insert into Version_Master values ('3.11.77')");
+                oDb.CloseDbConnection();
+            }
             try
             {
                 using (var oScope = new F6PreferencesScope())

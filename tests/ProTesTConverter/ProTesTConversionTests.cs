@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Obsaro.Converter.Library;
 using Obsaro.F6.IO;
@@ -9,34 +11,20 @@ using Obsaro.F6.Model;
 using Obsaro.IO;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.PSLib;
+using Obsaro.Tests.UI;
 using Obsaro.ProTesT.Common;
+using Obsaro.ProTesTConverter;
 using Xunit;
 
 namespace Obsaro.Tests.ProTesTConverter
 {
     /// <summary>
-    /// A ProTesT database (a SQLite file over unixODBC, attached under the ProTesT schema its SQL
-    /// names, with the tables and columns that SQL reads) converted into relay files.
+    /// A ProTesT database (a SQLite file with the tables and columns the converter's SQL reads,
+    /// opened through the SQL Anywhere 12 stand-in, which attaches it under the ProTesT owner that
+    /// SQL names) converted in the suite's Tools tab into relay files.
     /// </summary>
     public class ProTesTConversionTests
     {
-        /// <summary>
-        /// The ProTesT converter on the SQLite ODBC driver; the SQL Anywhere drivers it names are not here.
-        /// </summary>
-        private class SqlitePtDataConverter : PtDataConverter
-        {
-            protected override void SetDbConnectionString(string dbFile, bool bSetToSybase12)
-            {
-                DbConnectionString = "Driver={SQLite3};Database=" + dbFile;
-            }
-
-            protected override bool CheckDbVersion()
-            {
-                ConverterOdbcDb.ExecuteScalar("attach database '" + DbFilename + "' as ProTesT");
-                return base.CheckDbVersion();
-            }
-        }
-
         private static readonly string s_sMacroSources = string.Join(", ", Enumerable.Range(1, 12).Select(i => string.Format(
             "Source{0}_Name text, Source{0}_High real, Source{0}_Low real, Source{0}_Amplitude real, Source{0}_Phase real, Source{0}_Frequency real", i)));
 
@@ -76,6 +64,7 @@ namespace Obsaro.Tests.ProTesTConverter
         [Fact]
         public void AProTesTDatabaseWithTwoRelaysBecomesRelayFilesWithTheirSettingsAndTest()
         {
+            LegacyOdbcDrivers.Register();
             string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(sDest);
@@ -95,29 +84,24 @@ namespace Obsaro.Tests.ProTesTConverter
             try
             {
                 // The suite's main window, its preferences those the converter reads; as a start
-                // before this one left them, the characteristics library is known (no question).
+                // before this one left them, the characteristics library is known (no question),
+                // and the database last chosen in the ProTesT converter and its destination.
                 ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
+                ProtSuite.SessionF6Preferences.ConverterRelayOutFolder = sDest;
                 using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
                 {
-                    // As the ProTesT converter panel sets it up.
-                    var oConverter = new SqlitePtDataConverter();
-                    oConverter.DbFilename = sDb;
-                    oConverter.BaseFrequency = 50;
-                    oConverter.TestOrWorksheetType = ETestOrWorksheetType.WorksheetInTest;
-                    oConverter.DbConversionFileList.Add(new ConversionFile(string.Empty, sDb));
-                    oConverter.DestinationFolderPath = sDest;
-                    oConverter.PhaseRotation = ProtSuite.SessionF6Preferences.PhaseRotation;
-                    var oWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
-                    var oArgs = new DoWorkEventArgs(null);
-                    oConverter.ConvertData(oWorker, oArgs);
-                    Assert.False(oArgs.Cancel, Convert.ToString(oConverter.ErrorException));
+                    oMainForm.Show();
+                    var oPanel = (ProTesTConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.ProtestConverter, true, true);
+                    UiHost.Pump(100);
+                    ConvertInPanel(oPanel, typeof(ProTesTConverterPanel));
+                    SuiteHost.WindowWorkEnded(oMainForm);
 
                     string[] asFiles = Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories).OrderBy(s => s).ToArray();
                     Assert.Equal(new[] { "Feeder 1.psx", "Feeder 2.psx" }, asFiles.Select(Path.GetFileName).ToArray());
 
                     // The first file opened in the suite, as its file browser opens a chosen relay file.
                     {
-                        oMainForm.Show();
                         oMainForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(asFiles[0]) }, EFileOpenType.UseDefault, true);
                         Relay oRelay = oMainForm.PSDispatcher.Relay;
                         Assert.Equal(asFiles[0], oRelay.IOHelper.PackagePath);
@@ -148,6 +132,19 @@ namespace Obsaro.Tests.ProTesTConverter
                     Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
                 Directory.Delete(sRoot, true);
             }
+        }
+
+        /// <summary>
+        /// Clicks a converter panel's Convert button, as its user does, and waits for the run's end.
+        /// </summary>
+        internal static void ConvertInPanel(Control oPanel, Type oPanelType)
+        {
+            Func<string, object> oField = sName => oPanelType.GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPanel);
+            ((Button)oField("btnConvertDB")).PerformClick();
+            var oWorker = (BackgroundWorker)oField("thrDbConversion");
+            Assert.True(UiHost.PumpUntil(() => !oWorker.IsBusy, 120000));
+            UiHost.Pump(100);
+            Assert.Equal(Obsaro.ProTesTConverter.LocalizedStrings.SR.MsgConversionComplete, ((Control)oField("rtxtProgress")).Text);
         }
     }
 }
