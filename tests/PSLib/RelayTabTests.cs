@@ -128,7 +128,7 @@ namespace Obsaro.Tests.PSLib
                     new object[] { new MouseEventArgs(MouseButtons.Left, 1, rCompare.X + rCompare.Width / 2, rCompare.Y + rCompare.Height / 2, 0) });
 
                 // a function type this model has no class for adds nothing
-                Assert.Null(oRelay.InsertNewFunction(0, EFunctionType.PhaseDist));
+                Assert.Null(oRelay.InsertNewFunction(0, EFunctionType.Power));
                 AttachmentsPanel oAttachments = DeviceLeaf<AttachmentsPanel>(oForm, EDeviceTabs.Attachments);
                 oAttachments.CellChanged(Field<BoundGrid>(oAttachments, "grid1"), 3, 1, -1, "ADDDOC", null, null, null);
                 Assert.Single(oRelay.AttachedDocuments);
@@ -251,6 +251,44 @@ namespace Obsaro.Tests.PSLib
                 Dispose(oForm);
                 return true;
             });
+        }
+
+        [Fact]
+        public void EachFunctionTheEditorOffersIsAddedSavedInThePsxAndOpenedAgain()
+        {
+            string sPsx = Path.Combine(Path.GetTempPath(), "h22-" + Guid.NewGuid().ToString("N") + ".psx");
+            DialogDriver oDriver = new DialogDriver().On("DeviceFunctionsEditDialog", f =>
+            {
+                BoundGrid oGrid = Field<BoundGrid>(f, "gridFunctions");
+                // the header row's add button, then each entry of its menu, the last one first
+                for (int i = 3; i >= 0; i--)
+                {
+                    ((DeviceFunctionsEditDialog)f).CellChanged(oGrid, 2, 2, null, "AddFunction", 0, null, null);
+                    Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(f, "m_oMenuAddFunction").ShownMenu.Items[i].PerformClick();
+                }
+                DialogDriver.Click(f, "btnClose");
+            });
+            oDriver.Run(() =>
+            {
+                PSMainForm oForm = MainWindow();
+                DeviceFunctionPanel oFunctions = DeviceLeaf<DeviceFunctionPanel>(oForm, EDeviceTabs.RelayFunctions);
+                Field<Button>(oFunctions, "m_btnAddModify").PerformClick();
+                Relay oRelay = oForm.PSDispatcher.Relay;
+                Assert.Equal(new[] { "Phase dist 1", "Backup ground 1", "Undervoltage 1", "Bf 1" }, oRelay.Functions.Select(o => o.Label));
+                // each with the faults its class starts with
+                Assert.All(oRelay.Functions, o => Assert.NotEqual(0, ((RelayFunctionBase)o).FaultCount));
+                Assert.Equal("Phase dist 1", Field<BoundGrid>(oFunctions, "m_oGrid")[2, 2].Text);
+
+                Assert.NotNull(oRelay.IOHelper.SaveRelay(sPsx, false, false));
+                oForm.PSDispatcher.CreateNewRelay(false);
+                oForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sPsx) }, EFileOpenType.UseDefault, true);
+                oRelay = oForm.PSDispatcher.Relay;
+                Assert.Equal(new[] { "Phase dist 1", "Backup ground 1", "Undervoltage 1", "Bf 1" }, oRelay.Functions.Select(o => o.Label));
+                Assert.Equal(new[] { EFunctionType.Impedance, EFunctionType.Current, EFunctionType.Voltage, EFunctionType.Current }, oRelay.Functions.Select(o => o.FunctionType).ToArray());
+                Dispose(oForm);
+                return true;
+            });
+            File.Delete(sPsx);
         }
 
         private static PSDispatcher s_oDispatcher;

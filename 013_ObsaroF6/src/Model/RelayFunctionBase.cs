@@ -103,9 +103,16 @@ namespace Obsaro.F6.Model
             switch (eType)
             {
                 case EFunctionType.Current:
+                // (f22) the types 027's functions editor and test-plan wizard add, made by the
+                // class of their quantity: time overcurrent (51), backup ground overcurrent (51G)
+                // and breaker failure (50BF) are current functions
+                case EFunctionType.Time:
+                case EFunctionType.BackupGround:
+                case EFunctionType.Bf:
                     Function = RelayFunctionCurrent.Create(sLabel);
                     break;
                 case EFunctionType.Voltage:
+                case EFunctionType.Undervoltage:
                     Function = RelayFunctionVoltage.Create(sLabel);
                     break;
                 case EFunctionType.VperHz:
@@ -115,6 +122,7 @@ namespace Obsaro.F6.Model
                     Function = RelayFunctionFrequency.Create(sLabel);
                     break;
                 case EFunctionType.Impedance:
+                case EFunctionType.PhaseDist:
                     Function = RelayFunctionImpedance.Create(sLabel);
                     break;
                 case EFunctionType.Differential:
