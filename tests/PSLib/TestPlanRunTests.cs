@@ -70,10 +70,20 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanIndexOf(Dispatcher.TestPlan));
         }
 
+        /// <summary>The first characteristic of a family menu, found as a user opens its submenus.</summary>
+        private static Syncfusion.Windows.Forms.Tools.XPMenus.BarItem FirstCharacteristic(Syncfusion.Windows.Forms.Tools.XPMenus.BarItem oItem)
+        {
+            if (oItem.Tag is TimeCharacteristic)
+                return oItem;
+            Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem oParent = oItem as Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem;
+            return oParent == null ? null : oParent.Items.Cast<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>().Select(FirstCharacteristic).FirstOrDefault(o => o != null);
+        }
+
         [Fact]
-        public void TheWizardBuildsAnOvercurrentPlanInPlaceOfTheEmptyOne()
+        public void TheWizardBuildsAnOvercurrentAndDistancePlanInPlaceOfTheEmptyOne()
         {
             Form oWizardSeen = null;
+            string sCharacteristic = null;
             Timer oUser = new Timer { Interval = 300 };
             oUser.Tick += (s, e) =>
             {
@@ -81,22 +91,47 @@ namespace Obsaro.Tests.PSLib
                 if (oWizard == null || oWizardSeen != null)
                     return;
                 oWizardSeen = oWizard;
+                // instantaneous (50) and time (51) overcurrent, and distance (21)
                 Find<CheckBoxAdv>(oWizard, "chkEnblCurrent").Checked = true;
+                Find<CheckBoxAdv>(oWizard, "chkEnblTime").Checked = true;
+                Find<CheckBoxAdv>(oWizard, "chkEnblDistance").Checked = true;
                 WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
                 for (int i = 0; i < 20 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+                {
+                    if (oSteps.SelectedWizardPage.Name == "wpTime")
+                    {
+                        // the characteristic picked from the time page's menu
+                        Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu oMenu = (Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu)typeof(TestPlanWizardDialog)
+                            .GetField("m_oTimeCharacteristicMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oWizard);
+                        Syncfusion.Windows.Forms.Tools.XPMenus.BarItem oItem = FirstCharacteristic(oMenu.ParentBarItem);
+                        sCharacteristic = ((TimeCharacteristic)oItem.Tag).ReferenceString;
+                        oItem.PerformClick();
+                    }
                     oSteps.NextButton.PerformClick();
+                }
                 oSteps.FinishButton.PerformClick();
             };
+            // (the library shipped here is empty: a curve of the user's own)
+            TableTimeCharacteristic oCurve = new TableTimeCharacteristic { Name = "User curve", TimeFunction = ECharacteristic.Overcurrent };
+            DeviceFunctionBase.CharacteristicsLibrary.Characteristics.Add(oCurve);
             oUser.Start();
             string sName = Dispatcher.Relay.UniqueTestBuilderPlanName;
             Dispatcher.HandleEditAction(null, EEditHint.Topper_NewTestSet);
             oUser.Dispose();
+            DeviceFunctionBase.CharacteristicsLibrary.Characteristics.Remove(oCurve);
 
             Assert.NotNull(oWizardSeen);
             Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanCount);
             Assert.Equal(sName, Dispatcher.TestPlan.Label);
-            Assert.NotEmpty(Dispatcher.TestPlan.Tests);
-            Assert.NotEmpty(Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>());
+            // the time function with the characteristic picked, the distance function with its zones
+            RelayFunctionTime oTime = Dispatcher.Relay.Functions.OfType<RelayFunctionTime>().Single();
+            Assert.Equal(sCharacteristic, oTime.TimeFaults.Last().OverTimeElements[0].CharacteristicReference.CurrentValue);
+            RelayFunctionImpedance oDistance = Dispatcher.Relay.Functions.OfType<RelayFunctionImpedance>().Single();
+            Assert.Contains(oDistance.ImpedanceFaults, f => f.Label == "Ph-G" && f.Zones.Count == 2);
+            // its steps: the overcurrent plot refers to the time function, the distance plots to the zones
+            List<GenericResponseTest> cSteps = Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().ToList();
+            Assert.Contains(cSteps, t => t.ResponseTest is ResponseTestMultiple m && m.TestTimeCharacteristicInfo?.RelayFunctionName == oTime.Label);
+            Assert.Contains(cSteps, t => t.ResponseTest is ResponseTestBinarySearch b && b.ImpedanceInfo?.RelayFunctionName == oDistance.Label && b.ImpedanceInfo.TestPoints.Count == 17);
         }
     }
 }
