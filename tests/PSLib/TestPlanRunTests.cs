@@ -121,6 +121,8 @@ namespace Obsaro.Tests.PSLib
             DeviceFunctionBase.CharacteristicsLibrary.Characteristics.Remove(oCurve);
 
             Assert.NotNull(oWizardSeen);
+            // the window takes input again once the wizard has gone
+            Assert.True(m_oForm.Enabled);
             Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanCount);
             Assert.Equal(sName, Dispatcher.TestPlan.Label);
             // the time function with the characteristic picked, the distance function with its zones

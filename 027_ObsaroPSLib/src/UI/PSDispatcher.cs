@@ -598,6 +598,9 @@ namespace Obsaro.PSLib.UI
 				case EEditHint.InsertTestPlanBuilderTests:
 					using (TestPlanWizardDialog oWizard = new TestPlanWizardDialog(this, eHint, ixPosition))
 						oWizard.ShowDialog(m_oMainForm);
+					// the wizard's Finish and Cancel end it by hiding it, which under Mono leaves its
+					// owner disabled
+					m_oMainForm.Enabled = true;
 					break;
 				case EEditHint.CopyPlanToClipboard:
 					if (m_cMultiSelectPlans.Count > 0)
