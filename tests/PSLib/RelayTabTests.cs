@@ -200,6 +200,9 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal(MRUDescriptor.ColumnsInfo.Select(c => c.Text), oRecent.Columns.Cast<ColumnHeader>().Select(c => c.Text));
                 ListViewItem oItem = oRecent.Items[0];
                 Assert.Equal(Path.GetFileName(sPsx), oItem.SubItems[1].Text);
+                // the list is kept: the recent tab of the next start lists the file first
+                using (Obsaro.UI.LeafPanels.MruFileBrowser oNextStart = new Obsaro.UI.LeafPanels.MruFileBrowser(oForm.PSDispatcher))
+                    Assert.Equal(sPsx, oNextStart.Files[0].FullPath);
 
                 oForm.PSDispatcher.CreateNewRelay(false);
                 oItem.Selected = true;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using CysaRo.LocalizedStrings;
 using Obsaro.IO;
 using Obsaro.UI.Shared;
@@ -13,6 +14,8 @@ namespace Obsaro.UI.LeafPanels
 	{
 		private readonly List<IFileDescriptor> m_cFiles = new List<IFileDescriptor>();
 		private static readonly int MAX_FILES = 30;
+		// the list kept between starts, in the user's application key: "type|path" by position
+		private const string MRU_KEY = "FileMRU";
 
 		public MruFileBrowser(IFileHandler oFileHost) : base(oFileHost)
 		{
@@ -22,6 +25,40 @@ namespace Obsaro.UI.LeafPanels
 			oMenu.Items.Add(SR.FileBrowserMenu_MRURemove, null, delegate { RemoveSelected(); });
 			m_oFileList.ContextMenuStrip = oMenu;
 			Controls.Add(m_oFileList);
+			LoadMRU(oFileHost.FileBrowserInfo.FileScanner);
+		}
+
+		/// <summary>
+		/// The list the last start kept; the host's scanner makes each file's descriptor again, and
+		/// leaves out a file no longer there.
+		/// </summary>
+		private void LoadMRU(IFileScanner oScanner)
+		{
+			using(RegistryKey oKey = Application.UserAppDataRegistry.OpenSubKey(MRU_KEY))
+			{
+				if(oKey == null || oScanner == null)
+					return;
+				for(int ix = 0; ix < MAX_FILES; ix++)
+				{
+					string[] asEntry = ((oKey.GetValue(ix.ToString()) as string) ?? string.Empty).Split(new char[] { '|' }, 2);
+					if(asEntry.Length < 2)
+						break;
+					IFileDescriptor oFile = oScanner.GetFileDescriptor(asEntry[1], int.Parse(asEntry[0]));
+					if(oFile != null)
+						m_cFiles.Add(oFile);
+				}
+			}
+			FillList(m_cFiles, string.Empty, true);
+		}
+
+		private void SaveMRU()
+		{
+			Application.UserAppDataRegistry.DeleteSubKey(MRU_KEY, false);
+			using(RegistryKey oKey = Application.UserAppDataRegistry.CreateSubKey(MRU_KEY))
+			{
+				for(int ix = 0; ix < m_cFiles.Count; ix++)
+					oKey.SetValue(ix.ToString(), m_cFiles[ix].FileType + "|" + m_cFiles[ix].FullPath);
+			}
 		}
 
 		public IFileDescriptor[] Files
@@ -40,6 +77,7 @@ namespace Obsaro.UI.LeafPanels
 			m_cFiles.Insert(0, oFile);
 			if(m_cFiles.Count > MAX_FILES)
 				m_cFiles.RemoveRange(MAX_FILES, m_cFiles.Count - MAX_FILES);
+			SaveMRU();
 			FillList(m_cFiles, string.Empty, true);
 		}
 
@@ -52,6 +90,7 @@ namespace Obsaro.UI.LeafPanels
 		{
 			foreach(IFileDescriptor oDesc in SelectedFileDescriptors)
 				m_cFiles.Remove(oDesc);
+			SaveMRU();
 			FillList(m_cFiles, string.Empty, true);
 		}
 	}
