@@ -280,7 +280,10 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal(new[] { "Phase dist 1", "Backup ground 1", "Undervoltage 1", "Bf 1" }, oRelay.Functions.Select(o => o.Label));
                 // each with the faults its class starts with
                 Assert.All(oRelay.Functions, o => Assert.NotEqual(0, ((RelayFunctionBase)o).FaultCount));
-                Assert.Equal("Phase dist 1", Field<BoundGrid>(oFunctions, "m_oGrid")[2, 2].Text);
+                BoundGrid oList = Field<BoundGrid>(oFunctions, "m_oGrid");
+                Assert.Equal("Phase dist 1", oList[2, 2].Text);
+                // the tab's list grows to show them all
+                Assert.True(oList.Height >= oList.RowHeights.GetTotal(0, oList.RowCount));
 
                 Assert.NotNull(oRelay.IOHelper.SaveRelay(sPsx, false, false));
                 oForm.PSDispatcher.CreateNewRelay(false);

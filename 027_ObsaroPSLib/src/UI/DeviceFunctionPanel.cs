@@ -107,9 +107,16 @@ namespace Obsaro.PSLib.UI
         {
             m_oRelay = PSDispatcher.Relay;
             m_oGrid.SelectRow(-1);
+            // the update's end sizes the grid to its rows
+            m_oGrid.BeginUpdate();
             m_oGrid.RowCount = s_ixRow1stFunction - 1;
-            if (m_oRelay == null)
-                return;
+            if (m_oRelay != null)
+                FillRows();
+            m_oGrid.EndUpdate(true);
+        }
+
+        private void FillRows()
+        {
             m_oGrid.RowCount = s_ixRow1stFunction - 1 + m_oRelay.Functions.Count;
             for (int i = 0; i < m_oRelay.Functions.Count; i++)
             {
