@@ -506,6 +506,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			RangeStyles.ShiftRows(ixFrom, iCount);
 			m_icRows = Math.Max(0, m_icRows + iCount);
 			Invalidate();
+			// the view's scroll bars follow the rows inserted or removed, as they follow RowCount
+			if(ActiveGridView != null)
+				ActiveGridView.UpdateScrollBars();
 		}
 
 		internal void BeginUpdate() { m_iUpdateDepth++; if(m_oCommandStack != null) m_oCommandStack.BeginTrans(); }
