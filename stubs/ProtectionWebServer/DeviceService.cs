@@ -2,9 +2,11 @@
 // every version, hands them back, moves and deletes them, and keeps the client files (script DLLs, firmware).
 using System;
 using System.IO;
+using System.IO.Packaging;
 using System.Linq;
 using System.ServiceModel;
 using Obsaro.F6.IO;
+using Obsaro.F6.Model;
 using Obsaro.PSLib.ProtectionWeb.Device;
 
 namespace ProtectionWebServer
@@ -89,22 +91,93 @@ namespace ProtectionWebServer
                     return Refuse<SavePsxResponse>(EProtectionWebError.InvalidData);
                 }
 
-                // A relay file is kept under its path in the database: a new upload there is its next version.
+                // A relay is kept in the database under its relay id: a new upload of it is its next version. The file
+                // kept is stamped with its version (the relay's protection-web-version) and database, and handed back,
+                // so the client's copy says which version it was taken from.
+                Relay oUploaded;
+                try
+                {
+                    oUploaded = ReadRelay(request.File);
+                }
+                catch (Exception)
+                {
+                    return Refuse<SavePsxResponse>(EProtectionWebError.InvalidData);
+                }
                 string sPath = request.DatabaseRelativePath ?? String.Empty;
-                var oDevice = m_oStore.Data.Devices.FirstOrDefault(o => o.DatabaseId == request.DatabaseId && sPath.Length > 0 && String.Equals(o.RelativePath, sPath, StringComparison.OrdinalIgnoreCase));
+                var oDevice = m_oStore.Data.Devices.FirstOrDefault(o => o.DatabaseId == request.DatabaseId && o.RelayId == oUploaded.Id);
+                if (oDevice != null && oDevice.Versions.Count > 0 && oUploaded.PSWebVersion != VersionName(oDevice.Versions.Last()))
+                {
+                    // The server's copy is newer than the one the client's file was taken from.
+                    switch (request.ConcurrencyStrategy)
+                    {
+                        case Protection.Web.Interface.Enums.EConcurrencyStrategy.UploadAndMerge:
+                            // Nothing is kept: the client is told of the conflict and given the server's copy.
+                            var oLast = m_oStore.Data.History.LastOrDefault(o => o.DeviceId == oDevice.Id && o.Action == "Upload");
+                            var oConflict = new ConflictInfo
+                            {
+                                DatabaseId = oDevice.DatabaseId,
+                                ObjectType = Protection.Web.Interface.Enums.EObjectType.Device,
+                                Name = String.IsNullOrEmpty(oUploaded.Label) ? oDevice.RelativePath : oUploaded.Label,
+                                UserName = oLast == null ? oDevice.CreatedBy : oLast.UserName,
+                                ChangedTime = oDevice.LastUploaded.ToString("o")
+                            };
+                            return new SavePsxResponse
+                            {
+                                Success = true, Psx = File.ReadAllBytes(m_oStore.FilePath(oDevice.Versions.Last())),
+                                UploadInfo = new UploadInfo { ConflictInfo = new[] { oConflict } }, TargetDatabaseId = request.DatabaseId
+                            };
+                        case Protection.Web.Interface.Enums.EConcurrencyStrategy.UploadAndMergeAndNewVersionOnConflicts:
+                            // The client's file is kept as the newest version.
+                            break;
+                        default:
+                            return Refuse<SavePsxResponse>(EProtectionWebError.DataHasBeenModifiedByAnotherUser);
+                    }
+                }
                 if (oDevice == null)
                 {
-                    oDevice = new DeviceRecord { Id = Guid.NewGuid(), DatabaseId = request.DatabaseId, RelativePath = sPath, CreatedBy = oUser.Name, Created = DateTime.UtcNow, Versions = new System.Collections.Generic.List<Guid>() };
+                    oDevice = new DeviceRecord { Id = Guid.NewGuid(), DatabaseId = request.DatabaseId, RelativePath = sPath, RelayId = oUploaded.Id, CreatedBy = oUser.Name, Created = DateTime.UtcNow, Versions = new System.Collections.Generic.List<Guid>() };
                     m_oStore.Data.Devices.Add(oDevice);
                 }
                 var oVersion = Guid.NewGuid();
-                File.WriteAllBytes(m_oStore.FilePath(oVersion), request.File);
+                byte[] abKept = Stamp(request.File, VersionName(oVersion), request.DatabaseId);
+                File.WriteAllBytes(m_oStore.FilePath(oVersion), abKept);
                 oDevice.Versions.Add(oVersion);
                 oDevice.LastUploaded = DateTime.UtcNow;
                 AddHistory(oUser, oDevice, "Upload", request.Comment);
                 m_oStore.Save();
-                // no other version to merge with: the file kept is the one sent, with no conflicts
-                return new SavePsxResponse { Success = true, Psx = request.File, UploadInfo = new UploadInfo(), TargetDatabaseId = request.DatabaseId };
+                return new SavePsxResponse { Success = true, Psx = abKept, UploadInfo = new UploadInfo(), TargetDatabaseId = request.DatabaseId };
+            }
+        }
+
+        private static string VersionName(Guid oVersion)
+        {
+            return oVersion.ToString("N");
+        }
+
+        private static Relay ReadRelay(byte[] abFile)
+        {
+            using (var oStream = new MemoryStream(abFile))
+            using (Package oPackage = Package.Open(oStream, FileMode.Open, FileAccess.Read))
+            {
+                return PackagingHelper.GetRelay(oPackage, false);
+            }
+        }
+
+        /// <summary>The relay file with its relay stamped with the version and database it is kept under.</summary>
+        private static byte[] Stamp(byte[] abFile, string sVersion, Guid oDatabaseId)
+        {
+            using (var oStream = new MemoryStream())
+            {
+                oStream.Write(abFile, 0, abFile.Length);
+                using (Package oPackage = Package.Open(oStream, FileMode.Open, FileAccess.ReadWrite))
+                {
+                    Relay oRelay = PackagingHelper.GetRelay(oPackage, false);
+                    RelayFileCatalog oCatalog = PackagingHelper.GetCatalog(oPackage, String.Empty);
+                    oRelay.PSWebVersion = sVersion;
+                    oRelay.PsWebDatabaseID = oDatabaseId;
+                    PackagingHelper.UpdateRelay(oRelay, oCatalog, oPackage);
+                }
+                return oStream.ToArray();
             }
         }
 

@@ -43,7 +43,8 @@ namespace ProtectionWebServer
         {
             return oRecord == null
                 ? new PermissionInfo { UserUploadLevel = Protection.Web.Interface.Enums.PbEUploadLevel.None }
-                : new PermissionInfo { UserCanQuery = oRecord.CanQuery, UserCanNotify = oRecord.CanNotify, UserIsAdmin = oRecord.IsAdmin, UserUploadLevel = oRecord.UploadLevel };
+                : new PermissionInfo { UserCanQuery = oRecord.CanQuery, UserCanNotify = oRecord.CanNotify, UserIsAdmin = oRecord.IsAdmin, UserUploadLevel = oRecord.UploadLevel,
+                    UserCanExtract = oRecord.CanExtract, UserInheritInChild = oRecord.InheritInChild };
         }
 
         private static UserInfo MakeUser(UserRecord oUser)
@@ -305,6 +306,8 @@ namespace ProtectionWebServer
                 oRecord.CanQuery = request.Permissions.UserCanQuery;
                 oRecord.CanNotify = request.Permissions.UserCanNotify;
                 oRecord.IsAdmin = request.Permissions.UserIsAdmin;
+                oRecord.CanExtract = request.Permissions.UserCanExtract;
+                oRecord.InheritInChild = request.Permissions.UserInheritInChild;
                 oRecord.UploadLevel = request.Permissions.UserUploadLevel;
                 m_oStore.Save();
                 return new UpdatePermissionsResponse { Success = true };

@@ -41,6 +41,8 @@ namespace ProtectionWebServer
         [DataMember] public bool CanQuery { get; set; }
         [DataMember] public bool CanNotify { get; set; }
         [DataMember] public bool IsAdmin { get; set; }
+        [DataMember] public bool CanExtract { get; set; }
+        [DataMember] public bool InheritInChild { get; set; }
         [DataMember] public Protection.Web.Interface.Enums.PbEUploadLevel UploadLevel { get; set; }
     }
 
@@ -50,6 +52,8 @@ namespace ProtectionWebServer
         [DataMember] public Guid Id { get; set; }
         [DataMember] public Guid DatabaseId { get; set; }
         [DataMember] public string RelativePath { get; set; }
+        /// <summary>Id of the relay the file holds: an upload of the same relay is its next version.</summary>
+        [DataMember] public Guid RelayId { get; set; }
         [DataMember] public string CreatedBy { get; set; }
         [DataMember] public DateTime Created { get; set; }
         [DataMember] public DateTime LastUploaded { get; set; }
@@ -199,6 +203,7 @@ namespace ProtectionWebServer
                     CanQuery = true,
                     CanNotify = true,
                     IsAdmin = bAdmin,
+                    CanExtract = true,
                     UploadLevel = Protection.Web.Interface.Enums.PbEUploadLevel.Results
                 });
                 Save();

@@ -81,6 +81,16 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 		}
 
+		/// <summary>Sizes past the last row kept are dropped (a row added there later has the default size).</summary>
+		internal void DropAfter(int ixLast)
+		{
+			foreach(int ix in new List<int>(m_cSizes.Keys))
+			{
+				if(ix > ixLast)
+					m_cSizes.Remove(ix);
+			}
+		}
+
 		internal void Shift(int ixFrom, int iCount)
 		{
 			Dictionary<int, int> cNew = new Dictionary<int, int>();
@@ -386,8 +396,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			{
 				if(value < m_icRows)
 				{
-					// rows cut off take their cells, hidden states and the ranges covering them along
+					// rows cut off take their cells, heights, hidden states and the ranges covering them along
 					DropCells(r => r > value);
+					RowHeights.DropAfter(value);
 					Rows.Hidden.DropAfter(value);
 					CoveredRanges.ShiftRows(value + 1, value - m_icRows);
 				}
