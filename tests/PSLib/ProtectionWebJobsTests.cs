@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -236,6 +239,41 @@ namespace Obsaro.Tests.PSLib
                 oHelper.SelectedDownloadDB = oHelper.GetDatabases(out bNew).Single();
                 Assert.Single(oHelper.GetDownloadFiles(false, true));
                 Assert.Equal(Obsaro.PSLib.LocalizedStrings.SR.PWebBulkUpload_OK, sStatus);
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
+        public void AdminUsersTabShowsAndChangesADatabasesPermissions()
+        {
+            const int Admin = 2;
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | Admin | Developer))
+            {
+                ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                string sError;
+                byte[] abPassword = null;
+                oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
+                bool bNew;
+                var oRoot = oHelper.GetDatabases(out bNew).Single();
+                var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
+                oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
+                oHelper.AddUserToDatabase(oUser, oRoot.Id);
+
+                // the database picked in the Users tab's tree: a row per user in its permissions grid
+                var oPanel = (UsersPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Users, true);
+                oPanel.HandleFolderSelectionChange(oRoot, EDbTreeControlAction.NormalSelection);
+                var oGrid = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridPerm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oPanel);
+                Assert.Equal(6, oGrid.RowCount);
+                Assert.Equal("Field, Ada ", oGrid[5, 2].Text);
+                Assert.True(oGrid.RowHeights[4] > 1 && oGrid.RowHeights[5] > 1);
+
+                // the user's download box ticked with a click: kept by the server
+                Rectangle rBox = oGrid.RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(5, 8));
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rBox.Left + rBox.Width / 2, rBox.Top + rBox.Height / 2, 0) });
+                oGrid.CurrentCell.Deactivate(false);
+                Assert.True(oHelper.GetUsersInDatabase(oRoot.Id).Users.Single(o => o.UserInfo.UserId == oUser.UserId).Permissions.UserCanExtract);
                 oHelper.Disconnect();
                 SuiteHost.WindowWorkEnded(oMainForm);
             }

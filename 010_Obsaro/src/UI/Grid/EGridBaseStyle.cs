@@ -371,9 +371,9 @@ namespace Obsaro.UI.Grid
 		Pulldown = ComboExclusive,
 		READONLYTEXTCELL = ReadOnly,
 		ReadOnlyCentered = ReadOnly,
-		ReadOnlyCheckEnd = ReadOnly,
+		ReadOnlyCheckEnd = ComboExclusive,	// 027 UsersPanel: the upload-level pick of a permissions row, changed by the admin
 		ReadOnlyDropdown = ComboEditRO,
-		ReadOnlyVery = ReadOnly,
+		ReadOnlyVery = Checkbox,	// 027 UsersPanel: the permission boxes of a permissions row, ticked by the admin
 		ReadOnlyZeroAllowed = ReadOnly,
 		RightAligned = Static,
 		RowHeader1 = RowHeader,
