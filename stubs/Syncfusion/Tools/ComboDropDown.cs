@@ -61,16 +61,14 @@ namespace Syncfusion.Windows.Forms.Tools
 		public TextBox TextBox { get { return m_txtText; } }
 		public PopupControlContainer PopupContainer { get { return m_oPopupContainer; } }
 
-		/// <summary>Shown in the popup in place of the item list.</summary>
+		/// <summary>
+		/// Shown in the popup in place of the item list; until the first drop-down it stays where its form
+		/// put it (027's upload panel adds its database tree beside its controls).
+		/// </summary>
 		public Control PopupControl
 		{
 			get { return m_oPopupControl; }
-			set
-			{
-				m_oPopupControl = value;
-				if(m_oPopupControl != null)
-					m_oPopupControl.Dock = DockStyle.Fill;
-			}
+			set { m_oPopupControl = value; }
 		}
 
 		public ListBox.ObjectCollection Items { get { return m_lstItems.Items; } }
@@ -137,6 +135,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			int iHeight = m_oPopupControl != null ? Math.Max(m_oPopupControl.Height, 120)
 				: Math.Max(1, Math.Min(m_lstItems.Items.Count, MaxDropDownItems)) * m_lstItems.ItemHeight + 4;
 			m_oPopupContainer.Size = new Size(Math.Max(Width, DropDownWidth), iHeight);
+			oContent.Dock = DockStyle.Fill;
 			m_oPopupContainer.ShowPopup(PointToScreen(new Point(0, Height)));
 		}
 	}
