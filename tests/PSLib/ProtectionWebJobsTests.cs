@@ -279,6 +279,85 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        /// <summary>
+        /// A folder's relay files uploaded to one database through the upload status dialog, as the
+        /// Tools > PW upload tab opens it; a conflict's resolution is picked as in its Resolution cell.
+        /// Gives the rows' statuses.
+        /// </summary>
+        private string[] BulkUpload(PSMainForm oMainForm, string sFolder, BulkUploadStatusDialog.EUploadConflictResolution eResolution)
+        {
+            var asFiles = Directory.GetFiles(sFolder, "*.psx").OrderBy(o => o).ToArray();
+            var cStatus = new List<string>();
+            var eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (var oDialog = new BulkUploadStatusDialog(oMainForm.PSDispatcher, oMainForm.PSDispatcher.WebServicesHelper, asFiles, sFolder, true, false, "bulk"))
+            using (var oTimer = new Timer { Interval = 200 })
+            {
+                Func<string, Button> fnButton = sName => (Button)typeof(BulkUploadStatusDialog).GetField(sName, eFlags).GetValue(oDialog);
+                var oGrid = (Obsaro.UI.Grid.BoundGrid)typeof(BulkUploadStatusDialog).GetField("grid1", eFlags).GetValue(oDialog);
+                oTimer.Tick += (s, e) =>
+                {
+                    if (fnButton("btnStop").Visible || !oDialog.Visible || oDialog.Cursor == Cursors.WaitCursor)
+                        return;
+                    if (fnButton("btnResolve").Enabled)
+                    {
+                        // the pick made in each conflict's Resolution cell, then Resolve
+                        foreach (object oInfo in (System.Collections.IEnumerable)((System.Collections.IDictionary)typeof(BulkUploadStatusDialog).GetField("m_cResolutionInfos", eFlags).GetValue(oDialog)).Values)
+                            oInfo.GetType().GetProperty("Resolution").SetValue(oInfo, eResolution);
+                        cStatus.AddRange(Enumerable.Range(3, asFiles.Length).Select(ix => oGrid[ix, 5].Text));
+                        fnButton("btnResolve").PerformClick();
+                    }
+                    else if (fnButton("btnClose").Enabled)
+                    {
+                        cStatus.AddRange(Enumerable.Range(3, asFiles.Length).Select(ix => oGrid[ix, 5].Text));
+                        oDialog.Close();
+                    }
+                };
+                oTimer.Start();
+                oDialog.ShowDialog(oMainForm);
+            }
+            return cStatus.ToArray();
+        }
+
+        [Fact]
+        public void BulkUploadOverANewerServerCopyAsksItsResolution()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | Developer))
+            {
+                ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                string sError;
+                byte[] abPassword = null;
+                oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
+                bool bNew;
+                oHelper.SelectedUploadDB = oHelper.SelectedDownloadDB = oHelper.GetDatabases(out bNew).Single();
+                string sMine = Path.Combine(m_sFolder, "mine"), sColleague = Path.Combine(m_sFolder, "colleague");
+                Directory.CreateDirectory(sMine);
+                Directory.CreateDirectory(sColleague);
+                foreach (string sName in new[] { "feeder1.psx", "feeder2.psx" })
+                {
+                    Relay oRelay = Relay.CreateNewRelay();
+                    oRelay.IOHelper.SaveRelay(Path.Combine(sMine, sName), false, true, false);
+                    oRelay.IOHelper.ClosePackage();
+                }
+                Assert.Equal(new[] { SR.PWebBulkUpload_OK, SR.PWebBulkUpload_OK }, BulkUpload(oMainForm, sMine, BulkUploadStatusDialog.EUploadConflictResolution.Skip));
+
+                // a colleague's copy of feeder1, as both downloaded it, uploaded first: the server's is newer than mine
+                File.Copy(Path.Combine(sMine, "feeder1.psx"), Path.Combine(sColleague, "feeder1.psx"));
+                Assert.Equal(new[] { SR.PWebBulkUpload_OK }, BulkUpload(oMainForm, sColleague, BulkUploadStatusDialog.EUploadConflictResolution.Skip));
+
+                // mine again: feeder1 needs its resolution, feeder2 goes up; mine overwrites the server's
+                Assert.Equal(new[] { SR.PWebBulkUpload_NeedsRes, SR.PWebBulkUpload_OK, SR.PWebBulkUpload_OK, SR.PWebBulkUpload_OK },
+                    BulkUpload(oMainForm, sMine, BulkUploadStatusDialog.EUploadConflictResolution.OverwriteServer));
+                string sMineVersion = RelayIOHelper.OpenRelayFile(new MemoryStream(File.ReadAllBytes(Path.Combine(sMine, "feeder1.psx")))).PSWebVersion;
+                Assert.Contains(oHelper.GetDownloadFiles(false, true).Cast<ProtectionWebDeviceDescriptor>(), o => oHelper.DownloadPackage(o).PSWebVersion == sMineVersion);
+                // the colleague's copy, now older than the server's, is refused where no merge is asked
+                var oRefused = oHelper.UploadPackage(Guid.Empty, Path.Combine(sColleague, "feeder1.psx"), null, null, EConcurrencyStrategy.Abort);
+                Assert.Equal((int)Obsaro.F6.IO.EProtectionWebError.DataHasBeenModifiedByAnotherUser, oRefused.ErrorNumber);
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
         [Fact]
         public void BelravelWorkOrderIsFetchedOnceActive()
         {
