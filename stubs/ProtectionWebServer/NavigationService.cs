@@ -481,7 +481,8 @@ namespace ProtectionWebServer
                 oOrder.AssignedTo = request.AssignedTo;
                 oOrder.AssignedUserName = oAssigned == null ? null : oAssigned.Name;
                 oOrder.Comments = request.Comments;
-                oOrder.CompletedDate = request.CompletedDate;
+                // a work order completed with no date given is completed now
+                oOrder.CompletedDate = request.CompletedDate ?? (request.WorkOrderStatus == Obsaro.F6.Model.EWorkOrderStatus.Completed ? DateTime.UtcNow : (DateTime?)null);
                 oOrder.Description = request.Description;
                 oOrder.DueDate = request.DueDate;
                 oOrder.ObjectData = request.ObjectData;

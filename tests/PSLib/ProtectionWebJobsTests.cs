@@ -359,7 +359,7 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
-        public void BelravelWorkOrderIsFetchedOnceActive()
+        public void BelravelWorkOrderIsFetchedAndClosedWithItsProtectionWebWorkOrder()
         {
             SuiteHost.BehindLicence(SuiteHost.Professional | Belravel);
             ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
@@ -373,6 +373,20 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("4100231", oOrder.WorkOrderNumber);
             Assert.Equal("R", oOrder.AssetType);
             Assert.Equal("OPEN", oOrder.Status);
+
+            // its ProtectionWeb work order completed by a tester: the work order is closed
+            var oHelper = new ProtectionWebServicesHelper();
+            string sError;
+            byte[] abPassword = null;
+            oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
+            var oInfo = oHelper.GetWorkOrderInfo(oOrder.PWEBDbId.Value);
+            Assert.Equal("4100231", oInfo.WorkOrderNumber);
+            oInfo.WorkOrderStatus = EWorkOrderStatus.Completed;
+            Assert.True(oHelper.UpdateWorkOrder(oInfo));
+            oOrder = oService.GetWorkOrders(true).Single();
+            Assert.Equal("CLOSED", oOrder.Status);
+            Assert.NotNull(oOrder.DateFinished);
+            oHelper.Disconnect();
             F6LicenseHelper.Features = 0;
         }
     }
