@@ -78,8 +78,33 @@ namespace ProtectionWebServer
             }
         }
 
-        // The recipients and attachments carry no fields the stand-in could address or return: refused.
-        public SendNotificationResponse SendNotification(SendNotificationRequest request) { return Refuse<SendNotificationResponse>(EProtectionWebError.TechnicalError); }
+        /// <summary>A notification from the session's user to the users named; a name the server does not hold is refused.</summary>
+        public SendNotificationResponse SendNotification(SendNotificationRequest request)
+        {
+            lock (m_oStore.Lock)
+            {
+                var oUser = m_oSessions.UserOf(request.SessionToken, request.UserId);
+                if (oUser == null)
+                {
+                    return Refuse<SendNotificationResponse>(EProtectionWebError.UserIsNotAuthorizedForThisAction);
+                }
+                var cRecipients = (request.Recipients ?? new Recipient[0])
+                    .Select(r => m_oStore.Data.Users.FirstOrDefault(u => String.Equals(u.Name, r.UserName, StringComparison.OrdinalIgnoreCase))).ToList();
+                if (cRecipients.Count == 0 || cRecipients.Contains(null))
+                {
+                    return Refuse<SendNotificationResponse>(EProtectionWebError.InvalidData);
+                }
+                m_oStore.Data.Notifications.Add(new NotificationRecord
+                {
+                    Id = Guid.NewGuid(), SenderId = oUser.Id, RecipientIds = cRecipients.Select(u => u.Id).ToList(), Message = request.Message,
+                    Status = "Sent", Sent = DateTime.UtcNow, CompleteBy = request.CompleteByDate, AttachmentIds = new List<Guid>()
+                });
+                m_oStore.Save();
+                return new SendNotificationResponse { Success = true };
+            }
+        }
+
+        // The address book and attachments carry no fields the stand-in could return: refused.
         public GetAddressBookUsersResponse GetAddressBookUsers(GetAddressBookUsersRequest request) { return Refuse<GetAddressBookUsersResponse>(EProtectionWebError.TechnicalError); }
         public GetAttachmentResponse GetAttachment(GetAttachmentRequest request) { return Refuse<GetAttachmentResponse>(EProtectionWebError.TechnicalError); }
     }
