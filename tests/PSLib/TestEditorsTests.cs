@@ -1,14 +1,19 @@
 using System;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Windows.Forms;
 using F6TestSet;
 using Obsaro.Communications;
+using Obsaro.F6.IO;
 using Obsaro.F6.Services;
 using Obsaro.F6.UI;
 using Obsaro.Tests.UI;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.UI;
+using Obsaro.Pdf.UI;
 using Obsaro.Tests.F6UI;
 using Obsaro.UI.Shared;
 using Obsaro.UI.Grid;
@@ -226,6 +231,54 @@ namespace Obsaro.Tests.PSLib
                 Pump();
                 Assert.Equal("/verbose", oGrid[4, 4].Text);
             }
+        }
+
+        [Fact]
+        public void PdfStepsFormFilledWhileItWaitsIsInItsResultAndSaved()
+        {
+            string sForm = Path.Combine(Path.GetTempPath(), "ps-pdfstep-" + Guid.NewGuid().ToString("N") + ".pdf");
+            string sPsx = Path.ChangeExtension(sForm, ".psx");
+            using (Stream oIn = typeof(PdfStep).Assembly.GetManifestResourceStream("Obsaro.F6.Calibration.CalCert.pdf"))
+            using (Stream oOut = File.Create(sForm))
+                oIn.CopyTo(oOut);
+            F6TestSetServer oSet = new F6TestSetServer(0);
+            oSet.Start();
+            using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.PDFStep))
+            {
+                oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
+                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                object oViewer = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true);
+                Pump();
+                // the form opened in the viewer's Open dialog becomes the step's template
+                oViewer.GetType().GetMethod("ctrlPdfFormViewer_FileOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oViewer, new object[] { null, new PdfOpeningCancelEventArgs(sForm) });
+                PdfStep oStep = (PdfStep)oMainForm.PSDispatcher.Test;
+                TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, 0, 1, oMainForm.PSDispatcher);
+                RunWorkerCompletedEventArgs oEnd = null;
+                oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
+                oMainForm.ShowProgressPanel(oStep.Label, string.Empty, true);
+                oRunner.RunWorkerAsync();
+
+                // while the step waits for the user its form can be filled in
+                Assert.True(UiHost.PumpUntil(() => !oDetails.InnerTabControl.TabPages[1].TabEnabled, 20000));
+                Assert.True(oDetails.InnerTabControl.SelectedTab.TabEnabled);
+                Assert.True(oDetails.InnerTabControl.SelectedTab.Enabled);
+                oStep.Document.Form.Fields.Single(f => f.Name == "txtCompanyName").Value = "Acme Power";
+                // as the Continue button does for the dispatcher's runner
+                oMainForm.EndUserInteraction();
+                oRunner.WaitHandle.Set();
+                Assert.True(UiHost.PumpUntil(() => oEnd != null, 20000));
+                oMainForm.HideProgressPanel();
+
+                ResultInfoPdfStep oResult = (ResultInfoPdfStep)oStep.CurrentTestRun.TestPointResults[0].PrimaryResult;
+                Assert.Equal("Acme Power", oResult.ResultItems.Single(r => r.Label == "txtCompanyName").Value);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
+            }
+            oSet.Stop();
+            PdfStep oSaved = (PdfStep)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
+            Assert.Equal("Acme Power", ((ResultInfoPdfStep)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).ResultItems.Single(r => r.Label == "txtCompanyName").Value);
+            File.Delete(sForm);
+            File.Delete(sPsx);
         }
     }
 }

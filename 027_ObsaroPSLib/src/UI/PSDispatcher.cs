@@ -971,10 +971,13 @@ namespace Obsaro.PSLib.UI
 				oLeaf.HandleTestProgressChanged(oState);
 			if (oState.Progress == ETestProgress.WaitConfirmProceed)
 			{
+				// the step's editor the user is on stays usable while the step waits for the user
+				// (a PDF form or a data entry grid filled in)
+				object oEditor = ((Obsaro.UI.OuterTabPanels.OuterTabPanelBase)m_oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).CurrentTabSelector;
 				if (oState.PromptForPassFail)
-					PSMainForm.SetProgressPassFailStep(true);
+					PSMainForm.SetProgressPassFailStep(true, oEditor);
 				else
-					PSMainForm.SetProgressWaitStep();
+					PSMainForm.SetProgressWaitStep(oEditor);
 			}
 			// The runner waits after each test until the reports posted before this one are shown.
 			else if (oState.Progress == ETestProgress.WaitMsgQueEmpty)
