@@ -17,7 +17,7 @@ namespace Obsaro.F6.Model
 			// Every macro becomes one test except None, CUSTOM and any whose name starts with "R".
 			foreach (EProtestGRT eMacro in Enum.GetValues(typeof(EProtestGRT)))
 			{
-				if ((eMacro != EProtestGRT.None) && (eMacro != EProtestGRT.CUSTOM) && (!eMacro.ToString().StartsWith("R")))
+				if ((eMacro != EProtestGRT.NONE) && (eMacro != EProtestGRT.CUSTOM) && (!eMacro.ToString().StartsWith("R")))
 				{
 					Obsaro.F6.Model.GenericResponseTest oTest = new GenericResponseTest();
 					oTest.ProtestMacro = eMacro;
@@ -106,7 +106,7 @@ namespace Obsaro.F6.Model
 			oPlan.UserTestInterval_mo = 6;
 
 			// add a formula worksheet parameter to help unit test localization
-			oPlan.Worksheet.AppendInvariantEntry("z", "x + y");
+			oPlan.Worksheet.AppendInvariantEntry("z", "x + y", null, null);
 
 			ControlPanelStep oStep1 = ControlPanelStep.CreateNewTest(oRelay, null);
 			oPlan.AddNewTest(oStep1);
@@ -761,7 +761,7 @@ namespace Obsaro.F6.Model
 			oPoint.Expected.Value.CurrentValue = dExpected;
 			// A zero expected time means the point checks only that the test completes, with no
 			// timing value. The first TOCPLT point (3.0) uses this.
-			oPoint.Expected.Operation = (dExpected == 0.0) ? EResultExpected.Completion : EResultExpected.Value;
+			oPoint.Expected.Operation = (dExpected == 0.0) ? EResultExpected.Operation : EResultExpected.Value;
 			TolerancesPercent oTol = (TolerancesPercent)oPoint.Expected.Tolerance;
 			oTol.Plus.CurrentValue = dPlus;
 			oTol.Minus.CurrentValue = dMinus;

@@ -741,7 +741,12 @@ namespace Obsaro.PSLib.UI
 			// A test without states gets no state trigger: it records at once, as a loaded one does.
 			if (oTest.RecordingModel != null && oTest.RecordingModel.Trigger == null)
 				oTest.RecordingModel.Trigger = new RecordingTriggerImmediate();
-			m_oTestPlan.InsertNewTest(oTest, ixPosition);
+			// a PMU test goes in as the plan factory adds one (its pretest and test times, its
+			// kind's label, three voltages and three currents)
+			if (oTest is PmuTestBase)
+				PSTestPlanFactory.AddPMUTest(ixPosition, (PmuTestBase)oTest, m_oTestPlan, UserName);
+			else
+				m_oTestPlan.InsertNewTest(oTest, ixPosition);
 			m_oTestPlan.SelectedTestIndex = ixPosition;
 			UpdateTestNavigator();
 		}
