@@ -238,6 +238,36 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        /// <summary>
+        /// Runs the selected step on the test set stand-in; fnWaiting is done while the step waits
+        /// for the user (the Details editor shown usable, the others not), then the user goes on
+        /// as the Continue button lets the dispatcher's runner go on.
+        /// </summary>
+        private static void RunWaitingStep(PSMainForm oMainForm, Action fnWaiting)
+        {
+            F6TestSetServer oSet = new F6TestSetServer(0);
+            oSet.Start();
+            using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
+            {
+                oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
+                OuterTabPanelBase oDetails = (OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details);
+                TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, 0, 1, oMainForm.PSDispatcher);
+                RunWorkerCompletedEventArgs oEnd = null;
+                oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
+                oMainForm.ShowProgressPanel(oMainForm.PSDispatcher.Test.Label, string.Empty, true);
+                oRunner.RunWorkerAsync();
+                Assert.True(UiHost.PumpUntil(() => !oDetails.InnerTabControl.TabPages[1].TabEnabled, 20000));
+                Assert.True(oDetails.InnerTabControl.SelectedTab.TabEnabled);
+                Assert.True(oDetails.InnerTabControl.SelectedTab.Enabled);
+                fnWaiting();
+                oMainForm.EndUserInteraction();
+                oRunner.WaitHandle.Set();
+                Assert.True(UiHost.PumpUntil(() => oEnd != null, 20000));
+                oMainForm.HideProgressPanel();
+            }
+            oSet.Stop();
+        }
+
         [Fact]
         public void PdfStepsFormFilledWhileItWaitsIsInItsResultAndSaved()
         {
@@ -246,43 +276,44 @@ namespace Obsaro.Tests.PSLib
             using (Stream oIn = typeof(PdfStep).Assembly.GetManifestResourceStream("Obsaro.F6.Calibration.CalCert.pdf"))
             using (Stream oOut = File.Create(sForm))
                 oIn.CopyTo(oOut);
-            F6TestSetServer oSet = new F6TestSetServer(0);
-            oSet.Start();
-            using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.PDFStep))
             {
-                oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
-                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                ShowDetails(oMainForm);
                 object oViewer = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true);
                 Pump();
                 // the form opened in the viewer's Open dialog becomes the step's template
                 oViewer.GetType().GetMethod("ctrlPdfFormViewer_FileOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oViewer, new object[] { null, new PdfOpeningCancelEventArgs(sForm) });
                 PdfStep oStep = (PdfStep)oMainForm.PSDispatcher.Test;
-                TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, 0, 1, oMainForm.PSDispatcher);
-                RunWorkerCompletedEventArgs oEnd = null;
-                oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
-                oMainForm.ShowProgressPanel(oStep.Label, string.Empty, true);
-                oRunner.RunWorkerAsync();
-
-                // while the step waits for the user its form can be filled in
-                Assert.True(UiHost.PumpUntil(() => !oDetails.InnerTabControl.TabPages[1].TabEnabled, 20000));
-                Assert.True(oDetails.InnerTabControl.SelectedTab.TabEnabled);
-                Assert.True(oDetails.InnerTabControl.SelectedTab.Enabled);
-                oStep.Document.Form.Fields.Single(f => f.Name == "txtCompanyName").Value = "Acme Power";
-                // as the Continue button does for the dispatcher's runner
-                oMainForm.EndUserInteraction();
-                oRunner.WaitHandle.Set();
-                Assert.True(UiHost.PumpUntil(() => oEnd != null, 20000));
-                oMainForm.HideProgressPanel();
-
+                RunWaitingStep(oMainForm, () => oStep.Document.Form.Fields.Single(f => f.Name == "txtCompanyName").Value = "Acme Power");
                 ResultInfoPdfStep oResult = (ResultInfoPdfStep)oStep.CurrentTestRun.TestPointResults[0].PrimaryResult;
                 Assert.Equal("Acme Power", oResult.ResultItems.Single(r => r.Label == "txtCompanyName").Value);
                 oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
             }
-            oSet.Stop();
             PdfStep oSaved = (PdfStep)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
             Assert.Equal("Acme Power", ((ResultInfoPdfStep)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).ResultItems.Single(r => r.Label == "txtCompanyName").Value);
             File.Delete(sForm);
+            File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void StationBatterysMeasurementTypedWhileItRunsIsInItsResultAndSaved()
+        {
+            string sPsx = Path.Combine(Path.GetTempPath(), "ps-battery-" + Guid.NewGuid().ToString("N") + ".psx");
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.StationBatteryTest, -1);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                BoundGrid oGrid = GridOf(oMainForm, EStationBatteryTabs.Overview, "grid1");
+                StationBatteryTest oTest = (StationBatteryTest)oMainForm.PSDispatcher.Test;
+                // the first cell's voltage (row 4, volts column 5) in the run's measurements
+                RunWaitingStep(oMainForm, () => Assert.True(PointsHost.Type(oGrid, 4, 5, "2.15")));
+                Assert.Equal(2.15, ((ResultInfoStationBattery)oTest.CurrentTestRun.TestPointResults[0].PrimaryResult).Results[0].Voltage);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
+            }
+            StationBatteryTest oSaved = (StationBatteryTest)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
+            Assert.Equal(2.15, ((ResultInfoStationBattery)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).Results[0].Voltage);
             File.Delete(sPsx);
         }
     }

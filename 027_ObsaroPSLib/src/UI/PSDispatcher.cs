@@ -852,8 +852,25 @@ namespace Obsaro.PSLib.UI
 		public void SetBatteryTestRunning(bool bRunning)
 		{
 			m_bBatteryTestRunning = bRunning;
+			ShowEntryRunning(bRunning);
 			if (!bRunning)
 				PSMainForm.EndUserInteraction();
+		}
+
+		/// <summary>
+		/// The station battery and data entry overviews on the Details tab take the running step's
+		/// measurements and answers (their grids of the run's result) while it runs.
+		/// </summary>
+		private void ShowEntryRunning(bool bRunning)
+		{
+			foreach (object eTab in new object[] { EStationBatteryTabs.Overview, EStationBatteryTabs.Inspection, EDataEntryTabs.TabularData })
+			{
+				Control oPanel = m_oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, eTab);
+				if (oPanel is StationBatteryOverview)
+					((StationBatteryOverview)oPanel).SetTestRunning(bRunning);
+				else if (oPanel is DataEntryOverview)
+					((DataEntryOverview)oPanel).SetTestRunning(bRunning);
+			}
 		}
 
 		/// <summary>
@@ -979,6 +996,7 @@ namespace Obsaro.PSLib.UI
 				// the step's editor the user is on stays usable while the step waits for the user
 				// (a PDF form or a data entry grid filled in)
 				object oEditor = ((Obsaro.UI.OuterTabPanels.OuterTabPanelBase)m_oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).CurrentTabSelector;
+				ShowEntryRunning(true);
 				if (oState.PromptForPassFail)
 					PSMainForm.SetProgressPassFailStep(true, oEditor);
 				else
@@ -994,6 +1012,7 @@ namespace Obsaro.PSLib.UI
 			m_bRunningTest = false;
 			m_oTestRunner = null;
 			m_oMainForm.HideProgressPanel();
+			ShowEntryRunning(false);
 			NotifyModelChanged(true);
 		}
 
