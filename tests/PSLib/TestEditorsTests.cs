@@ -243,7 +243,7 @@ namespace Obsaro.Tests.PSLib
         /// for the user (the Details editor shown usable, the others not), then the user goes on
         /// as the Continue button lets the dispatcher's runner go on.
         /// </summary>
-        private static void RunWaitingStep(PSMainForm oMainForm, Action fnWaiting)
+        private static void RunWaitingStep(PSMainForm oMainForm, Action fnWaiting, bool bStop = false)
         {
             F6TestSetServer oSet = new F6TestSetServer(0);
             oSet.Start();
@@ -260,8 +260,17 @@ namespace Obsaro.Tests.PSLib
                 Assert.True(oDetails.InnerTabControl.SelectedTab.TabEnabled);
                 Assert.True(oDetails.InnerTabControl.SelectedTab.Enabled);
                 fnWaiting();
-                oMainForm.EndUserInteraction();
-                oRunner.WaitHandle.Set();
+                if (bStop)
+                {
+                    // the run as the dispatcher's RunTest holds it, stopped by the Stop button
+                    typeof(PSDispatcher).GetField("m_oTestRunner", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(oMainForm.PSDispatcher, oRunner);
+                    oMainForm.PSDispatcher.StopTest();
+                }
+                else
+                {
+                    oMainForm.EndUserInteraction();
+                    oRunner.WaitHandle.Set();
+                }
                 Assert.True(UiHost.PumpUntil(() => oEnd != null, 20000));
                 oMainForm.HideProgressPanel();
             }
@@ -315,6 +324,19 @@ namespace Obsaro.Tests.PSLib
             StationBatteryTest oSaved = (StationBatteryTest)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
             Assert.Equal(2.15, ((ResultInfoStationBattery)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).Results[0].Voltage);
             File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void AStepStoppedWhileItWaitsForTheUserGivesTheWindowBack()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.DataEntryStep))
+            {
+                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                RunWaitingStep(oMainForm, () => { }, true);
+                Assert.True(oDetails.InnerTabControl.TabPages[1].TabEnabled);
+                Assert.True(oDetails.HintPanelEnabled);
+                Assert.True(oMainForm.FindOuterTabPageBySelector(EPSMainTabs.TestPlan).TabEnabled);
+            }
         }
     }
 }

@@ -1020,6 +1020,9 @@ namespace Obsaro.PSLib.UI
 		{
 			if (m_oTestRunner != null && m_oTestRunner.IsBusy)
 			{
+				// a step stopped while it waits for the user gives the window back, as Continue does
+				if (m_oTestRunner.Progress == ETestProgress.WaitConfirmProceed)
+					PSMainForm.EndUserInteraction();
 				m_oTestRunner.Cancel();
 				m_oTestRunner.WaitHandle.Set();
 			}
