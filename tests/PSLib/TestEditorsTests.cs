@@ -170,6 +170,12 @@ namespace Obsaro.Tests.PSLib
                 Assert.True(PointsHost.Type(oGrid, 3, 3, "Torque"));
                 Assert.Equal("Torque", ((DataEntryStep)oMainForm.PSDispatcher.Test).Items[0].Label);
                 Assert.Equal("Torque", oGrid[3, 3].Text);
+
+                // a run of the step stopped while it waits for the user gives the window back
+                RunWaitingStep(oMainForm, () => { }, true);
+                Assert.True(((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).InnerTabControl.TabPages[1].TabEnabled);
+                Assert.True(((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).HintPanelEnabled);
+                Assert.True(oMainForm.FindOuterTabPageBySelector(EPSMainTabs.TestPlan).TabEnabled);
             }
         }
 
@@ -324,19 +330,6 @@ namespace Obsaro.Tests.PSLib
             StationBatteryTest oSaved = (StationBatteryTest)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
             Assert.Equal(2.15, ((ResultInfoStationBattery)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).Results[0].Voltage);
             File.Delete(sPsx);
-        }
-
-        [Fact]
-        public void AStepStoppedWhileItWaitsForTheUserGivesTheWindowBack()
-        {
-            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.DataEntryStep))
-            {
-                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
-                RunWaitingStep(oMainForm, () => { }, true);
-                Assert.True(oDetails.InnerTabControl.TabPages[1].TabEnabled);
-                Assert.True(oDetails.HintPanelEnabled);
-                Assert.True(oMainForm.FindOuterTabPageBySelector(EPSMainTabs.TestPlan).TabEnabled);
-            }
         }
     }
 }
