@@ -1,14 +1,19 @@
 using System;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Windows.Forms;
 using F6TestSet;
 using Obsaro.Communications;
+using Obsaro.F6.IO;
 using Obsaro.F6.Services;
 using Obsaro.F6.UI;
 using Obsaro.Tests.UI;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.UI;
+using Obsaro.Pdf.UI;
 using Obsaro.Tests.F6UI;
 using Obsaro.UI.Shared;
 using Obsaro.UI.Grid;
@@ -83,6 +88,11 @@ namespace Obsaro.Tests.PSLib
                 oMainForm.PSDispatcher.InsertTests(EPSTestStepType.PMU, -1);
                 Assert.True(oMainForm.PSDispatcher.TestPlan.Tests.Count > 2);
                 Assert.All(oMainForm.PSDispatcher.TestPlan.Tests.GetRange(1, oMainForm.PSDispatcher.TestPlan.Tests.Count - 1), t => Assert.IsAssignableFrom<PmuTestBase>(t));
+                // each PMU test added as the plan factory adds one: played after a pretest time,
+                // which its details show at once
+                Assert.All(oMainForm.PSDispatcher.TestPlan.Tests.GetRange(1, oMainForm.PSDispatcher.TestPlan.Tests.Count - 1), t => Assert.Equal(1.0, ((PmuTestBase)t).PretestTime.CurrentValueInSeconds));
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Assert.StartsWith("1000", GridOf(oMainForm, ECommonInnerTabs.Overview, "gridParms")[3, 2].Text);
             }
         }
 
@@ -160,6 +170,12 @@ namespace Obsaro.Tests.PSLib
                 Assert.True(PointsHost.Type(oGrid, 3, 3, "Torque"));
                 Assert.Equal("Torque", ((DataEntryStep)oMainForm.PSDispatcher.Test).Items[0].Label);
                 Assert.Equal("Torque", oGrid[3, 3].Text);
+
+                // a run of the step stopped while it waits for the user gives the window back
+                RunWaitingStep(oMainForm, () => { }, true);
+                Assert.True(((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).InnerTabControl.TabPages[1].TabEnabled);
+                Assert.True(((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).HintPanelEnabled);
+                Assert.True(oMainForm.FindOuterTabPageBySelector(EPSMainTabs.TestPlan).TabEnabled);
             }
         }
 
@@ -226,6 +242,94 @@ namespace Obsaro.Tests.PSLib
                 Pump();
                 Assert.Equal("/verbose", oGrid[4, 4].Text);
             }
+        }
+
+        /// <summary>
+        /// Runs the selected step on the test set stand-in; fnWaiting is done while the step waits
+        /// for the user (the Details editor shown usable, the others not), then the user goes on
+        /// as the Continue button lets the dispatcher's runner go on.
+        /// </summary>
+        private static void RunWaitingStep(PSMainForm oMainForm, Action fnWaiting, bool bStop = false)
+        {
+            F6TestSetServer oSet = new F6TestSetServer(0);
+            oSet.Start();
+            using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
+            {
+                oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
+                OuterTabPanelBase oDetails = (OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details);
+                TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, 0, 1, oMainForm.PSDispatcher);
+                RunWorkerCompletedEventArgs oEnd = null;
+                oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
+                oMainForm.ShowProgressPanel(oMainForm.PSDispatcher.Test.Label, string.Empty, true);
+                oRunner.RunWorkerAsync();
+                Assert.True(UiHost.PumpUntil(() => !oDetails.InnerTabControl.TabPages[1].TabEnabled, 20000));
+                Assert.True(oDetails.InnerTabControl.SelectedTab.TabEnabled);
+                Assert.True(oDetails.InnerTabControl.SelectedTab.Enabled);
+                fnWaiting();
+                if (bStop)
+                {
+                    // the run as the dispatcher's RunTest holds it, stopped by the Stop button
+                    typeof(PSDispatcher).GetField("m_oTestRunner", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(oMainForm.PSDispatcher, oRunner);
+                    oMainForm.PSDispatcher.StopTest();
+                }
+                else
+                {
+                    oMainForm.EndUserInteraction();
+                    oRunner.WaitHandle.Set();
+                }
+                Assert.True(UiHost.PumpUntil(() => oEnd != null, 20000));
+                oMainForm.HideProgressPanel();
+            }
+            oSet.Stop();
+        }
+
+        [Fact]
+        public void PdfStepsFormFilledWhileItWaitsIsInItsResultAndSaved()
+        {
+            string sForm = Path.Combine(Path.GetTempPath(), "ps-pdfstep-" + Guid.NewGuid().ToString("N") + ".pdf");
+            string sPsx = Path.ChangeExtension(sForm, ".psx");
+            using (Stream oIn = typeof(PdfStep).Assembly.GetManifestResourceStream("Obsaro.F6.Calibration.CalCert.pdf"))
+            using (Stream oOut = File.Create(sForm))
+                oIn.CopyTo(oOut);
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.PDFStep))
+            {
+                ShowDetails(oMainForm);
+                object oViewer = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true);
+                Pump();
+                // the form opened in the viewer's Open dialog becomes the step's template
+                oViewer.GetType().GetMethod("ctrlPdfFormViewer_FileOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oViewer, new object[] { null, new PdfOpeningCancelEventArgs(sForm) });
+                PdfStep oStep = (PdfStep)oMainForm.PSDispatcher.Test;
+                RunWaitingStep(oMainForm, () => oStep.Document.Form.Fields.Single(f => f.Name == "txtCompanyName").Value = "Acme Power");
+                ResultInfoPdfStep oResult = (ResultInfoPdfStep)oStep.CurrentTestRun.TestPointResults[0].PrimaryResult;
+                Assert.Equal("Acme Power", oResult.ResultItems.Single(r => r.Label == "txtCompanyName").Value);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
+            }
+            PdfStep oSaved = (PdfStep)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
+            Assert.Equal("Acme Power", ((ResultInfoPdfStep)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).ResultItems.Single(r => r.Label == "txtCompanyName").Value);
+            File.Delete(sForm);
+            File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void StationBatterysMeasurementTypedWhileItRunsIsInItsResultAndSaved()
+        {
+            string sPsx = Path.Combine(Path.GetTempPath(), "ps-battery-" + Guid.NewGuid().ToString("N") + ".psx");
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.StationBatteryTest, -1);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                BoundGrid oGrid = GridOf(oMainForm, EStationBatteryTabs.Overview, "grid1");
+                StationBatteryTest oTest = (StationBatteryTest)oMainForm.PSDispatcher.Test;
+                // the first cell's voltage (row 4, volts column 5) in the run's measurements
+                RunWaitingStep(oMainForm, () => Assert.True(PointsHost.Type(oGrid, 4, 5, "2.15")));
+                Assert.Equal(2.15, ((ResultInfoStationBattery)oTest.CurrentTestRun.TestPointResults[0].PrimaryResult).Results[0].Voltage);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
+            }
+            StationBatteryTest oSaved = (StationBatteryTest)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
+            Assert.Equal(2.15, ((ResultInfoStationBattery)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).Results[0].Voltage);
+            File.Delete(sPsx);
         }
     }
 }

@@ -744,7 +744,12 @@ namespace Obsaro.PSLib.UI
 			// A test without states gets no state trigger: it records at once, as a loaded one does.
 			if (oTest.RecordingModel != null && oTest.RecordingModel.Trigger == null)
 				oTest.RecordingModel.Trigger = new RecordingTriggerImmediate();
-			m_oTestPlan.InsertNewTest(oTest, ixPosition);
+			// a PMU test goes in as the plan factory adds one (its pretest and test times, its
+			// kind's label, three voltages and three currents)
+			if (oTest is PmuTestBase)
+				PSTestPlanFactory.AddPMUTest(ixPosition, (PmuTestBase)oTest, m_oTestPlan, UserName);
+			else
+				m_oTestPlan.InsertNewTest(oTest, ixPosition);
 			m_oTestPlan.SelectedTestIndex = ixPosition;
 			UpdateTestNavigator();
 		}
@@ -850,8 +855,25 @@ namespace Obsaro.PSLib.UI
 		public void SetBatteryTestRunning(bool bRunning)
 		{
 			m_bBatteryTestRunning = bRunning;
+			ShowEntryRunning(bRunning);
 			if (!bRunning)
 				PSMainForm.EndUserInteraction();
+		}
+
+		/// <summary>
+		/// The station battery and data entry overviews on the Details tab take the running step's
+		/// measurements and answers (their grids of the run's result) while it runs.
+		/// </summary>
+		private void ShowEntryRunning(bool bRunning)
+		{
+			foreach (object eTab in new object[] { EStationBatteryTabs.Overview, EStationBatteryTabs.Inspection, EDataEntryTabs.TabularData })
+			{
+				Control oPanel = m_oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, eTab);
+				if (oPanel is StationBatteryOverview)
+					((StationBatteryOverview)oPanel).SetTestRunning(bRunning);
+				else if (oPanel is DataEntryOverview)
+					((DataEntryOverview)oPanel).SetTestRunning(bRunning);
+			}
 		}
 
 		/// <summary>
@@ -974,10 +996,14 @@ namespace Obsaro.PSLib.UI
 				oLeaf.HandleTestProgressChanged(oState);
 			if (oState.Progress == ETestProgress.WaitConfirmProceed)
 			{
+				// the step's editor the user is on stays usable while the step waits for the user
+				// (a PDF form or a data entry grid filled in)
+				object oEditor = ((Obsaro.UI.OuterTabPanels.OuterTabPanelBase)m_oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).CurrentTabSelector;
+				ShowEntryRunning(true);
 				if (oState.PromptForPassFail)
-					PSMainForm.SetProgressPassFailStep(true);
+					PSMainForm.SetProgressPassFailStep(true, oEditor);
 				else
-					PSMainForm.SetProgressWaitStep();
+					PSMainForm.SetProgressWaitStep(oEditor);
 			}
 			// The runner waits after each test until the reports posted before this one are shown.
 			else if (oState.Progress == ETestProgress.WaitMsgQueEmpty)
@@ -989,6 +1015,7 @@ namespace Obsaro.PSLib.UI
 			m_bRunningTest = false;
 			m_oTestRunner = null;
 			m_oMainForm.HideProgressPanel();
+			ShowEntryRunning(false);
 			NotifyModelChanged(true);
 		}
 
@@ -996,6 +1023,9 @@ namespace Obsaro.PSLib.UI
 		{
 			if (m_oTestRunner != null && m_oTestRunner.IsBusy)
 			{
+				// a step stopped while it waits for the user gives the window back, as Continue does
+				if (m_oTestRunner.Progress == ETestProgress.WaitConfirmProceed)
+					PSMainForm.EndUserInteraction();
 				m_oTestRunner.Cancel();
 				m_oTestRunner.WaitHandle.Set();
 			}
