@@ -1,0 +1,111 @@
+using System.Drawing;
+using System.Linq;
+using Obsaro.F6.Model;
+using Obsaro.F6.UI;
+using Obsaro.PSLib.UI;
+using Obsaro.Tests.F6UI;
+using Obsaro.Tests.UI;
+using Obsaro.UI.Grid;
+using Xunit;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// The points grid of a time overcurrent test on its Points tab: points added one at a time are
+    /// numbered down the grid, the grid scrolls to the last of many, and a range is added at once
+    /// from the multipoint button, with a negative tolerance refused.
+    /// </summary>
+    public class ResponsePointsTests
+    {
+        private const int ixHeaderAdd = 3;      // the header row with the add button
+        private const int ixFirstPoint = 4;
+        private const int ixColAdd = 2;
+        private const int ixColNumber = 3;
+        private const int ixColMinus = 11;
+
+        /// <summary> A new time overcurrent test's points grid, as its Points tab shows it. </summary>
+        private static BoundGrid PointsGrid(PSMainForm oMainForm, out GenericResponseTest oTest)
+        {
+            oMainForm.Show();
+            UiHost.Pump(200);
+            oMainForm.PSDispatcher.InsertTests(EProtestGRT.TOCPLT, -1);
+            oTest = (GenericResponseTest)oMainForm.PSDispatcher.Test;
+            oMainForm.PSDispatcher.NotifyModelChanged(true);
+            oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Details);
+            UiHost.Pump(200);
+            ResponseTestPointsPanel oPanel = (ResponseTestPointsPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.TestPoints, true);
+            UiHost.Pump(300);
+            return F6PanelHost.Field<GRTPointsGrid>(oPanel, "ctrlTestPoints").Controls.OfType<BoundGrid>().First();
+        }
+
+        [Fact]
+        public void PointsAddedFromTheGridAreNumberedInOrder()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                GenericResponseTest oTest;
+                BoundGrid oGrid = PointsGrid(oMainForm, out oTest);
+
+                for (int i = 0; i < 3; i++)
+                {
+                    PointsHost.ClickButton(oGrid, ixHeaderAdd, ixColAdd);
+                    UiHost.Pump(100);
+                }
+                Assert.Equal(3, oTest.ResponseTest.MultipleTestPoints.Count);
+                Assert.Equal(new[] { "1", "2", "3" }, Enumerable.Range(ixFirstPoint, 3).Select(ix => oGrid[ix, ixColNumber].Text).ToArray());
+                UiHost.Shot("suite-response-points");
+            }
+        }
+
+        [Fact]
+        public void TheLastOfManyPointsCanBeScrolledTo()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                GenericResponseTest oTest;
+                BoundGrid oGrid = PointsGrid(oMainForm, out oTest);
+
+                for (int i = 0; i < 15; i++)
+                {
+                    PointsHost.ClickButton(oGrid, ixHeaderAdd, ixColAdd);
+                    UiHost.Pump(50);
+                }
+                UiHost.Pump(200);
+                int ixLast = ixFirstPoint + 15 - 1;
+                Assert.Equal(15, oTest.ResponseTest.MultipleTestPoints.Count);
+
+                // The grid's seen area: its client area within the control holding it.
+                Rectangle rSeen = Rectangle.Intersect(oGrid.ClientRectangle, oGrid.RectangleToClient(oGrid.Parent.RectangleToScreen(oGrid.Parent.ClientRectangle)));
+                Assert.True(oGrid.VScroll, "no vertical scroll bar");
+                oGrid.ScrollCellInView(ixLast, ixColAdd);
+                UiHost.Pump(100);
+                Rectangle rLast = oGrid.RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(ixLast, ixColAdd));
+                Assert.True(rSeen.Contains(rLast), "last row " + rLast + " outside the seen area " + rSeen);
+                UiHost.Shot("suite-response-points-scrolled");
+            }
+        }
+
+        [Fact]
+        public void ARangeOfPointsIsAddedAndANegativeToleranceRefused()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                GenericResponseTest oTest;
+                BoundGrid oGrid = PointsGrid(oMainForm, out oTest);
+
+                PointsHost.WithDialog<AddMultiPointDialog>(() => PointsHost.ClickButton(oGrid, 2, 2),
+                    oDialog => F6PanelHost.Field<System.Windows.Forms.Button>(oDialog, "btnOK").PerformClick());
+                UiHost.Pump(200);
+                // the dialog's range as it opens: 2 to 10 in 5 points
+                Assert.Equal(new[] { 2.0, 4, 6, 8, 10 }, oTest.ResponseTest.MultipleTestPoints.Cast<TestPoint>().Select(p => p.Value.CurrentValue).ToArray());
+
+                bool bTaken;
+                string sMessage = PointsHost.DismissMessage(() => PointsHost.Type(oGrid, ixFirstPoint, ixColMinus, "-5"), out bTaken);
+                Assert.NotNull(sMessage);
+                Assert.False(bTaken);
+                Assert.Equal(0, ((TestPoint)oTest.ResponseTest.MultipleTestPoints[0]).Expected.Tolerance.Minus.CurrentValue);
+                UiHost.Shot("suite-response-multipoints");
+            }
+        }
+    }
+}
