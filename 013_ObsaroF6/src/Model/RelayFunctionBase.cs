@@ -103,7 +103,7 @@ namespace Obsaro.F6.Model
             switch (eType)
             {
                 case EFunctionType.Current:
-                // (f22) the types 027's functions editor and test-plan wizard add, made by the
+                // the types 027's functions editor and test-plan wizard add, made by the
                 // class of their quantity: time overcurrent (51), backup ground overcurrent (51G)
                 // and breaker failure (50BF) are current functions
                 case EFunctionType.Time:
