@@ -111,14 +111,10 @@ namespace Obsaro.Tests.PSLib
                 }
                 oSteps.FinishButton.PerformClick();
             };
-            // (the library shipped here is empty: a curve of the user's own)
-            TableTimeCharacteristic oCurve = new TableTimeCharacteristic { Name = "User curve", TimeFunction = ECharacteristic.Overcurrent };
-            DeviceFunctionBase.CharacteristicsLibrary.Characteristics.Add(oCurve);
             oUser.Start();
             string sName = Dispatcher.Relay.UniqueTestBuilderPlanName;
             Dispatcher.HandleEditAction(null, EEditHint.Topper_NewTestSet);
             oUser.Dispose();
-            DeviceFunctionBase.CharacteristicsLibrary.Characteristics.Remove(oCurve);
 
             Assert.NotNull(oWizardSeen);
             // the window takes input again once the wizard has gone
@@ -134,6 +130,17 @@ namespace Obsaro.Tests.PSLib
             List<GenericResponseTest> cSteps = Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().ToList();
             Assert.Contains(cSteps, t => t.ResponseTest is ResponseTestMultiple m && m.TestTimeCharacteristicInfo?.RelayFunctionName == oTime.Label);
             Assert.Contains(cSteps, t => t.ResponseTest is ResponseTestBinarySearch b && b.ImpedanceInfo?.RelayFunctionName == oDistance.Label && b.ImpedanceInfo.TestPoints.Count == 17);
+            // the shipped curve (IEC standard inverse) gives the overcurrent plot's points their times, shown on its Details tab
+            Assert.Equal("Standard Inverse", sCharacteristic);
+            GenericResponseTest oPlot = cSteps.First(t => t.ResponseTest is ResponseTestMultiple);
+            Dispatcher.SelectTestAt(Dispatcher.TestPlan.Tests.IndexOf(oPlot), true);
+            m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Details);
+            UiHost.Pump(300);
+            ResponseTestMultiple oMultiple = (ResponseTestMultiple)oPlot.ResponseTest;
+            TestPoint oPoint = (TestPoint)oMultiple.MultipleTestPoints[0];
+            double dM = oMultiple.GetTestPointValue(oPoint) / oMultiple.RelayFunctionTapValue.CurrentValue;
+            // t = TD * 0.14 / (M^0.02 - 1), plus the function's inherent operating time of 20 ms
+            Assert.Equal(((Obsaro.FormulaEngine.FormulaHolder<double>)oMultiple.RelayFunctionTimeDial).CurrentValue * 0.14 / (Math.Pow(dM, 0.02) - 1) + 0.020, oPoint.Expected.Value.CurrentValue, 3);
         }
     }
 }

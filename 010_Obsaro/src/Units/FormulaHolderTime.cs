@@ -4,18 +4,18 @@ using Obsaro.Infrastructure;
 namespace Obsaro.Units
 {
 	/// <summary>
-	/// A time, stored in seconds unless the owner names other units, shown in seconds,
+	/// A time, stored in milliseconds unless the owner names other units, shown in seconds,
 	/// milliseconds or cycles of TimeUnitsConverter's reference frequency.
 	/// </summary>
 	public class FormulaHolderTime : FormulaHolderUnits<EDisplayUnitsTime>
 	{
 		public FormulaHolderTime()
-			: this(null, EDisplayUnitsTime.Seconds)
+			: this(null, EDisplayUnitsTime.Milliseconds)
 		{
 		}
 
 		public FormulaHolderTime(string sName)
-			: this(sName, EDisplayUnitsTime.Seconds)
+			: this(sName, EDisplayUnitsTime.Milliseconds)
 		{
 		}
 

@@ -37,6 +37,7 @@ namespace Obsaro.PSLib.UI
 
                 TimeCharacteristicElement oOvercurrentElement = new TimeCharacteristicElement();
                 oOvercurrentElement.ParentSpec = oTimeFault;
+                oOvercurrentElement.InitializeDefaults( oTimeFault );
                 oTimeFault.OverTimeElements.Add( oOvercurrentElement );
                 oOvercurrentElement.Label = sOverCurve;
                 oOvercurrentElement.Family = m_oSelectedCharacteristic.Family;
@@ -120,6 +121,7 @@ namespace Obsaro.PSLib.UI
                         ptCurrent += txtTimeStep.DoubleValue;
                         oMultiple.TestPoints.Add( oPoint );
                     }
+                    oMultiple.Converters = oGeneric.Converters;
                     oMultiple.MaxOnTimeQualifier = EMaxOnTime.Multiply;
                     oMultiple.MaxOnTimeMultiplier.CurrentValue = 1.5;
                     #endregion
