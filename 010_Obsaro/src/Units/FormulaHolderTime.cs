@@ -4,7 +4,8 @@ using Obsaro.Infrastructure;
 namespace Obsaro.Units
 {
 	/// <summary>
-	/// A time, stored in milliseconds unless the owner names other units, shown in seconds,
+	/// A time, stored in seconds when named (milliseconds when built bare, as the relay functions
+	/// set their inherent times and tolerances) unless the owner names other units, shown in seconds,
 	/// milliseconds or cycles of TimeUnitsConverter's reference frequency.
 	/// </summary>
 	public class FormulaHolderTime : FormulaHolderUnits<EDisplayUnitsTime>
@@ -15,7 +16,7 @@ namespace Obsaro.Units
 		}
 
 		public FormulaHolderTime(string sName)
-			: this(sName, EDisplayUnitsTime.Milliseconds)
+			: this(sName, EDisplayUnitsTime.Seconds)
 		{
 		}
 
