@@ -4,13 +4,14 @@ using Obsaro.Infrastructure;
 namespace Obsaro.Units
 {
 	/// <summary>
-	/// A time, stored in seconds unless the owner names other units, shown in seconds,
+	/// A time, stored in seconds when named (milliseconds when built bare, as the relay functions
+	/// set their inherent times and tolerances) unless the owner names other units, shown in seconds,
 	/// milliseconds or cycles of TimeUnitsConverter's reference frequency.
 	/// </summary>
 	public class FormulaHolderTime : FormulaHolderUnits<EDisplayUnitsTime>
 	{
 		public FormulaHolderTime()
-			: this(null, EDisplayUnitsTime.Seconds)
+			: this(null, EDisplayUnitsTime.Milliseconds)
 		{
 		}
 
