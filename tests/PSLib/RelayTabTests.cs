@@ -217,7 +217,7 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
-        public void WhereAmIGoesToTheTestStepsOfTheOpenPlan()
+        public void WhereAmIGoesToTheTestStepsOfTheOpenPlanAndANewDeviceFromThere()
         {
             DialogDriver oDriver = new DialogDriver().On("WhereAmIDialog", f => DialogDriver.Click(f, "btnGoTo"));
             oDriver.Run(() =>
@@ -227,6 +227,12 @@ namespace Obsaro.Tests.PSLib
                 ((Button)oForm.Controls.Find("btnWhereAmI", true)[0]).PerformClick();
                 Assert.Equal(EPSMainTabs.TestPlan, oForm.OuterTabSelector);
                 Assert.IsType<TestStepsPanel>(oForm.CurrentLeaf);
+                // Edit > new device from the test steps: the new relay's plan is selected
+                Relay oOld = oForm.PSDispatcher.Relay;
+                oForm.PSDispatcher.ModelNeedsSave = false;
+                oForm.PSDispatcher.HandleEditAction(null, Obsaro.F6.UI.EEditHint.CreateRelay);
+                Assert.NotSame(oOld, oForm.PSDispatcher.Relay);
+                Assert.NotNull(oForm.PSDispatcher.TestPlan);
                 Dispose(oForm);
                 return true;
             });

@@ -321,6 +321,8 @@ namespace Obsaro.PSLib.UI
 			m_cMultiSelectTests.Clear();
 			m_oSelectedHistoryTestRun = null;
 			IsModelChanged = false;
+			// no plan is open now: leave the Test Plan tab (it gets disabled) before the current panel resyncs
+			PSMainForm.AdjustTabsEnabled();
 			NotifyModelResync(true);
 			UpdateTestNavigator();
 		}
