@@ -417,6 +417,9 @@ namespace Obsaro.F6.UI
                     m_bCalibrationDueDateValid);
             
             m_oCalibrationWizardDialog.ShowDialog();
+            // its Finish and Cancel end it by hiding it, which under Mono leaves the main window
+            // disabled
+            TopLevelControl.Enabled = true;
 
             F6Dispatcher.StopInstrument();
 

@@ -1475,6 +1475,8 @@ namespace Obsaro.PSLib.UI
 				return;
 			using (BulkUploadStatusDialog oDialog = new BulkUploadStatusDialog(this, m_oWebServicesHelper, new IFileDescriptor[] { m_oRelay.IOHelper.RelayDescriptor }))
 				oDialog.ShowDialog(m_oMainForm);
+			// a failed login ends it by hiding it, which under Mono leaves its owner disabled
+			m_oMainForm.Enabled = true;
 		}
 
 		/// <summary>

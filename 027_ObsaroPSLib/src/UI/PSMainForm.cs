@@ -1263,6 +1263,9 @@ namespace Obsaro.PSLib.UI {
             using (WhereAmIDialog oDialog = new WhereAmIDialog(this)) {
                 oDialog.ShowDialog(this);
             }
+            // Enter or a double-click in its tree ends it by hiding it, which under Mono leaves
+            // its owner disabled
+            this.Enabled = true;
         }
 
         private void PSMainForm_KeyDown(object sender, KeyEventArgs e) {

@@ -372,6 +372,8 @@ namespace Obsaro.PSLib.UI {
             using (BulkUploadStatusDialog dialog = new BulkUploadStatusDialog(PSDispatcher, m_oHelper, m_asFilePaths, txtStartingFolder.Text, rbSingle.Checked, chkExistingDb.Checked, txtComments.Text)) {
                 dialog.ShowDialog(TopLevelControl);
             }
+            // a failed login ends it by hiding it, which under Mono leaves its owner disabled
+            TopLevelControl.Enabled = true;
         }
         private void btnBrowseFolder_Click(object sender, EventArgs e) {
             // This overrides the designer's MyComputer root. The dialog always opens at the

@@ -419,6 +419,9 @@ namespace Obsaro.PSLib.UI
                     oDlg.Model = oModel;
                     oDlg.ShowDialog(this);                    
                 }
+                // the wizard's Cancel ends it by hiding it, which under Mono leaves the main
+                // window disabled
+                TopLevelControl.Enabled = true;
             }
         }
 
