@@ -69,7 +69,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void EveryTabAUserCanOpenShowsItsPanel()
         {
-            new DialogDriver().Run(() =>
+            new DialogDriver().On("WhereAmIDialog", f => typeof(WhereAmIDialog).GetMethod("btnGoTo_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty })).Run(() =>
             {
                 PSMainForm oForm = MainWindow();
                 TabControlAdv oOuter = (TabControlAdv)typeof(MainFormBase).GetField("m_oOuterTabControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
@@ -91,6 +91,10 @@ namespace Obsaro.Tests.PSLib
                     }
                 }
                 Assert.True(cLeaves > 30, cLeaves + " inner tabs");
+                // Where am I from the status bar, its open plan double-clicked: the dialog goes
+                // (hidden) and the window takes input again
+                typeof(PSMainForm).GetMethod("btnWhereAmI_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty });
+                Assert.True(oForm.Enabled);
                 Dispose(oForm);
                 return true;
             });
