@@ -194,16 +194,23 @@ namespace Obsaro.Tests.PSLib
             oHelper.Disconnect();
         }
 
+        /// <summary> A main window of the edition, signed in to the stand-in. </summary>
+        private PSMainForm SignedInWindow(int iFeatures)
+        {
+            PSMainForm oMainForm = SuiteHost.MainWindow(iFeatures);
+            ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
+            string sError;
+            byte[] abPassword = null;
+            oMainForm.PSDispatcher.WebServicesHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
+            return oMainForm;
+        }
+
         [Fact]
         public void SaveRelayToProtectionWebUploadsTheOpenRelay()
         {
-            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | Developer))
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
             {
-                ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
-                string sError;
-                byte[] abPassword = null;
-                oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
                 oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(Path.Combine(m_sFolder, "bay7.psx"), false, true, false);
                 // the database dialog answered OK, the status dialog closed once its upload has ended
                 string sStatus = null;
@@ -294,13 +301,9 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void AdminUsersTabShowsAndChangesADatabasesPermissions()
         {
-            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | Admin | Developer))
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))
             {
-                ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
-                string sError;
-                byte[] abPassword = null;
-                oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
                 bool bNew;
                 var oRoot = oHelper.GetDatabases(out bNew).Single();
                 var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
@@ -367,13 +370,9 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void BulkUploadOverANewerServerCopyAsksItsResolution()
         {
-            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | Developer))
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
             {
-                ProtSuite.SessionF6Preferences.PWebURL = m_sUrl;
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
-                string sError;
-                byte[] abPassword = null;
-                oHelper.Connect(null, null, "tech@example.com", "Relay#42", null, false, ref abPassword, out sError);
                 bool bNew;
                 oHelper.SelectedUploadDB = oHelper.SelectedDownloadDB = oHelper.GetDatabases(out bNew).Single();
                 string sMine = Path.Combine(m_sFolder, "mine"), sColleague = Path.Combine(m_sFolder, "colleague");
