@@ -27,6 +27,8 @@ namespace Obsaro.Tests.PSLib
     public class TestPlanTabTests : IDisposable
     {
         private readonly PSMainForm m_oForm;
+        // the test set is on before the suite starts, as at a user's bench
+        private readonly F6TestSetServer m_oSet = new F6TestSetServer(F6TestSetServer.MasterPort);
         private readonly List<string> m_cMessages = new List<string>();
         private readonly Timer m_oAnswer = new Timer { Interval = 200 };
         private bool m_bConfirm;
@@ -47,6 +49,7 @@ namespace Obsaro.Tests.PSLib
             };
             m_oAnswer.Start();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
+            m_oSet.Start();
             m_oForm = SuiteHost.MainWindow(SuiteHost.Professional);
             m_oForm.Show();
             // the window's start verifies the instrument on a thread that reports to the
@@ -64,10 +67,20 @@ namespace Obsaro.Tests.PSLib
             m_oForm.PSDispatcher.ModelNeedsSave = false;
             UiHost.Pump(300);
             m_oForm.Dispose();
+            m_oSet.Stop();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
         }
 
         private PSDispatcher Dispatcher { get { return m_oForm.PSDispatcher; } }
+
+        /// <summary> What a run that didn't get on shows: its messages, windows and instrument. </summary>
+        private string RunState()
+        {
+            return string.Format("messages: {0}; running: {1}; windows: {2}; instrument verified/connected: {3}/{4}",
+                string.Join(" | ", m_cMessages), Dispatcher.IsTestRunning,
+                string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")),
+                Dispatcher.InstrumentPanel.IsVerified, Dispatcher.InstrumentPanel.IsConnected);
+        }
 
         /// <summary> The Edit hint button clicked; the items of the menu it shows. </summary>
         private ToolStripItemCollection ClickEdit()
@@ -169,52 +182,44 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void ThePlanRunsFromTheTestPlanTabShowingEachStepItRuns()
         {
-            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
+            ChooseF6OnThisMachine();
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+            TestProgressForm oProgress = null;
+            List<string> cShown = new List<string>();
+
+            ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+            // each document step waits for the user's Continue on the progress window
+            for (int i = 0; i < 2; i++)
             {
-                oSet.Start();
-                ChooseF6OnThisMachine();
-                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
-                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
-                TestProgressForm oProgress = null;
-                List<string> cShown = new List<string>();
-
-                ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
-                // each document step waits for the user's Continue on the progress window
-                for (int i = 0; i < 2; i++)
-                {
-                    Button oContinue = null;
-                    Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000));
-                    oProgress = (TestProgressForm)oContinue.FindForm();
-                    cShown.Add(oProgress.Title);
-                    oContinue.PerformClick();
-                    UiHost.PumpUntil(() => !oContinue.Visible, 5000);
-                }
-                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000));
-
-                Assert.Empty(m_cMessages);
-                Assert.Equal(Dispatcher.TestPlan.Tests.Select(t => t.Label), cShown);
-                Assert.All(Dispatcher.TestPlan.Tests, t => Assert.True(((DocumentsStep)t).HasAnyResults));
+                Button oContinue = null;
+                Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000), RunState());
+                oProgress = (TestProgressForm)oContinue.FindForm();
+                cShown.Add(oProgress.Title);
+                oContinue.PerformClick();
+                UiHost.PumpUntil(() => !oContinue.Visible, 5000);
             }
+            Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000), RunState());
+
+            Assert.Empty(m_cMessages);
+            Assert.Equal(Dispatcher.TestPlan.Tests.Select(t => t.Label), cShown);
+            Assert.All(Dispatcher.TestPlan.Tests, t => Assert.True(((DocumentsStep)t).HasAnyResults));
         }
 
         [Fact]
         public void AStepTheValidatorRefusesEndsThePlanRunWithTheRefusalShown()
         {
-            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
-            {
-                oSet.Start();
-                ChooseF6OnThisMachine();
-                // a response test with no action source: the plan is broken
-                Dispatcher.InsertTests(EPSTestStepType.ResponseTest, -1);
-                Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
-                Dispatcher.SelectTestAt(0, true);
+            ChooseF6OnThisMachine();
+            // a response test with no action source: the plan is broken
+            Dispatcher.InsertTests(EPSTestStepType.ResponseTest, -1);
+            Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
+            Dispatcher.SelectTestAt(0, true);
 
-                ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
-                Assert.True(UiHost.PumpUntil(() => m_cMessages.Count > 0 && !Dispatcher.IsTestRunning, 60000));
+            ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+            Assert.True(UiHost.PumpUntil(() => m_cMessages.Count > 0 && !Dispatcher.IsTestRunning, 60000), RunState());
 
-                Assert.Contains(Obsaro.F6.Validation.Messages.SR.EValidationMessages_NoActionSourceDefined, m_cMessages.Single());
-                Assert.False(((GenericResponseTest)Dispatcher.TestPlan.Tests[0]).HasAnyResults);
-            }
+            Assert.Contains(Obsaro.F6.Validation.Messages.SR.EValidationMessages_NoActionSourceDefined, m_cMessages.Single());
+            Assert.False(((GenericResponseTest)Dispatcher.TestPlan.Tests[0]).HasAnyResults);
         }
 
         [Fact]
@@ -241,27 +246,23 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void ARunStepsRowInTheResultsHistoryTakesTheInvisibleRunColumnsWithItsCommentCellEditable()
         {
-            using (F6TestSetServer oSet = new F6TestSetServer(F6TestSetServer.MasterPort))
-            {
-                oSet.Start();
-                ChooseF6OnThisMachine();
-                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
-                ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
-                Button oContinue = null;
-                Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000));
-                oContinue.PerformClick();
-                Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000));
-                Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Results));
-                UiHost.Pump(300);
-                GridControlBase oGrid = Controls(m_oForm).OfType<HistoryBrowserGrid>().Where(c => c.Visible).SelectMany(h => h.Controls.Find("gridSummary", true)).OfType<GridControlBase>().First();
+            ChooseF6OnThisMachine();
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+            ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+            Button oContinue = null;
+            Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000), RunState());
+            oContinue.PerformClick();
+            Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000), RunState());
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Results));
+            UiHost.Pump(300);
+            GridControlBase oGrid = Controls(m_oForm).OfType<HistoryBrowserGrid>().Where(c => c.Visible).SelectMany(h => h.Controls.Find("gridSummary", true)).OfType<GridControlBase>().First();
 
-                // the run's row (7): run, status and operator in the columns' Invisible style, the comment cell editable
-                Assert.Equal(7, oGrid.RowCount);
-                Assert.All(new[] { 2, 3, 5 }, c => Assert.Equal("Invisible", oGrid.Model[7, c].BaseStyle));
-                Assert.Equal(((DocumentsStep)Dispatcher.TestPlan.Tests[0]).TestRuns[0].TimestampString_Local, oGrid.Model[7, 2].FormattedText);
-                Assert.Equal("TextBox", oGrid.Model[7, 6].CellType);
-                Assert.Equal("ColumnHeader2", oGrid.Model[2, 2].BaseStyle);
-            }
+            // the run's row (7): run, status and operator in the columns' Invisible style, the comment cell editable
+            Assert.Equal(7, oGrid.RowCount);
+            Assert.All(new[] { 2, 3, 5 }, c => Assert.Equal("Invisible", oGrid.Model[7, c].BaseStyle));
+            Assert.Equal(((DocumentsStep)Dispatcher.TestPlan.Tests[0]).TestRuns[0].TimestampString_Local, oGrid.Model[7, 2].FormattedText);
+            Assert.Equal("TextBox", oGrid.Model[7, 6].CellType);
+            Assert.Equal("ColumnHeader2", oGrid.Model[2, 2].BaseStyle);
         }
     }
 }
