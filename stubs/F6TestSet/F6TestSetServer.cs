@@ -244,7 +244,7 @@ namespace F6TestSet
                 case FlashLoader:
                     return FlashReply(abBody);
             }
-            return CalibrationBody(bCommand, abBody) ?? StateSimulationBody(bCommand, abBody) ?? TransientBody(bCommand, abBody) ?? RecordingBody(bCommand, abBody) ?? new byte[0];
+            return CalibrationBody(bCommand, abBody) ?? GpsBody(bCommand) ?? StateSimulationBody(bCommand, abBody) ?? TransientBody(bCommand, abBody) ?? RecordingBody(bCommand, abBody) ?? new byte[0];
         }
 
         private static bool ChecksumChecks(byte[] abFrame)

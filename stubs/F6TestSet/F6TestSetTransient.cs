@@ -30,6 +30,7 @@ namespace F6TestSet
         private const byte TransientGetTimersExtended = 99;
 
         private const short TrNotPresent = 5;
+        private const short GoAt = 1;
 
         private class Waveform
         {
@@ -126,8 +127,15 @@ namespace F6TestSet
                     case TransientInputReportState:
                         m_cTransientStateSamples.Add((uint)Get(abBody, 4, 4));
                         return new byte[2];
+                    // run control (2): 1 runs at the time of day (UTC) that follows, hours,
+                    // minutes, seconds (2 each); else now
                     case TransientRunTransient:
                         m_oTransientStart = DateTime.Now;
+                        if (Get(abBody, 0, 2) == GoAt)
+                        {
+                            TimeSpan oAt = new TimeSpan((int)Get(abBody, 2, 2), (int)Get(abBody, 4, 2), (int)Get(abBody, 6, 2));
+                            m_oTransientStart += DateTime.UtcNow.Date.Add(oAt) - DateTime.UtcNow;
+                        }
                         m_bTransientRunning = true;
                         TransientRunsStarted++;
                         return new byte[2];
@@ -155,6 +163,8 @@ namespace F6TestSet
                 lTotal += ui;
             }
             long lElapsed = (long)((DateTime.Now - m_oTransientStart).TotalMilliseconds * 1000);
+            // before a timed start: armed, nothing played yet
+            lElapsed = Math.Max(0, lElapsed);
             long lPlayed = Math.Min(lTotal, lElapsed * (m_uiSampleRate == 0 ? 10000 : m_uiSampleRate) / 1000000);
             if (lPlayed >= lTotal)
             {
