@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Net;
 using System.Windows.Forms;
 using F6TestSet;
+using PmuDevice;
 using Obsaro.Communications;
 using Obsaro.F6.IO;
 using Obsaro.F6.Services;
@@ -201,6 +202,77 @@ namespace Obsaro.Tests.PSLib
                 oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
                 Pump();
                 Assert.IsType<SSimHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
+            }
+            oSet.Stop();
+        }
+
+        private static RunWorkerCompletedEventArgs RunStep(PSMainForm oMainForm, FInstrument6000 oInstrument, int ixStep)
+        {
+            TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, ixStep, ixStep + 1, oMainForm.PSDispatcher);
+            RunWorkerCompletedEventArgs oEnd = null;
+            oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
+            oRunner.RunWorkerAsync();
+            Assert.True(UiHost.PumpUntil(() => oEnd != null, 90000));
+            return oEnd;
+        }
+
+        [Fact]
+        public void APmuStepRunAfterTheCalibrationReadsThePmuAndShowsInItsHistory()
+        {
+            F6TestSetServer oSet = new F6TestSetServer(0) { GpsReceiver = true };
+            oSet.Start();
+            using (PmuDeviceServer oPmu = new PmuDeviceServer(0, 7))
+            using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
+            using (PSMainForm oMainForm = WithNewTest(EPmuTest.SSVoltage))
+            {
+                oPmu.Start();
+                oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
+                // the relay's PMU on the LAN over TCP/IP, at the stand-in's address, port and ID
+                PMUInfo oInfo = oMainForm.PSDispatcher.Relay.PMUInfo;
+                oInfo.PreferredComms = EPmuComms.Lan;
+                oInfo.LanProtocol = EPmuProtocol.TCPIP;
+                oInfo.IPAddress = "127.0.0.1";
+                oInfo.Port = oPmu.Port;
+                oInfo.DeviceID = 7;
+                // one point at 100 % voltage, short times
+                PmuRangeTestBase oTest = (PmuRangeTestBase)oMainForm.PSDispatcher.Test;
+                oTest.RangeConstraint = EPmuParmConstraint.Custom;
+                oTest.Minimum.CurrentValue = 100.0;
+                oTest.Maximum.CurrentValue = 100.0;
+                oTest.StepCount.CurrentValue = 1;
+                oTest.PretestTime.CurrentValue = 0.5;
+                oTest.TestTime.CurrentValue = 1.0;
+
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Pump();
+                // no calibration yet: the step is refused before the PMU is called
+                bool bEnded;
+                string sMessage = PointsHost.DismissMessage(() => RunStep(oMainForm, oInstrument, 0) != null, out bEnded);
+                Assert.Contains(Obsaro.F6.LocalizedStrings.SR.PMU_CalibrationRequired, sMessage);
+                Assert.Empty(oTest.TestRuns);
+
+                // the calibration (one point at 90 degrees) run first, as the device panel's Calibrate makes it
+                PmuCalibrationTest oCalibration = new PmuCalibrationTest(oInfo.DefaultResponseTime.CurrentValueInSeconds);
+                oMainForm.PSDispatcher.TestPlan.InsertNewTest(oCalibration, 0);
+                oCalibration.ApplyCustomConfiguration(3, 3);
+                oCalibration.PretestTime.CurrentValue = 0.5;
+                oCalibration.TestTime.CurrentValue = 1.0;
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                Assert.Equal(0.0, oMainForm.PSDispatcher.PmuCalibrationOffset_microsec);
+                Assert.Null(RunStep(oMainForm, oInstrument, 1).Error);
+                oMainForm.HideProgressPanel();
+
+                // the PMU's configuration read (its rate and phasors) and its data in the step's run
+                TestRunPMU oRun = (TestRunPMU)oTest.TestRuns.Single();
+                Assert.Equal(30.0, oRun.DataRate);
+                Assert.Equal(new[] { "VA", "VB", "VC", "IA", "IB", "IC" }, oRun.PhasorDescriptors.Select(o => o.PhasorLabel));
+                Assert.NotEmpty(oRun.RawData);
+                // the pretest and the point evaluated
+                Assert.Equal(2, oRun.TestPointResults.Count);
+                oMainForm.PSDispatcher.SelectTestAt(1, true);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                Assert.IsType<PmuHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
             }
             oSet.Stop();
         }
