@@ -622,7 +622,7 @@ namespace Obsaro.F6.Model
 
 			uint uiSampleRateKilohertz = InstrumentSampleRate;
 
- 			oConfigCmd.SampleRate = uiSampleRateKilohertz * 1000;
+ 			oConfigCmd.SampleRate = uiSampleRateKilohertz;
 			oConfigCmd.FilterFrequency = uiSampleRateKilohertz;
 			oConfigCmd.FilterType = EFilterType.LowPass;
 
