@@ -5,6 +5,7 @@
 // memory and key code keep what the host writes.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -51,13 +52,20 @@ namespace F6TestSet
         /// <summary>
         /// Listens on 127.0.0.1 at the given port; 0 takes any free port (see Port).
         /// </summary>
-        public F6TestSetServer(int iPort)
+        public F6TestSetServer(int iPort) : this(IPAddress.Loopback, iPort)
         {
-            m_oSocket = new UdpClient(new IPEndPoint(IPAddress.Loopback, iPort));
+        }
+
+        /// <summary>
+        /// Listens at the given loopback address (127.x.x.x) and port.
+        /// </summary>
+        public F6TestSetServer(IPAddress oAddress, int iPort)
+        {
+            m_oSocket = new UdpClient(new IPEndPoint(oAddress, iPort));
             m_oSocket.Client.ReceiveTimeout = 200;
             Port = ((IPEndPoint)m_oSocket.Client.LocalEndPoint).Port;
             // Until an IPSet arrives the set reports the address it listens on.
-            m_abIpSettings = new byte[] { 127, 0, 0, 1, 255, 0, 0, 0 };
+            m_abIpSettings = oAddress.GetAddressBytes().Concat(new byte[] { 255, 0, 0, 0 }).ToArray();
             m_oThread = new Thread(Run) { IsBackground = true, Name = "F6TestSet:" + Port };
             // CPU, convertible amplifier in slot 1, voltage amplifier in slot 2, sampled values
             Link.Boards[0] = new F6BoardLink.Board { PartNumber = "F6CPU", Revision = 3 };

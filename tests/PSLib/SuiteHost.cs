@@ -45,8 +45,8 @@ namespace Obsaro.Tests.PSLib
             ProtSuite.SessionF6Preferences.ShowMeatballOnLastFormClose = false;
             ProtSuite.SessionF6Preferences.AlwaysConfirmExit = false;
             // The instrument list remembers a set on this machine, so the window's instrument check
-            // calls 127.0.0.1 and never the suite's own default address.
-            new Obsaro.F6.Util.MRUList("InstrumentMRU", 10).AddValue("127.0.0.1|127.0.0.1");
+            // calls this run's loopback address and never the suite's own default address.
+            new Obsaro.F6.Util.MRUList("InstrumentMRU", 10).AddValue(TestSetAddress + "|" + TestSetAddress);
             F6LicenseHelper.Features = iFeatures;
             ProtSuite.SetLicenseStrings();
             ApplicationStarter oStarter = new ApplicationStarter(new Bitmap(typeof(ProtSuite).Assembly.GetManifestResourceStream("Obsaro.PSLib.image.AltSplash.jpg")), ProtSuite.SingletonInstance);
@@ -57,6 +57,12 @@ namespace Obsaro.Tests.PSLib
             RelayDescriptor.ProductEdition = ProtSuite.ProductEditionString;
             return oStarter;
         }
+
+        /// <summary>
+        /// The loopback address of this run's F6 stand-in, one of its own: no other run's set on this
+        /// machine (on UDP 3339, the port the suite calls) answers the window's check or a plan run.
+        /// </summary>
+        public static readonly string TestSetAddress = "127.0.0." + (2 + System.Diagnostics.Process.GetCurrentProcess().Id % 250);
 
         /// <summary>
         /// A main window with a new relay, as the launcher's New Relay choice opens it.

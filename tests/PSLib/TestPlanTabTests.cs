@@ -28,7 +28,7 @@ namespace Obsaro.Tests.PSLib
     {
         private readonly PSMainForm m_oForm;
         // the test set is on before the suite starts, as at a user's bench
-        private readonly F6TestSetServer m_oSet = new F6TestSetServer(F6TestSetServer.MasterPort);
+        private readonly F6TestSetServer m_oSet = new F6TestSetServer(System.Net.IPAddress.Parse(SuiteHost.TestSetAddress), F6TestSetServer.MasterPort);
         private readonly List<string> m_cMessages = new List<string>();
         private readonly Timer m_oAnswer = new Timer { Interval = 200 };
         private bool m_bConfirm;
@@ -112,7 +112,7 @@ namespace Obsaro.Tests.PSLib
             F6InstrumentPanel oPanel = Dispatcher.InstrumentPanel;
             ((RadioButton)oPanel.Controls.Find("rbF6x", true).Single()).Checked = true;
             ((RadioButton)oPanel.Controls.Find("rbLan", true).Single()).Checked = true;
-            long[] aiAddress = { 127, 0, 0, 1 };
+            long[] aiAddress = SuiteHost.TestSetAddress.Split('.').Select(long.Parse).ToArray();
             for (int i = 0; i < 4; i++)
                 ((IntegerTextBox)oPanel.Controls.Find("ip" + (i + 1), true).Single()).IntegerValue = aiAddress[i];
         }
