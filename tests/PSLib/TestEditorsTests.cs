@@ -88,8 +88,13 @@ namespace Obsaro.Tests.PSLib
                 oMainForm.PSDispatcher.InsertTests(EPSTestStepType.PMU, -1);
                 Assert.True(oMainForm.PSDispatcher.TestPlan.Tests.Count > 2);
                 Assert.All(oMainForm.PSDispatcher.TestPlan.Tests.GetRange(1, oMainForm.PSDispatcher.TestPlan.Tests.Count - 1), t => Assert.IsAssignableFrom<PmuTestBase>(t));
-                // each PMU test added as the plan factory adds one: played after a pretest time
+                // each PMU test added as the plan factory adds one: played after a pretest time,
+                // which its details show at once
                 Assert.All(oMainForm.PSDispatcher.TestPlan.Tests.GetRange(1, oMainForm.PSDispatcher.TestPlan.Tests.Count - 1), t => Assert.Equal(1.0, ((PmuTestBase)t).PretestTime.CurrentValueInSeconds));
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                System.Diagnostics.Stopwatch oWatch = System.Diagnostics.Stopwatch.StartNew();
+                Assert.StartsWith("1000", GridOf(oMainForm, ECommonInnerTabs.Overview, "gridParms")[3, 2].Text);
+                Assert.True(oWatch.Elapsed.TotalSeconds < 30, "the PMU test's details took " + oWatch.Elapsed);
             }
         }
 

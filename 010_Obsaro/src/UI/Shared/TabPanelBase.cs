@@ -102,6 +102,22 @@ namespace Obsaro.UI.Shared
 		}
 
 		/// <summary>
+		/// Docked to fill its page, the panel keeps the size the page gives it: a size it sets on
+		/// itself to fit its content would only be set back by the page's layout, over and over.
+		/// </summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			if(Dock == DockStyle.Fill && Parent != null)
+			{
+				if((specified & BoundsSpecified.Width) != 0)
+					width = Width;
+				if((specified & BoundsSpecified.Height) != 0)
+					height = Height;
+			}
+			base.SetBoundsCore(x, y, width, height, specified);
+		}
+
+		/// <summary>
 		/// Tells the outer tab panel holding this panel to show the new hint.
 		/// </summary>
 		protected void OnHintChanged()
