@@ -12,8 +12,9 @@ namespace Obsaro.Tests.PSLib
 {
     /// <summary>
     /// The points grid of a time overcurrent test on its Points tab: points added one at a time are
-    /// numbered down the grid, the grid scrolls to the last of many, and a range is added at once
-    /// from the multipoint button, with a negative tolerance refused.
+    /// numbered down the grid (the plot beside it built on the first visit), the grid scrolls to the
+    /// last of many, and a range is added at once from the multipoint button, with a negative
+    /// tolerance refused.
     /// </summary>
     public class ResponsePointsTests
     {
@@ -45,6 +46,10 @@ namespace Obsaro.Tests.PSLib
             {
                 GenericResponseTest oTest;
                 BoundGrid oGrid = PointsGrid(oMainForm, out oTest);
+                // the plot beside the grid is built for the test on the tab's first visit
+                GRTPointsPlot oPlot = F6PanelHost.Field<GRTPointsPlot>(oGrid.Parent.Parent, "plot1");
+                Assert.True(oPlot.Visible);
+                Assert.Equal("Current", oPlot.XAxis.Title.Text);
 
                 for (int i = 0; i < 3; i++)
                 {

@@ -161,7 +161,7 @@ namespace Obsaro.PSLib.UI
 			ctrlTestPoints.Size = new Size(Math.Max(150, Math.Min(ctrlTestPoints.PreferredWidth, ClientSize.Width / 2)),
 				Math.Max(150, Math.Min(ctrlTestPoints.PreferredHeight, ClientSize.Height - iTop - 5)));
 
-			plot1.Visible = plot1.CanPlotShow;
+			// the plot shows or hides itself as it is built (a layout during its build must not undo that)
 			plot1.Location = new Point(ctrlTestPoints.Right + 10, iTop);
 			plot1.Size = new Size(Math.Max(250, ClientSize.Width - plot1.Left - 10), Math.Max(250, Math.Min(ClientSize.Height - iTop - 10, 500)));
 		}
