@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using F6TestSet;
 using Obsaro.F6.FPGAProgrammer;
+using Obsaro.Tests.PSLib;
 using Xunit;
 using F6SR = Obsaro.F6.LocalizedStrings.SR;
 
@@ -16,14 +17,14 @@ namespace Obsaro.Tests.F6UI
     /// </summary>
     public class FPGAProgrammerTests : IDisposable
     {
-        private readonly F6TestSetServer m_oSet = new F6TestSetServer(F6TestSetServer.MasterPort);
+        private readonly F6TestSetServer m_oSet = new F6TestSetServer(System.Net.IPAddress.Parse(SuiteHost.TestSetAddress), F6TestSetServer.MasterPort);
         private readonly F6FPGAProgrammer m_oProgrammer;
         private readonly string m_sFile = Path.Combine(Path.GetTempPath(), "i14-fpga-" + Guid.NewGuid().ToString("N"));
 
         public FPGAProgrammerTests()
         {
             m_oSet.Start();
-            m_oProgrammer = new F6FPGAProgrammer(F6XComm.F6XCommMethod.UDP, "127.0.0.1");
+            m_oProgrammer = new F6FPGAProgrammer(F6XComm.F6XCommMethod.UDP, SuiteHost.TestSetAddress);
         }
 
         public void Dispose()

@@ -29,7 +29,7 @@ namespace Obsaro.Tests.F6UI
     public class InstrumentsTabHostTests : IDisposable
     {
         private readonly F6PreferencesScope m_oPreferences = new F6PreferencesScope();
-        private readonly F6TestSetServer m_oSet = new F6TestSetServer(F6TestSetServer.MasterPort);
+        private readonly F6TestSetServer m_oSet = new F6TestSetServer(System.Net.IPAddress.Parse(Obsaro.Tests.PSLib.SuiteHost.TestSetAddress), F6TestSetServer.MasterPort);
         private readonly CalibrationFixture m_oFixture;
         private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "tab" + Guid.NewGuid().ToString("N"));
         private readonly SuiteHost m_oHost;
@@ -107,7 +107,7 @@ namespace Obsaro.Tests.F6UI
             UiHost.Shot("tab-hardware");
             oHardware.Controls.Find("rbF6x", true).OfType<RadioButton>().Single().Checked = true;
             oHardware.Controls.Find("rbLan", true).OfType<RadioButton>().Single().Checked = true;
-            string[] asAddress = "127.0.0.1".Split('.');
+            string[] asAddress = Obsaro.Tests.PSLib.SuiteHost.TestSetAddress.Split('.');
             for (int i = 0; i < 4; i++)
                 oHardware.Controls.Find("ip" + (i + 1), true).OfType<IntegerTextBox>().Single().IntegerValue = long.Parse(asAddress[i]);
             oHardware.VerifyInstrument(false, false, false);

@@ -17,6 +17,7 @@ using Obsaro.Tests.UI;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.UI.Shared;
 using Syncfusion.Windows.Forms.Tools;
+using Obsaro.Tests.PSLib;
 using Xunit;
 using F6SR = Obsaro.F6.LocalizedStrings.SR;
 
@@ -24,13 +25,13 @@ namespace Obsaro.Tests.F6UI
 {
     /// <summary>
     /// The instruments tab's hardware and tools panels in a small host window (the programs that
-    /// host the tab are not built yet), against the F6 test set stand-in on 127.0.0.1 and the F2K
+    /// host the tab are not built yet), against the F6 test set stand-in on a loopback address and the F2K
     /// stand-in on a pty.
     /// </summary>
     public class InstrumentsTabTests : IDisposable
     {
         private readonly F6PreferencesScope m_oPreferences = new F6PreferencesScope();
-        private readonly F6TestSetServer m_oSet = new F6TestSetServer(F6TestSetServer.MasterPort);
+        private readonly F6TestSetServer m_oSet = new F6TestSetServer(System.Net.IPAddress.Parse(SuiteHost.TestSetAddress), F6TestSetServer.MasterPort);
         private readonly InstrumentsHost m_oHost;
 
         /// <summary> The dispatcher of a host whose instruments tab is the one below. </summary>
@@ -112,7 +113,7 @@ namespace Obsaro.Tests.F6UI
         {
             Find<RadioButton>(m_oHost.Hardware, "rbF6x").Checked = true;
             Find<RadioButton>(m_oHost.Hardware, "rbLan").Checked = true;
-            SetAddress(m_oHost.Hardware, "ip", "127.0.0.1");
+            SetAddress(m_oHost.Hardware, "ip", SuiteHost.TestSetAddress);
         }
 
         /// <summary>
