@@ -44,8 +44,13 @@ namespace Obsaro.Tests.PSLib
             ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = System.IO.Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
             ProtSuite.SessionF6Preferences.ShowMeatballOnLastFormClose = false;
             ProtSuite.SessionF6Preferences.AlwaysConfirmExit = false;
-            // The instrument list remembers a set on this machine, so the window's instrument check
-            // calls this run's loopback address and never the suite's own default address.
+            // The instrument list remembers the set on at the bench, this run's stand-in, so the
+            // window's instrument check finds it and never calls the suite's own default address.
+            if (s_oTestSet == null)
+            {
+                s_oTestSet = new F6TestSet.F6TestSetServer(System.Net.IPAddress.Parse(TestSetAddress), F6TestSet.F6TestSetServer.MasterPort);
+                s_oTestSet.Start();
+            }
             new Obsaro.F6.Util.MRUList("InstrumentMRU", 10).AddValue(TestSetAddress + "|" + TestSetAddress);
             F6LicenseHelper.Features = iFeatures;
             ProtSuite.SetLicenseStrings();
@@ -61,8 +66,11 @@ namespace Obsaro.Tests.PSLib
         /// <summary>
         /// The loopback address of this run's F6 stand-in, one of its own: no other run's set on this
         /// machine (on UDP 3339, the port the suite calls) answers the window's check or a plan run.
+        /// The stand-in runs from the first window on, for every window of the run.
         /// </summary>
         public static readonly string TestSetAddress = "127.0.0." + (2 + System.Diagnostics.Process.GetCurrentProcess().Id % 250);
+
+        private static F6TestSet.F6TestSetServer s_oTestSet;
 
         /// <summary>
         /// A main window with a new relay, as the launcher's New Relay choice opens it.

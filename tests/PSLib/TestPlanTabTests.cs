@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using F6TestSet;
 using Obsaro.F6.Model;
 using Obsaro.F6.IO;
 using Obsaro.F6.UI;
@@ -27,8 +26,6 @@ namespace Obsaro.Tests.PSLib
     public class TestPlanTabTests : IDisposable
     {
         private readonly PSMainForm m_oForm;
-        // the test set is on before the suite starts, as at a user's bench
-        private readonly F6TestSetServer m_oSet = new F6TestSetServer(System.Net.IPAddress.Parse(SuiteHost.TestSetAddress), F6TestSetServer.MasterPort);
         private readonly List<string> m_cMessages = new List<string>();
         private readonly Timer m_oAnswer = new Timer { Interval = 200 };
         private bool m_bConfirm;
@@ -49,7 +46,6 @@ namespace Obsaro.Tests.PSLib
             };
             m_oAnswer.Start();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
-            m_oSet.Start();
             m_oForm = SuiteHost.MainWindow(SuiteHost.Professional);
             m_oForm.Show();
             // the window's start verifies the instrument on a thread that reports to the
@@ -67,7 +63,6 @@ namespace Obsaro.Tests.PSLib
             m_oForm.PSDispatcher.ModelNeedsSave = false;
             UiHost.Pump(300);
             m_oForm.Dispose();
-            m_oSet.Stop();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
         }
 
