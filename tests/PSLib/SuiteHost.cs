@@ -30,6 +30,10 @@ namespace Obsaro.Tests.PSLib
         public static ApplicationStarter BehindLicence(int iFeatures)
         {
             AsProgram();
+            // The program's windows run under Application.Run, whose context brings a worker's
+            // reports (a test run's progress and its end) to the window's thread; the test
+            // runner's own context would hand them to the thread pool.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // the suite's preferences where the program puts them at its start (a test before may
             // have set others)
             Obsaro.F6.Model.TestPlanBase.SessionF6Preferences = ProtSuite.SessionF6Preferences;
