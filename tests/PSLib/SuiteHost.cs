@@ -33,7 +33,11 @@ namespace Obsaro.Tests.PSLib
             // The program's windows run under Application.Run, whose context brings a worker's
             // reports (a test run's progress and its end) to the window's thread; the test
             // runner's own context would hand them to the thread pool.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            if (s_oWindowThreadContext == null)
+            {
+                s_oWindowThreadContext = new WindowThreadContext();
+            }
+            System.Threading.SynchronizationContext.SetSynchronizationContext(s_oWindowThreadContext);
             // the suite's preferences where the program puts them at its start (a test before may
             // have set others)
             Obsaro.F6.Model.TestPlanBase.SessionF6Preferences = ProtSuite.SessionF6Preferences;
@@ -75,6 +79,40 @@ namespace Obsaro.Tests.PSLib
         public static readonly string TestSetAddress = "127.0.0." + (2 + System.Diagnostics.Process.GetCurrentProcess().Id % 250);
 
         private static F6TestSet.F6TestSetServer s_oTestSet;
+
+        [System.ThreadStatic]
+        private static WindowThreadContext s_oWindowThreadContext;
+
+        /// <summary>
+        /// Brings what is posted to it to the thread it was made on, through a control of that
+        /// thread, as the window thread's context does. Mono's own context posts through one control
+        /// for the whole process, made on the first thread that used it; the test runner runs tests
+        /// on more than one thread, and what a later one posted there never came.
+        /// </summary>
+        private sealed class WindowThreadContext : System.Threading.SynchronizationContext
+        {
+            private readonly Control m_oControl = new Control();
+
+            public WindowThreadContext()
+            {
+                m_oControl.CreateControl();
+            }
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state)
+            {
+                m_oControl.BeginInvoke(d, new object[] { state });
+            }
+
+            public override void Send(System.Threading.SendOrPostCallback d, object state)
+            {
+                m_oControl.Invoke(d, new object[] { state });
+            }
+
+            public override System.Threading.SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
+        }
 
         /// <summary>
         /// A main window with a new relay, as the launcher's New Relay choice opens it.
