@@ -159,21 +159,17 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// <summary>The heights of the rows or the widths of the columns.</summary>
 		public GridModelRowColSizeIndexer Size { get { return m_bRows ? m_oModel.RowHeights : m_oModel.ColWidths; } }
 
-		/// <summary>Inserts icCount rows before row ixAt.</summary>
+		/// <summary>Inserts icCount rows (or columns) before row (or column) ixAt.</summary>
 		public void InsertRange(int ixAt, int icCount)
 		{
-			if(!m_bRows)
-				throw new NotSupportedException("Inserting columns");
-			m_oModel.ShiftRows(ixAt, icCount);
+			m_oModel.Shift(m_bRows, ixAt, icCount);
 		}
 
-		/// <summary>Removes the rows ixFrom to ixTo, inclusive.</summary>
+		/// <summary>Removes the rows (or columns) ixFrom to ixTo, inclusive.</summary>
 		public void RemoveRange(int ixFrom, int ixTo)
 		{
-			if(!m_bRows)
-				throw new NotSupportedException("Removing columns");
 			if(ixTo >= ixFrom)
-				m_oModel.ShiftRows(ixFrom, -(ixTo - ixFrom + 1));
+				m_oModel.Shift(m_bRows, ixFrom, -(ixTo - ixFrom + 1));
 		}
 		public int FrozenCount { get; set; }
 		public int HeaderCount { get; set; }
@@ -236,20 +232,22 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 
 		/// <summary>
-		/// Moves the ranges at or below row ixFrom by iCount rows, as rows are inserted (iCount &gt; 0)
-		/// or removed (iCount &lt; 0); a range that had a removed row in it is dropped.
+		/// Moves the ranges at or below row ixFrom (or right of column ixFrom) by iCount rows (or columns), as
+		/// they are inserted (iCount &gt; 0) or removed (iCount &lt; 0); a range that had a removed one in it is dropped.
 		/// </summary>
-		internal void ShiftRows(int ixFrom, int iCount)
+		internal void Shift(bool bRows, int ixFrom, int iCount)
 		{
 			for(int ix = m_cRanges.Count - 1; ix >= 0; ix--)
 			{
 				GridRangeInfo r = m_cRanges[ix];
-				if(r.Bottom < ixFrom)
+				int ixFirst = bRows ? r.Top : r.Left, ixLast = bRows ? r.Bottom : r.Right;
+				if(ixLast < ixFrom)
 					continue;
-				if(iCount < 0 && r.Bottom >= ixFrom && r.Top < ixFrom - iCount)
+				if(iCount < 0 && ixFirst < ixFrom - iCount)
 					m_cRanges.RemoveAt(ix);
-				else if(r.Top >= ixFrom)
-					m_cRanges[ix] = GridRangeInfo.Cells(r.Top + iCount, r.Left, r.Bottom + iCount, r.Right);
+				else if(ixFirst >= ixFrom)
+					m_cRanges[ix] = bRows ? GridRangeInfo.Cells(r.Top + iCount, r.Left, r.Bottom + iCount, r.Right)
+						: GridRangeInfo.Cells(r.Top, r.Left + iCount, r.Bottom, r.Right + iCount);
 			}
 		}
 
@@ -400,7 +398,7 @@ namespace Syncfusion.Windows.Forms.Grid
 					DropCells(r => r > value);
 					RowHeights.DropAfter(value);
 					Rows.Hidden.DropAfter(value);
-					CoveredRanges.ShiftRows(value + 1, value - m_icRows);
+					CoveredRanges.Shift(true, value + 1, value - m_icRows);
 				}
 				m_icRows = Math.Max(0, value);
 				Invalidate();
@@ -493,18 +491,21 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 		}
 
-		/// <summary>Inserts or removes rows, moving the cells below.</summary>
-		internal void ShiftRows(int ixFrom, int iCount)
+		/// <summary>Inserts or removes rows (or columns), moving the cells below (or to the right) with their heights (or widths).</summary>
+		internal void Shift(bool bRows, int ixFrom, int iCount)
 		{
 			Dictionary<long, GridStyleInfo> cNew = new Dictionary<long, GridStyleInfo>();
 			foreach(GridStyleInfo oSI in m_cCells.Values)
 			{
-				int r = oSI.CellIdentity.RowIndex, c = oSI.CellIdentity.ColIndex;
-				if(r >= ixFrom)
+				int r = oSI.CellIdentity.RowIndex, c = oSI.CellIdentity.ColIndex, ix = bRows ? r : c;
+				if(ix >= ixFrom)
 				{
-					if(iCount < 0 && r < ixFrom - iCount)
+					if(iCount < 0 && ix < ixFrom - iCount)
 						continue;
-					r += iCount;
+					if(bRows)
+						r += iCount;
+					else
+						c += iCount;
 					oSI.m_oIdentity = new GridCellIdentity(r, c);
 				}
 				cNew[Key(r, c)] = oSI;
@@ -512,12 +513,15 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_cCells.Clear();
 			foreach(KeyValuePair<long, GridStyleInfo> kv in cNew)
 				m_cCells[kv.Key] = kv.Value;
-			RowHeights.Shift(ixFrom, iCount);
-			CoveredRanges.ShiftRows(ixFrom, iCount);
-			RangeStyles.ShiftRows(ixFrom, iCount);
-			m_icRows = Math.Max(0, m_icRows + iCount);
+			(bRows ? RowHeights : ColWidths).Shift(ixFrom, iCount);
+			CoveredRanges.Shift(bRows, ixFrom, iCount);
+			RangeStyles.Shift(bRows, ixFrom, iCount);
+			if(bRows)
+				m_icRows = Math.Max(0, m_icRows + iCount);
+			else
+				m_icCols = Math.Max(0, m_icCols + iCount);
 			Invalidate();
-			// the view's scroll bars follow the rows inserted or removed, as they follow RowCount
+			// the view's scroll bars follow the rows or columns inserted or removed, as they follow RowCount
 			if(ActiveGridView != null)
 				ActiveGridView.UpdateScrollBars();
 		}

@@ -74,20 +74,23 @@ namespace Syncfusion.Windows.Forms.Grid
 			m_cStyles.Clear();
 		}
 
-		/// <summary>Moves the row and cell ranges at or below ixFrom with rows inserted (iCount &gt; 0) or removed
-		/// (iCount &lt; 0) there, as the cells move; a range within removed rows goes.</summary>
-		internal void ShiftRows(int ixFrom, int iCount)
+		/// <summary>Moves the row (or column) and cell ranges at or past ixFrom with rows (or columns) inserted
+		/// (iCount &gt; 0) or removed (iCount &lt; 0) there, as the cells move; a range within removed ones goes.</summary>
+		internal void Shift(bool bRows, int ixFrom, int iCount)
 		{
 			for(int ix = m_cStyles.Count - 1; ix >= 0; ix--)
 			{
 				GridRangeInfo r = m_cStyles[ix].Range;
-				if(!(r.IsRows || r.IsCells) || r.Top < ixFrom)
+				if(!((bRows ? r.IsRows : r.IsCols) || r.IsCells) || (bRows ? r.Top : r.Left) < ixFrom)
 					continue;
-				if(iCount < 0 && r.Bottom < ixFrom - iCount)
+				if(iCount < 0 && (bRows ? r.Bottom : r.Right) < ixFrom - iCount)
 					m_cStyles.RemoveAt(ix);
-				else
+				else if(bRows)
 					m_cStyles[ix].Range = r.IsRows ? GridRangeInfo.Rows(r.Top + iCount, r.Bottom + iCount)
 						: GridRangeInfo.Cells(r.Top + iCount, r.Left, r.Bottom + iCount, r.Right);
+				else
+					m_cStyles[ix].Range = r.IsCols ? GridRangeInfo.Cols(r.Left + iCount, r.Right + iCount)
+						: GridRangeInfo.Cells(r.Top, r.Left + iCount, r.Bottom, r.Right + iCount);
 			}
 		}
 
