@@ -283,6 +283,25 @@ namespace Obsaro.Tests.TransWin
         }
 
         /// <summary>
+        /// The add button on the states summary's sources header puts a new state before the
+        /// plan's own, its four columns inserted before that state's.
+        /// </summary>
+        [Fact]
+        public void TheStatesSummaryAddsAStateBeforeTheFirst()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            State oFirst = Dispatcher.Test.States[0];
+            int icCols = oGrid.ColCount;
+
+            typeof(GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { 3, 1, 0 });
+
+            Assert.Equal(2, Dispatcher.Test.States.Count);
+            Assert.Same(oFirst, Dispatcher.Test.States[1]);
+            Assert.Equal(icCols + 4, oGrid.ColCount);
+        }
+
+        /// <summary>
         /// The states summary takes a state duration down to the model's minimum (2000 µs): the
         /// new plan's own one-cycle state lies in the range its duration cells accept.
         /// </summary>
