@@ -91,8 +91,8 @@ namespace Obsaro.TransWin.Recording
 			// three, so each run must end there or handlers pile up.
 			if ( !base.RunImmediate() )
 				return false;
-            // In Delay mode the progress button becomes Stop so the waiting run can be cancelled.
-            if (RETest.RecordingRunMode == ERecordingRunMode.Delay)
+            // In Manual mode the run waits for Proceed: each run's progress button is Stop, which collects.
+            if (RETest.RecordingRunMode == ERecordingRunMode.Manual)
             {
                 MainForm.SetProgressButton(EProgressButton.Stop);
             }
@@ -100,7 +100,7 @@ namespace Obsaro.TransWin.Recording
 			m_oInstrument.NewInstrumentState += new InstrumentStateChangedEventHandler( InstrumentStateChanged );
             m_oInstrument.NewRecordingState += new RecordingStateChangedEventHandler(RecordingStateChanged);
 			NotifyTestStatus( ETestStatus.RunningTest );
-            if (RETest.RecordingRunMode == ERecordingRunMode.Delay)
+            if (RETest.RecordingRunMode == ERecordingRunMode.Manual)
             {
                 MainForm.SetProgress(SR.CollectRecordingData);
             }
@@ -184,7 +184,7 @@ namespace Obsaro.TransWin.Recording
 		}
 
         /// <summary>
-        /// Sets Proceed on the instrument, which a Delay-mode recording run reads to go on.
+        /// Sets Proceed on the instrument, which a Manual-mode recording run reads to go on.
         /// </summary>
         public void CollectRecordingData()
         {

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using F6TestSet;
+using Obsaro.F6.UI;
+using Obsaro.IO;
+using Obsaro.Tests.UI;
+using Obsaro.TransWin.Shared;
+using Obsaro.UI.Shared;
+using Syncfusion.Windows.Forms.Tools;
+using Xunit;
+using TW = Obsaro.TransWin.TransWin;
+
+namespace Obsaro.Tests.TransWin
+{
+    /// <summary>
+    /// TransWin's data recording window as its start choice opens it, its instrument tab's LAN
+    /// address set to the F6 stand-in with its recorder.
+    /// </summary>
+    public class RecordingWindowTests : IDisposable
+    {
+        private readonly F6TestSetServer m_oSet = new F6TestSetServer(IPAddress.Parse(Obsaro.Tests.PSLib.SuiteHost.TestSetAddress), F6TestSetServer.MasterPort);
+        private readonly TransWinMainFormBase m_oForm;
+
+        public RecordingWindowTests()
+        {
+            m_oSet.HardwareCapability = 0x4000;     // F6820, the recorder
+            m_oSet.Start();
+            m_oForm = TW.SingletonInstance.CreateForm(EFileType.Recording, true);
+            m_oForm.Show();
+            F6InstrumentPanel oPanel = m_oForm.TWDispatcher.InstrumentPanel;
+            string[] asAddress = Obsaro.Tests.PSLib.SuiteHost.TestSetAddress.Split('.');
+            for (int i = 1; i <= 4; i++)
+            {
+                IpField(oPanel, "ip" + i).IntegerValue = long.Parse(asAddress[i - 1]);
+                IpField(oPanel, "sip" + i).IntegerValue = 0;   // no slave set
+            }
+            m_oForm.TWDispatcher.Test.RecordingModel.Duration = 50000;
+        }
+
+        public void Dispose()
+        {
+            m_oForm.Dispose();
+            m_oSet.Dispose();
+        }
+
+        private static IntegerTextBox IpField(F6InstrumentPanel oPanel, string sName)
+        {
+            return (IntegerTextBox)typeof(F6InstrumentPanel).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oPanel);
+        }
+
+        /// <summary>
+        /// Run, then the progress button (Stop) collects the recording; a second run in the same
+        /// window is collected the same way, with no message.
+        /// </summary>
+        [Fact]
+        public void ASecondRecordingIsCollectedWithTheProgressButtonAsTheFirst()
+        {
+            List<string> cMessages = new List<string>();
+            using (Timer oAnswer = new Timer { Interval = 100 })
+            {
+                oAnswer.Tick += delegate
+                {
+                    foreach (Form oDialog in Application.OpenForms.Cast<Form>().Where(o => o.Modal).ToArray())
+                    {
+                        cMessages.Add(oDialog.Text);
+                        oDialog.Close();
+                    }
+                };
+                oAnswer.Start();
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.True(m_oForm.TWDispatcher.RunImmediate());
+                    UiHost.Pump(300);
+                    Application.OpenForms.OfType<TestProgressForm>().Single().Button.PerformClick();
+                    Assert.True(UiHost.PumpUntil(() => !m_oForm.TWDispatcher.RunningTest, 20000));
+                }
+            }
+
+            Assert.Empty(cMessages);
+            Assert.True(m_oForm.TWDispatcher.Test.RecordingModel.HasResults);
+        }
+    }
+}
