@@ -45,7 +45,7 @@ namespace F6TestSet
             {
                 switch (bCommand)
                 {
-                    // 12 sources: name (4), range (4), AC (0) or DC (1)
+                    // 12 sources: name (4), range (4, in millionths: 300 V or A), AC (0) or DC (1)
                     case AimGetSourceInfo:
                         {
                             MemoryStream o = new MemoryStream();
@@ -53,7 +53,7 @@ namespace F6TestSet
                             {
                                 string sName = i < SourceNames.Length ? SourceNames[i] : string.Empty;
                                 o.Write(Encoding.ASCII.GetBytes(sName.PadRight(4).Substring(0, 4)), 0, 4);
-                                Put(o, sName.Length > 0 ? 300 : 0, 4);
+                                Put(o, sName.Length > 0 ? 300 * 1000 * 1000 : 0, 4);
                                 Put(o, 0, 2);
                             }
                             return o.ToArray();

@@ -383,8 +383,9 @@ namespace Obsaro.F6.UI
         {
             RecordingModel oRecording = oTest.RecordingModel;
             var oComtrade = MakeComtrade(oRecording.GetSampleRate(oRecording.InstrumentSampleRate), oRecording.SampleCount);
-            oComtrade.ComtradeHeader.FirstSampleDateTime = oTest.TimestampLastRun_utc;
-            oComtrade.ComtradeHeader.TriggerDateTime = oTest.TimestampLastRun_utc;
+            // a TransWin run keeps no test-run record (TimestampLastRun_utc stays unset); it sets the time it started
+            oComtrade.ComtradeHeader.FirstSampleDateTime = oTest.TimestampLastRun.ToUniversalTime();
+            oComtrade.ComtradeHeader.TriggerDateTime = oTest.TimestampLastRun.ToUniversalTime();
 
             MakeAnalogRecordingComtradeChannels(oComtrade, oTest);
             MakeDigitalRecordingComtradeChannels(oComtrade, oTest);
