@@ -233,7 +233,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		/// <summary>
 		/// Moves the ranges at or below row ixFrom (or right of column ixFrom) by iCount rows (or columns), as
-		/// they are inserted (iCount &gt; 0) or removed (iCount &lt; 0); a range that had a removed one in it is dropped.
+		/// they are inserted (iCount &gt; 0) or removed (iCount &lt; 0); a range that had a removed one in it is dropped,
+		/// but one that starts left of removed columns (a title over every column) shrinks to the columns it keeps.
 		/// </summary>
 		internal void Shift(bool bRows, int ixFrom, int iCount)
 		{
@@ -243,7 +244,10 @@ namespace Syncfusion.Windows.Forms.Grid
 				int ixFirst = bRows ? r.Top : r.Left, ixLast = bRows ? r.Bottom : r.Right;
 				if(ixLast < ixFrom)
 					continue;
-				if(iCount < 0 && ixFirst < ixFrom - iCount)
+				int ixNewLast = Math.Max(ixLast + iCount, ixFrom - 1);
+				if(iCount < 0 && !bRows && ixFirst < ixFrom && ixNewLast > ixFirst)
+					m_cRanges[ix] = GridRangeInfo.Cells(r.Top, r.Left, r.Bottom, ixNewLast);
+				else if(iCount < 0 && ixFirst < ixFrom - iCount)
 					m_cRanges.RemoveAt(ix);
 				else if(ixFirst >= ixFrom)
 					m_cRanges[ix] = bRows ? GridRangeInfo.Cells(r.Top + iCount, r.Left, r.Bottom + iCount, r.Right)
