@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using PowerSystemModelExample;
@@ -58,6 +59,42 @@ namespace Obsaro.Tests.PowerSystemModel
                     Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
                     Assert.True(parameters.ValueChanged);
                     // Closing would ask whether to save the changed model.
+                    parameters.ValueChanged = false;
+                    window.Close();
+                }
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(store);
+            }
+        }
+
+        [Fact]
+        public void EnterAfterASourceAngleInTheLoadFlowGridMovesToTheNextRow()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            bool existed = File.Exists(store);
+            try
+            {
+                using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    TabControl tabs = (TabControl)window.MdiChildren[0].Controls.Find("tabPsmParameters", true)[0];
+                    tabs.SelectedTab = (TabPage)window.MdiChildren[0].Controls.Find("tabLoadFlow", true)[0];
+                    Application.DoEvents();
+                    FpSpread loadFlow = (FpSpread)window.MdiChildren[0].Controls.Find("fpsLoadFlowParameter", true)[0];
+                    // S2's angle typed, then Enter as the grid's key handling takes it.
+                    loadFlow.Focus();
+                    loadFlow.CurrentCell = loadFlow.Rows[1].Cells[2];
+                    loadFlow.BeginEdit(true);
+                    loadFlow.EditingControl.Text = "0";
+                    loadFlow.NotifyCurrentCellDirty(true);
+                    typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loadFlow, new object[] { Keys.Enter });
+                    Assert.Equal("0", loadFlow.ActiveSheet.Cells[1, 2].Text);
+                    Assert.Equal(2, loadFlow.CurrentCell.RowIndex);
+                    Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
                     parameters.ValueChanged = false;
                     window.Close();
                 }
