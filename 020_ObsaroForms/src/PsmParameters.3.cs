@@ -476,7 +476,7 @@ namespace Obsaro.Forms
 				AddTabPages(systemConfiguration);
 				ReadPSMDataObject();
 				String sourceName = selectedSourceName;
-				String[] sourceNames = sourceName.Split(new Char[] {','});
+				String[] sourceNames = sourceName.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				SetPolarizingSourceList(_psmDataObject.relays.polarizingQuantityList, sourceNames);
 				// After a configuration change the ratio factor is reset to the primary side.
 				SetCTRPTR(true);

@@ -370,7 +370,7 @@ namespace Obsaro.Forms
 			// Source names come from the comma-separated selectedSourceName. AddSourceRelay reads
 			// srcNamesList[i] for every source, so the string must contain at least as many names
 			// as sourceList has entries.
-			string[] srcNames = selectedSourceName.Split(',');
+			string[] srcNames = selectedSourceName.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			srcNamesList = new ArrayList(srcNames);
 			// Only relay names A to E have a grid. Any other name fills nothing.
 			switch(relayLabel)
@@ -651,7 +651,7 @@ namespace Obsaro.Forms
 			fpsRelay_Sheet1.Cells.Get(index,2).Locked = true;
 			// The name list is rebuilt for each relay, so the VN or IN entries added below do not
 			// build up across rows.
-			string[] srcNames = selectedSourceName.Split(',');
+			string[] srcNames = selectedSourceName.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			srcNamesList = new ArrayList(srcNames);
 			fpsRelay_Sheet1.Cells[index,1].CellType = comboBoxPolarizingSource;
 			// Only polarizing source values 0, 1 and 2 set the cell text. Any other value leaves

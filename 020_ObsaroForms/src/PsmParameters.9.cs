@@ -40,9 +40,9 @@ namespace Obsaro.Forms
                 if (fireEvent == true)
                 {
                     _psmDataObject.relays.selectedSourceNamesIndex = objf6cpSetup.SelectedSourceIndex;
-                    // A scheme such as "VA, VB, VC, IA, IB, IC" splits into six names. Every name
-                    // after the first keeps its leading space.
-                    string[] arrselectedSources = objf6cpSetup.SelectedSource.Split(',');
+                    // A scheme such as "VA, VB, VC, IA, IB, IC" splits into six names, without the
+                    // spaces after the commas.
+                    string[] arrselectedSources = objf6cpSetup.SelectedSource.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     // Keep this order: write the data object, rebuild the polarizing list from the
                     // new source names, then read the data object back.
                     WritePSMDataObject();

@@ -1,7 +1,10 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
+using Obsaro.Tests.Licensing;
 using PowerSystemModelExample;
 using Xunit;
 
@@ -103,6 +106,43 @@ namespace Obsaro.Tests.PowerSystemModel
             {
                 if (!existed)
                     File.Delete(store);
+            }
+        }
+
+        [Fact]
+        public void TheControlPanelGetsTheSixSourceNamesOfTheSetupScheme()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            string settings = Path.Combine(Application.CommonAppDataPath, "PSMSettings.xml");
+            bool existed = File.Exists(store), settingsExisted = File.Exists(settings);
+            try
+            {
+                string arguments = new DialogDriver().On("Setup", f => DialogDriver.Click(f, "cmdOk")).Run(() =>
+                {
+                    using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                    {
+                        window.Show();
+                        Application.DoEvents();
+                        Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
+                        // Setup > OK with the scheme "VA, VB, VC, IA, IB, IC", then relay A's control-panel line
+                        parameters.SetPath();
+                        string line = typeof(Obsaro.Forms.PsmParameters).GetMethod("ConstructF6CPParameters", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(parameters, new object[] { 0 }).ToString();
+                        parameters.ValueChanged = false;
+                        window.Close();
+                        return line;
+                    }
+                });
+                string[] tokens = arguments.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(45, tokens.Length);
+                Assert.Equal(new[] { "VA", "VB", "VC" }, tokens.Skip(3).Take(3));
+                Assert.Equal(new[] { "IA", "IB", "IC" }, tokens.Skip(12).Take(3));
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(store);
+                if (!settingsExisted)
+                    File.Delete(settings);
             }
         }
     }
