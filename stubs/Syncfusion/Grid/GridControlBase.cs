@@ -607,9 +607,10 @@ namespace Syncfusion.Windows.Forms.Grid
 			GridStyleInfo oSI = m_oModel[r, c];
 			if(!oSI.Enabled && ClickedOnDisabledCellBehavior == GridClickedOnDisabledCellBehavior.FreezeSelectionAndCurrentCell)
 				return;
+			bool bRefused = false;
 			if(e.Button == MouseButtons.Left && r > 0 && c > 0)
-				m_oCurrentCell.WhileMovingTo(r, c, () => SelectByClick(r, c, e));
-			if(e.Button != MouseButtons.Left)
+				m_oCurrentCell.WhileMovingTo(r, c, () => bRefused = !SelectByClick(r, c, e));
+			if(e.Button != MouseButtons.Left || bRefused)
 				return;
 			if(!m_oCurrentCell.MoveTo(r, c))
 				return;
@@ -651,16 +652,19 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// when several may be selected; in cell mode it only clears the selection, the clicked
 		/// cell becoming the current cell. As in the library, the list box mode's selection comes
 		/// as a MouseClick while the current cell moves to the clicked cell (a grid may refuse it,
-		/// e.g. for a header row).
+		/// e.g. for a header row). The current cell moves before the selection changes, as in the
+		/// library, so a handler of the change finds it on the clicked row; false when it may not move.
 		/// </summary>
-		private void SelectByClick(int r, int c, MouseEventArgs e)
+		private bool SelectByClick(int r, int c, MouseEventArgs e)
 		{
 			bool bRows = (AllowSelection & GridSelectionFlags.Row) != 0 && (AllowSelection & GridSelectionFlags.Cell) == 0;
 			GridRangeInfo oRange = bRows ? GridRangeInfo.Row(r) : GridRangeInfo.Empty;
 			GridSelectionChangingEventArgs eChanging = new GridSelectionChangingEventArgs(oRange, GridRangeInfo.Cell(r, c), bRows ? GridSelectionReason.MouseClick : GridSelectionReason.MouseDown);
 			OnSelectionChanging(eChanging);
 			if(eChanging.Cancel)
-				return;
+				return true;
+			if(!m_oCurrentCell.MoveTo(r, c))
+				return false;
 			bool bAdd = bRows && (ModifierKeys & Keys.Control) != 0 && (AllowSelection & GridSelectionFlags.Multiple) != 0;
 			if(!bAdd)
 				m_oSelections.Ranges.Clear();
@@ -671,6 +675,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 			Invalidate();
 			RaiseSelectionChanged(new GridSelectionChangedEventArgs(oRange, eChanging.Reason));
+			return true;
 		}
 
 		protected override void OnMouseClick(MouseEventArgs e)
