@@ -303,6 +303,48 @@ namespace Obsaro.Tests.PSLib
             File.Delete(sPsx);
         }
 
+        [Fact]
+        public void AFaultIsAddedToEachFunctionClickedInTheEditor()
+        {
+            int[] aFaults = null;
+            List<int> cSelected = new List<int>();
+            DialogDriver oDriver = new DialogDriver().On("DeviceFunctionsEditDialog", f =>
+            {
+                DeviceFunctionsEditDialog oDialog = (DeviceFunctionsEditDialog)f;
+                BoundGrid oFunctions = Field<BoundGrid>(f, "gridFunctions");
+                BoundGrid oFaults = Field<BoundGrid>(f, "gridFaults");
+                MethodInfo oMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                // three functions (phase distance, backup ground, undervoltage), each clicked in
+                // its row, then ABC from the fault grid's add menu
+                for (int i = 2; i >= 0; i--)
+                {
+                    oDialog.CellChanged(oFunctions, 2, 2, null, "AddFunction", 0, null, null);
+                    Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(f, "m_oMenuAddFunction").ShownMenu.Items[i].PerformClick();
+                }
+                aFaults = s_oDispatcher.Relay.Functions.Select(o => ((RelayFunctionBase)o).FaultCount).ToArray();
+                for (int i = 0; i < 3; i++)
+                {
+                    System.Drawing.Rectangle r = oFunctions.RangeInfoToRectangle(GridRangeInfo.Cell(3 + i, 3));
+                    oMouseDown.Invoke(oFunctions, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
+                    cSelected.Add(oDialog.SelectedFunctionIndex);
+                    oDialog.CellChanged(oFaults, 2, 1, null, "AddFault", 0, null, null);
+                    Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(f, "m_oMenuAddFault").ShownMenu.Items[0].PerformClick();
+                }
+                DialogDriver.Click(f, "btnClose");
+            });
+            oDriver.Run(() =>
+            {
+                PSMainForm oForm = MainWindow();
+                s_oDispatcher = oForm.PSDispatcher;
+                DeviceFunctionPanel oFunctions = DeviceLeaf<DeviceFunctionPanel>(oForm, EDeviceTabs.RelayFunctions);
+                Field<Button>(oFunctions, "m_btnAddModify").PerformClick();
+                Assert.Equal(new[] { 0, 1, 2 }, cSelected);
+                Assert.Equal(aFaults.Select(n => n + 1), s_oDispatcher.Relay.Functions.Select(o => ((RelayFunctionBase)o).FaultCount));
+                Dispose(oForm);
+                return true;
+            });
+        }
+
         private static PSDispatcher s_oDispatcher;
     }
 }

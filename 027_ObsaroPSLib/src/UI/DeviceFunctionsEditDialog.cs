@@ -420,9 +420,13 @@ namespace Obsaro.PSLib.UI
 				case EFunctionType.BackupGround:
 				case EFunctionType.Undervoltage:
 				case EFunctionType.Bf:
+				// the kinds above as RelayFunctionBase.Create makes them, by their quantity
+				case EFunctionType.Current:
+				case EFunctionType.Voltage:
 					oFault = new TimeFaultSpec { ParentFunction = (RelayFunctionTime)oFunction };
 					break;
 				case EFunctionType.PhaseDist:
+				case EFunctionType.Impedance:
 					oFault = new ImpedanceFaultSpec { ParentFunction = (RelayFunctionImpedance)oFunction };
 					break;
 				// Function types with no fault spec insert nothing and leave the selected fault
