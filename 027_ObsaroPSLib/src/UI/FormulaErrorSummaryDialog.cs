@@ -48,7 +48,7 @@ namespace Obsaro.PSLib.UI
 				ListViewItem oItem = new ListViewItem(oInfo.Context ?? string.Empty);
 				oItem.SubItems.Add(oHolder == null ? string.Empty : oHolder.Symbol ?? string.Empty);
 				oItem.SubItems.Add(oHolder == null ? string.Empty : oHolder.Formula ?? string.Empty);
-				oItem.SubItems.Add(oHolder == null ? string.Empty : oHolder.Status.ToString());
+				oItem.SubItems.Add(oHolder == null ? string.Empty : CysaRo.CysaRo.Localizer.EnumString(typeof(EFormulaStatus), oHolder.Status.StatusCode));
 				m_oList.Items.Add(oItem);
 			}
 			m_oList.EndUpdate();
