@@ -345,6 +345,25 @@ namespace Obsaro.Tests.PSLib
             });
         }
 
+        [Fact]
+        public void ABatteryCellCountTypedAsNoNumberKeepsItsValue()
+        {
+            // a station battery in the Electrician edition
+            PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional | 32);
+            oForm.Show();
+            BatteryParametersPanel oPanel = DeviceLeaf<BatteryParametersPanel>(oForm, EDeviceTabs.BattParameters);
+            BoundGrid oGrid = Field<BoundGrid>(oPanel, "grid1");
+            int iCells = oForm.PSDispatcher.Relay.StationBattery.CountCells;
+            // the cell count's text taken away, then the next cell
+            oGrid.CurrentCell.MoveTo(6, 2);
+            oGrid.CurrentCell.BeginEdit();
+            oGrid.CurrentCell.Renderer.ControlText = "";
+            oGrid.CurrentCell.MoveTo(7, 2);
+            Assert.Equal(iCells, oForm.PSDispatcher.Relay.StationBattery.CountCells);
+            Assert.Equal(iCells.ToString(), oGrid[6, 2].Text);
+            Dispose(oForm);
+        }
+
         private static PSDispatcher s_oDispatcher;
     }
 }

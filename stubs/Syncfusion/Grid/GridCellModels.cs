@@ -191,6 +191,16 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			if(Control == null)
 				return true;
+			// A numeric cell refuses text that is no number (letters, or none) and keeps its value, as the
+			// grid's numeric cells do.
+			Type oType = Style.CellValueType;
+			double dNumber;
+			if(oType != null && (oType.IsPrimitive || oType == typeof(decimal)) && oType != typeof(bool) && oType != typeof(char)
+				&& !double.TryParse(Control.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out dNumber))
+			{
+				Control.Text = Style.Text;
+				return true;
+			}
 			try
 			{
 				Style.Text = Control.Text;
