@@ -186,13 +186,15 @@ namespace Syncfusion.Windows.Forms.Grid
 		protected internal virtual void ShowControl(Rectangle rBounds) { }
 		protected internal virtual void HideControl() { }
 
-		/// <summary>Writes the edited text back into the cell's style; false when the text is not a value of the cell's type.</summary>
+		/// <summary>
+		/// Writes the edited text back into the cell's style; false when the text is not a value of the cell's type. A
+		/// numeric cell refuses text that is no number (letters, or none) and keeps its value, as the grid's numeric
+		/// cells do.
+		/// </summary>
 		protected virtual bool OnSaveChanges()
 		{
 			if(Control == null)
 				return true;
-			// A numeric cell refuses text that is no number (letters, or none) and keeps its value, as the
-			// grid's numeric cells do.
 			Type oType = Style.CellValueType;
 			double dNumber;
 			if(oType != null && (oType.IsPrimitive || oType == typeof(decimal)) && oType != typeof(bool) && oType != typeof(char)
