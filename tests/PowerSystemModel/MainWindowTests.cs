@@ -1,6 +1,10 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
+using Obsaro.Tests.Licensing;
 using PowerSystemModelExample;
 using Xunit;
 
@@ -66,6 +70,79 @@ namespace Obsaro.Tests.PowerSystemModel
             {
                 if (!existed)
                     File.Delete(store);
+            }
+        }
+
+        [Fact]
+        public void EnterAfterASourceAngleInTheLoadFlowGridMovesToTheNextRow()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            bool existed = File.Exists(store);
+            try
+            {
+                using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    TabControl tabs = (TabControl)window.MdiChildren[0].Controls.Find("tabPsmParameters", true)[0];
+                    tabs.SelectedTab = (TabPage)window.MdiChildren[0].Controls.Find("tabLoadFlow", true)[0];
+                    Application.DoEvents();
+                    FpSpread loadFlow = (FpSpread)window.MdiChildren[0].Controls.Find("fpsLoadFlowParameter", true)[0];
+                    // S2's angle typed, then Enter as the grid's key handling takes it.
+                    loadFlow.Focus();
+                    loadFlow.CurrentCell = loadFlow.Rows[1].Cells[2];
+                    loadFlow.BeginEdit(true);
+                    loadFlow.EditingControl.Text = "0";
+                    loadFlow.NotifyCurrentCellDirty(true);
+                    typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loadFlow, new object[] { Keys.Enter });
+                    Assert.Equal("0", loadFlow.ActiveSheet.Cells[1, 2].Text);
+                    Assert.Equal(2, loadFlow.CurrentCell.RowIndex);
+                    Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
+                    parameters.ValueChanged = false;
+                    window.Close();
+                }
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(store);
+            }
+        }
+
+        [Fact]
+        public void TheControlPanelGetsTheSixSourceNamesOfTheSetupScheme()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            string settings = Path.Combine(Application.CommonAppDataPath, "PSMSettings.xml");
+            bool existed = File.Exists(store), settingsExisted = File.Exists(settings);
+            try
+            {
+                string arguments = new DialogDriver().On("Setup", f => DialogDriver.Click(f, "cmdOk")).Run(() =>
+                {
+                    using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                    {
+                        window.Show();
+                        Application.DoEvents();
+                        Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
+                        // Setup > OK with the scheme "VA, VB, VC, IA, IB, IC", then relay A's control-panel line
+                        parameters.SetPath();
+                        string line = typeof(Obsaro.Forms.PsmParameters).GetMethod("ConstructF6CPParameters", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(parameters, new object[] { 0 }).ToString();
+                        parameters.ValueChanged = false;
+                        window.Close();
+                        return line;
+                    }
+                });
+                string[] tokens = arguments.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(45, tokens.Length);
+                Assert.Equal(new[] { "VA", "VB", "VC" }, tokens.Skip(3).Take(3));
+                Assert.Equal(new[] { "IA", "IB", "IC" }, tokens.Skip(12).Take(3));
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(store);
+                if (!settingsExisted)
+                    File.Delete(settings);
             }
         }
     }
