@@ -884,7 +884,23 @@ namespace Syncfusion.Windows.Forms.Grid
 		internal void RaisePasteCellText(GridPasteCellTextEventArgs e) { OnPasteCellText(e); }
 		internal void RaiseSelectionChanged(GridSelectionChangedEventArgs e) { OnSelectionChanged(e); }
 		internal void RaiseCurrentCellControlGotFocus(Control c) { OnCurrentCellControlGotFocus(new ControlEventArgs(c)); }
-		internal void RaiseCurrentCellControlLostFocus(Control c) { OnCurrentCellControlLostFocus(new ControlEventArgs(c)); }
+		internal void RaiseCurrentCellControlLostFocus(Control c)
+		{
+			OnCurrentCellControlLostFocus(new ControlEventArgs(c));
+			if(!ContainsFocus)
+				OnLostFocus(EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// As in the library, the grid and its current cell's edit control hold the focus as one: the grid's
+		/// LostFocus comes when the focus leaves both, not when the edit control takes it.
+		/// </summary>
+		protected override void OnLostFocus(EventArgs e)
+		{
+			if(ContainsFocus)
+				return;
+			base.OnLostFocus(e);
+		}
 
 		protected virtual void OnCurrentCellValidating(CancelEventArgs e)
 		{
