@@ -110,6 +110,40 @@ namespace Obsaro.Tests.F6Reporting
         }
 
         [Fact]
+        public void DetailsWithTheRelaySummaryAndAPlanSectionShowTheSummaryAndNoEmptySections()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.OldNameplates.Relay.Name = "Feeder 12 overcurrent";
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Annual plan", Relay = oRelay };
+            DocumentsStep oStep = new DocumentsStep { Label = "Wiring check" };
+            TestRun oRun = new TestRun { TimeStamp_utc = new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc) };
+            oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoDocumentStep { PassFail = EPassFail.Pass } });
+            oStep.TestRuns.Add(oRun);
+            oPlan.Tests.Add(oStep);
+            oHelper.InsertTestPlan(oPlan, -1);
+            string sRelayFile = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sRelayFile, false, true, false));
+            string sHtml = Path.Combine(m_sFolder, "details.html");
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oStep.Id, sHtml);
+            // the content dialog's choices: the relay summary, the plan with its doc steps (the plan's
+            // sections come under the relay's, which is not chosen)
+            TestDetailsReportContents oContents = (TestDetailsReportContents)oParms.Contents;
+            foreach (System.Reflection.PropertyInfo oInclude in typeof(TestDetailsReportContents).GetProperties())
+                if (oInclude.PropertyType == typeof(bool) && oInclude.Name.StartsWith("Include"))
+                    oInclude.SetValue(oContents, false);
+            oContents.IncludeTopLevelRelaySummaryValue = oContents.IncludePlanValue = oContents.IncludeTestDetailDocStepsValue = true;
+
+            new ReportEngine().RunReport(oParms);
+
+            string sText = File.ReadAllText(sHtml);
+            Assert.Contains("Feeder 12 overcurrent", sText);
+            Assert.Contains("Pass", sText);
+            Assert.DoesNotContain("Test plans", sText);
+            Assert.DoesNotContain("Test:", sText);
+        }
+
+        [Fact]
         public void ReporterRendersTheBatchFromItsParametersFileAndDeletesIt()
         {
             Guid oTestId;
