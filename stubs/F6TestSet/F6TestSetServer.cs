@@ -252,7 +252,7 @@ namespace F6TestSet
                 case FlashLoader:
                     return FlashReply(abBody);
             }
-            return CalibrationBody(bCommand, abBody) ?? GpsBody(bCommand) ?? StateSimulationBody(bCommand, abBody) ?? TransientBody(bCommand, abBody) ?? RecordingBody(bCommand, abBody) ?? new byte[0];
+            return CalibrationBody(bCommand, abBody) ?? GpsBody(bCommand) ?? StateSimulationBody(bCommand, abBody) ?? TransientBody(bCommand, abBody) ?? RecordingBody(bCommand, abBody) ?? MeteringBody(bCommand, abBody) ?? new byte[0];
         }
 
         private static bool ChecksumChecks(byte[] abFrame)
