@@ -607,9 +607,10 @@ namespace Obsaro.F6.Model
 
 		/// <summary>
 		/// Sends the whole front panel setup with a full reset, then polls the status until
-		/// DisconnectInstrument.
+		/// DisconnectInstrument. False when the instrument refused the setup (the error is shown
+		/// over oOwner): the session stays open for the caller to end with DisconnectInstrument.
 		/// </summary>
-		public void ConnectInstrument(FInstrument oInstrument, Control oOwner)
+		public bool ConnectInstrument(FInstrument oInstrument, Control oOwner)
 		{
 			m_oInstrument = oInstrument;
 			m_oOwner = oOwner;
@@ -623,15 +624,15 @@ namespace Obsaro.F6.Model
 			}
 			catch (Exception ex)
 			{
-				DisconnectInstrument();
 				MessageBox.Show(oOwner, ex.Message, Label, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
+				return false;
 			}
 
 			m_oPollTimer = new Timer();
 			m_oPollTimer.Interval = POLL_INTERVAL_MS;
 			m_oPollTimer.Tick += new EventHandler(PollTimer_Tick);
 			m_oPollTimer.Start();
+			return true;
 		}
 
 		/// <summary>

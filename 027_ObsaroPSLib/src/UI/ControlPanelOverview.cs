@@ -106,11 +106,10 @@ namespace Obsaro.PSLib.UI
 			((PSDispatcher)Dispatcher).IsStandaloneCPRunning = IsStandaloneCP;
 
 			//Connect!
-			CPTest.ConnectInstrument(F6Dispatcher.Instrument, this.TopLevelControl);
-			
 			// Source ranges are checked only after connecting, since the connection can change the
-			// model; out-of-range setups are disconnected immediately.
-			if (!ValidateSourceRanges())
+			// model; a setup the instrument refused and out-of-range setups are disconnected
+			// immediately.
+			if (!CPTest.ConnectInstrument(F6Dispatcher.Instrument, this.TopLevelControl) || !ValidateSourceRanges())
 			{
 				Disconnect();
 				return;

@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Obsaro.F6.Model;
+using Obsaro.F6.Protocol;
+using Obsaro.PSLib.UI;
+using Obsaro.Tests.UI;
+using Obsaro.UI.OuterTabPanels;
+using Obsaro.UI.Shared;
+using Xunit;
+
+namespace Obsaro.Tests.PSLib
+{
+    /// <summary>
+    /// The suite's control panel driving this run's F6 stand-in from the main window's control panel tab.
+    /// </summary>
+    public class ControlPanelTests
+    {
+        /// <summary>
+        /// The main window on its control panel tab, the panel's sources set to a balanced load: 67 V at 0, -120,
+        /// 120° and 5 A at -30, -150, 90°.
+        /// </summary>
+        private static ControlPanelOverview OpenControlPanel(PSMainForm oForm)
+        {
+            oForm.Show();
+            ControlPanelOverview oPanel = (ControlPanelOverview)oForm.FindInnerTabPanelBySelectors(EPSMainTabs.StandaloneControlPanel, ECommonInnerTabs.Overview, true, true);
+            ControlPanelStep oCP = oForm.PSDispatcher.Relay.StandaloneCPTest;
+            double[] adPhase = { 0, -120, 120, -30, -150, 90 };
+            for (int ix = 0; ix < 6; ix++)
+            {
+                oCP.SourceInfos[ix].Amplitude.CurrentValue = ix < 3 ? 67 : 5;
+                oCP.SourceInfos[ix].Phase.CurrentValue = adPhase[ix];
+            }
+            UiHost.Pump(300);
+            return oPanel;
+        }
+
+        /// <summary>Runs fnAct, closing the message boxes it shows; gives their texts.</summary>
+        private static List<string> Messages(Action fnAct)
+        {
+            List<string> cMessages = new List<string>();
+            Timer oUser = new Timer { Interval = 200 };
+            oUser.Tick += (s, e) =>
+            {
+                foreach (Form oBox in Application.OpenForms.OfType<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    cMessages.Add(oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox) as string);
+                    oBox.Close();
+                }
+            };
+            oUser.Start();
+            try
+            {
+                fnAct();
+            }
+            finally
+            {
+                oUser.Dispose();
+            }
+            return cMessages;
+        }
+
+        [Fact]
+        public void TheControlPanelConnectsTurnsTheOutputOnAndOffAndReadsTheStatus()
+        {
+            using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                ControlPanelOverview oPanel = OpenControlPanel(oForm);
+                ControlPanelStep oCP = oForm.PSDispatcher.Relay.StandaloneCPTest;
+
+                Assert.Empty(Messages(() => oPanel.Connect()));
+                Assert.True(oCP.IsConnected);
+                // the set's reply to the configuration: the sources as configured, off after the full reset
+                Assert.Equal(-120, oCP.SourceInfos[1].Phase.CurrentValue, 6);
+                Assert.False(oCP.SourceInfos[0].SourceEnabled);
+
+                for (int ix = 0; ix < 6; ix++)
+                    oCP.InstrumentSetSourceEnabled(ix, true);
+                oPanel.ToggleSystemOut();
+                // the polled status keeps the output on, no timer running (nothing is wired to the inputs)
+                UiHost.Pump(1000);
+                Assert.True(oPanel.IsSystemOutOn);
+                Assert.True(oCP.SourceInfos.All(o => o.SourceEnabled));
+                Assert.Equal(EPtTimerStatus.Reset, oCP.TimingState);
+                oPanel.ToggleSystemOut();
+                UiHost.Pump(1000);
+                Assert.False(oPanel.IsSystemOutOn);
+
+                oPanel.Disconnect();
+                Assert.False(oCP.IsConnected);
+            }
+        }
+
+        [Fact]
+        public void AConnectTheTestSetRefusesGivesTheWindowBack()
+        {
+            using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                ControlPanelOverview oPanel = OpenControlPanel(oForm);
+                // once the panel's progress shows (the set checked), the set's replies go astray
+                F6TestSet.F6TestSetServer oSet = (F6TestSet.F6TestSetServer)typeof(SuiteHost).GetField("s_oTestSet", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Control oProgress = (Control)typeof(ControlPanelOverview).GetField("m_oProgressAddIn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oPanel);
+                EventHandler fnAstray = delegate { oSet.EchoOffset = 1; };
+                oProgress.ParentChanged += fnAstray;
+                List<string> cMessages;
+                try
+                {
+                    cMessages = Messages(() => oPanel.Connect());
+                }
+                finally
+                {
+                    oProgress.ParentChanged -= fnAstray;
+                    oSet.EchoOffset = 0;
+                }
+
+                Assert.NotEmpty(cMessages);
+                Assert.False(oForm.PSDispatcher.Relay.StandaloneCPTest.IsConnected);
+                // the outer tabs and the Import/Save/Connect bar are back
+                Assert.True(oForm.IsUIEnabled);
+                Assert.True(((OuterTabPanelBase)oForm.FindOuterTabPanelBySelector(EPSMainTabs.StandaloneControlPanel)).HintPanelEnabled);
+            }
+        }
+    }
+}
