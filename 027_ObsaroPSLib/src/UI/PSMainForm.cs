@@ -661,6 +661,10 @@ namespace Obsaro.PSLib.UI {
             if (PSDispatcher.Test is Obsaro.F6.Model.GenericResponseTest && ((Obsaro.F6.Model.GenericResponseTest)PSDispatcher.Test).RampMode == ERampMode.Manual) {
                 PSDispatcher.HandleCreepEvent(ECreepAction.BackToZero);
             }
+            // The standalone control panel's session ends with the stop of its progress panel.
+            if (PSDispatcher.IsStandaloneCPRunning) {
+                ((ControlPanelOverview)this.FindInnerTabPanelBySelectors(EPSMainTabs.StandaloneControlPanel, ECommonInnerTabs.Overview)).Disconnect();
+            }
             base.HandleStopTest();
         }
 
