@@ -4,6 +4,7 @@ using Obsaro.PSLib.LocalizedStrings;
 using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.UI.LeafPanels;
+using Obsaro.Util;
 using TXTextControl;
 using System.Drawing;
 
@@ -103,19 +104,23 @@ namespace Obsaro.PSLib.UI
 
         #endregion
 
+        /// <summary>
+        /// The suite keeps notes as Docx (Relay.NotesSerializationMode), where the RTF members read
+        /// nothing; the notes are read as Docx and shown as RTF. A push stores the RTF as Docx.
+        /// </summary>
         protected override string PullNotesFromModel(int ix)
         {
             switch (m_eUIContext)
             {
                 case EUIContext.Relay:
                     Relay relay = ((PSDispatcher)Dispatcher).Relay;
-                    return ix == 0 ? relay.XML_OriginatorNotesRTF : relay.XML_UserNotesRTF;
+                    return RtfHelper.DocxToRtf(ix == 0 ? relay.XML_OriginatorNotesDocx : relay.XML_UserNotesDocx);
                 case EUIContext.TestPlan:
                     ProtectionSuiteTestPlan oTestStep = ((PSDispatcher)Dispatcher).TestPlan;
-                    return ix == 0 ? oTestStep.XML_OriginatorNotesRTF : oTestStep.XML_UserNotesRTF;
+                    return RtfHelper.DocxToRtf(ix == 0 ? oTestStep.XML_OriginatorNotesDocx : oTestStep.XML_UserNotesDocx);
                 default:
                     TestBase test = ((F6Dispatcher)Dispatcher).Test;
-                    return ix == 0 ? test.XML_OriginatorNotesRTF : test.XML_UserNotesRTF;
+                    return RtfHelper.DocxToRtf(ix == 0 ? test.XML_OriginatorNotesDocx : test.XML_UserNotesDocx);
             }
         }
 
