@@ -193,6 +193,8 @@ namespace Obsaro.Tests.PSLib
                 oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
                 StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.Test;
                 ((StateSimulationState)oTest.States[0]).MaxDurationTime.CurrentValue = 0.2;
+                // a second state, added as the states overview adds one: the run goes through both and ends
+                oTest.InsertStateAt(1, (StateSimulationState)oTest.States[0].Clone());
                 TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, 0, 1, oMainForm.PSDispatcher);
                 RunWorkerCompletedEventArgs oEnd = null;
                 oRunner.RunWorkerCompleted += (s, e) => oEnd = e;

@@ -2,7 +2,7 @@ namespace Obsaro.F6.Model
 {
     public enum EPSPostState
     {
-        Pre = 0,
-        Fault = 1
+        Pre = -8,
+        Fault = -4
     }
 }
