@@ -141,6 +141,8 @@ namespace Obsaro.Tests.PSLib
             double dM = oMultiple.GetTestPointValue(oPoint) / oMultiple.RelayFunctionTapValue.CurrentValue;
             // t = TD * 0.14 / (M^0.02 - 1), plus the function's inherent operating time of 20 ms
             Assert.Equal(((Obsaro.FormulaEngine.FormulaHolder<double>)oMultiple.RelayFunctionTimeDial).CurrentValue * 0.14 / (Math.Pow(dM, 0.02) - 1) + 0.020, oPoint.Expected.Value.CurrentValue, 3);
+            // the plot's step passes the checks its run makes first
+            Assert.Empty(new Obsaro.F6.Validation.F6Validator().Validate(oPlot, string.Empty).Errors);
         }
     }
 }

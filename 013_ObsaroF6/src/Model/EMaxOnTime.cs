@@ -8,7 +8,6 @@ namespace Obsaro.F6.Model
         MaxOnIsAbsolute = 3,
         Fixed = 4,
         Value = 5,
-        Relative = 6,
-        Multiply = 7
+        Relative = 6
     }
 }

@@ -122,7 +122,7 @@ namespace Obsaro.PSLib.UI
                         oMultiple.TestPoints.Add( oPoint );
                     }
                     oMultiple.Converters = oGeneric.Converters;
-                    oMultiple.MaxOnTimeQualifier = EMaxOnTime.Multiply;
+                    oMultiple.MaxOnTimeQualifier = EMaxOnTime.Multiplier;
                     oMultiple.MaxOnTimeMultiplier.CurrentValue = 1.5;
                     #endregion
                 }
