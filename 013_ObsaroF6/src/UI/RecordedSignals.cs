@@ -22,8 +22,10 @@ namespace Obsaro.F6.UI
         private void cmbPrimary_SelectedIndexChanged(object oSender, EventArgs e)
         {
             // A new scaling leaves the test and time stamp unchanged, so the early-exit check in
-            // ResyncToModel would skip the redraw without this flag.
-            m_oTest.ForceRecordedSignalsPlotRebuild = true;
+            // ResyncToModel would skip the redraw without this flag. The combo also fires while the
+            // tool strip lays it out, before a test is set: the resync plots anew then anyway.
+            if (m_oTest != null)
+                m_oTest.ForceRecordedSignalsPlotRebuild = true;
             NotifyModelChanged(true);
         }
 
