@@ -202,6 +202,24 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AStepRunAndPastedExcludingResultsHasNoRuns()
+        {
+            ChooseF6OnThisMachine();
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+            ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+            Button oContinue = null;
+            Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000), RunState());
+            oContinue.PerformClick();
+            Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000), RunState());
+
+            ClickEdit(F6SR.MenuTestCopy);
+            ClickEdit(F6SR.AddTestMenu_AppendClipboard, F6SR.Menu_ExcludeResults);
+
+            Assert.True(((DocumentsStep)Dispatcher.TestPlan.Tests[0]).HasAnyResults);
+            Assert.False(((DocumentsStep)Dispatcher.TestPlan.Tests[1]).HasAnyResults);
+        }
+
+        [Fact]
         public void AStepTheValidatorRefusesEndsThePlanRunWithTheRefusalShown()
         {
             ChooseF6OnThisMachine();

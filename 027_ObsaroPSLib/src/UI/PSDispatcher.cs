@@ -967,6 +967,8 @@ namespace Obsaro.PSLib.UI
 			if (eRun == ETestRunOptions.AutoRunTop || eRun == ETestRunOptions.AutoRunFromSelection || eRun == ETestRunOptions.AutorunSatelliteSync)
 				ixStop = m_oTestPlan.Tests.Count;
 
+			// each run the runner allocates takes the user ID the launcher was given as its operator
+			m_oInstrumentAdminInfo.Operator = UserName;
 			m_oTestRunner = new TestRunner(m_oInstrument, m_oInstrumentAdminInfo, m_oTestPlan, eRun, ixStart, ixStop, this);
 			m_oTestRunner.ResumePrevious = (eRun == ETestRunOptions.SingleTestResume);
 			if (eRun == ETestRunOptions.AutorunSatelliteSync)
