@@ -42,10 +42,16 @@ namespace Syncfusion.Windows.Forms.Tools
 			set
 			{
 				if(m_oContainer != null)
+				{
 					m_oContainer.Layout -= container_Layout;
+					m_oContainer.VisibleChanged -= container_VisibleChanged;
+				}
 				m_oContainer = value;
 				if(m_oContainer != null)
+				{
 					m_oContainer.Layout += container_Layout;
+					m_oContainer.VisibleChanged += container_VisibleChanged;
+				}
 			}
 		}
 
@@ -69,6 +75,16 @@ namespace Syncfusion.Windows.Forms.Tools
 		private void container_Layout(object sender, LayoutEventArgs e)
 		{
 			LayoutContainer();
+		}
+
+		/// <summary>
+		/// A container shown (itself or a parent) is laid out again, as WinForms lays a panel out
+		/// when it becomes visible, now without the children hidden themselves.
+		/// </summary>
+		private void container_VisibleChanged(object sender, EventArgs e)
+		{
+			if(m_oContainer.Visible)
+				LayoutContainer();
 		}
 
 		public abstract void LayoutContainer();
@@ -109,7 +125,9 @@ namespace Syncfusion.Windows.Forms.Tools
 				foreach(KeyValuePair<Control, BorderPosition> kv in m_cPositions)
 				{
 					Control c = kv.Key;
-					if(kv.Value != ePos || !c.Visible || c.Parent != ContainerControl || c.Dock != DockStyle.None)
+					// in a hidden container every child reads not visible: all are laid out, so the
+					// container's layout as it is resized while hidden holds once it is shown
+					if(kv.Value != ePos || (!c.Visible && ContainerControl.Visible) || c.Parent != ContainerControl || c.Dock != DockStyle.None)
 						continue;
 					Size s = PreferredOf(c);
 					switch(ePos)
