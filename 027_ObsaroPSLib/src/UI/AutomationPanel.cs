@@ -752,6 +752,8 @@ public class AutomationPanel : PSLeafPanelBase, ICellChangeListener
    private void ResyncBindingList()
    {
       ResyncSingleGridToModel(grid1, false);
+      // The grid's rows changed; its parent panel does not lay it out, so it is fitted to them here.
+      LayoutThisPanel();
    }
 
    private void BuildUI()
