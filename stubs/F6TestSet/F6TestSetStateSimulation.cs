@@ -2,7 +2,8 @@
 // host sends (their duration in microseconds and the state each goes on to), runs them in real
 // time from the run command, and reports the running state and the end of the run to the
 // connection checks. Nothing is wired to its inputs, so no sensed transition happens and no timer
-// operates: the timers read back hold no result.
+// operates: the timers read back (those the detailed configuration names, then its own sense)
+// stopped with the run and measured nothing.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,8 +32,15 @@ namespace F6TestSet
         private const short Running = 1;
         private const short Idle = 2;
 
+        // timer status: stopped with the run, not operated
+        private const short TimerStopped = 2;
+
         private readonly List<long> m_cStateDurations = new List<long>();
         private readonly List<short> m_cNextStates = new List<short>();
+        // the timers of the last detailed configuration (sense source 4, enable state 2, contact 2)
+        // and its own sense source (4)
+        private readonly List<byte[]> m_cTimers = new List<byte[]>();
+        private byte[] m_abSense = new byte[0];
         private DateTime m_oRunStart;
         private bool m_bRunStarted;
         private bool m_bRunAborted;
@@ -59,8 +67,14 @@ namespace F6TestSet
                     // terminals unchanged, protocol revision 2, configuration valid
                     case ProtestExtendedBasicConfiguration:
                         return new byte[] { 0, 0, 0, 2, 0, 1 };
-                    // no error, no source in error, no frequency limits or harmonic, no source replies
+                    // no error, no source in error, no frequency limits or harmonic, no source replies;
+                    // the sense source sits after frequencies (4 + 4), battery, logic outputs and
+                    // contact (2 each), the timers after sense delay and duration (8 each)
                     case ProtestDetailedConfiguration:
+                        m_abSense = Bytes(abBody, 16, 4);
+                        m_cTimers.Clear();
+                        for (int i = 0; i < Get(abBody, 36, 2); i++)
+                            m_cTimers.Add(Bytes(abBody, 38 + 8 * i, 8));
                         return new byte[2 + 4 + 12 + 2 + 2];
                     case ProtestStartInputReport:
                         m_cStateDurations.Clear();
@@ -87,7 +101,7 @@ namespace F6TestSet
                         return ConnectionCheck();
                     case ProtestGetTimers:
                     case ProtestGetTimersExtended:
-                        return new byte[2];     // no timer operated
+                        return TimerRecords(bCommand == ProtestGetTimersExtended);
                     // timer value (8) and status (2): none ran; no action record (count 2), but
                     // the one record (label 4, initial and final value 4 + 4, duration 8, sense 2)
                     // the protocol always sends
@@ -96,6 +110,33 @@ namespace F6TestSet
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// One record per timer configured, then one for the configuration's sense when it names
+        /// one: sense source (with enable state and contact when extended), time 0, stopped.
+        /// </summary>
+        private byte[] TimerRecords(bool bExtended)
+        {
+            List<byte[]> cTimers = new List<byte[]>(m_cTimers);
+            if (Array.Exists(m_abSense, b => b != ' ' && b != 0))
+                cTimers.Add(Bytes(m_abSense, 0, 8));
+            MemoryStream o = new MemoryStream();
+            Put(o, cTimers.Count, 2);
+            foreach (byte[] ab in cTimers)
+            {
+                o.Write(ab, 0, bExtended ? 8 : 4);
+                Put(o, 0, 8);
+                Put(o, TimerStopped, 2);
+            }
+            return o.ToArray();
+        }
+
+        private static byte[] Bytes(byte[] ab, int iOffset, int icBytes)
+        {
+            byte[] abPart = new byte[icBytes];
+            Array.Copy(ab, iOffset, abPart, 0, Math.Min(icBytes, ab.Length - iOffset));
+            return abPart;
         }
 
         /// <summary>
