@@ -23,6 +23,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		private int m_iUpdateDepth;
 		private GridCellToolTip m_oToolTip;
 		private int m_ixTipRow = -1, m_ixTipCol = -1;
+		private System.Collections.Generic.List<Control> m_cHosted = new System.Collections.Generic.List<Control>();
 
 		public static bool UseOldHiddenScrollLogic { get; set; }
 
@@ -419,6 +420,8 @@ namespace Syncfusion.Windows.Forms.Grid
 				g.FillRectangle(b, rArea);
 			System.Collections.Generic.List<int> cRows = VisibleIndexes(true);
 			System.Collections.Generic.List<int> cCols = VisibleIndexes(false);
+			System.Collections.Generic.List<Control> cWasHosted = m_cHosted;
+			m_cHosted = new System.Collections.Generic.List<Control>();
 			int y = 0;
 			foreach(int r in cRows)
 			{
@@ -439,6 +442,10 @@ namespace Syncfusion.Windows.Forms.Grid
 				}
 				y += RowHeights[r];
 			}
+			// A control no drawn cell holds now (its cell gone, given a new control, or out of view) leaves the grid.
+			foreach(Control c in cWasHosted)
+				if(!m_cHosted.Contains(c))
+					Controls.Remove(c);
 			if(m_oCurrentCell.IsActive)
 			{
 				Rectangle rCur = RangeInfoToRectangle(GridRangeInfo.Cell(m_oCurrentCell.RowIndex, m_oCurrentCell.ColIndex));
@@ -470,6 +477,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			{
 				if(oSI.Control.Parent != this)
 					Controls.Add(oSI.Control);
+				m_cHosted.Add(oSI.Control);
 				oSI.Control.Bounds = Rectangle.Inflate(r, -1, -1);
 				oSI.Control.Visible = true;
 			}
