@@ -302,6 +302,25 @@ namespace Obsaro.Tests.TransWin
         }
 
         /// <summary>
+        /// A state added on the states summary gives every state a new phasor; the phasors of the
+        /// earlier build leave the grid, so none is shown over the ones the cells now hold.
+        /// </summary>
+        [Fact]
+        public void TheStatesSummaryShowsOnlyThePhasorsItsStatesHold()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            oGrid.Refresh();
+
+            typeof(GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { 3, 1, 0 });
+            oGrid.Refresh();
+
+            Control[] cHeld = Enumerable.Range(1, oGrid.RowCount).SelectMany(r => Enumerable.Range(1, oGrid.ColCount).Select(c => oGrid[r, c].Control)).OfType<Obsaro.F6.UI.TwPhasor>().ToArray();
+            Assert.Equal(2, cHeld.Length);
+            Assert.Empty(oGrid.Controls.OfType<Obsaro.F6.UI.TwPhasor>().Except(cHeld));
+        }
+
+        /// <summary>
         /// The states summary takes a state duration down to the model's minimum (2000 µs): the
         /// new plan's own one-cycle state lies in the range its duration cells accept.
         /// </summary>
