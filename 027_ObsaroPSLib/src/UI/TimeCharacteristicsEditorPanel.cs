@@ -88,6 +88,7 @@ namespace Obsaro.PSLib.UI
 			oMiddle.Controls.AddRange(new Control[] { m_oGridDetails, m_oGridLimits, m_oGridTable });
 
 			m_oPlot = new GRTPointsPlot(GRTPointsPlot.EPlotUsage.CharacteristicLibrary) { Dock = DockStyle.Fill, Visible = false };
+			m_oPlot.PlotLabel.Visible = false;
 
 			Controls.Add(m_oPlot);
 			Controls.Add(oMiddle);
@@ -241,6 +242,7 @@ namespace Obsaro.PSLib.UI
 							cEquations.Add(oEq.Name);
 					}
 					int ixRow = AddRow(m_oGridDetails, LC.CharEdit_Formula_Formula);
+					m_oGridDetails.SetBaseStyle(ixRow, 2, EGridBaseStyle.EnumCell);
 					m_oGridDetails.SetChoiceListBinding(ixRow, 2, this, null, oFormula, "EquationName", cEquations);
 					m_oGridDetails.SetCellTipText(ixRow, 2, LC.CharEdit_PickFormula_TT);
 					Equation oEquation = Library.FindEquationByName(oChar.TimeFunction, oFormula.EquationName);
