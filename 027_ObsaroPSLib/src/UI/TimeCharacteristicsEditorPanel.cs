@@ -44,7 +44,6 @@ namespace Obsaro.PSLib.UI
 		private BoundGrid m_oGridTable;
 		private GRTPointsPlot m_oPlot;
 		private PopupMenu m_oMenu;
-		private PopupMenu m_oTableMenu;
 		private ParentBarItem m_oEditTableItem;
 
 		public TimeCharacteristicsEditorPanel()
@@ -82,7 +81,7 @@ namespace Obsaro.PSLib.UI
 
 			m_oGridTable = NewGrid(2, 1);
 			m_oGridTable.DefaultColWidth = 70;
-			m_oGridTable.MouseUp += new MouseEventHandler(gridTable_MouseUp);
+			m_oGridTable.PopupContextMenuCreated += new PopupContextMenuCreatedEventHandler(gridTable_PopupContextMenuCreated);
 
 			Panel oMiddle = new Panel { Dock = DockStyle.Left, Width = 430, AutoScroll = true };
 			oMiddle.Controls.AddRange(new Control[] { m_oGridDetails, m_oGridLimits, m_oGridTable });
@@ -144,10 +143,6 @@ namespace Obsaro.PSLib.UI
 			oRoot.SeparatorIndices.Add(7);
 			oRoot.BeforePopup += new System.ComponentModel.CancelEventHandler(menu_BeforePopup);
 			m_oMenu = new PopupMenu() { ParentBarItem = oRoot };
-
-			ParentBarItem oTableRoot = new ParentBarItem();
-			AddTableItems(oTableRoot, oHlr);
-			m_oTableMenu = new PopupMenu() { ParentBarItem = oTableRoot };
 		}
 
 		private static void AddTableItems(ParentBarItem oParent, EventHandler oHlr)
@@ -306,7 +301,8 @@ namespace Obsaro.PSLib.UI
 					m_oGridLimits.SetCellValue(ixRow, 3, oTable.Rows.Max(r => r.TapValue));
 				}
 				ixRow = AddRow(m_oGridLimits, LC.CharEdit_Limits_DefTimeDial);
-				m_oGridLimits.SetCellValue(ixRow, 2, oTable.DefaultTimeDial);
+				if (oTable.DefaultTimeDial != Double.MinValue)
+					m_oGridLimits.SetCellValue(ixRow, 2, oTable.DefaultTimeDial);
 				m_oGridLimits.SetCellReadOnly(GridRangeInfo.Cells(3, 2, ixRow, 3), true);
 			}
 
@@ -431,12 +427,16 @@ namespace Obsaro.PSLib.UI
 			m_oMenu.Show(m_oTree, e.Location);
 		}
 
-		private void gridTable_MouseUp(object oSender, MouseEventArgs e)
+		/// <summary>
+		/// The table's rows and columns are added and deleted from its grid's menu.
+		/// </summary>
+		private void gridTable_PopupContextMenuCreated(object oSender, PopupContextMenuCreatedEventArgs e)
 		{
-			if (e.Button != MouseButtons.Right || m_oCharacteristic == null || m_oCharacteristic.Locked)
+			if (m_oCharacteristic == null || m_oCharacteristic.Locked)
 				return;
-			m_oGridTable.PointToRowCol(e.Location, out m_ixTableRow, out m_ixTableCol);
-			m_oTableMenu.Show(m_oGridTable, e.Location);
+			m_ixTableRow = e.Row;
+			m_ixTableCol = e.Col;
+			AddTableItems(e.Menu.ParentBarItem, new EventHandler(menuItem_Click));
 		}
 
 		private void menu_BeforePopup(object oSender, System.ComponentModel.CancelEventArgs e)
