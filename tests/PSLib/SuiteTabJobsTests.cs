@@ -312,5 +312,89 @@ namespace Obsaro.Tests.PSLib
             }
             Environment.SetEnvironmentVariable("TMP", sOldTmp);
         }
+
+        /// <summary>
+        /// Clicks the entry of the characteristics editor's menu, shown on its tree as a right
+        /// click shows it.
+        /// </summary>
+        private static void ClickCharacteristicMenu(Control oEditor, string sText)
+        {
+            TreeView oTree = Obsaro.Tests.F6UI.F6PanelHost.Field<TreeView>(oEditor, "m_oTree");
+            Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu oMenu = Obsaro.Tests.F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oEditor, "m_oMenu");
+            oMenu.Show(oTree, Point.Empty);
+            ToolStripItem oItem = oMenu.ShownMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == sText);
+            oMenu.ShownMenu.Close();
+            oItem.PerformClick();
+        }
+
+        [Fact]
+        public void AFormulaCharacteristicAddedInTheEditorIsSavedAndReadAgain()
+        {
+            string sLibrary = Path.Combine(m_sFolder, "library.pscx");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "defaults", "Characteristics_2018_04.pscx"), sLibrary);
+            string sOldPath = ProtSuite.SessionF6Preferences.CharacteristicsPath;
+            DialogDriver oUser = new DialogDriver().On("AddCharacteristicDialog", f =>
+            {
+                DialogDriver.SetText(f, "txtName", "Bench inverse");
+                ((RadioButton)f.Controls.Find("rbFormula", true)[0]).Checked = true;
+                DialogDriver.Click(f, "btnOK");
+            });
+            try
+            {
+                oUser.Run(() =>
+                {
+                    using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+                    {
+                        Assert.True(oForm.PSDispatcher.OpenCharacteristics(oForm, sLibrary));
+                        Control oEditor = Open(oForm, EPSMainTabs.Tools, EToolsTabs.CharacteristicsEditor);
+                        TreeView oTree = Obsaro.Tests.F6UI.F6PanelHost.Field<TreeView>(oEditor, "m_oTree");
+                        oTree.SelectedNode = oTree.Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == "IEC");
+                        ClickCharacteristicMenu(oEditor, global::Obsaro.PSLib.LocalizedStrings.SR.CharEdit_menuAdd);
+                        // the Save menu's entry for the library: to the file it was read from
+                        oForm.PSDispatcher.SaveCharacteristic(false);
+                        Assert.False(oForm.PSDispatcher.CharacteristicNeedsSave);
+                    }
+                    return true;
+                });
+                Assert.Equal("AddCharacteristicDialog", oUser.Seen.Single());
+
+                // read as the suite reads it at its start
+                Assert.True(F6Dispatcher.BasicOpenCharacteristics(null, null));
+                Assert.Equal(sLibrary, ProtSuite.SessionF6Preferences.CharacteristicsPath);
+                FormulaTimeCharacteristic oRead = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByName<FormulaTimeCharacteristic>(ETimeFunction.Overcurrent, "Bench inverse", "IEC");
+                Assert.NotNull(oRead);
+                Assert.False(oRead.Locked);
+            }
+            finally
+            {
+                ProtSuite.SessionF6Preferences.CharacteristicsPath = sOldPath;
+                F6Dispatcher.BasicOpenCharacteristics(null, sOldPath);
+            }
+        }
+
+        [Fact]
+        public void ALockedCharacteristicIsRefusedForAMove()
+        {
+            TimeCharacteristic oLocked = null;
+            DialogDriver oUser = new DialogDriver().On("MessageBoxForm", DialogDriver.Close);
+            oUser.Run(() =>
+            {
+                using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+                {
+                    Control oEditor = Open(oForm, EPSMainTabs.Tools, EToolsTabs.CharacteristicsEditor);
+                    TreeView oTree = Obsaro.Tests.F6UI.F6PanelHost.Field<TreeView>(oEditor, "m_oTree");
+                    // the shipped library's curve is locked
+                    TreeNode oNode = oTree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => ((TimeCharacteristic)n.Tag).Locked);
+                    oLocked = (TimeCharacteristic)oNode.Tag;
+                    oTree.SelectedNode = oNode;
+                    ClickCharacteristicMenu(oEditor, global::Obsaro.PSLib.LocalizedStrings.SR.CharEdit_menuMove);
+                    Assert.False(oForm.PSDispatcher.CharacteristicNeedsSave);
+                }
+                return true;
+            });
+            // the message, and no family asked for
+            Assert.StartsWith("MessageBoxForm", oUser.Seen.Single());
+            Assert.Equal("IEC", oLocked.Family);
+        }
     }
 }
