@@ -49,10 +49,9 @@ namespace Obsaro.PSLib.UI
 		public TimeCharacteristicsEditorPanel()
 		{
 			m_oGridFunction = NewGrid(2, 1);
-			m_oGridFunction.Dock = DockStyle.Top;
-			m_oGridFunction.Height = 30;
+			m_oGridFunction.Size = new Size(250, 30);
 			m_oGridFunction.ColWidths[1] = 80;
-			m_oGridFunction.ColWidths[2] = 170;
+			m_oGridFunction.ColWidths[2] = 160;
 			m_oGridFunction[1, 1].Text = LC.CharEdit_Function;
 			m_oGridFunction.SetCellReadOnly(1, 1, true);
 			m_oGridFunction.SetEnumBinding(1, 2, this, null, this, "TimeFunction", Obsaro.F6.F6Shared.Localizer, typeof(ETimeFunction));
@@ -62,7 +61,7 @@ namespace Obsaro.PSLib.UI
 			m_oTree.MouseUp += new MouseEventHandler(tree_MouseUp);
 			m_oTree.AfterLabelEdit += new NodeLabelEditEventHandler(tree_AfterLabelEdit);
 
-			Panel oLeft = new Panel { Dock = DockStyle.Left, Width = 260 };
+			Panel oLeft = new Panel { Dock = DockStyle.Left, Width = 260, Padding = new Padding(0, 35, 0, 0) };
 			oLeft.Controls.Add(m_oTree);
 			oLeft.Controls.Add(m_oGridFunction);
 
