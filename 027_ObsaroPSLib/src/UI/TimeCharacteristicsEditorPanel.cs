@@ -742,7 +742,7 @@ namespace Obsaro.PSLib.UI
 				return;
 			}
 			if (sDataMember == "LookupLabel" && !string.IsNullOrEmpty((string)oNewValue) &&
-				Library.FindTimeCharacteristicByLookup(m_eTimeFunction, (string)oNewValue, m_oCharacteristic.Family) != m_oCharacteristic)
+				Library.FindCharacteristicsInFamily(m_oCharacteristic.TimeFunction, m_oCharacteristic.Family).Any(c => c != m_oCharacteristic && string.Equals(c.LookupLabel, (string)oNewValue, StringComparison.CurrentCultureIgnoreCase)))
 			{
 				MessageBox.Show(TopLevelControl, LC.QyChar_LookupNotUnique, LCshared.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				oSrcGrid.RefreshBinding(ixRow, ixCol, oOldValue);
