@@ -205,6 +205,41 @@ namespace Obsaro.Tests.PSLib
             return oMainForm;
         }
 
+        /// <summary> A relay with the plan "Plan 87T" uploaded to the root database, browsed there. </summary>
+        private ProtectionWebDeviceDescriptor UploadedRelay(ProtectionWebServicesHelper oHelper)
+        {
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay }, -1);
+            string sPath = Path.Combine(m_sFolder, "feeder.psx");
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            oRelay.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "feeder.psx", null, EConcurrencyStrategy.Abort).Success);
+            oHelper.SelectedDownloadDB = oRoot;
+            return (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+        }
+
+        [Fact]
+        public void RelayOpenedFromTheProtectionWebBrowserIsDownloadedAndShown()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
+            {
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                UploadedRelay(oHelper);
+                // the database picked in the Files tab's ProtectionWeb tree, its relay picked in the list and opened
+                var oBrowser = (PWebFileBrowser)oMainForm.FindInnerTabPanelBySelectors(Obsaro.UI.ECysaRoMainTabs.Files, Obsaro.UI.EFilePanelTab.PWebTab, true);
+                oBrowser.HandleFolderSelectionChange(oHelper.SelectedDownloadDB, EDbTreeControlAction.NormalSelection);
+                oBrowser.List.Items[0].Selected = true;
+                bool bDone;
+                Assert.Null(F6UI.PointsHost.DismissMessage(() => { oBrowser.OpenSelectedFiles(); return true; }, out bDone));
+                Assert.Equal("Plan 87T", oMainForm.PSDispatcher.Relay.IOHelper.OpenTestPlanAt(0).Label);
+                Assert.Equal(EPSMainTabs.Device, oMainForm.OuterTabSelector);
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
         [Fact]
         public void SaveRelayToProtectionWebUploadsTheOpenRelay()
         {

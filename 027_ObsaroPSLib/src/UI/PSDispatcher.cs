@@ -341,9 +341,11 @@ namespace Obsaro.PSLib.UI
 					return false;
 
 				Relay oRelay;
+				// a ProtectionWeb relay has no path: it is downloaded
+				Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor oWebDevice = oFile as Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor;
 				try
 				{
-					oRelay = RelayIOHelper.OpenRelayFile(sPath, true, false);
+					oRelay = oWebDevice != null ? m_oWebServicesHelper.DownloadPackage(oWebDevice) : RelayIOHelper.OpenRelayFile(sPath, true, false);
 				}
 				catch (Exception ex)
 				{
@@ -352,9 +354,13 @@ namespace Obsaro.PSLib.UI
 					return false;
 				}
 				if (oRelay == null)
+				{
+					if (oWebDevice != null)
+						MessageBox.Show(m_oMainForm, SR.Dispatcher_RelayDownloadFailed(oWebDevice.Name), CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
+				}
 				SetRelay(oRelay);
-				ProtSuite.SingletonInstance.UpdateAllMRUs(m_oRelay.IOHelper.RelayDescriptor);
+				ProtSuite.SingletonInstance.UpdateAllMRUs(oWebDevice != null ? (IFileDescriptor)oWebDevice : m_oRelay.IOHelper.RelayDescriptor);
 			}
 
 			if (oPlanDescriptor != null)
@@ -376,7 +382,7 @@ namespace Obsaro.PSLib.UI
 				return;
 			// a file of the recent list is a relay file wrapped in its MRU descriptor
 			RelayDescriptor oRelayFile = MRUDescriptor.GetInnerFileDescriptor(aoFiles[0]) as RelayDescriptor;
-			if (OpenFile(aoFiles[0], eOpenType, bChangeTabs) && bChangeTabs && oRelayFile != null)
+			if (OpenFile(aoFiles[0], eOpenType, bChangeTabs) && bChangeTabs && (oRelayFile != null || aoFiles[0] is Obsaro.PSLib.IO.ProtectionWebDeviceDescriptor))
 				SelectDefaultTab(oRelayFile);
 		}
 
