@@ -1,7 +1,9 @@
 // Stand-in for the ProtectionWeb server's NavigationService: the database tree, users and their permissions,
-// the relay files found in a database, the relay attributes (metadata) and the work orders with their items.
+// the relay files found in a database (their nameplates), the relay attributes (metadata) and the work
+// orders with their items.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using Obsaro.F6.IO;
@@ -52,8 +54,14 @@ namespace ProtectionWebServer
             return new UserInfo { UserId = oUser.Id, EmailAddress = oUser.Name, UserSid = oUser.Sid, UserType = oUser.UserTypeCode, FirstName = oUser.FirstName, MiddleInitials = oUser.MiddleInitials, LastName = oUser.LastName };
         }
 
+        /// <summary>The device with the nameplate of its relay file's latest version.</summary>
         private DeviceInfo MakeDevice(DeviceRecord oDevice)
         {
+            RelayFileCatalog oCatalog;
+            using (var oStream = File.OpenRead(m_oStore.FilePath(oDevice.Versions.Last())))
+            {
+                oCatalog = PackagingHelper.GetCatalog(oStream, String.Empty);
+            }
             return new DeviceInfo
             {
                 DeviceId = oDevice.Id,
@@ -62,7 +70,7 @@ namespace ProtectionWebServer
                 Created_utc = oDevice.Created,
                 LastUploaded_utc = oDevice.LastUploaded,
                 LastModified_utc = oDevice.LastUploaded,
-                NameplateDetails = new NameplateDetailInfo[0]
+                NameplateDetails = oCatalog.RelayDescriptor.Nameplate.NameplateItems.Select(o => new NameplateDetailInfo { Code = o.Code, Value = o.Value }).ToArray()
             };
         }
 
