@@ -1,6 +1,6 @@
 // Stand-in for the ProtectionWeb server's NavigationService: the database tree, users and their permissions,
-// the relay files found in a database (their nameplates), the relay attributes (metadata) and the work
-// orders with their items.
+// the relay files found in a database (their nameplates and versions), the relay attributes (metadata) and
+// the work orders with their items.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -615,8 +615,28 @@ namespace ProtectionWebServer
             }
         }
 
+        public GetArchiveDeviceListResponse GetArchiveDeviceList(GetArchiveDeviceListRequest request)
+        {
+            lock (m_oStore.Lock)
+            {
+                var oDevice = m_oStore.Data.Devices.FirstOrDefault(o => o.Id == request.DeviceID);
+                if (oDevice == null || Allowed(request, oDevice.DatabaseId, false) == null)
+                {
+                    return Refuse<GetArchiveDeviceListResponse>(oDevice == null ? EProtectionWebError.RelayNoLongerInDatabase : EProtectionWebError.UserIsNotAuthorizedForThisAction);
+                }
+                // Every version kept, oldest first, numbered from 1; each came with an upload in the history.
+                var cUploads = m_oStore.Data.History.Where(o => o.DeviceId == oDevice.Id && o.Action == "Upload").ToList();
+                var aoVersions = oDevice.Versions.Select((oVersion, ix) => new ArchiveDeviceInfo
+                {
+                    DeviceVersionId = oVersion, DatabaseId = oDevice.DatabaseId, Version = (ix + 1).ToString(),
+                    Archived_utc = ix < cUploads.Count ? cUploads[ix].When : (DateTime?)null, ArchivedBy = ix < cUploads.Count ? cUploads[ix].UserName : null
+                }).ToArray();
+                return new GetArchiveDeviceListResponse { Success = true, ArchiveDevicesFound = aoVersions };
+            }
+        }
+
         // What the stand-in does not keep (test results and retest plans, instruments, wizard plans,
-        // settings, archive lists, the server's log) is refused, as a server without them would.
+        // settings, the server's log) is refused, as a server without them would.
         public QueryInstrumentResponse QueryInstruments(QueryRequest request) { return Refuse<QueryInstrumentResponse>(EProtectionWebError.TechnicalError); }
         public QueryRetestPlanResponse QueryRetestPlan(QueryRetestPlanRequest request) { return Refuse<QueryRetestPlanResponse>(EProtectionWebError.TechnicalError); }
         public QueryDeviceSettingsResponse QueryDeviceSettings(QueryDeviceSettingsRequest request) { return Refuse<QueryDeviceSettingsResponse>(EProtectionWebError.TechnicalError); }
@@ -627,7 +647,6 @@ namespace ProtectionWebServer
         public GetAllDefinedUsersResponse GetAllDefinedUsers(GetAllDefinedUsersRequest request) { return Refuse<GetAllDefinedUsersResponse>(EProtectionWebError.TechnicalError); }
         public ModifyInstrumentResponse ModifyInstrument(ModifyInstrumentRequest request) { return Refuse<ModifyInstrumentResponse>(EProtectionWebError.TechnicalError); }
         public GetTestScheduleResponse GetTestSchedule(GetTestScheduleRequest request) { return Refuse<GetTestScheduleResponse>(EProtectionWebError.TechnicalError); }
-        public GetArchiveDeviceListResponse GetArchiveDeviceList(GetArchiveDeviceListRequest request) { return Refuse<GetArchiveDeviceListResponse>(EProtectionWebError.TechnicalError); }
         public GetWorkOrderDevicesExtendedResponse GetWorkOrderDevicesStatus(GetWorkOrderDevicesRequest request) { return Refuse<GetWorkOrderDevicesExtendedResponse>(EProtectionWebError.TechnicalError); }
         public GetLogFileResponse GetServerLogFile(GetLogFileRequest request) { return Refuse<GetLogFileResponse>(EProtectionWebError.TechnicalError); }
     }

@@ -241,6 +241,41 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void VersionsDialogListsTheVersionsKeptAndDownloadsTheOneChosen()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            var oDevice = UploadedRelay(oHelper);
+            Relay oNext = oHelper.DownloadPackage(oDevice);
+            oNext.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 50BF", Relay = oNext }, -1);
+            string sNext = Path.Combine(m_sFolder, "feeder2.psx");
+            oNext.IOHelper.SaveRelay(sNext, false, true, false);
+            oNext.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oDevice.DatabaseID, sNext, "feeder.psx", null, EConcurrencyStrategy.Abort).Success);
+
+            // the first version chosen, downloaded and saved where the user says
+            int icListed = 0;
+            bool bButtonsShown = false;
+            string sSaved = Path.Combine(m_sFolder, "first.psx");
+            new Obsaro.Tests.Licensing.DialogDriver()
+                .On("DownloadPWebVersionDialog", f =>
+                {
+                    var oList = F6UI.F6PanelHost.Field<ListView>(f, "lvVersions");
+                    var oDownload = F6UI.F6PanelHost.Field<Button>(f, "btnDownload");
+                    icListed = oList.Items.Count;
+                    bButtonsShown = oDownload.Parent.ClientRectangle.Contains(oDownload.Bounds);
+                    oList.Items[0].Selected = true;
+                    f.BeginInvoke((Action)oDownload.PerformClick);
+                })
+                .On("DialogForm", RelayTabTests.FileDialogAnswer(sSaved))
+                .Run(() => new DownloadPWebVersionDialog(new Obsaro.IO.IFileDescriptor[] { oDevice }).ShowDialog());
+            Assert.Equal(2, icListed);
+            Assert.True(bButtonsShown);
+            Assert.Equal(1, RelayIOHelper.OpenRelayFile(new MemoryStream(File.ReadAllBytes(sSaved))).IOHelper.TestPlanCount);
+            oHelper.Disconnect();
+        }
+
+        [Fact]
         public void SaveRelayToProtectionWebUploadsTheOpenRelay()
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))

@@ -39,7 +39,7 @@ namespace Obsaro.Tests.PSLib
         }
 
         /// <summary>Answers the program's open or save file dialog with the path, as a user types it.</summary>
-        private static Action<Form> FileDialogAnswer(string sPath)
+        internal static Action<Form> FileDialogAnswer(string sPath)
         {
             return FileDialogAnswer(() => sPath);
         }

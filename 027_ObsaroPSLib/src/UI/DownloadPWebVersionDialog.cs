@@ -33,7 +33,7 @@ namespace Obsaro.PSLib.UI
 			lvVersions.Columns.Add(SR.DownloadVersion_Ver, 120);
 			lvVersions.Columns.Add(Obsaro.F6.LocalizedStrings.SR.FileBrowserColumn_Uploaded, 180);
 			lvVersions.Columns.Add(Obsaro.F6.LocalizedStrings.SR.FileBrowserColumn_CreatedBy, 140);
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 40, Width = ClientSize.Width };
 			btnDownload = new Button { Text = SR.BtnDownload, Location = new Point(290, 8), Width = 75, Anchor = AnchorStyles.Top | AnchorStyles.Right, Enabled = false };
 			btnClose = new Button { Text = "Close", Location = new Point(375, 8), Width = 75, Anchor = AnchorStyles.Top | AnchorStyles.Right, DialogResult = DialogResult.Cancel };
 			pnlButtons.Controls.AddRange(new Control[] { btnDownload, btnClose });
