@@ -1,6 +1,6 @@
 // Stand-in for the ProtectionWeb server's NavigationService: the database tree, users and their permissions,
-// the relay files found in a database (their nameplates and versions), the relay attributes (metadata) and
-// the work orders with their items.
+// the relay files found in a database (their nameplates, plans and versions), the relay attributes
+// (metadata) and the work orders with their items.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -54,8 +54,13 @@ namespace ProtectionWebServer
             return new UserInfo { UserId = oUser.Id, EmailAddress = oUser.Name, UserSid = oUser.Sid, UserType = oUser.UserTypeCode, FirstName = oUser.FirstName, MiddleInitials = oUser.MiddleInitials, LastName = oUser.LastName };
         }
 
-        /// <summary>The device with the nameplate of its relay file's latest version.</summary>
         private DeviceInfo MakeDevice(DeviceRecord oDevice)
+        {
+            return MakeDevice(oDevice, false);
+        }
+
+        /// <summary>The device with the nameplate and, when asked for, the test plans of its relay file's latest version.</summary>
+        private DeviceInfo MakeDevice(DeviceRecord oDevice, bool bTestPlans)
         {
             RelayFileCatalog oCatalog;
             using (var oStream = File.OpenRead(m_oStore.FilePath(oDevice.Versions.Last())))
@@ -70,7 +75,14 @@ namespace ProtectionWebServer
                 Created_utc = oDevice.Created,
                 LastUploaded_utc = oDevice.LastUploaded,
                 LastModified_utc = oDevice.LastUploaded,
-                NameplateDetails = oCatalog.RelayDescriptor.Nameplate.NameplateItems.Select(o => new NameplateDetailInfo { Code = o.Code, Value = o.Value }).ToArray()
+                PlanCount = oCatalog.PlanDescriptors.Count,
+                NameplateDetails = oCatalog.RelayDescriptor.Nameplate.NameplateItems.Select(o => new NameplateDetailInfo { Code = o.Code, Value = o.Value }).ToArray(),
+                TestPlans = bTestPlans ? oCatalog.PlanDescriptors.Select(o => new TestPlanInfo
+                {
+                    PsxTestPlanId = new Guid(o.TestPlanId), Name = o.Name, PassFail = o.TestPlanStatus,
+                    // a plan never run compliant has the latest date (or none written)
+                    ComplianceRun_utc = o.DateLastCompliantRun_utc == DateTime.MaxValue || o.DateLastCompliantRun_utc == DateTime.MinValue ? (DateTime?)null : o.DateLastCompliantRun_utc
+                }).ToArray() : null
             };
         }
 
@@ -373,7 +385,7 @@ namespace ProtectionWebServer
                 // The stand-in knows a relay file by its path in the database: the name asked for is looked for in it.
                 var aoFound = m_oStore.Data.Devices.Where(o => cIds.Contains(o.DatabaseId)
                         && (String.IsNullOrEmpty(request.Name) || (o.RelativePath ?? String.Empty).IndexOf(request.Name, StringComparison.OrdinalIgnoreCase) >= 0))
-                    .Select(MakeDevice).ToArray();
+                    .Select(o => MakeDevice(o, request.IncludeTestPlanInfo)).ToArray();
                 return new FindDeviceResponse { Success = true, DevicesFound = aoFound };
             }
         }
@@ -436,7 +448,16 @@ namespace ProtectionWebServer
 
         private IEnumerable<WorkOrderItemInfo> ItemsOf(WorkOrderInfo oOrder)
         {
-            return m_oStore.Data.WorkOrderItems.Where(o => o.WorkOrderId == oOrder.WorkOrderId).Select(o => o.Item);
+            return m_oStore.Data.WorkOrderItems.Where(o => o.WorkOrderId == oOrder.WorkOrderId).Select(o => WithDevice(o.Item));
+        }
+
+        /// <summary>The item with its relay and its plan, as the relay file kept has them.</summary>
+        private WorkOrderItemInfo WithDevice(WorkOrderItemInfo oItem)
+        {
+            var oDevice = m_oStore.Data.Devices.FirstOrDefault(o => o.Id == oItem.DeviceId);
+            oItem.DeviceInfo = oDevice == null ? null : MakeDevice(oDevice, true);
+            oItem.TestPlanInfo = oDevice == null ? null : oItem.DeviceInfo.TestPlans.FirstOrDefault(o => o.PsxTestPlanId == oItem.PsxTestPlanId);
+            return oItem;
         }
 
         public AddWorkOrderResponse AddWorkOrder(AddWorkOrderRequest request)

@@ -276,6 +276,29 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void WorkOrderItemsDialogListsARelaysPlansAndAddsTheOneTicked()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            UploadedRelay(oHelper);
+            var oCreated = oHelper.CreateWorkOrder("WO-7102", DateTime.Today.AddDays(7), oHelper.CurrentUserId, "R", "Annual test", "", false);
+            using (var oDialog = new WorkOrderAddItemsDialog(oHelper, oHelper.GetWorkOrderInfo(oCreated.WorkOrderId), null))
+            {
+                oDialog.Show();
+                System.Windows.Forms.Application.DoEvents();
+                // the database picked in the dialog's tree: its relay with its plan, the plan ticked
+                var oTree = F6UI.F6PanelHost.Field<DbTreeControl>(oDialog, "m_oTree").TreeView;
+                oTree.SelectedNode = oTree.Nodes[0];
+                var oPlan = F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.MultiColumnTreeView>(oDialog, "multiColumnTreeView1").Nodes[0].Nodes[0];
+                Assert.Equal("Plan 87T", oPlan.Text);
+                oPlan.Checked = true;
+                F6UI.F6PanelHost.Field<Button>(oDialog, "btnOK").PerformClick();
+            }
+            Assert.Equal("Plan 87T", oHelper.GetWorkOrderItems(oCreated.WorkOrderId).Single().TestPlanInfo.Name);
+            oHelper.Disconnect();
+        }
+
+        [Fact]
         public void SaveRelayToProtectionWebUploadsTheOpenRelay()
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
