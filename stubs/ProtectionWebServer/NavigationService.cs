@@ -9,6 +9,7 @@ using System.ServiceModel;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
+using Obsaro.Util;
 
 namespace ProtectionWebServer
 {
@@ -260,7 +261,8 @@ namespace ProtectionWebServer
                 oUser.LastName = oInfo.LastName;
                 oUser.Name = String.IsNullOrWhiteSpace(oInfo.EmailAddress) ? oUser.Name : oInfo.EmailAddress;
                 oUser.UserTypeCode = oInfo.UserType ?? oUser.UserTypeCode;
-                if (!String.IsNullOrEmpty(request.Password))
+                // No new password comes as the hash of an empty one: the user keeps his.
+                if (!String.IsNullOrEmpty(request.Password) && request.Password != HashHelper.GetHashAsString(String.Empty))
                 {
                     oUser.PasswordHash = request.Password;
                 }

@@ -71,11 +71,11 @@ namespace Obsaro.PSLib.UI
 		}
 
 		/// <summary>
-		/// The password typed; null when an existing user keeps theirs.
+		/// The password typed; empty when an existing user keeps theirs.
 		/// </summary>
 		public string Password
 		{
-			get { return txtPassword.Text.Length == 0 ? null : txtPassword.Text; }
+			get { return txtPassword.Text; }
 		}
 
 		/// <summary>
