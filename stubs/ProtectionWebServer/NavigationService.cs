@@ -109,10 +109,13 @@ namespace ProtectionWebServer
                 {
                     var oDb = m_oStore.Data.Databases.FirstOrDefault(d => d.Id == o.DatabaseId);
                     var oDevice = m_oStore.Data.Devices.FirstOrDefault(d => d.Id == o.DeviceId);
+                    // the relay as its nameplate (the latest version's) names it
+                    var oNameplate = new Obsaro.PSLib.IO.DeviceInfoAdapter(oDevice == null ? null : MakeDevice(oDevice));
                     return new HistoryInfo
                     {
                         LogDateTime = o.When, UpOrDown = o.Action == "Upload" ? EUpOrDown.Up : EUpOrDown.Down, UserName = o.UserName, Comments = o.Comment,
-                        DatabaseName = oDb == null ? null : oDb.Name, DeviceName = oDevice == null ? null : oDevice.RelativePath
+                        DatabaseName = oDb == null ? null : oDb.Name, DeviceName = oNameplate.Name, DeviceMfr = oNameplate.DeviceMfr, DeviceModel = oNameplate.DeviceModel,
+                        AssetCode = oNameplate.AssetCode, SerialNumber = oNameplate.SerialNumber, SpecialId = oNameplate.SpecialId
                     };
                 }).ToArray();
         }
