@@ -852,6 +852,8 @@ namespace Obsaro.PSLib.UI
       else if (selectedRow < 0) {
         oGrid.SelectRow(s_ixRow1stOrder);
       }
+      // the grid fitted to the rows it now has
+      DoLayout();
     }
 
     private void DownloadWorkOrderItems(Guid oWorkOrderId)
