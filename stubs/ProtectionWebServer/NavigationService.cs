@@ -1,12 +1,15 @@
 // Stand-in for the ProtectionWeb server's NavigationService: the database tree, users and their permissions,
-// the relay files found in a database, the relay attributes (metadata) and the work orders with their items.
+// the relay files found in a database (their nameplates, plans and versions), the relay attributes
+// (metadata) and the work orders with their items.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
 using Obsaro.PSLib.ProtectionWeb.Navigation;
+using Obsaro.Util;
 
 namespace ProtectionWebServer
 {
@@ -54,6 +57,17 @@ namespace ProtectionWebServer
 
         private DeviceInfo MakeDevice(DeviceRecord oDevice)
         {
+            return MakeDevice(oDevice, false);
+        }
+
+        /// <summary>The device with the nameplate and, when asked for, the test plans of its relay file's latest version.</summary>
+        private DeviceInfo MakeDevice(DeviceRecord oDevice, bool bTestPlans)
+        {
+            RelayFileCatalog oCatalog;
+            using (var oStream = File.OpenRead(m_oStore.FilePath(oDevice.Versions.Last())))
+            {
+                oCatalog = PackagingHelper.GetCatalog(oStream, String.Empty);
+            }
             return new DeviceInfo
             {
                 DeviceId = oDevice.Id,
@@ -62,7 +76,14 @@ namespace ProtectionWebServer
                 Created_utc = oDevice.Created,
                 LastUploaded_utc = oDevice.LastUploaded,
                 LastModified_utc = oDevice.LastUploaded,
-                NameplateDetails = new NameplateDetailInfo[0]
+                PlanCount = oCatalog.PlanDescriptors.Count,
+                NameplateDetails = oCatalog.RelayDescriptor.Nameplate.NameplateItems.Select(o => new NameplateDetailInfo { Code = o.Code, Value = o.Value }).ToArray(),
+                TestPlans = bTestPlans ? oCatalog.PlanDescriptors.Select(o => new TestPlanInfo
+                {
+                    PsxTestPlanId = new Guid(o.TestPlanId), Name = o.Name, PassFail = o.TestPlanStatus,
+                    // a plan never run compliant has the latest date (or none written)
+                    ComplianceRun_utc = o.DateLastCompliantRun_utc == DateTime.MaxValue || o.DateLastCompliantRun_utc == DateTime.MinValue ? (DateTime?)null : o.DateLastCompliantRun_utc
+                }).ToArray() : null
             };
         }
 
@@ -88,10 +109,13 @@ namespace ProtectionWebServer
                 {
                     var oDb = m_oStore.Data.Databases.FirstOrDefault(d => d.Id == o.DatabaseId);
                     var oDevice = m_oStore.Data.Devices.FirstOrDefault(d => d.Id == o.DeviceId);
+                    // the relay as its nameplate (the latest version's) names it
+                    var oNameplate = new Obsaro.PSLib.IO.DeviceInfoAdapter(oDevice == null ? null : MakeDevice(oDevice));
                     return new HistoryInfo
                     {
                         LogDateTime = o.When, UpOrDown = o.Action == "Upload" ? EUpOrDown.Up : EUpOrDown.Down, UserName = o.UserName, Comments = o.Comment,
-                        DatabaseName = oDb == null ? null : oDb.Name, DeviceName = oDevice == null ? null : oDevice.RelativePath
+                        DatabaseName = oDb == null ? null : oDb.Name, DeviceName = oNameplate.Name, DeviceMfr = oNameplate.DeviceMfr, DeviceModel = oNameplate.DeviceModel,
+                        AssetCode = oNameplate.AssetCode, SerialNumber = oNameplate.SerialNumber, SpecialId = oNameplate.SpecialId
                     };
                 }).ToArray();
         }
@@ -240,7 +264,8 @@ namespace ProtectionWebServer
                 oUser.LastName = oInfo.LastName;
                 oUser.Name = String.IsNullOrWhiteSpace(oInfo.EmailAddress) ? oUser.Name : oInfo.EmailAddress;
                 oUser.UserTypeCode = oInfo.UserType ?? oUser.UserTypeCode;
-                if (!String.IsNullOrEmpty(request.Password))
+                // No new password comes as the hash of an empty one: the user keeps his.
+                if (!String.IsNullOrEmpty(request.Password) && request.Password != HashHelper.GetHashAsString(String.Empty))
                 {
                     oUser.PasswordHash = request.Password;
                 }
@@ -365,7 +390,7 @@ namespace ProtectionWebServer
                 // The stand-in knows a relay file by its path in the database: the name asked for is looked for in it.
                 var aoFound = m_oStore.Data.Devices.Where(o => cIds.Contains(o.DatabaseId)
                         && (String.IsNullOrEmpty(request.Name) || (o.RelativePath ?? String.Empty).IndexOf(request.Name, StringComparison.OrdinalIgnoreCase) >= 0))
-                    .Select(MakeDevice).ToArray();
+                    .Select(o => MakeDevice(o, request.IncludeTestPlanInfo)).ToArray();
                 return new FindDeviceResponse { Success = true, DevicesFound = aoFound };
             }
         }
@@ -428,7 +453,16 @@ namespace ProtectionWebServer
 
         private IEnumerable<WorkOrderItemInfo> ItemsOf(WorkOrderInfo oOrder)
         {
-            return m_oStore.Data.WorkOrderItems.Where(o => o.WorkOrderId == oOrder.WorkOrderId).Select(o => o.Item);
+            return m_oStore.Data.WorkOrderItems.Where(o => o.WorkOrderId == oOrder.WorkOrderId).Select(o => WithDevice(o.Item));
+        }
+
+        /// <summary>The item with its relay and its plan, as the relay file kept has them.</summary>
+        private WorkOrderItemInfo WithDevice(WorkOrderItemInfo oItem)
+        {
+            var oDevice = m_oStore.Data.Devices.FirstOrDefault(o => o.Id == oItem.DeviceId);
+            oItem.DeviceInfo = oDevice == null ? null : MakeDevice(oDevice, true);
+            oItem.TestPlanInfo = oDevice == null ? null : oItem.DeviceInfo.TestPlans.FirstOrDefault(o => o.PsxTestPlanId == oItem.PsxTestPlanId);
+            return oItem;
         }
 
         public AddWorkOrderResponse AddWorkOrder(AddWorkOrderRequest request)
@@ -607,8 +641,28 @@ namespace ProtectionWebServer
             }
         }
 
+        public GetArchiveDeviceListResponse GetArchiveDeviceList(GetArchiveDeviceListRequest request)
+        {
+            lock (m_oStore.Lock)
+            {
+                var oDevice = m_oStore.Data.Devices.FirstOrDefault(o => o.Id == request.DeviceID);
+                if (oDevice == null || Allowed(request, oDevice.DatabaseId, false) == null)
+                {
+                    return Refuse<GetArchiveDeviceListResponse>(oDevice == null ? EProtectionWebError.RelayNoLongerInDatabase : EProtectionWebError.UserIsNotAuthorizedForThisAction);
+                }
+                // Every version kept, oldest first, numbered from 1; each came with an upload in the history.
+                var cUploads = m_oStore.Data.History.Where(o => o.DeviceId == oDevice.Id && o.Action == "Upload").ToList();
+                var aoVersions = oDevice.Versions.Select((oVersion, ix) => new ArchiveDeviceInfo
+                {
+                    DeviceVersionId = oVersion, DatabaseId = oDevice.DatabaseId, Version = (ix + 1).ToString(),
+                    Archived_utc = ix < cUploads.Count ? cUploads[ix].When : (DateTime?)null, ArchivedBy = ix < cUploads.Count ? cUploads[ix].UserName : null
+                }).ToArray();
+                return new GetArchiveDeviceListResponse { Success = true, ArchiveDevicesFound = aoVersions };
+            }
+        }
+
         // What the stand-in does not keep (test results and retest plans, instruments, wizard plans,
-        // settings, archive lists, the server's log) is refused, as a server without them would.
+        // settings, the server's log) is refused, as a server without them would.
         public QueryInstrumentResponse QueryInstruments(QueryRequest request) { return Refuse<QueryInstrumentResponse>(EProtectionWebError.TechnicalError); }
         public QueryRetestPlanResponse QueryRetestPlan(QueryRetestPlanRequest request) { return Refuse<QueryRetestPlanResponse>(EProtectionWebError.TechnicalError); }
         public QueryDeviceSettingsResponse QueryDeviceSettings(QueryDeviceSettingsRequest request) { return Refuse<QueryDeviceSettingsResponse>(EProtectionWebError.TechnicalError); }
@@ -619,7 +673,6 @@ namespace ProtectionWebServer
         public GetAllDefinedUsersResponse GetAllDefinedUsers(GetAllDefinedUsersRequest request) { return Refuse<GetAllDefinedUsersResponse>(EProtectionWebError.TechnicalError); }
         public ModifyInstrumentResponse ModifyInstrument(ModifyInstrumentRequest request) { return Refuse<ModifyInstrumentResponse>(EProtectionWebError.TechnicalError); }
         public GetTestScheduleResponse GetTestSchedule(GetTestScheduleRequest request) { return Refuse<GetTestScheduleResponse>(EProtectionWebError.TechnicalError); }
-        public GetArchiveDeviceListResponse GetArchiveDeviceList(GetArchiveDeviceListRequest request) { return Refuse<GetArchiveDeviceListResponse>(EProtectionWebError.TechnicalError); }
         public GetWorkOrderDevicesExtendedResponse GetWorkOrderDevicesStatus(GetWorkOrderDevicesRequest request) { return Refuse<GetWorkOrderDevicesExtendedResponse>(EProtectionWebError.TechnicalError); }
         public GetLogFileResponse GetServerLogFile(GetLogFileRequest request) { return Refuse<GetLogFileResponse>(EProtectionWebError.TechnicalError); }
     }

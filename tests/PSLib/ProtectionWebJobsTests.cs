@@ -205,6 +205,99 @@ namespace Obsaro.Tests.PSLib
             return oMainForm;
         }
 
+        /// <summary> A relay with the plan "Plan 87T" uploaded to the root database, browsed there. </summary>
+        private ProtectionWebDeviceDescriptor UploadedRelay(ProtectionWebServicesHelper oHelper)
+        {
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay }, -1);
+            string sPath = Path.Combine(m_sFolder, "feeder.psx");
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            oRelay.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "feeder.psx", null, EConcurrencyStrategy.Abort).Success);
+            oHelper.SelectedDownloadDB = oRoot;
+            return (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+        }
+
+        [Fact]
+        public void RelayOpenedFromTheProtectionWebBrowserIsDownloadedAndShown()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
+            {
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                UploadedRelay(oHelper);
+                // the database picked in the Files tab's ProtectionWeb tree, its relay picked in the list and opened
+                var oBrowser = (PWebFileBrowser)oMainForm.FindInnerTabPanelBySelectors(Obsaro.UI.ECysaRoMainTabs.Files, Obsaro.UI.EFilePanelTab.PWebTab, true);
+                oBrowser.HandleFolderSelectionChange(oHelper.SelectedDownloadDB, EDbTreeControlAction.NormalSelection);
+                oBrowser.List.Items[0].Selected = true;
+                bool bDone;
+                Assert.Null(F6UI.PointsHost.DismissMessage(() => { oBrowser.OpenSelectedFiles(); return true; }, out bDone));
+                Assert.Equal("Plan 87T", oMainForm.PSDispatcher.Relay.IOHelper.OpenTestPlanAt(0).Label);
+                Assert.Equal(EPSMainTabs.Device, oMainForm.OuterTabSelector);
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
+        public void VersionsDialogListsTheVersionsKeptAndDownloadsTheOneChosen()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            var oDevice = UploadedRelay(oHelper);
+            Relay oNext = oHelper.DownloadPackage(oDevice);
+            oNext.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 50BF", Relay = oNext }, -1);
+            string sNext = Path.Combine(m_sFolder, "feeder2.psx");
+            oNext.IOHelper.SaveRelay(sNext, false, true, false);
+            oNext.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oDevice.DatabaseID, sNext, "feeder.psx", null, EConcurrencyStrategy.Abort).Success);
+
+            // the first version chosen, downloaded and saved where the user says
+            int icListed = 0;
+            bool bButtonsShown = false;
+            string sSaved = Path.Combine(m_sFolder, "first.psx");
+            new Obsaro.Tests.Licensing.DialogDriver()
+                .On("DownloadPWebVersionDialog", f =>
+                {
+                    var oList = F6UI.F6PanelHost.Field<ListView>(f, "lvVersions");
+                    var oDownload = F6UI.F6PanelHost.Field<Button>(f, "btnDownload");
+                    icListed = oList.Items.Count;
+                    bButtonsShown = oDownload.Parent.ClientRectangle.Contains(oDownload.Bounds);
+                    oList.Items[0].Selected = true;
+                    f.BeginInvoke((Action)oDownload.PerformClick);
+                })
+                .On("DialogForm", RelayTabTests.FileDialogAnswer(sSaved))
+                .Run(() => new DownloadPWebVersionDialog(new Obsaro.IO.IFileDescriptor[] { oDevice }).ShowDialog());
+            Assert.Equal(2, icListed);
+            Assert.True(bButtonsShown);
+            Assert.Equal(1, RelayIOHelper.OpenRelayFile(new MemoryStream(File.ReadAllBytes(sSaved))).IOHelper.TestPlanCount);
+            oHelper.Disconnect();
+        }
+
+        [Fact]
+        public void WorkOrderItemsDialogListsARelaysPlansAndAddsTheOneTicked()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            UploadedRelay(oHelper);
+            var oCreated = oHelper.CreateWorkOrder("WO-7102", DateTime.Today.AddDays(7), oHelper.CurrentUserId, "R", "Annual test", "", false);
+            using (var oDialog = new WorkOrderAddItemsDialog(oHelper, oHelper.GetWorkOrderInfo(oCreated.WorkOrderId), null))
+            {
+                oDialog.Show();
+                System.Windows.Forms.Application.DoEvents();
+                // the database picked in the dialog's tree: its relay with its plan, the plan ticked
+                var oTree = F6UI.F6PanelHost.Field<DbTreeControl>(oDialog, "m_oTree").TreeView;
+                oTree.SelectedNode = oTree.Nodes[0];
+                var oPlan = F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.MultiColumnTreeView>(oDialog, "multiColumnTreeView1").Nodes[0].Nodes[0];
+                Assert.Equal("Plan 87T", oPlan.Text);
+                oPlan.Checked = true;
+                F6UI.F6PanelHost.Field<Button>(oDialog, "btnOK").PerformClick();
+            }
+            Assert.Equal("Plan 87T", oHelper.GetWorkOrderItems(oCreated.WorkOrderId).Single().TestPlanInfo.Name);
+            oHelper.Disconnect();
+        }
+
         [Fact]
         public void SaveRelayToProtectionWebUploadsTheOpenRelay()
         {
