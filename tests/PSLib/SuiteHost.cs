@@ -37,6 +37,9 @@ namespace Obsaro.Tests.PSLib
             {
                 s_oWindowThreadContext = new WindowThreadContext();
             }
+            // Mono's every new control puts its own context in place of any other kind (one that
+            // posts to the first thread that made a control), so that is turned off.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Threading.SynchronizationContext.SetSynchronizationContext(s_oWindowThreadContext);
             // the suite's preferences where the program puts them at its start (a test before may
             // have set others)
