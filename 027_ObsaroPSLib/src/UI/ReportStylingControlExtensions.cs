@@ -30,7 +30,7 @@ namespace Obsaro.F6.UI
                     oParams.Style.Logo.Filename = oCtrl.IconFile;
                     oParams.Style.Logo.MIMEType = GeneralImagesHelper.GetMimeType(Path.GetExtension(oCtrl.IconFile));
                 }
-                if (string.IsNullOrEmpty(oCtrl.IconFile) || string.IsNullOrEmpty(oParams.Style.Logo.MIMEType))
+                if (!string.IsNullOrEmpty(oCtrl.IconFile) && string.IsNullOrEmpty(oParams.Style.Logo.MIMEType))
                 {
                     if (MessageBox.Show(oCtrl.TopLevelControl, SR.Report_BadLogo, SR.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
                         return false;
