@@ -189,7 +189,23 @@ namespace Syncfusion.Windows.Forms.Grid
 				if(!bDiscard && !ConfirmChanges())
 				{
 					if(!string.IsNullOrEmpty(ErrorMessage) && m_oGrid.ShowCurrentCellErrors)
+					{
 						MessageBox.Show(m_oGrid.TopLevelControl, ErrorMessage);
+						// the refused text stays in the edit to be corrected, or dropped with Escape; left as it is
+						// it is no change, so leaving the cell again (another cell, a button such as Revert) drops it
+						IsModified = false;
+						// the message box (and a Tab or click that left the grid) takes the focus elsewhere: once
+						// that is done the cell's edit takes it back, its text selected, for a corrected value or Escape
+						if(m_oGrid.IsHandleCreated)
+							m_oGrid.BeginInvoke((MethodInvoker)delegate
+							{
+								if(!IsEditing)
+									return;
+								m_oRenderer.Control.Focus();
+								if(m_oRenderer.Control is TextBoxBase)
+									((TextBoxBase)m_oRenderer.Control).SelectAll();
+							});
+					}
 					return false;
 				}
 				CancelEventArgs e = new CancelEventArgs();
