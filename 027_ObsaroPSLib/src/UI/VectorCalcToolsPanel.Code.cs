@@ -31,9 +31,9 @@ namespace Obsaro.PSLib.UI
             string exePath = System.IO.Path.Combine(
                 System.Windows.Forms.Application.StartupPath, "addins");
 
-            // With UseShellExecute at its default of true, the bare file name is found through
-            // WorkingDirectory, so Vectors.exe must sit in the addins folder.
-            ProcessStartInfo processStart = new ProcessStartInfo("Vectors.exe");
+            // Vectors.exe sits in the addins folder; named by its full path, since a shell start
+            // under Mono looks for a bare file name in the current folder, not in WorkingDirectory.
+            ProcessStartInfo processStart = new ProcessStartInfo(Path.Combine(exePath, "Vectors.exe"));
             processStart.WorkingDirectory = exePath;
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             process.StartInfo = processStart;
