@@ -163,6 +163,33 @@ namespace Obsaro.Tests.PSLib
         private static string s_sSaveAs;
 
         [Fact]
+        public void TheTextSettingsImportsFileButtonBrowsesForACsvFile()
+        {
+            string sCsv = Path.Combine(Path.GetTempPath(), "h31-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(sCsv, "CTRatio,400\n");
+            string sChosen = null;
+            new DialogDriver()
+                .On("SettingsImportOptionsDialog", f => f.BeginInvoke((Action)(() => DialogDriver.Click(f, "btnBrowse"))))
+                .On("DialogForm", FileDialogAnswer(sCsv))
+                .On("SettingsImportOptionsDialog", f =>
+                {
+                    sChosen = f.Controls.Find("txtSettingFilename", true)[0].Text;
+                    f.Close();
+                })
+                .Run(() =>
+                {
+                    // Relay > Settings > Read > Text global
+                    PSMainForm oForm = MainWindow();
+                    SettingsPanel oSettings = DeviceLeaf<SettingsPanel>(oForm, EDeviceTabs.Settings);
+                    typeof(SettingsPanel).GetMethod("ImportCsv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oSettings, new object[] { true });
+                    Dispose(oForm);
+                    return true;
+                });
+            File.Delete(sCsv);
+            Assert.Equal(sCsv, sChosen);
+        }
+
+        [Fact]
         public void ARelaySavedIsListedByTheFilesTabAndOpensFromIt()
         {
             string sPsx = null;

@@ -110,22 +110,27 @@ namespace Obsaro.Tests.PSLib
         }
 
         /// <summary>
-        /// Ends a report program this process started (its dialog never came).
+        /// Ends a report program this process started (its dialog never came); false when none runs.
         /// </summary>
-        private static void EndReporter()
+        private static bool EndReporter()
         {
+            bool bEnded = false;
             string sPid = Process.GetCurrentProcess().Id.ToString();
             foreach (string sProc in Directory.GetDirectories("/proc").Where(s => char.IsDigit(Path.GetFileName(s)[0])))
             {
                 try
                 {
                     if (File.ReadAllText(sProc + "/stat").Split(' ')[3] == sPid && File.ReadAllText(sProc + "/cmdline").Contains("PSReporter.exe"))
+                    {
                         Process.GetProcessById(int.Parse(Path.GetFileName(sProc))).Kill();
+                        bEnded = true;
+                    }
                 }
                 catch (IOException)
                 {
                 }
             }
+            return bEnded;
         }
 
         [Fact]
@@ -165,6 +170,32 @@ namespace Obsaro.Tests.PSLib
             Assert.Contains("Breaker check", sText);
             Assert.Contains("Pass", sText);
         }
+        [Fact]
+        public void APreviewWithTheStylingUntouchedStartsTheReportProgramWithoutAQuestion()
+        {
+            // no step: any dialog (the Bad logo question) is unexpected and fails the run
+            bool bStarted = new DialogDriver().Run(() =>
+            {
+                bool bReporter = false;
+                Thread oUser = new Thread(() =>
+                {
+                    // the report program's preview came up: the user closes it
+                    for (DateTime dtEnd = DateTime.Now.AddSeconds(60); !bReporter && DateTime.Now < dtEnd; Thread.Sleep(500))
+                        bReporter = EndReporter();
+                });
+                using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+                {
+                    ReportSelectorPanel oSelector = (ReportSelectorPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Selector);
+                    oUser.Start();
+                    ((Button)oSelector.HintControls.Single(c => EReportOutput.Preview.Equals(c.Tag))).PerformClick();
+                    oUser.Join();
+                    oForm.PSDispatcher.ModelNeedsSave = false;
+                }
+                return bReporter;
+            });
+            Assert.True(bStarted);
+        }
+
         [Fact]
         public void AFoldersRelayFilesGetTheirMissingTestSourcesAndABackup()
         {
@@ -290,6 +321,38 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal(-75, oSequences[0].Phase.CurrentValue, 6);
                 Assert.Equal(64.395055, oSequences[1].Amplitude.CurrentValue, 6);
                 Assert.Equal(-15, oSequences[1].Phase.CurrentValue, 6);
+            }
+        }
+        [Fact]
+        public void ANegativePhaseRefusedByTheCalculatorLeavesTheCellToTheUsersNextKeysOrItsValue()
+        {
+            Obsaro.UI.Shared.TabPanelBase.SessionPreferences = ProtSuite.SessionF6Preferences;
+            ControlPanelStep oStep = ControlPanelStep.CreateNewTest(Relay.CreateNewRelay(), null);
+            CPSymmetricalComponentsCalculator oPanel = new CPSymmetricalComponentsCalculator();
+            using (Obsaro.Tests.F6UI.F6PanelHost oHost = new Obsaro.Tests.F6UI.F6PanelHost(oStep, oPanel))
+            {
+                oHost.StartUI();
+                Obsaro.Tests.UI.UiHost.Pump(300);
+                BoundGrid oGrid = Obsaro.Tests.F6UI.F6PanelHost.Field<BoundGrid>(oPanel, "grid1");
+                var oVB = oStep.SymmetricalCalcModel.SymmetricalVoltages.PhaseComponents.Component[1];
+                // VB's phase typed negative is refused with its message; the user's next keys (330, Return)
+                // reach the cell and correct it
+                bool bTaken;
+                Assert.NotNull(Obsaro.Tests.F6UI.PointsHost.DismissMessage(() => Obsaro.Tests.F6UI.PointsHost.Type(oGrid, 6, 7, "-30"), out bTaken));
+                oHost.Text = "h31 calculator";
+                bool bTyped = false;
+                Thread oUser = new Thread(() => bTyped = X11Keys.TypeInto("h31 calculator", "330", TimeSpan.FromSeconds(10)));
+                oUser.Start();
+                Obsaro.Tests.UI.UiHost.PumpUntil(() => !oUser.IsAlive, 20000);
+                Assert.True(bTyped);
+                Assert.Null(Obsaro.Tests.F6UI.PointsHost.DismissMessage(() => oGrid.CurrentCell.Deactivate(false), out bTaken));
+                Assert.Equal(330, oVB.Phase.CurrentValue, 6);
+
+                // refused again and left as it is, another cell clicked: the cell goes, its phase kept
+                Assert.NotNull(Obsaro.Tests.F6UI.PointsHost.DismissMessage(() => Obsaro.Tests.F6UI.PointsHost.Type(oGrid, 6, 7, "-45"), out bTaken));
+                Assert.Null(Obsaro.Tests.F6UI.PointsHost.DismissMessage(() => oGrid.CurrentCell.MoveTo(5, 7), out bTaken));
+                Assert.True(bTaken);
+                Assert.Equal(330, oVB.Phase.CurrentValue, 6);
             }
         }
         [Fact]
