@@ -8,7 +8,7 @@ namespace Obsaro.PSLib.UI
 	/// <summary>
 	/// Chooses what a test details report holds: one top summary (none, relay, plan, run or test)
 	/// and, section by section (relay, plan, test, history), the parts of each section; a part can
-	/// be chosen only while its section is.
+	/// be chosen only while its section is, and a section only with the sections before it.
 	/// </summary>
 	public class ReportContentDialog : Form
 	{
@@ -46,10 +46,19 @@ namespace Obsaro.PSLib.UI
 			grpTop.Controls.Add(pnlTop);
 			pnlMain.Controls.Add(grpTop);
 			FlowLayoutPanel pnlSections = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
+			CheckBox chkAbove = null;
 			foreach (string[] asSection in s_aasSections)
 			{
 				FlowLayoutPanel pnlSection = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, WrapContents = false };
 				CheckBox chkSection = new CheckBox { Text = asSection[0], AutoSize = true, Font = new Font(Font, FontStyle.Bold) };
+				// the report's levels: a section comes under the one before it (relay, plan, test, history)
+				CheckBox chkUp = chkAbove;
+				if (chkUp != null)
+				{
+					chkSection.CheckedChanged += delegate { if (chkSection.Checked) chkUp.Checked = true; };
+					chkUp.CheckedChanged += delegate { if (!chkUp.Checked) chkSection.Checked = false; };
+				}
+				chkAbove = chkSection;
 				chkSection.CheckedChanged += delegate { SetEnabledCheckBoxes(); };
 				m_cSections.Add(asSection[0], chkSection);
 				pnlSection.Controls.Add(chkSection);
@@ -62,6 +71,10 @@ namespace Obsaro.PSLib.UI
 				}
 				pnlSections.Controls.Add(pnlSection);
 			}
+			// the doc steps are shown in the test section (the report's TestDetailDocSteps): they come under it
+			CheckBox chkDocSteps = m_cParts["PlanDocSteps"];
+			chkDocSteps.CheckedChanged += delegate { if (chkDocSteps.Checked) IncludeTest = true; };
+			m_cSections["Test"].CheckedChanged += delegate { if (!IncludeTest) chkDocSteps.Checked = false; };
 			pnlMain.Controls.Add(pnlSections);
 			FlowLayoutPanel pnlButtons = new FlowLayoutPanel { AutoSize = true };
 			Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
