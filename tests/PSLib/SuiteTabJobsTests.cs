@@ -109,6 +109,11 @@ namespace Obsaro.Tests.PSLib
             return cSources;
         }
 
+        private static System.Collections.Generic.IEnumerable<Control> All(Control oParent)
+        {
+            return oParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         /// <summary>
         /// Ends a report program this process started (its dialog never came).
         /// </summary>
@@ -165,6 +170,55 @@ namespace Obsaro.Tests.PSLib
             Assert.Contains("Breaker check", sText);
             Assert.Contains("Pass", sText);
         }
+
+        [Fact]
+        public void DetailsOfThePlanWithItsDocStepsChosenInTheContentDialogListThePlansStep()
+        {
+            string sReport = Path.Combine(m_sFolder, "details.docx");
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            {
+                OpenRelayWithARun(oForm, Path.Combine(m_sFolder, "feeder.psx"));
+                ((ReportStylingPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Styling)).StylingControl.IconFile = CysaRo.LocalizedStrings.SR.Report_ObsaroIconName;
+                ReportSelectorPanel oSelector = (ReportSelectorPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Selector);
+                ((RadioButton)oSelector.Controls.Find("rbTestDetails", true).Single()).Checked = true;
+
+                // the content dialog: the relay summary, the Plan section and its Doc Steps ticked
+                System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer { Interval = 100 };
+                oTimer.Tick += (s, e) =>
+                {
+                    ReportContentDialog oDlg = Application.OpenForms.OfType<ReportContentDialog>().FirstOrDefault(f => f.Visible);
+                    if (oDlg == null)
+                        return;
+                    oTimer.Stop();
+                    Control[] aoAll = All(oDlg).ToArray();
+                    aoAll.OfType<RadioButton>().Single(r => r.Text == "Relay").Checked = true;
+                    aoAll.OfType<CheckBox>().Single(c => c.Text == "Plan").Checked = true;
+                    aoAll.OfType<CheckBox>().Single(c => c.Text == "Doc Steps").Checked = true;
+                    oDlg.AcceptButton.PerformClick();
+                };
+                oTimer.Start();
+                ((Button)oSelector.Controls.Find("btnContent", true).Single()).PerformClick();
+                oTimer.Dispose();
+
+                Button btnWord = (Button)oSelector.HintControls.Single(c => EReportOutput.Word.Equals(c.Tag));
+                Thread oUser = new Thread(() =>
+                {
+                    if (!X11Keys.TypeInto(CysaRo.LocalizedStrings.SR.Report_WordFileDlgTitle, sReport, TimeSpan.FromSeconds(120)))
+                        EndReporter();
+                });
+                oUser.Start();
+                btnWord.PerformClick();
+                oUser.Join();
+            }
+
+            string sText;
+            using (ZipArchive oDocx = new ZipArchive(File.OpenRead(sReport)))
+            using (StreamReader oReader = new StreamReader(oDocx.GetEntry("word/document.xml").Open()))
+                sText = oReader.ReadToEnd();
+            Assert.Contains("Annual plan", sText);
+            Assert.Contains("Breaker check", sText);
+        }
+
         [Fact]
         public void AFoldersRelayFilesGetTheirMissingTestSourcesAndABackup()
         {
