@@ -183,7 +183,6 @@ namespace Obsaro.Tests.PSLib
             using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
             {
                 OpenRelayWithARun(oForm, Path.Combine(m_sFolder, "feeder.psx"));
-                ((ReportStylingPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Styling)).StylingControl.IconFile = CysaRo.LocalizedStrings.SR.Report_ObsaroIconName;
                 ReportSelectorPanel oSelector = (ReportSelectorPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Selector);
                 ((RadioButton)oSelector.Controls.Find("rbTestDetails", true).Single()).Checked = true;
 
