@@ -109,6 +109,30 @@ namespace Obsaro.Tests.PSLib
             return cSources;
         }
 
+        /// <summary>
+        /// The selector's Word button: the report program asks for the file, and the user types its
+        /// path there.
+        /// </summary>
+        private static void MakeWordReport(ReportSelectorPanel oSelector, string sReport)
+        {
+            Button btnWord = (Button)oSelector.HintControls.Single(c => EReportOutput.Word.Equals(c.Tag));
+            Thread oUser = new Thread(() =>
+            {
+                if (!X11Keys.TypeInto(CysaRo.LocalizedStrings.SR.Report_WordFileDlgTitle, sReport, TimeSpan.FromSeconds(120)))
+                    EndReporter();
+            });
+            oUser.Start();
+            btnWord.PerformClick();
+            oUser.Join();
+        }
+
+        private static string WordDocumentText(string sReport)
+        {
+            using (ZipArchive oDocx = new ZipArchive(File.OpenRead(sReport)))
+            using (StreamReader oReader = new StreamReader(oDocx.GetEntry("word/document.xml").Open()))
+                return oReader.ReadToEnd();
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> All(Control oParent)
         {
             return oParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -152,23 +176,10 @@ namespace Obsaro.Tests.PSLib
                 oStyling.StylingControl.Header = "Substation 7";
                 oStyling.StylingControl.IconFile = sLogo;
                 ReportSelectorPanel oSelector = (ReportSelectorPanel)Open(oForm, EPSMainTabs.Reports, EReportsTabs.Selector);
-                Button btnWord = (Button)oSelector.HintControls.Single(c => EReportOutput.Word.Equals(c.Tag));
-
-                // the report program asks for the file: the user types its path there
-                Thread oUser = new Thread(() =>
-                {
-                    if (!X11Keys.TypeInto(CysaRo.LocalizedStrings.SR.Report_WordFileDlgTitle, sReport, TimeSpan.FromSeconds(120)))
-                        EndReporter();
-                });
-                oUser.Start();
-                btnWord.PerformClick();
-                oUser.Join();
+                MakeWordReport(oSelector, sReport);
             }
 
-            string sText;
-            using (ZipArchive oDocx = new ZipArchive(File.OpenRead(sReport)))
-            using (StreamReader oReader = new StreamReader(oDocx.GetEntry("word/document.xml").Open()))
-                sText = oReader.ReadToEnd();
+            string sText = WordDocumentText(sReport);
             Assert.Contains("Substation 7", sText);
             Assert.Contains("Feeder 12 overcurrent", sText);
             Assert.Contains("Annual plan", sText);
@@ -204,21 +215,10 @@ namespace Obsaro.Tests.PSLib
                 ((Button)oSelector.Controls.Find("btnContent", true).Single()).PerformClick();
                 oTimer.Dispose();
 
-                Button btnWord = (Button)oSelector.HintControls.Single(c => EReportOutput.Word.Equals(c.Tag));
-                Thread oUser = new Thread(() =>
-                {
-                    if (!X11Keys.TypeInto(CysaRo.LocalizedStrings.SR.Report_WordFileDlgTitle, sReport, TimeSpan.FromSeconds(120)))
-                        EndReporter();
-                });
-                oUser.Start();
-                btnWord.PerformClick();
-                oUser.Join();
+                MakeWordReport(oSelector, sReport);
             }
 
-            string sText;
-            using (ZipArchive oDocx = new ZipArchive(File.OpenRead(sReport)))
-            using (StreamReader oReader = new StreamReader(oDocx.GetEntry("word/document.xml").Open()))
-                sText = oReader.ReadToEnd();
+            string sText = WordDocumentText(sReport);
             Assert.Contains("Annual plan", sText);
             Assert.Contains("Breaker check", sText);
         }

@@ -201,8 +201,10 @@ namespace Obsaro.Tests.PSLib
             Assert.All(Dispatcher.TestPlan.Tests, t => Assert.True(((DocumentsStep)t).HasAnyResults));
         }
 
-        [Fact]
-        public void AStepRunAndPastedExcludingResultsHasNoRuns()
+        /// <summary>
+        /// A document step added to the plan and run on the set, its Continue pressed.
+        /// </summary>
+        private void RunADocumentStep()
         {
             ChooseF6OnThisMachine();
             Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
@@ -211,6 +213,12 @@ namespace Obsaro.Tests.PSLib
             Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000), RunState());
             oContinue.PerformClick();
             Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000), RunState());
+        }
+
+        [Fact]
+        public void AStepRunAndPastedExcludingResultsHasNoRuns()
+        {
+            RunADocumentStep();
 
             ClickEdit(F6SR.MenuTestCopy);
             ClickEdit(F6SR.AddTestMenu_AppendClipboard, F6SR.Menu_ExcludeResults);
@@ -259,13 +267,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void ARunStepsRowInTheResultsHistoryTakesTheInvisibleRunColumnsWithItsCommentCellEditable()
         {
-            ChooseF6OnThisMachine();
-            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
-            ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
-            Button oContinue = null;
-            Assert.True(UiHost.PumpUntil(() => (oContinue = Application.OpenForms.OfType<TestProgressForm>().SelectMany(f => Controls(f)).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == PSSR.BtnContinue)) != null, 60000), RunState());
-            oContinue.PerformClick();
-            Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000), RunState());
+            RunADocumentStep();
             Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Results));
             UiHost.Pump(300);
             GridControlBase oGrid = Controls(m_oForm).OfType<HistoryBrowserGrid>().Where(c => c.Visible).SelectMany(h => h.Controls.Find("gridSummary", true)).OfType<GridControlBase>().First();

@@ -90,7 +90,7 @@ namespace Obsaro.Tests.UI
 
                 // The host reports the opened file back, as the applications do after opening it.
                 oForm.Files.UpdateMRU(oBrowser.SelectedFileDescriptors[0]);
-                oForm.SelectInnerTabPanelBySelectors("FILES", Obsaro.UI.EFilePanelTab.Recent);
+                oForm.SelectInnerTabPanelBySelectors(Obsaro.UI.ECysaRoMainTabs.Files, Obsaro.UI.EFilePanelTab.Recent);
                 UiHost.Pump(200);
                 UiHost.Shot("files-recent");
                 Assert.Equal(oHost.Opened[0], oForm.Files.MruPanel.List.Items[0].Text);
@@ -103,7 +103,7 @@ namespace Obsaro.Tests.UI
             using (TestMainForm oForm = new TestMainForm(new TextFileHost(m_sFolder)))
             {
                 oForm.StartUI();
-                Assert.True(oForm.SelectOuterTabPageBySelector("HELP"));
+                Assert.True(oForm.SelectOuterTabPageBySelector(Obsaro.UI.ECysaRoMainTabs.Help));
                 UiHost.Pump(300);
                 UiHost.Shot("help-about");
                 AboutPanel oAbout = oForm.CurrentLeaf as AboutPanel;

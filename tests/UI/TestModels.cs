@@ -99,8 +99,8 @@ namespace Obsaro.Tests.UI
             m_oDispatcher = new TestDispatcher(this);
             Files = new Obsaro.UI.OuterTabPanels.FilesTabPanel(oHost);
             Help = new Obsaro.UI.OuterTabPanels.HelpTabPanel(false, false);
-            AddOuterTabPanel(Files, "Files", "FILES");
-            AddOuterTabPanel(Help, "Help", "HELP");
+            AddOuterTabPanel(Files, "Files", Obsaro.UI.ECysaRoMainTabs.Files);
+            AddOuterTabPanel(Help, "Help", Obsaro.UI.ECysaRoMainTabs.Help);
             StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             Location = new System.Drawing.Point(0, 0);
             Size = new System.Drawing.Size(1000, 650);
