@@ -7,6 +7,7 @@ using Obsaro.F6.Model;
 using Obsaro.F6.Protocol;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.UI;
+using Obsaro.UI.Grid;
 using Obsaro.UI.OuterTabPanels;
 using Obsaro.UI.Shared;
 using Xunit;
@@ -120,6 +121,27 @@ namespace Obsaro.Tests.PSLib
                 // the outer tabs and the Import/Save/Connect bar are back
                 Assert.True(oForm.IsUIEnabled);
                 Assert.True(((OuterTabPanelBase)oForm.FindOuterTabPanelBySelector(EPSMainTabs.StandaloneControlPanel)).HintPanelEnabled);
+            }
+        }
+
+        [Fact]
+        public void MeteringTickedButNotSetUpReadsTheMeterWhileConnected()
+        {
+            using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                ControlPanelOverview oPanel = OpenControlPanel(oForm);
+                ControlPanelStep oCP = oForm.PSDispatcher.Relay.StandaloneCPTest;
+                ((CheckBox)typeof(ControlPanelOverview).GetField("chkMeteringEnabled", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oPanel)).Checked = true;
+
+                Assert.Empty(Messages(() => oPanel.Connect()));
+                // the polled meter reading (the stand-in's meter reads 0) is shown and the session stays open
+                Assert.Empty(Messages(() => UiHost.Pump(1500)));
+                Assert.True(oCP.IsConnected);
+                BoundGrid oMetering = (BoundGrid)typeof(ControlPanelOverview).GetField("gridMetering", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oPanel);
+                Assert.StartsWith("0.0000", oMetering[1, 8].Text);
+
+                oPanel.Disconnect();
+                Assert.False(oCP.IsConnected);
             }
         }
     }

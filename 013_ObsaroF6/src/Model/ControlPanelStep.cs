@@ -265,6 +265,12 @@ namespace Obsaro.F6.Model
 			InitializeNewTest(oRelay, null);
 		}
 
+		public override void InitializeNewTest(Relay oRelay, TestBase oCloneTest)
+		{
+			base.InitializeNewTest(oRelay, oCloneTest);
+			m_oMeteringInfo.Initialize(oRelay);
+		}
+
 		public override void OnRelayHookup(Relay oRelay)
 		{
 			base.OnRelayHookup(oRelay);
