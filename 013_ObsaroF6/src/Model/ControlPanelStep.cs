@@ -298,6 +298,7 @@ namespace Obsaro.F6.Model
 			// Each source has its panel state at the same index.
 			ControlPanelSourceStateInfo oInfo = new ControlPanelSourceStateInfo();
 			oInfo.Source = oSource;
+			oInfo.Frequency.CurrentValue = m_oBaseFrequency.CurrentValue;
 			SourceInfos.Insert(ixSource, oInfo);
 		}
 
