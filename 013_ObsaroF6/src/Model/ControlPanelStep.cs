@@ -265,6 +265,12 @@ namespace Obsaro.F6.Model
 			InitializeNewTest(oRelay, null);
 		}
 
+		public override void InitializeNewTest(Relay oRelay, TestBase oCloneTest)
+		{
+			base.InitializeNewTest(oRelay, oCloneTest);
+			m_oMeteringInfo.Initialize(oRelay);
+		}
+
 		public override void OnRelayHookup(Relay oRelay)
 		{
 			base.OnRelayHookup(oRelay);
@@ -292,6 +298,7 @@ namespace Obsaro.F6.Model
 			// Each source has its panel state at the same index.
 			ControlPanelSourceStateInfo oInfo = new ControlPanelSourceStateInfo();
 			oInfo.Source = oSource;
+			oInfo.Frequency.CurrentValue = m_oBaseFrequency.CurrentValue;
 			SourceInfos.Insert(ixSource, oInfo);
 		}
 
