@@ -144,6 +144,32 @@ namespace Obsaro.Tests.F6Reporting
         }
 
         [Fact]
+        public void DetailsWithEverySectionShowTheRelayNameplateAndTheTestParameters()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            oRelay.OldNameplates.Relay.Manufacturer = "Northwind Relays";
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Commissioning", Relay = oRelay };
+            GenericResponseTest oTest = new GenericResponseTest { CreatedAsResponseTest = true, ProtestMacro = EProtestGRT.LRAMPI, ParentPlan = oPlan };
+            oTest.InitializeNewTest(oRelay, null);
+            oPlan.InsertNewTest(oTest, 0);
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            oHelper.InsertTestPlan(oPlan, -1);
+            string sRelayFile = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sRelayFile, false, true, false));
+            string sHtml = Path.Combine(m_sFolder, "details.html");
+
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oTest.Id, sHtml);
+            // the test has not run yet: no run of it is chosen
+            oParms.Selection.RemoveAt(1);
+
+            new ReportEngine().RunReport(oParms);
+
+            string sText = File.ReadAllText(sHtml);
+            Assert.Contains("Northwind Relays", sText);
+            Assert.Contains("PREFAULT", sText);
+        }
+
+        [Fact]
         public void ReporterRendersTheBatchFromItsParametersFileAndDeletesIt()
         {
             Guid oTestId;
