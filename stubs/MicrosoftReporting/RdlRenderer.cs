@@ -1,8 +1,8 @@
 // Part of the Microsoft.Reporting.WinForms stand-in: fills a report definition from its data sources and parameters.
 // It knows the plain subset of RDL that report definitions of this suite use: Textbox, Tablix/Table/List (header
-// rows once, detail rows per data row, Filters of Equal/In), Rectangle, Image (external or embedded file name) and
-// Subreport, with Visibility/Hidden; expressions are literals, Parameters!X.Value, Fields!X.Value, Globals!X and "&"
-// joins of them, with an optional leading Not.
+// rows once, detail rows per data row, Filters: Equal, In, NotEqual), Rectangle, Image (external or embedded file
+// name) and Subreport, with Visibility/Hidden; expressions are literals, Parameters!X.Value, Fields!X.Value, Globals!X
+// and "&" joins of them, with an optional leading Not.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,12 +104,13 @@ namespace Microsoft.Reporting.WinForms
       XNamespace ns = oScope.Def.Ns;
       string sDataSet = (string)oTablix.Element(ns + "DataSetName");
       List<object> cRows = GetRows(oScope, sDataSet);
-      // A filter keeps the rows whose expression gives one of its values (Equal, In).
+      // A filter keeps the rows whose expression gives one of its values (Equal, In), or none of them (NotEqual).
       foreach (XElement oFilter in oTablix.Elements(ns + "Filters").Elements(ns + "Filter"))
       {
         string[] asValues = oFilter.Descendants(ns + "FilterValue").Select(v => Evaluate(oScope, v.Value, null, sDataSet)).ToArray();
         string sExpression = (string)oFilter.Element(ns + "FilterExpression");
-        cRows = cRows.Where(r => asValues.Contains(Evaluate(oScope, sExpression, r, sDataSet))).ToList();
+        bool bNotEqual = (string)oFilter.Element(ns + "Operator") == "NotEqual";
+        cRows = cRows.Where(r => asValues.Contains(Evaluate(oScope, sExpression, r, sDataSet)) != bNotEqual).ToList();
       }
 
       // Rows in document order; a row whose cells read no field is a header row, shown once.
