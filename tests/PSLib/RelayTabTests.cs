@@ -190,6 +190,48 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TextSettingsReadWithClearExistingTickedLeaveOnlyTheFilesSettings()
+        {
+            string sGlobal = Path.Combine(Path.GetTempPath(), "h38-" + Guid.NewGuid().ToString("N") + ".csv");
+            string sOther = Path.Combine(Path.GetTempPath(), "h38-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(sGlobal, "CTR,400\nPTR,100\n");
+            File.WriteAllText(sOther, "Z1,4.25\n");
+            // the symbol and value columns chosen, the file named, Clear existing ticked or not, Import
+            Func<string, bool, Action<Form>> Answer = (sCsv, bClear) => f =>
+            {
+                Obsaro.F6.UI.SettingsImportOptionsDialog oDialog = (Obsaro.F6.UI.SettingsImportOptionsDialog)f;
+                oDialog.ImportOptionsInfo.SelectedColumns.AddRange(new[] { Obsaro.F6.LocalizedStrings.SR.RelaySettingsColumn_Symbol, Obsaro.F6.LocalizedStrings.SR.RelaySettingsColumn_Value });
+                oDialog.WriteOptionsToControls(oDialog.ImportOptionsInfo);
+                oDialog.SettingsFileName = sCsv;
+                ((CheckBox)f.Controls.Find("chkClearExisting", true)[0]).Checked = bClear;
+                DialogDriver.Click(f, "btnImport");
+            };
+            List<string[]> cSymbols = new List<string[]>();
+            new DialogDriver()
+                .On("SettingsImportOptionsDialog", Answer(sGlobal, false))
+                .On("SettingsImportOptionsDialog", Answer(sOther, false))
+                .On("SettingsImportOptionsDialog", Answer(sOther, true))
+                .Run(() =>
+                {
+                    // Relay > Settings > Read > Text global, three times
+                    PSMainForm oForm = MainWindow();
+                    SettingsPanel oSettings = DeviceLeaf<SettingsPanel>(oForm, EDeviceTabs.Settings);
+                    for (int i = 0; i < 3; i++)
+                    {
+                        typeof(SettingsPanel).GetMethod("ImportCsv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oSettings, new object[] { true });
+                        if (i > 0)
+                            cSymbols.Add(oForm.PSDispatcher.Relay.GetNonRCENode(-1).Settings.Select(o => o.Symbol).ToArray());
+                    }
+                    Dispose(oForm);
+                    return true;
+                });
+            File.Delete(sGlobal);
+            File.Delete(sOther);
+            Assert.Equal(new[] { "CTR", "PTR", "Z1" }, cSymbols[0]);
+            Assert.Equal(new[] { "Z1" }, cSymbols[1]);
+        }
+
+        [Fact]
         public void ARelaySavedIsListedByTheFilesTabAndOpensFromIt()
         {
             string sPsx = null;
@@ -241,6 +283,35 @@ namespace Obsaro.Tests.PSLib
                 return true;
             });
             File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void ShowErrorsOfARelayOpenedWithNoPlanOpenListsTheRelaysErrors()
+        {
+            string sPsx = Path.Combine(Path.GetTempPath(), "h38-" + Guid.NewGuid().ToString("N") + ".psx");
+            List<string> cListed = new List<string>();
+            new DialogDriver().On("FormulaErrorSummaryDialog", f =>
+            {
+                cListed.AddRange(AllControls(f).OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                f.Close();
+            }).Run(() =>
+            {
+                PSMainForm oForm = MainWindow();
+                // the plans list seen with the new relay's plan selected, so the relay opened
+                // later shows its plan selected but not open
+                TestPlansPanel oPlans = DeviceLeaf<TestPlansPanel>(oForm, EDeviceTabs.TestPlans);
+                oForm.PSDispatcher.Relay.DefaultWorksheet.AppendInvariantEntry("Bad", "Nosuch*5", null, null);
+                Assert.NotNull(oForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, false));
+                oForm.PSDispatcher.CreateNewRelay(false);
+                oForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sPsx) }, EFileOpenType.UseDefault, true);
+                Assert.Null(oForm.PSDispatcher.TestPlan);
+                // Relay > Test plans > Show errors
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oPlans.Controls.Find("lnkShowErrors", true)[0], new object[] { EventArgs.Empty });
+                Dispose(oForm);
+                return true;
+            });
+            File.Delete(sPsx);
+            Assert.Equal(new[] { "Bad" }, cListed);
         }
 
         [Fact]

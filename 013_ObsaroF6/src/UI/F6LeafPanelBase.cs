@@ -835,6 +835,8 @@ namespace Obsaro.F6.UI
         {
             List<FormulaErrorInfo> cInfos = new List<FormulaErrorInfo>();
             AddFormulaErrorsInRelay(cInfos, oRelay);
+            // a relay opened with no plan open has only its own errors
+            if (oTestPlan == null) return cInfos;
             AddAllFormulaErrorsInTestPlan(cInfos, oTestPlan);
             
             foreach (TestBase t in oTestPlan.Tests)

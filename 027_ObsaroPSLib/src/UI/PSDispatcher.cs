@@ -1218,7 +1218,8 @@ namespace Obsaro.PSLib.UI
 
 		/// <summary>
 		/// Reads the settings file the import options name into the relay: the global settings when
-		/// ixGroup is negative, else those of group ixGroup.
+		/// ixGroup is negative, else those of group ixGroup. With Clear existing ticked, the settings
+		/// already there are removed first.
 		/// </summary>
 		public void ReadSettingsFile(SettingsImportOptionsDialog oOptions, int ixGroup)
 		{
@@ -1227,6 +1228,8 @@ namespace Obsaro.PSLib.UI
 			SettingsSnapshot oSnapshot = ReadSettingsToSnapshot(oOptions, ixGroup, oOptions.SettingsFileName);
 			if (oSnapshot == null)
 				return;
+			if (oOptions.ImportOptionsInfo.ClearExisting)
+				m_oRelay.ClearActiveNonRCESettings(ixGroup, false);
 			m_oRelay.Settings.CopySettingFromSnapshot(m_oRelay, oSnapshot, ixGroup);
 			IsModelChanged = true;
 		}
