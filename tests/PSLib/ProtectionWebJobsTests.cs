@@ -299,12 +299,15 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
-        public void SaveRelayToProtectionWebUploadsTheOpenRelay()
+        public void SaveRelayToProtectionWebUploadsTheOpenRelayAndOpensTheServersCopy()
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
             {
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
-                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(Path.Combine(m_sFolder, "bay7.psx"), false, true, false);
+                // named, saved as the Save button saves it: its package stays open
+                oMainForm.PSDispatcher.Relay.OldNameplates.Relay.Name = "Bay 7";
+                string sPath = Path.Combine(m_sFolder, "bay7.psx");
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPath, false, false, false);
                 // the database dialog answered OK, the status dialog closed once its upload has ended
                 string sStatus = null;
                 var oTimer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -340,6 +343,11 @@ namespace Obsaro.Tests.PSLib
                 oHelper.SelectedDownloadDB = oHelper.GetDatabases(out bNew).Single();
                 Assert.Single(oHelper.GetDownloadFiles(false, true));
                 Assert.Equal(Obsaro.PSLib.LocalizedStrings.SR.PWebBulkUpload_OK, sStatus);
+                // the file holds the copy the server handed back, the relay is open from it and is saved again
+                string sVersion = RelayIOHelper.OpenRelayFile(new MemoryStream(File.ReadAllBytes(sPath))).PSWebVersion;
+                Assert.False(string.IsNullOrEmpty(sVersion));
+                Assert.Equal(sVersion, oMainForm.PSDispatcher.Relay.PSWebVersion);
+                Assert.True(oMainForm.PSDispatcher.SaveRelay(false, false));
                 oHelper.Disconnect();
                 SuiteHost.WindowWorkEnded(oMainForm);
             }

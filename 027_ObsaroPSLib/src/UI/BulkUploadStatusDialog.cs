@@ -681,12 +681,13 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
   /// <param name="oRD">The relay descriptor of the local file</param>
   /// <param name="abPsx">The PSX content to write</param>
   private void UpdateLocalPsx(RelayDescriptor oRD, byte[] abPsx) {
-    File.WriteAllBytes(oRD.FullPath, abPsx);
-    // The paths are compared with ordinal, case-sensitive string equality; a match reopens the
-    // active relay when the dialog closes, since its file was replaced on disk.
+    // The paths are compared with ordinal, case-sensitive string equality; a match releases the
+    // active relay's package before its file is replaced on disk, and reopens it when the dialog closes.
     if (m_oDispatcher.Relay.IOHelper.RelayDescriptor != null && oRD.FullPath == m_oDispatcher.Relay.IOHelper.RelayDescriptor.FullPath) {
+      m_oDispatcher.Relay.IOHelper.ClosePackage();
       m_bReloadActiveRelay = true;
     }
+    File.WriteAllBytes(oRD.FullPath, abPsx);
   }
 
   private void InitializeGrid() {

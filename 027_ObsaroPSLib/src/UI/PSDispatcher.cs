@@ -329,13 +329,14 @@ namespace Obsaro.PSLib.UI
 
 		/// <summary>
 		/// Opens a relay file, or a test plan inside one; bNavigateTo shows the plan's first test.
+		/// ReOpen (Replace) given the open relay's file opens it anew.
 		/// </summary>
 		public bool OpenFile(IFileDescriptor oFile, EFileOpenType eOpenType, bool bNavigateTo)
 		{
 			TestPlanDescriptor oPlanDescriptor = oFile as TestPlanDescriptor;
 			string sPath = (oPlanDescriptor != null) ? oPlanDescriptor.PackagePath : oFile.FullPath;
 
-			if (string.Compare(sPath, PackagePath, true) != 0)
+			if (string.Compare(sPath, PackagePath, true) != 0 || (eOpenType == EFileOpenType.ReOpen && oPlanDescriptor == null))
 			{
 				if (eOpenType != EFileOpenType.InitMergeForView && !QuerySaveRelay(true))
 					return false;
