@@ -62,8 +62,9 @@ namespace Syncfusion.Windows.Forms.Tools
 		public PopupControlContainer PopupContainer { get { return m_oPopupContainer; } }
 
 		/// <summary>
-		/// Shown in the popup in place of the item list; until the first drop-down it stays where its form
-		/// put it (027's upload panel adds its database tree beside its controls).
+		/// Shown in the popup in place of the item list, also when its form hid it (027's query control hides
+		/// its database tree); until the first drop-down it stays where its form put it (027's upload panel adds
+		/// its database tree beside its controls).
 		/// </summary>
 		public Control PopupControl
 		{
@@ -136,6 +137,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				: Math.Max(1, Math.Min(m_lstItems.Items.Count, MaxDropDownItems)) * m_lstItems.ItemHeight + 4;
 			m_oPopupContainer.Size = new Size(Math.Max(Width, DropDownWidth), iHeight);
 			oContent.Dock = DockStyle.Fill;
+			oContent.Visible = true;
 			m_oPopupContainer.ShowPopup(PointToScreen(new Point(0, Height)));
 		}
 	}
