@@ -72,16 +72,35 @@ namespace Obsaro.Tests.TransWin
                 };
                 oAnswer.Start();
                 for (int i = 0; i < 2; i++)
-                {
-                    Assert.True(m_oForm.TWDispatcher.RunImmediate());
-                    UiHost.Pump(300);
-                    Application.OpenForms.OfType<TestProgressForm>().Single().Button.PerformClick();
-                    Assert.True(UiHost.PumpUntil(() => !m_oForm.TWDispatcher.RunningTest, 20000));
-                }
+                    Record();
             }
 
             Assert.Empty(cMessages);
             Assert.True(m_oForm.TWDispatcher.Test.RecordingModel.HasResults);
+        }
+
+        /// <summary>
+        /// A second, shorter recording in the window: the results plot shows its samples, not the
+        /// first recording's.
+        /// </summary>
+        [Fact]
+        public void TheResultsPlotShowsTheSecondRecording()
+        {
+            Record();
+            m_oForm.TWDispatcher.Test.RecordingModel.Duration = 25000;
+            Record();
+
+            RecordedSignals oPlot = (RecordedSignals)m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestResults, ESharedTestResultsTab.Plots);
+            Assert.Equal(m_oForm.TWDispatcher.Test.RecordingModel.SampleCount, oPlot.SignalControl.PlotModel.MaxSampleCount);
+        }
+
+        /// <summary>Run, then the progress button (Stop) collects the recording.</summary>
+        private void Record()
+        {
+            Assert.True(m_oForm.TWDispatcher.RunImmediate());
+            UiHost.Pump(300);
+            Application.OpenForms.OfType<TestProgressForm>().Single(o => o.Owner == m_oForm).Button.PerformClick();
+            Assert.True(UiHost.PumpUntil(() => !m_oForm.TWDispatcher.RunningTest, 20000));
         }
     }
 }

@@ -302,6 +302,26 @@ namespace Obsaro.Tests.TransWin
         }
 
         /// <summary>
+        /// The second button on a state's header (after its remove button) inserts a new state
+        /// after that one.
+        /// </summary>
+        [Fact]
+        public void AStatesHeaderInsertsAStateAfterIt()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            typeof(GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { 3, 1, 0 });
+            State oSecond = Dispatcher.Test.States[1];
+
+            Rectangle r = oGrid.RangeInfoToRectangle(GridRangeInfo.Cell(3, 9));
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Right - Obsaro.Preferences.StylePreferences.GridButtonCellWidth / 2, r.Top + r.Height / 2, 0) });
+
+            Assert.Equal(3, Dispatcher.Test.States.Count);
+            Assert.Same(oSecond, Dispatcher.Test.States[2]);
+        }
+
+        /// <summary>
         /// A state added on the states summary gives every state a new phasor; the phasors of the
         /// earlier build leave the grid, so none is shown over the ones the cells now hold.
         /// </summary>

@@ -712,6 +712,9 @@ namespace Obsaro.TransWin.Shared
                 m_oMainForm.HideProgressPanel();
                 StopInstrument();
 
+                // A TransWin test keeps no test run, so its last-run stamp never changes: the
+                // results plot is rebuilt for each run's recording by this flag.
+                Test.ForceRecordedSignalsPlotRebuild = true;
                 NotifyModelChanged(true);
 
                 // Add report of any abnormal test termination    

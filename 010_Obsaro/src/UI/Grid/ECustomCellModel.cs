@@ -57,7 +57,7 @@ namespace Obsaro.UI.Grid
 		CloseXButton = RemoveItemCellModel,
 		RemoveButton = RemoveItemCellModel,
 		ListRemoveButton = RemoveItemCellModel,
-		RemovableText = RemoveItemCellModel,
+		RemovableText = DeleteInsertButtons,
 		ListAppendButton = AddItemCellModel,
 		AddableString = AddItemCellModel,
 		AddRemoveCombo = AddRemoveItemCellModel,
