@@ -125,6 +125,24 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void EachSessionsStopEndsIt()
+        {
+            using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                ControlPanelOverview oPanel = OpenControlPanel(oForm);
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.Empty(Messages(() => oPanel.Connect()));
+                    // the progress panel's Stop, as the user presses it
+                    Application.OpenForms.OfType<TestProgressForm>().Single(f => f.Owner == oForm).Button.PerformClick();
+                    UiHost.Pump(300);
+                    Assert.False(oForm.PSDispatcher.Relay.StandaloneCPTest.IsConnected);
+                    Assert.True(oForm.IsUIEnabled);
+                }
+            }
+        }
+
+        [Fact]
         public void MeteringTickedButNotSetUpReadsTheMeterWhileConnected()
         {
             using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))

@@ -661,11 +661,12 @@ namespace Obsaro.PSLib.UI {
             if (PSDispatcher.Test is Obsaro.F6.Model.GenericResponseTest && ((Obsaro.F6.Model.GenericResponseTest)PSDispatcher.Test).RampMode == ERampMode.Manual) {
                 PSDispatcher.HandleCreepEvent(ECreepAction.BackToZero);
             }
-            // The standalone control panel's session ends with the stop of its progress panel.
+            base.HandleStopTest();
+            // The standalone control panel's session ends with the stop of its progress panel
+            // (after the base, whose disabled stop button the disconnect enables again).
             if (PSDispatcher.IsStandaloneCPRunning) {
                 ((ControlPanelOverview)this.FindInnerTabPanelBySelectors(EPSMainTabs.StandaloneControlPanel, ECommonInnerTabs.Overview)).Disconnect();
             }
-            base.HandleStopTest();
         }
 
         private void ProtSuiteMainFormBase_KeyDown(object sender, KeyEventArgs e) {
