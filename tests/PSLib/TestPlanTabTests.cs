@@ -244,6 +244,22 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TheNavigatorGoesFromAStepsRecordingTabToADocumentStep()
+        {
+            Dispatcher.InsertTests(EPSTestStepType.ResponseTest, -1);
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+            Dispatcher.SelectTestAt(0, true);
+            Assert.NotNull(m_oForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Recording, true, true));
+            UiHost.Pump(200);
+
+            Controls(m_oForm).OfType<TestNavigator>().Single().Controls.Find("btnNext", false).OfType<Button>().Single().PerformClick();
+            UiHost.Pump(300);
+
+            Assert.IsType<DocumentsStep>(Dispatcher.Test);
+            Assert.Empty(m_cMessages);
+        }
+
+        [Fact]
         public void APlanIsRemovedFromThePlansListOnceTheUserConfirms()
         {
             Dispatcher.HandleEditAction(null, EEditHint.AppendNewPlan);

@@ -190,8 +190,10 @@ namespace Obsaro.PSLib.UI
 
 		public override void NotifyModelResync(bool bResyncCurrentPanel)
 		{
-			base.NotifyModelResync(bResyncCurrentPanel);
+			// the panels of the selected test's kind are put on the tabs first, so the panel
+			// resynced is one of its own (another kind's panel can't show it)
 			AdjustTabDynamics();
+			base.NotifyModelResync(bResyncCurrentPanel);
 		}
 
 		public void AdjustTabDynamics()
