@@ -322,6 +322,26 @@ namespace Obsaro.Tests.TransWin
         }
 
         /// <summary>
+        /// A click on a state's header text on the states summary opens State Details on that
+        /// state, showing its own values.
+        /// </summary>
+        [Fact]
+        public void AStatesHeaderTextOpensItsDetailsWithItsValues()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            typeof(GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { 3, 1, 0 });
+            ((TwStateSimulationState)Dispatcher.Test.States[1]).SourceStateValues[0].Amplitude = 20;
+
+            Rectangle r = oGrid.RangeInfoToRectangle(GridRangeInfo.Cell(3, 13));
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Left + 4, r.Top + r.Height / 2, 0) });
+
+            Control oDetails = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ETestPlanTab.Details, false);
+            Assert.StartsWith("20", Find<BoundGrid>(oDetails, "grdSources")[4, 7].FormattedText);
+        }
+
+        /// <summary>
         /// A state added on the states summary gives every state a new phasor; the phasors of the
         /// earlier build leave the grid, so none is shown over the ones the cells now hold.
         /// </summary>

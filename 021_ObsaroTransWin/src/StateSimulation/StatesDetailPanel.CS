@@ -576,7 +576,10 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 	public void  SelectState( int ixState )
 	{
 		if( ixState >= 0 )
+		{
 			this.statesDetailsNavigator1.CurrentState = ixState;
+			ChangeState( ixState );
+		}
 	}
 
 	public void  GotoSummary( int ixState )
