@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.Protocol;
+using Obsaro.F6.UI;
 using Obsaro.PSLib.UI;
 using Obsaro.Tests.UI;
 using Obsaro.UI.Grid;
@@ -160,6 +161,38 @@ namespace Obsaro.Tests.PSLib
 
                 oPanel.Disconnect();
                 Assert.False(oCP.IsConnected);
+            }
+        }
+
+        [Fact]
+        public void AControlPanelStepAddedToThePlanRunsAtTheRelaysFrequency()
+        {
+            using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                oForm.PSDispatcher.Relay.NominalFrequency.CurrentValue = 50;
+                // the steps grid's add-step menu: Instrument group > Control panel > empty
+                oForm.PSDispatcher.InsertTests(ECreateCPTest.Empty, -1);
+
+                ControlPanelStep oStep = (ControlPanelStep)oForm.PSDispatcher.Test;
+                Assert.Equal(50, oStep.BaseFrequency.CurrentValue);
+                Assert.All(oStep.SourceInfos, o => Assert.Equal(50, o.Frequency.CurrentValue));
+            }
+        }
+
+        [Fact]
+        public void TheMeteringTabShowsTheTransducersResponseAndSettleTimes()
+        {
+            using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                ControlPanelOverview oPanel = OpenControlPanel(oForm);
+                ((CheckBox)typeof(ControlPanelOverview).GetField("chkMeteringEnabled", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oPanel)).Checked = true;
+                Control oSetup = oForm.FindInnerTabPanelBySelectors(EPSMainTabs.StandaloneControlPanel, EControlPanelTabs.Metering, true, true);
+                UiHost.Pump(300);
+
+                // the relay's transducer: 0.5 s to respond, 1.5 s to settle (an analog meter's rows 6 and 7)
+                BoundGrid oGrid = (BoundGrid)typeof(ControlPanelMeterSetupPanel).GetField("grid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSetup);
+                Assert.Equal("500", oGrid[6, 2].Text);
+                Assert.Equal("1500", oGrid[7, 2].Text);
             }
         }
     }

@@ -124,7 +124,7 @@ namespace Obsaro.F6.Model
                 m_oResponseTime_ms.CopyFrom(value);
             }
         }
-        private readonly FormulaHolderTime m_oResponseTime_ms = new FormulaHolderTime("ResponseTime");
+        private readonly FormulaHolderTime m_oResponseTime_ms = new FormulaHolderTime("ResponseTime", EDisplayUnitsTime.Milliseconds);
 
         [System.Xml.Serialization.XmlElement("settle-time-ms")]
         public FormulaHolderTime SettleTime_ms
@@ -138,7 +138,7 @@ namespace Obsaro.F6.Model
                 m_oSettleTime_ms.CopyFrom(value);
             }
         }
-        private readonly FormulaHolderTime m_oSettleTime_ms = new FormulaHolderTime("SettleTime");
+        private readonly FormulaHolderTime m_oSettleTime_ms = new FormulaHolderTime("SettleTime", EDisplayUnitsTime.Milliseconds);
 
         #region override target device members
         public virtual void InitializeManualEntry() { }

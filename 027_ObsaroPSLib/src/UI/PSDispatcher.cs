@@ -813,6 +813,8 @@ namespace Obsaro.PSLib.UI
 				return new GenericResponseTest { ProtestMacro = (EProtestGRT)oTestKind };
 			if (oTestKind is EPmuTest)
 				return PmuTestBase.MakePMUTest((EPmuTest)oTestKind, oRelay, oRelay.PMUInfo.DefaultResponseTime.CurrentValueInSeconds);
+			if (oTestKind is ECreateCPTest)
+				return ControlPanelStep.CreateNewTest(oRelay, (ECreateCPTest)oTestKind == ECreateCPTest.Default ? TestPlanBase.SessionF6Preferences.DefaultCPTest : null);
 			if (!(oTestKind is EPSTestStepType))
 				return null;
 			switch ((EPSTestStepType)oTestKind)
@@ -839,7 +841,7 @@ namespace Obsaro.PSLib.UI
 				case EPSTestStepType.ExternalProgram: return new ExternStep();
 				case EPSTestStepType.PDFStep: return new PdfStep();
 				case EPSTestStepType.BatteryStep: return new BatteryStep();
-				case EPSTestStepType.ControlPanel: return new ControlPanelStep();
+				case EPSTestStepType.ControlPanel: return ControlPanelStep.CreateNewTest(oRelay);
 				case EPSTestStepType.RecordOnly: return new RecordOnlyStep();
 				case EPSTestStepType.Harmonic: return new HarmonicsTest();
 				case EPSTestStepType.ROCOF: return RateOfChangeTest(EActionType.Freq);
