@@ -298,14 +298,17 @@ namespace Obsaro.Tests.PSLib
             oHelper.Disconnect();
         }
 
-        [Fact]
-        public void SaveRelayToProtectionWebUploadsTheOpenRelayAndOpensTheServersCopy()
+        [Theory]
+        [InlineData("Bay 7", "Bay 7")]
+        [InlineData(null, "bay7")]
+        public void SaveRelayToProtectionWebUploadsTheOpenRelayAndOpensTheServersCopy(string sName, string sNameUploaded)
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
             {
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
-                // named, saved as the Save button saves it: its package stays open
-                oMainForm.PSDispatcher.Relay.OldNameplates.Relay.Name = "Bay 7";
+                // named, or left with its default name (the upload names it after its file), saved as the Save button saves it: its package stays open
+                if (sName != null)
+                    oMainForm.PSDispatcher.Relay.OldNameplates.Relay.Name = sName;
                 string sPath = Path.Combine(m_sFolder, "bay7.psx");
                 oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPath, false, false, false);
                 // the database dialog answered OK, the status dialog closed once its upload has ended
@@ -347,6 +350,7 @@ namespace Obsaro.Tests.PSLib
                 string sVersion = RelayIOHelper.OpenRelayFile(new MemoryStream(File.ReadAllBytes(sPath))).PSWebVersion;
                 Assert.False(string.IsNullOrEmpty(sVersion));
                 Assert.Equal(sVersion, oMainForm.PSDispatcher.Relay.PSWebVersion);
+                Assert.Equal(sNameUploaded, oMainForm.PSDispatcher.Relay.OldNameplates.Relay.Name);
                 Assert.True(oMainForm.PSDispatcher.SaveRelay(false, false));
                 oHelper.Disconnect();
                 SuiteHost.WindowWorkEnded(oMainForm);

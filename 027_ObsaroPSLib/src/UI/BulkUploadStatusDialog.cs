@@ -501,6 +501,13 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
         m_sRelativePath = string.Empty;
       }
 
+      // The paths are compared with ordinal, case-sensitive string equality; a match releases the
+      // active relay's package before its file is uploaded (the upload names a relay left with its
+      // default name in the file) and replaced on disk, and reopens it when the dialog closes.
+      if (m_oDispatcher.Relay.IOHelper.RelayDescriptor != null && sPkgPath == m_oDispatcher.Relay.IOHelper.RelayDescriptor.FullPath) {
+        m_oDispatcher.Relay.IOHelper.ClosePackage();
+        m_bReloadActiveRelay = true;
+      }
       // merge the changes; provide the user an opportunity to version and overwrite
       SavePsxResponse oResponse = this.m_oHelper.UploadPackage(targetDb, sPkgPath, m_sRelativePath, m_sUploadComment, EConcurrencyStrategy.UploadAndMerge);
       if (oResponse == null) {
@@ -681,12 +688,6 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
   /// <param name="oRD">The relay descriptor of the local file</param>
   /// <param name="abPsx">The PSX content to write</param>
   private void UpdateLocalPsx(RelayDescriptor oRD, byte[] abPsx) {
-    // The paths are compared with ordinal, case-sensitive string equality; a match releases the
-    // active relay's package before its file is replaced on disk, and reopens it when the dialog closes.
-    if (m_oDispatcher.Relay.IOHelper.RelayDescriptor != null && oRD.FullPath == m_oDispatcher.Relay.IOHelper.RelayDescriptor.FullPath) {
-      m_oDispatcher.Relay.IOHelper.ClosePackage();
-      m_bReloadActiveRelay = true;
-    }
     File.WriteAllBytes(oRD.FullPath, abPsx);
   }
 
