@@ -265,7 +265,7 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
   }
 
   /// <summary>
-  /// Handle the form closed event by disposing the child dialogs and reopening the active relay if it was overwritten.
+  /// Handle the form closed event by disposing the child dialogs and reopening the active relay if its package was released for the upload.
   /// </summary>
   /// <param name="e">Argument object</param>
   protected override void OnClosed(EventArgs e) {
