@@ -5,6 +5,7 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using F6TestSet;
+using Obsaro.F6.Model;
 using Obsaro.F6.UI;
 using Obsaro.IO;
 using Obsaro.Tests.UI;
@@ -60,17 +61,8 @@ namespace Obsaro.Tests.TransWin
         public void ASecondRecordingIsCollectedWithTheProgressButtonAsTheFirst()
         {
             List<string> cMessages = new List<string>();
-            using (Timer oAnswer = new Timer { Interval = 100 })
+            using (AnswerDialogs(cMessages))
             {
-                oAnswer.Tick += delegate
-                {
-                    foreach (Form oDialog in Application.OpenForms.Cast<Form>().Where(o => o.Modal).ToArray())
-                    {
-                        cMessages.Add(oDialog.Text);
-                        oDialog.Close();
-                    }
-                };
-                oAnswer.Start();
                 for (int i = 0; i < 2; i++)
                     Record();
             }
@@ -92,6 +84,42 @@ namespace Obsaro.Tests.TransWin
 
             RecordedSignals oPlot = (RecordedSignals)m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestResults, ESharedTestResultsTab.Plots);
             Assert.Equal(m_oForm.TWDispatcher.Test.RecordingModel.SampleCount, oPlot.SignalControl.PlotModel.MaxSampleCount);
+        }
+
+        /// <summary>
+        /// After a run collected with the progress button, a run that collects after waiting shows
+        /// Stop too, and a press stops it at once (its wait reads no collect request).
+        /// </summary>
+        [Fact]
+        public void AWaitingRunAfterACollectedOneShowsStopAndAPressStopsIt()
+        {
+            using (AnswerDialogs(new List<string>()))
+            {
+                Record();
+                ((RecordingTest)m_oForm.TWDispatcher.Test).RecordingRunMode = ERecordingRunMode.Delay;
+                Assert.True(m_oForm.TWDispatcher.RunImmediate());
+                UiHost.Pump(300);
+                Button oButton = Application.OpenForms.OfType<TestProgressForm>().Single(o => o.Owner == m_oForm).Button;
+                Assert.Equal(CysaRo.LocalizedStrings.SR.BtnStop, oButton.Text);
+                oButton.PerformClick();
+                Assert.True(UiHost.PumpUntil(() => !m_oForm.TWDispatcher.RunningTest, 5000));
+            }
+        }
+
+        /// <summary>A started timer that closes each modal dialog, noting its title.</summary>
+        private static Timer AnswerDialogs(List<string> cMessages)
+        {
+            Timer oAnswer = new Timer { Interval = 100 };
+            oAnswer.Tick += delegate
+            {
+                foreach (Form oDialog in Application.OpenForms.Cast<Form>().Where(o => o.Modal).ToArray())
+                {
+                    cMessages.Add(oDialog.Text);
+                    oDialog.Close();
+                }
+            };
+            oAnswer.Start();
+            return oAnswer;
         }
 
         /// <summary>Run, then the progress button (Stop) collects the recording.</summary>

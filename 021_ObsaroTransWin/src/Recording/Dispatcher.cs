@@ -91,11 +91,9 @@ namespace Obsaro.TransWin.Recording
 			// three, so each run must end there or handlers pile up.
 			if ( !base.RunImmediate() )
 				return false;
-            // In Manual mode the run waits for Proceed: each run's progress button is Stop, which collects.
-            if (RETest.RecordingRunMode == ERecordingRunMode.Manual)
-            {
-                MainForm.SetProgressButton(EProgressButton.Stop);
-            }
+            // Each run's progress button is Stop: in Manual mode, whose run waits for Proceed, it
+            // collects; in Delay mode, whose run collects by itself, it cancels the waiting run.
+            MainForm.SetProgressButton(EProgressButton.Stop);
             m_oInstrument.OperationComplete += new OperationCompleteEventHandler( OperationComplete );
 			m_oInstrument.NewInstrumentState += new InstrumentStateChangedEventHandler( InstrumentStateChanged );
             m_oInstrument.NewRecordingState += new RecordingStateChangedEventHandler(RecordingStateChanged);

@@ -165,12 +165,13 @@ namespace Obsaro.TransWin.Recording
         #region Overridden Methods
 
         /// <summary>
-        /// In recording mode the Stop button ends the capture by collecting the recorded data, then
-        /// resets the button to Play; every other state falls back to the base behaviour.
+        /// In a Manual-mode recording the Stop button ends the capture by collecting the recorded
+        /// data, then resets the button to Play; every other state (a Delay-mode run, which reads
+        /// no Proceed) falls back to the base behaviour, which stops the run.
         /// </summary>
         protected override void progressButton_Click(object sender, EventArgs e)
         {
-            if (m_oProgressPanel.ButtonType == EProgressButton.Stop)
+            if (m_oProgressPanel.ButtonType == EProgressButton.Stop && ((Dispatcher)m_oDispatcher).RETest.RecordingRunMode == Obsaro.F6.Model.ERecordingRunMode.Manual)
             {
                 ((Dispatcher)m_oDispatcher).CollectRecordingData();
                 // Without this reset the button would stay on Stop after the data is collected.
