@@ -138,6 +138,27 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AStatesHeaderTextOnItsSummaryOpensItsDetailsWithItsValues()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.StateSimulation))
+            {
+                StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.Test;
+                StateSimulationState oSecond = (StateSimulationState)oTest.States[0].Clone();
+                oSecond.SourceStateInfos[0].Amplitude.CurrentValue = 20;
+                oTest.InsertStateAt(1, oSecond);
+                BoundGrid oSources = GridOf(oMainForm, ESSimTabs.Details, "grdSources");
+                BoundGrid oGrid = GridOf(oMainForm, ESSimTabs.StateSummary, "grid1");
+
+                System.Drawing.Rectangle r = oGrid.RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(3, 12));
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Left + 4, r.Top + r.Height / 2, 0) });
+                Pump();
+
+                Assert.StartsWith("20", oSources[4, (int)ESrcCols.ColAmplitude].FormattedText);
+            }
+        }
+
+        [Fact]
         public void DifferentialPlotsPresetTapTypedInItsOverviewReachesTheTest()
         {
             using (PSMainForm oMainForm = WithNewTest(EProtestGRT.PLOTII))

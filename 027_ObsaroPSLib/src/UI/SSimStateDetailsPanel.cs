@@ -706,7 +706,10 @@ namespace Obsaro.PSLib.UI
     {
       // A negative index is ignored, so the navigator keeps its current state.
       if (ixState >= 0)
+      {
         statesDetailsNavigator1.CurrentState = ixState;
+        ChangeState(ixState);
+      }
     }
     
     /// <summary>
