@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -194,6 +195,38 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal("500", oGrid[6, 2].Text);
                 Assert.Equal("1500", oGrid[7, 2].Text);
             }
+        }
+
+        [Fact]
+        public void TheOverviewShowsThePulseDurationInMilliseconds()
+        {
+            using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                ControlPanelOverview oPanel = OpenControlPanel(oForm);
+                // the step/ramp/pulse grid's pulse duration: the panel's 100 ms, which its Pulse lasts
+                BoundGrid oGrid = (BoundGrid)typeof(ControlPanelOverview).GetField("gridStepRampPulse", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oPanel);
+                Assert.Equal("100", oGrid[6, 2].Text);
+            }
+        }
+
+        [Fact]
+        public void AControlPanelFileImportedFromTheAddStepMenuIsAddedToThePlan()
+        {
+            string sFile = Path.Combine(Path.GetTempPath(), "cp-" + Guid.NewGuid().ToString("N") + ".cpx");
+            new Obsaro.Tests.Licensing.DialogDriver().On("DialogForm", RelayTabTests.FileDialogAnswer(sFile)).On("DialogForm", RelayTabTests.FileDialogAnswer(sFile)).Run(() =>
+            {
+                using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    ControlPanelStep oCP = oForm.PSDispatcher.Relay.StandaloneCPTest;
+                    oCP.SourceInfos[0].Amplitude.CurrentValue = 67;
+                    oForm.PSDispatcher.SaveAsPsCpxFile(oCP);
+                    // the steps grid's add-step menu: Control panel > import a suite control panel file
+                    oForm.PSDispatcher.InsertTests(ECPFile.PSCP, -1);
+                    Assert.Equal(67, ((ControlPanelStep)oForm.PSDispatcher.Test).SourceInfos[0].Amplitude.CurrentValue);
+                }
+                return true;
+            });
+            File.Delete(sFile);
         }
     }
 }

@@ -121,7 +121,7 @@ namespace Obsaro.PSLib.UI
 		private void SetupPulseDurationCell()
 		{
 			this.gridStepRampPulse.SetTimeUnitsBinding(6, 2, this, null, CPTest,
-				"PulseDuration_ms", ETimeBindingUnits.Seconds_and_Cycles, ProtSuite.SessionF6Preferences,
+				"PulseDuration_ms", ETimeBindingUnits.Milliseconds_and_Cycles, ProtSuite.SessionF6Preferences,
 				CPTest.BaseFrequency.CurrentValue);
 
 			// 2013-07-10 GHI 312780 The original validation only used seconds, not cycles

@@ -740,6 +740,7 @@ namespace Obsaro.PSLib.UI
 				return;
 			}
 			ProtectionSuiteTestBase oTest = (oTestKind is EPlaybackFile) ? OpenPlaybackRecord((EPlaybackFile)oTestKind)
+				: (oTestKind is ECPFile) ? ((ECPFile)oTestKind == ECPFile.F6x ? OpenF6xFile() : OpenPsCpxFile())
 				: (oTestKind is ETransducerFunction) ? TransducerTestBase.CreateTest(m_oRelay, (ETransducerFunction)oTestKind) : CreateTest(oTestKind, m_oRelay);
 			if (oTest == null)
 				return;
