@@ -1,6 +1,7 @@
 // Part of the Microsoft.Reporting.WinForms stand-in: fills a report definition from its data sources and parameters.
 // It knows the plain subset of RDL that report definitions of this suite use: Textbox, Tablix/Table/List (header
-// rows once, detail rows per data row, Filters: Equal, In, NotEqual), Rectangle, Image (external or embedded file
+// rows once, detail rows per data row, Filters: Equal, In, NotEqual; a List grouped by its row hierarchy's Group repeats
+// once a group, its data regions reading the group's rows), Rectangle, Image (external or embedded file
 // name) and Subreport, with Visibility/Hidden; expressions are literals, Parameters!X.Value, Fields!X.Value, Globals!X
 // and "&" joins of them, with an optional leading Not.
 using System;
@@ -28,6 +29,8 @@ namespace Microsoft.Reporting.WinForms
       public Dictionary<string, string[]> Parameters;
       public ReportDataSourceCollection Sources;
       public int Depth;
+      public string GroupDataSet;
+      public List<object> GroupRows;
     }
 
     public RdlRenderer(LocalReport oReport, List<Warning> cWarnings)
@@ -103,7 +106,7 @@ namespace Microsoft.Reporting.WinForms
     {
       XNamespace ns = oScope.Def.Ns;
       string sDataSet = (string)oTablix.Element(ns + "DataSetName");
-      List<object> cRows = GetRows(oScope, sDataSet);
+      List<object> cRows = oScope.GroupRows != null && sDataSet == oScope.GroupDataSet ? oScope.GroupRows : GetRows(oScope, sDataSet);
       // A filter keeps the rows whose expression gives one of its values (Equal, In), or none of them (NotEqual).
       foreach (XElement oFilter in oTablix.Elements(ns + "Filters").Elements(ns + "Filter"))
       {
@@ -111,6 +114,17 @@ namespace Microsoft.Reporting.WinForms
         string sExpression = (string)oFilter.Element(ns + "FilterExpression");
         bool bNotEqual = (string)oFilter.Element(ns + "Operator") == "NotEqual";
         cRows = cRows.Where(r => asValues.Contains(Evaluate(oScope, sExpression, r, sDataSet)) != bNotEqual).ToList();
+      }
+
+      XElement oGroup = oTablix.Elements(ns + "TablixRowHierarchy").Descendants(ns + "GroupExpression").FirstOrDefault();
+      if (oGroup != null && oTablix.Element(ns + "ReportItems") != null)
+      {
+        foreach (IGrouping<string, object> g in cRows.GroupBy(r => Evaluate(oScope, oGroup.Value, r, sDataSet)))
+        {
+          var oGroupScope = new Scope { Def = oScope.Def, Parameters = oScope.Parameters, Sources = oScope.Sources, Depth = oScope.Depth, GroupDataSet = sDataSet, GroupRows = g.ToList() };
+          ProcessItems(oGroupScope, oTablix.Element(ns + "ReportItems"), g.First(), sDataSet, cBlocks);
+        }
+        return;
       }
 
       // Rows in document order; a row whose cells read no field is a header row, shown once.

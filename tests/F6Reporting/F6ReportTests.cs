@@ -154,19 +154,25 @@ namespace Obsaro.Tests.F6Reporting
             oPlan.InsertNewTest(oTest, 0);
             RelayIOHelper oHelper = new RelayIOHelper(oRelay);
             oHelper.InsertTestPlan(oPlan, -1);
+            // a second plan: its sections come under it, as the first plan's under the first
+            ProtectionSuiteTestPlan oPlan2 = new ProtectionSuiteTestPlan { Label = "Maintenance", Relay = oRelay };
+            DocumentsStep oStep = new DocumentsStep { Label = "Wiring check" };
+            oPlan2.Tests.Add(oStep);
+            oHelper.InsertTestPlan(oPlan2, -1);
             string sRelayFile = Path.Combine(m_sFolder, "relay.psx");
             Assert.NotNull(oHelper.SaveRelay(sRelayFile, false, true, false));
             string sHtml = Path.Combine(m_sFolder, "details.html");
 
             F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oTest.Id, sHtml);
-            // the test has not run yet: no run of it is chosen
-            oParms.Selection.RemoveAt(1);
+            // the tests have not run yet: no run of them is chosen
+            oParms.Selection[1] = new SelectedItem(oParms.Sources[0], oStep.Id, null);
 
             new ReportEngine().RunReport(oParms);
 
             string sText = File.ReadAllText(sHtml);
             Assert.Contains("Northwind Relays", sText);
             Assert.Contains("PREFAULT", sText);
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(sText, "Tests summary").Count);
         }
 
         [Fact]
