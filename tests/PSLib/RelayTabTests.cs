@@ -232,6 +232,35 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TextSettingsReadTwiceFromOneFileUpdateTheSettingsAlreadyThere()
+        {
+            string sGlobal = Path.Combine(Path.GetTempPath(), "r4-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(sGlobal, "CTR,600\nPTR,2000\n");
+            Action<Form> Answer = f =>
+            {
+                Obsaro.F6.UI.SettingsImportOptionsDialog oDialog = (Obsaro.F6.UI.SettingsImportOptionsDialog)f;
+                oDialog.ImportOptionsInfo.SelectedColumns.AddRange(new[] { Obsaro.F6.LocalizedStrings.SR.RelaySettingsColumn_Symbol, Obsaro.F6.LocalizedStrings.SR.RelaySettingsColumn_Value });
+                oDialog.WriteOptionsToControls(oDialog.ImportOptionsInfo);
+                oDialog.SettingsFileName = sGlobal;
+                DialogDriver.Click(f, "btnImport");
+            };
+            string[] asSymbols = null;
+            new DialogDriver().On("SettingsImportOptionsDialog", Answer).On("SettingsImportOptionsDialog", Answer).Run(() =>
+            {
+                // Relay > Settings > Read > Text global twice, Clear existing unticked
+                PSMainForm oForm = MainWindow();
+                SettingsPanel oSettings = DeviceLeaf<SettingsPanel>(oForm, EDeviceTabs.Settings);
+                for (int i = 0; i < 2; i++)
+                    typeof(SettingsPanel).GetMethod("ImportCsv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oSettings, new object[] { true });
+                asSymbols = oForm.PSDispatcher.Relay.GetNonRCENode(-1).Settings.Select(o => o.Symbol).ToArray();
+                Dispose(oForm);
+                return true;
+            });
+            File.Delete(sGlobal);
+            Assert.Equal(new[] { "CTR", "PTR" }, asSymbols);
+        }
+
+        [Fact]
         public void ARelaySavedIsListedByTheFilesTabAndOpensFromIt()
         {
             string sPsx = null;

@@ -283,7 +283,7 @@ namespace Obsaro.F6.Model
 
             if (!string.IsNullOrEmpty(sBaseId))
             {
-                oSetting.UniqueID = oRelay.UniqueSettingId(sBaseId, ixTargetSettingsGroup == -1);
+                oSetting.UniqueID = sBaseId;
                 return true;
             }
 
