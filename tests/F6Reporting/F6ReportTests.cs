@@ -166,13 +166,21 @@ namespace Obsaro.Tests.F6Reporting
             F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oTest.Id, sHtml);
             // the tests have not run yet: no run of them is chosen
             oParms.Selection[1] = new SelectedItem(oParms.Sources[0], oStep.Id, null);
+            // a second relay file in the same report: its nameplate comes with its own plan (the one with a chosen test)
+            oRelay.OldNameplates.Relay.Manufacturer = "Contoso Relays";
+            string sRelayFile2 = Path.Combine(m_sFolder, "relay2.psx");
+            Assert.NotNull(oHelper.SaveRelay(sRelayFile2, false, true, false));
+            ReportFileSource oSource2 = new ReportFileSource { Filename = sRelayFile2, Name = "relay2" };
+            oParms.Sources.Add(oSource2);
+            oParms.Selection.Add(new SelectedItem(oSource2, oTest.Id, null));
 
             new ReportEngine().RunReport(oParms);
 
             string sText = File.ReadAllText(sHtml);
             Assert.Contains("Northwind Relays", sText);
             Assert.Contains("PREFAULT", sText);
-            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(sText, "Tests summary").Count);
+            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(sText, "Tests summary").Count);
+            Assert.InRange(sText.IndexOf("Contoso Relays"), sText.LastIndexOf("Wiring check"), sText.LastIndexOf("PREFAULT"));
         }
 
         [Fact]
