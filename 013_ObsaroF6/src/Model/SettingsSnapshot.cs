@@ -171,7 +171,7 @@ namespace Obsaro.F6.Model
                 bool bAllowToAdd = string.IsNullOrEmpty(oSrcSetting.UniqueID);
                 if (bAllowToAdd)
                 {
-                    bAllowToAdd = !GenerateUniqueIdFromNameOrSymbol(oRelay, ixGroupNumber, oSrcSetting);
+                    bAllowToAdd = !GenerateUniqueIdFromNameOrSymbol(oSrcSetting);
                 }
                 if (bAllowToAdd)
                 {
@@ -277,7 +277,7 @@ namespace Obsaro.F6.Model
             oNewSetting.Value = oSetting.Value;
         }
 
-        private bool GenerateUniqueIdFromNameOrSymbol(Relay oRelay, int ixTargetSettingsGroup, Setting oSetting)
+        private bool GenerateUniqueIdFromNameOrSymbol(Setting oSetting)
         {
             string sBaseId = !string.IsNullOrEmpty(oSetting.FullName) ? oSetting.FullName : oSetting.Symbol;
 
