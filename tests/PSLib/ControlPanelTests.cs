@@ -49,7 +49,7 @@ namespace Obsaro.Tests.PSLib
             {
                 foreach (Form oBox in Application.OpenForms.OfType<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    cMessages.Add(oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox) as string);
+                    cMessages.Add(MessageText(oBox));
                     oBox.Close();
                 }
             };
@@ -63,6 +63,32 @@ namespace Obsaro.Tests.PSLib
                 oUser.Dispose();
             }
             return cMessages;
+        }
+
+        private static string MessageText(Form oBox)
+        {
+            return oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox) as string;
+        }
+
+        /// <summary>A file of tests/Data/PSLib for the f6xImport stand-in (stubs/F6xImport).</summary>
+        private static string F6xFile(string sName)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PSLib", sName);
+        }
+
+        /// <summary>
+        /// The step ControlPanel.f6x gives: VA 67 V at 0°, VB 67 V at -120°, IA 5 A at -30°, the trigger Trip on
+        /// input 1 and a timer it starts.
+        /// </summary>
+        private static void AssertControlPanelF6x(ControlPanelStep oStep)
+        {
+            Assert.Equal(new[] { "VA", "VB", "IA" }, oStep.Sources.Select(o => o.ChannelID));
+            Assert.Equal(new[] { 67.0, 67, 5 }, oStep.SourceInfos.Select(o => o.Amplitude.CurrentValue));
+            Assert.Equal(new[] { 0.0, -120, -30 }, oStep.SourceInfos.Select(o => o.Phase.CurrentValue));
+            CPSimpleTrigger oTrip = (CPSimpleTrigger)oStep.Triggers.Single();
+            Assert.Equal("Trip", oTrip.Label);
+            Assert.Same(oStep.WiredInputs[0], oTrip.Trigger.Input);
+            Assert.Same(oTrip, ((CPTriggerEvent)((CPTimer)oStep.Timers.Single()).StartEvent).Trigger);
         }
 
         [Fact]
@@ -227,6 +253,43 @@ namespace Obsaro.Tests.PSLib
                 return true;
             });
             File.Delete(sFile);
+        }
+
+        [Fact]
+        public void AnF6xFileImportedFromTheAddStepMenuIsAddedToThePlanAndAMalformedOneFails()
+        {
+            string sMessage = null;
+            new Obsaro.Tests.Licensing.DialogDriver().On("DialogForm", RelayTabTests.FileDialogAnswer(F6xFile("ControlPanel.f6x")))
+                .On("DialogForm", RelayTabTests.FileDialogAnswer(F6xFile("Malformed.f6x")))
+                .On("MessageBoxForm", f => { sMessage = MessageText(f); f.Close(); }).Run(() =>
+            {
+                using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    // the steps grid's add-step menu: Control panel > CPF 6 x
+                    oForm.PSDispatcher.InsertTests(ECPFile.F6x, -1);
+                    AssertControlPanelF6x((ControlPanelStep)oForm.PSDispatcher.Test);
+                    int cTests = oForm.PSDispatcher.TestPlan.Tests.Count;
+                    oForm.PSDispatcher.InsertTests(ECPFile.F6x, -1);
+                    Assert.Equal(cTests, oForm.PSDispatcher.TestPlan.Tests.Count);
+                }
+                return true;
+            });
+            Assert.Equal(Obsaro.PSLib.LocalizedStrings.SR.CPImportFailed, sMessage);
+        }
+
+        [Fact]
+        public void AnF6xFileImportedFromTheControlPanelTabIsItsControlPanel()
+        {
+            new Obsaro.Tests.Licensing.DialogDriver().On("DialogForm", RelayTabTests.FileDialogAnswer(F6xFile("ControlPanel.f6x"))).Run(() =>
+            {
+                using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    // the control panel tab's Import > f6x
+                    OpenControlPanel(oForm).hintButton_Clicked(new Button { Tag = "IMPORTF6x" }, EventArgs.Empty);
+                    AssertControlPanelF6x(oForm.PSDispatcher.Relay.StandaloneCPTest);
+                }
+                return true;
+            });
         }
     }
 }

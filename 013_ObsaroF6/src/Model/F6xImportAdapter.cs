@@ -89,6 +89,13 @@ namespace Obsaro.F6.Model
             ControlPanelStep oStep = ControlPanelStep.CreateNewTest(oRelay);
             oStep.InitializeNewTest(oRelay);
             oStep.ClearSources();
+            // A new step has no wired inputs or outputs; the file's eight of each, which the
+            // triggers, input types and outputs below index, are added first.
+            for (int ix = 0; ix < 8; ix++)
+            {
+                oStep.AddNewWiredInput();
+                oStep.AddNewWiredOutput();
+            }
             // The capacity matches the iMaxL of 6 passed to GetSourceName.
             StringBuilder sBldr = new StringBuilder(6);
             int ixV = 0;
