@@ -17,7 +17,10 @@ using Obsaro.IO;
 using Obsaro.PSLib.UI;
 using Obsaro.Reporting.Services;
 using Obsaro.Tests.Licensing;
+using Obsaro.UI;
 using Obsaro.UI.Grid;
+using Obsaro.UI.LeafPanels;
+using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 using Xunit;
 
 namespace Obsaro.Tests.PSLib
@@ -61,8 +64,16 @@ namespace Obsaro.Tests.PSLib
         /// </summary>
         private void OpenRelayWithARun(PSMainForm oForm, string sFile)
         {
+            SaveRelayWithARun(sFile, "Feeder 12 overcurrent");
+            oForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sFile) }, EFileOpenType.UseDefault, true);
+            Application.DoEvents();
+        }
+
+        /// <summary>The same relay file, its relay named sRelay, saved only.</summary>
+        private static void SaveRelayWithARun(string sFile, string sRelay)
+        {
             Relay oRelay = Relay.CreateNewRelay();
-            oRelay.OldNameplates.Relay.Name = "Feeder 12 overcurrent";
+            oRelay.OldNameplates.Relay.Name = sRelay;
             ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Annual plan", Relay = oRelay };
             ExternStep oStep = new ExternStep { Label = "Breaker check" };
             TestRun oRun = new TestRun { TimeStamp_utc = DateTime.UtcNow.AddDays(-1) };
@@ -72,8 +83,6 @@ namespace Obsaro.Tests.PSLib
             RelayIOHelper oHelper = new RelayIOHelper(oRelay);
             oHelper.InsertTestPlan(oPlan, -1);
             Assert.NotNull(oHelper.SaveRelay(sFile, false, true, false));
-            oForm.PSDispatcher.OpenFiles(new IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sFile) }, EFileOpenType.UseDefault, true);
-            Application.DoEvents();
         }
 
         /// <summary>
@@ -185,6 +194,33 @@ namespace Obsaro.Tests.PSLib
             Assert.Contains("Annual plan", sText);
             Assert.Contains("Breaker check", sText);
             Assert.Contains("Pass", sText);
+        }
+
+        [Fact]
+        public void AReportOfTwoRelayFilesChosenInTheFilesTabShowsBothRelays()
+        {
+            string sReport = Path.Combine(m_sFolder, "files.docx");
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            {
+                SaveRelayWithARun(Path.Combine(m_sFolder, "feeder.psx"), "Feeder 12 overcurrent");
+                SaveRelayWithARun(Path.Combine(m_sFolder, "line.psx"), "Line 4 distance");
+                FileBrowser oBrowser = (FileBrowser)Open(oForm, ECysaRoMainTabs.Files, EFilePanelTab.Browser);
+                oBrowser.Folder = m_sFolder;
+                SuiteHost.WindowWorkEnded(oForm);
+                foreach (ListViewItem oItem in oBrowser.List.Items)
+                    oItem.Selected = true;
+                ((Button)oBrowser.HintControls[oBrowser.HintButtonIndex_Reports]).PerformClick();
+                Application.DoEvents();
+                ReportSelectorPanel oSelector = (ReportSelectorPanel)oForm.FindInnerTabPanelBySelectors(EPSMainTabs.Reports, EReportsTabs.Selector);
+                // the relays listed come unticked: the user ticks them
+                foreach (TreeNodeAdv tnRelay in All(oSelector).OfType<MultiColumnTreeView>().Single().Nodes)
+                    tnRelay.Checked = true;
+                MakeWordReport(oSelector, sReport);
+            }
+
+            string sText = WordDocumentText(sReport);
+            Assert.Contains("Feeder 12 overcurrent", sText);
+            Assert.Contains("Line 4 distance", sText);
         }
 
         [Fact]

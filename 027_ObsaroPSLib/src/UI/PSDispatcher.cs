@@ -48,7 +48,8 @@ namespace Obsaro.PSLib.UI
 		{
 			m_oFileBrowserInfo = new FileBrowserInfo(false, true);
 			m_oFileBrowserInfo.CanReport = true;
-			m_oFileBrowserInfo.CanMultiFileOpen = false;
+			// several relay files are chosen for Reports; Open opens the first
+			m_oFileBrowserInfo.CanMultiFileOpen = true;
 			m_oFileBrowserInfo.FileTypesInfo = new FileTypeInfo[] {
 				new FileTypeInfo(0, PSX_FILTER.Substring(0, PSX_FILTER.IndexOf('|')), new string[] { "*.psx" },
 					RelayDescriptor.ColumnsInfo, "PSX", FileHelper.DefaultPersonalFolder) };
@@ -1635,10 +1636,17 @@ namespace Obsaro.PSLib.UI
 			oForm.StartUI();
 		}
 
+		/// <summary>
+		/// Shows the files in the Reports tab without opening them; the open relay stays open.
+		/// </summary>
 		public void ReportFiles(IFileDescriptor[] aoFiles)
 		{
-			if (aoFiles != null && aoFiles.Length > 0 && OpenFile(aoFiles[0], EFileOpenType.ExistentFile, false))
-				m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Reports);
+			if (aoFiles == null || aoFiles.Length == 0)
+				return;
+			ReportsPanel oReports = (ReportsPanel)m_oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Reports);
+			oReports.SuppressResync();
+			m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Reports);
+			oReports.SetReportFileList(aoFiles);
 		}
 
 		public void EnqueueFiles(IFileDescriptor[] aoFiles)
