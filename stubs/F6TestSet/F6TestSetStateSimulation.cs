@@ -1,6 +1,6 @@
 // Stand-in for the F6 test set's state simulation runs (the input report): it keeps the states a
-// host sends (their duration in microseconds and the state each goes on to), runs them in real
-// time from the run command, and reports the running state and the end of the run to the
+// host sends (their duration in microseconds, L/R factor and the state each goes on to), runs
+// them in real time from the run command, and reports the running state and the end of the run to the
 // connection checks. Nothing is wired to its inputs, so no sensed transition happens and no timer
 // operates: the timers read back (those the detailed configuration names, then its own sense)
 // stopped with the run and measured nothing.
@@ -37,6 +37,7 @@ namespace F6TestSet
 
         private readonly List<long> m_cStateDurations = new List<long>();
         private readonly List<short> m_cNextStates = new List<short>();
+        private readonly List<long> m_cStateLRFactors = new List<long>();
         // the timers of the last detailed configuration (sense source 4, enable state 2, contact 2)
         // and its own sense source (4)
         private readonly List<byte[]> m_cTimers = new List<byte[]>();
@@ -51,6 +52,14 @@ namespace F6TestSet
         public IList<long> StateDurations
         {
             get { return m_cStateDurations; }
+        }
+
+        /// <summary>
+        /// The states of the last input report: each one's L/R decay factor (0 for none).
+        /// </summary>
+        public IList<long> StateLRFactors
+        {
+            get { return m_cStateLRFactors; }
         }
 
         /// <summary>
@@ -79,12 +88,15 @@ namespace F6TestSet
                     case ProtestStartInputReport:
                         m_cStateDurations.Clear();
                         m_cNextStates.Clear();
+                        m_cStateLRFactors.Clear();
                         m_bRunStarted = false;
                         return new byte[0];
-                    // duration (8), next state (2), the rest of the state
+                    // duration (8), next state (2), the rest of the state; it ends with the L/R
+                    // factor and scale (4 each), sense source (4) and contact (2)
                     case ProtestInputReportState:
                         m_cStateDurations.Add(Get(abBody, 0, 8));
                         m_cNextStates.Add((short)Get(abBody, 8, 2));
+                        m_cStateLRFactors.Add(Get(abBody, abBody.Length - 14, 4));
                         return new byte[2];
                     case ProtestEndInputReport:
                         return new byte[2];

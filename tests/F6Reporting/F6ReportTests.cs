@@ -184,6 +184,29 @@ namespace Obsaro.Tests.F6Reporting
         }
 
         [Fact]
+        public void DetailsPrintAStateTypedAs500msAs500ms()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Commissioning", Relay = oRelay };
+            StateSimulationTest oTest = new StateSimulationTest { ParentPlan = oPlan };
+            oTest.InitializeNewTest(oRelay, null);
+            oPlan.InsertNewTest(oTest, 0);
+            // as State Details takes a duration typed in ms
+            ((StateSimulationState)oTest.States[0]).MaxDurationTime.SetCurrentValueInUnits(500, EDisplayUnitsTime.Milliseconds);
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            oHelper.InsertTestPlan(oPlan, -1);
+            string sRelayFile = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sRelayFile, false, true, false));
+            string sHtml = Path.Combine(m_sFolder, "details.html");
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oTest.Id, sHtml);
+            oParms.Selection[1] = new SelectedItem(oParms.Sources[0], oTest.Id, null);
+
+            new ReportEngine().RunReport(oParms);
+
+            Assert.Contains("500.0 ms", File.ReadAllText(sHtml));
+        }
+
+        [Fact]
         public void ReporterRendersTheBatchFromItsParametersFileAndDeletesIt()
         {
             Guid oTestId;

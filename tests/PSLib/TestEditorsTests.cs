@@ -13,6 +13,7 @@ using Obsaro.F6.Services;
 using Obsaro.F6.UI;
 using Obsaro.Tests.UI;
 using Obsaro.F6.Model;
+using Obsaro.F6.Model.PSM;
 using Obsaro.PSLib.UI;
 using Obsaro.Pdf.UI;
 using Obsaro.Tests.F6UI;
@@ -138,6 +139,31 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AStateSimulationsFirstStateLastsOneCycleAndItsSummaryShowsIt()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.StateSimulation))
+            {
+                Assert.Equal(1 / 60.0, ((StateSimulationState)oMainForm.PSDispatcher.Test.States[0]).MaxDurationTime.CurrentValueInSeconds, 6);
+                Assert.StartsWith("16.66", GridOf(oMainForm, ESSimTabs.StateSummary, "grid1")[12, 8].Text);
+            }
+        }
+
+        [Fact]
+        public void StatesPlacedFromThePowerSystemModelLastTwentySeconds()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.StateSimulation))
+            {
+                StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.Test;
+                // the PSM tab's model chosen as Single line, then its Place states after state 1
+                oTest.PSMInput = new LoadFlowInput(EPsmConfiguration.SingleLine, oTest);
+                oTest.RecalculatePSMResults();
+                oTest.ConnectPsmStates(EPsmRelayBinding.A, false, false, 1);
+                Assert.Equal(4, oTest.States.Count);
+                Assert.All(oTest.States.Skip(1), o => Assert.Equal(20.0, ((StateSimulationState)o).MaxDurationTime.CurrentValueInSeconds, 6));
+            }
+        }
+
+        [Fact]
         public void AStatesHeaderTextOnItsSummaryOpensItsDetailsWithItsValues()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.StateSimulation))
@@ -204,7 +230,7 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
-        public void AStateSimulationRunOnTheTestSetShowsInItsResultsHistory()
+        public void AStateSimulationRunOnTheTestSetRunsItsStatesAsTypedAndShowsInItsResultsHistory()
         {
             F6TestSetServer oSet = new F6TestSetServer(0);
             oSet.Start();
@@ -213,7 +239,10 @@ namespace Obsaro.Tests.PSLib
             {
                 oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
                 StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.Test;
-                ((StateSimulationState)oTest.States[0]).MaxDurationTime.CurrentValue = 0.2;
+                // state 1 typed in State Details in ms
+                BoundGrid oGrid = GridOf(oMainForm, ESSimTabs.Details, "grdDetails");
+                Assert.True(PointsHost.Type(oGrid, (int)EStateCols.Duration, (int)EDetailCols.ColAdd, "500"));
+                Assert.True(PointsHost.Type(oGrid, (int)EStateCols.LRTime, (int)EDetailCols.ColAdd, "40"));
                 // a second state, added as the states overview adds one: the run goes through both and ends
                 oTest.InsertStateAt(1, (StateSimulationState)oTest.States[0].Clone());
                 TestRunner oRunner = new TestRunner(oInstrument, new FInstrumentAdminInfo(), oMainForm.PSDispatcher.TestPlan, ETestRunOptions.SingleTestStep, 0, 1, oMainForm.PSDispatcher);
@@ -226,6 +255,9 @@ namespace Obsaro.Tests.PSLib
                 oMainForm.PSDispatcher.NotifyModelChanged(true);
                 Pump();
 
+                Assert.Equal(new long[] { 500000, 500000 }, oSet.StateDurations);
+                // exp(-0.1 ms / 40 ms) * 2^15
+                Assert.Equal(32686, oSet.StateLRFactors[0]);
                 Assert.Single(oTest.TestRuns);
                 oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
                 Pump();

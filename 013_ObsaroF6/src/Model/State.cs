@@ -801,8 +801,8 @@ namespace Obsaro.F6.Model
 
 		private FormulaContext m_oContext;
 
-		FormulaHolderTime m_oLRTime = new FormulaHolderTime(string.Empty, EDisplayUnitsTime.Microseconds);
-		FormulaHolderTime m_oMaxDuration = new FormulaHolderTime(string.Empty, EDisplayUnitsTime.Microseconds);
+		FormulaHolderTime m_oLRTime = new FormulaHolderTime(string.Empty, EDisplayUnitsTime.Seconds);
+		FormulaHolderTime m_oMaxDuration = new FormulaHolderTime(string.Empty, EDisplayUnitsTime.Seconds);
 		FormulaOwnerCollection<SourceStateInfo> m_cSourceStates = new FormulaOwnerCollection<SourceStateInfo>();
 		ArrayList m_cLogicOutStates = new ArrayList();
 		public static int MAX_STATES = 512;
