@@ -404,6 +404,50 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AdminHistorysDatabaseDropDownShowsTheTreesPickAndOpensAtEachClickKeepingItsSize()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))
+            {
+                oMainForm.Show();
+                var oPanel = (QueryHistoryPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.History, true, true);
+                System.Windows.Forms.Application.DoEvents();
+                var oCombo = F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboDropDown>(F6UI.F6PanelHost.Field<QueryControl>(oPanel, "queryControl1"), "cmbDatabases");
+                Assert.Equal("\\ProtectionWeb", oCombo.Text);
+                // its arrow clicked three times, the popup closed in between
+                var aiHeights = new List<int>();
+                for (int i = 0; i < 3; i++)
+                {
+                    oCombo.Controls.OfType<Button>().Single().PerformClick();
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.True(oCombo.PopupContainer.IsShowing);
+                    aiHeights.Add(oCombo.PopupContainer.Height);
+                    oCombo.PopupContainer.HidePopup();
+                }
+                Assert.Single(aiHeights.Distinct());
+                oMainForm.PSDispatcher.WebServicesHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
+        public void SaveToProtectionWebsDatabaseFieldShowsTheTreesPick()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
+            {
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(Path.Combine(m_sFolder, "bay7.psx"), false, false, false);
+                string sShown = null;
+                F6UI.PointsHost.WithDialog<QueryUploadDbDialog>(() => oMainForm.PSDispatcher.SaveRelayToWebService(), oDialog =>
+                {
+                    sShown = F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboDropDown>(oDialog, "cmbDatabases").Text;
+                    F6UI.F6PanelHost.Field<Button>(oDialog, "btnCancel").PerformClick();
+                });
+                Assert.Equal("\\ProtectionWeb", sShown);
+                oMainForm.PSDispatcher.WebServicesHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
         public void AdminUsersTabShowsAndChangesADatabasesPermissions()
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))

@@ -124,17 +124,37 @@ namespace Syncfusion.Windows.Forms.Tools
 		{
 		}
 
+		/// <summary>
+		/// The popup control takes its window with the combo's, as in a popup container set up with the combo, so
+		/// what it raises on taking it (027's hidden database tree the selection it was given) comes before the
+		/// first drop-down, not as a pick in the popup.
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			if(m_oPopupControl != null)
+				CreateHandles(m_oPopupControl);
+		}
+
+		private static void CreateHandles(Control oControl)
+		{
+			IntPtr hWnd = oControl.Handle;
+			foreach(Control c in oControl.Controls)
+				CreateHandles(c);
+		}
+
 		protected virtual void ShowPopup()
 		{
 			OnDropDown(EventArgs.Empty);
 			Control oContent = m_oPopupControl ?? m_lstItems;
+			// a popup control already filling the popup is as high as its client area, inside the popup's border
+			int iHeight = m_oPopupControl != null ? Math.Max(oContent.Parent == m_oPopupContainer ? m_oPopupContainer.Height : m_oPopupControl.Height, 120)
+				: Math.Max(1, Math.Min(m_lstItems.Items.Count, MaxDropDownItems)) * m_lstItems.ItemHeight + 4;
 			if(oContent.Parent != m_oPopupContainer)
 			{
 				m_oPopupContainer.Controls.Clear();
 				m_oPopupContainer.Controls.Add(oContent);
 			}
-			int iHeight = m_oPopupControl != null ? Math.Max(m_oPopupControl.Height, 120)
-				: Math.Max(1, Math.Min(m_lstItems.Items.Count, MaxDropDownItems)) * m_lstItems.ItemHeight + 4;
 			m_oPopupContainer.Size = new Size(Math.Max(Width, DropDownWidth), iHeight);
 			oContent.Dock = DockStyle.Fill;
 			oContent.Visible = true;

@@ -139,6 +139,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		private TreeNodeAdv m_oRoot = new TreeNodeAdv();
 		private readonly Dictionary<TreeNode, TreeNodeAdv> m_cMap = new Dictionary<TreeNode, TreeNodeAdv>();
 		private bool m_bRebuilding;
+		private TreeNodeAdv m_oHeldSelection;
 
 		public TreeViewAdv()
 		{
@@ -194,6 +195,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			}
 			set
 			{
+				// while the tree holds its updates a node just added is not shown yet: it is selected once shown
+				m_oHeldSelection = UpdatesHeld ? value : null;
 				foreach(KeyValuePair<TreeNode, TreeNodeAdv> kv in m_cMap)
 					if(kv.Value == value)
 					{
@@ -210,7 +213,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(m_bRebuilding || UpdatesHeld)
 				return;
 			m_bRebuilding = true;
-			TreeNodeAdv oSelected = SelectedNode;
+			TreeNodeAdv oSelected = SelectedNode, oHeld = m_oHeldSelection;
 			BeginUpdate();
 			try
 			{
@@ -225,6 +228,8 @@ namespace Syncfusion.Windows.Forms.Tools
 				EndUpdate();
 				m_bRebuilding = false;
 			}
+			if(oHeld != null)
+				SelectedNode = oHeld;
 		}
 
 		private void Add(TreeNodeCollection cTarget, TreeNodeAdv oParent)
