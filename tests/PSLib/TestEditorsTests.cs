@@ -415,8 +415,6 @@ namespace Obsaro.Tests.PSLib
             {
                 oMainForm.Show();
                 oMainForm.PSDispatcher.CreateNewStationBattery(false);
-                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.StationBatteryTest, -1);
-                oMainForm.PSDispatcher.NotifyModelChanged(true);
                 BoundGrid oGrid = GridOf(oMainForm, EStationBatteryTabs.Overview, "grid1");
                 StationBatteryTest oTest = (StationBatteryTest)oMainForm.PSDispatcher.Test;
                 // the first cell's voltage (row 4, volts column 5) in the run's measurements
@@ -426,6 +424,38 @@ namespace Obsaro.Tests.PSLib
             }
             StationBatteryTest oSaved = (StationBatteryTest)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
             Assert.Equal(2.15, ((ResultInfoStationBattery)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).Results[0].Voltage);
+            File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void ElectriciansNewStationBatteryRunsNewOnItsDetails()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                // the station battery the launcher's Work starts the Electrician edition with
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                Assert.IsType<StationBatteryDetailsPanel>(oDetails);
+                oDetails.HintControls.OfType<HintPanelButton>().Single(b => EButtonHint.ElectricianNew.Equals(b.Tag)).PerformClick();
+                Assert.NotNull(((StationBatteryTest)oMainForm.PSDispatcher.Test).CurrentTestRun);
+            }
+        }
+
+        [Fact]
+        public void ElectriciansStationBatteryOpenedFromItsFileHasItsTestCurrent()
+        {
+            string sPsx = Path.Combine(Path.GetTempPath(), "ps-battery-" + Guid.NewGuid().ToString("N") + ".psx");
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
+                // Close file, then the file opened from the Files tab
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.PSDispatcher.OpenFiles(new Obsaro.IO.IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sPsx) }, Obsaro.IO.EFileOpenType.UseDefault, true);
+                Assert.IsType<StationBatteryTest>(oMainForm.PSDispatcher.Test);
+            }
             File.Delete(sPsx);
         }
     }

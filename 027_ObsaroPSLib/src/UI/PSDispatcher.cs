@@ -305,8 +305,16 @@ namespace Obsaro.PSLib.UI
 			}
 			new RelayIOHelper(oRelay);
 			// A new relay starts with one empty plan, so the Test Plan tab the launcher's New
-			// choice shows has a plan to add tests to.
-			oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan() { Relay = oRelay, Label = oRelay.UniqueNewTestPlanName }, 0);
+			// choice shows has a plan to add tests to; a station battery's plan holds the battery
+			// test the battery demo plan makes, current, as the Electrician edition has no Test
+			// Plan tab to add one and its battery screens work on the current test.
+			ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan() { Relay = oRelay, Label = oRelay.UniqueNewTestPlanName };
+			oRelay.IOHelper.InsertTestPlan(oPlan, 0);
+			if (bStationBattery)
+			{
+				oPlan.AddNewTest(new StationBatteryTest(true));
+				oPlan.SelectedTestIndex = 0;
+			}
 			SetRelay(oRelay);
 			SelectTestPlanAt(0);
 			return true;
@@ -391,6 +399,8 @@ namespace Obsaro.PSLib.UI
 
 		/// <summary>
 		/// After a relay file was opened: a file holding plans shows their list, else the device.
+		/// An edition that hides the list (a basic one's single plan) gets the plan open, as the
+		/// list's first row opens it, so its Details test the plan's current test.
 		/// </summary>
 		public void SelectDefaultTab(RelayDescriptor oFile)
 		{
@@ -398,6 +408,8 @@ namespace Obsaro.PSLib.UI
 				m_oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Device, EDeviceTabs.TestPlans, true);
 			else
 				m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+			if (m_oTestPlan == null && m_oRelay.IOHelper.TestPlanCount > 0 && !m_oMainForm.FindInnerTabPageBySelectors(EPSMainTabs.Device, EDeviceTabs.TestPlans).TabVisible)
+				SelectTestPlanAt(0);
 		}
 
 		public bool IsThisActiveFileAndNeedsSave(string sPath)
