@@ -458,5 +458,35 @@ namespace Obsaro.Tests.PSLib
             }
             File.Delete(sPsx);
         }
+
+        [Fact]
+        public void ElectriciansBatteryMakeAndModelChosenFromTheMenuStayAndUndoPutsBackTheFormer()
+        {
+            // a battery type in the preferences' metadata, which the Mfr/Model menu lists
+            BatteryInfo oInfo = new BatteryInfo { Manufacturer = "Acme", Model = "FLA-100", Technology = "Lead Acid" };
+            ProtSuite.SessionF6Preferences.F6Metadata.BatteryInfos.Add(oInfo);
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+                ((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).SelectInnerTabPageBySelector(EDeviceTabs.BattParameters);
+                Pump();
+                BatteryParametersPanel oPanel = (BatteryParametersPanel)oMainForm.CurrentLeaf;
+                RelayNameplateAdapter oNameplate = oMainForm.PSDispatcher.Relay.OldNameplates.Relay;
+                string sMfr = oNameplate.Manufacturer;
+                // the Mfr row's menu button (row 2, column 4), then the maker's model
+                oPanel.CellChanged(F6PanelHost.Field<BoundGrid>(oPanel, "grid1"), 2, 4, null, null, null, null, null);
+                ToolStripMenuItem oMaker = F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oPanel, "m_oMenuMakeModel").ShownMenu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Acme");
+                oMaker.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "FLA-100").PerformClick();
+                Assert.Equal("Acme", oNameplate.Manufacturer);
+                Assert.Equal("Lead Acid", oMainForm.PSDispatcher.Relay.StationBattery.Technology);
+                oPanel.Undo();
+                Assert.Equal(sMfr, oNameplate.Manufacturer);
+                oPanel.Redo();
+                Assert.Equal("FLA-100", oNameplate.ModelNumber);
+            }
+            ProtSuite.SessionF6Preferences.F6Metadata.BatteryInfos.Remove(oInfo);
+        }
     }
 }

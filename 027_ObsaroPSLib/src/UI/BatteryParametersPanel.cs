@@ -950,15 +950,16 @@ namespace Obsaro.PSLib.UI
 			}
 
 			/// <summary>
-			/// This override needed to update the screen when initiated.
+			/// This override needed to update the screen on undo and redo.
 			/// </summary>
 			/// <param name="eAction"></param>
 			public override void Act(UndoRedoAction.EUndoRedoAction eAction)
 			{
-				if (eAction != UndoRedoAction.EUndoRedoAction.Undo)
+				if (eAction != UndoRedoAction.EUndoRedoAction.Initial)
 				{
-					// On do/redo the saved battery object and nameplate strings are restored
-					// before the base swap runs, and the config grid is refreshed to show them.
+					// On undo/redo the saved battery object and nameplate strings are restored
+					// before the base swap runs, and the config grid is refreshed to show them;
+					// the first do leaves the choice the menu already made.
 					this.m_oRelay.StationBattery = this.m_oSavedValue;
 
 					this.m_oRelay.OldNameplates.Relay.Manufacturer = this.m_sMfgSaved;
