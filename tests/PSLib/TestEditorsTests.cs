@@ -447,8 +447,6 @@ namespace Obsaro.Tests.PSLib
             {
                 oMainForm.Show();
                 oMainForm.PSDispatcher.CreateNewStationBattery(false);
-                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.StationBatteryTest, -1);
-                oMainForm.PSDispatcher.NotifyModelChanged(true);
                 BoundGrid oGrid = GridOf(oMainForm, EStationBatteryTabs.Overview, "grid1");
                 StationBatteryTest oTest = (StationBatteryTest)oMainForm.PSDispatcher.Test;
                 // the first cell's voltage (row 4, volts column 5) in the run's measurements
@@ -459,6 +457,68 @@ namespace Obsaro.Tests.PSLib
             StationBatteryTest oSaved = (StationBatteryTest)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0];
             Assert.Equal(2.15, ((ResultInfoStationBattery)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).Results[0].Voltage);
             File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void ElectriciansNewStationBatteryRunsNewOnItsDetails()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                // the station battery the launcher's Work starts the Electrician edition with
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                Assert.IsType<StationBatteryDetailsPanel>(oDetails);
+                oDetails.HintControls.OfType<HintPanelButton>().Single(b => EButtonHint.ElectricianNew.Equals(b.Tag)).PerformClick();
+                Assert.NotNull(((StationBatteryTest)oMainForm.PSDispatcher.Test).CurrentTestRun);
+            }
+        }
+
+        [Fact]
+        public void ElectriciansStationBatteryOpenedFromItsFileHasItsTestCurrent()
+        {
+            string sPsx = Path.Combine(Path.GetTempPath(), "ps-battery-" + Guid.NewGuid().ToString("N") + ".psx");
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
+                // Close file, then the file opened from the Files tab
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.PSDispatcher.OpenFiles(new Obsaro.IO.IFileDescriptor[] { PackagingHelper.GetRelayDescriptor(sPsx) }, Obsaro.IO.EFileOpenType.UseDefault, true);
+                Assert.IsType<StationBatteryTest>(oMainForm.PSDispatcher.Test);
+            }
+            File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void ElectriciansBatteryMakeAndModelChosenFromTheMenuStayAndUndoPutsBackTheFormer()
+        {
+            // a battery type in the preferences' metadata, which the Mfr/Model menu lists
+            BatteryInfo oInfo = new BatteryInfo { Manufacturer = "Acme", Model = "FLA-100", Technology = "Lead Acid" };
+            ProtSuite.SessionF6Preferences.F6Metadata.BatteryInfos.Add(oInfo);
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+                ((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).SelectInnerTabPageBySelector(EDeviceTabs.BattParameters);
+                Pump();
+                BatteryParametersPanel oPanel = (BatteryParametersPanel)oMainForm.CurrentLeaf;
+                RelayNameplateAdapter oNameplate = oMainForm.PSDispatcher.Relay.OldNameplates.Relay;
+                string sMfr = oNameplate.Manufacturer;
+                // the Mfr row's menu button (row 2, column 4), then the maker's model
+                oPanel.CellChanged(F6PanelHost.Field<BoundGrid>(oPanel, "grid1"), 2, 4, null, null, null, null, null);
+                ToolStripMenuItem oMaker = F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oPanel, "m_oMenuMakeModel").ShownMenu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Acme");
+                oMaker.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "FLA-100").PerformClick();
+                Assert.Equal("Acme", oNameplate.Manufacturer);
+                Assert.Equal("Lead Acid", oMainForm.PSDispatcher.Relay.StationBattery.Technology);
+                oPanel.Undo();
+                Assert.Equal(sMfr, oNameplate.Manufacturer);
+                oPanel.Redo();
+                Assert.Equal("FLA-100", oNameplate.ModelNumber);
+            }
+            ProtSuite.SessionF6Preferences.F6Metadata.BatteryInfos.Remove(oInfo);
         }
     }
 }
