@@ -291,5 +291,29 @@ namespace Obsaro.Tests.PSLib
                 return true;
             });
         }
+
+        [Fact]
+        public void TheTimersTabShowsAnImportedTriggersInputAndAnotherChosenFromItsMenu()
+        {
+            new Obsaro.Tests.Licensing.DialogDriver().On("DialogForm", RelayTabTests.FileDialogAnswer(F6xFile("ControlPanel.f6x"))).Run(() =>
+            {
+                using (PSMainForm oForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    OpenControlPanel(oForm).hintButton_Clicked(new Button { Tag = "IMPORTF6x" }, EventArgs.Empty);
+                    ControlPanelStep oCP = oForm.PSDispatcher.Relay.StandaloneCPTest;
+                    Control oTimers = oForm.FindInnerTabPanelBySelectors(EPSMainTabs.StandaloneControlPanel, ECommonInnerTabs.Timers, true, true);
+                    UiHost.Pump(300);
+                    BoundGrid oGrid = F6UI.F6PanelHost.Field<BoundGrid>(oTimers, "gridTriggers");
+                    Assert.Equal(oCP.WiredInputs[0].ChannelID, oGrid[3, 5].CellValue);
+                    // the Input cell's popup menu: Simple > input 2
+                    oGrid.CurrentCell.MoveTo(3, 5);
+                    ((GridCellBinding)oGrid[3, 5].Tag).DropDown(0, 0);
+                    ((ToolStripMenuItem)F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oTimers, "m_oTriggerTypeMenu").ShownMenu.Items[0]).DropDownItems[1].PerformClick();
+                    UiHost.Pump(300);
+                    Assert.Equal(oCP.WiredInputs[1].ChannelID, oGrid[3, 5].CellValue);
+                }
+                return true;
+            });
+        }
     }
 }
