@@ -1,9 +1,9 @@
 // Part of the Microsoft.Reporting.WinForms stand-in: fills a report definition from its data sources and parameters.
 // It knows the plain subset of RDL that report definitions of this suite use: Textbox, Tablix/Table/List (header
 // rows once, detail rows per data row, Filters: Equal, In, NotEqual; a List grouped by its row hierarchy's Group repeats
-// once a group, its data regions reading the group's rows), Rectangle, Image (external or embedded file
-// name) and Subreport, with Visibility/Hidden; expressions are literals, Parameters!X.Value, Fields!X.Value, Globals!X
-// and "&" joins of them, with an optional leading Not.
+// once a group, its data regions reading the group's rows; a table so grouped shows a group's first row once),
+// Rectangle, Image (external or embedded file name) and Subreport, with Visibility/Hidden; expressions are literals,
+// Parameters!X.Value, Fields!X.Value, Globals!X and "&" joins of them, with an optional leading Not.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -126,6 +126,8 @@ namespace Microsoft.Reporting.WinForms
         }
         return;
       }
+      if (oGroup != null)
+        cRows = cRows.GroupBy(r => Evaluate(oScope, oGroup.Value, r, sDataSet)).Select(g => g.First()).ToList();
 
       // Rows in document order; a row whose cells read no field is a header row, shown once.
       List<XElement> cTablixRows = oTablix.Descendants(ns + "TablixRow").ToList();

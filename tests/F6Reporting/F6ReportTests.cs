@@ -183,6 +183,63 @@ namespace Obsaro.Tests.F6Reporting
             Assert.InRange(sText.IndexOf("Contoso Relays"), sText.LastIndexOf("Wiring check"), sText.LastIndexOf("PREFAULT"));
         }
 
+        /// <summary>
+        /// The content dialog with every section ticked.
+        /// </summary>
+        private static void ChooseEverySection(F6ReportParameters oParms)
+        {
+            foreach (System.Reflection.PropertyInfo oInclude in typeof(TestDetailsReportContents).GetProperties())
+                if (oInclude.PropertyType == typeof(bool) && oInclude.Name.StartsWith("Include"))
+                    oInclude.SetValue(oParms.Contents, true);
+        }
+
+        [Fact]
+        public void DetailsWithEverySectionListTheRunOfAStepThatRanOnceOnce()
+        {
+            Guid oTestId;
+            string sRelayFile = SaveRelayWithRun(EPassFail.Pass, out oTestId);
+            string sHtml = Path.Combine(m_sFolder, "details.html");
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oTestId, sHtml);
+            ChooseEverySection(oParms);
+
+            new ReportEngine().RunReport(oParms);
+
+            // run 0 is the step as it stands now, the same run as run 1
+            string sText = File.ReadAllText(sHtml);
+            Assert.Contains("<tr><td>1</td><td>03/01/2026 08:00:00</td>", sText);
+            Assert.DoesNotContain("<tr><td>0</td>", sText);
+        }
+
+        [Fact]
+        public void DetailsWithEverySectionListTheInstrumentOfTwoStepsOnce()
+        {
+            string sRelayFile = Path.Combine(m_sFolder, "relay.psx");
+            string sHtml = Path.Combine(m_sFolder, "details.html");
+            Relay oRelay = Relay.CreateNewRelay();
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Annual plan", Relay = oRelay };
+            foreach (string sLabel in new[] { "Breaker check", "Lockout check" })
+            {
+                ExternStep oStep = new ExternStep { Label = sLabel };
+                TestRun oRun = new TestRun { TimeStamp_utc = new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc) };
+                oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoExternStep { PassFail = EPassFail.Pass, ExePath = "check.exe" } });
+                oRun.InstrumentInfo.SerialNumber = "F6150-0042";
+                oStep.TestRuns.Add(oRun);
+                oPlan.Tests.Add(oStep);
+            }
+            oHelper.InsertTestPlan(oPlan, -1);
+            Assert.NotNull(oHelper.SaveRelay(sRelayFile, false, true, false));
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oPlan.Tests[0].Id, sHtml);
+            oParms.Selection.Add(new SelectedItem(oParms.Sources[0], oPlan.Tests[1].Id, null));
+            oParms.Selection.Add(new SelectedItem(oParms.Sources[0], oPlan.Tests[1].Id, 0));
+            ChooseEverySection(oParms);
+
+            new ReportEngine().RunReport(oParms);
+
+            // the instruments used table: a row of its own for the instrument, once
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(sHtml), "<tr><td>F6150-0042</td>"));
+        }
+
         [Fact]
         public void ReporterRendersTheBatchFromItsParametersFileAndDeletesIt()
         {
