@@ -229,15 +229,25 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
-        [Fact]
-        public void AStateSimulationRunOnTheTestSetRunsItsStatesAsTypedAndShowsInItsResultsHistory()
+        /// <summary> A new step of the kind, run on the test set stand-in as the instrument. </summary>
+        private static void WithTestSet(object oKind, Action<PSMainForm, FInstrument6000, F6TestSetServer> fnUse)
         {
             F6TestSetServer oSet = new F6TestSetServer(0);
             oSet.Start();
             using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
-            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.StateSimulation))
+            using (PSMainForm oMainForm = WithNewTest(oKind))
             {
                 oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
+                fnUse(oMainForm, oInstrument, oSet);
+            }
+            oSet.Stop();
+        }
+
+        [Fact]
+        public void AStateSimulationRunOnTheTestSetRunsItsStatesAsTypedAndShowsInItsResultsHistory()
+        {
+            WithTestSet(EPSTestStepType.StateSimulation, (oMainForm, oInstrument, oSet) =>
+            {
                 StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.Test;
                 // state 1 typed in State Details in ms
                 BoundGrid oGrid = GridOf(oMainForm, ESSimTabs.Details, "grdDetails");
@@ -262,8 +272,39 @@ namespace Obsaro.Tests.PSLib
                 oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
                 Pump();
                 Assert.IsType<SSimHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
-            }
-            oSet.Stop();
+            });
+        }
+
+        [Fact]
+        public void ABinarySearchWithPrefaultBetweenPulsesRunsTheLRTimeTypedInItsOverview()
+        {
+            WithTestSet(EProtestGRT.BSRHOI, (oMainForm, oInstrument, oSet) =>
+            {
+                GenericResponseTest oTest = (GenericResponseTest)oMainForm.PSDispatcher.Test;
+                ResponseTestBinarySearch oSearch = (ResponseTestBinarySearch)oTest.ResponseTest;
+                // IA searched up to 5 A in 0.1 A pulses of 100 ms after a 500 ms prefault
+                oTest.SourceInfo[3].AmplitudeAction = EAmplitudeAction.Action;
+                oSearch.LimitValue.CurrentValue = 5.0;
+                oSearch.DeltaValue.CurrentValue = 0.1;
+                oSearch.PulseDuration.CurrentValue = 0.1;
+                oTest.PrefaultDuration.CurrentValue = 0.5;
+                BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridStates");
+                // the between-pulses row (the grid's last): Prefault, whose L/R cell is typed in ms
+                int ixRow = oGrid.RowCount;
+                oGrid.CurrentCell.MoveTo(ixRow, 9);
+                oGrid.CurrentCell.BeginEdit();
+                ((ComboBox)oGrid.CurrentCell.Renderer.Control).SelectedIndex = 0;
+                oGrid.CurrentCell.Deactivate(false);
+                Pump();
+                Assert.True(PointsHost.Type(oGrid, ixRow, 13, "40"));
+                Assert.Equal("40.0 ms", oGrid[ixRow, 13].FormattedText);
+
+                oMainForm.ShowProgressPanel(oMainForm.PSDispatcher.Test.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                oMainForm.HideProgressPanel();
+                // the prefault without L/R, the action with exp(-0.1 ms / 40 ms) * 2^15
+                Assert.Equal(new long[] { 0, 32686 }, oSet.StateLRFactors);
+            });
         }
 
         private static RunWorkerCompletedEventArgs RunStep(PSMainForm oMainForm, FInstrument6000 oInstrument, int ixStep)

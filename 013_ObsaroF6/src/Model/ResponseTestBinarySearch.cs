@@ -173,7 +173,7 @@ namespace Obsaro.F6.Model
         {
             if (eState == EResponseTestState.Action && m_bAdvancedBinarySearch)
             {
-                m_oTest.SetLR(oStateMsg, LRTime.CurrentValue);
+                m_oTest.SetLR(oStateMsg, LRTime.CurrentValueInSeconds);
                 // The Action state has no duration limit in advanced mode.
                 oStateMsg.Duration = ulong.MaxValue;
             }
