@@ -276,7 +276,7 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
-        public void ABinarySearchWithPrefaultBetweenPulsesRunsTheLRTimeTypedInItsOverview()
+        public void ABinarySearchWithPrefaultBetweenPulsesRunsAndShowsItsLRTime()
         {
             WithTestSet(EProtestGRT.BSRHOI, (oMainForm, oInstrument, oSet) =>
             {
@@ -288,15 +288,16 @@ namespace Obsaro.Tests.PSLib
                 oSearch.DeltaValue.CurrentValue = 0.1;
                 oSearch.PulseDuration.CurrentValue = 0.1;
                 oTest.PrefaultDuration.CurrentValue = 0.5;
+                // the L/R time as a converted macro gives it, in ms
+                oSearch.LRTime.CurrentValue = 40;
                 BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridStates");
-                // the between-pulses row (the grid's last): Prefault, whose L/R cell is typed in ms
+                // the between-pulses row (the grid's last): Prefault, which shows the L/R time
                 int ixRow = oGrid.RowCount;
                 oGrid.CurrentCell.MoveTo(ixRow, 9);
                 oGrid.CurrentCell.BeginEdit();
                 ((ComboBox)oGrid.CurrentCell.Renderer.Control).SelectedIndex = 0;
                 oGrid.CurrentCell.Deactivate(false);
                 Pump();
-                Assert.True(PointsHost.Type(oGrid, ixRow, 13, "40"));
                 Assert.Equal("40.0 ms", oGrid[ixRow, 13].FormattedText);
 
                 oMainForm.ShowProgressPanel(oMainForm.PSDispatcher.Test.Label, string.Empty, true);

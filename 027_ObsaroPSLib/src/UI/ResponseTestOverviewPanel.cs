@@ -1114,7 +1114,7 @@ namespace Obsaro.PSLib.UI
 					gridStates.SetBaseStyle(iCount, BPLR, EGridBaseStyle.Labeled);
 					gridStates.SetCellValue(iCount, BPLR, SR.RTOStateSummary_LR);
 
-					gridStates.SetBaseStyle(iCount, BLRV, PanelReadOnly ? EGridBaseStyle.DefaultReadOnly : EGridBaseStyle.Default);
+					gridStates.SetBaseStyle(iCount, BLRV, EGridBaseStyle.DefaultReadOnly);
 					gridStates.SetFormulaTimeBinding(iCount, BLRV, this, null, cResponseTest, "LRTime", SessionPreferences.UnitsTime);
 				}
 			}
