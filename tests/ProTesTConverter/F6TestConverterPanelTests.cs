@@ -76,6 +76,12 @@ namespace Obsaro.Tests.ProTesTConverter
 
                     Assert.True(oViewErrors.Visible);
                     Assert.Equal(Obsaro.ProTesTConverter.LocalizedStrings.SR.MsgConversionCompletedWithErrors, ((Control)Field(oPanel, "rtxtProgress")).Text);
+                    // The run ends by rescanning the file tab's folder: the scan's result reaches
+                    // the window before it closes.
+                    object oScanner = typeof(Obsaro.UI.LeafPanels.FileBrowser).GetField("m_oScanner", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .GetValue(oHost.FindInnerTabPanelBySelectors(Obsaro.UI.ECysaRoMainTabs.Files, Obsaro.UI.EFilePanelTab.Browser));
+                    ((System.Threading.Thread)typeof(Obsaro.IO.DefaultFileScanner).GetField("m_oThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oScanner)).Join();
+                    Application.DoEvents();
                 }
 
                 XDocument oDoc = XDocument.Load(Path.Combine(sDest, "ErrorMessages.xml"));
