@@ -236,6 +236,46 @@ namespace Obsaro.Tests.TransWin
         }
 
         /// <summary>
+        /// Two files chosen on the Files tab's recent list go by its E-mail button in one message
+        /// of the mail program (the xdg-email stand-in, first on the PATH), both attached.
+        /// </summary>
+        [Fact]
+        public void TwoRecentFilesSelectedGoAttachedToOneEMail()
+        {
+            string sStub = Path.GetDirectoryName(typeof(TransWinWindowTests).Assembly.Location);
+            while (!File.Exists(Path.Combine(sStub, "stubs", "XdgEmail", "xdg-email")))
+                sStub = Path.GetDirectoryName(sStub);
+            string sPath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(sStub, "stubs", "XdgEmail") + ":" + sPath);
+            Environment.SetEnvironmentVariable("XDG_EMAIL_OUTBOX", Path.Combine(m_sFolder, "outbox"));
+            string[] asFiles = { Path.Combine(m_sFolder, "bench a.ssimul.xml"), Path.Combine(m_sFolder, "bench b.ssimul.xml") };
+            try
+            {
+                foreach (string sFile in asFiles)
+                {
+                    ((StateSimulationTestPlan)Dispatcher.TestPlan).XmlSave(sFile.Replace(".ssimul.xml", ""));
+                    m_oForm.UpdateMRU(new DefaultFileDescriptor { FullPath = sFile, FileType = (int)EFileType.StateSimul });
+                }
+                MruFileBrowser oRecent = (MruFileBrowser)m_oForm.FindInnerTabPanelBySelectors(ECysaRoMainTabs.Files, EFilePanelTab.Recent, true);
+                oRecent.List.Items[0].Selected = oRecent.List.Items[1].Selected = true;
+
+                ((Button)oRecent.HintControls.Single(o => EHint.SendEmail.Equals(o.Tag))).PerformClick();
+
+                string sMessage = Path.Combine(m_sFolder, "outbox", "message-1.txt");
+                for (int ix = 0; ix < 100 && !File.Exists(sMessage); ix++)
+                    System.Threading.Thread.Sleep(100);
+                string[] asLines = File.ReadAllLines(sMessage);
+                Assert.Equal(asFiles.Reverse().Select(s => "Attach: " + s), asLines.Where(s => s.StartsWith("Attach: ")));
+                Assert.Contains(asLines, s => s.StartsWith("Subject: ") && s.Contains("bench a") && s.Contains("bench b"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", sPath);
+                Environment.SetEnvironmentVariable("XDG_EMAIL_OUTBOX", null);
+            }
+        }
+
+        /// <summary>
         /// An output toggled in a state on the wired outputs tab is a change: closing the window
         /// asks to save, and Cancel keeps it open.
         /// </summary>

@@ -11,7 +11,8 @@ namespace Obsaro.UI.LeafPanels
 {
 	/// <summary>
 	/// Base of the file browser panels: a list of files (one row per file descriptor) that the
-	/// host opens on a double click or with the Open hint button; New asks the host for a new file.
+	/// host opens on a double click or with the Open hint button; New asks the host for a new file,
+	/// Reports and E-mail (where the host allows them) hand it the selected files.
 	/// </summary>
 	public class FileLeafPanelBase : LeafPanelBase
 	{
@@ -32,7 +33,8 @@ namespace Obsaro.UI.LeafPanels
 			m_oFileList.View = View.Details;
 			m_oFileList.FullRowSelect = true;
 			m_oFileList.HideSelection = false;
-			m_oFileList.MultiSelect = oFileHost.FileBrowserInfo.CanMultiFileOpen;
+			// several files are chosen to open at once or for one message
+			m_oFileList.MultiSelect = oFileHost.FileBrowserInfo.CanMultiFileOpen || oFileHost.FileBrowserInfo.CanEMail;
 			m_oFileList.Dock = DockStyle.Fill;
 			m_oFileList.ShowItemToolTips = true;
 			m_oFileList.DoubleClick += new EventHandler(fileList_DoubleClick);
@@ -73,6 +75,8 @@ namespace Obsaro.UI.LeafPanels
 			};
 			if(m_oFileHandler.FileBrowserInfo.CanReport)
 				cHints.Add(new HintPanelButton(SR.HintButtonReports, new EventHandler(reportsButton_Click), EHint.Reports));
+			if(m_oFileHandler.FileBrowserInfo.CanEMail)
+				cHints.Add(new HintPanelButton(SR.HintButtonEMail, new EventHandler(emailButton_Click), EHint.SendEmail));
 			HintControls = cHints.ToArray();
 			UpdateHintButtons();
 		}
@@ -250,6 +254,13 @@ namespace Obsaro.UI.LeafPanels
 			IFileDescriptor[] aoFiles = SelectedFileDescriptors;
 			if(aoFiles.Length > 0)
 				m_oFileHandler.ReportFiles(aoFiles);
+		}
+
+		private void emailButton_Click(object sender, EventArgs e)
+		{
+			IFileDescriptor[] aoFiles = SelectedFileDescriptors;
+			if(aoFiles.Length > 0)
+				m_oFileHandler.EMailFiles(aoFiles);
 		}
 	}
 }
