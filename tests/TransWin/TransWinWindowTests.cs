@@ -11,6 +11,7 @@ using Obsaro.IO;
 using Obsaro.Startup;
 using Obsaro.UI;
 using Obsaro.UI.LeafPanels;
+using Obsaro.UI.OuterTabPanels;
 using Obsaro.TransWin.Shared;
 using Obsaro.TransWin.StateSimulation;
 using Obsaro.UI.Shared;
@@ -272,6 +273,51 @@ namespace Obsaro.Tests.TransWin
             {
                 Environment.SetEnvironmentVariable("PATH", sPath);
                 Environment.SetEnvironmentVariable("XDG_EMAIL_OUTBOX", null);
+            }
+        }
+
+        /// <summary>
+        /// The Help tab's recent plans are those saved and opened, the last first; a double click
+        /// on one opens it in a window.
+        /// </summary>
+        [Fact]
+        public void TheHelpTabListsThePlansSavedAndOpenedLastFirstAndOpensOne()
+        {
+            ListTheWindowAsTheStartDoes();
+            Dispatcher.TestPlan.Label = "saved-" + Guid.NewGuid().ToString("N");
+            string sSaved = Path.Combine(TW.DefaultDataFolder, Dispatcher.TestPlan.Label + ".ssimul.xml");
+            string sOpened = Path.Combine(m_sFolder, "opened.ssimul.xml");
+            ((StateSimulationTestPlan)Dispatcher.TestPlan).XmlSave(Path.Combine(m_sFolder, "opened"));
+            Answer(oDialog => oDialog.AcceptButton.PerformClick());
+            try
+            {
+                Dispatcher.SaveModel(true);
+                Dispatcher.OpenFiles(new IFileDescriptor[] { new DefaultFileDescriptor { FullPath = sOpened, FileType = (int)EFileType.StateSimul } }, EFileOpenType.UseDefault, true);
+                foreach (TransWinMainFormBase oOther in m_oWindows.Cast<TransWinMainFormBase>().Where(o => o != m_oForm).ToArray())
+                {
+                    m_oWindows.Remove(oOther);
+                    oOther.Dispose();
+                }
+
+                m_oForm.SelectOuterTabPageBySelector(ECysaRoMainTabs.Help);
+                Application.DoEvents();
+                RecentTestPlansPanel oRecent = ((HelpTabPanel)m_oForm.FindOuterTabPanelBySelector(ECysaRoMainTabs.Help)).RecentTestPlansPanel;
+                ListBox oList = oRecent.Controls.OfType<ListBox>().Single();
+                Assert.Equal(new[] { sOpened, sSaved }, oList.Items.Cast<string>().Take(2));
+
+                Assert.DoesNotContain(sOpened, TW.SingletonInstance.CurrentOpenFiles);
+                oList.SelectedItem = sOpened;
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oList, new object[] { EventArgs.Empty });
+                Assert.Contains(sOpened, TW.SingletonInstance.CurrentOpenFiles);
+            }
+            finally
+            {
+                foreach (TransWinMainFormBase oOther in m_oWindows.Cast<TransWinMainFormBase>().Where(o => o != m_oForm).ToArray())
+                {
+                    m_oWindows.Remove(oOther);
+                    oOther.Dispose();
+                }
+                File.Delete(sSaved);
             }
         }
 

@@ -1,27 +1,45 @@
 using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
 using Obsaro.IO;
+using Obsaro.UI.LeafPanels;
 
 namespace Obsaro.Preferences
 {
 	/// <summary>
-	/// The recent test plans (of the kinds in the mask) of one application: its own registry value
-	/// in the user's application key, the last one first.
+	/// The recent test plans of one application: those of the kinds in the mask in the Files tab's
+	/// recent list (MruFileBrowser's, in the user's application key), the last one first.
 	/// </summary>
 	public class RecentTestPlanPreferences : PreferencesBase
 	{
-		private readonly string m_sApplication;
-		private string[] m_asFiles;
+		private readonly FileTypesMask m_eFileTypes;
 
 		public RecentTestPlanPreferences(string sApplication, FileTypesMask eFileTypes)
 		{
-			m_sApplication = sApplication;
-			string sFiles = (string)RegistryRead("RecentTestPlans_" + m_sApplication, string.Empty);
-			m_asFiles = sFiles.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+			m_eFileTypes = eFileTypes;
 		}
 
+		/// <summary>
+		/// The plans as the recent list holds them now.
+		/// </summary>
 		public string[] Files
 		{
-			get { return m_asFiles; }
+			get
+			{
+				List<string> cFiles = new List<string>();
+				using (RegistryKey oKey = Key.OpenSubKey(MruFileBrowser.MRU_KEY))
+				{
+					for (int ix = 0; oKey != null; ix++)
+					{
+						string[] asEntry = ((oKey.GetValue(ix.ToString()) as string) ?? string.Empty).Split(new char[] { '|' }, 2);
+						if (asEntry.Length < 2)
+							break;
+						if (((int)m_eFileTypes & (1 << int.Parse(asEntry[0]))) != 0)
+							cFiles.Add(asEntry[1]);
+					}
+				}
+				return cFiles.ToArray();
+			}
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace Obsaro.UI.LeafPanels
 		private readonly List<IFileDescriptor> m_cFiles = new List<IFileDescriptor>();
 		private static readonly int MAX_FILES = 30;
 		// the list kept between starts, in the user's application key: "type|path" by position
-		private const string MRU_KEY = "FileMRU";
+		internal const string MRU_KEY = "FileMRU";
 
 		public MruFileBrowser(IFileHandler oFileHost) : base(oFileHost)
 		{

@@ -5,8 +5,8 @@ using Obsaro.Preferences;
 namespace Obsaro.UI.LeafPanels
 {
 	/// <summary>
-	/// The recent test plans of its Moniker; a double click on one raises FileChanged with the
-	/// plan in SelectedFile.
+	/// The recent test plans of its Moniker, read as the list shows; a double click on one raises
+	/// FileChanged with the plan in SelectedFile.
 	/// </summary>
 	public class RecentTestPlansPanel : UserControl
 	{
@@ -28,11 +28,28 @@ namespace Obsaro.UI.LeafPanels
 			set
 			{
 				m_oMoniker = value;
-				m_lstFiles.Items.Clear();
-				if (m_oMoniker != null)
-				{
-					m_lstFiles.Items.AddRange(m_oMoniker.Files);
-				}
+				FillList();
+			}
+		}
+
+		/// <summary>
+		/// The list is read again each time it shows, so it holds the plans opened and saved since.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (Visible)
+			{
+				FillList();
+			}
+		}
+
+		private void FillList()
+		{
+			m_lstFiles.Items.Clear();
+			if (m_oMoniker != null)
+			{
+				m_lstFiles.Items.AddRange(m_oMoniker.Files);
 			}
 		}
 
