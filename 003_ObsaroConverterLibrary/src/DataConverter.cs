@@ -169,6 +169,7 @@ namespace Obsaro.Converter.Library
                         SetDbConnectionString(_dbFilename, false);
                     }
 
+                    IsCharConversion = false;
                     XElement converterElement = AddParentElement(_dbOriginalFilename);
                     if (!OpenConnectionToDb())
                     {
@@ -186,6 +187,10 @@ namespace Obsaro.Converter.Library
                             continue;
                         }
                         ConvertRelays(worker, workerArgs, converterElement, bBELRAVEL);
+                        if (ProcessCharData && !workerArgs.Cancel)
+                        {
+                            ConvertCharacteristics(worker, workerArgs, converterElement);
+                        }
                     }
                     finally
                     {
@@ -262,6 +267,45 @@ namespace Obsaro.Converter.Library
                     AddToConverterElement(message, converterElement);
                 }
                 worker.ReportProgress((int)EConvertProgress.RelayIncrementer, new RelayChildrenCount(0, 1, 0, 0, 0, 0, 0));
+            }
+        }
+
+        /// <summary>
+        /// Adds the database's equations and characteristics to the characteristic library at
+        /// CharFolderPath (read first when there, so each database of the run adds to it); a
+        /// database whose characteristics can't be read gets the message.
+        /// </summary>
+        private void ConvertCharacteristics(BackgroundWorker worker, DoWorkEventArgs workerArgs, XElement converterElement)
+        {
+            IsCharConversion = true;
+            try
+            {
+                Characteristics oCharacteristics = new Characteristics(ConverterOdbcDb);
+                oCharacteristics.DeSerializeCharacteristicLibrary(CharFolderPath);
+                List<F6tEquationData> cEquations = new List<F6tEquationData>();
+                foreach (DataRow row in ConverterOdbcDb.ExecuteDataSet(F6TestDbConstants.ALL_EQUATION_SQL).Tables[0].Rows)
+                {
+                    cEquations.Add(new F6tEquationData(row));
+                }
+                oCharacteristics.WriteF6tEquation(cEquations);
+
+                DataTable dt = ConverterOdbcDb.ExecuteDataSet(F6TestDbConstants.CHARACTERISTICS_SQL).Tables[0];
+                for (int ix = 0; ix < dt.Rows.Count; ix++)
+                {
+                    if (worker.CancellationPending)
+                    {
+                        workerArgs.Cancel = true;
+                        break;
+                    }
+                    F6tCharacteristicData charData = new F6tCharacteristicData(dt.Rows[ix], ConverterOdbcDb);
+                    worker.ReportProgress((int)EConvertProgress.OverallRelay, new ConversionProgress(ix + 1, dt.Rows.Count, charData.ManufacturerName + "  " + charData.CharacteristicName, string.Empty));
+                    oCharacteristics.ConvertCharacteristic(charData);
+                }
+                oCharacteristics.SerializeCharacteristicLibrary(CharFolderPath);
+            }
+            catch (ObsaroException ex)
+            {
+                converterElement.Add(GetMessageElement(EMessageType.eMsgError, EMessageSource.Characteristic_Curve, ex.GetBaseException().Message));
             }
         }
 

@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Obsaro.Converter.Library;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
 using Obsaro.IO;
 using Obsaro.PSLib.UI;
+using Obsaro.Tests.F6UI;
+using Obsaro.Tests.Licensing;
 using Obsaro.Tests.PSLib;
 using Obsaro.Tests.UI;
 using Obsaro.ProTesT.Common;
@@ -66,6 +70,79 @@ namespace Obsaro.Tests.ProTesTConverter
             "create table Test_Merging_Unit (Test_Definition_ID integer, SV_Channel_No integer)",
         };
 
+        private static readonly string[] s_asCharacteristics =
+        {
+            "insert into Manufacturer values (5, 'Bench Relays')",
+            "create table Equation (Equation_ID integer, Function_Type integer, Equation_Name text, Equation text, Editable integer)",
+            "insert into Equation values (3, 6, 'Bench equation', 'T*(A/(M^P-1))', 0)",
+            "create table Characteristics (Char_ID integer, Mfcr_Id integer, Function_Type integer, Char_Name text, Char_des text, Equation_ID integer, Def_Min_Time real, TD_Min real, TD_Max real, TD_Default real, c10 text, Char_Type integer)",
+            "insert into Characteristics values (1, 5, 6, 'Bench inverse', 'Bench curve', 3, 0, 0.5, 10, 1, '', 0)",
+            "create table Constants (Constant_ID integer, Char_Id integer, Constant_Name text, Constant_Value real)",
+            "insert into Constants values (1, 1, 'A', 0.14)",
+            "insert into Constants values (2, 1, 'P', 0.02)",
+        };
+
+        private static void MakeDatabase(string sDb, IEnumerable<string> asSql)
+        {
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in asSql)
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+        }
+
+        /// <summary>
+        /// Converted with "Convert characteristic data" ticked, the database's characteristic goes
+        /// to a library at the path given, which the suite then uses ("make active") and lists in
+        /// Tools > Edit characteristics; its relay is converted as before.
+        /// </summary>
+        [Fact]
+        public void ItsCharacteristicConvertedWithTheBoxTickedMakesTheActiveLibrary()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "c17-f6char-" + Guid.NewGuid().ToString("N"));
+            string sDest = Path.Combine(sRoot, "out");
+            string sLibrary = Path.Combine(sRoot, "bench.pscx");
+            Directory.CreateDirectory(sDest);
+            string sDb = Path.Combine(sRoot, "f6.mdb");
+            MakeDatabase(sDb, s_asDatabase.Concat(s_asCharacteristics));
+            string sOldPath = ProtSuite.SessionF6Preferences.CharacteristicsPath;
+            try
+            {
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
+                ProtSuite.SessionF6Preferences.ConverterF6tRelayOutFolder = sDest;
+                // no message box (a library missing at the path) comes up
+                new DialogDriver().Run(() =>
+                {
+                    using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                    {
+                        oMainForm.Show();
+                        var oPanel = (F6TestConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.F6testConverter, true, true);
+                        UiHost.Pump(100);
+                        F6PanelHost.Field<CheckBox>(oPanel, "chkCharacteristicDb").Checked = true;
+                        F6PanelHost.Field<TextBox>(oPanel, "txtCharDestXmlPath").Text = sLibrary;
+                        ProTesTConversionTests.ConvertInPanel(oPanel, typeof(F6TestConverterPanel));
+                        SuiteHost.WindowWorkEnded(oMainForm);
+
+                        Assert.Single(Directory.GetFiles(sDest, "*.psx", SearchOption.AllDirectories));
+                        Assert.Equal(sLibrary, ProtSuite.SessionF6Preferences.CharacteristicsPath);
+                        FormulaTimeCharacteristic oChar = DeviceFunctionBase.CharacteristicsLibrary.FindCharacteristicByName<FormulaTimeCharacteristic>(ECharacteristic.TOC_Type, "Bench inverse", "Bench Relays");
+                        Assert.Equal("Bench equation", oChar.EquationName);
+                        Control oEditor = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.CharacteristicsEditor, true, true);
+                        Assert.Contains("Bench Relays", F6PanelHost.Field<TreeView>(oEditor, "m_oTree").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    }
+                    return true;
+                });
+            }
+            finally
+            {
+                ProtSuite.SessionF6Preferences.CharacteristicsPath = sOldPath;
+                Obsaro.F6.UI.F6Dispatcher.BasicOpenCharacteristics(null, sOldPath);
+                Directory.Delete(sRoot, true);
+            }
+        }
+
         [Fact]
         public void AnF6TestDatabaseWithAStateSimulationTestBecomesARelayFile()
         {
@@ -74,11 +151,7 @@ namespace Obsaro.Tests.ProTesTConverter
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(sDest);
             string sDb = Path.Combine(sRoot, "f6.mdb");
-            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
-            oDb.OpenDbConnection();
-            foreach (string sSql in s_asDatabase)
-                oDb.ExecuteScalar(sSql);
-            oDb.CloseDbConnection();
+            MakeDatabase(sDb, s_asDatabase);
             try
             {
                 // The suite's main window, its preferences those the converter reads; as a start
