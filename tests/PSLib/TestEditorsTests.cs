@@ -70,14 +70,19 @@ namespace Obsaro.Tests.PSLib
             {
                 OuterTabPanelBase oDetails = ShowDetails(oMainForm);
                 Assert.IsType(oPanelType, oDetails);
-                for (int i = 0; i < oDetails.InnerTabControl.TabPages.Count; i++)
-                {
-                    if (!oDetails.InnerTabControl.TabPages[i].TabEnabled || !oDetails.InnerTabControl.TabPages[i].TabVisible)
-                        continue;
-                    oDetails.InnerTabControl.SelectedIndex = i;
-                    Pump();
-                    Assert.Equal(i, oDetails.InnerTabControl.SelectedIndex);
-                }
+                OpenEachTab(oDetails);
+            }
+        }
+
+        private static void OpenEachTab(OuterTabPanelBase oDetails)
+        {
+            for (int i = 0; i < oDetails.InnerTabControl.TabPages.Count; i++)
+            {
+                if (!oDetails.InnerTabControl.TabPages[i].TabEnabled || !oDetails.InnerTabControl.TabPages[i].TabVisible)
+                    continue;
+                oDetails.InnerTabControl.SelectedIndex = i;
+                Pump();
+                Assert.Equal(i, oDetails.InnerTabControl.SelectedIndex);
             }
         }
 
@@ -93,6 +98,8 @@ namespace Obsaro.Tests.PSLib
                 // each PMU test added as the plan factory adds one: played after a pretest time,
                 // which its details show at once
                 Assert.All(oMainForm.PSDispatcher.TestPlan.Tests.GetRange(1, oMainForm.PSDispatcher.TestPlan.Tests.Count - 1), t => Assert.Equal(1.0, ((PmuTestBase)t).PretestTime.CurrentValueInSeconds));
+                // the out-of-band test runs only for a device of class M
+                Assert.Equal("PMUDeviceClass <> \"P\"", oMainForm.PSDispatcher.TestPlan.Tests.OfType<PmuOutOfBand>().Single().IncludeInAutorun.Formula);
                 oMainForm.PSDispatcher.NotifyModelChanged(true);
                 System.Diagnostics.Stopwatch oWatch = System.Diagnostics.Stopwatch.StartNew();
                 Assert.StartsWith("1000", GridOf(oMainForm, ECommonInnerTabs.Overview, "gridParms")[3, 2].Text);
@@ -306,6 +313,110 @@ namespace Obsaro.Tests.PSLib
                 // the prefault without L/R, the action with exp(-0.1 ms / 40 ms) * 2^15
                 Assert.Equal(new long[] { 0, 32686 }, oSet.StateLRFactors);
             });
+        }
+
+        [Theory]
+        [InlineData(EPTCTTest.Phasing_V)]
+        [InlineData(EPTCTTest.Phasing_I)]
+        [InlineData(EPTCTTest.Phasing_VI)]
+        [InlineData(EPTCTTest.Load)]
+        [InlineData(EPTCTTest.Wiring)]
+        public void PTCTKindsAddTheirStepsWhichOpen(EPTCTTest eKind)
+        {
+            using (PSMainForm oMainForm = WithNewTest(eKind))
+            {
+                PTCTBase oTest = Assert.IsAssignableFrom<PTCTBase>(oMainForm.PSDispatcher.Test);
+                Assert.Equal(eKind, oTest.PTCTTestType);
+                // as the step is made: its inputs' signals recorded, not its sources
+                Assert.All(oTest.WiredInputs, o => Assert.True(o.AnalogRecordingEnabled && !o.DigitalRecordingEnabled));
+                Assert.All(oTest.Sources, o => Assert.False(o.RecordingEnabled));
+                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                Assert.IsType<RecordOnlyDetailsPanel>(oDetails);
+                OpenEachTab(oDetails);
+            }
+        }
+
+        /// <summary>A file of tests/Data/PSLib.</summary>
+        private static string DataFile(string sName)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PSLib", sName);
+        }
+
+        /// <summary>
+        /// A new step of the file kind from the file the file dialog is answered with, run on the test
+        /// set stand-in; then the damaged file, whose error message is given back.
+        /// </summary>
+        private static string WithFileTests(object oKind, string sFile, string sDamaged, Action<PSMainForm, FInstrument6000, F6TestSetServer> fnUse)
+        {
+            string sMessage = null;
+            new Obsaro.Tests.Licensing.DialogDriver().On("DialogForm", RelayTabTests.FileDialogAnswer(DataFile(sFile)))
+                .On("DialogForm", RelayTabTests.FileDialogAnswer(DataFile(sDamaged)))
+                .On("MessageBoxForm", f => { sMessage = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); }).Run(() =>
+            {
+                WithTestSet(oKind, (oMainForm, oInstrument, oSet) =>
+                {
+                    fnUse(oMainForm, oInstrument, oSet);
+                    int cTests = oMainForm.PSDispatcher.TestPlan.Tests.Count;
+                    oMainForm.PSDispatcher.InsertTests(oKind, -1);
+                    Assert.Equal(cTests, oMainForm.PSDispatcher.TestPlan.Tests.Count);
+                });
+                return true;
+            });
+            return sMessage;
+        }
+
+        [Fact]
+        public void ALegacySS1FileAddsAStepPerSimulationWhichRunsAndADamagedOneNone()
+        {
+            string sMessage = WithFileTests(EStateSimFile.SSx, "TwoSimulations.ss1", "Damaged.ss1", (oMainForm, oInstrument, oSet) =>
+            {
+                Assert.Equal(new[] { "Fault A", "Fault B" }, oMainForm.PSDispatcher.TestPlan.Tests.Select(t => t.Label));
+                StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.TestPlan.Tests[1];
+                Assert.Equal(8.0, ((StateSimulationState)oTest.States[1]).SourceStateInfos[1].Amplitude.CurrentValue);
+                OpenEachTab(Assert.IsType<SSimDetailsPanel>(ShowDetails(oMainForm)));
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 1).Error);
+                oMainForm.HideProgressPanel();
+                // 30 and 6 cycles at 60 Hz
+                Assert.Equal(new long[] { 500000, 100000 }, oSet.StateDurations);
+            });
+            Assert.Equal(CysaRo.LocalizedStrings.SR.PrematureEOF, sMessage);
+        }
+
+        [Fact]
+        public void ATransWinStateSimulationPlanAddsItsTestWhichRunsAndADamagedOneNone()
+        {
+            string sMessage = WithFileTests(EStateSimFile.TransWin, "TwoStates.ssimul.xml", "Damaged.ssimul.xml", (oMainForm, oInstrument, oSet) =>
+            {
+                StateSimulationTest oTest = (StateSimulationTest)oMainForm.PSDispatcher.TestPlan.Tests.Single();
+                // state 2 as TransWin saved it: IA 5 A for 12 cycles
+                Assert.Equal(5.0, ((StateSimulationState)oTest.States[1]).SourceStateInfos[3].Amplitude.CurrentValue);
+                OpenEachTab(Assert.IsType<SSimDetailsPanel>(ShowDetails(oMainForm)));
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                oMainForm.HideProgressPanel();
+                Assert.Equal(new long[] { 500000, 200000 }, oSet.StateDurations);
+            });
+            Assert.NotNull(sMessage);
+        }
+
+        [Fact]
+        public void ATransWinPlaybackPlanAddsItsRecordWhichPlaysAndADamagedOneNone()
+        {
+            string sMessage = WithFileTests(EPlaybackFile.TransWin, "Record.playback.xml", "Damaged.playback.xml", (oMainForm, oInstrument, oSet) =>
+            {
+                TransientPlaybackTest oTest = (TransientPlaybackTest)oMainForm.PSDispatcher.TestPlan.Tests.Single();
+                Assert.Equal("REC", oTest.Label);
+                Assert.Equal(new[] { "Prefault", "Fault", "Postfault" }, oTest.States.Select(o => o.Label));
+                OpenEachTab(Assert.IsType<TransPlaybackDetailsPanel>(ShowDetails(oMainForm)));
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                oMainForm.HideProgressPanel();
+                Assert.Equal(1, oSet.TransientRunsStarted);
+                // VA plays the record's VA
+                Assert.Equal((ushort)oTest.Comtrade.FindAnalogChannelByName("VA").GetTestValue(25), oSet.Waveforms["VA"][25]);
+            });
+            Assert.NotNull(sMessage);
         }
 
         private static RunWorkerCompletedEventArgs RunStep(PSMainForm oMainForm, FInstrument6000 oInstrument, int ixStep)

@@ -743,13 +743,27 @@ namespace Obsaro.PSLib.UI
 				HandleEditAction(null, (EEditHint)oTestKind, ixPosition);
 				return;
 			}
-			// The PMU group: a test of each PMU kind the model makes, but the combined bandwidth one
+			// The PMU group as the plan factory adds it
 			if (EPSTestStepType.PMU.Equals(oTestKind))
 			{
-				int cBefore = m_oTestPlan.Tests.Count;
-				foreach (EPmuTest ePmuTest in Enum.GetValues(typeof(EPmuTest)))
-					if (ePmuTest != EPmuTest.PhasePlusAmplitudeBandwidth)
-						InsertTests(ePmuTest, ixPosition - 1 + m_oTestPlan.Tests.Count - cBefore);
+				PSTestPlanFactory.AddPMUGroupToPlan(m_oTestPlan, ixPosition, UserName, m_oRelay.PMUInfo.DefaultResponseTime.CurrentValueInSeconds);
+				m_oTestPlan.SelectedTestIndex = ixPosition;
+				UpdateTestNavigator();
+				return;
+			}
+			// the tests of a legacy state simulation file or of a TransWin plan
+			if (oTestKind is EStateSimFile || EPlaybackFile.TransWin.Equals(oTestKind))
+			{
+				List<TestBase> cFileTests = OpenTestsFile(oTestKind);
+				if (cFileTests == null || cFileTests.Count == 0)
+					return;
+				for (int i = 0; i < cFileTests.Count; i++)
+				{
+					((ProtectionSuiteTestBase)cFileTests[i]).SetChangeInfoForNewTest(UserName);
+					m_oTestPlan.InsertNewTest((ProtectionSuiteTestBase)cFileTests[i], ixPosition + i);
+				}
+				m_oTestPlan.SelectedTestIndex = ixPosition;
+				UpdateTestNavigator();
 				return;
 			}
 			ProtectionSuiteTestBase oTest = (oTestKind is EPlaybackFile) ? OpenPlaybackRecord((EPlaybackFile)oTestKind)
@@ -765,7 +779,9 @@ namespace Obsaro.PSLib.UI
 			// one read from a record has the record's.
 			if (oTest is TransientPlaybackTest && oTest.States.Count == 0)
 				oTest.InsertStateAt(0, new PlaybackState { StartSample = 1, EndSample = 0 });
-			oTest.SetupDefaultRecording();
+			// a PT/CT step sets up its own recording
+			if (!(oTest is PTCTBase))
+				oTest.SetupDefaultRecording();
 			// A test without states gets no state trigger: it records at once, as a loaded one does.
 			if (oTest.RecordingModel != null && oTest.RecordingModel.Trigger == null)
 				oTest.RecordingModel.Trigger = new RecordingTriggerImmediate();
@@ -786,8 +802,6 @@ namespace Obsaro.PSLib.UI
 		/// </summary>
 		private TransientPlaybackTest OpenPlaybackRecord(EPlaybackFile eKind)
 		{
-			if (eKind == EPlaybackFile.TransWin)
-				return null;
 			bool bPL4 = eKind == EPlaybackFile.Pl4;
 			string sFile;
 			using (OpenFileDialog oDialog = new OpenFileDialog())
@@ -821,8 +835,59 @@ namespace Obsaro.PSLib.UI
 			return oTest;
 		}
 
+		/// <summary>
+		/// The tests of a file the user picks: the simulations of a legacy .ss1/.ss2 with its .TST
+		/// companion (as TransWin opens one), or the tests of a TransWin state simulation or playback
+		/// plan; null when the user cancels or the file can't be read.
+		/// </summary>
+		private List<TestBase> OpenTestsFile(object oKind)
+		{
+			bool bSSx = EStateSimFile.SSx.Equals(oKind);
+			string sFile;
+			using (OpenFileDialog oDialog = new OpenFileDialog())
+			{
+				oDialog.Filter = bSSx ? "SS1, SS2 (*.ss1;*.ss2)|*.ss1;*.ss2" : (oKind is EStateSimFile) ? "TransWin (*.ssimul.xml)|*.ssimul.xml" : "TransWin (*.playback.xml)|*.playback.xml";
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return null;
+				sFile = oDialog.FileName;
+			}
+			try
+			{
+				if (!bSSx)
+				{
+					TestPlanBase oPlan = (oKind is EStateSimFile) ? (TestPlanBase)Obsaro.F6.Model.TW.Import.TWSSimulImporter.XmlLoad(sFile) : Obsaro.F6.Model.TW.Import.TWPlaybackImporter.XmlLoad(sFile);
+					if (oKind is EStateSimFile)
+						foreach (TestBase oTest in oPlan.Tests)
+						{
+							oTest.ConvertTwStates();
+							oTest.ConvertTwSSimTimers();
+						}
+					return oPlan.Tests;
+				}
+				ProtectionSuiteTestPlan oImport = new ProtectionSuiteTestPlan();
+				if (Path.GetExtension(sFile).ToLower() == ".ss2")
+					SS2FileIO.SS2Load(sFile, oImport, new List<SSxTestRunInfo>(), 0, 0);
+				else
+					SS1FileIO.SS1Load(sFile, oImport, new List<SSxTestRunInfo>(), 0, 0);
+				TSTFileIO.TSTLoad(Path.ChangeExtension(sFile, null) + ".TST", null, oImport.Tests, null, true);
+				foreach (TestBase oTest in oImport.Tests)
+				{
+					oTest.SetupDefaultRecording();
+					oTest.InitializeChannelColors();
+				}
+				return oImport.Tests;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(m_oMainForm, ex.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return null;
+			}
+		}
+
 		private static ProtectionSuiteTestBase CreateTest(object oTestKind, Relay oRelay)
 		{
+			if (oTestKind is EPTCTTest)
+				return RecordOnlyStep.CreatePTCTTest((EPTCTTest)oTestKind);
 			if (oTestKind is EProtestGRT)
 				return new GenericResponseTest { ProtestMacro = (EProtestGRT)oTestKind };
 			if (oTestKind is EPmuTest)
