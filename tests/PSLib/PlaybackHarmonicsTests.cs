@@ -33,15 +33,15 @@ namespace Obsaro.Tests.PSLib
         }
 
         /// <summary>A record of one voltage channel with a .TST of three states; gives its .cfg.</summary>
-        private string WriteRecord()
+        internal static string WriteRecord(string sFolder, string sName = "REC", int icSamples = 6)
         {
             Comtrade oRecord = new Comtrade();
             oRecord.ComtradeHeader.StationName = "Obsaro";
             oRecord.ComtradeHeader.RecordingDevice = "1";
             oRecord.ComtradeHeader.LineFrequency = 60;
-            oRecord.ComtradeHeader.ComtradeSampleRates.Add(new ComtradeSampleRate { Rate = 1200, EndSample = 6 });
-            oRecord.AnalogChannels.Add(new AnalogChannel { ChannelID = "VA", Label = "VA", Units = EUnits.V, UnitsLabel = "V", Scale = 1, Primary = 1, Secondary = 1, Data = new[] { 0, 10, 0, -10, 0, 10 } });
-            string sFile = Path.Combine(m_sFolder, "REC");
+            oRecord.ComtradeHeader.ComtradeSampleRates.Add(new ComtradeSampleRate { Rate = 1200, EndSample = icSamples });
+            oRecord.AnalogChannels.Add(new AnalogChannel { ChannelID = "VA", Label = "VA", Units = EUnits.V, UnitsLabel = "V", Scale = 1, Primary = 1, Secondary = 1, Data = new[] { 0, 10, 0, -10, 0, 10, 0, 10, 0, -10, 0, 10 }.Take(icSamples).ToArray() });
+            string sFile = Path.Combine(sFolder, sName);
             ComtradeDataFileIO.ComtradeDataSave(sFile + ".DAT", oRecord, EComtradeDatFormat.AsciiFormat);
             ComtradeCfgFileIO.ComtradeCfgSave(sFile + ".cfg", oRecord, EComtradeDatFormat.AsciiFormat);
             File.WriteAllLines(sFile + ".TST", new[] { "V=$$ 1.0", "I=$$F6150", "P=$$0", "T=$$1", "A=$$1", "D=$$0", "N=$$0", "U=$$0", "W=$$", "B=$$1",
@@ -56,7 +56,7 @@ namespace Obsaro.Tests.PSLib
         }
 
         /// <summary>Runs fnAct, which opens the file dialog, and opens sFile in it.</summary>
-        private static void OpenInFileDialog(Action fnAct, string sFile)
+        internal static void OpenInFileDialog(Action fnAct, string sFile)
         {
             Form[] aoBefore = Application.OpenForms.OfType<Form>().ToArray();
             Timer oTimer = new Timer { Interval = 100 };
@@ -83,7 +83,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void HarmonicsOfAStateOfARecordsPlaybackAreEdited()
         {
-            string sRecord = WriteRecord();
+            string sRecord = WriteRecord(m_sFolder);
             using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
             {
                 oMainForm.Show();

@@ -25,10 +25,12 @@ namespace Obsaro.Tests.PSLib
     /// </summary>
     public class TestPlanTabTests : IDisposable
     {
-        private readonly PSMainForm m_oForm;
+        private PSMainForm m_oForm;
         private readonly List<string> m_cMessages = new List<string>();
         private readonly Timer m_oAnswer = new Timer { Interval = 200 };
         private bool m_bConfirm;
+        private readonly string m_sUserName = DispatcherBase.UserName;
+        private readonly string m_sFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ps-plan-" + Guid.NewGuid().ToString("N"));
 
         public TestPlanTabTests()
         {
@@ -46,7 +48,14 @@ namespace Obsaro.Tests.PSLib
             };
             m_oAnswer.Start();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
-            m_oForm = SuiteHost.MainWindow(SuiteHost.Professional);
+            System.IO.Directory.CreateDirectory(m_sFolder);
+            OpenWindow(SuiteHost.Professional);
+        }
+
+        /// <summary> The suite's window of the edition, on its Test Plan tab. </summary>
+        private void OpenWindow(int iFeatures)
+        {
+            m_oForm = SuiteHost.MainWindow(iFeatures);
             m_oForm.Show();
             // the window's start verifies the instrument on a thread that reports to the
             // instruments panel: it has ended before a test goes on
@@ -64,6 +73,9 @@ namespace Obsaro.Tests.PSLib
             UiHost.Pump(300);
             m_oForm.Dispose();
             Application.UserAppDataRegistry.DeleteSubKeyTree("InstrumentMRU", false);
+            DispatcherBase.UserName = m_sUserName;
+            TestPlanBase.SessionF6Preferences.AutoApplyToHistory = true;
+            System.IO.Directory.Delete(m_sFolder, true);
         }
 
         private PSDispatcher Dispatcher { get { return m_oForm.PSDispatcher; } }
@@ -294,6 +306,126 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(((DocumentsStep)Dispatcher.TestPlan.Tests[0]).TestRuns[0].TimestampString_Local, oGrid.Model[7, 2].FormattedText);
             Assert.Equal("TextBox", oGrid.Model[7, 6].CellType);
             Assert.Equal("ColumnHeader2", oGrid.Model[2, 2].BaseStyle);
+        }
+
+        /// <summary> An external program step that passes or fails as its program ends. </summary>
+        private ExternStep AddProgramStep()
+        {
+            Dispatcher.InsertTests(EPSTestStepType.ExternalProgram, -1);
+            ExternStep oStep = (ExternStep)Dispatcher.Test;
+            oStep.OnCompletion = ECompletion.ExitCode;
+            return oStep;
+        }
+
+        /// <summary> The plan run from the top by the user signed in as sUser, its programs sProgram ("true" passes). </summary>
+        private void RunAs(string sUser, string sProgram)
+        {
+            DispatcherBase.UserName = sUser;
+            foreach (ExternStep oStep in Dispatcher.TestPlan.Tests.OfType<ExternStep>())
+                oStep.ExePath = sProgram;
+            ClickRun(F6SR.ETestRunOptions_AutoRunTop_Menu);
+            Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 60000), RunState());
+        }
+
+        private static string[] Operators(HistorizedTestBase oTest)
+        {
+            return oTest.TestRuns.Select(r => r.InstrumentInfo.Operator).ToArray();
+        }
+
+        [Fact]
+        public void ClearResultsKeepLatestPassOfThisTestLeavesItsPassedRunSavedAndClearAllOfAllPlansNone()
+        {
+            ChooseF6OnThisMachine();
+            ExternStep oStep = AddProgramStep();
+            RunAs("alice", "true");
+            RunAs("bob", "false");
+            Assert.Equal(new[] { "bob", "alice" }, Operators(oStep));
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Details));
+            UiHost.Pump(300);
+
+            ClickEdit(F6SR.Menu_ClearResults, F6SR.Menu_ThisTest, F6SR.Menu_ClearKeepLatestPass);
+
+            Assert.Equal(new[] { "alice" }, Operators(oStep));
+            Assert.Equal(Obsaro.Infrastructure.EPassFail.Pass, oStep.TestRuns[0].TestStatus);
+            string sPath = System.IO.Path.Combine(m_sFolder, "relay.psx");
+            Dispatcher.Relay.IOHelper.SaveRelay(sPath, false, false, false);
+            Relay oSaved = RelayIOHelper.OpenRelayFile(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(sPath)));
+            Assert.Equal(new[] { "alice" }, Operators((ExternStep)oSaved.IOHelper.OpenTestPlanAt(0).Tests[0]));
+
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Device));
+            UiHost.Pump(200);
+            ClickEdit(F6SR.Menu_ClearResults, F6SR.Menu_AllPlans, F6SR.Menu_ClearAll);
+            Assert.Empty(oStep.TestRuns);
+        }
+
+        [Fact]
+        public void AllInterimResultsAreAppliedThenClearedFromTheEditMenu()
+        {
+            ChooseF6OnThisMachine();
+            TestPlanBase.SessionF6Preferences.AutoApplyToHistory = false;
+            ExternStep[] aoSteps = { AddProgramStep(), AddProgramStep() };
+            RunAs("alice", "true");
+            Assert.All(aoSteps, o => Assert.True(o.HasInterimTestRun));
+
+            ClickEdit(F6SR.Menu_ApplyAllInterimResults);
+            Assert.All(aoSteps, o => Assert.False(o.HasInterimTestRun));
+            RunAs("bob", "true");
+            ClickEdit(F6SR.Menu_ClearAllInterimResults);
+
+            Assert.All(aoSteps, o => Assert.False(o.HasInterimTestRun));
+            Assert.All(aoSteps, o => Assert.Equal(new[] { "alice" }, Operators(o)));
+        }
+
+        [Fact]
+        public void ClearResultsByUserDropsThatOperatorsRunsOnly()
+        {
+            // the Belravel admin edition (Admin 2, BELRAVEL 8) offers the operators of the relay file
+            m_oForm.Dispose();
+            OpenWindow(SuiteHost.Professional | 2 | 8);
+            ChooseF6OnThisMachine();
+            ExternStep oStep = AddProgramStep();
+            RunAs("alice", "true");
+            RunAs("bob", "true");
+            Dispatcher.Relay.IOHelper.SaveRelay(System.IO.Path.Combine(m_sFolder, "relay.psx"), false, false, false);
+
+            ClickEdit(F6SR.MenuClearResultsByUser, "alice");
+
+            Assert.Equal(new[] { "bob" }, Operators(oStep));
+        }
+
+        [Fact]
+        public void APlaybackStepsRecordReplacedFromTheEditMenuIsPlottedAndPlayedWithItsStatesKept()
+        {
+            PlaybackHarmonicsTests.OpenInFileDialog(() => Dispatcher.InsertTests(EPlaybackFile.Comtrade, -1), PlaybackHarmonicsTests.WriteRecord(m_sFolder));
+            Dispatcher.NotifyModelChanged(true);
+            TransientPlaybackTest oTest = (TransientPlaybackTest)Dispatcher.Test;
+            Assert.True(m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Details));
+            PlotSignalsEditingPanel oPlot = (PlotSignalsEditingPanel)m_oForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ETransTabs.ComtradePlots, true);
+            UiHost.Pump(300);
+
+            Assert.Equal(6, oPlot.SignalControl.PlotModel.MaxSampleCount);
+
+            PlaybackHarmonicsTests.OpenInFileDialog(() => ClickEdit(F6SR.Menu_ReplaceComtrade), PlaybackHarmonicsTests.WriteRecord(m_sFolder, "NEW", 12));
+            UiHost.Pump(300);
+
+            Assert.Equal(12, oTest.Comtrade.ComtradeHeader.SampleCount);
+            Assert.Same(oTest.Comtrade.AnalogChannels.Single(), oTest.FindSourceByChannelID("VA").WaveformProvider);
+            Assert.Equal(3, oTest.States.Count);
+            Assert.Equal(12, oPlot.SignalControl.PlotModel.MaxSampleCount);
+        }
+
+        [Fact]
+        public void AStepCopiedExcludingResultsHoldsNoRunOfAnotherOperator()
+        {
+            ChooseF6OnThisMachine();
+            AddProgramStep();
+            RunAs("alice", "true");
+            DispatcherBase.UserName = "bob";
+
+            ClickEdit(F6SR.AddTestMenu_AppendCopy, F6SR.Menu_ExcludeResults);
+
+            Assert.Single(((ExternStep)Dispatcher.TestPlan.Tests[0]).TestRuns);
+            Assert.False(Dispatcher.TestPlan.Tests[1].HasAnyResults);
         }
     }
 }

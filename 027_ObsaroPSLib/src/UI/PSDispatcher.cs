@@ -660,10 +660,74 @@ namespace Obsaro.PSLib.UI
 						NotifyModelChanged(true);
 					}
 					break;
+				case EEditHint.ClearInterimAll:
+				case EEditHint.ApplyInterimAll:
+					m_oRelay.ApplyOrClearAllInterimResults(eHint == EEditHint.ApplyInterimAll);
+					NotifyModelChanged(true);
+					break;
+				case EEditHint.ClearResultsByUsersAndAllVersions:
+					// the item names the operator whose runs go, in every plan
+					m_oRelay.IOHelper.ClearResultsInPlans(((Syncfusion.Windows.Forms.Tools.XPMenus.BarItem)oSender).Text, null, EClearResultsSelector.All);
+					NotifyModelChanged(true);
+					break;
+				case EEditHint.ReplaceComtradePL4:
+					if (Test is TransientPlaybackTest)
+						ReplacePlaybackRecord((TransientPlaybackTest)Test);
+					break;
+				case EEditHint.ClearResultsAllPlansAll:
+				case EEditHint.ClearResultsAllPlansKeepLatest:
+				case EEditHint.ClearResultsAllPlansKeepLatestPass:
+				case EEditHint.ClearResultsSelectedPlansAll:
+				case EEditHint.ClearResultsSelectedPlansKeepLatest:
+				case EEditHint.ClearResultsSelectedPlansKeepLatestPass:
+				case EEditHint.ClearResultsAllTestsAll:
+				case EEditHint.ClearResultsAllTestsKeepLatest:
+				case EEditHint.ClearResultsAllTestsKeepLatestPass:
+				case EEditHint.ClearResultsSelectedTestsAll:
+				case EEditHint.ClearResultsSelectedTestsKeepLatest:
+				case EEditHint.ClearResultsSelectedTestsKeepLatestPass:
+				case EEditHint.ClearResultsThisTestAll:
+				case EEditHint.ClearResultsThisTestKeepLatest:
+				case EEditHint.ClearResultsThisTestKeepLatestPass:
+					ClearResults(eHint);
+					break;
 				default:
 					MessageBox.Show(m_oMainForm, F6.F6Shared.Localizer.EnumString(typeof(EEditHint), eHint), Application.ProductName);
 					break;
 			}
+		}
+
+		/// <summary>
+		/// The Clear results items: the runs of every operator in all plans, the plans list's
+		/// selection, the open plan's tests, the steps list's selection or the selected test, all of
+		/// them or all but the latest (passed) one.
+		/// </summary>
+		private void ClearResults(EEditHint eHint)
+		{
+			// from bit 25 on, each level's Clear all, Keep latest and Keep latest pass in a row
+			int ixItem = 0;
+			while ((1L << (25 + ixItem)) != (long)eHint)
+				ixItem++;
+			EClearResultsSelector eSelector = (EClearResultsSelector)(ixItem % 3);
+			switch (ixItem / 3)
+			{
+				case 0:
+					m_oRelay.IOHelper.ClearResultsInPlans(null, null, eSelector);
+					break;
+				case 1:
+					m_oRelay.IOHelper.ClearResultsInPlans(null, m_cMultiSelectPlans, eSelector);
+					break;
+				case 2:
+				case 3:
+					if (m_oTestPlan != null)
+						m_oTestPlan.ClearResultsInTests(null, ixItem / 3 == 2 ? null : m_cMultiSelectTests, eSelector);
+					break;
+				default:
+					if (Test != null)
+						Test.ClearResults(null, eSelector);
+					break;
+			}
+			NotifyModelChanged(true);
 		}
 
 		/// <summary>
@@ -685,7 +749,7 @@ namespace Obsaro.PSLib.UI
 			{
 				cPlans[i].Plan.Relay = m_oRelay;
 				if (bExcludeResults)
-					cPlans[i].Plan.ClearResultsInTests(UserName, null, EClearResultsSelector.All);
+					cPlans[i].Plan.ClearResultsInTests(null, null, EClearResultsSelector.All);
 				m_oRelay.IOHelper.InsertTestPlan(cPlans[i].Plan, cPlans[i].Proxy, ixPosition + i);
 			}
 			SelectTestPlanAt(ixPosition);
@@ -710,7 +774,12 @@ namespace Obsaro.PSLib.UI
 			for (int i = 0; i < cTests.Count; i++)
 			{
 				if (bExcludeResults)
-					cTests[i].Test.ClearResults(UserName, EClearResultsSelector.All);
+				{
+					// cleared in a plan of its own, as a plan copy is: its runs share their conditions
+					// with the original's, which stay in the open plan
+					cTests[i].Test.ParentPlan = new ProtectionSuiteTestPlan { Relay = m_oRelay };
+					cTests[i].Test.ClearResults(null, EClearResultsSelector.All);
+				}
 				m_oTestPlan.InsertNewTest(cTests[i].Test, cTests[i].Proxy, ixPosition + i);
 			}
 			m_oTestPlan.SelectedTestIndex = ixPosition;
@@ -782,19 +851,20 @@ namespace Obsaro.PSLib.UI
 		/// <summary>
 		/// A playback test of a record the user picks, read as TransWin reads one: a COMTRADE record
 		/// (.cfg with its .DAT) or a PL4 file, its .TST companion giving the sources and states; null
-		/// when the user cancels or the record can't be read.
+		/// when the user cancels or the record can't be read. No kind: either, as the file is named.
 		/// </summary>
-		private TransientPlaybackTest OpenPlaybackRecord(EPlaybackFile eKind)
+		private TransientPlaybackTest OpenPlaybackRecord(EPlaybackFile? eKind)
 		{
 			if (eKind == EPlaybackFile.TransWin)
 				return null;
-			bool bPL4 = eKind == EPlaybackFile.Pl4;
+			bool bPL4;
 			string sFile;
 			using (OpenFileDialog oDialog = new OpenFileDialog())
 			{
-				oDialog.Filter = bPL4 ? "PL4 (*.pl4)|*.pl4" : "COMTRADE (*.cfg)|*.cfg";
+				oDialog.Filter = eKind == EPlaybackFile.Pl4 ? "PL4 (*.pl4)|*.pl4" : eKind == EPlaybackFile.Comtrade ? "COMTRADE (*.cfg)|*.cfg" : "COMTRADE (*.cfg)|*.cfg|PL4 (*.pl4)|*.pl4";
 				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
 					return null;
+				bPL4 = string.Compare(Path.GetExtension(oDialog.FileName), ".pl4", true) == 0;
 				sFile = Path.Combine(Path.GetDirectoryName(oDialog.FileName), Path.GetFileNameWithoutExtension(oDialog.FileName));
 			}
 			TransientPlaybackTest oTest = new TransientPlaybackTest();
@@ -819,6 +889,40 @@ namespace Obsaro.PSLib.UI
 			}
 			oTest.Label = Path.GetFileName(sFile);
 			return oTest;
+		}
+
+		/// <summary>
+		/// The playback test's record replaced by one the user picks, read as for a new test; the
+		/// test keeps its own settings, its sources and outputs on the record taking the new record's
+		/// channels the new test's of the same channel ID take (the .TST companion's, else the
+		/// default assignment).
+		/// </summary>
+		private void ReplacePlaybackRecord(TransientPlaybackTest oTest)
+		{
+			TransientPlaybackTest oRecord = OpenPlaybackRecord(null);
+			if (oRecord == null)
+				return;
+			oTest.Comtrade = oRecord.Comtrade;
+			oTest.CyclesReferenceFrequency = oRecord.CyclesReferenceFrequency;
+			foreach (Source oSource in oTest.Sources)
+			{
+				if (oSource.WaveformProvider is Obsaro.F6.Model.Comtrade.AnalogChannel)
+				{
+					Source oNew = oRecord.FindSourceByChannelID(oSource.ChannelID);
+					oSource.WaveformProvider = oNew == null ? null : oNew.WaveformProvider;
+				}
+			}
+			foreach (WiredOutput oOutput in oTest.GetWiredOutputs(EFaultType.AllFaults))
+			{
+				if (oOutput.ComtradeChannel != null)
+				{
+					WiredOutput oNew = oRecord.FindWiredOutput(EFaultType.AllFaults, oOutput.ChannelID);
+					oOutput.ComtradeChannel = oNew == null ? null : oNew.ComtradeChannel;
+				}
+			}
+			// the states on the new record's samples, as when the file is opened again
+			oTest.ChangeSampleRate((uint)oTest.Comtrade.ComtradeHeader.MaxSampleRate);
+			NotifyModelChanged(true);
 		}
 
 		private static ProtectionSuiteTestBase CreateTest(object oTestKind, Relay oRelay)
