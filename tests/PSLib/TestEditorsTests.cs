@@ -17,6 +17,7 @@ using Obsaro.F6.Model.PSM;
 using Obsaro.PSLib.UI;
 using Obsaro.Pdf.UI;
 using Obsaro.Tests.F6UI;
+using Obsaro.Tests.Licensing;
 using Obsaro.UI.Shared;
 using Obsaro.UI.Grid;
 using Obsaro.UI.OuterTabPanels;
@@ -514,6 +515,29 @@ namespace Obsaro.Tests.PSLib
                 oDetails.HintControls.OfType<HintPanelButton>().Single(b => EButtonHint.ElectricianNew.Equals(b.Tag)).PerformClick();
                 Assert.NotNull(((StationBatteryTest)oMainForm.PSDispatcher.Test).CurrentTestRun);
             }
+        }
+
+        [Fact]
+        public void ElectriciansReadingTypedThenTheWindowClosedAsksToSaveAndNoLeavesTheFileAsSaved()
+        {
+            string sPsx = Path.Combine(Path.GetTempPath(), "ps-battery-" + Guid.NewGuid().ToString("N") + ".psx");
+            PSMainForm oMainForm = null;
+            new DialogDriver().On("MessageBoxForm", f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick()).Run(() =>
+            {
+                oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32);
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.PSDispatcher.Relay.IOHelper.SaveRelay(sPsx, false, true, false);
+                ShowDetails(oMainForm).HintControls.OfType<HintPanelButton>().Single(b => EButtonHint.ElectricianNew.Equals(b.Tag)).PerformClick();
+                Assert.True(PointsHost.Type(GridOf(oMainForm, EStationBatteryTabs.Overview, "grid1"), 4, 5, "2.15"));
+                SuiteHost.WindowWorkEnded(oMainForm);
+                // the window's close, as from its title bar (WM_CLOSE)
+                oMainForm.Close();
+                return true;
+            });
+            Assert.True(oMainForm.IsDisposed);
+            Assert.Empty(((StationBatteryTest)RelayIOHelper.OpenRelayFile(sPsx, false, true).IOHelper.OpenTestPlanAt(0).Tests[0]).TestRuns);
+            File.Delete(sPsx);
         }
 
         [Fact]

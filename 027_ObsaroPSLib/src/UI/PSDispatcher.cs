@@ -521,7 +521,9 @@ namespace Obsaro.PSLib.UI
 
 		public bool CanClose()
 		{
-			if (IsTestRunning)
+			// a run on the test set holds the window; the battery's readings typed in (Run new)
+			// run until the user leaves them, so those are saved or not as other edits
+			if (m_bRunningTest)
 				return false;
 			return QuerySaveRelay(true) && (!CharacteristicNeedsSave || QuerySaveCharacteristics(true) != DialogResult.Cancel);
 		}

@@ -888,6 +888,16 @@ namespace Obsaro.UI.Shared
 		}
 
 		/// <summary>
+		/// Mono's close validates every control of the window through this, those of the tabs never
+		/// shown too, whose panels have no test; Windows validates only the focused one. The close
+		/// validates the controls shown.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return ValidateChildren(ValidationConstraints.Selectable | ValidationConstraints.Visible);
+		}
+
+		/// <summary>
 		/// Index of the outer tab last activated, or -1 before the first SelectedIndexChanged; the
 		/// deactivation on change and close relies on it.
 		/// </summary>
