@@ -541,6 +541,26 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ElectriciansCloseDeviceFromTheSaveMenuGivesAStationBatteryThatRunsNew()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                // the Relay tab's Save relay button, its menu's Close device
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+                Pump();
+                Control oSave = ((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).HintControls.OfType<HintPanelMultiButton>().Single(b => EButtonHint.Save.Equals(b.Tag));
+                typeof(PSMainForm).GetMethod("ShowHintButtonPopupMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oMainForm, new object[] { oSave, EButtonHint.Save });
+                Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu oMenu = F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oMainForm, "m_oMenuSave");
+                oMenu.ShownMenu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == Obsaro.F6.LocalizedStrings.SR.CloseDevice).PerformClick();
+                Assert.True(oMainForm.PSDispatcher.Relay.IsStationBattery);
+                ShowDetails(oMainForm).HintControls.OfType<HintPanelButton>().Single(b => EButtonHint.ElectricianNew.Equals(b.Tag)).PerformClick();
+                Assert.NotNull(((StationBatteryTest)oMainForm.PSDispatcher.Test).CurrentTestRun);
+            }
+        }
+
+        [Fact]
         public void ElectriciansStationBatteryOpenedFromItsFileHasItsTestCurrent()
         {
             string sPsx = Path.Combine(Path.GetTempPath(), "ps-battery-" + Guid.NewGuid().ToString("N") + ".psx");

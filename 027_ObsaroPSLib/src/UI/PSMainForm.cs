@@ -867,7 +867,14 @@ namespace Obsaro.PSLib.UI {
                 case ESave.SaveAs: this.PSDispatcher.SaveRelay(true, false); break;
                 case ESave.SaveAsStripFormulas: this.PSDispatcher.SaveRelay(true, true); break;
                 case ESave.SaveToWebService: this.PSDispatcher.SaveRelayToWebService(); break;
-                case ESave.CloseFile: this.PSDispatcher.CreateNewRelay(); break;
+                case ESave.CloseFile:
+                    // as the Close button: a station battery in the Electrician edition
+                    if (ProtSuite.IsElectricianProduct) {
+                        this.PSDispatcher.CreateNewStationBattery();
+                    } else {
+                        this.PSDispatcher.CreateNewRelay();
+                    }
+                    break;
                 case ESave.SaveRawPmu: this.PSDispatcher.SaveRawPmuResult(); break;
                 case ESave.SaveChar: this.PSDispatcher.SaveCharacteristic(false); break;
                 case ESave.SaveCharAs: this.PSDispatcher.SaveCharacteristic(true); break;
