@@ -324,7 +324,7 @@ namespace Obsaro.Tests.PSLib
                         ((Button)Named("btnClose")).PerformClick();
                 };
                 oUser.Start();
-                oTools.Controls.OfType<Button>().Single().PerformClick();
+                oTools.Controls.OfType<Button>().Single(b => b.Text == Obsaro.PSLib.LocalizedStrings.SR.PsxFileTools_LaunchSourceConfigTool).PerformClick();
                 oUser.Dispose();
             }
 
@@ -333,6 +333,90 @@ namespace Obsaro.Tests.PSLib
             // a file whose test has all its phases is left as it is
             Assert.False(File.Exists(Path.Combine(m_sFolder, "line5 (copy).psx")));
         }
+        [Fact]
+        public void AFoldersOlderRelayFilesAreUpdatedWithABackupAndTheirExternalProgramChanged()
+        {
+            string sFile = Path.Combine(m_sFolder, "bay7.psx");
+            string sProgram = Path.Combine(m_sFolder, "check.exe");
+            File.WriteAllText(sProgram, string.Empty);
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            {
+                Relay oOld = Relay.CreateNewRelay();
+                ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Annual plan", Relay = oOld };
+                oPlan.InsertNewTest(new ExternStep { Label = "Breaker check", ExePath = @"C:\Tools\old\check.exe" }, 0);
+                new RelayIOHelper(oOld).InsertTestPlan(oPlan, -1);
+                Assert.NotNull(oOld.IOHelper.SaveRelay(sFile, false, true, false));
+                // as a version before this one wrote it
+                using (ZipArchive oZip = new ZipArchive(File.Open(sFile, FileMode.Open), ZipArchiveMode.Update))
+                {
+                    string sXml;
+                    using (StreamReader oReader = new StreamReader(oZip.GetEntry("relay.xml").Open()))
+                        sXml = oReader.ReadToEnd();
+                    oZip.GetEntry("relay.xml").Delete();
+                    using (StreamWriter oWriter = new StreamWriter(oZip.CreateEntry("relay.xml").Open()))
+                        oWriter.Write(System.Text.RegularExpressions.Regex.Replace(sXml, " generated-by-build=\"[^\"]*\"", string.Empty).Replace("<Relay ", "<Relay generated-by-build=\"0.9.2.0\" "));
+                }
+                Control oTools = Open(oForm, EPSMainTabs.Tools, EToolsTabs.Touchup);
+                DateTime dtEnd = DateTime.Now.AddSeconds(90);
+                int iStep = 0;
+                System.Windows.Forms.Timer oUser = new System.Windows.Forms.Timer { Interval = 300 };
+                oUser.Tick += (s, e) =>
+                {
+                    Form oDialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                    if (oDialog == null)
+                        return;
+                    Control Named(string sName) => oDialog.Controls.Find(sName, true)[0];
+                    void PickFolder(string sName)
+                    {
+                        RelayFileSelectionControl oSelection = (RelayFileSelectionControl)Named(sName);
+                        oSelection.Controls[0].Controls.OfType<RadioButton>().Last().Checked = true;
+                        typeof(RelayFileSelectionControl).GetMethod("SelectFolder", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oSelection, new object[] { m_sFolder });
+                    }
+                    if (DateTime.Now > dtEnd)
+                        oDialog.Close();
+                    else if (oDialog.GetType().Name == "DialogForm")
+                        RelayTabTests.FileDialogAnswer(sProgram)(oDialog);
+                    else if (oDialog is BackupRelayFileDialog && iStep == 0)
+                    {
+                        PickFolder("relaySelectionControl");
+                        ((Button)Named("btnUpdate")).PerformClick();
+                        iStep++;
+                    }
+                    else if (oDialog is BackupRelayFileDialog && Named("btnUpdate").Visible)
+                        ((Button)Named("btnClose")).PerformClick();
+                    else if (oDialog is ExternTestPathUpdateDialog && iStep == 1)
+                    {
+                        PickFolder("relayFileSelectionControl1");
+                        ((Button)Named("btnAction")).PerformClick();
+                        iStep++;
+                    }
+                    else if (oDialog is ExternTestPathUpdateDialog && iStep == 2 && Named("btnAction").Text == Obsaro.PSLib.LocalizedStrings.SR.ExternTestUpdate_Update)
+                    {
+                        // the old program's browse button: the file dialog answers with the new one
+                        oDialog.BeginInvoke((Action)(() => typeof(Syncfusion.Windows.Forms.Grid.GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Named("gridExePath"), new object[] { 3, 3, 0 })));
+                        iStep++;
+                    }
+                    else if (oDialog is ExternTestPathUpdateDialog && iStep == 3 && ((BoundGrid)Named("gridExePath"))[3, 2].Text == sProgram)
+                    {
+                        ((Button)Named("btnAction")).PerformClick();
+                        iStep++;
+                    }
+                    else if (oDialog is ExternTestPathUpdateDialog && iStep == 4 && Named("btnView").Visible)
+                        ((Button)Named("btnClose")).PerformClick();
+                };
+                oUser.Start();
+                oTools.Controls.OfType<Button>().Single(b => b.Text == Obsaro.PSLib.LocalizedStrings.SR.PsxFileTools_LaunchRelayFileUpdateTool).PerformClick();
+                oTools.Controls.OfType<Button>().Single(b => b.Text == Obsaro.PSLib.LocalizedStrings.SR.PsxFileTools_LaunchExternRefTool).PerformClick();
+                oUser.Dispose();
+            }
+
+            Assert.True(File.Exists(sFile + "_v0.9.2.bkup"));
+            Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, false, true);
+            Assert.NotEqual("0.9.2.0", oRelay.GeneratedBy);
+            Assert.Equal(sProgram, ((ExternStep)oRelay.IOHelper.OpenTestPlanAt(0).Tests[0]).ExePath);
+            oRelay.IOHelper.ClosePackage();
+        }
+
         /// <summary>
         /// Types into a grid cell as a user does; false when the cell refuses the text.
         /// </summary>

@@ -270,6 +270,8 @@ namespace Obsaro.PSLib.UI
                     //upate the relay
                     oRelay.IOHelper.SaveRelay(filename, false, true);
                 }
+                // a file left as it is is let go as well
+                oRelay.IOHelper.ClosePackage();
 
                 // Sent for every file, whether or not it was updated.
                 state = new BackupState(i, filename, string.Empty);

@@ -357,6 +357,8 @@ namespace Obsaro.PSLib.UI
         {
             ResyncGrid(gridExePath);
             ResyncGrid(gridFolders);
+            // the grids are fitted to the rows they now hold
+            DoLayout();
         }
 
         private void ResyncGrid(BoundGrid oGrid)
@@ -463,7 +465,7 @@ namespace Obsaro.PSLib.UI
 
                                 // Keys are trimmed and blank paths are skipped, so whitespace-only
                                 // values never get a grid row.
-                                string sPathEXE = xExtern.ExePath.Trim();
+                                string sPathEXE = (xExtern.ExePath ?? string.Empty).Trim();
                                 if (!string.IsNullOrEmpty(sPathEXE))
                                 {
                                     if (!m_oExeConversionDictionary.ContainsKey(sPathEXE))
@@ -472,7 +474,7 @@ namespace Obsaro.PSLib.UI
                                     }
                                 }
 
-                                string sWorkingDirectory = xExtern.WorkingDirectory.Trim();
+                                string sWorkingDirectory = (xExtern.WorkingDirectory ?? string.Empty).Trim();
                                 if (!string.IsNullOrEmpty(sWorkingDirectory))
                                 {
                                     if (!m_oWorkingDirConversionDictionary.ContainsKey(sWorkingDirectory))
@@ -483,6 +485,8 @@ namespace Obsaro.PSLib.UI
                             }
                         }
                     }
+                    // the file is let go: the update opens it again for writing
+                    oRelay.IOHelper.ClosePackage();
                 }
                 catch
                 {
@@ -586,6 +590,8 @@ namespace Obsaro.PSLib.UI
                         oRelay.IOHelper.SaveRelay(sFilename, false, true, true);
                     }
                 }
+                // a file left unchanged is let go as well
+                oRelay.IOHelper.ClosePackage();
 
                 if (bFileChanged)
                 {
