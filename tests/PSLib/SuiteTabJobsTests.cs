@@ -224,6 +224,35 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ARelayOpenedAfterAReportOfFilesIsTheOneTheReportsTabShows()
+        {
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            {
+                SaveRelayWithARun(Path.Combine(m_sFolder, "feeder.psx"), "Feeder 12 overcurrent");
+                SaveRelayWithARun(Path.Combine(m_sFolder, "line.psx"), "Line 4 distance");
+                SaveRelayWithARun(Path.Combine(m_sFolder, "bay.psx"), "Bay 7 breaker failure");
+                FileBrowser oBrowser = (FileBrowser)Open(oForm, ECysaRoMainTabs.Files, EFilePanelTab.Browser);
+                oBrowser.Folder = m_sFolder;
+                SuiteHost.WindowWorkEnded(oForm);
+                // a report of two files, then the third file opened
+                foreach (ListViewItem oItem in oBrowser.List.Items)
+                    oItem.Selected = !oItem.Text.StartsWith("bay");
+                ((Button)oBrowser.HintControls[oBrowser.HintButtonIndex_Reports]).PerformClick();
+                Application.DoEvents();
+                Open(oForm, ECysaRoMainTabs.Files, EFilePanelTab.Browser);
+                foreach (ListViewItem oItem in oBrowser.List.Items)
+                    oItem.Selected = oItem.Text.StartsWith("bay");
+                ((Button)oBrowser.HintControls[1]).PerformClick();
+                Application.DoEvents();
+                Control oSelector = Open(oForm, EPSMainTabs.Reports, EReportsTabs.Selector);
+                string[] asRelays = All(oSelector).OfType<MultiColumnTreeView>().Single().Nodes.Cast<TreeNodeAdv>().Select(tn => tn.Text).ToArray();
+                Assert.Single(asRelays);
+                Assert.Contains("Bay 7 breaker failure", asRelays[0]);
+                SuiteHost.WindowWorkEnded(oForm);
+            }
+        }
+
+        [Fact]
         public void DetailsOfThePlanWithItsDocStepsChosenInTheContentDialogListThePlansStep()
         {
             string sReport = Path.Combine(m_sFolder, "details.docx");

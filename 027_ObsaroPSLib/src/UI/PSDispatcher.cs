@@ -334,6 +334,10 @@ namespace Obsaro.PSLib.UI
 			IsModelChanged = false;
 			// no plan is open now: leave the Test Plan tab (it gets disabled) before the current panel resyncs
 			PSMainForm.AdjustTabsEnabled();
+			// the Reports tab gives up the files the Files tab's Reports gave it for this relay
+			ReportsPanel oReports = m_oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Reports) as ReportsPanel;
+			if (oReports != null && oReports.IsBuiltUI)
+				oReports.SetReportFileList(null);
 			NotifyModelResync(true);
 			UpdateTestNavigator();
 		}
