@@ -448,6 +448,58 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void QueryShownAgainShowsItsDatabaseAndDropsDownAboveIt()
+        {
+            var asShown = new List<string>();
+            var abOnTop = new List<bool>();
+            bool bPopupLeft = true;
+            // each showing: the database field read, its drop-down opened, a database picked (OK), or Cancel with it open
+            Action<Form> Showing(string sPick) => f =>
+            {
+                var oQuery = F6UI.F6PanelHost.Field<QueryControl>(f, "queryControl1");
+                var oCombo = F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboDropDown>(oQuery, "cmbDatabases");
+                asShown.Add(oCombo.Text);
+                oCombo.Controls.OfType<Button>().Single().PerformClick();
+                UI.UiHost.Pump(500);
+                // above the dialog, the drop-down has the focus
+                abOnTop.Add(oCombo.PopupContainer.IsShowing && oCombo.PopupContainer.ContainsFocus);
+                var oTree = F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.TreeViewAdv>(F6UI.F6PanelHost.Field<DbTreeControl>(oQuery, "dbTree"), "treeDatabases");
+                if (sPick != null)
+                    oTree.SelectedNode = oTree.Nodes[0].Nodes.Cast<Syncfusion.Windows.Forms.Tools.TreeNodeAdv>().Single(n => n.Text.StartsWith(sPick));
+                f.BeginInvoke((Action)F6UI.F6PanelHost.Field<Button>(f, sPick != null ? "btnOK" : "btnCancel").PerformClick);
+            };
+            new Obsaro.Tests.Licensing.DialogDriver()
+                .On("QueryRelaysDialog", Showing("North"))
+                .On("QueryRelaysDialog", Showing("South"))
+                .On("QueryRelaysDialog", Showing(null))
+                .Run(() =>
+                {
+                    using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
+                    {
+                        oMainForm.Show();
+                        var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                        bool bNew;
+                        var oRoot = oHelper.GetDatabases(out bNew).Single();
+                        oHelper.CreateDatabase(oRoot, "North");
+                        oHelper.CreateDatabase(oRoot, "South");
+                        var oBrowser = (PWebFileBrowser)oMainForm.FindInnerTabPanelBySelectors(Obsaro.UI.ECysaRoMainTabs.Files, Obsaro.UI.EFilePanelTab.PWebTab, true);
+                        System.Windows.Forms.Application.DoEvents();
+                        Button btnQuery = F6UI.F6PanelHost.Field<Button>(oBrowser, "btnQuery");
+                        for (int i = 0; i < 3; i++)
+                            btnQuery.PerformClick();
+                        System.Windows.Forms.Application.DoEvents();
+                        bPopupLeft = System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Controls.OfType<Syncfusion.Windows.Forms.PopupControlContainer>().Any());
+                        oHelper.Disconnect();
+                        SuiteHost.WindowWorkEnded(oMainForm);
+                    }
+                    return true;
+                });
+            Assert.Equal(new[] { "\\ProtectionWeb", "\\ProtectionWeb\\North", "\\ProtectionWeb\\South" }, asShown);
+            Assert.Equal(new[] { true, true, true }, abOnTop);
+            Assert.False(bPopupLeft);
+        }
+
+        [Fact]
         public void AdminUsersTabShowsAndChangesADatabasesPermissions()
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))

@@ -65,6 +65,9 @@ namespace Obsaro.PSLib.UI
             // while disconnected.
             if ( ( m_oHelper == null) || ( cmbDatabases == null) ) return;
             if ( m_oHelper.IsConnected == false) return;
+            // Shown again (the query dialog is kept for the next query), the tree keeps the
+            // databases it loaded and the field its pick.
+            if (SelectedDatabase != null) return;
             
             cmbDatabases.Text = LocalizedStrings.SR.PWebTree_Loading;
             cmbDatabases.Refresh();

@@ -10,6 +10,7 @@ namespace Syncfusion.Windows.Forms
 	public class PopupControlContainer : Panel
 	{
 		private Form m_oPopupForm;
+		private Form m_oOwner;
 		private bool m_bClosing;
 
 		public PopupControlContainer()
@@ -63,7 +64,10 @@ namespace Syncfusion.Windows.Forms
 			m_oPopupForm.Location = oScreenLocation;
 			Form oOwner = ParentControl == null ? Form.ActiveForm : ParentControl.FindForm();
 			if(oOwner != null && oOwner != m_oPopupForm)
+			{
 				m_oPopupForm.Owner = oOwner;
+				WatchOwner(oOwner);
+			}
 			Visible = true;
 			m_oPopupForm.Show();
 			m_oPopupForm.Activate();
@@ -91,8 +95,36 @@ namespace Syncfusion.Windows.Forms
 			HidePopup(PopupCloseType.Done);
 		}
 
+		private void WatchOwner(Form oOwner)
+		{
+			if(oOwner == m_oOwner)
+				return;
+			if(m_oOwner != null)
+				m_oOwner.HandleDestroyed -= Owner_HandleDestroyed;
+			m_oOwner = oOwner;
+			if(m_oOwner != null)
+				m_oOwner.HandleDestroyed += Owner_HandleDestroyed;
+		}
+
+		/// <summary>
+		/// The popup window goes with its owner's window, as an owned window does: a dialog shown again (a window of
+		/// its own each time) gets a popup window of its own, above it.
+		/// </summary>
+		private void Owner_HandleDestroyed(object sender, EventArgs e)
+		{
+			WatchOwner(null);
+			if(m_oPopupForm == null)
+				return;
+			HidePopup(PopupCloseType.Deactivated);
+			m_oPopupForm.Controls.Remove(this);
+			m_oPopupForm.Dispose();
+			m_oPopupForm = null;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
+			if(disposing)
+				WatchOwner(null);
 			if(disposing && m_oPopupForm != null)
 			{
 				m_oPopupForm.Controls.Remove(this);
