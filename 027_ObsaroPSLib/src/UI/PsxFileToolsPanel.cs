@@ -24,7 +24,7 @@ namespace Obsaro.PSLib.UI
 			btnSourceConfigTool = new Button { Location = new Point(24, 24), Size = new Size(320, 36), Text = SR.PsxFileTools_LaunchSourceConfigTool };
 			btnRelayFileUpdateTool = new Button { Location = new Point(24, 72), Size = new Size(320, 36), Text = SR.PsxFileTools_LaunchRelayFileUpdateTool };
 			btnExternRefTool = new Button { Location = new Point(24, 120), Size = new Size(320, 36), Text = SR.PsxFileTools_LaunchExternRefTool };
-			toolTip1 = new ToolTip();
+			toolTip1 = new ToolTip { ShowAlways = true };
 			toolTip1.SetToolTip(btnRelayFileUpdateTool, SR.PsxFileTools_RelayFileUpdateToolTip(ApplicationAttributesHelper.Version.ToString(3)));
 			BackColor = Color.AliceBlue;
 			Controls.Add(btnSourceConfigTool);
