@@ -380,6 +380,19 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AResponseTestsSenseChannelLinkOpensItsInputs()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EProtestGRT.TOCPLT))
+            {
+                // sense input 1's Channel ID (row 4, column 2): its second button is the link
+                BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridSense");
+                ((GridCellBinding)oGrid[4, 2].Tag).Clicked(oGrid[4, 2], 1);
+                Pump();
+                Assert.Equal(ECommonInnerTabs.Inputs, ((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).CurrentTabSelector);
+            }
+        }
+
+        [Fact]
         public void BatteryStepsVoltageTypedInItsGridReachesTheStep()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.BatteryStep))

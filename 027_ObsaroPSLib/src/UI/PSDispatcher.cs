@@ -262,6 +262,14 @@ namespace Obsaro.PSLib.UI
 		{
 			PSMainForm.UpdateTestNavigator(m_oTestPlan);
 		}
+
+		/// <summary>
+		/// The link cells to a test's trigger or wired inputs open its Details > Inputs tab.
+		/// </summary>
+		public override void ActivateWiredInputsTab()
+		{
+			m_oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Inputs, true);
+		}
 		#endregion
 
 		#region Relay files
