@@ -446,7 +446,7 @@ namespace Obsaro.Tests.PSLib
                 oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
                 oMainForm.ShowProgressPanel(oMainForm.PSDispatcher.Test.Label, string.Empty, true);
                 oRunner.RunWorkerAsync();
-                Assert.True(UiHost.PumpUntil(() => !oDetails.InnerTabControl.TabPages[1].TabEnabled, 20000));
+                Assert.True(UiHost.PumpUntil(() => !oMainForm.FindOuterTabPageBySelector(EPSMainTabs.TestPlan).TabEnabled, 20000));
                 Assert.True(oDetails.InnerTabControl.SelectedTab.TabEnabled);
                 Assert.True(oDetails.InnerTabControl.SelectedTab.Enabled);
                 fnWaiting();
@@ -492,6 +492,29 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("Acme Power", ((ResultInfoPdfStep)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).ResultItems.Single(r => r.Label == "txtCompanyName").Value);
             File.Delete(sForm);
             File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void ASpreadsheetStepsCellsFilledAndRunShowInItsResults()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.Spreadsheet))
+            {
+                ShowDetails(oMainForm);
+                SpreadsheetPanel oPanel = Assert.IsType<SpreadsheetPanel>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true));
+                Pump();
+                Syncfusion.Windows.Forms.Grid.GridControl oGrid = F6PanelHost.Field<SpreadsheetGrid>(oPanel, "grid1");
+                oGrid.CurrentCell.MoveTo(1, 1);
+                oGrid.CurrentCell.BeginEdit();
+                ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "Breaker 52";
+                Assert.True(oGrid.CurrentCell.Deactivate(false));
+                RunWaitingStep(oMainForm, () => { });
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                object oBrowser = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation);
+                Assert.IsType<SpreadsheetHistoryBrowser>(oBrowser);
+                Assert.Equal("Breaker 52", F6PanelHost.Field<SpreadsheetGrid>(oBrowser, "grid1")[1, 1].Text);
+            }
         }
 
         [Fact]

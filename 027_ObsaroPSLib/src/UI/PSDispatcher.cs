@@ -231,6 +231,7 @@ namespace Obsaro.PSLib.UI
 			else if (oTest is PdfStep) { oDetails = typeof(PdfStepDetailsPanel); oResults = typeof(PdfStepHistoryPanel); }
 			else if (oTest is DocumentsStep) oResults = typeof(DocumentStepHistoryPanel);
 			else if (oTest is ExternStep) oDetails = typeof(ExternStepDetailsPanel);
+			else if (oTest is SpreadsheetStep) { oDetails = typeof(SpreadsheetDetailsPanel); oResults = typeof(SpreadsheetHistoryPanel); }
 			else if (oTest is BatteryStep) oDetails = typeof(BatteryPanel);
 			ReplaceTestPanel(TestPanel(oDetails ?? typeof(DetailsOuterPanelBase)), EPSMainTabs.Details);
 			ReplaceTestPanel(TestPanel(oResults ?? typeof(GRTHistoryPanel)), EPSMainTabs.Results);

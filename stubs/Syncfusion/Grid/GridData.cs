@@ -32,7 +32,27 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 		/// <summary>The grid whose cells a live GridData reads and writes (GridControlBase.Data); null for a copy.</summary>
 		[NonSerialized]
-		private readonly GridModel m_oLiveModel;
+		private GridModel m_oLiveModel;
+
+		internal bool IsLive { get { return m_oLiveModel != null; } }
+
+		/// <summary>Holds the model's cells from now on (GridModel.Data given this).</summary>
+		internal void Attach(GridModel oModel)
+		{
+			m_cCells.Clear();
+			m_oLiveModel = oModel;
+		}
+
+		/// <summary>Keeps the values of oCopy, those of the model that held it until now.</summary>
+		internal void Detach(GridData oCopy)
+		{
+			m_oLiveModel = null;
+			RowCount = oCopy.RowCount;
+			ColCount = oCopy.ColCount;
+			m_cCells.Clear();
+			foreach(KeyValuePair<long, GridStyleInfoStore> kv in oCopy.m_cCells)
+				m_cCells[kv.Key] = kv.Value;
+		}
 
 		public GridData() { }
 

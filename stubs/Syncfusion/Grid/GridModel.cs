@@ -273,8 +273,20 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 		private readonly Dictionary<long, GridStyleInfoStore> m_cCells = new Dictionary<long, GridStyleInfoStore>();
 
-		public int RowCount { get; set; }
-		public int ColCount { get; set; }
+		private int m_icRowCount, m_icColCount;
+
+		/// <summary>The rows and columns counted with the headers; a live GridData's are its grid's.</summary>
+		public int RowCount
+		{
+			get { return m_oLiveModel != null ? m_oLiveModel.RowCount + 1 : m_icRowCount; }
+			set { m_icRowCount = value; }
+		}
+
+		public int ColCount
+		{
+			get { return m_oLiveModel != null ? m_oLiveModel.ColCount + 1 : m_icColCount; }
+			set { m_icColCount = value; }
+		}
 
 		public void InsertRows(int ixAt, int icRows) { RowCount += icRows; }
 		public void InsertCols(int ixAt, int icCols) { ColCount += icCols; }
@@ -558,41 +570,64 @@ namespace Syncfusion.Windows.Forms.Grid
 				ActiveGridView.OnModelSizeChanged(bRows, ix);
 		}
 
-		/// <summary>A copy of the cells' own values, by row and column.</summary>
+		/// <summary>The GridData given to the model, which holds its cells from then on as the library's
+		/// model keeps the one it is given (a grid's edits are in it), until another is given.</summary>
+		private GridData m_oData;
+
+		/// <summary>The GridData given to the model; without one, a copy of the cells' own values, by row
+		/// and column. One given that holds another grid's cells is copied in.</summary>
 		public GridData Data
 		{
-			get
-			{
-				GridData oData = new GridData();
-				oData.InsertRows(0, m_icRows + 1);
-				oData.InsertCols(0, m_icCols + 1);
-				foreach(GridStyleInfo oSI in m_cCells.Values)
-					if(!oSI.IsEmpty && oSI.CellIdentity.RowIndex <= m_icRows && oSI.CellIdentity.ColIndex <= m_icCols)
-						oData[oSI.CellIdentity.RowIndex, oSI.CellIdentity.ColIndex] = oSI.ToStore();
-				return oData;
-			}
+			get { return m_oData ?? CopyOfCells(); }
 			set
 			{
-				// Replaces every cell with the values held in the copy.
-				if(m_oCommandStack != null)
-					m_oCommandStack.m_iPaused++;
-				m_cCells.Clear();
-				m_icRows = Math.Max(0, value.RowCount - 1);
-				m_icCols = Math.Max(0, value.ColCount - 1);
-				for(int ixRow = 0; ixRow <= m_icRows; ixRow++)
-					for(int ixCol = 0; ixCol <= m_icCols; ixCol++)
-					{
-						GridStyleInfoStore oStore = value[ixRow, ixCol];
-						if(oStore == null)
-							continue;
-						GridStyleInfo oSI = this[ixRow, ixCol];
-						foreach(KeyValuePair<string, object> kv in oStore.m_cValues)
-							oSI.SetValue(new Syncfusion.Styles.StyleInfoProperty(typeof(object), kv.Key), kv.Value);
-					}
-				if(m_oCommandStack != null)
-					m_oCommandStack.m_iPaused--;
-				Invalidate();
+				if(value == m_oData)
+					return;
+				// the one given before keeps the values it holds
+				if(m_oData != null)
+					m_oData.Detach(CopyOfCells());
+				m_oData = null;
+				CopyIn(value);
+				if(!value.IsLive)
+				{
+					value.Attach(this);
+					m_oData = value;
+				}
 			}
+		}
+
+		private GridData CopyOfCells()
+		{
+			GridData oData = new GridData();
+			oData.InsertRows(0, m_icRows + 1);
+			oData.InsertCols(0, m_icCols + 1);
+			foreach(GridStyleInfo oSI in m_cCells.Values)
+				if(!oSI.IsEmpty && oSI.CellIdentity.RowIndex <= m_icRows && oSI.CellIdentity.ColIndex <= m_icCols)
+					oData[oSI.CellIdentity.RowIndex, oSI.CellIdentity.ColIndex] = oSI.ToStore();
+			return oData;
+		}
+
+		private void CopyIn(GridData value)
+		{
+			// Replaces every cell with the values held in the copy.
+			if(m_oCommandStack != null)
+				m_oCommandStack.m_iPaused++;
+			m_cCells.Clear();
+			m_icRows = Math.Max(0, value.RowCount - 1);
+			m_icCols = Math.Max(0, value.ColCount - 1);
+			for(int ixRow = 0; ixRow <= m_icRows; ixRow++)
+				for(int ixCol = 0; ixCol <= m_icCols; ixCol++)
+				{
+					GridStyleInfoStore oStore = value[ixRow, ixCol];
+					if(oStore == null)
+						continue;
+					GridStyleInfo oSI = this[ixRow, ixCol];
+					foreach(KeyValuePair<string, object> kv in oStore.m_cValues)
+						oSI.SetValue(new Syncfusion.Styles.StyleInfoProperty(typeof(object), kv.Key), kv.Value);
+				}
+			if(m_oCommandStack != null)
+				m_oCommandStack.m_iPaused--;
+			Invalidate();
 		}
 
 		internal void Invalidate()

@@ -15,6 +15,12 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 			m_oImage = oImage;
 		}
 
+		/// <summary>The picture read from a stream, as a resource file holds it.</summary>
+		public ImageExt(System.IO.Stream oStream)
+			: this(Image.FromStream(oStream))
+		{
+		}
+
 		public static implicit operator Image(ImageExt oImage)
 		{
 			return oImage == null ? null : oImage.m_oImage;

@@ -157,9 +157,13 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		}
 	}
 
-	/// <summary>A combo box on a tool bar: its choices, and DownClosed when one was chosen from the list.</summary>
-	public class ComboBoxBarItem : TextBoxBarItem
+	/// <summary>A combo box on a tool bar: its choices, and DownClosed when one was chosen from the list.
+	/// The designer brackets its setup in BeginInit/EndInit, which need do nothing here.</summary>
+	public class ComboBoxBarItem : TextBoxBarItem, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		private readonly StringCollection m_cChoices = new StringCollection();
 		private ToolStripComboBox m_oShownCombo;
 
