@@ -3,7 +3,8 @@
 // answers no error, else "not present" so the host sends it), takes the detailed configuration's
 // sample rate and the states of the input report, and plays the states' samples in real time from
 // the run command: the monitor reports running and the samples played until all are played or the
-// run is aborted. Nothing is wired to its inputs, so no timer operates.
+// run is aborted. Nothing is wired to its inputs, so no timer operates. Samples streamed to it
+// (a harmonic step's) are all accepted and counted.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +29,7 @@ namespace F6TestSet
         private const byte TransientInputReportState = 83;
         private const byte TransientEndInputReport = 84;
         private const byte TransientGetTimersExtended = 99;
+        private const byte TransientStreamData = 126;
 
         private const short TrNotPresent = 5;
         private const short GoAt = 1;
@@ -69,6 +71,11 @@ namespace F6TestSet
         /// The transient runs started so far.
         /// </summary>
         public int TransientRunsStarted { get; private set; }
+
+        /// <summary>
+        /// The sample frames streamed to the set so far.
+        /// </summary>
+        public long StreamedSamples { get; private set; }
 
         private byte[] TransientBody(byte bCommand, byte[] abBody)
         {
@@ -147,6 +154,11 @@ namespace F6TestSet
                     case TransientGetTimers:
                     case TransientGetTimersExtended:
                         return new byte[2];     // no timer operated
+                    // flush, done, logic and analog outputs, samples (2 each), the samples;
+                    // accepted (2), no overflow (2)
+                    case TransientStreamData:
+                        StreamedSamples += Get(abBody, 8, 2);
+                        return new byte[4];
                 }
             }
             return null;

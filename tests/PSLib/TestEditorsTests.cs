@@ -517,6 +517,52 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        /// <summary>
+        /// The run of a harmonic step on the test set stand-in, an external program's and a data
+        /// entry step's, each listed in its kind's results browser.
+        /// </summary>
+        [Theory]
+        [InlineData(EPSTestStepType.Harmonic, typeof(HarmonicsHistoryBrowser))]
+        [InlineData(EPSTestStepType.ExternalProgram, typeof(ExternStepHistoryBrowser))]
+        [InlineData(EPSTestStepType.DataEntryStep, typeof(DataEntryHistoryBrowser))]
+        public void AStepsRunIsListedInTheResultsOfItsKind(EPSTestStepType eKind, Type oBrowserType)
+        {
+            WithTestSet(eKind, (oMainForm, oInstrument, oSet) =>
+            {
+                HistorizedTestBase oTest = (HistorizedTestBase)oMainForm.PSDispatcher.Test;
+                if (eKind == EPSTestStepType.DataEntryStep)
+                {
+                    ShowDetails(oMainForm);
+                    RunWaitingStep(oMainForm, () => { });
+                }
+                else
+                {
+                    if (eKind == EPSTestStepType.ExternalProgram)
+                        ((ExternStep)oTest).ExePath = "/bin/echo";
+                    else
+                    {
+                        // the 2nd harmonic ramped from 10 % to 20 % in 5 % steps of 100 ms
+                        HarmonicsTest oHarmonics = (HarmonicsTest)oTest;
+                        oHarmonics.Harmonics[0].Percent.CurrentValue = 10;
+                        oHarmonics.Harmonics[0].RampDelta.CurrentValue = 5;
+                        oHarmonics.LimitValue.CurrentValue = 20;
+                        oHarmonics.DeltaTime.CurrentValue = 0.1;
+                    }
+                    oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                    Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                    oMainForm.HideProgressPanel();
+                    Assert.Equal(eKind == EPSTestStepType.Harmonic, oSet.StreamedSamples > 0);
+                }
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                Assert.Single(oTest.TestRuns);
+                HistoryBrowserBase oBrowser = (HistoryBrowserBase)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation);
+                Assert.IsType(oBrowserType, oBrowser);
+                Assert.Same(oTest.TestRuns[0], F6PanelHost.Field<HistoryBrowserGrid>(oBrowser, "ctrlTestRunHistory").SelectedTestRun);
+            });
+        }
+
         [Fact]
         public void StationBatterysMeasurementTypedWhileItRunsIsInItsResultAndSaved()
         {

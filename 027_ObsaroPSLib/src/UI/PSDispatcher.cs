@@ -221,16 +221,16 @@ namespace Obsaro.PSLib.UI
 			else if (oTest is F6tVFCharTest) oDetails = typeof(VoltageFreqCharPanel);
 			else if (oTest is StateSimulationTest) { oDetails = typeof(SSimDetailsPanel); oResults = typeof(SSimHistoryPanel); }
 			else if (oTest is TransientPlaybackTest) { oDetails = typeof(TransPlaybackDetailsPanel); oResults = typeof(TransPlaybackHistoryPanel); }
-			else if (oTest is HarmonicsTest) oDetails = typeof(HarmonicRampDetailsPanel);
+			else if (oTest is HarmonicsTest) { oDetails = typeof(HarmonicRampDetailsPanel); oResults = typeof(HarmonicsHistoryPanel); }
 			else if (oTest is PmuTestBase) { oDetails = typeof(PmuDetailsPanel); oResults = typeof(PmuHistoryPanel); }
 			else if (oTest is TransducerTestBase) { oDetails = typeof(TransducerDetailsPanel); oResults = typeof(TransducerHistoryPanel); }
 			else if (oTest is RecordOnlyStep) { oDetails = typeof(RecordOnlyDetailsPanel); oResults = typeof(RecordOnlyHistoryPanel); }
 			else if (oTest is ControlPanelStep) oDetails = typeof(ControlPanelDetailsPanel);
 			else if (oTest is StationBatteryTest) { oDetails = typeof(StationBatteryDetailsPanel); oResults = typeof(StationBatteryHistoryPanel); }
-			else if (oTest is DataEntryStep) oDetails = typeof(DataEntryStepDetailsPanel);
+			else if (oTest is DataEntryStep) { oDetails = typeof(DataEntryStepDetailsPanel); oResults = typeof(DataEntryHistoryPanel); }
 			else if (oTest is PdfStep) { oDetails = typeof(PdfStepDetailsPanel); oResults = typeof(PdfStepHistoryPanel); }
 			else if (oTest is DocumentsStep) oResults = typeof(DocumentStepHistoryPanel);
-			else if (oTest is ExternStep) oDetails = typeof(ExternStepDetailsPanel);
+			else if (oTest is ExternStep) { oDetails = typeof(ExternStepDetailsPanel); oResults = typeof(ExternStepHistoryPanel); }
 			else if (oTest is SpreadsheetStep) { oDetails = typeof(SpreadsheetDetailsPanel); oResults = typeof(SpreadsheetHistoryPanel); }
 			else if (oTest is BatteryStep) oDetails = typeof(BatteryPanel);
 			ReplaceTestPanel(TestPanel(oDetails ?? typeof(DetailsOuterPanelBase)), EPSMainTabs.Details);

@@ -41,4 +41,19 @@ namespace Obsaro.PSLib.UI
 	{
 		protected override Control CreateBrowser() { return new SpreadsheetHistoryBrowser(); }
 	}
+
+	public class HarmonicsHistoryPanel : StepBrowserHistoryPanel
+	{
+		protected override Control CreateBrowser() { return new HarmonicsHistoryBrowser(); }
+	}
+
+	public class ExternStepHistoryPanel : StepBrowserHistoryPanel
+	{
+		protected override Control CreateBrowser() { return new ExternStepHistoryBrowser(); }
+	}
+
+	public class DataEntryHistoryPanel : StepBrowserHistoryPanel
+	{
+		protected override Control CreateBrowser() { return new DataEntryHistoryBrowser(false); }
+	}
 }
