@@ -56,6 +56,10 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 				if((m_oBar.SeparatorIndices.Contains(i) || m_cSeparators.Contains(i)) && m_oStrip.Items.Count > 0)
 					m_oStrip.Items.Add(new ToolStripSeparator());
 				ToolStripItem t = oItem.CreateToolBarItem();
+				// Mono's finalizer of a hosted control's item (a bar not disposed with its window)
+				// disposes the control on the finalizer thread, where it throws; .NET's leaves it.
+				if(t is ToolStripControlHost)
+					GC.SuppressFinalize(t);
 				t.Enabled = oItem.Enabled;
 				oItem.ApplyLook(t, false);
 				oItem.m_oShownOn = this;
