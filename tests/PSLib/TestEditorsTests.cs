@@ -507,13 +507,18 @@ namespace Obsaro.Tests.PSLib
                 oGrid.CurrentCell.BeginEdit();
                 ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "Breaker 52";
                 Assert.True(oGrid.CurrentCell.Deactivate(false));
-                RunWaitingStep(oMainForm, () => { });
+                // a cell filled while the step waits is in the run's result; the step keeps its sheet
+                RunWaitingStep(oMainForm, () => oGrid[2, 1].CellValue = "closed");
                 oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Pump();
+                Assert.Equal("Breaker 52", oGrid[1, 1].Text);
+                Assert.Equal(string.Empty, oGrid[2, 1].Text);
                 oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
                 Pump();
                 object oBrowser = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation);
                 Assert.IsType<SpreadsheetHistoryBrowser>(oBrowser);
                 Assert.Equal("Breaker 52", F6PanelHost.Field<SpreadsheetGrid>(oBrowser, "grid1")[1, 1].Text);
+                Assert.Equal("closed", F6PanelHost.Field<SpreadsheetGrid>(oBrowser, "grid1")[2, 1].Text);
             }
         }
 

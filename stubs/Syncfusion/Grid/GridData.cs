@@ -2,6 +2,11 @@
 // GridStyleInfo.Store), the column styles (ColStyles) and the model's hidden rows and columns.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
 
 namespace Syncfusion.Windows.Forms.Grid
 {
@@ -28,8 +33,82 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 	}
 
-	public partial class GridData
+	/// <summary>Kept in XML (a spreadsheet step's cells saved with it or cloned for a run) with its counts
+	/// and each cell's values that read back from text: texts, numbers, flags, alignments, colours (pictures,
+	/// fonts and other objects are left out).</summary>
+	public partial class GridData : IXmlSerializable
 	{
+		public XmlSchema GetSchema()
+		{
+			return null;
+		}
+
+		public void WriteXml(XmlWriter oWriter)
+		{
+			oWriter.WriteAttributeString("rows", RowCount.ToString(CultureInfo.InvariantCulture));
+			oWriter.WriteAttributeString("cols", ColCount.ToString(CultureInfo.InvariantCulture));
+			Dictionary<long, GridStyleInfoStore> cCells = m_oLiveModel != null ? m_oLiveModel.CopyOfCells().m_cCells : m_cCells;
+			foreach(KeyValuePair<long, GridStyleInfoStore> kv in cCells)
+			{
+				if(kv.Value == null)
+					continue;
+				oWriter.WriteStartElement("cell");
+				oWriter.WriteAttributeString("row", ((int)(kv.Key >> 32)).ToString(CultureInfo.InvariantCulture));
+				oWriter.WriteAttributeString("col", ((int)kv.Key).ToString(CultureInfo.InvariantCulture));
+				foreach(KeyValuePair<string, object> oValue in kv.Value.m_cValues)
+				{
+					if(oValue.Value == null)
+						continue;
+					TypeConverter oConverter = TypeDescriptor.GetConverter(oValue.Value.GetType());
+					if(!oConverter.CanConvertTo(typeof(string)) || !oConverter.CanConvertFrom(typeof(string)))
+						continue;
+					oWriter.WriteStartElement("value");
+					oWriter.WriteAttributeString("name", oValue.Key);
+					oWriter.WriteAttributeString("type", oValue.Value.GetType().AssemblyQualifiedName);
+					oWriter.WriteString(oConverter.ConvertToInvariantString(oValue.Value));
+					oWriter.WriteEndElement();
+				}
+				oWriter.WriteEndElement();
+			}
+		}
+
+		public void ReadXml(XmlReader oReader)
+		{
+			RowCount = int.Parse(oReader.GetAttribute("rows") ?? "0", CultureInfo.InvariantCulture);
+			ColCount = int.Parse(oReader.GetAttribute("cols") ?? "0", CultureInfo.InvariantCulture);
+			bool bEmpty = oReader.IsEmptyElement;
+			oReader.ReadStartElement();
+			if(bEmpty)
+				return;
+			while(oReader.MoveToContent() == XmlNodeType.Element)
+			{
+				if(oReader.LocalName != "cell")
+				{
+					oReader.Skip();
+					continue;
+				}
+				long lKey = ((long)int.Parse(oReader.GetAttribute("row"), CultureInfo.InvariantCulture) << 32)
+					| (uint)int.Parse(oReader.GetAttribute("col"), CultureInfo.InvariantCulture);
+				GridStyleInfoStore oStore = new GridStyleInfoStore();
+				bool bEmptyCell = oReader.IsEmptyElement;
+				oReader.ReadStartElement();
+				if(!bEmptyCell)
+				{
+					while(oReader.MoveToContent() == XmlNodeType.Element)
+					{
+						string sName = oReader.GetAttribute("name");
+						Type oType = Type.GetType(oReader.GetAttribute("type") ?? string.Empty, false);
+						string sText = oReader.ReadElementContentAsString();
+						if(sName != null && oType != null)
+							oStore.m_cValues[sName] = TypeDescriptor.GetConverter(oType).ConvertFromInvariantString(sText);
+					}
+					oReader.ReadEndElement();
+				}
+				m_cCells[lKey] = oStore;
+			}
+			oReader.ReadEndElement();
+		}
+
 		/// <summary>The grid whose cells a live GridData reads and writes (GridControlBase.Data); null for a copy.</summary>
 		[NonSerialized]
 		private GridModel m_oLiveModel;

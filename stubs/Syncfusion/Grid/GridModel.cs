@@ -596,7 +596,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 		}
 
-		private GridData CopyOfCells()
+		internal GridData CopyOfCells()
 		{
 			GridData oData = new GridData();
 			oData.InsertRows(0, m_icRows + 1);
