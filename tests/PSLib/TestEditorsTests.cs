@@ -492,6 +492,19 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AResponseTestsSenseChannelLinkOpensItsInputs()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EProtestGRT.TOCPLT))
+            {
+                // sense input 1's Channel ID (row 4, column 2): its second button is the link
+                BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridSense");
+                ((GridCellBinding)oGrid[4, 2].Tag).Clicked(oGrid[4, 2], 1);
+                Pump();
+                Assert.Equal(ECommonInnerTabs.Inputs, ((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details)).CurrentTabSelector);
+            }
+        }
+
+        [Fact]
         public void BatteryStepsVoltageTypedInItsGridReachesTheStep()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.BatteryStep))
@@ -545,7 +558,7 @@ namespace Obsaro.Tests.PSLib
                 oRunner.RunWorkerCompleted += (s, e) => oEnd = e;
                 oMainForm.ShowProgressPanel(oMainForm.PSDispatcher.Test.Label, string.Empty, true);
                 oRunner.RunWorkerAsync();
-                Assert.True(UiHost.PumpUntil(() => !oDetails.InnerTabControl.TabPages[1].TabEnabled, 20000));
+                Assert.True(UiHost.PumpUntil(() => !oMainForm.FindOuterTabPageBySelector(EPSMainTabs.TestPlan).TabEnabled, 20000));
                 Assert.True(oDetails.InnerTabControl.SelectedTab.TabEnabled);
                 Assert.True(oDetails.InnerTabControl.SelectedTab.Enabled);
                 fnWaiting();
@@ -591,6 +604,80 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("Acme Power", ((ResultInfoPdfStep)oSaved.TestRuns[0].TestPointResults[0].PrimaryResult).ResultItems.Single(r => r.Label == "txtCompanyName").Value);
             File.Delete(sForm);
             File.Delete(sPsx);
+        }
+
+        [Fact]
+        public void ASpreadsheetStepsCellsFilledAndRunShowInItsResults()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.Spreadsheet))
+            {
+                ShowDetails(oMainForm);
+                SpreadsheetPanel oPanel = Assert.IsType<SpreadsheetPanel>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true));
+                Pump();
+                Syncfusion.Windows.Forms.Grid.GridControl oGrid = F6PanelHost.Field<SpreadsheetGrid>(oPanel, "grid1");
+                oGrid.CurrentCell.MoveTo(1, 1);
+                oGrid.CurrentCell.BeginEdit();
+                ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "Breaker 52";
+                Assert.True(oGrid.CurrentCell.Deactivate(false));
+                // a cell filled while the step waits is in the run's result; the step keeps its sheet
+                RunWaitingStep(oMainForm, () => oGrid[2, 1].CellValue = "closed");
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Pump();
+                Assert.Equal("Breaker 52", oGrid[1, 1].Text);
+                Assert.Equal(string.Empty, oGrid[2, 1].Text);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                object oBrowser = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation);
+                Assert.IsType<SpreadsheetHistoryBrowser>(oBrowser);
+                Assert.Equal("Breaker 52", F6PanelHost.Field<SpreadsheetGrid>(oBrowser, "grid1")[1, 1].Text);
+                Assert.Equal("closed", F6PanelHost.Field<SpreadsheetGrid>(oBrowser, "grid1")[2, 1].Text);
+            }
+        }
+
+        /// <summary>
+        /// The run of a harmonic step on the test set stand-in, an external program's and a data
+        /// entry step's, each listed in its kind's results browser.
+        /// </summary>
+        [Theory]
+        [InlineData(EPSTestStepType.Harmonic, typeof(HarmonicsHistoryBrowser))]
+        [InlineData(EPSTestStepType.ExternalProgram, typeof(ExternStepHistoryBrowser))]
+        [InlineData(EPSTestStepType.DataEntryStep, typeof(DataEntryHistoryBrowser))]
+        public void AStepsRunIsListedInTheResultsOfItsKind(EPSTestStepType eKind, Type oBrowserType)
+        {
+            WithTestSet(eKind, (oMainForm, oInstrument, oSet) =>
+            {
+                HistorizedTestBase oTest = (HistorizedTestBase)oMainForm.PSDispatcher.Test;
+                if (eKind == EPSTestStepType.DataEntryStep)
+                {
+                    ShowDetails(oMainForm);
+                    RunWaitingStep(oMainForm, () => { });
+                }
+                else
+                {
+                    if (eKind == EPSTestStepType.ExternalProgram)
+                        ((ExternStep)oTest).ExePath = "/bin/echo";
+                    else
+                    {
+                        // the 2nd harmonic ramped from 10 % to 20 % in 5 % steps of 100 ms
+                        HarmonicsTest oHarmonics = (HarmonicsTest)oTest;
+                        oHarmonics.Harmonics[0].Percent.CurrentValue = 10;
+                        oHarmonics.Harmonics[0].RampDelta.CurrentValue = 5;
+                        oHarmonics.LimitValue.CurrentValue = 20;
+                        oHarmonics.DeltaTime.CurrentValue = 0.1;
+                    }
+                    oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                    Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                    oMainForm.HideProgressPanel();
+                    Assert.Equal(eKind == EPSTestStepType.Harmonic, oSet.StreamedSamples > 0);
+                }
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                Assert.Single(oTest.TestRuns);
+                HistoryBrowserBase oBrowser = (HistoryBrowserBase)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation);
+                Assert.IsType(oBrowserType, oBrowser);
+                Assert.Same(oTest.TestRuns[0], F6PanelHost.Field<HistoryBrowserGrid>(oBrowser, "ctrlTestRunHistory").SelectedTestRun);
+            });
         }
 
         [Fact]
