@@ -170,6 +170,18 @@ namespace Obsaro.ETAModel
             set { m_oFaultDuration.CopyFrom(value); }
         }
 
+        /// <summary>
+        /// The feeder impedances are shown through the relay's impedance converter.
+        /// </summary>
+        public override PriSecConverter ImpedanceConverter
+        {
+            set
+            {
+                m_oPosSequence.PSConverter = value;
+                m_oZeroSequence.PSConverter = value;
+            }
+        }
+
         public override void SetContext(FormulaContext oContext)
         {
             base.SetContext(oContext);

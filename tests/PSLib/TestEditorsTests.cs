@@ -15,6 +15,11 @@ using Obsaro.Tests.UI;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.PSM;
 using Obsaro.PSLib.UI;
+using Obsaro.PSLib.UI.psm;
+using Obsaro.ETAModel;
+using System.Drawing;
+using Syncfusion.Windows.Forms.Diagram.Controls;
+using Syncfusion.Windows.Forms.Grid;
 using Obsaro.Pdf.UI;
 using Obsaro.Tests.F6UI;
 using Obsaro.UI.Shared;
@@ -36,9 +41,9 @@ namespace Obsaro.Tests.PSLib
                 Application.DoEvents();
         }
 
-        private static PSMainForm WithNewTest(object oKind)
+        private static PSMainForm WithNewTest(object oKind, int iFeatures = SuiteHost.Professional)
         {
-            PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional);
+            PSMainForm oMainForm = SuiteHost.MainWindow(iFeatures);
             oMainForm.Show();
             Pump();
             oMainForm.PSDispatcher.InsertTests(oKind, -1);
@@ -230,12 +235,12 @@ namespace Obsaro.Tests.PSLib
         }
 
         /// <summary> A new step of the kind, run on the test set stand-in as the instrument. </summary>
-        private static void WithTestSet(object oKind, Action<PSMainForm, FInstrument6000, F6TestSetServer> fnUse)
+        private static void WithTestSet(object oKind, Action<PSMainForm, FInstrument6000, F6TestSetServer> fnUse, int iFeatures = SuiteHost.Professional)
         {
             F6TestSetServer oSet = new F6TestSetServer(0);
             oSet.Start();
             using (FInstrument6000 oInstrument = new FInstrument6000 { SlaveIP = "0.0.0.0" })
-            using (PSMainForm oMainForm = WithNewTest(oKind))
+            using (PSMainForm oMainForm = WithNewTest(oKind, iFeatures))
             {
                 oInstrument.Initialize(new FChannelNetwork(IPAddress.Loopback, oSet.Port, FChannelNetwork.MAXIMUM_MESSAGE_SIZE, 1), false);
                 fnUse(oMainForm, oInstrument, oSet);
@@ -306,6 +311,59 @@ namespace Obsaro.Tests.PSLib
                 // the prefault without L/R, the action with exp(-0.1 ms / 40 ms) * 2^15
                 Assert.Equal(new long[] { 0, 32686 }, oSet.StateLRFactors);
             });
+        }
+
+        [Fact]
+        public void PowerModelStepsOfTheDeveloperEditionShowTheirModelAndATgfOneRunsItsFaultAndShowsInItsResults()
+        {
+            // the developer edition: licence feature 128
+            WithTestSet(EPSTestStepType.TransTgf, (oMainForm, oInstrument, oSet) =>
+            {
+                PowerModelPlaybackTest oTest = (PowerModelPlaybackTest)oMainForm.PSDispatcher.Test;
+                Assert.IsType<TgfOuterDetailsPanel>(ShowDetails(oMainForm));
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                Pump();
+                TgfDiagramPanel oDiagramPanel = F6PanelHost.Field<TgfDiagramPanel>(oOverview, "m_oPnlDiagram");
+                Assert.Equal(EETAConfiguration.TgfSimple, oDiagramPanel.TgfConfiguration);
+                // the fault dragged onto bus 6 and its resistance typed reach the model
+                Diagram oDiagram = F6PanelHost.Field<Diagram>(oDiagramPanel, "diagram1");
+                PointF oBus6 = oDiagram.Model.Nodes["bus6"].PinPoint;
+                Mouse(oDiagram, "OnMouseDown", oDiagram.Model.Nodes["fault1"].PinPoint);
+                Mouse(oDiagram, "OnMouseMove", new PointF(oBus6.X + 3, oBus6.Y + 10));
+                Mouse(oDiagram, "OnMouseUp", new PointF(oBus6.X + 3, oBus6.Y + 10));
+                PSSimpleTGFModel oModel = (PSSimpleTGFModel)oTest.PowerModelInput;
+                Assert.Equal(ETgfFaultElement.Bus6, oModel.FaultElement);
+                Assert.True(PointsHost.Type(F6PanelHost.Field<BoundGrid>(oOverview, "gridFault"), 3, 2, "5"));
+                Assert.Equal(5.0, oModel.FaultResistance_Ohms.CurrentValue);
+                // computed through the ETA engine, played on the test set and listed in its history
+                Assert.NotNull(oTest.PowerModelResults);
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                oMainForm.HideProgressPanel();
+                Assert.Equal(1, oSet.TransientRunsStarted);
+                Assert.Single(oTest.TestRuns);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                Assert.IsType<TgfOuterHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
+                GridControlBase oSummary = F6PanelHost.Field<HistoryBrowserGrid>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation), "ctrlTestRunHistory").Controls.Find("gridSummary", true).OfType<GridControlBase>().First();
+                Assert.Equal(oTest.TestRuns[0].TimestampString_Local, oSummary.Model[7, 2].FormattedText);
+
+                // the transmission and transformer steps take their own panels
+                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.TransmissionPSM, -1);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Assert.IsType<TransmissionOuterDetailsPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details));
+                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.TransformerPSM, -1);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Assert.IsType<TransformerOuterDetailsPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details));
+                Assert.IsType<TransformerOuterHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
+            }, SuiteHost.Professional | 128);
+        }
+
+        private static void Mouse(Control oControl, string sMethod, PointF oAt)
+        {
+            typeof(Control).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(oControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)oAt.X, (int)oAt.Y, 0) });
         }
 
         private static RunWorkerCompletedEventArgs RunStep(PSMainForm oMainForm, FInstrument6000 oInstrument, int ixStep)

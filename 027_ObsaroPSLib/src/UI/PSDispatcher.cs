@@ -221,6 +221,14 @@ namespace Obsaro.PSLib.UI
 			else if (oTest is F6tVFCharTest) oDetails = typeof(VoltageFreqCharPanel);
 			else if (oTest is StateSimulationTest) { oDetails = typeof(SSimDetailsPanel); oResults = typeof(SSimHistoryPanel); }
 			else if (oTest is TransientPlaybackTest) { oDetails = typeof(TransPlaybackDetailsPanel); oResults = typeof(TransPlaybackHistoryPanel); }
+			else if (oTest is PowerModelPlaybackTest)
+			{
+				// the transmission and transformer kinds have their own; the rest (TGF, and the
+				// converter's power application step with its TGF model) the TGF panels
+				EPSTestStepType eKind = ((PowerModelPlaybackTest)oTest).TestStepType;
+				oDetails = eKind == EPSTestStepType.TransmissionPSM ? typeof(psm.TransmissionOuterDetailsPanel) : eKind == EPSTestStepType.TransformerPSM ? typeof(psm.TransformerOuterDetailsPanel) : typeof(psm.TgfOuterDetailsPanel);
+				oResults = eKind == EPSTestStepType.TransmissionPSM ? typeof(psm.TransmissionOuterHistoryPanel) : eKind == EPSTestStepType.TransformerPSM ? typeof(psm.TransformerOuterHistoryPanel) : typeof(psm.TgfOuterHistoryPanel);
+			}
 			else if (oTest is HarmonicsTest) oDetails = typeof(HarmonicRampDetailsPanel);
 			else if (oTest is PmuTestBase) { oDetails = typeof(PmuDetailsPanel); oResults = typeof(PmuHistoryPanel); }
 			else if (oTest is TransducerTestBase) { oDetails = typeof(TransducerDetailsPanel); oResults = typeof(TransducerHistoryPanel); }
@@ -861,6 +869,10 @@ namespace Obsaro.PSLib.UI
 				case EPSTestStepType.ROCOF: return RateOfChangeTest(EActionType.Freq);
 				case EPSTestStepType.ROCOV: return RateOfChangeTest(EActionType.Voltage);
 				case EPSTestStepType.ROCOC: return RateOfChangeTest(EActionType.Current);
+				case EPSTestStepType.TransmissionPSM:
+				case EPSTestStepType.TransformerPSM: return new PowerModelPlaybackTest((EPSTestStepType)oTestKind);
+				// the TGF overview has one model, the simple TGF, which the step starts with
+				case EPSTestStepType.TransTgf: return new PowerModelPlaybackTest(EPSTestStepType.TransTgf, new Obsaro.ETAModel.PSSimpleTGFModel());
 			}
 			return null;
 		}
