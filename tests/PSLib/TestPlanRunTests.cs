@@ -70,13 +70,43 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(1, Dispatcher.Relay.IOHelper.TestPlanIndexOf(Dispatcher.TestPlan));
         }
 
-        /// <summary>The first characteristic of a family menu, found as a user opens its submenus.</summary>
+        /// <summary>The first characteristic of the IEC family menu, found as a user opens its submenus.</summary>
         private static Syncfusion.Windows.Forms.Tools.XPMenus.BarItem FirstCharacteristic(Syncfusion.Windows.Forms.Tools.XPMenus.BarItem oItem)
         {
-            if (oItem.Tag is TimeCharacteristic)
+            if (oItem.Tag is TimeCharacteristic && ((TimeCharacteristic)oItem.Tag).IsInFamily("IEC"))
                 return oItem;
             Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem oParent = oItem as Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem;
             return oParent == null ? null : oParent.Items.Cast<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>().Select(FirstCharacteristic).FirstOrDefault(o => o != null);
+        }
+
+        [Fact]
+        public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
+        {
+            Form oWizardSeen = null;
+            Timer oUser = new Timer { Interval = 300 };
+            oUser.Tick += (s, e) =>
+            {
+                Form oWizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv && f.Visible);
+                if (oWizard == null || oWizardSeen != null)
+                    return;
+                oWizardSeen = oWizard;
+                UiHost.Shot("wizard-adv");
+                // its own start (the overcurrent function of its demo model) taken to the end
+                WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
+                for (int i = 0; i < 40 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+                    oSteps.NextButton.PerformClick();
+                UiHost.Shot("wizard-adv-finish");
+                oSteps.FinishButton.PerformClick();
+            };
+            oUser.Start();
+            Dispatcher.HandleEditAction(null, EEditHint.AddTestPlanBuilderAdvPlan);
+            oUser.Dispose();
+
+            Assert.NotNull(oWizardSeen);
+            Assert.True(m_oForm.Enabled);
+            Assert.Equal(2, Dispatcher.Relay.IOHelper.TestPlanCount);
+            ProtectionSuiteTestPlan oPlan = (ProtectionSuiteTestPlan)Dispatcher.Relay.IOHelper.OpenTestPlan(Dispatcher.Relay.IOHelper.GetTestPlanDescriptors()[1]);
+            Assert.NotEmpty(oPlan.Tests);
         }
 
         [Fact]

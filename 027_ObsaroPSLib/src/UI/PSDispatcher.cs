@@ -634,6 +634,13 @@ namespace Obsaro.PSLib.UI
 					// owner disabled
 					m_oMainForm.Enabled = true;
 					break;
+				case EEditHint.AddTestPlanBuilderAdvPlan:
+					// the advanced wizard starts on its own model; Finish adds its plans to the relay
+					using (Wizard.WizardDialogAdv oWizard = new Wizard.WizardDialogAdv(this, eHint, ixPosition))
+						oWizard.ShowDialog(m_oMainForm);
+					// its Cancel hides it, which under Mono leaves its owner disabled
+					m_oMainForm.Enabled = true;
+					break;
 				case EEditHint.CopyPlanToClipboard:
 					if (m_cMultiSelectPlans.Count > 0)
 						ClipboardHelper.SaveTestPlansToClipboard(m_oRelay, m_cMultiSelectPlans);
