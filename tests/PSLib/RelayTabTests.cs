@@ -344,6 +344,38 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ARelayNewFromATemplateOfALibraryHasTheTemplatesNameplateAndSettings()
+        {
+            // a library written by the template manager: one relay model with a global setting
+            string sLibrary = Path.Combine(Path.GetTempPath(), "i51-" + Guid.NewGuid().ToString("N") + RelayTemplateManager.DefaultRelayTemplateExtension);
+            Obsaro.F6.Model.RelayModels.SettingCategory oCategory = new Obsaro.F6.Model.RelayModels.SettingCategory { name = "Global" };
+            oCategory.Items.Add(new Obsaro.F6.Model.RelayModels.SettingParam { name = "PU", default_value = "7" });
+            Obsaro.F6.Model.RelayModels.RelayModel oModel = new Obsaro.F6.Model.RelayModels.RelayModel { name = "Feeder relay", model = "FR-7", manufacturer = "Maker" };
+            oModel.SettingCategory.Add(oCategory);
+            DialogDriver oDriver = new DialogDriver()
+                .On("DialogForm", FileDialogAnswer(sLibrary))
+                .On("Form", f => { AllControls(f).OfType<ListBox>().Single().SelectedIndex = 0; f.AcceptButton.PerformClick(); });
+            oDriver.Run(() =>
+            {
+                PSMainForm oForm = MainWindow();
+                RelayTemplateManager.SaveToCatalog(new RelayTemplateCatalog { Path = sLibrary }, RelayTemplateManager.FromRelayModel(oModel));
+                oForm.PSDispatcher.ModelNeedsSave = false;
+                oForm.PSDispatcher.HandleEditAction(null, Obsaro.F6.UI.EEditHint.CreateRelayFromTemplate);
+                Relay oRelay = oForm.PSDispatcher.Relay;
+                Assert.Equal("Maker", oRelay.OldNameplates.Relay.Manufacturer);
+                Assert.Equal("FR-7", oRelay.OldNameplates.Relay.ModelNumber);
+                Assert.Equal("7", oRelay.FindSetting("PU", -1).Value);
+                Assert.NotNull(oForm.PSDispatcher.TestPlan);
+                DeviceLeaf<SettingsPanel>(oForm, EDeviceTabs.Settings);
+                UiHost.Shot("relay-from-template");
+                Dispose(oForm);
+                return true;
+            });
+            Assert.Equal(new[] { "DialogForm", "Form" }, oDriver.Seen);
+            File.Delete(sLibrary);
+        }
+
+        [Fact]
         public void WhereAmIGoesToTheTestStepsOfTheOpenPlanAndANewDeviceFromThere()
         {
             DialogDriver oDriver = new DialogDriver().On("WhereAmIDialog", f => DialogDriver.Click(f, "btnGoTo"));

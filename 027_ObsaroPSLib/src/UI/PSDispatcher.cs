@@ -641,6 +641,9 @@ namespace Obsaro.PSLib.UI
 					// its Cancel hides it, which under Mono leaves its owner disabled
 					m_oMainForm.Enabled = true;
 					break;
+				case EEditHint.CreateRelayFromTemplate:
+					CreateRelayFromTemplate();
+					break;
 				case EEditHint.CopyPlanToClipboard:
 					if (m_cMultiSelectPlans.Count > 0)
 						ClipboardHelper.SaveTestPlansToClipboard(m_oRelay, m_cMultiSelectPlans);
@@ -731,6 +734,49 @@ namespace Obsaro.PSLib.UI
 			m_oTestPlan.SelectedTestIndex = ixPosition;
 			UpdateTestNavigator();
 			NotifyModelChanged(true);
+		}
+
+		/// <summary>
+		/// Makes the relay of a template the user picks from a template library the open one, with
+		/// one empty plan as a new relay has; a library without relays, or a cancel, leaves the
+		/// open relay.
+		/// </summary>
+		private void CreateRelayFromTemplate()
+		{
+			RelayTemplateCatalog oCatalog;
+			using (OpenFileDialog oDialog = new OpenFileDialog())
+			{
+				oDialog.Filter = "*" + RelayTemplateManager.DefaultRelayTemplateExtension + "|*" + RelayTemplateManager.DefaultRelayTemplateExtension;
+				oDialog.InitialDirectory = Path.GetDirectoryName(RelayTemplateManager.DefaultCatalogFile);
+				oDialog.CheckFileExists = true;
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return;
+				oCatalog = RelayTemplateManager.OpenCatalog(oDialog.FileName);
+			}
+			if (oCatalog == null || oCatalog.RelayEntry.Count == 0)
+				return;
+			RelayEntry oEntry;
+			using (Form oPicker = new Form { Text = F6.F6Shared.Localizer.EnumString(typeof(EEditHint), EEditHint.CreateRelayFromTemplate), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
+			{
+				ListBox oList = new ListBox { Dock = DockStyle.Fill, DataSource = oCatalog.RelayEntry };
+				Button oOK = new Button { Text = CysaRo.LocalizedStrings.SR.BtnOK, DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+				Button oCancel = new Button { Text = CysaRo.LocalizedStrings.SR.BtnCancel, DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+				oList.DoubleClick += (s, e) => oPicker.DialogResult = DialogResult.OK;
+				oPicker.Controls.AddRange(new Control[] { oList, oOK, oCancel });
+				oPicker.AcceptButton = oOK;
+				oPicker.CancelButton = oCancel;
+				if (oPicker.ShowDialog(m_oMainForm) != DialogResult.OK || oList.SelectedItem == null)
+					return;
+				oEntry = (RelayEntry)oList.SelectedItem;
+			}
+			if (!QuerySaveRelay(true))
+				return;
+			Relay oRelay = RelayTemplateManager.OpenTemplate(oCatalog, oEntry).Relay;
+			oRelay.PostProcessDeserialization();
+			new RelayIOHelper(oRelay);
+			oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan() { Relay = oRelay, Label = oRelay.UniqueNewTestPlanName }, 0);
+			SetRelay(oRelay);
+			SelectTestPlanAt(0);
 		}
 
 		private void InsertNewTestPlan(int ixPosition)
