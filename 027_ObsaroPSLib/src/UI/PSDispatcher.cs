@@ -221,6 +221,14 @@ namespace Obsaro.PSLib.UI
 			else if (oTest is F6tVFCharTest) oDetails = typeof(VoltageFreqCharPanel);
 			else if (oTest is StateSimulationTest) { oDetails = typeof(SSimDetailsPanel); oResults = typeof(SSimHistoryPanel); }
 			else if (oTest is TransientPlaybackTest) { oDetails = typeof(TransPlaybackDetailsPanel); oResults = typeof(TransPlaybackHistoryPanel); }
+			else if (oTest is PowerModelPlaybackTest)
+			{
+				// the transmission and transformer kinds have their own; the rest (TGF, and the
+				// converter's power application step with its TGF model) the TGF panels
+				EPSTestStepType eKind = ((PowerModelPlaybackTest)oTest).TestStepType;
+				oDetails = eKind == EPSTestStepType.TransmissionPSM ? typeof(psm.TransmissionOuterDetailsPanel) : eKind == EPSTestStepType.TransformerPSM ? typeof(psm.TransformerOuterDetailsPanel) : typeof(psm.TgfOuterDetailsPanel);
+				oResults = eKind == EPSTestStepType.TransmissionPSM ? typeof(psm.TransmissionOuterHistoryPanel) : eKind == EPSTestStepType.TransformerPSM ? typeof(psm.TransformerOuterHistoryPanel) : typeof(psm.TgfOuterHistoryPanel);
+			}
 			else if (oTest is HarmonicsTest) { oDetails = typeof(HarmonicRampDetailsPanel); oResults = typeof(HarmonicsHistoryPanel); }
 			else if (oTest is PmuTestBase) { oDetails = typeof(PmuDetailsPanel); oResults = typeof(PmuHistoryPanel); }
 			else if (oTest is TransducerTestBase) { oDetails = typeof(TransducerDetailsPanel); oResults = typeof(TransducerHistoryPanel); }
@@ -641,6 +649,16 @@ namespace Obsaro.PSLib.UI
 					// owner disabled
 					m_oMainForm.Enabled = true;
 					break;
+				case EEditHint.AddTestPlanBuilderAdvPlan:
+					// the advanced wizard starts on its own model; Finish adds its plans to the relay
+					using (Wizard.WizardDialogAdv oWizard = new Wizard.WizardDialogAdv(this, eHint, ixPosition))
+						oWizard.ShowDialog(m_oMainForm);
+					// its Cancel hides it, which under Mono leaves its owner disabled
+					m_oMainForm.Enabled = true;
+					break;
+				case EEditHint.CreateRelayFromTemplate:
+					CreateRelayFromTemplate();
+					break;
 				case EEditHint.CopyPlanToClipboard:
 					if (m_cMultiSelectPlans.Count > 0)
 						ClipboardHelper.SaveTestPlansToClipboard(m_oRelay, m_cMultiSelectPlans);
@@ -800,6 +818,49 @@ namespace Obsaro.PSLib.UI
 			m_oTestPlan.SelectedTestIndex = ixPosition;
 			UpdateTestNavigator();
 			NotifyModelChanged(true);
+		}
+
+		/// <summary>
+		/// Makes the relay of a template the user picks from a template library the open one, with
+		/// one empty plan as a new relay has; a library without relays, or a cancel, leaves the
+		/// open relay.
+		/// </summary>
+		private void CreateRelayFromTemplate()
+		{
+			RelayTemplateCatalog oCatalog;
+			using (OpenFileDialog oDialog = new OpenFileDialog())
+			{
+				oDialog.Filter = "*" + RelayTemplateManager.DefaultRelayTemplateExtension + "|*" + RelayTemplateManager.DefaultRelayTemplateExtension;
+				oDialog.InitialDirectory = Path.GetDirectoryName(RelayTemplateManager.DefaultCatalogFile);
+				oDialog.CheckFileExists = true;
+				if (oDialog.ShowDialog(m_oMainForm) != DialogResult.OK)
+					return;
+				oCatalog = RelayTemplateManager.OpenCatalog(oDialog.FileName);
+			}
+			if (oCatalog == null || oCatalog.RelayEntry.Count == 0)
+				return;
+			RelayEntry oEntry;
+			using (Form oPicker = new Form { Text = F6.F6Shared.Localizer.EnumString(typeof(EEditHint), EEditHint.CreateRelayFromTemplate), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
+			{
+				ListBox oList = new ListBox { Dock = DockStyle.Fill, DataSource = oCatalog.RelayEntry };
+				Button oOK = new Button { Text = CysaRo.LocalizedStrings.SR.BtnOK, DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+				Button oCancel = new Button { Text = CysaRo.LocalizedStrings.SR.BtnCancel, DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+				oList.DoubleClick += (s, e) => oPicker.DialogResult = DialogResult.OK;
+				oPicker.Controls.AddRange(new Control[] { oList, oOK, oCancel });
+				oPicker.AcceptButton = oOK;
+				oPicker.CancelButton = oCancel;
+				if (oPicker.ShowDialog(m_oMainForm) != DialogResult.OK || oList.SelectedItem == null)
+					return;
+				oEntry = (RelayEntry)oList.SelectedItem;
+			}
+			if (!QuerySaveRelay(true))
+				return;
+			Relay oRelay = RelayTemplateManager.OpenTemplate(oCatalog, oEntry).Relay;
+			oRelay.PostProcessDeserialization();
+			new RelayIOHelper(oRelay);
+			oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan() { Relay = oRelay, Label = oRelay.UniqueNewTestPlanName }, 0);
+			SetRelay(oRelay);
+			SelectTestPlanAt(0);
 		}
 
 		private void InsertNewTestPlan(int ixPosition)
@@ -1045,6 +1106,10 @@ namespace Obsaro.PSLib.UI
 				case EPSTestStepType.ROCOF: return RateOfChangeTest(EActionType.Freq);
 				case EPSTestStepType.ROCOV: return RateOfChangeTest(EActionType.Voltage);
 				case EPSTestStepType.ROCOC: return RateOfChangeTest(EActionType.Current);
+				case EPSTestStepType.TransmissionPSM:
+				case EPSTestStepType.TransformerPSM: return new PowerModelPlaybackTest((EPSTestStepType)oTestKind);
+				// the TGF overview has one model, the simple TGF, which the step starts with
+				case EPSTestStepType.TransTgf: return new PowerModelPlaybackTest(EPSTestStepType.TransTgf, new Obsaro.ETAModel.PSSimpleTGFModel());
 			}
 			return null;
 		}
