@@ -681,6 +681,28 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AHarmonicStepsValuesTypedInItsOverviewRunOnTheTestSet()
+        {
+            WithTestSet(EPSTestStepType.Harmonic, (oMainForm, oInstrument, oSet) =>
+            {
+                // the 2nd harmonic from 10 % (row 3: initial, delta) to a limit of 20 % in steps of 100 ms
+                BoundGrid oHarmonics = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridHarmonics");
+                BoundGrid oParameters = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridParameters");
+                Assert.True(PointsHost.Type(oHarmonics, 3, 5, "10"));
+                Assert.True(PointsHost.Type(oHarmonics, 3, 7, "5"));
+                Assert.True(PointsHost.Type(oParameters, 7, 2, "20"));
+                Assert.True(PointsHost.Type(oParameters, 5, 2, "100"));
+                Assert.Equal("3", oParameters[9, 2].Text);
+                HarmonicsTest oTest = (HarmonicsTest)oMainForm.PSDispatcher.Test;
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                oMainForm.HideProgressPanel();
+                Assert.True(oSet.StreamedSamples > 0);
+                Assert.Equal(20, ((HarmonicsTest)oTest.TestRuns.Single().TestConditions.Test).LimitValue.CurrentValue);
+            });
+        }
+
+        [Fact]
         public void StationBatterysMeasurementTypedWhileItRunsIsInItsResultAndSaved()
         {
             string sPsx = Path.Combine(Path.GetTempPath(), "ps-battery-" + Guid.NewGuid().ToString("N") + ".psx");

@@ -320,8 +320,8 @@ namespace Syncfusion.Windows.Forms.Grid
 	public partial class GridModel
 	{
 		private readonly Dictionary<long, GridStyleInfo> m_cCells = new Dictionary<long, GridStyleInfo>();
-		// a grid starts with 10 columns, as the library's does (designer code leaves a ColCount of 10 out)
-		private int m_icRows, m_icCols = 10;
+		// a grid starts with 10 rows and 10 columns, as the library's does (designer code leaves a RowCount or ColCount of 10 out)
+		private int m_icRows = 10, m_icCols = 10;
 		private int m_iUpdateDepth;
 		private bool m_bInQuery;
 
