@@ -83,6 +83,7 @@ namespace Obsaro.Tests.PSLib
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
             Form oWizardSeen = null;
+            string sTimeDial = null;
             Timer oUser = new Timer { Interval = 300 };
             oUser.Tick += (s, e) =>
             {
@@ -94,7 +95,15 @@ namespace Obsaro.Tests.PSLib
                 // its own start (the overcurrent function of its demo model) taken to the end
                 WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
                 for (int i = 0; i < 40 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+                {
+                    // the inverse-time element's page: the time dial row of its grid
+                    if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
+                    {
+                        Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
+                        sTimeDial = oGrid[6, 1].Text + "=" + oGrid[6, 2].Text;
+                    }
                     oSteps.NextButton.PerformClick();
+                }
                 UiHost.Shot("wizard-adv-finish");
                 oSteps.FinishButton.PerformClick();
             };
@@ -107,6 +116,8 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(2, Dispatcher.Relay.IOHelper.TestPlanCount);
             ProtectionSuiteTestPlan oPlan = (ProtectionSuiteTestPlan)Dispatcher.Relay.IOHelper.OpenTestPlan(Dispatcher.Relay.IOHelper.GetTestPlanDescriptors()[1]);
             Assert.NotEmpty(oPlan.Tests);
+            // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
+            Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
         }
 
         [Fact]
