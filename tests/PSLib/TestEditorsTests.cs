@@ -461,13 +461,19 @@ namespace Obsaro.Tests.PSLib
                 GridControlBase oSummary = F6PanelHost.Field<HistoryBrowserGrid>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation), "ctrlTestRunHistory").Controls.Find("gridSummary", true).OfType<GridControlBase>().First();
                 Assert.Equal(oTest.TestRuns[0].TimestampString_Local, oSummary.Model[7, 2].FormattedText);
 
-                // the transmission and transformer steps take their own panels
+                // the transmission and transformer steps take their own panels, their overviews shown at once
                 oMainForm.PSDispatcher.InsertTests(EPSTestStepType.TransmissionPSM, -1);
                 oMainForm.PSDispatcher.NotifyModelChanged(true);
-                Assert.IsType<TransmissionOuterDetailsPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details));
+                System.Diagnostics.Stopwatch oWatch = System.Diagnostics.Stopwatch.StartNew();
+                Assert.IsType<TransmissionOuterDetailsPanel>(ShowDetails(oMainForm));
+                Assert.IsType<TransmissionOverviewPanel>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true));
+                Pump();
                 oMainForm.PSDispatcher.InsertTests(EPSTestStepType.TransformerPSM, -1);
                 oMainForm.PSDispatcher.NotifyModelChanged(true);
-                Assert.IsType<TransformerOuterDetailsPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Details));
+                Assert.IsType<TransformerOuterDetailsPanel>(ShowDetails(oMainForm));
+                Assert.IsType<TransformerOverviewPanel>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true));
+                Pump();
+                Assert.InRange(oWatch.ElapsedMilliseconds, 0, 20000);
                 Assert.IsType<TransformerOuterHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
             }, SuiteHost.Professional | 128);
         }

@@ -1246,6 +1246,10 @@ namespace Obsaro.UI.Grid
       // parent is never consulted, so it may be null here.
       if ( m_bForceExact ) {
         VScroll = HScroll = false;
+        // docked to fill, it keeps its dock's size (its control sizes itself from ExactWidth/ExactHeight)
+        if ( Dock == DockStyle.Fill ) {
+          return;
+        }
       }
       else {
         // Worked example: sizing parent height 400, VScrollbarWidth 23 (17 + 6), VMargin 10, Top
