@@ -475,6 +475,18 @@ namespace Obsaro.Tests.PSLib
                 Pump();
                 Assert.InRange(oWatch.ElapsedMilliseconds, 0, 20000);
                 Assert.IsType<TransformerOuterHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
+                // Magnetic inrush picked in the transformer overview: its model, computed and run
+                object oXfmrOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oXfmrOverview, "cmbModel").SelectedValue = EPsmDiagramType.MagneticInrush;
+                Pump();
+                PowerModelPlaybackTest oXfmr = (PowerModelPlaybackTest)oMainForm.PSDispatcher.Test;
+                Assert.IsType<TwoBusMagneticInrushModel>(oXfmr.PowerModelInput);
+                Assert.NotNull(oXfmr.PowerModelResults);
+                oMainForm.ShowProgressPanel(oXfmr.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 2).Error);
+                oMainForm.HideProgressPanel();
+                Assert.Equal(2, oSet.TransientRunsStarted);
+                Assert.Single(oXfmr.TestRuns);
             }, SuiteHost.Professional | 128);
         }
 
