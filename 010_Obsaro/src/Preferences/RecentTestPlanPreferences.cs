@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Win32;
 using Obsaro.IO;
 using Obsaro.UI.LeafPanels;
 
@@ -27,16 +26,10 @@ namespace Obsaro.Preferences
 			get
 			{
 				List<string> cFiles = new List<string>();
-				using (RegistryKey oKey = Key.OpenSubKey(MruFileBrowser.MRU_KEY))
+				foreach (KeyValuePair<int, string> oEntry in MruFileBrowser.ReadMRU() ?? new List<KeyValuePair<int, string>>())
 				{
-					for (int ix = 0; oKey != null; ix++)
-					{
-						string[] asEntry = ((oKey.GetValue(ix.ToString()) as string) ?? string.Empty).Split(new char[] { '|' }, 2);
-						if (asEntry.Length < 2)
-							break;
-						if (((int)m_eFileTypes & (1 << int.Parse(asEntry[0]))) != 0)
-							cFiles.Add(asEntry[1]);
-					}
+					if (((int)m_eFileTypes & (1 << oEntry.Key)) != 0)
+						cFiles.Add(oEntry.Value);
 				}
 				return cFiles.ToArray();
 			}

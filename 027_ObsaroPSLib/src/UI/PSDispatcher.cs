@@ -221,14 +221,10 @@ namespace Obsaro.PSLib.UI
 			else if (oTest is F6tVFCharTest) oDetails = typeof(VoltageFreqCharPanel);
 			else if (oTest is StateSimulationTest) { oDetails = typeof(SSimDetailsPanel); oResults = typeof(SSimHistoryPanel); }
 			else if (oTest is TransientPlaybackTest) { oDetails = typeof(TransPlaybackDetailsPanel); oResults = typeof(TransPlaybackHistoryPanel); }
-			else if (oTest is PowerModelPlaybackTest)
-			{
-				// the transmission and transformer kinds have their own; the rest (TGF, and the
-				// converter's power application step with its TGF model) the TGF panels
-				EPSTestStepType eKind = ((PowerModelPlaybackTest)oTest).TestStepType;
-				oDetails = eKind == EPSTestStepType.TransmissionPSM ? typeof(psm.TransmissionOuterDetailsPanel) : eKind == EPSTestStepType.TransformerPSM ? typeof(psm.TransformerOuterDetailsPanel) : typeof(psm.TgfOuterDetailsPanel);
-				oResults = eKind == EPSTestStepType.TransmissionPSM ? typeof(psm.TransmissionOuterHistoryPanel) : eKind == EPSTestStepType.TransformerPSM ? typeof(psm.TransformerOuterHistoryPanel) : typeof(psm.TgfOuterHistoryPanel);
-			}
+			else if (oTest is PowerModelPlaybackTest && ((PowerModelPlaybackTest)oTest).TestStepType == EPSTestStepType.TransmissionPSM) { oDetails = typeof(psm.TransmissionOuterDetailsPanel); oResults = typeof(psm.TransmissionOuterHistoryPanel); }
+			else if (oTest is PowerModelPlaybackTest && ((PowerModelPlaybackTest)oTest).TestStepType == EPSTestStepType.TransformerPSM) { oDetails = typeof(psm.TransformerOuterDetailsPanel); oResults = typeof(psm.TransformerOuterHistoryPanel); }
+			// the other power model steps (TGF, and the converter's power application step with its TGF model)
+			else if (oTest is PowerModelPlaybackTest) { oDetails = typeof(psm.TgfOuterDetailsPanel); oResults = typeof(psm.TgfOuterHistoryPanel); }
 			else if (oTest is HarmonicsTest) { oDetails = typeof(HarmonicRampDetailsPanel); oResults = typeof(HarmonicsHistoryPanel); }
 			else if (oTest is PmuTestBase) { oDetails = typeof(PmuDetailsPanel); oResults = typeof(PmuHistoryPanel); }
 			else if (oTest is TransducerTestBase) { oDetails = typeof(TransducerDetailsPanel); oResults = typeof(TransducerHistoryPanel); }

@@ -15,7 +15,7 @@ namespace Obsaro.UI.LeafPanels
 		private readonly List<IFileDescriptor> m_cFiles = new List<IFileDescriptor>();
 		private static readonly int MAX_FILES = 30;
 		// the list kept between starts, in the user's application key: "type|path" by position
-		internal const string MRU_KEY = "FileMRU";
+		private const string MRU_KEY = "FileMRU";
 
 		public MruFileBrowser(IFileHandler oFileHost) : base(oFileHost)
 		{
@@ -34,21 +34,37 @@ namespace Obsaro.UI.LeafPanels
 		/// </summary>
 		private void LoadMRU(IFileScanner oScanner)
 		{
+			List<KeyValuePair<int, string>> cEntries = ReadMRU();
+			if(cEntries == null || oScanner == null)
+				return;
+			foreach(KeyValuePair<int, string> oEntry in cEntries)
+			{
+				IFileDescriptor oFile = oScanner.GetFileDescriptor(oEntry.Value, oEntry.Key);
+				if(oFile != null)
+					m_cFiles.Add(oFile);
+			}
+			FillList(m_cFiles, string.Empty, true);
+		}
+
+		/// <summary>
+		/// The list as kept, the last one first: each file's type and path; null when none was kept.
+		/// </summary>
+		internal static List<KeyValuePair<int, string>> ReadMRU()
+		{
 			using(RegistryKey oKey = Application.UserAppDataRegistry.OpenSubKey(MRU_KEY))
 			{
-				if(oKey == null || oScanner == null)
-					return;
+				if(oKey == null)
+					return null;
+				List<KeyValuePair<int, string>> cEntries = new List<KeyValuePair<int, string>>();
 				for(int ix = 0; ix < MAX_FILES; ix++)
 				{
 					string[] asEntry = ((oKey.GetValue(ix.ToString()) as string) ?? string.Empty).Split(new char[] { '|' }, 2);
 					if(asEntry.Length < 2)
 						break;
-					IFileDescriptor oFile = oScanner.GetFileDescriptor(asEntry[1], int.Parse(asEntry[0]));
-					if(oFile != null)
-						m_cFiles.Add(oFile);
+					cEntries.Add(new KeyValuePair<int, string>(int.Parse(asEntry[0]), asEntry[1]));
 				}
+				return cEntries;
 			}
-			FillList(m_cFiles, string.Empty, true);
 		}
 
 		private void SaveMRU()
