@@ -375,19 +375,10 @@ namespace Obsaro.Tests.PSLib
                 oPlan.InsertNewTest(new ExternStep { Label = "Breaker check", ExePath = @"C:\Tools\old\check.exe" }, 0);
                 new RelayIOHelper(oOld).InsertTestPlan(oPlan, -1);
                 Assert.NotNull(oOld.IOHelper.SaveRelay(sFile, false, true, false));
-                // as a version before this one wrote it
-                using (ZipArchive oZip = new ZipArchive(File.Open(sFile, FileMode.Open), ZipArchiveMode.Update))
-                {
-                    string sXml;
-                    using (StreamReader oReader = new StreamReader(oZip.GetEntry("relay.xml").Open()))
-                        sXml = oReader.ReadToEnd();
-                    oZip.GetEntry("relay.xml").Delete();
-                    using (StreamWriter oWriter = new StreamWriter(oZip.CreateEntry("relay.xml").Open()))
-                        oWriter.Write(System.Text.RegularExpressions.Regex.Replace(sXml, " generated-by-build=\"[^\"]*\"", string.Empty).Replace("<Relay ", "<Relay generated-by-build=\"0.9.2.0\" "));
-                }
                 Control oTools = Open(oForm, EPSMainTabs.Tools, EToolsTabs.Touchup);
                 DateTime dtEnd = DateTime.Now.AddSeconds(90);
                 int iStep = 0;
+                Form oUpdated = null;
                 System.Windows.Forms.Timer oUser = new System.Windows.Forms.Timer { Interval = 300 };
                 oUser.Tick += (s, e) =>
                 {
@@ -405,11 +396,12 @@ namespace Obsaro.Tests.PSLib
                         oDialog.Close();
                     else if (oDialog.GetType().Name == "DialogForm")
                         RelayTabTests.FileDialogAnswer(sProgram)(oDialog);
-                    else if (oDialog is BackupRelayFileDialog && iStep == 0)
+                    else if (oDialog is BackupRelayFileDialog && oDialog != oUpdated)
                     {
                         PickFolder("relaySelectionControl");
                         ((Button)Named("btnUpdate")).PerformClick();
-                        iStep++;
+                        oUpdated = oDialog;
+                        iStep = 1;
                     }
                     else if (oDialog is BackupRelayFileDialog && Named("btnUpdate").Visible)
                         ((Button)Named("btnClose")).PerformClick();
@@ -434,12 +426,26 @@ namespace Obsaro.Tests.PSLib
                         ((Button)Named("btnClose")).PerformClick();
                 };
                 oUser.Start();
-                oTools.Controls.OfType<Button>().Single(b => b.Text == Obsaro.PSLib.LocalizedStrings.SR.PsxFileTools_LaunchRelayFileUpdateTool).PerformClick();
+                // three runs, each on the file as a version before this one wrote it
+                for (int iRun = 0; iRun < 3; iRun++)
+                {
+                    using (ZipArchive oZip = new ZipArchive(File.Open(sFile, FileMode.Open), ZipArchiveMode.Update))
+                    {
+                        string sXml;
+                        using (StreamReader oReader = new StreamReader(oZip.GetEntry("relay.xml").Open()))
+                            sXml = oReader.ReadToEnd();
+                        oZip.GetEntry("relay.xml").Delete();
+                        using (StreamWriter oWriter = new StreamWriter(oZip.CreateEntry("relay.xml").Open()))
+                            oWriter.Write(System.Text.RegularExpressions.Regex.Replace(sXml, " generated-by-build=\"[^\"]*\"", string.Empty).Replace("<Relay ", "<Relay generated-by-build=\"0.9.2.0\" "));
+                    }
+                    oTools.Controls.OfType<Button>().Single(b => b.Text == Obsaro.PSLib.LocalizedStrings.SR.PsxFileTools_LaunchRelayFileUpdateTool).PerformClick();
+                }
                 oTools.Controls.OfType<Button>().Single(b => b.Text == Obsaro.PSLib.LocalizedStrings.SR.PsxFileTools_LaunchExternRefTool).PerformClick();
                 oUser.Dispose();
             }
 
-            Assert.True(File.Exists(sFile + "_v0.9.2.bkup"));
+            // a backup of its own from each run, none written over
+            Assert.Equal(3, Directory.GetFiles(m_sFolder, "bay7.psx_v0.9.2*.bkup").Length);
             Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, false, true);
             Assert.NotEqual("0.9.2.0", oRelay.GeneratedBy);
             Assert.Equal(sProgram, ((ExternStep)oRelay.IOHelper.OpenTestPlanAt(0).Tests[0]).ExePath);

@@ -531,7 +531,7 @@ namespace Obsaro.PSLib.UI
 		public string MakeUniqueFilename(string sFilename, string sExtension)
 		{
 			string sCandidate = sFilename;
-			for (int i = 1; File.Exists(sCandidate + sExtension); i++)
+			for (int i = 1; File.Exists(sCandidate + "." + sExtension); i++)
 				sCandidate = string.Format("{0}({1})", sFilename, i);
 			return sCandidate;
 		}
