@@ -83,7 +83,7 @@ namespace Obsaro.Tests.PSLib
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
             Form oWizardSeen = null;
-            string sTimeDial = null;
+            string sTimeDial = null, sCharacteristic = null, sExpected = null;
             Timer oUser = new Timer { Interval = 300 };
             oUser.Tick += (s, e) =>
             {
@@ -101,7 +101,11 @@ namespace Obsaro.Tests.PSLib
                     {
                         Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
                         sTimeDial = oGrid[6, 1].Text + "=" + oGrid[6, 2].Text;
+                        sCharacteristic = oGrid[7, 2].Text;
                     }
+                    // its timing page: the first point's expected time (ms)
+                    if (oSteps.SelectedWizardPage.Name == "wpOcTimingMultipoint")
+                        sExpected = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible)[4, 5].Text;
                     oSteps.NextButton.PerformClick();
                 }
                 UiHost.Shot("wizard-adv-finish");
@@ -118,6 +122,16 @@ namespace Obsaro.Tests.PSLib
             Assert.NotEmpty(oPlan.Tests);
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
             Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
+            // it starts with the ANSI inverse curve, whose time its timing page shows (before: none, no time)
+            Assert.Equal("ANSI Inverse", sCharacteristic);
+            Assert.Equal(3803.249, double.Parse(sExpected, System.Globalization.CultureInfo.InvariantCulture), 3);
+            // its timing steps hold the curve and its times: TD * (0.0515 / (M^0.02 - 1) + 0.114), as its timing page showed
+            Dispatcher.SelectTestPlanAt(1);
+            ResponseTestMultiple oMultiple = (ResponseTestMultiple)Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().First(t => t.ResponseTest is ResponseTestMultiple).ResponseTest;
+            Assert.Equal("ANSI Inverse", ((TimeCharacteristicElement)oMultiple.TimeCharacteristicElement).Characteristic.Name);
+            TestPoint oPoint = (TestPoint)oMultiple.MultipleTestPoints[0];
+            double dM = oMultiple.GetTestPointValue(oPoint) / oMultiple.RelayFunctionTapValue.CurrentValue;
+            Assert.Equal(0.0515 / (Math.Pow(dM, 0.02) - 1) + 0.114, oPoint.Expected.Value.CurrentValue, 3);
         }
 
         [Fact]
