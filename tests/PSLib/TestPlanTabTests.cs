@@ -97,9 +97,9 @@ namespace Obsaro.Tests.PSLib
             return ShownItems("m_oMenuEdit");
         }
 
-        private ToolStripItemCollection ShownItems(string sMenu)
+        private ToolStripItemCollection ShownItems(string sMenu, Control oOwner = null)
         {
-            PopupMenu oMenu = (PopupMenu)typeof(PSMainForm).GetField(sMenu, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_oForm);
+            PopupMenu oMenu = (PopupMenu)(oOwner ?? m_oForm).GetType().GetField(sMenu, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oOwner ?? m_oForm);
             ToolStripItemCollection cItems = oMenu.ShownMenu.Items;
             oMenu.ShownMenu.Close();
             return cItems;
@@ -426,6 +426,27 @@ namespace Obsaro.Tests.PSLib
 
             Assert.Single(((ExternStep)Dispatcher.TestPlan.Tests[0]).TestRuns);
             Assert.False(Dispatcher.TestPlan.Tests[1].HasAnyResults);
+        }
+
+        [Fact]
+        public void AStepAddedFromTheStepsGridsCornerGoesInFirstAndFromAStepsRowAfterThatStep()
+        {
+            for (int i = 0; i < 3; i++)
+                Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+            Dispatcher.NotifyModelChanged(true);
+            UiHost.Pump(200);
+
+            // the add button of the header corner (row 3), of step 2's row (row 5), then of the last
+            // step's row (row 8), Response test chosen
+            foreach (int ixRow in new[] { 3, 5, 8 })
+            {
+                BoundGrid oGrid = (BoundGrid)typeof(TestStepsPanel).GetField("gridSteps", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_oForm.CurrentLeaf);
+                typeof(GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { ixRow, 2, 0 });
+                ShownItems("m_oMenuAddTest", m_oForm.CurrentLeaf).OfType<ToolStripMenuItem>().Single(i => i.Text == Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EPSTestStepType), EPSTestStepType.ResponseTest)).PerformClick();
+                UiHost.Pump(200);
+            }
+
+            Assert.Equal(new[] { typeof(GenericResponseTest), typeof(DocumentsStep), typeof(GenericResponseTest), typeof(DocumentsStep), typeof(DocumentsStep), typeof(GenericResponseTest) }, Dispatcher.TestPlan.Tests.Select(t => t.GetType()));
         }
     }
 }

@@ -870,14 +870,15 @@ namespace Obsaro.PSLib.UI
 		}
 
 		/// <summary>
-		/// Adds a new test of the kind oTestKind (a step type or a response-test macro) after the
-		/// test at ixAfter (-1: at the end).
+		/// Adds a new test of the kind oTestKind (a step type or a response-test macro) at
+		/// ixPosition, as the steps grid's add menu gives it (-1: at the end).
 		/// </summary>
-		public void InsertTests(object oTestKind, int ixAfter)
+		public void InsertTests(object oTestKind, int ixPosition)
 		{
 			if (m_oTestPlan == null)
 				return;
-			int ixPosition = (ixAfter < 0 || ixAfter >= m_oTestPlan.Tests.Count) ? m_oTestPlan.Tests.Count : ixAfter + 1;
+			if (ixPosition < 0 || ixPosition > m_oTestPlan.Tests.Count)
+				ixPosition = m_oTestPlan.Tests.Count;
 			// the add menu's copy and clipboard entries are edit actions
 			if (oTestKind is EEditHint)
 			{
