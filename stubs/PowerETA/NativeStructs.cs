@@ -139,6 +139,7 @@ public struct sPSCVT
 {
     public int nCVT;
     public int nFromBusno;
+    public double dC1f, dC2f;
     public double dprimkV, dseckV;
     public bool bOpStatus;
 }
