@@ -490,6 +490,41 @@ namespace Obsaro.Tests.PSLib
             }, SuiteHost.Professional | 128);
         }
 
+        [Fact]
+        public void EveryPowerModelConfigurationPickedShowsItsModelWhichComputesAndRuns()
+        {
+            // a step of each kind, its configuration picked in its Details > Overview, the model that builds
+            object[][] aoRows =
+            {
+                new object[] { EPSTestStepType.TransmissionPSM, EPsmDiagramType.ParallelLineTap, typeof(TwoBusParallelLineWithTapModel) },
+                new object[] { EPSTestStepType.TransmissionPSM, EPsmDiagramType.SingleLineRemote, typeof(FourBusSingleLineModel) },
+                new object[] { EPSTestStepType.TransmissionPSM, EPsmDiagramType.CoupledLineRemote, typeof(FourBusCoupledLineModel) },
+            };
+            WithTestSet(aoRows[0][0], (oMainForm, oInstrument, oSet) =>
+            {
+                for (int ix = 0; ix < aoRows.Length; ix++)
+                {
+                    if (ix > 0)
+                        oMainForm.PSDispatcher.InsertTests(aoRows[ix][0], -1);
+                    oMainForm.PSDispatcher.NotifyModelChanged(true);
+                    ShowDetails(oMainForm);
+                    object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                    Pump();
+                    F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oOverview, "cmbModel").SelectedValue = aoRows[ix][1];
+                    Pump();
+                    // its model computed through the ETA engine, run on the test set, one run in its history
+                    PowerModelPlaybackTest oTest = (PowerModelPlaybackTest)oMainForm.PSDispatcher.Test;
+                    Assert.IsType((Type)aoRows[ix][2], oTest.PowerModelInput);
+                    Assert.NotNull(oTest.PowerModelResults);
+                    oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                    Assert.Null(RunStep(oMainForm, oInstrument, ix).Error);
+                    oMainForm.HideProgressPanel();
+                    Assert.Equal(ix + 1, oSet.TransientRunsStarted);
+                    Assert.Single(oTest.TestRuns);
+                }
+            }, SuiteHost.Professional | 128);
+        }
+
         private static void Mouse(Control oControl, string sMethod, PointF oAt)
         {
             typeof(Control).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic)
