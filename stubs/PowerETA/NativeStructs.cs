@@ -139,7 +139,7 @@ public struct sPSCVT
 {
     public int nCVT;
     public int nFromBusno;
-    public double dprimkV, dseckV;
+    public double dC1f, dC2f, dprimkV, dseckV;
     public bool bOpStatus;
 }
 

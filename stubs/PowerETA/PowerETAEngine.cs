@@ -286,7 +286,9 @@ namespace PowerETA
                     if (!pCVTs[i].bOpStatus)
                         continue;
                     int n = cNodeOfBus[pCVTs[i].nFromBusno];
-                    double dVolts = lNodekV[n] * 1000 / Math.Sqrt(3) * pCVTs[i].dseckV / pCVTs[i].dprimkV;
+                    // the capacitive divider brings the bus voltage down to the transformer's primary
+                    double dDivider = pCVTs[i].dC1f + pCVTs[i].dC2f > 0 ? pCVTs[i].dC1f / (pCVTs[i].dC1f + pCVTs[i].dC2f) : 1;
+                    double dVolts = lNodekV[n] * 1000 / Math.Sqrt(3) * dDivider * pCVTs[i].dseckV / pCVTs[i].dprimkV;
                     Sample(pCVTOut, (m++ * nSamples + k) * 4, new[] { aV[3 * n], aV[3 * n + 1], aV[3 * n + 2] }, dVolts * oRotation);
                 }
             }

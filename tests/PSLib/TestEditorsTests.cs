@@ -490,6 +490,46 @@ namespace Obsaro.Tests.PSLib
             }, SuiteHost.Professional | 128);
         }
 
+        [Theory]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.SingleLineRemoteTap, typeof(FourBusSingleLineWithTapModel))]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.ParallelLineRemoteTap, typeof(FourBusParallelLineWithTapModel))]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.BusDifferential, typeof(BusDifferentialModel))]
+        public void EveryPowerModelConfigurationPickedShowsItsModelWhichComputesAndRuns(EPSTestStepType eStep, EPsmDiagramType eConfig, Type oModelType)
+        {
+            WithTestSet(eStep, (oMainForm, oInstrument, oSet) =>
+            {
+                ShowDetails(oMainForm);
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oOverview, "cmbModel").SelectedValue = eConfig;
+                Pump();
+                PowerModelPlaybackTest oTest = (PowerModelPlaybackTest)oMainForm.PSDispatcher.Test;
+                Assert.IsType(oModelType, oTest.PowerModelInput);
+                PowerSystemModelBase oModel = (PowerSystemModelBase)oTest.PowerModelInput;
+                // the fault resistance typed in the faults grid, the fault dragged onto bus 2 of the diagram
+                Assert.True(PointsHost.Type(F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<FaultsControl>(oOverview, "ctrlFaults"), "grid1"), 4, 4, "5"));
+                Assert.Equal(5.0, oModel.Faults[0].FaultResPhaseNeutral.CurrentValue);
+                Diagram oDiagram = F6PanelHost.Field<Diagram>(F6PanelHost.Field<Obsaro.F6.UI.controls.PsmDiagramControl>(oOverview, "m_oPnlDiagram"), "diagram1");
+                if (oDiagram.Model.Nodes["fault1"] != null)
+                {
+                    Mouse(oDiagram, "OnMouseDown", oDiagram.Model.Nodes["fault1"].PinPoint);
+                    Mouse(oDiagram, "OnMouseMove", oDiagram.Model.Nodes["bus2"].PinPoint);
+                    Mouse(oDiagram, "OnMouseUp", oDiagram.Model.Nodes["bus2"].PinPoint);
+                    Assert.Equal(EFaultLocation.Bus2, oModel.TestPoints[oModel.CurrentTestPointIndex].Location);
+                }
+                // computed through the ETA engine, played on the test set and listed in its history
+                Assert.NotNull(oTest.PowerModelResults);
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                oMainForm.HideProgressPanel();
+                Assert.Equal(1, oSet.TransientRunsStarted);
+                Assert.Single(oTest.TestRuns);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                GridControlBase oSummary = F6PanelHost.Field<HistoryBrowserGrid>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation), "ctrlTestRunHistory").Controls.Find("gridSummary", true).OfType<GridControlBase>().First();
+                Assert.Equal(oTest.TestRuns[0].TimestampString_Local, oSummary.Model[7, 2].FormattedText);
+            }, SuiteHost.Professional | 128);
+        }
+
         private static void Mouse(Control oControl, string sMethod, PointF oAt)
         {
             typeof(Control).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic)
