@@ -92,9 +92,11 @@ namespace Obsaro.Tests.PSLib
                     return;
                 oWizardSeen = oWizard;
                 UiHost.Shot("wizard-adv");
-                // its own start (the overcurrent function of its demo model) taken to the end
+                // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
                 WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
-                for (int i = 0; i < 40 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+                global::Obsaro.F6.Model.Wizard.WizardModel oModel = ((global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv)oWizard).Model;
+                oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true;
+                for (int i = 0; i < 60 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
                 {
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
@@ -117,9 +119,9 @@ namespace Obsaro.Tests.PSLib
 
             Assert.NotNull(oWizardSeen);
             Assert.True(m_oForm.Enabled);
-            Assert.Equal(2, Dispatcher.Relay.IOHelper.TestPlanCount);
-            ProtectionSuiteTestPlan oPlan = (ProtectionSuiteTestPlan)Dispatcher.Relay.IOHelper.OpenTestPlan(Dispatcher.Relay.IOHelper.GetTestPlanDescriptors()[1]);
-            Assert.NotEmpty(oPlan.Tests);
+            // a plan with steps for each function (before: Finish threw ArgumentOutOfRangeException building the overvoltage steps)
+            Assert.Equal(6, Dispatcher.Relay.IOHelper.TestPlanCount);
+            Assert.All(Dispatcher.Relay.IOHelper.GetTestPlanDescriptors().Skip(1), d => Assert.NotEmpty(((ProtectionSuiteTestPlan)Dispatcher.Relay.IOHelper.OpenTestPlan(d)).Tests));
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
             Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
             // it starts with the ANSI inverse curve, whose time its timing page shows (before: none, no time)

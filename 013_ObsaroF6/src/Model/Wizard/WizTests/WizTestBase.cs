@@ -399,10 +399,10 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             while (PsTest.Sources.Count > 0)
                 PsTest.RemoveSource(0);
 
-            // With overcurrent elements included but not directional, no voltage sources are
-            // created at all; otherwise a neutral configuration reserves its last voltage slot for
+            // An overcurrent test, overcurrent not directional, gets no voltage sources at all;
+            // otherwise a neutral configuration reserves its last voltage slot for
             // "VN", so "V123N" (4 voltages) yields three phase channels plus VN.
-            var numberOfVoltageSources = (Model.IncludeOcElements && !Model.IncludeOcDirectional)?0:(numberOfSources.IncludesNeutralSource)
+            var numberOfVoltageSources = (ProtectionFunction == EWizProtectionFunction.Overcurrent && !Model.IncludeOcDirectional)?0:(numberOfSources.IncludesNeutralSource)
                 ? numberOfSources.VSourcesCount - 1
                 : numberOfSources.VSourcesCount;
 
