@@ -83,7 +83,7 @@ namespace Obsaro.Tests.PSLib
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
             Form oWizardSeen = null;
-            string sTimeDial = null, sCharacteristic = null, sExpected = null;
+            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null;
             Timer oUser = new Timer { Interval = 300 };
             oUser.Tick += (s, e) =>
             {
@@ -98,6 +98,9 @@ namespace Obsaro.Tests.PSLib
                 oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true;
                 for (int i = 0; i < 60 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
                 {
+                    // the frequency inverse-time elements' pages: the curve row of their grids
+                    if (oSteps.SelectedWizardPage.Name == "wpOfDetailsInverse" || oSteps.SelectedWizardPage.Name == "wpUfDetailsInverse")
+                        sFrequencyCurves += oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible)[6, 2].Text + ";";
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
                     {
@@ -122,6 +125,8 @@ namespace Obsaro.Tests.PSLib
             // a plan with steps for each function (before: Finish threw ArgumentOutOfRangeException building the overvoltage steps)
             Assert.Equal(6, Dispatcher.Relay.IOHelper.TestPlanCount);
             Assert.All(Dispatcher.Relay.IOHelper.GetTestPlanDescriptors().Skip(1), d => Assert.NotEmpty(((ProtectionSuiteTestPlan)Dispatcher.Relay.IOHelper.OpenTestPlan(d)).Tests));
+            // the frequency inverse-time pages show their curves (before: every cell blank)
+            Assert.Equal("Overfrequency Inverse;Underfrequency Inverse;", sFrequencyCurves);
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
             Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
             // it starts with the ANSI inverse curve, whose time its timing page shows (before: none, no time)

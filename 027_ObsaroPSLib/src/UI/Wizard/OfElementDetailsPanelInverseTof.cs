@@ -270,6 +270,31 @@ namespace Obsaro.PSLib.UI.Wizard
 			ResyncSingleGridToModel(grid1);
 		}
 
+		/// <summary>
+		/// The inverse element's test info in the grid: its curve and lookup, setting, time dial,
+		/// times, test voltage and current.
+		/// </summary>
+		protected override void ResyncGridToModel(BoundGrid oGrid)
+		{
+			WizFrequencyElementTestInfoInverseTime oTestInfo = (WizFrequencyElementTestInfoInverseTime)m_oElement.TestInfo;
+			TimeCharacteristic oCurve = oTestInfo.CharacteristicProp.Characteristic;
+			oGrid.SetCellValue(BNR, RHD, Title);
+			oGrid.SetCellValue(CHAR, VAL, oCurve);
+			oGrid.SetCellValue(AUTO, VAL, oCurve != null ? oCurve.LookupLabel : string.Empty);
+			BindReferenceProperty(oGrid, CSET, VAL, this, oTestInfo.TargetSetting, false);
+			BindReferenceProperty(oGrid, SMUL, VAL, this, oTestInfo.TargetSettingMultiplier, false);
+			BindReferenceProperty(oGrid, TCM, VAL, this, oTestInfo.TimeCurveMultiplier, false);
+			BindReferenceProperty(oGrid, MAXT, VAL, this, oTestInfo.MaxTimeInitialCurrent, true);
+			BindReferenceProperty(oGrid, ADDT, VAL, this, oTestInfo.AdditionalTime, true);
+			BindReferenceProperty(oGrid, DMIN, VAL, this, oTestInfo.DefiniteMinimumTime, true);
+			BindReferenceProperty(oGrid, MTRP, VAL, this, oTestInfo.MaximumTripTime, true);
+			BindReferenceProperty(oGrid, TESV, VAL, this, oTestInfo.TestVoltage, false);
+			BindReferenceProperty(oGrid, TESC, VAL, this, oTestInfo.TestCurrent, false);
+			BindReferenceProperty(oGrid, SDUR, VAL, this, oTestInfo.StarterDuration, true);
+			BindReferenceProperty(oGrid, REST, VAL, this, oTestInfo.ResetTime, true);
+			oGrid.SetCheckBoxBinding(DROP, VAL, this, null, oTestInfo, "IsRampDropOffTest");
+		}
+
 		public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn,
 			object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
 		{
