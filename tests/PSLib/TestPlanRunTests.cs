@@ -83,7 +83,7 @@ namespace Obsaro.Tests.PSLib
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
             Form oWizardSeen = null;
-            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null;
+            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null;
             Timer oUser = new Timer { Interval = 300 };
             oUser.Tick += (s, e) =>
             {
@@ -101,6 +101,12 @@ namespace Obsaro.Tests.PSLib
                     // the frequency inverse-time elements' pages: the curve row of their grids
                     if (oSteps.SelectedWizardPage.Name == "wpOfDetailsInverse" || oSteps.SelectedWizardPage.Name == "wpUfDetailsInverse")
                         sFrequencyCurves += oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible)[6, 2].Text + ";";
+                    // the frequency definite-time elements' pages: the setting and delay rows of their grids
+                    if (oSteps.SelectedWizardPage.Name == "wpOfDetailsDefinite" || oSteps.SelectedWizardPage.Name == "wpUfDetailsDefinite")
+                    {
+                        Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
+                        sFrequencyDelays += oGrid[3, 2].Text + "," + oGrid[5, 2].Text + ";";
+                    }
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
                     {
@@ -127,6 +133,8 @@ namespace Obsaro.Tests.PSLib
             Assert.All(Dispatcher.Relay.IOHelper.GetTestPlanDescriptors().Skip(1), d => Assert.NotEmpty(((ProtectionSuiteTestPlan)Dispatcher.Relay.IOHelper.OpenTestPlan(d)).Tests));
             // the frequency inverse-time pages show their curves (before: every cell blank)
             Assert.Equal("Overfrequency Inverse;Underfrequency Inverse;", sFrequencyCurves);
+            // the frequency definite-time pages show their setting and delay (before: every cell blank)
+            Assert.Equal("62,0.5;58,0.5;", sFrequencyDelays);
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
             Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
             // it starts with the ANSI inverse curve, whose time its timing page shows (before: none, no time)

@@ -181,6 +181,28 @@ namespace Obsaro.PSLib.UI.Wizard
 			this.ResyncSingleGridToModel(grid1);
 		}
 
+		/// <summary>
+		/// The definite element's test info in the grid: its setting, delay and characteristic,
+		/// times, test voltage and current.
+		/// </summary>
+		protected override void ResyncGridToModel(BoundGrid oGrid)
+		{
+			Obsaro.F6.Model.Wizard.WizFrequencyElementTestInfoDefiniteTime oTestInfo = (Obsaro.F6.Model.Wizard.WizFrequencyElementTestInfoDefiniteTime)m_oElement.TestInfo;
+			oGrid.SetCellValue(BNR, RHD, Title);
+			BindReferenceProperty(oGrid, CSET, VAL, this, oTestInfo.TargetSetting, false);
+			BindReferenceProperty(oGrid, SMUL, VAL, this, oTestInfo.TargetSettingMultiplier, false);
+			BindReferenceProperty(oGrid, DTDL, VAL, this, oTestInfo.DefiniteTimeDelay, true);
+			oGrid.SetChoiceDatasourceBinding(CHAR, VAL, this, null, oTestInfo.CharacteristicProp, "Characteristic",
+				s_cDTimeCharsData, "Display", "Value", s_oDefTime);
+			BindReferenceProperty(oGrid, DMUL, VAL, this, oTestInfo.DTDelayMultiplier, false);
+			BindReferenceProperty(oGrid, ADDT, VAL, this, oTestInfo.AdditionalTime, true);
+			BindReferenceProperty(oGrid, SDUR, VAL, this, oTestInfo.StarterDuration, true);
+			BindReferenceProperty(oGrid, TESV, VAL, this, oTestInfo.TestVoltage, false);
+			BindReferenceProperty(oGrid, TESC, VAL, this, oTestInfo.TestCurrent, false);
+			BindReferenceProperty(oGrid, REST, VAL, this, oTestInfo.ResetTime, true);
+			oGrid.SetCheckBoxBinding(DROP, VAL, this, null, oTestInfo, "IsRampDropOffTest");
+		}
+
 		#endregion
 		#region ICellChangeListener implementation
 		/// <summary>
