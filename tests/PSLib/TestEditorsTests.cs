@@ -490,6 +490,40 @@ namespace Obsaro.Tests.PSLib
             }, SuiteHost.Professional | 128);
         }
 
+        [Theory]
+        [InlineData(EPSTestStepType.TransformerPSM, EPsmDiagramType.ThreeWindingTransformer, typeof(ThreeWindingTransformerModel))]
+        [InlineData(EPSTestStepType.TransformerPSM, EPsmDiagramType.FourBusTransformer, typeof(FourBus2xTransformerModel))]
+        public void EveryPowerModelConfigurationPickedShowsItsModelWhichComputesAndRuns(EPSTestStepType eStep, EPsmDiagramType eConfiguration, Type oModelType)
+        {
+            // picked in the step's overview of the developer edition: its model, computed and run
+            WithTestSet(eStep, (oMainForm, oInstrument, oSet) =>
+            {
+                ShowDetails(oMainForm);
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                Pump();
+                F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oOverview, "cmbModel").SelectedValue = eConfiguration;
+                Pump();
+                PowerModelPlaybackTest oTest = (PowerModelPlaybackTest)oMainForm.PSDispatcher.Test;
+                Assert.IsType(oModelType, oTest.PowerModelInput);
+                PowerSystemModelBase oModel = (PowerSystemModelBase)oTest.PowerModelInput;
+                // the relay's CT 400:1 and VT (or CVT) 400 kV typed: the defaults' fault current or voltage exceed the test set's
+                BoundGrid oCtVts = F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<InstrumentTransformerControl>(oOverview, "ctrlCtVTs"), "grid1");
+                Assert.True(PointsHost.Type(oCtVts, 4, 8, "400"));
+                Assert.True(PointsHost.Type(oCtVts, 5, 8, "400"));
+                Assert.Equal(400.0, oModel.CTs[0].Prim_kV.CurrentValue);
+                Assert.NotNull(oTest.PowerModelResults);
+                oMainForm.ShowProgressPanel(oTest.Label, string.Empty, true);
+                Assert.Null(RunStep(oMainForm, oInstrument, 0).Error);
+                oMainForm.HideProgressPanel();
+                Assert.Single(oTest.TestRuns);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                Pump();
+                GridControlBase oSummary = F6PanelHost.Field<HistoryBrowserGrid>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation), "ctrlTestRunHistory").Controls.Find("gridSummary", true).OfType<GridControlBase>().First();
+                Assert.Equal(oTest.TestRuns[0].TimestampString_Local, oSummary.Model[7, 2].FormattedText);
+            }, SuiteHost.Professional | 128);
+        }
+
         private static void Mouse(Control oControl, string sMethod, PointF oAt)
         {
             typeof(Control).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic)
