@@ -491,33 +491,44 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Theory]
-        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.ParallelLineTap, typeof(TwoBusParallelLineWithTapModel))]
-        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.SingleLineRemote, typeof(FourBusSingleLineModel))]
-        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.CoupledLineRemote, typeof(FourBusCoupledLineModel))]
-        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.SingleLineRemoteTap, typeof(FourBusSingleLineWithTapModel))]
-        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.ParallelLineRemoteTap, typeof(FourBusParallelLineWithTapModel))]
-        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.BusDifferential, typeof(BusDifferentialModel))]
-        public void EveryPowerModelConfigurationPickedShowsItsModelWhichComputesAndRuns(EPSTestStepType eStep, EPsmDiagramType eConfig, Type oModelType)
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.ParallelLineTap, typeof(TwoBusParallelLineWithTapModel), "bus3", EFaultLocation.Bus3)]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.SingleLineRemote, typeof(FourBusSingleLineModel), "bus3", EFaultLocation.Bus3)]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.CoupledLineRemote, typeof(FourBusCoupledLineModel), "bus3", EFaultLocation.Bus3)]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.SingleLineRemoteTap, typeof(FourBusSingleLineWithTapModel), "bus3", EFaultLocation.Bus3)]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.ParallelLineRemoteTap, typeof(FourBusParallelLineWithTapModel), "bus3", EFaultLocation.Bus3)]
+        [InlineData(EPSTestStepType.TransmissionPSM, EPsmDiagramType.BusDifferential, typeof(BusDifferentialModel), "bus3", EFaultLocation.Bus3)]
+        [InlineData(EPSTestStepType.TransformerPSM, EPsmDiagramType.ThreeWindingTransformer, typeof(ThreeWindingTransformerModel), "winding2", EFaultLocation.Winding2)]
+        [InlineData(EPSTestStepType.TransformerPSM, EPsmDiagramType.FourBusTransformer, typeof(FourBus2xTransformerModel), "line1", EFaultLocation.Line1)]
+        public void EveryPowerModelConfigurationPickedShowsItsModelWhichComputesAndRuns(EPSTestStepType eStep, EPsmDiagramType eConfig, Type oModelType, string sFaultTarget, EFaultLocation eFaultLocation)
         {
             WithTestSet(eStep, (oMainForm, oInstrument, oSet) =>
             {
                 ShowDetails(oMainForm);
                 object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                Pump();
                 F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oOverview, "cmbModel").SelectedValue = eConfig;
                 Pump();
                 PowerModelPlaybackTest oTest = (PowerModelPlaybackTest)oMainForm.PSDispatcher.Test;
                 Assert.IsType(oModelType, oTest.PowerModelInput);
                 PowerSystemModelBase oModel = (PowerSystemModelBase)oTest.PowerModelInput;
-                // the fault resistance typed in the faults grid, the fault dragged onto bus 3 of the diagram
+                // the fault resistance typed in the faults grid, the fault dragged onto a bus, line or winding of the diagram
                 Assert.True(PointsHost.Type(F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<FaultsControl>(oOverview, "ctrlFaults"), "grid1"), 4, 4, "5"));
                 Assert.Equal(5.0, oModel.Faults[0].FaultResPhaseNeutral.CurrentValue);
                 Diagram oDiagram = F6PanelHost.Field<Diagram>(F6PanelHost.Field<Obsaro.F6.UI.controls.PsmDiagramControl>(oOverview, "m_oPnlDiagram"), "diagram1");
-                if (oDiagram.Model.Nodes["fault1"] != null)
+                // a winding is drawn in its transformer's group, placed from the group's corner
+                Syncfusion.Windows.Forms.Diagram.Group oXfmr = oDiagram.Model.Nodes["transformer1"] as Syncfusion.Windows.Forms.Diagram.Group;
+                PointF oAt = oDiagram.Model.Nodes[sFaultTarget]?.PinPoint ?? Enumerable.Range(0, oXfmr.ChildCount).Select(oXfmr.GetChild).Where(o => o.Name == sFaultTarget)
+                    .Select(o => new PointF(oXfmr.BoundingRectangle.X + o.PinPoint.X, oXfmr.BoundingRectangle.Y + o.PinPoint.Y)).First();
+                Mouse(oDiagram, "OnMouseDown", oDiagram.Model.Nodes["fault1"].PinPoint);
+                Mouse(oDiagram, "OnMouseMove", oAt);
+                Mouse(oDiagram, "OnMouseUp", oAt);
+                Assert.Equal(eFaultLocation, oModel.TestPoints[oModel.CurrentTestPointIndex].Location);
+                if (eStep == EPSTestStepType.TransformerPSM)
                 {
-                    Mouse(oDiagram, "OnMouseDown", oDiagram.Model.Nodes["fault1"].PinPoint);
-                    Mouse(oDiagram, "OnMouseMove", oDiagram.Model.Nodes["bus3"].PinPoint);
-                    Mouse(oDiagram, "OnMouseUp", oDiagram.Model.Nodes["bus3"].PinPoint);
-                    Assert.Equal(EFaultLocation.Bus3, oModel.TestPoints[oModel.CurrentTestPointIndex].Location);
+                    // the relay's CT 400:1 and VT (or CVT) 400 kV typed: the defaults' fault current or voltage exceed the test set's
+                    BoundGrid oCtVts = F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<InstrumentTransformerControl>(oOverview, "ctrlCtVTs"), "grid1");
+                    Assert.True(PointsHost.Type(oCtVts, 4, 8, "400"));
+                    Assert.True(PointsHost.Type(oCtVts, 5, 8, "400"));
                 }
                 // computed through the ETA engine, played on the test set and listed in its history
                 Assert.NotNull(oTest.PowerModelResults);
