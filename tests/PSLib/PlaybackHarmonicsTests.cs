@@ -81,6 +81,27 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ARecordsStepAddedWhileThePlaybackComtradeTabIsShownShowsAllItsChannelRows()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                oMainForm.Show();
+                oMainForm.Size = new System.Drawing.Size(1270, 1000);
+                oMainForm.PSDispatcher.InsertTests(EPSTestStepType.TransientPlayback, -1);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Details);
+                ComtradePanel oPanel = (ComtradePanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ETransTabs.Comtrade, true);
+                UiHost.Pump(300);
+                OpenInFileDialog(() => oMainForm.PSDispatcher.InsertTests(EPlaybackFile.Comtrade, -1), WriteRecord(m_sFolder));
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                UiHost.Pump(300);
+                // the grid of the step shown before had its header rows only; the record's row fits too
+                BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oPanel, "gridAnalog");
+                Assert.Equal(oGrid.ExactHeight + StyledGrid.HScrollbarHeight, oGrid.Height);
+            }
+        }
+
+        [Fact]
         public void HarmonicsOfAStateOfARecordsPlaybackAreEdited()
         {
             string sRecord = WriteRecord(m_sFolder);

@@ -274,6 +274,9 @@ namespace Obsaro.UI.LeafPanels
 				ResyncToModel();
 				ResyncChildControls(this);
 				ResyncChildControlsCompleted();
+				// laid out again for what it now shows (the shown panel's grids sized in its layout
+				// keep the model's former rows otherwise, as ComtradePanel's when another step comes)
+				PerformLayout();
 			}
 		}
 		#endregion
