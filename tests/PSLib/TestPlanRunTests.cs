@@ -96,27 +96,29 @@ namespace Obsaro.Tests.PSLib
                 WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
                 global::Obsaro.F6.Model.Wizard.WizardModel oModel = ((global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv)oWizard).Model;
                 oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true;
+                // the shown page's grid
+                Func<Obsaro.UI.Grid.BoundGrid> fnGrid = () => oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
                 for (int i = 0; i < 60 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
                 {
                     // the frequency inverse-time elements' pages: the curve row of their grids
                     if (oSteps.SelectedWizardPage.Name == "wpOfDetailsInverse" || oSteps.SelectedWizardPage.Name == "wpUfDetailsInverse")
-                        sFrequencyCurves += oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible)[6, 2].Text + ";";
+                        sFrequencyCurves += fnGrid()[6, 2].Text + ";";
                     // the frequency definite-time elements' pages: the setting and delay rows of their grids
                     if (oSteps.SelectedWizardPage.Name == "wpOfDetailsDefinite" || oSteps.SelectedWizardPage.Name == "wpUfDetailsDefinite")
                     {
-                        Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
+                        Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
                         sFrequencyDelays += oGrid[3, 2].Text + "," + oGrid[5, 2].Text + ";";
                     }
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
                     {
-                        Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
+                        Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
                         sTimeDial = oGrid[6, 1].Text + "=" + oGrid[6, 2].Text;
                         sCharacteristic = oGrid[7, 2].Text;
                     }
                     // its timing page: the first point's expected time (ms)
                     if (oSteps.SelectedWizardPage.Name == "wpOcTimingMultipoint")
-                        sExpected = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible)[4, 5].Text;
+                        sExpected = fnGrid()[4, 5].Text;
                     oSteps.NextButton.PerformClick();
                 }
                 UiHost.Shot("wizard-adv-finish");
