@@ -83,6 +83,21 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void ARecordsStepAddedWhileThePlaybackComtradeTabIsShownShowsAllItsChannelRows()
         {
+            AddARecordsStepAfterAnEmptyOneShownOnTheComtradeTab(false);
+        }
+
+        [Fact]
+        public void ARecordsStepAddedFromThePlanTabShowsAllItsChannelRowsWhenItsStepTabIsClicked()
+        {
+            AddARecordsStepAfterAnEmptyOneShownOnTheComtradeTab(true);
+        }
+
+        /// <summary>
+        /// An empty playback step shown on Details > Comtrade, then a record's step added there or
+        /// from the plan tab (bFromThePlanTab, its step tab then clicked): the record's rows show.
+        /// </summary>
+        private void AddARecordsStepAfterAnEmptyOneShownOnTheComtradeTab(bool bFromThePlanTab)
+        {
             using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
             {
                 oMainForm.Show();
@@ -92,8 +107,13 @@ namespace Obsaro.Tests.PSLib
                 oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Details);
                 ComtradePanel oPanel = (ComtradePanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ETransTabs.Comtrade, true);
                 UiHost.Pump(300);
+                if (bFromThePlanTab)
+                    oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.TestPlan);
                 OpenInFileDialog(() => oMainForm.PSDispatcher.InsertTests(EPlaybackFile.Comtrade, -1), WriteRecord(m_sFolder));
                 oMainForm.PSDispatcher.NotifyModelChanged(true);
+                // the step tab clicked shows the panel of playback steps again, activated anew
+                if (bFromThePlanTab)
+                    oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Details);
                 UiHost.Pump(300);
                 // the grid of the step shown before had its header rows only; the record's row fits too
                 BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oPanel, "gridAnalog");

@@ -94,6 +94,7 @@ namespace Obsaro.UI.LeafPanels
 			ResyncToModel();
 			ResyncChildControls(this);
 			ResyncChildControlsCompleted();
+			PerformLayout();
 			UpdateUndoRedoUI();
 		}
 
@@ -274,8 +275,9 @@ namespace Obsaro.UI.LeafPanels
 				ResyncToModel();
 				ResyncChildControls(this);
 				ResyncChildControlsCompleted();
-				// laid out again for what it now shows (the shown panel's grids sized in its layout
-				// keep the model's former rows otherwise, as ComtradePanel's when another step comes)
+				// laid out again for what it now shows, here and in OnActivated (the shown panel's
+				// grids sized in its layout keep the rows shown before otherwise, as ComtradePanel's
+				// when another step comes, or when the step tab brings back the playback panel)
 				PerformLayout();
 			}
 		}
