@@ -34,7 +34,8 @@ namespace Obsaro.Tests.F6UI
             double[] adCurrents = { 2, 4 };
             for (int ix = 0; ix < adCurrents.Length; ix++)
             {
-                TestPoint oPoint = new TestPoint();
+                // a time expectation, as the suite gives a time test's point
+                TestPoint oPoint = new TestPoint(true);
                 oPoint.Value.CurrentValue = adCurrents[ix];
                 oPoint.Expected.Value.CurrentValue = 1.0 / adCurrents[ix];
                 oTest.ResponseTest.InsertTestPointAt(oPoint, ix);

@@ -149,6 +149,55 @@ namespace Obsaro.Tests.PSLib
             TestPoint oPoint = (TestPoint)oMultiple.MultipleTestPoints[0];
             double dM = oMultiple.GetTestPointValue(oPoint) / oMultiple.RelayFunctionTapValue.CurrentValue;
             Assert.Equal(0.0515 / (Math.Pow(dM, 0.02) - 1) + 0.114, oPoint.Expected.Value.CurrentValue, 3);
+            // the step's Details > Overview shows its points' times from the curve, read-only: the timing page's
+            // (3803.25, 1688.33, 1206.76 ms) plus the function's inherent operating time of 20 ms (before: "*")
+            Dispatcher.SelectTestAt(Dispatcher.TestPlan.Tests.IndexOf(oMultiple.ParentTest), true);
+            m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Details);
+            Obsaro.UI.Grid.BoundGrid oPoints = PointsGrid<GRTPointsOverviewGrid>(EPSMainTabs.Details, ECommonInnerTabs.Overview);
+            Assert.Equal(new[] { "3823.2 ms", "1708.3 ms", "1226.8 ms" }, Enumerable.Range(4, 3).Select(r => oPoints[r, 6].FormattedText));
+            Assert.All(Enumerable.Range(4, 3), r => Assert.True(oPoints[r, 6].ReadOnly));
+        }
+
+        /// <summary>The points grid of the step's panel shown on the tab.</summary>
+        private Obsaro.UI.Grid.BoundGrid PointsGrid<T>(EPSMainTabs eTab, object eInnerTab) where T : Control
+        {
+            object oPanel = m_oForm.FindInnerTabPanelBySelectors(eTab, eInnerTab, true);
+            UiHost.Pump(300);
+            return Obsaro.Tests.F6UI.F6PanelHost.Field<T>(oPanel, "ctrlTestPoints").Controls.OfType<Obsaro.UI.Grid.BoundGrid>().First();
+        }
+
+        [Fact]
+        public void TheAdvancedWizardsTimingStepRunWithNoTripShowsItsExpectedTimesInResultsHistory()
+        {
+            Timer oUser = new Timer { Interval = 300 };
+            oUser.Tick += (s, e) =>
+            {
+                Form oWizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv && f.Visible);
+                if (oWizard == null)
+                    return;
+                oUser.Stop();
+                WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
+                for (int i = 0; i < 60 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+                    oSteps.NextButton.PerformClick();
+                oSteps.FinishButton.PerformClick();
+            };
+            oUser.Start();
+            Dispatcher.HandleEditAction(null, EEditHint.AddTestPlanBuilderAdvPlan);
+            oUser.Dispose();
+            Dispatcher.SelectTestPlanAt(1);
+            GenericResponseTest oStep = Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().Single(t => t.Label == "A Ph TOC1Ph Timing");
+            Dispatcher.SelectTestAt(Dispatcher.TestPlan.Tests.IndexOf(oStep), true);
+
+            // run on the test set stand-in, which trips nothing
+            Dispatcher.RunTest(ETestRunOptions.SingleTestStep);
+            Assert.True(UiHost.PumpUntil(() => !Dispatcher.IsTestRunning, 120000), string.Join(" | ", m_cMessages));
+            Assert.Equal(Obsaro.Infrastructure.EPassFail.Fail, oStep.TestRuns.Single().TestStatus);
+            m_oForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+            Obsaro.UI.Grid.BoundGrid oPoints = PointsGrid<GRTPointsGrid>(EPSMainTabs.Results, EResultsTabs.Tabulation);
+
+            // each point's expected time as the run kept it, the step's (before: "*")
+            Assert.Equal(new[] { 3.82325, 1.70833, 1.22676 }, oStep.TestRuns[0].TestPointResults.Select(r => Math.Round(((ResultInfoValue)r.PrimaryResult).Expected, 5)));
+            Assert.Equal(new[] { "3823.25 ms", "1708.33 ms", "1226.76 ms" }, Enumerable.Range(4, 3).Select(r => oPoints[r, 6].FormattedText));
         }
 
         [Fact]

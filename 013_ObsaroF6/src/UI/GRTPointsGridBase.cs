@@ -487,9 +487,9 @@ namespace Obsaro.F6.UI
             EResultExpected eResultExpected = bResultNoExpected ? EResultExpected.None :
                 bUseAsOriginalExpectedValue ? oExpected.Operation : oResult.ExpectedOperation;
 
-            // Any non-None expected operation without a formula shows as a read-only "*" and skips
-            // all the bindings below.
-            if (eResultExpected != EResultExpected.None && !bResultHasFormula)
+            // An expected operation other than None or Value (no number expected) without a formula
+            // shows as a read-only "*" and skips all the bindings below.
+            if (eResultExpected != EResultExpected.None && eResultExpected != EResultExpected.Value && !bResultHasFormula)
             {
                 // Show what amounts to a 'TBD' for this point
                 ((StyledGrid)m_oGrid).SetCellValue(ixRow, ixCol, "*");
