@@ -82,24 +82,14 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
-            Form oWizardSeen = null;
             string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null;
-            Timer oUser = new Timer { Interval = 300 };
-            oUser.Tick += (s, e) =>
-            {
-                Form oWizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv && f.Visible);
-                if (oWizard == null || oWizardSeen != null)
-                    return;
-                oWizardSeen = oWizard;
-                UiHost.Shot("wizard-adv");
-                // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
-                WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
-                global::Obsaro.F6.Model.Wizard.WizardModel oModel = ((global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv)oWizard).Model;
-                oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true;
-                // the shown page's grid
-                Func<Obsaro.UI.Grid.BoundGrid> fnGrid = () => oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
-                for (int i = 0; i < 60 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+            // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
+            Form oWizardSeen = FinishTheAdvancedWizard(
+                oModel => oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true,
+                oSteps =>
                 {
+                    // the shown page's grid
+                    Func<Obsaro.UI.Grid.BoundGrid> fnGrid = () => oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
                     // the frequency inverse-time elements' pages: the curve row of their grids
                     if (oSteps.SelectedWizardPage.Name == "wpOfDetailsInverse" || oSteps.SelectedWizardPage.Name == "wpUfDetailsInverse")
                         sFrequencyCurves += fnGrid()[6, 2].Text + ";";
@@ -119,14 +109,7 @@ namespace Obsaro.Tests.PSLib
                     // its timing page: the first point's expected time (ms)
                     if (oSteps.SelectedWizardPage.Name == "wpOcTimingMultipoint")
                         sExpected = fnGrid()[4, 5].Text;
-                    oSteps.NextButton.PerformClick();
-                }
-                UiHost.Shot("wizard-adv-finish");
-                oSteps.FinishButton.PerformClick();
-            };
-            oUser.Start();
-            Dispatcher.HandleEditAction(null, EEditHint.AddTestPlanBuilderAdvPlan);
-            oUser.Dispose();
+                });
 
             Assert.NotNull(oWizardSeen);
             Assert.True(m_oForm.Enabled);
@@ -158,6 +141,37 @@ namespace Obsaro.Tests.PSLib
             Assert.All(Enumerable.Range(4, 3), r => Assert.True(oPoints[r, 6].ReadOnly));
         }
 
+        /// <summary>
+        /// Relay tab plans menu > Wizards > Advanced, taken from its start to Finish: fnChoose sets
+        /// its model first, fnOnPage reads each page before Next. Returns the wizard seen.
+        /// </summary>
+        private Form FinishTheAdvancedWizard(Action<global::Obsaro.F6.Model.Wizard.WizardModel> fnChoose, Action<WizardControl> fnOnPage)
+        {
+            Form oWizardSeen = null;
+            Timer oUser = new Timer { Interval = 300 };
+            oUser.Tick += (s, e) =>
+            {
+                Form oWizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv && f.Visible);
+                if (oWizard == null || oWizardSeen != null)
+                    return;
+                oWizardSeen = oWizard;
+                UiHost.Shot("wizard-adv");
+                WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
+                fnChoose(((global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv)oWizard).Model);
+                for (int i = 0; i < 60 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
+                {
+                    fnOnPage(oSteps);
+                    oSteps.NextButton.PerformClick();
+                }
+                UiHost.Shot("wizard-adv-finish");
+                oSteps.FinishButton.PerformClick();
+            };
+            oUser.Start();
+            Dispatcher.HandleEditAction(null, EEditHint.AddTestPlanBuilderAdvPlan);
+            oUser.Dispose();
+            return oWizardSeen;
+        }
+
         /// <summary>The points grid of the step's panel shown on the tab.</summary>
         private Obsaro.UI.Grid.BoundGrid PointsGrid<T>(EPSMainTabs eTab, object eInnerTab) where T : Control
         {
@@ -169,21 +183,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheAdvancedWizardsTimingStepRunWithNoTripShowsItsExpectedTimesInResultsHistory()
         {
-            Timer oUser = new Timer { Interval = 300 };
-            oUser.Tick += (s, e) =>
-            {
-                Form oWizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is global::Obsaro.PSLib.UI.Wizard.WizardDialogAdv && f.Visible);
-                if (oWizard == null)
-                    return;
-                oUser.Stop();
-                WizardControl oSteps = Find<WizardControl>(oWizard, "ctrlWizard");
-                for (int i = 0; i < 60 && oSteps.SelectedWizardPage.Name != "wpFinish"; i++)
-                    oSteps.NextButton.PerformClick();
-                oSteps.FinishButton.PerformClick();
-            };
-            oUser.Start();
-            Dispatcher.HandleEditAction(null, EEditHint.AddTestPlanBuilderAdvPlan);
-            oUser.Dispose();
+            FinishTheAdvancedWizard(oModel => { }, oSteps => { });
             Dispatcher.SelectTestPlanAt(1);
             GenericResponseTest oStep = Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().Single(t => t.Label == "A Ph TOC1Ph Timing");
             Dispatcher.SelectTestAt(Dispatcher.TestPlan.Tests.IndexOf(oStep), true);
