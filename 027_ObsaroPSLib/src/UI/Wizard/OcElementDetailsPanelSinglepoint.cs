@@ -152,13 +152,13 @@ namespace Obsaro.PSLib.UI.Wizard
             }
             // Without an expected-time result the time cell is blanked and left unbound, and the
             // read-only step below is skipped.
-            if (oPoint.Operation != EResultExpected.Greater)
+            if (oPoint.Operation != EResultExpected.Value)
             {
                 grid1.SetCellValue(s_ixRow1stPoint, TIM, string.Empty);
                 return;
             }
             grid1.SetTimeUnitsBinding(s_ixRow1stPoint, TIM, this, null, oPoint, "ExpectedTime",
-                Obsaro.Infrastructure.ETimeBindingUnits.Milliseconds, 
+                Obsaro.Infrastructure.ETimeBindingUnits.Seconds, 
                 ((SessionPreferences)ProtSuite.SessionF6Preferences), Model.NominalFrequency.Value, false);
 
             // With a characteristic the expected time is computed, so the user may only edit it

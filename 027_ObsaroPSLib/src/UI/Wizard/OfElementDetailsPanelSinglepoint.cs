@@ -179,7 +179,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
             // A trip time only means something when the relay is expected to operate. For any
             // other outcome the time cell is blanked instead of bound.
-            if (oTp.Operation != EResultExpected.Greater)
+            if (oTp.Operation != EResultExpected.Value)
                 this.grid1.SetCellValue(s_ixRow1stPoint, TIM, string.Empty);
             else
                 grid1.SetDecimalBinding(s_ixRow1stPoint, TIM, this, null, oTp, EWizTestPointColumn.ExpectedTime, GetTestPointsTimeFormat());

@@ -143,9 +143,9 @@ namespace Obsaro.PSLib.UI.Wizard
     grid1.SetEnumBinding(s_ixRow1stPoint, OPR, this, null, oWizPoint, "Operation",
      F6Shared.Localizer, typeof(EResultExpected));
 
-   // Time is bound only for LessThan; any other operation shows an empty, unbound time cell, so
+   // Time is bound only for Value; any other operation shows an empty, unbound time cell, so
    // the model's ExpectedTime stays untouched.
-   if (oWizPoint.Operation != EResultExpected.Greater)
+   if (oWizPoint.Operation != EResultExpected.Value)
     grid1.SetCellValue(s_ixRow1stPoint, TIM, string.Empty);
    else
     grid1.SetDecimalBinding(s_ixRow1stPoint, TIM, this, null, oWizPoint, "ExpectedTime",

@@ -153,16 +153,16 @@ namespace Obsaro.PSLib.UI.Wizard
 				grid1.SetEnumBinding(s_ixRow1stPoint, OPR, this, null, oTp, "Operation", Obsaro.F6.F6Shared.Localizer, typeof(EResultExpected));
 			}
 
-			// A trip time only applies when Pass is expected; for any other outcome the Time cell
+			// A trip time only applies when a Value is expected; for any other outcome the Time cell
 			// is blanked instead of bound.
-			if (oTp.Operation != EResultExpected.Greater)
+			if (oTp.Operation != EResultExpected.Value)
 			{
 				grid1.SetCellValue(s_ixRow1stPoint, 5, string.Empty);
 			}
 			else
 			{
 				grid1.SetTimeUnitsBinding(s_ixRow1stPoint, 5, this, null, oTp, "ExpectedTime", 
-											ETimeBindingUnits.Cycles, ProtSuite.SessionF6Preferences, Model.NominalFrequency.Value, false);
+											ETimeBindingUnits.Seconds, ProtSuite.SessionF6Preferences, Model.NominalFrequency.Value, false);
 				
 				grid1.SetCellReadOnly(s_ixRow1stPoint, 5, m_oElement.HasCharacteristic);
 			}
