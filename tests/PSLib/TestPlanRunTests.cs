@@ -82,7 +82,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
-            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null;
+            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null, sUvUnits = null;
             // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
             Form oWizardSeen = FinishTheAdvancedWizard(
                 oModel => oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true,
@@ -106,6 +106,9 @@ namespace Obsaro.Tests.PSLib
                         sTimeDial = oGrid[6, 1].Text + "=" + oGrid[6, 2].Text;
                         sCharacteristic = oGrid[7, 2].Text;
                     }
+                    // the undervoltage definite-time page: its first element's voltage setting units
+                    if (oSteps.SelectedWizardPage.Name == "wpUvDetailsDefinite")
+                        sUvUnits = fnGrid()[3, 3].CellType + " " + fnGrid()[3, 3].Text;
                     // the single-point timing pages: each phase element tab's expected time
                     if (oSteps.SelectedWizardPage.Name.Contains("TimingSingle"))
                         foreach (TabControlAdv oTabs in oSteps.SelectedWizardPage.Controls.OfType<TabControlAdv>())
@@ -130,6 +133,8 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("62,0.5;58,0.5;", sFrequencyDelays);
             // the single-point timing tabs show their expected times (before: blank but for the overvoltage ones)
             Assert.Equal("DTOC2Ph=500.0 ms;DTOV2Ph=500.0 ms;DTUV2Ph=500.0 ms;TOF1Ph=5.0 s;DTOF2Ph=0.5 s;TUF1Ph=5.0 s;DTUF2Ph=0.5 s;", sSingleTimes);
+            // the undervoltage definite-time page's voltage setting units read as the overvoltage one's (before: a checkbox)
+            Assert.Equal("TextBox VLL", sUvUnits);
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
             Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
             // it starts with the ANSI inverse curve, whose time its timing page shows (before: none, no time)

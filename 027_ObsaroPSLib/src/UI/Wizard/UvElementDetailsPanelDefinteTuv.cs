@@ -146,7 +146,7 @@ namespace Obsaro.PSLib.UI.Wizard
             grid1.HideRows[0] = grid1.HideCols[0] = true;   // Header is for system use only
             grid1.UseNewLayoutApproach = true;
 
-            grid1.SetBaseStyle(CSET, CSET, EGridBaseStyle.Checkbox);
+            grid1.SetBaseStyle(CSET, UNI, EGridBaseStyle.Standard);
             grid1.SetBaseStyle(DTDL, CSET, EGridBaseStyle.Pulldown);
             grid1.SetBaseStyle(ADDT, CSET, EGridBaseStyle.Pulldown);
             grid1.SetBaseStyle(SDUR, CSET, EGridBaseStyle.Pulldown);
