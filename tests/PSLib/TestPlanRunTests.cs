@@ -201,6 +201,42 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TheAdvancedWizardsOvervoltageTestMethodsPageSetsTheTestOfItsSteps()
+        {
+            string sPickups = null, sTests = null;
+            // Finish asks to save the model the page changed: No (the window's own answer cancels, keeping the wizard open)
+            m_oAnswer.Stop();
+            Timer oNo = new Timer { Interval = 200 };
+            oNo.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick());
+            oNo.Start();
+            FinishTheAdvancedWizard(oModel => oModel.IncludeOvElements = true, oSteps =>
+            {
+                Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().FirstOrDefault();
+                if (oSteps.SelectedWizardPage.Name != "wpOvTestMethods" || oGrid == null)
+                    return;
+                // the rows of each group's elements below the header: their pickup tests, then their timing tests
+                List<int> cRows = Enumerable.Range(2, oGrid.RowCount - 1).Where(r => oGrid[r, 5].Text != "").ToList();
+                sPickups = string.Join(",", cRows.Where(r => oGrid[r, 5].Text == "BSRHOV").Select(r => oGrid[r, 2].Text));
+                sTests = string.Join(",", cRows.Select(r => oGrid[r, 5].Text));
+                // the phase element TOV1Ph's timing test picked from its list: TIMEV for TOVPLT
+                oGrid.CurrentCell.MoveTo(cRows[2], 5);
+                oGrid.CurrentCell.BeginEdit();
+                ComboBox oTests = (ComboBox)oGrid.CurrentCell.Renderer.Control;
+                oTests.SelectedIndex = oTests.FindStringExact("TIMEV");
+                oGrid.CurrentCell.Deactivate(false);
+            });
+            oNo.Dispose();
+
+            // the page shows its grid (before: an empty panel)
+            Assert.Equal("TOV1Ph,DTOV2Ph,TOV1NGnd,DTOV2NGnd,TOV1RGnd,DTOV2RGnd", sPickups);
+            Assert.Equal(string.Join(",", Enumerable.Repeat("BSRHOV,BSRHOV,TOVPLT,TIMEV", 3)), sTests);
+            // the overvoltage plan times TOV1Ph at a single point (before: TOVPLT)
+            Dispatcher.SelectTestPlanAt(2);
+            Assert.Equal(Enumerable.Repeat(EProtestGRT.TIMEV, 3), Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().Where(t => t.Label.EndsWith(" TOV1Ph Timing")).Select(t => t.ProtestMacro));
+        }
+
+        [Fact]
         public void TheWizardBuildsAnOvercurrentAndDistancePlanInPlaceOfTheEmptyOne()
         {
             Form oWizardSeen = null;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Obsaro.F6;
 using Obsaro.F6.LocalizedStrings;
@@ -123,15 +124,31 @@ namespace Obsaro.PSLib.UI.Wizard
             this.grid1.CoveredRanges.Add(GridRangeInfo.Cells(ix, PHS, ix, BTN));
 
             // Only enabled groups, elements are displayed
-            foreach (EWizGroup eGrp in WizardModel.UnderVoltageGroups)
+            foreach (WizGroupBase oGrp in Groups)
             {
-                WizUvGroup oGrp = this.Model.UvGroups[eGrp];
-
                 if (oGrp.Enabled && oGrp.Elements.Count > 0)
                 {
                     AddGroup(oGrp);
                 }
             }
+        }
+
+        /// <summary>
+        /// The groups the grid lists, in the wizard's order; the overvoltage panel lists its own.
+        /// </summary>
+        protected virtual IEnumerable<WizGroupBase> Groups
+        {
+            get { return WizardModel.UnderVoltageGroups.Select(eGrp => this.Model.UvGroups[eGrp]); }
+        }
+
+        protected virtual EWizardTest[] AllowedPickupTests
+        {
+            get { return WizUvMethodInfo.AllowedPickupTests; }
+        }
+
+        protected virtual EWizardTest[] AllowedTimingTests
+        {
+            get { return WizUvMethodInfo.AllowedTimingTests; }
         }
 
         private void AddGroup(WizGroupBase oGrp)
@@ -158,7 +175,7 @@ namespace Obsaro.PSLib.UI.Wizard
             this.grid1[ix, RHD].HorizontalAlignment = Syncfusion.Windows.Forms.Grid.GridHorizontalAlignment.Center;
 
             bool bFirstElement = true;
-            foreach (WizUvElement oElem in oGrp.Elements)
+            foreach (WizElementBase oElem in oGrp.Elements)
             {
                 WizMethodInfoBase oInfo = oElem.PickupInfo;
 
@@ -175,7 +192,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                 this.grid1.SetTextBinding(ix, LBL, this, null, oInfo, "Label");
                 this.grid1.SetEnumBindingList(ix, TST, this, null, oInfo, "RawTest",
-                    F6Shared.Localizer, typeof(EWizardTest), string.Empty, WizUvMethodInfo.AllowedPickupTests);
+                    F6Shared.Localizer, typeof(EWizardTest), string.Empty, AllowedPickupTests);
                 SetupSenseCell(this.grid1, ix, SEN, this, oElem, oInfo);
                 this.grid1.SetBaseStyle(ix, INP, EGridBaseStyle.WizInputGridCell);
                 this.grid1.SetChoiceListBinding(ix, INP, this, null, oInfo, "SenseInput", m_cInputIDs);
@@ -242,7 +259,7 @@ namespace Obsaro.PSLib.UI.Wizard
             }
             else
             {
-                foreach (WizUvElement oElem in oGrp.Elements)
+                foreach (WizElementBase oElem in oGrp.Elements)
                 {
                     WizMethodInfoBase oInfo = oElem.TimedInfo;
 
@@ -255,7 +272,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     this.grid1.SetBaseStyle(ix, INP, EGridBaseStyle.WizInputGridCell);
                     this.grid1.SetTextBinding(ix, LBL, this, null, oInfo, "Label");
                     this.grid1.SetEnumBindingList(ix, TST, this, null, oInfo, "RawTest",
-                            F6Shared.Localizer, typeof(EWizardTest), string.Empty, WizUvMethodInfo.AllowedTimingTests);
+                            F6Shared.Localizer, typeof(EWizardTest), string.Empty, AllowedTimingTests);
                     SetupSenseCell(this.grid1, ix, SEN, this, oElem, oInfo);
                     this.grid1.SetChoiceListBinding(ix, INP, this, null, oInfo, "SenseInput", m_cInputIDs);
                     this.grid1.MakeImageCell(ix, TYP, F6ImagesHelper.ContactPotentialImageList, -1);
