@@ -27,13 +27,15 @@ namespace Obsaro.Tests.PSLib
 
         public TestPlanRunTests()
         {
-            // the message boxes the window shows are read and closed, as a user would
+            // the message boxes the window shows are read and closed, a question answered No (the wizard's
+            // "save model?" at Finish after a change on its pages), as a user would
             m_oAnswer.Tick += (s, e) =>
             {
                 foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     m_cMessages.Add(oBox.Text + ":" + string.Join("|", oBox.Controls.Cast<Control>().Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
-                    oBox.Close();
+                    Button oNo = oBox.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                    if (oNo != null) oNo.PerformClick(); else oBox.Close();
                 }
             };
             m_oAnswer.Start();
@@ -82,7 +84,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
-            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null;
+            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sUfMethods = null;
             // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
             Form oWizardSeen = FinishTheAdvancedWizard(
                 oModel => oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true,
@@ -98,6 +100,17 @@ namespace Obsaro.Tests.PSLib
                     {
                         Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
                         sFrequencyDelays += oGrid[3, 2].Text + "," + oGrid[5, 2].Text + ";";
+                    }
+                    // the underfrequency test methods page: its elements and their pickup and timing tests; TUF1Ph's timing test set to TIMEF
+                    if (oSteps.SelectedWizardPage.Name == "wpUfTestMethods")
+                    {
+                        Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
+                        sUfMethods = oGrid[3, 2].Text + "," + oGrid[4, 2].Text + ";" + string.Join(",", Enumerable.Range(3, 4).Select(r => oGrid[r, 5].Text));
+                        oGrid.CurrentCell.MoveTo(5, 5);
+                        oGrid.CurrentCell.BeginEdit();
+                        ComboBox oTests = (ComboBox)oGrid.CurrentCell.Renderer.Control;
+                        oTests.SelectedIndex = oTests.FindStringExact("TIMEF");
+                        oGrid.CurrentCell.Deactivate(false);
                     }
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
@@ -120,6 +133,9 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("Overfrequency Inverse;Underfrequency Inverse;", sFrequencyCurves);
             // the frequency definite-time pages show their setting and delay (before: every cell blank)
             Assert.Equal("62,0.5;58,0.5;", sFrequencyDelays);
+            // the underfrequency test methods page shows its elements' tests, and the timing test set there is the plan's (before: an empty page)
+            Assert.Equal("TUF1Ph,DTUF2Ph;LRAMPF,LRAMPF,FRRMPT,TIMEF", sUfMethods);
+            Assert.Equal(EProtestGRT.TIMEF, Dispatcher.Relay.IOHelper.OpenTestPlanAt(5).Tests.OfType<GenericResponseTest>().Single(t => t.Label == "A Ph TUF1Ph Timing").ProtestMacro);
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
             Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
             // it starts with the ANSI inverse curve, whose time its timing page shows (before: none, no time)

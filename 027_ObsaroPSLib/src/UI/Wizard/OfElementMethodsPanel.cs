@@ -60,6 +60,33 @@ namespace Obsaro.PSLib.UI.Wizard
             NotifyModelChanged(false);
         }
 
+        /// <summary>
+        /// The groups the grid lists, in order, and the model's group of each. The under frequency
+        /// panel lists its own groups in the same grid.
+        /// </summary>
+        protected virtual EWizGroup[] Groups
+        {
+            get { return WizardModel.OverFrequencyGroups; }
+        }
+
+        protected virtual WizFrequencyGroupBase GetGroup(EWizGroup e)
+        {
+            return Model.OfGroups[e];
+        }
+
+        /// <summary>
+        /// The tests the pickup and timing rows offer.
+        /// </summary>
+        protected virtual EWizardTest[] AllowedPickupTests
+        {
+            get { return WizOfMethodInfo.AllowedPickupTests; }
+        }
+
+        protected virtual EWizardTest[] AllowedTimingTests
+        {
+            get { return WizOfMethodInfo.AllowedTimingTests; }
+        }
+
         #endregion
 
 
@@ -129,9 +156,9 @@ namespace Obsaro.PSLib.UI.Wizard
             grid1.CoveredRanges.Add(GridRangeInfo.Cells(ixRow, 11, ixRow, 12));
             //End of header grid displayed
             
-            foreach (EWizGroup e in WizardModel.OverFrequencyGroups)
+            foreach (EWizGroup e in Groups)
             {
-                WizOfGroup oGrp = Model.OfGroups[e];
+                WizFrequencyGroupBase oGrp = GetGroup(e);
                 // A disabled group or one with no elements gets no banner and no rows at all.
                 if (oGrp.Enabled && oGrp.Elements.Count > 0)
                 {
@@ -159,7 +186,7 @@ namespace Obsaro.PSLib.UI.Wizard
             grid1.SetCellValue(ixRow, 1, "$Pickup Tests");
             grid1[ixRow, 1].HorizontalAlignment = GridHorizontalAlignment.Right;
             bool bFirst = true;
-            foreach (WizOfElement oEle in oGrp.Elements)
+            foreach (WizElementBase oEle in oGrp.Elements)
             {
                 WizMethodInfoBase oInfo = oEle.PickupInfo;
 
@@ -178,7 +205,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     oInfo, "Label");
                 grid1.SetEnumBindingList(ixRow, TST, this, null,
                     oInfo, "RawTest", F6Shared.Localizer, typeof(EWizardTest), string.Empty,
-                    WizOfMethodInfo.AllowedPickupTests);
+                    AllowedPickupTests);
 
                 this.SetupSenseCell(grid1, ixRow, SEN, this, oEle, oInfo);
 
@@ -265,7 +292,7 @@ namespace Obsaro.PSLib.UI.Wizard
             }
             else
             {
-                foreach (WizOfElement oEle in oGrp.Elements)
+                foreach (WizElementBase oEle in oGrp.Elements)
                 {
                     WizMethodInfoBase oInfo = oEle.TimedInfo;
 
@@ -284,7 +311,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
                     grid1.SetEnumBindingList(ixRow, TST, this, null,
                         oInfo, "RawTest", F6Shared.Localizer, typeof(EWizardTest), string.Empty,
-                        WizOfMethodInfo.AllowedTimingTests);
+                        AllowedTimingTests);
                     this.SetupSenseCell(grid1, ixRow, SEN, this, oEle, oInfo);
 
                     grid1.SetChoiceListBinding(ixRow, INP, this, null,

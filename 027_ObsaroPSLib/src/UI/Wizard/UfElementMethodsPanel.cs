@@ -1,10 +1,31 @@
+using Obsaro.F6.Model.Wizard;
+
 namespace Obsaro.PSLib.UI.Wizard
 {
     /// <summary>
-    /// Methods panel for under frequency relays, as the advanced wizard dialog holds it; the dialog uses
-    /// none of its members yet.
+    /// Methods panel for under frequency relays: the over frequency panel's grid, filled from the
+    /// model's under frequency groups, elements and tests.
     /// </summary>
-    public class UfElementMethodsPanel : WizardInnerPanelBase
+    public class UfElementMethodsPanel : OfElementMethodsPanel
     {
+        protected override EWizGroup[] Groups
+        {
+            get { return WizardModel.UnderFrequencyGroups; }
+        }
+
+        protected override WizFrequencyGroupBase GetGroup(EWizGroup e)
+        {
+            return Model.UfGroups[e];
+        }
+
+        protected override EWizardTest[] AllowedPickupTests
+        {
+            get { return WizUfMethodInfo.AllowedPickupTests; }
+        }
+
+        protected override EWizardTest[] AllowedTimingTests
+        {
+            get { return WizUfMethodInfo.AllowedTimingTests; }
+        }
     }
 }
