@@ -27,13 +27,15 @@ namespace Obsaro.Tests.PSLib
 
         public TestPlanRunTests()
         {
-            // the message boxes the window shows are read and closed, as a user would
+            // the message boxes the window shows are read and closed, a question answered No (the wizard's
+            // "save model?" at Finish after a change on its pages), as a user would
             m_oAnswer.Tick += (s, e) =>
             {
                 foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     m_cMessages.Add(oBox.Text + ":" + string.Join("|", oBox.Controls.Cast<Control>().Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
-                    oBox.Close();
+                    Button oNo = oBox.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                    if (oNo != null) oNo.PerformClick(); else oBox.Close();
                 }
             };
             m_oAnswer.Start();
@@ -82,7 +84,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
-            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null, sUvUnits = null;
+            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null, sUvUnits = null, sMethods = null;
             // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
             Form oWizardSeen = FinishTheAdvancedWizard(
                 oModel => oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true,
@@ -98,6 +100,19 @@ namespace Obsaro.Tests.PSLib
                     {
                         Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
                         sFrequencyDelays += oGrid[3, 2].Text + "," + oGrid[5, 2].Text + ";";
+                    }
+                    // the overvoltage and underfrequency test methods pages: the first element, each group's pickup, then timing tests;
+                    // the last group's first timing test picked from its list (TIMEV, TIMEF)
+                    if (oSteps.SelectedWizardPage.Name == "wpOvTestMethods" || oSteps.SelectedWizardPage.Name == "wpUfTestMethods")
+                    {
+                        Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
+                        List<int> cRows = Enumerable.Range(2, oGrid.RowCount - 1).Where(r => oGrid[r, 5].Text != "").ToList();
+                        sMethods += oGrid[cRows[0], 2].Text + ":" + string.Join(",", cRows.Select(r => oGrid[r, 5].Text)) + ";";
+                        oGrid.CurrentCell.MoveTo(cRows[cRows.Count - 2], 5);
+                        oGrid.CurrentCell.BeginEdit();
+                        ComboBox oTests = (ComboBox)oGrid.CurrentCell.Renderer.Control;
+                        oTests.SelectedIndex = oTests.FindStringExact(oSteps.SelectedWizardPage.Name == "wpOvTestMethods" ? "TIMEV" : "TIMEF");
+                        oGrid.CurrentCell.Deactivate(false);
                     }
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
@@ -135,6 +150,11 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("DTOC2Ph=500.0 ms;DTOV2Ph=500.0 ms;DTUV2Ph=500.0 ms;TOF1Ph=5.0 s;DTOF2Ph=0.5 s;TUF1Ph=5.0 s;DTUF2Ph=0.5 s;", sSingleTimes);
             // the undervoltage definite-time page's voltage setting units read as the overvoltage one's (before: a checkbox)
             Assert.Equal("TextBox VLL", sUvUnits);
+            // the overvoltage and underfrequency test methods pages show their elements' tests, and the timing test set there is
+            // their plans' (before: empty pages)
+            Assert.Equal("TOV1Ph:" + string.Join(",", Enumerable.Repeat("BSRHOV,BSRHOV,TOVPLT,TIMEV", 3)) + ";TUF1Ph:LRAMPF,LRAMPF,FRRMPT,TIMEF;", sMethods);
+            Assert.Equal(Enumerable.Repeat(EProtestGRT.TIMEV, 3), Dispatcher.Relay.IOHelper.OpenTestPlanAt(2).Tests.OfType<GenericResponseTest>().Where(t => t.Label.EndsWith(" TOV1RGnd Timing")).Select(t => t.ProtestMacro));
+            Assert.Equal(EProtestGRT.TIMEF, Dispatcher.Relay.IOHelper.OpenTestPlanAt(5).Tests.OfType<GenericResponseTest>().Single(t => t.Label == "A Ph TUF1Ph Timing").ProtestMacro);
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)
             Assert.Equal("$Time Curve Multiplier=1", sTimeDial);
             // it starts with the ANSI inverse curve, whose time its timing page shows (before: none, no time)
@@ -213,42 +233,6 @@ namespace Obsaro.Tests.PSLib
             // each point's expected time as the run kept it, the step's (before: "*")
             Assert.Equal(new[] { 3.82325, 1.70833, 1.22676 }, oStep.TestRuns[0].TestPointResults.Select(r => Math.Round(((ResultInfoValue)r.PrimaryResult).Expected, 5)));
             Assert.Equal(new[] { "3823.25 ms", "1708.33 ms", "1226.76 ms" }, Enumerable.Range(4, 3).Select(r => oPoints[r, 6].FormattedText));
-        }
-
-        [Fact]
-        public void TheAdvancedWizardsOvervoltageTestMethodsPageSetsTheTestOfItsSteps()
-        {
-            string sPickups = null, sTests = null;
-            // Finish asks to save the model the page changed: No (the window's own answer cancels, keeping the wizard open)
-            m_oAnswer.Stop();
-            Timer oNo = new Timer { Interval = 200 };
-            oNo.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
-                .ForEach(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick());
-            oNo.Start();
-            FinishTheAdvancedWizard(oModel => oModel.IncludeOvElements = true, oSteps =>
-            {
-                Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().FirstOrDefault();
-                if (oSteps.SelectedWizardPage.Name != "wpOvTestMethods" || oGrid == null)
-                    return;
-                // the rows of each group's elements below the header: their pickup tests, then their timing tests
-                List<int> cRows = Enumerable.Range(2, oGrid.RowCount - 1).Where(r => oGrid[r, 5].Text != "").ToList();
-                sPickups = string.Join(",", cRows.Where(r => oGrid[r, 5].Text == "BSRHOV").Select(r => oGrid[r, 2].Text));
-                sTests = string.Join(",", cRows.Select(r => oGrid[r, 5].Text));
-                // the phase element TOV1Ph's timing test picked from its list: TIMEV for TOVPLT
-                oGrid.CurrentCell.MoveTo(cRows[2], 5);
-                oGrid.CurrentCell.BeginEdit();
-                ComboBox oTests = (ComboBox)oGrid.CurrentCell.Renderer.Control;
-                oTests.SelectedIndex = oTests.FindStringExact("TIMEV");
-                oGrid.CurrentCell.Deactivate(false);
-            });
-            oNo.Dispose();
-
-            // the page shows its grid (before: an empty panel)
-            Assert.Equal("TOV1Ph,DTOV2Ph,TOV1NGnd,DTOV2NGnd,TOV1RGnd,DTOV2RGnd", sPickups);
-            Assert.Equal(string.Join(",", Enumerable.Repeat("BSRHOV,BSRHOV,TOVPLT,TIMEV", 3)), sTests);
-            // the overvoltage plan times TOV1Ph at a single point (before: TOVPLT)
-            Dispatcher.SelectTestPlanAt(2);
-            Assert.Equal(Enumerable.Repeat(EProtestGRT.TIMEV, 3), Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().Where(t => t.Label.EndsWith(" TOV1Ph Timing")).Select(t => t.ProtestMacro));
         }
 
         [Fact]
