@@ -172,6 +172,39 @@ namespace Obsaro.Tests.PSLib
             return oWizardSeen;
         }
 
+        [Fact]
+        public void TheAdvancedWizardsSeveralPointsPlotDrawsTheCurveAgainAfterATimeDialChange()
+        {
+            Iocomp.Classes.PlotChannelBase oCurve = null;
+            // the save question the change brings at Finish answered No, as a user would
+            m_oAnswer.Stop();
+            Timer oNo = new Timer { Interval = 200 };
+            oNo.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "No")?.PerformClick();
+            oNo.Start();
+            FinishTheAdvancedWizard(oModel => { }, oSteps =>
+            {
+                if (oSteps.SelectedWizardPage.Name != "wpOcTimingMultipoint" || oCurve != null)
+                    return;
+                // its plot seen, back to the inverse-time page: TOC1Ph's time dial typed 2.0, then on to it again
+                oSteps.BackButton.PerformClick();
+                oSteps.BackButton.PerformClick();
+                Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
+                oGrid.CurrentCell.MoveTo(6, 2);
+                oGrid.CurrentCell.BeginEdit();
+                ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "2.0";
+                oGrid.CurrentCell.Deactivate(false);
+                oSteps.NextButton.PerformClick();
+                oSteps.NextButton.PerformClick();
+                UiHost.Pump(300);
+                Control oPlot = oSteps.SelectedWizardPage.Controls.Find("pltPoints", true).First(p => p.Visible);
+                oCurve = oPlot.Controls.OfType<Iocomp.Instrumentation.Plotting.Plot>().Single().Channels["ExtendedLine"];
+            });
+            oNo.Dispose();
+
+            // the curve through its points at 2, 5 and 10 x tap, at the doubled times (before: no curve, an empty default plot)
+            Assert.Equal(new[] { 7606.5, 3376.65, 2413.51 }, Enumerable.Range(0, oCurve.Count).Select(i => oCurve[i]).Where(p => new[] { 10.0, 25, 50 }.Contains(Math.Round(p.X, 6))).Select(p => Math.Round(p.Y, 2)));
+        }
+
         /// <summary>The points grid of the step's panel shown on the tab.</summary>
         private Obsaro.UI.Grid.BoundGrid PointsGrid<T>(EPSMainTabs eTab, object eInnerTab) where T : Control
         {

@@ -1,3 +1,4 @@
+using System;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Wizard;
 using Obsaro.UI.Grid;
@@ -17,6 +18,17 @@ namespace Obsaro.PSLib.UI.Wizard
             {
                 WizardDlg.OnModelChanged(bResyncCallingPanel);
             }
+        }
+
+        /// <summary>
+        /// A page's tabs made again while the page is hidden (Mono makes their controls at once)
+        /// build their plot unseen, which UpdateAll skips: it is drawn when it shows.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && CanPlotShow)
+                UpdateAll();
         }
     }
 }
