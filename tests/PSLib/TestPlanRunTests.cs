@@ -211,11 +211,6 @@ namespace Obsaro.Tests.PSLib
         public void TheAdvancedWizardsSeveralPointsPlotDrawsTheCurveAgainAfterATimeDialChange()
         {
             Iocomp.Classes.PlotChannelBase oCurve = null;
-            // the save question the change brings at Finish answered No, as a user would
-            m_oAnswer.Stop();
-            Timer oNo = new Timer { Interval = 200 };
-            oNo.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "No")?.PerformClick();
-            oNo.Start();
             FinishTheAdvancedWizard(oModel => { }, oSteps =>
             {
                 if (oSteps.SelectedWizardPage.Name != "wpOcTimingMultipoint" || oCurve != null)
@@ -234,7 +229,6 @@ namespace Obsaro.Tests.PSLib
                 Control oPlot = oSteps.SelectedWizardPage.Controls.Find("pltPoints", true).First(p => p.Visible);
                 oCurve = oPlot.Controls.OfType<Iocomp.Instrumentation.Plotting.Plot>().Single().Channels["ExtendedLine"];
             });
-            oNo.Dispose();
 
             // the curve through its points at 2, 5 and 10 x tap, at the doubled times (before: no curve, an empty default plot)
             Assert.Equal(new[] { 7606.5, 3376.65, 2413.51 }, Enumerable.Range(0, oCurve.Count).Select(i => oCurve[i]).Where(p => new[] { 10.0, 25, 50 }.Contains(Math.Round(p.X, 6))).Select(p => Math.Round(p.Y, 2)));
