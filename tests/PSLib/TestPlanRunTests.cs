@@ -90,22 +90,20 @@ namespace Obsaro.Tests.PSLib
                 oModel => oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true,
                 oSteps =>
                 {
-                    // the shown page's grid
-                    Func<Obsaro.UI.Grid.BoundGrid> fnGrid = () => oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
                     // the frequency inverse-time elements' pages: the curve row of their grids
                     if (oSteps.SelectedWizardPage.Name == "wpOfDetailsInverse" || oSteps.SelectedWizardPage.Name == "wpUfDetailsInverse")
-                        sFrequencyCurves += fnGrid()[6, 2].Text + ";";
+                        sFrequencyCurves += ShownPageGrid(oSteps)[6, 2].Text + ";";
                     // the frequency definite-time elements' pages: the setting and delay rows of their grids
                     if (oSteps.SelectedWizardPage.Name == "wpOfDetailsDefinite" || oSteps.SelectedWizardPage.Name == "wpUfDetailsDefinite")
                     {
-                        Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
+                        Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
                         sFrequencyDelays += oGrid[3, 2].Text + "," + oGrid[5, 2].Text + ";";
                     }
                     // the overvoltage and underfrequency test methods pages: the first element, each group's pickup, then timing tests;
                     // the last group's first timing test picked from its list (TIMEV, TIMEF)
                     if (oSteps.SelectedWizardPage.Name == "wpOvTestMethods" || oSteps.SelectedWizardPage.Name == "wpUfTestMethods")
                     {
-                        Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
+                        Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
                         List<int> cRows = Enumerable.Range(2, oGrid.RowCount - 1).Where(r => oGrid[r, 5].Text != "").ToList();
                         sMethods += oGrid[cRows[0], 2].Text + ":" + string.Join(",", cRows.Select(r => oGrid[r, 5].Text)) + ";";
                         oGrid.CurrentCell.MoveTo(cRows[cRows.Count - 2], 5);
@@ -117,24 +115,24 @@ namespace Obsaro.Tests.PSLib
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
                     {
-                        Obsaro.UI.Grid.BoundGrid oGrid = fnGrid();
+                        Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
                         sTimeDial = oGrid[6, 1].Text + "=" + oGrid[6, 2].Text;
                         sCharacteristic = oGrid[7, 2].Text;
                     }
                     // the undervoltage definite-time page: its first element's voltage setting units
                     if (oSteps.SelectedWizardPage.Name == "wpUvDetailsDefinite")
-                        sUvUnits = fnGrid()[3, 3].CellType + " " + fnGrid()[3, 3].Text;
+                        sUvUnits = ShownPageGrid(oSteps)[3, 3].CellType + " " + ShownPageGrid(oSteps)[3, 3].Text;
                     // the single-point timing pages: each phase element tab's expected time
                     if (oSteps.SelectedWizardPage.Name.Contains("TimingSingle"))
                         foreach (TabControlAdv oTabs in oSteps.SelectedWizardPage.Controls.OfType<TabControlAdv>())
                             foreach (TabPageAdv oTab in oTabs.TabPages.Cast<TabPageAdv>().Where(t => t.Text.EndsWith("Ph")))
                             {
                                 oTabs.SelectedTab = oTab;
-                                sSingleTimes += oTab.Text + "=" + fnGrid()[4, 5].FormattedText + ";";
+                                sSingleTimes += oTab.Text + "=" + ShownPageGrid(oSteps)[4, 5].FormattedText + ";";
                             }
                     // its timing page: the first point's expected time (ms)
                     if (oSteps.SelectedWizardPage.Name == "wpOcTimingMultipoint")
-                        sExpected = fnGrid()[4, 5].Text;
+                        sExpected = ShownPageGrid(oSteps)[4, 5].Text;
                 });
 
             Assert.NotNull(oWizardSeen);
@@ -218,7 +216,7 @@ namespace Obsaro.Tests.PSLib
                 // its plot seen, back to the inverse-time page: TOC1Ph's time dial typed 2.0, then on to it again
                 oSteps.BackButton.PerformClick();
                 oSteps.BackButton.PerformClick();
-                Obsaro.UI.Grid.BoundGrid oGrid = oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
+                Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
                 oGrid.CurrentCell.MoveTo(6, 2);
                 oGrid.CurrentCell.BeginEdit();
                 ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "2.0";
@@ -232,6 +230,12 @@ namespace Obsaro.Tests.PSLib
 
             // the curve through its points at 2, 5 and 10 x tap, at the doubled times (before: no curve, an empty default plot)
             Assert.Equal(new[] { 7606.5, 3376.65, 2413.51 }, Enumerable.Range(0, oCurve.Count).Select(i => oCurve[i]).Where(p => new[] { 10.0, 25, 50 }.Contains(Math.Round(p.X, 6))).Select(p => Math.Round(p.Y, 2)));
+        }
+
+        /// <summary>The grid of the wizard's shown page (of its shown tab, where it has tabs).</summary>
+        private static Obsaro.UI.Grid.BoundGrid ShownPageGrid(WizardControl oSteps)
+        {
+            return oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
         }
 
         /// <summary>The points grid of the step's panel shown on the tab.</summary>
