@@ -14,7 +14,7 @@ namespace Obsaro.Tests.PSLib
     /// The points grid of a time overcurrent test on its Points tab: points added one at a time are
     /// numbered down the grid (the plot beside it built on the first visit), the grid scrolls to the
     /// last of many, and a range is added at once from the multipoint button, with a negative
-    /// tolerance refused.
+    /// tolerance refused. A run's operated time point shows its Diff in Results history.
     /// </summary>
     public class ResponsePointsTests
     {
@@ -22,6 +22,7 @@ namespace Obsaro.Tests.PSLib
         private const int ixFirstPoint = 4;
         private const int ixColAdd = 2;
         private const int ixColNumber = 3;
+        private const int ixColDiff = 9;
         private const int ixColMinus = 11;
 
         /// <summary> A new time overcurrent test's points grid, as its Points tab shows it. </summary>
@@ -110,6 +111,36 @@ namespace Obsaro.Tests.PSLib
                 Assert.False(bTaken);
                 Assert.Equal(0, ((TestPoint)oTest.ResponseTest.MultipleTestPoints[0]).Expected.Tolerance.Minus.CurrentValue);
                 UiHost.Shot("suite-response-multipoints");
+            }
+        }
+
+        [Fact]
+        public void AnOperatedTimePointsDiffInResultsHistoryIsItsMeasuredLessExpectedTime()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                GenericResponseTest oTest;
+                BoundGrid oGrid = PointsGrid(oMainForm, out oTest);
+                PointsHost.ClickButton(oGrid, ixHeaderAdd, ixColAdd);
+                UiHost.Pump(100);
+                // a point expected to trip in 1 s, within an absolute tolerance, and a run in which it tripped at 1.05 s
+                // (the test set stand-in trips nothing)
+                oTest.ToleranceType = ETolerance.Absolute;
+                ExpectedValue oExpected = ((TestPoint)oTest.ResponseTest.MultipleTestPoints[0]).Expected;
+                oExpected.Operation = EResultExpected.Value;
+                oExpected.Value.CurrentValue = 1.0;
+                ResultInfoTestPointValue oResult = new ResultInfoTestPointValue();
+                oResult.Set(EResultOperation.Operation, 1.05, oExpected, 0, 0, false);
+                TestRun oRun = new TestRun { TimeStamp_utc = System.DateTime.UtcNow };
+                oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = oResult });
+                oTest.AddTestRunToHistory(oRun);
+
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation, true);
+                UiHost.Pump(300);
+                BoundGrid oHistory = F6PanelHost.Field<GRTPointsGrid>(oPanel, "ctrlTestPoints").Controls.OfType<BoundGrid>().First();
+                // its Diff: 1.05 s less 1 s (before: 0.83 ms, the 0.05 s taken as cycles at 60 Hz)
+                Assert.Equal("50.0 ms", oHistory[ixFirstPoint, ixColDiff].FormattedText);
             }
         }
     }

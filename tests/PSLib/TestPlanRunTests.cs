@@ -264,6 +264,14 @@ namespace Obsaro.Tests.PSLib
             // each point's expected time as the run kept it, the step's (before: "*")
             Assert.Equal(new[] { 3.82325, 1.70833, 1.22676 }, oStep.TestRuns[0].TestPointResults.Select(r => Math.Round(((ResultInfoValue)r.PrimaryResult).Expected, 5)));
             Assert.Equal(new[] { "3823.25 ms", "1708.33 ms", "1226.76 ms" }, Enumerable.Range(4, 3).Select(r => oPoints[r, 6].FormattedText));
+            // the run's absolute minimum tolerance, in the footer row, as the step's Details > Points reads it (before: 0.33 ms,
+            // the 0.02 s taken as cycles at 60 Hz); a time typed there is kept in seconds (before: 1.8, as cycles), the step's own
+            // left as it was
+            Assert.Equal("20.0 ms", oPoints[7, 9].FormattedText);
+            Obsaro.Tests.F6UI.PointsHost.Type(oPoints, 7, 9, "30");
+            Assert.Equal("30.0 ms", oPoints[7, 9].FormattedText);
+            Assert.Equal(0.03, oStep.TestRuns[0].AbsMinTolerance, 6);
+            Assert.Equal(0.02, oStep.AbsMinTolerance.CurrentValue, 6);
         }
 
         [Fact]

@@ -410,9 +410,9 @@ namespace Obsaro.F6.UI
 			if (bIsTimeUnits && ! bTolerancesPercent)
 			{
 				double nominalFrequency = F6Dispatcher.RelayNominalFrequency;
-				// Time values are shown in cycles at the relay's nominal frequency, using the
-				// matching time format. Percent tolerances skip both this and the unit factor.
-				dValue /= TimeUnitsConverter.GetDisplayToModelScaleFactor(TabPanelBase.SessionPreferences, ETimeBindingUnits.Cycles, nominalFrequency);
+				// Time values are kept in seconds and shown in the preferred time units (cycles at the
+				// relay's nominal frequency). Percent tolerances skip both this and the unit factor.
+				dValue /= TimeUnitsConverter.GetDisplayToModelScaleFactor(TabPanelBase.SessionPreferences, ETimeBindingUnits.Seconds, nominalFrequency);
 				sFormatString = grid1.GetTimeFormatString(TabPanelBase.SessionPreferences, false, nominalFrequency);
 			}
 			if (! bTolerancesPercent)
@@ -479,7 +479,7 @@ namespace Obsaro.F6.UI
 						oSelectionSource,
 						"AbsMinTolerance",
 						sFormatString,
-						ETimeBindingUnits.Cycles,
+						ETimeBindingUnits.Seconds,
 						TabPanelBase.SessionPreferences, m_oOuterGRT.RelayNominalFrequency, false, bltime);
 					SetResultsChangedCue(grid1, ixRow, DIFF, m_oTestRun, (m_oTestRun.AbsMinTolerance != m_oTestRun.OriginalAbsMinTolerance));
 				}
