@@ -84,7 +84,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
-            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null, sUvUnits = null, sMethods = null;
+            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null, sUvUnits = null, sMethods = null, sUfGroup = null;
             // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
             Form oWizardSeen = FinishTheAdvancedWizard(
                 oModel => oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true,
@@ -111,6 +111,20 @@ namespace Obsaro.Tests.PSLib
                         ComboBox oTests = (ComboBox)oGrid.CurrentCell.Renderer.Control;
                         oTests.SelectedIndex = oTests.FindStringExact(oSteps.SelectedWizardPage.Name == "wpOvTestMethods" ? "TIMEV" : "TIMEF");
                         oGrid.CurrentCell.Deactivate(false);
+                    }
+                    // the underfrequency groups page: its group's element type, then its Enabled box clicked twice
+                    if (oSteps.SelectedWizardPage.Name == "wpUfGroupDetails")
+                    {
+                        Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
+                        global::Obsaro.F6.Model.Wizard.WizGroupBase oGroup = (global::Obsaro.F6.Model.Wizard.WizGroupBase)oGrid[4, 0].Tag;
+                        sUfGroup = oGrid[4, 1].CellType + " " + oGrid[4, 1].Text + " " + oGroup.Enabled;
+                        for (int i = 0; i < 2; i++)
+                        {
+                            System.Drawing.Rectangle r = oGrid.RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(4, 2));
+                            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(oGrid,
+                                new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Left + r.Width / 2, r.Top + r.Height / 2, 0) });
+                            sUfGroup += " " + oGroup.Enabled;
+                        }
                     }
                     // the inverse-time element's page: the time dial row of its grid
                     if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
@@ -148,6 +162,9 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("DTOC2Ph=500.0 ms;DTOV2Ph=500.0 ms;DTUV2Ph=500.0 ms;TOF1Ph=5.0 s;DTOF2Ph=0.5 s;TUF1Ph=5.0 s;DTUF2Ph=0.5 s;", sSingleTimes);
             // the undervoltage definite-time page's voltage setting units read as the overvoltage one's (before: a checkbox)
             Assert.Equal("TextBox VLL", sUvUnits);
+            // the underfrequency groups page names its group where the overfrequency one does, and its Enabled box
+            // switches the group (before: a checkbox there)
+            Assert.Equal("Static Frequency True False True", sUfGroup);
             // the overvoltage and underfrequency test methods pages show their elements' tests, and the timing test set there is
             // their plans' (before: empty pages)
             Assert.Equal("TOV1Ph:" + string.Join(",", Enumerable.Repeat("BSRHOV,BSRHOV,TOVPLT,TIMEV", 3)) + ";TUF1Ph:LRAMPF,LRAMPF,FRRMPT,TIMEF;", sMethods);

@@ -335,7 +335,7 @@ namespace Obsaro.UI.Grid
 		InvisibleEnabled_2 = InvisbleEnabled,
 		InvisibleNonCovered = InvisbleEnabled,
 		KeepForReadOnly = ReadOnly,
-		LabelCheckBox = Checkbox,
+		LabelCheckBox = Static,
 		LabelLeft = Static,
 		Labeled = Static,
 		LabeledRowAndGray = RowHeader,
