@@ -411,7 +411,8 @@ namespace Obsaro.F6.UI
 			{
 				double nominalFrequency = F6Dispatcher.RelayNominalFrequency;
 				// Time values are kept in seconds and shown in the preferred time units (cycles at the
-				// relay's nominal frequency). Percent tolerances skip both this and the unit factor.
+				// relay's nominal frequency, where cycles are preferred). Percent tolerances skip both
+				// this and the unit factor.
 				dValue /= TimeUnitsConverter.GetDisplayToModelScaleFactor(TabPanelBase.SessionPreferences, ETimeBindingUnits.Seconds, nominalFrequency);
 				sFormatString = grid1.GetTimeFormatString(TabPanelBase.SessionPreferences, false, nominalFrequency);
 			}
