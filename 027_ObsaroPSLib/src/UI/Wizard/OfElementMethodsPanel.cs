@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
@@ -61,17 +63,12 @@ namespace Obsaro.PSLib.UI.Wizard
         }
 
         /// <summary>
-        /// The groups the grid lists, in order, and the model's group of each. The under frequency
-        /// panel lists its own groups in the same grid.
+        /// The groups the grid lists, in the wizard's order; the under frequency panel lists its own
+        /// in the same grid.
         /// </summary>
-        protected virtual EWizGroup[] Groups
+        protected virtual IEnumerable<WizFrequencyGroupBase> Groups
         {
-            get { return WizardModel.OverFrequencyGroups; }
-        }
-
-        protected virtual WizFrequencyGroupBase GetGroup(EWizGroup e)
-        {
-            return Model.OfGroups[e];
+            get { return WizardModel.OverFrequencyGroups.Select(e => Model.OfGroups[e]); }
         }
 
         /// <summary>
@@ -156,9 +153,8 @@ namespace Obsaro.PSLib.UI.Wizard
             grid1.CoveredRanges.Add(GridRangeInfo.Cells(ixRow, 11, ixRow, 12));
             //End of header grid displayed
             
-            foreach (EWizGroup e in Groups)
+            foreach (WizFrequencyGroupBase oGrp in Groups)
             {
-                WizFrequencyGroupBase oGrp = GetGroup(e);
                 // A disabled group or one with no elements gets no banner and no rows at all.
                 if (oGrp.Enabled && oGrp.Elements.Count > 0)
                 {

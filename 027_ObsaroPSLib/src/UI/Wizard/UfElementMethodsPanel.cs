@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Obsaro.F6.Model.Wizard;
 
 namespace Obsaro.PSLib.UI.Wizard
@@ -8,14 +10,9 @@ namespace Obsaro.PSLib.UI.Wizard
     /// </summary>
     public class UfElementMethodsPanel : OfElementMethodsPanel
     {
-        protected override EWizGroup[] Groups
+        protected override IEnumerable<WizFrequencyGroupBase> Groups
         {
-            get { return WizardModel.UnderFrequencyGroups; }
-        }
-
-        protected override WizFrequencyGroupBase GetGroup(EWizGroup e)
-        {
-            return Model.UfGroups[e];
+            get { return WizardModel.UnderFrequencyGroups.Select(e => Model.UfGroups[e]); }
         }
 
         protected override EWizardTest[] AllowedPickupTests
