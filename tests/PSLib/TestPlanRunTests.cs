@@ -84,7 +84,8 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheAdvancedWizardsFinishAddsItsOvercurrentPlanToTheRelay()
         {
-            string sTimeDial = null, sCharacteristic = null, sExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null, sUvUnits = null, sMethods = null, sUfGroup = null;
+            Dictionary<string, string> cPickedTests = new Dictionary<string, string> { { "wpOvTestMethods", "TIMEV" }, { "wpOfTestMethods", "TFRPLT" }, { "wpUfTestMethods", "TIMEF" } };
+            string sTimeDial = null, sCharacteristic = null, sExpected = null, sOfExpected = null, sFrequencyCurves = null, sFrequencyDelays = null, sSingleTimes = null, sUvUnits = null, sMethods = null, sUfGroup = null;
             // its own start (the overcurrent function of its demo model), the voltage and frequency functions ticked too, taken to the end
             Form oWizardSeen = FinishTheAdvancedWizard(
                 oModel => oModel.IncludeOvElements = oModel.IncludeUvElements = oModel.IncludeOfElements = oModel.IncludeUfElements = true,
@@ -99,9 +100,9 @@ namespace Obsaro.Tests.PSLib
                         Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
                         sFrequencyDelays += oGrid[3, 2].Text + "," + oGrid[5, 2].Text + ";";
                     }
-                    // the overvoltage and underfrequency test methods pages: the first element, each group's pickup, then timing tests;
-                    // the last group's first timing test picked from its list (TIMEV, TIMEF)
-                    if (oSteps.SelectedWizardPage.Name == "wpOvTestMethods" || oSteps.SelectedWizardPage.Name == "wpUfTestMethods")
+                    // the overvoltage, overfrequency and underfrequency test methods pages: the first element, each group's pickup,
+                    // then timing tests; the last group's first timing test picked from its list (TIMEV, TFRPLT, TIMEF)
+                    if (cPickedTests.ContainsKey(oSteps.SelectedWizardPage.Name))
                     {
                         Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
                         List<int> cRows = Enumerable.Range(2, oGrid.RowCount - 1).Where(r => oGrid[r, 5].Text != "").ToList();
@@ -109,7 +110,7 @@ namespace Obsaro.Tests.PSLib
                         oGrid.CurrentCell.MoveTo(cRows[cRows.Count - 2], 5);
                         oGrid.CurrentCell.BeginEdit();
                         ComboBox oTests = (ComboBox)oGrid.CurrentCell.Renderer.Control;
-                        oTests.SelectedIndex = oTests.FindStringExact(oSteps.SelectedWizardPage.Name == "wpOvTestMethods" ? "TIMEV" : "TIMEF");
+                        oTests.SelectedIndex = oTests.FindStringExact(cPickedTests[oSteps.SelectedWizardPage.Name]);
                         oGrid.CurrentCell.Deactivate(false);
                     }
                     // the underfrequency groups page: its group's element type, then its Enabled box clicked twice
@@ -147,6 +148,9 @@ namespace Obsaro.Tests.PSLib
                     // its timing page: the first point's expected time (ms)
                     if (oSteps.SelectedWizardPage.Name == "wpOcTimingMultipoint")
                         sExpected = ShownPageGrid(oSteps)[4, 5].Text;
+                    // the overfrequency several-points page: its TFRPLT element's first point's expected time
+                    if (oSteps.SelectedWizardPage.Name == "wpOfTimingMultipoint")
+                        sOfExpected = ShownPageGrid(oSteps)[4, 5].FormattedText;
                 });
 
             Assert.NotNull(oWizardSeen);
@@ -159,15 +163,18 @@ namespace Obsaro.Tests.PSLib
             // the frequency definite-time pages show their setting and delay (before: every cell blank)
             Assert.Equal("62,0.5;58,0.5;", sFrequencyDelays);
             // the single-point timing tabs show their expected times (before: blank but for the overvoltage ones)
-            Assert.Equal("DTOC2Ph=500.0 ms;DTOV2Ph=500.0 ms;DTUV2Ph=500.0 ms;TOF1Ph=5.0 s;DTOF2Ph=0.5 s;TUF1Ph=5.0 s;DTUF2Ph=0.5 s;", sSingleTimes);
+            Assert.Equal("DTOC2Ph=500.0 ms;DTOV2Ph=500.0 ms;DTUV2Ph=500.0 ms;DTOF2Ph=0.5 s;TUF1Ph=5.0 s;DTUF2Ph=0.5 s;", sSingleTimes);
             // the undervoltage definite-time page's voltage setting units read as the overvoltage one's (before: a checkbox)
             Assert.Equal("TextBox VLL", sUvUnits);
+            // TOF1Ph, its timing set to TFRPLT, shows its point's expected time on the overfrequency several-points page,
+            // T/(M-1) at 1.2 x (before: blank)
+            Assert.Equal("5.0 s", sOfExpected);
             // the underfrequency groups page names its group where the overfrequency one does, and its Enabled box
             // switches the group (before: a checkbox there)
             Assert.Equal("Static Frequency True False True", sUfGroup);
-            // the overvoltage and underfrequency test methods pages show their elements' tests, and the timing test set there is
-            // their plans' (before: empty pages)
-            Assert.Equal("TOV1Ph:" + string.Join(",", Enumerable.Repeat("BSRHOV,BSRHOV,TOVPLT,TIMEV", 3)) + ";TUF1Ph:LRAMPF,LRAMPF,FRRMPT,TIMEF;", sMethods);
+            // the overvoltage, overfrequency and underfrequency test methods pages show their elements' tests, and the timing test
+            // set there is their plans' (before: empty overvoltage and underfrequency pages)
+            Assert.Equal("TOV1Ph:" + string.Join(",", Enumerable.Repeat("BSRHOV,BSRHOV,TOVPLT,TIMEV", 3)) + ";TOF1Ph:LRAMPF,LRAMPF,FRRMPT,TIMEF;TUF1Ph:LRAMPF,LRAMPF,FRRMPT,TIMEF;", sMethods);
             Assert.Equal(Enumerable.Repeat(EProtestGRT.TIMEV, 3), Dispatcher.Relay.IOHelper.OpenTestPlanAt(2).Tests.OfType<GenericResponseTest>().Where(t => t.Label.EndsWith(" TOV1RGnd Timing")).Select(t => t.ProtestMacro));
             Assert.Equal(EProtestGRT.TIMEF, Dispatcher.Relay.IOHelper.OpenTestPlanAt(5).Tests.OfType<GenericResponseTest>().Single(t => t.Label == "A Ph TUF1Ph Timing").ProtestMacro);
             // the inverse-time element's page shows its time dial (before: an empty definite-time grid)

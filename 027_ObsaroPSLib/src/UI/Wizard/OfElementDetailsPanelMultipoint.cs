@@ -149,7 +149,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     grid1.SetEnumBinding(ixRow, OPR, this, null, oPoint, "Operation", F6Shared.Localizer, typeof(EResultExpected));
                 }
 				// EXPECTED TIME
-                if (default(EResultExpected) != oPoint.Operation)
+                if (EResultExpected.Greater != oPoint.Operation)
                 {
                     grid1.SetCellValue (ixRow, TIM, "");
                 }
