@@ -136,7 +136,10 @@ namespace Obsaro.Tests.PSLib
                     }
                     // the undervoltage definite-time page: its first element's voltage setting units
                     if (oSteps.SelectedWizardPage.Name == "wpUvDetailsDefinite")
-                        sUvUnits = ShownPageGrid(oSteps)[3, 3].CellType + " " + ShownPageGrid(oSteps)[3, 3].Text;
+                    {
+                        Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
+                        sUvUnits = oGrid[3, 3].CellType + " " + oGrid[3, 3].Text;
+                    }
                     // the single-point timing pages: each phase element tab's expected time
                     if (oSteps.SelectedWizardPage.Name.Contains("TimingSingle"))
                         foreach (TabControlAdv oTabs in oSteps.SelectedWizardPage.Controls.OfType<TabControlAdv>())
