@@ -252,7 +252,7 @@ namespace Obsaro.ProTesT.Common
             strVal = string.Empty;
             if (StringHelper.IsInvariantNumeric(expression))
             {
-                dblValue = Convert.ToDouble(expression);
+                dblValue = Convert.ToDouble(expression, System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
