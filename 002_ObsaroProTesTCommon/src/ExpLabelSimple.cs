@@ -140,6 +140,7 @@ namespace Obsaro.ProTesT.Common
                     units = GetResourceText("unitVolts");
                     break;
                 case "LRMPFS":
+                case "LRAMPF":
                 case "FRDRMP":
                 case "CREEPF":
                     value = GetResourceText("expF");
@@ -185,7 +186,7 @@ namespace Obsaro.ProTesT.Common
                 case "BSRHOV":
                 case "LRAMPI":
                 case "LRAMPV":
-                case "LRAMPFS":
+                case "LRMPFS":
                 case "FRRMPT":
                 case "PRAMPI":
                 case "PRAMPV":
@@ -213,9 +214,6 @@ namespace Obsaro.ProTesT.Common
                     // so it is not localized.
                     units = "%";
                     break;
-                // This label and the one in SetExpectedValue are different strings. A code is
-                // matched only where its exact text appears, so a code listed under one of them
-                // gets no frequency tolerance caption in the other.
                 case "LRAMPF":              
                 case "FRDRMP":
                     value = GetResourceText("expPlusTol");
@@ -252,7 +250,7 @@ namespace Obsaro.ProTesT.Common
                 case "BSRHOV":
                 case "LRAMPI":
                 case "LRAMPV":
-                case "LRAMPFS":
+                case "LRMPFS":
                 case "FRRMPT":
                 case "PRAMPI":
                 case "PRAMPV":
