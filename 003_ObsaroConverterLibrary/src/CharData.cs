@@ -203,6 +203,11 @@ namespace Obsaro.Converter.Library
                 _settingId = ReadRowInt(row, idx++);
                 _relayId = ReadRowInt(row, idx++);
                 _cdRow = ReadRowInt(row, idx++);
+                //the long statement selects the first label segment right after the row column
+                if (_cdLabelCount != 1 || _cdValueCount != 1)
+                {
+                    idx--;
+                }
 
                 //label and value are a single string in the db
                 //so read all into a temp string
