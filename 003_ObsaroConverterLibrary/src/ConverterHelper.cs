@@ -78,9 +78,9 @@ namespace Obsaro.Converter.Library
                 TimeSetting = ReadRowDouble(row, (int)TableElements.Time_Sec);
                 TolerancePlus = ReadRowDouble(row, (int)TableElements.Tol_Plus);
                 ToleranceMinus = ReadRowDouble(row, (int)TableElements.Tol_Minus);
-                // This is read as a byte and widened to double, unlike the other tolerance
+                // This is read as a double, like the other tolerance
                 // columns.
-                TimeTolerancePlus = ReadRowByte(row, (int)TableElements.TimeTol_Plus);
+                TimeTolerancePlus = ReadRowDouble(row, (int)TableElements.TimeTol_Plus);
                 TimeToleranceMinus = ReadRowDouble(row, (int)TableElements.TimeTol_Minus);
                 ApplyGeneralTolerances = ReadRowBoolean(row, (int)TableElements.applyGeneralTol);
 
@@ -663,32 +663,23 @@ namespace Obsaro.Converter.Library
         }
 
         /// <summary>
-        /// Returns the first column of the first matching row, or an empty string when the query
+        /// Returns the description of the characteristic, or an empty string when the lookup
         /// yields nothing.
         /// </summary>
         protected string GetCharDescription(int charId, OdbcDb odbcDb)
         {
             string desc = string.Empty;
-            DataSet ds = null;
 
             try
             {
-                // charId is an int, so only a number is put into the query text.
-                string queryString = ConverterHelper.BuildFormattedString("SELECT VectorCompDesc FROM VectorComp WHERE VectorComp_ID = {0}", charId);
-                ds = odbcDb.ExecuteDataSet(queryString);
+                // The description comes from the characteristic lookup for charId.
+                string name;
+                int manufacturerId;
+                GetCharacteristicName(charId, odbcDb, out name, out desc, out manufacturerId);
             }
             catch (ObsaroException e)
             {
                 throw e;
-            }
-
-            if (ds != null)
-            {
-                DataTable dt = ds.Tables[0];
-                if (dt != null && dt.Rows.Count > 0)
-                {
-                    desc = ReadRowString(dt.Rows[0], 0);
-                }
             }
 
             return desc;
@@ -941,8 +932,8 @@ namespace Obsaro.Converter.Library
                 Theta = ReadRowDouble(row, (int)F6tDataCol.Res_Q);
                 ImpedanceToleranceMinus = ReadRowDouble(row, (int)F6tDataCol.ImpTol_Minus);
                 ImpedanceTolerancePlus = ReadRowDouble(row, (int)F6tDataCol.ImpTol_Plus);
-                // This is read as a byte and widened to double, unlike TimeTolerancePlus.
-                TimeToleranceMinus = ReadRowByte(row, (int)F6tDataCol.TimeTol_Minus);
+                // This is read as a double, like TimeTolerancePlus.
+                TimeToleranceMinus = ReadRowDouble(row, (int)F6tDataCol.TimeTol_Minus);
                 TimeTolerancePlus = ReadRowDouble(row, (int)F6tDataCol.TimeTol_Plus);
                 CharacteristicAngle = ReadRowDouble(row, (int)F6tDataCol.Angle);
                 CharacteristicAngleFormula = ReadRowFormula(row, (int)F6tDataCol.AngleFrm);
