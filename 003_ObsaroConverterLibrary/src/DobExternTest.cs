@@ -22,11 +22,12 @@ namespace Obsaro.Converter.Library
 
         public DobExternTest(TestData testData, int dbVersion, double baseFreq, ELegacyDb eLegacyDb)
             : base(testData, dbVersion, baseFreq, eLegacyDb) 
-        { }
+        {
+            _eLegacyDb = eLegacyDb;
+        }
 
         /// <summary>
-        /// Only this constructor stores the database kind; with the other one SetActionCondition
-        /// always takes the non-F2Mdb branch.
+        /// This constructor stores the test definition as well as the database kind.
         /// </summary>
         public DobExternTest(TestData testData, F6tTestDefinitionData testDefData, int dbVersion, double baseFreq, ELegacyDb eLegacyDb)
             : base(testData, dbVersion, baseFreq, eLegacyDb)
@@ -78,9 +79,8 @@ namespace Obsaro.Converter.Library
             if (_eLegacyDb == ELegacyDb.F2Mdb)
             {
 
-                // The check only asks for a non-empty array, but six entries are read, so it must
-                // hold at least six.
-                if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 0)))
+                // Six entries are read, so the array must hold at least six.
+                if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length >= 6)))
                 {
                     WorkingDirectory = ExpandedActionConditionArray[0];
                     ProgramName = ExpandedActionConditionArray[1];
