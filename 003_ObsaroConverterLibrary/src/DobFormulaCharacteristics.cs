@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using Obsaro.F6.Model;
 using Obsaro.ProTesT.Common;
 using System.Collections.Generic;
@@ -56,8 +57,8 @@ namespace Obsaro.Converter.Library
     #region Public Methods
 
     /// <summary>
-    /// The formula must be read before WriteToCharacteristicLibrary runs, because GetEquationName
-    /// dereferences FormulaDataValue. Variables are appended, so calling this twice duplicates
+    /// The formula must be read before WriteToCharacteristicLibrary runs, otherwise GetEquationName
+    /// finds no formula and nothing is written. Variables are appended, so calling this twice duplicates
     /// them.
     /// </summary>
     public override void ReadFromDb()
@@ -197,7 +198,7 @@ namespace Obsaro.Converter.Library
             if (fvd.MinimumValue.Length > 0 && 
                 StringHelper.IsInvariantNumeric(fvd.MinimumValue))
             {
-              chara.TimeDialMin = Convert.ToDouble(fvd.MinimumValue);
+              chara.TimeDialMin = Convert.ToDouble(fvd.MinimumValue, CultureInfo.InvariantCulture);
             }
             else
             {
@@ -207,7 +208,7 @@ namespace Obsaro.Converter.Library
             if (fvd.MaximumValue.Length > 0 &&
                 StringHelper.IsInvariantNumeric(fvd.MaximumValue))
             {
-              chara.TimeDialMax = Convert.ToDouble(fvd.MaximumValue);
+              chara.TimeDialMax = Convert.ToDouble(fvd.MaximumValue, CultureInfo.InvariantCulture);
             }
             else
             {
@@ -218,7 +219,7 @@ namespace Obsaro.Converter.Library
                    StringHelper.IsInvariantNumeric(fvd.InitialValue))
           {
             chara.AddParameter(fvd.VariableName,
-                               Convert.ToDouble(fvd.InitialValue));
+                               Convert.ToDouble(fvd.InitialValue, CultureInfo.InvariantCulture));
           }
         }
 
@@ -237,7 +238,7 @@ namespace Obsaro.Converter.Library
     {
       string equationName = string.Empty;
 
-      switch (FormulaDataValue.Formula)
+      switch (FormulaDataValue != null ? FormulaDataValue.Formula : null)
       {
         case "if(ISBLANK(TestPointN)=0&((TestUnits=\"X Tap\"&TestPointN>=MinTap)|(TestUnits=\"Ampl\"&(TestPointN/TapValue)>=MinTap)),((R*TimeDial-S)/V*(B+A/(MIN(if(TestUnits=\"X Tap\",TestPointN,(TestPointN/TapValue)),MaxTap)^P-C)+D/(MIN(if(TestUnits=\"X Tap\",TestPointN,(TestPointN/TapValue)),MaxTap)-C)^2+E/(MIN(if(TestUnits=\"X Tap\",TestPointN,(TestPointN/TapValue)),MaxTap)-C)^3)+K)*(if(TimeUnits=\"Cycles\",BaseFrequency,if(TimeUnits=\"mSec\",1000,1))),\"\")":
           equationName = SR.Conv_standardEq;
