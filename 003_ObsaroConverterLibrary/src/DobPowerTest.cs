@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Obsaro.ProTesT.Common;
 using Obsaro.F6.Model;
 using Obsaro.Util;
@@ -38,7 +39,7 @@ namespace Obsaro.Converter.Library
 					// otherwise the step keeps its defaults.
 					if (StringHelper.IsInvariantNumeric(TestMacro.BatteryAmplitude))
 					{
-						batteryStep.BatteryVoltage.CurrentValue = Convert.ToDouble(TestMacro.BatteryAmplitude);
+						batteryStep.BatteryVoltage.CurrentValue = Convert.ToDouble(TestMacro.BatteryAmplitude, CultureInfo.InvariantCulture);
 						batteryStep.BatteryConnectionsHI.CurrentValue = TestMacro.BatteryHigh;
 						batteryStep.BatteryConnectionsLO.CurrentValue = TestMacro.BatteryLow;
 					}
