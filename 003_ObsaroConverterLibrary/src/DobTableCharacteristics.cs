@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using Obsaro.ProTesT.Common;
 using Obsaro.Util;
 
@@ -162,7 +163,7 @@ namespace Obsaro.Converter.Library
 				// rows.
 				if (cTimeDial.TimeDial.Length > 0 && StringHelper.IsInvariantNumeric(cTimeDial.TimeDial))
                 {
-                    oTableTimeCharacteristic.TimeDialValues.Add(Convert.ToDouble(cTimeDial.TimeDial));
+                    oTableTimeCharacteristic.TimeDialValues.Add(Convert.ToDouble(cTimeDial.TimeDial, CultureInfo.InvariantCulture));
 
                     foreach (CTapValues cTapValues in cTimeDial.TapValues)
                     {
@@ -170,7 +171,7 @@ namespace Obsaro.Converter.Library
 						// dial can therefore end up listed with no entries.
 						if (cTapValues.TapValue.Length > 0 && cTapValues.TableValue.Length > 0 && StringHelper.IsInvariantNumeric(cTapValues.TapValue) && StringHelper.IsInvariantNumeric(cTapValues.TableValue))
                         {
-							oTableTimeCharacteristic.AddEntry(Convert.ToDouble(cTapValues.TapValue), Convert.ToDouble(cTimeDial.TimeDial), Convert.ToDouble(cTapValues.TableValue));
+							oTableTimeCharacteristic.AddEntry(Convert.ToDouble(cTapValues.TapValue, CultureInfo.InvariantCulture), Convert.ToDouble(cTimeDial.TimeDial, CultureInfo.InvariantCulture), Convert.ToDouble(cTapValues.TableValue, CultureInfo.InvariantCulture));
                         }
                     }
                 }
