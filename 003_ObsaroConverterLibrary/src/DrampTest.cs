@@ -52,7 +52,7 @@ namespace Obsaro.Converter.Library
             // twice.
             ExpectedValueSubList.Clear();
             // Indexes up to 16 are read, so the array must hold at least seventeen entries.
-            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 0)))
+            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 16)))
             {
                 OffsetValue = ExpandedActionConditionArray[0];
                 OffsetDuration = ExpandedActionConditionArray[1];
