@@ -94,7 +94,7 @@ namespace Obsaro.Converter.Library
         {
             // An empty equation name skips the write entirely, so no formula characteristic and no
             // family entry is added.
-            if (F6tCharacteristic.EquationName.Length > 0)
+            if (!string.IsNullOrEmpty(F6tCharacteristic.EquationName))
             {
                 // The family is added before the lookup, even when an existing characteristic is
                 // found and nothing new is written.
