@@ -379,7 +379,7 @@ namespace Obsaro.Converter.Library
                     {
                         // Text directly before "(" is dropped, so function names are not returned
                         // as keywords.
-                        if ((temp != "(") && !temp.IsInvariantNumeric() && strpreTemp.Substring(0, 1) != string.Empty)
+                        if ((temp != "(") && !strpreTemp.IsInvariantNumeric() && strpreTemp.Substring(0, 1) != string.Empty)
                         {
                             strKeywordNames[index] = strpreTemp;
                             index++;
