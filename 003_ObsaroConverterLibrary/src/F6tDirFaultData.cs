@@ -89,13 +89,13 @@ namespace Obsaro.Converter.Library
         this.FaultVoltagePhPh = this.ReadRowDouble(row, 5);
         this.FaultCurrentPhN = this.ReadRowDouble(row, 6);
         this.FaultCurrentPhPh = this.ReadRowDouble(row, 7);
-        // Columns 8, 11, 13, 15 and 17 are skipped; the negative and zero sequence values take
+        // Columns 8, 11, 13, 15 and 17 are skipped; the zero and negative sequence values take
         // every other column from 10 to 16.
         this.AngleSearchAccuracy = this.ReadRowDouble(row, 9);
-        this.NegSeqPolarizingQty = this.ReadRowDouble(row, 10);
-        this.NegSeqOperatingCurrent = this.ReadRowDouble(row, 12);
-        this.ZeroSeqPolarizingQty = this.ReadRowDouble(row, 14);
-        this.ZeroSeqOperatingCurrent = this.ReadRowDouble(row, 16);
+        this.ZeroSeqPolarizingQty = this.ReadRowDouble(row, 10);
+        this.ZeroSeqOperatingCurrent = this.ReadRowDouble(row, 12);
+        this.NegSeqPolarizingQty = this.ReadRowDouble(row, 14);
+        this.NegSeqOperatingCurrent = this.ReadRowDouble(row, 16);
         // The K0 values are read with zero sequence in column 18 and negative sequence in 19,
         // while their formulas sit in 32 and 33.
         this.ZeroSeqK0 = this.ReadRowDouble(row, 18);
