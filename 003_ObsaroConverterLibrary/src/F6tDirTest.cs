@@ -517,19 +517,19 @@ namespace Obsaro.Converter.Library {
 					// is copied as stored.
 					oDirecDefTestPoint.Tolerance.CurrentValue = oTestPointData.Tolerance;
 					//Set exp formula 
-					if (string.IsNullOrEmpty(oTestPointData.ExpectedMTAAngleFormula)) {
+					if (!string.IsNullOrEmpty(oTestPointData.ExpectedMTAAngleFormula)) {
 						oDirecDefTestPoint.Expected.Value.InvariantFormula = oTestPointData.ExpectedMTAAngleFormula;
 					}
 
-					if (string.IsNullOrEmpty(oTestPointData.ExpectedLeadFormula)) {
+					if (!string.IsNullOrEmpty(oTestPointData.ExpectedLeadFormula)) {
 						oDirecDefTestPoint.Expected.Tolerance.Plus.Formula = oTestPointData.ExpectedLeadFormula;
 					}
 
-					if (string.IsNullOrEmpty(oTestPointData.ExpectedLagFormula)) {
+					if (!string.IsNullOrEmpty(oTestPointData.ExpectedLagFormula)) {
 						oDirecDefTestPoint.Expected.Tolerance.Minus.InvariantFormula = oTestPointData.ExpectedLagFormula;
 					}
 
-					if (string.IsNullOrEmpty(oTestPointData.ToleranceFormula)) {
+					if (!string.IsNullOrEmpty(oTestPointData.ToleranceFormula)) {
 						oDirecDefTestPoint.Tolerance.InvariantFormula = oTestPointData.ToleranceFormula;
 					}
 
