@@ -302,11 +302,11 @@ namespace Obsaro.Converter.Library
             oCurrentCharTest.MaxTestCurrentIn.CurrentValue = ICharConfigData.MaxTestCurrentIn;
             oCurrentCharTest.MaxTestCurrentIn.InvariantFormula = ICharConfigData.MaxTestCurrentInFormula;
 
-            // This starts from the In value and is replaced by the relay's nominal current
-            // whenever a relay function is present.
+            // This starts from the In value and is replaced by that multiple of the relay's
+            // nominal current whenever a relay function is present.
             oCurrentCharTest.MaxTestCurrentAmpere.CurrentValue = ICharConfigData.MaxTestCurrentIn;
             if (oCurrentCharTest.RelayFunction != null)
-                oCurrentCharTest.MaxTestCurrentAmpere.CurrentValue = oCurrentCharTest.RelayFunction.NominalCurrent.CurrentValue;
+                oCurrentCharTest.MaxTestCurrentAmpere.CurrentValue = ICharConfigData.MaxTestCurrentIn * oCurrentCharTest.RelayFunction.NominalCurrent.CurrentValue;
 
             oCurrentCharTest.OperatingCurrentType = ICharConfigData.OperatingCurrentType;
 
