@@ -242,8 +242,8 @@ namespace Obsaro.Converter.Library
                 oEqn.Name = _f6tCharacteristicData.EquationName;
                 oEqn.InvariantFormula = _f6tCharacteristicData.Equation;
                 oEqn.ChangeInfo.Owner = "OBSARO";
-                // Locked is copied straight from CanEqnBeEdited.
-                oEqn.Locked = _f6tCharacteristicData.CanEqnBeEdited;
+                // Locked is the inverse of CanEqnBeEdited.
+                oEqn.Locked = !_f6tCharacteristicData.CanEqnBeEdited;
                 oEqn.ChangeInfo.DateModified_utc = DateTime.UtcNow;
                 oElement.Equation = oEqn;
             }
@@ -299,10 +299,10 @@ namespace Obsaro.Converter.Library
 
                         // Disabled placeholder elements are added until the list reaches the slot
                         // just before this element's number, so the element lands at its own
-                        // position. Example: with a count of 0 and a target of 3, the loop adds
-                        // placeholders 1 and 2, leaves i at 3, and the real element becomes the
-                        // third entry. If the target is at or below the count, no placeholder is
-                        // added.
+                        // position. Element numbers start at 0. Example: with a count of 0 and a
+                        // target of 3, the loop adds placeholders 0 to 2, leaves i at 4, and the
+                        // real element becomes the fourth entry. If the target is at or below the
+                        // count, no placeholder is added.
                         while (i++ < iElementTypeNoToCreate)
                         {
                             oDummyCharacteristicElement = new TimeCharacteristicElement();
