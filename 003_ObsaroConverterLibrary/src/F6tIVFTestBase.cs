@@ -65,7 +65,7 @@ namespace Obsaro.Converter.Library
                     F6tIVFTestResults[eFaultType] = new F6tIVFCommonCharDataCollection();
 
                 // ThreePhase gets no test-point collection, so a row whose TestPointFaultType is
-                // ThreePhase would fail the dictionary lookup further down.
+                // ThreePhase is not added as a test point further down.
                 foreach (EFaultType eFaultType in FaultTypes)
                 {
                     if (eFaultType != EFaultType.ThreePhase)
@@ -115,7 +115,8 @@ namespace Obsaro.Converter.Library
                 if (commonChar.FaultType != EFaultType.YELine1LG &&
                     commonChar.FaultType != EFaultType.YELine1LL &&
                     commonChar.FaultType != EFaultType.YELine2LG &&
-                    commonChar.FaultType != EFaultType.YELine2LL)
+                    commonChar.FaultType != EFaultType.YELine2LL &&
+                    F6tIVFTestPoints.ContainsKey(eTestPointFaultType))
                 {
                     F6tIVFTestPoints[eTestPointFaultType].TestPoints.Add(commonChar);
                 }
