@@ -398,6 +398,7 @@ namespace Obsaro.Converter.Library
             oZoneElementGeneral.NominalOpTime.InvariantFormula = oZoneData.NominalTimeFormula;
             foreach (F6tZoneElementData oZoneElementData in zoneElementDataList)
             {
+                oSegment = null;
                 if (oZoneElementData.CharElementType == 1) // Line
                 {
                     SegmentLine oLine = new SegmentLine();
@@ -460,9 +461,10 @@ namespace Obsaro.Converter.Library
                     oArc.EndAngle.InvariantFormula = oZoneElementData.EndAngleFormula;
                     oSegment = oArc;
                 }
-                // For a CharElementType other than 1, 2, 4 or 5, oSegment still holds the previous
-                // element's segment, which is then enabled and added again. If such an element
-                // comes first, oSegment is null and this line throws.
+                // For a CharElementType other than 1, 2, 4 or 5, oSegment stays null and the
+                // element is skipped.
+                if (oSegment == null)
+                    continue;
                 oSegment.Enabled.CurrentValue = oZoneElementData.Active;
                 oZoneElementGeneral.Segments.Add(oSegment);
             }
