@@ -106,10 +106,9 @@ namespace Obsaro.Converter.Library
             amplAction = global::Obsaro.F6.Model.EAmplitudeAction.FixValue;
         }
         /// <summary>
-        /// The value -99999 means hold the last phase. Any value above 360 except exactly 1000000
+        /// The value -99999 means hold the last phase. Any value above 360
         /// is an offset, found by subtracting 1000000. For example, 1000030 gives an offset of 30
-        /// and 1000 gives -999000. Exactly 1000000 matches neither branch and stays a fixed value
-        /// of 1000000.
+        /// and 1000 gives -999000. Exactly 1000000 gives an offset of zero.
         /// </summary>
         private void GetPhaseAction(double phase, out Obsaro.F6.Model.EPhaseAction phaseAction, out double phaseVal)
         {
@@ -127,7 +126,7 @@ namespace Obsaro.Converter.Library
                 return;
             }
 
-            if (phase > 360 && phase > 1000000)
+            if (phase > 360 && phase >= 1000000)
             {
                 phaseVal = phase - 1000000;
                 phaseAction = Obsaro.F6.Model.EPhaseAction.Offset;
