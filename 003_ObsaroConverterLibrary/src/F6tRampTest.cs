@@ -643,10 +643,9 @@ namespace Obsaro.Converter.Library
                 ramp.LimitValue.CurrentValue = F6tRampAction.SignalLimit;
                 ramp.LimitValue.InvariantFormula = F6tRampAction.SignalLimitFormula;
 
-                // Unlike the double stepped ramp, Wait here takes the raw value without
-                // SetCurrentValueInUnits, while FormulaUnits is still set to the configured time
-                // unit.
-                ramp.Wait.CurrentValue = F6tRampAction.WaitTime;
+                // As in the double stepped ramp, Wait takes its value in the configured time
+                // unit, and FormulaUnits is set to the same unit.
+                ramp.Wait.SetCurrentValueInUnits(F6tRampAction.WaitTime, F6tRampConfigData.TimeUnit);
                 ramp.Wait.InvariantFormula = F6tRampAction.WaitTimeFormula;
                 ramp.Wait.FormulaUnits = F6tRampConfigData.TimeUnit;
 
