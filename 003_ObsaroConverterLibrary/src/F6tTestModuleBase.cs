@@ -166,7 +166,7 @@ namespace Obsaro.Converter.Library
         /// </summary>
         protected virtual List<EFaultType> TestFaultTypes
         {
-            get { return new List<EFaultType> { EFaultType.AB, EFaultType.BC, EFaultType.CA, EFaultType.ABG, EFaultType.BCG, EFaultType.CAG, EFaultType.ABCG }; }
+            get { return new List<EFaultType> { EFaultType.AG, EFaultType.BG, EFaultType.CG, EFaultType.AB, EFaultType.BC, EFaultType.CA, EFaultType.ABG, EFaultType.BCG, EFaultType.CAG, EFaultType.ABCG }; }
         }
 
         protected EScale Scale { get; set; } = EScale.TimeDiff;
