@@ -161,7 +161,7 @@ namespace Obsaro.Converter.Library
                     ? ESimulationPointDirection.NA
                     : ReadRowByte(row, 6) == 1
                         ? ESimulationPointDirection.Forward
-                        : ESimulationPointDirection.Forward;
+                        : ESimulationPointDirection.Reverse;
                 // A 1 in column 9 means columns 7 and 8 hold real and imaginary parts. Any other
                 // value means they already hold magnitude and angle in degrees.
                 ImpedanceCoordinates = ReadRowByte(row, 9) == 1 ? EVectorMode.Cartesian : EVectorMode.Polar;
