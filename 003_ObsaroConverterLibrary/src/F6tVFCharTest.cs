@@ -326,9 +326,8 @@ namespace Obsaro.Converter.Library
         private bool HasResults(EFaultType eFaultType, ETimePlot eTimePlot)
         {
             F6tIVFCommonCharData oIVFCommonCharData = null;
-            // When no results are loaded, this returns false. When results exist, the indexer
-            // throws if the fault type has no entry.
-            if (F6tIVFTestResults.Count > 0)
+            // When no results are loaded, or the fault type has no entry, this returns false.
+            if (F6tIVFTestResults.Count > 0 && F6tIVFTestResults.ContainsKey(eFaultType))
             {
                 oIVFCommonCharData = F6tIVFTestResults[eFaultType].TestPoints
                     .Find(p => p.PlotType == eTimePlot);
