@@ -615,7 +615,7 @@ namespace Obsaro.Converter.Library
                 // Only measurements whose TestStatus is above 1 produce a timer result.
                 // GetTestStatus uses the same threshold to decide whether any run is written at
                 // all.
-                if (csPsbMeasData.TestStatus > 1)
+                if (csPsbMeasData.TestStatus > 1 && index < results.Count)
                 {
                     ExpectedValue psExpectedValue;
                     psExpectedValue = F6tHelper.GetExpectedValue(csPsbMeasData.Expected, csPsbMeasData.PlusTolerance, csPsbMeasData.MinusTolerance, this.TestDefinition.ErrorType, true, csPsbMeasData.ResultExpected, timeUnit, this._baseFrequency, csPsbMeasData.ExpectedFormula, csPsbMeasData.PlusToleranceFormula, csPsbMeasData.MinusToleranceFormula);
@@ -735,7 +735,7 @@ namespace Obsaro.Converter.Library
                     // between test definitions read in
                     // WritePSResultOfWithOutDefaultTestDefinition. Power-model playback runs go to
                     // TransSimTest, and all others go to ProtectionSuiteTestBase.
-                    psTestBase = (this.WavesimMainData.TypeOfSim == 2) ? TransSimTest : this.ProtectionSuiteTestBase;
+                    psTestBase = (this.WavesimMainData.TypeOfSim == 2) ? (TransSimTest ?? this.ProtectionSuiteTestBase) : this.ProtectionSuiteTestBase;
                     psTestRun.ToleranceType = TestDefinition.ErrorType;
                     F6tHelper.WriteIntrumentInfo(psTestRun, TestDefinition);
                     this.WriteResult(psTestRun, TestDefinition.TestDefinitionId, testNo);
