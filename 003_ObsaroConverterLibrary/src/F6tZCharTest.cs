@@ -419,11 +419,11 @@ namespace Obsaro.Converter.Library
                     oTestPointZChar.MinAngle.CurrentValue = testPointsData.ZMinAngle;
                     // The user line ends are stored as R and X and converted here to polar form.
                     // For example, R=3 and X=4 give a magnitude of 5 and an angle of Math.Atan2(4,
-                    // 3), about 0.927. Math.Atan2 returns radians, not degrees.
+                    // 3) in degrees, about 53.13. Math.Atan2 returns radians, so it is converted.
                     oTestPointZChar.UserDrawnLine.StartPoint.CurrentValue1 = Math.Sqrt(Math.Pow(testPointsData.RUserLineStart, 2) + Math.Pow(testPointsData.XUserLineStart, 2));
-                    oTestPointZChar.UserDrawnLine.StartPoint.CurrentValue2 = Math.Atan2(testPointsData.XUserLineStart, testPointsData.RUserLineStart);
+                    oTestPointZChar.UserDrawnLine.StartPoint.CurrentValue2 = Math.Atan2(testPointsData.XUserLineStart, testPointsData.RUserLineStart) * 180.0 / Math.PI;
                     oTestPointZChar.UserDrawnLine.EndPoint.CurrentValue1 = Math.Sqrt(Math.Pow(testPointsData.RUserLineEnd, 2) + Math.Pow(testPointsData.XUserLineEnd, 2));
-                    oTestPointZChar.UserDrawnLine.EndPoint.CurrentValue2 = Math.Atan2(testPointsData.XUserLineEnd, testPointsData.RUserLineEnd);
+                    oTestPointZChar.UserDrawnLine.EndPoint.CurrentValue2 = Math.Atan2(testPointsData.XUserLineEnd, testPointsData.RUserLineEnd) * 180.0 / Math.PI;
 
                     // A formula is written only when one is stored, so an empty formula keeps the
                     // numeric value set above.
