@@ -159,9 +159,9 @@ namespace Obsaro.Converter.Library
             // 100 gives 5 A.
             oConstantCurrent.PreferredTestCurrent.CurrentValue = F6tZTestConfigDataList.TestCurrent / TestDefinition.EffectiveCTR;
             oConstantCurrent.PreferredTestCurrent.InvariantFormula = F6tZTestConfigDataList.TestCurrentFormula;
-            // The voltage limit is copied without ratio scaling, unlike the current and voltage
-            // settings around it.
-            oConstantCurrent.MaxAcceptableTestVoltage.CurrentValue = F6tZTestConfigDataList.AcceptableLimit;
+            // The voltage limit is divided by the effective VT ratio, like the other voltage
+            // settings.
+            oConstantCurrent.MaxAcceptableTestVoltage.CurrentValue = F6tZTestConfigDataList.AcceptableLimit / TestDefinition.EffectiveVTR;
             oConstantCurrent.MaxAcceptableTestVoltage.InvariantFormula = F6tZTestConfigDataList.AcceptableLimitFormula;
             return oConstantCurrent;
         }
