@@ -210,10 +210,10 @@ namespace Obsaro.Converter.Library
             TestCurrent = ReadRowDouble(row, 3);
             TestVoltagePhN = ReadRowDouble(row, 3);
             TestVoltagePhPh = ReadRowDouble(row, 4);
-            KsMagnitude =ReadRowDouble(row, 3);
-            KsAngle = ReadRowDouble(row, 4);
-            ZsMagnitude = ReadRowDouble(row, 5);
-            ZsAngle = ReadRowDouble(row, 6);
+            KsMagnitude =ReadRowDouble(row, 5);
+            KsAngle = ReadRowDouble(row, 6);
+            ZsMagnitude = ReadRowDouble(row, 3);
+            ZsAngle = ReadRowDouble(row, 4);
             AcceptableLimit = ReadRowDouble(row, 7);
 
             //Formula
