@@ -409,20 +409,21 @@ namespace Obsaro.Converter.Library {
         /// </summary>
         private void SetSpiralTest()
         {
-            // These values are not reset per fault type. Once any point with PercentageZone -1 has
-            // been seen, bSpiralTest stays true for every fault type that follows.
+            // These values are reset for each fault type, so a spiraled point only marks the fault
+            // type it belongs to.
             bool bSpiralTest = false;
             int iDivisions = 0;
 
             foreach (KeyValuePair<EFaultType, F6tZTimeTestPointDataCollection> kvp in F6tZTimeTestResults)
             {
+                bSpiralTest = false;
+                iDivisions = 0;
                 foreach (F6tZTimeTestPointsData oData in kvp.Value.TestPoints)
                 {
-                    // The division count is reset for each point, so it is only 0 or 1. The
-                    // divisions written are therefore 25 when the count is 0, and round(sqrt(1)) =
-                    // 1 when it is 1. The last point of each fault type decides the value that is
+                    // The division count accumulates the spiraled points of the fault type. The
+                    // divisions written are 25 when the count is 0, and round(sqrt(count))
+                    // otherwise. The last point of each fault type decides the value that is
                     // kept.
-                    iDivisions = 0;
                     // A PercentageZone of exactly -1 marks a point as spiraled.
                     if (oData.PercentageZone == -1d)
                     {
@@ -454,12 +455,11 @@ namespace Obsaro.Converter.Library {
 
                 F6tGraphScaleData data = null;
 
-                // The inner loop does not use eTestFaultType. The IsZTPlane value kept is the one
-                // from the last matching case reached in TestFaultTypes order, and it is written
-                // to every tested fault type.
+                // The switch uses eTestFaultType, so each tested fault type gets the IsZTPlane
+                // value of its own fault family.
                 foreach (EFaultType eFaultType in TestFaultTypes)
                 {
-                    switch (eFaultType)
+                    switch (eTestFaultType)
                     {
                         case EFaultType.AGCompG:
                         case EFaultType.BGCompG:
