@@ -93,10 +93,10 @@ namespace Obsaro.Converter.Library
 
                 //Actions/Conditions
                 ActionConditionLength = ReadRowIntSetZero(row, 1);
-                // Only a length of exactly 201 selects the segmented query. For example, 201 / 200
-                // + 1 = 2 segments. Every other length, including 0 and lengths above 201, uses
+                // A length above 200 selects the segmented query. For example, 201 / 200
+                // + 1 = 2 segments. Every other length, including 0, uses
                 // one segment.
-                if (ActionConditionLength == 201)
+                if (ActionConditionLength > 200)
                 {
                     ActionConditionCount = (ActionConditionLength / 200) + 1;
                 }
@@ -319,8 +319,8 @@ namespace Obsaro.Converter.Library
 
                 //Actions/Conditions
                 ActionConditionLength = ReadRowIntSetZero(row, 1);
-                // A length of 201 gives 201 / 200 + 1 = 2 segments. Every other length gives 1.
-                if (ActionConditionLength == 201)
+                // A length above 200 gives length / 200 + 1 segments, e.g. 201 / 200 + 1 = 2. Every other length gives 1.
+                if (ActionConditionLength > 200)
                 {
                     ActionConditionCount = (ActionConditionLength / 200) + 1;
                 }
