@@ -102,7 +102,7 @@ namespace Obsaro.Converter.Library
 
             // If the notebook enterings exceed the length of the Access memo data type
             // we have to break them up.
-            if ((_originatorNotesLength == 201) || (_userNotesLength == 201))
+            if ((_originatorNotesLength > 200) || (_userNotesLength > 200))
             {
                 _originatorNotesCount = _originatorNotesLength / 200 + 1;
                 _userNotesCount = _userNotesLength / 200 + 1;
@@ -149,7 +149,7 @@ namespace Obsaro.Converter.Library
                     }
                     else
                     {
-                        _sqlStatement = "select * from ProTesT.Notebook where Test_Plan_Id = {0}";
+                        _sqlStatement = "select * from ProTesT.Notebook where Test_Plan_Id = {0} and Test_Id = 0";
                     }
                 }
                 else
