@@ -688,9 +688,8 @@ namespace Obsaro.Converter.Library
         /// </summary>
         public void ReadStateSummaryFromXml(DbResultData dbResultData)
         {
-            // State data is read from "sourceSummary" elements, the same tag that the source
-            // summary reader uses.
-            foreach (XmlElement oNode in dbResultData.XML.GetElementsByTagName("sourceSummary"))
+            // State data is read from "stateSummary" elements.
+            foreach (XmlElement oNode in dbResultData.XML.GetElementsByTagName("stateSummary"))
             {
                 SummaryStateData stateData = new SummaryStateData(oNode);
                 ReadSourceValueSummaryFromXml(stateData, oNode);
