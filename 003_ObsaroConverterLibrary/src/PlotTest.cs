@@ -215,10 +215,10 @@ namespace Obsaro.Converter.Library
 
             if (TestMacro != null)
             {
-                if ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 0))
+                if ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 8))
                 {
-                    // Indices 1 to 13 are read without a length check, so a non-empty array
-                    // shorter than 14 entries throws an IndexOutOfRangeException.
+                    // Indices 0 to 8 are read without a length check, so the array must hold at
+                    // least 9 entries.
                     int actionConditionCount = ExpandedActionConditionArray.Length;
 
                     ActionOffset = ExpandedActionConditionArray[0];
@@ -255,11 +255,14 @@ namespace Obsaro.Converter.Library
                         SenseTransitionValue = ExpandedActionConditionArray[10];
                     }
 
-                    PresetTap = ExpandedActionConditionArray[11];
-                    ActionTap = ExpandedActionConditionArray[12];
+                    if (actionConditionCount > 11)
+                        PresetTap = ExpandedActionConditionArray[11];
+                    if (actionConditionCount > 12)
+                        ActionTap = ExpandedActionConditionArray[12];
 
                     // Fill the graph type
-                    GraphType = ExpandedActionConditionArray[13];
+                    if (actionConditionCount > 13)
+                        GraphType = ExpandedActionConditionArray[13];
 
                     // The test points are read only when more than 60 entries are present. Each
                     // test point takes four entries, and its fourth entry (18, 22, 26 and so on)
@@ -376,9 +379,9 @@ namespace Obsaro.Converter.Library
                 // A non-numeric tap string leaves the current tap value in place, and the clamp
                 // below then catches a zero or negative value.
                 if (_presetTap.IsInvariantNumeric())
-                    test.DifferentialInfo.PresetTap.CurrentValue = Convert.ToDouble(_presetTap);
+                    test.DifferentialInfo.PresetTap.CurrentValue = Convert.ToDouble(_presetTap, System.Globalization.CultureInfo.InvariantCulture);
                 if (_actionTap.IsInvariantNumeric())
-                    test.DifferentialInfo.ActionTap.CurrentValue = Convert.ToDouble(_actionTap);
+                    test.DifferentialInfo.ActionTap.CurrentValue = Convert.ToDouble(_actionTap, System.Globalization.CultureInfo.InvariantCulture);
 
                 // The taps appear as divisors (Ta, Tp) in the plot formulas, so any value of zero
                 // or below is forced to 1. For example, a tap of 0 becomes 1, and Ia/Ta then
