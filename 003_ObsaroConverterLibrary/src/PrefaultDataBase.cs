@@ -597,63 +597,63 @@ namespace Obsaro.Converter.Library
         {
             _source1Name = ReadXmlString(oPrefaultElement, "source1Name");
             _source1Amplitude = ReadXmlString(oPrefaultElement, "source1Amplitude");
-            _source1Phase = ReadXmlString(oPrefaultElement, "source1Phase    ");
+            _source1Phase = ReadXmlString(oPrefaultElement, "source1Phase");
             _source1Frequency = ReadXmlString(oPrefaultElement, "source1Frequency");
 
             _source2Name = ReadXmlString(oPrefaultElement, "source2Name");
             _source2Amplitude = ReadXmlString(oPrefaultElement, "source2Amplitude");
-            _source2Phase = ReadXmlString(oPrefaultElement, "source2Phase    ");
+            _source2Phase = ReadXmlString(oPrefaultElement, "source2Phase");
             _source2Frequency = ReadXmlString(oPrefaultElement, "source2Frequency");
 
             _source3Name = ReadXmlString(oPrefaultElement, "source3Name");
             _source3Amplitude = ReadXmlString(oPrefaultElement, "source3Amplitude");
-            _source3Phase = ReadXmlString(oPrefaultElement, "source3Phase    ");
+            _source3Phase = ReadXmlString(oPrefaultElement, "source3Phase");
             _source3Frequency = ReadXmlString(oPrefaultElement, "source3Frequency");
 
             _source4Name = ReadXmlString(oPrefaultElement, "source4Name");
             _source4Amplitude = ReadXmlString(oPrefaultElement, "source4Amplitude");
-            _source4Phase = ReadXmlString(oPrefaultElement, "source4Phase    ");
+            _source4Phase = ReadXmlString(oPrefaultElement, "source4Phase");
             _source4Frequency = ReadXmlString(oPrefaultElement, "source4Frequency");
 
             _source5Name = ReadXmlString(oPrefaultElement, "source5Name");
             _source5Amplitude = ReadXmlString(oPrefaultElement, "source5Amplitude");
-            _source5Phase = ReadXmlString(oPrefaultElement, "source5Phase    ");
+            _source5Phase = ReadXmlString(oPrefaultElement, "source5Phase");
             _source5Frequency = ReadXmlString(oPrefaultElement, "source5Frequency");
 
             _source6Name = ReadXmlString(oPrefaultElement, "source6Name");
             _source6Amplitude = ReadXmlString(oPrefaultElement, "source6Amplitude");
-            _source6Phase = ReadXmlString(oPrefaultElement, "source6Phase    ");
+            _source6Phase = ReadXmlString(oPrefaultElement, "source6Phase");
             _source6Frequency = ReadXmlString(oPrefaultElement, "source6Frequency");
 
             _source7Name = ReadXmlString(oPrefaultElement, "source7Name");
             _source7Amplitude = ReadXmlString(oPrefaultElement, "source7Amplitude");
-            _source7Phase = ReadXmlString(oPrefaultElement, "source7Phase    ");
+            _source7Phase = ReadXmlString(oPrefaultElement, "source7Phase");
             _source7Frequency = ReadXmlString(oPrefaultElement, "source7Frequency");
 
             _source8Name = ReadXmlString(oPrefaultElement, "source8Name");
             _source8Amplitude = ReadXmlString(oPrefaultElement, "source8Amplitude");
-            _source8Phase = ReadXmlString(oPrefaultElement, "source8Phase    ");
+            _source8Phase = ReadXmlString(oPrefaultElement, "source8Phase");
             _source8Frequency = ReadXmlString(oPrefaultElement, "source8Frequency");
 
 
             _source9Name = ReadXmlString(oPrefaultElement, "source9Name");
             _source9Amplitude = ReadXmlString(oPrefaultElement, "source9Amplitude");
-            _source9Phase = ReadXmlString(oPrefaultElement, "source9Phase    ");
+            _source9Phase = ReadXmlString(oPrefaultElement, "source9Phase");
             _source9Frequency = ReadXmlString(oPrefaultElement, "source9Frequency");
 
             _source10Name = ReadXmlString(oPrefaultElement, "source10Name");
             _source10Amplitude = ReadXmlString(oPrefaultElement, "source10Amplitude");
-            _source10Phase = ReadXmlString(oPrefaultElement, "source10Phase    ");
+            _source10Phase = ReadXmlString(oPrefaultElement, "source10Phase");
             _source10Frequency = ReadXmlString(oPrefaultElement, "source10Frequency");
 
             _source11Name = ReadXmlString(oPrefaultElement, "source11Name");
             _source11Amplitude = ReadXmlString(oPrefaultElement, "source11Amplitude");
-            _source11Phase = ReadXmlString(oPrefaultElement, "source11Phase    ");
+            _source11Phase = ReadXmlString(oPrefaultElement, "source11Phase");
             _source11Frequency = ReadXmlString(oPrefaultElement, "source11Frequency");
 
             _source12Name = ReadXmlString(oPrefaultElement, "source12Name");
             _source12Amplitude = ReadXmlString(oPrefaultElement, "source12Amplitude");
-            _source12Phase = ReadXmlString(oPrefaultElement, "source12Phase    ");
+            _source12Phase = ReadXmlString(oPrefaultElement, "source12Phase");
             _source12Frequency = ReadXmlString(oPrefaultElement, "source12Frequency");
 
             // The battery and DC sources have only name and amplitude entries, matching the row
