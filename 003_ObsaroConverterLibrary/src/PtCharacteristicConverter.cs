@@ -220,8 +220,13 @@ namespace Obsaro.Converter.Library
                         // before the break are saved.
                         oCharacteristics.SerializeCharacteristicLibrary(CharOutputPath);
                     }
-                    // When the version check fails, nothing is converted and no error is set; the
-                    // method simply returns.
+                    else
+                    {
+                        _ErrorException = new Exception("The characteristic database version is not supported.");
+                        workerArgs.Cancel = true;
+                    }
+                    // When the version check fails, nothing is converted; the error is set and the
+                    // worker is cancelled.
                     return;
                 }
                 catch (ObsaroException de)
