@@ -183,15 +183,15 @@ namespace Obsaro.Converter.Library
                 _characteristicCurveLength = ReadRowIntSetZero(row, 13);
                 _filenameLength = ReadRowIntSetZero(row, 14);
             }
-            // Chunked reading is switched on only when at least one reported length equals 201;
+            // Chunked reading is switched on only when at least one reported length exceeds 200;
             // otherwise every field is read as a single column.
-            if (_protectionSettingLabelLength == 201 || _protectionSettingValueLength == 201 ||
-                _protectionSettingCommentsLength == 201 || _calculatedSettingLabel1Length == 201 ||
-                _calculatedSettingValue1Length == 201 || _calculatedSettingComments1Length == 201 ||
-                _calculatedSettingLabel2Length == 201 || _calculatedSettingValue2Length == 201 ||
-                _calculatedSettingComments2Length == 201 || _characteristicTableTypeLength == 201 ||
-                _characteristicTableNameLength == 201 || _characteristicTableMfrLength == 201 ||
-                _characteristicCurveLength == 201 || _filenameLength == 201)
+            if (_protectionSettingLabelLength > 200 || _protectionSettingValueLength > 200 ||
+                _protectionSettingCommentsLength > 200 || _calculatedSettingLabel1Length > 200 ||
+                _calculatedSettingValue1Length > 200 || _calculatedSettingComments1Length > 200 ||
+                _calculatedSettingLabel2Length > 200 || _calculatedSettingValue2Length > 200 ||
+                _calculatedSettingComments2Length > 200 || _characteristicTableTypeLength > 200 ||
+                _characteristicTableNameLength > 200 || _characteristicTableMfrLength > 200 ||
+                _characteristicCurveLength > 200 || _filenameLength > 200)
             {
                 // Each field's chunk count is its length divided by 200, plus one. For example, a
                 // length of 201 gives 2 chunks and a length of 450 gives 3. Once chunking is on,
