@@ -49,14 +49,15 @@ namespace Obsaro.Converter.Library
 
 		public void Initialize()
 		{
-			// Stops at the first voltage source, so only current sources listed before it are
-			// counted, and repeated calls keep adding to the count.
+			// Counts every current source and notes whether any voltage source is present.
+			ContainsVoltage = false;
+			CurrentSourcesCount = 0;
 			foreach (SourcePinNumber sourcePin in SourcePinNumbers)
 			{
 				if (sourcePin.SourceType == 'V')
 				{
 					ContainsVoltage = true;
-					return;
+					continue;
 				}
 
 				CurrentSourcesCount++;
