@@ -443,9 +443,9 @@ namespace Obsaro.Converter.Library
                 _valueLength = ReadRowIntSetZero( row, 2 );
             }
             //NOTE - calc how many 200 character pieces we need to load
-            if ( _valueLength == 201 )
+            if ( _valueLength > 200 )
             {
-                // Only a length of exactly 201 gives more than one piece: 201 / 200 + 1 = 2. Every
+                // Only a length over 200 gives more than one piece, e.g. 201 / 200 + 1 = 2. Every
                 // other length, including 0, uses one piece.
                 _valueCount = ( _valueLength / 200 ) + 1;
             }
@@ -655,9 +655,9 @@ namespace Obsaro.Converter.Library
                 //NOTE - find full length of Freqeuncy
                 _frequencyLength = ReadRowIntSetZero( row, 2 );
                 //NOTE - calc how many 200 character pieces we need to load
-                if ( _frequencyLength == 201 )
+                if ( _frequencyLength > 200 )
                 {
-                    // 201 / 200 + 1 = 2 pieces. Any other length gives 1.
+                    // E.g. 201 / 200 + 1 = 2 pieces. A length of 200 or less gives 1.
                     _frequencyCount = ( _frequencyLength / 200 ) + 1;
                 }
                 else
@@ -920,7 +920,7 @@ namespace Obsaro.Converter.Library
                 _timeConstantLength = ReadRowIntSetZero( row, 3 );
 
                 //NOTE - calc how many 200 character pieces we need to load
-                if ( _filenameLength == 201 || _timeConstantLength == 201 )
+                if ( _filenameLength > 200 || _timeConstantLength > 200 )
                 {
                     _filenameCount = ( _filenameLength / 200 ) + 1;
                     _timeConstantCount = ( _timeConstantLength / 200 ) + 1;
