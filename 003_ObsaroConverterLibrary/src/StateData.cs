@@ -154,7 +154,7 @@ namespace Obsaro.Converter.Library
                     Idx++;
                     if (row[Idx] != DBNull.Value)
                     {
-                        filename = row[Idx].ToString();
+                        filename += row[Idx].ToString();
                     }
                 }
                 _fileName = filename;
@@ -231,7 +231,7 @@ namespace Obsaro.Converter.Library
                 StateId = ReadRowInt(row, 0);
                 FileNameLength = ReadRowIntSetZero(row, 1);
             }
-            if (FileNameLength == 201)
+            if (FileNameLength > 200)
             {
                 FileNameCount = (FileNameLength / 200) + 1;            
             }
