@@ -67,9 +67,9 @@ namespace Obsaro.Converter.Library
 				// A null or missing length reads as 0.
 				this.FileNameLength = this.ReadRowIntSetZero(row,2);
 			}
-			// Only a length of exactly 201 selects the chunked query, and (201/200)+1 = 2 chunks;
+			// A length above 200 selects the chunked query with (length/200)+1 chunks;
 			// every other length uses the single-row query.
-			if (this.FileNameLength ==201)
+			if (this.FileNameLength > 200)
 			{
 				this.FileNameCount = (this.FileNameLength /200)+1;
 			}
