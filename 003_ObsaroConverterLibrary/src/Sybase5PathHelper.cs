@@ -94,10 +94,9 @@ namespace Obsaro.Converter.Library
 
         private static String GetPathEnvironmentVariable()
         {
-            String registrySubkey = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment\";
-            // The machine PATH is read raw, with %VARIABLES% left unexpanded, and then
-            // lower-cased. The value written back is therefore lower case and unexpanded.
-            return ((string)Registry.LocalMachine.OpenSubKey(registrySubkey).GetValue("PATH", "", RegistryValueOptions.DoNotExpandEnvironmentNames)).ToLower();
+            // The process PATH, which already holds the expanded machine and user entries, is read
+            // and then lower-cased. The value written back is therefore lower case.
+            return (Environment.GetEnvironmentVariable("Path") ?? "").ToLower();
         }
 
         private static void SetPathEnvironmentVariable(string sPath)
