@@ -107,9 +107,9 @@ namespace Obsaro.Converter.Library
             {
                 this.TestPlanId = ReadXmlInt(oTesPlanElement, "testPlanId");
                 this.RelayId = ReadXmlInt(oTesPlanElement, "relayId");
-                // The order number is read as an int here, though the row path reads it as a
-                // double, so a fractional order number from XML is not kept.
-                this.OrderNumber = ReadXmlInt(oTesPlanElement, "orderNumber");
+                // The order number is read as a double, as on the row path, so a fractional
+                // order number from XML is kept.
+                this.OrderNumber = ReadXmlDouble(oTesPlanElement, "orderNumber");
                 this.Description = ReadXmlString(oTesPlanElement, "testPlanName");
                 this.TimeStamp = ReadXmlDateTime(oTesPlanElement, "timeStamp");
                 this.Originator = ReadXmlString(oTesPlanElement, "originator");
