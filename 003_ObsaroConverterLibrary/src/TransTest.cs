@@ -432,9 +432,9 @@ namespace Obsaro.Converter.Library
         private EUnits GetUnits(string units)
         {
             EUnits unit = EUnits.Custom;
-            // Matching ignores case, so "MA" and "ma" both map to the same unit; anything unknown
-            // maps to none.
-            switch (units.ToUpper())
+            // Matching ignores case, except that a lowercase "m" before a single unit letter means
+            // milli; anything unknown maps to none.
+            switch (units.Length == 2 && units[0] == 'm' ? "MILLI" + units.Substring(1).ToUpper() : units.ToUpper())
             {
                 case "A":
                     unit = EUnits.A;
