@@ -891,23 +891,23 @@ namespace Obsaro.Converter.Library
                  this._expectedResultLength = this.ReadRowIntSetZero(row, index);
              }
 
-             // Splitting only happens when at least one length is exactly 201. If none is, every
+             // Splitting only happens when at least one length is over 200. If none is, every
              // count below is 1 and the plain select * query is used, whatever the other lengths
              // are.
-             if (this._source1AmplitudeLength == 201 || this._source1PhaseLength == 201 || this._source1FrequencyLength == 201 || 
-                 this._source2AmplitudeLength == 201 || this._source2PhaseLength == 201 || this._source2FrequencyLength == 201 || 
-                 this._source3AmplitudeLength == 201 || this._source3PhaseLength == 201 || this._source3FrequencyLength == 201 || 
-                 this._source4AmplitudeLength == 201 || this._source4PhaseLength == 201 || this._source4FrequencyLength == 201 || 
-                 this._source5AmplitudeLength == 201 || this._source5PhaseLength == 201 || this._source5FrequencyLength == 201 || 
-                 this._source6AmplitudeLength == 201 || this._source6PhaseLength == 201 || this._source6FrequencyLength == 201 || 
-                 this._source7AmplitudeLength == 201 || this._source7PhaseLength == 201 || this._source7FrequencyLength == 201 || 
-                 this._source8AmplitudeLength == 201 || this._source8PhaseLength == 201 || this._source8FrequencyLength == 201 || 
-                 this._source9AmplitudeLength == 201 || this._source9PhaseLength == 201 || this._source9FrequencyLength == 201 || 
-                 this._source10AmplitudeLength == 201 || this._source10PhaseLength == 201 || this._source10FrequencyLength == 201 || 
-                 this._source11AmplitudeLength == 201 || this._source11PhaseLength == 201 || this._source11FrequencyLength == 201 || 
-                 this._source12AmplitudeLength == 201 || this._source12PhaseLength == 201 || this._source12FrequencyLength == 201 || 
-                 this._batteryAmplitudeLength == 201 || this._dcSource1AmplitudeLength == 201 || this._dcSource2AmplitudeLength == 201 || 
-                 this._actionConditionsLength == 201 || this._expectedResultLength == 201)
+             if (this._source1AmplitudeLength > 200 || this._source1PhaseLength > 200 || this._source1FrequencyLength > 200 || 
+                 this._source2AmplitudeLength > 200 || this._source2PhaseLength > 200 || this._source2FrequencyLength > 200 || 
+                 this._source3AmplitudeLength > 200 || this._source3PhaseLength > 200 || this._source3FrequencyLength > 200 || 
+                 this._source4AmplitudeLength > 200 || this._source4PhaseLength > 200 || this._source4FrequencyLength > 200 || 
+                 this._source5AmplitudeLength > 200 || this._source5PhaseLength > 200 || this._source5FrequencyLength > 200 || 
+                 this._source6AmplitudeLength > 200 || this._source6PhaseLength > 200 || this._source6FrequencyLength > 200 || 
+                 this._source7AmplitudeLength > 200 || this._source7PhaseLength > 200 || this._source7FrequencyLength > 200 || 
+                 this._source8AmplitudeLength > 200 || this._source8PhaseLength > 200 || this._source8FrequencyLength > 200 || 
+                 this._source9AmplitudeLength > 200 || this._source9PhaseLength > 200 || this._source9FrequencyLength > 200 || 
+                 this._source10AmplitudeLength > 200 || this._source10PhaseLength > 200 || this._source10FrequencyLength > 200 || 
+                 this._source11AmplitudeLength > 200 || this._source11PhaseLength > 200 || this._source11FrequencyLength > 200 || 
+                 this._source12AmplitudeLength > 200 || this._source12PhaseLength > 200 || this._source12FrequencyLength > 200 || 
+                 this._batteryAmplitudeLength > 200 || this._dcSource1AmplitudeLength > 200 || this._dcSource2AmplitudeLength > 200 || 
+                 this._actionConditionsLength > 200 || this._expectedResultLength > 200)
              {
                  // calculate count of substrings based on number of characters
                  this._source1AmplitudeCount = Convert.ToInt32(this._source1AmplitudeLength / 200) + 1;
@@ -1960,9 +1960,9 @@ namespace Obsaro.Converter.Library
             this._source11Name = this.ReadXmlString(oWsMacroElement, "source11Name");
             this._source11High = this.ReadXmlString(oWsMacroElement, "source11High");
             this._source11Low = this.ReadXmlString(oWsMacroElement, "source11Low");
-            this._source11Amplitude = this.ReadXmlString(oWsMacroElement, "source111mplitude");
-            this._source11Phase = this.ReadXmlString(oWsMacroElement, "source111hase");
-            this._source11Frequency = this.ReadXmlString(oWsMacroElement, "source111requency");
+            this._source11Amplitude = this.ReadXmlString(oWsMacroElement, "source11Amplitude");
+            this._source11Phase = this.ReadXmlString(oWsMacroElement, "source11Phase");
+            this._source11Frequency = this.ReadXmlString(oWsMacroElement, "source11Frequency");
             this._source12Name = this.ReadXmlString(oWsMacroElement, "source12Name");
             this._source12High = this.ReadXmlString(oWsMacroElement, "source12High");
             this._source12Low = this.ReadXmlString(oWsMacroElement, "source12Low");
