@@ -105,9 +105,9 @@ namespace Obsaro.Converter.Library
         _delayLength = ReadRowIntSetZero(row, 2);
         _durationLength = ReadRowIntSetZero(row, 3);
       }
-      // Chunking starts only when one of the lengths is exactly 201; a length of 201 then gives
+      // Chunking starts only when one of the lengths exceeds 200; a length of 201 then gives
       // 201 / 200 + 1 = 2 chunks.
-      if (_delayLength == 201 || _durationLength == 201)
+      if (_delayLength > 200 || _durationLength > 200)
       {
         _delayCount = _delayLength / 200 + 1;
         _durationCount = _durationLength / 200 + 1;
