@@ -375,16 +375,16 @@ namespace Obsaro.Converter.Library
             }
 
             // Every text field is split into as many 200-character pieces as its length needs, but
-            // only when at least one length equals exactly 201. For any other mix of lengths,
-            // every field is read as a single piece. With one field at 201, a field of length 450
+            // only when at least one length is over 200. For any other mix of lengths,
+            // every field is read as a single piece. With one field over 200, a field of length 450
             // gets 450 / 200 + 1 = 3 pieces and a field of length 150 gets 1.
-            if (_preCharNameLabel1Length == 201 || _preCharNameValue1Length == 201 || _preCharNameComments1Length == 201 ||
-                _preCharNameLabel2Length == 201 || _preCharNameValue2Length == 201 || _preCharNameComments2Length == 201 ||
-                _postCharNameLabel1Length == 201 || _postCharNameValue1Length == 201 || _postCharNameComments1Length == 201 ||
-                _postCharNameLabel2Length == 201 || _postCharNameValue2Length == 201 || _postCharNameComments2Length == 201 ||
-                _senseParametersLabelLength == 201 || _senseParametersValueLength == 201 || _senseParametersCommentsLength == 201 ||
-                _userDefinedLabel1Length == 201 || _userDefinedValue1Length == 201 || _userDefinedComments1Length == 201 ||
-                _userDefinedLabel2Length == 201 || _userDefinedValue2Length == 201 || _userDefinedComments2Length == 201 )
+            if (_preCharNameLabel1Length > 200 || _preCharNameValue1Length > 200 || _preCharNameComments1Length > 200 ||
+                _preCharNameLabel2Length > 200 || _preCharNameValue2Length > 200 || _preCharNameComments2Length > 200 ||
+                _postCharNameLabel1Length > 200 || _postCharNameValue1Length > 200 || _postCharNameComments1Length > 200 ||
+                _postCharNameLabel2Length > 200 || _postCharNameValue2Length > 200 || _postCharNameComments2Length > 200 ||
+                _senseParametersLabelLength > 200 || _senseParametersValueLength > 200 || _senseParametersCommentsLength > 200 ||
+                _userDefinedLabel1Length > 200 || _userDefinedValue1Length > 200 || _userDefinedComments1Length > 200 ||
+                _userDefinedLabel2Length > 200 || _userDefinedValue2Length > 200 || _userDefinedComments2Length > 200 )
             {
                 // Integer division plus one gives the piece count for each field. A length of 201
                 // gives 2 and a length of 0 gives 1, so every field always has at least one piece.
