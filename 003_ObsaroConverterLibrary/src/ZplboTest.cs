@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using Obsaro.ProTesT.Common;
 using Obsaro.Util;
@@ -73,9 +74,9 @@ namespace Obsaro.Converter.Library
                     arcTable.ToAngle.Length > 0 && StringHelper.IsInvariantNumeric(arcTable.ToAngle) &&
                     arcTable.DeltaAngle.Length > 0 && StringHelper.IsInvariantNumeric(arcTable.DeltaAngle))
                 {
-                    dFrom = Convert.ToDouble(arcTable.FromAngle);
-                    dTo = Convert.ToDouble(arcTable.ToAngle);
-                    dDelta = Convert.ToDouble(arcTable.DeltaAngle);
+                    dFrom = Convert.ToDouble(arcTable.FromAngle, CultureInfo.InvariantCulture);
+                    dTo = Convert.ToDouble(arcTable.ToAngle, CultureInfo.InvariantCulture);
+                    dDelta = Convert.ToDouble(arcTable.DeltaAngle, CultureInfo.InvariantCulture);
 
                     // A delta within 0.00001 of zero would never advance the loop, so such a range
                     // adds no points and raises no message.
@@ -85,7 +86,7 @@ namespace Obsaro.Converter.Library
                         // Because the step is added repeatedly in floating point, a To that is not
                         // an exact multiple can gain or lose its last point, and From greater than
                         // To with a positive delta adds nothing.
-                        for (double dIndex = dFrom; dIndex <= dTo; dIndex = dIndex + dDelta)
+                        for (double dIndex = dFrom; (dDelta > 0) ? (dIndex <= dTo) : (dIndex >= dTo); dIndex = dIndex + dDelta)
                         {
                             // Points are appended after those of earlier tables, so the order of
                             // the tables fixes the order of the test points and duplicates are
@@ -278,10 +279,9 @@ namespace Obsaro.Converter.Library
             this.ExpectedValueSubList.Clear();
             if (TestMacro != null)
             {
-                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length != 0)
+                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 6)
                 {
-                    // Indices 0 to 6 are read whenever the array is non-empty, so an array shorter
-                    // than seven entries throws here.
+                    // Indices 0 to 6 are read, so the array must hold at least seven entries.
                     OffsetValue = ExpandedActionConditionArray[0];
                     OffsetDuration = ExpandedActionConditionArray[1];
                     _valueLimit = ExpandedActionConditionArray[2];
@@ -466,7 +466,7 @@ namespace Obsaro.Converter.Library
             this.ExpectedValueSubList.Clear();
             if (TestMacro != null)
             {
-                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length != 0)
+                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 4)
                 {
                     // This layout puts delta value, delta time and limit at 2 to 4, so the arc
                     // tables start at 5 and the thresholds are 16, 18, 22 and 23, two less than in
@@ -567,7 +567,7 @@ namespace Obsaro.Converter.Library
             // Phase Comp Angle
             if ((_phaseCompensationAngle.Length > 0) && (StringHelper.IsInvariantNumeric(_phaseCompensationAngle)))
             {
-                oResponseTestRampStepped.ImpedanceInfo.PhaseCompAngle.CurrentValue = Convert.ToDouble(_phaseCompensationAngle);
+                oResponseTestRampStepped.ImpedanceInfo.PhaseCompAngle.CurrentValue = Convert.ToDouble(_phaseCompensationAngle, CultureInfo.InvariantCulture);
             }
         } // end AdditionalActionCondition()
 
@@ -641,7 +641,7 @@ namespace Obsaro.Converter.Library
             this.ExpectedValueSubList.Clear();
             if (TestMacro != null)
             {
-                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length != 0)
+                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 6)
                 {
                     // Here index 2 is the initial value and 6 the limit; the arc tables and later
                     // blocks use the same positions as the Z,AngleIncrease layout.
