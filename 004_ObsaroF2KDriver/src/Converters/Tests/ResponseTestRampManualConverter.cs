@@ -54,9 +54,9 @@ namespace Obsaro.F2K.Driver.Converters.Tests
             f2KTest.AddPrefaultState().LoadPrefaultStateFrom(f6Test);
             f2KTest.AddResetState().LoadResetStateFrom(f6Test);
 
-            // This is set here from the macro name, so it replaces the true value that the action
+            // This is set here from the macro name, and it keeps the true value that the action
             // state loader writes when a frequency test uses an offset.
-            f2KTest.IsFrequencyVaryingTest = Constants.FrequencyMacros.Contains(f6Test.ParentTest.ProtestMacro.ToString());
+            f2KTest.IsFrequencyVaryingTest = f2KTest.IsFrequencyVaryingTest || Constants.FrequencyMacros.Contains(f6Test.ParentTest.ProtestMacro.ToString());
             // Reads every state, so it must stay after all five states are added. A state added
             // later would be left out of the common base frequency.
             f2KTest.CommonBaseFrequency = HarmonicsHelper.CalculateFrequencyAndHarmonics(f2KTest.AllSourcesAcrossStates, f2KTest.IsFrequencyVaryingTest);
@@ -227,7 +227,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                             break;
                         case F2K.Driver.Enumerations.EActionType.Frequency:
                             // This reaches the owning test through the source's parent chain.
-                            // Convert later replaces this value with the macro-based flag.
+                            // Convert later keeps this value when applying the macro-based flag.
                             f2KSource.Parent.Parent.IsFrequencyVaryingTest = true;
                             f2KSource.Offset.Frequency = f6Test.OffsetValue.ToF2KFrequency();
                             break;
