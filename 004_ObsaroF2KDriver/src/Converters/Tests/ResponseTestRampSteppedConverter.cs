@@ -51,9 +51,9 @@ namespace Obsaro.F2K.Driver.Converters.Tests
             ResponseTestBaseConverter.LoadExtendedStateFrom(test.AddExtendedState(), f6Test.ParentTest);
             ResponseTestSearchBaseConverter.LoadResetStateFrom(test.AddResetState(), f6Test);
 
-            // This is set before the action states are processed, and a frequency action changes
-            // it to true later on. CommonBaseFrequency then depends on the final flag.
-            test.IsFrequencyVaryingTest = Constants.FrequencyMacros.Contains(f6Test.ParentTest.ProtestMacro.ToString());
+            // A frequency action may already have set this to true while the action states were
+            // processed, so the macro-based flag is combined with it. CommonBaseFrequency then depends on the final flag.
+            test.IsFrequencyVaryingTest |= Constants.FrequencyMacros.Contains(f6Test.ParentTest.ProtestMacro.ToString());
             test.CommonBaseFrequency = HarmonicsHelper.CalculateFrequencyAndHarmonics(test.AllSourcesAcrossStates, test.IsFrequencyVaryingTest);
 
             return test;
@@ -269,10 +269,9 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
         private static double Round(double value)
         {
-            // This rounds half away from zero and then applies Math.Round to the shifted value.
-            // For example, 4.0 becomes 4.5 and Math.Round (banker's rounding) gives 4, while 3.0
-            // becomes 3.5 and gives 4.
-            return Math.Round(value >= 0 ? value + 0.5 : value - 0.5);
+            // This rounds to the nearest integer, with halves rounded away from zero.
+            // For example, 3.33 gives 3 and 3.5 gives 4.
+            return Math.Round(value, MidpointRounding.AwayFromZero);
         }
 
         private static void LoadPickupRampInfo(this F2K.Source s, bool isCurrentSource, Formula amplitudeOffset, Formula limit, double tap, Formula delta2, FormulaHolderTime secondStepDuration)
