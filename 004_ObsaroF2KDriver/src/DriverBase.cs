@@ -754,7 +754,8 @@ namespace Obsaro.F2K.Driver
             finally
             {
                 // Disconnect Event
-                f6Test.HandleCreepActionEvent -= CurrentCreepState.HandleCreepAction;
+                if (CurrentCreepState != null)
+                    f6Test.HandleCreepActionEvent -= CurrentCreepState.HandleCreepAction;
                 Cleanup(test);
                 // A point and state of -1 are sent with Done on every exit path of the manual
                 // test.
