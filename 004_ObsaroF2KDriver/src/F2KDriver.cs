@@ -127,9 +127,14 @@ namespace Obsaro.F2K.Driver
         /// <value>The configuration of the instrument.</value>
         public string Configuration
         {
-            // Uses the field directly, so it throws if no configuration has been retrieved yet.
+            // Uses the field directly, so it returns an empty string if no configuration has been retrieved yet.
             get
             {
+                if (_currentConfiguration == null)
+                {
+                    return string.Empty;
+                }
+
                 StringBuilder oResult = new StringBuilder();
                 foreach (var instrument in _currentConfiguration.Instruments)
                 {
