@@ -95,8 +95,13 @@ namespace Obsaro.F2K.Driver.Helpers
 
 
             // Passes factor as the starting divisor and gets back the factor actually used. A
-            // result of -1 is not rejected here.
+            // result of -1 is rejected when there are AC action frequencies.
             int rvalue = CalculateBaseFrequency(frequencies.Distinct().ToArray(), out factor, factor);
+
+            if (rvalue == -1 && frequencies.Count > 0)
+            {
+                throw new Exception("Unable to calculate a valid base frequency.");
+            }
 
 
             foreach (Source source in sources)
