@@ -67,7 +67,21 @@ set;
 
         [DebuggerNonUserCode()]
         internal override string OutputToString() {
-            return string.Empty+this.NumberOfTestsLoaded.ToString("X").PadLeft(4, '0')+this.LoadedTests.ToString()+"";
+            return string.Empty+this.NumberOfTestsLoaded.ToString("X").PadLeft(4, '0')+this.LoadedTestsToString()+"";
+        }
+
+        private string LoadedTestsToString() {
+            string result = string.Empty;
+            if (this.LoadedTests != null) {
+                foreach (LoadedTest loadedTest in this.LoadedTests) {
+                    result += loadedTest.TransientTestId
+                        + loadedTest.SampleCount.ToString("X").PadLeft(8, '0')
+                        + loadedTest.SampleRate.ToString("X").PadLeft(8, '0')
+                        + loadedTest.SourcingStartSample.ToString("X").PadLeft(8, '0')
+                        + loadedTest.SourcingEndSample.ToString("X").PadLeft(8, '0');
+                }
+            }
+            return result;
         }
     }
 }
