@@ -1249,7 +1249,7 @@ namespace Obsaro.F2K.Driver.Messages
 		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
 		protected override string ParametersToString()
 		{
-			return string.Empty + WaveformType.ToString("X").PadLeft(4, '0') + StartCoefficient.ToString("X").PadLeft(8, '0') + NumberOfCoefficients.ToString("X").PadLeft(4, '0') + Coefficients.ToString();
+			return string.Empty + WaveformType.ToString("X").PadLeft(4, '0') + StartCoefficient.ToString("X").PadLeft(8, '0') + NumberOfCoefficients.ToString("X").PadLeft(4, '0') + (Coefficients == null ? string.Empty : string.Concat(Array.ConvertAll(Coefficients, c => c.ToString("X").PadLeft(4, '0'))));
 		}
 
 		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
