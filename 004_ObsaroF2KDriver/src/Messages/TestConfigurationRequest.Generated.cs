@@ -71,7 +71,23 @@ set;
 
         [DebuggerNonUserCode()]
         internal override string OutputToString() {
-            return string.Empty+this.NumberOfBoxes.ToString("X").PadLeft(4, '0')+this.BoxInformation.ToString()+"";
+            return string.Empty+this.NumberOfBoxes.ToString("X").PadLeft(4, '0')+this.BoxInformationToString()+"";
+        }
+
+        private string BoxInformationToString() {
+            string result = string.Empty;
+            foreach (BoxConfigurationInformation box in this.BoxInformation) {
+                result += box.DeviceNumber.ToString("X").PadLeft(4, '0')
+                    + box.RevisionNumber.ToString("X").PadLeft(4, '0')
+                    + box.Options.ToString("X").PadLeft(4, '0')
+                    + box.Source1WaveformType.ToString("X").PadLeft(4, '0')
+                    + box.Source2WaveformType.ToString("X").PadLeft(4, '0')
+                    + box.Source1WaveformChecksum.ToString("X").PadLeft(8, '0')
+                    + box.Source2WaveformChecksum.ToString("X").PadLeft(8, '0')
+                    + box.NumberOfLogicalNames.ToString("X").PadLeft(4, '0')
+                    + box.LogicalNames.ToString();
+            }
+            return result;
         }
     }
 }
