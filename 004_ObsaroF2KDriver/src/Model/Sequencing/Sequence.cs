@@ -327,11 +327,16 @@ namespace Obsaro.F2K.Driver.Model.Sequencing
                     }
 
                     Packet currentPacket = Packets.Dequeue();
-                    // Empty packets are skipped. If every remaining packet is empty, Dequeue
-                    // throws on an empty queue.
-                    while (currentPacket.Count == 0)
+                    // Empty packets are skipped. If every remaining packet is empty, the run
+                    // ends.
+                    while (currentPacket.Count == 0 && Packets.Count > 0)
                     {
                         currentPacket = Packets.Dequeue();
+                    }
+
+                    if (currentPacket.Count == 0)
+                    {
+                        break;
                     }
 
                     SendPacket(f2k, currentPacket);
@@ -366,6 +371,7 @@ namespace Obsaro.F2K.Driver.Model.Sequencing
                         {
                             currentPacket.TimeToWaitForOutput = 10000;
                             list = ReceiveOutput(f2k, currentPacket);
+                            StopIfCancelled();
 
                             if (currentPacket.PacketOutputHandler != null)
                             {
