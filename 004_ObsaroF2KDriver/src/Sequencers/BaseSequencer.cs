@@ -186,7 +186,7 @@ namespace Obsaro.F2K.Driver.Sequencers
         protected Sequence BuildPrefaultState(Test test, bool powerIsEnabled, bool setFrequency = true, bool setHarmonic = false, bool setSourcesEnabledBeforePowerOn = true)
         {
             var prefaultState = test.GetPrefaultState();
-            var actionState = test.GetActionState();
+            var actionState = test.GetActionState() ?? test.GetFirstState();
             if (prefaultState == null || prefaultState.Duration <= 0) return null;
             var result = new Sequence();
             result.StartNewPacket("Entering prefault", prefaultState.Duration + 2000);
