@@ -168,6 +168,7 @@ namespace Obsaro.F2K.Driver.Sequencers
 			var aLocalMessage = new Message<Abort>(ELogicalNames.SmartSource);
 			aLocalMessage.Data.AbortType = EAbortTypes.SystemOutputOffAndFlushQueue;
 			aLocalMessage.Data.Condition = EAbortConditions.IfSense;
+			result.AddMessage(aLocalMessage);
 
 			result.AddCompleteRequest(ELogicalNames.SmartSource);
 
