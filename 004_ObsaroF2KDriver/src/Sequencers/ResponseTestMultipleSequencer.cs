@@ -317,8 +317,8 @@ namespace Obsaro.F2K.Driver.Sequencers {
 				}
 
 				foreach (Source a in action.Sources) {
-					if ((!test.IsFrequencyVaryingTest || !((a.Action.Type == Source.ESourceAction.Amplitude) || (a.Action.Type == Source.ESourceAction.SystemMultiplier))) && (!a.IsDirectCurrent)) {
-						// Phase.Value throws if an AC source has no phase setting.
+					if ((!test.IsFrequencyVaryingTest || !((a.Action.Type == Source.ESourceAction.Amplitude) || (a.Action.Type == Source.ESourceAction.SystemMultiplier))) && (!a.IsDirectCurrent) && a.Settings.Phase != null) {
+						// AC sources without a phase setting are skipped.
 						var setPhase = new Message<SetPhase>(a.Name) { Data = { Phase = a.Settings.Phase.Value } };
 						sequence.AddMessage(setPhase);
 					}
