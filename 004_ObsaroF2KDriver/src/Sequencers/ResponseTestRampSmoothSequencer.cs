@@ -142,12 +142,11 @@ namespace Obsaro.F2K.Driver.Sequencers
                     if (test.IsFrequencyVaryingTest)
                     {
                         // Only sources that act or act as a multiplier are set; the value is
-                        // divided by the harmonic of the primary source, not by that of each
-                        // action source.
+                        // divided by the harmonic of each action source.
                         if (actionSource.Action.Type == Source.ESourceAction.Action || actionSource.Action.Type == Source.ESourceAction.ActionMultiplier)
                         {
                             var frequencySetMessage = new Message<SetFrequency32>(actionSource.Name);
-                            frequencySetMessage.Data.Frequency = actionSource.Ramp.AmplitudeOffset / source.Settings.Harmonic;
+                            frequencySetMessage.Data.Frequency = actionSource.Ramp.AmplitudeOffset / actionSource.Settings.Harmonic;
 
                             result.AddMessage(frequencySetMessage);
                         }
