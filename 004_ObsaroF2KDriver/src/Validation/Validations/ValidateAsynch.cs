@@ -38,7 +38,7 @@ namespace Obsaro.F2K.Driver.Validation.Validations
             Source primarySource = test.GetActionState().GetPrimarySource();
 
             // Get the phase setting of the primary.
-            var phase = test.GetOffsetState().Sources.FirstOrDefault(x => x.Name == primarySource.Name).Settings.Phase ?? 0;
+            var phase = test.GetOffsetState().Sources.FirstOrDefault(x => x.Name == primarySource.Name)?.Settings.Phase ?? 0;
 
             // Phase / 60 must evenly divide by 10 to be valid.
             if ((phase % 600) != 0)
