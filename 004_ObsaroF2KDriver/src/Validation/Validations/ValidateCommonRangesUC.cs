@@ -59,8 +59,8 @@ namespace Obsaro.F2K.Driver.Validation.Validations
             if (!Macro.StartsWith("TIME") && Macro != "TOCPLT" && Macro != "TOVPLT" && Macro != "TRANS")
             {
                 // With a reference frequency of 50, this gives (int)(32767 / 0.0005) * 1000 =
-                // 65534000000; the product is computed in int arithmetic before it is compared.
-                var maxMilliseconds = (int)(32767.0 / (test.ReferenceFrequency / 100000.0)) * 1000;
+                // 65534000000; the product is computed in long arithmetic before it is compared.
+                var maxMilliseconds = (long)(32767.0 / (test.ReferenceFrequency / 100000.0)) * 1000;
                 if (test.States.Where(state => state.OffsetDuration > maxMilliseconds).Any())
                 {
                     result.AddError(EValidationMessages.VMSG000_19_CommonRangeError);
