@@ -38,10 +38,10 @@ namespace Obsaro.F2K.Driver.Validation.Validations {
                     // nor extended count. Example: frequencies 60, 60, 50 for one source give two
                     // distinct values, which is an error.
                     if (test.States
-                        .Where(state => state.Duration == -1
-                                     || (state.Duration > 0
-                                         && !state.IsOffsetState
-                                         && !state.IsExtendedState))
+                        .Where(state => (state.Duration == -1
+                                         || state.Duration > 0)
+                                     && !state.IsOffsetState
+                                     && !state.IsExtendedState)
                         .SelectMany(state => state.Sources,
                                     (state, s) => new { state, s })
                         .Where(a => a.s.Name == source)
