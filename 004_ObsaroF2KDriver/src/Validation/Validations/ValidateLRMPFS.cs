@@ -35,10 +35,11 @@ namespace Obsaro.F2K.Driver.Validation.Validations
                 var time = ((test.Source as GenericResponseTest).ResponseTest as ResponseTestRampStepped).DeltaTime.ToMilliseconds();
 
                 // Determine the frequency.
-                double frequency = Round(1d / (time / 1000d));
+                double rawFrequency = 1d / (time / 1000d);
+                double frequency = Round(rawFrequency);
 
                 // Frequency must be integer.
-                if (((frequency - Math.Truncate(frequency)) >= .05) || frequency == 1.0)
+                if ((Math.Abs(rawFrequency - frequency) >= .05) || frequency == 1.0)
                 {
                     oResult.Messages.Add(new ValidationError(EValidationMessages.LRMPFreqInvalid));
                 }
@@ -49,12 +50,12 @@ namespace Obsaro.F2K.Driver.Validation.Validations
 
 
         /// <summary>
-        /// Rounds half away from zero by shifting 0.5 before Math.Round, so the result is always a
+        /// Rounds half away from zero, so the result is always a
         /// whole number.
         /// </summary>
         private static double Round(double value)
         {
-            return Math.Round(value >= 0d ? value + 0.5 : value - 0.5);
+            return Math.Round(value, MidpointRounding.AwayFromZero);
         }
     }
 }
