@@ -28,7 +28,7 @@ namespace Obsaro.F2K.Driver.Validation.Validations
 				var rampSteped = ((test.Source as GenericResponseTest)?.ResponseTest as ResponseTestRampStepped)?.DeltaTime;
 				var deltaTimeInMs = rampSteped?.ToMilliseconds() ?? 0;
 				// Step time is turned into steps per second. A 0 ms step gives infinity, and 250
-				// ms gives 1/0.25 = 4, which Round lifts to 5.
+				// ms gives 1/0.25 = 4, which Round keeps at 4.
 				double frequencyStep = Round(1 / (deltaTimeInMs / 1000.0));				
                 
                 // Round always returns a whole number, so the fractional test never fires. In
@@ -42,11 +42,11 @@ namespace Obsaro.F2K.Driver.Validation.Validations
             }
 
             /// <summary>
-            /// Adds half away from zero before rounding to even, so 4.0 becomes 5, not 4.
+            /// Rounds to the nearest whole number with halves away from zero, so 4.5 becomes 5, not 4.
             /// </summary>
             private static double Round(double value)
             {
-                return Math.Round(value >= 0 ? value + 0.5 : value - 0.5);
+                return Math.Round(value, MidpointRounding.AwayFromZero);
             }
 
         }
