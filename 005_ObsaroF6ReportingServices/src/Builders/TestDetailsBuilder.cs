@@ -184,13 +184,14 @@ namespace Obsaro.F6.Reporting.Services.Builders
       {
          if (!e.DataSourceNames.Contains(sDataSourceName))
             return;
-         // When there are no notes for this id, no data source is added at all, unlike the
-         // worksheet case.
+         // When there are no notes for this id, an empty list is added, as in the worksheet case.
          if (m_oReportData.NotesInfos.ContainsKey(iId))
          {
             List<NotesPage> cNotesPages = NotesInfo.GetNotesPages(m_oReportData.NotesInfos[iId]);
             BasicAddDataSourceIfNeeded(e.DataSources, sDataSourceName, cNotesPages, bIsNeeded);
          }
+         else
+            BasicAddDataSourceIfNeeded(e.DataSources, sDataSourceName, new List<NotesPage>(), bIsNeeded);
       }
 
       private void AddTestNotesDataSourceIfNeeded(SubreportProcessingEventArgs e, string sDataSourceName, IEnumerable oSource, bool bIsNeeded, int iId)
