@@ -411,15 +411,12 @@ namespace Obsaro.F6.Reporting.Services.Converters
         }
 
         /// <summary>
-        /// The percentage is scaled by the time-units factor, just as time values are.
+        /// The percentage is shown as stored; it is not scaled by the time-units factor.
         /// </summary>
         internal static string PercentStringFromValue(double dValue)
         {
-            UnitsConverter<EDisplayUnitsTime> timeUnitsConverter = TimeUnitsConverter.Instance;
-            EDisplayUnitsTime eDisplayUnitsTime = TestPlanBase.SessionF6Preferences.UnitsTime;
             string sUnits = "%";
-            double dMultiplier = timeUnitsConverter.UnitsFactor(eDisplayUnitsTime);
-            return string.Format("{0:0.0##} {1}", dValue * dMultiplier, sUnits);
+            return string.Format("{0:0.0##} {1}", dValue, sUnits);
         }
 
         /// <summary>
