@@ -55,6 +55,7 @@ namespace Obsaro.F6.Reporting.Services
                     .Where(c => c.test != null)
                     .SelectMany(c => c.test.Sources, (c, s) => new { c, s })
                     .Select(c => new { c, prefault = c.s.GetInfo(c.c.test) })
+                    .Where(c => c.c.s != null && c.prefault != null)
                     .Select(c => new { c, amp = c.prefault.PrefaultInfo.Amplitude.ReportValue(3) })
                     .Select(c => new { c, freq = c.c.prefault.PrefaultInfo.Frequency.ReportValue(3) })
                     .Select(c => new { c, phase = c.c.c.prefault.PrefaultInfo.Phase.ReportValue(3) })
@@ -70,9 +71,7 @@ namespace Obsaro.F6.Reporting.Services
                         Type = "PREFAULT",
                         Duration = TimeString(c.c.c.c.c.c.test.PrefaultDuration.CurrentValue)
                     }).ToList();
-                // The prefault values are read before the null filter, so a source whose GetInfo
-                // returns null throws here rather than being skipped, and the reset rows are lost
-                // as well.
+                // Sources whose GetInfo returns null are skipped before the prefault values are read.
                 result.AddTestSettings(prefaultSettings);
 
                 //Resets
@@ -81,6 +80,7 @@ namespace Obsaro.F6.Reporting.Services
                     .Where(c => c.test != null)
                     .SelectMany(c => c.test.Sources, (c, s) => new { c, s })
                     .Select(c => new { c, reset = c.s.GetInfo(c.c.test) })
+                    .Where(c => c.c.s != null && c.reset != null)
                     .Select(c => new { c, amp = c.reset.ResetInfo.Amplitude.ReportValue(3) })
                     .Select(c => new { c, freq = c.c.reset.ResetInfo.Frequency.ReportValue(3) })
                     .Select(c => new { c, phase = c.c.c.reset.ResetInfo.Phase.ReportValue(3) })
