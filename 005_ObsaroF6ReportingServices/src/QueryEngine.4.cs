@@ -23,7 +23,7 @@ namespace Obsaro.F6.Reporting.Services
 
 			// testResultId++ runs as ToList enumerates, so each data-entry item takes the next id
 			// in order.
-			results = (from item in dataEntryTests
+			results.AddRange(from item in dataEntryTests
 					let mr = item.TestRun
 					from singleResult in mr.TestPointResults
 					let index = mr.TestPointResults.IndexOf(singleResult)
@@ -31,11 +31,11 @@ namespace Obsaro.F6.Reporting.Services
 					where (primary != null)
 					from detail in primary.ResultItems
 					let tr = ConvertToTestResult.Convert(primary, item.Test, testResultId++, mr, 0, item.TestId, index, detail, 0)
-					select tr).ToList();
+					select tr);
 
 			// This call assigns results through out, so the rows below are built from the list it
 			// returns.
-			AddTestResults<StepTestBase>(out results, identifiedTests, testResultId);
+			testResultId = AddTestResults<StepTestBase>(out results, identifiedTests, testResultId);
 
 			List<DataEntryResult> dataEntryResult = (from r in
 								 (from r in results
