@@ -15,7 +15,6 @@ namespace Obsaro.F6.Reporting.Services
             {
                 return testResultId;
             }
-            int tri = testResultId;
             // Only selections matching a transient-playback test whose run yields test conditions
             // are kept. A selection with no run index makes Value throw.
             var trr =
@@ -43,7 +42,7 @@ namespace Obsaro.F6.Reporting.Services
                 from singleResult in tr.TimerResults
                 select Converters.ConvertToTestResult.
                 Convert(singleResult, item.TransientPlayback, testResultId++, item.Run, item.RunIndex + 1, item.IdentifiedTest.Id, -1));
-            return tri;
+            return testResultId;
         }
     }
 }
