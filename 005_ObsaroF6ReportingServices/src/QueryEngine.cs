@@ -118,6 +118,8 @@ namespace Obsaro.F6.Reporting.Services
 			ReportParameters oParms = oReportData.Parameters;
 			Trace.Indent();
 			Obsaro.F6.Model.Relay oModelRelay = RelayIOHelper.OpenRelayFile(source.Filename, false, true);
+			try
+			{
 			RelayDescriptor oDescriptor = oModelRelay.IOHelper.RelayDescriptor;
 			
 			Obsaro.F6.Model.ProtectionSuiteTestPlan oPsTestPlan = IOHelper.LoadFirstTestPlanFromFile(oModelRelay);
@@ -125,8 +127,7 @@ namespace Obsaro.F6.Reporting.Services
 			int iRelayId = GetRelayId(ixRelay);
 			Obsaro.F6.Reporting.Services.Data.Relay oRelay = AddRelayData(iRelayId, oDescriptor, oModelRelay, oReportData);
 			// A file without a test plan still adds its relay, notes, worksheet and settings, but
-			// returns before status is set, Trace.Unindent runs, the package is closed or progress
-			// is reported.
+			// returns before status is set or progress is reported.
 			if (oPsTestPlan == null)
 			{
 				return;
@@ -145,8 +146,12 @@ namespace Obsaro.F6.Reporting.Services
 			// empty plans have been removed.
 			oRelay.Status = GetMostSevereStatus(oRelay.TestPlans);
 			oReportData.RelayDatas[iRelayId].HeaderInfo[0].RelayStatus = oRelay.Status.ReportValue();
-			Trace.Unindent();
-			oModelRelay.IOHelper.ClosePackage();
+			}
+			finally
+			{
+				Trace.Unindent();
+				oModelRelay.IOHelper.ClosePackage();
+			}
 			ReportProgressDialog.ReportProgress(EReportProgress.Completed);
 			
 		}
