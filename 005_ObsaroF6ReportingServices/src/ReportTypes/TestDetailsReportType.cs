@@ -44,7 +44,7 @@ namespace Obsaro.F6.Reporting.Services.ReportTypes
                 @"Reports\TestDetails_Relay_Worksheet.rdlc",
                 @"Reports\TestDetails_TestDetails_AuxTimers.rdlc",
                 @"Reports\TestDetails_TestDetails_DataEntrySteps.rdlc",
-                @"Reports\TestDetails_TestDetails_ExternalTest.rldc",
+                @"Reports\TestDetails_TestDetails_ExternalTest.rdlc",
                 @"Reports\TestDetails_TestDetails_Header.rdlc",
                 @"Reports\TestDetails_TestDetails_Historic.rdlc",
                 @"Reports\TestDetails_TestDetails_Notes.rdlc",
