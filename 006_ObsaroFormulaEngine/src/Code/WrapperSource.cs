@@ -327,7 +327,7 @@ namespace Obsaro.FormulaEngine.Code
             }
             else
             {
-                return "End Function";
+                return this.GetMethod().ReturnType == typeof(void) ? "End Sub" : "End Function";
             }
 
         }
@@ -345,19 +345,34 @@ namespace Obsaro.FormulaEngine.Code
                 }
                 else
                 {
-                    // Type.ToString gives the CLR name, so generic types come out as for example
-                    // System.Collections.Generic.List`1[System.Int32], which is not valid source.
-                    result = string.Format(method, mi.ReturnType.ToString(),
+                    // The return type is written as a C# type name so generic types are valid source.
+                    result = string.Format(method, GetCSharpTypeName(mi.ReturnType),
                         this.m_oTargetMethodNameString, GetParameters(mi.GetParameters()));
                 }
             }
             else
             {
-                // VB always uses Function; a void target yields "As System.Void".
-                result = string.Format("Public Function {0} ( {1} ) As {2} ",
-                    m_oTargetMethodNameString, GetParameters(mi.GetParameters()), mi.ReturnType.ToString());
+                // VB uses Sub for a void target and Function otherwise.
+                if (mi.ReturnType == typeof(void))
+                {
+                    result = string.Format("Public Sub {0} ( {1} ) ",
+                        m_oTargetMethodNameString, GetParameters(mi.GetParameters()));
+                }
+                else
+                {
+                    result = string.Format("Public Function {0} ( {1} ) As {2} ",
+                        m_oTargetMethodNameString, GetParameters(mi.GetParameters()), mi.ReturnType.ToString());
+                }
             }
             return result;
+        }
+
+        private static string GetCSharpTypeName(Type type)
+        {
+            using (Microsoft.CSharp.CSharpCodeProvider provider = new Microsoft.CSharp.CSharpCodeProvider())
+            {
+                return provider.GetTypeOutput(new System.CodeDom.CodeTypeReference(type));
+            }
         }
 
         private string GetParameters(ParameterInfo[] parameters)
