@@ -57,7 +57,7 @@ namespace Obsaro.FormulaEngine
 
             // Adds the rule that the first character must not be a digit, so "2x" fails here even
             // though IsValidSymbol accepts it.
-            return (!IsDigit(sTest[0]));
+            return (sTest.Length > 0 && !IsDigit(sTest[0]));
         }
 
         private static bool IsDigit(char c)
