@@ -104,10 +104,11 @@ namespace Obsaro.FormulaEngine
                 string sTemp = string.Empty;
                 for (int i = 0; i < s.Length; i++)
                 {
-                    // Splits arguments on the list separator, except inside a quoted string.
+                    // Splits arguments on the list separator, except inside a quoted string or
+                    // inside nested parentheses.
                     if (s[i] == FormatHelper.ListSeparator)
                     {
-                        if (!bRare)//#parameter separator
+                        if (!bRare && iOpen <= 1)//#parameter separator
                         {
                             ls.Add(sTemp.Trim());
                             sTemp = string.Empty;
