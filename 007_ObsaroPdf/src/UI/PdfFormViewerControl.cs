@@ -279,8 +279,9 @@ namespace Obsaro.Pdf.UI
 
         private void tsHighlightFields_Click(object sender, EventArgs e)
         {
+            bool bHighlight = tsbHighlightFields.Checked;
             m_oPdfPageView.WorkMode = UserInteractiveWorkMode.PanAndScan;
-            HighlightFormFields = tsbHighlightFields.Checked;
+            HighlightFormFields = bHighlight;
         }
 
         private void pageView_WorkModeChanged(object sender, EventArgs e)
@@ -293,6 +294,10 @@ namespace Obsaro.Pdf.UI
             HighlightFormFields = !HighlightFormFields;
             tsbPanAndScan.Checked = m_oPdfPageView.WorkMode == UserInteractiveWorkMode.PanAndScan;
             tsbEditFormFields.Checked = m_oPdfPageView.WorkMode == UserInteractiveWorkMode.Edit;
+            if (m_oPdfPageView.WorkMode != UserInteractiveWorkMode.AddTextBoxField)
+            {
+                m_bIsAddingTextboxAsLabel = false;
+            }
             // Text box and label share the AddTextBoxField mode, so the label flag decides which
             // of the two buttons shows as checked.
             tsbFieldTextBox.Checked = m_oPdfPageView.WorkMode == UserInteractiveWorkMode.AddTextBoxField && !m_bIsAddingTextboxAsLabel;
@@ -374,20 +379,21 @@ namespace Obsaro.Pdf.UI
 
         void m_oPdfPageView_FieldEndEdit(object sender, FieldEditEventArgs e)
         {
-            // A change is detected only when the value before editing was not null.
-            if (m_oFieldPrevValue != null && !e.Field.Value.Equals(m_oFieldPrevValue))
+            bool bPrevNeedsSave = NeedsSave;
+            // A change is detected when the value differs from the value before editing.
+            if (!Equals(e.Field.Value, m_oFieldPrevValue))
             {
                 NeedsSave = true;
             }
             // During a run a changed value is validated and then rated. A value that fails
-            // validation clears NeedsSave after the message is shown.
+            // validation restores NeedsSave to its state before this edit after the message is shown.
             if (PdfStep.TestRunning && NeedsSave)
             {
                 // Validate the input as a decimal
                 if (!PdfStep.ValidateTextBoxField(e.Field))
                 {
                     MessageBox.Show(LocalizedStrings.SR.PdfMessage_enter_a_number);
-                    NeedsSave = false;
+                    NeedsSave = bPrevNeedsSave;
                 }
                 else
                 {
