@@ -288,7 +288,7 @@ namespace Obsaro.Pdf.UI.shared
                                     {
                                         this.gridRuntime.SetCellValue(ixRow, RPFE, oResultItem.Rating.ToString());
                                     }
-                                    this.gridRuntime.SetCellReadOnly(ixRow, RPFE, true);
+                                    this.gridRuntime.SetCellReadOnly(ixRow, RPFE, !m_bTestRunning);
                                     break;
                                 }
                             default:
