@@ -94,6 +94,7 @@ namespace Obsaro.Reporting.Services.Data
 			#endregion
 
 			#region Report Source Class...
+			[Serializable]
 			public class ReportSource
 			{
 				public ReportSource(string filename, string planTitle, ReportSourceType fileType)
@@ -244,12 +245,14 @@ namespace Obsaro.Reporting.Services.Data
 		public class ReportFilter
 		{
 			#region Test Selection Class...
+			[Serializable]
 			public class SelectedTest
 			{
 				public string Filename { get; set; }                
 				public Guid TestId { get; set; }
 				public object RelayId { get; set; }
 			}
+			[Serializable]
 			public class TestSelection
 			{
 				internal TestSelection()
