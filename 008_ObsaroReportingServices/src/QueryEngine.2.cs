@@ -36,7 +36,7 @@ namespace Obsaro.Reporting.Services
             int testId = relayId + 1000 * testplanOffset;
             var tests = plan.Tests.Select(t => new { tst = t, sst = t as F6.Model.TwStateSimulationTest })
                 .Select(c => new { c, id = testId++ })
-                .Where(c => c.c.tst != null)
+                .Where(c => c.c.sst != null)
                 .Select(c => new { StateSimulationTest = c.c.sst, Test = Converters.ConvertToTest.Convert(c.c.sst, c.id, testPlanId) }).ToList();
             var testresults = tests.Select(t => t.Test);
             result.Tests.AddRange(testresults);
@@ -49,8 +49,10 @@ namespace Obsaro.Reporting.Services
             // The counter sits after the Where, so only kept timers receive a number. ToList runs
             // this once, so the numbers stay fixed.
             var testResults = tests.Select(tt => new { tt, sst = tt.StateSimulationTest })
+                .Where(c => c.sst != null)
                 .SelectMany(c => ((F6.Model.TestBase)c.sst).Timers, (c, timer) => new { c, timer })
                 .Select(c => new { c, stimer = c.timer as F6.Model.TWStateSimulationTimer })
+                .Where(c => c.stimer != null)
                 .Select(c => new { c, r = ((F6.Model.TwTimerBase)c.stimer).Result })
                 .Select(c => new { c, ActualMs = c.r.ActualValue / 1000L })
                 .Select(c => new { c, ExpectedMs = ((F6.Model.TwTimerBase)c.c.c.stimer).ExpectedTime / 1000L })
