@@ -32,8 +32,8 @@ namespace Obsaro.Reporting.Services
             // them. GroupId counts from 1 in list order, while GroupLabel uses the group's own Id.
             var groupsWithIndex = plan.Relay.SettingsGroups_OBS
                 .Select(g => new { g, groupId = groupId++ })
-                .SelectMany(c => c.g.Values, (c, v) => new { c, v })
-                .Select(c => new { c, index = c.c.g.Values.IndexOf(c.v) })
+                .SelectMany(c => c.g.Values.Select((v, i) => new { v, i }), (c, vi) => new { c, v = vi.v, i = vi.i })
+                .Select(c => new { c, index = c.i })
                 .Select(c => new
                 {
                     Id = testRelaySettingId++,
