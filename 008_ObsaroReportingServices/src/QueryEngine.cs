@@ -179,6 +179,10 @@ namespace Obsaro.Reporting.Services
             TraceHelper.TraceIf((plan == null),
                 "ReportBuilder.BuildNercFerc",
                 "Loading of ProtectionSuiteTestPlan failed.");
+            if (plan == null)
+            {
+                throw new InvalidDataException("Unable to load test plan from PSX file: " + source.Filename);
+            }
 
             TraceHelper.TraceIf((plan.Relay == null),
                 "ReportBuilder.BuildNercFerc",
@@ -320,12 +324,12 @@ namespace Obsaro.Reporting.Services
                           let pt = tt.PlaybackTest
                           from timer in pt.Timers
                           let ptimer = timer as PlaybackTimer
+                          where pt != null && ptimer != null && ptimer.Result != null
                           let r = ptimer.Result
                           let actual = r.ActualValue / 1000L
                           let expected = ptimer.ExpectedTime / 1000L
                           let negativeTolerance = ptimer.GetNegativeTolerancePercentage()
                           let positiveTolerance = ptimer.GetPositiveTolerancePercentage()
-                          where pt != null && ptimer != null
                           select new { SingleResult = r, TestResultId = testResultId++, TestId = tt.Test.Id, TimeStamp = DateTime.Now, Actual = actual, Expected = expected, NegativeDeviationAllowed = negativeTolerance, PostiveDeviationAllowed = positiveTolerance }).ToList();
 
             List<TestResult> testResults = timers.Select(r => ConvertToTestResult.Convert(r.SingleResult, r.TestResultId, r.TestId, r.TimeStamp, null, null, null, r.Actual, r.Expected, r.NegativeDeviationAllowed, r.PostiveDeviationAllowed )).ToList();
