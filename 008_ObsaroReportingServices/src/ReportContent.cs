@@ -7,12 +7,13 @@ namespace Obsaro.Reporting.Services
         protected T Parent;
 
         /// <summary>
-        /// Registers itself with the parent on construction and starts included; displayName is not
-        /// stored by either constructor.
+        /// Registers itself with the parent on construction and starts included; displayName is
+        /// stored by both constructors.
         /// </summary>
         public ReportContent(T parent, string parameterName, string displayName)
         {
             ParameterName = parameterName;
+            DisplayName = displayName;
             Parent = parent;
             Parent.Add(this);
             IsIncluded = true;
@@ -23,6 +24,7 @@ namespace Obsaro.Reporting.Services
         /// </summary>
         public ReportContent(T parent, string displayName)
         {
+            DisplayName = displayName;
             Parent = parent;
             Parent.Add(this);
             IsIncluded = true;
