@@ -64,8 +64,9 @@ namespace Obsaro.Reporting.Services
         {
             // A non-top-level item is hidden when its category's "Include" + Category entry is
             // excluded, and this recurses up the chain. A missing category entry gives null here
-            // and the recursive call will fail on it.
-            if ((oItem.Category != "TopLevel") && !IncludeContent(this["Include" + oItem.Category]))
+            // and places no restriction on the item.
+            ReportContent oCategory = this["Include" + oItem.Category];
+            if ((oItem.Category != "TopLevel") && oCategory != null && !IncludeContent(oCategory))
                 return false;
 
 
