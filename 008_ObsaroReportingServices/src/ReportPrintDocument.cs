@@ -122,7 +122,7 @@ namespace Obsaro.Reporting.Services
       // Each new stream request closes the previous page before another is added.
       if (m_cPages.PageCount > 0)
       {
-        m_cPages.Close(m_cPages.PageCount);
+        m_cPages.Close(m_cPages.PageCount - 1);
       }
 
       return m_cPages.Add();
