@@ -136,7 +136,7 @@ namespace Obsaro.Reporting.Services
                             if (eOutput == EReportOutput.Preview)
                             {
                                 // ReportParameters and its OwnerForm must be set, or this throws
-                                // and the catch below discards the error.
+                                // and the error reaches the caller.
                                 this.PreviewPdfDocument(stream, this.ReportParameters.Style.TitleText, this.ReportParameters.OwnerForm);
                             }
                             else
@@ -157,11 +157,12 @@ namespace Obsaro.Reporting.Services
             }
             catch (System.Exception)
             {
+                throw;
             }
             finally
             {
-                // Runs on success, failure and every output. Exceptions are caught above and never
-                // reach the caller.
+                // Runs on success, failure and every output. Exceptions are passed on to the
+                // caller.
                 Clear();
             }
         }
