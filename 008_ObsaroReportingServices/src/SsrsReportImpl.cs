@@ -252,6 +252,11 @@ namespace Obsaro.Reporting.Services
             }
             catch (Exception)
             {
+                if (m_oStream != null)
+                {
+                    m_oStream.Close();
+                    m_oStream = null;
+                }
                 // Failures are shown to the user and do not reach Build.
                 MessageBox.Show("Error generating file.");
             }
