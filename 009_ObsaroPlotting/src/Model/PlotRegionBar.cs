@@ -104,8 +104,8 @@ namespace Obsaro.Plotting.Model
                 // Each signal's range is widened here by 2.5% on each side, and the overall range
                 // is widened again after the loop. A max of 100 becomes 102.5 per signal, then
                 // about 105.06 overall.
-                double dfInfoYMin = info.PlotDataMin * 0.975; // * 0.975 Check comments in SignalInfoAnalogXY plot in RAWToPlotData.
-                double dfInfoYMax = info.PlotDataMax * 1.025;
+                double dfInfoYMin = info.PlotDataMin - Math.Abs( info.PlotDataMin ) * 0.025; // * 0.975 Check comments in SignalInfoAnalogXY plot in RAWToPlotData.
+                double dfInfoYMax = info.PlotDataMax + Math.Abs( info.PlotDataMax ) * 0.025;
 
                 if( AutoScaleVisibleSignals && !info.TraceVisible )
                     continue;
@@ -115,11 +115,13 @@ namespace Obsaro.Plotting.Model
                 {
                     // A separate axis left at Double.MaxValue or Double.MinValue counts as unset,
                     // so the first signal replaces the sentinel.
+                    double dfAxisMax = infoAxis.Max;
                     if( infoAxis.Min == Double.MaxValue || dfInfoYMin < infoAxis.Min )
                         infoAxis.Min = dfInfoYMin;
 
-                    if ( infoAxis.Max == Double.MinValue || dfInfoYMax > infoAxis.Max )
-                        infoAxis.Span = dfInfoYMax - infoAxis.Min;
+                    if ( dfAxisMax == Double.MinValue || dfInfoYMax > dfAxisMax )
+                        dfAxisMax = dfInfoYMax;
+                    infoAxis.Span = dfAxisMax - infoAxis.Min;
                 }
                 else
                 {
@@ -138,7 +140,7 @@ namespace Obsaro.Plotting.Model
             }
             else
             {
-                dfYMax *= 1.025;
+                dfYMax += Math.Abs( dfYMax ) * 0.025;
             }
 
             //Corrects for min
@@ -148,7 +150,7 @@ namespace Obsaro.Plotting.Model
             }
             else
             {
-                dfYMin *= 0.975;
+                dfYMin -= Math.Abs( dfYMin ) * 0.025;
             }
 
             // With additional axes each signal scaled its own axis above, so the main axis is left
