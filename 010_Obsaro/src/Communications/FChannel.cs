@@ -89,6 +89,7 @@ namespace Obsaro.Communications
             _ReadTimeOutTimer = new System.Timers.Timer();
             _ReadTimeOutTimer.Interval = ReadTimeOutTime + iExtraTimeout;
             _ReadTimeOutTimer.Elapsed += new ElapsedEventHandler(OnTimeOut);
+            _ReadTimeOutTimer.Start();
         } // StartReadTimeOutTimer()
 
         /// <summary>
