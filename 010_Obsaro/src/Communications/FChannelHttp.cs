@@ -134,7 +134,10 @@ namespace Obsaro.Communications
                 {
                     int nCountRead = m_oTcp.Client.Receive(m_oBuf);
                     if (nCountRead == 0)
+                    {
+                        aRetBuf = null;
                         break;
+                    }
 
                     Array.Copy(m_oBuf, 0, aRetBuf, nIndex, nCountRead);
 
@@ -144,6 +147,7 @@ namespace Obsaro.Communications
             catch (Exception e)
             {
                 string s = e.Message;
+                aRetBuf = null;
             }
 
             if (aRetBuf == null)
