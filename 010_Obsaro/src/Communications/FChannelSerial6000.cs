@@ -94,7 +94,7 @@ namespace Obsaro.Communications
             try
             {
                 aBytes = ReadSerialMessage(iExtraTimeout);
-                foreach (byte b in aBytes)
+                foreach (byte b in aBytes ?? new byte[0])
                 {
                     _ChecksumResponseByte -= b;
                 }
@@ -104,7 +104,7 @@ namespace Obsaro.Communications
                 StopReadTimeOutTimer();
             }
 
-            LogReceivedData(aBytes);
+            LogReceivedData(aBytes ?? new byte[0]);
             return aBytes;
         } // Read()
 
