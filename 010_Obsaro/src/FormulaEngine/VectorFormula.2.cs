@@ -322,9 +322,8 @@ namespace Obsaro.FormulaEngine
 
         public double NewValue2
         {
-            // In polar mode this is in radians, while the value stored by the angle holder is in
-            // degrees.
-            get { return m_eSaveFormulaMode == EVectorMode.Cartesian ? Y : ThetaRad; }
+            // In polar mode this is in degrees, matching the value stored by the angle holder.
+            get { return m_eSaveFormulaMode == EVectorMode.Cartesian ? Y : ThetaDeg; }
         }
 
         public void SetContext(FormulaContext oContext)
