@@ -281,8 +281,8 @@ namespace Obsaro.FormulaEngine
             get
             {
                 // New values are reported in the mode saved by Backup so they pair up with
-                // OldValue1 and OldValue2; the polar angle comes back in radians, while the saved
-                // value is in degrees.
+                // OldValue1 and OldValue2; the polar angle comes back in degrees, like the saved
+                // value.
                 if (m_eSaveFormulaMode == EVectorMode.Cartesian)
                 {
                     return X;
@@ -303,9 +303,13 @@ namespace Obsaro.FormulaEngine
                 {
                     return Y;
                 }
+                else if (m_eFormulaMode == EVectorMode.Polar)
+                {
+                    return m_oFormulaHolder2.CurrentValue;
+                }
                 else
                 {
-                    return Theta;
+                    return Theta * 180.0 / Math.PI;
                 }
             }
         }
