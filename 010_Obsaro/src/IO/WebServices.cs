@@ -234,8 +234,9 @@ namespace Obsaro.IO
                 if (oSelectedTag != null)
                     oSelectedNode = SelectedNodeWithTag(oSelectedTag, oTree.Root);
                 // Falls back to the first top-level node when the old choice is no longer listed;
-                // an empty array makes Nodes[0] throw.
-                oTree.SelectedNode = oSelectedNode == null ? oTree.Nodes[0] : oSelectedNode;
+                // an empty array leaves nothing selected.
+                if (oSelectedNode != null || oTree.Nodes.Count > 0)
+                    oTree.SelectedNode = oSelectedNode == null ? oTree.Nodes[0] : oSelectedNode;
                 return true;
             }
             return false;
