@@ -67,7 +67,7 @@ namespace Obsaro.Infrastructure
             // With no logger name this returns false and leaves sLogLevel unchanged.
             if (oLogger != null)
             {
-                sLogLevel = oLogger.Level.ToString();
+                sLogLevel = oLogger.EffectiveLevel.ToString();
                 return true;
             }
 
