@@ -58,6 +58,7 @@ namespace Obsaro.Infrastructure
         copyLength = rawData.Length;
       }
       IntPtr buffer = Marshal.AllocHGlobal(rawsize);
+      Marshal.Copy(new byte[rawsize], 0, buffer, rawsize);
       Marshal.Copy(rawData, 0, buffer, copyLength);
       // PtrToStructure builds a new object from the buffer, so the buffer can be freed straight
       // after.
