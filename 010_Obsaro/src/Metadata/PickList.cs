@@ -40,7 +40,7 @@ namespace Obsaro.Metadata
             picklist.m_cList = new List<PicklistItem>();
             foreach (PicklistItem item in this.m_cList)
             {
-                picklist.Items.Add((PicklistItem) item.Clone());
+                picklist.m_cList.Add((PicklistItem) item.Clone());
             }
             return picklist;
         }
