@@ -1124,7 +1124,7 @@ namespace Obsaro.UI.Grid
 		private string GetCurrentCellCutCopyText()
 		{
 			GridCurrentCell oCurrentCell = CurrentCell;
-			if (oCurrentCell != null)
+			if (oCurrentCell != null && oCurrentCell.Renderer != null)
 			{
 				GridCellRendererBase oRenderer = oCurrentCell.Renderer;
 				if (oRenderer.Control is GridOriginalTextBoxControl)
