@@ -168,7 +168,7 @@ namespace Obsaro.UI.Grid
 
                 // _format is only built in OnInitialize when cell info exists, e.g. "{0:F2}" for
                 // two decimal places, so 3.14159 is shown as "3.14".
-                this.TextBoxText = string.Format(_format, v);
+                this.TextBoxText = _format != null ? string.Format(_format, v) : v.ToString();
             }
         }
 
@@ -203,9 +203,9 @@ namespace Obsaro.UI.Grid
             try
             {
                 v = double.Parse(s);
-                // The range check uses minimum and maximum directly, regardless of the
-                // hasMinimum/hasMaximum flags. Without cell info both are 0, so only 0 would pass.
-                if (v < minimum || v > maximum)
+                // The range check applies minimum and maximum only when the matching
+                // hasMinimum/hasMaximum flag is set.
+                if ((hasMinimum && v < minimum) || (hasMaximum && v > maximum))
                     save = false;
             }
             catch
@@ -222,9 +222,10 @@ namespace Obsaro.UI.Grid
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
-            // Only digits and '.' reach the text box. The minus sign and culture-specific decimal
-            // separators are blocked, while control keys such as backspace are marked handled too.
-            if (!Char.IsDigit(e.KeyChar) && e.KeyChar != '.')
+            // Only digits, '.', control keys and, when negative values are allowed, the minus sign
+            // reach the text box. Culture-specific decimal separators are blocked.
+            if (!Char.IsControl(e.KeyChar) && !Char.IsDigit(e.KeyChar) && e.KeyChar != '.'
+                && !(e.KeyChar == '-' && (!hasMinimum || minimum < 0)))
                 e.Handled = true;
         }
 
