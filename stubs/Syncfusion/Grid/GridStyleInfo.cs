@@ -399,6 +399,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		/// <summary>The cell's own font settings (created when first asked for, so that it can be changed in place).</summary>
 		public GridFontInfo Font { get { return Sub<GridFontInfo>("Font"); } set { Set("Font", value); } }
+		/// <summary>The font the cell is drawn with, resolved through its base style chain.</summary>
+		public Font GdipFont { get { return ResolveFont(Control.DefaultFont); } }
 		public GridBordersInfo Borders { get { return Sub<GridBordersInfo>("Borders"); } }
 		public GridMarginsInfo TextMargins { get { return Sub<GridMarginsInfo>("TextMargins"); } }
 		public GridMarginsInfo BorderMargins { get { return Sub<GridMarginsInfo>("BorderMargins"); } set { Set("BorderMargins", value); } }

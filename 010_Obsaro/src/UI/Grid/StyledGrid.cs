@@ -93,6 +93,7 @@ namespace Obsaro.UI.Grid
 
     private List<GridRangeInfo> m_cRowGroupSelections;
     private List<int> m_cSelectedRows = new List<int>();
+    private Font m_oDropDownFont; // font last assigned to a combo drop-down list
     #endregion
 
     public StyledGrid() : base() {
@@ -1599,7 +1600,15 @@ namespace Obsaro.UI.Grid
             oLB.DropDownRows = DropDownRowCount;
           }
           // The list font is one point larger than the cell font, for readability.
-          oLB.Font = new Font( oLB.Font.FontFamily, oLB.Font.Size + 1 );
+          Font oCellFont = this [ CurrentCell.RowIndex, CurrentCell.ColIndex ].GdipFont;
+          Font oOldFont = oLB.Font;
+          if ( !oOldFont.FontFamily.Equals( oCellFont.FontFamily ) || oOldFont.Size != oCellFont.Size + 1 ) {
+            oLB.Font = new Font( oCellFont.FontFamily, oCellFont.Size + 1 );
+            if ( oOldFont == m_oDropDownFont ) {
+              oOldFont.Dispose();
+            }
+            m_oDropDownFont = oLB.Font;
+          }
         }
       }
     }
@@ -1736,7 +1745,7 @@ namespace Obsaro.UI.Grid
         case EGridBaseStyle.TableBanner:
           return "TableBanner";
         case EGridBaseStyle.ColumnHeader:
-          return "ColumnHeader";
+          return "Column Header";
         case EGridBaseStyle.ColumnHeader2:
           return "ColumnHeader2";
         case EGridBaseStyle.ColumnHeader2Selected:
@@ -1750,7 +1759,7 @@ namespace Obsaro.UI.Grid
         case EGridBaseStyle.HeaderSortable:
           return "HeaderSortable";
         case EGridBaseStyle.ColumnHeaderSortable:
-          return "ColumnHeaderSortable";
+          return "Column Header Sortable";
         case EGridBaseStyle.ColumnHeader2Sortable:
           return "ColumnHeader2Sortable";
         case EGridBaseStyle.ColumnHeader3Sortable:
@@ -2098,7 +2107,7 @@ namespace Obsaro.UI.Grid
 
         oGBS = new GridBaseStyle();
         oGBS.Name = "RowHeaderFooter";
-        oGBS.StyleInfo.BaseStyle = "RowHeader";
+        oGBS.StyleInfo.BaseStyle = "Row Header";
         oGBS.StyleInfo.Font.Bold = true;
         oGBS.StyleInfo.Font.Size = 8.0f;
         oGBS.StyleInfo.HorizontalAlignment = GridHorizontalAlignment.Center;
