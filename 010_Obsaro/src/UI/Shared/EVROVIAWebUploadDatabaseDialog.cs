@@ -93,7 +93,8 @@ namespace Obsaro.UI.Shared
     private void btnOK_Click(object sender, EventArgs e)
     {
       DialogResult = DialogResult.OK;
-      m_oHelper.SelectedUploadDB = treeDatabases.SelectedNode.Tag;
+      if (treeDatabases.SelectedNode != null)
+        m_oHelper.SelectedUploadDB = treeDatabases.SelectedNode.Tag;
       this.Hide();
     }
 
