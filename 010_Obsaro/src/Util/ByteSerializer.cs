@@ -273,7 +273,7 @@ namespace Obsaro.Util
 			}
 			else if (o is Enum)
 			{
-				short val = (short) (int) o;
+				short val = (short) Convert.ToInt64(o);
 				ByteSerialize(null, val);
 				Type type = o.GetType();
 				LogSerialize("{0} ({1}): {2} ({3})", sName, type.Name, Enum.GetName(type, o), val);
