@@ -64,7 +64,7 @@ namespace Obsaro.Util
                 }
                 string sKey = iKeyCompare <= 0 ? sKey1 : sKey2;
                 // Only enter the diff into the list if it's an add or delete, or values are not the same.
-                if(0 != iKeyCompare || !Value1.Equals(Value2))
+                if(0 != iKeyCompare || !object.Equals(Value1, Value2))
                 {
                     m_cDiffs.Add(new CollectionDifference<T>(sKey, iKeyCompare > 0, Value1, iKeyCompare < 0, Value2));
                 }
