@@ -157,10 +157,13 @@ namespace Obsaro.Util
       GridRangeInfo oRangeExt = oRange.ExpandRange(1, 1, oGrid.RowCount, oGrid.ColCount);
       for (int row = oRangeExt.Top; row <= oRangeExt.Bottom; row++)
       {
-        for (int col = oRangeExt.Left; col < oRangeExt.Right; col++)
+        for (int col = oRangeExt.Left; col <= oRangeExt.Right; col++)
         {
           if (oGrid[row, col].IsEmpty)
+          {
+            oMemStream.Append(',');
             continue;
+          }
           String sText = oGrid[row, col].Text;
           if (sText.Contains(","))
           {
@@ -216,7 +219,7 @@ namespace Obsaro.Util
         }
         else if (oDataObject.GetDataPresent(DataFormats.Text))
         {
-          string[] aCols = oDataObject.GetData(DataFormats.Text).ToString().Split('\n');
+          string[] aCols = oDataObject.GetData(DataFormats.Text).ToString().TrimEnd('\r', '\n').Split('\n');
           icRows = aCols.Length;
           icCols = aCols[0].Split('\t').Length;
           return true;
