@@ -19,7 +19,8 @@ namespace Obsaro.Util
       IconHelper.Win32.SHGetFileInfo(sExtension, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), IconHelper.Win32.SHGFI_ICON | IconHelper.Win32.SHGFI_SMALLICON | IconHelper.Win32.SHGFI_FILEATTR);
 
       // Return icon
-      Icon icon = Icon.FromHandle(shinfo.hIcon);
+      Icon icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+      IconHelper.Win32.DestroyIcon(shinfo.hIcon);
 
       return icon;
     }
@@ -40,6 +41,9 @@ namespace Obsaro.Util
 
       [DllImport("shell32.dll", EntryPoint = "SHGetFileInfo")]
       public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref IconHelper.SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
+
+      [DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+      public static extern bool DestroyIcon(IntPtr hIcon);
     }
 
     public struct SHFILEINFO
