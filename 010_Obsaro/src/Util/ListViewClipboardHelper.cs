@@ -82,7 +82,7 @@ namespace Obsaro.Util
         if (oCollection[ixCol].DisplayIndex == iDisplayIndex &&
           oCollection[ixCol].Width > 0)
         {
-          return oRow[ixCol].Text;
+          return ixCol < oRow.Count ? oRow[ixCol].Text : string.Empty;
         }
       }
       return sIsHiddenColumn;
