@@ -15,9 +15,9 @@ namespace Obsaro.Util
 
       public int GetMaxPageNumber()
       {
-         // Zero-based last page index. Total 25 with page size 10 gives 2; total 20 also gives 2.
+         // Zero-based last page index. Total 25 with page size 10 gives 2; total 20 gives 1.
          // A PageSize of 0 throws DivideByZeroException.
-         return decimal.ToInt32(Math.Floor(TotalSize / (decimal)PageSize));
+         return decimal.ToInt32(Math.Floor(Math.Max(TotalSize - 1, 0) / (decimal)PageSize));
       }
 
       public int GetPageStart(int pageNumber)
