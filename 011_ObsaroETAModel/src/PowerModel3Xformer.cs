@@ -184,7 +184,7 @@ namespace Obsaro.ETAModel
             get { return m_oXnTV; }
             set { m_oXnTV.CopyFrom(value); }
         }
-        private FormulaHolder<double> m_oXnTV = new FormulaHolder<double>("RnTV", "");
+        private FormulaHolder<double> m_oXnTV = new FormulaHolder<double>("XnTV", "");
 
         /// <summary>
         /// Copies every value into the engine structure one to one, taking bus numbers from cx.
