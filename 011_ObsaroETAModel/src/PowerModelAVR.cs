@@ -46,11 +46,11 @@ namespace Obsaro.ETAModel
         public int AVRNo { get; set; }
 
         /// <summary>
-        /// These holders are serialized as XML attributes, while the governor's are elements; a
+        /// These holders are serialized as XML elements, as the governor's are; a
         /// saved file depends on which form each class uses, so changing it breaks reading existing
         /// files.
         /// </summary>
-        [XmlAttribute("amplifier-gain")]
+        [XmlElement("amplifier-gain")]
         public FormulaHolder<double> Ka
         {
             get { return m_oKa; }
@@ -59,98 +59,98 @@ namespace Obsaro.ETAModel
             set { m_oKa.CopyFrom(value); }
         }
 
-        [XmlAttribute("amplifier-time-constant")]
+        [XmlElement("amplifier-time-constant")]
         public FormulaHolder<double> Ta
         {
             get { return m_oTa; }
             set { m_oTa.CopyFrom(value); }
         }
 
-        [XmlAttribute("exciter-gain")]
+        [XmlElement("exciter-gain")]
         public FormulaHolder<double> Ke
         {
             get { return m_oKe; }
             set { m_oKe.CopyFrom(value); }
         }
 
-        [XmlAttribute("exciter-time-constant")]
+        [XmlElement("exciter-time-constant")]
         public FormulaHolder<double> Te
         {
             get { return m_oTe; }
             set { m_oTe.CopyFrom(value); }
         }
 
-        [XmlAttribute("gain-of-rate-feedback")]
+        [XmlElement("gain-of-rate-feedback")]
         public FormulaHolder<double> Kf
         {
             get { return m_oKf; }
             set { m_oKf.CopyFrom(value); }
         }
 
-        [XmlAttribute("feedback-time-constant")]
+        [XmlElement("feedback-time-constant")]
         public FormulaHolder<double> Tf
         {
             get { return m_oTf; }
             set { m_oTf.CopyFrom(value); }
         }
 
-        [XmlAttribute("transducer-time-constant")]
+        [XmlElement("transducer-time-constant")]
         public FormulaHolder<double> Trec
         {
             get { return m_oTrec; }
             set { m_oTrec.CopyFrom(value); }
         }
 
-        [XmlAttribute("max-amplifier-output")]
+        [XmlElement("max-amplifier-output")]
         public FormulaHolder<double> Vrmax
         {
             get { return m_oVrmax; }
             set { m_oVrmax.CopyFrom(value); }
         }
 
-        [XmlAttribute("min-amplifier-output")]
+        [XmlElement("min-amplifier-output")]
         public FormulaHolder<double> Vrmin
         {
             get { return m_oVrmin; }
             set { m_oVrmin.CopyFrom(value); }
         }
 
-        [XmlAttribute("min-field-voltage")]
+        [XmlElement("min-field-voltage")]
         public FormulaHolder<double> Efdmin
         {
             get { return m_oEfdmin; }
             set { m_oEfdmin.CopyFrom(value); }
         }
 
-        [XmlAttribute("max-field-voltage")]
+        [XmlElement("max-field-voltage")]
         public FormulaHolder<double> Efdmax
         {
             get { return m_oEfdmax; }
             set { m_oEfdmax.CopyFrom(value); }
         }
 
-        [XmlAttribute("Efd-1")]
+        [XmlElement("Efd-1")]
         public FormulaHolder<double> Efd1
         {
             get { return m_oEfd1; }
             set { m_oEfd1.CopyFrom(value); }
         }
 
-        [XmlAttribute("S-Efd-1")]
+        [XmlElement("S-Efd-1")]
         public FormulaHolder<double> SEfd1
         {
             get { return m_oSEfd1; }
             set { m_oSEfd1.CopyFrom(value); }
         }
 
-        [XmlAttribute("Efd-2")]
+        [XmlElement("Efd-2")]
         public FormulaHolder<double> Efd2
         {
             get { return m_oEfd2; }
             set { m_oEfd2.CopyFrom(value); }
         }
 
-        [XmlAttribute("S-Efd-2")]
+        [XmlElement("S-Efd-2")]
         public FormulaHolder<double> SEfd2
         {
             get { return m_oSEfd2; }
