@@ -14,17 +14,17 @@ namespace Obsaro.ETAModel
         private FormulaHolderTime m_oPreFaultTime = new FormulaHolderTime("PreFaultTime", EDisplayUnitsTime.Seconds);
         private FormulaHolderTime m_oFaultDuration = new FormulaHolderTime("FaultDuration", EDisplayUnitsTime.Seconds);
         /// <summary>
-        /// The name strings passed to these holders do not all match their field names; for example
-        /// the neutral-ground holder is registered as "FaultResPhaseNeutral", and the
-        /// inception-angle holder as "TolerancePhaseCOpening". Any lookup by holder name finds the
-        /// field listed here, not the one the name suggests.
+        /// The name strings passed to these holders match their field names; for example
+        /// the neutral-ground holder is registered as "FaultResNeutralGround", and the
+        /// inception-angle holder as "FaultInceptionAngle". Any lookup by holder name finds the
+        /// field the name suggests.
         /// </summary>
-        private FormulaHolder<double> m_oFaultResNeutralGround = new FormulaHolder<double>("FaultResPhaseNeutral", "".SRInterfaces(SR.EUnits_Ohms));
-        private FormulaHolder<double> m_oFaultResPhaseNeutral = new FormulaHolder<double>("FaultResNeutralGround", "".SRInterfaces(SR.EUnits_Ohms));
-        private FormulaHolder<double> m_oTolerancePhaseAOpening = new FormulaHolder<double>("FaultInceptionAngle", "".SRInterfaces(SR.EUnits_Ohms));
-        private FormulaHolder<double> m_oTolerancePhaseBOpening = new FormulaHolder<double>("TolerancePhaseAOpening", "".SRInterfaces(SR.EUnits_Cycles));
-        private FormulaHolder<double> m_oTolerancePhaseCOpening = new FormulaHolder<double>("TolerancePhaseBOpening", "".SRInterfaces(SR.EUnits_Cycles));
-        private FormulaHolder<double> m_oFaultInceptionAngle = new FormulaHolder<double>("TolerancePhaseCOpening", "".SRInterfaces(SR.EUnits_Degrees));
+        private FormulaHolder<double> m_oFaultResNeutralGround = new FormulaHolder<double>("FaultResNeutralGround", "".SRInterfaces(SR.EUnits_Ohms));
+        private FormulaHolder<double> m_oFaultResPhaseNeutral = new FormulaHolder<double>("FaultResPhaseNeutral", "".SRInterfaces(SR.EUnits_Ohms));
+        private FormulaHolder<double> m_oTolerancePhaseAOpening = new FormulaHolder<double>("TolerancePhaseAOpening", "".SRInterfaces(SR.EUnits_Cycles));
+        private FormulaHolder<double> m_oTolerancePhaseBOpening = new FormulaHolder<double>("TolerancePhaseBOpening", "".SRInterfaces(SR.EUnits_Cycles));
+        private FormulaHolder<double> m_oTolerancePhaseCOpening = new FormulaHolder<double>("TolerancePhaseCOpening", "".SRInterfaces(SR.EUnits_Cycles));
+        private FormulaHolder<double> m_oFaultInceptionAngle = new FormulaHolder<double>("FaultInceptionAngle", "".SRInterfaces(SR.EUnits_Degrees));
 
         [XmlAttribute("label")]
         public string Label
