@@ -68,10 +68,10 @@ namespace Obsaro.ETAModel
 
         private FormulaHolder<double> m_oBaseMVA = new FormulaHolder<double>("BaseMVA", "");
         /// <summary>
-        /// Unlike the other holders this one is built with no name or formula, so it cannot be
+        /// Like the other holders this one is built with a name, so it can be
         /// referenced by name from other formulas.
         /// </summary>
-        private FormulaHolder<double> m_oFrequency = new FormulaHolder<double>();
+        private FormulaHolder<double> m_oFrequency = new FormulaHolder<double>("Frequency", "");
         private FormulaHolderTime m_oMaxSimTime = new FormulaHolderTime("MaxSimTime", EDisplayUnitsTime.Seconds);
         private FormulaHolderTime m_oSimStep = new FormulaHolderTime("SimStep", EDisplayUnitsTime.Seconds);
 
@@ -83,6 +83,9 @@ namespace Obsaro.ETAModel
         // Transfer the current state to PowerETA and the underlying ETA engine.
         internal void CopyToETA(EtaSystem oEtaSystem, FormulaContext oContext)
         {
+            // Contexts are set before the values are read, so the values sent to the engine are
+            // evaluated against the given context.
+            SetContext(oContext);
             oEtaSystem.BaseMVA = BaseMVA.CurrentValue;
             oEtaSystem.Frequency = Frequency.CurrentValue;
             oEtaSystem.MaxSimTime = MaxSimTime.CurrentValue;
@@ -90,9 +93,6 @@ namespace Obsaro.ETAModel
             // Flags is a plain value, not a formula, so it is passed through as read and is saved
             // as an XML attribute rather than an element.
             oEtaSystem.Flags = Flags;
-            // Contexts are set after the values are read, so the values sent to the engine are
-            // those the holders held before this call.
-            SetContext(oContext);
         }
 
         public void SetContext(FormulaContext oContext)
