@@ -107,6 +107,7 @@ namespace Obsaro.Communications
       ReadTimeOut = false;
       _ReadTimeOutTimer = new Timer(ReadTimeOutTime + iExtraTimeout);
       _ReadTimeOutTimer.Elapsed += new ElapsedEventHandler(OnTimeOut);
+      _ReadTimeOutTimer.Start();
     }
     protected void StopReadTimeOutTimer()
     {
