@@ -96,6 +96,7 @@ namespace Obsaro.Communications
           int iBytesRead = m_oTcp.Client.Receive(m_oBuf, iContentLength - iIndex, SocketFlags.None);
           if (iBytesRead == 0)
           {
+            aMessage = null;
             break;
           }
           Array.Copy(m_oBuf, 0, aMessage, iIndex, iBytesRead);
@@ -104,6 +105,7 @@ namespace Obsaro.Communications
       }
       catch (Exception)
       {
+        aMessage = null;
       }
       if (aMessage == null)
       {
