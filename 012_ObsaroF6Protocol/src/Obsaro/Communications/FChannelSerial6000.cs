@@ -60,6 +60,11 @@ namespace Obsaro.Communications {
       byte[] aMessage;
       try {
         aMessage = ReadSerialMessage(iExtraTimeout);
+        if (aMessage == null) {
+          if (ReadTimeOut)
+            throw new TimeoutException("Serial protocol error: timeout waiting for response.");
+          aMessage = new byte[0];
+        }
         foreach (byte b in aMessage) {
           m_bResponseChecksum -= b;
         }
