@@ -881,6 +881,10 @@ namespace Obsaro.F6.Calibration
                     // The zero step isn't checked.
                     if (IsThisVoltageOk(dMaxRawTest, dAdcVoltage[i], i) == false)
                     {
+                        if ((eAIMRange == EAIMRange._250) && (i != 2))
+                        {
+                            StepAim250RangeDown();
+                        }
                         NotifyUser(Obsaro.F6.LocalizedStrings.SR.Cal_AIMCalibration_ErrorMeasurement, true);
                         return false;
                     }
@@ -900,6 +904,10 @@ namespace Obsaro.F6.Calibration
                     // signal didn't reach the expected level.
                     if (IsThisRawDataOK(lAdcRaw) == false)
                     {
+                        if ((eAIMRange == EAIMRange._250) && (i != 2))
+                        {
+                            StepAim250RangeDown();
+                        }
                         NotifyUser(Obsaro.F6.LocalizedStrings.SR.Cal_AIMCalibration_ErrorRawData, true);
                         return false;
                     }
@@ -1015,6 +1023,14 @@ namespace Obsaro.F6.Calibration
             }
 
             return true;
+        }
+
+        private void StepAim250RangeDown()
+        {
+            m_oCalibUtil.RangeUpDown(0, ERangeDirection.down);
+            Delay(1000);
+            m_oCalibUtil.RangeUpDown(0, ERangeDirection.down);
+            Delay(1000);
         }
 
         //
