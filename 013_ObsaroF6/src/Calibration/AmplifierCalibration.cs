@@ -324,7 +324,7 @@ namespace Obsaro.F6.Calibration
             }
 
             // Reboot the instrument and recheck all test entries in this run of tests
-            if (bUpdateEEPROM && !e.Cancel)
+            if (bUpdateEEPROM && !e.Cancel && !bErrorCancel)
             {
                 NotifyUser(SR.Cal_RebootingInstrument, false);
                 m_oCalibUtil.RebootInstrument();
@@ -950,6 +950,7 @@ namespace Obsaro.F6.Calibration
             if (m_oTestGroup.oCancelState == ECancelState.Abort || !TurnSourcesOn(m_iSrcIndex))
             {
                 m_oCalibUtil.StopSources();
+                m_oCalibUtil.FrequencyUpDown(m_iSrcIndex, EFrequencyDirection.up);
                 return false;
             }
 
