@@ -862,8 +862,8 @@ namespace Obsaro.F6.Calibration
             oFpSrcRngUpDwn.Execute(m_oChannel);
 
             SystemHelpers.Delay(2000);
-            // Unlike RangeUpDown, this returns the raw status range with no scaling.
-            return oFpSrcRngUpDwn.SourceStatus.Range;
+            // Unlike RangeUpDown, this returns the raw status frequency with no scaling.
+            return oFpSrcRngUpDwn.SourceStatus.Frequency;
         }
 
 
