@@ -644,6 +644,8 @@ namespace Obsaro.F6.Calibration
 
                 if (m_documentStream == null)
                     m_documentStream = new MemoryStream();
+                else
+                    m_documentStream.SetLength(0);
 
                 // Save to a document stream
                 m_oLoadedDocument.Save(m_documentStream);
@@ -757,6 +759,7 @@ namespace Obsaro.F6.Calibration
             {
                 PDFDocument oTempDoc = new PDFDocument();
                 SetPDFDocumentProperties(oTempDoc);
+                m_documentStream.Position = 0;  // rewind the position in the memory stream.
                 oTempDoc.Load(m_documentStream);
                 // The stream is written back to the saved file path. DisplayCertificate then shows
                 // it from the stream, because the remarks flag is now set.
