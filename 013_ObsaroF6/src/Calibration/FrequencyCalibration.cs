@@ -241,6 +241,7 @@ namespace Obsaro.F6.Calibration
 		private bool ReadTestValues( ref double FreqAve, ref double Ppm, BackgroundWorker oWorker, DoWorkEventArgs e )
 		{
 			double dFrequency = 0;
+			int iValidReads = 0;
 
 			UpdateProgressBars();
 			NotifyUser( SR.Cal_TurningOnVoltageSources, false );
@@ -262,6 +263,7 @@ namespace Obsaro.F6.Calibration
 
 				if( GetCancelState( oWorker ) != ECancelState.Continue )
 				{
+					TurnSourcesOff( 0 );
 					e.Cancel = true;
 					return false;
 				}
@@ -277,7 +279,10 @@ namespace Obsaro.F6.Calibration
 				{
 					// first read is discarded
 					if( oFrqMsg.GateCount + oFrqMsg.DribCount != 0 )
+					{
 						dFrequency += ( ( (double)oFrqMsg.FreqCount / (double)( oFrqMsg.GateCount + oFrqMsg.DribCount ) ) * (double)oFrqMsg.OscFreq );
+						++iValidReads;
+					}
 				}
 
 				UpdateProgressBars();
@@ -293,7 +298,7 @@ namespace Obsaro.F6.Calibration
 			UpdateProgressBars();
 
 			// average of the readings after the discarded first one
-			FreqAve = (double)( dFrequency / ( ciReadIterations - 1 ) );
+			FreqAve = ( iValidReads > 0 ) ? (double)( dFrequency / iValidReads ) : 0.0;
 
 			// A configured frequency of 0 leaves Ppm unchanged, so it keeps the caller's value.
 			// Example: 60.0003 Hz against 60 Hz gives 0.0003 / 60 * 1,000,000 = 5 ppm.
