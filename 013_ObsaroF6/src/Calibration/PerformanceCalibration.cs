@@ -51,6 +51,7 @@ namespace Obsaro.F6.Calibration
         private ELogicBoardStyle m_eBoardStyle;
         private bool m_bFirstStrike;
         private bool m_bFirstLogicInTest = true;
+        private bool m_bFirstLogicInVoltage = true;
         private bool m_bFirstLogicOutTest = true;
 
         private bool m_bAIMPresent;
@@ -270,10 +271,12 @@ namespace Obsaro.F6.Calibration
             int iInputChannel = ((FrequencyTestParams)oTestGroup.oTestParams).Channel;
 
             // The first logic-input test saves the voltage history block once. The current block
-            // is saved after the voltage result, and the flag is cleared only then. If the user
-            // answers No to a voltage failure, the next channel saves the voltage history again.
-            if (m_bFirstLogicInTest) 
+            // is saved once, after the first voltage result that goes on to the current check.
+            if (m_bFirstLogicInVoltage)
+            {
+                m_bFirstLogicInVoltage = false;
                 SaveLogicInHistory(m_iHistoryVoltageGoodRow);
+            }
             
             NotifyUser(string.Format(LocalizedStrings.SR.Cal_Performance_MeasuringLogicInVolts, iInputChannel), false);
 
@@ -481,8 +484,8 @@ namespace Obsaro.F6.Calibration
                 // The variable 300 V output gets 7 s to settle, longer than the 4 s used for the
                 // fixed ranges.
                 Delay(7000);
-                // Range index 1 is used here, the same index the 250 V fixed test maps to.
-                dUut = m_oF6080Channel.GetHighVoltageMeasurement(1);
+                // Range index 0 is used here, the 300 V range.
+                dUut = m_oF6080Channel.GetHighVoltageMeasurement(0);
                 m_oWorkbook.WriteCell(dUut, m_iBatterySheet, m_i300vMeasuredRow, iBatteryMeasuredColumn, ECellOptions.Bold, m_sDoubleValFormat);
 
                 VarBattTurnOnOff(300, false);
