@@ -33,6 +33,10 @@ namespace Obsaro.F6.FPGAProgrammer
         {
             try
             {
+                if (sp != null)
+                {
+                    sp.Close();
+                }
                 sp = new SerialPort(port, 57600);
                 sp.Open();
                 // 2 s read timeout. A timeout in ReadPacket makes SendReceive return null.
