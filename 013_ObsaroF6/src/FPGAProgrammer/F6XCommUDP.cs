@@ -90,7 +90,7 @@ namespace Obsaro.F6.FPGAProgrammer
             {
                 udp.Client.Send(data2);
 
-                // Replies are not matched against the sequence number.
+                // Replies whose sequence number differs from this packet's are discarded.
                 opcode2 = ReadPacket(out pack);
 
                 --retries;      //Prevent infinite loop
@@ -138,6 +138,13 @@ namespace Obsaro.F6.FPGAProgrammer
             if (len < 2 + 4)
             {
                 throw new InvalidDataException();
+            }
+
+            // A stale reply to an earlier packet is skipped and the next reply is read.
+            uint rseq = ((uint)pack[len - 4] << 24) | ((uint)pack[len - 3] << 16) | ((uint)pack[len - 2] << 8) | pack[len - 1];
+            if (rseq != seq)
+            {
+                return ReadPacket(out rpack);
             }
 
             rpack = new byte[len - 2 - 4];
