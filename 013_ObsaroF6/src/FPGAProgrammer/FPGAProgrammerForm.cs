@@ -235,10 +235,15 @@ namespace Obsaro.F6.FPGAProgrammer
                             if (fsf.Selected == null)
                                 return false;
                             file = fsf.Selected;
-                            // ProgPN keeps the bare part number, so the extension is removed. This
-                            // check is case-sensitive.
-                            if (file.EndsWith(extension))
+                            // ProgPN keeps the bare part number, so the extension is removed,
+                            // whatever its case.
+                            if (file.EndsWith(extension, StringComparison.OrdinalIgnoreCase))
                                 file = file.Substring(0, file.Length - extension.Length);
+                            if (!fpkg.Any(a => String.Compare(a.Item1, file + extension, true) == 0))
+                            {
+                                MessageBox.Show(Obsaro.F6.LocalizedStrings.SR.FPGAProg_NoConfigurationFile, Obsaro.F6.LocalizedStrings.SR.FPGAProg_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return false;
+                            }
                         }
                         si.BPI.ProgPN = file;
                         dgvBoards.Rows[row].Tag = si;
@@ -298,11 +303,16 @@ namespace Obsaro.F6.FPGAProgrammer
             {
                 // A raw image is taken as is. No part number or revision check is made against the
                 // board.
+                if (row == -1)
+                {
+                    MessageBox.Show(Obsaro.F6.LocalizedStrings.SR.FPGAProg_NoConfigurationFile, Obsaro.F6.LocalizedStrings.SR.FPGAProg_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
                 si = (F6FPGAProgrammer.SlotInfo)dgvBoards.Rows[row].Tag;
                 if (!si.Detected)
                     dgvBoards[1, row].Value = Obsaro.F6.LocalizedStrings.SR.FPGAProg_NA;
                 else
-                    dgvBoards[1, row].Value = si.FPGARev;
+                    dgvBoards[1, row].Value = si.FPGARev.ToString();
             }
             dgvBoards[2, row].Value = ofd.FileName;
             btnProg.Enabled = true;
