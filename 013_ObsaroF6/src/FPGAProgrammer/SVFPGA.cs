@@ -275,7 +275,7 @@ namespace Obsaro.F6.FPGAProgrammer
 
                     if (!line2.StartsWith("//"))
                     {
-                        line += " " + line2.Trim(' ');
+                        line += (line.Count(c => c == '(') > line.Count(c => c == ')') ? "" : " ") + line2.Trim(' ');
                     }
                 }
 
