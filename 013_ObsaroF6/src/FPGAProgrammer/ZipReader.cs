@@ -52,7 +52,7 @@ namespace Obsaro.F6.FPGAProgrammer
 
         /// <summary>
         /// Scans backward from the end of the file for the end-of-central-directory signature
-        /// 0x06054b50. The 8-byte window steps back 8 bytes each pass. Returns null if the start of
+        /// 0x06054b50. The 11-byte window steps back 8 bytes each pass. Returns null if the start of
         /// the file is reached without a match.
         /// </summary>
         private List<FileEntry> ReadDir(BinaryReader br)
@@ -77,9 +77,9 @@ namespace Obsaro.F6.FPGAProgrammer
 
                 // pos holds the number of bytes actually read. It is used below to rewind from the
                 // end of the window to the signature.
-                pos = br.Read(buff, 0, 8);
+                pos = br.Read(buff, 0, 11);
 
-                for (i = 0; i < 8; i++)
+                for (i = 0; i <= pos - 4; i++)
                 {
                     if (BitConverter.ToUInt32(buff, i) == 0x06054b50)
                     {
@@ -93,9 +93,9 @@ namespace Obsaro.F6.FPGAProgrammer
                     break;
                 }
 
-                // The read moved forward by 8, so seeking back 16 puts the next window 8 bytes
+                // The read moved forward by pos, so seeking back pos + 8 puts the next window 8 bytes
                 // before the previous one.
-                br.BaseStream.Seek(-16, SeekOrigin.Current);
+                br.BaseStream.Seek(-(pos + 8), SeekOrigin.Current);
             }
             
             if (!found)
@@ -204,7 +204,16 @@ namespace Obsaro.F6.FPGAProgrammer
             {
                 DeflateStream ds = new DeflateStream(br.BaseStream,
                                                      CompressionMode.Decompress);
-                ds.Read(uncompressed, 0, uncompressed.Length);
+                int total = 0, n;
+                while (total < uncompressed.Length
+                       && (n = ds.Read(uncompressed, total, uncompressed.Length - total)) > 0)
+                {
+                    total += n;
+                }
+                if (total < uncompressed.Length)
+                {
+                    throw new InvalidDataException();
+                }
             }
             else
             {
