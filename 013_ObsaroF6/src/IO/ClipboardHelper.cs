@@ -445,7 +445,7 @@ namespace Obsaro.F6.IO
             {
                 ProtectionSuiteTestPlan oPlan = oRelay.IOHelper.OpenTestPlan(cDecriptors[i]);
                 // One dictionary collects the conditions of every plan, so a GUID shared by two
-                // plans makes Dictionary.Add throw.
+                // plans is stored once.
                 FillAllTestConditions(oRelay, oPlan, cConds);
                 asPlanXml[i] = XmlSerializerHelper.SerializeToRawString(oPlan);
                 asType[i] = oPlan.GetType().FullName;
@@ -623,10 +623,10 @@ namespace Obsaro.F6.IO
                 {
                     string sCondsXml = oRelay.IOHelper.GetTestConditionsXml(gTestConds);
                     if (!string.IsNullOrEmpty(sCondsXml))
-                        oConditions.Add(gTestConds, sCondsXml);
+                        oConditions[gTestConds] = sCondsXml;
                 }
                 else
-                    oConditions.Add(gTestConds, XmlSerializerHelper.SerializeToRawString(oRun.TestConditions));
+                    oConditions[gTestConds] = XmlSerializerHelper.SerializeToRawString(oRun.TestConditions);
             }
         }
         #endregion
