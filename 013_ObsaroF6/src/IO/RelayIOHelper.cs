@@ -126,10 +126,10 @@ namespace Obsaro.F6.IO
                                         ExtractAttachmentFromStream(PDFS_FOLDER, ((PdfStep)oTest).AttachedFile.Guid, oPackage);
                                 }
                             }
-                            foreach (AttachedDocument oDoc in m_oRelay.AttachedDocuments)
-                                ExtractAttachmentFromStream(DOCS_FOLDER, oDoc.Guid, oPackage);
                         }
                     }
+                    foreach (AttachedDocument oDoc in m_oRelay.AttachedDocuments)
+                        ExtractAttachmentFromStream(DOCS_FOLDER, oDoc.Guid, oPackage);
                 }
                 // After this the helper has no package, so every later read relies on the caches
                 // filled above.
@@ -215,7 +215,7 @@ namespace Obsaro.F6.IO
             // Proxies exist only when the relay has a proxy list; the proxy is moved to the same
             // index as the cache entry so both lists stay aligned.
             if( null != m_oRelay.TestPlanProxies ) {
-                oMoveProxy = oMovePlan.Plan.GetProxy();
+                oMoveProxy = null != oMovePlan.Plan ? oMovePlan.Plan.GetProxy() : m_oRelay.TestPlanProxies[ixPlan];
                 m_oRelay.TestPlanProxies.Remove(oMoveProxy);
             }
 
@@ -313,7 +313,7 @@ namespace Obsaro.F6.IO
             TestPlanCacheInfo oInfo = FindTestPlanDescriptor(oDescriptor.InnerPath);
             if (null != oInfo) {
                 if (null != m_oRelay.TestPlanProxies)
-                    m_oRelay.TestPlanProxies.Remove(oInfo.Plan.GetProxy());
+                    m_oRelay.TestPlanProxies.Remove(null != oInfo.Plan ? oInfo.Plan.GetProxy() : m_oRelay.TestPlanProxies[m_cCache.IndexOf(oInfo)]);
 
                 m_cCache.Remove(oInfo);
 
@@ -548,7 +548,7 @@ namespace Obsaro.F6.IO
             oPackage = Package.Open(oStream, FileMode.Create, FileAccess.ReadWrite);
 
             RelayDescriptor oResult = PackagingHelper.CreateRelayPackage(m_oRelay, sNewFilePath, oPackage);
-            if (null == oPackage)
+            if (null == oResult)
                 return null;
 
             int ixOriginalGroup = m_oRelay.ActiveSettingsGroupIndex;
