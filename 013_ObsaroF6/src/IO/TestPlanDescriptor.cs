@@ -203,9 +203,9 @@ namespace Obsaro.F6.IO
 				m_icFormulaErrors = oTestPlan.FormulaErrorCount;
 			}
 
-			// Assigned to the field, not the property, so HasTestInterval is not set by filling
+			// Assigned through the property, so HasTestInterval is set by filling
 			// from the model.
-			m_iComplianceTestInterval_mo = oTestPlan.ComplianceTestInterval_mo;
+			ComplianceTestInterval_mo = oTestPlan.ComplianceTestInterval_mo;
 			m_cTestDescriptors.Clear();
 			foreach(ProtectionSuiteTestBase oTest in oTestPlan.Tests)
 			{
