@@ -274,9 +274,9 @@ namespace Obsaro.F6.Model
 			switch (DecayType)
 			{
 				// Exponential decay runs to the clip limit with time constant iDecayTime. A decay
-				// time that rounds to 0 divides by zero here.
+				// time that rounds to 0 adds no decay samples.
 				case EPulseEdgeType.Exponential:
-					for (int i = iEndOfPeak; i < iStartSample + iMaxClipTime; i++)
+					for (int i = iEndOfPeak; (iDecayTime != 0) && (i < iStartSample + iMaxClipTime); i++)
 						adData[i] += dAmplitude * Math.Exp(-1.0 * (i - iEndOfPeak) / iDecayTime);
 					break;
 
