@@ -529,7 +529,7 @@ namespace  Obsaro.F6.Model.Comtrade
             int icMoveSamples = ixEnd - ixStart;
 
             // copying before destination would shift the destination down, account for that here
-            if (ixDestination > ixEnd)
+            if (ixDestination >= ixEnd)
             {
                 // The deletion below removes the range ahead of the destination, so the
                 // destination index shifts down by the range length.
