@@ -203,7 +203,7 @@ namespace Obsaro.F6.Model.Comtrade
             int cSamplesRange = ixEnd - ixStart;
             // The destination is given in pre-delete coordinates, so it is shifted left by the
             // range length once the range is removed.
-            if (ixDestination > ixEnd)
+            if (ixDestination >= ixEnd)
             {
                 ixDestination -= cSamplesRange;
             }
