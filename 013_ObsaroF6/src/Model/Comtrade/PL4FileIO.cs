@@ -183,7 +183,7 @@ namespace Obsaro.F6.Model.Comtrade
                 List<PL4Data> oPL4DataList = new List<PL4Data>();
                 try
                 {
-                    while (m_oStream.PeekChar() != -1 && m_oStream.BaseStream.Position < iDataEndingLocation - 1)
+                    while (m_oStream.PeekChar() != -1 && (m_bTextFormat || m_oStream.BaseStream.Position < iDataEndingLocation - 1))
                     {
                         PL4Data oPL4Data = new PL4Data();
 
@@ -277,7 +277,7 @@ namespace Obsaro.F6.Model.Comtrade
                         AnalogChannel oAnalogChannel = m_oComtrade.AnalogChannels[j];
 
                         // Convert to raw data
-                        int iRawValue = (int)Math.Round((oPL4Data.Data[j] - oAnalogChannel.Offset) / oAnalogChannel.Scale);
+                        int iRawValue = (oAnalogChannel.Scale == 0.0) ? 0 : (int)Math.Round((oPL4Data.Data[j] - oAnalogChannel.Offset) / oAnalogChannel.Scale);
 
                         if (iRawValue < oAnalogChannel.RawMinimum)
                         {
