@@ -195,11 +195,12 @@ namespace Obsaro.F6.Model
         public override void SetContext(FormulaContext oContext)
         {
             base.SetContext(oContext);
-            // m_oUseMinOpCurrentMultiplier is not in this list, so a formula in that flag has no
+            // m_oUseMinOpCurrentMultiplier is in this list, so a formula in that flag gets its
             // context from here.
             FormulaContextSupport.SetContexts(oContext,
                 m_oPreferredTestVoltagePhN, m_oPreferredTestVoltagePhPh,
-                m_oMaxAcceptableTestCurrent, m_oMinAcceptableTestCurrent, m_oMinOpCurrentMultiplier);
+                m_oMaxAcceptableTestCurrent, m_oMinAcceptableTestCurrent, m_oMinOpCurrentMultiplier,
+                m_oUseMinOpCurrentMultiplier);
         }
     }
 }
