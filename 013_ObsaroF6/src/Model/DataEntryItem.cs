@@ -152,6 +152,7 @@ namespace Obsaro.F6.Model
 			Text = Obsaro.F6.LocalizedStrings.SR.DataEntryItem_DefaultText;
             DataType = EDataEntryData.Text;
 			ExpectedBool = false;
+			ExpectedString = "";
 			RatingPrompt = EDataEntryRatingPrompt.None;
 			m_oExpected = new ExpectedValue(false);
 			m_oExpected.Value.SetFixedSymbol("CurrentExpectedValue");
