@@ -85,8 +85,10 @@ namespace Obsaro.F6.Model
         /// </returns>
         public bool GetTestCurrent(EFaultType eFaultType, ERelayCurrent eCurrentType)
         {
-            // Unlike SetTestCurrent, this does not add a missing key, so asking about a fault type
-            // that was never set throws KeyNotFoundException instead of returning false.
+            // Unlike SetTestCurrent, this does not add a missing key; a fault type that was never
+            // set reads as unchecked.
+            if (!m_cTestCurrents.Dictionary.ContainsKey(eFaultType))
+                return false;
             switch (eCurrentType)
             {
                 case ERelayCurrent.IA:
