@@ -74,8 +74,8 @@ namespace Obsaro.F6.Model
 
 
 		/// <summary>
-		/// Serializes a copy with the symbol cleared, choosing the element name by holder type: an
-		/// expected-time holder is written as "time-value", anything else as "value".
+		/// Serializes a copy with the symbol cleared, choosing the element name by holder type: a
+		/// time holder is written as "time-value", anything else as "value".
 		/// </summary>
 		[XmlElement("value", typeof(FormulaHolder<double>))]
 		[XmlElement("time-value", typeof(FormulaHolderTime))]
@@ -84,7 +84,7 @@ namespace Obsaro.F6.Model
 			get
 			{
 				FormulaHolder<double> temp;
-				if(m_oValue is FormulaHolderExpectedTime)
+				if(m_oValue is FormulaHolderTime)
 				{
 					temp = new FormulaHolderTime(string.Empty, EDisplayUnitsTime.Seconds);
 				}
