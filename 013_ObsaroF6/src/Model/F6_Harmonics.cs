@@ -39,7 +39,7 @@ namespace Obsaro.F6.Model
     {
         /// <summary>
         /// The amount added to the harmonic percent at each ramp step. Negative values lower the
-        /// harmonic step by step, but they do not raise the maximum used for scaling.
+        /// harmonic step by step, and the maximum used for scaling covers the magnitude they reach.
         /// </summary>
         [XmlElement("harmonic-ramp-delta-percent")]
         public FormulaHolder<double> RampDelta
@@ -120,15 +120,12 @@ namespace Obsaro.F6.Model
                 double dDeltaHarmonic = oHarmonicInfo.RampDelta.CurrentValue / 100.0;
                 if (oHarmonicInfo.Enabled)
                 {
-                    // The harmonic is ramped over the steps, so the worst-case maximum is the initial value
-                    // plus the delta for every possible step.
-                    double dMaxCurrentHarmonicPercent = dInitialHarmonic;
-                    // A negative delta only lowers the harmonic over time, so the initial value
-                    // already is its maximum.
-                    if (dDeltaHarmonic > 0.0)
-                    {
-                        dMaxCurrentHarmonicPercent += dDeltaHarmonic * m_icMaxSteps;
-                    }
+                    // The harmonic is ramped over the steps, so the worst-case maximum is the larger magnitude
+                    // of the initial value and the initial value plus the delta for every possible step.
+                    double dMaxCurrentHarmonicPercent = Math.Abs(dInitialHarmonic);
+                    // A negative delta can drive the percent below zero, so the magnitude after
+                    // every possible step is compared as well.
+                    dMaxCurrentHarmonicPercent = Math.Max(dMaxCurrentHarmonicPercent, Math.Abs(dInitialHarmonic + dDeltaHarmonic * m_icMaxSteps));
                     dMaxSumOfPercent += dMaxCurrentHarmonicPercent;
                 }
 
