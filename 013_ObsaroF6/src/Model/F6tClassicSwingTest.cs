@@ -249,7 +249,8 @@ namespace Obsaro.F6.Model
         {
             // Both values are divisors in the sample-count formulas below, so zero is rejected
             // before any samples are generated.
-            if (PreSwingDuration.CurrentValueInSeconds == 0 || Source1Voltage.Frequency.CurrentValue == 0)
+            if (PreSwingDuration.CurrentValueInSeconds == 0 || Source1Voltage.Frequency.CurrentValue == 0
+                || Source1Voltage.Frequency.CurrentValue == Source2Voltage.Frequency.CurrentValue)
             {
                 return "Err";
             }
