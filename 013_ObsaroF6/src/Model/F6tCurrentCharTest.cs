@@ -31,7 +31,7 @@ namespace Obsaro.F6.Model
 			{ m_cTestFaults.Dictionary.Add(eType, false); }
 			TimePlot = ETimePlot.Over;
             m_oMaxTestCurrentAmpere.PSConverter = Converters.CurrentConverter;
-            m_oPolarizingVoltage.PSConverter = Converters.CurrentConverter;
+            m_oPolarizingVoltage.PSConverter = Converters.VoltageConverter;
             m_oPolarizingCurrent.PSConverter = Converters.CurrentConverter;
             m_oFaultVoltagePhN.PSConverter = Converters.VoltageConverter;
             m_oFaultVoltagePhPh.PSConverter = Converters.VoltageConverter;
@@ -321,7 +321,7 @@ namespace Obsaro.F6.Model
 		    // Extra sources only count for the 3I0 fault type, since only that calculation drives
 		    // indices 3 and 4.
 		    MaxCurrentSources = UsesExternalOperatingCurrent && UsesExternalPolarizingCurrentSource && eFaultType == EFaultType.ThreeI0 ? 5 :
-		                        UsesExternalOperatingCurrent && eFaultType == EFaultType.ThreeI0 || UsesExternalPolarizingCurrentSource ? 4 : 3;
+		                        (UsesExternalOperatingCurrent || UsesExternalPolarizingCurrentSource) && eFaultType == EFaultType.ThreeI0 ? 4 : 3;
 			if (IsAutoConfiguration && (m_oConfig.VoltageSourceCount != MaxVoltageSources || m_oConfig.CurrentSourceCount != MaxCurrentSources))
 			{
                 if (IsSvSourcesOnly || HasSVSource)
@@ -466,9 +466,9 @@ namespace Obsaro.F6.Model
 				for (int i = 0; i < 3; i++)
 				{
 					FaultValues[i].Voltage.Magnitude = UseVoltage ? (i == 2 ? dPrefaultVoltage : dPerFaultVPh1) : 0;
-				    // The two faulted phases are placed symmetrically around the phase C axis,
-				    // offset by the computed angle from +60 and -60.
-				    FaultValues[i].Voltage.Angle = UseVoltage ? i == 0 ? (60 + dPerFaultAnglePh1) : i == 1 ? -60 - dPerFaultAnglePh1 : 120 : 0;
+				    // The two faulted phases are placed symmetrically around -60 degrees, opposite
+				    // the phase C axis, offset by the computed angle.
+				    FaultValues[i].Voltage.Angle = UseVoltage ? i == 0 ? (-60 + dPerFaultAnglePh1) : i == 1 ? -60 - dPerFaultAnglePh1 : 120 : 0;
 
 				    FaultValues[i].Current.Magnitude = i == 2 ? dPrefaultCurrent : dFaultCurrent;
 				    // The two faulted phases carry opposite currents, 180 degrees apart, shifted
