@@ -943,8 +943,8 @@ namespace Obsaro.F6.Model
                             otestPoint.Expected.Value.CurrentValue = dY;
                             if (!IsDifferentialTime)
                             {
-                                ((F6tTolerances)otestPoint.Expected.Tolerance).Plus.CurrentValue = oTolerance.Plus.CurrentValue;
-                                ((F6tTolerances)otestPoint.Expected.Tolerance).Minus.CurrentValue = oTolerance.Minus.CurrentValue;
+                                ((F6tTolerances)otestPoint.Expected.Tolerance).Plus.CurrentValue = ((F6tTolerances)oTestPoint.Expected.Tolerance).Plus.CurrentValue;
+                                ((F6tTolerances)otestPoint.Expected.Tolerance).Minus.CurrentValue = ((F6tTolerances)oTestPoint.Expected.Tolerance).Minus.CurrentValue;
                             }
 
                             oOptTest.PlotType = eNewType;
@@ -959,8 +959,8 @@ namespace Obsaro.F6.Model
                                 if (!IsDifferentialTime)
                                 {
                                     oResultInfo.Expected = dY;
-                                    oResultInfo.Plus = oTolerance.Plus.CurrentValue;
-                                    oResultInfo.Minus = oTolerance.Minus.CurrentValue;
+                                    oResultInfo.Plus = ((F6tTolerances)oTestPoint.Expected.Tolerance).Plus.CurrentValue;
+                                    oResultInfo.Minus = ((F6tTolerances)oTestPoint.Expected.Tolerance).Minus.CurrentValue;
 
                                     switch (eNewType)
                                     {
@@ -1041,7 +1041,7 @@ namespace Obsaro.F6.Model
 
                     //To track the winding current to convert IpIs into Is1Is1, IDiffIBias to Id1IBias1 and convert back to make primary or secondary values
                     //in plane (defult or convert) else set the winding ratio to 1.
-                    if (i == 0)
+                    if (eWinding == PrimaryWinding)
                     {
                         m_dPriSideCurrent = ((Scale == EScale.Ampere) ? oCompSetting.WindingCurrent : 1);
                     }
@@ -1489,9 +1489,9 @@ namespace Obsaro.F6.Model
 
             if (bIsTestIbiasIdiff)
             {
-                // A zero in either input sets the cosine to 0, which gives 90 degrees. That avoids
+                // Both inputs zero set the cosine to 0, which gives 90 degrees. That avoids
                 // dividing by zero further down.
-                if ((Math.Pow(dIbias, 2) * Math.Pow(dIdiff, 2)) == 0)
+                if ((Math.Pow(dIbias, 2) + Math.Pow(dIdiff, 2)) == 0)
                 {
                     dTmp2 = 0;
                 }
@@ -1502,7 +1502,7 @@ namespace Obsaro.F6.Model
                     dTmp2 = (-2 * Math.Pow(dIbias, 2)) / (Math.Pow(dIdiff, 2) + 2 * Math.Pow(dIbias, 2));
                 }
                 dTmp1 = Math.Acos(dTmp2);
-                dIp = dIbias / Math.Sqrt(-Math.Cos(dTmp1));
+                dIp = Math.Sqrt((Math.Pow(dIdiff, 2) + 2 * Math.Pow(dIbias, 2)) / 2);
                 dIs = dIp;
 
                 oTestIpIs.Is.Angle = dTmp1 * 180.0 / Math.PI;
@@ -1679,14 +1679,13 @@ namespace Obsaro.F6.Model
                     break;
 
                 case EBiasEquation.SqrtAbstIpIsCosA:
-                    // For equal in-phase magnitudes this is sqrt(|Ip·Is|). Only Ip is used here,
-                    // so the bias equals |Ip|.
-                    oDiffCurrent.Ibias = Math.Sqrt(Math.Abs(oDiffCurrent.Ip * oDiffCurrent.Ip));
+                    // For equal in-phase magnitudes this is sqrt(|Ip·Is|).
+                    oDiffCurrent.Ibias = Math.Sqrt(Math.Abs(oDiffCurrent.Ip * oDiffCurrent.Is));
                     oDiffCurrent.Idiff = Math.Abs(oDiffCurrent.Ip - oDiffCurrent.Is);
                     break;
 
                 case EBiasEquation.AIpIsPowerC:
-                    oDiffCurrent.Ibias = Math.Pow(dConstA * Math.Abs(oDiffCurrent.Ip * oDiffCurrent.Ip), dConstC);
+                    oDiffCurrent.Ibias = Math.Pow(dConstA * Math.Abs(oDiffCurrent.Ip * oDiffCurrent.Is), dConstC);
                     oDiffCurrent.Idiff = Math.Abs(oDiffCurrent.Ip - oDiffCurrent.Is);
                     break;
 
@@ -1814,8 +1813,8 @@ namespace Obsaro.F6.Model
                 // The secondary prefault current is rotated by 180 degrees plus its own
                 // vector-group shift so that it opposes the primary through the transformer.
                 dPhaseShift = (ix > 2) ? (180 + m_oSecondarySideCompSetting.PhaseShift) : PrimarySideCompSetting.PhaseShift;
-                // Both windings use the secondary-side prefault magnitude here.
-                PrefaultValues[ix].Current.Magnitude = this.m_oPrefaultLoadCurrent.Is1PrefaultCurrent;
+                // Each winding uses its own prefault magnitude.
+                PrefaultValues[ix].Current.Magnitude = (ix > 2) ? this.m_oPrefaultLoadCurrent.Is1PrefaultCurrent : this.m_oPrefaultLoadCurrent.Ip1PrefaultCurrent;
                 dPhaseShift = NormalizeAngleTo180(dPhaseShift);
                 double dAtoBPhase = NormalizeAngleTo180(dPhaseShift + 120);
                 double dAtoCPhase = NormalizeAngleTo180(dPhaseShift + 240);
@@ -3019,8 +3018,8 @@ namespace Obsaro.F6.Model
             dIdGElemTestCurrent = IdGElementInfo?.DiffCurrent.CurrentValue ?? 0;
             dIdGElemTestCurrent = (Scale == EScale.Ampere) ? dIdGElemTestCurrent * SecondarySideCompSetting.WindingCurrent : dIdGElemTestCurrent;
 
-            // This loop reads GraphPoints without the null check the other readers have.
-            for (ix = 1; ix < GraphPoints.Count; ix++)
+            // This loop reads GraphPoints only when they have been built.
+            for (ix = 1; GraphPoints != null && ix < GraphPoints.Count; ix++)
             {
                 dIs1 = (IsTestMethod4 || bIsUpperChar) ? GraphPoints[ix].UIs1 : GraphPoints[ix].Is1;
                 dIp1 = (IsTestMethod4 || bIsUpperChar) ? GraphPoints[ix].UIp1 : GraphPoints[ix].Ip1;
@@ -3202,20 +3201,20 @@ namespace Obsaro.F6.Model
             switch (PlotType)
             {
                 case EDiffPlot.IpVsIs:
-                    GetIsOrIpValue(dIbiasIpIs);
+                    dValue2 = GetIsOrIpValue(dIbiasIpIs);
                     break;
                 case EDiffPlot.Ip1VsIs1:
-                    GetIs1OrIp1Value(dIbiasIpIs);
+                    dValue2 = GetIs1OrIp1Value(dIbiasIpIs);
                     break;
                 default:
-                    GetIDiffValue(dIbiasIpIs);
+                    dValue2 = GetIDiffValue(dIbiasIpIs);
                     break;
             }
 
             dMaxAllowedCurrent = GetMaximumAllowedCurrent();
             dMaxTestCurrent = (Scale == EScale.Ampere) ? ((FormulaHolder<double>)MaxTestCurrentAmpere).CurrentValue : MaxTestCurrentIn.CurrentValue * PrimarySideCompSetting.NominalCurrent;
             double dMaxTestCurrentSecondary = (Scale == EScale.Ampere) ? ((FormulaHolder<double>)MaxTestCurrentAmpere).CurrentValue : MaxTestCurrentIn.CurrentValue * SecondarySideCompSetting.NominalCurrent;
-            FillinDiffCurrent(oDiffCurrent, PlotType, EDiffPointGrid.Lower, dIbiasIpIs, dIbiasIpIs, EnumBiasEquation);
+            FillinDiffCurrent(oDiffCurrent, PlotType, EDiffPointGrid.Lower, dIbiasIpIs, dValue2, EnumBiasEquation);
 
             // The user limit is capped by what the test set can deliver.
             dMaxTestCurrent = (dMaxTestCurrent < dMaxAllowedCurrent) ? dMaxTestCurrent : dMaxAllowedCurrent;
