@@ -81,7 +81,7 @@ namespace Obsaro.F6.Model
             this.m_oZeroSeqOperatingCurrent.PSConverter = Converters.CurrentConverter;
             this.m_oZeroSeqPloarizingQuantity.PSConverter = Converters.CurrentConverter;
 
-            this.m_oNegSeqOperatingCurrent.PSConverter = Converters.VoltageConverter;
+            this.m_oNegSeqOperatingCurrent.PSConverter = Converters.CurrentConverter;
             this.m_oNegSeqPloarizingQuantity.PSConverter = Converters.VoltageConverter;
         }
 
@@ -713,13 +713,13 @@ namespace Obsaro.F6.Model
 
         /// <summary>
         /// Compares the current configuration with the counts the external inputs need: 4 voltages
-        /// with VP, and 5 currents when both IN and IP are external, otherwise 4.
+        /// with VP, and 5 currents when both IN and IP are external, 4 with one of them, otherwise 3.
         /// </summary>
         public override bool NeedsReconfigureSources()
         {
             int voltageCount = UsesExternalPolarizingVoltage ? 4 : 3;
-            // Only 5 or 4 can result here.
-            int currentCount = UsesExternalPolarizingAndOperatingCurrent ? 5 : !UsesExternalPolarizingAndOperatingCurrent ? 4 : 3;
+            // 5, 4 or 3 can result here.
+            int currentCount = UsesExternalPolarizingAndOperatingCurrent ? 5 : (UsesExternalOperatingCurrent || UsesExternalPolarizingCurrent) ? 4 : 3;
 
             if (m_oConfig.VoltageSourceCount != voltageCount ||
                     m_oConfig.CurrentSourceCount != currentCount)
@@ -1654,7 +1654,7 @@ namespace Obsaro.F6.Model
                     dFactor = (eDirOperatingQuantity == EDirOperatingQuantity.I2) ? 1 : 3;
                     if (bIsFunction)
                     {
-                        oFaultSubTestValues.Current.Magnitude = dpOperatingValue;
+                        oFaultSubTestValues.Current.Magnitude = dpOperatingValue / dFactor;
                     }
                     else
                     {
@@ -1861,7 +1861,7 @@ namespace Obsaro.F6.Model
                         case EFaultType.BC:
                             oFaultSubTestValues.Voltage.Magnitude = ICnt == 1 ? oVectorOne.Magnitude: ICnt == 2 ? oVectorTwo.Magnitude : dTotalMagnitude;
                             oFaultSubTestValues.Voltage.Angle = ICnt == 1 ? oVectorOne.Angle + dComplementAngle : ICnt == 2 ? oVectorTwo.Angle + dComplementAngle : dComplementAngle;
-                            oPrefaultSubTestValues.Voltage.Angle = ICnt == 1 ? dComplementAngle +(-120) : ICnt == 1 ? dComplementAngle + (120) : dComplementAngle;
+                            oPrefaultSubTestValues.Voltage.Angle = ICnt == 1 ? dComplementAngle +(-120) : ICnt == 2 ? dComplementAngle + (120) : dComplementAngle;
                             break;
                         case EFaultType.CA:
                             oFaultSubTestValues.Voltage.Magnitude = ICnt == 2 ? oVectorOne.Magnitude : ICnt == 1 ? dTotalMagnitude : oVectorTwo.Magnitude;
