@@ -99,9 +99,9 @@ namespace Obsaro.Converter.Library
         _amplitudeLength = ReadRowIntSetZero(row, 1);
         _phaseLength = ReadRowIntSetZero(row, 2);
       }
-      // Chunked loading applies only when some length equals exactly 201; any other length, even a
-      // larger one, reads each field as a single column with one chunk.
-      if (_amplitudeLength == 201 || _phaseLength == 201)
+      // Chunked loading applies when some length is over 200; otherwise each field is read as a
+      // single column with one chunk.
+      if (_amplitudeLength > 200 || _phaseLength > 200)
       {
         // Chunk count is length / 200 + 1, so a length of 201 gives 201 / 200 + 1 = 2 chunks, and
         // a length of 0 still gives 1.
