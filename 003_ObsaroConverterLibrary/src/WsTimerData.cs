@@ -194,11 +194,11 @@ namespace Obsaro.Converter.Library
         _plusToleranceLength = ReadRowIntSetZero(row, 3);
         _minusToleranceLength = ReadRowIntSetZero(row, 4);
       }
-      // Chunking starts when any of the three lengths equals exactly 201. All three fields then
+      // Chunking starts when any of the three lengths is over 200. All three fields then
       // switch to computed counts, and a field with length 0 still gets one chunk (0 / 200 + 1 =
       // 1).
-      if (_expectedValueLength == 201 || _plusToleranceLength == 201 || 
-        _minusToleranceLength == 201)
+      if (_expectedValueLength > 200 || _plusToleranceLength > 200 || 
+        _minusToleranceLength > 200)
       {
         // A length of 201 gives 201 / 200 + 1 = 2 chunk columns for that field.
         _expectedValueCount = _expectedValueLength / 200 + 1;
