@@ -102,7 +102,7 @@ namespace Obsaro.Converter.Library
                 _cdLabelLength = ReadRowIntSetZero(row, 2);
                 _cdValueLength = ReadRowIntSetZero(row, 3);
             }
-            if(_cdLabelLength == 201 || _cdValueLength == 201)
+            if(_cdLabelLength > 200 || _cdValueLength > 200)
             {
                 _cdLabelCount = (_cdLabelLength / 200) + 1;
                 _cdValueCount = (_cdValueLength / 200) + 1;
