@@ -222,6 +222,25 @@ namespace Obsaro.Tests.Plotting
             Assert.False(Region(1).UseManualYScale);
         }
 
+        /// <summary>
+        /// A bar region of readings below zero, as the battery history's bar chart shows: the
+        /// automatic scale pads outward, so the lowest and the highest bar both stay on the axis.
+        /// </summary>
+        [Fact]
+        public void ABarRegionsAutomaticScaleTakesInItsNegativeBars()
+        {
+            PlotModel oModel = m_oControl.CreateNewPlotModel(null);
+            oModel.AddNewXAxis(string.Empty, PERIOD_US, 4, 0);
+            PlotRegionBar oRegion = (PlotRegionBar)oModel.GetPlotRegion(ERegion.Bar, "Bars", 1.0);
+            SignalInfoXY oInfo = new SignalInfoXY(oRegion, "Drop");
+            oInfo.RawData = new[] { -40, -25, -10, -30 };
+            oInfo.PlotDataMin = -40;
+            oInfo.PlotDataMax = -10;
+            oRegion.AddSignal(oInfo);
+
+            Assert.True(oRegion.YAxis.Min <= -40 && oRegion.YAxis.Max >= -10, oRegion.YAxis.Min + " to " + oRegion.YAxis.Max);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
