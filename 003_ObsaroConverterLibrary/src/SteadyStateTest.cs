@@ -1966,7 +1966,7 @@ namespace Obsaro.Converter.Library
 						{
 							if (StringHelper.IsInvariantNumeric(TestMacro.BatteryAmplitude))
 							{
-								ProtectionSuiteTest.SetBatteryVoltage(Convert.ToDouble(TestMacro.BatteryAmplitude));
+								ProtectionSuiteTest.SetBatteryVoltage(Convert.ToDouble(TestMacro.BatteryAmplitude, System.Globalization.CultureInfo.InvariantCulture));
 							}
 
 						}
@@ -2042,7 +2042,7 @@ namespace Obsaro.Converter.Library
 						{
 							if (StringHelper.IsInvariantNumeric(WorksheetMacroData.BatteryAmplitude))
 							{
-								ProtectionSuiteTest.SetBatteryVoltage(Convert.ToDouble(WorksheetMacroData.BatteryAmplitude));
+								ProtectionSuiteTest.SetBatteryVoltage(Convert.ToDouble(WorksheetMacroData.BatteryAmplitude, System.Globalization.CultureInfo.InvariantCulture));
 							}
 							else if (!string.IsNullOrWhiteSpace(WorksheetMacroData.BatteryAmplitude))
 							{
