@@ -629,7 +629,7 @@ namespace Obsaro.Converter.Library
                 {
                     if (BatteryAmplitude.IsInvariantNumeric())
                     {
-                        ProtectionSuiteTestBase.SetBatteryVoltage(Convert.ToDouble(BatteryAmplitude));
+                        ProtectionSuiteTestBase.SetBatteryVoltage(Convert.ToDouble(BatteryAmplitude, System.Globalization.CultureInfo.InvariantCulture));
                     }
                     else
                     {
