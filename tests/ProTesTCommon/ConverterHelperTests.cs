@@ -36,6 +36,24 @@ namespace Obsaro.Tests.ProTesTCommon
             Assert.Equal(text, strVal);
         }
 
+        [Fact]
+        public void GetFormulaExpressionValue_ReadsADotDecimalOnACommaDecimalMachine()
+        {
+            System.Globalization.CultureInfo oOld = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                double dblValue;
+                string strVal;
+                ConverterHelper.GetFormulaExpressionValue("2.5", out dblValue, out strVal);
+                Assert.Equal(2.5, dblValue);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = oOld;
+            }
+        }
+
         [Theory]
         [InlineData("LN3", "LN3")]
         [InlineData("GN12", "GN12")]
