@@ -143,6 +143,38 @@ namespace Obsaro.Tests.ProTesTConverter
             }
         }
 
+        /// <summary>
+        /// A characteristic whose equation has no row for its function type is left out of the
+        /// library, and the characteristics after it are converted.
+        /// </summary>
+        [Fact]
+        public void ACharacteristicWithoutItsEquationIsLeftOutAndTheNextConverted()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "c17-f6noeqn-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sRoot);
+            string sDb = Path.Combine(sRoot, "f6.mdb");
+            string sLibrary = Path.Combine(sRoot, "bench.pscx");
+            MakeDatabase(sDb, s_asDatabase.Concat(s_asCharacteristics).Concat(new[] { "insert into Characteristics values (0, 5, 6, 'Lost inverse', 'Lost curve', 4, 0, 0.5, 10, 1, '', 0)" }));
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            try
+            {
+                Characteristics oConverter = new Characteristics(oDb);
+                foreach (System.Data.DataRow oRow in oDb.ExecuteDataSet(F6TestDbConstants.CHARACTERISTICS_SQL).Tables[0].Rows)
+                    oConverter.ConvertCharacteristic(new F6tCharacteristicData(oRow, oDb));
+                oConverter.SerializeCharacteristicLibrary(sLibrary);
+                string sText = File.ReadAllText(sLibrary);
+                Assert.Contains("Bench inverse", sText);
+                Assert.DoesNotContain("Lost inverse", sText);
+            }
+            finally
+            {
+                oDb.CloseDbConnection();
+                Directory.Delete(sRoot, true);
+            }
+        }
+
         [Fact]
         public void AnF6TestDatabaseWithAStateSimulationTestBecomesARelayFile()
         {
