@@ -48,7 +48,7 @@ namespace Obsaro.Converter.Library
             // The list is cleared first so a repeated call does not add entries twice.
             ExpectedValueSubList.Clear();
             // Indexes up to 14 are read, so the array must hold at least fifteen entries.
-            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 0)))
+            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 14)))
             {
                 OffsetValue = ExpandedActionConditionArray[0];
                 OffsetDuration = ExpandedActionConditionArray[1];
