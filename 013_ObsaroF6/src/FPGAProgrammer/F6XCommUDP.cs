@@ -39,6 +39,10 @@ namespace Obsaro.F6.FPGAProgrammer
         {
             try
             {
+                if (udp != null)
+                {
+                    udp.Close();
+                }
                 udp = new UdpClient(host, 3339);
                 // 1 s receive timeout per attempt.
                 udp.Client.ReceiveTimeout = 1000;
