@@ -118,10 +118,11 @@ namespace Obsaro.ETAModel
 
        	/// <summary>
        	/// The bus numbers are taken from cx and not from this object, so the same preset can be
-       	/// placed between any two buses. The context is set only after all values have been copied.
+       	/// placed between any two buses. The context is set before any value is copied.
        	/// </summary>
        	internal void CopyToETA(Obsaro.ETAModel.TwoBusConnection cx, Eta2Xformer oEta2Xformer, FormulaContext oContext)
         {
+            this.SetContext(oContext);
 			oEta2Xformer.TfrNo = this.TfrNo;
 			oEta2Xformer.PrimBusNo = cx.m_FromBus;
 			oEta2Xformer.SecBusNo = cx.m_ToBus;
@@ -141,7 +142,6 @@ namespace Obsaro.ETAModel
 			oEta2Xformer.XnHV = this.XnHV.CurrentValue;
 			oEta2Xformer.RnLV = this.RnLV.CurrentValue;
 			oEta2Xformer.XnLV = this.XnLV.CurrentValue;
-            this.SetContext(oContext);
         }
     }
 }
