@@ -192,6 +192,7 @@ namespace Obsaro.ETAModel
         /// </summary>
         internal void CopyToETA(ThreeBusConnection cx, Eta3Xformer oEta3Xformer, FormulaContext oContext)
         {
+            SetContext(oContext);
             oEta3Xformer.TfrNo = TfrNo;
 
             oEta3Xformer.PrimBusNo = cx.m_FromBus;
@@ -230,10 +231,6 @@ namespace Obsaro.ETAModel
             oEta3Xformer.XnLV = XnLV.CurrentValue;
             oEta3Xformer.RnTV = RnTV.CurrentValue;
             oEta3Xformer.XnTV = XnTV.CurrentValue;
-
-            // The context is attached only after the values are copied. The copied numbers are
-            // therefore the CurrentValue held before this call's context is set.
-            SetContext(oContext);
         }
 
         /// <summary>
