@@ -204,6 +204,7 @@ namespace Obsaro.ETAModel
         /// </summary>
         internal void CopyToETA(OneBusConnection cx, EtaAVR oAVR, FormulaContext oContext)
         {
+            SetContext(oContext);
             oAVR.GenBusNo = cx.m_FromBus;
             oAVR.Ka = this.Ka.CurrentValue;
             oAVR.Ta = this.Ta.CurrentValue;
@@ -220,9 +221,6 @@ namespace Obsaro.ETAModel
             oAVR.SEfd1 = this.SEfd1.CurrentValue;
             oAVR.Efd2 = this.Efd2.CurrentValue;
             oAVR.SEfd2 = this.SEfd2.CurrentValue;
-            // Context is set after the values are read, so the values copied above are the
-            // holders' current values before this context is applied.
-            SetContext(oContext);
         }
 
         /// <summary>
