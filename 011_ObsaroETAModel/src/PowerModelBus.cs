@@ -83,14 +83,12 @@ namespace Obsaro.ETAModel
 
         internal void CopyToETA(EtaBus oEtaBus, FormulaContext oContext)
         {
+            SetContext(oContext);
             oEtaBus.BusNo = BusNo;
             // The engine name is built from the consecutive index, not from Label or RealBusId;
             // bus 3 becomes "Bus3".
             oEtaBus.BusName = "Bus" + BusNo;
             oEtaBus.NominalVoltage = NominalVoltage.CurrentValue;
-            // Attaches the formula context after the values are read, so the values passed to the
-            // engine are those already held by the formula holder.
-            SetContext(oContext);
         }
 
         public void SetContext(FormulaContext oContext)
