@@ -262,6 +262,7 @@ namespace Obsaro.ETAModel
 
         internal void CopyToETA(TwoBusConnection cx, EtaCT oEtaCT, FormulaContext oContext)
         {
+            SetContext(oContext);
             oEtaCT.CTNo = CTNo;
             oEtaCT.FromBus = cx.m_FromBus;
             oEtaCT.ToBus = cx.m_ToBus;
@@ -291,8 +292,6 @@ namespace Obsaro.ETAModel
                 oEtaCT.Current[i] = this.Current[i];
                 oEtaCT.Voltage[i] = this.Voltage[i];
             }
-
-            SetContext(oContext);
         }
 
         public override void SetContext(FormulaContext oContext)
