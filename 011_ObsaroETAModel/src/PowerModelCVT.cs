@@ -411,15 +411,15 @@ namespace Obsaro.ETAModel
         #region Interface
 
         /// <summary>
-        /// Copies the current values and the bus into the engine object. SetContext is called only
-        /// after all values have been read, so those reads use whatever context was attached
-        /// beforehand.
+        /// Copies the current values and the bus into the engine object. SetContext is called
+        /// before any value is read, so those reads use the given context.
         /// </summary>
         internal void CopyToETA(
             OneBusConnection cx,
             EtaCVT oEtaCVT,
             FormulaContext oContext)
         {
+            SetContext(oContext);
             oEtaCVT.CVTnum = CVTNo;
             oEtaCVT.FromBus = cx.m_FromBus;
             oEtaCVT.CapDiv_R1_ohm = CapDiv_R1_ohm.CurrentValue;
@@ -447,8 +447,6 @@ namespace Obsaro.ETAModel
             // Only Nonlinear maps to 's'. Every other model, Linear included, maps to 'p'.
             oEtaCVT.OpSp = Model == ECtVtModel.Nonlinear ? 's' : 'p';
             oEtaCVT.OpStatus = OpStatus.CurrentValue;
-
-            SetContext(oContext);
         }
 
         #endregion Interface
