@@ -123,6 +123,7 @@ namespace Obsaro.ETAModel
 
         internal void CopyToETA(TwoBusConnection cx, EtaCircuitBreaker oEtaBreaker, FormulaContext oContext)
         {
+            SetContext(oContext);
             oEtaBreaker.CBNo = CBNo;
             oEtaBreaker.FromBus = cx.m_FromBus;
             oEtaBreaker.ToBus = cx.m_ToBus;
@@ -143,8 +144,6 @@ namespace Obsaro.ETAModel
                 oEtaBreaker.ClosingTime = 10.0;
                 oEtaBreaker.OpeningTime = 10.0;
             }
-
-            SetContext(oContext);
         }
 
         #region IKeyHolder<EMeasurementPoint> Members
