@@ -175,6 +175,7 @@ namespace Obsaro.ETAModel
 
         internal void CopyToETA(EtaConstFault oEtaFault, FormulaContext oContext)
         {
+            SetContext(oContext);
             oEtaFault.FaultFromBusNo = FaultFromBusNo;
             oEtaFault.FaultToBusNo = FaultToBusNo;
 
@@ -223,8 +224,6 @@ namespace Obsaro.ETAModel
             oEtaFault.TolerancePhaseBOpening = TolerancePhaseBOpening.CurrentValue;
             oEtaFault.TolerancePhaseCOpening = TolerancePhaseCOpening.CurrentValue;
             oEtaFault.FaultInceptionAngle = FaultInceptionAngle.CurrentValue;
-
-            SetContext(oContext);
         }
 
         public void SetContext(FormulaContext oContext)
