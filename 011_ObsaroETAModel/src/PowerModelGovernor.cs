@@ -206,6 +206,7 @@ namespace Obsaro.ETAModel
 
         internal void CopyToETA(OneBusConnection cx, EtaGovernor oGovernor, FormulaContext oContext)
         {
+            SetContext(oContext);
             // The generator bus comes from the connection's from-bus, not from BusId.
             oGovernor.GenBusNo = cx.m_FromBus; 
             oGovernor.Droop = this.Droop.CurrentValue;
@@ -224,8 +225,6 @@ namespace Obsaro.ETAModel
             oGovernor.K3plusK4 = this.K3plusK4.CurrentValue;
             oGovernor.K5plusK6 = this.K5plusK6.CurrentValue;
             oGovernor.K7plusK8 = this.K7plusK8.CurrentValue;
-            // Context is set only after the current values have been copied to the engine object.
-            SetContext(oContext);
         }
 
         /// <summary>
