@@ -141,14 +141,15 @@ namespace Obsaro.ETAModel
         #region Interface
 
         /// <summary>
-        /// Copies the current values and the bus into the engine load. SetContext runs only after
-        /// every value has been read.
+        /// Copies the current values and the bus into the engine load. SetContext runs before any
+        /// value is read.
         /// </summary>
         internal void CopyToETA(
             OneBusConnection cx,
             EtaLoad oEtaLoad,
             FormulaContext oContext)
         {
+            SetContext(oContext);
 
             oEtaLoad.LoadNo = LoadNo;
             oEtaLoad.FromBus = cx.m_FromBus;
@@ -158,8 +159,6 @@ namespace Obsaro.ETAModel
             oEtaLoad.Q = Q.CurrentValue;
             // Cast to int, so reordering ELoadType changes the number the engine receives.
             oEtaLoad.Type = (int)Type;
-
-            SetContext(oContext);
         }
         #endregion Interface
 
