@@ -187,6 +187,7 @@ namespace Obsaro.ETAModel {
 		#region Import/Export of Data
 
 		internal void CopyToETA(OneBusConnection cx, EtaMagBranch oEtaMagBranch, Obsaro.FormulaEngine.FormulaContext oContext) {
+			SetContext(oContext);
 			// The bus comes from the connection passed in, not from BusId.
 			oEtaMagBranch.BusNo = cx.m_FromBus;
 			oEtaMagBranch.Type = this.Type;
@@ -208,9 +209,6 @@ namespace Obsaro.ETAModel {
 				oEtaMagBranch.Current[i] = this.Current[i];
 				oEtaMagBranch.Voltage[i] = this.Voltage[i];
 			}
-
-			// The context is attached only after the CurrentValue reads above.
-			SetContext(oContext);
 		}
 		#endregion
 
