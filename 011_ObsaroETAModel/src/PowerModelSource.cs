@@ -196,6 +196,7 @@ namespace Obsaro.ETAModel {
 		/// The bus number comes from the connection's from-bus.
 		/// </summary>
 		internal void CopyToETA(int iSourceNo, OneBusConnection cx, EtaSource oEtaSource, Obsaro.FormulaEngine.FormulaContext oContext) {
+			SetContext(oContext);
 			oEtaSource.SourceNo = iSourceNo;
 			oEtaSource.FromBusNo = cx.m_FromBus;
 			oEtaSource.SpVoltage = this.SpVoltage.CurrentValue;
@@ -206,10 +207,6 @@ namespace Obsaro.ETAModel {
 			oEtaSource.X1 = this.X1.CurrentValue;
 			oEtaSource.R0 = this.R0.CurrentValue;
 			oEtaSource.X0 = this.X0.CurrentValue;
-
-			// The context is set after the CurrentValue reads, so the copied values are those held
-			// before this call.
-			SetContext(oContext);
 		}
 		#endregion
 
