@@ -173,10 +173,11 @@ namespace Obsaro.ETAModel {
 		#region Import/Export of Data
 
 		/// <summary>
-		/// Only CurrentValue is copied, so the engine never sees formulas. The context is set only
-		/// after the reads.
+		/// Only CurrentValue is copied, so the engine never sees formulas. The context is set
+		/// before the reads.
 		/// </summary>
 		internal void CopyToETA(EtaSwitch oEtaSwitch, Obsaro.FormulaEngine.FormulaContext oContext) {
+			SetContext(oContext);
 			oEtaSwitch.InitialResClosed = InitialResClosed.CurrentValue;
 			oEtaSwitch.PIR = PIR.CurrentValue;
 			oEtaSwitch.ResOpen = ResOpen.CurrentValue;
@@ -187,8 +188,6 @@ namespace Obsaro.ETAModel {
 			oEtaSwitch.PhAClosingResShorting = PhAClosingResShorting.CurrentValue;
 			oEtaSwitch.PhBClosingResShorting = PhBClosingResShorting.CurrentValue;
 			oEtaSwitch.PhCClosingResShorting = PhCClosingResShorting.CurrentValue;
-
-			SetContext(oContext);
 		}
 
 		#endregion
