@@ -163,11 +163,12 @@ namespace Obsaro.ETAModel
 		}
 
 	    /// <summary>
-	    /// Copies the current value of each holder into the engine object, then attaches the
-	    /// context; the bus comes from the connection's from-bus, not from BusId.
+	    /// Attaches the context, then copies the current value of each holder into the engine
+	    /// object; the bus comes from the connection's from-bus, not from BusId.
 	    /// </summary>
 	    internal void CopyToETA(OneBusConnection cx, EtaSynchronousGenerator oSynchronousGenerator, FormulaContext oContext)
 		{
+			SetContext(oContext);
 			oSynchronousGenerator.GenNo = GenNo;
 			// BusId plays no part here; the engine bus number follows the connection passed in.
 			oSynchronousGenerator.BusNo = cx.m_FromBus;
@@ -194,10 +195,6 @@ namespace Obsaro.ETAModel
 			oSynchronousGenerator.DampingFactor = DampingFactor.CurrentValue;
 			oSynchronousGenerator.Rn = Rn.CurrentValue;
 			oSynchronousGenerator.Xn = Xn.CurrentValue;
-
-			// Runs after the copy, so the values just written are the ones held before the context
-			// was attached.
-			SetContext(oContext);
 		}
 
 		/// <summary>
