@@ -181,6 +181,7 @@ namespace Obsaro.ETAModel
         // Transfer the current state to PowerETA and the underlying ETA engine.
         internal void CopyToETA(OneBusConnection cx, EtaVT oEtaVT, FormulaContext oContext)
         {
+            SetContext(oContext);
             oEtaVT.VTnum = VTNo;
             // The engine bus is taken from the connection's single bus, not from anything stored
             // on the VT.
@@ -199,7 +200,6 @@ namespace Obsaro.ETAModel
             // linear and any other model value.
             oEtaVT.OpSp = Model == ECtVtModel.Nonlinear ? 's' : 'p';
             oEtaVT.OpStatus = OpStatus.CurrentValue;
-            SetContext(oContext);
         }
 
         #region IKeyHolder<EMeasurementPoint> Members
