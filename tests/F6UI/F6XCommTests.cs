@@ -17,9 +17,10 @@ namespace Obsaro.Tests.F6UI
         private const int ciPort = 3339;
 
         /// <summary>
-        /// Answers one request with the given opcode flags and data, echoing its sequence number.
+        /// Answers one request with the given opcode flags and data, echoing its sequence number;
+        /// the reply is sent icCopies times.
         /// </summary>
-        private static Task<byte[]> AnswerOnce(UdpClient oInstrument, ushort usFlags, byte[] aData)
+        private static Task<byte[]> AnswerOnce(UdpClient oInstrument, ushort usFlags, byte[] aData, int icCopies = 1)
         {
             return Task.Run(() =>
             {
@@ -30,7 +31,8 @@ namespace Obsaro.Tests.F6UI
                 aReply[1] = aRequest[1];
                 Array.Copy(aData, 0, aReply, 2, aData.Length);
                 Array.Copy(aRequest, aRequest.Length - 4, aReply, aReply.Length - 4, 4);
-                oInstrument.Send(aReply, aReply.Length, oFrom);
+                for (int i = 0; i < icCopies; i++)
+                    oInstrument.Send(aReply, aReply.Length, oFrom);
                 return aRequest;
             });
         }
@@ -66,6 +68,35 @@ namespace Obsaro.Tests.F6UI
                     Assert.Equal(2 + 2 + 4, aRequest.Length);
                     Assert.Equal(uiMask, uiGot);
                     Assert.Equal(uiExpectedVersion, uiVer);
+                }
+                finally
+                {
+                    oComm.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A reply that arrives twice (as after a resend) is not taken as the next command's
+        /// answer: a reply counts only when it carries the request's sequence number.
+        /// </summary>
+        [Fact]
+        public void ADuplicatedReplyIsNotTakenAsTheAnswerToTheNextCommand()
+        {
+            using (UdpClient oInstrument = new UdpClient(new IPEndPoint(IPAddress.Loopback, ciPort)))
+            {
+                oInstrument.Client.ReceiveTimeout = 5000;
+                F6XComm oComm = new F6XComm(F6XComm.F6XCommMethod.UDP, "127.0.0.1");
+                try
+                {
+                    uint uiVer;
+                    Task<byte[]> oAnswer = AnswerOnce(oInstrument, 0, HardwareReply(5, 0), 2);
+                    Assert.Equal(5u, oComm.GetHardwareMask(out uiVer));
+                    oAnswer.Wait();
+
+                    oAnswer = AnswerOnce(oInstrument, 0, HardwareReply(6, 0));
+                    Assert.Equal(6u, oComm.GetHardwareMask(out uiVer));
+                    oAnswer.Wait();
                 }
                 finally
                 {
