@@ -99,6 +99,32 @@ namespace Obsaro.Tests.Calibration
         }
 
         /// <summary>
+        /// Remarks applied on the certificate page reach the certificate file when it is then
+        /// opened or printed.
+        /// </summary>
+        [Fact]
+        public void AppliedRemarksAreSavedIntoTheCertificate()
+        {
+            string sFile = Path.Combine(m_sFolder, "Results.xls");
+
+            using (F6080CalibrationWizardDialog oWizard = RunLogicTiming(sFile))
+            {
+                Certificate(oWizard);
+                Field<TextBox>(oWizard, "txtFinalRemarks").Text = "Checked at 23 C";
+                Call(oWizard, "btnApplyChanges_Click", null, null);
+                // what Open and Print do before handing the file on
+                Call(oWizard, "SaveChanges");
+                using (PdfSharp.Pdf.PdfDocument oDocument = PdfSharp.Pdf.IO.PdfReader.Open(Field<string>(oWizard, "m_sSavedPdfFilename"), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
+                {
+                    PdfSharp.Pdf.PdfDictionary oRemarks = oDocument.AcroForm.Elements.GetArray("/Fields").Elements
+                        .Select(o => (PdfSharp.Pdf.PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)o).Value)
+                        .Single(d => d.Elements.GetString("/T") == "txtRemarks");
+                    Assert.Equal("Checked at 23 C", oRemarks.Elements.GetString("/V"));
+                }
+            }
+        }
+
+        /// <summary>
         /// As the operator does: a results workbook and customer on the session page, Next over the connection
         /// page, only the logic timing of the performance verification chosen, Next to run it and Continue.
         /// </summary>
