@@ -54,6 +54,7 @@ namespace Obsaro.Reporting.Services
                 .Select(c => new { c, stimer = c.timer as F6.Model.TWStateSimulationTimer })
                 .Where(c => c.stimer != null)
                 .Select(c => new { c, r = ((F6.Model.TwTimerBase)c.stimer).Result })
+                .Where(c => c.r != null)
                 .Select(c => new { c, ActualMs = c.r.ActualValue / 1000L })
                 .Select(c => new { c, ExpectedMs = ((F6.Model.TwTimerBase)c.c.c.stimer).ExpectedTime / 1000L })
                 .Select(c => new { c, Npct = c.c.c.c.stimer.GetNegativeTolerancePercentage() })
