@@ -199,13 +199,17 @@ namespace Obsaro.F6.Reporting.Services.Builders
          if (!e.DataSourceNames.Contains(sDataSourceName))
             return;
          // One notes source is added for each result whose history index matches, so two matching
-         // results would add the same name twice.
+         // results would add the same name twice; with none, an empty list is added.
+         bool bAdded = false;
          foreach (TestResult r in oSource)
             if (r.TestHistoryIndex == iId)
             {
                List<NotesPage> cNotesPages = NotesInfo.GetNotesPages("Originator Notes", "User Notes", r.TestOriginatorNotes, r.TestUserNotes);
                BasicAddDataSourceIfNeeded(e.DataSources, sDataSourceName, cNotesPages, bIsNeeded);
+               bAdded = true;
             }
+         if (!bAdded)
+            BasicAddDataSourceIfNeeded(e.DataSources, sDataSourceName, new List<NotesPage>(), bIsNeeded);
       }
 
       /// <summary>
