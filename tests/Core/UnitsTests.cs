@@ -95,5 +95,17 @@ namespace Obsaro.Tests.Core
             Assert.Equal(EVectorMode.Cartesian, oZ.FormulaMode);
             Assert.Equal(4.0, oZ.Reactance, 9);
         }
+
+        [Fact]
+        public void UnchangedPolarAngleReadsBackAsItsOldValue()
+        {
+            VectorFormulaImpedance oZ = new VectorFormulaImpedance("Z1");
+            oZ.SetCurrentValueAndClearFormula(EVectorMode.Polar, 10.0, 30.0);
+
+            VectorFormulaBase oVector = oZ;
+            oVector.Backup();
+            Assert.Equal(oVector.OldValue1, oVector.NewValue1);
+            Assert.Equal(oVector.OldValue2, oVector.NewValue2);
+        }
     }
 }
