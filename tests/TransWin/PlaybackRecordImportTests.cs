@@ -62,5 +62,31 @@ namespace Obsaro.Tests.TransWin
             Assert.Same(oTest.Comtrade.FindAnalogChannelByName("IA"), oCurrent.WaveformProvider);
             Assert.Empty(oTest.Timers);
         }
+
+        /// <summary>
+        /// A text-format PL4 record (first character a space) reads all its samples, as the window's
+        /// PL4 import does before TSTLoad.
+        /// </summary>
+        [Fact]
+        public void ATextPL4RecordReadsItsSamples()
+        {
+            Func<string, int, string> F = (s, w) => s.PadLeft(w) + " ";
+            string sText = " " + F("1", 7) + F("STATION", 16) + F("2", 7) + F("2", 7) + F("4", 7) + F("0", 7)
+                + " " + " " + F("VA", 6) + F("IA", 6) + " "
+                + F("1", 7) + F("0", 7) + F("2", 7) + F("0", 7)
+                + F("0.0001", 7) + F("10", 7) + F("1", 7)
+                + F("0.0002", 7) + F("0", 7) + F("2", 7)
+                + F("0.0003", 7) + F("-10", 7) + F("3", 7);
+            string sFile = Path.Combine(m_sFolder, "REC");
+            File.WriteAllText(sFile + ".PL4", sText);
+
+            TwPlaybackTest oTest = new TwPlaybackTest();
+            new PL4FileIO(sFile, oTest.Comtrade).Load();
+
+            Assert.Equal(new[] { 100, 200, 300 }, oTest.Comtrade.TimeStamps);
+            AnalogChannel oVA = oTest.Comtrade.AnalogChannels[0];
+            Assert.Equal("VA", oVA.Label);
+            Assert.Equal(new[] { 10.0, 0.0, -10.0 }, oVA.Data.Select(i => Math.Round(i * oVA.Scale + oVA.Offset, 3)));
+        }
     }
 }
