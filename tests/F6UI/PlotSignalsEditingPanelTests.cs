@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.Model.Comtrade;
@@ -70,6 +71,24 @@ namespace Obsaro.Tests.F6UI
                 UiHost.Pump(200);
                 Assert.Equal(icSamples, oTest.Comtrade.ComtradeHeader.SampleCount);
             }
+        }
+
+        /// <summary>
+        /// The record's last region moved with repeats onto itself is forced to its end: the copy
+        /// follows the region, for the analog and the digital signal alike.
+        /// </summary>
+        [Fact]
+        public void ARepeatedMoveOfTheLastRegionAppendsItsCopy()
+        {
+            var oRecord = new Comtrade();
+            string sFile = ComtradePanelTests.WriteRecord(m_sFolder);
+            ComtradeFileIO.ComtradeCfgLoad(sFile, oRecord);
+            ComtradeFileIO.ComtradeDataLoad(sFile, oRecord);
+            foreach (ComtradeChannelBase oChannel in oRecord.Channels)
+                oChannel.MoveRange(36, 40, 38, 2);
+
+            Assert.Equal(new[] { -100, 0, 100, 200, -100, 0, 100, 200 }, oRecord.AnalogChannels[0].Data.Skip(36));
+            Assert.Equal(new[] { true, true, true, true, true, true, true, true }, oRecord.DigitalChannels[0].Data.Skip(36));
         }
     }
 }
