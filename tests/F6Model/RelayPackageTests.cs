@@ -81,6 +81,27 @@ namespace Obsaro.Tests.F6Model
         }
 
         [Fact]
+        public void ARelayWithoutPlansOpenedFromAStreamKeepsItsDocument()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            new RelayIOHelper(oRelay);
+            string sDoc = Path.Combine(m_sFolder, "doc.txt");
+            File.WriteAllBytes(sDoc, new byte[] { 1, 2, 3 });
+            AttachedDocument oDoc = oRelay.AddNewAttachment(sDoc, "tester");
+            string sPath = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oRelay.IOHelper.SaveRelay(sPath, false, true, false));
+
+            Relay oOpened;
+            using (FileStream oFile = File.OpenRead(sPath))
+                oOpened = RelayIOHelper.OpenRelayFile(oFile);
+            using (MemoryStream oStream = new MemoryStream())
+            {
+                oOpened.IOHelper.CopyAttachmentToStream(RelayIOHelper.DOCS_FOLDER, oDoc.Guid, oStream);
+                Assert.Equal(new byte[] { 1, 2, 3 }, oStream.ToArray());
+            }
+        }
+
+        [Fact]
         public void AFileThatIsNoPackageHasNoDescriptor()
         {
             string sPath = Path.Combine(m_sFolder, "text.psx");
