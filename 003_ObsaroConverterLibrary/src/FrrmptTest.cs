@@ -46,9 +46,8 @@ namespace Obsaro.Converter.Library
         {
             // The list is cleared first so a repeated call does not add the expected values twice.
             ExpectedValueSubList.Clear();
-            // The check only asks for a non-empty array, but indexes up to 10 are read, so the
-            // array must hold at least eleven entries.
-            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 0)))
+            // Indexes up to 10 are read, so the array must hold at least eleven entries.
+            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 10)))
             {
                 OffsetValue = ExpandedActionConditionArray[0];
                 OffsetDuration = ExpandedActionConditionArray[1];
