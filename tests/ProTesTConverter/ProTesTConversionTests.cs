@@ -135,6 +135,66 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         /// <summary>
+        /// A linear ramp whose action conditions hold fewer entries than the ramp's full layout
+        /// (nine: no sense transition value) is converted with the plan's other test.
+        /// </summary>
+        [Fact]
+        public void ALinearRampWithAShortActionConditionListIsConverted()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
+            string sDest = Path.Combine(sRoot, "out");
+            Directory.CreateDirectory(sDest);
+            string sDb = Path.Combine(sRoot, "pt.db");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in s_asDatabase.Concat(new[]
+            {
+                "insert into Test values (2, 1, 2, 'Pickup ramp', 'LRAMPI', '', '2020-01-01', 'N', 0, 0, 0, '', 'N', 'N', 0, '', '', 'me', '2020-01-01')",
+                "insert into Macro (Macro_Id, Test_Id, Order_Number, Source1_Name, Source1_Amplitude, Source1_Phase, Source1_Frequency, Time_Units, Action_Conditions, User_Name, Time_Stamp) values (2, 2, 1, 'IA', 0, 0, 50, 'Seconds', '0, 0, 0.1, 1, 5, 1.2, 5, 5, 0', 'me', '2020-01-01')",
+            }))
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+            const string sEnvKey = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
+            bool bEnvKeyAdded = Registry.LocalMachine.OpenSubKey(sEnvKey) == null;
+            bool bSystemKeyAdded = Registry.LocalMachine.OpenSubKey("SYSTEM") == null;
+            if (bEnvKeyAdded)
+                Registry.LocalMachine.CreateSubKey(sEnvKey).SetValue("PATH", Environment.GetEnvironmentVariable("PATH"));
+            try
+            {
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
+                ProtSuite.SessionF6Preferences.ConverterRelayOutFolder = sDest;
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    oMainForm.Show();
+                    var oPanel = (ProTesTConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.ProtestConverter, true, true);
+                    UiHost.Pump(100);
+                    ConvertInPanel(oPanel, typeof(ProTesTConverterPanel));
+                    SuiteHost.WindowWorkEnded(oMainForm);
+
+                    string sFile = Directory.GetFiles(sDest, "Feeder 1.psx", SearchOption.AllDirectories).Single();
+                    Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, true, true);
+                    try
+                    {
+                        TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
+                        Assert.Equal(new[] { "Trip time", "Pickup ramp" }, oPlan.Tests.Select(o => o.Label).ToArray());
+                    }
+                    finally
+                    {
+                        oRelay.IOHelper.ClosePackage();
+                    }
+                }
+            }
+            finally
+            {
+                if (bEnvKeyAdded)
+                    Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
         /// Clicks a converter panel's Convert button, as its user does, and waits for the run's end.
         /// </summary>
         internal static void ConvertInPanel(Control oPanel, Type oPanelType)
