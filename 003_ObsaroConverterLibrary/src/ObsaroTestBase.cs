@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
 using Obsaro.F6.Model;
@@ -1192,7 +1193,7 @@ namespace Obsaro.Converter.Library
                 //-- 2 cases exist here. Case 1: it is just a numeric value
                 if (StringHelper.IsInvariantNumeric(amplitude))
                 {
-                    amplValue = this.SetAmplitudeActionType(Convert.ToDouble(amplitude), String.Empty, EAmplitudeAction.None);
+                    amplValue = this.SetAmplitudeActionType(Convert.ToDouble(amplitude, CultureInfo.InvariantCulture), String.Empty, EAmplitudeAction.None);
                 }
                 else
                 {
@@ -1256,7 +1257,7 @@ namespace Obsaro.Converter.Library
             {
                 if (StringHelper.IsInvariantNumeric(phase))
                 {
-                    phaseValue = this.SetPhaseActionType(Convert.ToDouble(phase), String.Empty, 
+                    phaseValue = this.SetPhaseActionType(Convert.ToDouble(phase, CultureInfo.InvariantCulture), String.Empty, 
                         EPhaseAction.None);
                 }
                 else
@@ -1392,7 +1393,7 @@ namespace Obsaro.Converter.Library
                         frequencyVal = new FrequencyActionType(0.0, freq, EFrequencyAction.None);
                 }
                 else
-                    frequencyVal = new FrequencyActionType(Convert.ToDouble(freq), String.Empty, EFrequencyAction.None);
+                    frequencyVal = new FrequencyActionType(Convert.ToDouble(freq, CultureInfo.InvariantCulture), String.Empty, EFrequencyAction.None);
             }
             else
             {
