@@ -54,7 +54,7 @@ namespace Obsaro.Converter.Library
         protected override void SetActionCondition()
         {
             ExpectedValueSubList.Clear();
-            if (TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 0)
+            if (TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 11)
             {
                 OffsetValue = ExpandedActionConditionArray[0];
                 OffsetDuration = ExpandedActionConditionArray[1];
