@@ -40,7 +40,7 @@ namespace Obsaro.Converter.Library
         {
             ExpectedValueSubList.Clear();
             // Indexes up to 8 are read, so the array must hold at least nine entries.
-            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 0)))
+            if ((TestMacro != null) && ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 8)))
             {
                 OffsetValue = ExpandedActionConditionArray[0];
                 OffsetDuration = ExpandedActionConditionArray[1];
