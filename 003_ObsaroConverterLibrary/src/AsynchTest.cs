@@ -106,9 +106,9 @@ namespace Obsaro.Converter.Library
             // Cleared first so a row that fails the guard leaves no expected values from an
             // earlier call.
             ExpectedValueSubList.Clear();
-            // The guard only checks for a non-empty array, but the fixed indexes below need at
-            // least 17 entries from version 38 on and 13 before it.
-            if (TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 0)
+            // The fixed indexes below need at least 17 entries from version 38 on and 13 before
+            // it.
+            if (TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > (_dbVersion >= 38 ? 16 : 12))
             {
                 OffsetValue = ExpandedActionConditionArray[0];
                 OffsetDuration = ExpandedActionConditionArray[1];
