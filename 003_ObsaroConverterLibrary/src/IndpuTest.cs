@@ -113,9 +113,8 @@ namespace Obsaro.Converter.Library
             //Clearing list every time.
             this.ExpectedValueSubList.Clear();
 
-            // Once the array is non-empty, indexes 0 to 7 are read without a length check, so an
-            // array with one to seven entries throws IndexOutOfRangeException.
-            if (this.TestMacro != null && (this.ExpandedActionConditionArray != null && this.ExpandedActionConditionArray.Length > 0))
+            // Indexes 0 to 7 are read, so the array must hold at least eight entries.
+            if (this.TestMacro != null && (this.ExpandedActionConditionArray != null && this.ExpandedActionConditionArray.Length > 7))
             {
                 this.TapValue = this.ExpandedActionConditionArray[0];
                 this.InitialValue = this.ExpandedActionConditionArray[1];
