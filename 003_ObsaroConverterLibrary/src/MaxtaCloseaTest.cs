@@ -88,9 +88,8 @@ namespace Obsaro.Converter.Library
             //Clearing every time.
             this.ExpectedValueSubList.Clear();
 
-            // Indexes 0 to 4 are read once the array is non-empty, so an array shorter than five
-            // entries throws IndexOutOfRangeException.
-            if (this.TestMacro != null && (this.ExpandedActionConditionArray != null && this.ExpandedActionConditionArray.Length > 0))
+            // Indexes 0 to 4 are read, so the array must hold at least five entries.
+            if (this.TestMacro != null && (this.ExpandedActionConditionArray != null && this.ExpandedActionConditionArray.Length > 4))
             {
                 this.LineAngle = this.ExpandedActionConditionArray[0];
                 this.DurationOfLineAngle = this.ExpandedActionConditionArray[1];
