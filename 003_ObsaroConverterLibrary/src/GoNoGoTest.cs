@@ -21,9 +21,8 @@ namespace Obsaro.Converter.Library
             ExpectedValueSubList.Clear();
             if (TestMacro != null)
             {
-                // Only a non-empty array is checked, yet indexes 0 to 5 are read, so any array
-                // shorter than six entries throws IndexOutOfRangeException here.
-                if ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 0))
+                // Indexes 0 to 5 are read, so the array must hold at least six entries.
+                if ((ExpandedActionConditionArray != null) && (ExpandedActionConditionArray.Length > 5))
                 {
                     OffsetValue = ExpandedActionConditionArray[0];
                     OffsetDuration = ExpandedActionConditionArray[1];
@@ -33,8 +32,8 @@ namespace Obsaro.Converter.Library
                     SenseTransitionValue = ExpandedActionConditionArray[5];
 
                     // The seventh entry holding the expected text is optional; an empty string is
-                    // added instead so that index 0 of ExpectedValueSubList always exists after a
-                    // non-empty array.
+                    // added instead so that index 0 of ExpectedValueSubList always exists after an
+                    // array of six or more entries.
                     if (ExpandedActionConditionArray.Length > 6)
                     {
                         ExpectedValueSubList.Add(ExpandedActionConditionArray[6]);
