@@ -54,7 +54,7 @@ namespace Obsaro.Converter.Library
             // Cleared first so a repeated call does not append a second set of 48 points.
             ExpectedValueSubList.Clear();
             //ADD TIME PLOT Actioncondition
-            if( TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 0)
+            if( TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 55)
             {
                 // Index 0 holds the test point units; indexes 1 to 48 hold the expected points, so
                 // the array must have at least 56 entries or the reads below throw.
@@ -70,8 +70,6 @@ namespace Obsaro.Converter.Library
                 //0-48
                 if (ExpandedActionConditionArray.Length > 49)
                 {
-                    // Only reads index 50 when the length exceeds 49, so an array of exactly 50
-                    // entries would throw here.
                     SenseTransitionType = ExpandedActionConditionArray[49];
                     SenseTransitionValue = ExpandedActionConditionArray[50]; 
                 }
