@@ -64,10 +64,10 @@ namespace Obsaro.Converter.Library
             this.ExpectedValueSubList.Clear();
             if (TestMacro != null)
             {
-                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length != 0)
+                if (ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > 8)
                 {
                     // Indices 0 to 8, including the sense transition pair, are read
-                    // unconditionally, so an array shorter than nine entries throws here.
+                    // unconditionally, so the array must hold at least nine entries.
                     OffsetValue = ExpandedActionConditionArray[0];
                     OffsetDuration = ExpandedActionConditionArray[1];
                     _valueLimit = ExpandedActionConditionArray[2];
