@@ -310,9 +310,9 @@ namespace Obsaro.Converter.Library
 			// Non-numeric or empty tolerance text leaves the tolerance at 0. The formula, if any,
 			// is still attached below.
 			if (plusTol.Length > 0 && StringHelper.IsInvariantNumeric(plusTol))
-				dPlusTol = Convert.ToDouble(plusTol);
+				dPlusTol = Convert.ToDouble(plusTol, System.Globalization.CultureInfo.InvariantCulture);
 			if (minusTol.Length > 0 && StringHelper.IsInvariantNumeric(minusTol))
-				dMinusTol = Convert.ToDouble(minusTol);
+				dMinusTol = Convert.ToDouble(minusTol, System.Globalization.CultureInfo.InvariantCulture);
 			// Negative tolerances are clamped to zero, so a stored -5 becomes 0 and never widens
 			// the band below the expected value.
 			if (dPlusTol < 0) dPlusTol = 0.0;
@@ -337,7 +337,7 @@ namespace Obsaro.Converter.Library
 				{
 					oPsExpVal.Operation = EResultExpected.Number;
 					if (expValue.Length > 0 && StringHelper.IsInvariantNumeric(expValue))
-						oPsExpVal.Value.CurrentValue = Convert.ToDouble(expValue);
+						oPsExpVal.Value.CurrentValue = Convert.ToDouble(expValue, System.Globalization.CultureInfo.InvariantCulture);
 					
 					oPsExpVal.Value.InvariantFormula = AdjustOrReplaceFormula(expValueFormula);
 
@@ -460,7 +460,7 @@ namespace Obsaro.Converter.Library
 			                                            minusTolFormula, oPsTestPoint.Expected); 
 			// A non-numeric test point keeps its default value; the formula is still applied.
 			if (StringHelper.IsInvariantNumeric(testPoint))
-				oPsTestPoint.Value.CurrentValue = Convert.ToDouble(testPoint);
+				oPsTestPoint.Value.CurrentValue = Convert.ToDouble(testPoint, System.Globalization.CultureInfo.InvariantCulture);
 			oPsTestPoint.Value.InvariantFormula = AdjustOrReplaceFormula(testPointFormula);
 		}
 
@@ -626,7 +626,7 @@ namespace Obsaro.Converter.Library
 						{
 							iRow = (ix / 4) + 1;
 							if (StringHelper.IsInvariantNumeric(ExpectedValueSubList[ix + 1]))
-								dExpVal = Convert.ToDouble(ExpectedValueSubList[ix + 1]);
+								dExpVal = Convert.ToDouble(ExpectedValueSubList[ix + 1], System.Globalization.CultureInfo.InvariantCulture);
 							// A row becomes a test point only when its expected value is positive
 							// or its test-point text is numeric. Rows with non-numeric text and a
 							// zero or missing expected value are skipped.
@@ -1316,7 +1316,7 @@ namespace Obsaro.Converter.Library
 							if (!string.IsNullOrEmpty(senseDelay.ValueItem))
 							{
 								if (StringHelper.IsInvariantNumeric(senseDelay.ValueItem))
-									ProtectionSuiteTest.SenseDelay.CurrentValue = ConverterHelper.ConvertCyclesToSec(Convert.ToDouble(senseDelay.ValueItem), _baseFrequency);
+									ProtectionSuiteTest.SenseDelay.CurrentValue = ConverterHelper.ConvertCyclesToSec(Convert.ToDouble(senseDelay.ValueItem, System.Globalization.CultureInfo.InvariantCulture), _baseFrequency);
 							}
 						}
 						if (senseDuration != null)
@@ -1326,7 +1326,7 @@ namespace Obsaro.Converter.Library
 							if (!string.IsNullOrEmpty(senseDuration.ValueItem))
 							{
 								if (StringHelper.IsInvariantNumeric(senseDuration.ValueItem))
-									ProtectionSuiteTest.SenseDuration.CurrentValue = ConverterHelper.ConvertMSecToSec(Convert.ToDouble(senseDuration.ValueItem));
+									ProtectionSuiteTest.SenseDuration.CurrentValue = ConverterHelper.ConvertMSecToSec(Convert.ToDouble(senseDuration.ValueItem, System.Globalization.CultureInfo.InvariantCulture));
 							}
 						}
 						if (senseParam != null && senseContact != null)
@@ -2261,11 +2261,11 @@ namespace Obsaro.Converter.Library
 			{
 				if (StringHelper.IsInvariantNumeric(amplitude) && amplitude.Length > 0)
 				{
-					ProtectionSuiteTest.SourceInfo[iSource].PrefaultInfo.Amplitude.CurrentValue = Convert.ToDouble(amplitude);
+					ProtectionSuiteTest.SourceInfo[iSource].PrefaultInfo.Amplitude.CurrentValue = Convert.ToDouble(amplitude, System.Globalization.CultureInfo.InvariantCulture);
 				}
 				if (StringHelper.IsInvariantNumeric(phase) && phase.Length > 0)
 				{
-					ProtectionSuiteTest.SourceInfo[iSource].PrefaultInfo.Phase.CurrentValue = Convert.ToDouble(phase);
+					ProtectionSuiteTest.SourceInfo[iSource].PrefaultInfo.Phase.CurrentValue = Convert.ToDouble(phase, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				// Prefault frequency always copies the fault frequency and its formula, ignoring
@@ -3021,7 +3021,7 @@ namespace Obsaro.Converter.Library
 			{
 				if (StringHelper.IsInvariantNumeric(value))
 				{
-					fh.CurrentValue = Convert.ToDouble(value);
+					fh.CurrentValue = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
 				}
 			}
 			return fh;
