@@ -724,7 +724,7 @@ namespace Obsaro.Converter.Library
                 {
                     if (freq.IsInvariantNumeric())
                     {
-                        protSuiteSource.CommonFrequency.CurrentValue = Convert.ToDouble(freq);
+                        protSuiteSource.CommonFrequency.CurrentValue = Convert.ToDouble(freq, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (freq == "DC")
                     {
