@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Obsaro.F6.Model;
 using Obsaro.ProTesT.Common;
 using Obsaro.Util;
@@ -64,11 +65,11 @@ namespace Obsaro.Converter.Library
                     SourceStateInfo oInfo = ((StateSimulationState)oTest.States[ixState]).SourceStateInfos[ixSource];
                     if (oValue.Amplitude.IsInvariantNumeric())
                     {
-                        oInfo.Amplitude.CurrentValue = Convert.ToDouble(oValue.Amplitude);
+                        oInfo.Amplitude.CurrentValue = Convert.ToDouble(oValue.Amplitude, CultureInfo.InvariantCulture);
                     }
                     if (oValue.Phase.IsInvariantNumeric())
                     {
-                        oInfo.Phase.CurrentValue = Convert.ToDouble(oValue.Phase);
+                        oInfo.Phase.CurrentValue = Convert.ToDouble(oValue.Phase, CultureInfo.InvariantCulture);
                     }
                 }
             }
