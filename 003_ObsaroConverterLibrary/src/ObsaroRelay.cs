@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using System.IO;
+using System.Globalization;
 using Obsaro.Util;
 using Obsaro.ProTesT.Common;
 using Obsaro.Infrastructure;
@@ -1253,7 +1254,7 @@ namespace Obsaro.Converter.Library
                 }
                 else if (StringHelper.IsInvariantNumeric(cdLabelValueFormula.CdValue))
                 {
-                    oHolder.CurrentValue = Convert.ToDouble(cdLabelValueFormula.CdValue);
+                    oHolder.CurrentValue = Convert.ToDouble(cdLabelValueFormula.CdValue, CultureInfo.InvariantCulture);
                 }
             }
         }
