@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Data;
+using System.Globalization;
 
 using Obsaro.F6.Model;
 using Obsaro.Util;
@@ -511,7 +512,7 @@ namespace Obsaro.Converter.Library
                         //#F183185:1:OUT Measurements: " if multiple factors like Single Phase and Amperes are available, "Amperes" and list of x-scale values are displayed as test conditions (slecet OUT > Time Overcurrent Curves > Multiple Point Trip Times). Now, F6 Result gives (1,2,3,4...)instead of "AMPERES" values. Mapping individual results and test conditions values for timeplots.  
                         if (testCondValCount > recordIndex && StringHelper.IsInvariantNumeric(TestConditionsExpectedValues[recordIndex]))
                         {
-                            resultInfoTestPointValue.Value = Convert.ToDouble(TestConditionsExpectedValues[recordIndex]);
+                            resultInfoTestPointValue.Value = Convert.ToDouble(TestConditionsExpectedValues[recordIndex], CultureInfo.InvariantCulture);
                         }
                     }
                     else
