@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Obsaro.Converter.Library;
@@ -188,6 +190,68 @@ namespace Obsaro.Tests.ProTesTConverter
             }
             finally
             {
+                if (bEnvKeyAdded)
+                    Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
+        /// On a machine whose culture writes decimals with a comma, the trip time's expected value
+        /// "1.2" (stored with a dot) is read as 1.2 s, not 12 s.
+        /// </summary>
+        [Fact]
+        public void ADotDecimalExpectedTimeIsReadOnACommaDecimalMachine()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
+            string sDest = Path.Combine(sRoot, "out");
+            Directory.CreateDirectory(sDest);
+            string sDb = Path.Combine(sRoot, "pt.db");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in s_asDatabase)
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+            const string sEnvKey = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
+            bool bEnvKeyAdded = Registry.LocalMachine.OpenSubKey(sEnvKey) == null;
+            bool bSystemKeyAdded = Registry.LocalMachine.OpenSubKey("SYSTEM") == null;
+            if (bEnvKeyAdded)
+                Registry.LocalMachine.CreateSubKey(sEnvKey).SetValue("PATH", Environment.GetEnvironmentVariable("PATH"));
+            CultureInfo oOld = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
+                ProtSuite.SessionF6Preferences.ConverterRelayOutFolder = sDest;
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    oMainForm.Show();
+                    var oPanel = (ProTesTConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.ProtestConverter, true, true);
+                    UiHost.Pump(100);
+                    Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                    ConvertInPanel(oPanel, typeof(ProTesTConverterPanel));
+                    Thread.CurrentThread.CurrentCulture = oOld;
+                    CultureInfo.DefaultThreadCurrentCulture = null;
+                    SuiteHost.WindowWorkEnded(oMainForm);
+
+                    string sFile = Directory.GetFiles(sDest, "Feeder 1.psx", SearchOption.AllDirectories).Single();
+                    Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, true, true);
+                    try
+                    {
+                        var oSingle = (ResponseTestSingle)((GenericResponseTest)oRelay.IOHelper.OpenTestPlanAt(0).Tests.Single()).ResponseTest;
+                        Assert.Equal(1.2, oSingle.TestPoint.Expected.Value.CurrentValue, 6);
+                    }
+                    finally
+                    {
+                        oRelay.IOHelper.ClosePackage();
+                    }
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = oOld;
+                CultureInfo.DefaultThreadCurrentCulture = null;
                 if (bEnvKeyAdded)
                     Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
                 Directory.Delete(sRoot, true);
