@@ -32,7 +32,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
             // Done after every state is loaded so the harmonic calculation sees the sources of all
             // states.
-            f2kTest.IsFrequencyVaryingTest = Constants.FrequencyMacros.Contains
+            f2kTest.IsFrequencyVaryingTest |= Constants.FrequencyMacros.Contains
                 (f6Test.ParentTest.ProtestMacro.ToString());
             f2kTest.CommonBaseFrequency = Helpers.HarmonicsHelper.CalculateFrequencyAndHarmonics(
                 f2kTest.AllSourcesAcrossStates, f2kTest.IsFrequencyVaryingTest);
@@ -276,8 +276,8 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                             break;
 
                         case EActionType.Frequency:
-                            // Marks the whole test as frequency varying; this can override the
-                            // flag that Convert computes after this call returns.
+                            // Marks the whole test as frequency varying; Convert keeps this
+                            // flag when it adds the macro-based one after this call returns.
                             f2kSource.Parent.Parent.IsFrequencyVaryingTest = true;
                             f2kSource.Offset.Frequency = f6Test.OffsetValue.ToF2KFrequency();
                             switch (sourceInfo.FrequencyAction)
