@@ -59,7 +59,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
             test.AddResetState().LoadResetStateFrom(f6Test);
 
             // find out if we have harmonics
-            test.IsFrequencyVaryingTest =
+            test.IsFrequencyVaryingTest |=
                 Constants.FrequencyMacros.Contains(f6Test.ParentTest.ProtestMacro.ToString());
 
             // calculate the common frequency for the test
@@ -331,8 +331,8 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                         break;
                     case EActionType.Frequency:
                         // A frequency offset marks the whole test as frequency varying. This sets
-                        // the flag on the parent test directly, and Convert later overwrites it
-                        // when it checks the macro.
+                        // the flag on the parent test directly, and Convert keeps it when it
+                        // checks the macro.
                         src.Parent.Parent.IsFrequencyVaryingTest = true;
                         src.Offset.Frequency = offsetValue.ToF2KFrequency();
                         break;
