@@ -61,7 +61,7 @@ set;
 
         [DebuggerNonUserCode()]
         protected override string ParametersToString() {
-             return string.Empty + this.WaveformType.ToString("X").PadLeft(4, '0')+this.StartCoefficient.ToString("X").PadLeft(8, '0')+this.NumberOfCoefficients.ToString("X").PadLeft(4, '0')+this.Coefficients.ToString()+"";
+             return string.Empty + this.WaveformType.ToString("X").PadLeft(4, '0')+this.StartCoefficient.ToString("X").PadLeft(8, '0')+this.NumberOfCoefficients.ToString("X").PadLeft(4, '0')+(this.Coefficients == null ? string.Empty : string.Concat(this.Coefficients.Select(c => c.ToString("X").PadLeft(4, '0'))))+"";
         }
 
         [DebuggerNonUserCode()]
