@@ -143,57 +143,12 @@ namespace Obsaro.Tests.ProTesTConverter
         [Fact]
         public void ALinearRampWithAShortActionConditionListIsConverted()
         {
-            LegacyOdbcDrivers.Register();
-            string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
-            string sDest = Path.Combine(sRoot, "out");
-            Directory.CreateDirectory(sDest);
-            string sDb = Path.Combine(sRoot, "pt.db");
-            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
-            oDb.OpenDbConnection();
-            foreach (string sSql in s_asDatabase.Concat(new[]
+            ConvertAndOpenFeeder1(new[]
             {
                 "insert into Test values (2, 1, 2, 'Pickup ramp', 'LRAMPI', '', '2020-01-01', 'N', 0, 0, 0, '', 'N', 'N', 0, '', '', 'me', '2020-01-01')",
                 "insert into Macro (Macro_Id, Test_Id, Order_Number, Source1_Name, Source1_Amplitude, Source1_Phase, Source1_Frequency, Time_Units, Action_Conditions, User_Name, Time_Stamp) values (2, 2, 1, 'IA', 0, 0, 50, 'Seconds', '0, 0, 0.1, 1, 5, 1.2, 5, 5, 0', 'me', '2020-01-01')",
-            }))
-                oDb.ExecuteScalar(sSql);
-            oDb.CloseDbConnection();
-            const string sEnvKey = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
-            bool bEnvKeyAdded = Registry.LocalMachine.OpenSubKey(sEnvKey) == null;
-            bool bSystemKeyAdded = Registry.LocalMachine.OpenSubKey("SYSTEM") == null;
-            if (bEnvKeyAdded)
-                Registry.LocalMachine.CreateSubKey(sEnvKey).SetValue("PATH", Environment.GetEnvironmentVariable("PATH"));
-            try
-            {
-                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
-                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
-                ProtSuite.SessionF6Preferences.ConverterRelayOutFolder = sDest;
-                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
-                {
-                    oMainForm.Show();
-                    var oPanel = (ProTesTConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.ProtestConverter, true, true);
-                    UiHost.Pump(100);
-                    ConvertInPanel(oPanel, typeof(ProTesTConverterPanel));
-                    SuiteHost.WindowWorkEnded(oMainForm);
-
-                    string sFile = Directory.GetFiles(sDest, "Feeder 1.psx", SearchOption.AllDirectories).Single();
-                    Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, true, true);
-                    try
-                    {
-                        TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
-                        Assert.Equal(new[] { "Trip time", "Pickup ramp" }, oPlan.Tests.Select(o => o.Label).ToArray());
-                    }
-                    finally
-                    {
-                        oRelay.IOHelper.ClosePackage();
-                    }
-                }
-            }
-            finally
-            {
-                if (bEnvKeyAdded)
-                    Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
-                Directory.Delete(sRoot, true);
-            }
+            }, CultureInfo.CurrentCulture, oRelay =>
+                Assert.Equal(new[] { "Trip time", "Pickup ramp" }, oRelay.IOHelper.OpenTestPlanAt(0).Tests.Select(o => o.Label).ToArray()));
         }
 
         /// <summary>
@@ -203,6 +158,19 @@ namespace Obsaro.Tests.ProTesTConverter
         [Fact]
         public void ADotDecimalExpectedTimeIsReadOnACommaDecimalMachine()
         {
+            ConvertAndOpenFeeder1(new string[0], new CultureInfo("de-DE"), oRelay =>
+            {
+                var oSingle = (ResponseTestSingle)((GenericResponseTest)oRelay.IOHelper.OpenTestPlanAt(0).Tests.Single()).ResponseTest;
+                Assert.Equal(1.2, oSingle.TestPoint.Expected.Value.CurrentValue, 6);
+            });
+        }
+
+        /// <summary>
+        /// Converts the class's database with asExtraRows added, in the suite's ProTesT panel, while
+        /// the culture is oCulture, then hands the converted "Feeder 1.psx" to fnCheck.
+        /// </summary>
+        private static void ConvertAndOpenFeeder1(string[] asExtraRows, CultureInfo oCulture, Action<Relay> fnCheck)
+        {
             LegacyOdbcDrivers.Register();
             string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
@@ -210,14 +178,9 @@ namespace Obsaro.Tests.ProTesTConverter
             string sDb = Path.Combine(sRoot, "pt.db");
             OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
             oDb.OpenDbConnection();
-            foreach (string sSql in s_asDatabase)
+            foreach (string sSql in s_asDatabase.Concat(asExtraRows))
                 oDb.ExecuteScalar(sSql);
             oDb.CloseDbConnection();
-            const string sEnvKey = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
-            bool bEnvKeyAdded = Registry.LocalMachine.OpenSubKey(sEnvKey) == null;
-            bool bSystemKeyAdded = Registry.LocalMachine.OpenSubKey("SYSTEM") == null;
-            if (bEnvKeyAdded)
-                Registry.LocalMachine.CreateSubKey(sEnvKey).SetValue("PATH", Environment.GetEnvironmentVariable("PATH"));
             CultureInfo oOld = Thread.CurrentThread.CurrentCulture;
             try
             {
@@ -229,7 +192,7 @@ namespace Obsaro.Tests.ProTesTConverter
                     oMainForm.Show();
                     var oPanel = (ProTesTConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.ProtestConverter, true, true);
                     UiHost.Pump(100);
-                    Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                    Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = oCulture;
                     ConvertInPanel(oPanel, typeof(ProTesTConverterPanel));
                     Thread.CurrentThread.CurrentCulture = oOld;
                     CultureInfo.DefaultThreadCurrentCulture = null;
@@ -239,8 +202,7 @@ namespace Obsaro.Tests.ProTesTConverter
                     Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, true, true);
                     try
                     {
-                        var oSingle = (ResponseTestSingle)((GenericResponseTest)oRelay.IOHelper.OpenTestPlanAt(0).Tests.Single()).ResponseTest;
-                        Assert.Equal(1.2, oSingle.TestPoint.Expected.Value.CurrentValue, 6);
+                        fnCheck(oRelay);
                     }
                     finally
                     {
@@ -252,8 +214,6 @@ namespace Obsaro.Tests.ProTesTConverter
             {
                 Thread.CurrentThread.CurrentCulture = oOld;
                 CultureInfo.DefaultThreadCurrentCulture = null;
-                if (bEnvKeyAdded)
-                    Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
                 Directory.Delete(sRoot, true);
             }
         }
