@@ -44,6 +44,8 @@ namespace Obsaro.Tests.TransWin
             ((TestBase)oTest).Timers.Add(oTimer);
             oTimer.ParentTest = oTest;
             oTimer.Label = "Timer 1";
+            // a timer with no trigger gets no result from the run, and no row
+            ((TestBase)oTest).Timers.Add(new TWStateSimulationTimer { ParentTest = oTest, Label = "Timer 2" });
             WiredInput oInput = new WiredInput { ChannelID = "I1", Label = "Trip" };
             ((TestBase)oTest).WiredInputs.Add(oInput);
             oTimer.Trigger = oInput;
@@ -72,43 +74,6 @@ namespace Obsaro.Tests.TransWin
                 Assert.True(oDialog.Visible);
                 Assert.Equal("48.000", oRow.GetType().GetProperty("TestResultActual").GetValue(oRow));
                 Assert.Equal(true, oRow.GetType().GetProperty("TestResultPassed").GetValue(oRow));
-            }
-        }
-
-        [Fact]
-        public void ATimerWiredToNoInputHasNoResultAndTheOtherTimersRowIsShown()
-        {
-            StateSimulationTestPlan oPlan = StateSimulationTestPlan.CreateNewTestPlan();
-            TwStateSimulationTest oTest = oPlan.StateSimulationTest;
-            TWStateSimulationTimer oTimer = new TWStateSimulationTimer { ParentTest = oTest, Label = "Timer 1" };
-            TWStateSimulationTimer oUnwired = new TWStateSimulationTimer { ParentTest = oTest, Label = "Timer 2" };
-            ((TestBase)oTest).Timers.Add(oTimer);
-            ((TestBase)oTest).Timers.Add(oUnwired);
-            WiredInput oInput = new WiredInput { ChannelID = "I1", Label = "Trip" };
-            ((TestBase)oTest).WiredInputs.Add(oInput);
-            oTimer.Trigger = oInput;
-            oTimer.Tolerance = new TwToleranceAbsolute { PlusTolerance = 5000, MinusTolerance = 5000 };
-            oTimer.ExpectedTime = 50000;
-            // the run gives a result only to a timer with a trigger
-            oTest.AddNoOperationResultToTimers();
-            oTimer.AddResultToTimer(new PtTimerResult { TimerValue = 48000, TimerStatus = EPtTimerStatus.ACTIVE });
-            string sPath = Path.Combine(m_sFolder, "plan");
-            oPlan.XmlSave(sPath);
-            sPath += StateSimulationTestPlan.s_sSSimulExtension;
-
-            Parameters oParams = new Parameters();
-            oParams.Action.Action = Parameters.EReportAction.Display;
-            oParams.ReportType = Parameters.EReportType.PASS_FAIL;
-            oParams.Sources.AddReportSource(sPath, Path.GetFileName(sPath), Parameters.ReportSources.ReportSourceType.TransWinTest);
-
-            using (SimpleReportDialog oDialog = new SimpleReportDialog(oParams, true))
-            {
-                oDialog.Show();
-                Application.DoEvents();
-                ReportViewer oViewer = oDialog.Controls.Find("reportViewer", true).OfType<ReportViewer>().First();
-                object oRow = ((IEnumerable)oViewer.LocalReport.DataSources[0].Value).Cast<object>().Single();
-
-                Assert.Equal("48.000", oRow.GetType().GetProperty("TestResultActual").GetValue(oRow));
             }
         }
     }
