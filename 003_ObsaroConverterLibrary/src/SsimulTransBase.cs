@@ -629,7 +629,7 @@ namespace Obsaro.Converter.Library
                 {
                     if (BatteryAmplitude.IsInvariantNumeric())
                     {
-                        ProtectionSuiteTestBase.SetBatteryVoltage(Convert.ToDouble(BatteryAmplitude));
+                        ProtectionSuiteTestBase.SetBatteryVoltage(Convert.ToDouble(BatteryAmplitude, System.Globalization.CultureInfo.InvariantCulture));
                     }
                     else
                     {
@@ -724,7 +724,7 @@ namespace Obsaro.Converter.Library
                 {
                     if (freq.IsInvariantNumeric())
                     {
-                        protSuiteSource.CommonFrequency.CurrentValue = Convert.ToDouble(freq);
+                        protSuiteSource.CommonFrequency.CurrentValue = Convert.ToDouble(freq, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (freq == "DC")
                     {

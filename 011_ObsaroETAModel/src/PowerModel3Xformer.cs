@@ -184,7 +184,7 @@ namespace Obsaro.ETAModel
             get { return m_oXnTV; }
             set { m_oXnTV.CopyFrom(value); }
         }
-        private FormulaHolder<double> m_oXnTV = new FormulaHolder<double>("RnTV", "");
+        private FormulaHolder<double> m_oXnTV = new FormulaHolder<double>("XnTV", "");
 
         /// <summary>
         /// Copies every value into the engine structure one to one, taking bus numbers from cx.
@@ -192,6 +192,7 @@ namespace Obsaro.ETAModel
         /// </summary>
         internal void CopyToETA(ThreeBusConnection cx, Eta3Xformer oEta3Xformer, FormulaContext oContext)
         {
+            SetContext(oContext);
             oEta3Xformer.TfrNo = TfrNo;
 
             oEta3Xformer.PrimBusNo = cx.m_FromBus;
@@ -230,10 +231,6 @@ namespace Obsaro.ETAModel
             oEta3Xformer.XnLV = XnLV.CurrentValue;
             oEta3Xformer.RnTV = RnTV.CurrentValue;
             oEta3Xformer.XnTV = XnTV.CurrentValue;
-
-            // The context is attached only after the values are copied. The copied numbers are
-            // therefore the CurrentValue held before this call's context is set.
-            SetContext(oContext);
         }
 
         /// <summary>

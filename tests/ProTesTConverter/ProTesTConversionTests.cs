@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Obsaro.Converter.Library;
@@ -130,6 +132,88 @@ namespace Obsaro.Tests.ProTesTConverter
             {
                 if (bEnvKeyAdded)
                     Registry.LocalMachine.DeleteSubKeyTree(bSystemKeyAdded ? "SYSTEM" : sEnvKey);
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
+        /// A linear ramp whose action conditions hold fewer entries than the ramp's full layout
+        /// (nine: no sense transition value) is converted with the plan's other test.
+        /// </summary>
+        [Fact]
+        public void ALinearRampWithAShortActionConditionListIsConverted()
+        {
+            ConvertAndOpenFeeder1(new[]
+            {
+                "insert into Test values (2, 1, 2, 'Pickup ramp', 'LRAMPI', '', '2020-01-01', 'N', 0, 0, 0, '', 'N', 'N', 0, '', '', 'me', '2020-01-01')",
+                "insert into Macro (Macro_Id, Test_Id, Order_Number, Source1_Name, Source1_Amplitude, Source1_Phase, Source1_Frequency, Time_Units, Action_Conditions, User_Name, Time_Stamp) values (2, 2, 1, 'IA', 0, 0, 50, 'Seconds', '0, 0, 0.1, 1, 5, 1.2, 5, 5, 0', 'me', '2020-01-01')",
+            }, CultureInfo.CurrentCulture, oRelay =>
+                Assert.Equal(new[] { "Trip time", "Pickup ramp" }, oRelay.IOHelper.OpenTestPlanAt(0).Tests.Select(o => o.Label).ToArray()));
+        }
+
+        /// <summary>
+        /// On a machine whose culture writes decimals with a comma, the trip time's expected value
+        /// "1.2" (stored with a dot) is read as 1.2 s, not 12 s.
+        /// </summary>
+        [Fact]
+        public void ADotDecimalExpectedTimeIsReadOnACommaDecimalMachine()
+        {
+            ConvertAndOpenFeeder1(new string[0], new CultureInfo("de-DE"), oRelay =>
+            {
+                var oSingle = (ResponseTestSingle)((GenericResponseTest)oRelay.IOHelper.OpenTestPlanAt(0).Tests.Single()).ResponseTest;
+                Assert.Equal(1.2, oSingle.TestPoint.Expected.Value.CurrentValue, 6);
+            });
+        }
+
+        /// <summary>
+        /// Converts the class's database with asExtraRows added, in the suite's ProTesT panel, while
+        /// the culture is oCulture, then hands the converted "Feeder 1.psx" to fnCheck.
+        /// </summary>
+        private static void ConvertAndOpenFeeder1(string[] asExtraRows, CultureInfo oCulture, Action<Relay> fnCheck)
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
+            string sDest = Path.Combine(sRoot, "out");
+            Directory.CreateDirectory(sDest);
+            string sDb = Path.Combine(sRoot, "pt.db");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in s_asDatabase.Concat(asExtraRows))
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+            CultureInfo oOld = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
+                ProtSuite.SessionF6Preferences.ConverterRelayOutFolder = sDest;
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    oMainForm.Show();
+                    var oPanel = (ProTesTConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.ProtestConverter, true, true);
+                    UiHost.Pump(100);
+                    Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = oCulture;
+                    ConvertInPanel(oPanel, typeof(ProTesTConverterPanel));
+                    Thread.CurrentThread.CurrentCulture = oOld;
+                    CultureInfo.DefaultThreadCurrentCulture = null;
+                    SuiteHost.WindowWorkEnded(oMainForm);
+
+                    string sFile = Directory.GetFiles(sDest, "Feeder 1.psx", SearchOption.AllDirectories).Single();
+                    Relay oRelay = RelayIOHelper.OpenRelayFile(sFile, true, true);
+                    try
+                    {
+                        fnCheck(oRelay);
+                    }
+                    finally
+                    {
+                        oRelay.IOHelper.ClosePackage();
+                    }
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = oOld;
+                CultureInfo.DefaultThreadCurrentCulture = null;
                 Directory.Delete(sRoot, true);
             }
         }

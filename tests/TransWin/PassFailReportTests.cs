@@ -44,6 +44,8 @@ namespace Obsaro.Tests.TransWin
             ((TestBase)oTest).Timers.Add(oTimer);
             oTimer.ParentTest = oTest;
             oTimer.Label = "Timer 1";
+            // a timer with no trigger gets no result from the run, and no row
+            ((TestBase)oTest).Timers.Add(new TWStateSimulationTimer { ParentTest = oTest, Label = "Timer 2" });
             WiredInput oInput = new WiredInput { ChannelID = "I1", Label = "Trip" };
             ((TestBase)oTest).WiredInputs.Add(oInput);
             oTimer.Trigger = oInput;
