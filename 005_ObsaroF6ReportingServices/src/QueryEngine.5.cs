@@ -67,17 +67,11 @@ namespace Obsaro.F6.Reporting.Services
             }
 
             results.AddRange(HistoryData);
-            var ptctHistoryData = HistoryData;
-
-            // The returned counter is discarded here, so the method returns the value from after
-            // the query above. This second pass is not added to results; the PTCT signal rows
-            // below are built from the history rows added above.
-            AddTestResultsHistory<PTCTBase>(out HistoryData, identifiedTests, testResultId, historicSelection);
 
             // Each signal result of a PTCT primary result becomes one row. With the invariant
             // format strings, amplitude 1.5 becomes "1.500 A" and a phase of 12.3456 becomes
             // "12.346 °". The decimal separator follows the current culture.
-            var ptctTestData = ptctHistoryData.Select(r => new {r, primary = r.PrimaryResult as ResultInfoPTCT}).Where(c => c.primary != null).SelectMany(c => c.primary.SignalResults, (c, testcase) => new PTCTData
+            var ptctTestData = HistoryData.Select(r => new {r, primary = r.PrimaryResult as ResultInfoPTCT}).Where(c => c.primary != null).SelectMany(c => c.primary.SignalResults, (c, testcase) => new PTCTData
                 {
                     Id = c.r.Id,
                     TestId = c.r.TestId,

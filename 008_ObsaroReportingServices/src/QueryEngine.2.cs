@@ -49,7 +49,6 @@ namespace Obsaro.Reporting.Services
             // The counter sits after the Where, so only kept timers receive a number. ToList runs
             // this once, so the numbers stay fixed.
             var testResults = tests.Select(tt => new { tt, sst = tt.StateSimulationTest })
-                .Where(c => c.sst != null)
                 .SelectMany(c => ((F6.Model.TestBase)c.sst).Timers, (c, timer) => new { c, timer })
                 .Select(c => new { c, stimer = c.timer as F6.Model.TWStateSimulationTimer })
                 .Where(c => c.stimer != null)
