@@ -103,9 +103,8 @@ namespace Obsaro.F6.Model
 				{
 					F6tIVFTestPointFaultInfo oFaultInfo = GetTestPointFaultInfoIVF(eFaultType);
 
-					// Counts as having points only above one point; a single point does not
-					// qualify.
-					if (oFaultInfo != null && oFaultInfo.GetTestPoints(TimePlot)?.Count > 1)
+					// Counts as having points when at least one point is present.
+					if (oFaultInfo != null && oFaultInfo.GetTestPoints(TimePlot)?.Count > 0)
 					{
 						return true;
 					}
@@ -177,9 +176,9 @@ namespace Obsaro.F6.Model
 		{
 			if (TimePlot == ETimePlot.Under)
 			{
-				// The under dictionary is indexed without a key check, so a fault type never set
-				// for under throws here.
-				return m_cTestFaultsUnder.Dictionary[eFaultType];
+				// A fault type never set for under reads as not selected.
+				bool bSelected;
+				return m_cTestFaultsUnder.Dictionary.TryGetValue(eFaultType, out bSelected) && bSelected;
 			}
 			return base.IsTestFaultSelectedToRun(eFaultType);
 		}
