@@ -65,9 +65,8 @@ namespace Obsaro.F6.Model
                 //If any of the fault type defined have points in it then test points are available for the test.
                 foreach (EFaultType eType in TestPointFaultTypes)
                 {
-                    // More than one point is required. A fault type with a single test point does
-                    // not count as having points.
-                    if (GetFaultInfoImpedanceChar(eType)?.TestPoints.Count > 1)
+                    // At least one point is required.
+                    if (GetFaultInfoImpedanceChar(eType)?.TestPoints.Count > 0)
                     {
                         return true;
                     }
@@ -923,9 +922,9 @@ namespace Obsaro.F6.Model
             // time fits in the voltage memory are started from the expanded-mho crossing instead.
             if (bIsConstantZs)
             {
-                // Memory duration is converted to cycles, although dNominalOpTime is in seconds.
+                // Memory duration is taken in seconds, the same unit as dNominalOpTime.
                 // The comparison below uses these values as they stand.
-                dVMemoryTime = oZone.VMemoryDuration.CurrentValueInSeconds * dNominalFrequency;
+                dVMemoryTime = oZone.VMemoryDuration.CurrentValueInSeconds;
                 if (eFaultType != EFaultType.ABC && dNominalOpTime <= dVMemoryTime)
                 {
                     //only for mho and omho
@@ -1306,8 +1305,8 @@ namespace Obsaro.F6.Model
 
             ZoneElementBase oZone = oZones[ixZoneIndex];
             double dAmplTolPct = oZone.EffectiveAmplitudeTolerances.ToleranceMinus / 100;
-            // Multiplies by the zone index and not by a time, so index 0 makes this 0.
-            double dLeastPoss = ixZoneIndex * (1 - dAmplTolPct) * dNominalFrequency;
+            // The chosen zone's operate time reduced by its amplitude tolerance, in cycles.
+            double dLeastPoss = oZone.NominalOpTime.CurrentValueInSeconds * (1 - dAmplTolPct) * dNominalFrequency;
             dLeastTime = Math.Min(oZone.NominalOpTime.CurrentValueInSeconds * dNominalFrequency - 6, dLeastPoss);
 
             if (dNominalOpTime == dHiPickup)
