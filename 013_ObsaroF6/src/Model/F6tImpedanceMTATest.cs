@@ -293,7 +293,7 @@ namespace Obsaro.F6.Model
 
             // When both reach and offset are negative, the zone faces backwards, so everything
             // moves by 180 and lead and lag swap sides of the characteristic angle.
-            double dExp = dAng1 < 0 && dOffset < 0 ? dCharAng + 180 + dLeadLagAngle : dCharAng;
+            double dExp = dAng1 < 0 && dOffset < 0 ? dCharAng + 180 : dCharAng;
             double dLead = dAng1 < 0 && dOffset < 0 ? 180 + dCharAng - dLeadLagAngle : dCharAng + dLeadLagAngle;
             double dLag = dAng1 < 0 && dOffset < 0 ? 180 + dCharAng + dLeadLagAngle : dCharAng - dLeadLagAngle;
 
@@ -630,7 +630,7 @@ namespace Obsaro.F6.Model
                     ++iLoop;
                     if (iLoop > 25)
                     {
-                        dCorStartAngle = double.MinValue;
+                        dToBeTestAngle = double.MinValue;
                         bIsSearchStopped = true;
                         break;
                     }
