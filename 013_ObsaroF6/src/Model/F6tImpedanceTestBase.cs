@@ -434,7 +434,7 @@ namespace Obsaro.F6.Model
                 return Tuple.Create<double, double>(dTolPlus, dTolMinus);
             
             dTolPlus = oTol.TolerancePlus;
-            dTolMinus = oTol.TolerancePlus;
+            dTolMinus = oTol.ToleranceMinus;
 
             return Tuple.Create<double, double>(dTolMinus,dTolPlus);
         }
@@ -455,7 +455,7 @@ namespace Obsaro.F6.Model
 
 
             dTolPlus = oTol.TolerancePlus;
-            dTolMinus = oTol.TolerancePlus;
+            dTolMinus = oTol.ToleranceMinus;
 
 
             // Turns percent tolerances into multipliers. Example: 5% gives 0.95 and 1.05.
@@ -875,7 +875,7 @@ namespace Obsaro.F6.Model
                     dMaxV = ((ConstantCurrent)TestMethod).MaxAcceptableTestVoltage.CurrentValue / 100 * dVprefaultPhN;
                     dTestVoltage = dTestCurrent * oKZF.Magnitude;
                     dFinalKZFAngle = dFaultInceptionAngle;
-                    dPrefaultCurrentAngle = dFinalKZFAngle - oZF.Angle;
+                    dPrefaultCurrentAngle = dFinalKZFAngle - oKZF.Angle;
                     bExceedLimit = CheckMaxTestVoltageCurrent(dMaxV, ref dTestVoltage, ref dTestCurrent, oKZF.Magnitude);
                     break;
                 case EImpedanceTestMethod.ConstantVoltage:
