@@ -371,6 +371,8 @@ namespace Obsaro.F6.Model
                 {
                     break;
                 }
+
+                oZone = null;
             }
 
             double dPlusTol = 0;
