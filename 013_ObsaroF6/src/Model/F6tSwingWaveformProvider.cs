@@ -60,7 +60,7 @@ namespace Obsaro.F6.Model
 
         public short GetTestValue(int ixSample)
         {
-            if (m_adData == null)
+            if (m_adData == null || m_dMaximum == 0)
             {
                 return 0;
             }
