@@ -134,8 +134,7 @@ namespace Obsaro.F6.Model
 		}
 
 		/// <summary>
-		/// This replaces the base converter instead of adding to it, so Expected gets no converter
-		/// from this class.
+		/// Expected holds the operate time, so only Value takes the converter.
 		/// </summary>
 		internal override PriSecConverter TestPointConverter
 		{
@@ -228,9 +227,9 @@ namespace Obsaro.F6.Model
 		{
 			base.Initialize();
 
-			// Only IbiasIpIs is added to the context here; IdiffIs is not in this list.
+			// IbiasIpIs and IdiffIs are both added to the context here.
 			FormulaContextSupport.SetContexts(
-				m_oFormulaContext, m_oIbiasIpIs
+				m_oFormulaContext, m_oIbiasIpIs, m_oIdiffIs
 				);
 		}
 	}
