@@ -231,18 +231,18 @@ namespace Obsaro.F6.Model
                 Complex oZSource = cPoints[ixPoint].ZS;
                 Complex oDeltaImpedancePerSample = Complex.FromPolarDeg(0.0, 0.0);
 
-                // A Zp with a zero real or zero imaginary part fails this test, so the swing
-                // impedance stays 0 and the full source voltage drives Zs alone.
-                if ((cPoints[ixPoint].ZP.cartesian.dX != 0) && (cPoints[ixPoint].ZP.cartesian.dY != 0))
+                // A Zp of zero fails this test, so the swing impedance stays 0 and the full
+                // source voltage drives Zs alone.
+                if ((cPoints[ixPoint].ZP.cartesian.dX != 0) || (cPoints[ixPoint].ZP.cartesian.dY != 0))
                 {
                     oDeltaImpedancePerSample = cPoints[ixPoint].ZP;
                 }
 
                 // Ramp segments carry a non-zero step and start from the previous segment's Zp.
                 // Segments are accumulated in order, so the first segment must not be a ramp. A
-                // step that is purely resistive or purely reactive has one zero component and
-                // fails this test, so that segment is played as a fixed impedance.
-                if ((cPoints[ixPoint].oDeltaZPerSample.Real != 0) && (cPoints[ixPoint].oDeltaZPerSample.Imaginary != 0))
+                // step with both components zero fails this test, so that segment is played as a
+                // fixed impedance.
+                if ((cPoints[ixPoint].oDeltaZPerSample.Real != 0) || (cPoints[ixPoint].oDeltaZPerSample.Imaginary != 0))
                 {
                     oDeltaImpedancePerSample = cPoints[ixPoint - 1].ZP;
                 }
@@ -251,7 +251,7 @@ namespace Obsaro.F6.Model
                 // from one segment to the next.
                 for (int i = iTotalSamples; i < iTotalSamples + cPoints[ixPoint].iSamples; i++)
                 {
-                    if ((cPoints[ixPoint].oDeltaZPerSample.Real != 0) && (cPoints[ixPoint].oDeltaZPerSample.Imaginary != 0))
+                    if ((cPoints[ixPoint].oDeltaZPerSample.Real != 0) || (cPoints[ixPoint].oDeltaZPerSample.Imaginary != 0))
                     {
                         oDeltaImpedancePerSample += Complex.FromPolarDeg(cPoints[ixPoint].oDeltaZPerSample.Magnitude, cPoints[ixPoint].oDeltaZPerSample.Angle);
                     }
@@ -312,10 +312,9 @@ namespace Obsaro.F6.Model
                         oPoint.ZP = SimulationPoint[i].ImpedanceZp.ComplexValue;
                         oPoint.ZS = SimulationPoint[i].ImpedanceZs.ComplexValue;
 
-                        // A ramp starts from the previous list entry, so a non-zero rate on the
-                        // first point makes i - 1 equal -1 and throws. The previous entry is read
-                        // even when it is disabled.
-                        oImpedance = SimulationPoint[i - 1].ImpedanceZp.ComplexValue;
+                        // A ramp starts from the previous segment's Zp. With no previous segment
+                        // it starts at this point's Zp, so the step is zero.
+                        oImpedance = (cPoints.Count > 0) ? cPoints[cPoints.Count - 1].ZP : oPoint.ZP;
                         oDeltaImpedance = oPoint.ZP - oImpedance;
 
                         // Ramp length in samples is the impedance distance divided by the rate in
