@@ -334,7 +334,7 @@ namespace Obsaro.F6.Model
 					// Calls CalculateTestVpHz with MaxMultiples as both the test multiple and the
 					// pickup argument, so the result is the voltage and frequency at the top of
 					// the ramp. TestVoltage and TestFrequency are overwritten as a side effect.
-					CalculateTestVpHz(PrefaultVoltagePhPh.CurrentValue, VaryVFLimitVoltagePhN.CurrentValue, MaxMultiples.CurrentValue, MaxMultiples.CurrentValue);
+					CalculateTestVpHz(PrefaultVoltagePhN.CurrentValue, VaryVFLimitVoltagePhN.CurrentValue, MaxMultiples.CurrentValue, MaxMultiples.CurrentValue);
 					VaryVFLimitFrequency.SetCurrentValueAndClearFormula(TestFrequency);
 					VaryVFLimitVoltagePhPh.SetCurrentValueAndClearFormula(TestVoltage * Math.Sqrt(3));
 					break;
@@ -499,10 +499,10 @@ namespace Obsaro.F6.Model
 			double dMaxVoltage = 0;
 			GetVoltageMinMax(out dMinVoltage, out dMaxVoltage);
 
-			// The check multiplies the phase-to-neutral voltage by the new ratio, not the
-			// frequency. When it trips, all four prefault values are rewritten from the bound so
+			// The check multiplies the prefault frequency by the new ratio. When it trips, all
+			// four prefault values are rewritten from the bound so
 			// they stay consistent with each other.
-			if (PrefaultVoltagePhN.CurrentValue * dValue > dMaxVoltage)
+			if (PrefaultFrequency.CurrentValue * dValue > dMaxVoltage)
 			{
 				PrefaultVoltagePhN.SetCurrentValueAndClearFormula(dMaxVoltage);
 				PrefaultVoltagePhPh.SetCurrentValueAndClearFormula(dMaxVoltage * Math.Sqrt(3));
@@ -510,7 +510,7 @@ namespace Obsaro.F6.Model
 				PrefaultVpfPhPh.SetCurrentValueAndClearFormula(dMaxVoltage * Math.Sqrt(3) / PrefaultFrequency.CurrentValue);
 				return true;
 			}
-			else if (PrefaultVoltagePhN.CurrentValue * dValue < dMinVoltage)
+			else if (PrefaultFrequency.CurrentValue * dValue < dMinVoltage)
 			{
 				PrefaultVoltagePhN.SetCurrentValueAndClearFormula(dMinVoltage);
 				PrefaultVoltagePhPh.SetCurrentValueAndClearFormula(dMinVoltage * Math.Sqrt(3));
