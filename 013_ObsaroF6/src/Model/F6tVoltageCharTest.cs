@@ -93,18 +93,18 @@ namespace Obsaro.F6.Model
 
 		public override double GetElementRatedValue(EFaultType eTestPointFaultType, bool bUnde)
 		{
-			int iref;
+			double iref;
 			// Only PhaseToPhase uses the phase-to-phase nominal; every other fault type, including
 			// AN or AB, is rated against the phase-to-neutral nominal.
 			if (eTestPointFaultType != EFaultType.PhaseToPhase)
 			{
-				// The nominal is truncated to an int before scaling, so a fractional nominal
-				// voltage loses its decimals.
-				iref = (int)RelayFunction?.NominalVoltagePhN.CurrentValue;
+				// The nominal keeps its decimals before scaling, so a fractional nominal
+				// voltage is rated exactly.
+				iref = (double)RelayFunction?.NominalVoltagePhN.CurrentValue;
 			}
 			else
 			{
-				iref = (int)RelayFunction?.NominalVoltagePhPh.CurrentValue;
+				iref = (double)RelayFunction?.NominalVoltagePhPh.CurrentValue;
 			}
 			return iref * GetMultiplier(eTestPointFaultType, bUnde);
 		}
