@@ -458,12 +458,12 @@ namespace Obsaro.F6.Model
 
             var testPoint = m_testPointSequence[ixPoint].TestPoint;
 
-            if (!source.IsVoltageSource)
+            if (source.IsVoltageSource)
             {
                 return source.EffectiveMaxRange(ixPoint, testPoint.Value.CurrentValue);
             }
 
-            // Voltage sources always report zero maximum amplitude here.
+            // Current sources always report zero maximum amplitude here.
             return 0.0;
         }
 
@@ -552,17 +552,17 @@ namespace Obsaro.F6.Model
             VoltageSourcePrefaultPhase[1] = Phase2Angle;
             VoltageSourcePrefaultPhase[2] = Phase3Angle;
 
+            // This clears VoltageSourceAmplitude and VoltageSourcePhase before they are
+            // filled below, so healthy phases keep the prefault voltage and their angles.
+            // The prefault arrays are not touched.
+            ClearBuckets();
+
             VoltageSourceAmplitude[0] = dPrefaultVoltage;
             VoltageSourceAmplitude[1] = dPrefaultVoltage;
             VoltageSourceAmplitude[2] = dPrefaultVoltage;
             VoltageSourcePhase[0] = Phase1Angle;
             VoltageSourcePhase[1] = Phase2Angle;
             VoltageSourcePhase[2] = Phase3Angle;
-
-            // This clears VoltageSourceAmplitude and VoltageSourcePhase right after they were
-            // filled above, so only the faulted phases set below stay non-zero and every phase
-            // angle ends at 0. The prefault arrays are not touched.
-            ClearBuckets();
 
             switch (faultType)
             {
