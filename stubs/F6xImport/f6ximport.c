@@ -17,7 +17,7 @@
  *                                    mask bit n: input n, bit n+8: input n negated
  *   timer <0-7> <start control> <start index> <stop control> <stop index>
  *                                    control 0 none, 1 source on, 2 source off, 3 trigger; the
- *                                    index is the trigger's or source's place in the step
+ *                                    index is the trigger's number, or the source's place in the step
  *   output <0-7> nc                  IsOutputNO false (true without this line)
  *
  * Anything not given is 0 or empty. ReadF6xFile is false for a file it cannot open or a line

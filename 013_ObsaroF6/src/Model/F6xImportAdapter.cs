@@ -161,6 +161,8 @@ namespace Obsaro.F6.Model
             oStep.AutoSenseInput = IsAutoSenseOff() ? 0 : 1 + GetAutoSenseIndex();
 
             //create trigs
+            // Maps each file trigger index to its position in oStep.Triggers; -1 if skipped.
+            int[] arTrigIx = { -1, -1, -1, -1, -1, -1, -1, -1 };
             for (int ix = 0; ix < 8; ix++)
             {
                 int ixWir = 0;
@@ -173,6 +175,7 @@ namespace Obsaro.F6.Model
                 // A trigger with no start mask bits is skipped, so the trigger indices can shift
                 // relative to the file.
                 if (iStartMsk == 0) continue; //nothing enabled for this trig
+                arTrigIx[ix] = oStep.Triggers.Count;
 
                 List<int> arStI = ListOfBitIndices(iStartMsk);
 
@@ -222,15 +225,15 @@ namespace Obsaro.F6.Model
                 CPTimer oCPT = new CPTimer();
                 oStep.Timers.Add(oCPT);
 
-                // Indexes into Triggers and Sources as built above, so an index that refers to a
-                // skipped entry can be out of range.
+                // A file trigger index goes through arTrigIx to the step's trigger; a skipped
+                // trigger gives no event. A source index indexes Sources as built above.
                 if (eSTy == Protocol.EFpTimerControl.TRIGGER)
-                    oCPT.StartEvent = new CPTriggerEvent(oStep.Triggers[ixSTr]);
+                    oCPT.StartEvent = arTrigIx[ixSTr] < 0 ? null : new CPTriggerEvent(oStep.Triggers[arTrigIx[ixSTr]]);
                 else if (eSTy != Protocol.EFpTimerControl.NONE)
                     oCPT.StartEvent = new CPSourceEvent(oStep.Sources[ixSTr]);
 
                 if (eNST == Protocol.EFpTimerControl.TRIGGER)//STOP
-                    oCPT.StopEvent = new CPTriggerEvent(oStep.Triggers[ixNSTr]);
+                    oCPT.StopEvent = arTrigIx[ixNSTr] < 0 ? null : new CPTriggerEvent(oStep.Triggers[arTrigIx[ixNSTr]]);
                 else if (eNST != Protocol.EFpTimerControl.NONE)
                     oCPT.StopEvent = new CPSourceEvent(oStep.Sources[ixNSTr]);
 
