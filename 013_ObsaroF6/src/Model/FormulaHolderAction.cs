@@ -57,8 +57,8 @@ namespace Obsaro.F6.Model
             // The bare keywords carry no numeric part, so they read back as empty.
             if (sValue == "ACTION" || sValue == "PRESET" || sValue == "SYSTEM") return String.Empty;
 
-            // Only A*, A-, A+, P-, P+ and S* count as prefixes; anything else, such as "AB" or
-            // "P*", is returned whole.
+            // Only A*, A-, A+, P*, P-, P+ and S* count as prefixes; anything else, such as "AB"
+            // or "S+", is returned whole.
             switch (sValue[0])
             {
                 case 'A':
@@ -76,6 +76,7 @@ namespace Obsaro.F6.Model
                 case 'P':
                     switch (sValue[1])
                     {
+                        case '*':
                         case '-':
                         case '+':
                             break;
