@@ -66,7 +66,7 @@ namespace Obsaro.F6.Model
 		public override void SetContext(FormulaContext oContext)
 		{
 			base.SetContext(oContext);
-			FormulaContextSupport.SetContexts(oContext, new IFormulaOwner[] { m_cHarmonics });
+			FormulaContextSupport.SetContexts(oContext, new IFormulaOwner[] { m_oDCPercent, m_cHarmonics });
 		}
 
 		/// <summary>
