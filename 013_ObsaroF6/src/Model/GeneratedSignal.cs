@@ -220,7 +220,7 @@ namespace Obsaro.F6.Model
 					{
 						// Get the index into the sample points of the current channel
 						double dRatio = (double)oChan.ResampledData.Length / iTotalSamples;
-						int iDp = (int)Math.Round(iPt * dRatio);
+						int iDp = Math.Min((int)Math.Round(iPt * dRatio), oChan.ResampledData.Length - 1);
 
 						// Get value of channel and update formula
 						double value = oChan.GetRawValue(iDp);
