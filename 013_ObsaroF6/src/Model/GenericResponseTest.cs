@@ -133,11 +133,14 @@ namespace Obsaro.F6.Model
 		public ResponseTestBase ResponseTest {
 			get { return m_oResponseTest; }
 			set { 
-				// The setter dereferences value, so assigning null throws. Clear the test through
-				// UpdateTest or TestMode None instead.
+				// Assigning null clears the test. A new test gets this test as its parent and
+				// the current converters.
 				FormulaContextSupport.UpdateProperty (ref m_oResponseTest, value, m_oFormulaContext);
-				value.ParentTest = this;
-				value.Converters = Converters;
+				if (value != null)
+				{
+					value.ParentTest = this;
+					value.Converters = Converters;
+				}
 			}
 		}
 
@@ -753,11 +756,12 @@ namespace Obsaro.F6.Model
 				// amplitude of 5 gives a fixed value of 6.
 				if (!oNew.CanVary (EVaryType.Amplitude, oSource) && oNew.IsAmplitudeVaryingSource (ixSource))
 				{
+					double dAmp = dNewAmp;
 					if (oInfo.ActionAmplitudeUsed)
 					{
-						dNewAmp *= oInfo.ActionInfo.Amplitude.CurrentValue;
+						dAmp *= oInfo.ActionInfo.Amplitude.CurrentValue;
 					}
-					oInfo.ActionInfo.Amplitude.SetCurrentValueAndClearFormula (dNewAmp);
+					oInfo.ActionInfo.Amplitude.SetCurrentValueAndClearFormula (dAmp);
 					oInfo.AmplitudeAction = EAmplitudeAction.Fixed;
 					fFixed = true;
 				}
@@ -767,11 +771,12 @@ namespace Obsaro.F6.Model
 				// value of 150.
 				if (!oNew.CanVary (EVaryType.Phase, oSource) && oNew.IsPhaseVaryingSource (ixSource))
 				{
+					double dAng = dNewAng;
 					if (oInfo.ActionPhaseUsed)
 					{
-						dNewAng += oInfo.ActionInfo.Phase.CurrentValue;
+						dAng += oInfo.ActionInfo.Phase.CurrentValue;
 					}
-					oInfo.ActionInfo.Phase.SetCurrentValueAndClearFormula (dNewAng);
+					oInfo.ActionInfo.Phase.SetCurrentValueAndClearFormula (dAng);
 					oInfo.PhaseAction = EPhaseAction.Fixed;
 					fFixed = true;
 				}
