@@ -457,7 +457,7 @@ namespace Obsaro.F6.Model
             }
             else
             {
-                double dAngle_deg = DefaultPhaseCompAngle;
+                double dAngle_deg = PhaseCompAngle.CurrentValue;
                 double K = KFactor.CurrentValue;
                 double KangleRad = m_oKFactorAngle_deg.CurrentValue * Math.PI / 180;
 
