@@ -504,7 +504,7 @@ namespace Obsaro.F6.Model
             int[] aiMinISources = new int[21] 
             {  
                 3, 2, 2, 2, 3, 
-                3, 0, 3, 3, 3, 3, 3, 3, 3, 3, 0, 0, 2, 2, 0, 3     
+                3, 3, 0, 3, 3, 3, 3, 3, 3, 3, 0, 0, 2, 2, 0, 3     
             } ;
 
             // these indicate the order for each phase
@@ -751,7 +751,7 @@ namespace Obsaro.F6.Model
                 oConfig.CountViMinRequired = aiMinVSources[ixConfig];
                 oConfig.CountIMinRequired = aiMinISources[ixConfig];
 
-                // Both bank counts start at the larger minimum. For example, 3V6C needs 3 and 0,
+                // Both bank counts start at the larger minimum. For example, 3V needs 3 and 0,
                 // so both counts are 3.
                 int iMaxChannels = Math.Max(oConfig.CountViMinRequired, oConfig.CountIMinRequired);
                 oConfig.CountViSources = oConfig.CountISources = iMaxChannels;
