@@ -30,7 +30,7 @@ namespace Obsaro.F6.Model
         /// [Obsolete] Get/set characteristic function name.
         /// </summary>
         [XmlElement("function-name")]
-        private string FunctionName_OBS
+        public string FunctionName_OBS
         {
             // Old XML names that are still read on load. They return null or Guid.Empty, so
             // nothing is written under them and only the current elements are saved.
@@ -42,7 +42,7 @@ namespace Obsaro.F6.Model
         /// [Obsolete] Get/set characteristic function name.
         /// </summary>
         [XmlAttribute("function-reference")]
-        private string FunctionName_OBS2
+        public string FunctionName_OBS2
         {
             get { return null; }
             set { CharacteristicFunction.Name = value; }
@@ -52,10 +52,15 @@ namespace Obsaro.F6.Model
         /// [Obsolete] Get/set characteristic function ID.
         /// </summary>
         [XmlAttribute("function-id")]
-        private Guid FunctionId_OBS
+        public Guid FunctionId_OBS
         {
             get { return Guid.Empty; }
             set { CharacteristicFunction.ID = value; }
+        }
+
+        public bool ShouldSerializeFunctionId_OBS()
+        {
+            return false;
         }
 
         /// <summary>
