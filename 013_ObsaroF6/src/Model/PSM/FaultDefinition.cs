@@ -99,8 +99,8 @@ namespace Obsaro.F6.Model.PSM
 
         public void SetContext(FormulaContext oContext)
         {
-            // Context is passed only to Zfg and Zf.
-            FormulaContextSupport.SetContexts(oContext, m_oZfg, m_oZf);
+            // Context is passed to the fault position, Zfg and Zf.
+            FormulaContextSupport.SetContexts(oContext, m_oFaultPosition, m_oZfg, m_oZf);
             
         }
 
