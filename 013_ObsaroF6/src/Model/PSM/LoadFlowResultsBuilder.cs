@@ -106,7 +106,7 @@ namespace Obsaro.F6.Model.PSM
             dblImagPart = Math.Round(dblImagPart, 4, MidpointRounding.AwayFromZero);
 
             vnValue.Magnitude = Math.Sqrt(Math.Pow(dblRealPart,2) + Math.Pow(dblImagPart,2));
-            if(dblImagPart != 0 && dblRealPart != 0)
+            if(dblImagPart != 0 || dblRealPart != 0)
             {
                 vnValue.Angle = Math.Atan2(dblImagPart, dblRealPart) * 180 / Math.PI;                
             }
