@@ -350,7 +350,7 @@ namespace Obsaro.F6.Model
                     switch (wiredInput.Units[0])
                     {
                         case 'k': signalResult.Amplitude = signalResult.Amplitude * 1e3; break;
-                        case 'm': signalResult.Amplitude = signalResult.Amplitude * 1e-6; break;
+                        case 'm': signalResult.Amplitude = signalResult.Amplitude * 1e-3; break;
                     }
                     signalResult.Phase_deg = NormalizeAngleAroundZero(info.Phase - baseAngle);
                     signalResult.Frequency = info.Frequency;
