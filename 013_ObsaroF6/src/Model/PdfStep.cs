@@ -185,9 +185,8 @@ namespace Obsaro.F6.Model
                 DataEntryItem oDataItem = FindDataItemAndIndexByName(oPdfField.Name, out ix);
                 if (oDataItem != null && oDataItem.DataType != EDataEntryData.PdfLabel)
                 {
-                    // The index comes from the Items list and is used directly on ResultItems.
-                    // Both lists must stay in the same order.
-                    DataEntryResultItem oResultItem = oPrimaryResult.ResultItems[ix];
+                    // The result item is looked up by its label, which is the PDF field name.
+                    DataEntryResultItem oResultItem = FindResultItemByLabel(oPrimaryResult, oPdfField.Name);
                     SetValue(oDataItem.DataType, oPdfField, oResultItem.Value);
                     oDataItem.Text = oResultItem.Detail;
                 }
@@ -377,11 +376,24 @@ namespace Obsaro.F6.Model
             DataEntryItem oDataItem = FindDataItemAndIndexByName(oField.Name, out ix);
             if (oDataItem != null && oDataItem.DataType != EDataEntryData.PdfLabel)
             {
-                DataEntryResultItem oResultItem = oPrimaryResult.ResultItems[ix];
+                DataEntryResultItem oResultItem = FindResultItemByLabel(oPrimaryResult, oField.Name);
                 oResultItem.Value = GetValue(oDataItem.DataType, oField);
                 oResultItem.Detail = oDataItem.Text;
                 oDataItem.EvaluatePassFail(oResultItem);
             }
+        }
+
+        // -----
+        private DataEntryResultItem FindResultItemByLabel(ResultInfoPdfStep oPrimaryResult, string sLabel)
+        {
+            foreach (DataEntryResultItem oResultItem in oPrimaryResult.ResultItems)
+            {
+                if (oResultItem.Label == sLabel)
+                {
+                    return oResultItem;
+                }
+            }
+            return null;
         }
 
         // -----
