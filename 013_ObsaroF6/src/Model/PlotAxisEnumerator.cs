@@ -155,11 +155,13 @@ namespace Obsaro.F6.Model
 
         public IEnumerator<double> GetEnumerator()
         {
+            Reset();
             return this;
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
+            Reset();
             return this;
         }
     }
