@@ -125,15 +125,16 @@ namespace Obsaro.F6.Model
             return false;
         }
 
-        public void InitializeWaveforms()
+        public void InitializeWaveforms(bool bRethrow = false)
         {
             // If the analysis throws, PowerModelResults stays null, because the recalculation
-            // clears it first. The providers below are then built with null results.
+            // clears it first. A plot then gets providers built with null results; a run
+            // (bRethrow) gets the exception.
             try
             {
                 RecalculateEtaResults((uint) InstrumentSampleRate);
             }
-            catch (Exception)
+            catch (Exception) when (!bRethrow)
             {
             }
 
@@ -169,8 +170,8 @@ namespace Obsaro.F6.Model
         /// </summary>
         public override int PrepareWaveforms()
         {
-            InitializeWaveforms();
-            return PowerModelResults.m_icSamples;
+            InitializeWaveforms(true);
+            return (PowerModelResults != null) ? PowerModelResults.m_icSamples : SampleCount;
         }
 
         internal override Obsaro.Plotting.Model.PlotModel CreatePlotModel(Obsaro.Plotting.UI.SignalControl oSignalControl)
