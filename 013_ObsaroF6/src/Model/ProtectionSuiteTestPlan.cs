@@ -545,7 +545,7 @@ namespace Obsaro.F6.Model {
         base.Label = value;
         if (m_oRelay != null && m_oRelay.TestPlanProxies != null) {
           int ndx = m_oRelay.IOHelper.TestPlanIndexOf(this);
-          if (ndx >= 0) {
+          if (ndx >= 0 && m_oRelay.TestPlanProxies[ndx] != null) {
             m_oRelay.TestPlanProxies[ndx].Label = value;
           }
         }
@@ -742,12 +742,12 @@ namespace Obsaro.F6.Model {
       oTestProxy.Label = oTest.Label;
       if (ixPosition < 0)
         ixPosition += Tests.Count + 1;
+      TestPlanProxy oPlanProxy = GetProxy();
       Tests.Insert(ixPosition, oTest);
       // Hooks the test to the relay after it is inserted, so it is wired to the plan that now
       // holds it.
       oTest.OnRelayHookup(this.Relay);
 
-      TestPlanProxy oPlanProxy = GetProxy();
       if (oPlanProxy != null) {
         oPlanProxy.TestProxies.Insert(ixPosition, oTestProxy);
         oTestProxy.ParentProxy = oPlanProxy;
@@ -940,7 +940,7 @@ namespace Obsaro.F6.Model {
     /// </summary>
     public void FixupTestProxies() {
       int ndxInIOHelper = m_oRelay.IOHelper.TestPlanIndexOf(this);
-      if (ndxInIOHelper < 0 || ndxInIOHelper >= m_oRelay.TestPlanProxies.Count)
+      if (ndxInIOHelper < 0 || m_oRelay.TestPlanProxies == null || ndxInIOHelper >= m_oRelay.TestPlanProxies.Count)
         return;
       TestPlanProxy oPlanProxy = m_oRelay.TestPlanProxies[ndxInIOHelper];
       if (oPlanProxy != null && !IsTestProxiesOK(oPlanProxy)) {
