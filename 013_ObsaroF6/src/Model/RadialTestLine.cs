@@ -57,9 +57,14 @@ namespace Obsaro.F6.Model
 		public override void SetContext( FormulaContext oContext )
 		{
 			base.SetContext( oContext );
-			// Runs after the base call; only the origin gets the context here, and the radial
-			// lines are not given it.
+			// Runs after the base call; the origin and each radial line get the context here.
 			FormulaContextSupport.SetContexts( oContext, new IFormulaOwner[] { m_oTestLineOrigion } );
+			foreach ( object oLine in m_cRadialLines )
+			{
+				IFormulaOwner oOwner = oLine as IFormulaOwner;
+				if ( oOwner != null )
+					FormulaContextSupport.SetContexts( oContext, new IFormulaOwner[] { oOwner } );
+			}
 		}
 	}
 }
