@@ -182,7 +182,7 @@ namespace Obsaro.F6.Model
             bool bChanged = false;
 
             //Update settings
-            foreach (settinggroup sg in m_oUAF.settings.group)
+            foreach (settinggroup sg in m_oUAF.settings?.group ?? Enumerable.Empty<settinggroup>())
             {
                 // UAF test groups are 1-based and settings groups are 0-based, so test group 1
                 // maps to group index 0.
@@ -197,9 +197,9 @@ namespace Obsaro.F6.Model
                     Setting setting = FindSetting(s, ixGroup);
                     if (setting != null)
                     {
-                        if (uafsetting.value != setting.Value || uafsetting.comments != setting.Comment)
+                        if (uafsetting.value != setting.InvariantValue || uafsetting.comments != setting.Comment)
                         {
-                            uafsetting.value = setting.Value;
+                            uafsetting.value = setting.InvariantValue;
                             uafsetting.comments = setting.Comment;
                             bChanged = true;
                         }
@@ -1915,10 +1915,13 @@ namespace Obsaro.F6.Model
         public void HealProxies()
         {
             List<TestPlanDescriptor> planDescriptors = IOHelper.GetTestPlanDescriptors();
+            // One slot per plan, so that GetProxy finds the plan's slot by its index.
+            while (TestPlanProxies != null && TestPlanProxies.Count < planDescriptors.Count)
+                TestPlanProxies.Add(null);
             //Heal the proxies by syncing the full path and enabled
             for (int i = 0; i < planDescriptors.Count; i++)
             {
-                if (TestPlanProxies == null || TestPlanProxies.Count == 0 || TestPlanProxies[i] == null)
+                if (TestPlanProxies == null || TestPlanProxies[i] == null)
                 {
                     ProtectionSuiteTestPlan oTestPlan = IOHelper.OpenTestPlan(planDescriptors[i]);
                     TestPlanProxy oTestPlanProxy = oTestPlan.GetProxy();
@@ -2708,7 +2711,7 @@ namespace Obsaro.F6.Model
             try
             {
                 IWorksheet oWorksheet = null;
-                if (!OpenXlsFile(oXlEngine, oXlWorkbook, sXlsFilename, iWorksheetIndex, iEndRow, iEndCol, out oWorksheet))
+                if (!OpenXlsFile(ref oXlEngine, ref oXlWorkbook, sXlsFilename, iWorksheetIndex, iEndRow, iEndCol, out oWorksheet))
                 {
                     return;
                 }
@@ -2771,7 +2774,7 @@ namespace Obsaro.F6.Model
             try
             {
                 IWorksheet oWorksheet = null;
-                if (!OpenXlsFile(oXlEngine, oXlWorkbook, sXlsFilename, iWorksheetIndex, iEndRow, iEndCol, out oWorksheet))
+                if (!OpenXlsFile(ref oXlEngine, ref oXlWorkbook, sXlsFilename, iWorksheetIndex, iEndRow, iEndCol, out oWorksheet))
                 {
                     return;
                 }
@@ -2842,7 +2845,7 @@ namespace Obsaro.F6.Model
             try
             {
                 IWorksheet oWorksheet = null;
-                if (!OpenXlsFile(oXlEngine, oXlWorkbook, sXlsFilename, iWorksheetIndex, iEndRow, iEndCol, out oWorksheet))
+                if (!OpenXlsFile(ref oXlEngine, ref oXlWorkbook, sXlsFilename, iWorksheetIndex, iEndRow, iEndCol, out oWorksheet))
                 {
                     return;
                 }
@@ -2896,8 +2899,8 @@ namespace Obsaro.F6.Model
             return true;
         }
 
-        private static bool OpenXlsFile(ExcelEngine oXlEngine,
-                                        IWorkbook oXlWorkbook,
+        private static bool OpenXlsFile(ref ExcelEngine oXlEngine,
+                                        ref IWorkbook oXlWorkbook,
                                         string sXlsFilename,
                                         int iWorksheetIndex,
                                         int iEndRow,
