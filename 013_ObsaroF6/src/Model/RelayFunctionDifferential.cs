@@ -936,9 +936,8 @@ namespace Obsaro.F6.Model
             {
                 if (bIncludeGElement && bIncludeGGElement)
                 {
-                    // The first row at zero bias starts the curve at (0, dIdG). The first test is
-                    // redundant given cIbiasIp[i] == 0 whenever dIdG > 0.
-                    if (cIbiasIp[i] < dIdG && i == 0 && cIbiasIp[i] == 0)
+                    // The first row at zero bias below the G level starts the curve at (0, dIdG).
+                    if (cIdiffIs[i] < dIdG && i == 0 && cIbiasIp[i] == 0)
                     {
                         cGraphPointX.Insert(i, 0);
                         cGraphPointY.Insert(i, dIdG);
