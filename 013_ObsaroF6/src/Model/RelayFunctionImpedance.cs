@@ -177,9 +177,9 @@ namespace Obsaro.F6.Model
 			CreateFaultSymbols<SeparateArcResistancePseudoFormula, bool>("SepArcRes", ref m_aoSeparateArcResistancePseudoFormula,
 				(s, f) => SeparateArcResistancePseudoFormula.Create(s, f));
 
-			// These per-zone symbols exist for the phase-to-neutral fault only, so their names
-			// carry no fault part.
-			CreateZoneFaultSymbols<ThreePhMemDurationPseudoFormula, double>("_3Ph_VMemDuration", ref m_aoThreePhMemDurationPseudoFormula, ThreePhMemDurationPseudoFormula.Create, EFaultType.PhaseToNeutral);
+			// These per-zone symbols exist for a single fault type only (three-phase here,
+			// phase-to-neutral below), so their names carry no fault part.
+			CreateZoneFaultSymbols<ThreePhMemDurationPseudoFormula, double>("_3Ph_VMemDuration", ref m_aoThreePhMemDurationPseudoFormula, ThreePhMemDurationPseudoFormula.Create, EFaultType.ThreePhase);
 
 			CreateZoneFaultSymbols<PhNKNMagnitudePseudoFormula, double>("KNmag", ref m_aoPhNKNMagnitudePseudoFormulas, PhNKNMagnitudePseudoFormula.Create, EFaultType.PhaseToNeutral);
 			CreateZoneFaultSymbols<PhNKNAnglePseudoFormula, double>("KNangle", ref m_aoPhNKNAnglePseudoFormulas, PhNKNAnglePseudoFormula.Create, EFaultType.PhaseToNeutral);
