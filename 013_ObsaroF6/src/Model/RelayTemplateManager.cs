@@ -314,7 +314,8 @@ namespace Obsaro.F6.Model
 			}
 			catch (Exception ex)
 			{
-				throw ex;
+				LogException(ex, true);
+				return null;
 			}
 		}
 
