@@ -1346,18 +1346,18 @@ namespace Obsaro.F6.Model
             TestRun oTestRun = ParentTest.CurrentTestRun;
 
 
-            TestPointResult oResults = new TestPointResult();
-            // A new result is always appended to the run. It becomes the primary only if no result
-            // already exists at this index; otherwise the result already at the index receives the
-            // new primary.
-            oTestRun.TestPointResults.Add(oResults);
-
+            // A new result is appended to the run only if no result already exists at this index;
+            // otherwise the result already at the index receives the new primary.
             ResultInfoBase oResultInfo = CreatePrimaryResultForPoint(ixTestPoint, dActionResult, eResult, oTestRun.AbsMinTolerance);
 
             TestPointResult oResult = GetTestPointResultForPoint(ixTestPoint);
 
             if (oResult == null)
+            {
+                TestPointResult oResults = new TestPointResult();
+                oTestRun.TestPointResults.Add(oResults);
                 oResult = oResults;
+            }
 
             oResult.PrimaryResult = oResultInfo;
         }
