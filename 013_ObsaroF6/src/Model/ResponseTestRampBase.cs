@@ -217,7 +217,7 @@ namespace Obsaro.F6.Model
 						double dResult = oRes1.FinalValue / 1e6 / m_dNormFactor;
 						// A final value of zero or exactly the second limit means the second ramp
 						// never tripped.
-						if (dResult == 0.0 || dResult == dLimit2) // basically validation failed.
+						if (dResult == 0.0 || oRes1.FinalValue == (int)Math.Round(1e6 * dLimit2 * m_dNormFactor)) // basically validation failed.
 						{
 							eOp2 = EResultOperation.NoOperation;
 						}
