@@ -62,9 +62,9 @@ namespace Obsaro.F6.Model
             base.PostProcessDeserialization(oRoot, oParent);
             if (F6Dispatcher.IncludeF6TesTFeatures)
             {
-                // Rebuilds the EXP2 synonym after deserialization. Note it binds to
-                // ExpectedValue.Value, while the constructor binds to m_oExpectedValue2.Value.
-                FormulaContextSupport.UpdateProperty(ref m_oEXP2, new SynonymFormulaHolder<double>("EXP2", ExpectedValue.Value), m_oContext);
+                // Rebuilds the EXP2 synonym after deserialization. Like the constructor, it binds to
+                // m_oExpectedValue2.Value.
+                FormulaContextSupport.UpdateProperty(ref m_oEXP2, new SynonymFormulaHolder<double>("EXP2", m_oExpectedValue2.Value), m_oContext);
             }
         }
 
