@@ -441,9 +441,15 @@ namespace Obsaro.F6.Model
         /// <returns></returns>
         public Boolean IsValid(double dExpectedValue)
         {
-            // This check does not swap the bounds, so it is false for every value when the limit
-            // ratio is below the offset ratio, unlike ValidateRamp.
-            if (dExpectedValue < OffsetVoltsPerHertz || dExpectedValue > VoltsPerHertzLimit)
+            // The bounds are swapped when the limit ratio is below the offset ratio, as in
+            // ValidateRamp.
+            double dLowVperHz = OffsetVoltsPerHertz;
+            double dHighVperHz = VoltsPerHertzLimit;
+            if (dLowVperHz > dHighVperHz)
+            {
+                TypeHelpers.Swap(ref dLowVperHz, ref dHighVperHz);
+            }
+            if (dExpectedValue < dLowVperHz || dExpectedValue > dHighVperHz)
             {
                 return false;
             }
