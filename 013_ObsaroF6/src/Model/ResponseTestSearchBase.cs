@@ -136,6 +136,7 @@ namespace Obsaro.F6.Model
         {
           return;
         }
+        bool bHadDifferentialInfo = HasDifferentialInfo;
         FormulaContextSupport.UpdateProperty(ref m_oDifferentialInfo, value, m_oContext);
         UpdateActionType();
 
@@ -143,7 +144,10 @@ namespace Obsaro.F6.Model
         {
           // Differential tests add the reset duration as the last action parameter; the else
           // branch removes that last entry, so no parameter may be added after it.
-          AddActionParameter(m_oResetDuration, null);
+          if (!bHadDifferentialInfo)
+          {
+            AddActionParameter(m_oResetDuration, null);
+          }
           if (ParentTest != null)
           {
             // Hooking up needs ParentTest; otherwise the ParentTest setter does it when the parent
