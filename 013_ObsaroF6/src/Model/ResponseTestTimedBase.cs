@@ -268,8 +268,7 @@ namespace Obsaro.F6.Model
 						return EFunctionType.Frequency;
 
 					case EActionType.VoltageFreq:
-						// This branch reads the same property it belongs to, so it recurses.
-						return CharacteristicType;
+						return EFunctionType.VperHz;
 
 					default:
 						return EFunctionType.None;
