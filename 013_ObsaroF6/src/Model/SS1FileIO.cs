@@ -526,12 +526,12 @@ namespace Obsaro.F6.Model
                         ssimulSimulation.Timer[iMits].resultValue = ImportSS1TimerPart(tempParts[0], oTest);
                         // Unlike the older layout, here the date and time are single tokens, with
                         // the test pair at indexes 1 and 2 and the satellite pair at 3 and 4.
-                        if (tempParts.Length > 1)
+                        if (tempParts.Length > 2)
                         {
                             ssimulSimulation.Timer[iMits].dateOfTest = tempParts[1];
                             ssimulSimulation.Timer[iMits].timeOfTest = tempParts[2];
                         }
-                        if (tempParts.Length > 3)
+                        if (tempParts.Length > 4)
                         {
                             ssimulSimulation.Timer[iMits].dateOfSatelliteTest = tempParts[3];
                             ssimulSimulation.Timer[iMits].timeOfSatelliteTest = tempParts[4];
@@ -662,6 +662,7 @@ namespace Obsaro.F6.Model
 
                 // Set state values
                 oNewState.Label = oState.stateName;
+                int iTestSrc = 0;
                 ((FormulaHolder<double>)oNewState.MaxDurationTime).CurrentValue = oState.duration / oImport.baseFrequency;
                 ((FormulaHolder<double>)oNewState.LRTime).CurrentValue = 0;
                 
@@ -673,9 +674,9 @@ namespace Obsaro.F6.Model
                     {
                         // Add the source state for Amp, Freq and Angle
                         SourceStateInfo oSouStateInfo = new SourceStateInfo();
-                        // Uses the same index into Sources as the import's source list, so this
-                        // depends on the ordering noted above.
-                        oSouStateInfo.Source = oTest.Sources[iSrc];
+                        // Sources holds only the short channel IDs, so a separate count of
+                        // those is used as the index.
+                        oSouStateInfo.Source = oTest.Sources[iTestSrc++];
                         // The frequency is the base frequency times the harmonic, so a harmonic of
                         // 3 at 60.0 gives 180.0.
                         oSouStateInfo.Frequency.CurrentValue = oImport.baseFrequency * oSrc.harmonic;
@@ -710,7 +711,7 @@ namespace Obsaro.F6.Model
                         int setValue = oState.logicOutParam[iOut].logicOutputValue;
 
                         // Set the invert
-                        var invert = oImport.logicOutput[iOut].invert[0] == 'Y';
+                        var invert = oImport.logicOutput[iOut].invert.Length > 0 && oImport.logicOutput[iOut].invert[0] == 'Y';
                         oTest.DefaultWiredOutputs[iOut].IsInvert = invert;
                         
                         // Set the logical value
