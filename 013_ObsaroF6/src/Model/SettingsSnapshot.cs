@@ -247,9 +247,9 @@ namespace Obsaro.F6.Model
                 oNewSetting.FullName = oSrcSetting.FullName;
             }
 
-            // The source symbol replaces the relay's own symbol only when the relay has none or
-            // bSymbolPresent is set.
-            if (string.IsNullOrEmpty(oNewSetting.Symbol) || bSymbolPresent)
+            // The source symbol replaces the relay's own symbol only when the relay has none and
+            // bSymbolPresent is not set.
+            if (string.IsNullOrEmpty(oNewSetting.Symbol) && !bSymbolPresent)
             {
                 oNewSetting.Symbol = sSymbol;
             }
