@@ -552,11 +552,14 @@ namespace Obsaro.F6.Model
         oInfo.AddStateInfo(i, sLabel, iStart, iStart + sampleCount);
 
         // set the actual data points, one true at start, all rest false - forces step change drawing. It is all zero if it isn't a state
-        statesData[iStart++] = PlaybackState.NOT_A_STATE;
+        if (sampleCount > 0 && iStart < icSamples)
+          statesData[iStart] = PlaybackState.NOT_A_STATE;
         // The first sample of each point is 0 so the plot draws a step; the rest of the point's
         // samples are 1.
         for (int j = 1; j < sampleCount; j++)
-          statesData[iStart++] = PlaybackState.IS_A_STATE;
+          if (iStart + j < icSamples)
+            statesData[iStart + j] = PlaybackState.IS_A_STATE;
+        iStart += sampleCount;
       } 
 
       oInfo.RawData = statesData;
