@@ -131,6 +131,12 @@ namespace Obsaro.F6.Model
 			set { m_oTriggerThreshold.CopyFrom(value); }
 		}
 
+		public override void SetContext(FormulaContext oContext)
+		{
+			base.SetContext(oContext);
+			m_oTriggerThreshold.SetContext(oContext);
+		}
+
 		/// <summary>
 		/// With bIsRecordOnly the threshold value is used directly as the percent. Otherwise it is
 		/// an absolute value divided by the test's range at point ixPoint; for example, 15 in a
