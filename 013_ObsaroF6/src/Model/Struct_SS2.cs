@@ -385,6 +385,7 @@ namespace Obsaro.F6.Model
                 // LRmSec is in milliseconds; for example 250 becomes 0.25 s.
                 oState.LRTime.CurrentValue = oImportState.LRmSec / 1000.0;
 
+                int createdSourceIndex = 0;
                 for (int i = 0; i < oImport.source.Length; i++)
                 {
                     Ssimul2SourceParameter oImportSourceParam = oImportState.SS2sourceParam[i];
@@ -399,9 +400,9 @@ namespace Obsaro.F6.Model
                         oSourceState.Frequency.CurrentValue = oImport.baseFrequency * importedSource.harmonic;
                         oSourceState.Amplitude.CurrentValue = oImportSourceParam.amplitude;
                         oSourceState.Phase.CurrentValue = oImportSourceParam.phase;
-                        // Sources[i] assumes one created source per import index, which holds only
-                        // when all IDs before i were shorter than three characters.
-                        oSourceState.Source = oTest.Sources[i];
+                        // Sources holds only the created sources, so it is indexed by a separate
+                        // counter that advances only for IDs shorter than three characters.
+                        oSourceState.Source = oTest.Sources[createdSourceIndex++];
                         oState.SourceStateInfos.Add((SourceStateInfo)oSourceState);
                     }                    
 
