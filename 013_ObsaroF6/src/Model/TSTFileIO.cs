@@ -381,7 +381,7 @@ namespace Obsaro.F6.Model
 
           // Ensure three or nine currents, depending on the span setting
           // "Any" is the "catch all" memory. 
-          int iMaxChannels = iCurrents < 3 ? 3 : 9;
+          int iMaxChannels = iCurrents <= 3 ? 3 : 9;
 
           // The post-increment counts the existing sources, so new sources are added only until
           // the target count is reached.
