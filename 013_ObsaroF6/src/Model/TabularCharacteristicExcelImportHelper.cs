@@ -81,8 +81,13 @@ namespace Obsaro.F6.Model
             int lcRows = dt.Rows.Count - 1;
             int lcColumns = dt.Columns.Count - 1;
             TableTimeCharacteristic oChar = oCharacteristic;
-            DataRow oRow = dt.Rows[0];
             oChar.TimeDialValues.Clear();
+            if (dt.Rows.Count == 0)
+            {
+                oChar.Rows.Clear();
+                return;
+            }
+            DataRow oRow = dt.Rows[0];
             for (int iX = 0; iX < lcColumns; iX++)
             {
                 double dValue = GetTabularCellValue(oRow[iX + 1]);
