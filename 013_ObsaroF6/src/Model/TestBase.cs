@@ -930,7 +930,7 @@ namespace Obsaro.F6.Model
 			}
 
 			List<WiredOutput> cDeleteOutputs = new List<WiredOutput>();
-			foreach (WiredOutput oOutput in this.DefaultWiredOutputs)
+			foreach (WiredOutput oOutput in this.DefaultWiredOutputs.ToArray())
 			{
 				if (oOutput.ChannelID.StartsWith("LP"))
 				{
@@ -3275,7 +3275,12 @@ namespace Obsaro.F6.Model
 			for (int ix = 0; ix < m_cRotationGroups.Count; ++ix)
 			{
 				RotationGroup oOtherGroup = m_cRotationGroups[ix];
-				bool bOtherGroupIsVoltage = Enum.GetName(typeof(ERotationGroup), ix).StartsWith("V");
+				string sGroupName = Enum.GetName(typeof(ERotationGroup), ix);
+				if (sGroupName == null)
+				{
+					continue;
+				}
+				bool bOtherGroupIsVoltage = sGroupName.StartsWith("V");
 				if (bIsVoltage == bOtherGroupIsVoltage)
 				{
 					// Groups are matched on whether their ERotationGroup name starts with "V".
@@ -3630,7 +3635,7 @@ namespace Obsaro.F6.Model
 			int[] aiResults = new int[iCount];
 			for (ix = 0; ix < iCount; ix++)
 			{
-				aiResults[ix] = (int)Math.Round(adfTemp[(int)ix] / dScaleFactor);
+				aiResults[ix] = dScaleFactor == 0.0 ? 0 : (int)Math.Round(adfTemp[(int)ix] / dScaleFactor);
 			}
 
 			return aiResults;
