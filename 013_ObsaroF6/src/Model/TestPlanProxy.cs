@@ -126,7 +126,7 @@ namespace Obsaro.F6.Model
                 oBinding.SetContext(oContext);
             }
 
-            FormulaContextSupport.SetContexts(oContext, m_oEnabled, m_cTestProxies);
+            FormulaContextSupport.SetContexts(oContext, m_oEnabled, m_oIncludeInAutorun, m_cTestProxies);
         }
 
         #endregion
