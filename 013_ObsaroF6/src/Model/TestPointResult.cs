@@ -796,9 +796,9 @@ namespace Obsaro.F6.Model
                     }
                     else if (eType == ETolerance.MinMax)
                     {
-                        // The Plus and Minus values are used here as absolute offsets without
-                        // first being scaled from a percentage.
-                        UpdateTolerances(m_dExpected + m_dTolerancePlus, m_dExpected - m_dToleranceMinus);
+                        // The Plus and Minus percentages are scaled by the value for percent
+                        // tolerance to give absolute offsets.
+                        UpdateTolerances(m_dExpected + (m_dTolerancePlus * 0.01) * m_dValueForPercentTolerance, m_dExpected - (m_dToleranceMinus * 0.01) * m_dValueForPercentTolerance);
                     }
                     else if (eType == ETolerance.Percent)
                     {
@@ -854,11 +854,11 @@ namespace Obsaro.F6.Model
                         dMin = m_dExpected * (1.0 - Math.Round((dMinus / 100.0), 4) - 0.00005);
                         dMax = m_dExpected * (1.0 + Math.Round((dPlus / 100.0), 4) + 0.00005);
                     }
-                    // The band is never narrower than dAbsMinTolerance on each side, and this
-                    // lower limit is held at or above zero; for example, expected 1 at 1% with a
-                    // minimum of 0.05 gives 0.95 to 1.05.
+                    // The band is never narrower than dAbsMinTolerance on each side, and for a
+                    // non-negative expected value this lower limit is held at or above zero; for
+                    // example, expected 1 at 1% with a minimum of 0.05 gives 0.95 to 1.05.
                     if (dMin > m_dExpected - dAbsMinTolerance)
-                        dMin = Math.Max(0, m_dExpected - dAbsMinTolerance);
+                        dMin = (m_dExpected < 0) ? m_dExpected - dAbsMinTolerance : Math.Max(0, m_dExpected - dAbsMinTolerance);
                     if (dMax < m_dExpected + dAbsMinTolerance)
                         dMax = m_dExpected + dAbsMinTolerance;
                     break;
