@@ -29,8 +29,10 @@ namespace Obsaro.F6.Model
                 return oPt1.Value.CurrentValue.CompareTo( oPt2.Value.CurrentValue );
             }
 
-            // If either point is null, the result is -1 whichever argument order is used.
-            return -1;
+            // A null point sorts before any non-null point; two null points compare equal.
+            if ( oPt1 == null && oPt2 == null )
+                return 0;
+            return oPt1 == null ? -1 : 1;
         }
 
         FormulaOwnerCollection<TestPoint> m_cPoints;
