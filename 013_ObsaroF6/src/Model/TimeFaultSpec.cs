@@ -335,7 +335,7 @@ namespace Obsaro.F6.Model
                     dElementTime = oElement.GetExpectedTimeForDynamicTest(dValue, bUnder);
                 }
 
-                if ((dElementTime > 0.0) && (dElementTime < dMinTime))
+                if (dElementTime > 0.0)
                 {
                     // Inherent operating time is added after tolerances are applied. It is 0 when
                     // the parent is not a RelayFunctionTime.
@@ -359,7 +359,7 @@ namespace Obsaro.F6.Model
                         dElementTime = bIsToleranceMinus ? Math.Round(dElementTime - dToleranceTime, 4) : Math.Round(dElementTime + dToleranceTime, 4);
                     }
 
-                    dMinTime = dElementTime + dInherentElementTimeInSec;
+                    dMinTime = Math.Min(dMinTime, dElementTime + dInherentElementTimeInSec);
                 }
             }
 
