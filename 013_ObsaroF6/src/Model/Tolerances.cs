@@ -273,10 +273,10 @@ namespace Obsaro.F6.Model
         {
             if (oTolerance != null)
             {
-                // The expected value multiplies in as well as the provider value. Example: |exp|
-                // 2, Minus 5 %, provider 4 gives 2 × 5 × 0.01 × 4 = 0.4.
-                Minus.CurrentValue = Math.Round(Math.Abs(dExpectedValue) * oTolerance.Minus.CurrentValue * 0.01 * oTolerance.ValueProvider.ValueForPercentTolerance, 4);
-                Plus.CurrentValue = Math.Round(Math.Abs(dExpectedValue) * oTolerance.Plus.CurrentValue * 0.01 * oTolerance.ValueProvider.ValueForPercentTolerance, 4);
+                // Only the provider value scales the percentages. Example: Minus 5 %, provider 4
+                // gives 5 × 0.01 × 4 = 0.2.
+                Minus.CurrentValue = Math.Round(oTolerance.Minus.CurrentValue * 0.01 * oTolerance.ValueProvider.ValueForPercentTolerance, 4);
+                Plus.CurrentValue = Math.Round(oTolerance.Plus.CurrentValue * 0.01 * oTolerance.ValueProvider.ValueForPercentTolerance, 4);
             }
         }
 
