@@ -303,10 +303,10 @@ namespace Obsaro.F6.Model
         {
             TolerancesMinMax oClone = (TolerancesMinMax)base.Clone();
 
-            // This cast throws when the holders are FormulaHolderTime, for example after
+            // The holders may be FormulaHolderPriSec or FormulaHolderTime, for example after
             // ConvertToTime.
-            oClone.m_oMax = (FormulaHolderPriSec)m_oMax.Clone();
-            oClone.m_oMin = (FormulaHolderPriSec)m_oMin.Clone();
+            oClone.m_oMax = (FormulaHolder<double>)m_oMax.Clone();
+            oClone.m_oMin = (FormulaHolder<double>)m_oMin.Clone();
 
             return oClone;
         }
