@@ -241,7 +241,7 @@ namespace Obsaro.F6.Model
             // is clamped at 0, so a positive expected value never gets a negative min.
             if (dNew > dExpected - this.AbsMinTolerance)
             {
-                dNew = Math.Max(0, dExpected - this.AbsMinTolerance);
+                dNew = dExpected < 0 ? dExpected - this.AbsMinTolerance : Math.Max(0, dExpected - this.AbsMinTolerance);
             }
             return dNew;
         }
