@@ -337,7 +337,7 @@ namespace Obsaro.F6.Model {
         /// </summary>
         private void ProcessAnalogResults(int iTestPoint) {
 
-            int iSamples = m_aiSamples.Length;
+            int iSamples = m_iCurrentSample;
             // With a response time of 0.2 s at 1000 Hz, the first 200 samples are skipped.
             int iFirstSamples = (int)Math.Round(this.MeteringInfo.ResponseTime_ms.CurrentValueInSeconds * AnalogInfo.ActualSampleRate);
             double dSum = 0.0;
@@ -346,7 +346,7 @@ namespace Obsaro.F6.Model {
             for (int ix = iFirstSamples; ix < iSamples; ix++) {
                 dSum += dScaleFactor * m_aiSamples[ix];
             }
-            // The divisor covers the whole buffer length, including slots that were never filled.
+            // The divisor covers only the filled samples after the response time.
             // If iFirstSamples is at least iSamples, the divisor is zero or negative.
             dSum /= (iSamples - iFirstSamples);
             CreateResult(iTestPoint, dSum, dScaleFactor, this.m_aiSamples);
