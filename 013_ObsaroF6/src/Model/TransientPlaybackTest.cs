@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.ComponentModel;
+using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 
 using LocalizedStrings = Obsaro.F6.LocalizedStrings;
@@ -207,6 +208,12 @@ namespace Obsaro.F6.Model
 
         #region Deserialization
 
+        private static string BracketChannelID(string strFormula, string strChannelID)
+        {
+            string strPattern = @"(?<![\w\[])(?<!\[[^\[\]]*)" + Regex.Escape(strChannelID) + @"(?![\w\]])";
+            return Regex.Replace(strFormula, strPattern, m => "[" + m.Value + "]");
+        }
+
         public override void PostProcessDeserialization(SerializationBase oRoot, SerializationBase oParent)
         {
             base.PostProcessDeserialization(oRoot, oParent);
@@ -219,8 +226,8 @@ namespace Obsaro.F6.Model
 			{
 	            // For older files, bare channel IDs in baseline formulas are wrapped in brackets.
 	            // Only channels and signals that come earlier are wrapped, which avoids references
-	            // to later or self signals. Plain Replace also matches IDs that sit inside longer
-	            // names or are already bracketed.
+	            // to later or self signals. IDs inside longer names or already in brackets are
+	            // left as they are.
 	            if (VersionOlderThan(oPST.GeneratedBy, "4.0.0.0"))
 	            {
 	                int ixCount = 0;
@@ -232,7 +239,7 @@ namespace Obsaro.F6.Model
 	                        foreach (AnalogChannel oChannel in Comtrade.AnalogChannels)
 	                        {
 	                            if (!string.IsNullOrEmpty(oChannel.ChannelID))
-	                                strFormula = strFormula.Replace(oChannel.ChannelID, "[" + oChannel.ChannelID + "]");
+	                                strFormula = BracketChannelID(strFormula, oChannel.ChannelID);
 	                        }
 	
 	                        if (SignalGenerator.SwingActive && SignalGenerator.SwingChannels != null)
@@ -240,7 +247,7 @@ namespace Obsaro.F6.Model
 	                            foreach (SwingChannel oChannel in SignalGenerator.SwingChannels)
 	                            {
 	                                if (!string.IsNullOrEmpty(oChannel.ChannelID))
-	                                    strFormula = strFormula.Replace(oChannel.ChannelID, "[" + oChannel.ChannelID + "]");
+	                                    strFormula = BracketChannelID(strFormula, oChannel.ChannelID);
 	                            }
 	                        }
 	
@@ -248,7 +255,7 @@ namespace Obsaro.F6.Model
 	                        {
 	                            GeneratedSignal oPreviousSignal = SignalGenerator.GeneratedSignals[ixPrevSignalCount];
 	                            if (!string.IsNullOrEmpty(oPreviousSignal.ChannelID))
-	                                strFormula = strFormula.Replace(oPreviousSignal.ChannelID, "["+ oPreviousSignal.ChannelID + "]");
+	                                strFormula = BracketChannelID(strFormula, oPreviousSignal.ChannelID);
 	                        }
 	
 	                        oSignal.BaselineFormula = strFormula;
