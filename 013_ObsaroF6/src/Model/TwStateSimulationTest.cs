@@ -513,8 +513,8 @@ namespace Obsaro.F6.Model
 				{
 					RemoveStateAt(ix);
 					RemoveWhereUsed(curState);
-					// Removing states at or before the insert point moves that point down by one.
-					if (!bReplaceAllStates && ix <= ixInsertAt)
+					// Removing states before the insert point moves that point down by one.
+					if (!bReplaceAllStates && ix < ixInsertAt)
 					{
 						ixInsertAt--;
 					}
