@@ -38,8 +38,12 @@ namespace Obsaro.F6.Model
 		/// <param name="oContext"></param>
 		public override void SetContext( FormulaContext oContext )
 		{
-			// Only the base receives the context; the user drawn lines are not passed it here.
+			// The base and each user drawn line receive the context.
 			base.SetContext( oContext );
+			foreach ( UserDrawnLine oLine in m_cUserDrawnLine )
+			{
+				oLine.SetContext( oContext );
+			}
 		}
 	}
 }
