@@ -122,7 +122,7 @@ namespace Obsaro.F6.Model.Wizard
             get
             {
                 //Allow older templates that might not have this info to at least work for now.
-                if (FaultPhases.Length < 1)
+                if (FaultPhases == null || FaultPhases.Length < 1)
                     return "<$Select phases";
 
                 bool isFirst = true;
