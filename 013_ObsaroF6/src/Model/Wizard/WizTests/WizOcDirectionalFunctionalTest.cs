@@ -33,9 +33,13 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             var oAmplitudeTestInfo = (WizAmplitudeElementTestInfoBase)CurrentWizElement.TestInfo;
 
             // Push to the worksheet
-            double pickupVal = GetTimedTestPoint().Value.CurrentValue;
-            string ctVTLabel = string.Format("{0}{1}", CurrentWizElement.ElementID, Sym_FaultCurrentID);
-            WizardHelper.AddToWorksheet(oRelayWorksheet, ctVTLabel, pickupVal, string.Empty, SR.WizardUnit_Amps);
+            TestPoint oTimedTestPoint = GetTimedTestPoint();
+            if (oTimedTestPoint != null)
+            {
+                double pickupVal = oTimedTestPoint.Value.CurrentValue;
+                string ctVTLabel = string.Format("{0}{1}", CurrentWizElement.ElementID, Sym_FaultCurrentID);
+                WizardHelper.AddToWorksheet(oRelayWorksheet, ctVTLabel, pickupVal, string.Empty, SR.WizardUnit_Amps);
+            }
 
             // deal with voltage supervised stuff
             if (TestMethodType == EWizMethodType.Directional)
@@ -107,7 +111,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 
         /// <summary>
         /// Builds a test point from the first timed entry. It returns null when there are no timed
-        /// entries, and callers that dereference it then fail.
+        /// entries, so callers must check the result.
         /// </summary>
         protected TestPoint GetTimedTestPoint()
         {
@@ -269,7 +273,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             oTimer.Trigger = oState.Trigger;
             oTimer.Label = oWizMethodInfo.Sense.ToString();
 
-            oTimer.Expected.Value.CurrentValue = oTestPoint.Expected.Value.CurrentValue;
+            if (oTestPoint != null)
+                oTimer.Expected.Value.CurrentValue = oTestPoint.Expected.Value.CurrentValue;
             ((TolerancesPercent)oTimer.Expected.Tolerance).Minus.Formula = Sym_TolNeg;
             ((TolerancesPercent)oTimer.Expected.Tolerance).Plus.Formula = Sym_TolPos;
 
