@@ -386,10 +386,10 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 		/// <returns>Adjusted formula ramp soak time for a negative ramp type.</returns>
 		protected string AdjustForNegativeRampType(string sFormula, bool isRampDropOffTest)
 		{
-			// Drop-off ramps are negated for every function except undervoltage. Pickup ramps are
+			// Drop-off ramps are negated for every function except the under functions. Pickup ramps are
 			// negated only for the under functions. So an undervoltage drop-off and an overvoltage
 			// pickup both ramp upward.
-			if (isRampDropOffTest && ProtectionFunction != EWizProtectionFunction.Undervoltage)
+			if (isRampDropOffTest && !IsProtectionFunctionUnderQtyType)
 			{
 				sFormula = "-1*" + sFormula;
 			}
