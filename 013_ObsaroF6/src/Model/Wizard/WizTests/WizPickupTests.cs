@@ -67,9 +67,9 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             Worksheet oTestWS = TestWorksheet;
             // Tolerance percents are rounded down to two decimals before they are used in the
             // limit formulas, so the band never widens through rounding.
-            sFormula = String.Format("Rounddown({0},2)", oTolInfo.TimeTolerance.NegPercent.GetSymbol(CurrentWizElement.ElementID, TestMethodType));
+            sFormula = String.Format("Rounddown({0},2)", oTolInfo.MeasurementTolerance.NegPercent.GetSymbol(CurrentWizElement.ElementID, TestMethodType));
             WizardHelper.AddToWorksheet(oTestWS, Sym_TolNeg, String.Empty, sFormula, DefaultToleranceUnit, true);
-            sFormula = String.Format("Rounddown({0},2)", oTolInfo.TimeTolerance.PosPercent.GetSymbol(CurrentWizElement.ElementID, TestMethodType));
+            sFormula = String.Format("Rounddown({0},2)", oTolInfo.MeasurementTolerance.PosPercent.GetSymbol(CurrentWizElement.ElementID, TestMethodType));
             WizardHelper.AddToWorksheet(oTestWS, Sym_TolPos, String.Empty, sFormula, DefaultToleranceUnit, true);
             // Upper limit is the expected value plus the larger of the percent band and the
             // absolute minimum. Example: expected 10, TolPos 5, TolAM 0.2 gives 10+Max(0.5,0.2) =
