@@ -894,6 +894,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                     break;
 
                 case EWizFaultPhase.C:
+                    if (PsTest.Sources.Count < 3)
+                        break;
                     if (IsVoltage)
                         SetFrequencySourceStateInfoForVI1(2, 0, -1, 0);
                     else
@@ -1212,7 +1214,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             {
                 dNominalV = ((WizFrequencyElementTestInfoBase)CurrentWizElement.TestInfo).TestVoltage.Value;
                 // For frequency tests on a grounded-wye input the test voltage is scaled per
-                // source: halved for two voltages, divided by √2 for three. For other functions on
+                // source: halved for two voltages, divided by √3 for three. For other functions on
                 // a grounded-wye input it is divided by √3, e.g. 120 V becomes 69.282 V.
                 if (bVInputConfig && eOrientation == EVoltOrientation.LineNeutral)
                 {
@@ -1222,7 +1224,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                     }
                     else if (IsSourceConfigurationThreeVoltages())
                     {
-                        dNominalV = dNominalV / Math.Sqrt(2.0);
+                        dNominalV = dNominalV / Math.Sqrt(3.0);
                     }
                 }
             }
