@@ -181,14 +181,13 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                 switch (ProtectionFunction)
                 {
                     case EWizProtectionFunction.Overfrequency:
-                        // The over and under limits treat the tolerance differently: the
-                        // overfrequency limit divides the positive tolerance by 100, while the
-                        // underfrequency limit uses the negative tolerance as a fraction with no
-                        // division.
+                        // The over and under limits both treat the tolerance as a percent: the
+                        // overfrequency limit divides the positive tolerance by 100, and the
+                        // underfrequency limit divides the negative tolerance by 100.
                         sFormula = string.Format("Roundup(({0}*(1+{1}/100)*1.05),{2})", Sym_Start, Sym_FreqTolPos, sRes);
                         break;
                     case EWizProtectionFunction.Underfrequency:
-                        sFormula = string.Format("Rounddown(({0}*(1-{1})*0.95),{2})", Sym_Start, Sym_FreqTolNeg, sRes);
+                        sFormula = string.Format("Rounddown(({0}*(1-{1}/100)*0.95),{2})", Sym_Start, Sym_FreqTolNeg, sRes);
                         break;
                 }
             }
