@@ -92,9 +92,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 
             WizardHelper.AddToWorksheet(worksheet, Sym_InitialTime, string.Empty, formula, DefaultTimeUnit, true);
 
-            // The time-unit value and roundup are passed as arguments but the format only uses the
-            // first, so 5 and 2 decimals are fixed in the formula.
-            formula = string.Format("Roundup({0}*Max(1.2,Min(3,1+5/({0}*50))),2)",
+            // The time-unit value and roundup are passed as arguments and used in the formula.
+            formula = string.Format("Roundup({0}*Max(1.2,Min(3,1+{1}/({0}*50))),{2})",
                 GetAbsMinByTimeUnit(toleranceInfo.TimeTolerance.AbsoluteMin.GetSymbol(CurrentWizElement.ElementID, EWizMethodType.Timed)),
                 GetValueByTimeUnits(5), GetTimeRoundupValue());
             
