@@ -19,13 +19,10 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 
       if ( this.CurrentWizElement.TestInfo != null )
       {
-        // A trip element needs its starter duration to time the ramp steps; a non-trip definite
-        // element uses its delay instead. Inverse non-trip elements add neither.
-        if ( this.CurrentWizElement.PickupInfo.Sense == EWizSense.Trip )
-        {
-          AddToWorksheet(this.CurrentWizElement.TestInfo.StarterDuration, GetTimeUnits(CurrentWizElement.TestInfo.StarterDuration.TimeUnits));
-        }
-        else if ( !WizardHelper.IsInverseElementType( this.CurrentWizElement ) )
+        // Every element needs its starter duration to time the ramp steps; a definite element
+        // also adds its delay. Inverse elements add no delay.
+        AddToWorksheet(this.CurrentWizElement.TestInfo.StarterDuration, GetTimeUnits(CurrentWizElement.TestInfo.StarterDuration.TimeUnits));
+        if ( !WizardHelper.IsInverseElementType( this.CurrentWizElement ) )
         {
           IDefiniteTimeTestInfo oDefiniteInfo = (IDefiniteTimeTestInfo) this.CurrentWizElement.TestInfo;
           AddTestInfoReferencePropertyToRelayWorksheet( oDefiniteInfo.DefiniteTimeDelay );
@@ -337,10 +334,10 @@ namespace Obsaro.F6.Model.Wizard.WizTests
           case EWizProtectionFunction.Undervoltage:
           case EWizProtectionFunction.Overfrequency:
           case EWizProtectionFunction.Underfrequency:
-            // For a drop-off trip element the offset time is derived from the expected operate
-            // time, and otherwise from the starter duration. These two branches round with
+            // For a drop-off definite trip element the offset time is derived from the expected
+            // operate time, and otherwise from the starter duration. These two branches round with
             // different digits.
-            if ( this.CurrentWizElement.PickupInfo.Sense == EWizSense.Trip )
+            if ( !WizardHelper.IsInverseElementType(this.CurrentWizElement) && this.CurrentWizElement.PickupInfo.Sense == EWizSense.Trip )
             {
              sFormula = string.Format("Roundup({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})",Sym_OpTime,GetTimeRoundupValue(),GetValueByTimeUnits(5.0));
             }
