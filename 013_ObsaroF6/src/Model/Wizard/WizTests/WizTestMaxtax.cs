@@ -124,9 +124,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         /// <returns></returns>
         public string GetOffsetFormula()
         {
-            // Unlike the FRRMPT prefault formula, this uses Round rather than Roundup and fixed 5
-            // and 0.3 values without time-unit conversion.
-            return string.Format("Round(Max({0}*Max(1.1,Min(4,1+5/({0}*25))),0.3),{1})", CurrentWizElement.TestInfo.ResetTime.GetSymbol(CurrentWizElement.ElementID), GetOptimeRoundupValue());
+            // Unlike the FRRMPT prefault formula, this uses Round rather than Roundup.
+            return string.Format("Round(Max({0}*Max(1.1,Min(4,1+{2}/({0}*25))),{3}),{1})", GetSymbolByTimeUnits(CurrentWizElement.TestInfo.ResetTime, CurrentWizElement), GetOptimeRoundupValue(), GetValueByTimeUnits(5), GetValueByTimeUnits(0.3));
         }
 
         /// <summary>
