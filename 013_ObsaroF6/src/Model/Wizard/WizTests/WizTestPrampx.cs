@@ -207,7 +207,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 						{
 							// Inverse overcurrent drop-off starts above the band maximum, not
 							// below it. The limit is mirrored below the band minimum to match.
-							sFormula = String.Format("Roundup({0}+{1}*3,{2})", Sym_TolMax, Sym_Delta, sResolution);
+							sFormula = String.Format("Roundup({0}-{1}*3,{2})", Sym_TolMax, Sym_Delta, sResolution);
 						}
 						else
 						{
@@ -252,7 +252,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 					case EWizProtectionFunction.Overcurrent:
 						if (WizardHelper.IsInverseElementType(CurrentWizElement))
 						{
-							sFormula = String.Format("Rounddown({0}-{1}*3,{2})", Sym_TolMin, Sym_Delta, sResolution);
+							sFormula = String.Format("Rounddown({0}+{1}*3,{2})", Sym_TolMin, Sym_Delta, sResolution);
 						}
 						else
 						{
