@@ -47,10 +47,9 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         this.AddToWorksheet(this.CurrentWizElement.TestInfo.ResetTime, GetTimeUnits(CurrentWizElement.TestInfo.ResetTime.TimeUnits));
       }
 
-      // This runs even when test info is null, so a frequency trip element without test info
-      // throws here; with test info, a trip sense also adds starter duration in the block above,
-      // so it is added twice.
-      if (WizardHelper.IsProtectionFunctionFrequency(this.ProtectionFunction) && oWizMethodInfo.Sense == EWizSense.Trip)
+      // This runs only when test info is present; a trip sense also adds starter duration in the
+      // block above, so it is added twice.
+      if (this.CurrentWizElement.TestInfo != null && WizardHelper.IsProtectionFunctionFrequency(this.ProtectionFunction) && oWizMethodInfo.Sense == EWizSense.Trip)
       {
           this.AddToWorksheet(this.CurrentWizElement.TestInfo.StarterDuration, GetTimeUnits(CurrentWizElement.TestInfo.StarterDuration.TimeUnits));
       }
