@@ -252,14 +252,14 @@ namespace Obsaro.F6.Model.Wizard
                 foreach (WizElementBase oCurrentElement in oGrp.Elements)
                 {
                     if (oCurrentElement == null) continue;
+                    if (oPhaseTestElement == null) oPhaseTestElement = oCurrentElement;
 
                     GenerateCharacteristicElement(oCurrentElement, oFaultSpec);
                     SetupCharacteristicElement(oGrp, oFaultSpec, oCurrentElement);
                 }
 
                 // Fault phases and test info for the combined timing tests are taken from the
-                // first element only.
-                oPhaseTestElement = oGrp.Elements[0] != null ? oGrp.Elements[0] : null;
+                // first non-null element only.
 
                 BuildTimingTests(oGrp, oPhaseTestElement, EWizMethodType.Timed, oRelayFunction.Label, sLabel);
             }
