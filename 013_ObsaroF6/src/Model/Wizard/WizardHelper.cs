@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using Obsaro.Infrastructure;
 using Obsaro.FormulaEngine;
 using CysaRo;
@@ -318,15 +319,15 @@ namespace Obsaro.F6.Model.Wizard
             switch (eSrcUnits)
             {
                 case EDisplayUnitsTime.Seconds:
-                    // StringBuilder.Append(double) uses the current culture, the same as the
+                    // The value is written with the invariant culture, the same as the
                     // AppendFormat branches.
-                    oFormula.Append(dValue);
+                    oFormula.Append(dValue.ToString(CultureInfo.InvariantCulture));
                     break;
                 case EDisplayUnitsTime.Milliseconds:
-                    oFormula.AppendFormat("{0}*0.001", dValue);
+                    oFormula.AppendFormat(CultureInfo.InvariantCulture, "{0}*0.001", dValue);
                     break;
                 case EDisplayUnitsTime.Cycles:
-                    oFormula.AppendFormat("{0}/{1}", dValue, sFreqSymbol);
+                    oFormula.AppendFormat(CultureInfo.InvariantCulture, "{0}/{1}", dValue, sFreqSymbol);
                     break;
             }
 
@@ -348,13 +349,13 @@ namespace Obsaro.F6.Model.Wizard
             switch (eSrcUnits)
             {
                 case EDisplayUnitsTime.Seconds:
-                    oFormula.AppendFormat("{0}*1000", dValue);
+                    oFormula.AppendFormat(CultureInfo.InvariantCulture, "{0}*1000", dValue);
                     break;
                 case EDisplayUnitsTime.Milliseconds:
-                    oFormula.Append(dValue);
+                    oFormula.Append(dValue.ToString(CultureInfo.InvariantCulture));
                     break;
                 case EDisplayUnitsTime.Cycles:
-                    oFormula.AppendFormat("{0}*1000/{1}", dValue, sFreqSymbol);
+                    oFormula.AppendFormat(CultureInfo.InvariantCulture, "{0}*1000/{1}", dValue, sFreqSymbol);
                     break;
             }
 
@@ -375,15 +376,15 @@ namespace Obsaro.F6.Model.Wizard
             switch (eSrcUnits)
             {
                 case EDisplayUnitsTime.Seconds:
-                    oFormula.AppendFormat("{0}*{1}", dValue, sFreqSymbol);
+                    oFormula.AppendFormat(CultureInfo.InvariantCulture, "{0}*{1}", dValue, sFreqSymbol);
                     break;
 
                 case EDisplayUnitsTime.Milliseconds:
-                    oFormula.AppendFormat("{0}*0.001*{1}", dValue, sFreqSymbol);
+                    oFormula.AppendFormat(CultureInfo.InvariantCulture, "{0}*0.001*{1}", dValue, sFreqSymbol);
                     break;
 
                 case EDisplayUnitsTime.Cycles:
-                    oFormula.Append(dValue);
+                    oFormula.Append(dValue.ToString(CultureInfo.InvariantCulture));
                     break;
             }
 
