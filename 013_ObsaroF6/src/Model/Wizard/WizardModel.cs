@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using Obsaro.Infrastructure;
 using Obsaro.Util;
@@ -384,9 +385,8 @@ namespace Obsaro.F6.Model.Wizard
             {
                 InputConfigs.Remove(oInfo);
                 var oFirstOfThisType = FindFirstByType(oInfo.Units);
-                // Only overcurrent groups are re-pointed here; other group kinds that referenced
-                // the removed configuration keep that reference.
-                foreach (var oAppInfo in OcGroups.Values)
+                // Every group kind that referenced the removed configuration is re-pointed here.
+                foreach (var oAppInfo in OcGroups.Values.Concat<WizGroupBase>(OvGroups.Values).Concat(UvGroups.Values).Concat(OfGroups.Values).Concat(UfGroups.Values))
                 {
                     // Oc Grp
                     if (oAppInfo.CurrentInputConfig == oInfo)
