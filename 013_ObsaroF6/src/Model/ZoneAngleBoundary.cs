@@ -570,9 +570,8 @@ namespace Obsaro.F6.Model
             // is the angle to the other centre in the swapped axes used by the storage fields.
             double d = Math.Atan2(deltaX, deltaY);
             double dDist = Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
-            // Only the too-far-apart case is filtered; when one circle lies inside the other the
-            // Acos argument leaves -1..1 and the result is NaN points.
-            if (dDist > dRadius1 + dRadius2)
+            // Circles too far apart, or one lying wholly inside the other, have no crossings.
+            if (dDist > dRadius1 + dRadius2 || dDist < Math.Abs(dRadius1 - dRadius2))
                 {
                 // The circles don't intersect.
                 return new List<CartesianPoint>();
