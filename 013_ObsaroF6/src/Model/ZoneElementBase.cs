@@ -279,11 +279,17 @@ namespace Obsaro.F6.Model
                 if(oBounds is BoundaryCircle)
                 {
                     ((BoundaryCircle)oBounds).Radius = ((BoundaryCircle)oBounds).Radius * dMultiplier;
-                    ((BoundaryCircle)oBounds).Center.ToPolar().Z = ((BoundaryCircle)oBounds).Center.ToPolar().Z * dMultiplier;
+                    var oCenter = ((BoundaryCircle)oBounds).Center.ToCartesian();
+                    oCenter.R *= dMultiplier;
+                    oCenter.X *= dMultiplier;
+                    ((BoundaryCircle)oBounds).Center = oCenter;
                 }
                 else
                 {
-                    ((BoundaryLine)oBounds).Point.ToPolar().Z = ((BoundaryLine)oBounds).Point.ToPolar().Z * dMultiplier;
+                    var oLinePoint = ((BoundaryLine)oBounds).Point.ToCartesian();
+                    oLinePoint.R *= dMultiplier;
+                    oLinePoint.X *= dMultiplier;
+                    ((BoundaryLine)oBounds).Point = oLinePoint;
                 }
             }
             
@@ -377,7 +383,10 @@ namespace Obsaro.F6.Model
                 if(oBoundary is BoundaryArc)
                 {
                     ((BoundaryArc)oBoundary).Radius = ((BoundaryArc)oBoundary).Radius * dMultiplier;
-                    ((BoundaryArc)oBoundary).Center.ToPolar().Z *= dMultiplier;
+                    var oCenter = ((BoundaryArc)oBoundary).Center.ToCartesian();
+                    oCenter.R *= dMultiplier;
+                    oCenter.X *= dMultiplier;
+                    ((BoundaryArc)oBoundary).Center = oCenter;
                     
                 }
                 else if(oBoundary is BoundaryLineSegment)
@@ -385,6 +394,8 @@ namespace Obsaro.F6.Model
                     var cartesian = ((BoundaryLineSegment)oBoundary).Point.ToCartesian();
                     cartesian.R *= dMultiplier; 
                     cartesian.X *= dMultiplier;
+                    ((BoundaryLineSegment)oBoundary).Point = cartesian;
+                    ((BoundaryLineSegment)oBoundary).Length *= dMultiplier;
                 }
 
                 CartesianPoint oIntersection = null;
@@ -538,13 +549,13 @@ namespace Obsaro.F6.Model
         }
         #endregion
         /// <summary>
-        /// Uses a crossing-count parity test along oTest, but only crossings farther than every
-        /// earlier one are counted.
+        /// Uses a crossing-count parity test along oTest, counting each distinct crossing
+        /// point once.
         /// </summary>
         public bool IsPointinside(BoundarySegment oTest)
         {
-            double dShortestDistance = -1;
             int intersections = 0;
+            var cCounted = new List<CartesianPoint>();
             var cSegments = DrawingBounds;
             for (var ix = 0; ix < cSegments.Count; ix++)
             {
@@ -557,9 +568,9 @@ namespace Obsaro.F6.Model
                 var oPoint = oIntersection?.ToPolar();
                 if (oPoint != null && oPoint.Z > 0.000001)
                 {
-                    if (oPoint.Z > dShortestDistance)
+                    if (!cCounted.Exists(c => c.DistanceTo(oIntersection) <= 0.000001))
                     {
-                        dShortestDistance = oPoint.Z;
+                        cCounted.Add(oIntersection);
                         intersections += 1;
                     }
                 }
