@@ -801,6 +801,14 @@ namespace Obsaro.F6.Model
   public class ZoneElementPent : ZoneElementShapeWithLeft
   {
     /// <summary>
+    /// Initializes a new instance of the <see cref="ZoneElementPent"/> class.
+    /// </summary>
+    public ZoneElementPent()
+    {
+      m_oLeftAngle.SetContext(FormulaContext);
+    }
+
+    /// <summary>
     /// Gets the type of this zone element.
     /// </summary>
     /// <value>The element type.</value>
