@@ -361,6 +361,10 @@ namespace Obsaro.F6
             {
                 TruncateChar = ESettingsTruncateChar.None;
             }
+            else
+            {
+                TruncateChar = eTruncateChar;
+            }
         }
 
         public bool CompareString(string sLeft, string sRight)
