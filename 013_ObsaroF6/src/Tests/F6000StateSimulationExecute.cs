@@ -108,9 +108,9 @@ namespace Obsaro.F6.Tests
                     int espStartState;
                     if(oTimer.StartState == null)
 						{
-							// A null start state enables the timer at index States.Count, the
-							// input report state placed after the last operational state.
-							espStartState = oTest.States.Count;  //take advantage of fact that index is zero based and there is alwys a dummy input report state at the end with index of op states 
+							// A null start state enables the timer at the input report state placed
+							// after the last operational and delay state.
+							espStartState = oTest.States.Count + oTest.States.Cast<TwStateSimulationState>().Count(s => s.HasTransition && s.Transitions[0].TransitionDelaySec.CurrentValueInSeconds != 0);  //take advantage of fact that index is zero based and there is alwys a dummy input report state at the end with index of op and delay states 
 						}else
 						{
 							espStartState = oTimer.StartState.Index;
