@@ -141,7 +141,7 @@ namespace Obsaro.F6.UI
         {
             // The step splits the span into count - 1 intervals, so 0 to 2 with 5 points gives a
             // step of 0.5.
-            if (txtCount.IntegerValue > 0)
+            if (txtCount.IntegerValue > 1)
             {
                 // set delta based on num of points
                 txtStep.DoubleValue = (txtMax.DoubleValue - txtMin.DoubleValue) / (txtCount.IntegerValue - 1);
