@@ -77,7 +77,7 @@ namespace Obsaro.F6.UI
       private bool m_bHideUnused;
       /// <summary>
       /// Holds the clicked row minus s_ixFirstAnalogRow, set when the source menu opens.
-      /// sourceMenu_click uses it as an index into PlaybackTest.Comtrade.AnalogChannels, so the
+      /// sourceMenu_click uses it as an index into the displayed analog channel list, so the
       /// row-to-channel mapping must not change while the menu is open.
       /// </summary>
       private int m_ixTargetChannel;
@@ -760,7 +760,7 @@ namespace Obsaro.F6.UI
       private void sourceMenu_click(object oSender, EventArgs e)
       {
          object oTag = ((BarItem)oSender).Tag;
-         Model.Comtrade.AnalogChannel oAnChan = PlaybackTest.Comtrade.AnalogChannels[m_ixTargetChannel];
+         Model.Comtrade.AnalogChannel oAnChan = PlaybackTest.Comtrade.GetAnalogChannels(m_bHideUnused)[m_ixTargetChannel];
          Source oSrc = oTag as Source;
          AssignChannelToSource(oAnChan, oSrc, true);
          // Only the analog grid is rebuilt here, since a source assignment touches only analog
