@@ -374,7 +374,7 @@ namespace Obsaro.F6.UI
             // one checking. The check skips the moment neither is set, though a switch can still
             // redraw twice.
             if (rbDiffCurrents.Checked || rbRelayCurrrents.Checked)
-                UpdateAll(true);               
+                UpdateAll(((F6Dispatcher)m_oDispatcher).RunningTest);
         }
 
         private void btClose_Click(object sender, EventArgs e)
