@@ -814,9 +814,11 @@ namespace Obsaro.F6.UI
                 dRadial = m_oVectorValues.Fault[ixFslt].Voltage.Magnitude * LABEOFFSET * dScaleFactor;
 
                 PlotLineInfo oLineInfo = m_oPlotProperties.FaultVolts;
+                var ePenStyle = oLineInfo.PenStyle;
                 oLineInfo.PenStyle = PlotPenStyle.DashDot;
 
                 DrawVector(dReal, dImaginary, dRealDiff, dImaginaryDiff, oLineInfo);
+                oLineInfo.PenStyle = ePenStyle;
                 DrawArrow(dReal, dImaginary, m_oVectorValues.Fault[ixFslt].Voltage, dScaleFactor, true, m_oPlotProperties.FaultVolts);
                 DrawArrow(dReal, dImaginary, m_oVectorValues.Fault[ixFslt].Voltage, dScaleFactor, false, m_oPlotProperties.FaultVolts);
                 AddLabel(dReal, dImaginary, GetSourceLabel(ixFslt, true), dRadial, m_oVectorValues.Fault[ixFslt].Voltage.Angle);
