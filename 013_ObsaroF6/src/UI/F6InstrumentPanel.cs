@@ -991,6 +991,8 @@ namespace Obsaro.F6.UI
 
         private void grid1_CellDoubleClick(object sender, Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e)
         {
+            // The verify button stays disabled while a verification runs.
+            if (!btnVerify.Enabled) return;
             VerifyInstrument(true, true, false);
         }
 
@@ -1595,10 +1597,8 @@ namespace Obsaro.F6.UI
                 sStatus = SR.OK;
                 m_eHardwareOptions = oHardwareConfiguration.Capability;
                 m_sCpuID = oHardwareConfiguration.CPUID.ToString();
-                // F63X0 never counts as connected here. The firmware check is therefore skipped,
-                // and HandleVerifyCompleted neither raises the event nor adds the record to the
-                // MRU list.
-                m_bIsConnected = !rbF63X0.Checked;
+                // Detected hardware counts as connected, for F6x and F63X0 alike.
+                m_bIsConnected = true;
                 sBoards = FInstrument6000.DescribeBoardConfiguration(oHardwareConfiguration);
             }
 
