@@ -920,9 +920,8 @@ namespace Obsaro.F6.UI
                 oChan.Label = sNewID;
                 bRes = true;
             }
-            // Any change of ID also renames the label, so the label follows the ID even when it
-            // did not match the old ID.
-            if (sOldID != sNewID)
+            // On a change of ID, a channel without a label takes the new ID as its label.
+            if (sOldID != sNewID && string.IsNullOrEmpty(oChan.Label))
             {
                 oChan.Label = sNewID;
                 bRes = true;
@@ -1047,7 +1046,7 @@ namespace Obsaro.F6.UI
             double dVal = 0.0;
             // Zero is allowed to mean no delay; any other value must reach the minimum state
             // duration.
-            if (!double.TryParse(oCC.Renderer.ControlText, out dVal) || (dVal > 0 && dVal < MinimumStateDuration))
+            if (!double.TryParse(oCC.Renderer.ControlText, out dVal) || (dVal != 0 && dVal < MinimumStateDuration))
             {
                 string sUnits = SessionPreferences.CurrentTimeUnitsSymbol();
                 MessageBox.Show(this, CysaRo.LocalizedStrings.SR.MinErrorMessageOr(sPropName, MinimumStateDuration, sUnits, 0.0));
