@@ -520,8 +520,8 @@ namespace Obsaro.F6.UI
 
         /// <summary>
         /// For ThreeI0, this shows Vpol and Iop as plain three-phase sums. Otherwise it shows the
-        /// negative-sequence sum divided by 3 for current, with the voltage sum also divided by 3.
-        /// Missing phases count as zero vectors.
+        /// negative-sequence sums of voltage and current, divided by 3 unless the 3I2 setting
+        /// shows them as 3V2 and 3I2. Missing phases count as zero vectors.
         /// </summary>
         void UpdateDreivedQtyGrid(List<DoubleVector> cVoltageValues, List<DoubleVector> cCurrentValues)
         {
@@ -529,8 +529,8 @@ namespace Obsaro.F6.UI
             bool IsNegativeSequenceSetting3I2 = ((F6tCurrentCharTest)m_oTest).IsNegativeSequenceSetting3I2; // This is used to diffenrentiate between V2 for a three pole polarizing polarity setting and 3V2 for a single pole polarizing polarity setting
 
             // The sums below equal 3 times the sequence quantity, so dividing by 3 gives V2/I2.
-            // For ThreeI0, the 3I0 sum is shown as it is.
-            double dNorm = bNeedsPhShift ? 1 : 3;
+            // For ThreeI0, and for the 3I2 setting, the sum is shown as it is.
+            double dNorm = (bNeedsPhShift || IsNegativeSequenceSetting3I2) ? 1 : 3;
 
             DoubleVector cV1 = new DoubleVector();
             DoubleVector cV2 = new DoubleVector();
@@ -553,8 +553,8 @@ namespace Obsaro.F6.UI
             }
 
             grdDerivedQty.BeginUpdate();
-            // The voltage is always summed without a phase shift.
-            DoubleVector oDeriv = GetDerivedQuantity(cV1, cV2, cV3, false);
+            // The voltage is summed with the same phase shift as the current.
+            DoubleVector oDeriv = GetDerivedQuantity(cV1, cV2, cV3, bNeedsPhShift ? false : true);
 
             grdDerivedQty.SetCellValue(VPL, HDR,  bNeedsPhShift ? "Vpol" : IsNegativeSequenceSetting3I2 ? "3V2" : "V2");
             grdDerivedQty.SetCellValue(VPL, MAG, oDeriv.Magnitude / dNorm, "0.00 \\V");
@@ -691,20 +691,28 @@ namespace Obsaro.F6.UI
 
         void chkShowPrefault_CheckedChanged(object sender, EventArgs e)
         {
-            // A checkbox change reuses the running-test value set for the redraw.
-            UpdateAll(true);
+            // A checkbox change redraws with the value set that matches the test state.
+            UpdateForOptionChange();
         }
 
         void chkShowSymComp_CheckedChanged(object sender, EventArgs e)
         {
-            UpdateAll(true);
+            UpdateForOptionChange();
         }
         
         void rbRelayCurrrents_CheckedChanged(object sender, EventArgs e)
         {
             if (rbDelta.Checked || rbWhy.Checked)
             {
-                UpdateAll(true);
+                UpdateForOptionChange();
+            }
+        }
+
+        private void UpdateForOptionChange()
+        {
+            if (m_ixCurrentPoint >= 0 && m_ixCurrentPoint < m_oTest.GetNumberOfTestPoints(m_oTest.GetTestPointFaultType(m_eFaultType)))
+            {
+                UpdateAll(((F6Dispatcher)m_oDispatcher).RunningTest);
             }
         }
 
