@@ -299,31 +299,35 @@ namespace Obsaro.F6.UI
 			double[] afSortedY = new double[iCount + 1];
 			double[] z;
 			double[] h;
+			int iStored = 0;
 
 			for (int i = 0; i < iCount; i++)
 			{
 				if (i != 0)
 				{
-					if (afSortedX[i] != cXYValues[i].Item1)
+					if (afSortedX[iStored] != cXYValues[i].Item1)
 					{
-						afSortedX[i + 1] = cXYValues[i].Item1;
-						afSortedY[i + 1] = cXYValues[i].Item2;
+						iStored++;
+						afSortedX[iStored] = cXYValues[i].Item1;
+						afSortedY[iStored] = cXYValues[i].Item2;
 					}
 				}
 				else
 				{
-					afSortedX[i + 1] = cXYValues[i].Item1;
-					afSortedY[i + 1] = cXYValues[i].Item2;
+					iStored++;
+					afSortedX[iStored] = cXYValues[i].Item1;
+					afSortedY[iStored] = cXYValues[i].Item2;
 				}
 			}
+			iCount = iStored;
 
-			z = new double[iCount];
+			z = new double[iCount + 1];
 			h = new double[iCount + 1];
 			h[1] = 0.0f;
 			z[1] = 0.0f;
 			// Forward sweep of the tridiagonal system for the second derivatives. G is the
 			// relative position of the middle point in each triple.
-			for (int j = 2; j < iCount - 1; j++)
+			for (int j = 2; j < iCount; j++)
 			{
 				G = (afSortedX[j] - afSortedX[j - 1]) / (afSortedX[j + 1] - afSortedX[j - 1]);
 				A = G * h[j - 1] + 2;
