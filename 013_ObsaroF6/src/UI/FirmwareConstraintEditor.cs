@@ -174,7 +174,7 @@ namespace Obsaro.F6.UI
 
             cmbPolicy.SelectedValue = m_oConstraint.FWVersionPolicy;
 
-            if (m_bIsAdminContext)
+            if (m_bIsAdminContext && m_oConstraint.FwVersion != null)
             {
                 var sVersion = m_oConstraint.FwVersion.ToString();
                 AddToVersionsList(sVersion);
