@@ -265,10 +265,10 @@ namespace Obsaro.F6.UI
 					if (!isPercentTolerance && m_oOuterGRT.ResponseTest.IsImpedanceTest && ShowAmplitude)
 					{
 						ImpedanceInfo imp = ((ResponseTestSearchBase)m_oOuterGRT.ResponseTest).ImpedanceInfo;
-						double dExpectedValue = IsHistory ? oResultInfo.Expected : oExpectedInfo.Value.CurrentValue;
+						double dExpectedValue = !bResultsAvailable ? oResultInfo.Expected : oExpectedInfo.Value.CurrentValue;
 						double dAmplitude = imp.CalculateAmplitude(dExpectedValue);
-						double dMin = IsHistory ? oResultInfo.Min : oExpectedInfo.Tolerance.Min(dExpectedValue);
-						double dMax = IsHistory ? oResultInfo.Max : oExpectedInfo.Tolerance.Max(dExpectedValue);
+						double dMin = !bResultsAvailable ? oResultInfo.Min : oExpectedInfo.Tolerance.Min(dExpectedValue);
+						double dMax = !bResultsAvailable ? oResultInfo.Max : oExpectedInfo.Tolerance.Max(dExpectedValue);
 						double minDiscrepancy = dAmplitude - imp.CalculateAmplitude(dMin);
 						double maxDiscrepancy = imp.CalculateAmplitude(dMax) - dAmplitude;
 
