@@ -191,13 +191,13 @@ namespace Obsaro.F6.UI
             if (m_bIsHistoryUsage && m_oInnerGRT == null)
                 bIsTapMultiple = false;
 
-            // NumPoints is read again on every pass, and MultipleTestPoints is indexed with the
-            // same index. In history the count comes from the results, so it must not exceed the
-            // outer test's point list.
+            // NumPoints is read again on every pass, and in live usage MultipleTestPoints is
+            // indexed with the same index. In history the count comes from the results, so the
+            // outer test's point list is not read.
             for (int ixPoint = 0; ixPoint < NumPoints; ixPoint++)
             {
                 int ixRow = ixRow1stPoint + ixPoint;
-                TestPoint oPoint = m_oOuterGRT.ResponseTest.MultipleTestPoints[ixPoint];
+                TestPoint oPoint = m_bIsHistoryUsage ? null : m_oOuterGRT.ResponseTest.MultipleTestPoints[ixPoint];
                 if (!m_bIsHistoryUsage)
                 {
                     if (bIsTapMultiple)
