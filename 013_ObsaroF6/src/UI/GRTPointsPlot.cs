@@ -457,9 +457,8 @@ namespace Obsaro.F6.UI
                break;
             case EContextMenu.ProtectedLine:
                m_bProtectedLine = !m_bProtectedLine;
-               // The marker is added directly here. The next UpdateAll removes it and redraws it
-               // only if the flag is still set.
-               MakeProtectedLineMarker(m_dLineImpedance);
+               // The plot is rebuilt, so the marker is drawn only if the flag is now set.
+               UpdateAll();
                break;
          }
       }
@@ -1410,9 +1409,9 @@ namespace Obsaro.F6.UI
                   }
                   else
                   {
-                     // History results carry NaN for an infinite limit. Those points are excluded
-                     // from the second pass.
-                     bIsNoOpWithInfinityLimit = double.IsInfinity(dLimit) && !double.IsNaN(dLimit); // double.NaN is the infinity limit for History
+                     // History results carry NaN for an infinite limit. Those points are included
+                     // in the second pass.
+                     bIsNoOpWithInfinityLimit = double.IsInfinity(dLimit) || double.IsNaN(dLimit); // double.NaN is the infinity limit for History
                   }
 
                   if (bIsNoOpWithInfinityLimit)
@@ -1679,10 +1678,10 @@ namespace Obsaro.F6.UI
 
          plot1.ReCalcLayout();
 
-         m_dAxisXMin = double.MaxValue;
-         m_dAxisXMax = double.MinValue;
-         m_dAxisYMin = double.MaxValue;
-         m_dAxisYMax = double.MinValue;
+         m_dAxisXMin = double.PositiveInfinity;
+         m_dAxisXMax = double.NegativeInfinity;
+         m_dAxisYMin = double.PositiveInfinity;
+         m_dAxisYMax = double.NegativeInfinity;
 
          if (m_oOuterGRT != null)
          {
@@ -1895,7 +1894,7 @@ namespace Obsaro.F6.UI
           // under the mouse.
           oTooltipAnnotation.Enabled = oTooltipAnnotation.CanFocus = true; // needed for the MouseMove to fire on the Annotation
           oTooltipAnnotation.X = dfX;
-          oTooltipAnnotation.Y = dfY * m_dYScaleFactor ;
+          oTooltipAnnotation.Y = dfY;
 
           plot1.Annotations.Add(oTooltipAnnotation);
           m_cTooltipAnnotations.Add(oTooltipAnnotation);
@@ -2431,9 +2430,8 @@ namespace Obsaro.F6.UI
          }
 
          m_cProtectedLine.Clear();
-         // The protected-line point is stored in the fail channel, so clearing it clears that
-         // whole channel.
-         m_oFailChan.Clear();
+         // The protected-line point is stored in the fail channel. It is removed with the rest of
+         // the plot data when UpdatePlot clears the plot.
       }
 
       private void BuildAxisPopupMenu()
