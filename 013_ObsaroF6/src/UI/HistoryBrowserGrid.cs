@@ -320,7 +320,7 @@ namespace Obsaro.F6.UI
             gridSummary.SelectRow(ixForceSelectRow);
 
             // And put the "None Available" visualization(s) in, or not
-            lblNoResults.Visible = m_oTest.TestRuns.Count == 0;
+            lblNoResults.Visible = !m_oTest.HasAnyResults;
             // Shown only when runs exist but none is selected.
             lblNoConditions.Visible = !lblNoResults.Visible && SelectedTestRun == null;
         }
