@@ -401,11 +401,17 @@ namespace Obsaro.F6.UI
             var dXValue = (m_oIVFOuterTest.GetScale(m_eTestPointFaultType, m_bUseUnderXxFunction) == EScale.Multiples) ? oInfo.Multiple : oInfo.Value;
             var dYValue = oInfo.Actual * m_dYScaleFactor;
 
-            // The channels are searched in the order expected, pass, fail, and the search stops at
-            // the first channel that held a point. Only one old marker is removed.
-            if (!RemoveOldPoint(m_oExpChan, dXValue))
-                if (!RemoveOldPoint(m_oPassChan, dXValue))
-                    RemoveOldPoint(m_oFailChan, dXValue);
+            // The expected, pass and fail channels are compared, and the marker nearest to the X
+            // value among them is removed. Only one old marker is removed.
+            var dExpDist = NearestDistance(m_oExpChan, dXValue);
+            var dPassDist = NearestDistance(m_oPassChan, dXValue);
+            var dFailDist = NearestDistance(m_oFailChan, dXValue);
+            if (dExpDist <= dPassDist && dExpDist <= dFailDist)
+                RemoveOldPoint(m_oExpChan, dXValue);
+            else if (dPassDist <= dFailDist)
+                RemoveOldPoint(m_oPassChan, dXValue);
+            else
+                RemoveOldPoint(m_oFailChan, dXValue);
 
             DrawEval(dXValue, dYValue, oInfo.PassFail);
         }
@@ -1408,6 +1414,12 @@ namespace Obsaro.F6.UI
             {
                 return double.MinValue;
             }
+        }
+
+        private double NearestDistance(PlotChannelTraceXY oTrace, double dX)
+        {
+            var ixPoint = oTrace.CalculateXValueNearestIndex(dX);
+            return ixPoint >= 0 ? Math.Abs(oTrace[ixPoint].X - dX) : double.MaxValue;
         }
 
         /// <summary>
