@@ -17,7 +17,8 @@ namespace Obsaro.F6.UI
             if (oCmbRelay.Tag is EPsmConfiguration) { ePsmConfiguration = (EPsmConfiguration)oCmbRelay.Tag; }
 
 
-            object[] aeRemovedRelayBindings = null;
+            object[] aeRemovedRelayBindings = GetOptionsToRemove(oSSimTest);
+            if (aeRemovedRelayBindings == null) { return; }
 
             if (ePsmConfiguration != oSSimTest.PSMInput.Configuration) {
 
