@@ -211,7 +211,7 @@ namespace Obsaro.F6.UI
 		    gridImpedance.Enabled = gridLocations.Enabled = gridVoltages.Enabled = gridDisplay.Enabled =gridCover.Enabled = gridResults.Enabled = grpPsmControl.Enabled = bEnabled;
 		    // Live sync depends on whether PSM states exist and not on the configuration, so it is
 		    // set apart from bEnabled.
-		    chkLiveSync.Enabled = PsmSSimTest.HasPsmStates;
+		    chkLiveSync.Enabled = (PsmSSimTest != null) && PsmSSimTest.HasPsmStates;
             UpdateLiveSyncCheckboxColor();
 
 		    // Read-only is lifted only for the time the cover check boxes are updated, so their
@@ -244,7 +244,7 @@ namespace Obsaro.F6.UI
 		    // A bus or tap fault has no position along a line, so it is pinned to 0. When moving
 		    // from a bus back to a line, the line position saved before the bus was chosen is
 		    // restored; line-to-line changes convert the model value to a diagram fraction.
-		    m_oPnlDiagram.FaultPosition = (bNewBusFault ? 0.0 : (bOldBusFault ? m_dfPrevLinePosition : FaultValueToFraction(oFault.FaultPosition.CurrentValue)));
+		    m_oPnlDiagram.FaultPosition = (bNewBusFault ? 0.0 : (bOldBusFault ? FaultValueToFraction(m_dfPrevLinePosition) : FaultValueToFraction(oFault.FaultPosition.CurrentValue)));
 		    // The model value is derived from the diagram fraction, so the diagram position must
 		    // be set first.
 		    oFault.FaultPosition.CurrentValue = (bNewBusFault ? 0.0 : FaultFractionToValue(m_oPnlDiagram.FaultPosition));
@@ -319,6 +319,8 @@ namespace Obsaro.F6.UI
 			    // replaced by a formula on the next evaluation.
 			    oDestImped.PositiveSeqImpedance.FormulaHolder1.Formula = null;
 			    oDestImped.PositiveSeqImpedance.FormulaHolder2.Formula = null;
+			    oDestImped.ZeroSeqImpedance.FormulaHolder1.Formula = null;
+			    oDestImped.ZeroSeqImpedance.FormulaHolder2.Formula = null;
 			    oDestImped.PositiveSeqImpedance.CurrentValue1 = dfPos * oSrcImped.PositiveSeqImpedance.R;
 			    oDestImped.ZeroSeqImpedance.CurrentValue1 = dfPos * oSrcImped.ZeroSeqImpedance.R;
             }
