@@ -522,7 +522,8 @@ namespace Obsaro.F6.UI
 		private void MoveAllPhasors(double dfDeltaRadians)
 		{
 			foreach (PhasorDataInfo oInfo in m_cPhasorInfos)
-				MovePhasor(oInfo, dfDeltaRadians, 0);
+				if (!oInfo.HasFormula)
+					MovePhasor(oInfo, dfDeltaRadians, 0);
 
 			if ( this.PhasorChanging != null )
 			{
@@ -572,17 +573,23 @@ namespace Obsaro.F6.UI
 			if (dfTemp > 180) 
 				dfTemp -= 360;
 
-			// StateFormulas is dereferenced without a null check, so a phasor built by
-			// SetVectorInfo cannot be moved here.
-			oInfo.StateFormulas.Phase.CurrentValue = dfTemp;
+			// StateFormulas is null for a phasor built by SetVectorInfo, so its own values are
+			// updated instead.
+			if (oInfo.StateFormulas != null)
+				oInfo.StateFormulas.Phase.CurrentValue = dfTemp;
+			else
+				oInfo.Angle_deg = dfTemp;
 
 			if (!m_bLockAmplitude)
 			{
-				// This converts pixels back to signal units. It divides by the full radius, not
-				// radius times fInflate, so it is not the exact inverse of CalculateVector's
-				// scaling.
-				oInfo.StateFormulas.Amplitude.CurrentValue = dfMag * (oInfo.IsVoltage ? m_fVMax : m_fIMax)
+				// This converts pixels back to signal units. It applies the same 1.2 inflate
+				// factor as OnPaint, so it is the exact inverse of CalculateVector's scaling.
+				double dfAmp = dfMag * (oInfo.IsVoltage ? m_fVMax : m_fIMax) * 1.2F
 											/ m_fRadius;
+				if (oInfo.StateFormulas != null)
+					oInfo.StateFormulas.Amplitude.CurrentValue = dfAmp;
+				else
+					oInfo.Amplitude = dfAmp;
 			}
 		}
 
