@@ -129,6 +129,9 @@ namespace Obsaro.F6.UI
                 case EPSTestStepType.DifferentialChar:
                     m_oTest = (F6tDifferentialCharTest)oTest;
                     break;
+                case EPSTestStepType.DifferentialTime:
+                    m_oTest = (F6tDifferentialTimeTest)oTest;
+                    break;
                 case EPSTestStepType.Directional:
                     m_oTest = (F6tDirectionalTest)oTest;
                     break;
@@ -427,8 +430,7 @@ namespace Obsaro.F6.UI
             {
                 switch (m_eTestType)
                 {
-                    // DifferentialTime is plotted here and collapsed in ResetPlot, but the
-                    // constructor has no case for it, so m_oTest stays null for that step type.
+                    // DifferentialTime is plotted here and collapsed in ResetPlot.
                     case EPSTestStepType.DifferentialChar:
                     case EPSTestStepType.DifferentialTime:
                         BuildDifferentialPlot();
