@@ -179,8 +179,8 @@ namespace Obsaro.F6.UI
             // The order of this array is tied to the two loops below. Entries 0 to 4 fill the left
             // block, and entries 5 to 7 fill the right block. Inserting an entry shifts every row
             // after it.
-            PlotLineInfo[] m_rgPlotLines = new PlotLineInfo[] {	m_oPlotProperties.YAxisOrigin,
-															    m_oPlotProperties.XAxisOrigin, 
+            PlotLineInfo[] m_rgPlotLines = new PlotLineInfo[] {	m_oPlotProperties.XAxisOrigin,
+															    m_oPlotProperties.YAxisOrigin, 
 															    m_oPlotProperties.CrosshairCursor, 
 															    m_oPlotProperties.CartesianGrid, 
 															    m_oPlotProperties.PolarGrid, 
