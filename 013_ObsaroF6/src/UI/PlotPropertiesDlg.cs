@@ -261,7 +261,7 @@ namespace Obsaro.F6.UI
             gridGeneral.BeginUpdate();
 
             PlotLineInfo[] psInfo = new PlotLineInfo[] {
-                m_oSettings.YAxisOrigin, m_oSettings.XAxisOrigin, m_oSettings.CartesianGrid, m_oSettings.PolarGrid, 
+                m_oSettings.XAxisOrigin, m_oSettings.YAxisOrigin, m_oSettings.CartesianGrid, m_oSettings.PolarGrid, 
                 m_oSettings.CrosshairCursor, m_oSettings.ToleranceBars };
 
             // The first four entries fill rows 3 to 6 of the left block.
