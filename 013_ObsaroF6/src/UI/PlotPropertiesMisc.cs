@@ -297,10 +297,10 @@ namespace Obsaro.F6.UI
 			gridImped[3+7+4, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_RadLine;
 			gridImped[3+7+5, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_UsrLine;
 
-			gridImped[3+7+8+1, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_ZMTATitle;
-			gridImped[3+7+8+2, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_Arc;
-			gridImped[3+7+8+3, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_MTALead;
-			gridImped[3+7+8+4, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_MTALag;
+			gridImped[3+7+6+1, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_ZMTATitle;
+			gridImped[3+7+6+2, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_Arc;
+			gridImped[3+7+6+3, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_MTALead;
+			gridImped[3+7+6+4, BNR].Text = Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_MTALag;
 			#endregion
 
 			#region gridDirectionals
