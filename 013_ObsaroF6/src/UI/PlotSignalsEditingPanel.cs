@@ -225,6 +225,7 @@ namespace Obsaro.F6.UI
                     switch (m_eCursorMode)
                     {
                         case ECursorMode.EditSignals:
+                        case ECursorMode.EditOneSignal:
                             EndEditingSignals();
                             break;
                         case ECursorMode.EditStates:
@@ -551,7 +552,7 @@ namespace Obsaro.F6.UI
                 oDstCursor.XReference -= dOffsetTime;
             }
 
-            int icSamples = PlaybackTest.Comtrade.ComtradeHeader.SampleCount;
+            int icSamples = PlaybackTest.Comtrade.ComtradeHeader.SampleCount - icDeleted;
             // After deletion the right cursor may point past the shortened record, so it is
             // clamped to the last sample.
             if (ixSrcRight >= icSamples)
