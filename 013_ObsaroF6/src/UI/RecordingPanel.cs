@@ -134,7 +134,14 @@ namespace Obsaro.F6.UI
                 }
                 case Obsaro.F6.Model.ERecordingTrigger.Source: {
                     var oTR = new Obsaro.F6.Model.RecordingTriggerSource();
-                    oTR.Source = m_oTest.Sources[ixMenuItem];
+                    // SV sources are left out of the submenu, so the position counts only the
+                    // other sources.
+                    foreach (Model.Source oSource in m_oTest.Sources) {
+                        if (!oSource.IsSVSource && ixMenuItem-- == 0) {
+                            oTR.Source = oSource;
+                            break;
+                        }
+                    }
                     oRM.Trigger = oTR;
                     break;
                 }
