@@ -144,9 +144,10 @@ namespace Obsaro.F6.UI
 
         private void Grid1_CurrentCellValidated( object sender, EventArgs e )
         {
-            // Row 3 is the add or remove choice and row 6 the truncation side; a change to either
-            // reapplies the sample limit.
-            if( grid1.CurrentCell.RowIndex == 3 ||
+            // Row 2 is the target state, row 3 the add or remove choice and row 6 the truncation
+            // side; a change to any of them reapplies the sample limit.
+            if( grid1.CurrentCell.RowIndex == 2 ||
+                grid1.CurrentCell.RowIndex == 3 ||
                 grid1.CurrentCell.RowIndex == 6 )
             {
                 this.SetSampleCountValidation();
@@ -181,6 +182,8 @@ namespace Obsaro.F6.UI
             }
             else
             {
+                PlaybackState oState = m_oTest.StateAt( this.TargetStateIndex );
+                m_icMaxSamples = 1 + oState.EndSample - oState.StartSample;
                 grid1.SetMaxValidation( SAMP, 2, LocalizedStrings.SR.ResizeStateDlg_RemoveLimit, string.Empty, m_icMaxSamples );
             }
         }
