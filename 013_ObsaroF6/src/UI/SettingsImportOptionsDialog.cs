@@ -419,6 +419,7 @@ namespace Obsaro.F6.UI
                         m_oImportOptionsInfo.FieldInfo.Add(oNewInfo);
                     }
 
+                    int ixBlockStart = ixStart;
                     for (int ixCol = 0; ixCol < icSelectedColumns; ixCol++)
                     {
                         if (ixStart > grid1.RowCount)
@@ -431,11 +432,11 @@ namespace Obsaro.F6.UI
                         grid1[ixStart, CTS].Text = string.Empty;
                         grid1[ixStart, CMB].Text = string.Empty;
 
-                        // Passing true blanks TruncateString and sets TruncateChar to None for
-                        // every row.
-                        InitializeGridComboBox(ixStart, m_oImportOptionsInfo.FieldInfo[ixRow], true);
                         ixStart++;
                     }
+                    // Passing true blanks TruncateString and sets TruncateChar to None for
+                    // every row.
+                    InitializeGridComboBox(ixBlockStart, m_oImportOptionsInfo.FieldInfo[ixRow], true);
                     // Skips the spacer row between blocks.
                     ixStart++;
                 }
