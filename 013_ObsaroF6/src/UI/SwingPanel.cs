@@ -272,6 +272,11 @@ namespace Obsaro.F6.UI
 			// Order matters. SelectState styles state columns that ResyncStatesGrid has just
 			// rebuilt. ResyncModelGrid, called afterwards, indexes SwingComponents by the selected
 			// state. A new test goes back to state 0 because the old index may not exist in it.
+			if (m_ixSelectedState >= PlaybackTest.States.Count)
+			{
+				m_ixSelectedState = -1;
+			}
+
 			if (m_ixSelectedState < 0 || bTestHasChanged)
 			{
 				SelectState(0);
