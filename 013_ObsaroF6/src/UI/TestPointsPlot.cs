@@ -749,10 +749,10 @@ namespace Obsaro.F6.UI
             // So that characteristic line will be updated when new characteritiic is assigned
             plot1.ReCalcLayout();
 
-            m_dAxisXMin = Double.MaxValue;
-            m_dAxisXMax = Double.MinValue;
-            m_dAxisYMin = Double.MaxValue;
-            m_dAxisYMax = Double.MinValue;
+            m_dAxisXMin = Double.PositiveInfinity;
+            m_dAxisXMax = Double.NegativeInfinity;
+            m_dAxisYMin = Double.PositiveInfinity;
+            m_dAxisYMax = Double.NegativeInfinity;
 
             if ( m_oOuterGRT != null ) {
                 for ( int index = 0; index < NumPoints; index++ ) {
@@ -1263,7 +1263,7 @@ namespace Obsaro.F6.UI
                 if ( m_oGRT != null ) {
                     return m_oGRT.ResponseTest.MultipleTestPoints.Count;
                 }
-                return m_cResults.Count;
+                return m_cResults == null ? 0 : m_cResults.Count;
             }
         }
 
