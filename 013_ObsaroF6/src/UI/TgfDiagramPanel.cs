@@ -43,7 +43,8 @@ namespace Obsaro.F6.UI
                 m_oFaultInfo = oSnapTarget;
 
                 // Este valor no se guarda en el archivo de proyecto y se usaría erroneamente al recalcular con Nat-Start.
-                FaultPosition = oSnapTarget.IsBus ? -3.4028234663852886E+38 : FaultPosition;
+                FaultPosition = oSnapTarget.IsBus ? -3.4028234663852886E+38
+                    : (m_fFaultFraction < 0f ? 100.0 * Math.Min(Math.Max(GetFaultFraction(), 0f), 1f) : FaultPosition);
             }
         }
 
