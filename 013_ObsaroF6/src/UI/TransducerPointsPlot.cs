@@ -664,6 +664,8 @@ namespace Obsaro.F6.UI {
 					}
 					
 				}
+			if (m_oMeteringInfo == null || m_ePlotType != ETransducerPlot.OutputVsInput)
+				this.AdjustMinMax();
 			plot1.EndUpdate();
 			}
 
@@ -716,8 +718,8 @@ namespace Obsaro.F6.UI {
 		/// </summary>
 		private void DrawErrorPointWithTolerance(double dX, double dAngle, TestPoint oPoint, ResultInfoTransducerPointValue oResult, double dLimit) {
 			TransducerTestPoint oTransPoint = (TransducerTestPoint)oPoint;
-			double dMin = oTransPoint.Expected.Tolerance.ToleranceMinus;
-			double dMax = oTransPoint.Expected.Tolerance.TolerancePlus;
+			double dMin = (oTransPoint == null ? 0 : oTransPoint.Expected.Tolerance.ToleranceMinus);
+			double dMax = (oTransPoint == null ? 0 : oTransPoint.Expected.Tolerance.TolerancePlus);
 			double dActual = 0;
 			EResultOperation eActualOp = (oResult == null ? EResultOperation.Undefined : oResult.Operation);
 			EPassFail ePassFail = this.GetPassFail(oPoint, oResult, ref dActual);
@@ -743,7 +745,7 @@ namespace Obsaro.F6.UI {
 				}
 			}
 			dAngle = dAngle * Math.PI/180;
-			this.DrawPointWithTolerance(dX, dX, dAngle, dActual, /*dExpected*/0, /*dMin*/-dMin, /*dMax*/dMax, dAngle, dLimit, this.GetExpectedOperation(oPoint, oResult), eActualOp, ePassFail, false);
+			this.DrawPointWithTolerance(dX, dX, dAngle, dActual, /*dExpected*/(oTransPoint == null ? Double.MinValue : 0), /*dMin*/-dMin, /*dMax*/dMax, dAngle, dLimit, this.GetExpectedOperation(oPoint, oResult), eActualOp, ePassFail, false);
 		}
 
 		/// <summary>
@@ -810,7 +812,7 @@ namespace Obsaro.F6.UI {
 		private void DrawRawSamples(ResultInfoTransducerPointValue oResult, ref double dfStartingPointTime) {
 			if (oResult == null)
 				return;
-			AnalogMeteringInfo oAnalog = ((TransducerTestAnalog)(this.IsHistory ? m_oInnerTest : m_oOuterTest)).AnalogInfo;
+			AnalogMeteringInfo oAnalog = ((TransducerTestAnalog)(this.IsHistory && m_oInnerTest != null ? m_oInnerTest : m_oOuterTest)).AnalogInfo;
 
 			int iCount = (oResult.Samples == null ? 0 : oResult.Samples.Length);
 			double dfSampleInterval = 1e6 / oAnalog.SampleRate;
@@ -856,6 +858,8 @@ namespace Obsaro.F6.UI {
 		/// </summary>
 		private void DrawErrorToleranceTails(double dX, double dAngle, TestPoint oPoint, ResultInfoTransducerPointValue oResult) {
 			TransducerTestPoint oTransPoint = (TransducerTestPoint)oPoint;
+			if (oTransPoint == null)
+				return;
 			double dMin = oTransPoint.Expected.Tolerance.ToleranceMinus;
 			double dMax = oTransPoint.Expected.Tolerance.TolerancePlus;
 			dAngle = dAngle * Math.PI/180;
@@ -1112,7 +1116,7 @@ namespace Obsaro.F6.UI {
 				double dValueMax = oExpected.Tolerance.Max(value_);
 				double dPercentError, dAbsoluteError;
 				EPassFail ePassFail = oResult.EvaluatePassFail(oExpected.Operation, value_, oExpected.Severity, dValueMin, dValueMax, out dPercentError, out dAbsoluteError);
-				dError = (m_oOuterTest.ToleranceType == ETransducerToleranceType.AbsoluteUnits ? dAbsoluteError : dPercentError);
+				dError = (m_oOuterTest.ToleranceType == ETransducerToleranceType.AbsoluteUnits || m_oOuterTest.ToleranceType == ETransducerToleranceType.PercentOfMaximum ? dAbsoluteError : dPercentError);
 				return ePassFail;
 			}
 			return oResult.PassFail;
