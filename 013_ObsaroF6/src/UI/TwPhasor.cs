@@ -268,7 +268,11 @@ namespace Obsaro.F6.UI
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			if (m_oHitPhasor == null)
+			{
+				Capture = false;
+				base.OnMouseUp(e);
 				return;
+			}
 
 			// Erases the last rubber-band lines by drawing them again with the same reversible
 			// colour.
@@ -367,10 +371,9 @@ namespace Obsaro.F6.UI
 
 			if (PhasorChanging != null)
 			{
-				// The index passed here is the position in m_cPhasorInfos, not SourceIndex as in
-				// MoveHitPhasor.
+				// The index passed here is SourceIndex, as in MoveHitPhasor.
 				for (int i = 0; i < m_cPhasorInfos.Count; ++i)
-					PhasorChanging(m_cPhasorInfos[i].StateValues, m_ixState, i);
+					PhasorChanging(m_cPhasorInfos[i].StateValues, m_ixState, m_cPhasorInfos[i].SourceIndex);
 			}
 		}
 
