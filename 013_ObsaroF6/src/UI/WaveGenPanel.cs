@@ -125,6 +125,7 @@ namespace Obsaro.F6.UI
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             base.PreferredLocation = new Point(10, 15);
             base.ExpandTableBanners(new BoundGrid[] { this.gridSignals, this.gridHarmonics, this.gridAperiodic } );
 
