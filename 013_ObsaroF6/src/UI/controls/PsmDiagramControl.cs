@@ -637,7 +637,7 @@ namespace Obsaro.F6.UI.controls
                     if (m_oFaultInfo.Element == EFaultLocation.LineTap || m_oFaultInfo.Element == EFaultLocation.Tap)
                         ResetTapLineInfo();
 
-                    this.m_faultCache[m_ePsmModel].Position = this.TapPosition;
+                    this.m_faultCache[m_ePsmModel].Position = this.FaultPosition;
                     // A false flag marks an intermediate update. The final one is sent from
                     // MouseUp with true.
                     this.m_oListener.TapPositionChanged(this.TapPosition, false);
@@ -677,7 +677,7 @@ namespace Obsaro.F6.UI.controls
                 m_oTargetNode.CentralPort.TryConnect(oTapToNodeConnection);
                 ResetTapLineInfo();
 
-                this.m_faultCache[m_ePsmModel].Position = this.TapPosition;
+                this.m_faultCache[m_ePsmModel].Position = this.FaultPosition;
                 this.m_oListener.TapPositionChanged(this.TapPosition, true);
             }
             else
