@@ -17,11 +17,20 @@ namespace Obsaro.F6.Util
             string sError = string.Empty;
 
             string sFullPath = string.Empty;
-            // All paths are joined into one FileName with a space after each, including the last,
-            // and no quoting, so several paths reach the shell as a single string.
+            // Several paths are launched one at a time; a single path is used as the FileName.
+            if (cPaths.Count > 1)
+            {
+                foreach (string sPath in cPaths)
+                {
+                    string sPathError = HandleOpenWithAction(new List<string> { sPath });
+                    if (sPathError.Length > 0)
+                        sError = sPathError;
+                }
+                return sError;
+            }
             foreach (string sPath in cPaths)
             {
-                sFullPath += sPath + " ";
+                sFullPath += sPath;
             }
 
             Process p = new Process();
@@ -66,9 +75,19 @@ namespace Obsaro.F6.Util
             string sError = string.Empty;
 
             string sFullPath = string.Empty;
+            if (cPaths.Count > 1)
+            {
+                foreach (string sPath in cPaths)
+                {
+                    string sPathError = HandleOpenWithAction(new List<string> { sPath }, oExitHandler);
+                    if (sPathError.Length > 0)
+                        sError = sPathError;
+                }
+                return sError;
+            }
             foreach (string sPath in cPaths)
             {
-                sFullPath += sPath + " ";
+                sFullPath += sPath;
             }
 
             Process p = new Process();
@@ -105,9 +124,19 @@ namespace Obsaro.F6.Util
             string sError = string.Empty;
 
             string sFullPath = string.Empty;
+            if (cPaths.Count > 1)
+            {
+                foreach (string sPath in cPaths)
+                {
+                    string sPathError = HandlePrintWithAction(new List<string> { sPath });
+                    if (sPathError.Length > 0)
+                        sError = sPathError;
+                }
+                return sError;
+            }
             foreach (string sPath in cPaths)
             {
-                sFullPath += sPath + " ";
+                sFullPath += sPath;
             }
 
             Process p = new Process();
