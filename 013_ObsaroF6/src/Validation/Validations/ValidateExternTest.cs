@@ -81,7 +81,7 @@ namespace Obsaro.F6.Validation.Validations
                 {   //try to combine with the workingdirectory
                     // A relative path is tried against the working directory. If that directory is
                     // also relative, the check fails.
-                    var sPath = Path.Combine(externStep.WorkingDirectory, externStep.Output.Path);
+                    var sPath = Path.Combine(externStep.WorkingDirectory ?? string.Empty, externStep.Output.Path ?? string.Empty);
                     if(Path.IsPathRooted(sPath) && CanWriteToFolder(Path.GetDirectoryName(sPath)))
                     {
                         canWrite = true;
@@ -106,7 +106,7 @@ namespace Obsaro.F6.Validation.Validations
                 }
                 else
                 {   //try to combine with the workingdirectory
-                    var sPath = Path.Combine(externStep.WorkingDirectory, externStep.Error.Path);
+                    var sPath = Path.Combine(externStep.WorkingDirectory ?? string.Empty, externStep.Error.Path ?? string.Empty);
                     if (Path.IsPathRooted(sPath) && CanWriteToFolder(Path.GetDirectoryName(sPath)))
                     {
                         canWrite = true;
