@@ -147,7 +147,7 @@ namespace Obsaro.F2K.IO
         /// </summary>
         private static bool IsError(string message) {
             bool isError = false;
-            if (message.Length > 12) {
+            if (message.Length > 13) {
                 string eCode = message.Substring(8, 6);
                 switch (eCode) {
                     case "SD0000":
@@ -255,6 +255,9 @@ namespace Obsaro.F2K.IO
                         }
                     } catch (Exception lException) {
                         Trace("Receive", "Error receiving data:" + lException.Message);
+                        if (F2KInstrument._port == null || !F2KInstrument._port.IsOpen) {
+                            continueReceiving = false;
+                        }
                     }
                 }
             }
