@@ -295,9 +295,9 @@ namespace PowerSystemModelExample
 							for(int j = 1; j < testIdIndex; j++)
 							{
 								dbPath += " " + args[j];
-								// Leaves i at testIdIndex - 4, so the following i += 2 steps land
+								// Leaves i at testIdIndex - 2, so the following i += 2 step lands
 								// back on -testId and the pairing stays aligned.
-								i = i + j - 2;
+								i = testIdIndex - 2;
 							}
 						}
 					}					
@@ -324,7 +324,7 @@ namespace PowerSystemModelExample
 							testId = Convert.ToUInt16(value);
 						}
 					}
-					catch(System.InvalidCastException)
+					catch(System.Exception)
 					{
 						if(args.Length > 9)
 						{
@@ -346,7 +346,7 @@ namespace PowerSystemModelExample
 							relayFuncId = Convert.ToInt16(value);
 						}
 					}
-					catch(System.InvalidCastException)
+					catch(System.Exception)
 					{
                         if (args.Length > 9)
                         {
