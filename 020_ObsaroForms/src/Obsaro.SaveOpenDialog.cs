@@ -199,7 +199,6 @@ namespace Obsaro.Forms
         private void cmdOk_Click(object sender, System.EventArgs e)
         {
             configName = cboSysConfigNames.Text;
-            commandResult = CmdResult.OK;
             // The mode is told apart by the title text set in Load. Changing either string breaks
             // the save checks.
             if (this.Text == "Save Configuration")
@@ -211,8 +210,7 @@ namespace Obsaro.Forms
                 {
                     if (tempItemFNAme == s)
                     {
-                        // Yes continues to the remaining checks. No leaves the dialog open, but
-                        // commandResult is already OK.
+                        // Yes continues to the remaining checks. No leaves the dialog open.
                         DialogResult res = MessageBox.Show(configName + " already exists do you want to OverWrite?", "Warning!", MessageBoxButtons.YesNo);
                         if (res == DialogResult.No)
                             return;
@@ -243,10 +241,14 @@ namespace Obsaro.Forms
                     return;
                 }
 
+                commandResult = CmdResult.OK;
                 Close();
             }
             else
+            {
+                commandResult = CmdResult.OK;
                 Close();
+            }
         }
 		//----------------- V a l i d a t e  F i l e   n a m e ---------------------
 		// Description: This function validate input string
@@ -312,9 +314,8 @@ namespace Obsaro.Forms
             }
             else if (e.KeyChar == (char)13)
             {
-                configName = cboSysConfigNames.Text;
-                commandResult = CmdResult.OK;
-                Close();
+                e.Handled = true;
+                cmdOk_Click(cmdOk, EventArgs.Empty);
             }
         }
 		#endregion
