@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Windows.Forms;
 using Obsaro.Services;
 
@@ -106,7 +107,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 					intTestId = getMaxId("Test_ID","Test");
 					TestOrderNumber=getMaxId("Order_Number","Test");
 				}
-				else if ((Convert.ToString(reader.GetInt32(0))).Length == 0)
+				else if (reader.IsDBNull(0))
 				{
 					intTestId = getMaxId("Test_ID","Test");
 					TestOrderNumber=getMaxId("Order_Number","Test");
@@ -148,8 +149,8 @@ namespace Obsaro.FControl.PowerSystemModelControls
 
 				OleDBCommand = new OleDbCommand(szSQL, OleDBConnection);
 				OleDBCommand.Parameters.AddWithValue("@TestName", " " + ((Simulation)ssInfo.simulationList[0]).simulationName);
-				// A failure here only shows the message. The inserts below still run and still
-				// refer to intTestId.
+				// A failure here shows the message and stops the export, so no later insert
+				// refers to intTestId.
 				try
 				{
 					OleDBCommand.ExecuteNonQuery();
@@ -158,6 +159,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 				catch (OleDbException oldbExcp)
 				{
 					MessageBox.Show(oldbExcp.Message);
+					return;
 				}
 
 				szSQL = "SELECT MAX(Test_Definition_ID) + 1 AS G_Test_Definition_Id FROM Test_Definition_Main ";
@@ -209,8 +211,8 @@ namespace Obsaro.FControl.PowerSystemModelControls
 
 				OleDBCommand = new OleDbCommand(szSQL, OleDBConnection);
 				OleDBCommand.ExecuteNonQuery();
-				// Runs stateCount-1 times. For example, a stateCount of 4 saves states 0, 1 and 2.
-				for (int i = 0; i < (((Simulation)ssInfo.simulationList[0]).stateCount)-1; i++)
+				// Runs stateCount times. For example, a stateCount of 4 saves states 0, 1, 2 and 3.
+				for (int i = 0; i < (((Simulation)ssInfo.simulationList[0]).stateCount); i++)
 				{
 					this.SaveSSimulDetails(ssInfo,i);
 				}
@@ -325,7 +327,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 					SourceParameter sourceParameter = (SourceParameter)state.sourceParameterList[i];
 					// The loop index i is stored as the terminal id, so terminals are numbered
 					// from 0 in source order.
-					szSQL = "INSERT INTO SSimul_Detail_Source(SSimul_State_ID, Source_Id,Source_Name, Amplitude, Phase_Angle, Frequency, Spource_terminal_id) VALUES (" + intSourceStateID + "," + intSourceID + ",?," + sourceParameter.Amplitude + "," + sourceParameter.Phase + "," + state.systemFrequency + "," + i + ")";
+					szSQL = "INSERT INTO SSimul_Detail_Source(SSimul_State_ID, Source_Id,Source_Name, Amplitude, Phase_Angle, Frequency, Spource_terminal_id) VALUES (" + intSourceStateID + "," + intSourceID + ",?," + Convert.ToString(sourceParameter.Amplitude, CultureInfo.InvariantCulture) + "," + Convert.ToString(sourceParameter.Phase, CultureInfo.InvariantCulture) + "," + Convert.ToString(state.systemFrequency, CultureInfo.InvariantCulture) + "," + i + ")";
 					OleDBCommand = new OleDbCommand(szSQL, OleDBConnection);
 					OleDBCommand.Parameters.AddWithValue("@SourceName", (object)((SS1Source)simulation.sources[i]).sourceName ?? string.Empty);
 					OleDBCommand.ExecuteNonQuery();
