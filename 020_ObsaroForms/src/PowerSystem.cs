@@ -435,7 +435,10 @@ namespace Obsaro.Forms
         {
             psmParameters1.Focus();
             Logger.Info(LOG_ENTERED_MENUSAVE);
+            psmParameters1.AllowSave = true;
             psmParameters1.Save(false);
+            if (!psmParameters1.AllowSave)
+                return;
             this.Text = psmParameters1.Text;
             psmParameters1.ValueChanged = false;
         }
@@ -447,6 +450,8 @@ namespace Obsaro.Forms
             // Save(true) is the same call that CheckForSaving uses for Yes. Save(false) above uses
             // the current name.
             psmParameters1.Save(true);
+            if (!psmParameters1.AllowSave)
+                return;
             this.Text = psmParameters1.Text;
             psmParameters1.ValueChanged = false;
         }
