@@ -1116,14 +1116,17 @@ namespace Obsaro.Forms
                     txtZFDeg.Text = reactance.ToString();
                 }
                 // The data object is updated from the converted boxes before they are formatted.
-                // Formatting parses the box text again, so an empty box throws FormatException
-                // here.
+                // Formatting parses the box text again, so empty boxes are left as they are.
                 WritePSMDataObject();
                 //now format the text for cartesian
-                txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
-                txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatImpedance);
-                txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
-                txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatImpedance);
+                if (txtZfg.Text.Trim().Length != 0)
+                    txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
+                if (txtDegree.Text.Trim().Length != 0)
+                    txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatImpedance);
+                if (txtZFOhm.Text.Trim().Length != 0)
+                    txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
+                if (txtZFDeg.Text.Trim().Length != 0)
+                    txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatImpedance);
                 valueChanged = true;
             }
         }
