@@ -48,10 +48,14 @@ namespace Obsaro.Forms
 
 				// Formatting happens after WritePSMDataObject so the stored values keep full
 				// precision rather than the rounded display text.
-				txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
-				txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatAngle);
-				txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
-				txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatAngle);
+				if (txtZfg.Text.Trim().Length != 0)
+					txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
+				if (txtDegree.Text.Trim().Length != 0)
+					txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatAngle);
+				if (txtZFOhm.Text.Trim().Length != 0)
+					txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
+				if (txtZFDeg.Text.Trim().Length != 0)
+					txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatAngle);
 
 				valueChanged = true;
 			}
@@ -88,20 +92,26 @@ namespace Obsaro.Forms
 
 				WritePSMDataObject();
 				valueChanged = true;
-				txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
-				txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
+				if (txtZfg.Text.Trim().Length != 0)
+					txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
+				if (txtZFOhm.Text.Trim().Length != 0)
+					txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
 
 				// The second field holds an angle in polar form and a reactance in rectangular
 				// form, so it takes the matching number format.
 				if (optFaultPolar.Checked == true)
 				{
-					txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatAngle);
-					txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatAngle);
+					if (txtDegree.Text.Trim().Length != 0)
+						txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatAngle);
+					if (txtZFDeg.Text.Trim().Length != 0)
+						txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatAngle);
 				}
 				else
 				{
-					txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatImpedance);
-					txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatImpedance);
+					if (txtDegree.Text.Trim().Length != 0)
+						txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatImpedance);
+					if (txtZFDeg.Text.Trim().Length != 0)
+						txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatImpedance);
 				}
 			}
 		}
