@@ -524,10 +524,11 @@ namespace Obsaro.Forms
 
 			else
 			{
-                // The second row shows the values PolarToCartesian computes from the same
+                // The second row shows the apparent power and power factor computed from the same
                 // realPower and reactivePower. They are written under fixed "MVA" and "Pf"
                 // captions.
-                this.conversion.PolarToCartesian(loadFlowPowerLine.realPower, loadFlowPowerLine.reactivePower, ref resistance, ref reactance);
+                resistance = Math.Sqrt(loadFlowPowerLine.realPower * loadFlowPowerLine.realPower + loadFlowPowerLine.reactivePower * loadFlowPowerLine.reactivePower);
+                reactance = Math.Cos(Math.Atan2(loadFlowPowerLine.reactivePower, loadFlowPowerLine.realPower));
 				fpsPower_Sheet1.Cells[index,1].CellType = numDouble;
 				fpsPower_Sheet1.Cells[index,1].Value = resistance;
 				fpsPower_Sheet1.Cells[index,1].Locked = true;
