@@ -33,12 +33,19 @@ namespace Obsaro.Forms
         /// </summary>
         internal bool CheckForMaximum(string actualValue, int maxValue)
         {
-            // There is no catch here, unlike CheckForMinimum. Non-numeric text throws
-            // FormatException to the caller.
-            if (Convert.ToDouble(actualValue) > maxValue)
-                return false;
+            // Parsed with the current culture. Empty or non-numeric text returns false, and a null
+            // string converts to 0.
+            try
+            {
+                if (Convert.ToDouble(actualValue) > maxValue)
+                    return false;
 
-            return true;
+                return true;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
