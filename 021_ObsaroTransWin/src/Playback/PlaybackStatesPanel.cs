@@ -365,9 +365,8 @@ namespace Obsaro.TransWin.Playback {
             case Action_RemoveState:
                 RemovePlaybackStateAt((int)oTag);
                 bNotify = true;
-                // Returns instead of breaking, so NotifyModelChanged is not called here even
-                // though bNotify was set.
-                return;
+                // Breaks like adding a state, so NotifyModelChanged is called with bNotify set.
+                break;
             case Action_SelectTrigger:
                 m_oCurrentState = m_oTest.States[(int)oTag];
                 ShowTriggersMenu(grid1, ixRow, ixCol, (ITriggerHolder)m_oCurrentState);
