@@ -516,7 +516,7 @@ namespace Obsaro.TransWin.Recording
 
                 grid1.SetBaseStyle(EGridBaseStyle.ColumnHeader3, GridRangeInfo.Cells(s_ixFirstSourceRow, 1, grid1.RowCount, 1));
                 grid1.SetBaseStyle(EGridBaseStyle.PopupMenu, GridRangeInfo.Cells(s_ixFirstSourceRow, 2, grid1.RowCount, 2));
-                grid1.SetBaseStyle(EGridBaseStyle.TextBox, GridRangeInfo.Cells(s_ixFirstSourceRow, 4, grid1.RowCount, 4));
+                grid1.SetBaseStyle(EGridBaseStyle.TextBox, GridRangeInfo.Cells(s_ixFirstSourceRow, 3, grid1.RowCount, 3));
                 grid1.SetBaseStyle(EGridBaseStyle.ColumnHeader3, GridRangeInfo.Cells(s_ixFirstSourceRow, 5, grid1.RowCount, 5));
 
                 for (int ixSource = 0; ixSource < cRows; ixSource++)
