@@ -655,7 +655,7 @@ namespace Obsaro.TransWin.Shared
 		protected override void OnLoad( EventArgs e )
 		{
 			InitializeConfigList();
-			SetFaceplateImage( default( EInstrument ) );
+			SetFaceplateImage( m_eInstrument );
 			grid1.SizingParent = this;
 			pnlTopMatter.Top = 10;
 			grid1.Top = pnlTopMatter.Bottom;
