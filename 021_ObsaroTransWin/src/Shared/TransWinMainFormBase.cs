@@ -497,7 +497,7 @@ namespace Obsaro.TransWin.Shared
             // Indexes 2 and 3 match the order items are added in CreateSaveSaveAsMenu; reordering
             // there breaks this.
             oPopMenu.ParentBarItem.Items[2].Enabled = bHasOutputs;
-            oPopMenu.ParentBarItem.Items[3].Enabled = (oTest.RecordingModel != null) && (oTest.RecordingModel.HasResults);
+            oPopMenu.ParentBarItem.Items[3].Enabled = (null != oTest) && (oTest.RecordingModel != null) && (oTest.RecordingModel.HasResults);
         }
 
         #endregion
