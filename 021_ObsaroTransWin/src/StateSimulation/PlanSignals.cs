@@ -166,8 +166,8 @@ namespace Obsaro.TransWin.StateSimulation
       // Symmetric range: the larger magnitude of min and max, floored at zero, so the scaled
       // integers use the full Int32 span around zero.
       double dRange = Math.Max(Math.Max(0.0, -dMinValue), Math.Max(0.0, dMaxValue));
-      // If every sample is zero, dRange and dScale are 0 and the division below produces NaN.
-      double dScale = dRange / (Int32.MaxValue - 1);
+      // If every sample is zero, dRange is 0 and a unit scale is used so the samples stay zero.
+      double dScale = dRange > 0.0 ? dRange / (Int32.MaxValue - 1) : 1.0;
 
       int[] scaledRawData = new int[iSampleCount];
       for (int i = 0; i < iSampleCount; i++)
@@ -230,7 +230,8 @@ namespace Obsaro.TransWin.StateSimulation
           TwStateSimulationState oState = (TwStateSimulationState)oTest.States[i];
           int iStateSamples = SampleCount(oState.MaxDurationTime, oInfo.XAxisInfo.SamplePeriod_µs);
           oInfo.AddStateInfo(i, oState.Label, iInfoIndex, iInfoIndex + iStateSamples);
-          aRawData[iInfoIndex++] = 0;
+          if (iStateSamples > 0)
+            aRawData[iInfoIndex++] = 0;
           for (int j = 1; j < iStateSamples; j++)
           {
             aRawData[iInfoIndex++] = 1;
