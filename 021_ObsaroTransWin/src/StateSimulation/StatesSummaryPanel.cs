@@ -741,6 +741,13 @@ namespace Obsaro.TransWin.StateSimulation
 
         private void chkEnablePSM_CheckStateChanged(object sender, EventArgs e)
         {
+            if (m_bIgnoreChanges)
+            {
+                this.grpPsmControl.Height = (chkEnablePSM.Checked) ? this.chkLiveSync.Bottom + 10 : this.btnPlaceStates.Top - 1;
+                this.btnRotatePhases.Top = this.grpPsmControl.Bottom + 10;
+                return;
+            }
+
             this.HandleEnablePSMCheckboxChanged(true);
         }
 
