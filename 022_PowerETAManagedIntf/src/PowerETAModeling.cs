@@ -45,7 +45,7 @@ namespace PowerETAManagedIntf
         /// </summary>
         private unsafe int GetRecordCount()
         {
-            if (m_pPSSystemData->dCalcNoOfOutages == 0 || m_pPSSystemData->dNoOfMonitoredElements == 0)
+            if (m_pPSSystemData->dCalcNoOfOutages == 0 || m_pPSSystemData->dNoOfMonitoredQuantities == 0)
             {
                 return 0;
             }
