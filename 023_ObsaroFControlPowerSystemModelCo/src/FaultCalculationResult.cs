@@ -181,7 +181,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
                     conversion.PolarToCartesian(relayLoadVoltage[i, 0], ref relayLoadVoltage[i, 0]);
 
                 }
-                Source lfVSource = new Source("VA", relayLoadVoltage[i, 0]._realOrMag, relayLoadVoltage[i, 0]._imagOrAngle);
+                Source lfVSource = new Source("V" + (char)('A' + i), relayLoadVoltage[i, 0]._realOrMag, relayLoadVoltage[i, 0]._imagOrAngle);
                 lfSourceList.Add(lfVSource);
             }
             for (int i = 0; i < 3; i++)
@@ -199,7 +199,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
                     relayLoadCurrent[i, 0]._imagOrAngle = relayLoadCurrent[i, 0]._imagOrAngle;
                 }
                 
-                Source lfISource = new Source("IA", relayLoadCurrent[i, 0]._realOrMag, relayLoadCurrent[i, 0]._imagOrAngle);
+                Source lfISource = new Source("I" + (char)('A' + i), relayLoadCurrent[i, 0]._realOrMag, relayLoadCurrent[i, 0]._imagOrAngle);
                 lfSourceList.Add(lfISource);
 
             }
