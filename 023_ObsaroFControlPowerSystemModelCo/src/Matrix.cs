@@ -244,7 +244,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
                     zircuvaluematrix[i, j] = firstMatrix[i, j];
                 }
             }
-            // Only the first pivot is checked for zero; rows are swapped in both the working
+            // The first pivot is checked for zero here; rows are swapped in both the working
             // matrix and the inverse so the two stay in step.
             if (firstMatrix[0, 0]._realOrMag == 0)
             {
@@ -272,6 +272,16 @@ namespace Obsaro.FControl.PowerSystemModelControls
                     // multiplier firstMatrix[i, j] is read from the row that is about to change.
                     rowsub(inverseMatrix, i, j, firstMatrix[i, j]);
                     rowsub(firstMatrix, i, j, firstMatrix[i, j]);
+                }
+                for (int k = i + 1; k < rowFirstMatrix && firstMatrix[i, i]._realOrMag == 0; k++)
+                {
+                    interrow(firstMatrix, i, k);
+                    interrow(inverseMatrix, i, k);
+                    for (j = 0; j < i; j++)
+                    {
+                        rowsub(inverseMatrix, i, j, firstMatrix[i, j]);
+                        rowsub(firstMatrix, i, j, firstMatrix[i, j]);
+                    }
                 }
                 if (firstMatrix[i, i]._realOrMag != 0)
                 {
