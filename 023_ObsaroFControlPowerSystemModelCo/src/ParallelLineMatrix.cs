@@ -250,8 +250,8 @@ namespace Obsaro.FControl.PowerSystemModelControls
         /// <summary>
         /// With a tap, the size of the layout depends on the fault. Bus-type ground faults use 8x5.
         /// For AB, the layout is 8x5 only when the fault sits at the tap and 10x7 otherwise. TBC
-        /// and TCA always use 10x7. SingleToGround uses 9x6. Fault elements that are not listed
-        /// leave the matrices untouched.
+        /// and TCA use 10x7, and at the tap they are taken as the fault at bus T. SingleToGround
+        /// uses 9x6. Fault elements that are not listed leave the matrices untouched.
         /// </summary>
         private void ParallelLineTapPrimitiveMatrix()
         {
@@ -285,6 +285,11 @@ namespace Obsaro.FControl.PowerSystemModelControls
                     break;
                 case FaultElement.TBC:
                 case FaultElement.TCA:
+                    if (faultLocation == tapPosition)
+                    {
+                        SelectedFaultElement = FaultElement.TAETapG;
+                        goto case FaultElement.TAETapG;
+                    }
                     frows = 10; fcols = 7;
                     ParallelLineTapFaultIncidenceMatrix(frows, fcols);
                     ParallelLineTapFaultPrimImpedance(frows, frows);
