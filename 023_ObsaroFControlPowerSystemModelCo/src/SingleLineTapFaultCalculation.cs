@@ -132,7 +132,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 
                 //multiplication of impedance matrix inverse and busVoltage to get the load current
                 Vector[] busVoltageDiff = new Vector[2]; //Difference of bus voltages
-                Vector[,] busVoltageDiffMatrix = new Vector[2, 2];
+                Vector[,] busVoltageDiffMatrix = new Vector[2, 1];
 
                 int rowCount;
 
