@@ -4,8 +4,8 @@ using Obsaro.FControl.PowerSystemModelControls;
 namespace Obsaro.FControl.PowerSystemModelControls {
     /// <summary>
     /// Static-only helper for Vector values. Each Vector holds either a real/imaginary pair or a
-    /// magnitude/angle pair in the same two fields, and no method here converts between the two
-    /// forms.
+    /// magnitude/angle pair in the same two fields, and each method returns the same form it is
+    /// given.
     /// </summary>
     public sealed class VectorCalculation {
         #region constants
@@ -20,6 +20,15 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// Initializes a new instance of the <see cref="VectorCalculation"/> class. Private. Static class.
         /// </summary>
         private VectorCalculation() { }
+
+        private static Vector ToRectangular(Vector v) {
+            double rad = v._imagOrAngle * Math.PI / 180;
+            return new Vector() { _realOrMag = v._realOrMag * Math.Cos(rad), _imagOrAngle = v._realOrMag * Math.Sin(rad) };
+        }
+
+        private static Vector ToPolar(Vector v) {
+            return new Vector() { _realOrMag = Math.Sqrt(v._realOrMag * v._realOrMag + v._imagOrAngle * v._imagOrAngle), _imagOrAngle = Math.Atan2(v._imagOrAngle, v._realOrMag) * 180 / Math.PI };
+        }
         #endregion
 
         #region public static methods
@@ -44,8 +53,11 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// <param name="isPolar">if set to <c>true</c> [is polar].</param>
         /// <returns></returns>
         public static Vector Add(Vector v1, Vector v2, bool isPolar) {
-            // Gives the same result as the two-argument overload, because the flag does not change
-            // the arithmetic.
+            // Without the flag this gives the same result as the two-argument overload; polar
+            // inputs are summed through their real/imaginary parts.
+            if (isPolar) {
+                return ToPolar(Add(ToRectangular(v1), ToRectangular(v2)));
+            }
             return new Vector() { _realOrMag = v1._realOrMag + v2._realOrMag, _imagOrAngle = v1._imagOrAngle + v2._imagOrAngle };
         }
 
@@ -92,6 +104,9 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// <param name="isPolar">if set to <c>true</c> [is polar].</param>
         /// <returns></returns>
         public static Vector Substract(Vector v1, Vector v2, bool isPolar) {
+            if (isPolar) {
+                return ToPolar(Substract(ToRectangular(v1), ToRectangular(v2)));
+            }
             return new Vector() { _realOrMag = v1._realOrMag - v2._realOrMag, _imagOrAngle = v1._imagOrAngle - v2._imagOrAngle };
         }
         #endregion
@@ -117,8 +132,11 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// <param name="isPolar">if set to <c>true</c> [is polar].</param>
         /// <returns></returns>
         public static Vector Multiply(Vector v1, Vector v2, bool isPolar) {
-            // Gives the same result as the two-argument overload, because the flag does not change
-            // the arithmetic.
+            // With the flag set this gives the same result as the two-argument overload; otherwise
+            // the real/imaginary product is formed.
+            if (!isPolar) {
+                return new Vector() { _realOrMag = v1._realOrMag * v2._realOrMag - v1._imagOrAngle * v2._imagOrAngle, _imagOrAngle = v1._realOrMag * v2._imagOrAngle + v1._imagOrAngle * v2._realOrMag };
+            }
             return new Vector() { _realOrMag = v1._realOrMag * v2._realOrMag, _imagOrAngle = v1._imagOrAngle + v2._imagOrAngle };
 
         }
@@ -183,6 +201,10 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// <param name="isPolar">if set to <c>true</c> [is polar].</param>
         /// <returns></returns>
         public static Vector Divide(Vector v1, Vector v2, bool isPolar) {
+            if (!isPolar) {
+                double d = v2._realOrMag * v2._realOrMag + v2._imagOrAngle * v2._imagOrAngle;
+                return new Vector() { _realOrMag = (v1._realOrMag * v2._realOrMag + v1._imagOrAngle * v2._imagOrAngle) / d, _imagOrAngle = (v1._imagOrAngle * v2._realOrMag - v1._realOrMag * v2._imagOrAngle) / d };
+            }
             return new Vector() { _realOrMag = v1._realOrMag / v2._realOrMag, _imagOrAngle = v1._imagOrAngle - v2._imagOrAngle };
         }
 
@@ -238,9 +260,9 @@ namespace Obsaro.FControl.PowerSystemModelControls {
                 if (angle < ANGLE_THRESHOLD) {
                     return 0;
                 }
-                // Each pass flips the sign and rounds to two decimals. For example, 725.5 runs
-                // once and returns -5.5.
-                angle = Math.Round(angle * -1, 2);
+                // Each pass rounds to two decimals. For example, 725.5 runs
+                // once and returns 5.5.
+                angle = Math.Round(angle, 2);
             }
             return angle;
         }
