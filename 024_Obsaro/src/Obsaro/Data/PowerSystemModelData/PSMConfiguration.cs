@@ -160,7 +160,10 @@ namespace Obsaro.Data.PowerSystemModelData
 				return maxId = 0;
 			// The filter ">= 0" leaves negative ids out of the maximum. fieldName goes straight
 			// into the expression, so it must be a plain column name with no spaces or operators.
-			maxId = Convert.ToInt32(dataTable.Compute("Max(" + fieldName + ")", fieldName + " >= 0"));
+			object maxVal = dataTable.Compute("Max(" + fieldName + ")", fieldName + " >= 0");
+			if(maxVal == DBNull.Value)
+				return maxId = 0;
+			maxId = Convert.ToInt32(maxVal);
 			return maxId;
 		}
 
@@ -616,6 +619,7 @@ namespace Obsaro.Data.PowerSystemModelData
 			// checks run once for the whole row.
 			psmParametersRows[0].BeginEdit();
 			FillPSMParametersRow(psmParametersRows[0], psmDataObject);
+			psmParametersRows[0][_psmConfigurationDataSet.PSMParametersTable.IsDefaultColumn.ColumnName] = defaultConfig;
 			psmParametersRows[0].EndEdit();
 			psmId = Convert.ToInt32(psmParametersRows[0][_psmConfigurationDataSet.PSMParametersTable.PSM_IDColumn.ColumnName]);
 			UpdateSrc_ImpedanceListTable(psmId, psmDataObject.srcSeqImpedanceList);
@@ -720,9 +724,9 @@ namespace Obsaro.Data.PowerSystemModelData
 				FillSourceRow(sourceRows[i], sourceList[i]);
 				sourceRows[i].EndEdit();
 			}
-			// If the list has grown, only its last item is appended as a new source row with the
+			// If the list has grown, each extra item is appended as a new source row with the
 			// next free id.
-			if(sourceRows.Length < sourceList.Count)
+			for(int j=sourceRows.Length; j<sourceList.Count; j++)
 			{
 				// This looks the table up by the literal name "SourceTable", not through the typed
 				// table's TableName used elsewhere.
@@ -730,7 +734,7 @@ namespace Obsaro.Data.PowerSystemModelData
 				int sourceId = GetMaxId(_psmConfigurationDataSet.SourceTable.Source_IDColumn.ColumnName, _psmConfigurationDataSet.Tables["SourceTable"]) + 1;
 				sourceRow[_psmConfigurationDataSet.SourceTable.Source_IDColumn.ColumnName] = sourceId;
 				sourceRow[_psmConfigurationDataSet.SourceTable.Breaker_IDColumn.ColumnName] = breakerId;
-				FillSourceRow(sourceRow, sourceList[sourceList.Count-1]);
+				FillSourceRow(sourceRow, sourceList[j]);
 				_psmConfigurationDataSet.Tables["SourceTable"].Rows.Add(sourceRow);
 			}
 		}
@@ -739,7 +743,7 @@ namespace Obsaro.Data.PowerSystemModelData
 		{
 			string selString = "Breaker_ID =" + Convert.ToString(breakerId);
 			DataRow[] symmCompRows = _psmConfigurationDataSet.SymmetricComponentTable.Select(selString);
-			for(int i=0; i<symmCompList.Count; i++)
+			for(int i=0; i<symmCompList.Count && i<symmCompRows.Length; i++)
 			{
 				symmCompRows[i].BeginEdit();
 				FillSymmCompRow(symmCompRows[i], symmCompList[i]);
@@ -822,9 +826,21 @@ namespace Obsaro.Data.PowerSystemModelData
 		{
 			string selString = "LoadFlowRelay_Id =" + Convert.ToString(loadFlowRelayId);
 			DataRow[] rlay_Source = _psmConfigurationDataSet.Relay_SourceTable.Select(selString);
+			DataTable relaySrcTable = _psmConfigurationDataSet.Tables[_psmConfigurationDataSet.Relay_SourceTable.TableName];
 			for(int i=0; i<sourceList.Count; i++)
 			{
-				FillRelaySrcRow(rlay_Source[i], sourceList[i]);
+				if(i < rlay_Source.Length)
+				{
+					FillRelaySrcRow(rlay_Source[i], sourceList[i]);
+				}
+				else
+				{
+					DataRow srcRow = relaySrcTable.NewRow();
+					srcRow[_psmConfigurationDataSet.Relay_SourceTable.Relay_IdColumn.ColumnName] = GetMaxId(_psmConfigurationDataSet.Relay_SourceTable.Relay_IdColumn.ColumnName, relaySrcTable) + 1;
+					srcRow[_psmConfigurationDataSet.Relay_SourceTable.LoadFlowRelay_IdColumn.ColumnName] = loadFlowRelayId;
+					FillRelaySrcRow(srcRow, sourceList[i]);
+					relaySrcTable.Rows.Add(srcRow);
+				}
 			}
 		}
 
