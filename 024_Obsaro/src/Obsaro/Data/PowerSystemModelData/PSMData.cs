@@ -453,8 +453,7 @@ namespace Obsaro.Data.PowerSystemModelData
 			SourceList sourceList 				= new SourceList( (int)SourceListType.A );
 			SourceList symmetricComponentList	= new SourceList( (int)SourceListType.Symmetric );
 			
-			// Every location gets the same two SourceList instances, so editing one location's
-			// sources changes them for all of them.
+			// Each location is given its own two SourceList instances once the list is built.
 			relayLocationList.Add( 	new RelayLocation( "C", sourceList, symmetricComponentList ) );
 			relayLocationList.Add( 	new RelayLocation( "D", sourceList, symmetricComponentList ) );
 
@@ -510,6 +509,12 @@ namespace Obsaro.Data.PowerSystemModelData
 					// Radial Line Configuration
 
 					break;
+			}
+
+			for( int i = 0; i < relayLocationList.Count; i++ )
+			{
+				relayLocationList[i].sourceList					= new SourceList( (int)SourceListType.A );
+				relayLocationList[i].symmetricComponentsList	= new SourceList( (int)SourceListType.Symmetric );
 			}
 
 			return relayLocationList;
