@@ -80,6 +80,11 @@ namespace Protection.Web.Interface.Classes
                 Error = EProtectionWebError.TechnicalError;
                 ExceptionMessage = exceptionMessage + innerExceptionMessage;
             }
+            else
+            {
+                Error = EProtectionWebError.TechnicalError;
+                ExceptionMessage = e.Message;
+            }
         }
     }
 }
