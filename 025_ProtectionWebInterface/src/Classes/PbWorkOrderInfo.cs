@@ -26,9 +26,9 @@ namespace Protection.Web.Interface.Classes
         public string Description { get; set; }
         public string Comments { get; set; }
         /// <summary>
-        /// Throws if WorkOrderItems was never assigned, since the constructor leaves it null.
+        /// False if WorkOrderItems was never assigned, since the constructor leaves it null.
         /// </summary>
-        public bool HasDevice { get { return WorkOrderItems.Count > 0; } }
+        public bool HasDevice { get { return WorkOrderItems != null && WorkOrderItems.Count > 0; } }
         public string ObjectData { get; set; }
         public List<PbWorkOrderItemInfo> WorkOrderItems { get; set; }
 
