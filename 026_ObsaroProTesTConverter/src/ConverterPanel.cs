@@ -254,6 +254,7 @@ namespace Obsaro.ProTesTConverter
 
             // Each menu item's Tag must hold an EConversionType, as passed in
             // BuildMultiselectMenu.
+            Converter.Library.EConversionType ePreviousType = m_eConversionType;
             m_eConversionType = (Converter.Library.EConversionType)((BarItem)oSender).Tag;
             SetMultiSelectRadioButtons();
 
@@ -278,7 +279,12 @@ namespace Obsaro.ProTesTConverter
 
                 string sFolder = SelectFolder(sInitialFolder);
                 // An empty string means the folder dialog was cancelled.
-                if (sFolder == string.Empty) return;
+                if (sFolder == string.Empty)
+                {
+                    m_eConversionType = ePreviousType;
+                    SetMultiSelectRadioButtons();
+                    return;
+                }
 
                 // The folder is kept only for this session; unlike file selection, it is not
                 // written to preferences.
