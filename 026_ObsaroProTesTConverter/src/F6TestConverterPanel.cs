@@ -247,8 +247,8 @@ namespace Obsaro.ProTesTConverter
 
 			try
 			{
-				// The matching reset in finally runs on every exit from this block, including when
-				// an exception is caught.
+				// The matching reset runs in finally when the worker did not start, including when
+				// an exception is caught, and otherwise when the worker completes.
 				ResultInfoValue.SuppressEvaluationOfUnratedResult = true;
 
 				this._dbCount = 0;
@@ -268,7 +268,8 @@ namespace Obsaro.ProTesTConverter
 			}
 			finally
 			{
-				ResultInfoValue.SuppressEvaluationOfUnratedResult = false;
+				if (!this.thrDbConversion.IsBusy)
+					ResultInfoValue.SuppressEvaluationOfUnratedResult = false;
 			}
 		}
 
@@ -468,6 +469,8 @@ namespace Obsaro.ProTesTConverter
 
 		private void thrDBConversion_RunWorkerDbCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			ResultInfoValue.SuppressEvaluationOfUnratedResult = false;
+
 			this.PostDbConversionTasks(e.Cancelled);
 
 			this.btnClose.Visible = true;
