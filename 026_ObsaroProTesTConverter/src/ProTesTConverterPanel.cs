@@ -568,6 +568,7 @@ namespace Obsaro.ProTesTConverter
             // rebuilt, to pick up the current settings.
             if ((_oPtDataConverter == null)|| (!chkAdvanced.Checked))
                 InitDataConverter(sFirstDbFile);
+            _oPtDataConverter.BaseFrequency = _baseFrequency;
 
             btnCancel.Visible = true;
             thrDbConversion.RunWorkerAsync();
@@ -701,7 +702,7 @@ namespace Obsaro.ProTesTConverter
         {
             if (_oPtDataConverter != null)
             {
-                if (bCancel)
+                if (bCancel && _oPtDataConverter.ErrorException != null)
                 {
                     Exception converterException = _oPtDataConverter.ErrorException;
                     rtxtProgress.Text = converterException is Sybase12DriverMissingException
