@@ -76,7 +76,14 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					if (scecserviceClient.State == CommunicationState.Faulted)
+					{
+						scecserviceClient.Abort();
+					}
+					else
+					{
+						scecserviceClient.Close();
+					}
 				}
 				result = null;
 			}
@@ -569,6 +576,11 @@ namespace Obsaro.PSLib
 			}
 			else
 			{
+				if (this.m_oClient != null && this.m_oClient.State == CommunicationState.Faulted)
+				{
+					this.m_oClient.Abort();
+					this.m_oClient = null;
+				}
 				result = (this.m_oClient ?? (this.m_oClient = this.Connect()));
 			}
 			return result;
