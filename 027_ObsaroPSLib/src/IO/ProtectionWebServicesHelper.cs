@@ -625,7 +625,7 @@ namespace Obsaro.PSLib.IO
                 GetDatabases(out bDummy);
 
                 // Look for dbs that have upload privilege.
-                return ((object[])m_aoUploadDbInfo).Cast<DatabaseInfo>().Any(dbInfo => dbInfo.Permissions.UserUploadLevel != EUploadLevel.None);
+                return m_aoUploadDbInfo != null && ((object[])m_aoUploadDbInfo).Cast<DatabaseInfo>().Any(dbInfo => dbInfo.Permissions.UserUploadLevel != EUploadLevel.None);
             }
         }
 
@@ -2239,7 +2239,7 @@ namespace Obsaro.PSLib.IO
             {
                 return;
             }
-            var dllsOnServer = GetDLLsOnServer();
+            var dllsOnServer = GetDLLsOnServer() ?? new List<ClientFileInfo>();
             var clientSide = new ClientFileInfo();
 
             foreach (var refName in scriptReferences)
@@ -2424,7 +2424,7 @@ namespace Obsaro.PSLib.IO
             {
                 if (dll.Match(serverDLL))
                 {
-                    return dll.AmNewer(serverDLL);
+                    return serverDLL.AmNewer(dll);
                 }
             }
             return true;
