@@ -61,10 +61,6 @@ public int ProgressThreshold
 			// because the progress dialog is placed from them later.
 			this.m_oParentScreenBounds = this.m_oParentControl.Bounds;
 			this.m_oParentScreenBounds.Location = this.m_oParentControl.PointToScreen(this.m_oParentScreenBounds.Location);
-			if (this.m_oProgress != null && this.m_oProgress.Visible)
-			{
-				this.HideProgressDialog();
-			}
 			// Only a live thread is aborted. Join waits for it to finish so the old and new scans
 			// never share the found-file lists.
 			bool flag = this.m_oThread != null;
@@ -76,6 +72,10 @@ public int ProgressThreshold
 			{
 				this.m_oThread.Abort();
 				this.m_oThread.Join();
+			}
+			if (this.m_oProgress != null && this.m_oProgress.Visible)
+			{
+				this.HideProgressDialog();
 			}
 			this.CreateProgressDialog();
 			this.m_asFolder = asFolder;
@@ -170,6 +170,11 @@ public int ProgressThreshold
 			{
 				return;
 			}
+			if (this.m_cVisitedFolders.Contains(sFolder))
+			{
+				return;
+			}
+			this.m_cVisitedFolders.Add(sFolder);
 			foreach (FileTypeInfo fileTypeInfo in this.m_cSelectedTypes)
 			{
 				foreach (string sTemplate in fileTypeInfo.Templates)
@@ -200,14 +205,6 @@ public int ProgressThreshold
 			{
 				return;
 			}
-			// A folder counts as visited after its first template. Every later template and file
-			// type for that same folder returns here, so only the first pattern is searched in
-			// each folder.
-			if (this.m_cVisitedFolders.Contains(sFolder))
-			{
-				return;
-			}
-			this.m_cVisitedFolders.Add(sFolder);
 			try
 			{
 				// The template is expected to look like "*.ext". Dropping the first character
