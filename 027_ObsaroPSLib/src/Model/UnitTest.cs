@@ -84,6 +84,8 @@ namespace Obsaro.PSLib.Model
         private void btnLoad_Click(object sender, EventArgs e)
         {
             // The text box is read-only, so only XML written by Save can be loaded back.
+            if (string.IsNullOrEmpty(txtXML.Text))
+                return;
             m_oTest = XmlSerializerHelper.DeserializeFromString<GenericResponseTest>(txtXML.Text);
             FillParameters();
         }
