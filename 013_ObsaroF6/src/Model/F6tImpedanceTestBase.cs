@@ -424,10 +424,11 @@ namespace Obsaro.F6.Model
                 {
                     break;
                 }
+                oZone = null;
             }
             double dTolPlus = 0, dTolMinus = 0;
 
-            // After the loop, oZone is the last zone checked even when no label matched.
+            // After the loop, oZone is the matching zone, or null when no label matched.
             Tolerances oTol = oZone?.EffectiveAmplitudeTolerances;
 
             if (oTol == null || oZone == null)
