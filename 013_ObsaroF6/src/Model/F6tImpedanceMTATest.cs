@@ -72,13 +72,12 @@ namespace Obsaro.F6.Model
         {
             get
             {
-                // A fault type with a single test point does not count, so a test with one point
-                // per fault type reports no points.
+                // A fault type with at least one test point counts.
                 foreach (EFaultType eFaultType in TestPointFaultTypes)
                 {
                     ElementFaultInfoImpedanceMTA oInfo = GetFaultInfoImpedanceMTA(eFaultType);
 
-                    if (oInfo != null && oInfo.TestPoints.Count > 1)
+                    if (oInfo != null && oInfo.TestPoints.Count > 0)
                         return true;
                 }
 
