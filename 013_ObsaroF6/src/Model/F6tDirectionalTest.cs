@@ -279,7 +279,7 @@ namespace Obsaro.F6.Model
         }
 
         /// <summary>
-        /// Reports points only if some element has more than one.
+        /// Reports points if some element has at least one.
         /// </summary>
         public override bool HasPoints
         {
@@ -288,7 +288,7 @@ namespace Obsaro.F6.Model
                 foreach (EFaultType eElementFaultType in ElementFaultTypes)
                 {
                     ElementFaultInfoDirectional elementFaultInfo = this.GetFaultInfoDirectional(eElementFaultType);
-                    if (elementFaultInfo != null && elementFaultInfo.TestPoints?.Count > 1)
+                    if (elementFaultInfo != null && elementFaultInfo.TestPoints?.Count > 0)
                         return true;
                 }
 
