@@ -320,7 +320,7 @@ namespace Obsaro.F6.Model
 
 		public override bool HasPoints
 		{
-			get { return this.TestPoints != null && this.TestPoints.Count > 1; }
+			get { return this.TestPoints != null && this.TestPoints.Count > 0; }
 		}
 
 		[XmlIgnore()]
