@@ -84,13 +84,13 @@ namespace Obsaro.F6.Model
 			{
 				// The phase-to-neutral reference is derived from the phase-to-phase nominal
 				// divided by sqrt(3), not from the phase-to-neutral setting.
-				Vref = (int) RelayFunction?.NominalVoltagePhPh.CurrentValue / Math.Sqrt(3);
+				Vref = (double) RelayFunction?.NominalVoltagePhPh.CurrentValue / Math.Sqrt(3);
 			}
 			else 
 			{
-				Vref = (int)RelayFunction?.NominalVoltagePhPh.CurrentValue;
+				Vref = (double)RelayFunction?.NominalVoltagePhPh.CurrentValue;
 			}
-			Fref = (int) Relay?.NominalFrequency.CurrentValue;
+			Fref = (double) Relay?.NominalFrequency.CurrentValue;
 			// A zero voltage or frequency would make the ratio undefined or zero, so 1 is returned
 			// as a neutral rating.
 			if (Vref == 0 || Fref == 0)
