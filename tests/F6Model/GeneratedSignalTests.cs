@@ -31,5 +31,21 @@ namespace Obsaro.Tests.F6Model
             Assert.Equal(-2.0, oSignal.Min);
             Assert.Equal(2.0, oSignal.TestMaximum);
         }
+
+        [Fact]
+        public void AGeneratedSignalReadsARecordedChannelShorterThanItsStates()
+        {
+            TransientPlaybackTest oTest = new TransientPlaybackTest();
+            oTest.InsertStateAt(0, new PlaybackState { StartSample = 1, EndSample = 5, Label = "State 1" });
+            GeneratedSignal oSignal = oTest.SignalGenerator.InsertNewGeneratedSignal(0);
+            oSignal.BaselineFormula = "[VA] * 2";
+            // two recorded samples spread over the state's five: the last ones read the last recorded sample
+            AnalogChannel oChannel = new AnalogChannel { ChannelID = "VA", Label = "VA", Units = EUnits.V, UnitsLabel = "V", Scale = 1, Primary = 1, Secondary = 1, TestScaling = 1, Data = new[] { 10, 20 } };
+            oChannel.ResampledData = oChannel.Data;
+
+            oSignal.GenerateSignal(1000.0, new List<AnalogChannel> { oChannel }, null, oTest.SignalGenerator.GeneratedSignals, 0, new[] { 5 });
+
+            Assert.Equal(new[] { 20.0, 20.0, 40.0, 40.0, 40.0 }, oSignal.Data);
+        }
     }
 }
