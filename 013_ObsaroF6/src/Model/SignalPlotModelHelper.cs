@@ -897,9 +897,11 @@ namespace Obsaro.F6.Model
           oInfo.AddStateInfo(i, label, pointIndex, end);
 
           // set the actual data points, one true at start, all rest false - forces step change drawing. It is all zero if it isn't a state
-          statesData[pointIndex++] = PlaybackState.NOT_A_STATE;
-          while (pointIndex < end)
-            statesData[pointIndex++] = PlaybackState.IS_A_STATE;
+          if (pointIndex < icSamples)
+            statesData[pointIndex] = PlaybackState.NOT_A_STATE;
+          while (++pointIndex < end)
+            if (pointIndex < icSamples)
+              statesData[pointIndex] = PlaybackState.IS_A_STATE;
         }
 
         }
