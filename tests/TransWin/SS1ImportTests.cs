@@ -61,5 +61,25 @@ namespace Obsaro.Tests.TransWin
             Assert.Equal(faultIA, oFault.SourceStateValues[ixIA].Amplitude, 2);
             Assert.All(oTest.States, o => Assert.True(((TwStateSimulationState)o).MaxDurationTime > 0));
         }
+
+        [Fact]
+        public void AnOutputListedBetweenTheSourcesLeavesEachSourceItsOwnAmplitude()
+        {
+            // a version 3 file whose channels are VA, the output VAL1 and IA, in a prefault and a fault state
+            string sFile = Path.Combine(m_sFolder, "Output");
+            string sTimer = "0\n\n\n\n\n0\n\n";
+            File.WriteAllText(sFile + ".SS1", "VER;0003\nOUTPUT.SS1\n1\nFault A\nNO\n125\n0\n0\n\n\n\n60\n3\n2\nVA\n1\nVAL1\n1\nIA\n1\n"
+                + "Prefault\nNORMAL\n67.00\n0.0\n0\n0.0\n1.000\n-30.0\n30\n0\n60\n"
+                + "Fault\nNORMAL\n40.00\n0.0\n1\n0.0\n5.000\n-80.0\n12\n0\n60\n"
+                + sTimer + sTimer + sTimer + "**XX**F\n");
+
+            StateSimulationTestPlan oPlan = new StateSimulationTestPlan();
+            oPlan.SS1Load(sFile, 0);
+
+            TwStateSimulationTest oTest = oPlan.StateSimulationTest;
+            Assert.Equal(new[] { "VA", "IA" }, oTest.Sources.Select(o => o.ChannelID).ToArray());
+            TwStateSimulationState oFault = (TwStateSimulationState)oTest.States[1];
+            Assert.Equal(new[] { 40.0, 5.0 }, oFault.SourceStateValues.Select(o => o.Amplitude).ToArray());
+        }
     }
 }
