@@ -90,5 +90,18 @@ namespace Obsaro.Tests.F6UI
                 oScope.Dispose();
             }
         }
+
+        [Fact]
+        public void AVoltsPerHertzRampTurnedIntoATimeTestPlotsOnLogAxesAsTimeTestsDo()
+        {
+            GenericResponseTest oTest = new GenericResponseTest();
+            oTest.TestMode = ETestMode.Ramp;
+            oTest.ResponseTest.ActionType = EActionType.VoltageFreq;
+
+            oTest.TestMode = ETestMode.Multiple;
+
+            Assert.True(oTest.LocalPlotSettings.XAxisInfo.IsLogScale);
+            Assert.True(oTest.LocalPlotSettings.YAxisInfo.IsLogScale);
+        }
     }
 }
