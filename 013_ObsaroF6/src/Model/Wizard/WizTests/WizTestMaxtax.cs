@@ -134,7 +134,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
         /// <returns></returns>
         public string GetRampFormula()
         {
-            return string.Format("Round({0}*Max(1.1,Min(3,1+5/({0}*50))),{1})", GetSymbolByTimeUnits(CurrentWizElement.TestInfo.StarterDuration, CurrentWizElement), GetOptimeRoundupValue());
+            return string.Format("Round({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})", GetSymbolByTimeUnits(CurrentWizElement.TestInfo.StarterDuration, CurrentWizElement), GetOptimeRoundupValue(), GetValueByTimeUnits(5));
         }
         #endregion
     }
