@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Obsaro.Infrastructure;
 
 namespace Obsaro.F6.Model.Wizard.WizTests
@@ -1236,7 +1237,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             string sFormula = string.Empty;
             // The value is rounded to 3 places when it is written and to 2 by the worksheet
             // formula, e.g. 69.28203 becomes "Round(69.282,2)".
-            sFormula = string.Format("Round({0},2)", Math.Round(dNominalV, 3));
+            sFormula = string.Format(CultureInfo.InvariantCulture, "Round({0},2)", Math.Round(dNominalV, 3));
             
             WizardHelper.AddToWorksheet(TestWorksheet, Sym_VoltageAmplitude, string.Empty, sFormula,
                LocalizedStrings.SR.WizVoltsPhN, true);
@@ -1252,7 +1253,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                 case EWizProtectionFunction.Overfrequency:
                 case EWizProtectionFunction.Underfrequency:
                     var dCurrent = ((WizFrequencyElementTestInfoBase)CurrentWizElement.TestInfo).TestCurrent.Value;
-                    sFormula = string.Format("{0}", dCurrent);
+                    sFormula = string.Format(CultureInfo.InvariantCulture, "{0}", dCurrent);
                     break;
                 case EWizProtectionFunction.Overcurrent:
                     // Directional overcurrent sets the current amplitude to five times the CT/VT
