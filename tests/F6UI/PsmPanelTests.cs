@@ -112,6 +112,43 @@ namespace Obsaro.Tests.F6UI
             }
         }
 
+        private static void PlaceStates(HostForm oForm, Action<PlacePsmStatesDialog> fnChoose)
+        {
+            var oTimer = new Timer { Interval = 200 };
+            oTimer.Tick += (s, e) =>
+            {
+                PlacePsmStatesDialog oDialog = Application.OpenForms.OfType<PlacePsmStatesDialog>().FirstOrDefault();
+                if (oDialog == null)
+                    return;
+                oTimer.Stop();
+                fnChoose(oDialog);
+                oDialog.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
+            };
+            oTimer.Start();
+            Field<Button>(oForm.Panel, "btnPlaceStates").PerformClick();
+            oTimer.Dispose();
+        }
+
+        [Fact]
+        public void StatesPlacedAgainBeforeTheOldPsmStatesInTheirStead()
+        {
+            TwStateSimulationTest oTest = NewTest();
+            using (var oForm = new HostForm(oTest))
+            {
+                ChooseModel(oForm, EPsmConfiguration.SingleLine);
+                PlaceStates(oForm, oDialog => { });
+                // again, before state 2 (the old prefault), with the old PSM states removed
+                PlaceStates(oForm, oDialog =>
+                {
+                    Field<ComboBox>(oDialog, "cmbState").SelectedIndex = 1;
+                    Field<CheckBox>(oDialog, "chkRemovePSM").Checked = true;
+                });
+
+                Assert.Equal(new[] { EPsmState.No, EPsmState.Prefault, EPsmState.Fault, EPsmState.Postfault },
+                    oTest.States.Cast<TwStateSimulationState>().Select(x => x.PSMState).ToArray());
+            }
+        }
+
         [Fact]
         public void AFaultLocationOutsideTheLineIsRefused()
         {
