@@ -78,5 +78,27 @@ namespace Obsaro.Tests.F6Model
             TransientPlaybackTest oReadPlayback = oRead.Tests.OfType<TransientPlaybackTest>().Single();
             Assert.Single(oReadPlayback.SignalGenerator.GeneratedSignals);
         }
+
+        [Fact]
+        public void APlanFromBefore4GetsWholeEarlierSignalNamesBracketedInItsBaselineFormulas()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+            oPlan.Relay = oRelay;
+            oRelay.IOHelper.InsertTestPlan(oPlan, 0);
+            TransientPlaybackTest oPlayback = new TransientPlaybackTest();
+            oPlan.AddNewTest(oPlayback);
+            oPlayback.SignalGenerator.InsertNewGeneratedSignal(0).ChannelID = "VA";
+            oPlayback.SignalGenerator.InsertNewGeneratedSignal(1).ChannelID = "VAB";
+            oPlayback.SignalGenerator.InsertNewGeneratedSignal(2).BaselineFormula = "VAB - VA";
+
+            // the plan as a 3.1 build saved it, with bare signal names in its formulas
+            string sXml = XmlSerializerHelper.SerializeToString(oPlan).Replace("<ProtectionSuiteTestPlan ", "<ProtectionSuiteTestPlan generated-by-build=\"3.1.3.0\" ");
+            ProtectionSuiteTestPlan oRead = ProtectionSuiteTestPlan.DeserializeFromString(sXml);
+            oRead.PostProcessDeserialization();
+
+            TransientPlaybackTest oReadPlayback = oRead.Tests.OfType<TransientPlaybackTest>().Single();
+            Assert.Equal("[VAB] - [VA]", oReadPlayback.SignalGenerator.GeneratedSignals[2].BaselineFormula);
+        }
     }
 }
