@@ -233,6 +233,20 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TheAdvancedWizardsUnderfrequencyRampTimingStepRampsToJustBelowItsStartFrequency()
+        {
+            FinishTheAdvancedWizard(oModel => oModel.IncludeUfElements = true, oSteps => { });
+            GenericResponseTest oStep = Enumerable.Range(0, Dispatcher.Relay.IOHelper.TestPlanCount)
+                .SelectMany(p => ((ProtectionSuiteTestPlan)Dispatcher.Relay.IOHelper.OpenTestPlanAt(p)).Tests.OfType<GenericResponseTest>())
+                .Single(t => t.Label == "A Ph TUF1Ph Timing");
+            ResponseTestRampTimedSmooth oRamp = Assert.IsType<ResponseTestRampTimedSmooth>(oStep.ResponseTest);
+
+            // from 59 Hz down to 95 % of it less its tolerance (before: 0 Hz, the tolerance taken as a fraction)
+            Assert.Equal(59, oRamp.TimerStartValue.CurrentValue, 6);
+            Assert.Equal(55.48, oRamp.LimitValue.CurrentValue, 6);
+        }
+
+        [Fact]
         public void TheAdvancedWizardsSeveralPointsPlotDrawsTheCurveAgainAfterATimeDialChange()
         {
             Iocomp.Classes.PlotChannelBase oCurve = null;
