@@ -165,6 +165,7 @@ namespace Obsaro.F6.UI
 		#region Overridden Methods
 		protected override void OnLoad(EventArgs e)
 		{
+			base.OnLoad(e);
 			base.ExpandTableBanners(new StyledGrid[] { gridAssignments, gridModel });
 
 			// BLFT's value, 10, is also used as a pixel offset here and in LayoutPanel.
