@@ -59,6 +59,17 @@ namespace Obsaro.Tests.F2KIO
             Assert.Equal(0x04, abSent[510]);
         }
 
+        /// <summary>A reply of 13 characters, one short of an error code's end, is taken as any other.</summary>
+        [Fact]
+        public void Receive_TakesAThirteenCharacterReply()
+        {
+            m_oDevice.Write("\r\nVERSION 1.2.3\x04");
+
+            List<string> lReply = m_oIO.Receive(2000, false, "1.2.3");
+
+            Assert.Equal(new[] { "VERSION 1.2.3" }, lReply);
+        }
+
         [Theory]
         [InlineData(false, "A|0000000 SD0001 OVERLOAD")]
         [InlineData(true, "A|0000000 SD0001 OVERLOAD|DONE")]
