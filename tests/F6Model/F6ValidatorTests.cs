@@ -21,5 +21,19 @@ namespace Obsaro.Tests.F6Model
             if (sError != null)
                 Assert.Contains(oResult.Errors, e => e.Message == sError);
         }
+
+        /// <summary>An output file named without a folder, and no working directory: reported as not writable.</summary>
+        [Fact]
+        public void AnOutputFileWithoutAFolderOrAWorkingDirectoryIsReported()
+        {
+            ExternStep oStep = new ExternStep { ExePath = "/bin/sh", Configuration = new InstrumentConfiguration() };
+            oStep.Output.Enabled = true;
+            oStep.Output.IOHandling = EIOHandling.Text;
+            oStep.Output.Path = "out.txt";
+
+            ValidationResult oResult = new F6Validator().Validate(oStep, null);
+
+            Assert.Contains(oResult.Errors, e => e.Message == "Extern output file cannot write");
+        }
     }
 }
