@@ -57,5 +57,25 @@ namespace Obsaro.Tests.F6UI
                 UiHost.Shot("plot-properties-pages");
             }
         }
+
+        /// <summary>The Z-MTA lines of the impedance grid: each row's label names the line its cells edit.</summary>
+        [Fact]
+        public void EachZMtaRowEditsTheLineItsLabelNames()
+        {
+            var oSettings = new PlotProperties();
+            var oMisc = new PlotPropertiesMisc();
+            using (Form oForm = UiHost.Host(oMisc, "Plot properties", new Size(700, 900)))
+            {
+                oForm.Show();
+                oMisc.Settings = oSettings;
+                UiHost.Pump(300);
+
+                // the MTA lead row (19) of the impedance grid: Color, Size, Style from column 2
+                BoundGrid oImped = F6PanelHost.Field<BoundGrid>(oMisc, "gridImped");
+                Assert.Equal(Obsaro.F6.LocalizedStrings.SR.PlotPropMisc_MTALead, oImped[19, 1].Text);
+                Assert.True(PointsHost.Type(oImped, 19, 3, "6"));
+                Assert.Equal(6, oSettings.ZMtaLeadLine.Thickness);
+            }
+        }
     }
 }
