@@ -145,18 +145,24 @@ namespace Obsaro.Forms
 
 				WritePSMDataObject();
 				valueChanged = true;
-				txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
-				txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
+				if (txtZfg.Text.Trim().Length != 0)
+					txtZfg.Text = Convert.ToDouble(txtZfg.Text).ToString("N", numFormatImpedance);
+				if (txtZFOhm.Text.Trim().Length != 0)
+					txtZFOhm.Text = Convert.ToDouble(txtZFOhm.Text).ToString("N", numFormatImpedance);
 
 				if (optFaultPolar.Checked == true)
 				{
-					txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatAngle);
-					txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatAngle);
+					if (txtDegree.Text.Trim().Length != 0)
+						txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatAngle);
+					if (txtZFDeg.Text.Trim().Length != 0)
+						txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatAngle);
 				}
 				else
 				{
-					txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatImpedance);
-					txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatImpedance);
+					if (txtDegree.Text.Trim().Length != 0)
+						txtDegree.Text = Convert.ToDouble(txtDegree.Text).ToString("N", numFormatImpedance);
+					if (txtZFDeg.Text.Trim().Length != 0)
+						txtZFDeg.Text = Convert.ToDouble(txtZFDeg.Text).ToString("N", numFormatImpedance);
 				}
 			}
 		}
