@@ -110,6 +110,48 @@ namespace Obsaro.Tests.PowerSystemModel
         }
 
         [Fact]
+        public void EnterOnTheNameOfASavedConfigurationAsksBeforeOverwritingIt()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            bool existed = File.Exists(store);
+            try
+            {
+                DialogDriver driver = new DialogDriver()
+                    .On("SaveOpenDialog", f => { DialogDriver.SetText(f, "cboSysConfigNames", "Line study"); DialogDriver.Click(f, "cmdOk"); })
+                    .On("SaveOpenDialog", f =>
+                    {
+                        // The same name typed again, then Enter in the name box (posted, so that the
+                        // question it raises is answered by the next step).
+                        Control names = f.Controls.Find("cboSysConfigNames", true)[0];
+                        names.Text = "Line study";
+                        f.BeginInvoke(new Action(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(names, new object[] { new KeyPressEventArgs('\r') })));
+                    })
+                    .On("MessageBoxForm", f => f.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick());
+                driver.Run(() =>
+                {
+                    using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                    {
+                        window.Show();
+                        Application.DoEvents();
+                        Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
+                        // Save As "Line study", then Save As again under that name.
+                        parameters.Save(true);
+                        parameters.Save(true);
+                        parameters.ValueChanged = false;
+                        window.Close();
+                        return 0;
+                    }
+                });
+                Assert.Equal("MessageBoxForm:Warning!", driver.Seen[2]);
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(store);
+            }
+        }
+
+        [Fact]
         public void TheControlPanelGetsTheSixSourceNamesOfTheSetupScheme()
         {
             string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
