@@ -480,6 +480,28 @@ namespace Obsaro.Tests.TransWin
             Assert.Contains(Enumerable.Range(1, oGrid.RowCount).SelectMany(r => Enumerable.Range(1, oGrid.ColCount).Select(c => oGrid[r, c].Text)), s => s == "I1 (Trip)");
         }
 
+        /// <summary>
+        /// A plan whose last state lasts no time (the model only warns of it) still plots: that
+        /// state's marker starts and ends at the plan's last sample.
+        /// </summary>
+        [Fact]
+        public void ThePlotMarksALastStateOfNoDurationAtThePlansEnd()
+        {
+            Control oPanel = m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
+            BoundGrid oGrid = oPanel.Controls.OfType<BoundGrid>().First();
+            typeof(GridControlBase).GetMethod("RaiseCellButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { 3, 1, 0 });
+            ((TwStateSimulationState)Dispatcher.Test.States[1]).MaxDurationTime = 0;
+
+            PlanSignals oPlot = (PlanSignals)m_oForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.Plots, true);
+
+            Obsaro.Plotting.Model.SignalInfoState oStates = oPlot.SignalControl.PlotModel.Signals.OfType<Obsaro.Plotting.Model.SignalInfoState>().Single();
+            int icSamples = oPlot.SignalControl.PlotModel.MaxSampleCount;
+            Assert.True(icSamples > 0);
+            Assert.Equal(icSamples, oStates.RawData.Length);
+            Assert.Equal(icSamples, oStates.States[1].StartSample);
+            Assert.Equal(icSamples, oStates.States[1].EndSample);
+        }
+
         [Fact]
         public void WithTheBatteryOffThePlansVoltageIsShownWithoutAQuestion()
         {
