@@ -81,6 +81,9 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// <param name="isPolar">if set to <c>true</c> [is polar].</param>
         /// <returns></returns>
         public static Vector Add(Vector v1, Vector v2, Vector v3, bool isPolar) {
+            if (isPolar) {
+                return ToPolar(Add(ToRectangular(v1), ToRectangular(v2), ToRectangular(v3)));
+            }
             return new Vector() { _realOrMag = v1._realOrMag + v2._realOrMag + v3._realOrMag, _imagOrAngle = v1._imagOrAngle + v2._imagOrAngle + v3._imagOrAngle };
         }
         #endregion
@@ -172,10 +175,10 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// <returns></returns>
         public static Vector Multiply(double number, Vector v, bool isPloar) {
             Vector v2 = new Vector();
-            // Unlike the overload without the flag, a negative factor stays in the magnitude and
-            // the angle is unchanged. For example, -2 × 5∠30 gives -10∠30.
+            // For polar input, unlike the overload without the flag, a negative factor stays in the
+            // magnitude and the angle is unchanged. For example, -2 × 5∠30 gives -10∠30.
             v2._realOrMag = number * v._realOrMag;
-            v2._imagOrAngle = v._imagOrAngle;
+            v2._imagOrAngle = isPloar ? v._imagOrAngle : number * v._imagOrAngle;
             return v2;
         }
         #endregion
@@ -228,7 +231,7 @@ namespace Obsaro.FControl.PowerSystemModelControls {
         /// <param name="isPolar">if set to <c>true</c> [is polar].</param>
         /// <returns></returns>
         public static Vector Divide(Vector v, double number, bool isPolar) {
-            return new Vector() { _realOrMag = v._realOrMag / number, _imagOrAngle = v._imagOrAngle };
+            return new Vector() { _realOrMag = v._realOrMag / number, _imagOrAngle = isPolar ? v._imagOrAngle : v._imagOrAngle / number };
 
         }
         #endregion
