@@ -239,8 +239,8 @@ namespace Obsaro.ProTesTConverter
 
             try
             {
-                // The flag is set only around starting the worker and is restored in the finally
-                // block even if the start throws.
+                // The flag is restored in the finally block when the worker did not start, even if
+                // the start throws, and otherwise when the worker completes.
                 ResultInfoValue.SuppressEvaluationOfUnratedResult = true;
                 _dbCount = 0;
                 _skipDbCount = 0;
@@ -257,7 +257,8 @@ namespace Obsaro.ProTesTConverter
             }
             finally
             {
-                ResultInfoValue.SuppressEvaluationOfUnratedResult = false;
+                if (!thrDbConversion.IsBusy)
+                    ResultInfoValue.SuppressEvaluationOfUnratedResult = false;
             }
         }
 
@@ -512,6 +513,7 @@ namespace Obsaro.ProTesTConverter
 
         private void thrDBConversion_RunWorkerDbCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            ResultInfoValue.SuppressEvaluationOfUnratedResult = false;
             PostDbConversionTasks(e.Cancelled);
             btnClose.Visible = true;
             btnCancel.Visible = false;
