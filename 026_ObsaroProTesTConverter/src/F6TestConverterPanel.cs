@@ -582,7 +582,7 @@ namespace Obsaro.ProTesTConverter
 		{
 			if (_oF6TestDataConverter != null)
 			{
-				if (bCancel)
+				if (bCancel && _oF6TestDataConverter.ErrorException != null)
 				{
 					Exception err = _oF6TestDataConverter.ErrorException;
 					if (err is Sybase12DriverMissingException)
