@@ -76,14 +76,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					if (scecserviceClient.State == CommunicationState.Faulted)
-					{
-						scecserviceClient.Abort();
-					}
-					else
-					{
-						scecserviceClient.Close();
-					}
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -116,7 +109,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -214,7 +207,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -248,7 +241,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -283,7 +276,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 			}
 			return result;
@@ -369,7 +362,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 			}
 			return result;
@@ -413,7 +406,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 			}
 			return result;
@@ -551,7 +544,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -569,7 +562,7 @@ namespace Obsaro.PSLib
 				bool flag2 = this.m_oClient != null;
 				if (flag2)
 				{
-					this.m_oClient.Close();
+					BELRAVELServicesHelper.CloseClient(this.m_oClient);
 				}
 				this.m_oClient = null;
 				result = null;
@@ -612,6 +605,18 @@ namespace Obsaro.PSLib
 				result = true;
 			}
 			return result;
+		}
+
+		private static void CloseClient(BELRAVELServiceClient scecserviceClient)
+		{
+			if (scecserviceClient.State == CommunicationState.Faulted)
+			{
+				scecserviceClient.Abort();
+			}
+			else
+			{
+				scecserviceClient.Close();
+			}
 		}
 
 		private BELRAVELServiceClient Connect()
