@@ -68,16 +68,17 @@ namespace Obsaro.F6.IO
 			m_oParentScreenBounds = m_oParentControl.Bounds;
 			m_oParentScreenBounds.Location = m_oParentControl.PointToScreen(m_oParentScreenBounds.Location);
 
-			if (m_oProgress != null)
-			{
-				HideProgressDialog();
-			}
 			// A scan still running is aborted and joined before the shared lists are reused by the
 			// new thread.
 			if (m_oThread != null && m_oThread.ThreadState != ThreadState.Stopped)
 			{
 				m_oThread.Abort();
 				m_oThread.Join();
+			}
+
+			if (m_oProgress != null)
+			{
+				HideProgressDialog();
 			}
 
 			CreateProgressDialog();
