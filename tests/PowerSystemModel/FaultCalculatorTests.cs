@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Obsaro.Data.PowerSystemModelData;
 using Obsaro.FControl.PowerSystemModelControls;
 using Xunit;
@@ -124,6 +125,29 @@ namespace Obsaro.Tests.PowerSystemModel
             for (int i = 0; i < 5; i++)
                 if (i != relay)
                     Assert.True(currents[relay] > currents[i], "relay " + relay + ": " + string.Join(", ", currents));
+        }
+
+        [Fact]
+        public void ParallelLineTapFaultOnTDAtTheTapIsTheFaultAtBusT()
+        {
+            // Tap at 50 %: a fault on the TD section placed at the tap itself reaches each relay
+            // as the fault at bus T does.
+            double[] atBusT = ParallelLineTapRelayCurrents(FaultElement.FaultAtBusT, 50f);
+            double[] atTap = ParallelLineTapRelayCurrents(FaultElement.FaultOnLineTD, 50f);
+            for (int i = 0; i < 5; i++)
+                Assert.Equal(atBusT[i], atTap[i], 3);
+        }
+
+        private double[] ParallelLineTapRelayCurrents(FaultElement element, float location)
+        {
+            PSMDataObject.psmDataObject = null;
+            PSMDataObject model = PSMDataObject.GetInstance(3, m_sFolder);
+            model.includeLoadFlow = true;
+            model.faultPS.SelectedFaultElement = element;
+            model.faultPS.faultLocation = location;
+            model.faultPS.selectedFaultType = (int)FaultType.ThreePhase;
+            PSMDataObject result = Calculate(3, model);
+            return Enumerable.Range(0, 5).Select(i => Abs(result.relays.relayLocationList[i].sourceList[3])).ToArray();
         }
 
         /// <summary>
