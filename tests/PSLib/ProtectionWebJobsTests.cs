@@ -161,6 +161,39 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ScriptAssemblyNewerThanTheServersIsUploadedWithTheRelay()
+        {
+            string sError;
+            var oHelper = SignIn(m_sUrl, out sError);
+            bool bNew;
+            var oRoot = oHelper.GetDatabases(out bNew).Single();
+            // The server keeps version 0.0.0.1 of the assembly the relay's scripts reference; the
+            // user's own copy is newer.
+            string sName = "ScriptRef" + Guid.NewGuid().ToString("N");
+            string sServerFolder = Path.Combine(m_sFolder, "store", "files", "client", "ScriptDLLs");
+            Directory.CreateDirectory(sServerFolder);
+            File.WriteAllBytes(Path.Combine(sServerFolder, sName + "_0.0.0.1.DLL"), new byte[0]);
+            string sLocal = Path.Combine(Obsaro.Util.FileHelper.DefaultReferencedAssembliesFolder, sName + ".dll");
+            File.Copy(typeof(Assert).Assembly.Location, sLocal);
+            try
+            {
+                Relay oRelay = Relay.CreateNewRelay();
+                oRelay.ScriptReferences = new List<string> { sName + ".dll" };
+                string sPath = Path.Combine(m_sFolder, "scripted.psx");
+                oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+                oRelay.IOHelper.ClosePackage();
+                Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "scripted.psx", null, EConcurrencyStrategy.Abort).Success);
+
+                Assert.True(File.Exists(Path.Combine(sServerFolder, sName + "_" + FileVersionInfo.GetVersionInfo(sLocal).FileVersion + ".dll")));
+            }
+            finally
+            {
+                File.Delete(sLocal);
+            }
+            oHelper.Disconnect();
+        }
+
+        [Fact]
         public void WorkOrderIsCreatedGivenItemsAndClosed()
         {
             string sError;
