@@ -143,5 +143,38 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal("50.0 ms", oHistory[ixFirstPoint, ixColDiff].FormattedText);
             }
         }
+
+        [Fact]
+        public void ARunWithAPointSinceRemovedFromTheTestShowsAllItsPointsInResultsHistory()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+            {
+                GenericResponseTest oTest;
+                BoundGrid oGrid = PointsGrid(oMainForm, out oTest);
+                PointsHost.ClickButton(oGrid, ixHeaderAdd, ixColAdd);
+                PointsHost.ClickButton(oGrid, ixHeaderAdd, ixColAdd);
+                UiHost.Pump(100);
+                // a run of both points, each tripped at 1.05 s
+                TestRun oRun = new TestRun { TimeStamp_utc = System.DateTime.UtcNow };
+                foreach (TestPoint oPoint in oTest.ResponseTest.MultipleTestPoints)
+                {
+                    ResultInfoTestPointValue oResult = new ResultInfoTestPointValue { Value = oPoint.Value.CurrentValue };
+                    oResult.Set(EResultOperation.Operation, 1.05, oPoint.Expected, 0, 0, false);
+                    oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = oResult });
+                }
+                oTest.AddTestRunToHistory(oRun);
+                // the second point is then removed from the test
+                oTest.ResponseTest.RemoveTestPointAt(1);
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                UiHost.Pump(100);
+                Assert.Equal(1, oTest.ResponseTest.MultipleTestPoints.Count);
+
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, EResultsTabs.Tabulation, true);
+                UiHost.Pump(300);
+                BoundGrid oHistory = F6PanelHost.Field<GRTPointsGrid>(oPanel, "ctrlTestPoints").Controls.OfType<BoundGrid>().First();
+                Assert.Equal(new[] { "1", "2" }, Enumerable.Range(ixFirstPoint, 2).Select(ix => oHistory[ix, ixColNumber].Text).ToArray());
+            }
+        }
     }
 }
