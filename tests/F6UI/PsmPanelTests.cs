@@ -91,18 +91,7 @@ namespace Obsaro.Tests.F6UI
 
                 UiHost.Shot("psm-fault-on-bus1");
                 // Place States: the dialog's OK, with its choice of "at the end"
-                var oTimer = new Timer { Interval = 200 };
-                oTimer.Tick += (s, e) =>
-                {
-                    PlacePsmStatesDialog oDialog = Application.OpenForms.OfType<PlacePsmStatesDialog>().FirstOrDefault();
-                    if (oDialog == null)
-                        return;
-                    oTimer.Stop();
-                    oDialog.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
-                };
-                oTimer.Start();
-                Field<Button>(oForm.Panel, "btnPlaceStates").PerformClick();
-                oTimer.Dispose();
+                PlaceStates(oForm, oDialog => { });
 
                 Assert.Equal(4, oTest.States.Count);
                 var aoPlaced = oTest.States.Cast<TwStateSimulationState>().Skip(1).ToArray();
