@@ -49,5 +49,42 @@ namespace Obsaro.Tests.F6UI
                 oScope.Dispose();
             }
         }
+
+        [Fact]
+        public void ACurveWhoseFirstRowIsAboveTheIdGLevelStartsAtThatRow()
+        {
+            var oSaved = TabPanelBase.SessionPreferences;
+            var oScope = new F6PreferencesScope();
+            try
+            {
+                TabPanelBase.SessionPreferences = oScope.Preferences;
+                RelayFunctionDifferential oFunction = RelayFunctionDifferential.Create("87");
+                var oIdG = new DifferentialCharacteristicElement { ElementType = EDiffElement.Ibias_vs_Idiff };
+                oIdG.DiffCurrent.CurrentValue = 0.2;
+                oFunction.DifferentialFault.DifferentialElements.Add(oIdG);
+                var oIdGG = new DifferentialCharacteristicElement { ElementType = EDiffElement.None };
+                oIdGG.DiffCurrent.CurrentValue = 2.0;
+                oFunction.DifferentialFault.DifferentialElements.Add(oIdGG);
+                var oCharacteristic = new DifferentialCharacteristic(EDiffElement.Ibias_vs_Idiff);
+                oCharacteristic.AddEntryIbiasIdiff(0, 0.3, 0);
+                oCharacteristic.AddEntryIbiasIdiff(2, 0.3, 25);
+                oCharacteristic.AddEntryIbiasIdiff(6, 1.3, 50);
+
+                using (var oPlot = new DiffPointsPlot { DifferentialFunction = oFunction, DiffCharacteristic = oCharacteristic })
+                {
+                    oPlot.UpdateAll();
+
+                    // the table's rows, then the Id>> line from where the last segment reaches it
+                    var oLine = (PlotChannelTraceXY)oPlot.Controls.OfType<Plot>().Single().Channels["ExpectedLine"];
+                    Assert.Equal(new[] { 0.3, 0.3, 1.3, 2.0, 2.0 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].Y));
+                    Assert.Equal(new[] { 0, 2, 6.0 }, Enumerable.Range(0, 3).Select(ix => oLine[ix].X));
+                }
+            }
+            finally
+            {
+                TabPanelBase.SessionPreferences = oSaved;
+                oScope.Dispose();
+            }
+        }
     }
 }
