@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
 using Xunit;
@@ -99,6 +100,29 @@ namespace Obsaro.Tests.F6Model
                 oOpened.IOHelper.CopyAttachmentToStream(RelayIOHelper.DOCS_FOLDER, oDoc.Guid, oStream);
                 Assert.Equal(new byte[] { 1, 2, 3 }, oStream.ToArray());
             }
+        }
+
+        [Fact]
+        public void ARelayWithFewerPlanProxiesThanPlansOpensWithAProxyForEachPlan()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            foreach (string sLabel in new[] { "Plan A", "Plan B" })
+            {
+                ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = sLabel };
+                oPlan.Relay = oRelay;
+                oHelper.InsertTestPlan(oPlan, -1);
+            }
+            string sPath = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sPath, false, true, false));
+            // the file's relay lists a proxy for its first plan only
+            Relay oStored = PackagingHelper.GetRelay(sPath, false);
+            oStored.TestPlanProxies.RemoveAt(1);
+            PackagingHelper.UpdateRelay(oStored, PackagingHelper.GetCatalog(sPath), sPath);
+
+            Relay oOpened = RelayIOHelper.OpenRelayFile(sPath, true, true);
+            Assert.Equal(new[] { "Plan A", "Plan B" }, oOpened.TestPlanProxies.Select(p => p.Label));
+            oOpened.IOHelper.ClosePackage();
         }
 
         [Fact]
