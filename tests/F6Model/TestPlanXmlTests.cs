@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Obsaro.F6.Model;
 using Obsaro.F6.Protocol;
 using Obsaro.Util;
@@ -99,6 +100,23 @@ namespace Obsaro.Tests.F6Model
 
             TransientPlaybackTest oReadPlayback = oRead.Tests.OfType<TransientPlaybackTest>().Single();
             Assert.Equal("[VAB] - [VA]", oReadPlayback.SignalGenerator.GeneratedSignals[2].BaselineFormula);
+        }
+
+        [Fact]
+        public void AnOlderPlanNamingItsTestsFunctionInAFunctionNameElementKeepsThatFunction()
+        {
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+            oPlan.Tests.Add(new F6tImpedanceTimeTest { FunctionName = "Z1" });
+            // older files name the function in <function-name> in place of <characteristic-function>
+            string sXml = Regex.Replace(XmlSerializerHelper.SerializeToString(oPlan), "<characteristic-function [^>]*/>", "<function-name>Z1</function-name>");
+
+            ProtectionSuiteTestPlan oRead = ProtectionSuiteTestPlan.DeserializeFromString(sXml);
+
+            Assert.Equal("Z1", Assert.IsType<F6tImpedanceTimeTest>(oRead.Tests[0]).FunctionName);
+            // saved again, it is named by the current element only
+            string sSaved = XmlSerializerHelper.SerializeToString(oRead);
+            Assert.DoesNotContain("<function-name>", sSaved);
+            Assert.DoesNotContain("function-id=", sSaved);
         }
     }
 }
