@@ -72,7 +72,7 @@ namespace Obsaro.F6.Model
 				if (ParentPSPlan?.Relay?.TestPlanProxies != null)
 				{
 					int ixPlan = ParentPSPlan.Relay.IOHelper.TestPlanIndexOf(ParentPSPlan);
-					if (ixPlan >= 0)
+					if (ixPlan >= 0 && ParentPSPlan.Relay.TestPlanProxies[ixPlan] != null)
 					{
 						int ixTest = ParentPSPlan.Tests.IndexOf(this);
 						if (ixTest >= 0)
