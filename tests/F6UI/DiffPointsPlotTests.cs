@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Iocomp.Classes;
@@ -19,39 +20,30 @@ namespace Obsaro.Tests.F6UI
         [Fact]
         public void AFunctionsCharacteristicIsDrawnFromItsTable()
         {
-            var oSaved = TabPanelBase.SessionPreferences;
-            var oScope = new F6PreferencesScope();
-            try
+            Draw(0.3, null, (oPlot, oLine) =>
             {
-                TabPanelBase.SessionPreferences = oScope.Preferences;
-                RelayFunctionDifferential oFunction = RelayFunctionDifferential.Create("87");
-                var oIdG = new DifferentialCharacteristicElement { ElementType = EDiffElement.Ibias_vs_Idiff };
-                oIdG.DiffCurrent.CurrentValue = 0.3;
-                oFunction.DifferentialFault.DifferentialElements.Add(oIdG);
-                var oCharacteristic = new DifferentialCharacteristic(EDiffElement.Ibias_vs_Idiff);
-                oCharacteristic.AddEntryIbiasIdiff(0, 0.3, 0);
-                oCharacteristic.AddEntryIbiasIdiff(2, 0.3, 25);
-                oCharacteristic.AddEntryIbiasIdiff(6, 1.3, 50);
-
-                using (var oPlot = new DiffPointsPlot { DifferentialFunction = oFunction, DiffCharacteristic = oCharacteristic })
-                {
-                    oPlot.UpdateAll();
-
-                    var oLine = (PlotChannelTraceXY)oPlot.Controls.OfType<Plot>().Single().Channels["ExpectedLine"];
-                    Assert.Equal(new[] { 0, 2, 6.0 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].X));
-                    Assert.Equal(new[] { 0.3, 0.3, 1.3 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].Y));
-                    Assert.NotNull(oPlot.GetPlotImage());
-                }
-            }
-            finally
-            {
-                TabPanelBase.SessionPreferences = oSaved;
-                oScope.Dispose();
-            }
+                Assert.Equal(new[] { 0, 2, 6.0 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].X));
+                Assert.Equal(new[] { 0.3, 0.3, 1.3 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].Y));
+                Assert.NotNull(oPlot.GetPlotImage());
+            });
         }
 
         [Fact]
         public void ACurveWhoseFirstRowIsAboveTheIdGLevelStartsAtThatRow()
+        {
+            Draw(0.2, 2.0, (oPlot, oLine) =>
+            {
+                // the table's rows, then the Id>> line from where the last segment reaches it
+                Assert.Equal(new[] { 0.3, 0.3, 1.3, 2.0, 2.0 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].Y));
+                Assert.Equal(new[] { 0, 2, 6.0 }, Enumerable.Range(0, 3).Select(ix => oLine[ix].X));
+            });
+        }
+
+        /// <summary>
+        /// Draws the plot of an 87 function with its Id> at dIdG (and an Id>> at dIdGG where one is
+        /// given) over the table 0/0.3, 2/0.3, 6/1.3, and hands on the plot and its expected line.
+        /// </summary>
+        private static void Draw(double dIdG, double? dIdGG, Action<DiffPointsPlot, PlotChannelTraceXY> fnCheck)
         {
             var oSaved = TabPanelBase.SessionPreferences;
             var oScope = new F6PreferencesScope();
@@ -60,11 +52,14 @@ namespace Obsaro.Tests.F6UI
                 TabPanelBase.SessionPreferences = oScope.Preferences;
                 RelayFunctionDifferential oFunction = RelayFunctionDifferential.Create("87");
                 var oIdG = new DifferentialCharacteristicElement { ElementType = EDiffElement.Ibias_vs_Idiff };
-                oIdG.DiffCurrent.CurrentValue = 0.2;
+                oIdG.DiffCurrent.CurrentValue = dIdG;
                 oFunction.DifferentialFault.DifferentialElements.Add(oIdG);
-                var oIdGG = new DifferentialCharacteristicElement { ElementType = EDiffElement.None };
-                oIdGG.DiffCurrent.CurrentValue = 2.0;
-                oFunction.DifferentialFault.DifferentialElements.Add(oIdGG);
+                if (dIdGG.HasValue)
+                {
+                    var oIdGG = new DifferentialCharacteristicElement { ElementType = EDiffElement.None };
+                    oIdGG.DiffCurrent.CurrentValue = dIdGG.Value;
+                    oFunction.DifferentialFault.DifferentialElements.Add(oIdGG);
+                }
                 var oCharacteristic = new DifferentialCharacteristic(EDiffElement.Ibias_vs_Idiff);
                 oCharacteristic.AddEntryIbiasIdiff(0, 0.3, 0);
                 oCharacteristic.AddEntryIbiasIdiff(2, 0.3, 25);
@@ -73,11 +68,7 @@ namespace Obsaro.Tests.F6UI
                 using (var oPlot = new DiffPointsPlot { DifferentialFunction = oFunction, DiffCharacteristic = oCharacteristic })
                 {
                     oPlot.UpdateAll();
-
-                    // the table's rows, then the Id>> line from where the last segment reaches it
-                    var oLine = (PlotChannelTraceXY)oPlot.Controls.OfType<Plot>().Single().Channels["ExpectedLine"];
-                    Assert.Equal(new[] { 0.3, 0.3, 1.3, 2.0, 2.0 }, Enumerable.Range(0, oLine.Count).Select(ix => oLine[ix].Y));
-                    Assert.Equal(new[] { 0, 2, 6.0 }, Enumerable.Range(0, 3).Select(ix => oLine[ix].X));
+                    fnCheck(oPlot, (PlotChannelTraceXY)oPlot.Controls.OfType<Plot>().Single().Channels["ExpectedLine"]);
                 }
             }
             finally
