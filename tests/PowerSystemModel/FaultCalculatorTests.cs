@@ -107,14 +107,7 @@ namespace Obsaro.Tests.PowerSystemModel
         [InlineData(FaultElement.FaultAtBusT, 50f, 2)]
         public void ParallelLineTapFaultFedMostThroughItsSection(FaultElement element, float location, int relay)
         {
-            PSMDataObject.psmDataObject = null;
-            PSMDataObject model = PSMDataObject.GetInstance(3, m_sFolder);
-            model.includeLoadFlow = true;
-            model.faultPS.SelectedFaultElement = element;
-            model.faultPS.faultLocation = location;
-            model.faultPS.selectedFaultType = (int)FaultType.ThreePhase;
-
-            PSMDataObject result = Calculate(3, model);
+            PSMDataObject result = CalculateParallelLineTap(element, location);
 
             double[] currents = new double[5];
             for (int i = 0; i < 5; i++)
@@ -132,13 +125,18 @@ namespace Obsaro.Tests.PowerSystemModel
         {
             // Tap at 50 %: a fault on the TD section placed at the tap itself reaches each relay
             // as the fault at bus T does.
-            double[] atBusT = ParallelLineTapRelayCurrents(FaultElement.FaultAtBusT, 50f);
-            double[] atTap = ParallelLineTapRelayCurrents(FaultElement.FaultOnLineTD, 50f);
+            PSMDataObject result = CalculateParallelLineTap(FaultElement.FaultAtBusT, 50f);
+            double[] atBusT = Enumerable.Range(0, 5).Select(i => Abs(result.relays.relayLocationList[i].sourceList[3])).ToArray();
+            result = CalculateParallelLineTap(FaultElement.FaultOnLineTD, 50f);
             for (int i = 0; i < 5; i++)
-                Assert.Equal(atBusT[i], atTap[i], 3);
+                Assert.Equal(atBusT[i], Abs(result.relays.relayLocationList[i].sourceList[3]), 3);
         }
 
-        private double[] ParallelLineTapRelayCurrents(FaultElement element, float location)
+        /// <summary>
+        /// The tapped parallel line (3) with its load flow, a three-phase fault on the element at
+        /// the location, calculated.
+        /// </summary>
+        private PSMDataObject CalculateParallelLineTap(FaultElement element, float location)
         {
             PSMDataObject.psmDataObject = null;
             PSMDataObject model = PSMDataObject.GetInstance(3, m_sFolder);
@@ -146,8 +144,7 @@ namespace Obsaro.Tests.PowerSystemModel
             model.faultPS.SelectedFaultElement = element;
             model.faultPS.faultLocation = location;
             model.faultPS.selectedFaultType = (int)FaultType.ThreePhase;
-            PSMDataObject result = Calculate(3, model);
-            return Enumerable.Range(0, 5).Select(i => Abs(result.relays.relayLocationList[i].sourceList[3])).ToArray();
+            return Calculate(3, model);
         }
 
         /// <summary>
