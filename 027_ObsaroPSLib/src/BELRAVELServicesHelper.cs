@@ -76,7 +76,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -109,7 +109,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -207,7 +207,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -241,7 +241,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -276,7 +276,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 			}
 			return result;
@@ -362,7 +362,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 			}
 			return result;
@@ -406,7 +406,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 			}
 			return result;
@@ -544,7 +544,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					scecserviceClient.Close();
+					BELRAVELServicesHelper.CloseClient(scecserviceClient);
 				}
 				result = null;
 			}
@@ -562,13 +562,18 @@ namespace Obsaro.PSLib
 				bool flag2 = this.m_oClient != null;
 				if (flag2)
 				{
-					this.m_oClient.Close();
+					BELRAVELServicesHelper.CloseClient(this.m_oClient);
 				}
 				this.m_oClient = null;
 				result = null;
 			}
 			else
 			{
+				if (this.m_oClient != null && this.m_oClient.State == CommunicationState.Faulted)
+				{
+					this.m_oClient.Abort();
+					this.m_oClient = null;
+				}
 				result = (this.m_oClient ?? (this.m_oClient = this.Connect()));
 			}
 			return result;
@@ -600,6 +605,18 @@ namespace Obsaro.PSLib
 				result = true;
 			}
 			return result;
+		}
+
+		private static void CloseClient(BELRAVELServiceClient scecserviceClient)
+		{
+			if (scecserviceClient.State == CommunicationState.Faulted)
+			{
+				scecserviceClient.Abort();
+			}
+			else
+			{
+				scecserviceClient.Close();
+			}
 		}
 
 		private BELRAVELServiceClient Connect()

@@ -91,24 +91,50 @@ namespace Obsaro.Tests.F6UI
 
                 UiHost.Shot("psm-fault-on-bus1");
                 // Place States: the dialog's OK, with its choice of "at the end"
-                var oTimer = new Timer { Interval = 200 };
-                oTimer.Tick += (s, e) =>
-                {
-                    PlacePsmStatesDialog oDialog = Application.OpenForms.OfType<PlacePsmStatesDialog>().FirstOrDefault();
-                    if (oDialog == null)
-                        return;
-                    oTimer.Stop();
-                    oDialog.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
-                };
-                oTimer.Start();
-                Field<Button>(oForm.Panel, "btnPlaceStates").PerformClick();
-                oTimer.Dispose();
+                PlaceStates(oForm, oDialog => { });
 
                 Assert.Equal(4, oTest.States.Count);
                 var aoPlaced = oTest.States.Cast<TwStateSimulationState>().Skip(1).ToArray();
                 Assert.Equal(new[] { EPsmState.Prefault, EPsmState.Fault, EPsmState.Postfault }, aoPlaced.Select(x => x.PSMState).ToArray());
                 Assert.True(aoPlaced[1].SourceStateValues[0].Amplitude < 2);
                 Assert.InRange(aoPlaced[0].SourceStateValues[0].Amplitude, 60, 70);
+            }
+        }
+
+        private static void PlaceStates(HostForm oForm, Action<PlacePsmStatesDialog> fnChoose)
+        {
+            var oTimer = new Timer { Interval = 200 };
+            oTimer.Tick += (s, e) =>
+            {
+                PlacePsmStatesDialog oDialog = Application.OpenForms.OfType<PlacePsmStatesDialog>().FirstOrDefault();
+                if (oDialog == null)
+                    return;
+                oTimer.Stop();
+                fnChoose(oDialog);
+                oDialog.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
+            };
+            oTimer.Start();
+            Field<Button>(oForm.Panel, "btnPlaceStates").PerformClick();
+            oTimer.Dispose();
+        }
+
+        [Fact]
+        public void StatesPlacedAgainBeforeTheOldPsmStatesInTheirStead()
+        {
+            TwStateSimulationTest oTest = NewTest();
+            using (var oForm = new HostForm(oTest))
+            {
+                ChooseModel(oForm, EPsmConfiguration.SingleLine);
+                PlaceStates(oForm, oDialog => { });
+                // again, before state 2 (the old prefault), with the old PSM states removed
+                PlaceStates(oForm, oDialog =>
+                {
+                    Field<ComboBox>(oDialog, "cmbState").SelectedIndex = 1;
+                    Field<CheckBox>(oDialog, "chkRemovePSM").Checked = true;
+                });
+
+                Assert.Equal(new[] { EPsmState.No, EPsmState.Prefault, EPsmState.Fault, EPsmState.Postfault },
+                    oTest.States.Cast<TwStateSimulationState>().Select(x => x.PSMState).ToArray());
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Obsaro.Data.PowerSystemModelData;
 using Obsaro.FControl.PowerSystemModelControls;
 using Xunit;
@@ -106,14 +107,7 @@ namespace Obsaro.Tests.PowerSystemModel
         [InlineData(FaultElement.FaultAtBusT, 50f, 2)]
         public void ParallelLineTapFaultFedMostThroughItsSection(FaultElement element, float location, int relay)
         {
-            PSMDataObject.psmDataObject = null;
-            PSMDataObject model = PSMDataObject.GetInstance(3, m_sFolder);
-            model.includeLoadFlow = true;
-            model.faultPS.SelectedFaultElement = element;
-            model.faultPS.faultLocation = location;
-            model.faultPS.selectedFaultType = (int)FaultType.ThreePhase;
-
-            PSMDataObject result = Calculate(3, model);
+            PSMDataObject result = CalculateParallelLineTap(element, location);
 
             double[] currents = new double[5];
             for (int i = 0; i < 5; i++)
@@ -124,6 +118,33 @@ namespace Obsaro.Tests.PowerSystemModel
             for (int i = 0; i < 5; i++)
                 if (i != relay)
                     Assert.True(currents[relay] > currents[i], "relay " + relay + ": " + string.Join(", ", currents));
+        }
+
+        [Fact]
+        public void ParallelLineTapFaultOnTDAtTheTapIsTheFaultAtBusT()
+        {
+            // Tap at 50 %: a fault on the TD section placed at the tap itself reaches each relay
+            // as the fault at bus T does.
+            PSMDataObject result = CalculateParallelLineTap(FaultElement.FaultAtBusT, 50f);
+            double[] atBusT = Enumerable.Range(0, 5).Select(i => Abs(result.relays.relayLocationList[i].sourceList[3])).ToArray();
+            result = CalculateParallelLineTap(FaultElement.FaultOnLineTD, 50f);
+            for (int i = 0; i < 5; i++)
+                Assert.Equal(atBusT[i], Abs(result.relays.relayLocationList[i].sourceList[3]), 3);
+        }
+
+        /// <summary>
+        /// The tapped parallel line (3) with its load flow, a three-phase fault on the element at
+        /// the location, calculated.
+        /// </summary>
+        private PSMDataObject CalculateParallelLineTap(FaultElement element, float location)
+        {
+            PSMDataObject.psmDataObject = null;
+            PSMDataObject model = PSMDataObject.GetInstance(3, m_sFolder);
+            model.includeLoadFlow = true;
+            model.faultPS.SelectedFaultElement = element;
+            model.faultPS.faultLocation = location;
+            model.faultPS.selectedFaultType = (int)FaultType.ThreePhase;
+            return Calculate(3, model);
         }
 
         /// <summary>

@@ -424,17 +424,18 @@ namespace Obsaro.F6.Model
                 {
                     break;
                 }
+                oZone = null;
             }
             double dTolPlus = 0, dTolMinus = 0;
 
-            // After the loop, oZone is the last zone checked even when no label matched.
+            // After the loop, oZone is the matching zone, or null when no label matched.
             Tolerances oTol = oZone?.EffectiveAmplitudeTolerances;
 
             if (oTol == null || oZone == null)
                 return Tuple.Create<double, double>(dTolPlus, dTolMinus);
             
             dTolPlus = oTol.TolerancePlus;
-            dTolMinus = oTol.TolerancePlus;
+            dTolMinus = oTol.ToleranceMinus;
 
             return Tuple.Create<double, double>(dTolMinus,dTolPlus);
         }
@@ -455,7 +456,7 @@ namespace Obsaro.F6.Model
 
 
             dTolPlus = oTol.TolerancePlus;
-            dTolMinus = oTol.TolerancePlus;
+            dTolMinus = oTol.ToleranceMinus;
 
 
             // Turns percent tolerances into multipliers. Example: 5% gives 0.95 and 1.05.
@@ -875,7 +876,7 @@ namespace Obsaro.F6.Model
                     dMaxV = ((ConstantCurrent)TestMethod).MaxAcceptableTestVoltage.CurrentValue / 100 * dVprefaultPhN;
                     dTestVoltage = dTestCurrent * oKZF.Magnitude;
                     dFinalKZFAngle = dFaultInceptionAngle;
-                    dPrefaultCurrentAngle = dFinalKZFAngle - oZF.Angle;
+                    dPrefaultCurrentAngle = dFinalKZFAngle - oKZF.Angle;
                     bExceedLimit = CheckMaxTestVoltageCurrent(dMaxV, ref dTestVoltage, ref dTestCurrent, oKZF.Magnitude);
                     break;
                 case EImpedanceTestMethod.ConstantVoltage:

@@ -165,6 +165,7 @@ namespace Obsaro.F6.UI
 		#region Overridden Methods
 		protected override void OnLoad(EventArgs e)
 		{
+			base.OnLoad(e);
 			base.ExpandTableBanners(new StyledGrid[] { gridAssignments, gridModel });
 
 			// BLFT's value, 10, is also used as a pixel offset here and in LayoutPanel.
@@ -272,6 +273,11 @@ namespace Obsaro.F6.UI
 			// Order matters. SelectState styles state columns that ResyncStatesGrid has just
 			// rebuilt. ResyncModelGrid, called afterwards, indexes SwingComponents by the selected
 			// state. A new test goes back to state 0 because the old index may not exist in it.
+			if (m_ixSelectedState >= PlaybackTest.States.Count)
+			{
+				m_ixSelectedState = -1;
+			}
+
 			if (m_ixSelectedState < 0 || bTestHasChanged)
 			{
 				SelectState(0);

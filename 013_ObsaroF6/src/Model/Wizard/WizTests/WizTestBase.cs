@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Obsaro.Infrastructure;
 
 namespace Obsaro.F6.Model.Wizard.WizTests
@@ -894,6 +895,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                     break;
 
                 case EWizFaultPhase.C:
+                    if (PsTest.Sources.Count < 3)
+                        break;
                     if (IsVoltage)
                         SetFrequencySourceStateInfoForVI1(2, 0, -1, 0);
                     else
@@ -1212,7 +1215,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             {
                 dNominalV = ((WizFrequencyElementTestInfoBase)CurrentWizElement.TestInfo).TestVoltage.Value;
                 // For frequency tests on a grounded-wye input the test voltage is scaled per
-                // source: halved for two voltages, divided by √2 for three. For other functions on
+                // source: halved for two voltages, divided by √3 for three. For other functions on
                 // a grounded-wye input it is divided by √3, e.g. 120 V becomes 69.282 V.
                 if (bVInputConfig && eOrientation == EVoltOrientation.LineNeutral)
                 {
@@ -1222,7 +1225,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                     }
                     else if (IsSourceConfigurationThreeVoltages())
                     {
-                        dNominalV = dNominalV / Math.Sqrt(2.0);
+                        dNominalV = dNominalV / Math.Sqrt(3.0);
                     }
                 }
             }
@@ -1234,7 +1237,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             string sFormula = string.Empty;
             // The value is rounded to 3 places when it is written and to 2 by the worksheet
             // formula, e.g. 69.28203 becomes "Round(69.282,2)".
-            sFormula = string.Format("Round({0},2)", Math.Round(dNominalV, 3));
+            sFormula = string.Format(CultureInfo.InvariantCulture, "Round({0},2)", Math.Round(dNominalV, 3));
             
             WizardHelper.AddToWorksheet(TestWorksheet, Sym_VoltageAmplitude, string.Empty, sFormula,
                LocalizedStrings.SR.WizVoltsPhN, true);
@@ -1250,7 +1253,7 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                 case EWizProtectionFunction.Overfrequency:
                 case EWizProtectionFunction.Underfrequency:
                     var dCurrent = ((WizFrequencyElementTestInfoBase)CurrentWizElement.TestInfo).TestCurrent.Value;
-                    sFormula = string.Format("{0}", dCurrent);
+                    sFormula = string.Format(CultureInfo.InvariantCulture, "{0}", dCurrent);
                     break;
                 case EWizProtectionFunction.Overcurrent:
                     // Directional overcurrent sets the current amplitude to five times the CT/VT
