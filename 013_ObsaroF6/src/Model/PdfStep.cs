@@ -181,8 +181,7 @@ namespace Obsaro.F6.Model
 
             foreach (PDFField oPdfField in Document.Form.Fields)
             {
-                int ix;
-                DataEntryItem oDataItem = FindDataItemAndIndexByName(oPdfField.Name, out ix);
+                DataEntryItem oDataItem = FindDataItemByName(oPdfField.Name);
                 if (oDataItem != null && oDataItem.DataType != EDataEntryData.PdfLabel)
                 {
                     // The result item is looked up by its label, which is the PDF field name.
@@ -372,8 +371,7 @@ namespace Obsaro.F6.Model
         // ----
         private void EvaluateRating(ResultInfoPdfStep oPrimaryResult, PDFField oField)
         {
-            int ix;
-            DataEntryItem oDataItem = FindDataItemAndIndexByName(oField.Name, out ix);
+            DataEntryItem oDataItem = FindDataItemByName(oField.Name);
             if (oDataItem != null && oDataItem.DataType != EDataEntryData.PdfLabel)
             {
                 DataEntryResultItem oResultItem = FindResultItemByLabel(oPrimaryResult, oField.Name);

@@ -17,17 +17,14 @@ namespace Obsaro.F6.UI
             if (oCmbRelay.Tag is EPsmConfiguration) { ePsmConfiguration = (EPsmConfiguration)oCmbRelay.Tag; }
 
 
+            // An unrecognised configuration leaves the drop-down and the bound relay
+            // untouched.
             object[] aeRemovedRelayBindings = GetOptionsToRemove(oSSimTest);
             if (aeRemovedRelayBindings == null) { return; }
 
             if (ePsmConfiguration != oSSimTest.PSMInput.Configuration) {
 
                 oCmbRelay.Tag = ePsmConfiguration;
-                aeRemovedRelayBindings = GetOptionsToRemove(oSSimTest);
-
-                // An unrecognised configuration leaves the drop-down and the bound relay
-                // untouched.
-                if (aeRemovedRelayBindings == null) { return; }
 
             }
 
