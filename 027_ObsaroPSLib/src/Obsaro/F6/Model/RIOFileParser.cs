@@ -153,8 +153,8 @@ namespace Obsaro.F6.Model
         private bool bHasGroundingFactorFlag;
         private bool bHasCouplingFactorFlag;
         /// <summary>
-        /// Makes WIDTH and AB mutually exclusive. It is reset only in setLocalState, never when a
-        /// new lens/tomato block begins.
+        /// Makes WIDTH and AB mutually exclusive. It is reset in setLocalState and whenever a new
+        /// lens/tomato block begins.
         /// </summary>
         private bool bHasLensTomatoRatioFlag;
 
@@ -496,7 +496,16 @@ namespace Obsaro.F6.Model
                     while (!myFileReader.EndOfStream)
                     {
                         String line = myFileReader.ReadLine();
-                        statusFlag = parseLine(line);
+                        System.Globalization.CultureInfo callerCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                        System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+                        try
+                        {
+                            statusFlag = parseLine(line);
+                        }
+                        finally
+                        {
+                            System.Threading.Thread.CurrentThread.CurrentCulture = callerCulture;
+                        }
                         // A false line result is a warning unless a parse method also set
                         // myFailureFlag; a failure ends the loop at once.
                         if (!statusFlag)
@@ -669,12 +678,12 @@ namespace Obsaro.F6.Model
                             }
                             else
                             {
-                                parseStatus = transitionIntoBlock(lineTokens[1]);
+                                parseStatus = lineTokens.Length > 1 && transitionIntoBlock(lineTokens[1]);
                             }
                             break;
 
                         case "END":
-                            parseStatus = exitBlock(lineTokens[1]);
+                            parseStatus = lineTokens.Length > 1 && exitBlock(lineTokens[1]);
                             break;
 
                         // skip comment and white space
@@ -1050,6 +1059,7 @@ namespace Obsaro.F6.Model
                     if (parseStatusFlag)
                     {
                         theCurrentShapeObject = new RIO_ZONE_LENSTOMATOSHAPE();
+                        bHasLensTomatoRatioFlag = false;
                         theCurrentZoneObject.theZoneElement = theCurrentShapeObject;
                     }
                     break;
@@ -1157,7 +1167,16 @@ namespace Obsaro.F6.Model
 
                     case "TRIPCHAR":
                     case "TRIPCHAR-EARTH":
-                        parsed = parseTripcharElement(lineContent);
+                        try
+                        {
+                            parsed = parseTripcharElement(lineContent);
+                        }
+                        catch (Exception e)
+                        {
+                            myCurrentErrorCode = parserErrorEnum.INVALID_PARAMETER;
+                            myCurrentErrorString = "Unhandled exception in TRIPCHAR Block : " + lineContent[0] + "\tMessage  : " + e.Message + "\tSource : " + e.Source;
+                            parsed = false;
+                        }
                         if (!parsed)
                         {
                             myFailureFlag = true;
