@@ -102,12 +102,13 @@ namespace Obsaro.F6.Model
 
         /// <summary>
         /// This only checks that the file exists and clears earlier results; the file is not opened
-        /// until parseXRIOFile. The initialized flag is never reset, so once one call succeeds, a
-        /// later call for a missing file still returns true.
+        /// until parseXRIOFile. The initialized flag is reset on each call, so a call for a missing
+        /// file returns false even after an earlier success.
         /// </summary>
         public bool initialize(string fileName)
         {
             theFileURL = fileName;
+            theInitializedFlag = false;
 
             if (File.Exists(theFileURL))
             {
@@ -302,12 +303,10 @@ namespace Obsaro.F6.Model
                         }
                         else if (parameterItor.Current.Matches(xRIO_DEFINES.CUSTOM_BLOCK_TAG))
                         {
-                            // The nested block is searched again with "../" plus the block tag
-                            // from the child itself, so the select returns the child and its
-                            // sibling blocks, and its key prefix becomes the parent's qualified
-                            // id. Each sibling block is therefore reached from every sibling that
-                            // matches, and addEntry may see the same key more than once.
-                            string newSearchPath = "../" + xRIO_DEFINES.CUSTOM_BLOCK_TAG;
+                            // The nested block is searched with "." from the child itself, so the
+                            // select returns only that child, and its key prefix becomes the
+                            // parent's qualified id. Each sibling block is reached once.
+                            string newSearchPath = ".";
                             parseCustomParameters(parameterItor.Current, newSearchPath, blockID);
                         }
                     }
