@@ -34,6 +34,8 @@ namespace Obsaro.F6.Model
         public void Clear()
         {
             theCustomParameters.Clear();
+            theParameterMonikerMap.Clear();
+            theParameterPromotionList.Clear();
             theListOfZones.Clear();
         }
         public Dictionary<string, xRIOParsedEntity> getCustomParameters()
