@@ -68,8 +68,12 @@ namespace Obsaro.F6.Model
                 if (sID.StartsWith("ID_GRP"))
                 {
                     // This node represents a group (possibly an alternate parameter group).
-                    int iEnd = sID.IndexOf("_", 6);
-                    sGroup = sID.Substring(6, iEnd - 6); // Get the group number as a string.
+                    // The number follows the marker directly ("ID_GRP1_PDIS") or after an
+                    // underscore ("ID_GRP_12").
+                    int iStart = ((sID.Length > 6) && (sID[6] == '_')) ? 7 : 6;
+                    int iEnd = sID.IndexOf("_", iStart);
+                    if (iEnd < 0) iEnd = sID.Length;
+                    sGroup = sID.Substring(iStart, iEnd - iStart); // Get the group number as a string.
                     bHandled = true;
                 }
             }
@@ -166,13 +170,14 @@ namespace Obsaro.F6.Model
                 // For ABB we need to skip the per-group ACTIVE_SG_1 setting since this configures the active settings group.
                 // An example ID would be PAIR.LD0_ABBLD0_00_00_33_01_01_PST.ID_LD0.LD0.Aug6GroupC_PGL.ID_GRP_12.ACTIVE_SG_1.0x0
                 string sID = GetAttribute(oNode, "Id");
-                // Matches Ids ending in "_SG_" plus one character, e.g. "...ACTIVE_SG_1.0x0" ends
-                // "...ACTIVE_SG_1"? No: the check takes the 4 characters before the last one, so
-                // "ACTIVE_SG_1" gives group "1".
-                if ((sID.Length > 5) && (sID.Substring(sID.Length - 5, 4) == "_SG_"))
+                // Matches Ids ending in "_SG_" plus one character, ignoring any ".0x" hex suffix,
+                // so "...ACTIVE_SG_1.0x0" gives group "1".
+                int iHex = sID.LastIndexOf(".0x");
+                string sCore = (iHex >= 0) ? sID.Substring(0, iHex) : sID;
+                if ((sCore.Length > 5) && (sCore.Substring(sCore.Length - 5, 4) == "_SG_"))
                 {
                     // This parameter is the alternate setting group selector.
-                    sGroup = sID.Substring(sID.Length - 1);
+                    sGroup = sCore.Substring(sCore.Length - 1);
                     bIsGroupRoot = true;
                 }
 
@@ -207,7 +212,7 @@ namespace Obsaro.F6.Model
             {
                 // " [11234002]" is cut together with the space before it, e.g. "Trip [1]" becomes
                 // "Trip".
-                sDescription = sDescription.Substring(0, iStart - 1);
+                sDescription = sDescription.Substring(0, iStart).TrimEnd();
             }
 
             string sValue = GetElement(oNode, "Value");
@@ -294,7 +299,7 @@ namespace Obsaro.F6.Model
                 // Special case for MiCom settings. This situation arises when MiCom generates
                 // two identically named settings that put the specific groups separate groups,
                 // but without the group number or name as a suffix.
-                if (iSuffix < 0)
+                if ((iSuffix < 0) && !string.IsNullOrEmpty(sPrev))
                 {
                     var oSet = m_oRelay.FindSetting(sName, ixGroup-1);
                     if (oSet != null)
@@ -330,7 +335,7 @@ namespace Obsaro.F6.Model
 
             // sKey comes from the last pass, so it matches the returned name. The stored prefix is
             // what a later collision uses to rename this setting.
-            m_cNames[sKey] = sPrefix;
+            m_cNames[sKey] = sPrefix ?? string.Empty;
             return sUniqueName;
         }
     }
