@@ -31,7 +31,7 @@ namespace Obsaro.F6.Model
         public static string CUSTOM_BLOCK_PARAMETER_ENABLED_FORMULA_TAG = "EnabledFormula";
         public static string CUSTOM_BLOCK_PARAMETER_VALUE_FORMULA_TAG = "ValueFormula";
         public static string CUSTOM_BLOCK_PARAMETER_NAME_TAG = "Name";
-        public static string CUSTOM_BLOCK_PARAMETER_DESCRIPTION_TAG = "Name";
+        public static string CUSTOM_BLOCK_PARAMETER_DESCRIPTION_TAG = "Description";
         public static string CUSTOM_BLOCK_PARAMETER_ENABLED_REF_LIST_TAG = "EnabledRefList";
         public static string CUSTOM_BLOCK_PARAMETER_VALUE_REF_LIST_TAG = "ValueRefList";
         public static string CUSTOM_BLOCK_PARAMETER_ENUM_LIST_TAG = "EnumList";
@@ -65,8 +65,8 @@ namespace Obsaro.F6.Model
         public static string CUSTOM_BLOCK_PARAMETER_VALUE_PATH = CUSTOM_BLOCK_PARAMETER_PATH + "/" + CUSTOM_BLOCK_PARAMETER_VALUE_TAG;
         public static string CUSTOM_BLOCK_PARAMETER_NAME_PATH = CUSTOM_BLOCK_PARAMETER_PATH + "/" + CUSTOM_BLOCK_PARAMETER_NAME_TAG;
         /// <summary>
-        /// The description tag holds "Name", the same text as the name tag. This path and the Name
-        /// path therefore select the same nodes.
+        /// Evaluates to "XRio/CUSTOM/Block/Parameter/Description", separate from the Name path
+        /// above.
         /// </summary>
         public static string CUSTOM_BLOCK_PARAMETER_DESCRIPTION_PATH = CUSTOM_BLOCK_PARAMETER_PATH + "/" + CUSTOM_BLOCK_PARAMETER_DESCRIPTION_TAG;
         public static string CUSTOM_BLOCK_ENABLED_REF_LIST_PATH = CUSTOM_BLOCK_PARAMETER_PATH + "/" + CUSTOM_BLOCK_PARAMETER_ENABLED_REF_LIST_TAG;
