@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using Obsaro.FormulaEngine;
 
@@ -8,11 +9,11 @@ namespace Obsaro.F6.Model
     {
         /// <summary>
         /// The value must parse as a double; an empty or non-numeric value throws. Conversion
-        /// follows the current culture.
+        /// uses the invariant culture.
         /// </summary>
         public static void FillFormulaHolder(FormulaHolder<double> oHolder, xRIOParsedEntity oEntity)
         {
-            oHolder.CurrentValue = Convert.ToDouble(oEntity.parameterValue);
+            oHolder.CurrentValue = Convert.ToDouble(oEntity.parameterValue, CultureInfo.InvariantCulture);
             oHolder.InvariantFormula = oEntity.parameterFormula;
         }  
     }
