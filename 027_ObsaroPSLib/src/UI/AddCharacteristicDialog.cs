@@ -211,7 +211,6 @@ namespace Obsaro.PSLib.UI
             // Setting DialogResult on the modal dialog starts the close, which runs the checks in
             // OnClosing.
             DialogResult = DialogResult.OK;
-            this.Hide();
         }
 
         private void IntializeLiterals()
