@@ -159,13 +159,12 @@ namespace Obsaro.PSLib.UI.BELRAVEL
             // The argument order here is elevation, object, damage, task, activity.
             // GetProblemCodeSet instead takes activity second. The restore below runs only when
             // this call returns true.
-            if (!GetProblemCodeAndStatementHelper.GetProblemCodeAndStatement(Coding,
-                ObjectCode, DamageCode, TaskCode, ActivityCode, out sProblemCode, out sProblemStatement))
-            {
-                this.Problemcode = sProblemCode;
-                this.ProblemStatement = sProblemStatement;
-            }
-            else
+            bool bFound = GetProblemCodeAndStatementHelper.GetProblemCodeAndStatement(Coding,
+                ObjectCode, DamageCode, TaskCode, ActivityCode, out sProblemCode, out sProblemStatement);
+            this.Problemcode = sProblemCode;
+            this.ProblemStatement = sProblemStatement;
+
+            if (bFound)
             {
                 m_bIgnoreEvents = true;
 
@@ -409,7 +408,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
                 if (cbox.CodeValue == Coding)
                 {
                     cmbElevation.SelectedIndex = iNewIndex;
-                    break;
+                    continue;
                 }
                 iNewIndex++;
             }
