@@ -67,7 +67,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message + " :\n" + ex.InnerException.Message);
+                        MessageBox.Show(ex.Message + " :\n" + (ex.InnerException != null ? ex.InnerException.Message : ""));
                     }
                 }
             }
