@@ -94,7 +94,6 @@ namespace Obsaro.PSLib.UI.BELRAVEL
             else
                 rbRoutine.Checked = m_bIsWorkorder; // ACTIVE WO ONLY
 
-            rbRoutine.Checked = m_bIsWorkorder; // ACTIVE WO ONLY
             // Handlers are attached after the initial Checked values are set, so those settings
             // don't trigger rb_CheckedChanged.
             rbRoutine.CheckedChanged += rb_CheckedChanged;
@@ -123,6 +122,7 @@ namespace Obsaro.PSLib.UI.BELRAVEL
             string outcome = " ", action = " ";
             bool needEvent = false;
             BelravelWorkOrderDescriptor wd = m_oCustomData.WorkorderDescriptor;
+            string origAssetCode = m_oDevice.OldNameplates.Relay.AssetCode, origPrevAssetID = wd.PrevAssetID;
             m_oTraveler.PSHandledWorkorder = false;
             // Cleared first so that only the Other scope leaves a reason behind.
             m_oCustomData.ScopeOtherReason = string.Empty;
@@ -210,6 +210,12 @@ namespace Obsaro.PSLib.UI.BELRAVEL
                     // below is written.
                     if (dlg.ShowDialog(Owner) != DialogResult.OK)
                     {
+                        if (rbL4L.Checked)
+                        {
+                            m_oDevice.OldNameplates.Relay.AssetCode = origAssetCode;
+                            wd.PrevAssetID = origPrevAssetID;
+                            m_oCustomData.NameplateDiscrepancies.RemoveAt(m_oCustomData.NameplateDiscrepancies.Count - 1);
+                        }
                         e.Cancel = true;
                         return;
                     }
