@@ -114,14 +114,17 @@ namespace Obsaro.PSLib.UI
             // Hiding the Update button before starting keeps RunWorkerAsync from being called
             // again while the worker is busy.
             ShowHideButtons(EProgress.Progress);
-            bwWorker.RunWorkerAsync();
+            bwWorker.RunWorkerAsync(new List<string>(relaySelectionControl.FileList));
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // CancelAsync only sets a flag; the file in progress finishes, and RunWorkerCompleted
             // later shows the cancelled summary.
             CancelWorker();
-            ShowHideButtons(EProgress.Begin);
+            if (!bwWorker.IsBusy)
+            {
+                ShowHideButtons(EProgress.Begin);
+            }
         }
         private void btnClose_Click(object sender, EventArgs e)
         {
@@ -144,6 +147,9 @@ namespace Obsaro.PSLib.UI
 
         private void RelaySelectionControl_SelectionChanged(object oSender, EventArgs e)
         {
+            if (bwWorker.IsBusy)
+                return;
+
             ClearPreviousRunItems();
 
             m_iFilesCount = relaySelectionControl.FileList.Count;
@@ -171,7 +177,7 @@ namespace Obsaro.PSLib.UI
         {
             // Setting Cancel on workerArgs inside the loop is what makes e.Cancelled true in
             // RunWorkerCompleted.
-            CheckForOlderRelays(relaySelectionControl.FileList, sender as BackgroundWorker, e);
+            CheckForOlderRelays((List<string>)e.Argument, sender as BackgroundWorker, e);
         }
         void bwWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
@@ -208,7 +214,11 @@ namespace Obsaro.PSLib.UI
         }
         void bwWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Error != null)
+            {
+                txtStatus.Text = e.Error.Message;
+            }
+            else if (e.Cancelled)
             {
                 txtStatus.Text = string.Format(LocalizedStrings.SR.BackupRelayFileDialog_SummaryCancelled,
                                 m_iFilesCount.ToString(), m_iBackupFilesCount.ToString());
@@ -260,15 +270,19 @@ namespace Obsaro.PSLib.UI
                 if (new System.Version(oRelay.GeneratedBy) < m_oCurrentVersion)
                 {
                     //make a backup, if selected
+                    bool bBackedUp = true;
                     if (m_bBackupSelected)
                     {
                         // The backup is copied before SaveRelay rewrites the file, so the copy
                         // keeps the older-format contents.
-                        BackupFile(i, filename, oRelay.GeneratedBy, worker);
+                        bBackedUp = BackupFile(i, filename, oRelay.GeneratedBy, worker);
                     }
 
                     //upate the relay
-                    oRelay.IOHelper.SaveRelay(filename, false, true);
+                    if (bBackedUp)
+                    {
+                        oRelay.IOHelper.SaveRelay(filename, false, true);
+                    }
                 }
                 // a file left as it is is let go as well
                 oRelay.IOHelper.ClosePackage();
@@ -302,15 +316,14 @@ namespace Obsaro.PSLib.UI
 
             BackupState state;
             state = new BackupState(i, sFile, backupFilenameWithExtension);
-            // Reported before the copy is tried, so the name is listed even if File.Copy below
-            // fails.
-            worker.ReportProgress(0, state);
+            // Reported only after the copy succeeds, so only made backups are listed.
 
             try
             {
                 // Overwrites an existing file of that name. Any exception is turned into a false
                 // return.
                 File.Copy(sFile, backupFilenameWithExtension, true);
+                worker.ReportProgress(0, state);
                 return true;
             }
             catch (Exception)
