@@ -296,6 +296,7 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
   }
 
   private void btnResolve_Click(object sender, EventArgs e) {
+    this.btnResolve.Enabled = false;
     this.Cursor = Cursors.WaitCursor;
     this.Pass2Worker.RunWorkerAsync();
   }
@@ -339,6 +340,10 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
     if (this.m_bHideThis) {
       this.Hide();
       return;
+    }
+    if (e.Error != null) {
+      LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Error(e.Error);
+      MessageBox.Show(this, e.Error.Message, CysaRo.LocalizedStrings.SR.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
     this.lblNofM.Visible = false;
     this.lblConflictsFound.Text = PSLib.LocalizedStrings.SR.PWebBulkUpload_Nconflicts(m_cResolutionInfos.Count);
@@ -393,8 +398,8 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
             oUploadResp = m_oHelper.UploadPackage(info.Response.TargetDatabaseId, info.RelayDescriptor.FullPath, null, string.Empty, EConcurrencyStrategy.UploadAndMergeAndNewVersionOnConflicts);
             info.Response = oUploadResp;
             if (oUploadResp == null) {
-              this.grid1.SetCellValue(info.RowIndex, STAT, PSLib.LocalizedStrings.SR.PWebBulkUpload_Failed);
-            } else {
+              this.Invoke((MethodInvoker)delegate { this.grid1.SetCellValue(info.RowIndex, STAT, PSLib.LocalizedStrings.SR.PWebBulkUpload_Failed); });
+            } else if (oUploadResp.Success) {
               this.UpdateLocalPsx(info.RelayDescriptor, oUploadResp.Psx);
             }
             break;
@@ -514,7 +519,7 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
         // A null response stops further files after this one and marks the last appended row as
         // failed.
         Pass1Worker.CancelAsync();
-        this.grid1.SetCellValue(grid1.RowCount, STAT, PSLib.LocalizedStrings.SR.PWebBulkUpload_Failed);
+        this.Invoke((MethodInvoker)delegate { this.grid1.SetCellValue(state.RowIndex, STAT, PSLib.LocalizedStrings.SR.PWebBulkUpload_Failed); });
       }
       state.Response = oResponse;
       if (oResponse != null && !oResponse.Success) {
