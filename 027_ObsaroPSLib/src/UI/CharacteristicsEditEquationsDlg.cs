@@ -270,6 +270,13 @@ namespace Obsaro.PSLib.UI
             this.gridParams.BeginUpdate();
 
             // Get the current parameters
+            if (this.gridEquations.SelectedRow > this.gridEquations.RowCount)
+            {
+                // No equation row exists, so only the banner row is kept.
+                this.gridParams.RowCount = HDR - 1;
+                this.gridParams.EndUpdate();
+                return;
+            }
             int ixEquation = (int)this.gridEquations.GetBindingTag(this.gridEquations.SelectedRow, NAM);    // The underlying equation ID of the currently selected eqn is stored in the tag of the Name cell
             System.Collections.Generic.List<string> rgParams = DeviceFunctionBase.CharacteristicsLibrary.Equations[ixEquation].ParameterNamesCopy;            
             int cParams = rgParams.Count;
