@@ -495,9 +495,11 @@ namespace Obsaro.PSLib.UI {
                     new ControlPanelStep.ControlPanelStatusChangedEventHandler(
                     test_ControlPanelStatusChanged);
                 }
-                CPTest.ControlPanelStatusChanged +=
-                new ControlPanelStep.ControlPanelStatusChangedEventHandler(
-                test_ControlPanelStatusChanged);
+                if(CPTest != null) {
+                    CPTest.ControlPanelStatusChanged +=
+                    new ControlPanelStep.ControlPanelStatusChangedEventHandler(
+                    test_ControlPanelStatusChanged);
+                }
             }
 
             // The flag is cleared inside InitializePanel, so this runs only on the first resync.
