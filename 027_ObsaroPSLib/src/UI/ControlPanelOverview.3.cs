@@ -641,6 +641,10 @@ namespace Obsaro.PSLib.UI
 			ContextMenuEventInfo oCtxInfo = new ContextMenuEventInfo();
 			// The source index is the grid row minus 4, the first source row.
 			oCtxInfo.SourceNum = e.Row - 4;
+			if (oCtxInfo.SourceNum < 0)
+			{
+				return;
+			}
 			Source source = CPTest.Sources[oCtxInfo.SourceNum];
 			if (e.Col == 11)
 			{
