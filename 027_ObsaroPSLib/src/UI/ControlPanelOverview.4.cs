@@ -45,13 +45,13 @@ namespace Obsaro.PSLib.UI
                         oStateInfo.Amplitude.CurrentValue = dAmplitude_Limit;
                 }
             }
-            else if (oSource.IsVoltageSource)
+            else
             {
                 ControlPanelSourceStateInfo oStateInfo = this.CPTest.SourceInfos[ixIndex];
                 // Leaving forced DC, a voltage source may still hold a negative DC amplitude; it
                 // is made positive before the range clamp, so -12 with a limit of 10 becomes 12
                 // and then 10.
-                if (oStateInfo.Amplitude.CurrentValue < 0)
+                if (oSource.IsVoltageSource && oStateInfo.Amplitude.CurrentValue < 0)
                     oStateInfo.Amplitude.CurrentValue *= -1;
                 if (oStateInfo.Amplitude.CurrentValue > dAmplitude_Limit)
                     oStateInfo.Amplitude.CurrentValue = dAmplitude_Limit;
