@@ -85,7 +85,7 @@ namespace Obsaro.PSLib.UI
 			{
 				//Toggle read-only on the LP menu.
 				if (!bLogicControl)
-					m_achkLP[ixThis].ReadOnlyMode = false;
+					m_achkLP[ixThis].ReadOnlyMode = true;
 
 				// Each logic output checkbox stores its bit in Tag, so the OR of the checked tags
 				// is the full output mask, e.g. tags 1 and 4 checked give 5.
