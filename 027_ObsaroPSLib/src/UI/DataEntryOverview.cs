@@ -57,20 +57,19 @@ namespace Obsaro.PSLib.UI
     {
       get
       {
-        // Only selected item rows below this starting value count. If none qualify, the starting
-        // value itself goes through the formula below.
-        int ixSelRow = DataEntryStep.Items.Count;
+        // The first selected item in the step wins. With no item row selected, the item count
+        // comes back, which inserts at the end.
+        int ixTarget = DataEntryStep.Items.Count;
 
         foreach(int ixRow in ctrlDetails.Grid.SelectedRows)
         {
-          if(ixRow >= s_ixRow1stItem && ixRow < ixSelRow && ctrlDetails.Grid[ixRow, 0].Tag is DataEntryItem)
-            ixSelRow = ixRow;
+          // An item's first row holds the item in its tag. Items take two or three grid rows
+          // each, so the row number alone does not give the item's index.
+          if(ctrlDetails.Grid[ixRow, 0].Tag is DataEntryItem)
+            ixTarget = Math.Min(ixTarget, DataEntryStep.Items.IndexOf((DataEntryItem)ctrlDetails.Grid[ixRow, 0].Tag));
         }
 
-        // Items in the details grid take two rows each, starting at row 4. Row 4 maps to item 0
-        // and row 6 to item 1. With rows 6 and 10 selected, and both below the starting value, the
-        // lower row wins: (6 - 4) / 2 = 1.
-        return (ixSelRow - s_ixRow1stItem) / 2;
+        return ixTarget;
       }
     }
 
@@ -81,18 +80,17 @@ namespace Obsaro.PSLib.UI
     {
       get
       {
-        int ixSelRow = 0;
+        // The last selected item in the step wins, plus one. With no item row selected, 0 comes
+        // back, which inserts at the start.
+        int ixTarget = -1;
 
         foreach(int ixRow in ctrlDetails.Grid.SelectedRows)
         {
-          if(ixRow >= s_ixRow1stItem && ixRow > ixSelRow && ctrlDetails.Grid[ixRow, 0].Tag is DataEntryItem)
-            ixSelRow = ixRow;
+          if(ctrlDetails.Grid[ixRow, 0].Tag is DataEntryItem)
+            ixTarget = Math.Max(ixTarget, DataEntryStep.Items.IndexOf((DataEntryItem)ctrlDetails.Grid[ixRow, 0].Tag));
         }
 
-        // The highest selected item row wins, plus one: rows 6 and 10 give 1 + (10 - 4) / 2 = 4.
-        // With no item row selected, ixSelRow stays 0 and integer division gives 1 + (-4 / 2) =
-        // -1.
-        return 1 + (ixSelRow - s_ixRow1stItem) / 2;
+        return 1 + ixTarget;
       }
     }
 
@@ -105,9 +103,9 @@ namespace Obsaro.PSLib.UI
 
         if(selRows.Count > 0)
         {
-          // Selecting either row of an item's two-row pair selects that item. A second row maps
-          // back to the tagged row above it. The Contains check keeps an item from being added
-          // twice when both rows are selected. Items come out in grid row order.
+          // Selecting an item's first row, or the row below it, selects that item. The row below
+          // maps back to the tagged row above it. The Contains check keeps an item from being
+          // added twice when both rows are selected. Items come out in grid row order.
           for(int ixRow = s_ixRow1stItem; ixRow <= ctrlDetails.Grid.RowCount; ixRow++)
           {
             if(selRows.AnyRangeContains(GridRangeInfo.Row(ixRow)))
@@ -134,7 +132,7 @@ namespace Obsaro.PSLib.UI
     /// <summary>
     /// Const.  Where do items start in a I.G. according to our template.
     /// </summary>
-    private const int s_ixRow1stItem = 4;
+    private const int s_ixRow1stItem = 3;
 
     /// <summary>
     /// Const. A runtime grid should have '1 stuff' in column one. Then 
