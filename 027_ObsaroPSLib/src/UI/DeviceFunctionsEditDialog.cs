@@ -269,6 +269,7 @@ namespace Obsaro.PSLib.UI
 						if (!bM7005) gridFaults.SetEnumBinding(ixRow, FLTYP, this, null, oFault, "FaultType", CysaRo.CysaRo.Localizer, typeof(EFault), null, aeEnum);
 					}
 					//Reselect the fault (if any) we were pointing to before
+					if (m_ixSelectedFault >= nFaults) m_ixSelectedFault = nFaults - 1;
 					if (m_ixSelectedFault < 0 && gridFaults.RowCount > s_ixRow1stFault)
 						m_ixSelectedFault = 0;
 				}
@@ -304,7 +305,7 @@ namespace Obsaro.PSLib.UI
 					m_bIschanged = true;
 					break;
 				case ADD_FAULT:
-					if (m_ixSelectedFunction < 0) break;
+					if (m_ixSelectedFunction < 0 || !(m_oRelay.Functions[m_ixSelectedFunction] is RelayFunctionBase)) break;
 					if (m_oRelay.Functions[m_ixSelectedFunction].FunctionType == EFunctionType.Bf)
 					{
 						//Add directly
