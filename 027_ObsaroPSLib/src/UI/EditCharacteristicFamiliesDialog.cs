@@ -254,7 +254,7 @@ namespace Obsaro.PSLib.UI
                 // The row comes from the mouse pointer's position, not from the current cell.
                 System.Drawing.Point oCurPos = grdFamilies.PointToClient(Cursor.Position);
                 grdFamilies.PointToRowCol(oCurPos, out ixRow, out ixCol);
-                if (ixCol == 2)
+                if (ixCol == 2 && grdFamilies[ixRow, 0].Tag is CharacteristicFamily)
                 {
                     CharacteristicFamily oFamily = (CharacteristicFamily)grdFamilies[ixRow, 0].Tag;
                     // ResyncToModel rebuilds the row, so a locked family loses its editable name
