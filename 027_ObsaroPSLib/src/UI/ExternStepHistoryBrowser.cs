@@ -99,7 +99,7 @@ namespace Obsaro.PSLib.UI
 				{
 					using (LogViewer oLogViewer = new LogViewer())
 					{
-						oLogViewer.View(oGrid[1, ixCol - 1].Text, ref sMonoFont);
+						oLogViewer.View(oGrid[s_ixRow1stExtern - 1, ixCol - 1].Text, ref sMonoFont);
 					}
 				}
 			}
