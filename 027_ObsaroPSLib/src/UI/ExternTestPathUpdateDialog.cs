@@ -344,6 +344,11 @@ namespace Obsaro.PSLib.UI
             ProgressBarClose();
 
             lblStatus.Text = string.Format(SR.ExternTestUpdate_UpdateResults, m_iTestsUpdated, m_iFilesUpdated);
+            if (e.Error != null)
+            {
+                lblStatus.Text = e.Error.Message;
+                MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             btnCancel.Visible = false;
             btnCancel.Enabled = false;
             btnClose.Enabled = true;
@@ -367,25 +372,28 @@ namespace Obsaro.PSLib.UI
             oGrid.RowCount = HDR; // Get rid of those now empty  rows.
 
             Dictionary<string, string> oDictionary = (oGrid == gridExePath) ? m_oExeConversionDictionary : m_oWorkingDirConversionDictionary;
-            int iCount = oDictionary.Count;
-
-            // Rows 1 and 2 are banner and header, so n entries need rows 3 to n+2; with 4 entries
-            // RowCount is 6, and with none it stays 2.
-            oGrid.RowCount = s_ixRow1stData + iCount - 1;
-
-            if (iCount > 0)
+            lock (oDictionary)
             {
-                oGrid.HideCols[3] = false;
-            }
+                int iCount = oDictionary.Count;
 
-            int ixRow = 0;
-            foreach (KeyValuePair<string, string> KVP in oDictionary)
-            {
-                int ix = s_ixRow1stData + ixRow++;
-                oGrid.SetCellValue(ix, 1, KVP.Key);
-                oGrid.SetCellValue(ix, 2, KVP.Value);
+                // Rows 1 and 2 are banner and header, so n entries need rows 3 to n+2; with 4 entries
+                // RowCount is 6, and with none it stays 2.
+                oGrid.RowCount = s_ixRow1stData + iCount - 1;
 
-                oGrid.SetButtonBinding(ix, ELP, this, null, null, null, ECustomCellModel.ECM_BUTTON_ELLIPSIS, null, SELECT_PATH);
+                if (iCount > 0)
+                {
+                    oGrid.HideCols[3] = false;
+                }
+
+                int ixRow = 0;
+                foreach (KeyValuePair<string, string> KVP in oDictionary)
+                {
+                    int ix = s_ixRow1stData + ixRow++;
+                    oGrid.SetCellValue(ix, 1, KVP.Key);
+                    oGrid.SetCellValue(ix, 2, KVP.Value);
+
+                    oGrid.SetButtonBinding(ix, ELP, this, null, null, null, ECustomCellModel.ECM_BUTTON_ELLIPSIS, null, SELECT_PATH);
+                }
             }
 
             oGrid.EndUpdate();
@@ -468,18 +476,24 @@ namespace Obsaro.PSLib.UI
                                 string sPathEXE = (xExtern.ExePath ?? string.Empty).Trim();
                                 if (!string.IsNullOrEmpty(sPathEXE))
                                 {
-                                    if (!m_oExeConversionDictionary.ContainsKey(sPathEXE))
+                                    lock (m_oExeConversionDictionary)
                                     {
-                                        m_oExeConversionDictionary.Add(sPathEXE, string.Empty);
+                                        if (!m_oExeConversionDictionary.ContainsKey(sPathEXE))
+                                        {
+                                            m_oExeConversionDictionary.Add(sPathEXE, string.Empty);
+                                        }
                                     }
                                 }
 
                                 string sWorkingDirectory = (xExtern.WorkingDirectory ?? string.Empty).Trim();
                                 if (!string.IsNullOrEmpty(sWorkingDirectory))
                                 {
-                                    if (!m_oWorkingDirConversionDictionary.ContainsKey(sWorkingDirectory))
+                                    lock (m_oWorkingDirConversionDictionary)
                                     {
-                                        m_oWorkingDirConversionDictionary.Add(sWorkingDirectory, string.Empty);
+                                        if (!m_oWorkingDirConversionDictionary.ContainsKey(sWorkingDirectory))
+                                        {
+                                            m_oWorkingDirConversionDictionary.Add(sWorkingDirectory, string.Empty);
+                                        }
                                     }
                                 }
                             }
@@ -530,9 +544,9 @@ namespace Obsaro.PSLib.UI
 
                             sPathBefore = oExtern.ExePath;
 
-                            if (!string.IsNullOrEmpty(sPathBefore) && m_oExeConversionDictionary.ContainsKey(sPathBefore))
+                            if (!string.IsNullOrEmpty(sPathBefore) && m_oExeConversionDictionary.ContainsKey(sPathBefore.Trim()))
                             {
-                                string sNewPath = m_oExeConversionDictionary[sPathBefore];
+                                string sNewPath = m_oExeConversionDictionary[sPathBefore.Trim()];
 
                                 // Entries start empty, and a blank value means no replacement was
                                 // picked, so that path is left as it is.
@@ -547,9 +561,9 @@ namespace Obsaro.PSLib.UI
                             string sWDirBefore = null;
 
                             sWDirBefore = oExtern.WorkingDirectory;
-                            if (!string.IsNullOrEmpty(sWDirBefore) && m_oWorkingDirConversionDictionary.ContainsKey(sWDirBefore))
+                            if (!string.IsNullOrEmpty(sWDirBefore) && m_oWorkingDirConversionDictionary.ContainsKey(sWDirBefore.Trim()))
                             {
-                                string sWDirNew = m_oWorkingDirConversionDictionary[sWDirBefore];
+                                string sWDirNew = m_oWorkingDirConversionDictionary[sWDirBefore.Trim()];
                                 if (!string.IsNullOrWhiteSpace(sWDirNew))
                                 {
                                     oExtern.WorkingDirectory = sWDirNew;
