@@ -375,9 +375,18 @@ namespace Obsaro.PSLib.UI
 
             foreach(FirmwareConstraint oConstraint in cList.Constraints)
             {
-                // The indexer throws if the refreshed list holds an FwType that was not present at
-                // first activation. Types that appear later get no new editor.
-                m_cControls[oConstraint.FwType].SetConstraint(oConstraint);
+                // An FwType that was not present at first activation gets a new editor here.
+                FirmwareConstraintEditor oEditor;
+                if (m_cControls.TryGetValue(oConstraint.FwType, out oEditor))
+                {
+                    oEditor.SetConstraint(oConstraint);
+                }
+                else
+                {
+                    oEditor = new FirmwareConstraintEditor(oConstraint, false);
+                    pnlCenter.Controls.Add(oEditor);
+                    m_cControls.Add(oConstraint.FwType, oEditor);
+                }
             }
 
             SetLockedCue(cList.IsModifiedByAdmin);
