@@ -181,7 +181,7 @@ namespace Obsaro.PSLib.UI
             oContextInfo.SourceNum = e.Row - s_ixRow1stSource;
             oContextInfo.StateNum = 0;
             // Clicks on rows below the last source get no menu items.
-            if (oContextInfo.SourceNum >= HmTest.Sources.Count) { return; }
+            if (oContextInfo.SourceNum < 0 || oContextInfo.SourceNum >= HmTest.Sources.Count) { return; }
             var oChannel = HmTest.Sources[oContextInfo.SourceNum];
 
             // The literal column numbers 7, 8 and 6 match PHAS, FREQ and AMPL, the columns
