@@ -221,6 +221,8 @@ namespace Obsaro.PSLib.UI
                 {
                     this.grid1.SetDecimalBinding(ixRow, CSTRT, this, tl, tl, "CoupledStart", "0.0" + Units.UnitsConverterBase.EscapedFormatString("%"));
                     this.grid1.SetDecimalBinding(ixRow, CEND, this, tl, tl, "CoupledEnd", "0.0" + Units.UnitsConverterBase.EscapedFormatString("%"));
+                    if (tl.LineType == eTransLineType.CoupledLine1)
+                        this.grid1.SetBaseStyle(ixRow, CEND, EGridBaseStyle.ReadOnly);
                     this.grid1.SetBaseStyle(ixRow, CPSEQ, EGridBaseStyle.ValueTerse);
                     this.grid1.SetBaseStyle(ixRow, CPSX, EGridBaseStyle.ValueTerse);
                     this.grid1.SetBaseStyle(ixRow, CPSB, EGridBaseStyle.ValueTerse);
