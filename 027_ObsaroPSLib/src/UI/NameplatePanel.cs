@@ -195,8 +195,10 @@ namespace Obsaro.PSLib.UI
 
 			// The capability selector and this panel must point at the same relay. Battery devices
 			// hide the selector and the protected-apparatus grid.
-			m_oRelay = this.ctrlDeviceCaps.Relay = PSDispatcher.Relay;
-			ctrlDeviceCaps.Visible = !m_oRelay.IsStationBattery;
+			m_oRelay = PSDispatcher.Relay;
+			if (m_oRelay != null)
+				this.ctrlDeviceCaps.Relay = m_oRelay;
+			ctrlDeviceCaps.Visible = (m_oRelay != null) && !m_oRelay.IsStationBattery;
 
 			Obsaro.F6.Preferences.SessionF6Preferences oPref = ProtSuite.SessionF6Preferences;
 			// The custom grid is shown only when picklists exist and define custom codes.
@@ -511,12 +513,16 @@ namespace Obsaro.PSLib.UI
             {
                 if ((string)oTag == "DATE")
                 {
-                    // DateTime.Parse throws on text it cannot read; nothing here catches that.
-                    gridCustom.RefreshBinding(ixRow, ixCol, DateTime.Parse((string)oNewValue).ToString("yyyy-MM-dd"));
+                    // Text that cannot be read as a date is left as entered.
+                    DateTime dtParsed;
+                    if (DateTime.TryParse((string)oNewValue, out dtParsed))
+                        gridCustom.RefreshBinding(ixRow, ixCol, dtParsed.ToString("yyyy-MM-dd"));
                 }
                 else if ((string)oTag == "DATETIME")
                 {
-                    gridCustom.RefreshBinding(ixRow, ixCol, DateTime.Parse((string)oNewValue).ToString("yyyy-MM-dd HH:mm:ss"));
+                    DateTime dtParsed;
+                    if (DateTime.TryParse((string)oNewValue, out dtParsed))
+                        gridCustom.RefreshBinding(ixRow, ixCol, dtParsed.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
                 else
                 {
@@ -542,7 +548,7 @@ namespace Obsaro.PSLib.UI
                     isValidDateFormat = DateTime.TryParse(InServiceDateString, out date);
 
                     if (isValidDateFormat)
-                        date = date.ToUniversalTime();
+                        date = DateTime.SpecifyKind(date, DateTimeKind.Utc);
                     else
                         System.Media.SystemSounds.Asterisk.Play();
                 }
