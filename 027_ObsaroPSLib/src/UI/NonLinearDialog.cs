@@ -258,10 +258,12 @@ namespace Obsaro.PSLib.UI {
 
 		private void RemoveVIMeasurement(VICharacteristics oVI) {
 			m_cVICharacteristics.Remove(oVI);
+			this.PopulateVIGrid(gridVI);
 		}
 
 		private void AddVIMeasurement(int iInsertPosition) {
 			m_cVICharacteristics.Add(new VICharacteristics());
+			this.PopulateVIGrid(gridVI);
 		}
 
 		private void CancelButton_Click(object sender, EventArgs e) {
