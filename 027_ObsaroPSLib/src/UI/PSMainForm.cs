@@ -453,8 +453,10 @@ namespace Obsaro.PSLib.UI {
             // Batteries don't have results, so the overlay check box stays hidden for them.
             this.m_bIsVisibleChkOverlayResults = !bIsStationBattery;
             // The form width is checked again here, so a wide enough window is still required.
-            this.chkOverlayResults.Visible = this.m_bIsVisibleChkOverlayResults
-                    && this.Width > s_iDeclutterStatuBar && !bIsStationBattery;
+            if (this.chkOverlayResults != null) {
+                this.chkOverlayResults.Visible = this.m_bIsVisibleChkOverlayResults
+                        && this.Width > s_iDeclutterStatuBar && !bIsStationBattery;
+            }
         }
 
         /// <summary>
@@ -587,7 +589,10 @@ namespace Obsaro.PSLib.UI {
             // Narrow screens hide the overlay check box for the whole session. The flag is also
             // cleared, so later resizes keep it hidden.
             if (Screen.GetBounds(this).Width <= s_iDeclutterStatuBar || bTerminalSetup_MustReadAbove) {
-                this.chkOverlayResults.Visible = this.m_bIsVisibleChkOverlayResults = false;
+                this.m_bIsVisibleChkOverlayResults = false;
+                if (this.chkOverlayResults != null) {
+                    this.chkOverlayResults.Visible = false;
+                }
             }
             // The dispatcher must exist before BuildUI, because the panels and the PWeb browser
             // read PSDispatcher.
@@ -614,7 +619,9 @@ namespace Obsaro.PSLib.UI {
                 }
             }
 
-            btnWhereAmI.Left = testNavigator1.Right + 1;
+            if (testNavigator1 != null) {
+                btnWhereAmI.Left = testNavigator1.Right + 1;
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e) {
@@ -627,7 +634,8 @@ namespace Obsaro.PSLib.UI {
 
             //We need to commit any possibly pending edit values because we may use them for cleaning up
             //cached instrument values in this.PSDispatcher.CanClose
-            BoundGrid oEditableGrid = this.FindFocusedControl(this).Parent as BoundGrid;
+            Control oFocusedControl = this.FindFocusedControl(this);
+            BoundGrid oEditableGrid = oFocusedControl != null ? oFocusedControl.Parent as BoundGrid : null;
             // Moving the current cell to (-1, -1) ends the edit and commits the value before
             // CanClose reads it.
             if (oEditableGrid != null && oEditableGrid.CurrentCell.IsEditing) { //Will commit values as cell is exited
