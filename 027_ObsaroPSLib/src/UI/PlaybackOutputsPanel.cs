@@ -664,9 +664,9 @@ namespace Obsaro.PSLib.UI
         public class ChannelIdSwapAction : BeforeAfterAction<DigitalChannel>
         {
             /// <summary>
-            /// Undo and redo apply to whichever output is the panel's active target when they run.
+            /// Undo and redo apply to the output that was the panel's active target when the action was built.
             /// </summary>
-            private PlaybackOutputsPanel m_oPanel;
+            private WiredOutput m_oTargetOutput;
 
             /// -------------------------------------------------------------------------------
             /// <summary>
@@ -676,7 +676,7 @@ namespace Obsaro.PSLib.UI
             internal ChannelIdSwapAction(DigitalChannel oBeforeChannel, DigitalChannel oAfterChannel, PlaybackOutputsPanel oPanel) :
             base(oBeforeChannel, oAfterChannel)
             {
-                m_oPanel = oPanel;
+                m_oTargetOutput = oPanel.m_oActiveTargetOutput;
             }
 
             #region Prototype Overrides
@@ -694,7 +694,7 @@ namespace Obsaro.PSLib.UI
 
             /// -------------------------------------------------------------------------------
             /// <summary>
-            /// Swap the current value with the channel of the active output
+            /// Swap the current value with the channel of the target output
             /// </summary>
             /// <param name="sProperty">not used</param>
             /// <param name="oChannel">not used</param>
@@ -703,9 +703,9 @@ namespace Obsaro.PSLib.UI
             protected override DigitalChannel SwapValue(string sProperty, DigitalChannel oChannel)
             {
                 // Both parameters are ignored. The old current value is returned, and the current
-                // value is refreshed from the active output.
+                // value is refreshed from the target output.
                 DigitalChannel oReturn = m_oCurrentValue;
-                m_oCurrentValue = m_oPanel.m_oActiveTargetOutput.ComtradeChannel;
+                m_oCurrentValue = m_oTargetOutput.ComtradeChannel;
 
                 return oReturn;
             }
@@ -722,7 +722,7 @@ namespace Obsaro.PSLib.UI
                 // undo and redo write the saved value back before the base runs.
                 if (eAction != EUndoRedoAction.Do)
                 {
-                    m_oPanel.m_oActiveTargetOutput.ComtradeChannel = this.m_oSavedValue;
+                    m_oTargetOutput.ComtradeChannel = this.m_oSavedValue;
                 }
 
                 base.Act(eAction);
