@@ -730,6 +730,7 @@ namespace Obsaro.PSLib.UI
 				case "SelectNextState" :
 					// Pick off current state
 					//
+					m_oCurrentState      = m_oTest.States[(int) oTag];
 					State oOldState      = m_oCurrentState.Transitions[ 0 ].NextState;
 					// The old cell text and the old next state are kept so the action can restore
 					// both.
