@@ -730,6 +730,7 @@ namespace Obsaro.Plotting.UI
             txtSwatchPlotBG.BackColor = btnPlotBGColorPicker.SelectedColor = m_oPrefs.PlotBackColor;
             txtSwatchPhasorGridColor.BackColor = btnPhasorGridColorPicker.SelectedColor = m_oPrefs.PhasorGridColor;
             txtSwatchPhasorBG.BackColor = btnPhasorBGColorPicker.SelectedColor = m_oPrefs.PhasorBackColor;
+            txtSwatchTraceColor.BackColor = btnTraceColorPicker.SelectedColor = m_oPrefs.TraceColor;
 
             m_bIgnoreEvents = false;
         }
