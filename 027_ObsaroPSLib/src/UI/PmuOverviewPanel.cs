@@ -191,9 +191,9 @@ namespace Obsaro.PSLib.UI {
 				} else if (oFh is FormulaHolder<int>) {
 					gridParms.SetIntegerBinding(ixRow, VAL, this, "Parm", m_oTest, sProperty, "###");
 					// Patch!  Notice we enable/disable number of ctrl pts cell via this if statement
-					if (bCanEditRange  &&  ixRow == s_ixRow1stParam+5  &&  (double)oFh.CurrentValueObject == Int32.MinValue)
+					if (bCanEditRange  &&  ixRow == s_ixRow1stParam+5  &&  (int)oFh.CurrentValueObject == Int32.MinValue)
 						bStartAndMaxCentered = true;
-					if (bCanEditRange  &&  ixRow == s_ixRow1stParam+6  &&  (double)oFh.CurrentValueObject == Int32.MinValue)
+					if (bCanEditRange  &&  ixRow == s_ixRow1stParam+6  &&  (int)oFh.CurrentValueObject == Int32.MinValue)
 						bStopAndMinCentered = true;
 				} else if (oFh is FormulaHolder<double>) {
 					gridParms.SetDecimalBinding(ixRow, VAL, this, "Parm", m_oTest, sProperty, "0.0### " 
@@ -209,7 +209,7 @@ namespace Obsaro.PSLib.UI {
 				// them); their read-only state follows bCanEditRange.
 				if (ixRow == s_ixRow1stParam+5  ||  ixRow == s_ixRow1stParam+6) {
 					// Patch
-					this.gridParms.SetCellReadOnly(ixRow, VAL, bCanEditRange);
+					this.gridParms.SetCellReadOnly(ixRow, VAL, !bCanEditRange);
 				}
 				// Row 7 after the first parameter row is read-only whenever either range end holds
 				// its MinValue "centered" marker.
