@@ -286,9 +286,9 @@ namespace Obsaro.PSLib.UI
                 case UPDN: return "UpOrDown";
                 case DBNM: return "DatabaseName";
                 case USR: return "UserName";
-                case DEVN: return "RelayName";
-                case MFR: return "Manufacturer";
-                case MDL: return "ModelNumber";
+                case DEVN: return "DeviceName";
+                case MFR: return "DeviceMfr";
+                case MDL: return "DeviceModel";
                 case ASET: return "AssetCode";
                 case SLNO: return "SerialNumber";
                 case SPID: return "SpecialId";
