@@ -1630,8 +1630,8 @@ namespace Obsaro.PSLib.UI
 
             public string GetColumnValue(IFileDescriptor oFileDesc, string sText)
             {
-                // Every descriptor must be a RelayDescriptor; the cast throws otherwise.
-                F6.IO.RelayDescriptor oDesc = (F6.IO.RelayDescriptor)oFileDesc;
+                // Wrapped descriptors are unwrapped first; the inner one must be a RelayDescriptor.
+                F6.IO.RelayDescriptor oDesc = (F6.IO.RelayDescriptor)MRUDescriptor.GetInnerFileDescriptor(oFileDesc);
                 RelayNameplateAdapter oNameplate = new RelayNameplateAdapter(oDesc.Nameplate);
                 string sValue = string.Empty;
 
