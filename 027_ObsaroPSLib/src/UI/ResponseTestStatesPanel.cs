@@ -323,10 +323,10 @@ namespace Obsaro.PSLib.UI
 			// Find the column this click belongs to.
 			for (int ixState = s_aixColState.Length - 1; ixState >= 0; ixState--)
 			{
-				// Walks the states from last to first, so the nearest state start left of the
+				// Walks the states from last to first, so the nearest state start at or left of the
 				// click wins. For example, column 17 gives 13 and column 26 gives 25. Phasors
 				// exist only at columns 7, 13 and 25, so any other result stops at the null check.
-				if (ixCol > s_aixColState[ixState])
+				if (ixCol >= s_aixColState[ixState])
 				{
 					ixCol = s_aixColState[ixState];
 					break;
