@@ -1645,7 +1645,7 @@ namespace Obsaro.PSLib.UI
             // that follows.
             oInfo.SourceNum = e.Row - s_ixRow1stSource;    // row is the source num
 
-		    if (oInfo.SourceNum >= SSimTest.Sources.Count) return;
+		    if (oInfo.SourceNum < 0 || oInfo.SourceNum >= SSimTest.Sources.Count) return;
 
 		    Source oSource = SSimTest.Sources[oInfo.SourceNum];
 
