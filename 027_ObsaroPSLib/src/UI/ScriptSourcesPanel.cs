@@ -246,6 +246,7 @@ namespace Obsaro.PSLib.UI
 		}
 		private void btnSaveScript_Click(object oSender, System.EventArgs e)
 		{
+			if( m_ixSelectedScript < 0 ) return;
 			ScriptInfo oScriptInfo = m_oRelay.Scripts[m_ixSelectedScript];
 
 			using( SaveFileDialog dlg = new SaveFileDialog() )
@@ -461,7 +462,7 @@ namespace Obsaro.PSLib.UI
 
 			ResyncSingleGridToModel( grid1, false );
 
-			if( m_oRelay.Scripts.Count > 0 )
+			if( m_oRelay != null && m_oRelay.Scripts.Count > 0 )
 			{
 				// A new relay starts on its first script. Otherwise the previous selection is
 				// restored.
@@ -476,9 +477,9 @@ namespace Obsaro.PSLib.UI
 			// Rows 0-2 are headers, and script rows are rebuilt from row 3 onward.
 			grid1.RowCount = 2;
 
-			int ixCount = m_oRelay.Scripts.Count;
 			if( null != m_oRelay )
 			{
+				int ixCount = m_oRelay.Scripts.Count;
 				if( ixCount > 0 )
 				{
 					int ixRow, ixLastRow;
