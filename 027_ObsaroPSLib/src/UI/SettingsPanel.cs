@@ -690,7 +690,7 @@ namespace Obsaro.PSLib.UI
                 // clicked row instead.
                 gridGlobalSettings.SetButtonBinding(ixGridRow, ADD, this, 
                  (object)0, ECustomCellModel.Add, s_sAddGlbSetting);
-                gridGlobalSettings.SetButtonBinding(ixGridRow, DEL, this, ixRow, ECustomCellModel.Del,
+                gridGlobalSettings.SetButtonBinding(ixGridRow, DEL, this, oSetting.UIIndex, ECustomCellModel.Del,
                     s_sDelGlbSetting);
                 ixRow++;
             }
@@ -736,7 +736,7 @@ namespace Obsaro.PSLib.UI
                 gridGroupSettings.SetCellTipText(ixGridRow, COM, oSetting.Comment);
                 gridGroupSettings.SetButtonBinding(ixGridRow, ADD, this,
                  (object)0, ECustomCellModel.Add, s_sAddGrpSetting);
-                gridGroupSettings.SetButtonBinding(ixGridRow, DEL, this, ixRow, ECustomCellModel.Del,
+                gridGroupSettings.SetButtonBinding(ixGridRow, DEL, this, oSetting.UIIndex, ECustomCellModel.Del,
                     s_sDelGrpSetting);
                 ixRow++;
             }
@@ -831,17 +831,20 @@ namespace Obsaro.PSLib.UI
                         if (VerifyGridRowDelete(oSrcGrid)) return;
                         // Node -1 is the global settings node, as also used by AddSetting and
                         // DeleteSetting.
-                        Setting oSetting = m_oRelay.GetNonRCENode(-1).Settings[ixPos];
-                        oAction = new SettingInsertDeleteAction(oSrcGrid, ixPos, oSetting, true, this);
+                        // The Delete button's tag holds the setting's model position.
+                        int ixModel = (int)oTag;
+                        Setting oSetting = m_oRelay.GetNonRCENode(-1).Settings[ixModel];
+                        oAction = new SettingInsertDeleteAction(oSrcGrid, ixModel, oSetting, true, this);
                     }
                     break;
 
                 case s_sDelGrpSetting:
                     {
                         if (VerifyGridRowDelete(oSrcGrid)) return;
+                        int ixModel = (int)oTag;
                         Setting oSetting = m_oRelay.GetNonRCENode(m_oRelay.ActiveSettingsGroupIndex)
-                            .Settings[ixPos];
-                        oAction = new SettingInsertDeleteAction(oSrcGrid, ixPos, oSetting, false, this);
+                            .Settings[ixModel];
+                        oAction = new SettingInsertDeleteAction(oSrcGrid, ixModel, oSetting, false, this);
                     }
                     break;
                 case FIND_SETTING:
