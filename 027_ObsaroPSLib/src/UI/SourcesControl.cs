@@ -549,6 +549,8 @@ namespace Obsaro.PSLib.UI
                 }
                 else if (model is PowerModelLoad)
                 {
+                    etype = ELoadSource.Load;
+
                     PowerModelLoad load = (PowerModelLoad)model;
                     grid1.SetTextBinding(irow, CLBL, this, /* tag = */ null, load, /* member = */ "Label");
                     grid1.SetCellValue(irow, CBUS, ParentDiagramControl.GetFaultLocationLabel((EFaultLocation)load.BusId));
