@@ -258,7 +258,7 @@ namespace Obsaro.PSLib.UI
             }
 
             // Enabled only while at least one row is ticked.
-            btnAction.Enabled = (m_oSources.Count > 0 && CountOfUpdateRows() > 0);
+            btnAction.Enabled = (m_oSources.Count > 0 && CountOfUpdateRows() > 0 && !GatherFilesWorker.IsBusy && !ProcessFilesWorker.IsBusy);
 
             ResyncToModel();
             UpdateBanner();
@@ -403,6 +403,7 @@ namespace Obsaro.PSLib.UI
             }
 
             btnClose.Enabled = true;
+            btnAction.Enabled = (m_oSources.Count > 0 && CountOfUpdateRows() > 0);
             List<string> olFiles = new List<string>();
 
             foreach (SourceStat oSrc in m_oSources)
@@ -513,7 +514,7 @@ namespace Obsaro.PSLib.UI
         {
             if (ixColumn == UPD)
             {
-                btnAction.Enabled = (m_oSources.Count > 0 && CountOfUpdateRows() > 0);
+                btnAction.Enabled = (m_oSources.Count > 0 && CountOfUpdateRows() > 0 && !GatherFilesWorker.IsBusy && !ProcessFilesWorker.IsBusy);
                 UpdateBanner();
             }
         }  // end public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
@@ -803,8 +804,8 @@ namespace Obsaro.PSLib.UI
                     Source oAddedSource = oTest.InsertNewSourceAt(iInsertPosition, oSource.ChannelID);
                     oAddedSource.ChannelID = oSource.ChannelID;
 
-                    oSource.Label = oSource.Label;
-                    oSource.ConnectionsLO.CurrentValue = oSource.ConnectionsHI.CurrentValue = string.Empty;
+                    oAddedSource.Label = oSource.Label;
+                    oAddedSource.ConnectionsLO.CurrentValue = oAddedSource.ConnectionsHI.CurrentValue = string.Empty;
 
                     //  when inserting missing sources be sure to init the source no harm will come from this
                     InitSource(oTest, iInsertPosition, oAddedSource.ChannelID);
