@@ -62,6 +62,7 @@ namespace Obsaro.PSLib.UI
 					grid1.ColWidths[i] = ris.ColWidths[i];
 
 			// Each entry is top, left, height, width for one merged cell range.
+			grid1.CoveredRanges.Clear();
 			foreach (int[] ranges in ris.CoveredRanges)
 				grid1.CoveredRanges.Add(GridRangeInfo.FromTlhw(ranges[0], ranges[1], ranges[2], ranges[3]));
 
