@@ -424,12 +424,14 @@ namespace Obsaro.PSLib.UI
 						GridStyleInfo oSI = grid1[ixRow, ixCol];
 						
 						// The reference cell's borders are edited through the wrapper. The
-						// resulting style is then applied to every selected range and saved to the
+						// resulting borders are then applied to every selected range and saved to the
 						// step.
 						dialog.PropertyGrid.SelectedObject = new GridBordersInfoWrapper(oSI.Borders);
 						if (DialogResult.OK == dialog.ShowDialog(TopLevelControl))
 						{
-							ApplyToSelectedRanges(oSI);
+							GridStyleInfo oBordersSI = new GridStyleInfo();
+							oBordersSI.Borders = oSI.Borders;
+							ApplyToSelectedRanges(oBordersSI);
 							CopyGridToTest(grid1, SpreadsheetTest);
 						}
 					}
@@ -581,7 +583,13 @@ namespace Obsaro.PSLib.UI
 		{
 			GridStyleInfo oSI		= new GridStyleInfo();
 			// Only whole numbers parse here, matching the choice list.
-			oSI.Font.Size			= (float) Convert.ToInt32(this.cmbFontsize.TextBoxValue, 10);
+			int ptSize;
+			if (int.TryParse(this.cmbFontsize.TextBoxValue, out ptSize) == false)
+			{
+				System.Media.SystemSounds.Beep.Play();
+				return;
+			}
+			oSI.Font.Size			= (float) ptSize;
 			ApplyToSelectedRanges(oSI);
 		}
 

@@ -401,7 +401,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridFontInfo Font { get { return Sub<GridFontInfo>("Font"); } set { Set("Font", value); } }
 		/// <summary>The font the cell is drawn with, resolved through its base style chain.</summary>
 		public Font GdipFont { get { return ResolveFont(Control.DefaultFont); } }
-		public GridBordersInfo Borders { get { return Sub<GridBordersInfo>("Borders"); } }
+		public GridBordersInfo Borders { get { return Sub<GridBordersInfo>("Borders"); } set { Set("Borders", value); } }
 		public GridMarginsInfo TextMargins { get { return Sub<GridMarginsInfo>("TextMargins"); } }
 		public GridMarginsInfo BorderMargins { get { return Sub<GridMarginsInfo>("BorderMargins"); } set { Set("BorderMargins", value); } }
 		public GridCheckBoxCellInfo CheckBoxOptions { get { return Get<GridCheckBoxCellInfo>("CheckBoxOptions", null) ?? Sub<GridCheckBoxCellInfo>("CheckBoxOptions"); } }
