@@ -314,7 +314,7 @@ namespace Obsaro.PSLib.UI
                 this.gridX.SetCellValue(NUM, 8, string.Empty);
                 this.gridX.SetCellValue(NUM, STB, string.Empty); 
                 this.gridX.SetCellValue(NUM, S2A, string.Empty);
-                this.gridX.SetCellValue(NUM, COR, false);
+                this.gridX.SetCellValue(NUM, LST, false);
                 return; // nothing more to do
             }
 
