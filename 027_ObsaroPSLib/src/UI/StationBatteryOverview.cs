@@ -69,7 +69,7 @@ namespace Obsaro.PSLib.UI
     {
       get
       {
-        if (SBTest.CurrentTestRun != null)
+        if (SBTest != null && SBTest.CurrentTestRun != null)
           return (ResultInfoStationBattery)SBTest.CurrentTestRun.TestPointResults[0].PrimaryResult;
         return null;
       }
@@ -200,7 +200,7 @@ namespace Obsaro.PSLib.UI
 
       // Temperature corrections and ratings are refreshed before baselines and float voltage are
       // recalculated. The grids below then display these updated derived values.
-      if (SBTest.CurrentTestRun != null)
+      if (m_oTest != null && SBTest.CurrentTestRun != null)
       {
         foreach (var battery in SBResult.Results)
         {
@@ -814,7 +814,7 @@ namespace Obsaro.PSLib.UI
         int ixLastRow = oWrkSht.UsedRange.LastRow - 1;              // there's an empty row at the end
 
         nCellCount = ixLastRow;
-        nStrapsCount = nCellCount;
+        nStrapsCount = SBInfo.HasDoubleStraps ? nCellCount : nCellCount - 1;
         if (SBInfo.HasDoubleStraps)
         {
           // With double straps this works out to exactly CountCells, since nCellCount is 2 *
@@ -846,10 +846,11 @@ namespace Obsaro.PSLib.UI
             faStrapResistances2_ohm[ix] = dbl;
         }
 
-        if (double.TryParse(oWrkSht.Range[SBInfo.CountCells + 1, 7].Text, out dbl))
+        int ixExternRow = 2 + SBInfo.CountCells * (SBInfo.HasDoubleStraps ? 2 : 1);
+        if (double.TryParse(oWrkSht.Range[ixExternRow, 7].Text, out dbl))
           SBResult.ExternResistance1_microOhms = 1e6 * dbl;
 
-        if (SBInfo.HasDoubleStraps && double.TryParse(oWrkSht.Range[SBInfo.CountCells + 2, 7].Text, out dbl))
+        if (SBInfo.HasDoubleStraps && double.TryParse(oWrkSht.Range[ixExternRow + 1, 7].Text, out dbl))
           SBResult.ExternResistance2_microOhms = 1e6 * dbl;
       }
       #endregion
