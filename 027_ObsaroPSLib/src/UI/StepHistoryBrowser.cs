@@ -422,6 +422,7 @@ namespace Obsaro.PSLib.UI
             {
                 if (m_ETestStepType == EPSTestStepType.Pdfviewer)
                 {
+                    splitContainerLeftRight.CollapsedPanel = CollapsedPanel.None;
                     splitContainerLeftRight.Panel2.Show();
                 }
                 else
