@@ -200,7 +200,7 @@ namespace Obsaro.PSLib.UI
 
             for (int j = iTop; j <= iBottom; j++)
             {
-                this.grdElements.SetBaseStyle(EGridBaseStyle.DoubleIn, GridRangeInfo.Cell(j, RUN));
+                oGrid[j, RUN].CellType = "CheckBox";
                 this.grdElements.SetBaseStyle(EGridBaseStyle.ComboBoxIn, GridRangeInfo.Cell(j, TRIGGER));
 
                 // Run defaults to true for every new row.
