@@ -82,6 +82,10 @@ namespace Obsaro.PSLib.UI
         public void Update(TestBase oTest)
         {
             int ix = cmbNavigator.SelectedIndex;
+            if (ix < 0)
+            {
+                return;
+            }
             m_bIgnoreEvent = true;
             cmbNavigator.Items[ix] = GetEntryText(ix + 1, oTest);
             m_bIgnoreEvent = false;
@@ -118,7 +122,7 @@ namespace Obsaro.PSLib.UI
             // Re-reads the plan from the dispatcher before indexing into it.
             m_oCurrentPlan = m_oDispatcher.TestPlan;
 
-            if (ixInAllTests < m_oCurrentPlan.Tests.Count)
+            if (ixInAllTests >= 0 && ixInAllTests < m_oCurrentPlan.Tests.Count)
             {
                 int ix = m_cEnabledTests.IndexOf(m_oCurrentPlan.Tests[ixInAllTests]);
 
