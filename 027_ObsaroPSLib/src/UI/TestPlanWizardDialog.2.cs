@@ -589,14 +589,15 @@ namespace Obsaro.PSLib.UI
 					oResult.OffsetValue.CurrentValue = 0;
 					// The binary search ranges up to 125% of pickup and steps by 1% of it, rounded
 					// to two decimals. A 5 A pickup searches to 6.25 A in 0.05 A steps. A pickup
-					// below 0.5 rounds the step to 0.
+					// below 0.5 keeps the unrounded 1% step, since rounding would give 0.
 					oResult.LimitValue.CurrentValue = 1.25 * txtCurrPickup.DoubleValue;
 					// Each search pulse lasts 5 cycles longer than the definite delay, so a
 					// delayed trip can still be seen within it.
 					oResult.PulseDuration.CurrentValue = dfTimeCy + 5;
 					oResult.Wait.CurrentValue = 30;
 					// Round to two decimals is applied only to the step, not to the limit.
-					oResult.DeltaValue.CurrentValue = System.Math.Round(0.01 * txtCurrPickup.DoubleValue, 2);
+					double dfStep = System.Math.Round(0.01 * txtCurrPickup.DoubleValue, 2);
+					oResult.DeltaValue.CurrentValue = dfStep > 0 ? dfStep : 0.01 * txtCurrPickup.DoubleValue;
 					oResult.DeltaTime.CurrentValue = 0;
 
 					// add a fundamental 51 measurement test, if time is present
