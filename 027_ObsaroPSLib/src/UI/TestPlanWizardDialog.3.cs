@@ -335,7 +335,7 @@ namespace Obsaro.PSLib.UI
                                     nominalImpedance * rReach;
 
                                 //Fix to the loop impedance expected values when testing P-P faults
-                                if ( oImpFaultSpec.Label != "3Ph" )
+                                if ( oImpFaultSpec.Label == "Ph-Ph" )
                                 {
                                     expectedFaultValue = expectedFaultValue / 2;
                                 }
