@@ -1269,6 +1269,9 @@ namespace Obsaro.PSLib.UI
         /// 
         private void ResyncOverlayGrid()
         {
+            if (this.m_oTestPlan == null)
+                return;
+
             // The spin cell and the validation both hold the group number to 1 through 999.
             this.gridOverlay.MakeSpinCell(1, 2, 1, 999, this.m_oTestPlan.SettingsGroupNumber, 1, true);
 
@@ -1548,7 +1551,9 @@ namespace Obsaro.PSLib.UI
 
             private void RestoreTestConditions(TestBase oTest)
             {
-                HistorizedTestBase oLogTest = (HistorizedTestBase)oTest;
+                HistorizedTestBase oLogTest = oTest as HistorizedTestBase;
+                if (oLogTest == null)
+                    return;
                 Obsaro.F6.IO.TestPlanCacheInfo oDescriptor = this.m_oPanel.m_oRelay.IOHelper.FindTestPlanDescriptor(oLogTest.ParentPSPlan);
 
                 foreach (KeyValuePair<Guid, TestConditions> pair in this.m_cNewTestConditions)
