@@ -342,7 +342,7 @@ namespace Obsaro.PSLib.UI
 
 				// Set the transformer number
 				firstRow++;
-				curRow++;
+				curRow += b ? 2 : 3;
 			}
 		}
 
