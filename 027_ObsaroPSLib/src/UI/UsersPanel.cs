@@ -735,6 +735,7 @@ namespace Obsaro.PSLib.UI {
                             // pointing at the same user.
                             gridUser.Rows.RemoveRange(ixRow, ixRow);
                             m_cUserInfos.Remove(oInfoToDel);
+                            m_cPermInfos.RemoveAll(p => p.UserInfo.UserId == oInfoToDel.UserId);
                             UpdatePermissionsGrid();
                         } else {
                             MessageBox.Show(TopLevelControl,
@@ -804,9 +805,10 @@ namespace Obsaro.PSLib.UI {
                                                              CysaRo.LocalizedStrings.SR.Warning,
                                                              MessageBoxButtons.YesNo,
                                                              MessageBoxIcon.Warning))) {
-                        // Any non-null reply counts as success.
-                        if (null != WebServicesHelper.DeleteUserFromDatabase(oInfo.UserInfo.UserId,
-                                                                             m_oSelectedDB.Id)) {
+                        // Only a non-null reply with Success set counts as success.
+                        var oDelResponse = WebServicesHelper.DeleteUserFromDatabase(oInfo.UserInfo.UserId,
+                                                                             m_oSelectedDB.Id);
+                        if ((null != oDelResponse) && (true == oDelResponse.Success)) {
                             m_cPermInfos.Remove(oInfo);
                             UpdatePermissionsGrid();
                         }
