@@ -112,6 +112,8 @@ namespace Obsaro.PSLib.UI
                     // Drawing of the main form stays suspended until the ResumeDrawing call below.
                     // Keep the two paired on every path through this branch.
                     WinAPIHelper.SuspendDrawing(m_oMainForm);
+                    try
+                    {
                     if (oTestPlanDescriptor != m_oMainForm.PSDispatcher.TestPlanDescriptor)
                     {
                         m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
@@ -125,8 +127,12 @@ namespace Obsaro.PSLib.UI
                         m_oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Details);
                         m_oMainForm.SelectInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview);
                     }
-                    WinAPIHelper.ResumeDrawing(m_oMainForm);
-                    this.Cursor = Cursors.Default;
+                    }
+                    finally
+                    {
+                        WinAPIHelper.ResumeDrawing(m_oMainForm);
+                        this.Cursor = Cursors.Default;
+                    }
 
                 }
 
