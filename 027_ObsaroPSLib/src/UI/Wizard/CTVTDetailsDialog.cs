@@ -54,7 +54,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
             // Set local values
             txtLabel.Text = oInfo.Label;
-            txtNomCurrent.DoubleValue = oInfo.NominalValue;
+            txtNomCurrent.DoubleValue = oInfo.IsPuBase ? oInfo.BaseValue : oInfo.NominalValue;
 
             //Set for V or for C
             m_bIsV = oInfo.Units == ECtVtPuUnits.V;
