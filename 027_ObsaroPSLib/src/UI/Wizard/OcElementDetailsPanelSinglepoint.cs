@@ -172,9 +172,9 @@ namespace Obsaro.PSLib.UI.Wizard
         public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn,
                 object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
         {
-            // Only a current change on an element with a characteristic passes true, because only
-            // that can change the computed expected time.
-            bool bIsValue = (sDataMember == "Value") && m_oElement.HasCharacteristic;
+            // A current change on an element with a characteristic passes true, because that can
+            // change the computed expected time; an operation change passes true to rebind the time cell.
+            bool bIsValue = ((sDataMember == "Value") && m_oElement.HasCharacteristic) || (sDataMember == "Operation");
             this.NotifyModelChanged(bIsValue);
         }
         #endregion // Private methods
