@@ -133,7 +133,7 @@ namespace Obsaro.PSLib.UI.Wizard
         private void InitializeLiterals()
         {
             //---- Column literals
-            grid1.SetCellValue(CMB, TYP, Obsaro.F6.LocalizedStrings.SR.WiredInputs_InputType);
+            grid1.SetCellValue(RHD, TYP, Obsaro.F6.LocalizedStrings.SR.WiredInputs_InputType);
         }
         #endregion Grid Initialization
 
