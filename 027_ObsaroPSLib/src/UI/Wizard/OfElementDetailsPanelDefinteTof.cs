@@ -62,9 +62,10 @@ namespace Obsaro.PSLib.UI.Wizard
             base.OnLoad(e);
             grid1.Top = 5;
             btnTolerances.BringToFront();
-            // The definite-time characteristic is looked up again every time a panel loads. This
-            // replaces the shared static value for all instances.
-            s_oDefTime = (TimeCharacteristic)
+            // The definite-time characteristic is looked up again every time a panel loads while
+            // the library is set. This replaces the shared static value for all instances.
+            if (DeviceFunctionBase.CharacteristicsLibrary != null)
+                s_oDefTime = (TimeCharacteristic)
                     DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.OverFrequency, "DT", "COMMON");
         }
         protected override void OnLayout(LayoutEventArgs e)
