@@ -243,7 +243,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			grid1.SetBaseStyle(MTRP, 3, EGridBaseStyle.AnyPositiveDouble );
 			grid1.SetBaseStyle(SDUR, 3, EGridBaseStyle.AnyPositiveDouble);
 			grid1.SetBaseStyle(REST, 3, EGridBaseStyle.AnyPositiveDouble);
-			grid1.SetBaseStyle(CHAR, VAL, EGridBaseStyle.AnyPositiveDouble);
+			grid1.SetBaseStyle(CHAR, VAL, EGridBaseStyle.ReadOnlyDropdown);
 			grid1.SetBaseStyle(AUTO, VAL, EGridBaseStyle.ReadOnlyDropdown);
 
 			// Setting-reference cells are read-only for the CSET–SMUL, TCM, AUTO and MAXT–REST
