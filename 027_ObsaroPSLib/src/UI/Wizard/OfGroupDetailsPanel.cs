@@ -115,12 +115,12 @@ namespace Obsaro.PSLib.UI.Wizard
     private void CTMenu_Click(object oSender, EventArgs e)
     {
       // Tags below zero are commands (add, edit, delete); any other tag is an index into
-      // Model.InputConfigs, set in RebuildMenus.
+      // Model.InputConfigs, set in RebuildMenus. Edit tags are EDTCTVT - index.
       int ixCode = (int) ((BarItem) oSender).Tag;
       
       WizGroupBase oGrp = (WizGroupBase) m_oCTMenu.ParentBarItem.Tag;
 
-      switch (ixCode)
+      switch (ixCode <= EDTCTVT ? EDTCTVT : ixCode)
       {
         case ADDCTVT:
           // The configuration is added to the model before the dialog opens, so the dialog edits
@@ -146,7 +146,7 @@ namespace Obsaro.PSLib.UI.Wizard
         break;
 
         case EDTCTVT:
-          using (CTVTDetailsDialog oCTVTForm = new CTVTDetailsDialog(Model, oGrp.CurrentInputConfig))
+          using (CTVTDetailsDialog oCTVTForm = new CTVTDetailsDialog(Model, Model.InputConfigs[EDTCTVT - ixCode]))
           {
             // Cancel skips the change notification; only OK refreshes the page.
             if (DialogResult.OK != oCTVTForm.ShowDialog(TopLevelControl)) return;
@@ -178,7 +178,7 @@ namespace Obsaro.PSLib.UI.Wizard
       
       WizGroupBase oGrp = (WizGroupBase) m_oVTMenu.ParentBarItem.Tag;
 
-      switch (ixCode)
+      switch (ixCode <= EDTCTVT ? EDTCTVT : ixCode)
       {
       case ADDCTVT:
           // Added before the dialog opens and removed again on cancel, so the model never keeps an
@@ -198,7 +198,7 @@ namespace Obsaro.PSLib.UI.Wizard
         break;
 
       case EDTCTVT:
-        using (CTVTDetailsDialog oCTVTForm = new CTVTDetailsDialog(Model, oGrp.VoltageInputConfig))
+        using (CTVTDetailsDialog oCTVTForm = new CTVTDetailsDialog(Model, Model.InputConfigs[EDTCTVT - ixCode]))
         {
           // Unlike the current menu, the result is ignored here, so the page is notified even
           // after Cancel.
@@ -401,9 +401,8 @@ namespace Obsaro.PSLib.UI.Wizard
           // position within the current-only entries, so CTMenu_Click can index the model
           // directly.
           MenuHelper.AddItem(m_oCTMenu.ParentBarItem, oInpConfig.MenuLabel, oClickHandler, Model.InputConfigs.IndexOf(oInpConfig));
-          // Every edit entry carries EDTCTVT, so the dialog edits the group's current
-          // configuration whichever entry is clicked.
-          MenuHelper.AddItem(parentEdit, oInpConfig.MenuLabel, oClickHandler, EDTCTVT);
+          // Each edit entry carries EDTCTVT - index, so the dialog edits the entry clicked.
+          MenuHelper.AddItem(parentEdit, oInpConfig.MenuLabel, oClickHandler, EDTCTVT - Model.InputConfigs.IndexOf(oInpConfig));
         }
 
         if (oInpConfig.Units == ECtVtPuUnits.VoltagePu)
@@ -411,7 +410,7 @@ namespace Obsaro.PSLib.UI.Wizard
           MenuHelper.AddItem(m_oVTMenu.ParentBarItem, oInpConfig.MenuLabel, oClickHandler_VT,
             Model.InputConfigs.IndexOf(oInpConfig));
 
-          MenuHelper.AddItem(parentEdit_VT, oInpConfig.MenuLabel, oClickHandler_VT, EDTCTVT);
+          MenuHelper.AddItem(parentEdit_VT, oInpConfig.MenuLabel, oClickHandler_VT, EDTCTVT - Model.InputConfigs.IndexOf(oInpConfig));
         }
       }
 
