@@ -108,8 +108,8 @@ namespace Obsaro.PSLib.UI.Wizard {
             
             // This component may get created before the Characteristics library in F6. If so, it will be
             // null when the below call is made. Check that here.
-            if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null) {
-                // The lookup runs only once per process, while s_oDefTime is still null. OnLoad
+            if (m_cDTimeCharsData == null && DeviceFunctionBase.CharacteristicsLibrary != null) {
+                // The lookup runs only once per process, while the list is still null. OnLoad
                 // repeats it on every load, so the cached reference can be replaced later while
                 // the list keeps the object found here.
                 s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
