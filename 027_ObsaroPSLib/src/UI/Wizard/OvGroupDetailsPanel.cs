@@ -61,11 +61,11 @@ namespace Obsaro.PSLib.UI.Wizard
 
         private void VTMenu_Click(object oSender, EventArgs e)
         {
-            // Item tags are either an index into Model.InputConfigs (zero or more) or one of the
-            // negative command codes, so the two can never collide.
+            // Item tags are an index into Model.InputConfigs (zero or more), ADDCTVT, DELCTVT, or
+            // EDTCTVT minus the index of the config to edit (EDTCTVT or below), so none can collide.
             int ix = (int) ((BarItem)oSender).Tag ;
             WizGroupBase oGrp = (WizGroupBase) m_oVTMenu.ParentBarItem.Tag ;
-            switch( ix )
+            switch( ix <= EDTCTVT ? EDTCTVT : ix )
             {
                 case ADDCTVT :
                     // The new config is added to the model before the dialog opens; on cancel it
@@ -85,7 +85,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     break ;
 
                 case EDTCTVT :
-                    using(CTVTDetailsDialog dlg = new CTVTDetailsDialog( Model, oGrp.VoltageInputConfig ))
+                    using(CTVTDetailsDialog dlg = new CTVTDetailsDialog( Model, Model.InputConfigs[EDTCTVT - ix] ))
                         dlg.ShowDialog( TopLevelControl) ;
                     break ;
 
@@ -230,9 +230,9 @@ namespace Obsaro.PSLib.UI.Wizard
                 if( (ECtVtPuUnits.V == oInf.Units) )
                 {
                     MenuHelper.AddItem( m_oVTMenu.ParentBarItem, oInf.MenuLabel, VTMenuHandler, Model.InputConfigs.IndexOf(oInf) );
-                    // Every Edit entry carries the same EDTCTVT tag, and the handler edits the
-                    // group's current config, not the entry that was picked.
-                    MenuHelper.AddItem( oVMEdit, oInf.MenuLabel, VTMenuHandler, EDTCTVT );
+                    // Every Edit entry carries EDTCTVT minus the config's index, so the handler
+                    // edits the entry that was picked.
+                    MenuHelper.AddItem( oVMEdit, oInf.MenuLabel, VTMenuHandler, EDTCTVT - Model.InputConfigs.IndexOf(oInf) );
                 }
             }
 
