@@ -223,6 +223,8 @@ namespace Obsaro.PSLib.UI.Wizard {
 					break;
 
 				case "Value":			// Data value changed, delegate to grid bind engine
+				case "Operation":
+				case "ExpectedTime":
 					bNotifyModelChanged = true;
 					break;
 			}
