@@ -252,7 +252,7 @@ namespace Obsaro.PSLib.UI.Wizard
       oGrid.SetBaseStyle (EGridBaseStyle.DropDown | EGridBaseStyle.Button, GridRangeInfo.Cells (s_ixRow1stGroup, VTB, oGrid.RowCount, VTB));
 
       int ixRow = s_ixRow1stGroup;
-      foreach (EWizGroup eGroup in WizardModel.OverFrequencyGroups)
+      foreach (EWizGroup eGroup in WizardModel.UnderFrequencyGroups)
       {
         WizUfGroup oGrp = ((WizUfGroup) this.Model.UfGroups[eGroup]);
         // Column 0 is hidden; its tag carries the group for the popup menu handlers.
