@@ -18,7 +18,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // of enabled groups and elements.
             ClearAndDisposeAll();
 
-            foreach (EWizGroup ixGrp in WizardModel.OverFrequencyGroups)
+            foreach (EWizGroup ixGrp in WizardModel.UnderFrequencyGroups)
             {
                 WizUfGroup oGrp = oModel.UfGroups[ixGrp];
 
