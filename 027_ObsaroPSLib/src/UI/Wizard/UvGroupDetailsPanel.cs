@@ -84,15 +84,15 @@ namespace Obsaro.PSLib.UI.Wizard
 		}
 
 		/// <summary>
-		/// The item's Tag is either an index into Model.InputConfigs (zero or more) or one of the
-		/// negative codes, so the codes must stay below zero.
+		/// The item's Tag is an index into Model.InputConfigs (zero or more), one of the negative
+		/// codes, or EDTCTVT minus the index of the config to edit, so the codes must stay below zero.
 		/// </summary>
 		private void VTMenu_Click(object oSender, EventArgs e)
 		{
 			BarItem oBarItem = (BarItem)oSender;
 			int ixConfig = (int)oBarItem.Tag;
 			WizGroupBase oGrp = (WizGroupBase)m_oVTMenu.ParentBarItem.Tag;
-			switch (ixConfig)
+			switch (ixConfig <= EDTCTVT ? EDTCTVT : ixConfig)
 			{
 				case ADDCTVT:
 					// The config is added before the dialog opens so the dialog edits a live model
@@ -113,7 +113,7 @@ namespace Obsaro.PSLib.UI.Wizard
 					break;
 
 				case EDTCTVT:
-					using (CTVTDetailsDialog dlg = new CTVTDetailsDialog(Model, oGrp.VoltageInputConfig))
+					using (CTVTDetailsDialog dlg = new CTVTDetailsDialog(Model, Model.InputConfigs[EDTCTVT - ixConfig]))
 					{
 						dlg.ShowDialog(TopLevelControl);
 					}
@@ -463,7 +463,7 @@ namespace Obsaro.PSLib.UI.Wizard
 				{
 					MenuHelper.AddItem(m_oVTMenu.ParentBarItem, oVI.MenuLabel, oClick,
 						Model.InputConfigs.IndexOf(oVI));
-					MenuHelper.AddItem(oEdit, oVI.MenuLabel, oClick, EDTCTVT
+					MenuHelper.AddItem(oEdit, oVI.MenuLabel, oClick, EDTCTVT - Model.InputConfigs.IndexOf(oVI)
 						);
 				}
 			}
