@@ -380,8 +380,12 @@ namespace Obsaro.PSLib.UI.Wizard
 
         void FinishButton_Click(object sender, EventArgs e)
         {
-            // The wait cursor covers plan generation and closing. Close can still be stopped by
-            // the save prompt in OnClosing.
+            // The wait cursor covers plan generation and closing. The save prompt runs before any
+            // plan is generated, so OnClosing does not prompt again.
+            if (DialogResult.Cancel == CheckSave())
+                return;
+            m_bModelNeedsSave = false;
+
             Cursor = Cursors.WaitCursor;
             
             Relay psRelay = Dispatcher.Relay;
@@ -408,9 +412,9 @@ namespace Obsaro.PSLib.UI.Wizard
 
         void BtnNextSection_Click(object sender, EventArgs e)
         {
-            // The section index comes from the Tag of the page after the current one. When that
-            // page has no Tag, the button does nothing.
-            WizardPage oNextPage = ctrlWizard.SelectedPage.NextPage;
+            // The section index comes from the Tag of the current page, or else of the page after
+            // it. When that page has no Tag, the button does nothing.
+            WizardPage oNextPage = ctrlWizard.SelectedPage.Tag != null ? ctrlWizard.SelectedPage : ctrlWizard.SelectedPage.NextPage;
 
             //  Find this page (section header) in the list of headers
             if (oNextPage != null && oNextPage.Tag != null)
@@ -441,7 +445,10 @@ namespace Obsaro.PSLib.UI.Wizard
                 if (ixPrevPage > 0)
                 {
                     //  Back up to the previous section, unless on first
-                    ctrlWizard.SelectedPage = FindNextEnabledSection(m_cFunctionHeaderPage[ixPrevPage - 1], false, true);
+                    int ixSection = ixPrevPage - 1;
+                    while (ixSection >= 0 && IsSectionEnabled(ixSection) == false)
+                        ixSection--;
+                    ctrlWizard.SelectedPage = ixSection >= 0 ? m_cFunctionHeaderPage[ixSection] : wpSelectFunctions;
                 }
                 else
                 {
