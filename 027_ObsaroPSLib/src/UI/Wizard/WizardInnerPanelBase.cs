@@ -154,6 +154,7 @@ namespace Obsaro.PSLib.UI.Wizard
         /// </summary>
         protected override void OnCreateControl()
         {
+            base.OnCreateControl();
             if (WizardIsClosing || TopLevelControl == null)
             {
                 return;
