@@ -34,28 +34,49 @@ namespace Obsaro.PSLib.UI.Wizard
 
 		#region Private methods
 
+		private readonly System.Collections.Generic.List<System.Windows.Forms.Control> m_cCleared = new System.Collections.Generic.List<System.Windows.Forms.Control>();
+
 		private void InitializeComponent()
 		{
 		}
 
 		/// <summary>
-		/// Inner panels are unhooked before their controls are cleared, so cleared panels stop
-		/// receiving events.
+		/// Inner panels are unhooked before their controls are cleared. Unhooking takes effect after
+		/// the current event: the wizard's page change that calls this still calls the handlers of
+		/// the cleared panels, so they are disposed by the next call or with this control.
 		/// </summary>
 		protected void ClearAndDisposeAll()
 		{
+			foreach (System.Windows.Forms.Control c in m_cCleared)
+				c.Dispose();
+			m_cCleared.Clear();
 			foreach (TabPageAdv tp in this.TabPages)
 			{
-				foreach (System.Windows.Forms.Control c in tp.Controls)
+				m_cCleared.Add(tp);
+				System.Windows.Forms.Control[] children = new System.Windows.Forms.Control[tp.Controls.Count];
+				tp.Controls.CopyTo(children, 0);
+				foreach (System.Windows.Forms.Control c in children)
 				{
 					// Only WizardInnerPanelBase controls are unhooked; any other control is
-					// removed without further handling.
+					// only removed and disposed.
 					if (c is WizardInnerPanelBase)
 						((WizardInnerPanelBase)c).UnhookEvents();
 				}
 				tp.Controls.Clear();
+				m_cCleared.AddRange(children);
 			}
 			this.TabPages.Clear();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				foreach (System.Windows.Forms.Control c in m_cCleared)
+					c.Dispose();
+				m_cCleared.Clear();
+			}
+			base.Dispose(disposing);
 		}
 
 		/// <summary>
