@@ -252,8 +252,10 @@ namespace Obsaro.PSLib.UI
                 grid1.SetCellValue(deviceRow, 3, sDateDownload, false);
                 grid1.SetCellReadOnly(deviceRow, 3, true);
 
+                string sLastModified = "";
                 if (tmp.LastModified_utc != null)
-                    grid1.SetCellValue(deviceRow, 4, DateHelper.GetTimestampString((DateTime)tmp.LastModified_utc, ETimestampFormat.DateTime), false);
+                    sLastModified = DateHelper.GetTimestampString((DateTime)tmp.LastModified_utc, ETimestampFormat.DateTime);
+                grid1.SetCellValue(deviceRow, 4, sLastModified, false);
                 grid1.SetCellReadOnly(deviceRow, 4, true);
                 ++deviceRow;
             }
