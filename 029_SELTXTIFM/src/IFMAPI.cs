@@ -295,11 +295,12 @@ namespace SELTXT_IFM
                    ret =  SELTXTParser.ParseAndFillSettingFile(matchingfile, pair.Value.ToArray(),pair.Key);
                 else
                     return RCE_ERRCODE.RCE_PARAMETER_NOT_AVAILABLE;
+                // The first section that fails to read ends the call with its error code.
+                if (ret != RCE_ERRCODE.RCE_SUCCESS)
+                    return ret;
                 
             }
             
-            // Returns the result of the last section only, so an earlier read error can be hidden
-            // by a later success.
             return ret;
         }
         public RCE_ERRCODE WriteSettings(SettingsHandle setHandle, string setName, SettingCategory[] settingCat)
@@ -320,11 +321,10 @@ namespace SELTXT_IFM
             if (ret != RCE_ERRCODE.RCE_SUCCESS)
                 return ret;
 
-            // The writer's return code is discarded, so this overload reports success even when a
-            // section is not found.
-            SELTXTWriter.WriteToSELTxtFile(matchingFiles, settingCat);
+            // The writer's return code is passed back to the caller.
+            ret = SELTXTWriter.WriteToSELTxtFile(matchingFiles, settingCat);
 
-            return RCE_ERRCODE.RCE_SUCCESS;
+            return ret;
         }
         /// <summary>
         /// Same grouping as the parameter read, but rewrites the values in place within each
@@ -367,6 +367,8 @@ namespace SELTXT_IFM
                     ret = SELTXTWriter.WriteSettingFile(matchingfile, pair.Value.ToArray(), pair.Key);
                 else
                     return RCE_ERRCODE.RCE_PARAMETER_NOT_AVAILABLE;
+                if (ret != RCE_ERRCODE.RCE_SUCCESS)
+                    return ret;
 
             }
             
