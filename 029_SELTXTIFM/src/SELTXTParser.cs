@@ -103,9 +103,13 @@ namespace SELTXT_IFM
                     input = sr.ReadLine();
                     if (input == ("[" + ifm_identifier + "]"))
                     {
-                        // Once the header is seen, every following line to the end of the file is
-                        // parsed, including lines under later headers.
+                        // Once the header is seen, following lines are parsed until the next
+                        // header line.
                         ReadValues = true;
+                    }
+                    else if (ReadValues && input.StartsWith("[") && input.EndsWith("]"))
+                    {
+                        break;
                     }
                     else if (ReadValues)
                     {
