@@ -68,11 +68,15 @@ namespace SELTXT_IFM
                 {
                     inputLines.Add(sr.ReadLine());
                     input = inputLines[inputLines.Count - 1];
-                    // As in the parser, every line after the header counts as part of the section
-                    // until the end of the file.
+                    // Every line after the header counts as part of the section until the next
+                    // section header or the end of the file.
                     if (input == ("[" + ifm_identifier + "]"))
                     {
                         ReadValues = true;
+                    }
+                    else if (input.StartsWith("[") && input.EndsWith("]"))
+                    {
+                        ReadValues = false;
                     }
                     else if (ReadValues)
                     {
