@@ -11,8 +11,8 @@ namespace SELTXT_IFM
     public class SELTXTWriter
     {
         /// <summary>
-        /// Mirrors the parser's category walk: it stops at the first missing section and ignores
-        /// per-file and nested results.
+        /// Mirrors the parser's category walk: it stops at the first missing section, also in a
+        /// nested category, and at the first file that cannot be written.
         /// </summary>
         public static RCE_ERRCODE WriteToSELTxtFile(string[] files, SettingCategory[] settings)
         {
@@ -28,7 +28,8 @@ namespace SELTXT_IFM
                 matchingfile = SELTXTParser.getFileMatchesCatgoryName(files, setting.IFM_Identifier);
                 if (matchingfile != "")
                 {
-                    WriteSettingFile(matchingfile, setting.SettingParams, setting.IFM_Identifier);
+                    if (WriteSettingFile(matchingfile, setting.SettingParams, setting.IFM_Identifier) == RCE_ERRCODE.RCE_GEN_ERROR)
+                        return RCE_ERRCODE.RCE_GEN_ERROR;
                 }
                 else
                 {
@@ -37,7 +38,9 @@ namespace SELTXT_IFM
 
                 if (setting.SettingCategories != null)
                 {
-                    WriteToSELTxtFile(files, setting.SettingCategories);
+                    RCE_ERRCODE ret = WriteToSELTxtFile(files, setting.SettingCategories);
+                    if (ret != RCE_ERRCODE.RCE_SUCCESS)
+                        return ret;
                 }
             }
 
