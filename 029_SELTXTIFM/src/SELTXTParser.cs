@@ -8,8 +8,8 @@ namespace SELTXT_IFM
     public class SELTXTParser
     {
         /// <summary>
-        /// Stops with PARAMETER_NOT_AVAILABLE at the first category whose section is in no file.
-        /// Errors from reading a file and from nested categories are not passed back.
+        /// Stops with PARAMETER_NOT_AVAILABLE at the first category whose section is in no file,
+        /// also in a nested category, and with GEN_ERROR at the first file that cannot be read.
         /// </summary>
         public static RCE_ERRCODE ReadFromSELTxtFile(string[] files, SettingCategory[] settings)
         {
@@ -26,7 +26,8 @@ namespace SELTXT_IFM
                 matchingfile = getFileMatchesCatgoryName(files, setting.IFM_Identifier);
                 if (matchingfile != "")
                 {
-                    ParseAndFillSettingFile(matchingfile, setting.SettingParams, setting.IFM_Identifier);
+                    if (ParseAndFillSettingFile(matchingfile, setting.SettingParams, setting.IFM_Identifier) == RCE_ERRCODE.RCE_GEN_ERROR)
+                        return RCE_ERRCODE.RCE_GEN_ERROR;
                 }
                 else
                 {
@@ -35,7 +36,9 @@ namespace SELTXT_IFM
 
                 if (setting.SettingCategories != null)
                 {
-                    ReadFromSELTxtFile(files, setting.SettingCategories);
+                    RCE_ERRCODE ret = ReadFromSELTxtFile(files, setting.SettingCategories);
+                    if (ret != RCE_ERRCODE.RCE_SUCCESS)
+                        return ret;
                 }
  
             }
