@@ -128,6 +128,23 @@ namespace Obsaro.Tests.SettingsPlugin
         }
 
         [Fact]
+        public void WriteSettings_ByParameter_LeavesTheSameNameInALaterSection()
+        {
+            File.AppendAllText(Path.Combine(m_sRoot, "Set1", "SET_1.TXT"), "[G2]\r\n50P1P,\"20.00\"\r\n");
+            string[] asSets;
+            OpenFile(Model, out asSets);
+
+            SettingParam oParam = new SettingParam { Name = "50P1P", IFMIdentifier = "G1", Value = "12.50" };
+            Assert.Equal(RCE_ERRCODE.RCE_SUCCESS, m_oPlugin.WriteSettings(m_oSettings, "Set1", new[] { oParam }));
+
+            SettingParam oG1 = new SettingParam { Name = "50P1P", IFMIdentifier = "G1" };
+            SettingParam oG2 = new SettingParam { Name = "50P1P", IFMIdentifier = "G2" };
+            Assert.Equal(RCE_ERRCODE.RCE_SUCCESS, m_oPlugin.ReadSettings(m_oSettings, "Set1", new[] { oG1, oG2 }));
+            Assert.Equal("12.50", oG1.Value);
+            Assert.Equal("20.00", oG2.Value);
+        }
+
+        [Fact]
         public void CreateSet_CopiesTheSetUnderANewName_AndCloseEndsTheSession()
         {
             string[] asSets;
