@@ -644,6 +644,22 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TheEquationsDialogOfATimeFunctionWithNoEquationOpensEmpty()
+        {
+            using (PSMainForm oForm = MainWindow(SuiteHost.Professional))
+            // the shipped library holds no volts-per-hertz equation
+            using (CharacteristicsEditEquationsDlg oDlg = new CharacteristicsEditEquationsDlg(ETimeFunction.VperHz))
+            {
+                oDlg.Show(oForm);
+                Application.DoEvents();
+                // only the banner and header rows, and the parameters' banner
+                Assert.Equal(2, Obsaro.Tests.F6UI.F6PanelHost.Field<BoundGrid>(oDlg, "gridEquations").RowCount);
+                Assert.Equal(1, Obsaro.Tests.F6UI.F6PanelHost.Field<BoundGrid>(oDlg, "gridParams").RowCount);
+                oDlg.Close();
+            }
+        }
+
+        [Fact]
         public void ALockedCharacteristicIsRefusedForAMove()
         {
             TimeCharacteristic oLocked = null;
