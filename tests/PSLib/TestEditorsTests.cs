@@ -242,6 +242,47 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void DataEntryItemPastedBeforeTheSelectedItemGoesBeforeIt()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.DataEntryStep))
+            {
+                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EDataEntryTabs.TabularData, true);
+                DataEntryStep oStep = (DataEntryStep)oMainForm.PSDispatcher.Test;
+                foreach (string sLabel in new[] { "Torque", "Gap", "Wear" })
+                    oStep.Items.Add(new DataEntryItem { Label = sLabel });
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<DataEntryDetailsControl>(oOverview, "ctrlDetails").Grid;
+                // the item's row selected, then the Edit button's menu item at the path of texts clicked
+                Action<string, string[]> fnOnItem = (sLabel, asPath) =>
+                {
+                    oGrid.Selections.Clear();
+                    oGrid.Selections.Add(GridRangeInfo.Row(Enumerable.Range(1, oGrid.RowCount).Single(r => (oGrid[r, 0].Tag as DataEntryItem)?.Label == sLabel)));
+                    oDetails.HintControls.OfType<HintPanelButton>().Single(b => b.Visible && b.Text == CysaRo.LocalizedStrings.SR.HintBtn_Edit).PerformClick();
+                    ToolStripItemCollection cItems = F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oMainForm, "m_oMenuEdit").ShownMenu.Items;
+                    ToolStripMenuItem oItem = null;
+                    foreach (string sText in asPath)
+                    {
+                        oItem = cItems.OfType<ToolStripMenuItem>().Single(i => i.Text == sText);
+                        cItems = oItem.DropDownItems;
+                    }
+                    oItem.PerformClick();
+                    Pump();
+                };
+                fnOnItem("Wear", new[] { Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EDataEntryCutPaste), EDataEntryCutPaste.Copy) });
+                fnOnItem("Gap", new[] { Obsaro.F6.LocalizedStrings.SR.EDataEntryCutPaste_InsertBefore, Obsaro.F6.LocalizedStrings.SR.DataEntryPaste_Before });
+
+                Assert.Equal(new[] { "Torque", "Wear", "Gap", "Wear" }, oStep.Items.Select(i => i.Label));
+                // the first item copied and pasted after itself
+                fnOnItem("Torque", new[] { Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EDataEntryCutPaste), EDataEntryCutPaste.Copy) });
+                fnOnItem("Torque", new[] { Obsaro.F6.LocalizedStrings.SR.EDataEntryCutPaste_InsertBefore, Obsaro.F6.LocalizedStrings.SR.DataEntryPaste_After });
+                Assert.Equal(new[] { "Torque", "Torque", "Wear", "Gap", "Wear" }, oStep.Items.Select(i => i.Label));
+                oMainForm.PSDispatcher.ModelNeedsSave = false;
+            }
+        }
+
         /// <summary> A new step of the kind, run on the test set stand-in as the instrument. </summary>
         private static void WithTestSet(object oKind, Action<PSMainForm, FInstrument6000, F6TestSetServer> fnUse, int iFeatures = SuiteHost.Professional)
         {
