@@ -585,6 +585,28 @@ namespace Obsaro.Tests.PSLib
             }, SuiteHost.Professional | 128);
         }
 
+        [Fact]
+        public void TheZoneEndOfAMainCoupledLineIsShownButNotEditable()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.TransmissionPSM, SuiteHost.Professional | 128))
+            {
+                ShowDetails(oMainForm);
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                Pump();
+                F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oOverview, "cmbModel").SelectedValue = EPsmDiagramType.CoupledLineRemote;
+                Pump();
+                PowerSystemModelBase oModel = (PowerSystemModelBase)((PowerModelPlaybackTest)oMainForm.PSDispatcher.Test).PowerModelInput;
+                int ixMain = oModel.TransLines.FindIndex(l => l.LineType == eTransLineType.CoupledLine1);
+                double dEnd = oModel.TransLines[ixMain].CoupledEnd.CurrentValue;
+                // the main line's zone end (column 8) follows from its pair: shown, but no editor opens on it
+                BoundGrid oLines = F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<LinesControl>(oOverview, "ctrlLines"), "grid1");
+                Assert.Equal(dEnd, Convert.ToDouble(oLines[4 + ixMain, 8].CellValue));
+                Assert.True(oLines.CurrentCell.MoveTo(4 + ixMain, 8));
+                oLines.CurrentCell.BeginEdit();
+                Assert.False(oLines.CurrentCell.IsEditing);
+            }
+        }
+
         private static void Mouse(Control oControl, string sMethod, PointF oAt)
         {
             typeof(Control).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic)
