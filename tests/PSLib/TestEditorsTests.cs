@@ -607,6 +607,26 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void ACurvePointDroppedInTheNonLinearDialogLeavesTheGridToThePointsKept()
+        {
+            // a CT curve of two points; the first one dropped, the one left edited
+            PowerModelCT oCT = new PowerModelCT { Samples = 2, Rm = new[] { 1.0, 2.0 }, Voltage = new[] { 10.0, 20.0 }, Current = new[] { 0.1, 0.2 } };
+            using (NonLinearDialog oDialog = new NonLinearDialog(oCT))
+            {
+                oDialog.Show();
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oDialog, "gridVI");
+                PointsHost.ClickButton(oGrid, 3, 6);
+                Pump();
+                Assert.Equal(3, oGrid.RowCount);
+                Assert.True(PointsHost.Type(oGrid, 3, 3, "7"));
+                F6PanelHost.Field<Button>(oDialog, "doneButton").PerformClick();
+                Assert.Equal(new[] { 7.0 }, oCT.Rm);
+                Assert.Equal(new[] { 20.0 }, oCT.Voltage);
+            }
+        }
+
         private static void Mouse(Control oControl, string sMethod, PointF oAt)
         {
             typeof(Control).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic)
