@@ -887,8 +887,8 @@ namespace Obsaro.PSLib.UI
 					F6Dispatcher.ActivateWiredInputsTab();
 					return;
 				case "SelectTransitionTo":
-					State oTransitionTo = m_oCurrentState != null
-							? m_oCurrentState.Transitions[0].NextState : null;
+					m_oCurrentState = m_oTest.States[(int)oTag];
+					State oTransitionTo = m_oCurrentState.Transitions[0].NextState;
 					// The old next state and cell text are captured before the menu changes them,
 					// so the action can put them back.
 					String sOldVal = (String)oSrcGrid[ixRow, ixColumn].CellValue;
