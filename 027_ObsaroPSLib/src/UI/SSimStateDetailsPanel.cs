@@ -904,7 +904,8 @@ namespace Obsaro.PSLib.UI
           // The prior target and cell text are captured before the menu runs, so the action can
           // restore both on undo. The action is recorded even when the menu leaves the target
           // unchanged.
-          State oPriorNext = m_oCurrentState != null ? m_oCurrentState.Transitions[0].NextState : null;
+          m_oCurrentState = m_oTest.States[(int)oTag];
+          State oPriorNext = m_oCurrentState.Transitions[0].NextState;
           string sPriorText = (string)oSrcGrid[ixRow, ixColumn].CellValue;
 
           ShowNextStateMenu(grdDetails, ixRow, ixColumn, (int)oTag);
