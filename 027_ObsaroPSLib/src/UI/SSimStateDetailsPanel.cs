@@ -1079,6 +1079,8 @@ namespace Obsaro.PSLib.UI
       ContextMenuEventInfo info = new ContextMenuEventInfo();
       // The grid row maps to a source index, so row 4 is source 0.
       info.SourceNum = e.Row - GridRow1stSource;
+      if (info.SourceNum < 0)
+        return;
       info.StateNum = statesDetailsNavigator1.CurrentState;
       Source oSource = SSimTest.Sources[info.SourceNum];
 
