@@ -463,6 +463,37 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AdminHistorySortedByItsDeviceColumnListsTheRelaysByName()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))
+            {
+                oMainForm.Show();
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                bool bNew;
+                var oRoot = oHelper.GetDatabases(out bNew).Single();
+                foreach (string sName in new[] { "Feeder B", "Feeder A" })
+                {
+                    Relay oRelay = Relay.CreateNewRelay();
+                    oRelay.OldNameplates.Relay.Name = sName;
+                    string sPath = Path.Combine(m_sFolder, sName + ".psx");
+                    oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+                    oRelay.IOHelper.ClosePackage();
+                    Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, sName + ".psx", null, EConcurrencyStrategy.Abort).Success);
+                }
+                var oPanel = (QueryHistoryPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.History, true, true);
+                System.Windows.Forms.Application.DoEvents();
+                // the history queried with Go, then the Device column's header (row 2, column 5) clicked
+                F6UI.F6PanelHost.Field<Button>(oPanel, "btnGo").PerformClick();
+                var oGrid = F6UI.F6PanelHost.Field<Obsaro.UI.Grid.BoundGrid>(oPanel, "grid1");
+                Rectangle rHeader = oGrid.RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(2, 5));
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rHeader.Left + rHeader.Width / 2, rHeader.Top + rHeader.Height / 2, 0) });
+                Assert.Equal(new[] { "Feeder A", "Feeder B" }, new[] { oGrid[3, 5].Text, oGrid[4, 5].Text });
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
         public void SaveToProtectionWebsDatabaseFieldShowsTheTreesPick()
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
