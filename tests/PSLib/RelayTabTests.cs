@@ -163,6 +163,32 @@ namespace Obsaro.Tests.PSLib
         private static string s_sSaveAs;
 
         [Fact]
+        public void AGlobalSettingDeletedWhileTheGridIsSortedByNameIsTheOneClicked()
+        {
+            string[] asSymbols = null;
+            // the delete confirmed
+            new DialogDriver().On("MessageBoxForm", f => f.DialogResult = DialogResult.OK).Run(() =>
+            {
+                PSMainForm oForm = MainWindow();
+                Relay oRelay = oForm.PSDispatcher.Relay;
+                foreach (string sSymbol in new[] { "PTR", "CTR", "VTR" })
+                    oRelay.UpdateSetting(sSymbol, -1, "1", sSymbol, true);
+                SettingsPanel oSettings = DeviceLeaf<SettingsPanel>(oForm, EDeviceTabs.Settings);
+                BoundGrid oGlobal = Field<BoundGrid>(oSettings, "gridGlobalSettings");
+                // the Name header clicked: CTR, PTR, VTR; then CTR's delete button
+                System.Drawing.Rectangle rName = oGlobal.RangeInfoToRectangle(GridRangeInfo.Cell(2, 3));
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGlobal,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, rName.X + rName.Width / 2, rName.Y + rName.Height / 2, 0) });
+                Assert.Equal("CTR", oGlobal[3, 3].Text);
+                Obsaro.Tests.F6UI.PointsHost.ClickButton(oGlobal, 3, 6);
+                asSymbols = oRelay.GetNonRCENode(-1).Settings.Select(o => o.Symbol).ToArray();
+                Dispose(oForm);
+                return true;
+            });
+            Assert.Equal(new[] { "PTR", "VTR" }, asSymbols);
+        }
+
+        [Fact]
         public void TheTextSettingsImportsFileButtonBrowsesForACsvFile()
         {
             string sCsv = Path.Combine(Path.GetTempPath(), "h31-" + Guid.NewGuid().ToString("N") + ".csv");
