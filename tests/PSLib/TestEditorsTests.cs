@@ -847,6 +847,32 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void CellBordersSetOnTwoSpreadsheetCellsKeepEachCellsText()
+        {
+            string[] asTexts = null;
+            // the borders dialog closed with OK
+            new DialogDriver().On("PropertyGridDialog", f => f.DialogResult = DialogResult.OK).Run(() =>
+            {
+                using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.Spreadsheet))
+                {
+                    ShowDetails(oMainForm);
+                    SpreadsheetPanel oPanel = Assert.IsType<SpreadsheetPanel>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true));
+                    Pump();
+                    SpreadsheetGrid oGrid = F6PanelHost.Field<SpreadsheetGrid>(oPanel, "grid1");
+                    oGrid[1, 1].CellValue = "Breaker 52";
+                    oGrid[1, 2].CellValue = "closed";
+                    // both cells selected, Cell borders from the context menu
+                    oGrid.CurrentCell.MoveTo(1, 1);
+                    oGrid.Selections.Add(GridRangeInfo.Cells(1, 1, 1, 2));
+                    oGrid.ContextMenu.MenuItems[2].PerformClick();
+                    asTexts = new[] { oGrid[1, 1].Text, oGrid[1, 2].Text };
+                }
+                return true;
+            });
+            Assert.Equal(new[] { "Breaker 52", "closed" }, asTexts);
+        }
+
         /// <summary>
         /// The run of a harmonic step on the test set stand-in, an external program's and a data
         /// entry step's, each listed in its kind's results browser.
