@@ -448,5 +448,26 @@ namespace Obsaro.Tests.PSLib
 
             Assert.Equal(new[] { typeof(GenericResponseTest), typeof(DocumentsStep), typeof(GenericResponseTest), typeof(DocumentsStep), typeof(DocumentsStep), typeof(GenericResponseTest) }, Dispatcher.TestPlan.Tests.Select(t => t.GetType()));
         }
+
+        [Fact]
+        public void ABatteryStepDroppedFromTheStepsGridComesBackOnUndo()
+        {
+            Dispatcher.InsertTests(EPSTestStepType.DocumentStep, -1);
+            Dispatcher.InsertTests(EPSTestStepType.BatteryStep, -1);
+            Dispatcher.NotifyModelChanged(true);
+            UiHost.Pump(200);
+            TestStepsPanel oPanel = (TestStepsPanel)m_oForm.CurrentLeaf;
+            BoundGrid oGrid = (BoundGrid)typeof(TestStepsPanel).GetField("gridSteps", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oPanel);
+            m_bConfirm = true;
+
+            // the battery step's drop button (its row 5, column 16), then Undo
+            oPanel.CellChanged(oGrid, 5, 16, null, "DropTest", 1, null, null);
+            UiHost.Pump(200);
+            Assert.Single(Dispatcher.TestPlan.Tests);
+            oPanel.Undo();
+            UiHost.Pump(200);
+
+            Assert.Equal(new[] { typeof(DocumentsStep), typeof(BatteryStep) }, Dispatcher.TestPlan.Tests.Select(t => t.GetType()));
+        }
     }
 }
