@@ -593,6 +593,47 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void AUserDeletedInTheAdminUsersTabLeavesTheDatabasesPermissionsGrid()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))
+            {
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                bool bNew;
+                var oRoot = oHelper.GetDatabases(out bNew).Single();
+                var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
+                oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
+                oHelper.AddUserToDatabase(oUser, oRoot.Id);
+                var oPanel = (UsersPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Users, true);
+                var eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
+                // the tab's users read from the server, as when it is shown
+                typeof(PWebLeafPanelBase).GetMethod("ResyncToServer", eFlags).Invoke(oPanel, null);
+                oPanel.HandleFolderSelectionChange(oRoot, EDbTreeControlAction.NormalSelection);
+                var oPerms = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridPerm", eFlags).GetValue(oPanel);
+                var oUsers = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridUser", eFlags).GetValue(oPanel);
+                Assert.Equal(6, oPerms.RowCount);
+
+                // the user's delete button (its row, column 8), the confirmation answered Yes
+                var cUsers = (List<Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo>)typeof(UsersPanel).GetField("m_cUserInfos", eFlags).GetValue(oPanel);
+                int ixRow = 3 + cUsers.FindIndex(o => o.UserId == oUser.UserId);
+                using (var oYes = new Timer { Interval = 200 })
+                {
+                    oYes.Tick += (s, e) =>
+                    {
+                        foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                            oBox.Controls.OfType<Button>().First().PerformClick();
+                    };
+                    oYes.Start();
+                    oPanel.CellChanged(oUsers, ixRow, 8, null, "DelUsr", null, null, null);
+                }
+
+                Assert.Equal(5, oPerms.RowCount);
+                Assert.DoesNotContain(Enumerable.Range(4, 2), ix => oPerms[ix, 2].Text == "Field, Ada ");
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
         /// <summary>
         /// A folder's relay files uploaded to one database through the upload status dialog, as the
         /// Tools > PW upload tab opens it; a conflict's resolution is picked as in its Resolution cell.
