@@ -121,7 +121,7 @@ namespace Obsaro.PSLib.UI.Wizard
         /// The tag is either an action code or an index into the full InputConfigs list, which
         /// holds both current and voltage configs. That index was taken when the menu was built, so
         /// the menus must be rebuilt whenever the list changes or the indices point at the wrong
-        /// entries.
+        /// entries. Edit entries carry EDTCTVT - index.
         /// </summary>
         private void CTMenu_Click(object oSender, EventArgs e)
 	    {
@@ -129,7 +129,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
             WizGroupBase oGrp = (WizGroupBase) m_oCTMenu.ParentBarItem.Tag;
 
-            switch (index)
+            switch (index <= EDTCTVT ? EDTCTVT : index)
             {
                 // The new config is added to the model before the dialog opens. This lets the
                 // dialog edit the real object, so it has to be removed again if the user cancels.
@@ -167,7 +167,7 @@ namespace Obsaro.PSLib.UI.Wizard
                 {
                     // Initialize the dialog and let the user change the values
                     // ================================================================================
-                    using (CTVTDetailsDialog oDlg = new CTVTDetailsDialog(Model, oGrp.CurrentInputConfig))
+                    using (CTVTDetailsDialog oDlg = new CTVTDetailsDialog(Model, Model.InputConfigs[EDTCTVT - index]))
                     {
                         // Was it ok, continue
                         // ================================================================================
@@ -203,7 +203,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
             WizGroupBase oGrp = (WizGroupBase)m_oVTMenu.ParentBarItem.Tag;
 
-            switch (index)
+            switch (index <= EDTCTVT ? EDTCTVT : index)
             {
                 // Same flow as the CT Add, using a voltage config. On cancel the new entry is
                 // removed and the method returns without notifying.
@@ -239,7 +239,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     {
                         // Initialize the dialog and let the user change the values
                         // ================================================================================
-                        using (CTVTDetailsDialog oDlg = new CTVTDetailsDialog(Model, oGrp.VoltageInputConfig))
+                        using (CTVTDetailsDialog oDlg = new CTVTDetailsDialog(Model, Model.InputConfigs[EDTCTVT - index]))
                         {
                             oDlg.ShowDialog(TopLevelControl);
                         }
@@ -479,13 +479,13 @@ namespace Obsaro.PSLib.UI.Wizard
 				if( cvi.Units == ECtVtPuUnits.A )
 				{
 					MenuHelper.AddItem(m_oCTMenu.ParentBarItem,cvi.MenuLabel,oMenuEventHandlerCT,Model.InputConfigs.IndexOf(cvi));
-					MenuHelper.AddItem(pmiEditCT,cvi.MenuLabel,oMenuEventHandlerCT,EDTCTVT);
+					MenuHelper.AddItem(pmiEditCT,cvi.MenuLabel,oMenuEventHandlerCT,EDTCTVT - Model.InputConfigs.IndexOf(cvi));
 				}
 
 				if( bIncludVT && cvi.Units == ECtVtPuUnits.V )
 				{
 					MenuHelper.AddItem(m_oVTMenu.ParentBarItem,cvi.MenuLabel,oMenuEventHandlerVT,Model.InputConfigs.IndexOf(cvi));
-					MenuHelper.AddItem(pmiEditVT, cvi.MenuLabel,oMenuEventHandlerVT,EDTCTVT);
+					MenuHelper.AddItem(pmiEditVT, cvi.MenuLabel,oMenuEventHandlerVT,EDTCTVT - Model.InputConfigs.IndexOf(cvi));
 				}
             }
 
