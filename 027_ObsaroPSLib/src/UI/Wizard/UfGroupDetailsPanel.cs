@@ -95,10 +95,10 @@ namespace Obsaro.PSLib.UI.Wizard
     private void CTMenu_Click(Object oSender, EventArgs e)
     {
       // The tag is either a negative command constant or an index into Model.InputConfigs set by
-      // RebuildMenus.
+      // RebuildMenus. Edit tags are EDTCTVT - index.
       int ixCTVT = (int) ((Syncfusion.Windows.Forms.Tools.XPMenus.BarItem) oSender).Tag;
       WizGroupBase oGrp = (WizGroupBase) this.m_oCTMenu.ParentBarItem.Tag;
-      switch (ixCTVT)
+      switch (ixCTVT <= EDTCTVT ? EDTCTVT : ixCTVT)
       {
         case ADDCTVT:
           // The new configuration is added to the model before the dialog is shown. On cancel it
@@ -116,9 +116,9 @@ namespace Obsaro.PSLib.UI.Wizard
           }
           break;
         case EDTCTVT:
-          // Every Edit submenu entry has the same EDTCTVT tag, so the group's current
-          // configuration is edited, not the entry the user clicked.
-          using (CTVTDetailsDialog CTdlg = new CTVTDetailsDialog (this.Model, oGrp.CurrentInputConfig))
+          // Each Edit submenu entry carries EDTCTVT - its index, so the entry the user
+          // clicked is edited.
+          using (CTVTDetailsDialog CTdlg = new CTVTDetailsDialog (this.Model, this.Model.InputConfigs[EDTCTVT - ixCTVT]))
           {
             // On cancel this returns early, so no change is notified.
             if (DialogResult.OK != CTdlg.ShowDialog (this.TopLevelControl))
@@ -141,7 +141,7 @@ namespace Obsaro.PSLib.UI.Wizard
     {
       int ixCTVT = (int) ((Syncfusion.Windows.Forms.Tools.XPMenus.BarItem) oSender).Tag;
       WizGroupBase oGrp = (WizGroupBase) this.m_oVTMenu.ParentBarItem.Tag;
-      switch (ixCTVT)
+      switch (ixCTVT <= EDTCTVT ? EDTCTVT : ixCTVT)
       {
         case ADDCTVT:
           // As with the current menu, the candidate is added first and removed again if the dialog
@@ -160,7 +160,7 @@ namespace Obsaro.PSLib.UI.Wizard
           break;
         case EDTCTVT:
           // Unlike the current edit, this notifies a change whatever the dialog result.
-          using (CTVTDetailsDialog VTdlg = new CTVTDetailsDialog (this.Model, oGrp.VoltageInputConfig))
+          using (CTVTDetailsDialog VTdlg = new CTVTDetailsDialog (this.Model, this.Model.InputConfigs[EDTCTVT - ixCTVT]))
             VTdlg.ShowDialog (this.TopLevelControl);
           break;
         case DELCTVT:
@@ -326,7 +326,7 @@ namespace Obsaro.PSLib.UI.Wizard
       this.m_oCTMenu.ParentBarItem.Items.Clear();
       this.m_oVTMenu.ParentBarItem.Items.Clear();
       // Add and Delete entries pass their command constants as tags. Configuration entries pass
-      // their position in InputConfigs.
+      // their position in InputConfigs, and Edit entries EDTCTVT minus that position.
       EventHandler oCT_Clicked = new EventHandler (CTMenu_Click);
       EventHandler oVT_Clicked = new EventHandler (VTMenu_Click);
       
@@ -337,12 +337,12 @@ namespace Obsaro.PSLib.UI.Wizard
         if (ctvt.Units == ECtVtPuUnits.A)
         {
           MenuHelper.AddItem (this.m_oCTMenu.ParentBarItem, ctvt.MenuLabel, oCT_Clicked, this.Model.InputConfigs.IndexOf(ctvt));
-          MenuHelper.AddItem (oCTEditItem, ctvt.MenuLabel, oCT_Clicked, EDTCTVT);
+          MenuHelper.AddItem (oCTEditItem, ctvt.MenuLabel, oCT_Clicked, EDTCTVT - this.Model.InputConfigs.IndexOf(ctvt));
         }
         if (ctvt.Units == ECtVtPuUnits.V)
         {
           MenuHelper.AddItem (this.m_oVTMenu.ParentBarItem, ctvt.MenuLabel, oVT_Clicked, this.Model.InputConfigs.IndexOf(ctvt));
-          MenuHelper.AddItem (oVTEditItem, ctvt.MenuLabel, oVT_Clicked, EDTCTVT);
+          MenuHelper.AddItem (oVTEditItem, ctvt.MenuLabel, oVT_Clicked, EDTCTVT - this.Model.InputConfigs.IndexOf(ctvt));
         }
       }
       // The Edit submenu has one entry per configuration of this type, so this count is also the
