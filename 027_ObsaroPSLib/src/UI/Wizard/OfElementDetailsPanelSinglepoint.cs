@@ -189,9 +189,10 @@ namespace Obsaro.PSLib.UI.Wizard
         public void CellChanged(BoundGrid oSrcGrid, int ixRow, int ixColumn,
             object oDataSource, string sDataMember, object oTag, object oNewValue, object oOldValue)
         {
-            // Asks for the relay to be repaged only when the current changes and a characteristic
-            // exists, because that is when the expected values derived from the current go stale.
-            bool bRepageRelay = sDataMember == EWizTestPointColumn.Value && m_oElement.HasCharacteristic;
+            // Asks for the relay to be repaged when the current changes and a characteristic
+            // exists, because that is when the expected values derived from the current go stale,
+            // and when the operation changes, so the time cell is bound or blanked anew.
+            bool bRepageRelay = (sDataMember == EWizTestPointColumn.Value && m_oElement.HasCharacteristic) || sDataMember == EWizTestPointColumn.Operation;
             NotifyModelChanged(bRepageRelay);
         }
 
