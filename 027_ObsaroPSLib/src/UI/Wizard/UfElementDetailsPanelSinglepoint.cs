@@ -156,8 +156,8 @@ namespace Obsaro.PSLib.UI.Wizard
    string sDataMember, object oTag, object oNewValue, object oOldValue)
   {
    // A current change counts as a characteristic change only when the element has one, since the
-   // expected values then depend on the current.
-   bool  bChangedCharacteristic = (sDataMember == "Value" && m_oElement.HasCharacteristic);
+   // expected values then depend on the current; an operation change rebinds the time cell.
+   bool  bChangedCharacteristic = (sDataMember == "Value" && m_oElement.HasCharacteristic) || sDataMember == "Operation";
 
    NotifyModelChanged(bChangedCharacteristic);
   }
