@@ -173,9 +173,10 @@ namespace Obsaro.PSLib.UI.Wizard
 		public void CellChanged(Obsaro.UI.Grid.BoundGrid oSrcGrid, int ixRow, int ixColumn, object oDataSource, string sDataMember,
 										 object oTag, object oNewValue, object oOldValue)
 		{
-			// The expected value is recomputed only when the test value changes and a
-			// characteristic exists; other edits just mark the model changed.
-			bool bUpdateExpectedValue = sDataMember == "Value" && m_oElement.HasCharacteristic;
+			// The expected value is recomputed when the test value changes and a
+			// characteristic exists, and the time cell rebound when the operation changes; other
+			// edits just mark the model changed.
+			bool bUpdateExpectedValue = (sDataMember == "Value" && m_oElement.HasCharacteristic) || sDataMember == "Operation";
 			NotifyModelChanged(bUpdateExpectedValue);
 		}
 	
