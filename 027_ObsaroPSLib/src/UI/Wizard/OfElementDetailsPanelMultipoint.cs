@@ -183,8 +183,11 @@ namespace Obsaro.PSLib.UI.Wizard
                 m_oMethodInfo.TestPoints.RemoveAt((int)oTag);
                 bReload = true;
                 break;
-            // An edited current asks for a full reload rather than an in-place update.
+            // An edited current, operation or expected time asks for a full reload rather than an
+            // in-place update.
             case "Value":
+            case "Operation":
+            case "ExpectedTime":
                 bReload = true;
                 break;
             default: 
