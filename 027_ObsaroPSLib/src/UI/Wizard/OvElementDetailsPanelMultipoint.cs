@@ -202,9 +202,11 @@ namespace Obsaro.PSLib.UI.Wizard
 				bDataWasHandled = true;
 				break;
 
-				// Value edits count as handled, so they are reported with true like inserts and
-				// deletes.
+				// Value, operation and expected time edits count as handled, so they are reported
+				// with true like inserts and deletes.
 				case "Value":
+				case "Operation":
+				case "ExpectedTime":
 				bDataWasHandled = true;
 				break;
 			}
