@@ -243,9 +243,11 @@ namespace Obsaro.PSLib.UI.Wizard
                bModelChanged = true;
                break;
 
-            // Only edits to the current value are reported as model changes; other edited members
-            // notify with false.
+            // Edits to the current value, operation and expected time are reported as model
+            // changes; other edited members notify with false.
             case "Value":
+            case "Operation":
+            case "ExpectedTime":
                bModelChanged = true;
                break;
          }
