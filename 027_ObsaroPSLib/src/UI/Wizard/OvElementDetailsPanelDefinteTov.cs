@@ -145,12 +145,12 @@ namespace Obsaro.PSLib.UI.Wizard {
             grid1.Top = 5;
             btnTolerances.BringToFront();
 
-            // This repeats the constructor lookup with no null test on CharacteristicsLibrary, so
-            // this call expects the library to be loaded by the time the panel loads.
-            s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
-                ETimeFunction.OverVoltage,
-                "DT",
-                "COMMON");
+            // This repeats the constructor lookup while CharacteristicsLibrary is set.
+            if (DeviceFunctionBase.CharacteristicsLibrary != null)
+                s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
+                    ETimeFunction.OverVoltage,
+                    "DT",
+                    "COMMON");
         }//endmethod
 
         //-------------------------------------------------------------------
