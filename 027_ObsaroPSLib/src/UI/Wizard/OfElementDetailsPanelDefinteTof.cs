@@ -44,7 +44,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // The characteristic list is static and built only once per process, on the first
             // panel created while the library is loaded. Later instances reuse it. The "None"
             // entry, whose value is null, always comes before the definite-time entry.
-            if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null)
+            if (m_cDTimeCharsData == null && DeviceFunctionBase.CharacteristicsLibrary != null)
             {
                 s_oDefTime = (TimeCharacteristic)
                     DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.OverFrequency, "DT", "COMMON");
