@@ -90,7 +90,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			// The choice list is only built if it has not been built yet. If the library is still
 			// null at this point, the list stays null for all panels until a later construction
 			// finds the library.
-			if ( null == s_oDefTime && null != DeviceFunctionBase.CharacteristicsLibrary )
+			if ( null == m_cDTimeCharsData && null != DeviceFunctionBase.CharacteristicsLibrary )
 			{
 				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Overcurrent, "DT", "COMMON");
 
@@ -108,9 +108,10 @@ namespace Obsaro.PSLib.UI.Wizard
 			this.grid1.Top = 5;
 			this.btnTolerances.BringToFront();
 
-			// The definite-time characteristic is looked up again on every load, while the choice
-			// list keeps the instance captured when it was built.
-			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Overcurrent, "DT", "COMMON");
+			// The definite-time characteristic is looked up again on every load that finds the
+			// library set, while the choice list keeps the instance captured when it was built.
+			if ( null != DeviceFunctionBase.CharacteristicsLibrary )
+				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.Overcurrent, "DT", "COMMON");
 		}
 
 		protected override void OnLayout(LayoutEventArgs e)
