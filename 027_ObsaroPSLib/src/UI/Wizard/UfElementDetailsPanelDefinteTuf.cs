@@ -48,7 +48,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // The static definite-time characteristic is looked up only once per process, and only
             // when the characteristics library exists. The drop-down list built from it is rebuilt
             // each time that lookup runs, so it is left empty until a library is present.
-            if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null)
+            if (s_cDTimeCharsData == null && DeviceFunctionBase.CharacteristicsLibrary != null)
 			{
 				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderFrequency, "DT", "COMMON");
 
@@ -74,9 +74,10 @@ namespace Obsaro.PSLib.UI.Wizard
             grid1.Top = 5;
             btnTolerances.BringToFront();
 
-            // The lookup is repeated on every load and dereferences the library without a null
-            // check. The cached list built in the constructor is not rebuilt from this result.
-            s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderFrequency, "DT", "COMMON");
+            // The lookup is repeated on every load while the library is set. The cached list built
+            // in the constructor is not rebuilt from this result.
+            if (DeviceFunctionBase.CharacteristicsLibrary != null)
+                s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderFrequency, "DT", "COMMON");
 		}
 
 		/// <summary>
