@@ -65,7 +65,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // The characteristic list is static and built once for all instances, only when the
             // library is already loaded; if the library is null on first construction, later
             // panels retry here.
-            if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null)
+            if (m_cDTimeCharsData == null && DeviceFunctionBase.CharacteristicsLibrary != null)
             {
                 s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderVoltage, "DT", "COMMON");
                 m_cDTimeCharsData = new List<DataSourceElement>();
@@ -82,9 +82,9 @@ namespace Obsaro.PSLib.UI.Wizard
 			grid1.Top = 5;
             btnTolerances.BringToFront();
 
-			// The lookup is repeated on load without a null check, so CharacteristicsLibrary must
-			// be set by the time the panel loads.
-			s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderVoltage, "DT", "COMMON");
+			// The lookup is repeated on load while CharacteristicsLibrary is set.
+			if (DeviceFunctionBase.CharacteristicsLibrary != null)
+				s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(ETimeFunction.UnderVoltage, "DT", "COMMON");
         }
 		
 		/// <summary>
