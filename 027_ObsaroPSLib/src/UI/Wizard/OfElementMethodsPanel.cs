@@ -120,9 +120,8 @@ namespace Obsaro.PSLib.UI.Wizard
         /// </summary>
         private void InitializeLiterals()
         {
-            // This cell is overwritten when ResyncGridToModel resets RowCount to 1, so it shows
-            // only until the first resync.
-            grid1.SetCellValue(3, 8, SR.WiredInputs_InputType);
+            // Row 1 is the column-header row, which ResyncGridToModel keeps.
+            grid1.SetCellValue(1, 8, SR.WiredInputs_InputType);
         }
 
         protected override void ResyncToModel()
