@@ -92,7 +92,7 @@ namespace Obsaro.PSLib.UI.Wizard
 
         private void InitializeLiterals()
         {
-            this.grid1.SetCellValue(3, TYP, SR.WiredInputs_InputType);
+            this.grid1.SetCellValue(1, TYP, SR.WiredInputs_InputType);
         }
 
         #endregion
