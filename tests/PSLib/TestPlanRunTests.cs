@@ -273,6 +273,85 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(new[] { 7606.5, 3376.65, 2413.51 }, Enumerable.Range(0, oCurve.Count).Select(i => oCurve[i]).Where(p => new[] { 10.0, 25, 50 }.Contains(Math.Round(p.X, 6))).Select(p => Math.Round(p.Y, 2)));
         }
 
+        [Fact]
+        public void AVoltageInputWithACustomBaseConfirmedUnchangedInItsDetailsDialogKeepsItsBaseValue()
+        {
+            global::Obsaro.F6.Model.Wizard.WizardModel oModel = new global::Obsaro.F6.Model.Wizard.WizardModel();
+            oModel.Initialize();
+            global::Obsaro.F6.Model.Wizard.InputConfigInfo oVT = oModel.InputConfigs.Single(c => c.Units == global::Obsaro.F6.Model.Wizard.ECtVtPuUnits.V);
+            oVT.IsPuBase = true;
+            oVT.BaseValue = 2.5;
+            string sShown = null;
+            // the dialog opened on it and OK clicked, nothing typed
+            Timer oUser = new Timer { Interval = 300 };
+            oUser.Tick += (s, e) =>
+            {
+                Form oDialog = Application.OpenForms.OfType<global::Obsaro.PSLib.UI.Wizard.CTVTDetailsDialog>().FirstOrDefault(f => f.Visible);
+                if (oDialog == null)
+                    return;
+                sShown = Find<Syncfusion.Windows.Forms.Tools.DoubleTextBox>(oDialog, "txtNomCurrent").DoubleValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Find<Button>(oDialog, "btnOK").PerformClick();
+            };
+            oUser.Start();
+            using (global::Obsaro.PSLib.UI.Wizard.CTVTDetailsDialog oDialog = new global::Obsaro.PSLib.UI.Wizard.CTVTDetailsDialog(oModel, oVT))
+                Assert.Equal(DialogResult.OK, oDialog.ShowDialog());
+            oUser.Dispose();
+
+            // the base value shown and kept, the nominal voltage as it was (before: 120 shown, and stored as the base)
+            Assert.Equal("2.5", sShown);
+            Assert.Equal(2.5, oVT.BaseValue);
+            Assert.Equal(120, oVT.NominalValue);
+        }
+
+        [Fact]
+        public void TheAdvancedWizardsOvervoltageGroupsEditMenuEditsTheVoltageInputPicked()
+        {
+            global::Obsaro.F6.Model.Wizard.WizardModel oModelSeen = null;
+            global::Obsaro.F6.Model.Wizard.WizGroupBase oGroup = null;
+            Queue<string> cLabels = new Queue<string>();
+            // the input details dialog: the label typed (if any), then OK
+            Timer oDialogUser = new Timer { Interval = 200 };
+            oDialogUser.Tick += (s, e) =>
+            {
+                Form oDialog = Application.OpenForms.OfType<global::Obsaro.PSLib.UI.Wizard.CTVTDetailsDialog>().FirstOrDefault(f => f.Visible);
+                if (oDialog == null || cLabels.Count == 0)
+                    return;
+                string sLabel = cLabels.Dequeue();
+                if (sLabel != null)
+                    Find<TextBox>(oDialog, "txtLabel").Text = sLabel;
+                Find<Button>(oDialog, "btnOK").PerformClick();
+            };
+            oDialogUser.Start();
+            FinishTheAdvancedWizard(oModel => { oModel.IncludeOvElements = true; oModelSeen = oModel; }, oSteps =>
+            {
+                if (oSteps.SelectedWizardPage.Name != "wpOvGroupDetails" || oModelSeen.InputConfigs.Count > 2)
+                    return;
+                // the first group's VT menu: Add... (a second VT, which the group then takes), then Edit... > the first VT
+                Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
+                oGroup = (global::Obsaro.F6.Model.Wizard.WizGroupBase)oGrid[4, 0].Tag;
+                Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu oMenu = Obsaro.Tests.F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oGrid.Parent, "m_oVTMenu");
+                Func<string, Syncfusion.Windows.Forms.Tools.XPMenus.BarItem> fnItem = sText =>
+                {
+                    oGrid.CurrentCell.MoveTo(4, 6);
+                    oMenu.Show(oGrid, System.Drawing.Point.Empty);
+                    oMenu.ShownMenu.Close();
+                    return oMenu.ParentBarItem.Items.Cast<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>().Single(i => i.Text == sText);
+                };
+                cLabels.Enqueue(null);
+                fnItem("$Add...").PerformClick();
+                cLabels.Enqueue("Bus");
+                ((Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem)fnItem("$Edit...")).Items.Cast<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>().Single(i => i.Text == "VT1").PerformClick();
+            });
+            oDialogUser.Dispose();
+
+            // the first VT takes the label, the group's own (the second) keeps none (before: the group's took it)
+            List<global::Obsaro.F6.Model.Wizard.InputConfigInfo> cVTs = oModelSeen.InputConfigs.Where(c => c.Units == global::Obsaro.F6.Model.Wizard.ECtVtPuUnits.V).ToList();
+            Assert.Equal(new[] { "VT1", "VT2" }, cVTs.Select(c => c.Name));
+            Assert.Same(cVTs[1], oGroup.VoltageInputConfig);
+            Assert.Equal("Bus", cVTs[0].Label);
+            Assert.True(string.IsNullOrEmpty(cVTs[1].Label), cVTs[1].Label);
+        }
+
         /// <summary>The grid of the wizard's shown page (of its shown tab, where it has tabs).</summary>
         private static Obsaro.UI.Grid.BoundGrid ShownPageGrid(WizardControl oSteps)
         {
