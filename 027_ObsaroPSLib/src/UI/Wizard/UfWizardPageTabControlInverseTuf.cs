@@ -17,7 +17,7 @@ namespace Obsaro.PSLib.UI.Wizard
             // current model instead of appending duplicates.
             ClearAndDisposeAll();
 
-            foreach (EWizGroup ixGrp in WizardModel.OverFrequencyGroups)
+            foreach (EWizGroup ixGrp in WizardModel.UnderFrequencyGroups)
             {
                 WizUfGroup oGrp = oModel.UfGroups[ixGrp];
 
