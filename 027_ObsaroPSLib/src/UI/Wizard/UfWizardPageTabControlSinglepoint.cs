@@ -16,7 +16,7 @@ namespace Obsaro.PSLib.UI.Wizard
         {
             ClearAndDisposeAll();
 
-            foreach (EWizGroup ixGrp in WizardModel.OverFrequencyGroups)
+            foreach (EWizGroup ixGrp in WizardModel.UnderFrequencyGroups)
             {
                 WizUfGroup oGrp = oModel.UfGroups[ixGrp];
 
