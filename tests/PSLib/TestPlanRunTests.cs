@@ -24,6 +24,9 @@ namespace Obsaro.Tests.PSLib
         private readonly PSMainForm m_oForm;
         private readonly List<string> m_cMessages = new List<string>();
         private readonly Timer m_oAnswer = new Timer { Interval = 200 };
+        // the wizard's "save model?" prompts seen, the only question with Yes, No and Cancel; the first one cancelled if set
+        private int m_cSavePrompts;
+        private bool m_bCancelTheFirstSavePrompt;
 
         public TestPlanRunTests()
         {
@@ -34,7 +37,8 @@ namespace Obsaro.Tests.PSLib
                 foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     m_cMessages.Add(oBox.Text + ":" + string.Join("|", oBox.Controls.Cast<Control>().Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
-                    Button oNo = oBox.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                    bool bCancel = oBox.Controls.OfType<Button>().Any(b => b.Text.Replace("&", "") == "Cancel") && m_cSavePrompts++ == 0 && m_bCancelTheFirstSavePrompt;
+                    Button oNo = oBox.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == (bCancel ? "Cancel" : "No"));
                     if (oNo != null) oNo.PerformClick(); else oBox.Close();
                 }
             };
@@ -203,9 +207,10 @@ namespace Obsaro.Tests.PSLib
 
         /// <summary>
         /// Relay tab plans menu > Wizards > Advanced, taken from its start to Finish: fnChoose sets
-        /// its model first, fnOnPage reads each page before Next. Returns the wizard seen.
+        /// its model first, fnOnPage reads each page before Next; Finish pressed once more if bFinishAgain.
+        /// Returns the wizard seen.
         /// </summary>
-        private Form FinishTheAdvancedWizard(Action<global::Obsaro.F6.Model.Wizard.WizardModel> fnChoose, Action<WizardControl> fnOnPage)
+        private Form FinishTheAdvancedWizard(Action<global::Obsaro.F6.Model.Wizard.WizardModel> fnChoose, Action<WizardControl> fnOnPage, bool bFinishAgain = false)
         {
             Form oWizardSeen = null;
             Timer oUser = new Timer { Interval = 300 };
@@ -225,11 +230,37 @@ namespace Obsaro.Tests.PSLib
                 }
                 UiHost.Shot("wizard-adv-finish");
                 oSteps.FinishButton.PerformClick();
+                if (bFinishAgain)
+                    oSteps.FinishButton.PerformClick();
             };
             oUser.Start();
             Dispatcher.HandleEditAction(null, EEditHint.AddTestPlanBuilderAdvPlan);
             oUser.Dispose();
             return oWizardSeen;
+        }
+
+        [Fact]
+        public void TheAdvancedWizardsFinishCancelledAtItsSavePromptThenFinishedAgainAddsItsPlanOnce()
+        {
+            // the first "save model?" at Finish cancelled, the next one answered No
+            m_bCancelTheFirstSavePrompt = true;
+            Form oWizardSeen = FinishTheAdvancedWizard(oModel => { }, oSteps =>
+            {
+                // the overcurrent inverse-time element's time dial typed 2.0, a change to save
+                if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
+                {
+                    Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
+                    oGrid.CurrentCell.MoveTo(6, 2);
+                    oGrid.CurrentCell.BeginEdit();
+                    ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "2.0";
+                    oGrid.CurrentCell.Deactivate(false);
+                }
+            }, true);
+
+            Assert.NotNull(oWizardSeen);
+            Assert.Equal(2, m_cSavePrompts);
+            // the empty plan and the wizard's overcurrent plan (before: the cancelled Finish had added its plan too)
+            Assert.Equal(2, Dispatcher.Relay.IOHelper.TestPlanCount);
         }
 
         [Fact]
