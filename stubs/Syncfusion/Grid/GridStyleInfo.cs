@@ -319,9 +319,11 @@ namespace Syncfusion.Windows.Forms.Grid
 		internal void ModifyStyle(GridStyleInfo oSource, StyleModifyType eType)
 		{
 			RecordChange();
+			// a cell's own style applied back to its range is read from a copy of its values
+			List<KeyValuePair<string, object>> cSource = new List<KeyValuePair<string, object>>(oSource.m_cValues);
 			if(eType == StyleModifyType.Copy)
 				m_cValues.Clear();
-			foreach(KeyValuePair<string, object> kv in oSource.m_cValues)
+			foreach(KeyValuePair<string, object> kv in cSource)
 			{
 				if(eType == StyleModifyType.ApplyNew && m_cValues.ContainsKey(kv.Key))
 					continue;
