@@ -245,12 +245,18 @@ namespace Obsaro.Tests.PSLib
             var oRoot = oHelper.GetDatabases(out bNew).Single();
             Relay oRelay = Relay.CreateNewRelay();
             oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay }, -1);
-            string sPath = Path.Combine(m_sFolder, "feeder.psx");
-            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
-            oRelay.IOHelper.ClosePackage();
-            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "feeder.psx", null, EConcurrencyStrategy.Abort).Success);
+            SavedAndUploaded(oHelper, oRoot, oRelay, "feeder.psx");
             oHelper.SelectedDownloadDB = oRoot;
             return (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+        }
+
+        /// <summary> The relay saved in the test folder as sFile, closed, and uploaded to the database under that name. </summary>
+        private void SavedAndUploaded(ProtectionWebServicesHelper oHelper, Obsaro.PSLib.ProtectionWeb.Navigation.DatabaseInfo oDb, Relay oRelay, string sFile)
+        {
+            string sPath = Path.Combine(m_sFolder, sFile);
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            oRelay.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oDb.Id, sPath, sFile, null, EConcurrencyStrategy.Abort).Success);
         }
 
         [Fact]
@@ -475,10 +481,7 @@ namespace Obsaro.Tests.PSLib
                 {
                     Relay oRelay = Relay.CreateNewRelay();
                     oRelay.OldNameplates.Relay.Name = sName;
-                    string sPath = Path.Combine(m_sFolder, sName + ".psx");
-                    oRelay.IOHelper.SaveRelay(sPath, false, true, false);
-                    oRelay.IOHelper.ClosePackage();
-                    Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, sName + ".psx", null, EConcurrencyStrategy.Abort).Success);
+                    SavedAndUploaded(oHelper, oRoot, oRelay, sName + ".psx");
                 }
                 var oPanel = (QueryHistoryPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.History, true, true);
                 System.Windows.Forms.Application.DoEvents();
