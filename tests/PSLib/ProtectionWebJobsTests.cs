@@ -566,6 +566,25 @@ namespace Obsaro.Tests.PSLib
             Assert.False(bPopupLeft);
         }
 
+        /// <summary>
+        /// The user "Ada Field" added to the database, which is then picked in the Admin Users tab's tree (the
+        /// tab's users read from the server first, as when it is shown, where bShown). Gives the tab's panel.
+        /// </summary>
+        private UsersPanel AdminUsersTabWithAUser(PSMainForm oMainForm, Obsaro.PSLib.ProtectionWeb.Navigation.DatabaseInfo oDb, bool bShown, out Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo oUser, out Obsaro.UI.Grid.BoundGrid oPerms)
+        {
+            var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+            oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
+            oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
+            oHelper.AddUserToDatabase(oUser, oDb.Id);
+            var oPanel = (UsersPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Users, true);
+            var eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
+            if (bShown)
+                typeof(PWebLeafPanelBase).GetMethod("ResyncToServer", eFlags).Invoke(oPanel, null);
+            oPanel.HandleFolderSelectionChange(oDb, EDbTreeControlAction.NormalSelection);
+            oPerms = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridPerm", eFlags).GetValue(oPanel);
+            return oPanel;
+        }
+
         [Fact]
         public void AdminUsersTabShowsAndChangesADatabasesPermissions()
         {
@@ -574,14 +593,11 @@ namespace Obsaro.Tests.PSLib
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
                 bool bNew;
                 var oRoot = oHelper.GetDatabases(out bNew).Single();
-                var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
-                oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
-                oHelper.AddUserToDatabase(oUser, oRoot.Id);
+                Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo oUser;
+                Obsaro.UI.Grid.BoundGrid oGrid;
 
                 // the database picked in the Users tab's tree: a row per user in its permissions grid
-                var oPanel = (UsersPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Users, true);
-                oPanel.HandleFolderSelectionChange(oRoot, EDbTreeControlAction.NormalSelection);
-                var oGrid = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridPerm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oPanel);
+                AdminUsersTabWithAUser(oMainForm, oRoot, false, out oUser, out oGrid);
                 Assert.Equal(6, oGrid.RowCount);
                 Assert.Equal("Field, Ada ", oGrid[5, 2].Text);
                 Assert.True(oGrid.RowHeights[4] > 1 && oGrid.RowHeights[5] > 1);
@@ -604,15 +620,11 @@ namespace Obsaro.Tests.PSLib
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
                 bool bNew;
                 var oRoot = oHelper.GetDatabases(out bNew).Single();
-                var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
-                oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
-                oHelper.AddUserToDatabase(oUser, oRoot.Id);
-                var oPanel = (UsersPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Users, true);
-                var eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
+                Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo oUser;
+                Obsaro.UI.Grid.BoundGrid oPerms;
                 // the tab's users read from the server, as when it is shown
-                typeof(PWebLeafPanelBase).GetMethod("ResyncToServer", eFlags).Invoke(oPanel, null);
-                oPanel.HandleFolderSelectionChange(oRoot, EDbTreeControlAction.NormalSelection);
-                var oPerms = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridPerm", eFlags).GetValue(oPanel);
+                var oPanel = AdminUsersTabWithAUser(oMainForm, oRoot, true, out oUser, out oPerms);
+                var eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
                 var oUsers = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridUser", eFlags).GetValue(oPanel);
                 Assert.Equal(6, oPerms.RowCount);
 
