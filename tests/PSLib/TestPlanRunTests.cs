@@ -248,13 +248,7 @@ namespace Obsaro.Tests.PSLib
             {
                 // the overcurrent inverse-time element's time dial typed 2.0, a change to save
                 if (oSteps.SelectedWizardPage.Name == "wpOcDetailsInverse")
-                {
-                    Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
-                    oGrid.CurrentCell.MoveTo(6, 2);
-                    oGrid.CurrentCell.BeginEdit();
-                    ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "2.0";
-                    oGrid.CurrentCell.Deactivate(false);
-                }
+                    TypeTheTimeDial(oSteps);
             }, true);
 
             Assert.NotNull(oWizardSeen);
@@ -288,11 +282,7 @@ namespace Obsaro.Tests.PSLib
                 // its plot seen, back to the inverse-time page: TOC1Ph's time dial typed 2.0, then on to it again
                 oSteps.BackButton.PerformClick();
                 oSteps.BackButton.PerformClick();
-                Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
-                oGrid.CurrentCell.MoveTo(6, 2);
-                oGrid.CurrentCell.BeginEdit();
-                ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "2.0";
-                oGrid.CurrentCell.Deactivate(false);
+                TypeTheTimeDial(oSteps);
                 oSteps.NextButton.PerformClick();
                 oSteps.NextButton.PerformClick();
                 UiHost.Pump(300);
@@ -387,6 +377,16 @@ namespace Obsaro.Tests.PSLib
         private static Obsaro.UI.Grid.BoundGrid ShownPageGrid(WizardControl oSteps)
         {
             return oSteps.SelectedWizardPage.Controls.Find("grid1", true).OfType<Obsaro.UI.Grid.BoundGrid>().First(g => g.Visible);
+        }
+
+        /// <summary> The overcurrent inverse-time page shown: its first element's time dial (row 6) typed 2.0. </summary>
+        private static void TypeTheTimeDial(WizardControl oSteps)
+        {
+            Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
+            oGrid.CurrentCell.MoveTo(6, 2);
+            oGrid.CurrentCell.BeginEdit();
+            ((TextBox)oGrid.CurrentCell.Renderer.Control).Text = "2.0";
+            oGrid.CurrentCell.Deactivate(false);
         }
 
         /// <summary>The points grid of the step's panel shown on the tab.</summary>
