@@ -245,12 +245,18 @@ namespace Obsaro.Tests.PSLib
             var oRoot = oHelper.GetDatabases(out bNew).Single();
             Relay oRelay = Relay.CreateNewRelay();
             oRelay.IOHelper.InsertTestPlan(new ProtectionSuiteTestPlan { Label = "Plan 87T", Relay = oRelay }, -1);
-            string sPath = Path.Combine(m_sFolder, "feeder.psx");
-            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
-            oRelay.IOHelper.ClosePackage();
-            Assert.True(oHelper.UploadPackage(oRoot.Id, sPath, "feeder.psx", null, EConcurrencyStrategy.Abort).Success);
+            SavedAndUploaded(oHelper, oRoot, oRelay, "feeder.psx");
             oHelper.SelectedDownloadDB = oRoot;
             return (ProtectionWebDeviceDescriptor)oHelper.GetDownloadFiles(false, true).Single();
+        }
+
+        /// <summary> The relay saved in the test folder as sFile, closed, and uploaded to the database under that name. </summary>
+        private void SavedAndUploaded(ProtectionWebServicesHelper oHelper, Obsaro.PSLib.ProtectionWeb.Navigation.DatabaseInfo oDb, Relay oRelay, string sFile)
+        {
+            string sPath = Path.Combine(m_sFolder, sFile);
+            oRelay.IOHelper.SaveRelay(sPath, false, true, false);
+            oRelay.IOHelper.ClosePackage();
+            Assert.True(oHelper.UploadPackage(oDb.Id, sPath, sFile, null, EConcurrencyStrategy.Abort).Success);
         }
 
         [Fact]
@@ -463,6 +469,34 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AdminHistorySortedByItsDeviceColumnListsTheRelaysByName()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))
+            {
+                oMainForm.Show();
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                bool bNew;
+                var oRoot = oHelper.GetDatabases(out bNew).Single();
+                foreach (string sName in new[] { "Feeder B", "Feeder A" })
+                {
+                    Relay oRelay = Relay.CreateNewRelay();
+                    oRelay.OldNameplates.Relay.Name = sName;
+                    SavedAndUploaded(oHelper, oRoot, oRelay, sName + ".psx");
+                }
+                var oPanel = (QueryHistoryPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.History, true, true);
+                System.Windows.Forms.Application.DoEvents();
+                // the history queried with Go, then the Device column's header (row 2, column 5) clicked
+                F6UI.F6PanelHost.Field<Button>(oPanel, "btnGo").PerformClick();
+                var oGrid = F6UI.F6PanelHost.Field<Obsaro.UI.Grid.BoundGrid>(oPanel, "grid1");
+                Rectangle rHeader = oGrid.RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(2, 5));
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rHeader.Left + rHeader.Width / 2, rHeader.Top + rHeader.Height / 2, 0) });
+                Assert.Equal(new[] { "Feeder A", "Feeder B" }, new[] { oGrid[3, 5].Text, oGrid[4, 5].Text });
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
         public void SaveToProtectionWebsDatabaseFieldShowsTheTreesPick()
         {
             using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Developer))
@@ -532,6 +566,25 @@ namespace Obsaro.Tests.PSLib
             Assert.False(bPopupLeft);
         }
 
+        /// <summary>
+        /// The user "Ada Field" added to the database, which is then picked in the Admin Users tab's tree (the
+        /// tab's users read from the server first, as when it is shown, where bShown). Gives the tab's panel.
+        /// </summary>
+        private UsersPanel AdminUsersTabWithAUser(PSMainForm oMainForm, Obsaro.PSLib.ProtectionWeb.Navigation.DatabaseInfo oDb, bool bShown, out Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo oUser, out Obsaro.UI.Grid.BoundGrid oPerms)
+        {
+            var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+            oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
+            oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
+            oHelper.AddUserToDatabase(oUser, oDb.Id);
+            var oPanel = (UsersPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Users, true);
+            var eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
+            if (bShown)
+                typeof(PWebLeafPanelBase).GetMethod("ResyncToServer", eFlags).Invoke(oPanel, null);
+            oPanel.HandleFolderSelectionChange(oDb, EDbTreeControlAction.NormalSelection);
+            oPerms = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridPerm", eFlags).GetValue(oPanel);
+            return oPanel;
+        }
+
         [Fact]
         public void AdminUsersTabShowsAndChangesADatabasesPermissions()
         {
@@ -540,14 +593,11 @@ namespace Obsaro.Tests.PSLib
                 var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
                 bool bNew;
                 var oRoot = oHelper.GetDatabases(out bNew).Single();
-                var oUser = new Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo { EmailAddress = "tester@example.com", FirstName = "Ada", LastName = "Field", UserType = "Custom" };
-                oUser.UserId = oHelper.CreateUser(oUser, "Field#1").NewUserId;
-                oHelper.AddUserToDatabase(oUser, oRoot.Id);
+                Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo oUser;
+                Obsaro.UI.Grid.BoundGrid oGrid;
 
                 // the database picked in the Users tab's tree: a row per user in its permissions grid
-                var oPanel = (UsersPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Admin, EAdminTabs.Users, true);
-                oPanel.HandleFolderSelectionChange(oRoot, EDbTreeControlAction.NormalSelection);
-                var oGrid = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridPerm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oPanel);
+                AdminUsersTabWithAUser(oMainForm, oRoot, false, out oUser, out oGrid);
                 Assert.Equal(6, oGrid.RowCount);
                 Assert.Equal("Field, Ada ", oGrid[5, 2].Text);
                 Assert.True(oGrid.RowHeights[4] > 1 && oGrid.RowHeights[5] > 1);
@@ -557,6 +607,43 @@ namespace Obsaro.Tests.PSLib
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rBox.Left + rBox.Width / 2, rBox.Top + rBox.Height / 2, 0) });
                 oGrid.CurrentCell.Deactivate(false);
                 Assert.True(oHelper.GetUsersInDatabase(oRoot.Id).Users.Single(o => o.UserInfo.UserId == oUser.UserId).Permissions.UserCanExtract);
+                oHelper.Disconnect();
+                SuiteHost.WindowWorkEnded(oMainForm);
+            }
+        }
+
+        [Fact]
+        public void AUserDeletedInTheAdminUsersTabLeavesTheDatabasesPermissionsGrid()
+        {
+            using (PSMainForm oMainForm = SignedInWindow(SuiteHost.Professional | Admin | Developer))
+            {
+                var oHelper = oMainForm.PSDispatcher.WebServicesHelper;
+                bool bNew;
+                var oRoot = oHelper.GetDatabases(out bNew).Single();
+                Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo oUser;
+                Obsaro.UI.Grid.BoundGrid oPerms;
+                // the tab's users read from the server, as when it is shown
+                var oPanel = AdminUsersTabWithAUser(oMainForm, oRoot, true, out oUser, out oPerms);
+                var eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
+                var oUsers = (Obsaro.UI.Grid.BoundGrid)typeof(UsersPanel).GetField("gridUser", eFlags).GetValue(oPanel);
+                Assert.Equal(6, oPerms.RowCount);
+
+                // the user's delete button (its row, column 8), the confirmation answered Yes
+                var cUsers = (List<Obsaro.PSLib.ProtectionWeb.Navigation.UserInfo>)typeof(UsersPanel).GetField("m_cUserInfos", eFlags).GetValue(oPanel);
+                int ixRow = 3 + cUsers.FindIndex(o => o.UserId == oUser.UserId);
+                using (var oYes = new Timer { Interval = 200 })
+                {
+                    oYes.Tick += (s, e) =>
+                    {
+                        foreach (Form oBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                            oBox.Controls.OfType<Button>().First().PerformClick();
+                    };
+                    oYes.Start();
+                    oPanel.CellChanged(oUsers, ixRow, 8, null, "DelUsr", null, null, null);
+                }
+
+                Assert.Equal(5, oPerms.RowCount);
+                Assert.DoesNotContain(Enumerable.Range(4, 2), ix => oPerms[ix, 2].Text == "Field, Ada ");
                 oHelper.Disconnect();
                 SuiteHost.WindowWorkEnded(oMainForm);
             }

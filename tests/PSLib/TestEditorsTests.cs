@@ -242,6 +242,47 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void DataEntryItemPastedBeforeTheSelectedItemGoesBeforeIt()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.DataEntryStep))
+            {
+                OuterTabPanelBase oDetails = ShowDetails(oMainForm);
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EDataEntryTabs.TabularData, true);
+                DataEntryStep oStep = (DataEntryStep)oMainForm.PSDispatcher.Test;
+                foreach (string sLabel in new[] { "Torque", "Gap", "Wear" })
+                    oStep.Items.Add(new DataEntryItem { Label = sLabel });
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<DataEntryDetailsControl>(oOverview, "ctrlDetails").Grid;
+                // the item's row selected, then the Edit button's menu item at the path of texts clicked
+                Action<string, string[]> fnOnItem = (sLabel, asPath) =>
+                {
+                    oGrid.Selections.Clear();
+                    oGrid.Selections.Add(GridRangeInfo.Row(Enumerable.Range(1, oGrid.RowCount).Single(r => (oGrid[r, 0].Tag as DataEntryItem)?.Label == sLabel)));
+                    oDetails.HintControls.OfType<HintPanelButton>().Single(b => b.Visible && b.Text == CysaRo.LocalizedStrings.SR.HintBtn_Edit).PerformClick();
+                    ToolStripItemCollection cItems = F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oMainForm, "m_oMenuEdit").ShownMenu.Items;
+                    ToolStripMenuItem oItem = null;
+                    foreach (string sText in asPath)
+                    {
+                        oItem = cItems.OfType<ToolStripMenuItem>().Single(i => i.Text == sText);
+                        cItems = oItem.DropDownItems;
+                    }
+                    oItem.PerformClick();
+                    Pump();
+                };
+                fnOnItem("Wear", new[] { Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EDataEntryCutPaste), EDataEntryCutPaste.Copy) });
+                fnOnItem("Gap", new[] { Obsaro.F6.LocalizedStrings.SR.EDataEntryCutPaste_InsertBefore, Obsaro.F6.LocalizedStrings.SR.DataEntryPaste_Before });
+
+                Assert.Equal(new[] { "Torque", "Wear", "Gap", "Wear" }, oStep.Items.Select(i => i.Label));
+                // the first item copied and pasted after itself
+                fnOnItem("Torque", new[] { Obsaro.F6.F6Shared.Localizer.EnumString(typeof(EDataEntryCutPaste), EDataEntryCutPaste.Copy) });
+                fnOnItem("Torque", new[] { Obsaro.F6.LocalizedStrings.SR.EDataEntryCutPaste_InsertBefore, Obsaro.F6.LocalizedStrings.SR.DataEntryPaste_After });
+                Assert.Equal(new[] { "Torque", "Torque", "Wear", "Gap", "Wear" }, oStep.Items.Select(i => i.Label));
+                oMainForm.PSDispatcher.ModelNeedsSave = false;
+            }
+        }
+
         /// <summary> A new step of the kind, run on the test set stand-in as the instrument. </summary>
         private static void WithTestSet(object oKind, Action<PSMainForm, FInstrument6000, F6TestSetServer> fnUse, int iFeatures = SuiteHost.Professional)
         {
@@ -544,6 +585,48 @@ namespace Obsaro.Tests.PSLib
             }, SuiteHost.Professional | 128);
         }
 
+        [Fact]
+        public void TheZoneEndOfAMainCoupledLineIsShownButNotEditable()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.TransmissionPSM, SuiteHost.Professional | 128))
+            {
+                ShowDetails(oMainForm);
+                object oOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                Pump();
+                F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oOverview, "cmbModel").SelectedValue = EPsmDiagramType.CoupledLineRemote;
+                Pump();
+                PowerSystemModelBase oModel = (PowerSystemModelBase)((PowerModelPlaybackTest)oMainForm.PSDispatcher.Test).PowerModelInput;
+                int ixMain = oModel.TransLines.FindIndex(l => l.LineType == eTransLineType.CoupledLine1);
+                double dEnd = oModel.TransLines[ixMain].CoupledEnd.CurrentValue;
+                // the main line's zone end (column 8) follows from its pair: shown, but no editor opens on it
+                BoundGrid oLines = F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<LinesControl>(oOverview, "ctrlLines"), "grid1");
+                Assert.Equal(dEnd, Convert.ToDouble(oLines[4 + ixMain, 8].CellValue));
+                Assert.True(oLines.CurrentCell.MoveTo(4 + ixMain, 8));
+                oLines.CurrentCell.BeginEdit();
+                Assert.False(oLines.CurrentCell.IsEditing);
+            }
+        }
+
+        [Fact]
+        public void ACurvePointDroppedInTheNonLinearDialogLeavesTheGridToThePointsKept()
+        {
+            // a CT curve of two points; the first one dropped, the one left edited
+            PowerModelCT oCT = new PowerModelCT { Samples = 2, Rm = new[] { 1.0, 2.0 }, Voltage = new[] { 10.0, 20.0 }, Current = new[] { 0.1, 0.2 } };
+            using (NonLinearDialog oDialog = new NonLinearDialog(oCT))
+            {
+                oDialog.Show();
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oDialog, "gridVI");
+                PointsHost.ClickButton(oGrid, 3, 6);
+                Pump();
+                Assert.Equal(3, oGrid.RowCount);
+                Assert.True(PointsHost.Type(oGrid, 3, 3, "7"));
+                F6PanelHost.Field<Button>(oDialog, "doneButton").PerformClick();
+                Assert.Equal(new[] { 7.0 }, oCT.Rm);
+                Assert.Equal(new[] { 20.0 }, oCT.Voltage);
+            }
+        }
+
         private static void Mouse(Control oControl, string sMethod, PointF oAt)
         {
             typeof(Control).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic)
@@ -762,6 +845,32 @@ namespace Obsaro.Tests.PSLib
                 Assert.Equal("Breaker 52", F6PanelHost.Field<SpreadsheetGrid>(oBrowser, "grid1")[1, 1].Text);
                 Assert.Equal("closed", F6PanelHost.Field<SpreadsheetGrid>(oBrowser, "grid1")[2, 1].Text);
             }
+        }
+
+        [Fact]
+        public void CellBordersSetOnTwoSpreadsheetCellsKeepEachCellsText()
+        {
+            string[] asTexts = null;
+            // the borders dialog closed with OK
+            new DialogDriver().On("PropertyGridDialog", f => f.DialogResult = DialogResult.OK).Run(() =>
+            {
+                using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.Spreadsheet))
+                {
+                    ShowDetails(oMainForm);
+                    SpreadsheetPanel oPanel = Assert.IsType<SpreadsheetPanel>(oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true));
+                    Pump();
+                    SpreadsheetGrid oGrid = F6PanelHost.Field<SpreadsheetGrid>(oPanel, "grid1");
+                    oGrid[1, 1].CellValue = "Breaker 52";
+                    oGrid[1, 2].CellValue = "closed";
+                    // both cells selected, Cell borders from the context menu
+                    oGrid.CurrentCell.MoveTo(1, 1);
+                    oGrid.Selections.Add(GridRangeInfo.Cells(1, 1, 1, 2));
+                    oGrid.ContextMenu.MenuItems[2].PerformClick();
+                    asTexts = new[] { oGrid[1, 1].Text, oGrid[1, 2].Text };
+                }
+                return true;
+            });
+            Assert.Equal(new[] { "Breaker 52", "closed" }, asTexts);
         }
 
         /// <summary>

@@ -904,7 +904,8 @@ namespace Obsaro.PSLib.UI
           // The prior target and cell text are captured before the menu runs, so the action can
           // restore both on undo. The action is recorded even when the menu leaves the target
           // unchanged.
-          State oPriorNext = m_oCurrentState != null ? m_oCurrentState.Transitions[0].NextState : null;
+          m_oCurrentState = m_oTest.States[(int)oTag];
+          State oPriorNext = m_oCurrentState.Transitions[0].NextState;
           string sPriorText = (string)oSrcGrid[ixRow, ixColumn].CellValue;
 
           ShowNextStateMenu(grdDetails, ixRow, ixColumn, (int)oTag);
@@ -1078,6 +1079,8 @@ namespace Obsaro.PSLib.UI
       ContextMenuEventInfo info = new ContextMenuEventInfo();
       // The grid row maps to a source index, so row 4 is source 0.
       info.SourceNum = e.Row - GridRow1stSource;
+      if (info.SourceNum < 0)
+        return;
       info.StateNum = statesDetailsNavigator1.CurrentState;
       Source oSource = SSimTest.Sources[info.SourceNum];
 

@@ -887,8 +887,8 @@ namespace Obsaro.PSLib.UI
 					F6Dispatcher.ActivateWiredInputsTab();
 					return;
 				case "SelectTransitionTo":
-					State oTransitionTo = m_oCurrentState != null
-							? m_oCurrentState.Transitions[0].NextState : null;
+					m_oCurrentState = m_oTest.States[(int)oTag];
+					State oTransitionTo = m_oCurrentState.Transitions[0].NextState;
 					// The old next state and cell text are captured before the menu changes them,
 					// so the action can put them back.
 					String sOldVal = (String)oSrcGrid[ixRow, ixColumn].CellValue;
@@ -1645,7 +1645,7 @@ namespace Obsaro.PSLib.UI
             // that follows.
             oInfo.SourceNum = e.Row - s_ixRow1stSource;    // row is the source num
 
-		    if (oInfo.SourceNum >= SSimTest.Sources.Count) return;
+		    if (oInfo.SourceNum < 0 || oInfo.SourceNum >= SSimTest.Sources.Count) return;
 
 		    Source oSource = SSimTest.Sources[oInfo.SourceNum];
 

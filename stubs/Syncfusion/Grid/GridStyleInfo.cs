@@ -319,9 +319,11 @@ namespace Syncfusion.Windows.Forms.Grid
 		internal void ModifyStyle(GridStyleInfo oSource, StyleModifyType eType)
 		{
 			RecordChange();
+			// a cell's own style applied back to its range is read from a copy of its values
+			List<KeyValuePair<string, object>> cSource = new List<KeyValuePair<string, object>>(oSource.m_cValues);
 			if(eType == StyleModifyType.Copy)
 				m_cValues.Clear();
-			foreach(KeyValuePair<string, object> kv in oSource.m_cValues)
+			foreach(KeyValuePair<string, object> kv in cSource)
 			{
 				if(eType == StyleModifyType.ApplyNew && m_cValues.ContainsKey(kv.Key))
 					continue;
@@ -401,7 +403,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridFontInfo Font { get { return Sub<GridFontInfo>("Font"); } set { Set("Font", value); } }
 		/// <summary>The font the cell is drawn with, resolved through its base style chain.</summary>
 		public Font GdipFont { get { return ResolveFont(Control.DefaultFont); } }
-		public GridBordersInfo Borders { get { return Sub<GridBordersInfo>("Borders"); } }
+		public GridBordersInfo Borders { get { return Sub<GridBordersInfo>("Borders"); } set { Set("Borders", value); } }
 		public GridMarginsInfo TextMargins { get { return Sub<GridMarginsInfo>("TextMargins"); } }
 		public GridMarginsInfo BorderMargins { get { return Sub<GridMarginsInfo>("BorderMargins"); } set { Set("BorderMargins", value); } }
 		public GridCheckBoxCellInfo CheckBoxOptions { get { return Get<GridCheckBoxCellInfo>("CheckBoxOptions", null) ?? Sub<GridCheckBoxCellInfo>("CheckBoxOptions"); } }

@@ -108,8 +108,8 @@ namespace Obsaro.PSLib.UI.Wizard {
             
             // This component may get created before the Characteristics library in F6. If so, it will be
             // null when the below call is made. Check that here.
-            if (s_oDefTime == null && DeviceFunctionBase.CharacteristicsLibrary != null) {
-                // The lookup runs only once per process, while s_oDefTime is still null. OnLoad
+            if (m_cDTimeCharsData == null && DeviceFunctionBase.CharacteristicsLibrary != null) {
+                // The lookup runs only once per process, while the list is still null. OnLoad
                 // repeats it on every load, so the cached reference can be replaced later while
                 // the list keeps the object found here.
                 s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
@@ -145,12 +145,12 @@ namespace Obsaro.PSLib.UI.Wizard {
             grid1.Top = 5;
             btnTolerances.BringToFront();
 
-            // This repeats the constructor lookup with no null test on CharacteristicsLibrary, so
-            // this call expects the library to be loaded by the time the panel loads.
-            s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
-                ETimeFunction.OverVoltage,
-                "DT",
-                "COMMON");
+            // This repeats the constructor lookup while CharacteristicsLibrary is set.
+            if (DeviceFunctionBase.CharacteristicsLibrary != null)
+                s_oDefTime = DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicByLookup(
+                    ETimeFunction.OverVoltage,
+                    "DT",
+                    "COMMON");
         }//endmethod
 
         //-------------------------------------------------------------------
