@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
@@ -182,6 +183,26 @@ namespace Obsaro.Util
             if (searchSubdir == true)
             {
                 FileHelper.AddFilesFromSubdirectories(fileList, filePath, searchPattern);
+            }
+        }
+
+        /// <summary>
+        /// Adds the files of a folder that match searchPattern, then, when asked, those of its
+        /// subfolders in order, depth first. A folder that cannot be read is passed over.
+        /// </summary>
+        public static void AddReadableFiles(List<string> cFiles, string sFolder, string sPattern, bool bSubfolders)
+        {
+            try
+            {
+                cFiles.AddRange(Directory.GetFiles(sFolder, sPattern));
+                if (bSubfolders)
+                {
+                    foreach (string sSub in Directory.GetDirectories(sFolder))
+                        AddReadableFiles(cFiles, sSub, sPattern, true);
+                }
+            }
+            catch (UnauthorizedAccessException)
+            {
             }
         }
 

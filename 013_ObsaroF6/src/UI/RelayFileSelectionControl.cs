@@ -69,28 +69,8 @@ namespace Obsaro.F6.UI
 		private void SelectFolder(string sFolder)
 		{
 			List<string> cFiles = new List<string>();
-			AddFolderFiles(cFiles, sFolder, chkSubfolders.Checked);
+			Obsaro.Util.FileHelper.AddReadableFiles(cFiles, sFolder, RELAY_FILE_PATTERN, chkSubfolders.Checked);
 			Select(cFiles.ToArray(), sFolder);
-		}
-
-		/// <summary>
-		/// Adds the relay files of a folder, then those of its subfolders when asked. A folder that
-		/// cannot be read is passed over.
-		/// </summary>
-		private static void AddFolderFiles(List<string> cFiles, string sFolder, bool bSubfolders)
-		{
-			try
-			{
-				cFiles.AddRange(Directory.GetFiles(sFolder, RELAY_FILE_PATTERN));
-				if (bSubfolders)
-				{
-					foreach (string sSub in Directory.GetDirectories(sFolder))
-						AddFolderFiles(cFiles, sSub, true);
-				}
-			}
-			catch (UnauthorizedAccessException)
-			{
-			}
 		}
 
 		private void Select(string[] asFiles, string sShown)

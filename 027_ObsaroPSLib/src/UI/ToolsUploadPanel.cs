@@ -366,7 +366,9 @@ namespace Obsaro.PSLib.UI {
             // extensions that start with it. An empty folder yields an empty array, which is still
             // handed to the dialog.
             SearchOption oSearchOption = chkIncludeSubfolders.Checked ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
-            m_asFilePaths = GetPsxFiles(txtStartingFolder.Text, oSearchOption);
+            List<string> cFiles = new List<string>();
+            FileHelper.AddReadableFiles(cFiles, txtStartingFolder.Text, "*.psx", oSearchOption == SearchOption.AllDirectories);
+            m_asFilePaths = cFiles.ToArray();
 
             // Unchecked rbSingle means the multiple-target mode. The dialog is disposed once its
             // modal loop ends.
@@ -436,27 +438,6 @@ namespace Obsaro.PSLib.UI {
                                   !string.IsNullOrWhiteSpace(txtStartingFolder.Text) &&
                                   Directory.Exists(txtStartingFolder.Text) &&
                                   !string.IsNullOrWhiteSpace(cmbDatabases.Text);
-        }
-        private static string[] GetPsxFiles(string sFolder, SearchOption oSearchOption) {
-            List<string> oFiles = new List<string>();
-            Stack<string> oFolders = new Stack<string>();
-            oFolders.Push(sFolder);
-            while (oFolders.Count > 0) {
-                string sCurrent = oFolders.Pop();
-                try {
-                    oFiles.AddRange(Directory.GetFiles(sCurrent, "*.psx", SearchOption.TopDirectoryOnly));
-                    if (oSearchOption == SearchOption.AllDirectories) {
-                        // pushed last to first, so the subfolders are searched in order
-                        string[] asSubs = Directory.GetDirectories(sCurrent);
-                        for (int i = asSubs.Length - 1; i >= 0; i--) {
-                            oFolders.Push(asSubs[i]);
-                        }
-                    }
-                } catch (UnauthorizedAccessException) {
-                    // Folders that cannot be read are skipped.
-                }
-            }
-            return oFiles.ToArray();
         }
         #endregion
     }
