@@ -47,9 +47,7 @@ namespace Obsaro.PSLib.UI.Wizard
 		/// </summary>
 		protected void ClearAndDisposeAll()
 		{
-			foreach (System.Windows.Forms.Control c in m_cCleared)
-				c.Dispose();
-			m_cCleared.Clear();
+			DisposeCleared();
 			foreach (TabPageAdv tp in this.TabPages)
 			{
 				m_cCleared.Add(tp);
@@ -71,12 +69,15 @@ namespace Obsaro.PSLib.UI.Wizard
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
-			{
-				foreach (System.Windows.Forms.Control c in m_cCleared)
-					c.Dispose();
-				m_cCleared.Clear();
-			}
+				DisposeCleared();
 			base.Dispose(disposing);
+		}
+
+		private void DisposeCleared()
+		{
+			foreach (System.Windows.Forms.Control c in m_cCleared)
+				c.Dispose();
+			m_cCleared.Clear();
 		}
 
 		/// <summary>
