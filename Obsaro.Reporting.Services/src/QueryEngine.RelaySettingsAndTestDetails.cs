@@ -208,8 +208,7 @@ namespace Obsaro.Reporting.Services
                 var image = test.GetResultPlot(test.CurrentTestRun);
                 if (image == null) // Some tests do not have a results plot.
                     return null;
-                byte[] results = image.ToByteArray(ImageFormat.Png);
-                return results;
+                return image.ToByteArray(ImageFormat.Png);
             }
             catch (Exception)
             {

@@ -6,10 +6,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
     {
         internal static string ReportValue(this EResultExpected value)
         {
-            string retVar = string.Empty;
-            retVar = F6Shared.Localizer.EnumString(typeof(EResultExpected), value);
-
-            return retVar;
+            return F6Shared.Localizer.EnumString(typeof(EResultExpected), value);
         }
     }
 }

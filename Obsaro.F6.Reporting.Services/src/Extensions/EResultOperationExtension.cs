@@ -6,11 +6,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
     {
         internal static string ReportValue(this EResultOperation value)
         {
-            string retVar = string.Empty;
-
-            retVar = F6Shared.Localizer.EnumString(typeof(EResultOperation), value);
-
-            return retVar;
+            return F6Shared.Localizer.EnumString(typeof(EResultOperation), value);
         }
     }
 }

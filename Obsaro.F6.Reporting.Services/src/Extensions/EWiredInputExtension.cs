@@ -10,11 +10,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
         /// </summary>
         internal static string ReportValue(this EWiredInput value)
         {
-            string retVar = string.Empty;
-
-            retVar = F6Shared.Localizer.EnumString(typeof(EWiredInput), value);
-
-            return retVar;
+            return F6Shared.Localizer.EnumString(typeof(EWiredInput), value);
         }
     }
 }

@@ -7,8 +7,7 @@ namespace Obsaro.Reporting.Services.Extensions
         internal static string ReportValue(this FormulaHolder<double> value)
         {
             // Uses the current culture's default format, without rounding.
-            string result = value.CurrentValue.ToString();
-            return result;
+            return value.CurrentValue.ToString();
         }
 
         /// <summary>
@@ -17,8 +16,7 @@ namespace Obsaro.Reporting.Services.Extensions
         /// </summary>
         internal static string ReportValue(this FormulaHolder<double> value, int decimals)
         {
-            string result = DoubleExtension.ToString(value.CurrentValue, decimals);
-            return result;
+            return DoubleExtension.ToString(value.CurrentValue, decimals);
         }
 
         /// <summary>

@@ -15,17 +15,13 @@ namespace Obsaro.Reporting.Services.Extensions
         /// </summary>
         internal static string ToMilliseconds(this FormulaHolderTime value)
         {
-            string retVal;
-
             // use StoredUnits from the converter to convert the current value to milliseconds.
             const EDisplayUnitsTime millisecondEnum = EDisplayUnitsTime.Milliseconds;
 
             double convertFactor = value.Converter.Factor(value.StoredUnits, millisecondEnum);
             var msvalue = convertFactor * value.CurrentValue;
 
-            retVal = msvalue.ToString(0);
-
-            return retVal;
+            return msvalue.ToString(0);
         }
 
         /// <summary>
@@ -34,9 +30,7 @@ namespace Obsaro.Reporting.Services.Extensions
         /// </summary>
         internal static string ReportUnits(this FormulaHolderTime value)
         {
-            string retVal = value.Converter.UnitSymbol(value.StoredUnits);
-
-            return retVal;
+            return value.Converter.UnitSymbol(value.StoredUnits);
         }
 
         /// <summary>
@@ -44,9 +38,7 @@ namespace Obsaro.Reporting.Services.Extensions
         /// </summary>
         internal static string ReportValue(this FormulaHolderTime value)
         {
-            string retVal = value.CurrentValue.ToString();
-
-            return retVal;
+            return value.CurrentValue.ToString();
         }
 
     }

@@ -70,8 +70,7 @@ namespace Obsaro.Reporting.Services.Rdl
             // serializer's own string overload.
             using (XmlReader reader = XmlReader.Create(new StringReader(source)))
             {
-                T result = (T)serializer.Deserialize(reader);
-                return result;
+                return (T)serializer.Deserialize(reader);
             }
         }
 
