@@ -382,7 +382,7 @@ namespace Obsaro.F6.Reporting.Services
 			results = identifiedTests
 					.Where(t => t.Test is T && t.MostRecentTestRun != null && t.MostRecentTestRun.TestRunIndex == 0)
 					.Select(item => new { Item = item, HistorizedTestBase = (HistorizedTestBase)item.Test })
-					.Select(c => new { c, TestRun = c.Item.HasSelectedTestRuns ? c.HistorizedTestBase.TestRuns[(int)c.Item.MostRecentTestRun.TestRunIndex ] : null })
+					.Select(c => new { c, TestRun = c.Item.HasSelectedTestRuns ? c.HistorizedTestBase.TestRuns[c.Item.MostRecentTestRun.TestRunIndex ] : null })
 					.Where(c => c.TestRun != null)
 					.Select(c => new { Item = c.c.Item, TestRun = c.TestRun, Test = ((T)c.c.Item.Test) })
 					.SelectMany(c =>

@@ -21,7 +21,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                     var tTolerance = timer.Tolerance as TwToleranceAbsolute;
                     // An ExpectedTime of zero gives a division by zero on doubles, so the result
                     // is not a finite percentage.
-                    retVar = 100 - ((double)(timer.ExpectedTime - tTolerance.MinusTolerance) / (double)timer.ExpectedTime * (double)100);
+                    retVar = 100 - ((double)(timer.ExpectedTime - tTolerance.MinusTolerance) / (double)timer.ExpectedTime * 100);
                     break;
             }
 
@@ -40,7 +40,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                 case F6.Model.ETolerance.Absolute:
                     var tTolerance = timer.Tolerance as TwToleranceAbsolute;
                     // For example, an expected time of 200 with plus 30 gives 15 percent.
-                    retVar = (((double)(timer.ExpectedTime + tTolerance.PlusTolerance) / (double)timer.ExpectedTime * (double)100)) - 100;
+                    retVar = (((double)(timer.ExpectedTime + tTolerance.PlusTolerance) / (double)timer.ExpectedTime * 100)) - 100;
                     break;
             }
             return retVar;
