@@ -41,10 +41,10 @@ namespace Obsaro.F6.Reporting.Services
                                 ).ToList();
 
         // These counters run across all tests rather than restarting per test. Their values are
-        // added to test.Id to give each row an Id, for example Id 10 with n2 at 3 gives 13.
-        var n1 = 0;
-        var n2 = 0;
-        var n3 = 0;
+        // added to test.Id to give each row an Id, for example Id 10 with conditionCounter at 3 gives 13.
+        var senseCounter = 0;
+        var conditionCounter = 0;
+        var auxTimerCounter = 0;
         // The test used for reporting is the one held by the run's conditions, not the outer test,
         // so the settings shown are those captured with the run.
         var tests = (from t in historicRunTests
@@ -101,7 +101,7 @@ namespace Obsaro.F6.Reporting.Services
               string durationTime = TimeString(grTest.SenseDuration.CurrentValue);
               result.AddTestSense(new TestSense
               {
-                Id = test.Id + n1++,
+                Id = test.Id + senseCounter++,
                 TestId = test.Id,
                 TestHistoryIndex = test.TestHistoryIndex + 1,
                 ChannelId = grTest.SenseInput1.Trigger.ChannelID,
@@ -121,7 +121,7 @@ namespace Obsaro.F6.Reporting.Services
               string durationTime = TimeString(grTest.SenseDuration.CurrentValue);
               result.AddTestSense(new TestSense
               {
-                Id = test.Id + n1++,
+                Id = test.Id + senseCounter++,
                 TestId = test.Id,
                 TestHistoryIndex = test.TestHistoryIndex + 1,
                 ChannelId = grTest.SenseInput2.Trigger.ChannelID,
@@ -144,7 +144,7 @@ namespace Obsaro.F6.Reporting.Services
               {
                 result.AddTestCondition(new TestCondition
                 {
-                  Id = test.Id + n2++,
+                  Id = test.Id + conditionCounter++,
                   TestId = test.Id,
                   TestHistoryIndex = test.TestHistoryIndex + 1,
                   Name = grTest.ResponseTest.ActionParameterPropertyNames[i].Humanize(),
@@ -175,7 +175,7 @@ namespace Obsaro.F6.Reporting.Services
 
                   result.AddTestCondition(new TestCondition
                   {
-                    Id = test.Id + n2++,
+                    Id = test.Id + conditionCounter++,
                     TestId = test.Id,
                     TestHistoryIndex = test.TestHistoryIndex + 1,
                     Name = grTest.ResponseTest.ActionParameterPropertyNames[i].Humanize(),
@@ -187,7 +187,7 @@ namespace Obsaro.F6.Reporting.Services
                 {
                   result.AddTestCondition(new TestCondition
                   {
-                    Id = test.Id + n2++,
+                    Id = test.Id + conditionCounter++,
                     TestId = test.Id,
                     TestHistoryIndex = test.TestHistoryIndex + 1,
                     Name = grTest.ResponseTest.ActionParameterPropertyNames[i].Humanize(),
@@ -205,7 +205,7 @@ namespace Obsaro.F6.Reporting.Services
                 // Rows are keyed by the identified test's Id plus a counter, so each row Id is
                 // unique within the report. TestPointIndex stays 0-based while TestHistoryIndex is
                 // shifted to 1-based.
-                var testAuxTimer = new TestAuxTimer() { Id = test.Id + n3++, TestId = test.Id, TestHistoryIndex = test.TestHistoryIndex + 1, TestPointIndex = test.TestRun.TestPointResults.IndexOf(tr) };
+                var testAuxTimer = new TestAuxTimer() { Id = test.Id + auxTimerCounter++, TestId = test.Id, TestHistoryIndex = test.TestHistoryIndex + 1, TestPointIndex = test.TestRun.TestPointResults.IndexOf(tr) };
                 testAuxTimer.Index = tr.TimerResults.IndexOf(timer);
                 testAuxTimer.Label = timer.Label;
                 testAuxTimer.Mode = timer.ExpectedOperation.ReportValue();

@@ -27,7 +27,7 @@ namespace Obsaro.F6.Reporting.Services
                 // The query cannot change a parameter that it captures, so it advances a local
                 // copy instead.
                 var localTestId = testResultId;
-                var temp = from item in
+                var historicResults = from item in
                                (from t in identifiedTests
                                 from s in historicSelection
                                 let genTest = t.Test as GenericResponseTest
@@ -64,7 +64,7 @@ namespace Obsaro.F6.Reporting.Services
                            i);
 
                 testResultId = localTestId;
-                result.AddRange(temp);
+                result.AddRange(historicResults);
             }
 
             return testResultId;

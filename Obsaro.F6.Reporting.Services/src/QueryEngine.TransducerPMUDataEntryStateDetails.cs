@@ -128,8 +128,8 @@ namespace Obsaro.F6.Reporting.Services
             {
                 for (int i = 0; i < pmuList.Count; i++)
                 {
-                    var t1 = pmuList[i];
-                    var test = t1.Test;
+                    var pmuItem = pmuList[i];
+                    var test = pmuItem.Test;
                     // The fourth PMU parameter supplies the unit suffix for the starting and
                     // ending values. With fewer than four parameters the values print with no
                     // unit.
@@ -137,7 +137,7 @@ namespace Obsaro.F6.Reporting.Services
 
                     var testSettings = new PMUTestSettings
                     {
-                        TestId = t1.Id,
+                        TestId = pmuItem.Id,
                         TestHistoryIndex = 0,
                         PretestTime = TimeString(test.PretestTime.CurrentValueInSeconds),
                         TestTime = TimeString(test.TestTime.CurrentValueInSeconds),
@@ -165,12 +165,12 @@ namespace Obsaro.F6.Reporting.Services
             if (dataEntryList.Count > 0)
             {
                 var dataEntryTestSettings = new List<DataEntryTestSetting>();
-                foreach (var t1 in dataEntryList)
+                foreach (var dataEntryItem in dataEntryList)
                 {
-                    if (t1.Test != null)
+                    if (dataEntryItem.Test != null)
                     {
                         var i = 0;
-                        foreach (var item in t1.Test.Items)
+                        foreach (var item in dataEntryItem.Test.Items)
                         {
                             // Percent tolerances are shown to 2 decimals with a "%" suffix.
                             // Absolute ones are shown to 3 decimals with no units.
@@ -196,13 +196,13 @@ namespace Obsaro.F6.Reporting.Services
                             // Form steps get their own category label so the report can group them
                             // apart from ordinary data-entry steps.
                             var category = "Data Entry Test Steps";
-                            if (t1.Test is PdfStep)
+                            if (dataEntryItem.Test is PdfStep)
                                 category = "PDF Form Test Steps";
 
                             var testSettings = new DataEntryTestSetting
                             {
                                 Id = i++,
-                                TestId = t1.Id,
+                                TestId = dataEntryItem.Id,
                                 TestHistoryIndex = 0,
                                 TestType = category,
                                 Number = i.ToString(),
@@ -239,9 +239,9 @@ namespace Obsaro.F6.Reporting.Services
                                        let test = t.Test as StateSimulationTest
                                        where test != null
                                        select new { TestId = t.Id, Test = test, testtype = "ssimul" }).ToList();
-            foreach (var t1 in stateSimulationList)
+            foreach (var stateSimulationItem in stateSimulationList)
             {
-                foreach (var state in t1.Test.States)
+                foreach (var state in stateSimulationItem.Test.States)
                 {
                     // The cast assumes every state of a StateSimulationTest is a
                     // StateSimulationState. Any other state type throws here.
@@ -270,18 +270,18 @@ namespace Obsaro.F6.Reporting.Services
                         // Sources are matched to SourceStateInfos by position. The test must have
                         // at least as many sources as the state has source infos, or the indexer
                         // throws.
-                        var source = t1.Test.Sources[sourceIndex];
+                        var source = stateSimulationItem.Test.Sources[sourceIndex];
                         try
                         {
                             var stateDetails = new TestStateDetails
                             {
                                 Id = id++,
-                                TestId = t1.TestId,
+                                TestId = stateSimulationItem.TestId,
                                 StateId = state.Index,
                                 Label = state.Label,
                                 Source = source.ChannelID,
                                 Amplitude = sourceStateInfo.Amplitude.CurrentValue.ToString(3),
-                                Frequency = t1.Test.GetFrequency(ssState, source).ToString(3),
+                                Frequency = stateSimulationItem.Test.GetFrequency(ssState, source).ToString(3),
                                 Phase = sourceStateInfo.Phase.CurrentValue.ToString(3),
                                 TransitionDelay = transDelay != 0 ? TimeString(transDelay) : string.Empty,
                                 TransitionTrigger = (transitionTo != null && transitionTo.Trigger != null) ? transitionTo.Trigger.Label : "N/a",
@@ -293,7 +293,7 @@ namespace Obsaro.F6.Reporting.Services
 
                             // Picks the first state-simulation timer whose StartState is this
                             // exact state object. It is reference equality, not a label match.
-                            var timer = t1.Test.Timers.Where(t => t is PSStateSimulTimer).Select(t => new { t = t, stt = t as PSStateSimulTimer }).Where(c => c.stt != null && c.stt.StartState == ssState).Select(c => c.stt).FirstOrDefault();
+                            var timer = stateSimulationItem.Test.Timers.Where(t => t is PSStateSimulTimer).Select(t => new { t = t, stt = t as PSStateSimulTimer }).Where(c => c.stt != null && c.stt.StartState == ssState).Select(c => c.stt).FirstOrDefault();
                             if (timer != null)
                             {
                                 stateDetails.TimerLabel = timer.Label;
@@ -318,8 +318,8 @@ namespace Obsaro.F6.Reporting.Services
                 // After we've added the sample data for this test add the plots
                 result.AddTestImage(new ReportPlotInfo
                 {
-                    TestId = t1.TestId,
-                    Test = t1.Test,
+                    TestId = stateSimulationItem.TestId,
+                    Test = stateSimulationItem.Test,
                     Title = "Planned signal plot",
                     Description = "The image shows the planned test signals.",
                     Name = "PLAN",

@@ -17,7 +17,7 @@ namespace Obsaro.F6.Reporting.Services
             }
             // Only selections matching a transient-playback test whose run yields test conditions
             // are kept. A selection with no run index makes Value throw.
-            var trr =
+            var historicRuns =
                 from t in identifiedTests
                 from hs in historicSelection
                 where t.Test.Id == hs.TestId
@@ -37,7 +37,7 @@ namespace Obsaro.F6.Reporting.Services
             // Each timer result of each test point becomes one row, numbered from testResultId
             // upward by one per row in enumeration order. The run number is passed one-based, so
             // run index 0 is reported as run 1.
-            testResults.AddRange(from item in trr.ToList()
+            testResults.AddRange(from item in historicRuns.ToList()
                 from tr in item.Run.TestPointResults
                 from singleResult in tr.TimerResults
                 select Converters.ConvertToTestResult.
