@@ -425,9 +425,9 @@ namespace Obsaro.F6.Reporting.Services.Converters {
 		/// tester.
 		/// </summary>
 		private static string LastRunBy (HistorizedTestBase oTest) {
-			var str = oTest.LastRunBy;
-			if (string.IsNullOrEmpty (str)) str = "-";
-			return str;
+			var lastRunBy = oTest.LastRunBy;
+			if (string.IsNullOrEmpty (lastRunBy)) lastRunBy = "-";
+			return lastRunBy;
 		}
 	}
 }

@@ -23,10 +23,10 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                 return input.Operation.ReportValue();
             }
 
-            var temp = input.Value as FormulaHolderTime;
-            if (temp != null)
+            var time = input.Value as FormulaHolderTime;
+            if (time != null)
             {
-                return temp.ReportValue();
+                return time.ReportValue();
             }
 
             return string.Format("{0} {1}", input.Value.ReportValue(3), ReportUnits(input, units));
@@ -37,10 +37,10 @@ namespace Obsaro.F6.Reporting.Services.Extensions
         /// </summary>
         internal static string ReportUnits(this ExpectedValue input, string units)
         {
-            var v = input.Value as FormulaHolderTime;
-            if (v != null)
+            var time = input.Value as FormulaHolderTime;
+            if (time != null)
             {
-                return v.ReportUnits();
+                return time.ReportUnits();
             }
             return units;
         }

@@ -78,18 +78,18 @@ namespace Obsaro.F6.Reporting.Services.Extensions
                 ReportHelper.CurrentReportTimeUnits = EDisplayUnitsTime.Milliseconds;
                 value.DisplayUnits = ReportHelper.CurrentReportTimeUnits;
 
-                var num = value.CurrentValue;
+                var reportValue = value.CurrentValue;
 
                 var fFactor = value.Converter.Factor(value.StoredUnits, ReportHelper.CurrentReportTimeUnits);
-                num = num * fFactor;
-                var temp = num.ToString(value.NumberOfDecimals());
+                reportValue = reportValue * fFactor;
+                var reportText = reportValue.ToString(value.NumberOfDecimals());
                 if (includeUnits)
                 {
-                    retVar = string.Format("{0} {1}", temp, value.Units);
+                    retVar = string.Format("{0} {1}", reportText, value.Units);
                 }
                 else
                 {
-                    retVar = string.Format("{0}", temp);
+                    retVar = string.Format("{0}", reportText);
                 }
             }
             return retVar;
