@@ -1662,7 +1662,7 @@ namespace Obsaro.F6.UI
             VoltageOnly, CurrentOnly, Any,
             // the names the COMTRADE channel grid uses
             Voltage = VoltageOnly, Current = CurrentOnly, Customize = Any,
-            // s15a: the names the swing screen uses
+            // the names the swing screen uses
             VoltageSrcMenu = VoltageOnly, CurrentSrcMenu = CurrentOnly
         }
 

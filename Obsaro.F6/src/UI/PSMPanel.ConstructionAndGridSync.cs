@@ -46,7 +46,7 @@ namespace Obsaro.F6.UI
         }
 
         ComplexDisplayParams m_oDisplayParams = new ComplexDisplayParams();
-        private double m_dfPrevLinePosition = 30;	// used in layout to check if the sizing needs to change - TTP 1317
+        private double m_dfPrevLinePosition = 30;	// used in layout to check if the sizing needs to change
         public PSMPanel()
         {
             InitializeComponent();
