@@ -22,56 +22,56 @@ namespace Obsaro.F6.Calibration
 			{
 				return;
 			}
-			string text = m_sSaveTextBoxPdfFilename;
+			string sTargetFilename = m_sSaveTextBoxPdfFilename;
 			// A blank target name leaves the saved filename unchanged.
-			if (string.IsNullOrWhiteSpace(text))
+			if (string.IsNullOrWhiteSpace(sTargetFilename))
 			{
 				MessageBox.Show(LocalizedStrings.SR.Cal_Wizard_Cert_SaveFileMissing);
 				return;
 			}
 			// This is set before the copy, so it already holds the new name if the delete or copy
 			// throws.
-			m_sSavedPdfFilename = text;
+			m_sSavedPdfFilename = sTargetFilename;
 			// File.Copy without overwrite fails when the target exists, so any existing file is
 			// removed first.
-			if (File.Exists(text))
+			if (File.Exists(sTargetFilename))
 			{
-				FileHelper.DeleteFile(text);
+				FileHelper.DeleteFile(sTargetFilename);
 			}
 			File.Copy(m_sTempPdfFilename, m_sSavedPdfFilename);
 		}
 
 		private void btnAIMOptions_Click(object sender, EventArgs e)
 		{
-			AIMMeterDialog aIMMeterDialog = new AIMMeterDialog();
-			aIMMeterDialog.bRp25 = m_oCalOptions.bAIMp25Range;
-			aIMMeterDialog.bR2p5 = m_oCalOptions.bAIM2p5Range;
-			aIMMeterDialog.bR25 = m_oCalOptions.bAIM25Range;
-			aIMMeterDialog.bRp250 = m_oCalOptions.bAIM250Range;
-			aIMMeterDialog.bChannel1 = m_oCalOptions.bAIMChannel1;
-			aIMMeterDialog.bChannel2 = m_oCalOptions.bAIMChannel2;
-			aIMMeterDialog.bChannel3 = m_oCalOptions.bAIMChannel3;
-			aIMMeterDialog.bChannel4 = m_oCalOptions.bAIMChannel4;
-			aIMMeterDialog.bChannel5 = m_oCalOptions.bAIMChannel5;
-			aIMMeterDialog.bChannel6 = m_oCalOptions.bAIMChannel6;
-			aIMMeterDialog.bChannel7 = m_oCalOptions.bAIMChannel7;
-			aIMMeterDialog.bChannel8 = m_oCalOptions.bAIMChannel8;
-			aIMMeterDialog.ShowDialog();
+			AIMMeterDialog oAIMDialog = new AIMMeterDialog();
+			oAIMDialog.bRp25 = m_oCalOptions.bAIMp25Range;
+			oAIMDialog.bR2p5 = m_oCalOptions.bAIM2p5Range;
+			oAIMDialog.bR25 = m_oCalOptions.bAIM25Range;
+			oAIMDialog.bRp250 = m_oCalOptions.bAIM250Range;
+			oAIMDialog.bChannel1 = m_oCalOptions.bAIMChannel1;
+			oAIMDialog.bChannel2 = m_oCalOptions.bAIMChannel2;
+			oAIMDialog.bChannel3 = m_oCalOptions.bAIMChannel3;
+			oAIMDialog.bChannel4 = m_oCalOptions.bAIMChannel4;
+			oAIMDialog.bChannel5 = m_oCalOptions.bAIMChannel5;
+			oAIMDialog.bChannel6 = m_oCalOptions.bAIMChannel6;
+			oAIMDialog.bChannel7 = m_oCalOptions.bAIMChannel7;
+			oAIMDialog.bChannel8 = m_oCalOptions.bAIMChannel8;
+			oAIMDialog.ShowDialog();
 			// The options are written back only on OK. Cancel keeps the earlier selection.
-			if (aIMMeterDialog.DialogResult == DialogResult.OK)
+			if (oAIMDialog.DialogResult == DialogResult.OK)
 			{
-				m_oCalOptions.bAIMp25Range = aIMMeterDialog.bRp25;
-				m_oCalOptions.bAIM2p5Range = aIMMeterDialog.bR2p5;
-				m_oCalOptions.bAIM25Range = aIMMeterDialog.bR25;
-				m_oCalOptions.bAIM250Range = aIMMeterDialog.bRp250;
-				m_oCalOptions.bAIMChannel1 = aIMMeterDialog.bChannel1;
-				m_oCalOptions.bAIMChannel2 = aIMMeterDialog.bChannel2;
-				m_oCalOptions.bAIMChannel3 = aIMMeterDialog.bChannel3;
-				m_oCalOptions.bAIMChannel4 = aIMMeterDialog.bChannel4;
-				m_oCalOptions.bAIMChannel5 = aIMMeterDialog.bChannel5;
-				m_oCalOptions.bAIMChannel6 = aIMMeterDialog.bChannel6;
-				m_oCalOptions.bAIMChannel7 = aIMMeterDialog.bChannel7;
-				m_oCalOptions.bAIMChannel8 = aIMMeterDialog.bChannel8;
+				m_oCalOptions.bAIMp25Range = oAIMDialog.bRp25;
+				m_oCalOptions.bAIM2p5Range = oAIMDialog.bR2p5;
+				m_oCalOptions.bAIM25Range = oAIMDialog.bR25;
+				m_oCalOptions.bAIM250Range = oAIMDialog.bRp250;
+				m_oCalOptions.bAIMChannel1 = oAIMDialog.bChannel1;
+				m_oCalOptions.bAIMChannel2 = oAIMDialog.bChannel2;
+				m_oCalOptions.bAIMChannel3 = oAIMDialog.bChannel3;
+				m_oCalOptions.bAIMChannel4 = oAIMDialog.bChannel4;
+				m_oCalOptions.bAIMChannel5 = oAIMDialog.bChannel5;
+				m_oCalOptions.bAIMChannel6 = oAIMDialog.bChannel6;
+				m_oCalOptions.bAIMChannel7 = oAIMDialog.bChannel7;
+				m_oCalOptions.bAIMChannel8 = oAIMDialog.bChannel8;
 			}
 		}
 
@@ -187,15 +187,15 @@ namespace Obsaro.F6.Calibration
 			// A reported count of zero skips the loop, and the battery is still switched off
 			// below. The same request objects are reused, with only SourceIndex changed on each
 			// pass.
-			for (short num = 0; num < numberOfSources; num = (short)(num + 1))
+			for (short ixSource = 0; ixSource < numberOfSources; ixSource = (short)(ixSource + 1))
 			{
-				frontPanelSourceRequest.SourceIndex = num;
+				frontPanelSourceRequest.SourceIndex = ixSource;
 				((ProtocolBase)frontPanelSourceRequest).Execute(m_oChannel);
 				// Only sources that report eOn are sent the off command, so sources already off
 				// get no extra command.
 				if (frontPanelSourceRequest.SourceStatus.SourceState == EFpSourceState.eOn)
 				{
-					frontPanelSourceOnOff.SourceIndex = num;
+					frontPanelSourceOnOff.SourceIndex = ixSource;
 					((ProtocolBase)frontPanelSourceOnOff).Execute(m_oChannel);
 				}
 			}
@@ -212,13 +212,13 @@ namespace Obsaro.F6.Calibration
 			// TextFormatFlags.ModifyString makes MeasureText rewrite the passed string in place to
 			// its shortened form. The copy takes that change, so sOrigString stays whole for the
 			// tooltip and for the caller.
-			string text = string.Copy(sOrigString);
+			string sShortened = string.Copy(sOrigString);
 			Size proposedSize = new Size(ctrlTextBox.Width, 0);
 			// The proposed height of 0 leaves only the box width to decide how much of the path is
 			// replaced by an ellipsis.
 			TextFormatFlags flags = TextFormatFlags.ModifyString | TextFormatFlags.PathEllipsis;
-			TextRenderer.MeasureText(text, ctrlTextBox.Font, proposedSize, flags);
-			ctrlTextBox.Text = text;
+			TextRenderer.MeasureText(sShortened, ctrlTextBox.Font, proposedSize, flags);
+			ctrlTextBox.Text = sShortened;
 			ToolTip toolTip = new ToolTip();
 			toolTip.SetToolTip(ctrlTextBox, sOrigString);
 			ctrlTextBox.Refresh();

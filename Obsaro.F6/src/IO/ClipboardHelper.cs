@@ -399,15 +399,15 @@ namespace Obsaro.F6.IO
             Type tItem = Type.GetType(oWrapper.Type[ixItem]);
             if (tItem != null && !tExpected.IsAssignableFrom(tItem))
                 throw new InvalidCastException();
-            object obj = XmlSerializerHelper.DeserializeFromString(tItem, oWrapper.XML[ixItem]);
+            object oItem = XmlSerializerHelper.DeserializeFromString(tItem, oWrapper.XML[ixItem]);
             // Parent links are restored first. New GUIDs then keep the pasted copy from sharing
             // identities with the object it was copied from.
-            if (obj is BusinessBase)
+            if (oItem is BusinessBase)
             {
-                ((BusinessBase)obj).PostProcessDeserialization(oRoot, oParent);
-                ((BusinessBase)obj).CreateNewGuids();
+                ((BusinessBase)oItem).PostProcessDeserialization(oRoot, oParent);
+                ((BusinessBase)oItem).CreateNewGuids();
             }
-            return obj;
+            return oItem;
         }
         #endregion
 
