@@ -157,8 +157,8 @@ namespace Obsaro.F6.Calibration
                     // The whole template is read in one buffer sized to the stream length, so the
                     // copy relies on a single Read returning every byte.
                     byte[] bytes = new byte[stream.Length];
-                    stream.Read(bytes, 0, (int)bytes.Length);
-                    file.Write(bytes, 0, (int)bytes.Length);
+                    stream.Read(bytes, 0, bytes.Length);
+                    file.Write(bytes, 0, bytes.Length);
                     file.Close();
                     stream.Close();
                     return true;

@@ -179,7 +179,7 @@ namespace Obsaro.F6.Calibration
 		private void StopSources()
 		{
 			FrontPanelStatusRequest frontPanelStatusRequest = new FrontPanelStatusRequest();
-			((ProtocolBase)frontPanelStatusRequest).Execute(m_oChannel);
+			frontPanelStatusRequest.Execute(m_oChannel);
 			short numberOfSources = frontPanelStatusRequest.NumberOfSources;
 			FrontPanelSourceOnOff frontPanelSourceOnOff = new FrontPanelSourceOnOff();
 			frontPanelSourceOnOff.TurnOn = false;
@@ -187,22 +187,22 @@ namespace Obsaro.F6.Calibration
 			// A reported count of zero skips the loop, and the battery is still switched off
 			// below. The same request objects are reused, with only SourceIndex changed on each
 			// pass.
-			for (short ixSource = 0; ixSource < numberOfSources; ixSource = (short)(ixSource + 1))
+			for (short ixSource = 0; ixSource < numberOfSources; ixSource++)
 			{
 				frontPanelSourceRequest.SourceIndex = ixSource;
-				((ProtocolBase)frontPanelSourceRequest).Execute(m_oChannel);
+				frontPanelSourceRequest.Execute(m_oChannel);
 				// Only sources that report eOn are sent the off command, so sources already off
 				// get no extra command.
 				if (frontPanelSourceRequest.SourceStatus.SourceState == EFpSourceState.eOn)
 				{
 					frontPanelSourceOnOff.SourceIndex = ixSource;
-					((ProtocolBase)frontPanelSourceOnOff).Execute(m_oChannel);
+					frontPanelSourceOnOff.Execute(m_oChannel);
 				}
 			}
 			// The battery output is switched off whatever the source states were.
 			FrontPanelBatteryOnOff frontPanelBatteryOnOff = new FrontPanelBatteryOnOff();
 			frontPanelBatteryOnOff.TurnOn = false;
-			((ProtocolBase)frontPanelBatteryOnOff).Execute(m_oChannel);
+			frontPanelBatteryOnOff.Execute(m_oChannel);
 			txtUserInfo.Text = LocalizedStrings.SR.Cal_WizardDialog_StoppingTest;
 			btnEStop.Enabled = false;
 		}

@@ -869,7 +869,7 @@ namespace Obsaro.F6.Preferences
 
         private void RWSatSyncCycleTime_s()
         {
-            RegistryWrite("SatSyncCycleTime_s", (object) SatSyncCycleTime_s);
+            RegistryWrite("SatSyncCycleTime_s", SatSyncCycleTime_s);
         }
 
         //------------------------------------------------------
@@ -882,7 +882,7 @@ namespace Obsaro.F6.Preferences
         public void RWReportDetailBatchSize()
         {
             // Public, like RWPriSecMode, so this single value can be saved on its own.
-            RegistryWrite("ReportDetailBatchSize", (object)ReportDetailBatchSize);
+            RegistryWrite("ReportDetailBatchSize", ReportDetailBatchSize);
         }
 
         //------------------------------------------------------
