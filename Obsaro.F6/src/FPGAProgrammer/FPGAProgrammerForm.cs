@@ -591,7 +591,7 @@ namespace Obsaro.F6.FPGAProgrammer
                 if (message == "" && errstring != null)   // Set by the asynchronous call in bw_RunWorkerCompleted
                     message += successmessage;
 
-                if ((int)action == (int)StateAction.Program)
+                if (action == StateAction.Program)
                 {
                     successmessage += dgvBoards[0, (int)param].Value + Obsaro.F6.LocalizedStrings.SR.FPGAProg_ColonSuccess;
                     if (errstring != null)
