@@ -1120,8 +1120,7 @@ namespace Obsaro.F6.UI
         /// </summary>
         private double GetExpectedLead(int ixPoint)
         {
-            bool bIsHistoryUsage = IsHistory;
-            if (bIsHistoryUsage)
+            if (IsHistory)
             {
                 if (m_cResults == null)
                     return 90;
@@ -1140,8 +1139,7 @@ namespace Obsaro.F6.UI
         /// </summary>
         private double GetExpectedLag(int ixPoint)
         {
-            bool bIsHistoryUsage = IsHistory;
-            if (bIsHistoryUsage)
+            if (IsHistory)
             {
                 if (m_cResults == null)
                     return 90;
