@@ -567,18 +567,18 @@ namespace Obsaro.F6.UI
 			oInfo.DragVertex = oNewDragVertex;
 
 			// Calculate phase in degrees
-			double dfTemp = dfAngle * 180.0 / Math.PI;
-			dfTemp = Polar.Deg.Normalize(dfTemp);
+			double dfPhase_deg = dfAngle * 180.0 / Math.PI;
+			dfPhase_deg = Polar.Deg.Normalize(dfPhase_deg);
 			// This maps the phase into the range (-180, 180]. For example, 270 becomes -90.
-			if (dfTemp > 180) 
-				dfTemp -= 360;
+			if (dfPhase_deg > 180) 
+				dfPhase_deg -= 360;
 
 			// StateFormulas is null for a phasor built by SetVectorInfo, so its own values are
 			// updated instead.
 			if (oInfo.StateFormulas != null)
-				oInfo.StateFormulas.Phase.CurrentValue = dfTemp;
+				oInfo.StateFormulas.Phase.CurrentValue = dfPhase_deg;
 			else
-				oInfo.Angle_deg = dfTemp;
+				oInfo.Angle_deg = dfPhase_deg;
 
 			if (!m_bLockAmplitude)
 			{

@@ -1247,9 +1247,9 @@ namespace Obsaro.F6.UI
 
         private void InputCleanup(BoundGrid oGrid, int ixRow, int ixCol, ref EWiredInput eInput)
         {
-            EWiredInput eTemp = m_oTest.WiredInputs[ixRow - s_ixStartRow].InputType;
+            EWiredInput eModelInput = m_oTest.WiredInputs[ixRow - s_ixStartRow].InputType;
             DisplayWiredInputType(oGrid, ixRow, ixCol, eInput);
-            eInput = eTemp;
+            eInput = eModelInput;
         }
         #endregion
 
