@@ -206,7 +206,7 @@ namespace Obsaro.F6.Calibration
             double dPercent = iOffset * .1;            //10%
             Int16 iWrite = (Int16)(iOffset + (ushort)dPercent);
 
-            m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, (ushort)(iEEProm), (int)iWrite);
+            m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, (ushort)(iEEProm), iWrite);
 
             //second range
             iRange = (oParams.AIMRange2 == EAIMRange._p25) ? 0 : (oParams.AIMRange2 == EAIMRange._2p5) ? 1 : (oParams.AIMRange2 == EAIMRange._25) ? 2 : 3;
@@ -216,7 +216,7 @@ namespace Obsaro.F6.Calibration
             dPercent = iOffset * .1;            //10%
             iWrite = (Int16)(iOffset + (ushort)dPercent);
 
-            m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, (ushort)(iEEProm), (int)iWrite);
+            m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, (ushort)(iEEProm), iWrite);
         }
 
         /// <summary>

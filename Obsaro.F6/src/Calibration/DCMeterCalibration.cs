@@ -967,7 +967,7 @@ namespace Obsaro.F6.Calibration
             }
             // iRange has no further DAC use here and is reused as the 32768 full-scale divisor.
             iRange = 32768;
-            dADReading10 = (double)((double)wReg / (double)iRange) * dRange;
+            dADReading10 = ((double)wReg / (double)iRange) * dRange;
             Delay(1500);
             UpdateProgressBars();
 

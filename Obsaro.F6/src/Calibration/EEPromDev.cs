@@ -292,7 +292,7 @@ namespace Obsaro.F6.Calibration
             for (ushort i = 0; i < iCalDateSize; i++)
             {
                 //write the ASCII chars
-                WriteEEProm(oAssembly, iAssemblyAddress, (ushort)(i + iCalDateLoc), (int)ushDat[index++]);
+                WriteEEProm(oAssembly, iAssemblyAddress, (ushort)(i + iCalDateLoc), ushDat[index++]);
             }
 
             //verify the write
@@ -330,7 +330,7 @@ namespace Obsaro.F6.Calibration
             // Each zeroing write also adjusts the checksum word through WriteEEProm.
             for (ushort i = 0; i < iCalDateSize; i++)
             {
-                WriteEEProm(oAssembly, iAssemblyAddress, (ushort)(i + iCalDateLoc), (int)0);
+                WriteEEProm(oAssembly, iAssemblyAddress, (ushort)(i + iCalDateLoc), 0);
             }
             return;
         }

@@ -332,7 +332,7 @@ namespace Obsaro.F6.Calibration
          iFreq = (int)(long)( iPrevFreq - Ppm * ciBitAdjustment ) & 0xFFFF;
          
          //Write new calibration
-			if( !m_oEEPROMDev.WriteEEProm( EF6SeriesAssembly.CPU, (uint)lAddrFreq, (ushort)iLenFreq, (int)iFreq ) )
+			if( !m_oEEPROMDev.WriteEEProm( EF6SeriesAssembly.CPU, (uint)lAddrFreq, (ushort)iLenFreq, iFreq ) )
             return false;
 
          return true;

@@ -574,7 +574,7 @@ namespace Obsaro.F6.Calibration
             // The wait is 20% longer than the programmed run time, e.g. 1000 becomes a 1200 ms
             // delay, so the timers should have stopped before the status is polled.
             double dByKeyMultiplier = 1.2;
-            double dRunTime = (double)iRunTime * dByKeyMultiplier;
+            double dRunTime = iRunTime * dByKeyMultiplier;
 
             Delay((int)dRunTime);
 
