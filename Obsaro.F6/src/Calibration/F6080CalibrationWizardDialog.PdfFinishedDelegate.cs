@@ -4,10 +4,7 @@ using System.Security.Cryptography.X509Certificates;
 using log4net;
 using Obsaro;
 using Obsaro.F6.Calibration;
-using Obsaro;
-using Obsaro;
 using O2S.Components.PDFView4NET;
-using Obsaro.F6.Calibration;
 namespace Obsaro.F6.Calibration
 {
     public partial class F6080CalibrationWizardDialog : Form

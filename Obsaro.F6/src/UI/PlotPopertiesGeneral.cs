@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Obsaro.F6.Model;
 using Obsaro.F6.LocalizedStrings;
-using Syncfusion.Windows.Forms.Grid;
 
 namespace Obsaro.F6.UI
 {
