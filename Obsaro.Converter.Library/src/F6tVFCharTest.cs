@@ -101,7 +101,7 @@ namespace Obsaro.Converter.Library
             {
                 F6tIVFTestResults.Clear();   // to clear the junk data from previous result for xml. (This will be populated new for this testdef in next line)
 
-                //Going to add meta-data of F6tIVFCommonCharData into F6tIVFTestResults (Issue: #431058)
+                //Going to add meta-data of F6tIVFCommonCharData into F6tIVFTestResults
                 ReadF6tIVFCommonCharDataFromDb(_odbcDb, tempTestDefinition.TestDefinitionId, Test.TestType, TestDefinition.FunctionType, true);
                 // TestDefinition is swapped to each historical row so WriteResultToPS reads that
                 // row's data. The original is saved before the loop and restored after it, so

@@ -246,7 +246,7 @@ namespace Obsaro.Converter.Library
             double minus = (minusTolerance >= 0.0) ? minusTolerance : 0.0;
             // An expected value with no formula and a value of 0.0 carries no target. If its
             // operation is still None or Fixed, it is reset and given Greater severity.
-            if (String.IsNullOrEmpty(expectedValue.Value.Formula) && expectedValue.Value.CurrentValue == 0.0)    //#2225:Added check for nullOrEmpty
+            if (String.IsNullOrEmpty(expectedValue.Value.Formula) && expectedValue.Value.CurrentValue == 0.0)    //Added check for nullOrEmpty
             {
                 if (expectedValue.Operation == EResultExpected.None || expectedValue.Operation == EResultExpected.Fixed)
                 {

@@ -3074,7 +3074,6 @@ namespace Obsaro.Converter.Library
                     ProtectionSuiteRelay.DefaultCTRatio.Primary.CopyFrom(fh);
                     RelayAttributes.CTRatio = fh;
                     RelayAttributes.IsCTRatioDefined = true;
-                    //043V32-01:Issue tracking: 5332
                     ProtectionSuiteRelay.DefaultCTRatio.Secondary.CurrentValue = 1; //make the secondary value '1'
                 }
             }
@@ -3109,7 +3108,6 @@ namespace Obsaro.Converter.Library
                     ProtectionSuiteRelay.DefaultVTRatio.Primary.CopyFrom(fh);
                     RelayAttributes.VTRatio = fh;
                     RelayAttributes.IsVTRatioDefined = true;
-                    //043V32-01:Issue tracking: 5332
                     ProtectionSuiteRelay.DefaultVTRatio.Secondary.CurrentValue = 1; // make the secondary value '1'
                 }
             }
@@ -3964,7 +3962,7 @@ namespace Obsaro.Converter.Library
 					WriteF6tRampTestResult(oPSTestRun);
 				}
 
-				//020F17-26: Issue: 4807:added condition "oPSTestRun.TestPointResults.Count > 0" for so many tests
+				//added condition "oPSTestRun.TestPointResults.Count > 0" for so many tests
 				ConvertF6tResultTestCondition(oPSTestRun, 0, _odbcDb);
 
 				// A run is added only when at least one test point result was produced.
@@ -3994,7 +3992,7 @@ namespace Obsaro.Converter.Library
 				riValue = new ResultInfoValue();
 				oTestPoint = new TestPointResult();
 				riValue.PassFail = F6tHelper.GetEvalValue(resultData.Eval);
-				//045V32-01:Issue tracker #5329: Graph has been plotted in protestSuite but not showing
+				//Graph has been plotted in protestSuite but not showing
 				riValue.Set(resultData.ResultOperation, (resultData.Actual / resultData.ActualFrequency), oExpected, 0, 0, false);
 				oTestPoint.PrimaryResult = riValue;
 				oPSTestRun.TestPointResults.Add(oTestPoint);
