@@ -264,7 +264,7 @@ namespace Obsaro.Converter.Library
 
 
 				SetProtectionSuiteTestMacro();
-				//035V01-01 Tolerance type is not carried in case the test is of absolute tolarnce type.
+				//Tolerance type is not carried in case the test is of absolute tolarnce type.
 				if (ConverterHelper.IsToleranceAbsolute(Test.MacroType))
 				{
 					ProtectionSuiteTest.ToleranceType = ETolerance.Absolute;
@@ -350,13 +350,13 @@ namespace Obsaro.Converter.Library
 					}
 				}
 			}
-			else if (string.IsNullOrEmpty(expValue) || (!string.IsNullOrEmpty(expValue) && string.IsNullOrEmpty(expValue.Trim())))                     //040F17-06
+			else if (string.IsNullOrEmpty(expValue) || (!string.IsNullOrEmpty(expValue) && string.IsNullOrEmpty(expValue.Trim())))
 			{
 				// The max-time macros cannot carry NA, so an absent expected value still yields a
 				// Number operation.
-				if (Test.MacroType =="MAXTAI" || Test.MacroType =="MAXTAV")//020F17-22
+				if (Test.MacroType =="MAXTAI" || Test.MacroType =="MAXTAV")
 				{
-					oPsExpVal.Operation = EResultExpected.Number;    //040F17-06  N/A is not supported. Changed to Number.
+					oPsExpVal.Operation = EResultExpected.Number;    //N/A is not supported. Changed to Number.
 				}
 				else
 				{
@@ -370,11 +370,11 @@ namespace Obsaro.Converter.Library
 			if (!ConverterHelper.IsToleranceAbsolute(Test.MacroType))
 			{
 				((TolerancesPercent)oPsExpVal.Tolerance).Plus.CurrentValue = dPlusTol;
-				((TolerancesPercent)oPsExpVal.Tolerance).Plus.InvariantFormula             //035F17-01
+				((TolerancesPercent)oPsExpVal.Tolerance).Plus.InvariantFormula
 					= AdjustOrReplaceFormula(AdjustToleranceReferencesInTestsWithOnlyExpectedValues(plusTolFormula));   
 
 				((TolerancesPercent)oPsExpVal.Tolerance).Minus.CurrentValue = dMinusTol;
-				((TolerancesPercent)oPsExpVal.Tolerance).Minus.InvariantFormula         //035F17-01
+				((TolerancesPercent)oPsExpVal.Tolerance).Minus.InvariantFormula
 					= AdjustOrReplaceFormula(AdjustToleranceReferencesInTestsWithOnlyExpectedValues(minusTolFormula));  
 			}
 			else
@@ -384,10 +384,10 @@ namespace Obsaro.Converter.Library
 				oPsExpVal.ToleranceType = ETolerance.Absolute;
 
 				((TolerancesAbsolute)oPsExpVal.Tolerance).Plus.CurrentValue = dPlusTol;
-				((TolerancesAbsolute)oPsExpVal.Tolerance).Plus.InvariantFormula = AdjustOrReplaceFormula(AdjustToleranceReferencesInTestsWithOnlyExpectedValues(plusTolFormula));         //035F17-01
+				((TolerancesAbsolute)oPsExpVal.Tolerance).Plus.InvariantFormula = AdjustOrReplaceFormula(AdjustToleranceReferencesInTestsWithOnlyExpectedValues(plusTolFormula));
 				((TolerancesAbsolute)oPsExpVal.Tolerance).Minus.CurrentValue = dMinusTol;
 				((TolerancesAbsolute)oPsExpVal.Tolerance).Minus.InvariantFormula =
-					AdjustOrReplaceFormula(AdjustToleranceReferencesInTestsWithOnlyExpectedValues(minusTolFormula)); //035F17-01
+					AdjustOrReplaceFormula(AdjustToleranceReferencesInTestsWithOnlyExpectedValues(minusTolFormula));
 			}
 
 
@@ -503,7 +503,7 @@ namespace Obsaro.Converter.Library
 				ixOffset *= 3;
 				if (TestActionConditions != null && ExpectedValueSubList.Count > ixOffset)
 				{
-					//039F17-04:For all tests with Action Condition “Amplitude”,(–I, -V ) the relay sends test report to 
+					//For all tests with Action Condition “Amplitude”,(–I, -V ) the relay sends test report to 
 					//Protection suite that does not match the converter expected value.				
 					//
 					//This is because the Program Removes %  and % formula from the exported file .
@@ -521,15 +521,14 @@ namespace Obsaro.Converter.Library
 							// applied symmetrically to plus and minus.
 							sPlusTol = sMinusTol = ExpectedValueSubList[ixOffset + 1];							
 							break;
-						//035F17-01
 						case "CLOSEA":
 							// CLOSEA stores value then a single tolerance used for both sides, so
 							// only two of the three slots are read.
-							sExpVal = ExpectedValueSubList[ixOffset];//020F17-19
+							sExpVal = ExpectedValueSubList[ixOffset];
 							sPlusTol = sMinusTol = ExpectedValueSubList[ixOffset + 1];
 							break;
 						default:
-							sExpVal = ExpectedValueSubList[ixOffset];//020F17-19
+							sExpVal = ExpectedValueSubList[ixOffset];
 							sPlusTol = ExpectedValueSubList[ixOffset + 1];
 							sMinusTol = ExpectedValueSubList[ixOffset + 2];							
 							break;
@@ -554,11 +553,10 @@ namespace Obsaro.Converter.Library
 					
 					if (WsExpectedResultArray.Length > (ixOffset + 1))
 					{
-						//039F17-04:For test "MAXTAI", and “MAXTAV” the same fix discribed above.
+						//For test "MAXTAI", and “MAXTAV” the same fix discribed above.
 						if (Test.MacroType == "MAXTAI" || Test.MacroType == "MAXTAV")
 						{
 							sExpVal = null;
-							//041F17-17
 							if (WsExpectedResultArray[1].Length > 0)
 							{
 								ConverterHelper.GetValueOrFormula(WsExpectedResultArray[ixOffset + 1], out sPlusTol, out sPlusTolFrm);
@@ -569,7 +567,7 @@ namespace Obsaro.Converter.Library
 						}
 						else
 						{
-							if (WsExpectedResultArray.Length > (ixOffset + 1) && Test.MacroType == "CLOSEA" )//020F17-84
+							if (WsExpectedResultArray.Length > (ixOffset + 1) && Test.MacroType == "CLOSEA" )
 							{
 								if (WsExpectedResultArray[0].Length > 0)
 								{
@@ -584,7 +582,6 @@ namespace Obsaro.Converter.Library
 							}
 							else if (WsExpectedResultArray.Length > (ixOffset + 3))
 							{
-								//035F17-01
 								if (WsExpectedResultArray[0].Length > 0)
 								{
 									ConverterHelper.GetValueOrFormula(WsExpectedResultArray[ixOffset], out sExpVal, out sExpFrm);
@@ -657,10 +654,8 @@ namespace Obsaro.Converter.Library
 						// The row number is 1-based because the reference rewriting and
 						// AddTestPoint use worksheet row numbers.
 						iRow = (ix / 4) + 1;
-						//044V32-01
 						if (WsExpectedResultArray[ix].Length != 0)
 						{
-							//044V32-01
 							string sExpVal = string.Empty;
 							string sExpFrm = string.Empty;
 							string sActVal1 = string.Empty;
@@ -683,7 +678,7 @@ namespace Obsaro.Converter.Library
 							// Column numbers 1–3 passed to the reference adjuster only label the
 							// warning text that names the invalid formula.
 							InitializePsTestPointValues(sExpVal, sExpFrm,
-										sActVal1, AdjustResultReferences(sActFrm2, iRow, 1),//040V32-01, 
+										sActVal1, AdjustResultReferences(sActFrm2, iRow, 1),
 										sActVal2, AdjustResultReferences(sActFrm3, iRow, 2),
 										sActVal3, AdjustResultReferences(sActFrm4, iRow, 3), oTestPoint);
 
@@ -860,7 +855,6 @@ namespace Obsaro.Converter.Library
 			{
 				switch (Test.MacroType)
 				{
-					//Type 028F04-07
 					case "GONGOI":
 					case "TIMEI":
 					case "BSRHOI":
@@ -878,8 +872,7 @@ namespace Obsaro.Converter.Library
 					case "ZPLPRI":
 					case "PLOTII":
 					case "INDPUI":
-					case "MAXTAI":  //039F17-04
-					 //035F17-01
+					case "MAXTAI":
 					case "CLOSEA":
 						_enumActionType = EnumActionType.Current;
 						break;
@@ -1031,7 +1024,7 @@ namespace Obsaro.Converter.Library
 			int iActionConditionCount = ActionHolders.Length;
 			string strRef;
 			// Adjust references in conditions
-			int ixMax = iActionConditionCount;//----035F17-01
+			int ixMax = iActionConditionCount;
 			string strNum = string.Empty;
 			string strNewFormula = string.Empty;
 			for (int ixCond = 0; ixCond < ixMax; ixCond++)
@@ -1107,7 +1100,7 @@ namespace Obsaro.Converter.Library
 							}
 							else
 							{
-								// 029F17-01:PTS release 4.Ver.3.2.2(file no:026V32-01):specific fix for CLOSEA macro
+								// PTS release 4.Ver.3.2.2:specific fix for CLOSEA macro
 								//"ActionCompAngle" is making the value of 0 to the formula B3(Worksheet value=0). Removed the 
 								//specific fix as the change applied from the Worksheet is considered valid
 								if (sSymbol == "ActionCompAngle")
@@ -1117,7 +1110,7 @@ namespace Obsaro.Converter.Library
 									continue;
 								}
 
-								// 032V01-01:PTS release 4.Ver.3.2.2(file no:021V32-01):"=0" in the values of worksheet
+								// PTS release 4.Ver.3.2.2:"=0" in the values of worksheet
 								if (oAcVal.AcVal == string.Empty)
 								{
 									// An empty worksheet value without a formula is written as
@@ -1163,9 +1156,6 @@ namespace Obsaro.Converter.Library
 				return;
 			}
 			
-			//--------003V32-03
-			//-------028F04-12
-			//--------039F17-04
 			if (EnumTestOrWorksheetType== ETestOrWorksheetType.TestInWs && !IsWsAutoApply)
 			{				
 				DoWriteTest = true;
@@ -1378,7 +1368,7 @@ namespace Obsaro.Converter.Library
 					CurveData crvData = CheckSettingsCurveList(_wsWorktableData.CharNameValue);
 					if (crvData != null && crvData.CharData != null)
 					{
-						string strLabel = crvData.CtType;//040F17-03
+						string strLabel = crvData.CtType;
 
 						_enumImpedanceCharType = EImpedanceCharType.NA;
 						if (strLabel == "Time")
@@ -1735,7 +1725,6 @@ namespace Obsaro.Converter.Library
 			// set 1, 28–35 set 2.
 			if (oSourceData.SourceIndex > 11 )//SV Sources
 			{
-				//027V32-01----038V32-01
 				if (oSourceData.SourceIndex > 11 && oSourceData.SourceIndex < 20)
 				{
 					// When fewer used SV sets were read than the block needs, the block number
@@ -2128,7 +2117,7 @@ namespace Obsaro.Converter.Library
 				}
 			}
 			else if (ProtectionSuiteTest != null &&
-					 ProtectionSuiteTest.Sources.Count == ProtectionSuiteTest.SourceInfo.Count) //defect id found by QA 003V32-01-01
+					 ProtectionSuiteTest.Sources.Count == ProtectionSuiteTest.SourceInfo.Count)
 			{
 				ProtectionSuiteTest.PrefaultDuration.CurrentValue = 0.0;
 				ProtectionSuiteTest.PrefaultDuration.Units = F6Messages.SR.Conv_unitSec;
@@ -2224,7 +2213,7 @@ namespace Obsaro.Converter.Library
 		{
 			if (m_eLegacyDb == ELegacyDb.ProTesT)
 			{
-				if (TestPrefault.PrefaultDuration >= 0) //000V32-48
+				if (TestPrefault.PrefaultDuration >= 0)
 				{
 					// The duration is stored in cycles. For example, 6 cycles at 60 Hz gives 0.1
 					// s; negative values leave the current value unchanged.
@@ -2881,11 +2870,10 @@ namespace Obsaro.Converter.Library
 			}
 			_genericResponseTest.ResponseTest.FaultPhases = efp;
 
-			//028V32-01
 			if (ConverterBase.IsBELRAVEL && Test.MacroType == "TOCPLT")
 			{
 				AddWorksheetEntry(ProtectionSuiteTest.Worksheet, "PS_Converter_FaultType", string.Empty, value, string.Empty);
-				//----004F17-15: fault phase value from Worksheet should not feed to 
+				//fault phase value from Worksheet should not feed to 
 				//SetUp->Action->Fault Definition->Fault Phases
 				_genericResponseTest.ResponseTest.FaultPhases = EFaultPhases.None;
 			}
@@ -2940,13 +2928,11 @@ namespace Obsaro.Converter.Library
 			}
 			else
 			{
-				//027V32-01
 				if (!RelayAttributes.IsPhaseRotationEqual(phaseRotation) && !ConverterBase.IsBELRAVEL)
 				{
 					AddToConverterMessage(Messages, EMessageType.Warning, EMessageSource.ConvergerWSWorktable, ConverterHelper.BuildFormattedString(F6Messages.SR.Conv_emPhaseRotationDifferent, RelayAttributes.PhaseRotation.ToString(), phaseRotation.ToString()));
 
 				}
-				//-----------040V32-06
 				if (ConverterBase.IsBELRAVEL && phaseRotation == ERotation.Normal)
 				{
 					AddToConverterMessage(Messages, EMessageType.Warning, EMessageSource.ConvergerWSWorktable, ConverterHelper.BuildFormattedString(F6Messages.SR.Conv_emBELRAVELPhaseRotationDifferent, phaseRotation.ToString()));
@@ -3068,8 +3054,8 @@ namespace Obsaro.Converter.Library
                 if ((fh.HasFormula && fh.Formula.Trim().Length > 0) ||
                         (!fh.HasFormula && fh.CurrentValue > 0))
                 {
-                    //060V32-01:Actual gets multiplied by 40 in protection suite for 035V35-01
-                    //When loading the file for 035V35-01 the error says its value is 1 for CT Ratio but it should be 40.
+                    //Actual gets multiplied by 40 in protection suite
+                    //When loading the file the error says its value is 1 for CT Ratio but it should be 40.
                     //          So error means actual is mulitpied by 40 in protection suite.
                     ProtectionSuiteRelay.DefaultCTRatio.Primary.CopyFrom(fh);
                     RelayAttributes.CTRatio = fh;
@@ -3102,8 +3088,8 @@ namespace Obsaro.Converter.Library
                 if ((fh.HasFormula && fh.Formula.Trim().Length > 0) ||
                         (!fh.HasFormula && fh.CurrentValue > 0))
                 {
-                    //060V32-01:Actual gets multiplied by 40 in protection suite for 035V35-01
-                    //When loading the file for 035V35-01 the error says its value is 1 for CT Ratio but it should be 40.
+                    //Actual gets multiplied by 40 in protection suite
+                    //When loading the file the error says its value is 1 for CT Ratio but it should be 40.
                     //          So error means actual is mulitpied by 40 in protection suite.
                     ProtectionSuiteRelay.DefaultVTRatio.Primary.CopyFrom(fh);
                     RelayAttributes.VTRatio = fh;
@@ -3134,7 +3120,7 @@ namespace Obsaro.Converter.Library
 		protected bool IsTestWithOnlyExpectedValues()
 		{
 			bool bRetVal = false;
-			//040V32-03:all "F" type tests
+			//all "F" type tests
 			switch(Test.MacroType)
 			{
 				case "TIMEI" :
@@ -3345,7 +3331,6 @@ namespace Obsaro.Converter.Library
 					}
 				}
 			}
-			//086F16-69
 			TestDefinition.InstrumentIs6300 = F6tRampConfigData.InstrumentIs6300;
 			TestDefinition.InstrumentBankSize = F6tRampConfigData.InstrumentBankSize;
 		}
@@ -3650,13 +3635,13 @@ namespace Obsaro.Converter.Library
 			// handled without a predefined configuration object, so oConfig stays null.
 			bool bIsAutoConfig = F6tRampConfigData.PredefinedConfigIndex == 20;
 			bool bIsUDConfig = F6tRampConfigData.PredefinedConfigIndex == 21;
-			bool bIsVersion4Config = F6tRampConfigData.PredefinedConfigIndex == 22; //086F16-69
+			bool bIsVersion4Config = F6tRampConfigData.PredefinedConfigIndex == 22;
 			InstrumentConfiguration oConfig = null; 
 			if (bIsUDConfig)
 			{
 				oConfig = new InstrumentConfiguration();
 			}
-			else if (!bIsVersion4Config) //086F16-69
+			else if (!bIsVersion4Config)
 			{
 				oConfig = InstrumentConfiguration.GetConfiguration(F6tRampConfigData.PredefinedConfigIndex);
 			}
@@ -3695,7 +3680,7 @@ namespace Obsaro.Converter.Library
 					ixPSSource++;
 				}
 
-				//030V01-01: For Configuration = User Defined, if the Config value set NULL, then the Config value 
+				//For Configuration = User Defined, if the Config value set NULL, then the Config value 
 				//read from XML & set in NewCat.tpl
 				ProtectionSuiteTestBase.Configuration = oConfig;
 				// Prefault duration is set once, after all sources exist.
@@ -3760,8 +3745,6 @@ namespace Obsaro.Converter.Library
 			}
 		}
 
-		//--------028F04-02
-		//-------045F32-01:
 		private void ConvertSourceAmplToSecodary()
 		{
 			if (!TestDefinition.DisplyValuesInPrimary)
@@ -3832,25 +3815,21 @@ namespace Obsaro.Converter.Library
 					{
 						if (_f6tRampSourceDataList[i].SourceName.Substring(0, 1) == "V")
 						{
-						//-------039F17-03
 						if (_f6tRampSourceDataList[i].FaultAmplFormula.Contains("RatedLNVoltage") ||
 								_f6tRampSourceDataList[i].FaultAmplFormula.Contains("RatedLLVoltage"))
-							_f6tRampSourceDataList[i].FaultAmplFormula = _f6tRampSourceDataList[i].FaultAmplFormula+"*"+TestDefinition.VTR;//039F17-03
+							_f6tRampSourceDataList[i].FaultAmplFormula = _f6tRampSourceDataList[i].FaultAmplFormula+"*"+TestDefinition.VTR;
 						
-						//039F17-03
 						if (_f6tRampSourceDataList[i].PrefaultAmplFormula.Contains("RatedLNVoltage") ||
 								_f6tRampSourceDataList[i].PrefaultAmplFormula.Contains("RatedLLVoltage"))
-							_f6tRampSourceDataList[i].PrefaultAmplFormula = _f6tRampSourceDataList[i].PrefaultAmplFormula+"*"+TestDefinition.VTR;//039F17-03
+							_f6tRampSourceDataList[i].PrefaultAmplFormula = _f6tRampSourceDataList[i].PrefaultAmplFormula+"*"+TestDefinition.VTR;
 						}
 						else if (_f6tRampSourceDataList[i].SourceName.Substring(0, 1) == "I")
 						{
-							//039F17-03
 						if (_f6tRampSourceDataList[i].FaultAmplFormula.Contains("RatedCurrent"))
-							_f6tRampSourceDataList[i].FaultAmplFormula = _f6tRampSourceDataList[i].FaultAmplFormula+"*"+TestDefinition.CTR;//039F17-03
+							_f6tRampSourceDataList[i].FaultAmplFormula = _f6tRampSourceDataList[i].FaultAmplFormula+"*"+TestDefinition.CTR;
 						
-						//039F17-03
 						if (_f6tRampSourceDataList[i].PrefaultAmplFormula.Contains("RatedCurrent"))
-							_f6tRampSourceDataList[i].PrefaultAmplFormula = _f6tRampSourceDataList[i].PrefaultAmplFormula+"*"+TestDefinition.CTR;//039F17-03;
+							_f6tRampSourceDataList[i].PrefaultAmplFormula = _f6tRampSourceDataList[i].PrefaultAmplFormula+"*"+TestDefinition.CTR;
 						}
 					}
 				}
@@ -3973,7 +3952,7 @@ namespace Obsaro.Converter.Library
 			}
 		}
 
-		//046V32-01:Write Voltage, frequency in ProtectionSuite
+		//Write Voltage, frequency in ProtectionSuite
 
 		protected void WriteF6tVpHzRampTestResult(TestRun oPSTestRun)
 		{
@@ -4038,7 +4017,7 @@ namespace Obsaro.Converter.Library
 			// The current definition is saved because the loop replaces TestDefinition, and it is
 			// restored after the loop.
 			_tempTestDefinition = TestDefinition;
-			//019F17-02-loading the required Test Definition only
+			//loading the required Test Definition only
 			for (int ix = 0; ix < TestDefininationDataList.Count; ix++)
 			{
 
