@@ -193,7 +193,7 @@ namespace Obsaro.Converter.Library
 				if (_worker != null)
 				{
 					// Each test reports progress once, whether or not it could be converted.
-					_worker.ReportProgress(2, new RelayChildrenCount(0, 0, 0, 1, 0, 0, 0));
+					_worker.ReportProgress((int)EConvertProgress.RelayIncrementer, new RelayChildrenCount(0, 0, 0, 1, 0, 0, 0));
 				}
 			}
 		}
@@ -390,7 +390,7 @@ namespace Obsaro.Converter.Library
 
 				if (_worker != null)
 				{
-					_worker.ReportProgress(2, new RelayChildrenCount(0, 0, 0, 1, 0, 0, 0));
+					_worker.ReportProgress((int)EConvertProgress.RelayIncrementer, new RelayChildrenCount(0, 0, 0, 1, 0, 0, 0));
 				}
 			}
 		}
@@ -406,7 +406,7 @@ namespace Obsaro.Converter.Library
 
 			if (_worker != null)
 			{
-				_worker.ReportProgress(2, new RelayChildrenCount(0, 0, 0, 1, 0, 0, 0));
+				_worker.ReportProgress((int)EConvertProgress.RelayIncrementer, new RelayChildrenCount(0, 0, 0, 1, 0, 0, 0));
 			}
 		}
 

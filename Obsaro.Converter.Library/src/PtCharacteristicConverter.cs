@@ -213,7 +213,7 @@ namespace Obsaro.Converter.Library
                                 workerArgs.Cancel = true;
                                 break;
                             }
-                            worker.ReportProgress(1, new ConversionProgress(++count, total, cData.ManufacturerName + "  " + cData.CharacteristicCurve, string.Empty));
+                            worker.ReportProgress((int)EConvertProgress.OverallRelay, new ConversionProgress(++count, total, cData.ManufacturerName + "  " + cData.CharacteristicCurve, string.Empty));
                             oCharacteristics.ConvertCharacteristic(cData);
                         }
                         // The library is still serialized after a cancel, so the curves finished

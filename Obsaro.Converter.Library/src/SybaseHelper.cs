@@ -21,7 +21,7 @@ namespace Obsaro.Converter.Library
         {
             if (worker != null)
             {
-                worker.ReportProgress(0, new ConversionProgress(0, 0, String.Empty,
+                worker.ReportProgress((int)EConvertProgress.Message, new ConversionProgress(0, 0, String.Empty,
                     SR.ConvertingToSybase12));
             }
             string sTempPath = Path.GetTempPath();

@@ -337,7 +337,7 @@ namespace Obsaro.ProTesTConverter
 		private void thrCharConversion_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			// Only code 1 with a ConversionProgress payload updates the text.
-			if (e.ProgressPercentage == 1 && e.UserState != null)
+			if (e.ProgressPercentage == (int)EConvertProgress.OverallRelay && e.UserState != null)
 			{
 				ConversionProgress conProgress = e.UserState as ConversionProgress;
 				String sStatus = LocalizedStrings.SR.MsgCharacteristicProgress(conProgress.CurrentIndex, conProgress.TotalCount, conProgress.Name);
@@ -378,7 +378,7 @@ namespace Obsaro.ProTesTConverter
 			// 1 is item progress, 2 is a batch of counts to add up, and 3 is the current path.
 			// Code 0 and code 4 can fall through to the checks below, but nothing there matches
 			// them.
-			if (e.ProgressPercentage == 0)
+			if (e.ProgressPercentage == (int)EConvertProgress.Message)
 			{
 				if (e.UserState != null)
 				{
@@ -388,7 +388,7 @@ namespace Obsaro.ProTesTConverter
 					rtxtProgress.Refresh();
 				}
 			}
-			else if (e.ProgressPercentage == 4) //Show in Green
+			else if (e.ProgressPercentage == (int)EConvertProgress.DbFileCount) //Show in Green
 			{
 				ConversionProgress conProgress = e.UserState as ConversionProgress;
 				if (e.UserState != null)
@@ -405,7 +405,7 @@ namespace Obsaro.ProTesTConverter
 				}
 			}
 
-			if (e.ProgressPercentage == 1)
+			if (e.ProgressPercentage == (int)EConvertProgress.OverallRelay)
 			{
 				if (e.UserState != null)
 				{
@@ -433,7 +433,7 @@ namespace Obsaro.ProTesTConverter
 					return;
 				}
 			}
-			else if (e.ProgressPercentage == 2)
+			else if (e.ProgressPercentage == (int)EConvertProgress.RelayIncrementer)
 			{
 				if (e.UserState != null)
 				{
@@ -458,7 +458,7 @@ namespace Obsaro.ProTesTConverter
 					return;
 				}
 			}
-			else if (e.ProgressPercentage == 3)
+			else if (e.ProgressPercentage == (int)EConvertProgress.Relay)
 			{
 				// For code 3 the payload is the path string itself, not a ConversionProgress
 				// object.
