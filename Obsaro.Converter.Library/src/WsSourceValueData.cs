@@ -177,50 +177,50 @@ namespace Obsaro.Converter.Library
         i++;
         _sourceId = ReadRowInt(row, i);
         // amplitude
-        string tempString = string.Empty;
+        string amplitudeText = string.Empty;
         for (int j = 0; j < _amplitudeCount; j++)
         {
           i++;
           if (row[i] != System.DBNull.Value)
           {
-            tempString += row[i].ToString();
+            amplitudeText += row[i].ToString();
 
           }
         }
-        if (tempString.Length > 0)
+        if (amplitudeText.Length > 0)
         {
           // A leading '=' marks a formula: it is stored without the '=' in the formula field and
           // the literal field stays empty, and the reverse for literals. An empty or all-null
           // value sets neither field.
-          if (tempString[0] == '=')
+          if (amplitudeText[0] == '=')
           {
-            _amplitudeFormula = tempString.Substring(1);
+            _amplitudeFormula = amplitudeText.Substring(1);
           }
           else
           {
-            _amplitude = tempString;
+            _amplitude = amplitudeText;
           }
         }
         // phase
-        string tempString2 = string.Empty;
+        string phaseText = string.Empty;
         for (int k = 0; k < _phaseCount; k++)
         {
           i++;
           if (row[i] != System.DBNull.Value)
           {
-            tempString2 += row[i].ToString();
+            phaseText += row[i].ToString();
 
           }
         }
-        if (tempString2.Length > 0)
+        if (phaseText.Length > 0)
         {
-          if (tempString2[0] == '=')
+          if (phaseText[0] == '=')
           {
-            _phaseFormula = tempString2.Substring(1);
+            _phaseFormula = phaseText.Substring(1);
           }
           else
           {
-            _phase = tempString2;
+            _phase = phaseText;
           }
         }
         // user name

@@ -301,7 +301,7 @@ namespace Obsaro.Converter.Library
         i++;
         _timerName = ReadRowString(row, i);
         // expected value
-        string tempString = string.Empty;
+        string expectedValueText = string.Empty;
         // Chunks are joined in column order and null chunks are skipped. If every chunk is null,
         // the result is empty and neither the value nor the formula is set.
         for (int j = 0; j < _expectedValueCount; j++)
@@ -309,66 +309,66 @@ namespace Obsaro.Converter.Library
           i++;
           if (row[i] != System.DBNull.Value)
           {
-            tempString += row[i].ToString();
+            expectedValueText += row[i].ToString();
           }
         }
-        if (tempString.Length > 0)
+        if (expectedValueText.Length > 0)
         {
           // A leading '=' marks a formula, which is stored without the '='. Otherwise the text is
           // the literal value, and only one of the pair is ever filled.
-          if (tempString[0] == '=')
+          if (expectedValueText[0] == '=')
           {
-            _expectedValueFormula = tempString.Substring(1);
+            _expectedValueFormula = expectedValueText.Substring(1);
           }
           else
           {
-            _expectedValue = tempString;
+            _expectedValue = expectedValueText;
           }
         }
         // expected value units
         i++;
         _expectedValueUnits = ReadRowString(row, i);
         // plus tolerance
-        string tempString2 = string.Empty;
+        string plusToleranceText = string.Empty;
         for (int k = 0; k < _plusToleranceCount; k++)
         {
           i++;
           if (row[i] != System.DBNull.Value)
           {
-            tempString2 += row[i].ToString();
+            plusToleranceText += row[i].ToString();
 
           }
         }
-        if (tempString2.Length > 0)
+        if (plusToleranceText.Length > 0)
         {
-          if (tempString2[0] == '=')
+          if (plusToleranceText[0] == '=')
           {
-            _plusToleranceFormula = tempString2.Substring(1);
+            _plusToleranceFormula = plusToleranceText.Substring(1);
           }
           else
           {
-            _plusTolerance = tempString2;
+            _plusTolerance = plusToleranceText;
           }
         }
         // minus tolerance
-        string tempString3 = string.Empty;
+        string minusToleranceText = string.Empty;
         for (int l = 0; l < _minusToleranceCount; l++)
         {
           i++;
           if (row[i] != System.DBNull.Value)
           {
-            tempString3 += row[i].ToString();
+            minusToleranceText += row[i].ToString();
           }
         }
-        if (tempString3.Length > 0)
+        if (minusToleranceText.Length > 0)
         {
-          if (tempString3[0] == '=')
+          if (minusToleranceText[0] == '=')
           {
-            _minusToleranceFormula = tempString3.Substring(1);
+            _minusToleranceFormula = minusToleranceText.Substring(1);
           }
           else
           {
-            _minusTolerance = tempString3;
+            _minusTolerance = minusToleranceText;
           }
         }
         // tolerance units
@@ -378,39 +378,39 @@ namespace Obsaro.Converter.Library
         i++;
         // Only the first character of each timer-type column is kept. A null column leaves the
         // type char at its default, '\0'.
-        string tempString4 = string.Empty;
+        string timerTypeText = string.Empty;
         if (row[i] != System.DBNull.Value)
         {
-          tempString4 = ReadRowString(row, i);
+          timerTypeText = ReadRowString(row, i);
           // Indexing [0] assumes a non-null column yields at least one character; an empty string
           // here would throw.
-          _timerType1 = tempString4[0];
+          _timerType1 = timerTypeText[0];
         }
         else
         {
-          tempString4 = string.Empty;
+          timerTypeText = string.Empty;
         }
         // timer type 2
         i++;
         if (row[i] != System.DBNull.Value)
         {
-          tempString4 = ReadRowString(row, i);
-          _timerType2 = tempString4[0];
+          timerTypeText = ReadRowString(row, i);
+          _timerType2 = timerTypeText[0];
         }
         else
         {
-          tempString4 = string.Empty;
+          timerTypeText = string.Empty;
         }
         // timer type 3
         i++;
         if (row[i] != System.DBNull.Value)
         {
-          tempString4 = ReadRowString(row, i);
-          _timerType3 = tempString4[0];
+          timerTypeText = ReadRowString(row, i);
+          _timerType3 = timerTypeText[0];
         }
         else
         {
-          tempString4 = string.Empty;
+          timerTypeText = string.Empty;
         }
         // timer units
         i++;

@@ -205,42 +205,42 @@ namespace Obsaro.Converter.Library
         i++;
         _orderNumber = ReadRowDouble(row, i);
         // delay
-        string tempString = string.Empty;
+        string delayText = string.Empty;
         for (int j = 0; j < _delayCount; j++)
         {
           i++;
           if (row[i] != System.DBNull.Value)
           {
-            tempString += row[i].ToString();
+            delayText += row[i].ToString();
           }
         }
         // Unlike the other worksheet loaders, an empty joined string is still assigned to the
         // literal field. The formula field is set only when the text starts with '='.
-        if (tempString.Length > 0 && tempString[0] == '=')
+        if (delayText.Length > 0 && delayText[0] == '=')
         {
-          _delayFormula = tempString.Substring(1);
+          _delayFormula = delayText.Substring(1);
         }
         else
         {
-          _delay = tempString;
+          _delay = delayText;
         }
         // duration
-        string tempString2 = string.Empty;
+        string durationText = string.Empty;
         for (int k = 0; k < _durationCount; k++)
         {
           i++;
           if (row[i] != System.DBNull.Value)
           {
-            tempString2 += row[i].ToString();
+            durationText += row[i].ToString();
           }
         }
-        if (tempString2.Length > 0 && tempString2[0] == '=')
+        if (durationText.Length > 0 && durationText[0] == '=')
         {
-          _durationFormula = tempString2.Substring(1);
+          _durationFormula = durationText.Substring(1);
         }
         else
         {
-          _duration = tempString2;
+          _duration = durationText;
         }
         // transition output
         i++;
