@@ -130,8 +130,7 @@ namespace Obsaro.Converter.Library
         /// </summary>
         public bool IsEvaluationPassFail()
         {
-            bool retVal = ConverterHelper.IsPass(this._evaluation) || ConverterHelper.IsFail(this._evaluation);
-            return retVal;
+            return ConverterHelper.IsPass(this._evaluation) || ConverterHelper.IsFail(this._evaluation);
         }
         #endregion
 

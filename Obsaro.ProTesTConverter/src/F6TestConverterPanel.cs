@@ -150,8 +150,7 @@ namespace Obsaro.ProTesTConverter
 			// either route does not exist, the default relay output folder is used instead.
 			this.ValidDestinationFolder = (newFolder == "") ? this.m_oSessionPreferences.ConverterF6tRelayOutFolder : newFolder;
 
-			bool folderExists = Directory.Exists(this.ValidDestinationFolder);
-			if (!folderExists)
+			if (!Directory.Exists(this.ValidDestinationFolder))
 			{
 				this.ValidDestinationFolder = SessionF6Preferences.Default_ConverterRelayOutFolder;
 			}
