@@ -108,7 +108,7 @@ namespace Obsaro.Converter.Library
             ExpectedValueSubList.Clear();
             // The fixed indexes below need at least 17 entries from version 38 on and 13 before
             // it.
-            if (TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > (_dbVersion >= 38 ? 16 : 12))
+            if (TestMacro != null && ExpandedActionConditionArray != null && ExpandedActionConditionArray.Length > (_dbVersion >= PtDbConstants.DB_SCHEMA_VERSION_38 ? 16 : 12))
             {
                 OffsetValue = ExpandedActionConditionArray[0];
                 OffsetDuration = ExpandedActionConditionArray[1];
@@ -119,7 +119,7 @@ namespace Obsaro.Converter.Library
                 AdvanceTime = ExpandedActionConditionArray[6];
                 OutputOperationTime = ExpandedActionConditionArray[7];
                 MaxOnTime = ExpandedActionConditionArray[8];
-                if (_dbVersion >= 38) // Increase to support multiple blocks and worksheet spreadsheet data.
+                if (_dbVersion >= PtDbConstants.DB_SCHEMA_VERSION_38) // Increase to support multiple blocks and worksheet spreadsheet data.
                 {
                     ExpectedValueSubList.Add(ExpandedActionConditionArray[9]);
                     ExpectedValueSubList.Add(ExpandedActionConditionArray[10]);
@@ -178,7 +178,7 @@ namespace Obsaro.Converter.Library
                {
                    // Only version 38 or later carries the eight-value layout. Older rows leave
                    // every part empty. Entry 3 is skipped here and in the worksheet branch.
-                   if (TestActionConditions != null && ExpectedValueSubList.Count >= 8 && _dbVersion >= 38)
+                   if (TestActionConditions != null && ExpectedValueSubList.Count >= 8 && _dbVersion >= PtDbConstants.DB_SCHEMA_VERSION_38)
                    {
                        action = ExpectedValueSubList[0];
                        condition = ExpectedValueSubList[1];
@@ -189,7 +189,7 @@ namespace Obsaro.Converter.Library
                        maximumTime = ExpectedValueSubList[7];
                    }
                }
-               else if (IsWorksheetExpectedResultSpecified() && WsExpectedResultArray.Length > 8 && _dbVersion >= 38)
+               else if (IsWorksheetExpectedResultSpecified() && WsExpectedResultArray.Length > 8 && _dbVersion >= PtDbConstants.DB_SCHEMA_VERSION_38)
                {
                    if (WsExpectedResultArray[0].Length > 0) { ConverterHelper.GetValueOrFormula(WsExpectedResultArray[0], out action, out actionFormula); }
                    if (WsExpectedResultArray[1].Length > 0) { ConverterHelper.GetValueOrFormula(WsExpectedResultArray[1], out condition, out conditionFormula); }

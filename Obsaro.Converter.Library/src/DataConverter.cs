@@ -237,7 +237,7 @@ namespace Obsaro.Converter.Library
                 }
                 else
                 {
-                    relayData = new F6tRelayData(dt.Rows[ix], DbSchemaVersion >= 83);
+                    relayData = new F6tRelayData(dt.Rows[ix], DbSchemaVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0);
                     obsaroRelay = new F6tObsaroRelay(worker, ConverterOdbcDb, _xmlPath, DbSchemaVersion, _baseFrequency, _dbFilePathWithoutExtension, TestOrWorksheetType,
                         Path.GetFileNameWithoutExtension(_dbFilename), Path.GetFileNameWithoutExtension(_dbOriginalFilename), m_eLegacyDb, PhaseRotation);
                 }

@@ -179,7 +179,7 @@ namespace Obsaro.Converter.Library
             { 
                 // Database version 83 and above uses the newer record layout, and readers such as
                 // F6tTestCommonCharData and F6tTestDefinitionData are told which layout to parse.
-                return _dbVersion >= 83; 
+                return _dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0; 
             }
         }
 
@@ -607,7 +607,7 @@ namespace Obsaro.Converter.Library
             F6tTestDefinitionData data = null;
             foreach (DataRow oRow in oDataTable.Rows)
             {
-                bool isF6TesTVer4 = _dbVersion >= 83;
+                bool isF6TesTVer4 = _dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0;
                 data = new F6tTestDefinitionData(oRow, odbcDb, isF6TesTVer4);
                 testDefinitions.Add(data);
             }

@@ -141,7 +141,7 @@ namespace Obsaro.Converter.Library
             // Verify that the user notes can be displayed
             if ((_originatorNotesCount == 1) && (_userNotesCount == 1))
             {
-                if (_dbVersion == 44)
+                if (_dbVersion == PtDbConstants.DB_SCHEMA_VERSION_44)
                 {
                     if (_enumNotebookLevel == ENotebookLevel.EPlanLevel)
                     {
@@ -169,7 +169,7 @@ namespace Obsaro.Converter.Library
                 string origSubStringExp    = string.Empty;
                 string userSubStringExp    = string.Empty;
 
-                if (_dbVersion == 44)
+                if (_dbVersion == PtDbConstants.DB_SCHEMA_VERSION_44)
                 {
                     _sqlStatement = "select notebook_Id, test_plan_Id, test_id, Exclude_Orig_Notebook, Exclude_User_Notebook,";
                 }

@@ -124,7 +124,7 @@ namespace Obsaro.Converter.Library
             var relayCTVT = new double[] { relayData.VTR, relayData.CTR };
             // Database version 83 and above uses the version 4 schema. That schema adds relay
             // settings, settings groups, and station and apparatus lookups.
-            m_bIsF6TesTVer4 = (_dbVersion >= 83);
+            m_bIsF6TesTVer4 = (_dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0);
 
             // The reference frequency is a process-wide singleton. It is set to the converter's
             // base frequency while this relay is built and put back before formulas are
@@ -800,7 +800,7 @@ namespace Obsaro.Converter.Library
                             testData = new PtTestPlanData(dr, _relayData.TimeStamp);
                         else
                         {
-                            bool bIsF6TesTVersion4 = _dbVersion >= 83;
+                            bool bIsF6TesTVersion4 = _dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0;
                             testData = new F6tTestPlanData(dr, bIsF6TesTVersion4);
                         }
 

@@ -142,7 +142,7 @@ namespace Obsaro.Converter.Library
             // Only version 44 has the full Test_Summary layout. Other versions select named
             // columns and pad with two NULLs, so SummaryTestData sees the same column count either
             // way.
-            if (_dbVersion != 44)
+            if (_dbVersion != PtDbConstants.DB_SCHEMA_VERSION_44)
             {
                 cmd = "select Test_Result_Id, Test_Plan_Description, Test_Plan_Originator, Test_Plan_Revision, Test_Name," +
                                   " Macro_Type, Comments, Zero_Crossing, Battery_Voltage, Sense_Delay, Sense_Duration, Alternate_Source_Name," +

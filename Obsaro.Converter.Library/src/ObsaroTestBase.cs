@@ -414,19 +414,19 @@ namespace Obsaro.Converter.Library
                 // Older schemas have fewer columns, so NULL placeholders keep the column positions
                 // the same for TestResultData. Version 37 also lacks the GPS time stamp. Versions
                 // below 37 leave sql empty.
-                if (_dbVersion == 37)
+                if (_dbVersion == PtDbConstants.DB_SCHEMA_VERSION_37)
                 {
                     sql = "select Test_Result_Id, Test_Id, Order_Number, User_Name, Result, Comments, Time_Stamp, " +
                         "NULL, Latest, Outdated, NULL, NULL, NULL, NULL, NULL, NULL, Latest_Time " +
                         "from ProTesT.Test_Result_Summary where Test_Id = {0} order by order_number";
                 }
-                else if (_dbVersion > 37 && _dbVersion < 43)
+                else if (_dbVersion > PtDbConstants.DB_SCHEMA_VERSION_37 && _dbVersion < PtDbConstants.DB_SCHEMA_VERSION_43)
                 {
                     sql = "select Test_Result_Id, Test_Id, Order_Number, User_Name, Result, Comments, Time_Stamp, " +
                         "Gps_Time_Stamp, Latest, Outdated, NULL, NULL, NULL, NULL, NULL, NULL, Latest_Time " +
                         "from ProTesT.Test_Result_Summary where Test_Id = {0} order by order_number";
                 }
-                else if (_dbVersion >= 43)
+                else if (_dbVersion >= PtDbConstants.DB_SCHEMA_VERSION_43)
                 {
                     sql = "select * from ProTesT.Test_Result_Summary where Test_Id = {0} order by order_number";
                 }
@@ -493,7 +493,7 @@ namespace Obsaro.Converter.Library
             string sql = string.Empty;
             // Only version 44 reads all columns. Other versions put NULL in the last column
             // position.
-            if (_dbVersion != 44)
+            if (_dbVersion != PtDbConstants.DB_SCHEMA_VERSION_44)
             {
                 sql = "select Individual_Test_Result_Id, Test_Result_Id, Order_Number, Label, " +
                 "Evaluation, Value_1, Value_2, Value_3, Value_4, Value_5, Expected_Value, " +
@@ -963,7 +963,7 @@ namespace Obsaro.Converter.Library
             // This flag must be set before reading, because the F6T readers and the test
             // definition constructor depend on it. Database version 83 and later counts as version
             // 4.
-            m_bIsF6TesTVer4 = (_dbVersion >= 83);
+            m_bIsF6TesTVer4 = (_dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0);
             this.ReadFromDbOrXml(odbcDb);
 
             // Only TesT data has an XML detail to fill. The test must be written before the

@@ -82,7 +82,7 @@ namespace Obsaro.Converter.Library
 			{
 				// Version 44 has every column; older schemas select NULL in place of the missing
 				// columns so the row layout matches what PtTestData reads.
-				if (_dbVersion != 44)
+				if (_dbVersion != PtDbConstants.DB_SCHEMA_VERSION_44)
 				{
 					sql = "select Test_Id, Test_Plan_Id, Order_Number, Name, Macro_Type, Comments, Time_Stamp, Zero_Crossing, Battery_Voltage, Sense_Delay, Sense_Duration, Alternate_Source_Name, Alternate_Clock_Driver, Main_Clock_Driver, Exec_Type, Sense, Jumpers, NULL, NULL, NULL, NULL, NULL, NULL, User_Name, Latest_Time from ProTesT.Test where Test_Plan_Id = {0} order by order_number";
 				}
@@ -117,7 +117,7 @@ namespace Obsaro.Converter.Library
 						else
 						{
 							// Schema 83 and later use the newer column layout of the F6T test row.
-							bool isNewSchema = _dbVersion >= 83;
+							bool isNewSchema = _dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0;
 							testData = new F6tTestData(row, isNewSchema);
 						}
 						_dbTests.Add(testData);
@@ -333,7 +333,7 @@ namespace Obsaro.Converter.Library
 				{
 					foreach (DataRow row in table.Rows)
 					{
-						bool isNewSchema = _dbVersion >= 83;
+						bool isNewSchema = _dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0;
 						F6tTestDefinitionData testDef = new F6tTestDefinitionData(row, _odbcDb, isNewSchema);
 						_dbTestDefs.Add(testDef);
 					}
@@ -356,7 +356,7 @@ namespace Obsaro.Converter.Library
 				{
 					foreach (DataRow row in table.Rows)
 					{
-						bool isNewSchema = _dbVersion >= 83;
+						bool isNewSchema = _dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0;
 						F6tTestDefinitionData testDef = new F6tTestDefinitionData(row, _odbcDb, isNewSchema);
 						testDef.Status = true;
 						_dbTestDefs.Add(testDef);

@@ -32,7 +32,7 @@ namespace Obsaro.Converter.Library
 				DbSchemaVersion = Convert.ToInt32(versionParts[2]);
 				// Only 37 to 39 and 42 to 44 pass, because the list of supported versions has
 				// gaps.
-				if (DbSchemaVersion >= 37 && !IsUnsupportedDbVersion())
+				if (DbSchemaVersion >= PtDbConstants.DB_SCHEMA_VERSION_37 && !IsUnsupportedDbVersion())
 				{
 					isValid = true;
 				}
@@ -46,12 +46,12 @@ namespace Obsaro.Converter.Library
 			bool isUnsupported;
 			switch (DbSchemaVersion)
 			{
-				case 37:
-				case 38:
-				case 39:
-				case 42:
-				case 43:
-				case 44:
+				case PtDbConstants.DB_SCHEMA_VERSION_37:
+				case PtDbConstants.DB_SCHEMA_VERSION_38:
+				case PtDbConstants.DB_SCHEMA_VERSION_39:
+				case PtDbConstants.DB_SCHEMA_VERSION_42:
+				case PtDbConstants.DB_SCHEMA_VERSION_43:
+				case PtDbConstants.DB_SCHEMA_VERSION_44:
 					isUnsupported = false;
 					break;
 				default:
@@ -67,9 +67,9 @@ namespace Obsaro.Converter.Library
 			string sql;
 			// Version 44 has every column; 43 adds the firmware columns; older versions select
 			// NULL for them so the row layout stays the same.
-			if (DbSchemaVersion != 44)
+			if (DbSchemaVersion != PtDbConstants.DB_SCHEMA_VERSION_44)
 			{
-				if (DbSchemaVersion == 43)
+				if (DbSchemaVersion == PtDbConstants.DB_SCHEMA_VERSION_43)
 				{
 					sql = "select Relay_Id, Location_Id, Order_Number, Label, Serial_Number, Manufacturer, Time_Stamp, Originator, Relay_Function, Relay_Asset_Code, Relay_Firmware_Version, Relay_FW_Change_Date, User_Name, Latest_Time from ProTesT.Relay order by Location_Id, Order_Number";
 				}

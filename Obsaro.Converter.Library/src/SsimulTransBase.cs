@@ -169,7 +169,7 @@ namespace Obsaro.Converter.Library
             get
             {
                 // Database version 83 and later use the version-4 layout of the newer database.
-                return (_dbVersion >= 83);
+                return (_dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0);
             }
         }
 

@@ -233,7 +233,7 @@ namespace Obsaro.Converter.Library
 		{
 			// A database version of 83 or higher selects the newer reading path for ramp actions
 			// and the used SV set information.
-			get { return _dbVersion >= 83; }
+			get { return _dbVersion >= F6TestDbConstants.MDB_SCHEMA_VERSION_4_0; }
 		}
 
 		#endregion
