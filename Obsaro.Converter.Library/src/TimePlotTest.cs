@@ -210,9 +210,9 @@ namespace Obsaro.Converter.Library
         {
             if (ProtectionSuiteTest != null)
             {
-                ResponseTestMultiple tempTest = (ResponseTestMultiple)ProtectionSuiteTest.ResponseTest;
-                tempTest.SourceFaultType = Test.SrcFaultType;
-                tempTest.MeasurementName = Test.MeasurementName;
+                ResponseTestMultiple responseTest = (ResponseTestMultiple)ProtectionSuiteTest.ResponseTest;
+                responseTest.SourceFaultType = Test.SrcFaultType;
+                responseTest.MeasurementName = Test.MeasurementName;
                 if (DoWriteTest)
                 {
                     if (TestActionConditions != null && ExpectedValueSubList.Count >0)
@@ -221,11 +221,11 @@ namespace Obsaro.Converter.Library
                         {
                             // Both macro types use the same rule: "X" means points are tap
                             // multiples.
-                            tempTest.TapMultiple = (TestPointUnits == "X");
+                            responseTest.TapMultiple = (TestPointUnits == "X");
                         }
                         else if(Test.MacroType == "TOVPLT")
                         {
-                            tempTest.TapMultiple = (TestPointUnits == "X");
+                            responseTest.TapMultiple = (TestPointUnits == "X");
                         }
                     }
                     if (TestMacro != null)
@@ -258,7 +258,7 @@ namespace Obsaro.Converter.Library
 
                     // The worksheet spells the tap unit "X Tap", unlike the "X" used by the
                     // database path.
-                    tempTest.TapMultiple = WsTestPointUnits == "X Tap";
+                    responseTest.TapMultiple = WsTestPointUnits == "X Tap";
                 }
                 //always do to make sure has values
                 WriteTestPoints();
@@ -272,7 +272,7 @@ namespace Obsaro.Converter.Library
         /// <param name="oTestPoint"></param>
         protected override void AddTestPoint( TestPoint oTestPoint,int row, int col)
         {
-            ResponseTestMultiple tempTest = (ResponseTestMultiple)ProtectionSuiteTest.ResponseTest;
+            ResponseTestMultiple responseTest = (ResponseTestMultiple)ProtectionSuiteTest.ResponseTest;
             
             if (oTestPoint != null)
             {
@@ -292,7 +292,7 @@ namespace Obsaro.Converter.Library
                     ((FormulaHolderUnits<EDisplayUnitsTime>)(FormulaHolderTime)oTestPoint.Expected.Value).FormulaUnits = unit;
                 }
                 AdjustExpectedForZeroValue(oTestPoint);
-                 tempTest.TestPoints.Add(oTestPoint);
+                 responseTest.TestPoints.Add(oTestPoint);
             }
             
         }

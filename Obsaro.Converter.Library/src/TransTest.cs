@@ -87,7 +87,7 @@ namespace Obsaro.Converter.Library
                     // output and wired output steps, channels must exist before sources and
                     // outputs are assigned to them, and timers come last.
                     ProtectionSuiteTestBase = new Obsaro.F6.Model.TransientPlaybackTest();
-                    TransientPlaybackTest temp = (TransientPlaybackTest) ProtectionSuiteTestBase;
+                    TransientPlaybackTest playbackTest = (TransientPlaybackTest) ProtectionSuiteTestBase;
                     SetProtectionSuiteTestMacro();
         //set ssimul battery and jumper info       
                     SetTransSSimulBatteryAndJumpers();
@@ -114,13 +114,13 @@ namespace Obsaro.Converter.Library
       {
         if (ProtectionSuiteTestBase != null)
         {
-            TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
+            TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
             if (StateDataList.Count > 0)
             {
                 // Only the first state is converted; a playback test holds a single state covering
                 // the whole recording.
                 PlaybackState state = new PlaybackState();
-                state.ParentTest = temp;
+                state.ParentTest = playbackTest;
                 state.Label = StateDataList[0].Label;
 
                 if (_comtradeData != null)
@@ -135,7 +135,7 @@ namespace Obsaro.Converter.Library
                     }
                 }
                 state.TransitionLoopCount = 1;
-                temp.States.Add(state);
+                playbackTest.States.Add(state);
             }
         }
       }
@@ -148,7 +148,7 @@ namespace Obsaro.Converter.Library
           if (ProtectionSuiteTestBase != null)
           {
              // ssimul
-              TransientPlaybackTest temp = (TransientPlaybackTest) ProtectionSuiteTestBase;
+              TransientPlaybackTest playbackTest = (TransientPlaybackTest) ProtectionSuiteTestBase;
               // Digital-named sources are set aside here and become wired outputs later rather
               // than sources.
               foreach (var source in SourceDataList)
@@ -175,21 +175,21 @@ namespace Obsaro.Converter.Library
             if (ProtectionSuiteTestBase != null)
             {
                 // ssimul
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
                 if (_comtradeData != null)
                 {
-                    temp.Comtrade.ComtradeHeader.StationName = _comtradeData.StationName;
-                    temp.Comtrade.ComtradeHeader.LineFrequency = _comtradeData.LineFrequency;
-                    temp.Comtrade.ComtradeHeader.FirstSampleDateTime = _comtradeData.FirstDataTime;
-                    temp.Comtrade.ComtradeHeader.TriggerDateTime = _comtradeData.TriggerDataTime;
+                    playbackTest.Comtrade.ComtradeHeader.StationName = _comtradeData.StationName;
+                    playbackTest.Comtrade.ComtradeHeader.LineFrequency = _comtradeData.LineFrequency;
+                    playbackTest.Comtrade.ComtradeHeader.FirstSampleDateTime = _comtradeData.FirstDataTime;
+                    playbackTest.Comtrade.ComtradeHeader.TriggerDateTime = _comtradeData.TriggerDataTime;
                                         
                     foreach (var sampleRate in _comtradeData.SampleRates.SampleRateList)
                     {
-                        ComtradeSampleRate tempSR = new ComtradeSampleRate();
-                        tempSR.Rate = sampleRate.Rate;
-                        tempSR.EndSample = sampleRate.EndSample;
-                        tempSR.RateMultiplier = sampleRate.RateMultiplier;
-                        temp.Comtrade.ComtradeHeader.ComtradeSampleRates.Add(tempSR);
+                        ComtradeSampleRate comtradeSampleRate = new ComtradeSampleRate();
+                        comtradeSampleRate.Rate = sampleRate.Rate;
+                        comtradeSampleRate.EndSample = sampleRate.EndSample;
+                        comtradeSampleRate.RateMultiplier = sampleRate.RateMultiplier;
+                        playbackTest.Comtrade.ComtradeHeader.ComtradeSampleRates.Add(comtradeSampleRate);
                     }
 
                     foreach (var chan in _comtradeData.Channels)
@@ -206,7 +206,7 @@ namespace Obsaro.Converter.Library
                 }
                 // Runs even without waveform data, using whatever maximum rate the header already
                 // holds.
-                temp.ChangeSampleRate((uint)(temp.Comtrade.ComtradeHeader.MaxSampleRate));
+                playbackTest.ChangeSampleRate((uint)(playbackTest.Comtrade.ComtradeHeader.MaxSampleRate));
             }
         }
         
@@ -239,14 +239,14 @@ namespace Obsaro.Converter.Library
         {
             if (ProtectionSuiteTestBase != null)
             {
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
                 // delay and duaration is from first state/first transition 
                 if (StateDataList.Count > 0)
                 {
                     if (StateDataList[0].TransitionList.Count > 0)
                     {
-                        temp.SenseDelay.CurrentValue = Convert.ToDouble(StateDataList[0].TransitionList[0].Delay);
-                        temp.SenseDuration.CurrentValue = Convert.ToDouble(StateDataList[0].TransitionList[0].Duration);
+                        playbackTest.SenseDelay.CurrentValue = Convert.ToDouble(StateDataList[0].TransitionList[0].Delay);
+                        playbackTest.SenseDuration.CurrentValue = Convert.ToDouble(StateDataList[0].TransitionList[0].Duration);
                     }
 
                     // Timers are written only when at least one state exists.
@@ -264,7 +264,7 @@ namespace Obsaro.Converter.Library
             if (ProtectionSuiteTestBase != null)
             {
                 // ssimul
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
                 Obsaro.F6.Model.Comtrade.AnalogChannel anaChan = new Obsaro.F6.Model.Comtrade.AnalogChannel();
                 // The ID "Analog" plus the channel number is the key GetAnalogChannel later
                 // matches on, so both must use the same format.
@@ -294,7 +294,7 @@ namespace Obsaro.Converter.Library
                 anaChan.Primary = channel.Primary;
                 anaChan.Secondary = channel.Secondary;
 
-                temp.Comtrade.AnalogChannels.Add(anaChan);
+                playbackTest.Comtrade.AnalogChannels.Add(anaChan);
             }
         }
 
@@ -336,10 +336,10 @@ namespace Obsaro.Converter.Library
         {
             if (ProtectionSuiteTestBase != null)
             {
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
                 string srcName = string.Empty;
                 int chanNumber = 0;
-                foreach (Obsaro.F6.Model.Source s in temp.Sources)
+                foreach (Obsaro.F6.Model.Source s in playbackTest.Sources)
                 {
                     srcName = s.Label;
                     SourceDataBase source = GetSourceData(srcName);
@@ -361,11 +361,11 @@ namespace Obsaro.Converter.Library
         {
             if (ProtectionSuiteTestBase != null)
             {
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
                 
                 // Matches wired outputs to digital sources by label; the channel found by order
                 // number may be null when no such digital channel exists.
-                foreach (Obsaro.F6.Model.WiredOutput oWiredOutput in temp.DefaultWiredOutputs)
+                foreach (Obsaro.F6.Model.WiredOutput oWiredOutput in playbackTest.DefaultWiredOutputs)
                 {
                     SourceDataBase source = GetSourceData(oWiredOutput.Label);
                     if (source != null)
@@ -389,11 +389,11 @@ namespace Obsaro.Converter.Library
 
             if (ProtectionSuiteTestBase != null)
             {
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
-                if (temp.Comtrade.AnalogChannels.Count > 0)
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                if (playbackTest.Comtrade.AnalogChannels.Count > 0)
                 {
                   // If several channels share the ID, the last one wins.
-                  foreach(var analog in temp.Comtrade.AnalogChannels.Where(analog=>analog.ChannelID == ("Analog"+channelNumber)))
+                  foreach(var analog in playbackTest.Comtrade.AnalogChannels.Where(analog=>analog.ChannelID == ("Analog"+channelNumber)))
                     {
                         chan = analog;
                     }
@@ -412,10 +412,10 @@ namespace Obsaro.Converter.Library
             Obsaro.F6.Model.Comtrade.DigitalChannel chan = null;
             if (ProtectionSuiteTestBase != null)
             {
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
-                if (temp.Comtrade.DigitalChannels.Count > 0)
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                if (playbackTest.Comtrade.DigitalChannels.Count > 0)
                 {
-                    foreach(var digi in temp.Comtrade.DigitalChannels.Where(digi=>digi.ChannelID == ("Digital"+channelNumber)))
+                    foreach(var digi in playbackTest.Comtrade.DigitalChannels.Where(digi=>digi.ChannelID == ("Digital"+channelNumber)))
                     {
                         chan = digi;
                     }
@@ -485,7 +485,7 @@ namespace Obsaro.Converter.Library
         {
             if (ProtectionSuiteTestBase != null)
             {
-                TransientPlaybackTest temp = (TransientPlaybackTest)ProtectionSuiteTestBase;
+                TransientPlaybackTest playbackTest = (TransientPlaybackTest)ProtectionSuiteTestBase;
                 foreach (SourceDataBase source in _digitalSources)
                 {
                     // A wired output is added only when none with that name exists yet, so
@@ -493,7 +493,7 @@ namespace Obsaro.Converter.Library
                     WiredOutput current = CheckWiredOutput(source.Name);
                     if (current == null)
                     {
-                        WiredOutput oWO = temp.AddNewWiredOutput();
+                        WiredOutput oWO = playbackTest.AddNewWiredOutput();
                         if (oWO != null)
                         {
                             oWO.Label = source.Name;
