@@ -244,10 +244,10 @@ namespace Obsaro.Converter.Library
 
         private bool ReadBoolean(object value, bool db)
         {
-            bool b = false;
+            bool result = false;
             if (!(db ? value == DBNull.Value : String.IsNullOrEmpty(value as string)))
-                b = Convert.ToBoolean(value);
-            return b;
+                result = Convert.ToBoolean(value);
+            return result;
         }
 
         private string ConvertOldPredefinedKeyword(string s)

@@ -366,36 +366,36 @@ namespace Obsaro.Converter.Library
         {
             int i = 0, index = 0;
             string[] strKeywordNames = new string[formula.Length];
-            string temp = string.Empty;
-            string strpreTemp = string.Empty;
+            string currentChar = string.Empty;
+            string pendingToken = string.Empty;
             i = 0;
             for (; i < formula.Length; i++)
             {
-                temp = formula.Substring(i, 1);
+                currentChar = formula.Substring(i, 1);
                 // Throws on a null formula because Length is read first.
-                if ((IsOperator(Convert.ToChar(temp)) || temp == "(") || temp == ")")
+                if ((IsOperator(Convert.ToChar(currentChar)) || currentChar == "(") || currentChar == ")")
                 {
-                    if (strpreTemp != string.Empty)
+                    if (pendingToken != string.Empty)
                     {
                         // Text directly before "(" is dropped, so function names are not returned
                         // as keywords.
-                        if ((temp != "(") && !strpreTemp.IsInvariantNumeric() && strpreTemp.Substring(0, 1) != string.Empty)
+                        if ((currentChar != "(") && !pendingToken.IsInvariantNumeric() && pendingToken.Substring(0, 1) != string.Empty)
                         {
-                            strKeywordNames[index] = strpreTemp;
+                            strKeywordNames[index] = pendingToken;
                             index++;
-                            strpreTemp = string.Empty;
+                            pendingToken = string.Empty;
                         }
                         else
-                            strpreTemp = string.Empty;
+                            pendingToken = string.Empty;
                     }
                 }
                 else
-                    strpreTemp += temp;
+                    pendingToken += currentChar;
 
                 // Writes the partial token on every character so that a token at the end of the
                 // formula is kept. Index moves on only when the token closes.
-                if (strpreTemp != string.Empty)
-                    strKeywordNames[index] = strpreTemp;
+                if (pendingToken != string.Empty)
+                    strKeywordNames[index] = pendingToken;
             }
 
             return strKeywordNames;

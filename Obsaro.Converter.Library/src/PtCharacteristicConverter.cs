@@ -63,13 +63,13 @@ namespace Obsaro.Converter.Library
         private Boolean CheckCharVersion()
         {
             Boolean bValidCharVer = false;
-            object val = null;
+            object versionValue = null;
             String charVerStr = String.Empty;
 
-            val = ConverterOdbcDb.ExecuteScalar("select version_number from Characteristic.Characteristic_Version");
-            if (val != null)
+            versionValue = ConverterOdbcDb.ExecuteScalar("select version_number from Characteristic.Characteristic_Version");
+            if (versionValue != null)
             {
-                charVerStr = (String)val;
+                charVerStr = (String)versionValue;
                 char[] sep = { '.' };
                 String[] charVer = charVerStr.Split(sep);
                 int charVerMinor = 0;
