@@ -607,14 +607,14 @@ namespace Obsaro.ProTesT.Common
         {
             bool bIsValidName = false;
             string chkStr = string.Empty;
-            string num = string.Empty;
+            string sNumber = string.Empty;
 
             if (srcName.Length > 2)
             {
                 chkStr = srcName.Substring(0, 2);
-                num = srcName.Substring(2, srcName.Length - 2);
+                sNumber = srcName.Substring(2, srcName.Length - 2);
 
-                if ((chkStr == "LP" || chkStr == "GP") && StringHelper.IsInvariantNumeric(num))
+                if ((chkStr == "LP" || chkStr == "GP") && StringHelper.IsInvariantNumeric(sNumber))
                 {
                     bIsValidName = true;
                 }
