@@ -145,27 +145,27 @@ namespace SELTXT_IFM
         /// </summary>
         public static void ParseParamString(string Input, ref string name, ref string value)
         {
-            bool flag = true;
-            bool iscomma = false;
+            bool beforeFirstComma = true;
+            bool insideQuotes = false;
             foreach (char item in Input)
             {
-                if (item == ',' && flag != false)
+                if (item == ',' && beforeFirstComma != false)
                 {
-                    flag = false;                    
+                    beforeFirstComma = false;                    
                 }
                 else if (item == '"')
                 {
-                    iscomma = !iscomma;
+                    insideQuotes = !insideQuotes;
                 }
                 else
                 {
-                    if (flag)
+                    if (beforeFirstComma)
                     {
                         // Appends to the caller's strings, which is why callers reset name and
                         // value to "" before each call.
                         name = name + item;
                     }
-                    if (iscomma)
+                    if (insideQuotes)
                     {
                         value = value + item;
                     }

@@ -143,22 +143,22 @@ namespace SELTXT_IFM
         public static void SetParamString(string Input, ref string stringAfterReplacingValue, string value)
         {
             stringAfterReplacingValue = "";
-            bool flag = true;
-            bool iscomma = false;
+            bool beforeFirstComma = true;
+            bool insideQuotes = false;
             foreach (char item in Input)
             {
-                if (item == ',' && flag != false)
+                if (item == ',' && beforeFirstComma != false)
                 {
                     stringAfterReplacingValue = stringAfterReplacingValue + item;
-                    flag = false;
+                    beforeFirstComma = false;
                 }
                 else if (item == '"')
                 {
-                    iscomma = !iscomma;
-                    if (iscomma)
+                    insideQuotes = !insideQuotes;
+                    if (insideQuotes)
                     {
                         // The new value is written right after the opening quote, and the old
-                        // characters are dropped because iscomma is true while they are read.
+                        // characters are dropped because insideQuotes is true while they are read.
                         stringAfterReplacingValue = stringAfterReplacingValue + item + value;
                     }
                     else
@@ -167,11 +167,11 @@ namespace SELTXT_IFM
                     }
                     
                 }
-                else if (flag)
+                else if (beforeFirstComma)
                 {
                     stringAfterReplacingValue = stringAfterReplacingValue + item;
                 }
-                else if (!iscomma)
+                else if (!insideQuotes)
                 {
                     stringAfterReplacingValue = stringAfterReplacingValue + item;
                 }
