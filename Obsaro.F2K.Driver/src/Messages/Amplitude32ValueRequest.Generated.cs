@@ -30,9 +30,7 @@ namespace Obsaro.F2K.Driver.Messages {
             if (message.Length < 16) {
                 throw F2KDriverException.InvalidMessageLength;
             }
-string temp4240360;
-temp4240360 = message.Substring(14, 8);
-this.Amplitude = Convert.ToInt32(temp4240360, 16);
+this.Amplitude = Convert.ToInt32(message.Substring(14, 8), 16);
         }
 
 internal int Amplitude {

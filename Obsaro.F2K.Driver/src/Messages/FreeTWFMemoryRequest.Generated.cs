@@ -30,9 +30,7 @@ namespace Obsaro.F2K.Driver.Messages {
             if (message.Length < 16) {
                 throw F2KDriverException.InvalidMessageLength;
             }
-string temp3744760;
-temp3744760 = message.Substring(14, 8);
-this.AvailableMemory = Convert.ToInt32(temp3744760, 16);
+this.AvailableMemory = Convert.ToInt32(message.Substring(14, 8), 16);
         }
 
 internal int AvailableMemory {

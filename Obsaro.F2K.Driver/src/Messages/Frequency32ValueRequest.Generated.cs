@@ -30,9 +30,7 @@ namespace Obsaro.F2K.Driver.Messages {
             if (message.Length < 16) {
                 throw F2KDriverException.InvalidMessageLength;
             }
-string temp3422350;
-temp3422350 = message.Substring(14, 8);
-this.Frequency = Convert.ToInt32(temp3422350, 16);
+this.Frequency = Convert.ToInt32(message.Substring(14, 8), 16);
         }
 
 internal int Frequency {

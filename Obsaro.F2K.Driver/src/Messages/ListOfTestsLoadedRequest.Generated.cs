@@ -31,9 +31,7 @@ namespace Obsaro.F2K.Driver.Messages {
             if (message.Length < 16) {
                 throw F2KDriverException.InvalidMessageLength;
             }
-string temp2739340;
-temp2739340 = message.Substring(14, 4);
-this.NumberOfTestsLoaded = Convert.ToInt16(temp2739340, 16);
+this.NumberOfTestsLoaded = Convert.ToInt16(message.Substring(14, 4), 16);
 if (this.LoadedTests==null){this.LoadedTests=new List<LoadedTest>((int)this.NumberOfTestsLoaded);
 }
 int index=18;

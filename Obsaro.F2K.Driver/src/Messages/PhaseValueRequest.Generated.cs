@@ -30,9 +30,7 @@ namespace Obsaro.F2K.Driver.Messages {
             if (message.Length < 16) {
                 throw F2KDriverException.InvalidMessageLength;
             }
-string temp7964010;
-temp7964010 = message.Substring(14, 4);
-this.Phase = Convert.ToInt16(temp7964010, 16);
+this.Phase = Convert.ToInt16(message.Substring(14, 4), 16);
         }
 
 internal short Phase {

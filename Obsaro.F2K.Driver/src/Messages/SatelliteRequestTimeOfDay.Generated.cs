@@ -40,12 +40,8 @@ set;
             if (message.Length < 16) {
                 throw F2KDriverException.InvalidMessageLength;
             }
-string temp5178430;
-temp5178430 = message.Substring(14, 4);
-this.Hours = Convert.ToInt32(temp5178430, 16);
-string temp5329310;
-temp5329310 = message.Substring(18, 4);
-this.MinutesAndSeconds = Convert.ToInt32(temp5329310, 16);
+this.Hours = Convert.ToInt32(message.Substring(14, 4), 16);
+this.MinutesAndSeconds = Convert.ToInt32(message.Substring(18, 4), 16);
 this.Minutes = this.MinutesAndSeconds/100;
 this.Seconds = this.MinutesAndSeconds-this.Minutes*100;
         }

@@ -31,9 +31,7 @@ namespace Obsaro.F2K.Driver.Messages {
             if (message.Length < 16) {
                 throw F2KDriverException.InvalidMessageLength;
             }
-string temp6335380;
-temp6335380 = message.Substring(14, 4);
-this.NumberOfBoxes = Convert.ToInt16(temp6335380, 16);
+this.NumberOfBoxes = Convert.ToInt16(message.Substring(14, 4), 16);
 if (this.BoxInformation==null){this.BoxInformation=new List<BoxConfigurationInformation>((int)this.NumberOfBoxes);
 }
 int index=18;
