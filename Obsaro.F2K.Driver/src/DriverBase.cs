@@ -156,8 +156,7 @@ namespace Obsaro.F2K.Driver
 
         internal static Configuration RetrieveCurrentConfiguration()
         {
-            Configuration currentConfiguration = PrepareInstrumentHelper.DetermineCurrentConfiguration();
-            return currentConfiguration;
+            return PrepareInstrumentHelper.DetermineCurrentConfiguration();
         }
 
         internal virtual Configuration LoadCurrentConfiguration()

@@ -70,7 +70,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
             foreach (var state in f6Test.States)
             {
-                var psState = (F6.Model.StateSimulationState) (object) state;
+                var psState = (F6.Model.StateSimulationState) state;
                 var newState = instrumentTest.AddNewState(psState.Label);
                 newState.Duration = psState.MaxDurationTime.ToMilliseconds();
 
