@@ -12,11 +12,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Abort";
 		
-		public Abort() : base(26, "Abort")
+		public Abort() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal Abort(string message) : base(26, "Abort")
+		internal Abort(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -40,11 +40,11 @@ namespace Obsaro.F2K.Driver.Messages
 			}
 		}
 		
-		public BatteryStatusRequest() : base(4105, "Battery Status Request")
+		public BatteryStatusRequest() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal BatteryStatusRequest(string message) : base(4105, "Battery Status Request")
+		internal BatteryStatusRequest(string message) : base(cCommandCode, cDescription)
 		{
 			this.ParseData(message);
 		}

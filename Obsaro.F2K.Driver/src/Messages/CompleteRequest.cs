@@ -40,11 +40,11 @@ namespace Obsaro.F2K.Driver.Messages
 			set;
 		}
 
-		public CompleteRequest() : base(4096, "Complete Request")
+		public CompleteRequest() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal CompleteRequest(string message) : base(4096, "Complete Request")
+		internal CompleteRequest(string message) : base(cCommandCode, cDescription)
 		{
 			this.ParseData(message);
 		}

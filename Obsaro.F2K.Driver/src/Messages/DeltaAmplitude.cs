@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Delta Amplitude";
 		
-		public DeltaAmplitude() : base(4, "Delta Amplitude")
+		public DeltaAmplitude() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal DeltaAmplitude(string message) : base(4, "Delta Amplitude")
+		internal DeltaAmplitude(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Delta Frequency";
 		
-		public DeltaFrequency() : base(6, "Delta Frequency")
+		public DeltaFrequency() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal DeltaFrequency(string message) : base(6, "Delta Frequency")
+		internal DeltaFrequency(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

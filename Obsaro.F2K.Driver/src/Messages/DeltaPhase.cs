@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Delta Phase";
 		
-		public DeltaPhase() : base(5, "Delta Phase")
+		public DeltaPhase() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal DeltaPhase(string message) : base(5, "Delta Phase")
+		internal DeltaPhase(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

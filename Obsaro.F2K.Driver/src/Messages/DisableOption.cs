@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Disable Option";
 
-		public DisableOption() : base(28, "Disable Option")
+		public DisableOption() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal DisableOption(string message) : base(28, "Disable Option")
+		internal DisableOption(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Find Range";
 		
-		public FindRange() : base(9, "Find Range")
+		public FindRange() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal FindRange(string message) : base(9, "Find Range")
+		internal FindRange(string message) : base(cCommandCode, cDescription)
 		{
 		}
 

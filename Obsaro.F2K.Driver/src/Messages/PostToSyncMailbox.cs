@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Post to Synch mailbox";
 		
-		public PostToSyncMailbox() : base(30, "Post to Synch mailbox")
+		public PostToSyncMailbox() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal PostToSyncMailbox(string message) : base(30, "Post to Synch mailbox")
+		internal PostToSyncMailbox(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

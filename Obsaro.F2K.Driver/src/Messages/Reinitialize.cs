@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Reinitialize";
 		
-		public Reinitialize() : base(21, "Reinitialize")
+		public Reinitialize() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal Reinitialize(string message) : base(21, "Reinitialize")
+		internal Reinitialize(string message) : base(cCommandCode, cDescription)
 		{
 		}
 

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Reset Timer";
 		
-		public ResetTimer() : base(10, "Reset Timer")
+		public ResetTimer() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal ResetTimer(string message) : base(10, "Reset Timer")
+		internal ResetTimer(string message) : base(cCommandCode, cDescription)
 		{
 		}
 

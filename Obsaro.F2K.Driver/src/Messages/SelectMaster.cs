@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Select Master";
 		
-		public SelectMaster() : base(22, "Select Master")
+		public SelectMaster() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SelectMaster(string message) : base(22, "Select Master")
+		internal SelectMaster(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

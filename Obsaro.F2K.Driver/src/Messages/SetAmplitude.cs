@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Amplitude";
 		
-		public SetAmplitude() : base(1, "Set Amplitude")
+		public SetAmplitude() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetAmplitude(string message) : base(1, "Set Amplitude")
+		internal SetAmplitude(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Base Frequency";
 		
-		public SetBaseFrequency() : base(27, "Set Base Frequency")
+		public SetBaseFrequency() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetBaseFrequency(string message) : base(27, "Set Base Frequency")
+		internal SetBaseFrequency(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

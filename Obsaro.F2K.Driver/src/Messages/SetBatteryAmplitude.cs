@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Battery Amplitude";
 
-		public SetBatteryAmplitude() : base(29, "Set Battery Amplitude")
+		public SetBatteryAmplitude() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetBatteryAmplitude(string message) : base(29, "Set Battery Amplitude")
+		internal SetBatteryAmplitude(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Clock Driver";
 
-		public SetClockDriver() : base(17, "Set Clock Driver")
+		public SetClockDriver() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetClockDriver(string message) : base(17, "Set Clock Driver")
+		internal SetClockDriver(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set External Event";
 		
-		public SetExternalEvent() : base(13, "Set External Event")
+		public SetExternalEvent() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetExternalEvent(string message) : base(13, "Set External Event")
+		internal SetExternalEvent(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

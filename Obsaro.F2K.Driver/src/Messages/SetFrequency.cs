@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Frequency";
 		
-		public SetFrequency() : base(3, "Set Frequency")
+		public SetFrequency() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetFrequency(string message) : base(3, "Set Frequency")
+		internal SetFrequency(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Frequency Ramp Rate";
 		
-		public SetFrequencyRampRate() : base(24, "Set Frequency Ramp Rate")
+		public SetFrequencyRampRate() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetFrequencyRampRate(string message) : base(24, "Set Frequency Ramp Rate")
+		internal SetFrequencyRampRate(string message) : base(cCommandCode, cDescription)
 		{
 		}
 

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Harmonic";
 		
-		public SetHarmonic() : base(7, "Set Harmonic")
+		public SetHarmonic() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetHarmonic(string message) : base(7, "Set Harmonic")
+		internal SetHarmonic(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

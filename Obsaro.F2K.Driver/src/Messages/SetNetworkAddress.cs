@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Network Address";
 		
-		public SetNetworkAddress() : base(23, "Set Network Address")
+		public SetNetworkAddress() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetNetworkAddress(string message) : base(23, "Set Network Address")
+		internal SetNetworkAddress(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

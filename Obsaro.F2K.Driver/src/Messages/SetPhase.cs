@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Phase";
 		
-		public SetPhase() : base(2, "Set Phase")
+		public SetPhase() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetPhase(string message) : base(2, "Set Phase")
+		internal SetPhase(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

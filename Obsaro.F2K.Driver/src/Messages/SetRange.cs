@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Range";
 		
-		public SetRange() : base(8, "Set Range")
+		public SetRange() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetRange(string message) : base(8, "Set Range")
+		internal SetRange(string message) : base(cCommandCode, cDescription)
 		{
 		}
 

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Sense Delay";
 
-		public SetSenseDelay() : base(19, "Set Sense Delay")
+		public SetSenseDelay() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetSenseDelay(string message) : base(19, "Set Sense Delay")
+		internal SetSenseDelay(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

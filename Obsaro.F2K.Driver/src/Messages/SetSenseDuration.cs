@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Sense Duration";
 		
-		public SetSenseDuration() : base(20, "Set Sense Duration")
+		public SetSenseDuration() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetSenseDuration(string message) : base(20, "Set Sense Duration")
+		internal SetSenseDuration(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Source State";
 
-		public SetSourceState() : base(15, "Set Source State")
+		public SetSourceState() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetSourceState(string message) : base(15, "Set Source State")
+		internal SetSourceState(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -12,11 +12,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Synonym";
 
-		public SetSynonym() : base(25, "Set Synonym")
+		public SetSynonym() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetSynonym(string message) : base(25, "Set Synonym")
+		internal SetSynonym(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

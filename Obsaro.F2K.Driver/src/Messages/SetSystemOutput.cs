@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set System Output";
 
-		public SetSystemOutput() : base(16, "Set System Output")
+		public SetSystemOutput() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetSystemOutput(string message) : base(16, "Set System Output")
+		internal SetSystemOutput(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

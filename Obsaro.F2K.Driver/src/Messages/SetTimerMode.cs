@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Timer Mode";
 
-		public SetTimerMode() : base(14, "Set Timer Mode")
+		public SetTimerMode() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetTimerMode(string message) : base(14, "Set Timer Mode")
+		internal SetTimerMode(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Timer Start";
 		
-		public SetTimerStart() : base(11, "Set Timer Start")
+		public SetTimerStart() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetTimerStart(string message) : base(11, "Set Timer Start")
+		internal SetTimerStart(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Timer Stop";
 
-		public SetTimerStop() : base(12, "Set Timer Stop")
+		public SetTimerStop() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetTimerStop(string message) : base(12, "Set Timer Stop")
+		internal SetTimerStop(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		

@@ -9,11 +9,11 @@ namespace Obsaro.F2K.Driver.Messages
 		
 		private const string cDescription = "Set Zero Crossing";
 
-		public SetZeroCrossing() : base(18, "Set Zero Crossing")
+		public SetZeroCrossing() : base(cCommandCode, cDescription)
 		{
 		}
 		
-		internal SetZeroCrossing(string message) : base(18, "Set Zero Crossing")
+		internal SetZeroCrossing(string message) : base(cCommandCode, cDescription)
 		{
 		}
 		
