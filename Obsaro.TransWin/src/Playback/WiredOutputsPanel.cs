@@ -298,7 +298,7 @@ namespace Obsaro.TransWin.Playback
 			if (m_oTest == null)
 				return;
 
-			int ixRow = 4;
+			int ixRow = s_ixRowFirstOutput;
 			int cOutputs = TWPlaybackTest.DefaultWiredOutputs.Count;
 
 			oGrid.RowCount += cOutputs;

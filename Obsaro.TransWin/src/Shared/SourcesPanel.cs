@@ -813,7 +813,7 @@ namespace Obsaro.TransWin.Shared
 					// index + 4 (s_ixFirstSourceRow).
 					if ( (object)( m_oTest.Sources[ ixModelSrc ] ) == (object)oGridPlaySrc )
 					{
-						grid1.SetCellValue( ixModelSrc + 4, PBSRC, oNewLibrarySource == null ? null : oNewLibrarySource.AsChannelBase.Label );
+						grid1.SetCellValue( ixModelSrc + s_ixFirstSourceRow, PBSRC, oNewLibrarySource == null ? null : oNewLibrarySource.AsChannelBase.Label );
 					}
 				}
 

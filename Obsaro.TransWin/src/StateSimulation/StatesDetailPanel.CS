@@ -727,7 +727,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 		TwStateSimulationTest oTest = (TwStateSimulationTest)m_oTest;
 		oTest.Sources[m_ixColoringSource].CustomColor = colorUIControl1.SelectedColor;
 
-		grdSources.DrawColorSwatchCell( m_ixColoringSource + 4, 3, colorUIControl1.SelectedColor );
+		grdSources.DrawColorSwatchCell( m_ixColoringSource + s_ixFirstRowSources, 3, colorUIControl1.SelectedColor );
 		grdSources.Invalidate();
 		popupControlContainer1.HidePopup( PopupCloseType.Done );
 
@@ -760,7 +760,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 	private void sourceIDMenu_BeforePopup(object oSender, CancelMouseEventArgs e)
 	{
-		Source oSource = m_oTest.Sources[grdSources.CurrentCell.RowIndex - 4];
+		Source oSource = m_oTest.Sources[grdSources.CurrentCell.RowIndex - s_ixFirstRowSources];
 		m_oSourceIDsMenu.ParentBarItem.Tag = oSource;
 		AdjustGridMenuItems( m_oSourceIDsMenu, oSource, m_evtSourceIDHandler );
 	}
@@ -817,14 +817,14 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 		oGrid.RowCount += cSources;
 
 		// formats
-		oGrid.SetBaseStyle( EGridBaseStyle.SourceID, GridRangeInfo.Cells( 4, 1, oGrid.RowCount, 1 ) );
-		oGrid.SetBaseStyle( EGridBaseStyle.Text, GridRangeInfo.Cells( 4, 2, oGrid.RowCount, 2 ) );
-		oGrid.SetBaseStyle( EGridBaseStyle.CheckboxColumn, GridRangeInfo.Cells( 4, 5, oGrid.RowCount, 5 ) );
+		oGrid.SetBaseStyle( EGridBaseStyle.SourceID, GridRangeInfo.Cells( s_ixFirstRowSources, 1, oGrid.RowCount, 1 ) );
+		oGrid.SetBaseStyle( EGridBaseStyle.Text, GridRangeInfo.Cells( s_ixFirstRowSources, 2, oGrid.RowCount, 2 ) );
+		oGrid.SetBaseStyle( EGridBaseStyle.CheckboxColumn, GridRangeInfo.Cells( s_ixFirstRowSources, 5, oGrid.RowCount, 5 ) );
 
 
 		for( int ixSource = 0; ixSource < cSources; ixSource++ )
 		{
-			int ixRow = 4 + ixSource;
+			int ixRow = s_ixFirstRowSources + ixSource;
 
 			Source oSource = m_oTest.Sources[ixSource]; // source config
 			TwSourceStateValues oObjValues = oState.SourceStateValues[ixSource]; // state held values
@@ -1096,7 +1096,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 		if( ixState < 0 )
 			return;
 
-		int ixRow = ixSource + 4;
+		int ixRow = ixSource + s_ixFirstRowSources;
 
 		int ixColAmp = 7;
 		int ixColPhase = 8;
