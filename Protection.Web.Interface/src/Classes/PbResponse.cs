@@ -69,8 +69,7 @@ namespace Protection.Web.Interface.Classes
                 var be = e.GetBaseException();
                 ExceptionMessage = be.Message + innerExceptionMessage;
                 EProtectionWebError dbError;
-                var ok = Enum.TryParse(e.Message, out dbError);
-                if (ok)
+                if (Enum.TryParse(e.Message, out dbError))
                     Error = dbError;
                 else
                     Error = EProtectionWebError.DatabaseError;
