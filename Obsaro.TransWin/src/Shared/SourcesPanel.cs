@@ -1258,14 +1258,14 @@ namespace Obsaro.TransWin.Shared
 			{
 				grid1.RowCount += icSrc;
 
-				grid1.SetBaseStyle( EGridBaseStyle.POPUP_MENU,	Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, NAME, grid1.RowCount, NAME ) );
-				grid1.SetBaseStyle( EGridBaseStyle.SPIN,		Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, PIN, grid1.RowCount, PIN ) );
+				grid1.SetBaseStyle( EGridBaseStyle.POPUP_MENU,	Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( s_ixFirstSourceRow, NAME, grid1.RowCount, NAME ) );
+				grid1.SetBaseStyle( EGridBaseStyle.SPIN,		Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( s_ixFirstSourceRow, PIN, grid1.RowCount, PIN ) );
 				// The DC column is shared with the playback column (PBSRC and DC are both 4): it
 				// holds text in StateSimul and a checkbox otherwise.
 				grid1.SetBaseStyle( m_eAppContext == EAppContext.Playback ? 
-					EGridBaseStyle.STRING : EGridBaseStyle.CHECKBOX,    Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, DC, grid1.RowCount, DC ) );
-				grid1.SetBaseStyle( EGridBaseStyle.CHECKBOX,    Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, ENABL, grid1.RowCount, HI ) );
-				grid1.SetBaseStyle( EGridBaseStyle.SPIN,		Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( 4, TYPE, grid1.RowCount, grid1.ColCount ) );
+					EGridBaseStyle.STRING : EGridBaseStyle.CHECKBOX,    Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( s_ixFirstSourceRow, DC, grid1.RowCount, DC ) );
+				grid1.SetBaseStyle( EGridBaseStyle.CHECKBOX,    Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( s_ixFirstSourceRow, ENABL, grid1.RowCount, HI ) );
+				grid1.SetBaseStyle( EGridBaseStyle.SPIN,		Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells( s_ixFirstSourceRow, TYPE, grid1.RowCount, grid1.ColCount ) );
 
 				for ( int ixSrc = 0; ixSrc < icSrc; ixSrc++ )
 				{

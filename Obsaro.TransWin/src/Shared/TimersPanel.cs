@@ -350,12 +350,12 @@ namespace Obsaro.TransWin.Shared
             if (iTimers > 0)
             {
                 grid1.RowCount += iTimers;
-				this.grid1.SetBaseStyle(EGridBaseStyle.TextLeft, GridRangeInfo.Cells(4, NUMBR - 1, grid1.RowCount, NUMBR - 1));
-				this.grid1.SetBaseStyle(EGridBaseStyle.Numbers3, GridRangeInfo.Cells(4, NUMBR, grid1.RowCount, NUMBR));
+				this.grid1.SetBaseStyle(EGridBaseStyle.TextLeft, GridRangeInfo.Cells(s_ixRowFirstTimer, NUMBR - 1, grid1.RowCount, NUMBR - 1));
+				this.grid1.SetBaseStyle(EGridBaseStyle.Numbers3, GridRangeInfo.Cells(s_ixRowFirstTimer, NUMBR, grid1.RowCount, NUMBR));
 				EGridBaseStyle stBase = ((m_eAppContext == EAppContext.PlayBack) ? EGridBaseStyle.Digits0 : EGridBaseStyle.TextBox);
-				this.grid1.SetBaseStyle(stBase,GridRangeInfo.Cells(4,START,grid1.RowCount,START));
-				this.grid1.SetBaseStyle(EGridBaseStyle.TextBox,GridRangeInfo.Cells(4,STOP,grid1.RowCount,STOP));
-                grid1.MakeImageCells(GridRangeInfo.Cells(4, COND, grid1.RowCount, COND), this.wiredInputTypesImageList);
+				this.grid1.SetBaseStyle(stBase,GridRangeInfo.Cells(s_ixRowFirstTimer,START,grid1.RowCount,START));
+				this.grid1.SetBaseStyle(EGridBaseStyle.TextBox,GridRangeInfo.Cells(s_ixRowFirstTimer,STOP,grid1.RowCount,STOP));
+                grid1.MakeImageCells(GridRangeInfo.Cells(s_ixRowFirstTimer, COND, grid1.RowCount, COND), this.wiredInputTypesImageList);
 
 				for (int ix=0;ix<iTimers;ix++)
 				{
