@@ -696,7 +696,7 @@ namespace Obsaro.F2K.Driver
                     // A Sense completion code in the latest run means the relay operated, which
                     // ends manual creeping.
                     if (dataAndTcc is List<MessageBase>)
-                        if (((List<MessageBase>)dataAndTcc).Select(m => new { msg = m.UntypedData as TestCompletionCode }).Where(a => (a.msg != null) && (a.msg.StatusCode == ECompletionStatusCodes.Sense)).FirstOrDefault() != null)
+                        if (dataAndTcc.Select(m => new { msg = m.UntypedData as TestCompletionCode }).Where(a => (a.msg != null) && (a.msg.StatusCode == ECompletionStatusCodes.Sense)).FirstOrDefault() != null)
                             CurrentCreepState.IsRunning = false;
                 }
                 // The end of the sequence is skipped on cancellation; Cleanup in the finally block

@@ -631,7 +631,7 @@ namespace Obsaro.F2K.Driver.Sequencers
             var batteryDone = new Message<CompleteRequest>(ELogicalNames.Battery);
             if (batteryIsOnAlready)
             {
-                if (batteryCurrentAmplitude != (short)voltage)
+                if (batteryCurrentAmplitude != voltage)
                 {
                     result.StartNewPacket("Disable battery before changing amplitude.", 3000);
                     var setBatterySourceState1 = new Message<SetSourceState>(ELogicalNames.Battery);
@@ -640,7 +640,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                     result.AddMessage(batteryDone);
                     result.StartNewPacket("Enable battery.", 1000);
                     var message = new Message<SetBatteryAmplitude>(ELogicalNames.Battery);
-                    message.Data.Amplitude = (short)voltage;
+                    message.Data.Amplitude = voltage;
                     result.AddMessage(message);
 
                     var setBatterySourceState2 = new Message<SetSourceState>(ELogicalNames.Battery);
@@ -653,10 +653,10 @@ namespace Obsaro.F2K.Driver.Sequencers
             {
                 result.StartNewPacket("Enable battery.", 1000);
                 // When off, the amplitude is sent only if it differs from the last known value.
-                if (batteryCurrentAmplitude != (short)voltage)
+                if (batteryCurrentAmplitude != voltage)
                 {
                     var message = new Message<SetBatteryAmplitude>(ELogicalNames.Battery);
-                    message.Data.Amplitude = (short)voltage;
+                    message.Data.Amplitude = voltage;
                     result.AddMessage(message);
                 }
                 var setBatterySourceState2 = new Message<SetSourceState>(ELogicalNames.Battery);

@@ -248,7 +248,7 @@ namespace Obsaro.F2K.Driver.Sequencers
             var deltaPhase = new Message<DeltaPhase>(ELogicalNames.SmartSource);
             // The smart source is moved by its offset before it is enabled, so the ramp starts
             // from the offset angle.
-            deltaPhase.Data.Phase = (short) source.Offset.Phase.Value;
+            deltaPhase.Data.Phase = source.Offset.Phase.Value;
             sequence.AddMessage(deltaPhase);
 
             var setStatePreset = new Message<SetSourceState>(ELogicalNames.Preset);

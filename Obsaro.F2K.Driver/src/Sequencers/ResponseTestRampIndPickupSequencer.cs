@@ -271,7 +271,7 @@ namespace Obsaro.F2K.Driver.Sequencers
                     measure.Data.TestMode = ETestModes.AllErrorsSenseAndAborting;
                     measure.Data.AmplitudeOffset = 0;
                     measure.Data.WaitAtOffset = 0;
-                    measure.Data.AmplitudeStep = (int)actionSource.Ramp.AmplitudeDelta;
+                    measure.Data.AmplitudeStep = actionSource.Ramp.AmplitudeDelta;
                     // The pickup ramp has no amplitude limit and uses the largest positive short
                     // as its step count, so it keeps stepping until the sense event or an abort
                     // ends it.
@@ -306,11 +306,11 @@ namespace Obsaro.F2K.Driver.Sequencers
             ramp.Data.TestMode = ETestModes.AllErrorsSenseAndAborting;
             ramp.Data.AmplitudeOffset = 0;
             ramp.Data.WaitAtOffset = 0;
-            ramp.Data.AmplitudeStep = (int)actionSource.Ramp.SecondAmplitudeDelta;
+            ramp.Data.AmplitudeStep = actionSource.Ramp.SecondAmplitudeDelta;
             // The reset ramp takes its step, step count, limit and initial step from the
             // second-ramp settings. SecondNumberOfSteps must have a value here, or .Value throws.
             ramp.Data.NumberOfSteps = actionSource.Ramp.SecondNumberOfSteps.Value;
-            ramp.Data.AmplitudeLimit = (int)actionSource.Ramp.SecondAmplitudeLimit;
+            ramp.Data.AmplitudeLimit = actionSource.Ramp.SecondAmplitudeLimit;
             ramp.Data.InitialStep = actionSource.Ramp.InitialStep;
             macroSequence.AddMessage(ramp);
             macroSequence.AddMessage(measuredAmplitude);

@@ -183,7 +183,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 					// above, and the frequency action decides how the instrument applies it.
 					if (offsetState.Action == EActionType.Frequency)
 					{
-						f2KSource.Settings.Frequency = ((FormulaHolder<Double>)test.ResponseTest.OffsetValue).ToF2KFrequency();
+						f2KSource.Settings.Frequency = test.ResponseTest.OffsetValue.ToF2KFrequency();
 						// An action not listed here leaves Action at its prior values.
 						switch (sourceInfo.FrequencyAction)
 						{

@@ -358,7 +358,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
             // Steps follow one another with no gap, and the ramp begins at the set amplitude
             // instead of one delta past it.
-            s.Ramp.DelayBetweenSteps = (ushort)0;
+            s.Ramp.DelayBetweenSteps = 0;
             s.Ramp.InitialStep = Enumerations.EInitialRampSteps.StartWithAmplitude;
 
             var protestGRT = ((GenericResponseTest)s.Parent.Parent.Source).ProtestMacro;
@@ -367,7 +367,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
             // instead of the computed count.
             if (protestGRT == EProtestGRT.LowFrequencyOut || protestGRT == EProtestGRT.SearchHMQ || protestGRT == EProtestGRT.SearchHMD)
             {
-                s.Ramp.NumberOfSteps = (short)Int16.MaxValue;
+                s.Ramp.NumberOfSteps = Int16.MaxValue;
             }
             else
             {

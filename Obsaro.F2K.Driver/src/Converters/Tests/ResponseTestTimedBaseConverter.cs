@@ -29,7 +29,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                 for (int i = 0; i < source.ParentTest.SourceInfo.Count; i++)
                 {
                     var stateInfo = source.ParentTest.SourceInfo[i].PrefaultInfo;
-                    string name = ((F6.Model.ChannelBase) source.ParentTest.Sources[i]).ChannelID;
+                    string name = source.ParentTest.Sources[i].ChannelID;
                     var f6Source = source.ParentTest.Sources[i];
 
                     // Each output is named from its F6 channel ID. The amplitude goes to Current
@@ -72,7 +72,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                 for (int i = 0; i < source.ParentTest.SourceInfo.Count; i++)
                 {
                     var stateInfo = source.ParentTest.SourceInfo[i].ResetInfo;
-                    string name = ((F6.Model.ChannelBase) source.ParentTest.Sources[i]).ChannelID;
+                    string name = source.ParentTest.Sources[i].ChannelID;
                     var f6Source = source.ParentTest.Sources[i];
 
                     var newSource = resetState.AddNewSource(LogicalNamesConverter.FromString(name));

@@ -125,7 +125,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
           var name = LogicalNamesConverter.FromString(f6Source.ChannelID);
           var f2KSource = state.AddNewSource(name);
 
-          if ((object)f6Source != null && System.Object.ReferenceEquals(f6Source, primarySource))
+          if (f6Source != null && System.Object.ReferenceEquals(f6Source, primarySource))
           {
             f2KSource.IsPrimarySource = true;
           }

@@ -30,7 +30,7 @@ namespace Obsaro.F2K.Driver.Validation.Validations
             var retv = new ValidationResult();
 
             // Ensure the outputs are mapped to records that are exist in the instrument config
-            foreach (var wiredOutput in ((TestBase)test.Source).DefaultWiredOutputs)
+            foreach (var wiredOutput in test.Source.DefaultWiredOutputs)
             {
                 var source = wiredOutput.GetF2kSourceName();
                 // Stops at the first bad output, so later outputs are not checked and at most one

@@ -33,7 +33,7 @@ namespace Obsaro.F2K.Driver.Validation.Validations
             var retv = new ValidationResult();
 
             // Ensure the timers are mapped to records that are exist in the instrument config
-            var timers = ((TestBase)test.Source).Timers.Where(t => t is PSStateSimulTimer).Select(t => t as PSStateSimulTimer).ToList();
+            var timers = test.Source.Timers.Where(t => t is PSStateSimulTimer).Select(t => t as PSStateSimulTimer).ToList();
             foreach (var timer in timers)
             {
                 if (timer != null)
