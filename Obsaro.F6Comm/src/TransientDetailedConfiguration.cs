@@ -131,7 +131,7 @@ namespace Obsaro.F6.Protocol
 		/// </summary>
 		override protected void DeserializeResponse(ByteSerializer oSerializer)
 		{
-		    Error = (ETrConfigError) oSerializer.ByteDeserializeShortEnum<ETrConfigError>("Error");
+		    Error = oSerializer.ByteDeserializeShortEnum<ETrConfigError>("Error");
 		}
 	}
 

@@ -25,7 +25,7 @@ namespace Obsaro.F6.Protocol
 		override protected void DeserializeResponse(ByteSerializer oSerializer)
 		{
 		    // The reply holds only a short error code; check it before starting another session.
-		    Error = (ETrError) oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
+		    Error = oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
 		}
 	}
 }

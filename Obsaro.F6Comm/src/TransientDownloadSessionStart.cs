@@ -30,7 +30,7 @@ namespace Obsaro.F6.Protocol
 		{
 		    // Check Error before issuing the download commands that this session is meant to
 		    // bracket.
-		    Error = (ETrError) oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
+		    Error = oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
 		}
 	}
 }

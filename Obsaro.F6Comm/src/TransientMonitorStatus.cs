@@ -53,7 +53,7 @@ namespace Obsaro.F6.Protocol
 		/// </summary>
 		override protected void DeserializeResponse(ByteSerializer oSerializer)
 		{
-		    RunStatus = (EPtRunStatus) oSerializer.ByteDeserializeShortEnum<EPtRunStatus>("RunStatus");
+		    RunStatus = oSerializer.ByteDeserializeShortEnum<EPtRunStatus>("RunStatus");
 		    SampleCount = oSerializer.ByteDeserializeInt("SampleCount");
 		    RunTimer = oSerializer.ByteDeserializeUlong("RunTimer");
 		    LogicOutputs = oSerializer.ByteDeserializeUshort("LogicOutputs");

@@ -102,7 +102,7 @@ namespace Obsaro.F6.Protocol
 		/// </summary>
 		override protected void DeserializeResponse(ByteSerializer oSerializer)
 		{
-		    Status = (ETrStreamStatus) oSerializer.ByteDeserializeShortEnum<ETrStreamStatus>("Status");
+		    Status = oSerializer.ByteDeserializeShortEnum<ETrStreamStatus>("Status");
 		    FullWarning = oSerializer.ByteDeserializeBool("FullWarning");
 		}
 	}

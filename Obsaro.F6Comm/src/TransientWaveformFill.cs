@@ -61,7 +61,7 @@ namespace Obsaro.F6.Protocol
 
 		override protected void DeserializeResponse(ByteSerializer oSerializer)
 		{
-		    Error = (ETrError) oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
+		    Error = oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
 		}
 	}
 }

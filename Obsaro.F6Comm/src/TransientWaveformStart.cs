@@ -62,7 +62,7 @@ namespace Obsaro.F6.Protocol
 		override protected void DeserializeResponse(ByteSerializer oSerializer)
 		{
 		    // A non-success Error means that no TransientWaveformFill should follow.
-		    Error = (ETrError) oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
+		    Error = oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
 		}
 	}
 }

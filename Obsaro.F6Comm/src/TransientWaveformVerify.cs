@@ -76,7 +76,7 @@ namespace Obsaro.F6.Protocol
 		/// </summary>
 		override protected void DeserializeResponse(ByteSerializer oSerializer)
 		{
-		    Error = (ETrError) oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
+		    Error = oSerializer.ByteDeserializeShortEnum<ETrError>("Error");
 		}
 	}
 }
