@@ -369,7 +369,7 @@ namespace Obsaro.TransWin.Playback {
                 break;
             case Action_SelectTrigger:
                 m_oCurrentState = m_oTest.States[(int)oTag];
-                ShowTriggersMenu(grid1, ixRow, ixCol, (ITriggerHolder)m_oCurrentState);
+                ShowTriggersMenu(grid1, ixRow, ixCol, m_oCurrentState);
                 // Menu actions return before NotifyModelChanged; any model change happens later,
                 // when a menu entry is chosen.
                 return;
@@ -633,9 +633,9 @@ namespace Obsaro.TransWin.Playback {
                                                  null,
                                                  Action_SelectNextState);
 
-                        ((BoundGrid)grid1)[12, ixGridColumn].ReadOnly = true;
-                        ((BoundGrid)grid1)[13, ixGridColumn].ReadOnly = true;
-                        ((BoundGrid)grid1)[14, ixGridColumn].ReadOnly = true;
+                        grid1[12, ixGridColumn].ReadOnly = true;
+                        grid1[13, ixGridColumn].ReadOnly = true;
+                        grid1[14, ixGridColumn].ReadOnly = true;
 
                     } else {
                         grid1.SetCellValue(11, ixGridColumn, "", true);

@@ -70,8 +70,8 @@ namespace Obsaro.TransWin.Recording
 		{
 			// Two ChangeExtension calls strip both parts of ".record.xml", so "a.record.xml"
 			// becomes "a" before XmlLoad.
-			string sFullPathNoExtension = Path.ChangeExtension(oFile.FullPath, (string)null);
-			sFullPathNoExtension = Path.ChangeExtension(sFullPathNoExtension, (string)null);
+			string sFullPathNoExtension = Path.ChangeExtension(oFile.FullPath, null);
+			sFullPathNoExtension = Path.ChangeExtension(sFullPathNoExtension, null);
 
 			RecordingTestPlan oTestPlan = RecordingTestPlan.XmlLoad(sFullPathNoExtension);	//Load Recording TestPlan
 

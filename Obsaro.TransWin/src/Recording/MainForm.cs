@@ -201,8 +201,8 @@ namespace Obsaro.TransWin.Recording
             m_oPnlPreferences = new PreferencesTabPanel();
             m_oPnlHelp        = new HelpTabPanel(false);
 
-            ((TabPanelBase)m_oPnlFiles.FileBrowser).HintControls[0] = new HintPanelMultiButton(CysaRo.LocalizedStrings.SR.HintBtn_New, newWindowHintBtn_Clicked, null);
-            ((TabPanelBase)m_oPnlFiles.MruPanel).HintControls[0] = new HintPanelMultiButton(CysaRo.LocalizedStrings.SR.HintBtn_New, newWindowHintBtn_Clicked, null);
+            m_oPnlFiles.FileBrowser.HintControls[0] = new HintPanelMultiButton(CysaRo.LocalizedStrings.SR.HintBtn_New, newWindowHintBtn_Clicked, null);
+            m_oPnlFiles.MruPanel.HintControls[0] = new HintPanelMultiButton(CysaRo.LocalizedStrings.SR.HintBtn_New, newWindowHintBtn_Clicked, null);
 
             // The tab keys come from three different enumerations, so each value must match the
             // enumeration the base form expects for that panel.

@@ -273,7 +273,7 @@ namespace Obsaro.TransWin.Recording
 		private void sourceMenuGridList_Click(object oSender, EventArgs e)
 		{
 			BarItem oMenuItem = oSender as BarItem;
-            Source oTargetSource = (Source)(((BarItem)m_oGridListSourceMenu.ParentBarItem).Tag);
+            Source oTargetSource = (Source)(m_oGridListSourceMenu.ParentBarItem.Tag);
 
 			// Items tagged with an EMenuAction request a reconfigure. Any other item's text is
 			// taken as the new source name.
@@ -326,7 +326,7 @@ namespace Obsaro.TransWin.Recording
                 // channel. The default trigger is set first so the warning can name the new
                 // trigger type.
                 m_oTest.SetDefaultRecordingTrigger();
-                string strTriggerType = ((EnumLocalizer)TWLib.Localizer).EnumString(typeof(ERecordingTrigger), m_oTest.RecordingModel.Trigger.RecordingTriggerType);
+                string strTriggerType = TWLib.Localizer.EnumString(typeof(ERecordingTrigger), m_oTest.RecordingModel.Trigger.RecordingTriggerType);
                 string strMessage = Obsaro.TransWin.LocalizedStrings.SR.Warn_SourceTrigger(strTriggerChannelId, strTriggerType);
                 MessageBox.Show(this, strMessage, CysaRo.LocalizedStrings.SR.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -528,7 +528,7 @@ namespace Obsaro.TransWin.Recording
 
                     grid1.SetCheckBoxBinding(ixRow, 4, this, ixSource, oSource, "RecordingEnabled" ); 
 
-                    grid1.SetButtonBinding(ixRow, 5, (ICellChangeListener)this, null, null, null, ECustomCellModel.RemoveButton, null, "RemoveSource");
+                    grid1.SetButtonBinding(ixRow, 5, this, null, null, null, ECustomCellModel.RemoveButton, null, "RemoveSource");
                 }
             }
         }

@@ -60,7 +60,7 @@ namespace Obsaro.TransWin.Shared
 			oParams.Sources.AddReportSource(temp_path, Path.GetFileName(sDisplayName), eSourceType);
 
 			Obsaro.Reporting.Services.UI.SimpleReportDialog dlg = new Obsaro.Reporting.Services.UI.SimpleReportDialog(oParams, eAction != Obsaro.Reporting.Services.Data.ReportParameters.EReportAction.PRINT);
-			dlg.ShowDialog((Form)this.Dispatcher.MainForm);
+			dlg.ShowDialog(this.Dispatcher.MainForm);
 			dlg.Dispose();
 
 			// Only a temp file made above is deleted; the user's file never is.

@@ -53,8 +53,8 @@ namespace Obsaro.TransWin.Shared
             // Cover the main form while panels are resynced and the document is built; it becomes
             // the owner of the dialogs below.
             GlassCoverPanel oGlassCover = new GlassCoverPanel(sCoverMessage, Dispatcher.MainForm);
-            ((Control)oGlassCover).Bounds = ((Control)Dispatcher.MainForm).ClientRectangle;
-            ((Form)oGlassCover).TopMost = true;
+            oGlassCover.Bounds = Dispatcher.MainForm.ClientRectangle;
+            oGlassCover.TopMost = true;
             oGlassCover.Show();
 
             CollectGrids(ref aoGrids);
@@ -73,7 +73,7 @@ namespace Obsaro.TransWin.Shared
                 sTestDateTime = SR.LastTestRun(oTimestampLastRun.ToShortDateString(), TWDispatcher.Test.TimestampLastRun.ToShortTimeString());
             }
 
-            ((Form)oGlassCover).TopMost = false;
+            oGlassCover.TopMost = false;
 
             Obsaro.Reports.PrintDocument oPrintDoc = new Obsaro.Reports.PrintDocument(sFileName, sTestDateTime, aoGrids, aoPlot, aoNotes, false, TabPanelBase.SessionPreferences);
 

@@ -499,7 +499,7 @@ namespace Obsaro.TransWin.Shared
 					GoToStatesTab(oSSTimer.StartState);
 					return;
 				case "SelectTrigger":
-                    base.ShowTriggersMenu(this.grid1, ixRow, ixColumn, (ITriggerHolder)m_oCurrentTimer);
+                    base.ShowTriggersMenu(this.grid1, ixRow, ixColumn, m_oCurrentTimer);
 					return;
 				case "NavigateTrigger":
 					F6Dispatcher.ActivateWiredInputsTab();

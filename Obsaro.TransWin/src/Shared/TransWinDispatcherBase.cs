@@ -906,9 +906,9 @@ namespace Obsaro.TransWin.Shared
 
                 //now handle the criteria for including controller specific reports
                 if (oOptionsDlg.IncludeRecent)
-                    oRP.Filter.ReportWindow = new ReportParameters.DateRange(DateTime.Now.AddMonths(-oOptionsDlg.RecentMonths) as Nullable<DateTime>, DateTime.Now as Nullable<DateTime>);
+                    oRP.Filter.ReportWindow = new ReportParameters.DateRange(DateTime.Now.AddMonths(-oOptionsDlg.RecentMonths), DateTime.Now);
                 else
-                    oRP.Filter.ReportWindow = new ReportParameters.DateRange(oOptionsDlg.DateFrom as Nullable<DateTime>, oOptionsDlg.DateTo as Nullable<DateTime>);                    
+                    oRP.Filter.ReportWindow = new ReportParameters.DateRange(oOptionsDlg.DateFrom, oOptionsDlg.DateTo);                    
 
                 SimpleReportDialog oReportDlg = new SimpleReportDialog(oRP, false);
                 oReportDlg.ShowDialog(this.MainForm);

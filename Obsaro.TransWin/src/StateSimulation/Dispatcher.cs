@@ -128,7 +128,7 @@ namespace Obsaro.TransWin.StateSimulation
           break;
       }
 
-      m_oTestPlan = (TestPlanBase)oTestPlan;
+      m_oTestPlan = oTestPlan;
       NotifyFileChanged(oFile.FullPath);
       TWMainForm.FindInnerTabPanelBySelectors(ESharedMainTabs.TestPlan, ESharedTestPlanTab.States, true);
       SetFileDescriptor(oFile, m_oTestPlan);

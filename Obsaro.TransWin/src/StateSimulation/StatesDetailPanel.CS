@@ -653,7 +653,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 
 			case "SelectTrigger":
 				m_oCurrentState = oTest.States[(int)oTag];
-				ShowTriggersMenu( grdDetails, ixRow, ixColumn, m_oCurrentState as ITriggerHolder );
+				ShowTriggersMenu( grdDetails, ixRow, ixColumn, m_oCurrentState );
 				return;
 
 			case "NavigateWiredInputs":
@@ -1045,7 +1045,7 @@ public class StatesDetailPanel : SourceEditorLeafPanelBase , IStateNavigationLis
 			// 6.3 Next State
 			oGrid.SetBaseStyle( EGridBaseStyle.CellReadOnly, GridRangeInfo.Cell( 6,3 ) );
 			
-			string sNextState = ( oNextState == null ) ? LocalizedStrings.SR.NextState : string.Format( "{0} ({1})", F6.LocalizedStrings.SR.StateN( 1 + oNextState.Index ), (oNextState as LabelledBusinessBase).Label );
+			string sNextState = ( oNextState == null ) ? LocalizedStrings.SR.NextState : string.Format( "{0} ({1})", F6.LocalizedStrings.SR.StateN( 1 + oNextState.Index ), oNextState.Label );
 			oGrid.SetCellValue( 6, 3, sNextState, true );
 			
 			oGrid.SetButtonBinding( 6, 3, this, ixCurrState, null, null, ECustomCellModel.Selector, null, "SelectNextState" );
