@@ -450,7 +450,7 @@ namespace Obsaro.TransWin.Shared
 					grid1.SetTextTrimming(row,STOP,StringTrimming.EllipsisCharacter);
 
                     // Without a trigger the condition cell falls back to input type value 0.
-                    EWiredInput iInputType = ((oTimer.Trigger != null)? oTimer.Trigger.InputType : (EWiredInput)(0));
+                    EWiredInput iInputType = ((oTimer.Trigger != null)? oTimer.Trigger.InputType : EWiredInput.NotDefined);
                     this.SetupTriggerEventCell(grid1,row,COND,this,ix,oTimer.Trigger,oTimer,iInputType,m_eAppContext==EAppContext.StateSimul);
                     grid1.SetButtonBinding(row,DELET,this,ix,null,null,ECustomCellModel.ListRemoveButton,null,"RemoveTimer");
 
