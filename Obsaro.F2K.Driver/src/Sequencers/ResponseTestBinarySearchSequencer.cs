@@ -157,12 +157,12 @@ namespace Obsaro.F2K.Driver.Sequencers
 				   bool bIs1015 = s.StartsWith("SMCO000CSD1015");
 				   bool bIs0004 = s.StartsWith("SMCO0006SD0004FS");
 
-				   bool bIs1015_2 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
+				   bool bIsPrimary0004 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
 
 				   // Raw lines that start with any of these three prefixes are filtered out before
 				   // the output is processed. The third prefix is built from the primary source
 				   // name, so it changes with the tested source.
-				   return !bIs1015 && !bIs0004 && !bIs1015_2;
+				   return !bIs1015 && !bIs0004 && !bIsPrimary0004;
 			   }), testPointResult.ProcessResultsForTestPoint).IgnoreSourceErrors = true;
 
 			var aLocalMessage = new Message<Abort>(ELogicalNames.SmartSource);
@@ -372,9 +372,9 @@ namespace Obsaro.F2K.Driver.Sequencers
 					bool bIs1015 = s.StartsWith("SMCO000CSD1015");
 					bool bIs0004 = s.StartsWith("SMCO0006SD0004FS");
 
-					bool bIs1015_2 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
+					bool bIsPrimary0004 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
 
-					return !bIs1015 && !bIs0004 && !bIs1015_2;
+					return !bIs1015 && !bIs0004 && !bIsPrimary0004;
 				}), testPointResult.ProcessResultsForTestPoint);
 				result.CurrentPacket.SourceError += OnSourceError;
 
@@ -438,9 +438,9 @@ namespace Obsaro.F2K.Driver.Sequencers
 					bool bIs1015 = s.StartsWith("SMCO000CSD1015");
 					bool bIs0004 = s.StartsWith("SMCO0006SD0004FS");
 
-					bool bIs1015_2 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
+					bool bIsPrimary0004 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
 
-					return !bIs1015 && !bIs0004 && !bIs1015_2;
+					return !bIs1015 && !bIs0004 && !bIsPrimary0004;
 				}), testPointResult.ProcessResultsForTestPoint);
 				result.CurrentPacket.SourceError += OnSourceError;
 
@@ -480,9 +480,9 @@ namespace Obsaro.F2K.Driver.Sequencers
 					bool bIs1015 = s.StartsWith("SMCO000CSD1015");
 					bool bIs0004 = s.StartsWith("SMCO0006SD0004FS");
 
-					bool bIs1015_2 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
+					bool bIsPrimary0004 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
 
-					return !bIs1015 && !bIs0004 && !bIs1015_2;
+					return !bIs1015 && !bIs0004 && !bIsPrimary0004;
 				}), testPointResult.ProcessResultsForTestPoint);
 				result.CurrentPacket.SourceError += OnSourceError;
 
@@ -550,9 +550,9 @@ namespace Obsaro.F2K.Driver.Sequencers
 					bool bIs1015 = s.StartsWith("SMCO000CSD1015");
 					bool bIs0004 = s.StartsWith("SMCO0006SD0004FS");
 
-					bool bIs1015_2 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
+					bool bIsPrimary0004 = s.StartsWith(primary.Name.ToString() + "CO0006SD0004FS");
 
-					return !bIs1015 && !bIs0004 && !bIs1015_2;
+					return !bIs1015 && !bIs0004 && !bIsPrimary0004;
 				}), testPointResult.ProcessResultsForTestPoint);
 				result.CurrentPacket.SourceError += OnSourceError;
 
