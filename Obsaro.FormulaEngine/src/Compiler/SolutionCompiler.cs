@@ -119,7 +119,7 @@ namespace Obsaro.FormulaEngine.Compiler
                     // A folder whose lock file is missing is treated as abandoned and deleted
                     // outright.
                     var lockFileArray = solutionCodeDirectory.GetFiles("lock.txt");
-                    // DFW-524: Remove the solution temp directory if lock file has been deleted
+                    // Remove the solution temp directory if lock file has been deleted
                     if (lockFileArray.Length != 1)
                     {
                         solutionCodeDirectory.Delete(true);

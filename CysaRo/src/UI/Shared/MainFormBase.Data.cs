@@ -17,7 +17,7 @@ namespace Obsaro.UI.Shared
 		private TabPageAdv tabPageAdv1;
 		private TabPageAdv tabPageAdv2;
 		private System.ComponentModel.IContainer components;
-		// Bug 990: Docking in Form Designer didn't show with TopMost ProgressPanel 
+		// Docking in Form Designer didn't show with TopMost ProgressPanel 
 		protected BorderLayout borderLayout1;
 
 		// For a variety of reasons it's sometimes nice to have automatically created outer tab

@@ -163,7 +163,7 @@ namespace Obsaro.UI.Shared
 
 			// clients can still add hardcoded tab pages sometimes... we just throw em away
 			m_oOuterTabControl.TabPages.Clear();
-			// bug 8191: why do we have empty tabs even though we clear the collection?  Set to null so we can detect dynamic creation in SelectedIndexChanged handler
+			// why do we have empty tabs even though we clear the collection?  Set to null so we can detect dynamic creation in SelectedIndexChanged handler
 			tabPageAdv1 = tabPageAdv2 = null;
 			// set up handler to (de)activate panels
 			// Prevent the outer selection logic! Otherwise it gets confusing about selectors...
@@ -280,12 +280,11 @@ namespace Obsaro.UI.Shared
 			m_oOuterTabControl.Visible = true;
 			this.Visible = true;
 
-			// Fix for WR 31407: On screens that have fewer pixels vertically, doing this Invalidate
+			// On screens that have fewer pixels vertically, doing this Invalidate
 			// makes sure that the main form gets painted's just right.
 			this.Invalidate(true);
 
 			// finish dispatcher stuff
-			//bug 13464,13465,13466,13467
 			m_oDispatcher.OnUIStarted();
 		}
 
@@ -308,7 +307,7 @@ namespace Obsaro.UI.Shared
 			if(oChild == null)
 				return;
 
-			// bug 12793: okay, it's Syncfusion's dumb thing again... you gotta set this up front.
+			// okay, it's Syncfusion's dumb thing again... you gotta set this up front.
 			sTitle = TabPageBase.AdjustedTabTitle(sTitle, m_oOuterTabControl.Font);
 
 			// Create the TabPage for this ... father that is about to be the child of another 
@@ -356,7 +355,7 @@ namespace Obsaro.UI.Shared
 				if(CurrentLeaf is LeafPanelBase)
 					((LeafPanelBase) CurrentLeaf).IsShowing = false;
 
-				// bug fix 10907: Suspend/Resume layout around removing child control of this active TabPageAdv.
+				// Suspend/Resume layout around removing child control of this active TabPageAdv.
 				((Control) oTabPage).SuspendLayout();
 			}
 
@@ -410,7 +409,7 @@ namespace Obsaro.UI.Shared
 			{
 				// In a very rare situation, it's possible to start redrawing partway through TabEnabled being set.
 				// That will highlight the disabled background color in a particular way... this hack makes it never
-				// paint certain colors.  See bug 12590 for details.
+				// paint certain colors.
 				SetIgnoreBGPaint(oTP, true);
 				oTP.TabEnabled = bEnabled;
 				SetIgnoreBGPaint(oTP, false);
@@ -429,7 +428,7 @@ namespace Obsaro.UI.Shared
 		}
 
 		// This is a tool for the legacy test application; very special-case code for the X23 tests
-		// bug 9812: legacy REge apps (the regular test version) desired the ability to disable ALL the buggers at once... dubious, but whatever
+		// legacy REge apps (the regular test version) desired the ability to disable ALL the buggers at once... dubious, but whatever
 		public void DisableAllOuterTabsExcept(params object[] aoOuterSelector)
 		{
 			// Matching uses Equals on the Tag, so selectors must compare by value the same way as
@@ -908,7 +907,6 @@ namespace Obsaro.UI.Shared
 		{
 			// Setting SplitContainer SplitterDistance causes changing selected tab.
 			// This problem occurs while opening report in Overlapping instrument tests 
-			// bug#13870
 			if (this.DesignMode)
 				return;
 			
