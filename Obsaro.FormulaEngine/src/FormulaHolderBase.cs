@@ -998,8 +998,7 @@ namespace Obsaro.FormulaEngine
 		private bool IsNumeric(string currentValue)
 		{
 			double d = 0;
-			bool b = Double.TryParse(currentValue, out d);
-			return b;
+			return Double.TryParse(currentValue, out d);
 		}
 
 		private bool Calculate()

@@ -13,8 +13,7 @@ namespace Obsaro.Pdf
 
         public string GetString(string sKey)
         {
-            var sValue = LocalizedStrings.SR.Keys_SR.GetString(sKey);
-            return sValue;
+            return LocalizedStrings.SR.Keys_SR.GetString(sKey);
         }
     }
 }

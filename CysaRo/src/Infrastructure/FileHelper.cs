@@ -240,8 +240,7 @@ namespace Obsaro.Util
         {
             if (FileHelper.EndOfFile(inStream))
             {
-                ApplicationException e = new ApplicationException(SR.PrematureEOF);
-                throw e;
+                throw new ApplicationException(SR.PrematureEOF);
             }
             string theString = inStream.ReadLine();
             return theString.Trim();
@@ -249,9 +248,7 @@ namespace Obsaro.Util
 
         public static bool EndOfFile(StreamReader sr)
         {
-            int i = sr.Peek();
-            bool bFoo = (i == -1);
-            return bFoo;
+            return sr.Peek() == -1;
         }
 
         /// <summary>

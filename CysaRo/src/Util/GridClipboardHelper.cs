@@ -181,8 +181,7 @@ namespace Obsaro.Util
         oMemStream.Append('\n');
       }
 
-      MemoryStream oStream = new MemoryStream(Encoding.UTF8.GetBytes(oMemStream.ToString()));
-      return oStream;
+      return new MemoryStream(Encoding.UTF8.GetBytes(oMemStream.ToString()));
     }
 
     private static ExcelEngine CreateEngine()

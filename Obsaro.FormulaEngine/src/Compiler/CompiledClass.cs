@@ -171,8 +171,7 @@ namespace Obsaro.FormulaEngine.Compiler
       // null.
       if (Instance == null)
       {
-        Exception ex = new Exception("InvokeFormula failed: No instance available.");
-        throw ex;
+        throw new Exception("InvokeFormula failed: No instance available.");
       }
 
 
@@ -180,8 +179,7 @@ namespace Obsaro.FormulaEngine.Compiler
 
       if (formula == null)
       {
-        Exception ex = new ArgumentOutOfRangeException("name", "No method with name '" + name + "' exists.");
-        throw ex;
+        throw new ArgumentOutOfRangeException("name", "No method with name '" + name + "' exists.");
       }
 
 
@@ -238,8 +236,7 @@ namespace Obsaro.FormulaEngine.Compiler
     {
       if (Instance == null)
       {
-        Exception ex = new Exception("InvokeEntryPoint failed: No instance available.");
-        throw ex;
+        throw new Exception("InvokeEntryPoint failed: No instance available.");
       }
 
 
@@ -247,8 +244,7 @@ namespace Obsaro.FormulaEngine.Compiler
 
       if (ep == null)
       {
-        Exception ex = new ArgumentOutOfRangeException("name", "No method with name '" + name + "' exists.");
-        throw ex;
+        throw new ArgumentOutOfRangeException("name", "No method with name '" + name + "' exists.");
       }
 
 

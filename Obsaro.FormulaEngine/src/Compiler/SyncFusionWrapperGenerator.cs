@@ -54,9 +54,7 @@ namespace Obsaro.FormulaEngine.Compiler
             List<string> references = GetListOfReferences(solution);
 
             ProjectCompiler compiler = new ProjectCompiler();
-            CompiledProject result = compiler.Compile(references, solution.TargetFolder, project);
-            
-            return result;
+            return compiler.Compile(references, solution.TargetFolder, project);
         }
 
         /// <summary>

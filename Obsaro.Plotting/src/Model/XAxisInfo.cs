@@ -118,8 +118,7 @@ namespace Obsaro.Plotting.Model
         public int GetSampleIndexFromDataCursor( DataCursor oCursor )
         {
             double dfValue = oCursor.GetXValueForAxis( XAxis );
-            int ixSample = GetSampleIndexFromXValue( dfValue );
-            return ixSample;
+            return GetSampleIndexFromXValue( dfValue );
         }
 
         public double GetXValueFromDataCursor( DataCursor oCursor )

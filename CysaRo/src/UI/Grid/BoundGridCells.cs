@@ -479,8 +479,7 @@ namespace Obsaro.UI.Grid
                 // GetProperty throws AmbiguousMatchException when a derived type hides a property
                 // by name. The search then retries on the base type, which can reach a declaration
                 // that is not ambiguous.
-                PropertyInfo oProp = oType.GetProperty(sDataMember);
-                return oProp;
+                return oType.GetProperty(sDataMember);
             }
             catch (System.Reflection.AmbiguousMatchException)
             {
