@@ -962,14 +962,14 @@ namespace Obsaro.Preferences
         #region     Custom Frequency functions
         private void RWCustomFrequency()
         {
-            RegistryWrite("CustomFrequency", (object) m_oCustomLineFrequency);
+            RegistryWrite("CustomFrequency", m_oCustomLineFrequency);
         }
 
         private void RRCustomFrequency()
         {
             // The cast to decimal assumes RegistryRead gives back a boxed decimal. If it returns
             // another numeric type, the unboxing throws.
-            m_oCustomLineFrequency = (decimal) RegistryRead("CustomFrequency", (object) m_oCustomLineFrequency);
+            m_oCustomLineFrequency = (decimal) RegistryRead("CustomFrequency", m_oCustomLineFrequency);
         }
         #endregion
 

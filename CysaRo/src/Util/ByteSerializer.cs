@@ -417,7 +417,7 @@ namespace Obsaro.Util
 			while (iBytes-- > 0)
 			{
 				int i = m_oStream.ReadByte();
-				if (i == (int)0) 
+				if (i == 0) 
 				{
 					break;
 				}

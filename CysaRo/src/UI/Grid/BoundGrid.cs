@@ -430,8 +430,8 @@ namespace Obsaro.UI.Grid
 			// Both halves bind to the same vector object through its two holder properties.
 			// formulaVectorPanel_CloseUp relies on the right half being one column right of the
 			// left.
-			SetDecimalBinding(ixRow, ixColumnL, oListener, oTag, (object)oDataSource, "FormulaHolder1", "0.000");
-			SetDecimalBinding(ixRow, ixColumnR, oListener, oTag, (object)oDataSource, "FormulaHolder2", "0.000");
+			SetDecimalBinding(ixRow, ixColumnL, oListener, oTag, oDataSource, "FormulaHolder1", "0.000");
+			SetDecimalBinding(ixRow, ixColumnR, oListener, oTag, oDataSource, "FormulaHolder2", "0.000");
 		}
 
 		/// <summary>
