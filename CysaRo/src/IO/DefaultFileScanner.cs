@@ -94,9 +94,9 @@ namespace Obsaro.IO
             {
                 for (int i = 0; i < this.m_cSelectedTypeInfos.Count; i++)
                 {
-                    foreach (string str in this.m_cSelectedTypeInfos[i].Templates)
+                    foreach (string sTemplate in this.m_cSelectedTypeInfos[i].Templates)
                     {
-                        this.CollectFiles(sFolder, str, this.m_cSelectedTypeInfos[i]);
+                        this.CollectFiles(sFolder, sTemplate, this.m_cSelectedTypeInfos[i]);
                         if (this.m_bKillScanner)
                         {
                             return;
@@ -109,9 +109,9 @@ namespace Obsaro.IO
                     // silently and the scan goes on.
                     try
                     {
-                        foreach (string str2 in System.IO.Directory.GetDirectories(sFolder))
+                        foreach (string sSubfolder in System.IO.Directory.GetDirectories(sFolder))
                         {
-                            this.CollectFiles(str2);
+                            this.CollectFiles(sSubfolder);
                             if (this.m_bKillScanner)
                             {
                                 return;
@@ -127,9 +127,9 @@ namespace Obsaro.IO
 
         private void CollectFiles(string[] asFolder)
         {
-            foreach (string str in asFolder)
+            foreach (string sFolder in asFolder)
             {
-                this.CollectFiles(str);
+                this.CollectFiles(sFolder);
             }
         }
 
@@ -148,14 +148,14 @@ namespace Obsaro.IO
                         // GetFiles also matches longer extensions with a three-letter pattern, so
                         // names are filtered again by the template text after its first character;
                         // "*.xml" keeps only names ending in ".XML".
-                        string str = sTemplate.Substring(1).ToUpper();
-                        foreach (string str2 in System.IO.Directory.GetFiles(sFolder, sTemplate))
+                        string sUpperExtension = sTemplate.Substring(1).ToUpper();
+                        foreach (string sFile in System.IO.Directory.GetFiles(sFolder, sTemplate))
                         {
                             // The first file type to find a path keeps it; later types matching
                             // the same path are ignored.
-                            if (str2.ToUpper().EndsWith(str) && !this.m_cFilesFound.ContainsKey(str2))
+                            if (sFile.ToUpper().EndsWith(sUpperExtension) && !this.m_cFilesFound.ContainsKey(sFile))
                             {
-                                this.m_cFilesFound.Add(str2, oFileInfo);
+                                this.m_cFilesFound.Add(sFile, oFileInfo);
                             }
                             if (this.m_bKillScanner)
                             {
@@ -246,22 +246,22 @@ namespace Obsaro.IO
         {
             if (!this.m_bKillScanner)
             {
-                List<int> list = new List<int>();
+                List<int> cSelectedFileTypes = new List<int>();
                 foreach (FileTypeInfo info in this.m_cSelectedTypeInfos)
                 {
-                    list.Add(info.FileType);
+                    cSelectedFileTypes.Add(info.FileType);
                 }
-                foreach (string str in this.m_cFilesFound.Keys)
+                foreach (string sFile in this.m_cFilesFound.Keys)
                 {
                     if (this.m_bIsProgressShowing)
                     {
-                        this.m_oProgress.AdvanceProgress(str);
+                        this.m_oProgress.AdvanceProgress(sFile);
                     }
-                    int fileType = this.m_cFilesFound[str].FileType;
-                    IFileDescriptor fileDescriptor = this.GetFileDescriptor(str, fileType);
+                    int fileType = this.m_cFilesFound[sFile].FileType;
+                    IFileDescriptor fileDescriptor = this.GetFileDescriptor(sFile, fileType);
                     // A descriptor is kept only if its own file type, which may differ from the
                     // template's, is among the selected types.
-                    if ((fileDescriptor != null) && list.Contains(fileDescriptor.FileType))
+                    if ((fileDescriptor != null) && cSelectedFileTypes.Contains(fileDescriptor.FileType))
                     {
                         this.m_cDescriptorsFound.Add(fileDescriptor);
                     }

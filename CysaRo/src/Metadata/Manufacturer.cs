@@ -22,12 +22,12 @@ namespace Obsaro.Metadata
             get
             {
                 StringBuilder builder = new StringBuilder();
-                bool flag = true;
+                bool bFirst = true;
                 foreach (EApparatus apparatus in this.SupportedApparatusTypes)
                 {
-                    if (flag)
+                    if (bFirst)
                     {
-                        flag = false;
+                        bFirst = false;
                     }
                     else
                     {
@@ -41,9 +41,9 @@ namespace Obsaro.Metadata
             {
                 // The setter adds to the existing set and does not clear it; Enum.Parse throws on
                 // an unknown name.
-                foreach (string str in value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string sType in value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    this.SupportedApparatusTypes.Add((EApparatus) Enum.Parse(typeof(EApparatus), str));
+                    this.SupportedApparatusTypes.Add((EApparatus) Enum.Parse(typeof(EApparatus), sType));
                 }
             }
         }
