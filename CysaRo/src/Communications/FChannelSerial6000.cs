@@ -153,21 +153,21 @@ namespace Obsaro.Communications
                 {
                     switch (b)
                     {
-                        case 0x02:	// STX
+                        case Stx:
                             _StartOfMessageDetected = true;
                             _InBufferIndex = 0;
                             break;
-                        case 0x03:	// ETX
+                        case Etx:
                             _EndOfMessageDetected = true;
                             break;
-                        case 0x10:  // DLE
+                        case Dle:
                             default:
                             _InBuffer[_InBufferIndex++] = b;
                             break;
                     }
                     _DleDetected = false;
                 }
-                else if (b == 0x10) // DLE
+                else if (b == Dle)
                 {
                     _DleDetected = true;
                 }

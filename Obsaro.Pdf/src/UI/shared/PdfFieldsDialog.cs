@@ -180,7 +180,7 @@ namespace Obsaro.Pdf.UI.shared
             this.gridRuntime.ForceVerticalFitToParent = true;               
 
             // Size the PASS/FAIL column to a fixed size.
-            this.gridRuntime.ColWidths[5] = StylePreferences.GridButtonCellWidth;
+            this.gridRuntime.ColWidths[RPFI] = StylePreferences.GridButtonCellWidth;
 
             this.gridRuntime.VMargin = 40;
 
@@ -222,7 +222,7 @@ namespace Obsaro.Pdf.UI.shared
                 ixRow, RPFI), GeneralImagesHelper.PassFailImageList, -1);
 
             // Grey out all the label and type cells
-            this.gridRuntime.SetBaseStyle(EGridBaseStyle.GradientDisabled, GridRangeInfo.Cells(s_ixRow1stRuntimeItem, 1,
+            this.gridRuntime.SetBaseStyle(EGridBaseStyle.GradientDisabled, GridRangeInfo.Cells(s_ixRow1stRuntimeItem, RNUM,
                 ixRow, RTYP));
 
             // Counts grid rows separately from ixItem, because Text fields are skipped but ixItem
@@ -310,11 +310,11 @@ namespace Obsaro.Pdf.UI.shared
             this.gridRuntime.RowHeights[ixRow - 1] = 5;
 
             this.gridRuntime.SetBaseStyle(EGridBaseStyle.GradientEnabled, GridRangeInfo.Row(ixRow - 1));
-            this.gridRuntime.SetBaseStyle(EGridBaseStyle.GradientEnabled, GridRangeInfo.Cells(ixRow, 1, ixRow, 3));
+            this.gridRuntime.SetBaseStyle(EGridBaseStyle.GradientEnabled, GridRangeInfo.Cells(ixRow, RNUM, ixRow, RTYP));
             // Gives the spacer row and the overall row's left cells the form's background so they
             // blend into the dialog.
             this.gridRuntime.SetCellBackColor(this.BackColor, GridRangeInfo.Row(ixRow - 1));
-            this.gridRuntime.SetCellBackColor(this.BackColor, GridRangeInfo.Cells(ixRow, 1, ixRow, 3));
+            this.gridRuntime.SetCellBackColor(this.BackColor, GridRangeInfo.Cells(ixRow, RNUM, ixRow, RTYP));
 
             // Enable the overall rating cell
             this.gridRuntime.SetBaseStyle(ixRow, RTYP, EGridBaseStyle.StaticText);
@@ -333,7 +333,7 @@ namespace Obsaro.Pdf.UI.shared
             this.UpdateOverallRating();
 
             // Adjust the row and column sizes
-            this.gridRuntime.RowHeights.ResizeToFit(GridRangeInfo.Cols(2, 3), GridResizeToFitOptions.NoShrinkSize);
+            this.gridRuntime.RowHeights.ResizeToFit(GridRangeInfo.Cols(RLBL, RTYP), GridResizeToFitOptions.NoShrinkSize);
         }
 
         /// <summary>
