@@ -7,7 +7,6 @@ namespace Obsaro.Util
   {
     public static string GetHashAsString(string strPwd)
     {
-      string strHash = string.Empty;
       MD5CryptoServiceProvider cryptoMd5 = new MD5CryptoServiceProvider();
 
       // hash the string passed in

@@ -246,7 +246,6 @@ namespace Obsaro.FormulaEngine.Code
         /// </summary>
         public string FindReference(string assemblyName)
         {
-            List<string> list = new List<string>();
             foreach (AssemblyReference ar in References)
             {
                 if (ar.Location.Contains(assemblyName))
