@@ -26,7 +26,7 @@ namespace Obsaro.F6.Model
 	public abstract class F6tIVFTest : F6tTestBase
 	{
 		//A dictionay to save the selections made for Under-Xx test. Using DictionarySerializer instead of Dictionary in order to save complex types. 
-		//Using over-xx selection where ever not selected. - DE287
+		//Using over-xx selection where ever not selected.
 		protected DictionarySerializer<EFaultType, bool> m_cTestFaultsUnder = new DictionarySerializer<EFaultType, bool>();
 		protected DictionarySerializer<EFaultType, EScale> m_cScalesOver = new DictionarySerializer<EFaultType, EScale>();
 		protected DictionarySerializer<EFaultType, EScale> m_cScalesUnder = new DictionarySerializer<EFaultType, EScale>();
@@ -941,7 +941,6 @@ namespace Obsaro.F6.Model
 						dMaxExpectedTime = Math.Max(dMaxExpectedTime, oPoint.Expected.Tolerance.TolerancePlus);
 					}
 				}
-				// Requirement from DE4375:
 				// Add either 5% over the maximum expected time or 12 cycles, whichever is bigger.
 				dDurationAfterMaxExpectedTime = dMaxExpectedTime * 0.05;
 				// The hold is the larger of twelve cycles and 5% of the largest plus tolerance,
@@ -986,7 +985,6 @@ namespace Obsaro.F6.Model
 			List<ETimePlot> eTimePlots = new List<ETimePlot>();
 			if (IsUnderXxTest)
 			{
-				// DE287 Changes
 				// Test like U27/MU27 and F81/F81M have overlapping ranges. Time curves should behave independently for each tests. 
 				// override the over selection when under Xx test points are selected. Also allow overlapping ranges,
 				// do not allow under test to take the over test check box as there is no realy way to use it.

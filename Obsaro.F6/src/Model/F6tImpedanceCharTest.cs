@@ -916,7 +916,6 @@ namespace Obsaro.F6.Model
             }
 
             //In constant source impedance mode the initial value of mho zones is corrected when the zone time is within the voltage memory.
-            //bug fix: 229351
             bool bIsConstantZs = TestMethodType == EImpedanceTestMethod.ConstantSourceZ;
             // In constant source impedance mode, non-three-phase faults on mho zones whose operate
             // time fits in the voltage memory are started from the expanded-mho crossing instead.
@@ -956,7 +955,7 @@ namespace Obsaro.F6.Model
                 }
             }
 
-            dZPUpperLmt = dZPHigh; //this is for boundary checking incase the search goes above, also for offset bug: 219210
+            dZPUpperLmt = dZPHigh; //this is for boundary checking incase the search goes above, also for offset bug
             dZPLowerLmt = dZPLow;
             iFinishSearch = 0;
 
@@ -987,7 +986,7 @@ namespace Obsaro.F6.Model
             // line or graph ray and starts at its midpoint.
             if (IgnoreRefCharDuringSearch)
             {
-                ixTotOutofSearchrange = 0;  //bug: 219210 
+                ixTotOutofSearchrange = 0;
                 if (!bIsPointOnRadialChar)
                 {
                     dZPUpperLmt = dZPHigh = AddOrSubsractVectors(oRef2, oRef1, true).Magnitude;
@@ -1018,7 +1017,7 @@ namespace Obsaro.F6.Model
             if (bIsConstantZs)
             {
                 // In constant source Z mode the step is at least 1/40 of the graph's X span.
-                double dMinGrpSteps = (AxisInfo[1] - AxisInfo[0]) / 40;//bug: 238513
+                double dMinGrpSteps = (AxisInfo[1] - AxisInfo[0]) / 40;
                 if (dITH < dMinGrpSteps)
                     dITH = dMinGrpSteps;
             }
@@ -1095,7 +1094,6 @@ namespace Obsaro.F6.Model
                     ixHzStreak = 0;
 
                     //Check On previous steps, if they are separated then accelarate the search algorithm.
-                    //bug: 237536
                     if (ixHzCount == 0 && ixLzStreak >= 2)
                     {
                         dITH *= 2;
@@ -1180,7 +1178,7 @@ namespace Obsaro.F6.Model
                     if (dZPZ <= dZPLowerLmt)
                         dZPZ = dZPLowerLmt;
 
-                    if (dLastZPZ <= dZPLowerLmt) //bug#20016/bug#20356
+                    if (dLastZPZ <= dZPLowerLmt)
                     {
                         bNotFound = true;
                         bStop = true;
@@ -1209,7 +1207,7 @@ namespace Obsaro.F6.Model
                 // Allows at most five shots at or above the upper limit. After that, the result is
                 // not found unless a non-operated shot exists and the value is still larger than
                 // ten search accuracies.
-                if (dZPZ >= dZPUpperLmt) //bug#40534
+                if (dZPZ >= dZPUpperLmt)
                 {
                     iFinishSearch = iFinishSearch + 1;
                     if (iFinishSearch > 5)
@@ -1274,7 +1272,7 @@ namespace Obsaro.F6.Model
         }
 
         /// <summary>
-        /// Bug #39837, #40319, #63026, if 2 zones of different time overlap and the test line passes through the overlap zones, current routine would search for the
+        /// If 2 zones of different time overlap and the test line passes through the overlap zones, current routine would search for the
         /// closest zone the first time(earlier time zone in this case) and it would test both zones in the first shot. That would cause this zone to always have a high time when test time
         /// is computed by dividing number of samples by number of cycles. Algorithm now uses 6 samples below the highest settings 
         /// much like the test line going through a high settings single zone.
@@ -1315,7 +1313,7 @@ namespace Obsaro.F6.Model
             if (dLeastTime > dZoneSetting + 12)
                 dLeastTime = dZoneSetting + 12;
 
-            if (dLeastTime < dZoneSetting + 6)//bug: 243993
+            if (dLeastTime < dZoneSetting + 6)
                 dLeastTime = dZoneSetting + 6;
 
             return dLeastTime;
@@ -1469,7 +1467,7 @@ namespace Obsaro.F6.Model
             {
                 if (Math.Cos(dAngle) >= 0)
                 {
-                    dFX = dXMax * Math.Tan(dAngle); // fix the angle issue, angle+90. bug#37976
+                    dFX = dXMax * Math.Tan(dAngle); // fix the angle issue, angle+90.
                 }
                 else
                 {

@@ -79,7 +79,7 @@ namespace Obsaro.F6.Model.PSM
                     Obsaro.Data.PowerSystemModelData.Source oRelaySource = oLoadRelay.sourceList[iSourceIndex];
                     oLoadData.SourceVoltage.setComponent(eSourceComponent, oRelaySource.Magnitude, oRelaySource.angle);
                 }
-                // CRS#876 fix - set the VN and IN to zero so that it won't be confused with the VFs and IFs in the Results Summary tables.
+                // Set the VN and IN to zero so that it won't be confused with the VFs and IFs in the Results Summary tables.
                 oLoadData.SourceVoltage.setComponent(ESourceComponent.VN, 0, 0);
                 oLoadData.SourceVoltage.setComponent(ESourceComponent.IN, 0, 0);
                 m_oResults.RelayLoadData.Add(oLoadData);
