@@ -83,18 +83,18 @@ namespace Obsaro.F6.Model
 		{
 			get
 			{
-				FormulaHolder<double> temp;
+				FormulaHolder<double> oCopy;
 				if(m_oValue is FormulaHolderTime)
 				{
-					temp = new FormulaHolderTime(string.Empty, EDisplayUnitsTime.Seconds);
+					oCopy = new FormulaHolderTime(string.Empty, EDisplayUnitsTime.Seconds);
 				}
 				else
 				{
-					temp = new FormulaHolder<double>();
+					oCopy = new FormulaHolder<double>();
 				}
-				temp.CopyFrom(m_oValue);
-				temp.Symbol = null;
-				return temp;
+				oCopy.CopyFrom(m_oValue);
+				oCopy.Symbol = null;
+				return oCopy;
 			}
 			set
 			{

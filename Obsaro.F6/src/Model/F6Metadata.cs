@@ -443,12 +443,12 @@ namespace Obsaro.F6.Model
         /// <returns></returns>
         public static bool IsBuiltInPicklistCode(string picklistCode)
         {
-            bool flag = false;
+            bool bIsBuiltIn = false;
             if (!string.IsNullOrEmpty(picklistCode))
             {
-                flag = RelayBuiltInPicklistCodes.Contains(picklistCode);
+                bIsBuiltIn = RelayBuiltInPicklistCodes.Contains(picklistCode);
             }
-            return flag;
+            return bIsBuiltIn;
         }
 
         /// <summary>

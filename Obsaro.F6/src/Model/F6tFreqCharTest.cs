@@ -101,8 +101,8 @@ namespace Obsaro.F6.Model
 			var maxV = IsUnderXxTest ? MAXMULTIPLEUNDER * tap : 2100;
 			// As a multiple the bound is divided by tap times set-value factor, e.g. a tap of 50
 			// and factor 1 give 2100 / 50 = 42.
-			double temp = bIsMultiple ? maxV / (tap * setValueFactor) : maxV;
-			return  Convert.ToDouble(temp.ToString(GetFormat(ETestPointType.Freq)));
+			double maxValue = bIsMultiple ? maxV / (tap * setValueFactor) : maxV;
+			return  Convert.ToDouble(maxValue.ToString(GetFormat(ETestPointType.Freq)));
 		}
 
 		public override double GetMinMutltipleOrTestValue(bool bIsMultiple, EFaultType eTestPointFaultType, int iSetElementIndex)
@@ -112,8 +112,8 @@ namespace Obsaro.F6.Model
 			var tap = GetTapValue(eTestPointFaultType, IsUnderXxTest);
 			var setValueFactor = GetSetValueFactor(iSetElementIndex, elementFaulType);
 
-			var temp = bIsMultiple ? min / setValueFactor : tap * min;
-			return Convert.ToDouble(temp.ToString(GetFormat(ETestPointType.Freq)));
+			var minValue = bIsMultiple ? min / setValueFactor : tap * min;
+			return Convert.ToDouble(minValue.ToString(GetFormat(ETestPointType.Freq)));
 		}
 		#endregion
 	}

@@ -770,7 +770,7 @@ namespace Obsaro.F6.Model
 		/// <returns></returns>
 		protected void SetDefaultTiming(EPSTestStepType eTestType)
 		{
-			bool b = eTestType == EPSTestStepType.DifferentialChar || eTestType == EPSTestStepType.DifferentialTime ||
+			bool bKeepMultiplier = eTestType == EPSTestStepType.DifferentialChar || eTestType == EPSTestStepType.DifferentialTime ||
 			         eTestType == EPSTestStepType.Directional;
 			ValidTestTimingRange oTiming =
 				new ValidTestTimingRange(eTestType, EDisplayUnitsTime.Seconds, m_oRelay?.NominalFrequency.CurrentValue ?? 60);
@@ -778,7 +778,7 @@ namespace Obsaro.F6.Model
 			m_oAbsMaxFaultDuration.SetCurrentValueInUnits(oTiming.FaultDuration.Default, EDisplayUnitsTime.Seconds);
 
 			// Differential and directional tests keep their existing fault duration multiplier.
-			if (!b)
+			if (!bKeepMultiplier)
 			{
 				m_oFaultDurationMultiplier.CurrentValue = oTiming.Multiplier.Default;
 			}

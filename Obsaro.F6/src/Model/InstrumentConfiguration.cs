@@ -341,11 +341,11 @@ namespace Obsaro.F6.Model
                     // allowed.
                     if (this.IsSlave)
                     {
-                        bool b = (i < 3);
+                        bool bIsVoltageOnly = (i < 3);
                         if (VoltageSourceCount == 6 && i >= 6 && i < 9)
-                            b = true ;
-                        oCap.CanBeVoltage = b; 
-                        oCap.CanBeCurrent = !b;
+                            bIsVoltageOnly = true ;
+                        oCap.CanBeVoltage = bIsVoltageOnly; 
+                        oCap.CanBeCurrent = !bIsVoltageOnly;
                         oCap.CanRemove = false;
                         oCap.CanGrow = false;
                         oCap.CanGrow2 = false;

@@ -153,17 +153,17 @@ namespace Obsaro.F6.Model
 
                     foreach(settinggroupSetting uafsetting in sg.setting)
                     {
-                        string s = uafsetting.linkids.FirstOrDefault(delegate (UAF.linkidsLink l) { return l.app == "protection-suite"; })?.Value ?? uafsetting.id;
+                        string sSettingId = uafsetting.linkids.FirstOrDefault(delegate (UAF.linkidsLink l) { return l.app == "protection-suite"; })?.Value ?? uafsetting.id;
                         // Settings that have neither a link id nor an id are skipped.
-                        if(!string.IsNullOrEmpty(s))
+                        if(!string.IsNullOrEmpty(sSettingId))
                         {
                             // Existence is checked before UpdateSetting, because UpdateSetting
                             // creates the setting when it is missing. Only newly created settings
                             // take the UAF display name, so names the user edited are kept.
-                            bool isNewSetting = (FindSetting(s, testgroup) == null);
+                            bool isNewSetting = (FindSetting(sSettingId, testgroup) == null);
                             // The value is stored as invariant text and the id doubles as the
                             // symbol.
-                            Setting setting = UpdateSetting(s, testgroup, uafsetting.value, s, true);
+                            Setting setting = UpdateSetting(sSettingId, testgroup, uafsetting.value, sSettingId, true);
                             if(isNewSetting)
                                 setting.FullName = uafsetting.name;
                             // The comment is always replaced by the UAF comment, even for settings
@@ -193,8 +193,8 @@ namespace Obsaro.F6.Model
                     // A setting is matched by its "protection-suite" link id when one exists, and
                     // by its UAF id otherwise. This must match the lookup used in ProcessUAF, or
                     // the write-back finds nothing.
-                    string s = uafsetting.linkids.FirstOrDefault(delegate (UAF.linkidsLink l) { return l.app == "protection-suite"; })?.Value ?? uafsetting.id;
-                    Setting setting = FindSetting(s, ixGroup);
+                    string sSettingId = uafsetting.linkids.FirstOrDefault(delegate (UAF.linkidsLink l) { return l.app == "protection-suite"; })?.Value ?? uafsetting.id;
+                    Setting setting = FindSetting(sSettingId, ixGroup);
                     if (setting != null)
                     {
                         if (uafsetting.value != setting.InvariantValue || uafsetting.comments != setting.Comment)

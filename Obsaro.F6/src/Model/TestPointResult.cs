@@ -901,13 +901,13 @@ namespace Obsaro.F6.Model
 
             // For a negative expected value under Percent, the "minus" side ends up in Max, so the
             // two sides are swapped before comparing.
-            bool n1 = (ToleranceType == ETolerance.Percent && Expected < 0);
-            bool n2 = (OriginalToleranceType == ETolerance.Percent && OriginalExpected < 0);
+            bool bSwapSides = (ToleranceType == ETolerance.Percent && Expected < 0);
+            bool bSwapOriginalSides = (OriginalToleranceType == ETolerance.Percent && OriginalExpected < 0);
 
             if (bMinus)
-                return (((n1) ? dMax : dMin) != ((n2) ? dOriginalMax : dOriginalMin));
+                return (((bSwapSides) ? dMax : dMin) != ((bSwapOriginalSides) ? dOriginalMax : dOriginalMin));
             else
-                return (((n1) ? dMin : dMax) != ((n2) ? dOriginalMin : dOriginalMax));
+                return (((bSwapSides) ? dMin : dMax) != ((bSwapOriginalSides) ? dOriginalMin : dOriginalMax));
         }
 
 
