@@ -1063,8 +1063,7 @@ namespace Obsaro.F6.Model
             {
                 if (picklist.IsCustom)
                 {
-                    string list = GetCommaSeparatedString(picklist);
-                    lists.Add(list);
+                    lists.Add(GetCommaSeparatedString(picklist));
                 }
             }
             return lists;

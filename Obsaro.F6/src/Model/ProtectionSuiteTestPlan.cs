@@ -33,8 +33,7 @@ namespace Obsaro.F6.Model {
 
     public static ProtectionSuiteTestPlan DeserializeFromString(string sXML) {
       try {
-        ProtectionSuiteTestPlan oPlan = XmlSerializerHelper.DeserializeFromString<ProtectionSuiteTestPlan>(sXML);
-        return oPlan;
+        return XmlSerializerHelper.DeserializeFromString<ProtectionSuiteTestPlan>(sXML);
       }
       catch (Exception x) {
         throw new Exception("Unable to deserialize test plan.", x);

@@ -223,8 +223,7 @@ namespace Obsaro.F6.Model
         // The method to get the test value to use for the action phasors and pickup amplitudes
         protected override double GetTestValue(int ixPoint)
         {
-            double dValue = GetTestPointValue(m_cTestPoints[ixPoint]);
-            return dValue;
+            return GetTestPointValue(m_cTestPoints[ixPoint]);
         }
 
         // Protest support

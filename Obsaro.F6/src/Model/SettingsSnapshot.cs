@@ -46,8 +46,7 @@ namespace Obsaro.F6.Model
                 return Root;
             }
             int ix = GroupLabelToIndex(sGroupLabel);
-            SettingsNode oNode = Root.Children[ix];
-            return oNode;
+            return Root.Children[ix];
         }
 
         public SettingsSnapshot()

@@ -139,8 +139,7 @@ namespace Obsaro.F6.Model
     #region Static Methods
     public static StateSimulationTest CreateNewTest()
     {
-      StateSimulationTest oTest = new StateSimulationTest();
-      return oTest;
+      return new StateSimulationTest();
     }
     #endregion
 

@@ -39,26 +39,22 @@ namespace Obsaro.F6.Model.PSM
                 case (int) Configuration.PARALLEL_LINE:
                     // Parallel Line
                     ParallelLineFaultCalculation oParallelLineCalc = new ParallelLineFaultCalculation(oPSMData);
-                    PSMDataObject oParallelLineDataObject = oParallelLineCalc.CalculateFault();
-                    return oParallelLineDataObject;
+                    return oParallelLineCalc.CalculateFault();
 
                 case (int) Configuration.PARALLEL_LINE_TAP:
                     // Parallel Line Tap
                     ParallelLineTapFaultCalculation oParallelLineTapCalc = new ParallelLineTapFaultCalculation(oPSMData);
-                    PSMDataObject oParallelLineTapDataObject = oParallelLineTapCalc.CalculateFault();
-                    return oParallelLineTapDataObject;
+                    return oParallelLineTapCalc.CalculateFault();
 
                 case (int) Configuration.SINGLE_LINE:
                     // Single Line
                     SingleLineFaultCalculation oSingleLineCalc = new SingleLineFaultCalculation(oPSMData);
-                    PSMDataObject oSingleLineDataObject = oSingleLineCalc.CalculateFault();
-                    return oSingleLineDataObject;
+                    return oSingleLineCalc.CalculateFault();
 
                 case (int) Configuration.SINGLE_LINE_TAP:
                     // Single Line Tap
                     SingleLineTapFaultCalculation oSingleLineTapCalc = new SingleLineTapFaultCalculation(oPSMData);
-                    PSMDataObject oSingleLineTapDataObject = oSingleLineTapCalc.CalculateFault();
-                    return oSingleLineTapDataObject;
+                    return oSingleLineTapCalc.CalculateFault();
             }
             return null;
         }
@@ -68,8 +64,7 @@ namespace Obsaro.F6.Model.PSM
             // A new builder is needed for each call because a builder keeps adding to its own
             // results.
             LoadFlowResultsBuilder oResultsBuilder = new LoadFlowResultsBuilder();
-            LoadFlowResults oResults = oResultsBuilder.buildFlowResults(oPSMData);
-            return oResults;
+            return oResultsBuilder.buildFlowResults(oPSMData);
         }
     }
 }
