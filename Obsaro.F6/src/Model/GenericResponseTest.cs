@@ -304,7 +304,7 @@ namespace Obsaro.F6.Model
 			ResponseTestSearchBase oSearch = ResponseTest as ResponseTestSearchBase;
 			if ((oSearch != null) && oSearch.HasImpedanceInfo && (oSearch.FaultPhases != EFaultPhases.None) && (oParent != null))
 			{
-				ProtectionSuiteTestPlan oPlan = (ProtectionSuiteTestPlan)(object)oParent;
+				ProtectionSuiteTestPlan oPlan = (ProtectionSuiteTestPlan)oParent;
 				// Plans written by older generators get the default compensation-angle formula.
 				// This applies only to search tests with impedance info and a faulted phase, and
 				// only when a parent plan is present.
@@ -1947,7 +1947,7 @@ namespace Obsaro.F6.Model
 					}
 					// A historic run is plotted against the characteristic of the test stored with
 					// it. The current characteristic is used only when there is no run.
-					object oCharacteristic = ((GenericResponseTest)(object)oRun?.TestConditions.Test)?.CurrentCharacteristic ?? CurrentCharacteristic;
+					object oCharacteristic = ((GenericResponseTest)oRun?.TestConditions.Test)?.CurrentCharacteristic ?? CurrentCharacteristic;
 					oPlot.BuildNewPlot (oRun, this, oCharacteristic, bIsUnder);
 
 					// prefer to create an image without setting an actual control to visible.

@@ -211,11 +211,7 @@ namespace Obsaro.F6.Model
 			{ m_oRFI = oRFI; m_eFaultType = eFaultType; }
 			private readonly RelayFunctionImpedance m_oRFI;
 			private readonly EFaultType m_eFaultType;
-			/// <summary>
-			/// FirstFault is declared on the generic base, so the result goes through object before
-			/// the cast to the concrete spec.
-			/// </summary>
-			public ImpedanceFaultSpec Fault => (ImpedanceFaultSpec)(object)m_oRFI.FirstFault(m_eFaultType);
+			public ImpedanceFaultSpec Fault => (ImpedanceFaultSpec)m_oRFI.FirstFault(m_eFaultType);
 		}
 		/// <summary>
 		/// Base for symbols bound to one zone of one fault type. The zone is looked up on every
@@ -246,7 +242,7 @@ namespace Obsaro.F6.Model
 		/// </summary>
 		private ZoneElementBase GetZone(EFaultType eFaultType, int iZoneNum)
 		{
-			ImpedanceFaultSpec oFault = (ImpedanceFaultSpec)(object)FirstFault(eFaultType);
+			ImpedanceFaultSpec oFault = (ImpedanceFaultSpec)FirstFault(eFaultType);
 			if (oFault == null || oFault.Zones.Count <= iZoneNum)
 				return null;
 			else

@@ -96,7 +96,7 @@ namespace Obsaro.F6.Model
       m_oTimerStartValue.Name = F6.LocalizedStrings.SR.Action_TimerStartValue(ActionTypeName);
       m_oTimerStartValue.Units = ActionTypeUnits;
 
-      ((Units.FormulaHolderTime)(object)m_oExpectedValue.Value).DisplayUnits = Obsaro.Infrastructure.EDisplayUnitsTime.Seconds;
+      ((Units.FormulaHolderTime)m_oExpectedValue.Value).DisplayUnits = Obsaro.Infrastructure.EDisplayUnitsTime.Seconds;
       
     }
 

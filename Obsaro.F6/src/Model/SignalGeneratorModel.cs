@@ -247,7 +247,7 @@ namespace Obsaro.F6.Model
 				foreach(AperiodicInfo oAI in oGS.AperiodicComponents)
 				{
 					if (oAI.StartState == oState)
-						oAI.StartState = (PlaybackState)(object)ParentTest.States[0];
+						oAI.StartState = (PlaybackState)ParentTest.States[0];
 				}
 			}
 		}

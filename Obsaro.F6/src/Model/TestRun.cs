@@ -185,7 +185,7 @@ namespace Obsaro.F6.Model
             {
 						if (oTestPointResult.PrimaryResult is ResultInfoValue)
 						{
-							((ResultInfoValue) (object) oTestPointResult.PrimaryResult).ToleranceType = m_eToleranceType ;
+							((ResultInfoValue) oTestPointResult.PrimaryResult).ToleranceType = m_eToleranceType ;
 						}
 
 						if (oTestPointResult.TimerResults != null)
@@ -252,7 +252,7 @@ namespace Obsaro.F6.Model
          foreach (TestPointResult oTestPointResult in this.TestPointResults)
          {
 				if (oTestPointResult.PrimaryResult is ResultInfoValue)
-					((ResultInfoValue) (object) oTestPointResult.PrimaryResult).Recalc (dAbsMinTolerance, dPercentOfValue) ;
+					((ResultInfoValue) oTestPointResult.PrimaryResult).Recalc (dAbsMinTolerance, dPercentOfValue) ;
 				if (oTestPointResult.TimerResults != null)
 				{
 					foreach (ResultInfoTimer oTimerResult in oTestPointResult.TimerResults)
