@@ -2596,7 +2596,7 @@ namespace Obsaro.F6.Model
             oDifferentialResult.IbiasIpIs = this.TestPoints[ixPoint].IbiasIpIs.CurrentValue;
             oDifferentialResult.PointGrid = TestPoints[ixPoint].PointGrid;
             oDifferentialResult.PlotType = this.PlotType;
-            oDifferentialResult.Set(eOperation, (double)dValue, this.TestPoints[ixPoint].Expected, this.DisplayErrorAs);
+            oDifferentialResult.Set(eOperation, dValue, this.TestPoints[ixPoint].Expected, this.DisplayErrorAs);
 
             if (IsDifferentialTime == true)
             {

@@ -132,7 +132,7 @@ namespace Obsaro.F6.Model
             BasicPhasorValues(ixPoint, eFaultType, oZone, dReach, dExp);
 
             if (m_oListener != null)
-                m_oListener.DisplayTestValues((double)TestVoltage, (double)TestCurrent, ExceedLimit);
+                m_oListener.DisplayTestValues(TestVoltage, TestCurrent, ExceedLimit);
         }
         #endregion Properties
 
@@ -551,7 +551,7 @@ namespace Obsaro.F6.Model
                 dPointTimeList.Add((double)(oZone.NominalOpTime.CurrentValueInSeconds));
             }
 
-            dTMax = (double)AbsMaxFaultDuration.CurrentValueInSeconds;
+            dTMax = AbsMaxFaultDuration.CurrentValueInSeconds;
             double dConverstionFactor = TimeUnitsConverter.Instance.UnitsFactor(EDisplayUnitsTime.Cycles);
 
             // With a following zone, the limit lies between this zone's time and the next one's,
@@ -641,7 +641,7 @@ namespace Obsaro.F6.Model
 
                 #region Tripping Time Calculation
 
-                GetMaximumFaultDuration = (double)AbsMaxFaultDuration.CurrentValueInSeconds;
+                GetMaximumFaultDuration = AbsMaxFaultDuration.CurrentValueInSeconds;
 
                 CalculateTestValues(ixPoint, eFaultType, selectedZone, dReach, dToBeTestAngle, true);
 
@@ -667,7 +667,7 @@ namespace Obsaro.F6.Model
 
                 if (CheckRunTestError(eResultOperation))
                 {
-                    ProcessResults(ixPoint, sZoneName, dCorStopAngle, EToleranceValueType.Undefined, dCorStartAngle, EToleranceValueType.Undefined, dTolMinus, (double)TestVoltage, (double)TestCurrent, eResultOperation, eFaultType);
+                    ProcessResults(ixPoint, sZoneName, dCorStopAngle, EToleranceValueType.Undefined, dCorStartAngle, EToleranceValueType.Undefined, dTolMinus, TestVoltage, TestCurrent, eResultOperation, eFaultType);
                     return bReturnFlag = true;
                 }
 

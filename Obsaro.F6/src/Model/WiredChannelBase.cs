@@ -55,14 +55,14 @@ namespace Obsaro.F6.Model
             get { return null; }
             // When the hi value arrives before the lo value, Connections briefly holds the hi
             // value followed by a comma and whatever lo holds at that moment.
-            set { m_oObsConnectionsHi.CurrentValue = (string)value; CombineLoHi(); }
+            set { m_oObsConnectionsHi.CurrentValue = value; CombineLoHi(); }
         }
 
         [XmlAttribute("connection-lo")]
         public string OBS_ConnectionsLO
         {
             get { return null; }
-            set { m_oObsConnectionsLo.CurrentValue = (string)value; CombineLoHi(); }
+            set { m_oObsConnectionsLo.CurrentValue = value; CombineLoHi(); }
         }
 
         [XmlIgnore]
