@@ -516,7 +516,7 @@ namespace Obsaro.F6.Model
             oStateMsg.TransitionState = -1;
             int icSources = Sources.Count;
             // Frequency is sent in micro-hertz as an integer. For example, 50 Hz becomes 50000000.
-            int frequency = (int)(Math.Round(ParentPSPlan.Relay.NominalFrequency.CurrentValue * 1e6));
+            int frequency = (int)(Math.Round(ParentPSPlan.Relay.NominalFrequency.CurrentValue * HardwareConstants.CONV_HZ_TO_UHZ));
             oStateMsg.BaseFrequency.Set(frequency);
             oStateMsg.AlternateFrequency.Set(frequency);
             double deltaPhase = 0;

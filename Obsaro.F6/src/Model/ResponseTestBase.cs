@@ -921,7 +921,7 @@ namespace Obsaro.F6.Model
             // Duration is in microseconds here as well. The alternate frequency is always
             // inherited, but the base frequency and source states are inherited only when the test
             // is not a frequency action, or when it is an asynch test.
-            oStateMsg.Duration = (UInt64)(dDuration * 1e6);
+            oStateMsg.Duration = (UInt64)(dDuration * HardwareConstants.CONV_S_TO_US);
 
             if (ActionType == EActionType.Freq && !(this is ResponseTestAsynch))
                 return;
@@ -983,7 +983,7 @@ namespace Obsaro.F6.Model
             // Duration is sent in microseconds, so 0.25 s becomes 250000. A negative duration cast
             // to UInt64 does not give a meaningful value; ValidateParameters rejects a negative
             // offset duration.
-            oStateMsg.Duration = (UInt64)(dDuration * 1e6);
+            oStateMsg.Duration = (UInt64)(dDuration * HardwareConstants.CONV_S_TO_US);
             oStateMsg.NextState = -8;
 
             for (int ixSource = 0; ixSource < m_oTest.Sources.Count; ixSource++)

@@ -205,7 +205,7 @@ namespace Obsaro.F6.Model
 
             oRamp.Start2at1 = true;
             // The wait is sent as whole microseconds. For example, 0.0166667 s is sent as 16667.
-            oRamp.Wait = (long)Math.Round(m_oWait.CurrentValueInSeconds * 1e6);
+            oRamp.Wait = (long)Math.Round(m_oWait.CurrentValueInSeconds * HardwareConstants.CONV_S_TO_US);
             return oAction;
         }
 

@@ -134,7 +134,7 @@ namespace Obsaro.F6.Model
         eOp = ParentTest.TimerOperation(oMeas.TimerStatus, iFinalState);
         // Timer readings arrive in microseconds; dividing by 1,000,000 gives seconds, e.g. 250000
         // becomes 0.25 s.
-        dTimerValue = oMeas.TimerValue / 1000000.0;///change to f6 time scale
+        dTimerValue = oMeas.TimerValue / HardwareConstants.CONV_S_TO_US;///change to f6 time scale
       }
 
       return CreatePrimaryResultForPoint(ixPoint, dTimerValue, eOp, dAbsMinTolerance);

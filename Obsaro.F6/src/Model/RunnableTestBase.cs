@@ -430,7 +430,7 @@ namespace Obsaro.F6.Model
 
 			// The base frequency is sent in micro-hertz: 60 Hz becomes 60000000. The uint cast
 			// limits this to about 4294 Hz.
-			oDetailedConfig.BaseFrequency = ( uint ) ( RelayNominalFrequency * 1000000 );
+			oDetailedConfig.BaseFrequency = ( uint ) ( RelayNominalFrequency * HardwareConstants.CONV_HZ_TO_UHZ );
 			oDetailedConfig.AlternateFrequency = oDetailedConfig.BaseFrequency;
 			for ( int ixSource = 0; ixSource < Sources.Count; ixSource++ )
 			{

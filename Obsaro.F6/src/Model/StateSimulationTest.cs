@@ -743,7 +743,7 @@ namespace Obsaro.F6.Model
 
       // The duration is sent in microseconds, and the cast truncates. For example, 0.0166667 s
       // becomes 16666 µs.
-      oStateMsg.Duration = (ulong)(dDuration * 1e6);         // State Duration is defined in micro seconds
+      oStateMsg.Duration = (ulong)(dDuration * HardwareConstants.CONV_S_TO_US);         // State Duration is defined in micro seconds
       oStateMsg.NextState = (short)nNextState;
       oStateMsg.TransitionState = (short)nTransitionState;
 
@@ -969,7 +969,7 @@ namespace Obsaro.F6.Model
       foreach (StateSimulationState oState in this.States)
       {
         // This uses all sources. The result is in µHz, so it is divided by 1e6 to get Hz.
-        double dFreqInHz = CalculateFrequencyForState(oState, new List<Source>(), false) / 1e6; // Get source (not trip) freq in Hz for this state
+        double dFreqInHz = CalculateFrequencyForState(oState, new List<Source>(), false) / HardwareConstants.CONV_HZ_TO_UHZ; // Get source (not trip) freq in Hz for this state
         if (dFreqInHz != 0)  // Catch case where divide by zero
         {
           // Durations are scaled from nominal cycles to actual cycles. For example, nominal 60 Hz
