@@ -1377,9 +1377,9 @@ namespace Obsaro.F6.Model
 				// Timer values are in microseconds and are converted to seconds. For example,
 				// 35000 becomes 0.035 s.
 				dTimeValue = oTimerMsg.TimerResults[0].TimerValue / HardwareConstants.CONV_S_TO_US;
-				EResultOperation tempOp = TimerOperation(oTimerMsg.TimerResults[0].TimerStatus, nReason);
+				EResultOperation eTimerOperation = TimerOperation(oTimerMsg.TimerResults[0].TimerStatus, nReason);
 
-				if (tempOp == EResultOperation.SenseCheck)
+				if (eTimerOperation == EResultOperation.SenseCheck)
 				{
 					eResultOperation = EResultOperation.SenseCheck;
 					return;
