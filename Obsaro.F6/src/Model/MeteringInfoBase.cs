@@ -218,7 +218,7 @@ namespace Obsaro.F6.Model
         public Obsaro.Units.PriSecConverter GetPriSecConverter( bool bIsVoltage )
         {
             // Note -- GD35 with V and I in one connection was responding with frozen meter values until we changed this to P/S rather than R/P. We erroneously changed
-            // this to R/P for SECDL-152 which is incorrect. Don't want to mess with the other test types at this point, so did it here...
+            // this to R/P which is incorrect. Don't want to mess with the other test types at this point, so did it here...
             Source oSource = ((TestBase)_Parent).Sources.FirstOrDefault((s) =>
             {
                 return bIsVoltage ? s.IsVoltageSource : !s.IsVoltageSource;

@@ -174,15 +174,15 @@ namespace Obsaro.F6.Model
 		[XmlElement("user-test-line-info")]
 		public PlotLineInfo UserTestLine { get; set; } = new PlotLineInfo(Color.DarkCyan, PlotPenStyle.Solid);
 
-		//FMT 207527:  Z MTA line for Graph results 
+		// Z MTA line for Graph results 
 		[XmlElement("zmta-arc-line-info")]
 		public PlotLineInfo ZMtaArcLine { get; set; } = new PlotLineInfo(Color.Green, PlotPenStyle.Solid);
 
-		//FMT 207527:  Z MTA line for Graph results 
+		// Z MTA line for Graph results 
 		[XmlElement("zmta-lead-line-info")]
 		public PlotLineInfo ZMtaLeadLine { get; set; } = new PlotLineInfo(Color.Green, PlotPenStyle.DashDot);
 
-		//FMT 207527:  Z MTA line for Graph results 
+		// Z MTA line for Graph results 
 		[XmlElement("zmta-lag-line-info")]
 		public PlotLineInfo ZMtaLagLine { get; set; } = new PlotLineInfo(Color.Green, PlotPenStyle.DashDot);
 

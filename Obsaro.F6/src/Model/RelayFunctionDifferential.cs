@@ -800,7 +800,7 @@ namespace Obsaro.F6.Model
         /// Could probably be the relay in the library.</param>
         public void InsertNewElement(bool bIsIdGGT, Relay oRelay)
         {
-            //MIII-3956 - The first tolerance and diff. time values are inserted to the front of the
+            //The first tolerance and diff. time values are inserted to the front of the
             //list so the order of insertion is: Id>>, Id>.
             DifferentialCharacteristicElement eDiffElement = new DifferentialCharacteristicElement
             {
@@ -834,7 +834,7 @@ namespace Obsaro.F6.Model
             eDiffElement.ParentSpec = DifferentialFault;
             // The symbol holders capture the element objects when created, so they must be rebuilt
             // after every insert or remove, or the symbols keep reading stale elements.
-            this.SetElementSymbols();//MIII-7627
+            this.SetElementSymbols();
         }
 
         #region Characteristics
@@ -953,7 +953,6 @@ namespace Obsaro.F6.Model
                         cGraphPointX.Add(dIntersectionPoint);
                         cGraphPointY.Add(dIdG);
                     }
-                    //MIII-6731
                     else
                     {
                         if (cIdiffIs[i] == dIdGG)
@@ -1012,7 +1011,6 @@ namespace Obsaro.F6.Model
                             // stayed below the GG level.
                             if (bIncludeGGElement && i == (oCharacteristic.Rows.Count - 1))
                             {
-                                //MIII-6747
                                 double dGGGIntersectPoint = i == 0 ? cIbiasIp[i] : (dIdGG - cIdiffIs[i - 1]) / (cIdiffIs[i] - cIdiffIs[i - 1]) *
                                                             (cIbiasIp[i] - cIbiasIp[i - 1]) + cIbiasIp[i - 1];
                                 cGraphPointX.Add(dGGGIntersectPoint);
@@ -1150,7 +1148,7 @@ namespace Obsaro.F6.Model
             DifferentialFault.DifferentialElements.RemoveAt(ixPos);
             // The pseudo formulas are bound to specific element instances, so removing an element
             // requires rebinding them.
-            SetElementSymbols();//MIII-7627
+            SetElementSymbols();
         }
         #endregion
     }

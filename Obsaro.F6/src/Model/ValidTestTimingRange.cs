@@ -11,7 +11,7 @@ namespace Obsaro.F6.Model
     /// </summary>
     public class ValidTestTimingRange
     {
-        // Construct the valid ranges based on EPSTestStepType. PEW-3891
+        // Construct the valid ranges based on EPSTestStepType.
         public ValidTestTimingRange(EPSTestStepType eTestType, EDisplayUnitsTime eUnitsTime, double dReferenceFreq)
         {
 
@@ -141,7 +141,7 @@ namespace Obsaro.F6.Model
             /// <param name="dMin">minimum value (assumes inclusive).</param>
             /// <param name="dMax">maximum value (assumes inclusive)</param>
             /// <param name="dUnitFactor">The incomming coordinates factor.</param>
-            /// <param name="iDecimal">The number of decimal places to return; limited by requested resolution. PEW-3134</param>
+            /// <param name="iDecimal">The number of decimal places to return; limited by requested resolution.</param>
             internal ValidTimeRange(double dDefault, double dMin, double dMax, double dUnitFactor, int iDecimal)
             {
                 // Rounding is applied after scaling, e.g. 0.02 s times 1000 gives 20 with zero
