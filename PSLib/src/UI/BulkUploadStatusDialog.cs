@@ -474,7 +474,7 @@ public class BulkUploadStatusDialog : Form, ICellChangeListener {
       this.Pass1Worker.ReportProgress(-1, state);
       int ixRow = state.RowIndex;
 
-      //Bug 21175 'comments' only applies to single file or no-prompt-per-upload cases
+      //'comments' only applies to single file or no-prompt-per-upload cases
       bool bIsNewPackageToCreate = oRD.PsWebDatabaseID != Guid.Empty;
       bool bUploadToSpecificPkg = bIsNewPackageToCreate && m_bIsUploadToPrevDB;
       // The prompt is skipped when uploading back to the descriptor's own database, when all files

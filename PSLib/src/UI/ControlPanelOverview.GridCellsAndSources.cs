@@ -98,7 +98,6 @@ namespace Obsaro.PSLib.UI
 					// A negative timer value is shown as the operate symbol instead of a time.
 					if (oTim.TimerValue < 0)
 					{
-						// Feb 2012: CR WIN-11410
 						// CR: Since results are specific to hardware, I think we show them to the user graphically, regardless of
 						// whether they are primary or secondary
 						this.gridTimers[1, ixCol].CellValueType = typeof(string);

@@ -520,7 +520,7 @@ namespace Obsaro.PSLib.UI
 				if (CPTest.IsConnected)
 					Disconnect();
 				
-				// B458302: When focus is lost we should reset the Base Frequency to zero.
+				// When focus is lost we should reset the Base Frequency to zero.
 				SetupBaseFrequencyCell();
 
 				// 5.16.0017: if a ramp occurred and then focus is lost we'll reset the 

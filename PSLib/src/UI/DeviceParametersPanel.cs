@@ -222,7 +222,7 @@ namespace Obsaro.PSLib.UI
         }
         #endregion Constructor
 
-        // PMR 66160-1, 66160-2: grid not updating when license updated.
+        // grid not updating when license updated.
         private void LicenseUpdated()
         {
             this.ctrlDeviceCaps.SetBasicMode(ProtSuite.IsBasicProduct);
@@ -255,10 +255,10 @@ namespace Obsaro.PSLib.UI
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            ctrlDeviceCaps.Dispatcher = base.Dispatcher; // 3.3.0, 27208
+            ctrlDeviceCaps.Dispatcher = base.Dispatcher;
 
             // LayoutThisPanel recomputes this position once a relay is set.
-            gridParams.Top = gridHeader.Bottom + 10; // 3.2.0, 22186: when caps were taller
+            gridParams.Top = gridHeader.Bottom + 10; // when caps were taller
            
             LayoutThisPanel();
         }
@@ -409,7 +409,7 @@ namespace Obsaro.PSLib.UI
             // and the tooltip shows the full path.
             gridHeader[2, 2].Text = this.PSDispatcher.PackagePath;
             gridHeader.SetTextTrimming(StringTrimming.EllipsisPath, false, GridRangeInfo.Cell(2, 2));
-            gridHeader.SetCellTipText(2, 2, this.PSDispatcher.PackagePath);  // 3.9: 34514
+            gridHeader.SetCellTipText(2, 2, this.PSDispatcher.PackagePath);
         }
 
         private void ResyncParamsGrid()
@@ -420,7 +420,7 @@ namespace Obsaro.PSLib.UI
             gridParams.SetDecimalBinding(FN, 4, this, null, m_oRelay, "NominalFrequency", "0.00 " + UnitsConverterBase.EscapedFormatString("Hz"));
 
             // The battery voltage must lie between 0 and 300 V.
-            gridParams.SetDecimalBinding(BAT, 4, this, null, m_oRelay, "DefaultBatteryVoltage", "0.## V"); // PR #34221: Battery should be 0-300.
+            gridParams.SetDecimalBinding(BAT, 4, this, null, m_oRelay, "DefaultBatteryVoltage", "0.## V"); // Battery should be 0-300.
             gridParams.SetMinMaxValidation(BAT, 4, SR.DeviceParmPnl_Battery, "V", 0, 300);
             
             gridParams.SetTextBinding(PHN, 4, this, null, m_oRelay, "PhaseSymbolA");
@@ -806,7 +806,7 @@ namespace Obsaro.PSLib.UI
             this.gridTransd.DropDownRowCount = 12;
             
             // Row 6 is X1C.
-            gridTransd.HideRows[6] = true;    //  b3229-21884 this may have to be enabled for LM-2100 
+            gridTransd.HideRows[6] = true;    //  this may have to be enabled for LM-2100 
             // Set up alignment on values handled on an individual basis
 
             gridPmu.SetBaseStyle(PDC, PDC, EGridBaseStyle.VIntTextBoxValue);

@@ -167,7 +167,7 @@ namespace Obsaro.PSLib.UI
         {
             Refresh();
 
-            //Bug 10731: Do a RefreshTabControl() after the panel refreshes
+            //Do a RefreshTabControl() after the panel refreshes
             m_oOuterPanel.RefreshTabControl();
 
             base.OnActivated();

@@ -313,7 +313,7 @@ namespace Obsaro.PSLib.UI
 				return;
 
 			// why? there is a bug in the plot graphical component that deletes any markers when it is redrawn
-			// this causes it to redraw. fixes WI 13677 because it is only redrawn when something new shows up
+			// this causes it to redraw, because it is only redrawn when something new shows up
 			int width = Width;
 			Width = width + 1;
 

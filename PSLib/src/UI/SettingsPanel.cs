@@ -1047,14 +1047,14 @@ namespace Obsaro.PSLib.UI
         {
             XPMenus.ParentBarItem oParent = MenuHelper.CreateParentItem(string.Empty);
 
-            // EVENSCMC-3393: if these items change, update constants to match
+            // if these items change, update constants to match
             //   Just don't BREAK them!
             MenuHelper.AddItem(oParent, SR.RelaySettings_TextGlobal, menuReadWrite_Clicked, EButtonHint.CsvGlobal);
             MenuHelper.AddItem(oParent, SR.RelaySettings_TextGroup(0), menuReadWrite_Clicked, EButtonHint.CsvGroup);
             MenuHelper.AddItem(oParent, SR.RelaySettings_XRIO, menuReadWrite_Clicked, EButtonHint.XRIO);
             // The separator is not an item, so the user script entry stays at index 3 (RW_SCRIPT).
             oParent.SeparatorIndices.Add(oParent.Items.Count);
-            MenuHelper.AddItem(oParent, SR.RelaySettings_UserScript(""), menuReadWrite_Clicked, EButtonHint.UserScript); // EVENSCMC-3393
+            MenuHelper.AddItem(oParent, SR.RelaySettings_UserScript(""), menuReadWrite_Clicked, EButtonHint.UserScript);
 
             m_oMenuReadWrite = new XPMenus.PopupMenu();
             m_oMenuReadWrite.ParentBarItem = oParent;
