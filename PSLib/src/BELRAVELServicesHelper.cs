@@ -37,8 +37,7 @@ namespace Obsaro.PSLib
 		{
 			try
 			{
-				bool flag = this.m_oClient != null;
-				if (flag)
+				if (this.m_oClient != null)
 				{
 					this.m_oClient.Close();
 				}
@@ -52,8 +51,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			WorkOrderInfo[] result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -63,8 +61,7 @@ namespace Obsaro.PSLib
 				{
 					// bOnlyActive is never put into the request.
 					GetWorkOrdersResponse workOrders = scecserviceClient.GetWorkOrders(new GetWorkOrdersRequest());
-					bool success = workOrders.Success;
-					if (success)
+					if (workOrders.Success)
 					{
 						// A failed or throwing call both give null, so callers cannot tell "no
 						// work orders" from a service error.
@@ -87,8 +84,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			WorkOrderInfo[] result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -101,8 +97,7 @@ namespace Obsaro.PSLib
 					// Unlike GetWorkOrders, exceptions from the service call reach the caller
 					// here. The client is still closed.
 					GetWorkOrdersResponse userWorkOrders = scecserviceClient.GetUserWorkOrders(getUserWorkOrdersRequest);
-					bool success = userWorkOrders.Success;
-					if (success)
+					if (userWorkOrders.Success)
 					{
 						return userWorkOrders.WorkOrders;
 					}
@@ -136,7 +131,7 @@ namespace Obsaro.PSLib
 		public BelravelAssetDescriptorBase GetAsset(Guid WS5AssetId)
 		{
 			GetAssetRequest getAssetRequest = new GetAssetRequest();
-			getAssetRequest.WS5AssetId = new Guid?(WS5AssetId);
+			getAssetRequest.WS5AssetId = WS5AssetId;
 			AssetInfo assetInfo = this.CommonGetAsset(getAssetRequest);
 			BelravelAssetDescriptorBase result;
 			if (assetInfo != null)
@@ -157,24 +152,21 @@ namespace Obsaro.PSLib
 			// reports failure, an empty list comes back, not null.
 			BELRAVELServiceClient scecserviceClient = this.Connect2();
 			List<BelravelAssetDescriptorBase> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
 			else
 			{
 				GetAssetResponse allAssets = scecserviceClient.GetAllAssets();
-				bool success = allAssets.Success;
-				if (success)
+				if (allAssets.Success)
 				{
 					// Assets whose object type is not recognized come back null from translation
 					// and are skipped.
 					foreach (AssetInfo assetInfo in allAssets.Assets)
 					{
 						BelravelAssetDescriptorBase belravelAssetDescriptorBase = this.TranslateFromKitchenSink(assetInfo);
-						bool flag2 = belravelAssetDescriptorBase != null;
-						if (flag2)
+						if (belravelAssetDescriptorBase != null)
 						{
 							list.Add(belravelAssetDescriptorBase);
 						}
@@ -189,8 +181,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			List<AspenStateInfo> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -199,8 +190,7 @@ namespace Obsaro.PSLib
 				try
 				{
 					GetAspenStateResponse allAspenState = scecserviceClient.GetAllAspenState();
-					bool flag2 = allAspenState.Success && allAspenState.AspenStates != null;
-					if (flag2)
+					if (allAspenState.Success && allAspenState.AspenStates != null)
 					{
 						return allAspenState.AspenStates.ToList();
 					}
@@ -218,8 +208,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			List<TransactionLogInfo> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -231,10 +220,9 @@ namespace Obsaro.PSLib
 					getTransactionLogRequest.Count = limit;
 					// With no date given, DateTime.MinValue is sent, which places no lower limit
 					// on the date.
-					getTransactionLogRequest.DateSince = ((datesince != null) ? datesince.GetValueOrDefault() : DateTime.MinValue);
+					getTransactionLogRequest.DateSince = (datesince ?? DateTime.MinValue);
 					GetTransactionLogResponse transactionLogs = scecserviceClient.GetTransactionLogs(getTransactionLogRequest);
-					bool flag2 = transactionLogs.Success && transactionLogs.Entries != null;
-					if (flag2)
+					if (transactionLogs.Success && transactionLogs.Entries != null)
 					{
 						return transactionLogs.Entries.ToList<TransactionLogInfo>();
 					}
@@ -252,8 +240,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			List<NameplateChangeInfo> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -264,10 +251,9 @@ namespace Obsaro.PSLib
 					GetNameplateChangesRequest getNameplateChangesRequest = new GetNameplateChangesRequest();
 					getNameplateChangesRequest.Count = icMaxItems;
 					getNameplateChangesRequest.UnhandledOnly = bUnhandledOnly;
-					getNameplateChangesRequest.DateSince = ((dtTimeWindowStart != null) ? dtTimeWindowStart.GetValueOrDefault() : DateTime.MinValue);
+					getNameplateChangesRequest.DateSince = (dtTimeWindowStart ?? DateTime.MinValue);
 					GetNameplateChangesResponse nameplateChanges = scecserviceClient.GetNameplateChanges(getNameplateChangesRequest);
-					bool flag2 = nameplateChanges.Success && nameplateChanges.Entries != null;
-					if (flag2)
+					if (nameplateChanges.Success && nameplateChanges.Entries != null)
 					{
 						return nameplateChanges.Entries.ToList<NameplateChangeInfo>();
 					}
@@ -286,8 +272,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect2();
 			Response result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -306,8 +291,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect2();
 			Response result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -323,8 +307,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			string result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = "Failed to connect";
 			}
@@ -344,8 +327,7 @@ namespace Obsaro.PSLib
 					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
 					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
 					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
-					bool success = pworkOrderStatus.Success;
-					if (success)
+					if (pworkOrderStatus.Success)
 					{
 						// An empty string means success. Any other text is either the first error
 						// code from the service or an error message.
@@ -371,8 +353,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			string result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = "Failed to connect";
 			}
@@ -390,8 +371,7 @@ namespace Obsaro.PSLib
 					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
 					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
 					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
-					bool success = pworkOrderStatus.Success;
-					if (success)
+					if (pworkOrderStatus.Success)
 					{
 						result = string.Empty;
 					}
@@ -524,8 +504,7 @@ namespace Obsaro.PSLib
 		{
 			BELRAVELServiceClient scecserviceClient = this.Connect();
 			AssetInfo result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (scecserviceClient == null)
 			{
 				result = null;
 			}
@@ -536,8 +515,7 @@ namespace Obsaro.PSLib
 					GetAssetResponse asset = scecserviceClient.GetAsset(request);
 					// Only the first matching asset is used. An empty array or a failed reply
 					// gives null.
-					bool flag2 = asset.Success && asset.Assets.Length > 0;
-					if (flag2)
+					if (asset.Success && asset.Assets.Length > 0)
 					{
 						return asset.Assets[0];
 					}
@@ -555,12 +533,10 @@ namespace Obsaro.PSLib
 		{
 			// Whether to connect depends on the other service helper's connection state. When it
 			// is not connected, the cached client is closed and dropped, and null is returned.
-			bool flag = !ProtectionWebServicesHelper.SingletonInstance.IsConnected;
 			BELRAVELServiceClient result;
-			if (flag)
+			if (!ProtectionWebServicesHelper.SingletonInstance.IsConnected)
 			{
-				bool flag2 = this.m_oClient != null;
-				if (flag2)
+				if (this.m_oClient != null)
 				{
 					BELRAVELServicesHelper.CloseClient(this.m_oClient);
 				}
@@ -586,16 +562,14 @@ namespace Obsaro.PSLib
 		private bool GetBaseURL()
 		{
 			this.m_sServiceURLBase = ProtSuite.SessionF6Preferences.PWebURL.Trim();
-			bool flag = string.IsNullOrEmpty(this.m_sServiceURLBase);
-			if (flag)
+			if (string.IsNullOrEmpty(this.m_sServiceURLBase))
 			{
 				// An empty preference falls back to a local default, so the check below only
 				// catches text that is still blank after that.
 				this.m_sServiceURLBase = "http://localhost/pweb";
 			}
-			bool flag2 = string.IsNullOrWhiteSpace(this.m_sServiceURLBase);
 			bool result;
-			if (flag2)
+			if (string.IsNullOrWhiteSpace(this.m_sServiceURLBase))
 			{
 				this.CurrentError = SR.ProtectionWeb_NoURL;
 				result = false;
@@ -626,8 +600,7 @@ namespace Obsaro.PSLib
 			BELRAVELServiceClient result;
 			try
 			{
-				bool flag = !this.GetBaseURL();
-				if (flag)
+				if (!this.GetBaseURL())
 				{
 					result = null;
 				}
@@ -641,8 +614,7 @@ namespace Obsaro.PSLib
 					// configuration and replaces only its address.
 					string configurationName = "BasicHttpBinding_ISCEService";
 					EndpointAddress remoteAddress2 = new EndpointAddress(remoteAddress, new AddressHeader[0]);
-					BELRAVELServiceClient scecserviceClient = new BELRAVELServiceClient(configurationName, remoteAddress2);
-					result = scecserviceClient;
+					result = new BELRAVELServiceClient(configurationName, remoteAddress2);
 				}
 			}
 			catch (EndpointNotFoundException ex)

@@ -63,12 +63,7 @@ public int ProgressThreshold
 			this.m_oParentScreenBounds.Location = this.m_oParentControl.PointToScreen(this.m_oParentScreenBounds.Location);
 			// Only a live thread is aborted. Join waits for it to finish so the old and new scans
 			// never share the found-file lists.
-			bool flag = this.m_oThread != null;
-			if (flag)
-			{
-				flag = (this.m_oThread.ThreadState != ThreadState.Stopped);
-			}
-			if (flag)
+			if (this.m_oThread != null && this.m_oThread.ThreadState != ThreadState.Stopped)
 			{
 				this.m_oThread.Abort();
 				this.m_oThread.Join();
@@ -214,8 +209,7 @@ public int ProgressThreshold
 				string b = sTemplate.Substring(1).ToUpper();
 				foreach (string text in Directory.GetFiles(sFolder, sTemplate))
 				{
-					bool flag2 = Path.GetExtension(text).ToUpper() == b && !this.m_cFilesFound.ContainsKey(text);
-					if (flag2)
+					if (Path.GetExtension(text).ToUpper() == b && !this.m_cFilesFound.ContainsKey(text))
 					{
 						this.m_cFilesFound.Add(text, iFileType);
 					}
@@ -241,14 +235,12 @@ public int ProgressThreshold
 			this.m_cDescriptorsFound.Clear();
 			foreach (string text in this.m_cFilesFound.Keys)
 			{
-				bool bIsProgressShowing = this.m_bIsProgressShowing;
-				if (bIsProgressShowing)
+				if (this.m_bIsProgressShowing)
 				{
 					this.m_oProgress.AdvanceProgress(text);
 				}
 				RelayDescriptor relayDescriptor = PackagingHelper.GetRelayDescriptor(text);
-				bool flag2 = relayDescriptor == null;
-				if (flag2)
+				if (relayDescriptor == null)
 				{
 					// A file that cannot be read still shows up in the list, marked invalid,
 					// instead of being dropped.
@@ -280,9 +272,8 @@ public int ProgressThreshold
 		{
 			// Only file type 0 gives a descriptor. Any other type, or a path that no longer
 			// exists, gives null.
-			bool flag = iFileType == 0 && File.Exists(sPath);
 			IFileDescriptor result;
-			if (flag)
+			if (iFileType == 0 && File.Exists(sPath))
 			{
 				result = new MRUDescriptor(PackagingHelper.GetRelayDescriptor(sPath));
 			}
@@ -295,8 +286,7 @@ public int ProgressThreshold
 
 		private void CreateProgressDialog()
 		{
-			bool flag = this.m_oProgress == null;
-			if (flag)
+			if (this.m_oProgress == null)
 			{
 				this.m_oProgress = new BrowserProgress();
 				this.m_oProgress.StopButton.Click += this.stopButton_Click;
@@ -313,8 +303,7 @@ public int ProgressThreshold
 
 		private void ShowProgressDialog()
 		{
-			bool bIsProgressShowing = this.m_bIsProgressShowing;
-			if (!bIsProgressShowing)
+			if (!this.m_bIsProgressShowing)
 			{
 				this.m_oProgress.ShowHide(true);
 				this.m_bIsProgressShowing = true;
@@ -323,8 +312,7 @@ public int ProgressThreshold
 
 		private void HideProgressDialog()
 		{
-			bool flag = this.m_oProgress != null;
-			if (flag)
+			if (this.m_oProgress != null)
 			{
 				this.m_oProgress.ShowHide(false);
 				// The dialog is dropped here so CreateProgressDialog builds a new one, centered on
@@ -337,13 +325,11 @@ public int ProgressThreshold
 		private void AdvanceScanCount(int icFiles)
 		{
 			this.m_icScannedFiles += icFiles;
-			bool flag = this.m_icScannedFiles > this.m_icProgressThreshold;
-			if (flag)
+			if (this.m_icScannedFiles > this.m_icProgressThreshold)
 			{
 				this.ShowProgressDialog();
 			}
-			bool bIsProgressShowing = this.m_bIsProgressShowing;
-			if (bIsProgressShowing)
+			if (this.m_bIsProgressShowing)
 			{
 				this.m_oProgress.AdvanceScanProgress(this.m_icScannedFiles);
 			}
