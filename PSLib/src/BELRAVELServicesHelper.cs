@@ -49,9 +49,9 @@ namespace Obsaro.PSLib
 
 		public WorkOrderInfo[] GetWorkOrders(bool bOnlyActive)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			WorkOrderInfo[] result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -60,7 +60,7 @@ namespace Obsaro.PSLib
 				try
 				{
 					// bOnlyActive is never put into the request.
-					GetWorkOrdersResponse workOrders = scecserviceClient.GetWorkOrders(new GetWorkOrdersRequest());
+					GetWorkOrdersResponse workOrders = oClient.GetWorkOrders(new GetWorkOrdersRequest());
 					if (workOrders.Success)
 					{
 						// A failed or throwing call both give null, so callers cannot tell "no
@@ -73,7 +73,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -82,9 +82,9 @@ namespace Obsaro.PSLib
 
 		public WorkOrderInfo[] GetUserWorkOrders(string sAssignedTo, bool bOnlyActive)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			WorkOrderInfo[] result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -96,7 +96,7 @@ namespace Obsaro.PSLib
 					getUserWorkOrdersRequest.UserName = sAssignedTo;
 					// Unlike GetWorkOrders, exceptions from the service call reach the caller
 					// here. The client is still closed.
-					GetWorkOrdersResponse userWorkOrders = scecserviceClient.GetUserWorkOrders(getUserWorkOrdersRequest);
+					GetWorkOrdersResponse userWorkOrders = oClient.GetUserWorkOrders(getUserWorkOrdersRequest);
 					if (userWorkOrders.Success)
 					{
 						return userWorkOrders.WorkOrders;
@@ -104,7 +104,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -147,41 +147,41 @@ namespace Obsaro.PSLib
 
 		public List<BelravelAssetDescriptorBase> GetAllAssets()
 		{
-			List<BelravelAssetDescriptorBase> list = new List<BelravelAssetDescriptorBase>();
+			List<BelravelAssetDescriptorBase> cAssets = new List<BelravelAssetDescriptorBase>();
 			// Connect2 returns the cached client, which is not closed after use. If the service
 			// reports failure, an empty list comes back, not null.
-			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			BELRAVELServiceClient oClient = this.Connect2();
 			List<BelravelAssetDescriptorBase> result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
 			else
 			{
-				GetAssetResponse allAssets = scecserviceClient.GetAllAssets();
+				GetAssetResponse allAssets = oClient.GetAllAssets();
 				if (allAssets.Success)
 				{
 					// Assets whose object type is not recognized come back null from translation
 					// and are skipped.
 					foreach (AssetInfo assetInfo in allAssets.Assets)
 					{
-						BelravelAssetDescriptorBase belravelAssetDescriptorBase = this.TranslateFromKitchenSink(assetInfo);
-						if (belravelAssetDescriptorBase != null)
+						BelravelAssetDescriptorBase oDescriptor = this.TranslateFromKitchenSink(assetInfo);
+						if (oDescriptor != null)
 						{
-							list.Add(belravelAssetDescriptorBase);
+							cAssets.Add(oDescriptor);
 						}
 					}
 				}
-				result = list;
+				result = cAssets;
 			}
 			return result;
 		}
 
 		public List<AspenStateInfo> GetAllAspenStatus()
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			List<AspenStateInfo> result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -189,7 +189,7 @@ namespace Obsaro.PSLib
 			{
 				try
 				{
-					GetAspenStateResponse allAspenState = scecserviceClient.GetAllAspenState();
+					GetAspenStateResponse allAspenState = oClient.GetAllAspenState();
 					if (allAspenState.Success && allAspenState.AspenStates != null)
 					{
 						return allAspenState.AspenStates.ToList();
@@ -197,7 +197,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -206,9 +206,9 @@ namespace Obsaro.PSLib
 
 		public List<TransactionLogInfo> GetTransactionLog(DateTime? datesince, int limit)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			List<TransactionLogInfo> result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -221,7 +221,7 @@ namespace Obsaro.PSLib
 					// With no date given, DateTime.MinValue is sent, which places no lower limit
 					// on the date.
 					getTransactionLogRequest.DateSince = (datesince ?? DateTime.MinValue);
-					GetTransactionLogResponse transactionLogs = scecserviceClient.GetTransactionLogs(getTransactionLogRequest);
+					GetTransactionLogResponse transactionLogs = oClient.GetTransactionLogs(getTransactionLogRequest);
 					if (transactionLogs.Success && transactionLogs.Entries != null)
 					{
 						return transactionLogs.Entries.ToList<TransactionLogInfo>();
@@ -229,7 +229,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -238,9 +238,9 @@ namespace Obsaro.PSLib
 
 		public List<NameplateChangeInfo> GetNameplateDiscrepancies(DateTime? dtTimeWindowStart, int icMaxItems, bool bUnhandledOnly)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			List<NameplateChangeInfo> result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -252,7 +252,7 @@ namespace Obsaro.PSLib
 					getNameplateChangesRequest.Count = icMaxItems;
 					getNameplateChangesRequest.UnhandledOnly = bUnhandledOnly;
 					getNameplateChangesRequest.DateSince = (dtTimeWindowStart ?? DateTime.MinValue);
-					GetNameplateChangesResponse nameplateChanges = scecserviceClient.GetNameplateChanges(getNameplateChangesRequest);
+					GetNameplateChangesResponse nameplateChanges = oClient.GetNameplateChanges(getNameplateChangesRequest);
 					if (nameplateChanges.Success && nameplateChanges.Entries != null)
 					{
 						return nameplateChanges.Entries.ToList<NameplateChangeInfo>();
@@ -262,7 +262,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 			}
 			return result;
@@ -270,9 +270,9 @@ namespace Obsaro.PSLib
 
 		public Response UpdateNameplateChanges(List<UpdateChangeSet> updates)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			BELRAVELServiceClient oClient = this.Connect2();
 			Response result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -282,16 +282,16 @@ namespace Obsaro.PSLib
 				// The caller's list must not be null, because it is copied with ToArray before the
 				// call.
 				updateNameplateChangesRequest.Updates = updates.ToArray();
-				result = scecserviceClient.UpdateNameplateChanges(updateNameplateChangesRequest);
+				result = oClient.UpdateNameplateChanges(updateNameplateChangesRequest);
 			}
 			return result;
 		}
 
 		public Response DeleteNameplateChanges(List<Guid> idsToDelete)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			BELRAVELServiceClient oClient = this.Connect2();
 			Response result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -299,15 +299,15 @@ namespace Obsaro.PSLib
 			{
 				DeleteNameplateChangesRequest deleteNameplateChangesRequest = new DeleteNameplateChangesRequest();
 				deleteNameplateChangesRequest.Ids = idsToDelete.ToArray();
-				result = scecserviceClient.DeleteNameplateChanges(deleteNameplateChangesRequest);
+				result = oClient.DeleteNameplateChanges(deleteNameplateChangesRequest);
 			}
 			return result;
 		}
 		public string InitiateNewBatteryInstallationWorkorder(string sWorkOrderNumber, string sAssetID)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			string result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = "Failed to connect";
 			}
@@ -326,7 +326,7 @@ namespace Obsaro.PSLib
 					pwebWorkOrder.SAPWorkOrder.WorkOrderDescription = "Test WO <description>";
 					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
 					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
-					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
+					PWorkOrderStatus pworkOrderStatus = oClient.InitiateWorkOrderAction(pwebWorkOrder);
 					if (pworkOrderStatus.Success)
 					{
 						// An empty string means success. Any other text is either the first error
@@ -344,16 +344,16 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 			}
 			return result;
 		}
 		public string InitiateRelayMaintenanceWorkorder(string sWorkOrderNumber, string sAssetID)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			string result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = "Failed to connect";
 			}
@@ -370,7 +370,7 @@ namespace Obsaro.PSLib
 					pwebWorkOrder.SAPWorkOrder.WorkOrderDescription = "Test WO <description>";
 					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
 					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
-					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
+					PWorkOrderStatus pworkOrderStatus = oClient.InitiateWorkOrderAction(pwebWorkOrder);
 					if (pworkOrderStatus.Success)
 					{
 						result = string.Empty;
@@ -386,7 +386,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 			}
 			return result;
@@ -396,13 +396,13 @@ namespace Obsaro.PSLib
 		{
 			// Object types beginning with "ES_R" count as relays, and two exact names count as
 			// battery and charger. Any other type gives null.
-			string text = oAsset.ObjectType.StartsWith("ES_R") ? "R" : (oAsset.ObjectType == "BELRAVEL_BATT" ? "B" : ((oAsset.ObjectType == "BELRAVEL_CHRGR") ? "C" : "NONE"));
+			string sAssetKind = oAsset.ObjectType.StartsWith("ES_R") ? "R" : (oAsset.ObjectType == "BELRAVEL_BATT" ? "B" : ((oAsset.ObjectType == "BELRAVEL_CHRGR") ? "C" : "NONE"));
 			BelravelAssetDescriptorBase result;
-			if (!(text == "R"))
+			if (!(sAssetKind == "R"))
 			{
-				if (!(text == "B"))
+				if (!(sAssetKind == "B"))
 				{
-					if (!(text == "C"))
+					if (!(sAssetKind == "C"))
 					{
 						result = null;
 					}
@@ -502,9 +502,9 @@ namespace Obsaro.PSLib
 
 		private AssetInfo CommonGetAsset(GetAssetRequest request)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			AssetInfo result;
-			if (scecserviceClient == null)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -512,7 +512,7 @@ namespace Obsaro.PSLib
 			{
 				try
 				{
-					GetAssetResponse asset = scecserviceClient.GetAsset(request);
+					GetAssetResponse asset = oClient.GetAsset(request);
 					// Only the first matching asset is used. An empty array or a failed reply
 					// gives null.
 					if (asset.Success && asset.Assets.Length > 0)
@@ -522,7 +522,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -581,15 +581,15 @@ namespace Obsaro.PSLib
 			return result;
 		}
 
-		private static void CloseClient(BELRAVELServiceClient scecserviceClient)
+		private static void CloseClient(BELRAVELServiceClient oClient)
 		{
-			if (scecserviceClient.State == CommunicationState.Faulted)
+			if (oClient.State == CommunicationState.Faulted)
 			{
-				scecserviceClient.Abort();
+				oClient.Abort();
 			}
 			else
 			{
-				scecserviceClient.Close();
+				oClient.Close();
 			}
 		}
 
@@ -609,12 +609,12 @@ namespace Obsaro.PSLib
 					// Creating the client does not contact the server. Endpoint and timeout errors
 					// usually come from the later service calls, which happen outside this
 					// method's catch blocks.
-					Uri remoteAddress = new Uri(this.m_sServiceURLBase + "/Obsaro.ProtectionWeb.Service.BELRAVELService.svc");
+					Uri oServiceUri = new Uri(this.m_sServiceURLBase + "/Obsaro.ProtectionWeb.Service.BELRAVELService.svc");
 					// Takes the binding settings from the named endpoint in the application
 					// configuration and replaces only its address.
 					string configurationName = "BasicHttpBinding_ISCEService";
-					EndpointAddress remoteAddress2 = new EndpointAddress(remoteAddress, new AddressHeader[0]);
-					result = new BELRAVELServiceClient(configurationName, remoteAddress2);
+					EndpointAddress oEndpointAddress = new EndpointAddress(oServiceUri, new AddressHeader[0]);
+					result = new BELRAVELServiceClient(configurationName, oEndpointAddress);
 				}
 			}
 			catch (EndpointNotFoundException ex)
@@ -623,21 +623,21 @@ namespace Obsaro.PSLib
 				this.CurrentError = SR.ProtectionWeb_InvalidServer;
 				result = null;
 			}
-			catch (UriFormatException ex2)
+			catch (UriFormatException ex)
 			{
-				this.ExceptionMessage = ex2.Message;
+				this.ExceptionMessage = ex.Message;
 				this.CurrentError = SR.ProtectionWeb_InvalidURL;
 				result = null;
 			}
-			catch (TimeoutException ex3)
+			catch (TimeoutException ex)
 			{
-				this.ExceptionMessage = ex3.Message;
+				this.ExceptionMessage = ex.Message;
 				this.CurrentError = SR.ProtectionWeb_Timeout;
 				result = null;
 			}
-			catch (Exception ex4)
+			catch (Exception ex)
 			{
-				this.ExceptionMessage = ex4.Message;
+				this.ExceptionMessage = ex.Message;
 				this.CurrentError = "Unknown exception";
 				result = null;
 			}

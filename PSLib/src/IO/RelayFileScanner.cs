@@ -206,12 +206,12 @@ public int ProgressThreshold
 				// leaves ".EXT". Directory.GetFiles can also match longer extensions (for "*.abc"
 				// it can return "x.abcd"), and the exact comparison below keeps only true ".abc"
 				// files.
-				string b = sTemplate.Substring(1).ToUpper();
-				foreach (string text in Directory.GetFiles(sFolder, sTemplate))
+				string sExtension = sTemplate.Substring(1).ToUpper();
+				foreach (string sFile in Directory.GetFiles(sFolder, sTemplate))
 				{
-					if (Path.GetExtension(text).ToUpper() == b && !this.m_cFilesFound.ContainsKey(text))
+					if (Path.GetExtension(sFile).ToUpper() == sExtension && !this.m_cFilesFound.ContainsKey(sFile))
 					{
-						this.m_cFilesFound.Add(text, iFileType);
+						this.m_cFilesFound.Add(sFile, iFileType);
 					}
 					// Stop is checked after each file so a large folder can be left part way
 					// through.
@@ -233,18 +233,18 @@ public int ProgressThreshold
 				return;
 			}
 			this.m_cDescriptorsFound.Clear();
-			foreach (string text in this.m_cFilesFound.Keys)
+			foreach (string sPath in this.m_cFilesFound.Keys)
 			{
 				if (this.m_bIsProgressShowing)
 				{
-					this.m_oProgress.AdvanceProgress(text);
+					this.m_oProgress.AdvanceProgress(sPath);
 				}
-				RelayDescriptor relayDescriptor = PackagingHelper.GetRelayDescriptor(text);
+				RelayDescriptor relayDescriptor = PackagingHelper.GetRelayDescriptor(sPath);
 				if (relayDescriptor == null)
 				{
 					// A file that cannot be read still shows up in the list, marked invalid,
 					// instead of being dropped.
-					relayDescriptor = RelayFileCatalog.MakeInvalidRelayDescriptor(text);
+					relayDescriptor = RelayFileCatalog.MakeInvalidRelayDescriptor(sPath);
 				}
 				// Which results are kept depends on the edition. In one edition only batteries are
 				// kept, in the other only non-battery files, and otherwise everything is kept.
