@@ -240,13 +240,13 @@ namespace Obsaro.PSLib.UI
             // Covers only the row-number cells in column 1, rows 3 to 8.
             oGrid.SetBaseStyle(EGridBaseStyle.Binding, GridRangeInfo.Cells(RFIRSTDATA, CBANR, oGrid.RowCount, CBANR));
 
-            int num = 1;
+            int iRowNumber = 1;
             // Starts at RFIRSTDATA, so list item 0 lands in grid row 3.
             int nRow = RHDR1 + 1;
 
             foreach (PhaseMatrixRow row in m_cResistanceMatrixRows)
             {
-                oGrid.SetCellValue(nRow, CROWNUM, num++);
+                oGrid.SetCellValue(nRow, CROWNUM, iRowNumber++);
                 oGrid.SetDecimalBinding(nRow, C1, this, null, row, "A", "0.000000"); 
                 oGrid.SetDecimalBinding(nRow, C2, this, null, row, "B", "0.000000");
                 oGrid.SetDecimalBinding(nRow, C3, this, null, row, "C", "0.000000");
@@ -265,12 +265,12 @@ namespace Obsaro.PSLib.UI
 
             oGrid.SetBaseStyle(EGridBaseStyle.Binding, GridRangeInfo.Cells(RFIRSTDATA, CBANR, oGrid.RowCount, CBANR));
 
-            int num = 1;
+            int iRowNumber = 1;
             int nRow = RHDR1 + 1;
 
             foreach (PhaseMatrixRow row in m_cReactanceMatrixRows)
             {
-                oGrid.SetCellValue(nRow, CROWNUM, num++);
+                oGrid.SetCellValue(nRow, CROWNUM, iRowNumber++);
                 oGrid.SetDecimalBinding(nRow, C1, this, null, row, "A", "0.000000");
                 oGrid.SetDecimalBinding(nRow, C2, this, null, row, "B", "0.000000");
                 oGrid.SetDecimalBinding(nRow, C3, this, null, row, "C", "0.000000");
@@ -294,12 +294,12 @@ namespace Obsaro.PSLib.UI
 
             oGrid.SetBaseStyle(EGridBaseStyle.Binding, GridRangeInfo.Cells(RFIRSTDATA, CBANR, oGrid.RowCount, CBANR));
 
-            int num = 1;
+            int iRowNumber = 1;
             int nRow = RHDR1 + 1;
 
             foreach (PhaseMatrixRow row in m_cAdmittanceMatrixRows)
             {
-                oGrid.SetCellValue(nRow, CROWNUM, num++);
+                oGrid.SetCellValue(nRow, CROWNUM, iRowNumber++);
                 oGrid.SetDecimalBinding(nRow, C1, this, null, row, "A", "0.0000000000");
                 oGrid.SetDecimalBinding(nRow, C2, this, null, row, "B", "0.0000000000");
                 oGrid.SetDecimalBinding(nRow, C3, this, null, row, "C", "0.0000000000");

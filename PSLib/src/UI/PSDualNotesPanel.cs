@@ -189,29 +189,29 @@ namespace Obsaro.PSLib.UI
             if (m_bSuppressChange)
                 return;
 
-            var b = i == 0 ? chkIncludeOrigInReport.Checked : chkIncludeUserInReport.Checked;
+            var bInclude = i == 0 ? chkIncludeOrigInReport.Checked : chkIncludeUserInReport.Checked;
             switch (m_eUIContext)
             {
                 case EUIContext.Relay:
                     Relay relay = ((PSDispatcher)Dispatcher).Relay;
                     if (i == 0)
-                        relay.IncludeOrigInReports = b;
+                        relay.IncludeOrigInReports = bInclude;
                     else
-                        relay.IncludeUserInReports = b;
+                        relay.IncludeUserInReports = bInclude;
                     break;
                 case EUIContext.TestPlan:
                     ProtectionSuiteTestPlan oTestStep = ((PSDispatcher)Dispatcher).TestPlan;
                     if (i == 0)
-                        oTestStep.IncludeOrigInReports = b;
+                        oTestStep.IncludeOrigInReports = bInclude;
                     else
-                        oTestStep.IncludeUserInReports = b;
+                        oTestStep.IncludeUserInReports = bInclude;
                     break;
                 default:
                     var ts = ((F6Dispatcher)Dispatcher).Test;
                     if (i == 0)
-                        ts.IncludeOrigInReports = b;
+                        ts.IncludeOrigInReports = bInclude;
                     else
-                        ts.IncludeUserInReports = b;
+                        ts.IncludeUserInReports = bInclude;
                     break;
             }
             Dispatcher.NotifyModelChanged(false);

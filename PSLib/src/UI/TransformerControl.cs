@@ -181,8 +181,8 @@ namespace Obsaro.PSLib.UI
 				return;
 			}
 
-			bool b = (oM.TwoXformers.Count > 0);
-			bool c = (oM.ThreeXformers.Count > 0);
+			bool bHasTwoWinding = (oM.TwoXformers.Count > 0);
+			bool bHasThreeWinding = (oM.ThreeXformers.Count > 0);
 			int d = oM.TwoXformers.Count | oM.ThreeXformers.Count;
 			List<DataSourceElement> oWCL = new List<DataSourceElement>();
 
@@ -202,7 +202,7 @@ namespace Obsaro.PSLib.UI
 			// Each transformer takes two rows when two-winding transformers exist and three
 			// otherwise. For example, two two-winding transformers give 3 + 2*2 = 7, so data fills
 			// rows 4 to 7.
-			if (b)
+			if (bHasTwoWinding)
 			{
 				lastRow = 3 + d*2;
 			}
@@ -228,18 +228,18 @@ namespace Obsaro.PSLib.UI
 			oGrid.CoveredRanges.Add(GridRangeInfo.Cells(curRow, PHS, lastRow, PHS));
 			oGrid.CoveredRanges.Add(GridRangeInfo.Cells(curRow, MVA, lastRow, MVA));
 
-			// When both lists are non-empty, the c block runs after the b block, so the
+			// When both lists are non-empty, the three-winding block runs after the two-winding block, so the
 			// winding-pair column is shown and the tertiary labels are written.
 			if (d > 0)
 			{
-				if (b)
+				if (bHasTwoWinding)
 				{
 					grid1.Model.HideCols[CBNR2] = true;
 					oGrid.SetCellValue(curRow, WCONFIG, "$Primary");
 					oGrid.SetCellValue(curRow + 1, WCONFIG, "$Secondary");
 				}
 
-				if (c)
+				if (bHasThreeWinding)
 				{
 					grid1.Model.HideCols[CBNR2] = false;
 					oGrid.SetCellValue(curRow, WCONFIG, "$Primary");
@@ -254,7 +254,7 @@ namespace Obsaro.PSLib.UI
 			List<PowerModelTransformer> eTrfs = new List<PowerModelTransformer>();
 
 			// When both lists are non-empty, only the two-winding transformers are listed.
-			if (b)
+			if (bHasTwoWinding)
 			{
 				eTrfs.AddRange(oM.TwoXformers);
 				
@@ -266,7 +266,7 @@ namespace Obsaro.PSLib.UI
 
 			foreach (PowerModelTransformer trf in eTrfs)
 			{
-				if (b)
+				if (bHasTwoWinding)
 				{
 					// Row 5 holds the secondary winding's sequence cells, which stay hidden for
 					// two-winding transformers.
@@ -342,7 +342,7 @@ namespace Obsaro.PSLib.UI
 
 				// Set the transformer number
 				firstRow++;
-				curRow += b ? 2 : 3;
+				curRow += bHasTwoWinding ? 2 : 3;
 			}
 		}
 
