@@ -403,33 +403,22 @@ namespace Obsaro.PSLib.UI
         /// </summary>
         private void rbRelay1Ph_CheckChanged(object sender,EventArgs e)
         {
-            // Local aliases point to the same check boxes, so setting chk or chk2 changes
-            // chkDefaultAB or chkDefaultBC.
-            CheckBoxAdv chk = chkDefaultAB;
-            CheckBoxAdv chk2 = chkDefaultBC;
-            Control ctrl;
-            bool b;
-            bool b2;
-             
-            b = rbDefault3Ph.Checked;
-            ctrl = chkDefaultABC;
-            chkDefaultCA.Visible = ctrl.Visible = b;
+            bool bThreePhase = rbDefault3Ph.Checked;
+            chkDefaultCA.Visible = chkDefaultABC.Visible = bThreePhase;
             // The ABC, AB, BC and CA boxes are all visible only when the three-phase default is
             // chosen.
-            chk2.Visible = b2 = b;
-            chk.Visible = b2;
+            chkDefaultBC.Visible = bThreePhase;
+            chkDefaultAB.Visible = bThreePhase;
             
 
             // When the relay is not three-phase, the hidden multi-phase boxes are also unchecked
             // so no stale multi-phase choice is left behind.
             if (!rbDefault3Ph.Checked)
             {
-                CheckBoxAdv chkABC = chkDefaultABC;
-                CheckBoxAdv chkAB = chkDefaultAB;
                 chkDefaultBC.Checked = 
                 chkDefaultCA.Checked = false;
-                chkAB.Checked = 
-                chkABC.Checked =false;
+                chkDefaultAB.Checked = 
+                chkDefaultABC.Checked =false;
             }
         }
 

@@ -437,7 +437,7 @@ namespace Obsaro.PSLib.UI
             gridWorksheet.ColWidths[HDR] = 29;
 
             //Add button for general use
-            gridWorksheet.SetButtonBinding(3, ADD, this, (int)-1, Obsaro.UI.Grid.ECustomCellModel.AddItemCellModel, "InsertWorksheetEntry");
+            gridWorksheet.SetButtonBinding(3, ADD, this, -1, Obsaro.UI.Grid.ECustomCellModel.AddItemCellModel, "InsertWorksheetEntry");
 
             gridWorksheet.EndUpdate(true);
         }

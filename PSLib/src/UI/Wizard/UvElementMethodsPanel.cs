@@ -87,7 +87,7 @@ namespace Obsaro.PSLib.UI.Wizard
             this.grid1.Location = new System.Drawing.Point(20, 20);
             // Extra width past the grid's exact width leaves room so columns are not clipped while
             // scrolling is off.
-            this.grid1.Width = this.grid1.ExactWidth + (int)30;
+            this.grid1.Width = this.grid1.ExactWidth + 30;
         }
 
         private void InitializeLiterals()
