@@ -170,7 +170,7 @@ namespace Obsaro.PSLib.UI
 
 			// Column 5 is STSRC, so it sets the start event. Any other column, which is ENSRC
 			// here, sets the stop event.
-			if (oTagLocation.X == 5) ((CPTimer)CPTest.Timers[ixPopupRow]).StartEvent = oEvent;
+			if (oTagLocation.X == STSRC) ((CPTimer)CPTest.Timers[ixPopupRow]).StartEvent = oEvent;
 			else ((CPTimer)CPTest.Timers[ixPopupRow]).StopEvent = oEvent;
 
 			NotifyModelChanged(true);

@@ -297,7 +297,7 @@ namespace Obsaro.PSLib.UI
 
             // Column 3 is PDC, which is the value column. Only the serial-port cell rebuilds its
             // list.
-            if (cell.ColIndex != 3 ||
+            if (cell.ColIndex != PDC ||
                 cell.RowIndex != COM)
             {
                 return;
@@ -806,7 +806,7 @@ namespace Obsaro.PSLib.UI
             this.gridTransd.DropDownRowCount = 12;
             
             // Row 6 is X1C.
-            gridTransd.HideRows[6] = true;    //  this may have to be enabled for LM-2100 
+            gridTransd.HideRows[X1C] = true;    //  this may have to be enabled for LM-2100 
             // Set up alignment on values handled on an individual basis
 
             gridPmu.SetBaseStyle(PDC, PDC, EGridBaseStyle.VIntTextBoxValue);

@@ -444,7 +444,7 @@ namespace Obsaro.PSLib.UI
 
 
             // Column 2 is CLBL. With no trigger the label is blanked instead of bound.
-            if (oTest.SenseInput.Trigger == null) { gridSense.SetCellValue(4, 2, null); }
+            if (oTest.SenseInput.Trigger == null) { gridSense.SetCellValue(4, CLBL, null); }
             else
             {
                 gridSense.SetTextBinding(4, CLBL, this, (int)SenseInput.ETrigger.Contact1, oTrigger, "Label");
@@ -471,7 +471,7 @@ namespace Obsaro.PSLib.UI
                 gridSense.SetTextTrimming(7, CNAM, StringTrimming.EllipsisWord, false);
                 // Column 5 is DRIL. Its button reports "DRILL", which CellChanged turns into the
                 // jumper text dialog.
-                gridSense.SetButtonBinding(7, 5, this, null, ECustomCellModel.Edit, new String[] { "DRILL" });
+                gridSense.SetButtonBinding(7, DRIL, this, null, ECustomCellModel.Edit, new String[] { "DRILL" });
             }
         }
 
@@ -490,7 +490,7 @@ namespace Obsaro.PSLib.UI
             {
                 gridHarmonics.Rows.InsertRange(s_ixRow1stHarmonic, nHarmonics);
                 // Column 4 is HENB, so every harmonic row gets a check box base style.
-                gridHarmonics.SetBaseStyle(EGridBaseStyle.Checkbox, GridRangeInfo.Cells(s_ixRow1stHarmonic, 4, gridHarmonics.RowCount, 4));
+                gridHarmonics.SetBaseStyle(EGridBaseStyle.Checkbox, GridRangeInfo.Cells(s_ixRow1stHarmonic, HENB, gridHarmonics.RowCount, HENB));
 
                 for (int ix = 0; ix < oTest.Harmonics.Count; ix++)
                 {
