@@ -398,11 +398,11 @@ namespace Obsaro.PSLib
 			// battery and charger. Any other type gives null.
 			string sAssetKind = oAsset.ObjectType.StartsWith("ES_R") ? "R" : (oAsset.ObjectType == "BELRAVEL_BATT" ? "B" : ((oAsset.ObjectType == "BELRAVEL_CHRGR") ? "C" : "NONE"));
 			BelravelAssetDescriptorBase result;
-			if (!(sAssetKind == "R"))
+			if (sAssetKind != "R")
 			{
-				if (!(sAssetKind == "B"))
+				if (sAssetKind != "B")
 				{
-					if (!(sAssetKind == "C"))
+					if (sAssetKind != "C")
 					{
 						result = null;
 					}
