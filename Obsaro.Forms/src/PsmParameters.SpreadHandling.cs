@@ -192,7 +192,7 @@ namespace Obsaro.Forms
                 // CD" becomes "CD". Labels shorter than two characters make Substring throw.
                 location = fpsSheet.Cells[i, 0].Text.Length - 2;
                 SequenceImpedence tempSeqImp = new SequenceImpedence();
-                // default case - if & else for the defect - d01673 (Fault & Tap issue)
+                // default case - if & else for Fault & Tap
                 if (fpsSheet.Cells[i, 0].Text.Contains("||"))
                 {
                     tempSeqImp.impedenceName = fpsSheet.Cells[i, 0].Text.Substring(0, 6);
@@ -400,7 +400,7 @@ namespace Obsaro.Forms
         }
 
         /// <summary>
-        /// Bug d01626 - To validate negative magnitude input value.
+        /// To validate negative magnitude input value.
         /// </summary>
         private bool ValidateMagnitude(string magnitude)
         {
@@ -418,7 +418,7 @@ namespace Obsaro.Forms
         }
 
         /// <summary>
-        /// Bug d01626 - To validate both resistance and reactance simultaneously
+        /// To validate both resistance and reactance simultaneously
         /// </summary>
         private bool ValidateResistanceReactance(string resistance, string reactance)
         {
@@ -466,7 +466,6 @@ namespace Obsaro.Forms
                 }
             }
 
-            // Bugg d01626 - 2-5-2013
             if (isPolar)
             {
                 if (e.Column == 1 || e.Column == 3)
@@ -531,7 +530,7 @@ namespace Obsaro.Forms
                     // and tap texts are equal, the fault is placed on the tap element (index 2)
                     // instead.
                     if (this.cboFaultElement.SelectedIndex == 4 || cboFaultElement.SelectedIndex == 5)
-                    {  // d01650
+                    {
                         if (txtFaultLocation.Text.Equals(txtTtapPostion.Text))
                         {
                             this.cboFaultElement.SelectedIndex = 2;
@@ -560,7 +559,7 @@ namespace Obsaro.Forms
                     // Configuration 3 has an extra combo entry, so the segment indices shift by
                     // one to 5 and 6, matching the parallel cases in SetFaultInPosition.
                     if (this.cboFaultElement.SelectedIndex == 5 || cboFaultElement.SelectedIndex == 6)
-                    {  // d01650
+                    {
                         if (txtFaultLocation.Text.Equals(txtTtapPostion.Text))
                         {
                             this.cboFaultElement.SelectedIndex = 2;
