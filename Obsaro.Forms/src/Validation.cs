@@ -65,23 +65,23 @@ namespace Obsaro.Forms
         /// </summary>
         internal bool CheckForSpecialChar(string fieldValue)
         {
-            // Empty text returns false because flag stays 0. Only ASCII letters, '_' and space
+            // Empty text returns false because valid stays 0. Only ASCII letters, '_' and space
             // pass, so "Line_1" fails on the digit.
-            int flag = 0;
+            int valid = 0;
             for (int index = 0; index < fieldValue.Length; index++)
             {
                 char ch = fieldValue[index];
                 if ((ch >= 'A' && ch <= 'Z') || (ch >= 'a' && ch <= 'z') || (ch == '_') || (ch == ' ')) 
                 {
-                    flag = 1;
+                    valid = 1;
                 }
                 else
                 {
-                    flag = 0;
+                    valid = 0;
                     break;
                 }
             }
-            if (flag == 0)
+            if (valid == 0)
                 return false;
 
             return true;
@@ -134,7 +134,7 @@ namespace Obsaro.Forms
             // Empty text returns false. At most one '.' and one '-' are allowed, in any position,
             // so "-3.5" and "3-5" pass but "1..2" fails. CheckForNegativeSignPosition covers the
             // position of '-'.
-            int flag = 0;
+            int valid = 0;
             int dotCounter = 0;
             int minusCounter = 0;
             for (int index = 0; index < fieldValue.Length; index++)
@@ -142,7 +142,7 @@ namespace Obsaro.Forms
                 char ch = fieldValue[index];
                 if ((ch >= '0' && ch <= '9') || ch == '.' || ch == '-')
                 {
-                    flag = 1;
+                    valid = 1;
                     if (ch == '.') // check the '.'
                         dotCounter += 1;
 
@@ -151,24 +151,24 @@ namespace Obsaro.Forms
 
                     if (dotCounter > 1) // more than one '.' causes error
                     {
-                        flag = 0;
+                        valid = 0;
                         break;
                     }
 
                     if (minusCounter > 1) // more than one '-' causes error
                     {
-                        flag = 0;
+                        valid = 0;
                         break;
                     }
                 }
                 else
                 {
-                    flag = 0;
+                    valid = 0;
                     break;
                 }
             }
 
-            if (flag == 0)
+            if (valid == 0)
                 return false;
 
             return true;
@@ -204,19 +204,19 @@ namespace Obsaro.Forms
         internal bool CheckForInteger(string fieldValue)
         {
             // Rejects only '.'. Other characters are not checked, and empty text returns true.
-            int flag = 1;
+            int valid = 1;
             char[] fieldValArray = fieldValue.ToCharArray();
             
             foreach (char fieldVal in fieldValArray)
             {
                 if (fieldVal == '.')
                 {
-                    flag = 0;
+                    valid = 0;
                     break;
                 }
             }
 
-            if (flag == 0)
+            if (valid == 0)
                 return false;
 
             return true;
@@ -229,7 +229,7 @@ namespace Obsaro.Forms
         {
             // A '-' passes only when the text starts with '-'. For example "-5" is true and "5-"
             // is false. Empty text returns true.
-            int flag = 1;
+            int valid = 1;
             char[] fieldValueArray = fieldValue.ToCharArray();
             foreach (char fieldVal in fieldValueArray)
             {
@@ -237,16 +237,16 @@ namespace Obsaro.Forms
                 {
                     if (fieldValueArray.GetValue(0).Equals('-'))
                     {
-                        flag = 1;
+                        valid = 1;
                         continue;
                     }
-                    flag = 0;
+                    valid = 0;
                     break;
                 }
-                flag = 1;
+                valid = 1;
             }
 
-            if (flag == 0)
+            if (valid == 0)
                 return false;
 
             return true;
