@@ -26,9 +26,9 @@ namespace Obsaro.Forms
 			{
 				// In configurations 2 and 3 a fault placed at the tap's X coordinate is configured
 				// with mode 2, whatever faultAt says.
-				if (_psmDataObject.selectedConfiguration == 2 && drawPsm.faultPos.X == drawPsm.tapPosSingle.X)
+				if (_psmDataObject.selectedConfiguration == (int)Configuration.SingleLineWithTap && drawPsm.faultPos.X == drawPsm.tapPosSingle.X)
 					drawPsm.ConfigureFault(drawPsm.faultPos.X, drawPsm.faultPos.Y, 2);
-				else if (_psmDataObject.selectedConfiguration == 3 && drawPsm.faultPos.X == drawPsm.tapPosParallel.X)
+				else if (_psmDataObject.selectedConfiguration == (int)Configuration.ParallelLineWithTap && drawPsm.faultPos.X == drawPsm.tapPosParallel.X)
 					drawPsm.ConfigureFault(drawPsm.faultPos.X, drawPsm.faultPos.Y, 2);
 				else if (drawPsm.faultAt == DrawPowerSystemModel.FaultOn.Tap)
 				{
@@ -49,8 +49,8 @@ namespace Obsaro.Forms
 					case DrawPowerSystemModel.FaultOn.Remote:
 						switch (_psmDataObject.selectedConfiguration)
 						{
-							case 2:
-							case 3:
+							case (int)Configuration.SingleLineWithTap:
+							case (int)Configuration.ParallelLineWithTap:
 								{
 									// A fault exactly at the tap position, compared as text parsed
 									// to double, becomes the Tap element. Below it is LocalTap,
@@ -322,11 +322,11 @@ namespace Obsaro.Forms
 		internal void SetDiagramParameters(int selectedConfig, float tapPos, float faultLoc, Obsaro.Data.PowerSystemModelData.FaultElement faultOn)
 		{
 			//convert to figure
-			if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == 1 || selectedConfig == 3))
+			if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == (int)Configuration.ParallelLine || selectedConfig == (int)Configuration.ParallelLineWithTap))
 			{
 				drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Remote;
 			}
-			else if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == 0 || selectedConfig == 2))
+			else if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == (int)Configuration.SingleLine || selectedConfig == (int)Configuration.SingleLineWithTap))
 			{
 				drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Local;
 			}
@@ -360,12 +360,12 @@ namespace Obsaro.Forms
 						// For a configuration outside 0 to 3, faultAt keeps its previous value.
 						switch (selectedConfig)
 						{
-							case 0:
-							case 2:
+							case (int)Configuration.SingleLine:
+							case (int)Configuration.SingleLineWithTap:
 								drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Local;
 								break;
-							case 1:
-							case 3:
+							case (int)Configuration.ParallelLine:
+							case (int)Configuration.ParallelLineWithTap:
 								drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Remote;
 								break;
 						}

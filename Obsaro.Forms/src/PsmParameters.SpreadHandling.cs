@@ -520,11 +520,11 @@ namespace Obsaro.Forms
             // Configurations 0 and 1 have no tap, so the fault combo is left as it is.
             switch (selectedConfiguration)
             {
-                case 0:
+                case (int)Configuration.SingleLine:
                     break;
-                case 1:
+                case (int)Configuration.ParallelLine:
                     break;
-                case 2:
+                case (int)Configuration.SingleLineWithTap:
                     // In configuration 2, indices 4 and 5 map to Element4B and Element3AB in
                     // SetFaultInPosition, the segments on either side of the tap. When the fault
                     // and tap texts are equal, the fault is placed on the tap element (index 2)
@@ -555,7 +555,7 @@ namespace Obsaro.Forms
                         }
                     }
                     break;
-                case 3:
+                case (int)Configuration.ParallelLineWithTap:
                     // Configuration 3 has an extra combo entry, so the segment indices shift by
                     // one to 5 and 6, matching the parallel cases in SetFaultInPosition.
                     if (this.cboFaultElement.SelectedIndex == 5 || cboFaultElement.SelectedIndex == 6)
@@ -600,7 +600,7 @@ namespace Obsaro.Forms
             {
 
 
-                case 2:
+                case (int)Configuration.SingleLineWithTap:
                     //Reset the SingleTapPosition 
                     if (drawPsm.faultPos.X == drawPsm.tapPosSingle.X)
                     {
@@ -624,14 +624,14 @@ namespace Obsaro.Forms
                             drawPsm.ConfigureFault(drawPsm.tapPosSingle.X, drawPsm.faultPos.Y, 2);
 
                             //Set the TextBox Text only when they are overlaping
-                            this.txtFaultLocation.Text = System.Convert.ToString(drawPsm.CalculateFaultPercent(2));
+                            this.txtFaultLocation.Text = System.Convert.ToString(drawPsm.CalculateFaultPercent((int)Configuration.SingleLineWithTap));
 
                         }
                         else
                         {
                             // A fault not on the tap keeps its entered percentage and is redrawn
                             // against the new tap.
-                            drawPsm.SetFaultPosition(2, drawPsm.faultAt, System.Convert.ToSingle(this.txtFaultLocation.Text));
+                            drawPsm.SetFaultPosition((int)Configuration.SingleLineWithTap, drawPsm.faultAt, System.Convert.ToSingle(this.txtFaultLocation.Text));
                         }
                     }
                     //Chk whether if any one has been selected from the configuration
@@ -658,7 +658,7 @@ namespace Obsaro.Forms
                         }
                     }
                     break;
-                case 3:
+                case (int)Configuration.ParallelLineWithTap:
                     //Reset the single tap location
                     if (drawPsm.faultPos.X == drawPsm.tapPosParallel.X)
                     {
@@ -678,12 +678,12 @@ namespace Obsaro.Forms
                             drawPsm.ConfigureFault(drawPsm.tapPosParallel.X, drawPsm.faultPos.Y, 2);
 
                             //Set the TextBox Text only when they are overlaping
-                            this.txtFaultLocation.Text = System.Convert.ToString(drawPsm.CalculateFaultPercent(3));
+                            this.txtFaultLocation.Text = System.Convert.ToString(drawPsm.CalculateFaultPercent((int)Configuration.ParallelLineWithTap));
 
                         }
                         else
                         {
-                            drawPsm.SetFaultPosition(3, this.drawPsm.faultAt, System.Convert.ToSingle(this.txtFaultLocation.Text));
+                            drawPsm.SetFaultPosition((int)Configuration.ParallelLineWithTap, this.drawPsm.faultAt, System.Convert.ToSingle(this.txtFaultLocation.Text));
                         }
                     }
 
@@ -730,7 +730,7 @@ namespace Obsaro.Forms
             // differ. Keep these maps in step with the combo contents and with SetFaultLocation.
             switch (selectedConfiguration)
             {
-                case 0:
+                case (int)Configuration.SingleLine:
                     switch (cboFaultElement.SelectedIndex)
                     {
                         case 0:
@@ -753,7 +753,7 @@ namespace Obsaro.Forms
                     }
                     break;
 
-                case 1:
+                case (int)Configuration.ParallelLine:
                     switch (cboFaultElement.SelectedIndex)
                     {
                         case 0:
@@ -778,7 +778,7 @@ namespace Obsaro.Forms
                             break;
                     }
                     break;
-                case 2:
+                case (int)Configuration.SingleLineWithTap:
                     switch (cboFaultElement.SelectedIndex)
                     {
                         case 0:
@@ -837,7 +837,7 @@ namespace Obsaro.Forms
                             break;
                     }
                     break;
-                case 3:
+                case (int)Configuration.ParallelLineWithTap:
                     switch (cboFaultElement.SelectedIndex)
                     {
                         case 0:
