@@ -690,8 +690,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 		/// </summary>
 		public double CalculateDistance(Point startPoint, Point endPoint)
 		{
-			double lineLength = Math.Abs(Math.Sqrt(Math.Pow((endPoint.X - startPoint.X), 2) + Math.Pow((endPoint.Y - startPoint.Y), 2)));
-			return lineLength;
+			return Math.Abs(Math.Sqrt(Math.Pow((endPoint.X - startPoint.X), 2) + Math.Pow((endPoint.Y - startPoint.Y), 2)));
 		}
 
 		/// <summary>
@@ -699,8 +698,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 		/// </summary>
 		public double CalculatePercentage(double totalDistance, double newDistance)
 		{
-			double percentage = Math.Round((newDistance/totalDistance) * 100, 2);
-			return percentage;
+			return Math.Round((newDistance/totalDistance) * 100, 2);
 		}
 		
 		/// <summary>

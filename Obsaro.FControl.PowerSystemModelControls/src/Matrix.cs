@@ -167,8 +167,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             // The product is formed as firstMatrix times the inverse of secondMatrix, so both
             // matrices must be polar and secondMatrix must be square.
             Vector[,] secondMatrixinverse = Inverse(secondMatrix);
-            Vector[,] resultantMatrix = MulMatrix(firstMatrix, secondMatrixinverse);
-            return resultantMatrix;
+            return MulMatrix(firstMatrix, secondMatrixinverse);
 
         }
         /// <summary>

@@ -148,8 +148,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
                 for (rowCount = 0; rowCount < impedanceMatrix.GetLength(0); rowCount++)
                     busVoltageDiffMatrix[rowCount, 0] = busVoltageDiff[rowCount];
 
-                Vector[,] loadCurrentTemp2 = new Vector[2, 1];
-                loadCurrentTemp2 = _matrixObj.MulMatrix(impedanceMatrix, busVoltageDiffMatrix);
+                Vector[,] loadCurrentTemp2 = _matrixObj.MulMatrix(impedanceMatrix, busVoltageDiffMatrix);
 
                 loadCurrent = new Vector[2];
                 for (int r = 0; r < 2; r++)

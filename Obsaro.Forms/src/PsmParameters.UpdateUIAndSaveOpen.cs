@@ -573,9 +573,7 @@ namespace Obsaro.Forms
 
         public ArrayList GetRecords(bool getDefault)
         {
-            ArrayList configList = new ArrayList();
-            configList = _psmDataObject.GetRecords(getDefault);
-            return configList;
+            return _psmDataObject.GetRecords(getDefault);
         }
 
         private String GetSelectedConfigType()
@@ -603,8 +601,7 @@ namespace Obsaro.Forms
         /// </summary>
         public void OpenDefault()
         {
-            ArrayList configList = new ArrayList();
-            configList = GetRecords(true);
+            ArrayList configList = GetRecords(true);
             string fileName = getDefaultName();
             if (!IsExists(configList, fileName))
             {                
@@ -621,8 +618,7 @@ namespace Obsaro.Forms
 
         public void Open()
         {
-            ArrayList configList = new ArrayList();
-            configList = GetRecords(false);			
+            ArrayList configList = GetRecords(false);			
             
 			// With no saved records, the dialog is never shown and the panel stays flagged as
 			// default.
@@ -669,8 +665,7 @@ namespace Obsaro.Forms
 		{
 			if(createNew || configName.Length==0)
 			{
-				ArrayList configList = new ArrayList();
-				configList = GetRecords(false);						
+				ArrayList configList = GetRecords(false);						
 				SaveOpenDialog dlg = new SaveOpenDialog(configList, selectedLanguage);
 				dlg.SaveDialog = true;
 				dlg.ShowDialog();

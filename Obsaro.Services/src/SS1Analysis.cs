@@ -420,8 +420,7 @@ namespace Obsaro.Services
 			//
 			// Create SSimulInfo
 			//
-			SSimulInfo ss1Info = new SSimulInfo(version, defaultFileName, 1, simulationlist);
-			return ss1Info;
+			return new SSimulInfo(version, defaultFileName, 1, simulationlist);
 		}
     
 		/// <summary>

@@ -145,8 +145,7 @@ namespace Obsaro.Data.PowerSystemModelData
 		#region Private Methods
 		private bool GetRecordsFromFile()
 		{
-			ArrayList existingConfigList	= new ArrayList();
-			existingConfigList				= GetRecords( true );
+			ArrayList existingConfigList	= GetRecords( true );
 
 			string defaultConfigName		= GetDefaultName();
 				
