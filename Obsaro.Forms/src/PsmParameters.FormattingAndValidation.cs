@@ -228,11 +228,11 @@ namespace Obsaro.Forms
 					{
 						for (int c = 1; c < fpsSheet.ColumnCount; c++)
 						{
-							string s = fpsSheet.Cells[r, 0].Text;
+							string rowLabel = fpsSheet.Cells[r, 0].Text;
 							// An empty row label throws here. Rows whose label starts with another
 							// letter keep their current cell type. 'C' rows are handled only in
 							// the polar case.
-							switch (s[0])
+							switch (rowLabel[0])
 							{
 								case 'I':
 									fpsSheet.Cells[r, c].CellType = numThree;
@@ -252,10 +252,10 @@ namespace Obsaro.Forms
 					{
 						for (int c = 1; c < fpsSheet.ColumnCount; c = c + 2)// for setting cell type of column 1 and column 3
 						{
-							string s = fpsSheet.Cells[r, 0].Text;
+							string rowLabel = fpsSheet.Cells[r, 0].Text;
 							// Rows starting with 'C' or 'I' get 3 decimals for magnitude and those
 							// starting with 'V' get 2. Every angle gets 1.
-							switch (s[0])
+							switch (rowLabel[0])
 							{
 								case 'C':
 								case 'I':
@@ -651,10 +651,10 @@ namespace Obsaro.Forms
 			if (fpSpread1.RowCount > 0)
 			{
 				// if spread value changes for any source then call UpdateSourceData
-				String a = fpSpread1.Cells[e.Row, 0].Text;
+				String rowLabel = fpSpread1.Cells[e.Row, 0].Text;
 				// The row label must have at least six characters. A 'C' at index 5 marks a source
 				// row, whose SIRS values are reapplied before the cell is validated.
-				if (a[5] == 'C')
+				if (rowLabel[5] == 'C')
 				{
 					UpdateSourceData();
 				}

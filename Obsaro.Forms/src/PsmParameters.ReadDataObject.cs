@@ -277,20 +277,20 @@ namespace Obsaro.Forms
 				this.AddLoadFlowParameters(_psmDataObject.loadFlow.loadFlowParameters.loadFlowElementsList[i],i);
 			}
 
-            int y = 0;
-            int z = _psmDataObject.loadFlow.loadFlowParameters.loadFlowElementsList.Count;
+            int firstDimmedRow = 0;
+            int elementCount = _psmDataObject.loadFlow.loadFlowParameters.loadFlowElementsList.Count;
             // When the list has 11 or 8 entries, the first 3 rows keep their normal colours. For
-            // any other count only the first 2 do. Every row from y onward is shown in the Control
-            // and ControlDark colours.
-            if (z == 11 || z == 8)
+            // any other count only the first 2 do. Every row from firstDimmedRow onward is shown in
+            // the Control and ControlDark colours.
+            if (elementCount == 11 || elementCount == 8)
             {
-                y = 3;
+                firstDimmedRow = 3;
             }
             else
             {
-                y = 2;
+                firstDimmedRow = 2;
             }
-			for(int j=y;j<_psmDataObject.loadFlow.loadFlowParameters.loadFlowElementsList.Count;j++)
+			for(int j=firstDimmedRow;j<_psmDataObject.loadFlow.loadFlowParameters.loadFlowElementsList.Count;j++)
 			{
 				fpsLoadFlowParameter_Sheet1.Rows[j].BackColor = System.Drawing.SystemColors.Control;
 				fpsLoadFlowParameter_Sheet1.Rows[j].ForeColor = System.Drawing.SystemColors.ControlDark;
