@@ -23,7 +23,7 @@ namespace PowerSystemModelExample
 		private const string RelayFuncId = "-relayId";
         private const string languageInfo = "-selectedLangauge";
         private const string originator = "-user";
-        private PowerSystem obj;
+        private PowerSystem modelWindow;
         private System.Windows.Forms.MainMenu mainMenu1;
         private System.Windows.Forms.MenuItem mnuOpenPSM;
         private System.Windows.Forms.MenuItem mnuExit;
@@ -85,38 +85,38 @@ namespace PowerSystemModelExample
 				{
                     InitializeComponent();
                     UpdateUI();
-					obj = new PowerSystem(Obsaro.FControl.
+					modelWindow = new PowerSystem(Obsaro.FControl.
                         PowerSystemModelControls.Configuration.ParallelLine, 
                         selectedLanguage);
-					obj.MdiParent = this;
-					obj.StartPosition = FormStartPosition.CenterScreen;
+					modelWindow.MdiParent = this;
+					modelWindow.StartPosition = FormStartPosition.CenterScreen;
 				}
 				else
 				{
 					InitializeComponent();
                     UpdateUI();
-					obj = new PowerSystem(dbPath, testId, relayFuncId, selectedLanguage, xmlDbPath);
-					obj.MdiParent = this;
-					obj.StartPosition = FormStartPosition.CenterScreen;
+					modelWindow = new PowerSystem(dbPath, testId, relayFuncId, selectedLanguage, xmlDbPath);
+					modelWindow.MdiParent = this;
+					modelWindow.StartPosition = FormStartPosition.CenterScreen;
 				}
 			}
 			else
 			{
                 // On Cancel, InitializeComponent does not run, so the window has no menu and no
-                // Load handler, and obj stays null.
-                Login log = new Login();
-                log.ShowDialog();
-                if (log.buttonResult == Login.BtnResult.OK)
+                // Load handler, and modelWindow stays null.
+                Login login = new Login();
+                login.ShowDialog();
+                if (login.buttonResult == Login.BtnResult.OK)
                 {
 				InitializeComponent();
-                selectedLanguage = log.selectedLanguage;
+                selectedLanguage = login.selectedLanguage;
                 // Must come before UpdateUI, which reads captions through resClass.
-                resClass = new ResourceClass(log.selectedLanguage);
+                resClass = new ResourceClass(login.selectedLanguage);
                 UpdateUI();
-                    obj = new PowerSystem(Obsaro.FControl.
-                        PowerSystemModelControls.Configuration.ParallelLine, log.selectedLanguage);
-				obj.MdiParent = this;
-				obj.StartPosition = FormStartPosition.CenterScreen;
+                    modelWindow = new PowerSystem(Obsaro.FControl.
+                        PowerSystemModelControls.Configuration.ParallelLine, login.selectedLanguage);
+				modelWindow.MdiParent = this;
+				modelWindow.StartPosition = FormStartPosition.CenterScreen;
             }
             }
 		}
@@ -263,9 +263,9 @@ namespace PowerSystemModelExample
             {
                 for (int i = 0; i < args.Length; i++)
                 {
-                    string var = args[i] as string;
+                    string switchName = args[i] as string;
 				
-                    if (var == TestId)
+                    if (switchName == TestId)
                     {
                         testIdIndex = i; 
                         break;
@@ -275,10 +275,10 @@ namespace PowerSystemModelExample
 
 			for(int i = 0; i < args.Length; i+=2)
 			{
-				string var = args[i] as string;
+				string switchName = args[i] as string;
 				string value = args[i+1] as string;
 
-				if(var == DbPath)
+				if(switchName == DbPath)
 				{
 					if(value.Length != 0)
 					{
@@ -314,7 +314,7 @@ namespace PowerSystemModelExample
 					}
 				}
 
-				if(var == TestId)
+				if(switchName == TestId)
 				{
 					try
 					{
@@ -336,7 +336,7 @@ namespace PowerSystemModelExample
 						}
 					}
 				}
-				if(var == RelayFuncId)
+				if(switchName == RelayFuncId)
 				{
 					try
 					{
@@ -359,7 +359,7 @@ namespace PowerSystemModelExample
 					}
 				}
 
-                if (var == languageInfo)
+                if (switchName == languageInfo)
                 {
                     try
                     {
@@ -375,7 +375,7 @@ namespace PowerSystemModelExample
                     }
                 }
 
-                if (var == originator)
+                if (switchName == originator)
                 {
                     try
                     {
@@ -390,7 +390,7 @@ namespace PowerSystemModelExample
                     }
                 }
 
-                if (var == XMLDbPath)
+                if (switchName == XMLDbPath)
                 {
                     try
                     {
@@ -418,8 +418,8 @@ namespace PowerSystemModelExample
 			// once no MDI child remains.
 			mnuOpenPSM.Visible = false;
 			// Copied before Show so the model window knows whether it was started with arguments.
-			obj.PsmExport = this.PsmExport;
-			obj.Show();
+			modelWindow.PsmExport = this.PsmExport;
+			modelWindow.Show();
 		}
 
 		/// <summary>
@@ -430,12 +430,12 @@ namespace PowerSystemModelExample
             PowerSystemModelControls.Configuration systemConfiguration)
 		{
             // Disposing the current model window first keeps a single MDI child.
-            obj.Dispose();
-			obj = new PowerSystem(systemConfiguration, selectedLanguage);
-			obj.MdiParent = this;
-			obj.StartPosition = FormStartPosition.CenterScreen;
+            modelWindow.Dispose();
+			modelWindow = new PowerSystem(systemConfiguration, selectedLanguage);
+			modelWindow.MdiParent = this;
+			modelWindow.StartPosition = FormStartPosition.CenterScreen;
             mnuOpenPSM.Visible = false;
-            obj.Show();			
+            modelWindow.Show();			
 		}
 
         /// <summary>
