@@ -109,7 +109,7 @@ namespace Obsaro.ETAModel
 
 			PowerModelConstFault oFault;
 			// The default fault is a bolted A-to-ground fault on L2 (D3-D4).
-			oFault = (PowerModelConstFault) PowerModelConstFault.Create((int)DummyBusesEnum.D3, (int)DummyBusesEnum.D4, Infrastructure.EFaultPhases.AN);//3101c
+			oFault = PowerModelConstFault.Create((int)DummyBusesEnum.D3, (int)DummyBusesEnum.D4, Infrastructure.EFaultPhases.AN);//3101c
 			oFault.FaultResNeutralGround.CurrentValue = 0;
 
 			Faults.Add(oFault);

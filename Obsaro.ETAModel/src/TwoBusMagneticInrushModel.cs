@@ -178,7 +178,7 @@ namespace Obsaro.ETAModel
    tp.Label = LocalizedStrings.SR.DefaultTestPointLabel(TestPoints.Count + 1);
    tp.Enabled.CurrentValue = true;
    tp.BreakerPosition = EMeasurementPoint.RelayA;
-   ((FormulaHolder<double>)tp.OpeningTime).CurrentValue = 10.0;
+   tp.OpeningTime.CurrentValue = 10.0;
    TestPoints.Add(tp);
    CurrentTestPointIndex = 0;
   }

@@ -111,10 +111,10 @@ namespace Obsaro.FControl.PowerSystemModelControls
             // becomes 0.3. FillArray relies on that 0..1 scale when it splits each line into the
             // parts on either side of the fault or tap.
             this.SelectedFaultElement = _psmDataObj.faultPS.SelectedFaultElement;
-            this.faultLocation = (float)_psmDataObj.faultPS.faultLocation / 100;           
+            this.faultLocation = _psmDataObj.faultPS.faultLocation / 100;           
 
             coordinate = _psmDataObj.secondary.coordinateType;
-            tapPosition = (float)_psmDataObj.tapPosition / 100;
+            tapPosition = _psmDataObj.tapPosition / 100;
 
             this.SeqToPhase();
 

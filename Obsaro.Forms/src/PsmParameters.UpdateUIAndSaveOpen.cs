@@ -396,10 +396,9 @@ namespace Obsaro.Forms
 		{
             System.Text.StringBuilder strBuilder = new System.Text.StringBuilder();
 
-            // The casts just compare enum values. Only the two single-line layouts trigger the
-            // index mirroring.
-            if (SystemConfiguration == (Configuration)Configuration.SingleLine
-                || SystemConfiguration == (Configuration)Configuration.SingleLineWithTap)
+            // Only the two single-line layouts trigger the index mirroring.
+            if (SystemConfiguration == Configuration.SingleLine
+                || SystemConfiguration == Configuration.SingleLineWithTap)
             {                
                 // Single-line layouts number their relays the other way round, so the index is
                 // mirrored about 2. For example, 0 becomes 2, 1 stays 1 and 2 becomes 0. Every

@@ -215,7 +215,7 @@ namespace Obsaro.Services
 					// voltage angle. For example, a system voltage of 0 + j66.4 gives a magnitude
 					// of 66.4 at 90°, so the phases become 90, 330 and 210.
 					double[] source_angle = new double[3]{0,240,120};//three phase source, based on the non-faulted polarizing layout
-					int polarizingsource = (int)_psmDataObject.relays.relayLocationList[selectedBreaker].selectedPolarizingSource;
+					int polarizingsource = _psmDataObject.relays.relayLocationList[selectedBreaker].selectedPolarizingSource;
 
 					//
 					// If the flag is set, it will use the LoadFlow results.

@@ -263,7 +263,7 @@ namespace PowerSystemModelExample
             {
                 for (int i = 0; i < args.Length; i++)
                 {
-                    string switchName = args[i] as string;
+                    string switchName = args[i];
 				
                     if (switchName == TestId)
                     {
@@ -275,8 +275,8 @@ namespace PowerSystemModelExample
 
 			for(int i = 0; i < args.Length; i+=2)
 			{
-				string switchName = args[i] as string;
-				string value = args[i+1] as string;
+				string switchName = args[i];
+				string value = args[i+1];
 
 				if(switchName == DbPath)
 				{
