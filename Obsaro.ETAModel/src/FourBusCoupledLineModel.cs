@@ -24,7 +24,7 @@ namespace Obsaro.ETAModel
 		/// </summary>
 		private void InitModel()
 		{
-            this.m_iRelayLocations = 8;//3101e
+            this.m_iRelayLocations = 8;
 		}
 		
 		/// <summary>
@@ -136,7 +136,7 @@ namespace Obsaro.ETAModel
 			PowerModelConstFault oFault;
 			// The default constant fault is a bolted A-to-ground fault on Line1 (D5-D6), with zero
 			// neutral-ground resistance.
-			oFault = PowerModelConstFault.Create((int)DummyBusesEnum.D5, (int)DummyBusesEnum.D6, Infrastructure.EFaultPhases.AN);//3101c
+			oFault = PowerModelConstFault.Create((int)DummyBusesEnum.D5, (int)DummyBusesEnum.D6, Infrastructure.EFaultPhases.AN);
 			oFault.FaultResNeutralGround.CurrentValue = 0;
 			Faults.Add(oFault);
 		

@@ -22,7 +22,7 @@ namespace Obsaro.ETAModel
 		private void InitModel()
 		{
             // Eleven relay locations, one for each breaker/CT/VT set B1..B11.
-            this.m_iRelayLocations = 11;//3101e
+            this.m_iRelayLocations = 11;
 		}
 		
 		/// <summary>
@@ -109,7 +109,7 @@ namespace Obsaro.ETAModel
 
 			PowerModelConstFault oFault;
 			// The default fault is a bolted A-to-ground fault on L2 (D3-D4).
-			oFault = PowerModelConstFault.Create((int)DummyBusesEnum.D3, (int)DummyBusesEnum.D4, Infrastructure.EFaultPhases.AN);//3101c
+			oFault = PowerModelConstFault.Create((int)DummyBusesEnum.D3, (int)DummyBusesEnum.D4, Infrastructure.EFaultPhases.AN);
 			oFault.FaultResNeutralGround.CurrentValue = 0;
 
 			Faults.Add(oFault);
