@@ -173,8 +173,7 @@ namespace Obsaro.Forms
             cboSIRS3.SelectedIndex = 3;
             fireEvent = true;
 
-            string reqPath = string.Empty;
-            reqPath = Obsaro.Services.F6CpAnalysis.GetF6CPPath(commonAppDataPath);
+            string reqPath = Obsaro.Services.F6CpAnalysis.GetF6CPPath(commonAppDataPath);
             // An empty path from GetF6CPPath leaves f6cpPath at its earlier value.
             if (reqPath.Length > 0)
                 f6cpPath = reqPath;

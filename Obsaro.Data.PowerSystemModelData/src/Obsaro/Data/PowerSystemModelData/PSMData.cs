@@ -669,11 +669,7 @@ namespace Obsaro.Data.PowerSystemModelData
 			// isDefault = false will provide list for all the configuration whereas
 			// isDefault = true will provide list of the default configurations paths
 			
-			ArrayList configList		= new ArrayList();
-			
-			configList = psmDataSet.GetConfigurationList( getDefault );
-				
-			return configList;
+			return psmDataSet.GetConfigurationList( getDefault );
 		}
 		
 #endregion
