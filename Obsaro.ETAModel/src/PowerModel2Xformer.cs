@@ -21,11 +21,11 @@ namespace Obsaro.ETAModel
         /// </summary>
         static public PowerModel2Xformer Create(int iTfrNo, e2Xfmr type, string sDefaultLabel)
         {
-            PowerModel2Xformer param = new PowerModel2Xformer();
+            PowerModel2Xformer oTransformer = new PowerModel2Xformer();
 
-            param.TfrNo = iTfrNo;
+            oTransformer.TfrNo = iTfrNo;
 
-            param.Label = sDefaultLabel;
+            oTransformer.Label = sDefaultLabel;
 
             switch (type)
             {
@@ -33,27 +33,27 @@ namespace Obsaro.ETAModel
                 // impedance on both windings.
                 case e2Xfmr.MI:
 
-                    param.MVARating.CurrentValue = 100;
+                    oTransformer.MVARating.CurrentValue = 100;
 
-                    param.PhaseShift.CurrentValue = 3;
+                    oTransformer.PhaseShift.CurrentValue = 3;
 
-                    param.PrimConfig = 'Y';
+                    oTransformer.PrimConfig = 'Y';
 
-                    param.SecConfig = 'Y';
+                    oTransformer.SecConfig = 'Y';
 
-                    param.PriTapinPU.CurrentValue = 1.0;
+                    oTransformer.PriTapinPU.CurrentValue = 1.0;
 
-                    param.SecTapinPU.CurrentValue = 1.0;
+                    oTransformer.SecTapinPU.CurrentValue = 1.0;
 
-                    param.R1.CurrentValue = 0.001;
-                    param.X1.CurrentValue = 0.1;
-                    param.R0.CurrentValue = 0.001;
-                    param.X0.CurrentValue = 0.1;
+                    oTransformer.R1.CurrentValue = 0.001;
+                    oTransformer.X1.CurrentValue = 0.1;
+                    oTransformer.R0.CurrentValue = 0.001;
+                    oTransformer.X0.CurrentValue = 0.1;
 
-                    param.RnHV.CurrentValue = 0;
-                    param.XnHV.CurrentValue = 0;
-                    param.RnLV.CurrentValue = 0;
-                    param.XnLV.CurrentValue = 0;
+                    oTransformer.RnHV.CurrentValue = 0;
+                    oTransformer.XnHV.CurrentValue = 0;
+                    oTransformer.RnLV.CurrentValue = 0;
+                    oTransformer.XnLV.CurrentValue = 0;
 
                     break;
                 // This is the only preset with nonzero neutral resistance, 1000 on both HV and LV.
@@ -61,59 +61,59 @@ namespace Obsaro.ETAModel
                 // positive-sequence impedance.
                 case e2Xfmr.TGF:
 
-                    param.MVARating.CurrentValue = 2;
+                    oTransformer.MVARating.CurrentValue = 2;
 
-                    param.PhaseShift.CurrentValue = 3;
+                    oTransformer.PhaseShift.CurrentValue = 3;
 
-                    param.PrimConfig = 'Y';
+                    oTransformer.PrimConfig = 'Y';
 
-                    param.SecConfig = 'Y';
+                    oTransformer.SecConfig = 'Y';
 
-                    param.PriTapinPU.CurrentValue = 1.0;
+                    oTransformer.PriTapinPU.CurrentValue = 1.0;
 
-                    param.SecTapinPU.CurrentValue = 1.0;
+                    oTransformer.SecTapinPU.CurrentValue = 1.0;
 
-                    param.R1.CurrentValue = 0.00175;
-                    param.X1.CurrentValue = 0.03496;
-                    param.R0.CurrentValue = 0.01;
-                    param.X0.CurrentValue = 0.2;
+                    oTransformer.R1.CurrentValue = 0.00175;
+                    oTransformer.X1.CurrentValue = 0.03496;
+                    oTransformer.R0.CurrentValue = 0.01;
+                    oTransformer.X0.CurrentValue = 0.2;
 
-                    param.RnHV.CurrentValue = 1000;
-                    param.XnHV.CurrentValue = 0;
-                    param.RnLV.CurrentValue = 1000;
-                    param.XnLV.CurrentValue = 0;
+                    oTransformer.RnHV.CurrentValue = 1000;
+                    oTransformer.XnHV.CurrentValue = 0;
+                    oTransformer.RnLV.CurrentValue = 1000;
+                    oTransformer.XnLV.CurrentValue = 0;
 
                     break;
                 // Same rating as MI, but with R1 and R0 of 0.003 and X1 and X0 of 0.055.
                 case e2Xfmr.TWO:
 
-                    param.MVARating.CurrentValue = 100;
+                    oTransformer.MVARating.CurrentValue = 100;
 
-                    param.PhaseShift.CurrentValue = 3;
+                    oTransformer.PhaseShift.CurrentValue = 3;
 
-                    param.PrimConfig = 'Y';
+                    oTransformer.PrimConfig = 'Y';
 
-                    param.SecConfig = 'Y';
+                    oTransformer.SecConfig = 'Y';
 
-                    param.PriTapinPU.CurrentValue = 1.0;
+                    oTransformer.PriTapinPU.CurrentValue = 1.0;
 
-                    param.SecTapinPU.CurrentValue = 1.0;
+                    oTransformer.SecTapinPU.CurrentValue = 1.0;
 
-                    param.R1.CurrentValue = 0.003;
-                    param.X1.CurrentValue = 0.055;
-                    param.R0.CurrentValue = 0.003;
-                    param.X0.CurrentValue = 0.055;
+                    oTransformer.R1.CurrentValue = 0.003;
+                    oTransformer.X1.CurrentValue = 0.055;
+                    oTransformer.R0.CurrentValue = 0.003;
+                    oTransformer.X0.CurrentValue = 0.055;
 
-                    param.RnHV.CurrentValue = 0;
-                    param.XnHV.CurrentValue = 0;
-                    param.RnLV.CurrentValue = 0;
-                    param.XnLV.CurrentValue = 0;
+                    oTransformer.RnHV.CurrentValue = 0;
+                    oTransformer.XnHV.CurrentValue = 0;
+                    oTransformer.RnLV.CurrentValue = 0;
+                    oTransformer.XnLV.CurrentValue = 0;
 
                     break;
             }
 
 
-            return param;
+            return oTransformer;
         }     
 
        	/// <summary>

@@ -128,38 +128,38 @@ namespace Obsaro.ETAModel
 	    /// </summary>
 	    public static PowerModelSynchronousGenerator Create(int iGenNo, eSyncGenerator type, string sDefaultLabel)
 		{
-			var x = new PowerModelSynchronousGenerator();
-			x.GenNo = iGenNo;
-			x.Label = sDefaultLabel;
+			var oGenerator = new PowerModelSynchronousGenerator();
+			oGenerator.GenNo = iGenNo;
+			oGenerator.Label = sDefaultLabel;
 			// Defaults are a typical per-unit machine on a 1000 MVA rating; Xd and Xq are both
 			// 1.8, and damping and neutral impedance start at zero.
 			if(type==eSyncGenerator.GEN1)
 			{
-				x.NoOfUnits = 1;
-				x.Poles = 2;
-				x.MVARating.CurrentValue = 1000;
-				x.SpVoltage.CurrentValue = 1;
-				x.Pscheduleg.CurrentValue = 0.5;
-				x.Qmin.CurrentValue = -0.3;
-				x.Qmax.CurrentValue = 0.3;
-				x.Ra.CurrentValue = 0.003;
-				x.XDdash.CurrentValue = 0.32;
-				x.XQdash.CurrentValue = 0.73;
-				x.Xd.CurrentValue = 1.8;
-				x.Xq.CurrentValue = 1.8;
-				x.Xp.CurrentValue = 0.19;
-				x.XDdoubledash.CurrentValue = 0.24;
-				x.XQdoubledash.CurrentValue = 0.27;
-				x.Tdodash.CurrentValue = 5.0;
-				x.Tqodash.CurrentValue = 3.61;
-				x.Tdodoubledash.CurrentValue = 0.042;
-				x.Tqodoubledash.CurrentValue = 0.2;
-				x.InertiaConst.CurrentValue = 5.6;
-				x.DampingFactor.CurrentValue = 0;
-				x.Rn.CurrentValue = 0;
-				x.Xn.CurrentValue = 0;
+				oGenerator.NoOfUnits = 1;
+				oGenerator.Poles = 2;
+				oGenerator.MVARating.CurrentValue = 1000;
+				oGenerator.SpVoltage.CurrentValue = 1;
+				oGenerator.Pscheduleg.CurrentValue = 0.5;
+				oGenerator.Qmin.CurrentValue = -0.3;
+				oGenerator.Qmax.CurrentValue = 0.3;
+				oGenerator.Ra.CurrentValue = 0.003;
+				oGenerator.XDdash.CurrentValue = 0.32;
+				oGenerator.XQdash.CurrentValue = 0.73;
+				oGenerator.Xd.CurrentValue = 1.8;
+				oGenerator.Xq.CurrentValue = 1.8;
+				oGenerator.Xp.CurrentValue = 0.19;
+				oGenerator.XDdoubledash.CurrentValue = 0.24;
+				oGenerator.XQdoubledash.CurrentValue = 0.27;
+				oGenerator.Tdodash.CurrentValue = 5.0;
+				oGenerator.Tqodash.CurrentValue = 3.61;
+				oGenerator.Tdodoubledash.CurrentValue = 0.042;
+				oGenerator.Tqodoubledash.CurrentValue = 0.2;
+				oGenerator.InertiaConst.CurrentValue = 5.6;
+				oGenerator.DampingFactor.CurrentValue = 0;
+				oGenerator.Rn.CurrentValue = 0;
+				oGenerator.Xn.CurrentValue = 0;
 			}
-			return x;
+			return oGenerator;
 		}
 
 	    /// <summary>

@@ -173,35 +173,35 @@ namespace Obsaro.ETAModel
         /// </summary>
         public static PowerModelThreeTerminalLine Create(int iBranchNo, e3TerminalLine type, string sDefaultLabel)
         {
-            PowerModelThreeTerminalLine o = new PowerModelThreeTerminalLine();
-            o.BranchNo = iBranchNo;
-            o.Label = sDefaultLabel;
+            PowerModelThreeTerminalLine oLine = new PowerModelThreeTerminalLine();
+            oLine.BranchNo = iBranchNo;
+            oLine.Label = sDefaultLabel;
 
             // Only the generic type sets values; any other type returns a line with zero length
             // and zero impedance.
             switch (type)
             {
                 case e3TerminalLine.TAP1:
-                    o.Length_km = 50.0;
-                    o.TapLength_km = 25.0;
+                    oLine.Length_km = 50.0;
+                    oLine.TapLength_km = 25.0;
                     // The generic tap branch uses the same per-km values as the main line, with a
                     // 25 km branch joined at the midpoint of a 50 km line.
-                    o.TapLocation = 50.0;
-                    o.R1perkm = 0.02;
-                    o.X1perkm = 0.27;
-                    o.B1perkm = 0.0000044;
-                    o.R0perkm = 0.3;
-                    o.X0perkm = 0.71;
-                    o.B0perkm = 0.0000028;
-                    o.TapR1perkm = 0.02;
-                    o.TapX1perkm = 0.27;
-                    o.TapB1perkm = 0.0000044;
-                    o.TapR0perkm = 0.3;
-                    o.TapX0perkm = 0.71;
-                    o.TapB0perkm = 0.0000028;
+                    oLine.TapLocation = 50.0;
+                    oLine.R1perkm = 0.02;
+                    oLine.X1perkm = 0.27;
+                    oLine.B1perkm = 0.0000044;
+                    oLine.R0perkm = 0.3;
+                    oLine.X0perkm = 0.71;
+                    oLine.B0perkm = 0.0000028;
+                    oLine.TapR1perkm = 0.02;
+                    oLine.TapX1perkm = 0.27;
+                    oLine.TapB1perkm = 0.0000044;
+                    oLine.TapR0perkm = 0.3;
+                    oLine.TapX0perkm = 0.71;
+                    oLine.TapB0perkm = 0.0000028;
                     break;
             }
-            return o;
+            return oLine;
         }
 
         // Transfer the current state to PowerETA and the underlying ETA engine.

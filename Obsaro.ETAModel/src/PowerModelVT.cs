@@ -122,23 +122,23 @@ namespace Obsaro.ETAModel
         {
             // The VT number is -1 here, so this overload gives a VT that is identified by location
             // rather than by number.
-            PowerModelVT o = Create(-1, type);
-            o.Location = eLocation;
+            PowerModelVT oVT = Create(-1, type);
+            oVT.Location = eLocation;
             // This runs after the type preset, overriding the false operating status the presets
             // set, so VTs built this way start in service.
-            o.OpStatus.CurrentValue = true;
-            o.Preview.CurrentValue = true;
-            o.Label = sDefaultLabel;
+            oVT.OpStatus.CurrentValue = true;
+            oVT.Preview.CurrentValue = true;
+            oVT.Label = sDefaultLabel;
 
-            return o;
+            return oVT;
         }
 
         public static PowerModelVT Create(int iVTNo, eVT type)
         {
-            PowerModelVT o = new PowerModelVT();
-            o.VTNo = iVTNo;
+            PowerModelVT oVT = new PowerModelVT();
+            oVT.VTNo = iVTNo;
             // An empty label here; the location overload replaces it with the default label.
-            o.Label = "";
+            oVT.Label = "";
 
             // Types other than VT1 and VT2 leave every holder at its default and the model
             // unchanged.
@@ -146,36 +146,36 @@ namespace Obsaro.ETAModel
             {
                 case eVT.VT1:
                     // VT1 steps 130 kV down to 0.11 kV, a ratio of about 1182 to 1.
-                    o.Prim_kV.CurrentValue = 130.0;
-                    o.Sec_kV.CurrentValue = 0.11;
-                    o.R1_ohm.CurrentValue = 69834.71;
-                    o.L1_henry.CurrentValue = 656.4460;
-                    o.R2_ohm.CurrentValue = 0.15;
-                    o.L2_henry.CurrentValue = 0.00047;
-                    o.Lmag_ohm.CurrentValue = 6560000.0;
-                    o.Rbs_ohm.CurrentValue = 1840.0;
-                    o.Lbs_henry.CurrentValue = 0.00;
-                    o.Rbp_ohm.CurrentValue = 1000000000.0;
-                    o.Model = ECtVtModel.Linear;
-                    o.OpStatus.CurrentValue = false;
+                    oVT.Prim_kV.CurrentValue = 130.0;
+                    oVT.Sec_kV.CurrentValue = 0.11;
+                    oVT.R1_ohm.CurrentValue = 69834.71;
+                    oVT.L1_henry.CurrentValue = 656.4460;
+                    oVT.R2_ohm.CurrentValue = 0.15;
+                    oVT.L2_henry.CurrentValue = 0.00047;
+                    oVT.Lmag_ohm.CurrentValue = 6560000.0;
+                    oVT.Rbs_ohm.CurrentValue = 1840.0;
+                    oVT.Lbs_henry.CurrentValue = 0.00;
+                    oVT.Rbp_ohm.CurrentValue = 1000000000.0;
+                    oVT.Model = ECtVtModel.Linear;
+                    oVT.OpStatus.CurrentValue = false;
                     break;
                 case eVT.VT2:
                     // VT2 steps 20 kV down to 0.11 kV, a ratio of about 182 to 1.
-                    o.Prim_kV.CurrentValue = 20.0;
-                    o.Sec_kV.CurrentValue = 0.11;
-                    o.R1_ohm.CurrentValue = 1650.0;
-                    o.L1_henry.CurrentValue = 15.5;
-                    o.R2_ohm.CurrentValue = 0.15;
-                    o.L2_henry.CurrentValue = 0.00047;
-                    o.Lmag_ohm.CurrentValue = 1550.0;
-                    o.Rbs_ohm.CurrentValue = 1840.0;
-                    o.Lbs_henry.CurrentValue = 0.00;
-                    o.Rbp_ohm.CurrentValue = 1000000000.0;
-                    o.Model = ECtVtModel.Linear;
-                    o.OpStatus.CurrentValue = false;
+                    oVT.Prim_kV.CurrentValue = 20.0;
+                    oVT.Sec_kV.CurrentValue = 0.11;
+                    oVT.R1_ohm.CurrentValue = 1650.0;
+                    oVT.L1_henry.CurrentValue = 15.5;
+                    oVT.R2_ohm.CurrentValue = 0.15;
+                    oVT.L2_henry.CurrentValue = 0.00047;
+                    oVT.Lmag_ohm.CurrentValue = 1550.0;
+                    oVT.Rbs_ohm.CurrentValue = 1840.0;
+                    oVT.Lbs_henry.CurrentValue = 0.00;
+                    oVT.Rbp_ohm.CurrentValue = 1000000000.0;
+                    oVT.Model = ECtVtModel.Linear;
+                    oVT.OpStatus.CurrentValue = false;
                     break;
             }
-            return o;
+            return oVT;
         }
 
         // Transfer the current state to PowerETA and the underlying ETA engine.
