@@ -234,13 +234,13 @@ namespace Obsaro.FControl.PowerSystemModelControls
             int j;
             // Elements are structs, so this copy keeps the original values for the restore at the
             // end.
-            Vector[,] zircuvaluematrix = new Vector[rowFirstMatrix, columnFirstMatrix];
+            Vector[,] originalMatrix = new Vector[rowFirstMatrix, columnFirstMatrix];
             Vector[,] inverseMatrix = eyes(rowFirstMatrix);
             for (int i = 0; i < rowFirstMatrix; i++)
             {
                 for (j = 0; j < columnFirstMatrix; j++)
                 {
-                    zircuvaluematrix[i, j] = firstMatrix[i, j];
+                    originalMatrix[i, j] = firstMatrix[i, j];
                 }
             }
             // The first pivot is checked for zero here; rows are swapped in both the working
@@ -316,7 +316,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
             {
                 for (j = 0; j < columnFirstMatrix; j++)
                 {
-                    firstMatrix[i, j] = zircuvaluematrix[i, j];
+                    firstMatrix[i, j] = originalMatrix[i, j];
                 }
             }
             return inverseMatrix;
