@@ -455,13 +455,13 @@ namespace Obsaro.FControl.PowerSystemModelControls
 			
 			switch(systemConfiguration)
 			{
-				case 0 :
+				case (int)Configuration.SingleLine:
 					//Definite elements in French Network configuration.
 					LineList.Add(new Lines(lineCDStartPosSingle, lineCDEndPosSingle, new Pen(Color.Black,2)));
 					RectangleList.Add(new Rect(breakerCPosSingle.X, breakerCPosSingle.Y, 5, 5, "C"));
 					RectangleList.Add(new Rect(breakerDPosSingle.X, breakerDPosSingle.Y, 5, 5, "D"));
 					break;
-				case 1 :
+				case (int)Configuration.ParallelLine:
 					LineList.Add(new Lines(lineABStartPos, lineABEndPos, new Pen(Color.Black,2)));
 					RectangleList.Add(new Rect(breakerAPos.X, breakerAPos.Y, 5, 5, "A"));
 					RectangleList.Add(new Rect(breakerBPos.X, breakerBPos.Y, 5, 5, "B"));
@@ -469,7 +469,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 					RectangleList.Add(new Rect(breakerCPosParallel.X, breakerCPosParallel.Y, 5, 5, "C"));
 					RectangleList.Add(new Rect(breakerDPosParallel.X, breakerDPosParallel.Y, 5, 5, "D"));
 					break;
-				case 2:
+				case (int)Configuration.SingleLineWithTap:
 					//Tapped Feeder
 					LineList.Add(new Lines(lineCDStartPosSingle, lineCDEndPosSingle, new Pen(Color.Black,2)));
 					EllipseList.Add(new Rect(source3Pos.X, source3Pos.Y, 30, 30, "S3"));
@@ -482,7 +482,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 					RectangleList.Add(new Rect(breakerDPosSingle.X, breakerDPosSingle.Y, 5, 5, "D"));
 					RectangleList.Add(new Rect(breakerEPosSingle.X, breakerEPosSingle.Y, 5, 5, "E"));
 					break;
-				case 3:
+				case (int)Configuration.ParallelLineWithTap:
 					//Tapped Parallel Feeders
 					LineList.Add(new Lines(lineABStartPos, lineABEndPos, new Pen(Color.Black,2)));
 					RectangleList.Add(new Rect(breakerAPos.X, breakerAPos.Y, 5, 5, "A"));
@@ -496,7 +496,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 					//Breakers
 					RectangleList.Add(new Rect(breakerEPosParallel.X, breakerEPosParallel.Y, 5, 5, "E"));
 					break;
-				case 4:
+				case (int)Configuration.RadialLine:
 					//Radial Line with no parallel, T is missing
                     EllipseList.RemoveAt(EllipseList.Count - 1);//Remove S2 from ellipse list
                     LineList.RemoveAt(LineList.Count-1); LineList.RemoveAt(LineList.Count-1);//Remove bus D and reverse bus D lines from line list.
@@ -588,7 +588,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 			}
 			switch(systemConfiguration)
 			{
-				case 0://French Network							
+				case (int)Configuration.SingleLine://French Network							
 					//Check line CD single
 					if(CheckFaultPosInLine(pointX, pointY, lineCDStartPosSingle, lineCDEndPosSingle))
 					{
@@ -596,7 +596,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 						return true;
 					}
 					break;
-				case 1:
+				case (int)Configuration.ParallelLine:
 					//Check line AB
 					if(CheckFaultPosInLine(pointX, pointY, lineABStartPos, lineABEndPos))
 					{
@@ -610,7 +610,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 						return true;
 					}
 					break;
-				case 2://Tapped Single Feeder
+				case (int)Configuration.SingleLineWithTap://Tapped Single Feeder
 					//Check Wrev E
 					if(CheckFaultPosInBus(pointX, pointY, busEPos))
 					{
@@ -645,7 +645,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 						return true;
 					}
 					break;
-				case 3:
+				case (int)Configuration.ParallelLineWithTap:
 					//Check line AB
 					if(CheckFaultPosInLine(pointX, pointY, lineABStartPos, lineABEndPos))
 					{
@@ -735,7 +735,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 					double L1, L2, L3, L4, L5, L6, L7, L8;
 					switch(systemConfiguration)
 					{
-						case 2 ://Tapped Feeder
+						case (int)Configuration.SingleLineWithTap://Tapped Feeder
 						{
 							// The path length is L1, the horizontal leg from X 185 to the tap X,
 							// plus L2, the vertical leg from Y 165 up to the tap Y. With the tap
@@ -755,7 +755,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 							}
 						}
 							break;
-						case 3 ://Parallel Tapped Feeders
+						case (int)Configuration.ParallelLineWithTap://Parallel Tapped Feeders
 							L5 = CalculateDistance(new Point(reverseBusEPos.X + ReverseBusLength, reverseBusEPos.Y),new Point(tapPosParallel.X, reverseBusEPos.Y));
 							L6 = CalculateDistance(new Point(tapPosParallel.X, reverseBusEPos.Y), tapPosParallel);
 							L7 = L5 + L6;
@@ -800,12 +800,12 @@ namespace Obsaro.FControl.PowerSystemModelControls
 			//Configure tap location
 			switch(selectedConfig)
 			{
-				case 2 :
+				case (int)Configuration.SingleLineWithTap:
 					tapPosSingle.X = lineCDStartPosSingle.X + Convert.ToInt32(tapPos * (CalculateDistance(lineCDStartPosSingle, lineCDEndPosSingle) / 100));
 					tapPosSingle.Y = lineCDStartPosSingle.Y;
 					ConfigureTap(tapPosSingle.X, tapPosSingle.Y);
 					break;
-				case 3 :
+				case (int)Configuration.ParallelLineWithTap:
 					tapPosParallel.X = lineCDStartPosParallel.X + Convert.ToInt32(tapPos * (CalculateDistance(lineCDStartPosParallel, lineCDEndPosParallel) / 100));
 					tapPosParallel.Y = lineCDStartPosParallel.Y;
 					ConfigureTap(tapPosParallel.X, tapPosParallel.Y);
@@ -843,14 +843,14 @@ namespace Obsaro.FControl.PowerSystemModelControls
 
 			switch(selectedConfig)
 			{
-				case 0 :
+				case (int)Configuration.SingleLine:
 					if(faultOn == FaultOn.LineCDSingle)
 					{
 						faultPos.X = lineCDStartPosSingle.X + Convert.ToInt32(faultLoc * (CalculateDistance(lineCDStartPosSingle, lineCDEndPosSingle)/ 100));
 						faultPos.Y = lineCDStartPosSingle.Y;
 					}
 					break;
-				case 1 :
+				case (int)Configuration.ParallelLine:
 					if(faultOn == FaultOn.LineAB)
 					{
 						faultPos.X = lineABStartPos.X + Convert.ToInt32(faultLoc * (CalculateDistance(lineABStartPos, lineABEndPos)/ 100));
@@ -870,7 +870,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 						faultPos = new Point(busDPos.X, busDPos.Y + 70);
 					}
 					break;
-				case 2 :
+				case (int)Configuration.SingleLineWithTap:
 					if(faultOn == FaultOn.LineCDSingle)
 					{
 						faultPos.X = lineCDStartPosSingle.X + Convert.ToInt32(faultLoc * (CalculateDistance(lineCDStartPosSingle, lineCDEndPosSingle)/ 100));
@@ -914,7 +914,7 @@ namespace Obsaro.FControl.PowerSystemModelControls
 						}
 					}
 					break;
-				case 3 :
+				case (int)Configuration.ParallelLineWithTap:
 					if(faultOn == FaultOn.LineAB)
 					{
 						faultPos.X = lineABStartPos.X + Convert.ToInt32(faultLoc * (CalculateDistance(lineABStartPos, lineABEndPos)/ 100));
