@@ -225,7 +225,6 @@ namespace Obsaro.Converter.Library
             }
             //Ratio Compensation
             oFunctionDifferential.NumberOfPhases = _relayFunctionData.NumberOfPhases;
-            // This cast assumes the winding number fits in an int.
             oFunctionDifferential.WindingNo.CurrentValue = _relayFunctionData.RatioCompWindingNo;
             oFunctionDifferential.TapSettingIn = _relayFunctionData.PrimarySecondary;
             
