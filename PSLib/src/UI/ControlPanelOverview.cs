@@ -523,7 +523,7 @@ namespace Obsaro.PSLib.UI
 				// When focus is lost we should reset the Base Frequency to zero.
 				SetupBaseFrequencyCell();
 
-				// 5.16.0017: if a ramp occurred and then focus is lost we'll reset the 
+				// If a ramp occurred and then focus is lost we'll reset the 
 				// sources frequency to zero.  So we need to restore the frequency.
 				if (m_bFrequencyRampOccurred)
 					PropagateBaseFreqToSources();

@@ -222,7 +222,7 @@ namespace Obsaro.PSLib.UI
         }
         #endregion Constructor
 
-        // grid not updating when license updated.
+        // Updates the grid when the license is updated.
         private void LicenseUpdated()
         {
             this.ctrlDeviceCaps.SetBasicMode(ProtSuite.IsBasicProduct);
