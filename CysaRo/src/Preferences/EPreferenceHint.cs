@@ -15,14 +15,14 @@ namespace Obsaro.Preferences
 		Changed,
 		ClassRedifinedViaAdmin,
 		None,
-		// s15a: a change of the grid styles, which the signal generator screen realigns its grids on
+		// a change of the grid styles, which the signal generator screen realigns its grids on
 		Style,
 		// the hints 027's panels raise and listen for
 		File,
 		F6MetadataNeedsReload,
-		// r027: the battery pick lists were changed (027's pick-list admin)
+		// the battery pick lists were changed (027's pick-list admin)
 		Battery,
-		// leaf: the points grid view (trim mode) and the language were changed
+		// the points grid view (trim mode) and the language were changed
 		GridView,
 		LanguageChanged,
 		// the names PSLib uses for the same hints

@@ -20,7 +20,7 @@ namespace Obsaro.Preferences
 		PriSecMode,
 		Font_Reports,
 		FrequencyFormat,
-		// s15a: the grid styles (with EPreferenceHint.Style)
+		// the grid styles (with EPreferenceHint.Style)
 		Grid,
 		// the names 027's panels use
 		Application,
@@ -34,7 +34,7 @@ namespace Obsaro.Preferences
 		ShowActiveCondition,
 		Timer,
 		UnitsPercent,
-		// leaf: the F6 installation options (with EPreferenceHint.LanguageChanged)
+		// the F6 installation options (with EPreferenceHint.LanguageChanged)
 		F6InstallationOptions,
 		TimeBase = UnitsTime,
 		// the names TransWin uses

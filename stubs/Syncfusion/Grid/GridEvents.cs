@@ -30,7 +30,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		ResizeSyncronizedBorder = ResizeColumn,
 		// names 013's COMTRADE grids give: they let the user drag column edges like ResizeColumn
 		ResizeItems = ResizeColumn, ResizeSelectedRange = ResizeColumn, SimpleMouseMove = ResizeColumn,
-		// s15a: the name 013's signal generator grids give; it lets the user drag column edges like ResizeColumn
+		// the name 013's signal generator grids give; it lets the user drag column edges like ResizeColumn
 		ResizeByDoubleClickOnRightBorder = ResizeColumn,
 		// names 027 gives: ResizeDisabled resizes nothing, the others let the user drag column edges like ResizeColumn
 		ResizeDisabled = None,
@@ -115,7 +115,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		SelectRows, SelectAndDisplayDisabledColor, SelectOnFirstClick, ActivateIfControlEnabled, ToolTip, StopBeep, ActivateDisabledCellIfBaseStyleIsReadOnly, AllowFocus,
 		// name 013's COMTRADE grids give: it keeps no current cell, as Default
 		CancelSelection = Default,
-		// s15a: the name 013's older harmonics editor gives: it keeps no current cell, as Default
+		// the name 013's older harmonics editor gives: it keeps no current cell, as Default
 		SelectOnly = Default,
 		// name 013's arc angles dialog gives: as Default
 		ActivateWrappingCell = Default,

@@ -47,7 +47,7 @@ namespace Obsaro.UI.Grid
 		Cross,
 		AddControl,
 		ConfirmDeleteSmall,
-		// s15a: a remove button then an insert button in one cell (the state header of the signal screens)
+		// a remove button then an insert button in one cell (the state header of the signal screens)
 		DeleteInsertButtons,
 
 		// the names TransWin uses for the same cell models
@@ -74,18 +74,18 @@ namespace Obsaro.UI.Grid
 		DeleteButton = RemoveItemCellModel,
 		CustomAddButton = AddItemCellModel,
 
-		// s15a: the names the signal generator grids use
+		// the names the signal generator grids use
 		CheckBoxSetButtonPlugin = AddItemCellModel,
 		MenuButtonPlugin = DropdownCellModel,
 		SingleDropDownMenuPlugin = DropdownCellModel,
 		DeleteButtonPlugin = RemoveItemCellModel,
 		EllipsisButtonPlugin = EllipsisCellModel,
 		TwoDropDownMenusPlugin = DeleteInsertButtons,
-		// s15a: the names the swing grids use
+		// the names the swing grids use
 		PopupMenu = DropdownCellModel,
 		InsertButton = AddItemCellModel,
 		EllipsesButton = EllipsisCellModel,
-		// s15a: the names the older harmonics editor uses
+		// the names the older harmonics editor uses
 		Plus = AddItemCellModel,
 		Minus = RemoveItemCellModel,
 		// the name the older test-point grids use

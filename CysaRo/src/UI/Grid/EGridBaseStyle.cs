@@ -226,10 +226,10 @@ namespace Obsaro.UI.Grid
 		DecimalCell = NumericEntry,
 		CustomSourceCell = Standard,
 		SpaceRow = DeadCell,
-		// s15a: the names the signal generator grids use: a raised cell its button sits in, and the units choice list
+		// the names the signal generator grids use: a raised cell its button sits in, and the units choice list
 		ButtonCell = Static,
 		ListCombo = ComboExclusive,
-		// s15a: the name the swing grids use
+		// the name the swing grids use
 		ComboBoxEnabled = ComboBox,
 		// the names the older test-point grids use
 		NoInputsAndCentered = Static,
