@@ -19,7 +19,7 @@ namespace Obsaro.Tests.F6UI
     {
         private readonly F6TestSetServer m_oSet = new F6TestSetServer(System.Net.IPAddress.Parse(SuiteHost.TestSetAddress), F6TestSetServer.MasterPort);
         private readonly F6FPGAProgrammer m_oProgrammer;
-        private readonly string m_sFile = Path.Combine(Path.GetTempPath(), "i14-fpga-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_sFile = Path.Combine(Path.GetTempPath(), "fpga-" + Guid.NewGuid().ToString("N"));
 
         public FPGAProgrammerTests()
         {

@@ -244,7 +244,7 @@ namespace Obsaro.Tests.F6UI
             ChooseF6OnThisMachine();
             Assert.True(m_oHost.F6Dispatcher.InitializeInstrument(false, false, false, false));
             MethodInfo oLoadFlash = typeof(F6ToolsPanel).GetMethod("LoadFlash", BindingFlags.Instance | BindingFlags.NonPublic);
-            string sFile = Path.Combine(Path.GetTempPath(), "i14-content-" + Guid.NewGuid().ToString("N") + ".mcp");
+            string sFile = Path.Combine(Path.GetTempPath(), "content-" + Guid.NewGuid().ToString("N") + ".mcp");
             try
             {
                 Assert.False((bool)oLoadFlash.Invoke(m_oHost.Tools, new object[] { sFile, 0xffb00000u }));
@@ -309,7 +309,7 @@ namespace Obsaro.Tests.F6UI
             ChooseF6OnThisMachine();
             byte[] abImage = Enumerable.Range(0, 1500).Select(i => (byte)(i * 7 + 3)).ToArray();
             byte[] abPackage = Package(abImage, 0x10000, 0x400);
-            string sFile = Path.Combine(Path.GetTempPath(), "i14-firmware-" + Guid.NewGuid().ToString("N") + ".pkg");
+            string sFile = Path.Combine(Path.GetTempPath(), "firmware-" + Guid.NewGuid().ToString("N") + ".pkg");
             try
             {
                 byte[] abDamaged = (byte[])abPackage.Clone();

@@ -93,7 +93,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void SettingsImportedFromXrioComparedAndAnAttachmentAreInThePsxOpenedAgain()
         {
-            string sDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h22-" + Guid.NewGuid().ToString("N"))).FullName;
+            string sDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N"))).FullName;
             string sXrio = Path.Combine(sDir, "relay.xrio");
             string sNote = Path.Combine(sDir, "note.txt");
             string sPsx = Path.Combine(sDir, "relay.psx");
@@ -150,7 +150,7 @@ namespace Obsaro.Tests.PSLib
             /// <summary>A relay saved as a user saves it, into the folder the Files tab browses.</summary>
         private static string SaveIntoBrowsedFolder(PSMainForm oForm, string sSerial)
         {
-            string sPsx = Path.Combine(((Obsaro.UI.LeafPanels.FileBrowser)Files(oForm).FileBrowser).Folder, "h22-" + Guid.NewGuid().ToString("N") + ".psx");
+            string sPsx = Path.Combine(((Obsaro.UI.LeafPanels.FileBrowser)Files(oForm).FileBrowser).Folder, "relay-" + Guid.NewGuid().ToString("N") + ".psx");
             s_sSaveAs = sPsx;
             oForm.PSDispatcher.Relay.OldNameplates.Relay.SerialNumber = sSerial;
             oForm.PSDispatcher.NotifyModelChanged();
@@ -191,7 +191,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TheTextSettingsImportsFileButtonBrowsesForACsvFile()
         {
-            string sCsv = Path.Combine(Path.GetTempPath(), "h31-" + Guid.NewGuid().ToString("N") + ".csv");
+            string sCsv = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllText(sCsv, "CTRatio,400\n");
             string sChosen = null;
             new DialogDriver()
@@ -218,8 +218,8 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TextSettingsReadWithClearExistingTickedLeaveOnlyTheFilesSettings()
         {
-            string sGlobal = Path.Combine(Path.GetTempPath(), "h38-" + Guid.NewGuid().ToString("N") + ".csv");
-            string sOther = Path.Combine(Path.GetTempPath(), "h38-" + Guid.NewGuid().ToString("N") + ".csv");
+            string sGlobal = Path.Combine(Path.GetTempPath(), "global-settings-" + Guid.NewGuid().ToString("N") + ".csv");
+            string sOther = Path.Combine(Path.GetTempPath(), "global-settings-" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllText(sGlobal, "CTR,400\nPTR,100\n");
             File.WriteAllText(sOther, "Z1,4.25\n");
             // the symbol and value columns chosen, the file named, Clear existing ticked or not, Import
@@ -260,7 +260,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void TextSettingsReadTwiceFromOneFileUpdateTheSettingsAlreadyThere()
         {
-            string sGlobal = Path.Combine(Path.GetTempPath(), "r4-" + Guid.NewGuid().ToString("N") + ".csv");
+            string sGlobal = Path.Combine(Path.GetTempPath(), "global-settings-" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllText(sGlobal, "CTR,600\nPTR,2000\n");
             Action<Form> Answer = f =>
             {
@@ -343,7 +343,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void ShowErrorsOfARelayOpenedWithNoPlanOpenListsTheRelaysErrors()
         {
-            string sPsx = Path.Combine(Path.GetTempPath(), "h38-" + Guid.NewGuid().ToString("N") + ".psx");
+            string sPsx = Path.Combine(Path.GetTempPath(), "global-settings-" + Guid.NewGuid().ToString("N") + ".psx");
             List<string> cListed = new List<string>();
             new DialogDriver().On("FormulaErrorSummaryDialog", f =>
             {
@@ -373,7 +373,7 @@ namespace Obsaro.Tests.PSLib
         public void ARelayNewFromATemplateOfALibraryHasTheTemplatesNameplateAndSettings()
         {
             // a library written by the template manager: one relay model with a global setting
-            string sLibrary = Path.Combine(Path.GetTempPath(), "i51-" + Guid.NewGuid().ToString("N") + RelayTemplateManager.DefaultRelayTemplateExtension);
+            string sLibrary = Path.Combine(Path.GetTempPath(), "template-library-" + Guid.NewGuid().ToString("N") + RelayTemplateManager.DefaultRelayTemplateExtension);
             Obsaro.F6.Model.RelayModels.SettingCategory oCategory = new Obsaro.F6.Model.RelayModels.SettingCategory { name = "Global" };
             oCategory.Items.Add(new Obsaro.F6.Model.RelayModels.SettingParam { name = "PU", default_value = "7" });
             Obsaro.F6.Model.RelayModels.RelayModel oModel = new Obsaro.F6.Model.RelayModels.RelayModel { name = "Feeder relay", model = "FR-7", manufacturer = "Maker" };
@@ -450,7 +450,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void EachFunctionTheEditorOffersIsAddedSavedInThePsxAndOpenedAgain()
         {
-            string sPsx = Path.Combine(Path.GetTempPath(), "h22-" + Guid.NewGuid().ToString("N") + ".psx");
+            string sPsx = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N") + ".psx");
             DialogDriver oDriver = new DialogDriver().On("DeviceFunctionsEditDialog", f =>
             {
                 BoundGrid oGrid = Field<BoundGrid>(f, "gridFunctions");

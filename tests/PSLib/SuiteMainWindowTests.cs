@@ -103,7 +103,7 @@ namespace Obsaro.Tests.PSLib
         [Fact]
         public void AnEditedRelaySavedAsPsxOpensAgainWithTheEdit()
         {
-            string sPath = Path.Combine(Path.GetTempPath(), "s22-" + Guid.NewGuid().ToString("N") + ".psx");
+            string sPath = Path.Combine(Path.GetTempPath(), "suite-relay-" + Guid.NewGuid().ToString("N") + ".psx");
             new DialogDriver().Run(() =>
             {
                 PSMainForm oForm = MainWindow();

@@ -547,9 +547,9 @@ namespace Obsaro.Tests.PSLib
                 // reach the cell and correct it
                 bool bTaken;
                 Assert.NotNull(Obsaro.Tests.F6UI.PointsHost.DismissMessage(() => Obsaro.Tests.F6UI.PointsHost.Type(oGrid, 6, 7, "-30"), out bTaken));
-                oHost.Text = "h31 calculator";
+                oHost.Text = "calculator host";
                 bool bTyped = false;
-                Thread oUser = new Thread(() => bTyped = X11Keys.TypeInto("h31 calculator", "330", TimeSpan.FromSeconds(10)));
+                Thread oUser = new Thread(() => bTyped = X11Keys.TypeInto("calculator host", "330", TimeSpan.FromSeconds(10)));
                 oUser.Start();
                 Obsaro.Tests.UI.UiHost.PumpUntil(() => !oUser.IsAlive, 20000);
                 Assert.True(bTyped);

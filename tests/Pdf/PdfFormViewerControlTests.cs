@@ -50,7 +50,7 @@ namespace Obsaro.Tests.Pdf
             oAcroForm.Elements["/Fields"] = aFields;
             oDocument.Internals.AddObject(oAcroForm);
             oDocument.Internals.Catalog.Elements["/AcroForm"] = oAcroForm.Reference;
-            string sPath = Path.Combine(Path.GetTempPath(), "p007-form-" + Guid.NewGuid().ToString("N") + ".pdf");
+            string sPath = Path.Combine(Path.GetTempPath(), "form-" + Guid.NewGuid().ToString("N") + ".pdf");
             oDocument.Save(sPath);
             return sPath;
         }

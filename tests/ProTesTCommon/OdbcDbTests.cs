@@ -13,7 +13,7 @@ namespace Obsaro.Tests.ProTesTCommon
         [Fact]
         public void OdbcDb_ReadsSqliteFileAsDataSetScalarAndReader()
         {
-            string file = Path.Combine(Path.GetTempPath(), "p002-odbc-" + Guid.NewGuid().ToString("N") + ".db");
+            string file = Path.Combine(Path.GetTempPath(), "odbc-" + Guid.NewGuid().ToString("N") + ".db");
             OdbcDb db = new OdbcDb("Driver={SQLite3};Database=" + file);
             try
             {

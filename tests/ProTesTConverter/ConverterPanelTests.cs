@@ -48,7 +48,7 @@ namespace Obsaro.Tests.ProTesTConverter
         [InlineData(EConversionType.Recurse, new[] { "|a.db", "sub|b.db", "sub" + "/deep|c.db" })]
         public void AFolderSelectionListsItsDatabases(EConversionType eType, string[] asExpected)
         {
-            string sRoot = Path.Combine(Path.GetTempPath(), "u026-conv-" + Guid.NewGuid().ToString("N"));
+            string sRoot = Path.Combine(Path.GetTempPath(), "conv-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(sRoot, "sub", "deep"));
             File.WriteAllText(Path.Combine(sRoot, "a.db"), "");
             File.WriteAllText(Path.Combine(sRoot, "notes.txt"), "");
@@ -72,7 +72,7 @@ namespace Obsaro.Tests.ProTesTConverter
         public void ConverterMessagesAreWrittenToAnErrorFileThatTheViewerShows()
         {
             // The destination does not exist yet: a run whose databases all failed wrote no relay there.
-            string sFolder = Path.Combine(Path.GetTempPath(), "u026-err-" + Guid.NewGuid().ToString("N"));
+            string sFolder = Path.Combine(Path.GetTempPath(), "err-" + Guid.NewGuid().ToString("N"));
             var oNoErrors = new XElement("converter", new XElement("database", new XAttribute("name", "a.db")));
             var oErrors = new XElement("converter", new XElement("database", new XAttribute("name", "b.db"),
                 new XElement("message", "Relay R1: unknown test type"),

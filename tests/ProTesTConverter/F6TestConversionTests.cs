@@ -100,7 +100,7 @@ namespace Obsaro.Tests.ProTesTConverter
         public void ItsCharacteristicConvertedWithTheBoxTickedMakesTheActiveLibrary()
         {
             LegacyOdbcDrivers.Register();
-            string sRoot = Path.Combine(Path.GetTempPath(), "c17-f6char-" + Guid.NewGuid().ToString("N"));
+            string sRoot = Path.Combine(Path.GetTempPath(), "f6char-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             string sLibrary = Path.Combine(sRoot, "bench.pscx");
             Directory.CreateDirectory(sDest);
@@ -151,7 +151,7 @@ namespace Obsaro.Tests.ProTesTConverter
         public void ACharacteristicWithoutItsEquationIsLeftOutAndTheNextConverted()
         {
             LegacyOdbcDrivers.Register();
-            string sRoot = Path.Combine(Path.GetTempPath(), "c17-f6noeqn-" + Guid.NewGuid().ToString("N"));
+            string sRoot = Path.Combine(Path.GetTempPath(), "f6noeqn-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sRoot);
             string sDb = Path.Combine(sRoot, "f6.mdb");
             string sLibrary = Path.Combine(sRoot, "bench.pscx");
@@ -179,7 +179,7 @@ namespace Obsaro.Tests.ProTesTConverter
         public void AnF6TestDatabaseWithAStateSimulationTestBecomesARelayFile()
         {
             LegacyOdbcDrivers.Register();
-            string sRoot = Path.Combine(Path.GetTempPath(), "c17-f6t-" + Guid.NewGuid().ToString("N"));
+            string sRoot = Path.Combine(Path.GetTempPath(), "f6t-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(sDest);
             string sDb = Path.Combine(sRoot, "f6.mdb");

@@ -40,7 +40,7 @@ namespace Obsaro.Tests.ProTesTConverter
             // The folder's F6Test databases are of a schema older than the converter reads (3.11):
             // every one of them gets its message, the run goes on to the next.
             LegacyOdbcDrivers.Register();
-            string sRoot = Path.Combine(Path.GetTempPath(), "c17-bulk-" + Guid.NewGuid().ToString("N"));
+            string sRoot = Path.Combine(Path.GetTempPath(), "bulk-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(Path.Combine(sRoot, "in", "sub"));
             Directory.CreateDirectory(sDest);

@@ -67,7 +67,7 @@ namespace Obsaro.Tests.ProTesTConverter
         public void AProTesTDatabaseWithTwoRelaysBecomesRelayFilesWithTheirSettingsAndTest()
         {
             LegacyOdbcDrivers.Register();
-            string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
+            string sRoot = Path.Combine(Path.GetTempPath(), "pt-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(sDest);
             string sDb = Path.Combine(sRoot, "pt.db");
@@ -172,7 +172,7 @@ namespace Obsaro.Tests.ProTesTConverter
         private static void ConvertAndOpenFeeder1(string[] asExtraRows, CultureInfo oCulture, Action<Relay> fnCheck)
         {
             LegacyOdbcDrivers.Register();
-            string sRoot = Path.Combine(Path.GetTempPath(), "c17-pt-" + Guid.NewGuid().ToString("N"));
+            string sRoot = Path.Combine(Path.GetTempPath(), "pt-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(sDest);
             string sDb = Path.Combine(sRoot, "pt.db");

@@ -13,7 +13,7 @@ namespace Obsaro.Tests.Reporting
 {
   public class ReportEngineTests : IDisposable
   {
-    private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "r008-" + Guid.NewGuid().ToString("N"));
+    private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "report-engine-" + Guid.NewGuid().ToString("N"));
 
     public ReportEngineTests()
     {

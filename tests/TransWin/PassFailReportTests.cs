@@ -21,7 +21,7 @@ namespace Obsaro.Tests.TransWin
     public class PassFailReportTests : IDisposable
     {
         private readonly SessionF6Preferences m_oPrefsBefore = TestPlanBase.SessionF6Preferences;
-        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "twr2-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "pass-fail-report-" + Guid.NewGuid().ToString("N"));
 
         public PassFailReportTests()
         {

@@ -11,7 +11,7 @@ namespace Obsaro.Tests.TransWin
     public class StateSimulationPlanTests : IDisposable
     {
         private readonly SessionF6Preferences m_oPrefsBefore = TestPlanBase.SessionF6Preferences;
-        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "tw16-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "state-simulation-" + Guid.NewGuid().ToString("N"));
 
         public StateSimulationPlanTests()
         {

@@ -30,7 +30,7 @@ namespace Obsaro.Tests.TransWin
     public class TransWinWindowTests : IDisposable
     {
         private readonly SSimForm m_oForm;
-        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "twui-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "transwin-window-" + Guid.NewGuid().ToString("N"));
         private readonly Timer m_oAnswerTimer = new Timer { Interval = 100 };
         private System.Collections.ArrayList m_oWindows;
 
