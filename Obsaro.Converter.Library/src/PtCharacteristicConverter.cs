@@ -63,13 +63,13 @@ namespace Obsaro.Converter.Library
         private Boolean CheckCharVersion()
         {
             Boolean bValidCharVer = false;
-            object val = null;
+            object versionValue = null;
             String charVerStr = String.Empty;
 
-            val = ConverterOdbcDb.ExecuteScalar("select version_number from Characteristic.Characteristic_Version");
-            if (val != null)
+            versionValue = ConverterOdbcDb.ExecuteScalar("select version_number from Characteristic.Characteristic_Version");
+            if (versionValue != null)
             {
-                charVerStr = (String)val;
+                charVerStr = (String)versionValue;
                 char[] sep = { '.' };
                 String[] charVer = charVerStr.Split(sep);
                 int charVerMinor = 0;
@@ -213,7 +213,7 @@ namespace Obsaro.Converter.Library
                                 workerArgs.Cancel = true;
                                 break;
                             }
-                            worker.ReportProgress(1, new ConversionProgress(++count, total, cData.ManufacturerName + "  " + cData.CharacteristicCurve, string.Empty));
+                            worker.ReportProgress((int)EConvertProgress.OverallRelay, new ConversionProgress(++count, total, cData.ManufacturerName + "  " + cData.CharacteristicCurve, string.Empty));
                             oCharacteristics.ConvertCharacteristic(cData);
                         }
                         // The library is still serialized after a cancel, so the curves finished

@@ -37,8 +37,7 @@ namespace Obsaro.PSLib
 		{
 			try
 			{
-				bool flag = this.m_oClient != null;
-				if (flag)
+				if (this.m_oClient != null)
 				{
 					this.m_oClient.Close();
 				}
@@ -50,10 +49,9 @@ namespace Obsaro.PSLib
 
 		public WorkOrderInfo[] GetWorkOrders(bool bOnlyActive)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			WorkOrderInfo[] result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -62,9 +60,8 @@ namespace Obsaro.PSLib
 				try
 				{
 					// bOnlyActive is never put into the request.
-					GetWorkOrdersResponse workOrders = scecserviceClient.GetWorkOrders(new GetWorkOrdersRequest());
-					bool success = workOrders.Success;
-					if (success)
+					GetWorkOrdersResponse workOrders = oClient.GetWorkOrders(new GetWorkOrdersRequest());
+					if (workOrders.Success)
 					{
 						// A failed or throwing call both give null, so callers cannot tell "no
 						// work orders" from a service error.
@@ -76,7 +73,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -85,10 +82,9 @@ namespace Obsaro.PSLib
 
 		public WorkOrderInfo[] GetUserWorkOrders(string sAssignedTo, bool bOnlyActive)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			WorkOrderInfo[] result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -100,16 +96,15 @@ namespace Obsaro.PSLib
 					getUserWorkOrdersRequest.UserName = sAssignedTo;
 					// Unlike GetWorkOrders, exceptions from the service call reach the caller
 					// here. The client is still closed.
-					GetWorkOrdersResponse userWorkOrders = scecserviceClient.GetUserWorkOrders(getUserWorkOrdersRequest);
-					bool success = userWorkOrders.Success;
-					if (success)
+					GetWorkOrdersResponse userWorkOrders = oClient.GetUserWorkOrders(getUserWorkOrdersRequest);
+					if (userWorkOrders.Success)
 					{
 						return userWorkOrders.WorkOrders;
 					}
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -136,7 +131,7 @@ namespace Obsaro.PSLib
 		public BelravelAssetDescriptorBase GetAsset(Guid WS5AssetId)
 		{
 			GetAssetRequest getAssetRequest = new GetAssetRequest();
-			getAssetRequest.WS5AssetId = new Guid?(WS5AssetId);
+			getAssetRequest.WS5AssetId = WS5AssetId;
 			AssetInfo assetInfo = this.CommonGetAsset(getAssetRequest);
 			BelravelAssetDescriptorBase result;
 			if (assetInfo != null)
@@ -152,45 +147,41 @@ namespace Obsaro.PSLib
 
 		public List<BelravelAssetDescriptorBase> GetAllAssets()
 		{
-			List<BelravelAssetDescriptorBase> list = new List<BelravelAssetDescriptorBase>();
+			List<BelravelAssetDescriptorBase> cAssets = new List<BelravelAssetDescriptorBase>();
 			// Connect2 returns the cached client, which is not closed after use. If the service
 			// reports failure, an empty list comes back, not null.
-			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			BELRAVELServiceClient oClient = this.Connect2();
 			List<BelravelAssetDescriptorBase> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
 			else
 			{
-				GetAssetResponse allAssets = scecserviceClient.GetAllAssets();
-				bool success = allAssets.Success;
-				if (success)
+				GetAssetResponse allAssets = oClient.GetAllAssets();
+				if (allAssets.Success)
 				{
 					// Assets whose object type is not recognized come back null from translation
 					// and are skipped.
 					foreach (AssetInfo assetInfo in allAssets.Assets)
 					{
-						BelravelAssetDescriptorBase belravelAssetDescriptorBase = this.TranslateFromKitchenSink(assetInfo);
-						bool flag2 = belravelAssetDescriptorBase != null;
-						if (flag2)
+						BelravelAssetDescriptorBase oDescriptor = this.TranslateFromKitchenSink(assetInfo);
+						if (oDescriptor != null)
 						{
-							list.Add(belravelAssetDescriptorBase);
+							cAssets.Add(oDescriptor);
 						}
 					}
 				}
-				result = list;
+				result = cAssets;
 			}
 			return result;
 		}
 
 		public List<AspenStateInfo> GetAllAspenStatus()
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			List<AspenStateInfo> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -198,16 +189,15 @@ namespace Obsaro.PSLib
 			{
 				try
 				{
-					GetAspenStateResponse allAspenState = scecserviceClient.GetAllAspenState();
-					bool flag2 = allAspenState.Success && allAspenState.AspenStates != null;
-					if (flag2)
+					GetAspenStateResponse allAspenState = oClient.GetAllAspenState();
+					if (allAspenState.Success && allAspenState.AspenStates != null)
 					{
 						return allAspenState.AspenStates.ToList();
 					}
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -216,10 +206,9 @@ namespace Obsaro.PSLib
 
 		public List<TransactionLogInfo> GetTransactionLog(DateTime? datesince, int limit)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			List<TransactionLogInfo> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -231,17 +220,16 @@ namespace Obsaro.PSLib
 					getTransactionLogRequest.Count = limit;
 					// With no date given, DateTime.MinValue is sent, which places no lower limit
 					// on the date.
-					getTransactionLogRequest.DateSince = ((datesince != null) ? datesince.GetValueOrDefault() : DateTime.MinValue);
-					GetTransactionLogResponse transactionLogs = scecserviceClient.GetTransactionLogs(getTransactionLogRequest);
-					bool flag2 = transactionLogs.Success && transactionLogs.Entries != null;
-					if (flag2)
+					getTransactionLogRequest.DateSince = (datesince ?? DateTime.MinValue);
+					GetTransactionLogResponse transactionLogs = oClient.GetTransactionLogs(getTransactionLogRequest);
+					if (transactionLogs.Success && transactionLogs.Entries != null)
 					{
 						return transactionLogs.Entries.ToList<TransactionLogInfo>();
 					}
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -250,10 +238,9 @@ namespace Obsaro.PSLib
 
 		public List<NameplateChangeInfo> GetNameplateDiscrepancies(DateTime? dtTimeWindowStart, int icMaxItems, bool bUnhandledOnly)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			List<NameplateChangeInfo> result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -264,10 +251,9 @@ namespace Obsaro.PSLib
 					GetNameplateChangesRequest getNameplateChangesRequest = new GetNameplateChangesRequest();
 					getNameplateChangesRequest.Count = icMaxItems;
 					getNameplateChangesRequest.UnhandledOnly = bUnhandledOnly;
-					getNameplateChangesRequest.DateSince = ((dtTimeWindowStart != null) ? dtTimeWindowStart.GetValueOrDefault() : DateTime.MinValue);
-					GetNameplateChangesResponse nameplateChanges = scecserviceClient.GetNameplateChanges(getNameplateChangesRequest);
-					bool flag2 = nameplateChanges.Success && nameplateChanges.Entries != null;
-					if (flag2)
+					getNameplateChangesRequest.DateSince = (dtTimeWindowStart ?? DateTime.MinValue);
+					GetNameplateChangesResponse nameplateChanges = oClient.GetNameplateChanges(getNameplateChangesRequest);
+					if (nameplateChanges.Success && nameplateChanges.Entries != null)
 					{
 						return nameplateChanges.Entries.ToList<NameplateChangeInfo>();
 					}
@@ -276,7 +262,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 			}
 			return result;
@@ -284,10 +270,9 @@ namespace Obsaro.PSLib
 
 		public Response UpdateNameplateChanges(List<UpdateChangeSet> updates)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			BELRAVELServiceClient oClient = this.Connect2();
 			Response result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -297,17 +282,16 @@ namespace Obsaro.PSLib
 				// The caller's list must not be null, because it is copied with ToArray before the
 				// call.
 				updateNameplateChangesRequest.Updates = updates.ToArray();
-				result = scecserviceClient.UpdateNameplateChanges(updateNameplateChangesRequest);
+				result = oClient.UpdateNameplateChanges(updateNameplateChangesRequest);
 			}
 			return result;
 		}
 
 		public Response DeleteNameplateChanges(List<Guid> idsToDelete)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect2();
+			BELRAVELServiceClient oClient = this.Connect2();
 			Response result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -315,16 +299,15 @@ namespace Obsaro.PSLib
 			{
 				DeleteNameplateChangesRequest deleteNameplateChangesRequest = new DeleteNameplateChangesRequest();
 				deleteNameplateChangesRequest.Ids = idsToDelete.ToArray();
-				result = scecserviceClient.DeleteNameplateChanges(deleteNameplateChangesRequest);
+				result = oClient.DeleteNameplateChanges(deleteNameplateChangesRequest);
 			}
 			return result;
 		}
 		public string InitiateNewBatteryInstallationWorkorder(string sWorkOrderNumber, string sAssetID)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			string result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = "Failed to connect";
 			}
@@ -343,9 +326,8 @@ namespace Obsaro.PSLib
 					pwebWorkOrder.SAPWorkOrder.WorkOrderDescription = "Test WO <description>";
 					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
 					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
-					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
-					bool success = pworkOrderStatus.Success;
-					if (success)
+					PWorkOrderStatus pworkOrderStatus = oClient.InitiateWorkOrderAction(pwebWorkOrder);
+					if (pworkOrderStatus.Success)
 					{
 						// An empty string means success. Any other text is either the first error
 						// code from the service or an error message.
@@ -362,17 +344,16 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 			}
 			return result;
 		}
 		public string InitiateRelayMaintenanceWorkorder(string sWorkOrderNumber, string sAssetID)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			string result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = "Failed to connect";
 			}
@@ -389,9 +370,8 @@ namespace Obsaro.PSLib
 					pwebWorkOrder.SAPWorkOrder.WorkOrderDescription = "Test WO <description>";
 					pwebWorkOrder.SAPWorkOrder.WorkOrderFinishDate = DateTime.Now.Add(TimeSpan.FromDays(5.0)).ToString("yyyy-MM-dd");
 					pwebWorkOrder.SAPWorkOrder.AssetID = sAssetID;
-					PWorkOrderStatus pworkOrderStatus = scecserviceClient.InitiateWorkOrderAction(pwebWorkOrder);
-					bool success = pworkOrderStatus.Success;
-					if (success)
+					PWorkOrderStatus pworkOrderStatus = oClient.InitiateWorkOrderAction(pwebWorkOrder);
+					if (pworkOrderStatus.Success)
 					{
 						result = string.Empty;
 					}
@@ -406,7 +386,7 @@ namespace Obsaro.PSLib
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 			}
 			return result;
@@ -416,13 +396,13 @@ namespace Obsaro.PSLib
 		{
 			// Object types beginning with "ES_R" count as relays, and two exact names count as
 			// battery and charger. Any other type gives null.
-			string text = oAsset.ObjectType.StartsWith("ES_R") ? "R" : (oAsset.ObjectType == "BELRAVEL_BATT" ? "B" : ((oAsset.ObjectType == "BELRAVEL_CHRGR") ? "C" : "NONE"));
+			string sAssetKind = oAsset.ObjectType.StartsWith("ES_R") ? "R" : (oAsset.ObjectType == "BELRAVEL_BATT" ? "B" : ((oAsset.ObjectType == "BELRAVEL_CHRGR") ? "C" : "NONE"));
 			BelravelAssetDescriptorBase result;
-			if (!(text == "R"))
+			if (sAssetKind != "R")
 			{
-				if (!(text == "B"))
+				if (sAssetKind != "B")
 				{
-					if (!(text == "C"))
+					if (sAssetKind != "C")
 					{
 						result = null;
 					}
@@ -522,10 +502,9 @@ namespace Obsaro.PSLib
 
 		private AssetInfo CommonGetAsset(GetAssetRequest request)
 		{
-			BELRAVELServiceClient scecserviceClient = this.Connect();
+			BELRAVELServiceClient oClient = this.Connect();
 			AssetInfo result;
-			bool flag = scecserviceClient == null;
-			if (flag)
+			if (oClient == null)
 			{
 				result = null;
 			}
@@ -533,18 +512,17 @@ namespace Obsaro.PSLib
 			{
 				try
 				{
-					GetAssetResponse asset = scecserviceClient.GetAsset(request);
+					GetAssetResponse asset = oClient.GetAsset(request);
 					// Only the first matching asset is used. An empty array or a failed reply
 					// gives null.
-					bool flag2 = asset.Success && asset.Assets.Length > 0;
-					if (flag2)
+					if (asset.Success && asset.Assets.Length > 0)
 					{
 						return asset.Assets[0];
 					}
 				}
 				finally
 				{
-					BELRAVELServicesHelper.CloseClient(scecserviceClient);
+					BELRAVELServicesHelper.CloseClient(oClient);
 				}
 				result = null;
 			}
@@ -555,12 +533,10 @@ namespace Obsaro.PSLib
 		{
 			// Whether to connect depends on the other service helper's connection state. When it
 			// is not connected, the cached client is closed and dropped, and null is returned.
-			bool flag = !ProtectionWebServicesHelper.SingletonInstance.IsConnected;
 			BELRAVELServiceClient result;
-			if (flag)
+			if (!ProtectionWebServicesHelper.SingletonInstance.IsConnected)
 			{
-				bool flag2 = this.m_oClient != null;
-				if (flag2)
+				if (this.m_oClient != null)
 				{
 					BELRAVELServicesHelper.CloseClient(this.m_oClient);
 				}
@@ -586,16 +562,14 @@ namespace Obsaro.PSLib
 		private bool GetBaseURL()
 		{
 			this.m_sServiceURLBase = ProtSuite.SessionF6Preferences.PWebURL.Trim();
-			bool flag = string.IsNullOrEmpty(this.m_sServiceURLBase);
-			if (flag)
+			if (string.IsNullOrEmpty(this.m_sServiceURLBase))
 			{
 				// An empty preference falls back to a local default, so the check below only
 				// catches text that is still blank after that.
 				this.m_sServiceURLBase = "http://localhost/pweb";
 			}
-			bool flag2 = string.IsNullOrWhiteSpace(this.m_sServiceURLBase);
 			bool result;
-			if (flag2)
+			if (string.IsNullOrWhiteSpace(this.m_sServiceURLBase))
 			{
 				this.CurrentError = SR.ProtectionWeb_NoURL;
 				result = false;
@@ -607,15 +581,15 @@ namespace Obsaro.PSLib
 			return result;
 		}
 
-		private static void CloseClient(BELRAVELServiceClient scecserviceClient)
+		private static void CloseClient(BELRAVELServiceClient oClient)
 		{
-			if (scecserviceClient.State == CommunicationState.Faulted)
+			if (oClient.State == CommunicationState.Faulted)
 			{
-				scecserviceClient.Abort();
+				oClient.Abort();
 			}
 			else
 			{
-				scecserviceClient.Close();
+				oClient.Close();
 			}
 		}
 
@@ -626,8 +600,7 @@ namespace Obsaro.PSLib
 			BELRAVELServiceClient result;
 			try
 			{
-				bool flag = !this.GetBaseURL();
-				if (flag)
+				if (!this.GetBaseURL())
 				{
 					result = null;
 				}
@@ -636,13 +609,12 @@ namespace Obsaro.PSLib
 					// Creating the client does not contact the server. Endpoint and timeout errors
 					// usually come from the later service calls, which happen outside this
 					// method's catch blocks.
-					Uri remoteAddress = new Uri(this.m_sServiceURLBase + "/Obsaro.ProtectionWeb.Service.BELRAVELService.svc");
+					Uri oServiceUri = new Uri(this.m_sServiceURLBase + "/Obsaro.ProtectionWeb.Service.BELRAVELService.svc");
 					// Takes the binding settings from the named endpoint in the application
 					// configuration and replaces only its address.
 					string configurationName = "BasicHttpBinding_ISCEService";
-					EndpointAddress remoteAddress2 = new EndpointAddress(remoteAddress, new AddressHeader[0]);
-					BELRAVELServiceClient scecserviceClient = new BELRAVELServiceClient(configurationName, remoteAddress2);
-					result = scecserviceClient;
+					EndpointAddress oEndpointAddress = new EndpointAddress(oServiceUri, new AddressHeader[0]);
+					result = new BELRAVELServiceClient(configurationName, oEndpointAddress);
 				}
 			}
 			catch (EndpointNotFoundException ex)
@@ -651,21 +623,21 @@ namespace Obsaro.PSLib
 				this.CurrentError = SR.ProtectionWeb_InvalidServer;
 				result = null;
 			}
-			catch (UriFormatException ex2)
+			catch (UriFormatException ex)
 			{
-				this.ExceptionMessage = ex2.Message;
+				this.ExceptionMessage = ex.Message;
 				this.CurrentError = SR.ProtectionWeb_InvalidURL;
 				result = null;
 			}
-			catch (TimeoutException ex3)
+			catch (TimeoutException ex)
 			{
-				this.ExceptionMessage = ex3.Message;
+				this.ExceptionMessage = ex.Message;
 				this.CurrentError = SR.ProtectionWeb_Timeout;
 				result = null;
 			}
-			catch (Exception ex4)
+			catch (Exception ex)
 			{
-				this.ExceptionMessage = ex4.Message;
+				this.ExceptionMessage = ex.Message;
 				this.CurrentError = "Unknown exception";
 				result = null;
 			}

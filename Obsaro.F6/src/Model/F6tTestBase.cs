@@ -770,7 +770,7 @@ namespace Obsaro.F6.Model
 		/// <returns></returns>
 		protected void SetDefaultTiming(EPSTestStepType eTestType)
 		{
-			bool b = eTestType == EPSTestStepType.DifferentialChar || eTestType == EPSTestStepType.DifferentialTime ||
+			bool bKeepMultiplier = eTestType == EPSTestStepType.DifferentialChar || eTestType == EPSTestStepType.DifferentialTime ||
 			         eTestType == EPSTestStepType.Directional;
 			ValidTestTimingRange oTiming =
 				new ValidTestTimingRange(eTestType, EDisplayUnitsTime.Seconds, m_oRelay?.NominalFrequency.CurrentValue ?? 60);
@@ -778,7 +778,7 @@ namespace Obsaro.F6.Model
 			m_oAbsMaxFaultDuration.SetCurrentValueInUnits(oTiming.FaultDuration.Default, EDisplayUnitsTime.Seconds);
 
 			// Differential and directional tests keep their existing fault duration multiplier.
-			if (!b)
+			if (!bKeepMultiplier)
 			{
 				m_oFaultDurationMultiplier.CurrentValue = oTiming.Multiplier.Default;
 			}
@@ -1376,10 +1376,10 @@ namespace Obsaro.F6.Model
 
 				// Timer values are in microseconds and are converted to seconds. For example,
 				// 35000 becomes 0.035 s.
-				dTimeValue = oTimerMsg.TimerResults[0].TimerValue / 1000000.0;
-				EResultOperation tempOp = TimerOperation(oTimerMsg.TimerResults[0].TimerStatus, nReason);
+				dTimeValue = oTimerMsg.TimerResults[0].TimerValue / HardwareConstants.CONV_S_TO_US;
+				EResultOperation eTimerOperation = TimerOperation(oTimerMsg.TimerResults[0].TimerStatus, nReason);
 
-				if (tempOp == EResultOperation.SenseCheck)
+				if (eTimerOperation == EResultOperation.SenseCheck)
 				{
 					eResultOperation = EResultOperation.SenseCheck;
 					return;

@@ -350,12 +350,12 @@ namespace Obsaro.TransWin.Shared
             if (iTimers > 0)
             {
                 grid1.RowCount += iTimers;
-				this.grid1.SetBaseStyle(EGridBaseStyle.TextLeft, GridRangeInfo.Cells(4, NUMBR - 1, grid1.RowCount, NUMBR - 1));
-				this.grid1.SetBaseStyle(EGridBaseStyle.Numbers3, GridRangeInfo.Cells(4, NUMBR, grid1.RowCount, NUMBR));
+				this.grid1.SetBaseStyle(EGridBaseStyle.TextLeft, GridRangeInfo.Cells(s_ixRowFirstTimer, NUMBR - 1, grid1.RowCount, NUMBR - 1));
+				this.grid1.SetBaseStyle(EGridBaseStyle.Numbers3, GridRangeInfo.Cells(s_ixRowFirstTimer, NUMBR, grid1.RowCount, NUMBR));
 				EGridBaseStyle stBase = ((m_eAppContext == EAppContext.PlayBack) ? EGridBaseStyle.Digits0 : EGridBaseStyle.TextBox);
-				this.grid1.SetBaseStyle(stBase,GridRangeInfo.Cells(4,START,grid1.RowCount,START));
-				this.grid1.SetBaseStyle(EGridBaseStyle.TextBox,GridRangeInfo.Cells(4,STOP,grid1.RowCount,STOP));
-                grid1.MakeImageCells(GridRangeInfo.Cells(4, COND, grid1.RowCount, COND), this.wiredInputTypesImageList);
+				this.grid1.SetBaseStyle(stBase,GridRangeInfo.Cells(s_ixRowFirstTimer,START,grid1.RowCount,START));
+				this.grid1.SetBaseStyle(EGridBaseStyle.TextBox,GridRangeInfo.Cells(s_ixRowFirstTimer,STOP,grid1.RowCount,STOP));
+                grid1.MakeImageCells(GridRangeInfo.Cells(s_ixRowFirstTimer, COND, grid1.RowCount, COND), this.wiredInputTypesImageList);
 
 				for (int ix=0;ix<iTimers;ix++)
 				{
@@ -450,7 +450,7 @@ namespace Obsaro.TransWin.Shared
 					grid1.SetTextTrimming(row,STOP,StringTrimming.EllipsisCharacter);
 
                     // Without a trigger the condition cell falls back to input type value 0.
-                    EWiredInput iInputType = ((oTimer.Trigger != null)? oTimer.Trigger.InputType : (EWiredInput)(0));
+                    EWiredInput iInputType = ((oTimer.Trigger != null)? oTimer.Trigger.InputType : EWiredInput.NotDefined);
                     this.SetupTriggerEventCell(grid1,row,COND,this,ix,oTimer.Trigger,oTimer,iInputType,m_eAppContext==EAppContext.StateSimul);
                     grid1.SetButtonBinding(row,DELET,this,ix,null,null,ECustomCellModel.ListRemoveButton,null,"RemoveTimer");
 
@@ -499,7 +499,7 @@ namespace Obsaro.TransWin.Shared
 					GoToStatesTab(oSSTimer.StartState);
 					return;
 				case "SelectTrigger":
-                    base.ShowTriggersMenu(this.grid1, ixRow, ixColumn, (ITriggerHolder)m_oCurrentTimer);
+                    base.ShowTriggersMenu(this.grid1, ixRow, ixColumn, m_oCurrentTimer);
 					return;
 				case "NavigateTrigger":
 					F6Dispatcher.ActivateWiredInputsTab();

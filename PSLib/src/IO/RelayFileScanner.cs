@@ -63,12 +63,7 @@ public int ProgressThreshold
 			this.m_oParentScreenBounds.Location = this.m_oParentControl.PointToScreen(this.m_oParentScreenBounds.Location);
 			// Only a live thread is aborted. Join waits for it to finish so the old and new scans
 			// never share the found-file lists.
-			bool flag = this.m_oThread != null;
-			if (flag)
-			{
-				flag = (this.m_oThread.ThreadState != ThreadState.Stopped);
-			}
-			if (flag)
+			if (this.m_oThread != null && this.m_oThread.ThreadState != ThreadState.Stopped)
 			{
 				this.m_oThread.Abort();
 				this.m_oThread.Join();
@@ -211,13 +206,12 @@ public int ProgressThreshold
 				// leaves ".EXT". Directory.GetFiles can also match longer extensions (for "*.abc"
 				// it can return "x.abcd"), and the exact comparison below keeps only true ".abc"
 				// files.
-				string b = sTemplate.Substring(1).ToUpper();
-				foreach (string text in Directory.GetFiles(sFolder, sTemplate))
+				string sExtension = sTemplate.Substring(1).ToUpper();
+				foreach (string sFile in Directory.GetFiles(sFolder, sTemplate))
 				{
-					bool flag2 = Path.GetExtension(text).ToUpper() == b && !this.m_cFilesFound.ContainsKey(text);
-					if (flag2)
+					if (Path.GetExtension(sFile).ToUpper() == sExtension && !this.m_cFilesFound.ContainsKey(sFile))
 					{
-						this.m_cFilesFound.Add(text, iFileType);
+						this.m_cFilesFound.Add(sFile, iFileType);
 					}
 					// Stop is checked after each file so a large folder can be left part way
 					// through.
@@ -239,20 +233,18 @@ public int ProgressThreshold
 				return;
 			}
 			this.m_cDescriptorsFound.Clear();
-			foreach (string text in this.m_cFilesFound.Keys)
+			foreach (string sPath in this.m_cFilesFound.Keys)
 			{
-				bool bIsProgressShowing = this.m_bIsProgressShowing;
-				if (bIsProgressShowing)
+				if (this.m_bIsProgressShowing)
 				{
-					this.m_oProgress.AdvanceProgress(text);
+					this.m_oProgress.AdvanceProgress(sPath);
 				}
-				RelayDescriptor relayDescriptor = PackagingHelper.GetRelayDescriptor(text);
-				bool flag2 = relayDescriptor == null;
-				if (flag2)
+				RelayDescriptor relayDescriptor = PackagingHelper.GetRelayDescriptor(sPath);
+				if (relayDescriptor == null)
 				{
 					// A file that cannot be read still shows up in the list, marked invalid,
 					// instead of being dropped.
-					relayDescriptor = RelayFileCatalog.MakeInvalidRelayDescriptor(text);
+					relayDescriptor = RelayFileCatalog.MakeInvalidRelayDescriptor(sPath);
 				}
 				// Which results are kept depends on the edition. In one edition only batteries are
 				// kept, in the other only non-battery files, and otherwise everything is kept.
@@ -280,9 +272,8 @@ public int ProgressThreshold
 		{
 			// Only file type 0 gives a descriptor. Any other type, or a path that no longer
 			// exists, gives null.
-			bool flag = iFileType == 0 && File.Exists(sPath);
 			IFileDescriptor result;
-			if (flag)
+			if (iFileType == 0 && File.Exists(sPath))
 			{
 				result = new MRUDescriptor(PackagingHelper.GetRelayDescriptor(sPath));
 			}
@@ -295,8 +286,7 @@ public int ProgressThreshold
 
 		private void CreateProgressDialog()
 		{
-			bool flag = this.m_oProgress == null;
-			if (flag)
+			if (this.m_oProgress == null)
 			{
 				this.m_oProgress = new BrowserProgress();
 				this.m_oProgress.StopButton.Click += this.stopButton_Click;
@@ -313,8 +303,7 @@ public int ProgressThreshold
 
 		private void ShowProgressDialog()
 		{
-			bool bIsProgressShowing = this.m_bIsProgressShowing;
-			if (!bIsProgressShowing)
+			if (!this.m_bIsProgressShowing)
 			{
 				this.m_oProgress.ShowHide(true);
 				this.m_bIsProgressShowing = true;
@@ -323,8 +312,7 @@ public int ProgressThreshold
 
 		private void HideProgressDialog()
 		{
-			bool flag = this.m_oProgress != null;
-			if (flag)
+			if (this.m_oProgress != null)
 			{
 				this.m_oProgress.ShowHide(false);
 				// The dialog is dropped here so CreateProgressDialog builds a new one, centered on
@@ -337,13 +325,11 @@ public int ProgressThreshold
 		private void AdvanceScanCount(int icFiles)
 		{
 			this.m_icScannedFiles += icFiles;
-			bool flag = this.m_icScannedFiles > this.m_icProgressThreshold;
-			if (flag)
+			if (this.m_icScannedFiles > this.m_icProgressThreshold)
 			{
 				this.ShowProgressDialog();
 			}
-			bool bIsProgressShowing = this.m_bIsProgressShowing;
-			if (bIsProgressShowing)
+			if (this.m_bIsProgressShowing)
 			{
 				this.m_oProgress.AdvanceScanProgress(this.m_icScannedFiles);
 			}

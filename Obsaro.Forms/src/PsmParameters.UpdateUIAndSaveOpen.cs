@@ -396,10 +396,9 @@ namespace Obsaro.Forms
 		{
             System.Text.StringBuilder strBuilder = new System.Text.StringBuilder();
 
-            // The casts just compare enum values. Only the two single-line layouts trigger the
-            // index mirroring.
-            if (SystemConfiguration == (Configuration)Configuration.SingleLine
-                || SystemConfiguration == (Configuration)Configuration.SingleLineWithTap)
+            // Only the two single-line layouts trigger the index mirroring.
+            if (SystemConfiguration == Configuration.SingleLine
+                || SystemConfiguration == Configuration.SingleLineWithTap)
             {                
                 // Single-line layouts number their relays the other way round, so the index is
                 // mirrored about 2. For example, 0 becomes 2, 1 stays 1 and 2 becomes 0. Every
@@ -573,9 +572,7 @@ namespace Obsaro.Forms
 
         public ArrayList GetRecords(bool getDefault)
         {
-            ArrayList configList = new ArrayList();
-            configList = _psmDataObject.GetRecords(getDefault);
-            return configList;
+            return _psmDataObject.GetRecords(getDefault);
         }
 
         private String GetSelectedConfigType()
@@ -603,8 +600,7 @@ namespace Obsaro.Forms
         /// </summary>
         public void OpenDefault()
         {
-            ArrayList configList = new ArrayList();
-            configList = GetRecords(true);
+            ArrayList configList = GetRecords(true);
             string fileName = getDefaultName();
             if (!IsExists(configList, fileName))
             {                
@@ -621,8 +617,7 @@ namespace Obsaro.Forms
 
         public void Open()
         {
-            ArrayList configList = new ArrayList();
-            configList = GetRecords(false);			
+            ArrayList configList = GetRecords(false);			
             
 			// With no saved records, the dialog is never shown and the panel stays flagged as
 			// default.
@@ -669,8 +664,7 @@ namespace Obsaro.Forms
 		{
 			if(createNew || configName.Length==0)
 			{
-				ArrayList configList = new ArrayList();
-				configList = GetRecords(false);						
+				ArrayList configList = GetRecords(false);						
 				SaveOpenDialog dlg = new SaveOpenDialog(configList, selectedLanguage);
 				dlg.SaveDialog = true;
 				dlg.ShowDialog();

@@ -26,9 +26,9 @@ namespace Obsaro.Forms
 			{
 				// In configurations 2 and 3 a fault placed at the tap's X coordinate is configured
 				// with mode 2, whatever faultAt says.
-				if (_psmDataObject.selectedConfiguration == 2 && drawPsm.faultPos.X == drawPsm.tapPosSingle.X)
+				if (_psmDataObject.selectedConfiguration == (int)Configuration.SingleLineWithTap && drawPsm.faultPos.X == drawPsm.tapPosSingle.X)
 					drawPsm.ConfigureFault(drawPsm.faultPos.X, drawPsm.faultPos.Y, 2);
-				else if (_psmDataObject.selectedConfiguration == 3 && drawPsm.faultPos.X == drawPsm.tapPosParallel.X)
+				else if (_psmDataObject.selectedConfiguration == (int)Configuration.ParallelLineWithTap && drawPsm.faultPos.X == drawPsm.tapPosParallel.X)
 					drawPsm.ConfigureFault(drawPsm.faultPos.X, drawPsm.faultPos.Y, 2);
 				else if (drawPsm.faultAt == DrawPowerSystemModel.FaultOn.Tap)
 				{
@@ -49,8 +49,8 @@ namespace Obsaro.Forms
 					case DrawPowerSystemModel.FaultOn.Remote:
 						switch (_psmDataObject.selectedConfiguration)
 						{
-							case 2:
-							case 3:
+							case (int)Configuration.SingleLineWithTap:
+							case (int)Configuration.ParallelLineWithTap:
 								{
 									// A fault exactly at the tap position, compared as text parsed
 									// to double, becomes the Tap element. Below it is LocalTap,
@@ -228,11 +228,11 @@ namespace Obsaro.Forms
 					{
 						for (int c = 1; c < fpsSheet.ColumnCount; c++)
 						{
-							string s = fpsSheet.Cells[r, 0].Text;
+							string rowLabel = fpsSheet.Cells[r, 0].Text;
 							// An empty row label throws here. Rows whose label starts with another
 							// letter keep their current cell type. 'C' rows are handled only in
 							// the polar case.
-							switch (s[0])
+							switch (rowLabel[0])
 							{
 								case 'I':
 									fpsSheet.Cells[r, c].CellType = numThree;
@@ -252,10 +252,10 @@ namespace Obsaro.Forms
 					{
 						for (int c = 1; c < fpsSheet.ColumnCount; c = c + 2)// for setting cell type of column 1 and column 3
 						{
-							string s = fpsSheet.Cells[r, 0].Text;
+							string rowLabel = fpsSheet.Cells[r, 0].Text;
 							// Rows starting with 'C' or 'I' get 3 decimals for magnitude and those
 							// starting with 'V' get 2. Every angle gets 1.
-							switch (s[0])
+							switch (rowLabel[0])
 							{
 								case 'C':
 								case 'I':
@@ -322,11 +322,11 @@ namespace Obsaro.Forms
 		internal void SetDiagramParameters(int selectedConfig, float tapPos, float faultLoc, Obsaro.Data.PowerSystemModelData.FaultElement faultOn)
 		{
 			//convert to figure
-			if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == 1 || selectedConfig == 3))
+			if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == (int)Configuration.ParallelLine || selectedConfig == (int)Configuration.ParallelLineWithTap))
 			{
 				drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Remote;
 			}
-			else if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == 0 || selectedConfig == 2))
+			else if(_psmDataObject.faultPS.SelectedFaultElement == Obsaro.Data.PowerSystemModelData.FaultElement.Local && (selectedConfig == (int)Configuration.SingleLine || selectedConfig == (int)Configuration.SingleLineWithTap))
 			{
 				drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Local;
 			}
@@ -360,12 +360,12 @@ namespace Obsaro.Forms
 						// For a configuration outside 0 to 3, faultAt keeps its previous value.
 						switch (selectedConfig)
 						{
-							case 0:
-							case 2:
+							case (int)Configuration.SingleLine:
+							case (int)Configuration.SingleLineWithTap:
 								drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Local;
 								break;
-							case 1:
-							case 3:
+							case (int)Configuration.ParallelLine:
+							case (int)Configuration.ParallelLineWithTap:
 								drawPsm.faultAt = DrawPowerSystemModel.FaultOn.Remote;
 								break;
 						}
@@ -651,10 +651,10 @@ namespace Obsaro.Forms
 			if (fpSpread1.RowCount > 0)
 			{
 				// if spread value changes for any source then call UpdateSourceData
-				String a = fpSpread1.Cells[e.Row, 0].Text;
+				String rowLabel = fpSpread1.Cells[e.Row, 0].Text;
 				// The row label must have at least six characters. A 'C' at index 5 marks a source
 				// row, whose SIRS values are reapplied before the cell is validated.
-				if (a[5] == 'C')
+				if (rowLabel[5] == 'C')
 				{
 					UpdateSourceData();
 				}
