@@ -30,17 +30,7 @@ namespace Obsaro.Tests.PSLib
         public static ApplicationStarter BehindLicence(int iFeatures)
         {
             AsProgram();
-            // The program's windows run under Application.Run, whose context brings a worker's
-            // reports (a test run's progress and its end) to the window's thread; the test
-            // runner's own context would hand them to the thread pool.
-            if (s_oWindowThreadContext == null)
-            {
-                s_oWindowThreadContext = new WindowThreadContext();
-            }
-            // Mono's every new control puts its own context in place of any other kind (one that
-            // posts to the first thread that made a control), so that is turned off.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(s_oWindowThreadContext);
+            ReportsToWindowThread();
             // the suite's preferences where the program puts them at its start (a test before may
             // have set others)
             Obsaro.F6.Model.TestPlanBase.SessionF6Preferences = ProtSuite.SessionF6Preferences;
@@ -115,6 +105,23 @@ namespace Obsaro.Tests.PSLib
             {
                 return this;
             }
+        }
+
+        /// <summary>
+        /// The program's windows run under Application.Run, whose context brings a worker's
+        /// reports (a test run's progress and its end) to the window's thread, in the order they
+        /// were made; the test runner's own context would hand them to the thread pool.
+        /// </summary>
+        public static void ReportsToWindowThread()
+        {
+            if (s_oWindowThreadContext == null)
+            {
+                s_oWindowThreadContext = new WindowThreadContext();
+            }
+            // Mono's every new control puts its own context in place of any other kind (one that
+            // posts to the first thread that made a control), so that is turned off.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(s_oWindowThreadContext);
         }
 
         /// <summary>

@@ -40,6 +40,9 @@ namespace Obsaro.Tests.ProTesTConverter
             // The folder's F6Test databases are of a schema older than the converter reads (3.11):
             // every one of them gets its message, the run goes on to the next.
             LegacyOdbcDrivers.Register();
+            // the worker's progress and its end reach the window in order, as under the program's
+            // window thread
+            Obsaro.Tests.PSLib.SuiteHost.ReportsToWindowThread();
             string sRoot = Path.Combine(Path.GetTempPath(), "bulk-" + Guid.NewGuid().ToString("N"));
             string sDest = Path.Combine(sRoot, "out");
             Directory.CreateDirectory(Path.Combine(sRoot, "in", "sub"));
