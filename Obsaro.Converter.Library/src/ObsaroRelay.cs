@@ -152,6 +152,7 @@ namespace Obsaro.Converter.Library
                 if (_testPlans.Count > 0)
                 {
                     _testPlans.Clear();
+                    _psTestPlan.Clear();
                 }
 
                 if (!bIsProtest || (bIsProtest && ((PtRelayData)_relayData).XML == null))
@@ -1627,6 +1628,7 @@ namespace Obsaro.Converter.Library
         private void ReadF6RelaySettingsFromDb()
         {
             DataSet dataSet = null;
+            m_cRelaySettings.Clear();
             try
             {
                 string sql = ConverterHelper.BuildFormattedString("SELECT * FROM RELAY_SETTING WHERE Relay_ID = {0} ORDER BY Relay_Setting_ID", _relayData.RelayId);
@@ -1735,6 +1737,7 @@ namespace Obsaro.Converter.Library
         private void ReadSVParameterFromDb()
         {
             DataSet dataSet = null;
+            _sVParameterDataList.Clear();
 
             try
             {
@@ -1993,6 +1996,7 @@ namespace Obsaro.Converter.Library
         private void ReadRelayFunctionFromDb(int iRelayId, OdbcDb oOdbcDb, bool bIsF6TesTVer4)
         {
             DataSet dataSet = null;
+            _relayFunctiontDataList.Clear();
             try
             {
                 string sql = ConverterHelper.BuildFormattedString("SELECT * FROM Relay_Functions WHERE Relay_ID = {0} ORDER BY Order_Number", iRelayId);
@@ -2066,6 +2070,7 @@ namespace Obsaro.Converter.Library
         private void ReadNotebookFileFromDb(int notebookID, OdbcDb odbcDb)
         {
             DataSet dataSet = null;
+            _f6tNotebookFileDataList.Clear();
             try
             {
                 string sql = ConverterHelper.BuildFormattedString("SELECT * FROM NoteBook_File WHERE Notebook_ID = {0}", notebookID);

@@ -137,6 +137,45 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         /// <summary>
+        /// One relay converter used for both relays of the database, one after the other: the
+        /// second relay, which has no test plan, gets none of the first relay's.
+        /// </summary>
+        [Fact]
+        public void AConverterUsedForASecondRelayGivesItOnlyItsOwnTestPlans()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "pt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sRoot);
+            string sDb = Path.Combine(sRoot, "pt.db");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in s_asDatabase)
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+            oDb = new OdbcDb(ConverterConstants.DB_CONNECT_DRVR_STR_12 + sDb);
+            oDb.OpenDbConnection();
+            try
+            {
+                using (new Obsaro.Tests.F6Model.F6PreferencesScope())
+                {
+                    var oConverter = new PtObsaroRelay(null, oDb, Path.Combine(sRoot, "out"), PtDbConstants.DB_SCHEMA_VERSION_43, 50, sRoot,
+                        ETestOrWorksheetType.WorksheetInTest, "pt", "pt", ELegacyDb.None, Obsaro.Infrastructure.ERotation.Normal);
+                    oConverter.RelayAttributes = new RelayAttributes();
+                    System.Data.DataTable oRelays = oDb.ExecuteDataSet("select * from ProTesT.Relay order by Location_Id, Order_Number").Tables[0];
+                    Relay oFirst = oConverter.ConvertData(new PtRelayData(oRelays.Rows[0]), new PtAdvancedNameplateConversionOptions(), false);
+                    Assert.Equal(1, oFirst.IOHelper.TestPlanCount);
+                    Relay oSecond = oConverter.ConvertData(new PtRelayData(oRelays.Rows[1]), new PtAdvancedNameplateConversionOptions(), false);
+                    Assert.Equal(0, oSecond.IOHelper.TestPlanCount);
+                }
+            }
+            finally
+            {
+                oDb.CloseDbConnection();
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
         /// A linear ramp whose action conditions hold fewer entries than the ramp's full layout
         /// (nine: no sense transition value) is converted with the plan's other test.
         /// </summary>
