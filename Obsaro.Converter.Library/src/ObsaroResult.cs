@@ -316,13 +316,13 @@ namespace Obsaro.Converter.Library
                 if (resultInfoValue.PassFail == EPassFail.Pass)
                 {
                     // The stored operation is derived from the verdict so that it agrees with the
-                    // expectation. A pass on a Greater expectation is recorded as LessEqual, and a
-                    // fail as Equals. For a LessEqual expectation the two are swapped.
-                    operation = (expectedOperation == EResultExpected.Greater ? EResultOperation.LessEqual : EResultOperation.Equals);
+                    // expectation. A pass on a Greater expectation is recorded as Equals, and a
+                    // fail as LessEqual. For a LessEqual expectation the two are swapped.
+                    operation = (expectedOperation == EResultExpected.Greater ? EResultOperation.Equals : EResultOperation.LessEqual);
                 }
                 else
                 {
-                    operation = (expectedOperation == EResultExpected.Greater ? EResultOperation.Equals : EResultOperation.LessEqual);
+                    operation = (expectedOperation == EResultExpected.Greater ? EResultOperation.LessEqual : EResultOperation.Equals);
                 }
                 resultInfoValue.Operation = operation;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.IO;
@@ -172,6 +173,36 @@ namespace Obsaro.Tests.ProTesTConverter
             {
                 oDb.CloseDbConnection();
                 Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
+        /// A passed GONGOI run whose first expected value is nonzero (Greater: it must operate) is
+        /// stored as operated (Equals), not as the LessEqual of a run that must not operate.
+        /// </summary>
+        [Fact]
+        public void APassedRunThatMustOperateIsStoredAsOperated()
+        {
+            var oResult = new DbResultData();
+            oResult.ResultData.Result = "Pass";
+            oResult.IndividualResults.Add(new IndividualResultData { ExpectedValue = 1.0 });
+            var oRun = new TestRun();
+            new RunResult().Write(oResult, oRun);
+            var oStored = (ResultInfoValue)oRun.TestPointResults.Single().PrimaryResult;
+            Assert.Equal(EResultExpected.Greater, oStored.ExpectedOperation);
+            Assert.Equal(EResultOperation.Equals, oStored.Operation);
+        }
+
+        /// <summary>The basic result converter of a GONGOI test, its runs written one by one.</summary>
+        private class RunResult : BasicResult
+        {
+            public RunResult() : base(new List<DbResultData>(), "GONGOI", null, ELegacyDb.None)
+            {
+            }
+
+            public void Write(DbResultData oResult, TestRun oRun)
+            {
+                WriteResult(oResult, oRun, null, string.Empty, null);
             }
         }
 
