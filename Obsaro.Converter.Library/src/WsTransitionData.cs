@@ -93,7 +93,7 @@ namespace Obsaro.Converter.Library
     #endregion
 
     /// <summary>
-    /// The transitionId argument, not the id read from the row, is what goes into the query. The id
+    /// The id read from the row, not the transitionId argument, is what goes into the query. The id
     /// read from the row is overwritten by the re-queried row's id.
     /// </summary>
     public void LoadFromDataRow(DataRow row, int transitionId, OdbcDb odbcDb)
@@ -122,7 +122,7 @@ namespace Obsaro.Converter.Library
       if (_sqlStatement.Length > 0)
       {
         DataSet tempDataSet = null;
-        string tempSqlStatement = ConverterHelper.BuildFormattedString(_sqlStatement, transitionId);
+        string tempSqlStatement = ConverterHelper.BuildFormattedString(_sqlStatement, _transitionId);
         tempDataSet = odbcDb.ExecuteDataSet(tempSqlStatement);
         if (tempDataSet != null)
         {

@@ -207,6 +207,40 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         /// <summary>
+        /// A state's worksheet transitions, each loaded from the row its state's query gives: the
+        /// first transition gets its own delay and output.
+        /// </summary>
+        [Fact]
+        public void AWorksheetTransitionIsLoadedByItsOwnId()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "pt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sRoot);
+            string sDb = Path.Combine(sRoot, "pt.db");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            oDb.ExecuteScalar("create table Worksheet_Transition (Transition_Id integer, State_Id integer, Order_Number real, Delay text, Duration text, Transition_Output text, User_Name text, Time_Stamp text)");
+            oDb.ExecuteScalar("insert into Worksheet_Transition values (1, 2, 1, '0.5', '1', 'Trip', 'me', '2020-01-01')");
+            oDb.ExecuteScalar("insert into Worksheet_Transition values (2, 2, 2, '0.25', '2', 'Close', 'me', '2020-01-01')");
+            oDb.CloseDbConnection();
+            oDb = new OdbcDb(ConverterConstants.DB_CONNECT_DRVR_STR_12 + sDb);
+            oDb.OpenDbConnection();
+            try
+            {
+                System.Data.DataRow oRow = oDb.ExecuteDataSet("select Transition_Id, State_Id, length(Delay), length(Duration) from ProTesT.Worksheet_Transition where State_Id = 2 order by Order_Number").Tables[0].Rows[0];
+                var oTransition = new WsTransitionData(oRow, 2, oDb);
+                Assert.Equal(1, oTransition.TransitionId);
+                Assert.Equal("0.5", oTransition.Delay);
+                Assert.Equal("Trip", oTransition.TransitionOutput);
+            }
+            finally
+            {
+                oDb.CloseDbConnection();
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
         /// A linear ramp whose action conditions hold fewer entries than the ramp's full layout
         /// (nine: no sense transition value) is converted with the plan's other test.
         /// </summary>
