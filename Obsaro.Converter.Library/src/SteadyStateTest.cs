@@ -3656,11 +3656,11 @@ namespace Obsaro.Converter.Library
 					if (srcData.SourceIndex > 11)
 					{
 						 // SV sources arrive grouped by the two-character alias at positions 3–4
-						 // of the name. When the alias matches the previous SV source, the SV
-						 // index goes back to 0, so sources in a parallel group reuse the same
+						 // of the name. When the alias differs from the previous SV source, the SV
+						 // index goes back to 0, so the sources of one group take consecutive
 						 // slot numbers. For example, two "xxxA1" entries in a row map to SV slots
-						 // 0 and then 0 again after the reset.
-						 if (sCurrentParallelSourceAlias.Equals(srcData.SourceName.Substring(3, 2).Trim(), StringComparison.OrdinalIgnoreCase))
+						 // 0 and 1.
+						 if (!sCurrentParallelSourceAlias.Equals(srcData.SourceName.Substring(3, 2).Trim(), StringComparison.OrdinalIgnoreCase))
 						 {
 							 ixSVSource = 0;
 						 }					
