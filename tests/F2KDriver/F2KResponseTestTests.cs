@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using Obsaro.F6.IO;
 using Obsaro.F6.Interfaces;
 using Obsaro.FormulaEngine;
+using Obsaro.Infrastructure;
+using Obsaro.Units;
 using Obsaro.F6.Model;
 using Obsaro.F6.Services;
 using Obsaro.F6.UI;
@@ -108,6 +111,31 @@ namespace Obsaro.Tests.F2KDriver
                 ResultInfoValue oResult = (ResultInfoValue)oTest.ResponseTest.GetTestPointResultForPoint(0).PrimaryResult;
                 Assert.Equal(eOperation, oResult.Operation);
                 Assert.Equal(dTime, oResult.Actual, 6);
+            }
+        }
+
+        [Fact]
+        public void TheSenseDelayIsSentInCyclesOfTheRelaysNominalFrequency()
+        {
+            using (F2KTestSet oSet = new F2KTestSet("--trip-ms", "85"))
+            {
+                FInstrument2253 oInstrument = new FInstrument2253(oSet.PortName);
+                Assert.True(oInstrument.Connect());
+                GenericResponseTest oTest = NewCurrentTimeTest(1.0);
+                oTest.Relay.NominalFrequency.CurrentValue = 50;
+                oTest.SenseDelay.SetCurrentValueInUnits(0.5, EDisplayUnitsTime.Seconds);
+
+                // The test as the driver's run turns it into the set's states.
+                const BindingFlags eFlags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+                Type oDriverType = oInstrument.Driver.GetType();
+                object oConfiguration = oDriverType.GetProperty("CurrentConfiguration").GetValue(oInstrument.Driver);
+                object oSetTest = oDriverType.Assembly.GetType("Obsaro.F2K.Driver.Converters.Tests.ResponseTestSingleConverter")
+                    .GetMethod("Convert", eFlags).Invoke(null, new object[] { oTest.ResponseTest, oConfiguration });
+                object oActionState = oSetTest.GetType().GetMethod("GetActionState", eFlags).Invoke(oSetTest, null);
+                object oSense = oActionState.GetType().GetProperty("Sense", eFlags).GetValue(oActionState);
+
+                // 0.5 s is 25 cycles at 50 Hz.
+                Assert.Equal((short)25, oSense.GetType().GetProperty("Delay", eFlags).GetValue(oSense));
             }
         }
 

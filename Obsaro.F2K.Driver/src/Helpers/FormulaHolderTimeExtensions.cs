@@ -19,11 +19,12 @@ namespace Obsaro.F2K.Driver.Helpers
         }
 
         /// <summary>
-        /// Always uses 60 Hz, so 0.5 s gives 30 cycles whatever the base frequency.
+        /// Cycles of the base frequency (in 1e-5 Hz), truncated: 0.5 s gives 30 cycles at 60 Hz
+        /// and 25 at 50 Hz.
         /// </summary>
-        internal static int ToF2KCycles(this FormulaHolderTime value)
+        internal static int ToF2KCycles(this FormulaHolderTime value, int baseFrequencyHz)
         {
-            int frequency = 60;
+            int frequency = baseFrequencyHz / 100000;
 
             return (int)(value.CurrentValueInSeconds * frequency);
         }

@@ -77,7 +77,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 			actionState.Sense.Event = f6Test.ParentTest.SenseInput1.Event.ToExternalEvents();
 			actionState.Sense.Label = LogicalNamesConverter.TryParse(
 				f6Test.ParentTest.SenseInput1.Trigger != null ? f6Test.ParentTest.SenseInput1.Trigger.Label : null);
-			actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles();
+			actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles(actionState.Parent.ReferenceFrequency);
 			actionState.Sense.Duration = (short)f6Test.ParentTest.SenseDuration.ToMilliseconds();
 			if (hasOffset)
 			{

@@ -76,7 +76,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 			actionState.Duration = -1;
             actionState.Sense.Event = f6Test.ParentTest.SenseInput1.Event.ToExternalEvents();
             actionState.Sense.Label = LogicalNamesConverter.TryParse(f6Test.ParentTest.SenseInput1.Trigger == null ? null : f6Test.ParentTest.SenseInput1.Trigger.Label);
-            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles();
+            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles(actionState.Parent.ReferenceFrequency);
             actionState.Sense.Duration = (short)f6Test.ParentTest.SenseDuration.ToMilliseconds();
 
             if (useOffset)

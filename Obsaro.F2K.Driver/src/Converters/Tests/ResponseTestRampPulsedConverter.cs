@@ -102,7 +102,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                     : null);
             // The sense delay and duration are narrowed to short, so values outside its range wrap
             // around.
-            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles();
+            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles(actionState.Parent.ReferenceFrequency);
             actionState.Sense.Duration = (short)f6Test.ParentTest.SenseDuration.ToMilliseconds();
 
             // offset

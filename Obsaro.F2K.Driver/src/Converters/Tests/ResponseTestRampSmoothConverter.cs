@@ -51,7 +51,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
             actionState.Sense.Label = LogicalNamesConverter.TryParse(f6Test.ParentTest.SenseInput1.Trigger != null
                                                                      ? f6Test.ParentTest.SenseInput1.Trigger.Label
                                                                      : null);
-            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles();
+            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles(actionState.Parent.ReferenceFrequency);
             actionState.Sense.Duration = (short)f6Test.ParentTest.SenseDuration.ToMilliseconds();
 
             if (hasOffset)

@@ -68,7 +68,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
 
             actionState.Sense.Event = f6Test.ParentTest.SenseInput1.Event.ToExternalEvents();
             actionState.Sense.Label = LogicalNamesConverter.TryParse(f6Test.ParentTest.SenseInput1.Trigger == null ? null : f6Test.ParentTest.SenseInput1.Trigger.Label);
-            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles();
+            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles(actionState.Parent.ReferenceFrequency);
             actionState.Sense.Duration = (short)f6Test.ParentTest.SenseDuration.ToMilliseconds();
             if (offsetDurationCycles != 0)
             {
@@ -329,7 +329,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
                 throw new ArgumentOutOfRangeException(nameof(LoadDoubleSteppedRampInfo) + ".wait", "Value for 'wait' out of range.");
             }
 
-            s.Ramp.WaitForSecondRamp = (short)wait.ToF2KCycles();
+            s.Ramp.WaitForSecondRamp = (short)wait.ToF2KCycles(s.Parent.Parent.ReferenceFrequency);
 
             int secondNumberOfSteps = 0;
             if (delta2.CurrentValue != 0)

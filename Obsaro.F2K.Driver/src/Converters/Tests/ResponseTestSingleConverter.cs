@@ -60,7 +60,7 @@ namespace Obsaro.F2K.Driver.Converters.Tests
             actionState.Sense.Event = f6Test.ParentTest.SenseInput1.Event.ToExternalEvents();
             // The delay is converted to instrument cycles and the duration to milliseconds. Both
             // are cast to short, so values past 32767 wrap.
-            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles();
+            actionState.Sense.Delay = (short)f6Test.ParentTest.SenseDelay.ToF2KCycles(actionState.Parent.ReferenceFrequency);
             actionState.Sense.Duration = (short)f6Test.ParentTest.SenseDuration.ToMilliseconds();
             if (PostFaultState)
             {
