@@ -88,7 +88,7 @@ namespace Obsaro.F6.Reporting.Services.Extensions
             {
                 return resultInfo.ExpectedOperation == EResultExpected.Value ?
                     ConvertToTestResult.TimeStringFromValue(resultInfo.Expected, double.MinValue) :
-                    F6Shared.Localizer.EnumString(typeof(EResultOperation), resultInfo.Operation, "SYMB");
+                    F6Shared.Localizer.EnumString(typeof(EResultExpected), resultInfo.ExpectedOperation, "SYMB");
             }
 
             var formatstring = diffTest.GetFormatString(ETestPointType.Pickup, true, false);
