@@ -42,15 +42,6 @@ namespace Obsaro.F6.Reporting.Services
 					.Where(c => c.entry.singleResult.PrimaryResult != null)
 					.Select(c => ConvertToTestResult.Convert(c.entry.singleResult.PrimaryResult, (HistorizedTestBase)c.entry.point.run.item.Test, testResultId++, c.entry.point.run.mr, c.entry.point.run.item.HistoricTestRunIndex + 1, c.entry.point.run.item.TestId, c.index, null, 0))
 					.ToList();
-
-				testRunResults
-					.Select(item => new { item, mr = item.TestRun })
-					.Select(run => new { run, pointCount = run.mr.TestPointResults.Count() })
-					.SelectMany(c => c.run.mr.TestPointResults, (point, singleResult) => new { point, singleResult })
-					.Select(entry => new { entry, index = entry.point.run.mr.TestPointResults.IndexOf(entry.singleResult) })
-					.Where(c => c.entry.singleResult.PrimaryResult != null)
-					.Select(c => ConvertToTestResult.Convert(c.entry.singleResult.PrimaryResult, (HistorizedTestBase)c.entry.point.run.item.Test, testResultId++, c.entry.point.run.mr, c.entry.point.run.item.HistoricTestRunIndex + 1, c.entry.point.run.item.TestId, c.index, null, 0))
-					.ToList();
 			}
 			else
 			{

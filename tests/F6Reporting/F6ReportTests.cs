@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Microsoft.Win32;
 using Obsaro.F6.IO;
 using Obsaro.F6.Model;
@@ -238,6 +239,40 @@ namespace Obsaro.Tests.F6Reporting
 
             // the instruments used table: a row of its own for the instrument, once
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(sHtml), "<tr><td>F6150-0042</td>"));
+        }
+
+        [Fact]
+        public void ResultRowsOfAPastRunAndOfTheStepsAfterItAreNumberedWithoutAGap()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Annual plan", Relay = oRelay };
+            ExternStep oStep = new ExternStep { Label = "Breaker check" };
+            TestRun oRun = new TestRun { TimeStamp_utc = new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc) };
+            oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoExternStep { PassFail = EPassFail.Pass, ExePath = "check.exe" } });
+            oStep.TestRuns.Add(oRun);
+            oPlan.Tests.Add(oStep);
+            DocumentsStep oDocs = new DocumentsStep { Label = "Wiring check" };
+            TestRun oDocsRun = new TestRun { TimeStamp_utc = new DateTime(2026, 3, 1, 9, 0, 0, DateTimeKind.Utc) };
+            oDocsRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoDocumentStep { PassFail = EPassFail.Pass } });
+            oDocs.TestRuns.Add(oDocsRun);
+            oPlan.Tests.Add(oDocs);
+            oHelper.InsertTestPlan(oPlan, -1);
+            string sRelayFile = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sRelayFile, false, true, false));
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oStep.Id, Path.Combine(m_sFolder, "details.html"));
+            oParms.Selection.Add(new SelectedItem(oParms.Sources[0], oDocs.Id, null));
+            oParms.Selection.Add(new SelectedItem(oParms.Sources[0], oDocs.Id, 0));
+
+            // The report's data as the report builders have the query engine gather it.
+            Type oQueryEngine = typeof(F6ReportParameters).Assembly.GetType("Obsaro.F6.Reporting.Services.QueryEngine");
+            Obsaro.F6.Reporting.Services.Data.ReportData oData = (Obsaro.F6.Reporting.Services.Data.ReportData)oQueryEngine
+                .GetMethod("BuildReportData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Activator.CreateInstance(oQueryEngine, true), new object[] { oParms });
+
+            // each step's run now and as a past run: four rows, numbered one after the other
+            int[] aiIds = oData.TestDatas.Values.SelectMany(d => d.TestResults).Select(r => r.Id).OrderBy(i => i).ToArray();
+            Assert.Equal(Enumerable.Range(aiIds[0], 4), aiIds);
         }
 
         [Fact]
