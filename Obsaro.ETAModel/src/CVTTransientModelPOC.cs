@@ -43,9 +43,10 @@ namespace Obsaro.ETAModel
         {
             m_oModelInput.SystemData.BaseMVA = 100.0;
             m_oModelInput.SystemData.Frequency = 50.0;
-            // 0.3 s at a 50 µs step gives 0.3 / 50e-6 = 6000 steps. One 50 Hz cycle is 20 ms,
-            // which is 20e-3 / 50e-6 = 400 steps per cycle.
-            m_oModelInput.SystemData.MaxSimTime = 300.0/1000.0;
+            // 0.8 s at a 50 µs step gives 0.8 / 50e-6 = 16000 steps, 0.3 s of them after the
+            // fault starts at 0.5 s. One 50 Hz cycle is 20 ms, which is 20e-3 / 50e-6 = 400 steps
+            // per cycle.
+            m_oModelInput.SystemData.MaxSimTime = 800.0/1000.0;
             // A 50 µs step is small next to the CVT's fastest parts. For example, the tuning
             // reactor and divider together give a 20 ms period, so this step resolves it finely.
             // Making the step larger reduces the number of points per cycle in the same ratio.
