@@ -481,6 +481,7 @@ namespace Obsaro.ETAModel
                     m_oRsOhm,
                     m_oLsHenry,
                     m_oRmagOhm,
+                    m_oLmagOhm,
                     m_oFilterRlfOhm,
                     m_oFilterLfHenry,
                     m_oFilterRcfOhm,

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using Microsoft.CSharp;
 using Obsaro.ETAModel;
+using Obsaro.FormulaEngine;
 using Xunit;
 
 namespace Obsaro.Tests.ETAModel
@@ -115,6 +116,24 @@ namespace Obsaro.Tests.ETAModel
             Assert.True(Peak(RelayVoltage(oResults).A, 0, 400) > 1.0);
             double[] adCurrent = oResults.m_aoCTResults[0].A;
             Assert.Equal(bFaultSeenByRelayA, Peak(adCurrent, 600, 2500) > 100 * Peak(adCurrent, 0, 400) + 1e-3);
+        }
+
+        [Fact]
+        public void CvtMagnetisingInductanceGivenAsAFormulaReachesTheEngineComputed()
+        {
+            FourBusSingleLineModel oModel = (FourBusSingleLineModel)Create("FourBusSingleLine");
+            using (FormulaContext oContext = new FormulaContext("relay"))
+            {
+                oContext.IsConnected = true;
+                FormulaHolder<double> oBase = new FormulaHolder<double> { Symbol = "Lm" };
+                oBase.CurrentValue = 20000;
+                oContext.Formulas.Add(oBase);
+                oModel.CVTs[0].Lmag_ohm.Formula = "Lm * 2";
+                oModel.SetContext(oContext);
+                Run(oModel);
+
+                Assert.Equal(40000, oModel.m_oModelInput.CapVoltageTransformerData.CapVoltageTransformers[0].Lmag_ohm, 6);
+            }
         }
 
         [Fact]
