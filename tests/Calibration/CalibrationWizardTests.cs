@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.IO.Ports;
@@ -122,6 +123,34 @@ namespace Obsaro.Tests.Calibration
                     Assert.Equal("Checked at 23 C", oRemarks.Elements.GetString("/V"));
                 }
             }
+        }
+
+        /// <summary>
+        /// The input module's .25 V test of channel 3 fails (the fixture gives no reading of its DC source): that
+        /// channel's .25 V offset is zeroed and the other channels keep the offsets their calibration left.
+        /// </summary>
+        [Fact]
+        public void AChannelFailingItsInputModuleRangeTestLosesOnlyItsOwnOffset()
+        {
+            m_oTestSet.HardwareMask |= 0x2000;   // the analog input module fitted
+            const uint iAimBoard = 0x3800C000;
+            EEPROMDev oEeprom = new EEPROMDev(m_oChannel);
+            oEeprom.FixEEProm(EF6SeriesAssembly.AIM);
+            // the .25 V offsets (50 + channel * 4) as the last calibration left them
+            for (int iChannel = 0; iChannel < 8; iChannel++)
+                Assert.True(oEeprom.WriteEEProm(EF6SeriesAssembly.AIM, iAimBoard, (ushort)(50 + iChannel * 4), 100 + iChannel));
+            CalibrationOptions oOptions = new CalibrationOptions { iFrequency = 60, bEvalAndCalAIM = true, bAIMp25Range = true, bAIMChannel3 = true };
+            CalibrationTest oTest = (CalibrationTest)Activator.CreateInstance(
+                typeof(CalibrationTest).Assembly.GetType("Obsaro.F6.Calibration.AIMCalibration"),
+                m_oChannel, new F6080IO(m_oFixturePort), null, oOptions, new CalibrationLog());
+            BackgroundWorker oWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+
+            TestGroup oGroup = Assert.Single(oTest.AssembleTests());
+            oTest.PrepareCalibration(oWorker, oGroup);
+            Assert.False(oTest.ContinueCalibration(oWorker, new DoWorkEventArgs(null), oGroup));
+
+            for (int iChannel = 0; iChannel < 8; iChannel++)
+                Assert.Equal(iChannel == 2 ? 0 : 100 + iChannel, oEeprom.ReadEEPROM(iAimBoard, (ushort)(50 + iChannel * 4)));
         }
 
         /// <summary>

@@ -281,8 +281,8 @@ namespace Obsaro.F6.Calibration
                 }
 
                 // Marks the calibration revision on pass. On fail it zeroes the revision and
-                // locations 49 to 73.
-                WriteAIMEEProm(bPassedTest);
+                // this channel's offset on this range.
+                WriteAIMEEProm(bPassedTest, eRange, iChannel);
             }
 
             //do it again for the 2nd range it there is one
@@ -326,7 +326,7 @@ namespace Obsaro.F6.Calibration
                     }
                 }
 
-                WriteAIMEEProm(bPassedTest);
+                WriteAIMEEProm(bPassedTest, eRange, iChannel);
             }
 
             // eRange here is the second range, which may be _invalidrange and then prints an empty
@@ -1002,7 +1002,7 @@ namespace Obsaro.F6.Calibration
         //
         // METHOD: WriteAIMEEProm()
         //
-        private bool WriteAIMEEProm(bool bPassedTest)
+        private bool WriteAIMEEProm(bool bPassedTest, EAIMRange eRange, int iChannel)
         {
             if (bPassedTest)
             {
@@ -1014,12 +1014,11 @@ namespace Obsaro.F6.Calibration
                 return false;
             }
 
-            for (ushort usLocation = 49; usLocation < 74; usLocation++)
+            // Only the failing channel's offset on the failing range is zeroed, at 50 + channel * 4 +
+            // range index, where CalibrateAIMChannel writes it.
+            if (m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, (ushort)(50 + iChannel * 4 + (int)eRange), 0) == false)
             {
-                if (m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, usLocation, 0) == false)
-                {
-                    return false;
-                }
+                return false;
             }
 
             return true;
