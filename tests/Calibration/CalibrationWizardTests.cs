@@ -126,6 +126,42 @@ namespace Obsaro.Tests.Calibration
         }
 
         /// <summary>
+        /// The link to the set is lost (its channel closed) when Continue is pressed: the test group fails, and so
+        /// does the query of the set's errors over the same channel. The group's error is still shown, and the
+        /// wizard can be closed.
+        /// </summary>
+        [Fact]
+        public void AGroupFailingWithTheSetsChannelShowsItsErrorAndTheWizardCanClose()
+        {
+            string sFile = Path.Combine(m_sFolder, "Results.xls");
+
+            using (F6080CalibrationWizardDialog oWizard = LogicTimingReadyToContinue(sFile))
+            {
+                m_oChannel.Close();
+                BackgroundWorker oWorker = Field<BackgroundWorker>(oWizard, "m_oBackgroundWorker");
+                string sMessage = null;
+                Field<Button>(oWizard, "btnContinue").PerformClick();
+                DateTime dtEnd = DateTime.Now.AddSeconds(60);
+                while (oWorker.IsBusy && DateTime.Now < dtEnd)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                    // the message box the worker shows: Mono's keeps its text in msgbox_text
+                    Form oBox = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f != oWizard && f.Visible);
+                    if (oBox != null && sMessage == null)
+                    {
+                        sMessage = (string)oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox);
+                        oBox.BeginInvoke(new Action(oBox.Close));
+                    }
+                }
+                Assert.False(oWorker.IsBusy);
+                Assert.NotNull(sMessage);
+                Assert.Contains("ContinueCalibration", sMessage);
+                Assert.False(Field<bool>(oWizard, "m_bContinuing"));
+            }
+        }
+
+        /// <summary>
         /// The input module's .25 V test of channel 3 fails (the fixture gives no reading of its DC source): that
         /// channel's .25 V offset is zeroed and the other channels keep the offsets their calibration left.
         /// </summary>
@@ -159,6 +195,25 @@ namespace Obsaro.Tests.Calibration
         /// </summary>
         private F6080CalibrationWizardDialog RunLogicTiming(string sFile)
         {
+            F6080CalibrationWizardDialog oWizard = LogicTimingReadyToContinue(sFile);
+            Button btnContinue = Field<Button>(oWizard, "btnContinue");
+            btnContinue.PerformClick();
+            DateTime dtEnd = DateTime.Now.AddSeconds(60);
+            while (Field<object>(oWizard, "m_oCalWorkbook") != null && DateTime.Now < dtEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+                // each further test group is prepared and waits for Continue
+                if (btnContinue.Enabled && !Field<System.ComponentModel.BackgroundWorker>(oWizard, "m_oBackgroundWorker").IsBusy)
+                    btnContinue.PerformClick();
+            }
+            Assert.True(Field<object>(oWizard, "m_oCalWorkbook") == null, Field<TextBoxExt>(oWizard, "txtUserInfo").Text + "|" + Field<TextBoxExt>(oWizard, "txtPrompt").Text + "|" + Field<Label>(oWizard, "lblRunningTests").Text);
+            return oWizard;
+        }
+
+        /// <summary>The steps of RunLogicTiming up to the first Continue: the first test group is prepared.</summary>
+        private F6080CalibrationWizardDialog LogicTimingReadyToContinue(string sFile)
+        {
             Assert.True(new CalWorkbook().SaveTemplateToFile(sFile));
             F6080CalibrationWizardDialog oWizard = new F6080CalibrationWizardDialog(m_oChannel, m_oFixturePort, "F6150", true);
             oWizard.Show();
@@ -187,19 +242,7 @@ namespace Obsaro.Tests.Calibration
             ctrlWizard.NextButton.PerformClick();
             Assert.Equal("wpCalibrationDone", ctrlWizard.SelectedPage.Name);
 
-            Button btnContinue = Field<Button>(oWizard, "btnContinue");
-            Assert.True(btnContinue.Enabled);
-            btnContinue.PerformClick();
-            DateTime dtEnd = DateTime.Now.AddSeconds(60);
-            while (Field<object>(oWizard, "m_oCalWorkbook") != null && DateTime.Now < dtEnd)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-                // each further test group is prepared and waits for Continue
-                if (btnContinue.Enabled && !Field<System.ComponentModel.BackgroundWorker>(oWizard, "m_oBackgroundWorker").IsBusy)
-                    btnContinue.PerformClick();
-            }
-            Assert.True(Field<object>(oWizard, "m_oCalWorkbook") == null, Field<TextBoxExt>(oWizard, "txtUserInfo").Text + "|" + Field<TextBoxExt>(oWizard, "txtPrompt").Text + "|" + Field<Label>(oWizard, "lblRunningTests").Text);
+            Assert.True(Field<Button>(oWizard, "btnContinue").Enabled);
             return oWizard;
         }
 

@@ -171,9 +171,15 @@ namespace Obsaro.F6.Calibration
             if (bError) 
             {
                 // This query uses the same channel as the test. If the channel is what failed, it
-                // can throw, and nothing catches that here.
+                // throws too: the mask then stays 0 and the group's error is still shown.
                 GetSystemErrors oGetSysErrors = new GetSystemErrors();
-                oGetSysErrors.Execute(m_oChannel);
+                try
+                {
+                    oGetSysErrors.Execute(m_oChannel);
+                }
+                catch (Exception)
+                {
+                }
 
                 long lSysErrors = oGetSysErrors.SystemErrorMask;
                 // arSourceErrors is read but does not appear in the message.
