@@ -21,5 +21,20 @@ namespace Obsaro.Tests.F6Model
 
             Assert.Equal(eRun, oRun.TestStatus);
         }
+
+        [Fact]
+        public void ADifferentialCharacteristicPointMeasuredFarFromItsCharacteristicFailsTheRun()
+        {
+            F6tDifferentialCharTest oTest = new F6tDifferentialCharTest();
+            oTest.AddSingleTestPoint(1.0, 0.0, 0, false);
+            F6tExpectedValue oExpected = oTest.TestPoints[0].Expected;
+            F6tResultInfoDifferential oResult = new F6tResultInfoDifferential();
+            oResult.Set(EResultOperation.Operation, oExpected.Value.CurrentValue + 5, oExpected, ETolerance.Percent);
+
+            TestRun oRun = new TestRun();
+            oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = oResult });
+
+            Assert.Equal(EPassFail.Fail, oRun.TestStatus);
+        }
     }
 }

@@ -99,8 +99,9 @@ namespace Obsaro.F6.Model
             // Set Expected to Idiff
             oPoint.Expected.Value.CurrentValue = dIdiffIpIs;
             // When the characteristic is unknown, neither operation nor a tolerance type is
-            // expected, so the point is reported without a pass or fail verdict.
-            oPoint.Expected.Operation = IsUnknownCharacteristic ? EResultExpected.Unknown : EResultExpected.None;
+            // expected, so the point is reported without a pass or fail verdict. Otherwise the
+            // measured value passes only inside the tolerance band.
+            oPoint.Expected.Operation = IsUnknownCharacteristic ? EResultExpected.Unknown : EResultExpected.Value;
 
             // get the tolerance
             oTemp = GetMinMax(dIdiffIpIs);
