@@ -308,9 +308,9 @@ namespace Obsaro.F6.Model
                 PositiveSequenceImpedance.CurrentValue2 = oFunction.Z1LineImpedance.CurrentValue2;
                 PositiveSequenceImpedance.Formula2 = "Z1LAngle";
 
-                ZeroSequenceImpedance.CurrentValue1 = oFunction.Z1LineImpedance.CurrentValue1;
+                ZeroSequenceImpedance.CurrentValue1 = oFunction.Z0LineImpedance.CurrentValue1;
                 ZeroSequenceImpedance.Formula1 = "Z0Lmag";
-                ZeroSequenceImpedance.CurrentValue2 = oFunction.Z1LineImpedance.CurrentValue2;
+                ZeroSequenceImpedance.CurrentValue2 = oFunction.Z0LineImpedance.CurrentValue2;
                 ZeroSequenceImpedance.Formula2 = "Z0LAngle";
 
                 KNL.CurrentValue1 = oFunction.KNLineImpedance.CurrentValue1;
