@@ -1578,10 +1578,8 @@ namespace Obsaro.F6.Model
 					m_oInstrument.Heartbeat();
 				}
 
-				// Elapsed.Seconds is the whole-seconds part of the elapsed time, so the loop ends
-				// about one second after the target. Because it is only the seconds part, it wraps
-				// after a minute.
-				bDone = oStopWatch.Elapsed.Seconds > dTimeBetweenShots;
+				// The whole elapsed time is compared, so a wait of a minute or more also ends.
+				bDone = oStopWatch.Elapsed.TotalSeconds > dTimeBetweenShots;
 			}
 
 			oStopWatch.Stop();
