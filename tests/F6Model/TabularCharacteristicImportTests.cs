@@ -36,6 +36,17 @@ namespace Obsaro.Tests.F6Model
             Assert.Equal(new[] { 5.0 }, oChar.TimeDialValues);
         }
 
+        [Fact]
+        public void ARowAddedWithAZeroKeepsEachLaterTimeUnderItsOwnTimeDial()
+        {
+            TableTimeCharacteristic oChar = new TableTimeCharacteristic();
+            oChar.TimeDialValues.AddRange(new[] { 1.0, 2.0, 3.0 });
+
+            oChar.AddRow(2, 0.5, 0, 0.3);
+
+            Assert.Equal(0.3, oChar.TimeValue(3, 2, null));
+        }
+
         /// <summary>An .xls whose first sheet holds the cells (numbers as numbers, "" left empty).</summary>
         private static string WriteSheet(string[,] asCells)
         {

@@ -175,11 +175,9 @@ namespace Obsaro.F6.Model
 
             TableRow row = MakeRow(dTapValue);
 
-            // Zero entries are dropped rather than stored, so a zero in the middle shifts later
-            // values one column left.
+            // Each value, zero too, is stored under its own time dial column.
             foreach (double dValue in adValues)
-                if (dValue != 0)
-                    row.Values.Add(dValue);
+                row.Values.Add(dValue);
         }
 
         #endregion
