@@ -103,6 +103,28 @@ namespace Obsaro.Tests.F6Model
         }
 
         [Fact]
+        public void AnOlderPlanWithAnInputsSamplesInTheLegacyAnalogElementGetsTheirRange()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();
+            oPlan.Relay = oRelay;
+            oRelay.IOHelper.InsertTestPlan(oPlan, 0);
+            ControlPanelStep oStep = ControlPanelStep.CreateNewTest(oRelay, null);
+            oPlan.AddNewTest(oStep);
+            oStep.AddNewWiredInput().AnalogResults = new[] { 1, 2, 3 };
+
+            // older files hold the samples as <a> elements and no recorded range
+            string sXml = Regex.Replace(XmlSerializerHelper.SerializeToString(oPlan), "<analog-results>[^<]*</analog-results>", "<a>1</a><a>2</a><a>3</a>")
+                .Replace(" recorded-range=\"0\"", string.Empty);
+            ProtectionSuiteTestPlan oRead = ProtectionSuiteTestPlan.DeserializeFromString(sXml);
+            oRead.PostProcessDeserialization();
+
+            WiredInput oInput = oRead.Tests.OfType<ControlPanelStep>().Single().WiredInputs[0];
+            Assert.Equal(new[] { 1, 2, 3 }, oInput.AnalogResults);
+            Assert.Equal(oInput.RecordingRange, oInput.RecordedRange);
+        }
+
+        [Fact]
         public void AnOlderPlanNamingItsTestsFunctionInAFunctionNameElementKeepsThatFunction()
         {
             ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan();

@@ -340,8 +340,8 @@ namespace Obsaro.F6.Model
         {
             base.PostProcessDeserialization(oRoot, oParent);
             // Older files have no recorded range, so the current setting stands in when data
-            // exists.
-            if (HasAnalogRecordingData && m_dRecordedRange == 0.0)
+            // exists, in the current element or in the legacy one moved in below.
+            if ((HasAnalogRecordingData || m_aiTmpResults != null) && m_dRecordedRange == 0.0)
             {
                 m_dRecordedRange = RecordingRange;
             }
