@@ -46,5 +46,22 @@ namespace Obsaro.Tests.Core
             Assert.StartsWith("<Metadata", sXml);
             Assert.Equal("CT classes", oSerializer.DeserializeFromString(sXml).PickLists["CT"].Name);
         }
+
+        [Fact]
+        public void APicklistReadBackClonesWithEachItemsCodeAndPermanentFlag()
+        {
+            MetadataModel oMetadata = new MetadataModel();
+            Picklist oList = new Picklist { Code = "SNAP", Name = "Snapshot types" };
+            oList.Items.Add(new PicklistItem { Code = "AsFound", Name = "As found", Permanent = true });
+            oMetadata.XML_PickLists.Add(oList);
+
+            XMLModelSerializer<MetadataModel> oSerializer = new XMLModelSerializer<MetadataModel>();
+            Picklist oRead = oSerializer.DeserializeFromString(oSerializer.SerializeToRawString(oMetadata)).PickLists["SNAP"];
+            Picklist oCopy = (Picklist)oRead.Clone();
+
+            Assert.True(oCopy.IsEqual(oRead));
+            Assert.Equal("AsFound", oCopy.Items[0].Code);
+            Assert.True(oCopy.Items[0].Permanent);
+        }
     }
 }

@@ -21,8 +21,7 @@ namespace Obsaro.Metadata
 
         public object Clone()
         {
-            // Permanent is not copied, and Code is reset to Name.
-            return new PicklistItem(this.Name, this.LocallyAdded);
+            return new PicklistItem(this.Name, this.LocallyAdded) { Code = this.Code, Permanent = this.Permanent };
         }
 
         /// <summary>
