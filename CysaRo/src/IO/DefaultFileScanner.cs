@@ -56,16 +56,17 @@ namespace Obsaro.IO
             this.m_oParentControl = oParentControl;
             this.m_oParentScreenBounds = this.m_oParentControl.Bounds;
             this.m_oParentScreenBounds.Location = this.m_oParentControl.PointToScreen(this.m_oParentScreenBounds.Location);
-            if ((this.m_oProgress != null) && this.m_oProgress.Visible)
-            {
-                this.HideProgressDialog();
-            }
-            // A running scan is aborted and joined before the shared collections are reused, so
-            // two threads never fill them at once.
+            // A running scan is aborted and joined before its progress dialog is dropped and the
+            // shared collections are reused, so it never reads a dropped dialog and two threads
+            // never fill the collections at once.
             if ((this.m_oThread != null) && (this.m_oThread.ThreadState != System.Threading.ThreadState.Stopped))
             {
                 this.m_oThread.Abort();
                 this.m_oThread.Join();
+            }
+            if ((this.m_oProgress != null) && this.m_oProgress.Visible)
+            {
+                this.HideProgressDialog();
             }
             // Creates the dialog here on the calling UI thread so it belongs to that thread and
             // not to the worker.
