@@ -188,8 +188,8 @@ namespace Obsaro.Util
 
         /// <summary>
         /// Compares two DateTimes where one or both might be null.  If dt1 
-        /// comes before dt2 or dt2 is null, return -1.  If dt2 comes before dt1
-        /// or dt1 is null, return 1.  Return 0 if both are null or the dates
+        /// comes before dt2 or dt1 is null, return -1.  If dt2 comes before dt1
+        /// or dt2 is null, return 1.  Return 0 if both are null or the dates
         /// have the same value.
         /// </summary>
         /// <param name="dt1"></param>
