@@ -166,7 +166,7 @@ namespace Obsaro.Tests.Calibration
         /// channel's .25 V offset is zeroed and the other channels keep the offsets their calibration left.
         /// </summary>
         [Fact]
-        public void AChannelFailingItsInputModuleRangeTestLosesOnlyItsOwnOffset()
+        public void AChannelFailingItsInputModuleRangeTestLosesOnlyItsOwnOffsets()
         {
             m_oTestSet.HardwareMask |= 0x2000;   // the analog input module fitted
             const uint iAimBoard = 0x3800C000;

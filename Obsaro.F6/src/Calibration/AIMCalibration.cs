@@ -281,8 +281,8 @@ namespace Obsaro.F6.Calibration
                 }
 
                 // Marks the calibration revision on pass. On fail it zeroes the revision and
-                // this channel's offset on this range.
-                WriteAIMEEProm(bPassedTest, eRange, iChannel);
+                // this channel's offsets.
+                WriteAIMEEProm(bPassedTest, iChannel);
             }
 
             //do it again for the 2nd range it there is one
@@ -326,7 +326,7 @@ namespace Obsaro.F6.Calibration
                     }
                 }
 
-                WriteAIMEEProm(bPassedTest, eRange, iChannel);
+                WriteAIMEEProm(bPassedTest, iChannel);
             }
 
             // eRange here is the second range, which may be _invalidrange and then prints an empty
@@ -1002,7 +1002,7 @@ namespace Obsaro.F6.Calibration
         //
         // METHOD: WriteAIMEEProm()
         //
-        private bool WriteAIMEEProm(bool bPassedTest, EAIMRange eRange, int iChannel)
+        private bool WriteAIMEEProm(bool bPassedTest, int iChannel)
         {
             if (bPassedTest)
             {
@@ -1014,11 +1014,14 @@ namespace Obsaro.F6.Calibration
                 return false;
             }
 
-            // Only the failing channel's offset on the failing range is zeroed, at 50 + channel * 4 +
-            // range index, where CalibrateAIMChannel writes it.
-            if (m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, (ushort)(50 + iChannel * 4 + (int)eRange), 0) == false)
+            // Only the failing channel's offsets are zeroed, at 50 + channel * 4 + range index,
+            // where CalibrateAIMChannel writes them.
+            for (ushort usLocation = (ushort)(50 + iChannel * 4); usLocation < 54 + iChannel * 4; usLocation++)
             {
-                return false;
+                if (m_oEEPROMDev.WriteEEProm(EF6SeriesAssembly.AIM, (uint)ciAIMBoardAddr, usLocation, 0) == false)
+                {
+                    return false;
+                }
             }
 
             return true;

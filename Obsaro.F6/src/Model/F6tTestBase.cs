@@ -1578,8 +1578,9 @@ namespace Obsaro.F6.Model
 					m_oInstrument.Heartbeat();
 				}
 
-				// The whole elapsed time is compared, so a wait of a minute or more also ends.
-				bDone = oStopWatch.Elapsed.TotalSeconds > dTimeBetweenShots;
+				// The whole seconds of the elapsed time are compared, so the loop ends about one
+				// second after the target, and a wait of a minute or more ends too.
+				bDone = (int)oStopWatch.Elapsed.TotalSeconds > dTimeBetweenShots;
 			}
 
 			oStopWatch.Stop();
