@@ -13,5 +13,16 @@ namespace Obsaro.Tests.F6Model
             Assert.Equal("5", oFunctions.imabs("3+j4"));
             Assert.Equal("2", oFunctions.imabs(oFunctions.polar("2", "30")));
         }
+
+        [Fact]
+        public void TextIsTextAndANumberIsNonText()
+        {
+            BuiltInFunctions oFunctions = new BuiltInFunctions();
+
+            Assert.Equal("TRUE", oFunctions.istext("VA"));
+            Assert.Equal("FALSE", oFunctions.istext("67"));
+            Assert.Equal("FALSE", oFunctions.isnontext("VA"));
+            Assert.Equal("TRUE", oFunctions.isnontext("67"));
+        }
     }
 }

@@ -233,7 +233,7 @@ namespace Obsaro.F6.Scripting
         public string istext( string s )
         {
             double d = 0;
-            if( !double.TryParse( s, out d ) )
+            if( double.TryParse( s, out d ) )
                 return "FALSE";
             return "TRUE";
         }
@@ -241,7 +241,7 @@ namespace Obsaro.F6.Scripting
         public string isnontext( string s )
         {
             double d = 0;
-            if( double.TryParse( s, out d ) )
+            if( !double.TryParse( s, out d ) )
                 return "FALSE";
             return "TRUE";
         }
