@@ -39,6 +39,7 @@ namespace Obsaro.Tests.F6UI
 
             protected override BoundGrid SourcesGrid { get { return Grid; } }
             protected override int GridRow1stSource { get { return 1; } }
+            protected override bool SupportsUndoRedo { get { return true; } }
             public PopupMenu Menu { get { return m_oGridSourcesMenu; } }
 
             protected override void ResyncToModel()
@@ -78,6 +79,32 @@ namespace Obsaro.Tests.F6UI
 
                 Assert.Equal("VC", oTest.Sources[1].ChannelID);
                 Assert.Equal("VB", oTest.Sources[2].ChannelID);
+            }
+        }
+
+        [Fact]
+        public void UndoingARenameFromTheGridMenuGivesBothSourcesTheirOldNames()
+        {
+            var oTest = new TwStateSimulationTest();
+            oTest.InsertStateAt(0, new TwStateSimulationState());
+            oTest.InitializeNewTest(null, null);
+            var oPanel = new SourcesGridPanel();
+            using (var oForm = new F6PanelHost(oTest, oPanel))
+            {
+                oForm.StartUI();
+                UiHost.Pump(300);
+                Assert.True(oPanel.Grid.CurrentCell.MoveTo(2, 1));
+                oPanel.Menu.Show(oPanel.Grid, new Point(10, 10));
+                oPanel.Menu.ShownMenu.Close();
+                var oVoltage = (ParentBarItem)oPanel.Menu.ParentBarItem.Items[0];
+                oVoltage.Items.Cast<BarItem>().First(oItem => oItem.Text == "VC").PerformClick();
+                UiHost.Pump(200);
+
+                oPanel.Undo();
+
+                Assert.Equal("VB", oTest.Sources[1].ChannelID);
+                Assert.Equal("VC", oTest.Sources[2].ChannelID);
+                Assert.Equal(new[] { "VA", "VB", "VC" }, oVoltage.Items.Cast<BarItem>().Select(oItem => oItem.Text).Take(3));
             }
         }
     }

@@ -83,12 +83,12 @@ namespace Obsaro.F6.UI
             /// <param name="eAction"></param>
             public override void Act(EUndoRedoAction eAction)
             {
-                // On redo the rename is replayed through the panel using the saved name; on undo
-                // nothing is replayed here and the base class restores the value by swapping.
-                if (eAction == EUndoRedoAction.Redo)
+                // On undo and redo the rename is replayed through the panel using the saved name
+                // (the old name on undo, the new one on redo); the base class then swaps the values.
+                if (eAction != EUndoRedoAction.Initial)
                 {
-                    // Passing the saved name overwrites the stored menu item's text, so the rename
-                    // is driven by the name and not by whichever menu entry was clicked first.
+                    // The saved name is passed as the new name, so the rename is driven by the name
+                    // and not by the text of the menu entry that was clicked.
                     m_oPanel.RenameConventionalSource(m_oSource, m_oMenuItem, m_oSavedValue);
                 }
                 base.Act(eAction);
@@ -1309,12 +1309,10 @@ namespace Obsaro.F6.UI
 
         private void RenameConventionalSource(Source oSource, XPMenus.BarItem oMenuItem, string sNewName)
         {
-            // A non-null name, as given when the undo stack replays a rename, overwrites the menu
-            // item's text before that text is read as the new name.
-            if (sNewName != null)
-                oMenuItem.Text = sNewName;
+            // A non-null name, as given when the undo stack replays a rename, is taken as the new
+            // name in place of the menu item's text, which stays as it is.
             var ixSrc = oSource.Index;
-            var oNewConfig = ChangeSourceName(oSource.Config, IsToggle(oMenuItem), oMenuItem.Text, false);
+            var oNewConfig = ChangeSourceName(oSource.Config, IsToggle(oMenuItem), sNewName ?? oMenuItem.Text, false);
 
             var oNewSrc = oNewConfig == null ? null : m_oTest?.FindSourceByChannelID(oNewConfig.ChannelID);
             var ixNewSrc = oNewSrc == null ? -1 : oNewSrc.Index;
