@@ -236,6 +236,22 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ThePanelButtonsOfAProgressPanelMadeWithAClickHandlerReportTheirClicks()
+        {
+            List<object> cClicked = new List<object>();
+            TestProgressAddInCP oAddIn = new TestProgressAddInCP((s, e) => cClicked.Add(s));
+            using (Form oForm = UiHost.Host(oAddIn, "Control panel progress", new System.Drawing.Size(340, 160)))
+            {
+                oForm.Show();
+                UiHost.Pump(200);
+                oAddIn.btnSystemOut.PerformClick();
+                oAddIn.btnPulse.PerformClick();
+                oAddIn.btnStopAll.PerformClick();
+                Assert.Equal(new object[] { oAddIn.btnSystemOut, oAddIn.btnPulse, oAddIn.btnStopAll }, cClicked);
+            }
+        }
+
+        [Fact]
         public void AControlPanelFileImportedFromTheAddStepMenuIsAddedToThePlan()
         {
             string sFile = Path.Combine(Path.GetTempPath(), "cp-" + Guid.NewGuid().ToString("N") + ".cpx");

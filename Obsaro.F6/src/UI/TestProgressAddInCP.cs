@@ -24,6 +24,12 @@ namespace Obsaro.F6.UI
         public TestProgressAddInCP(EventHandler evtClickHandler)
             : this()
         {
+            // The panel's buttons report their clicks to the host's handler, the sender telling
+            // which button it was.
+            btnSystemOut.Click += evtClickHandler;
+            btnPulse.Click += evtClickHandler;
+            btnStopAll.Click += evtClickHandler;
+
             // Runs after the default constructor, so the cursor applies to a fully built panel.
             this.Cursor = Cursors.Default;
         }
