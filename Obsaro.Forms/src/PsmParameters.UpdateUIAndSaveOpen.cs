@@ -349,7 +349,7 @@ namespace Obsaro.Forms
         /// <summary>
         /// Builds the arguments, logs them, ends any running copies of the control program and then
         /// starts it with those arguments. If the executable is missing, or its file version fails
-        /// the check, a message is shown and nothing is started.
+        /// the check, a message is shown and nothing is ended or started.
         /// </summary>
         private void InvokeF6CP(int relayIndex)
         {
@@ -358,21 +358,21 @@ namespace Obsaro.Forms
             Logger.Info(parameters);
             if (File.Exists(f6cpPath))
             {
-                // All processes with this name are killed before the new start, so only the
-                // freshly launched instance gets the new states.
-                Process[] processArray = Process.GetProcessesByName("F6ControlPanel");
-                if (processArray.Length > 0)
-                {
-                    for (int index = 0; index < processArray.Length; index++)		
-                    {
-                        processArray[index].Kill();
-                    }
-                }
                 FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(f6cpPath);
                 // Starts the program if the version string matches exactly or the private build
                 // part is at least 39. Anything else shows the information box instead.
                 if (fvi.FileVersion.Equals("3, 0, 1, 39") || fvi.FilePrivatePart >= 39)
                 {
+                    // All processes with this name are killed before the new start, so only the
+                    // freshly launched instance gets the new states.
+                    Process[] processArray = Process.GetProcessesByName("F6ControlPanel");
+                    if (processArray.Length > 0)
+                    {
+                        for (int index = 0; index < processArray.Length; index++)		
+                        {
+                            processArray[index].Kill();
+                        }
+                    }
                     Process.Start(f6cpPath, parameters);
                 }
                 else

@@ -187,5 +187,53 @@ namespace Obsaro.Tests.PowerSystemModel
                     File.Delete(settings);
             }
         }
+
+        [Fact]
+        public void AControlPanelRefusedForItsVersionLeavesTheRunningOneOpen()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            string settings = Path.Combine(Application.CommonAppDataPath, "PSMSettings.xml");
+            bool existed = File.Exists(store), settingsExisted = File.Exists(settings);
+            // An older control program (file version 2.9.3), and a copy of it already running: under
+            // Mono a managed program runs as mono-sgen, so sleep under the program's name stands in.
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xunit.console.exe"), Path.Combine(folder, "F6ControlPanel.exe"));
+            File.Copy("/bin/sleep", Path.Combine(folder, "F6ControlPanel"));
+            System.Diagnostics.Process running = System.Diagnostics.Process.Start(Path.Combine(folder, "F6ControlPanel"), "60");
+            try
+            {
+                DialogDriver driver = new DialogDriver()
+                    .On("Setup", f => { DialogDriver.SetText(f, "txtFilePath", Path.Combine(folder, "F6ControlPanel.exe")); DialogDriver.Click(f, "cmdOk"); })
+                    .On("MessageBoxForm", f => f.Controls.OfType<Button>().First().PerformClick());
+                driver.Run(() =>
+                {
+                    using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                    {
+                        window.Show();
+                        Application.DoEvents();
+                        Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
+                        // Setup > OK with the older program, then relay A's F6CP button
+                        parameters.SetPath();
+                        typeof(Obsaro.Forms.PsmParameters).GetMethod("InvokeF6CP", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(parameters, new object[] { 0 });
+                        parameters.ValueChanged = false;
+                        window.Close();
+                        return 0;
+                    }
+                });
+                Assert.Equal("MessageBoxForm:Information", driver.Seen[1]);
+                Assert.False(running.HasExited);
+            }
+            finally
+            {
+                if (!running.HasExited)
+                    running.Kill();
+                Directory.Delete(folder, true);
+                if (!existed)
+                    File.Delete(store);
+                if (!settingsExisted)
+                    File.Delete(settings);
+            }
+        }
     }
 }
