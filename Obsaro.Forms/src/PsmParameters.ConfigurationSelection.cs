@@ -28,11 +28,11 @@ namespace Obsaro.Forms
             objf6cpSetup.SystemConfiguration = (int)this.systemConfiguration;
             objf6cpSetup.SelectedSourceIndex = this.selectedSourceIndex;
             objf6cpSetup.ShowDialog();
-            // This also runs on Cancel. The dialog updates SelectedSource whenever its combo
-            // changes, so this holds the last combo choice, confirmed or not.
-            selectedSourceName = objf6cpSetup.SelectedSource;
             if (objf6cpSetup.CommandResult == CmdResult.OK)
             {   
+                // Taken on OK only. The dialog updates SelectedSource whenever its combo changes,
+                // so on Cancel it would hold an unconfirmed choice.
+                selectedSourceName = objf6cpSetup.SelectedSource;
                 f6cpPath = objf6cpSetup.F6CPPath;
                 // The path is saved on OK even when fireEvent is false. Only the data-object
                 // updates below depend on it.

@@ -189,6 +189,39 @@ namespace Obsaro.Tests.PowerSystemModel
         }
 
         [Fact]
+        public void ASourceSchemeChosenInSetupAndCancelledIsNotTaken()
+        {
+            string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
+            bool existed = File.Exists(store);
+            try
+            {
+                string name = new DialogDriver().On("Setup", f => { ((ComboBox)f.Controls.Find("cboSourceNames", true)[0]).SelectedIndex = 2; DialogDriver.Click(f, "cmdCancel"); }).Run(() =>
+                {
+                    using (PowerSystemModelMDI window = new PowerSystemModelMDI(new[] { "-selectedLangauge", "en-US" }))
+                    {
+                        window.Show();
+                        Application.DoEvents();
+                        Obsaro.Forms.PsmParameters parameters = (Obsaro.Forms.PsmParameters)window.MdiChildren[0].Controls.Find("psmParameters1", true)[0];
+                        // Setup with "V1, V2, V3, I1, I2, I3" chosen, then Cancel; then the layout
+                        // chosen again (Model > Parallel line), which rebuilds the load-flow grids
+                        parameters.SetPath();
+                        parameters.SystemConfiguration = parameters.SystemConfiguration;
+                        SheetView relayA = (SheetView)typeof(Obsaro.Forms.PsmParameters).GetField("fpsRelayA_Sheet1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(parameters);
+                        parameters.ValueChanged = false;
+                        window.Close();
+                        return relayA.Cells[0, 0].Text;
+                    }
+                });
+                Assert.Equal("VA", name);
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(store);
+            }
+        }
+
+        [Fact]
         public void AControlPanelRefusedForItsVersionLeavesTheRunningOneOpen()
         {
             string store = Path.Combine(Application.CommonAppDataPath, "PSMDB.xml");
