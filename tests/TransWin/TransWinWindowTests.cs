@@ -346,6 +346,22 @@ namespace Obsaro.Tests.TransWin
         }
 
         /// <summary>
+        /// A Yes to the question to save whose Save As dialog is then cancelled saves nothing: the
+        /// window stays open with its changes.
+        /// </summary>
+        [Fact]
+        public void CancellingTheSaveAsAfterAYesToSaveKeepsTheWindowOpen()
+        {
+            Dispatcher.IsModelChanged = true;
+            Answer(oDialog => oDialog.DialogResult = oDialog.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.Cancel);
+
+            m_oForm.Close();
+
+            Assert.False(m_oForm.IsDisposed);
+            Assert.True(Dispatcher.IsModelChanged);
+        }
+
+        /// <summary>
         /// The cell at the top left of the wired outputs grid adds an output when clicked, and the
         /// button at the end of the output's row removes it again.
         /// </summary>

@@ -319,6 +319,7 @@ namespace Obsaro.TransWin.Shared
 
         /// <summary>
         /// Asks the user whether to save pending changes and returns the answer, or None if nothing needs saving.
+        /// A Yes whose save does not happen (the Save As dialog cancelled) returns Cancel.
         /// </summary>
         public DialogResult CheckSave()
         {
@@ -327,7 +328,11 @@ namespace Obsaro.TransWin.Shared
                 DialogResult eResult = MessageBox.Show(MainForm, CysaRo.LocalizedStrings.SR.SaveFileConfirmDialogMessage, CysaRo.LocalizedStrings.SR.SaveFileConfirmDialogTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
                 if (eResult == DialogResult.Yes)
+                {
                     SaveModel(false);
+                    if (IsModelChanged)
+                        eResult = DialogResult.Cancel;
+                }
 
                 return eResult;
             }
