@@ -17,6 +17,7 @@ using Obsaro.TransWin.StateSimulation;
 using Obsaro.UI.Shared;
 using Obsaro.UI.Grid;
 using Syncfusion.Windows.Forms.Grid;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Xunit;
 using SSimForm = Obsaro.TransWin.StateSimulation.MainForm;
 using TW = Obsaro.TransWin.TransWin;
@@ -359,6 +360,24 @@ namespace Obsaro.Tests.TransWin
 
             Assert.False(m_oForm.IsDisposed);
             Assert.True(Dispatcher.IsModelChanged);
+        }
+
+        /// <summary>
+        /// The save menu's Save as COMTRADE, which the plan's sources enable, writes the state
+        /// simulation plan to the COMTRADE files named.
+        /// </summary>
+        [Fact]
+        public void SaveAsComtradeWritesTheStateSimulationPlansFiles()
+        {
+            string sFile = Path.Combine(m_sFolder, "plan");
+            m_oForm.ShowSaveSaveAsPopupMenu(m_oForm, ESave.Save, false);
+            PopupMenu oMenu = (PopupMenu)typeof(TransWinMainFormBase).GetField("m_oSaveMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_oForm);
+            Assert.True(oMenu.ParentBarItem.Items[2].Enabled);
+            Answer(Obsaro.Tests.PSLib.RelayTabTests.FileDialogAnswer(sFile));
+
+            oMenu.ParentBarItem.Items[2].PerformClick();
+
+            Assert.True(File.Exists(sFile + ".cfg"));
         }
 
         /// <summary>

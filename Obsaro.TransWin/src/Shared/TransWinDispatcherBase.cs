@@ -310,6 +310,13 @@ namespace Obsaro.TransWin.Shared
             base.SaveAsComtradeWithGeneratedSignals(oTest, GetFileBase(sFile), sTargetFolder);
         }
 
+        public void SaveSSimulPlanAsComtrade(IStateSimulationTest oTest)
+        {
+            string sFile, sTargetFolder;
+            GetTarget(out sFile, out sTargetFolder);
+            base.SaveSSimulPlanAsComtrade(oTest, GetFileBase(sFile), sTargetFolder);
+        }
+
         public void SaveRecordingAsComtrade(TestBase oTest)
         {
             string sFile, sTargetFolder;

@@ -468,9 +468,12 @@ namespace Obsaro.TransWin.Shared
             switch (eSoS)
             {
             case ESave.SavePlanAsComtrade :
-                // Plan export is offered for playback tests; the cast throws if the current test
-                // is not a TwPlaybackTest.
-                TWDispatcher.SaveAsComtradeWithGeneratedSignals((TwPlaybackTest)TWDispatcher.Test);
+                // Plan export is offered for state simulation and playback tests; the cast throws
+                // if the current test is neither.
+                if (TWDispatcher.Test is IStateSimulationTest)
+                    TWDispatcher.SaveSSimulPlanAsComtrade((IStateSimulationTest)TWDispatcher.Test);
+                else
+                    TWDispatcher.SaveAsComtradeWithGeneratedSignals((TwPlaybackTest)TWDispatcher.Test);
                 break;
             case ESave.SaveRecordingAsComtrade :
                 TWDispatcher.SaveRecordingAsComtrade(TWDispatcher.Test);
