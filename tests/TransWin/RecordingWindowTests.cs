@@ -12,6 +12,7 @@ using Obsaro.Tests.UI;
 using Obsaro.TransWin.Shared;
 using Obsaro.UI.Shared;
 using Syncfusion.Windows.Forms.Tools;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Xunit;
 using TW = Obsaro.TransWin.TransWin;
 
@@ -104,6 +105,19 @@ namespace Obsaro.Tests.TransWin
                 oButton.PerformClick();
                 Assert.True(UiHost.PumpUntil(() => !m_oForm.TWDispatcher.RunningTest, 5000));
             }
+        }
+
+        /// <summary>
+        /// A recording's sources are recorded, not driven: the save menu offers no Save as
+        /// COMTRADE of the plan.
+        /// </summary>
+        [Fact]
+        public void TheSaveMenuOffersARecordingPlanNoSaveAsComtrade()
+        {
+            m_oForm.ShowSaveSaveAsPopupMenu(m_oForm, ESave.Save, false);
+            PopupMenu oMenu = (PopupMenu)typeof(TransWinMainFormBase).GetField("m_oSaveMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_oForm);
+
+            Assert.False(oMenu.ParentBarItem.Items[2].Enabled);
         }
 
         /// <summary>A started timer that closes each modal dialog, noting its title.</summary>

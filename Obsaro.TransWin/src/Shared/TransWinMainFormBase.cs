@@ -490,9 +490,10 @@ namespace Obsaro.TransWin.Shared
             PopupMenu   oPopMenu    = m_oSaveMenu;
             TestBase    oTest       = TWDispatcher.Test;
 
-            // The plan can be exported only when the test drives outputs: sources, wired outputs
-            // or, for playback, generated signals.
-            Boolean     bHasOutputs = (null != oTest)  && ( (0 < oTest.Sources.Count) || (0 < oTest.DefaultWiredOutputs.Count));
+            // A state simulation or playback plan can be exported only when the test drives
+            // outputs: sources, wired outputs or, for playback, generated signals. A recording's
+            // sources are recorded, not driven, so its plan has nothing to export.
+            Boolean     bHasOutputs = (oTest is IStateSimulationTest || oTest is IPlaybackTest)  && ( (0 < oTest.Sources.Count) || (0 < oTest.DefaultWiredOutputs.Count));
             if (oTest is IPlaybackTest ipbt)
             {
                 bHasOutputs |= (0 < ipbt.SignalGenerator.GeneratedSignals.Count);
