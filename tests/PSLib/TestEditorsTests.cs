@@ -208,6 +208,50 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        /// <summary>
+        /// A differential characteristic test, as the add menu adds it, on a differential function
+        /// of the relay.
+        /// </summary>
+        private static PSMainForm WithDifferentialTest()
+        {
+            PSMainForm oMainForm = WithNewTest(EPSTestStepType.DifferentialChar);
+            F6tDifferentialCharTest oTest = (F6tDifferentialCharTest)oMainForm.PSDispatcher.Test;
+            oTest.CharacteristicFunction.Name = oMainForm.PSDispatcher.Relay.InsertNewFunction(0, EFunctionType.Differential).Label;
+            oTest.OnRelayHookup(oMainForm.PSDispatcher.Relay);
+            return oMainForm;
+        }
+
+        [Fact]
+        public void ADifferentialTestsUpperPlotPointIsRatedAgainstItsOwnLimits()
+        {
+            using (PSMainForm oMainForm = WithDifferentialTest())
+            {
+                F6tDifferentialCharTest oTest = (F6tDifferentialCharTest)oMainForm.PSDispatcher.Test;
+                oTest.TestMethod = EDiffTestMethod.Method5;
+                oTest.PlotType = EDiffPlot.IpVsIs;
+                // a point of the lower plot and its twin of the upper, each measured at its own expected value
+                oTest.AddSingleTestPoint(1.0, 0.5, 0, false);
+                TestRun oRun = new TestRun();
+                foreach (F6tTestPointDifferential oPoint in oTest.TestPoints)
+                {
+                    double dExpected = oPoint.PointGrid == EDiffPointGrid.Upper ? 2.0 : 0.5;
+                    oPoint.Expected.Value.CurrentValue = dExpected;
+                    oPoint.Expected.Tolerance.Minus.CurrentValue = dExpected * 0.9;
+                    oPoint.Expected.Tolerance.Plus.CurrentValue = dExpected * 1.1;
+                    F6tResultInfoDifferential oResult = new F6tResultInfoDifferential { FaultType = EFaultType.eFaultTypeA };
+                    oResult.Set(EResultOperation.Operation, dExpected, oPoint.Expected, ETolerance.Percent);
+                    oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = oResult });
+                }
+                oTest.InterimTestRun = oRun;
+                ShowDetails(oMainForm);
+                object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.TestPoints, true);
+                Pump();
+                BoundGrid oUpper = F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<DiffPointsGrid>(oPanel, "diffPointsGrid1"), "gridUpper");
+                // the pass/fail column of the upper plot's first point
+                Assert.Equal((int)Obsaro.Infrastructure.EPassFail.Pass, oUpper[4, 7].ImageIndex);
+            }
+        }
+
         [Fact]
         public void PlaybackSwingSourceAmplitudeTypedInItsModelGridReachesTheTest()
         {

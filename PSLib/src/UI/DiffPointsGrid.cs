@@ -309,7 +309,7 @@ namespace Obsaro.PSLib.UI
             else
             {
                double dPercentMax = 0.0;
-               F6tExpectedValue oExpected = DiffTest.TestPoints[index].Expected;
+               F6tExpectedValue oExpected = DiffTest.TestPoints.Where(oPoint => oPoint.PointGrid == (ePlot == EPlotType.Upper ? EDiffPointGrid.Upper : EDiffPointGrid.Lower)).ElementAt(index).Expected;
                // The index comes only from the block arithmetic above. The result list must hold
                // at least start+planned entries laid out in that order.
                F6tResultInfoDifferential oResult = (F6tResultInfoDifferential)DiffTest.CurrentTestRun.TestPointResults[resultsPerPhase].PrimaryResult;
