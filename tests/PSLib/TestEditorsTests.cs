@@ -222,6 +222,18 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ADifferentialTestsInputsLinkOpensItsInputsTab()
+        {
+            using (PSMainForm oMainForm = WithDifferentialTest())
+            {
+                ShowDetails(oMainForm);
+                oMainForm.PSDispatcher.ActivateWiredInputsTab();
+                Pump();
+                Assert.IsType<WiredInputsPanel>(oMainForm.CurrentLeaf);
+            }
+        }
+
+        [Fact]
         public void ADifferentialTestsUpperPlotPointIsRatedAgainstItsOwnLimits()
         {
             using (PSMainForm oMainForm = WithDifferentialTest())

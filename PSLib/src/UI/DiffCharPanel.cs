@@ -43,6 +43,7 @@ namespace Obsaro.PSLib.UI
             AddInnerTabPanel(new DiffPointsPanel(false), SR.F6CharTab_Points, ECommonInnerTabs.TestPoints);
             AddInnerTabPanel(new DiffFaultCalcsPanel(), SR.F6CharTab_FaultCalcs, EF6TestTabs.FaultCalcs);
             AddInnerTabPanel(new DiffTimingTriggerPanel(), SR.F6CharTab_TimingTriggers, EF6TestTabs.TimingTriggers);
+            AddInnerTabPanel(oInputsPanel, SR.CommonTab_Inputs, ECommonInnerTabs.Inputs);
             AddInnerTabPanel(new WiredOutputsPanel(), SR.ResponseTab_Outputs, ECommonInnerTabs.Outputs);
             AddInnerTabPanel(oSourcesPanel, SR.CommonTab_Sources, ECommonInnerTabs.Sources);
             AddInnerTabPanel(new DiffElementsPanel(), SR.F6CharTab_Elements, EF6TestTabs.TestElements);
