@@ -163,6 +163,17 @@ namespace Obsaro.Tests.PSLib
         private static string s_sSaveAs;
 
         [Fact]
+        public void ARioDeviceBlockWithTwoParametersIsClosedBackToItsTestObject()
+        {
+            RIOParserState oState = new RIOParserState();
+            Assert.True(oState.startParse() && oState.enterTopBlock() && oState.enterDeviceBlock());
+            Assert.True(oState.parseParameter());
+            Assert.True(oState.parseParameter());
+            Assert.True(oState.exitDeviceBlock());
+            Assert.Equal(RIOParserState.ERioParserState.IN_TOP_BLOCK, oState.CurrentState);
+        }
+
+        [Fact]
         public void AGlobalSettingDeletedWhileTheGridIsSortedByNameIsTheOneClicked()
         {
             string[] asSymbols = null;

@@ -300,16 +300,14 @@ namespace Obsaro.F6.Model
             return false;
         }  // enterTripcharEBlock
         /// <summary>
-        /// Does not change the depth; the state becomes PARSE_PARAMETER and stays there until
-        /// another event moves it.
+        /// Does not change the depth or the state: the machine stays in the block that holds the
+        /// parameter, so a further parameter or the block's exit is accepted.
         /// </summary>
         public bool parseParameter()
         {
             if (this.allowTransition(ERioParserState.PARSE_PARAMETER))
             {
-                // Once here, no exit event matches its required IN_ state, so the next exit will
-                // be rejected unless the state is restored elsewhere.
-                m_eCurrentParserState = ERioParserState.PARSE_PARAMETER;
+                // PARSE_PARAMETER is only used to look up the rule, as the ENTER_ states are.
                 return true;
             }
             return false; 
@@ -472,8 +470,8 @@ namespace Obsaro.F6.Model
             return false;
         }   // HandleTransition
         /// <summary>
-        /// Parameters are accepted only directly inside one of the listed blocks; the top block,
-        /// unsupported blocks and an earlier PARSE_PARAMETER state are all rejected.
+        /// Parameters are accepted only directly inside one of the listed blocks; the top block
+        /// and unsupported blocks are rejected.
         /// </summary>
         protected bool handleParseParameter()
         {
