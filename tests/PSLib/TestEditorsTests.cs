@@ -809,6 +809,30 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void AnExternStepsEnvironmentVariableDroppedWithItsTrashButtonComesBackOnUndo()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.ExternalProgram))
+            {
+                ExternStep oStep = (ExternStep)oMainForm.PSDispatcher.Test;
+                EnvironmentVar oVar = new EnvironmentVar { Name = "PATH", Value = "/usr/bin" };
+                oStep.EnvironmentVars.Add(oVar);
+                ShowDetails(oMainForm);
+                ExternTestOverview oOverview = (ExternTestOverview)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EExternTestTabs.Details);
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oOverview, "gridEX");
+
+                // the variable's trash button (row 17, column 7; its tag the variable's index), then Undo
+                oOverview.CellChanged(oGrid, 17, 7, null, "DROP_ENV", 0, null, null);
+                Assert.Empty(oStep.EnvironmentVars);
+                oOverview.Undo();
+                Pump();
+
+                Assert.Same(oVar, Assert.Single(oStep.EnvironmentVars));
+                Assert.Equal("PATH", oGrid[17, 2].Text);
+            }
+        }
+
         /// <summary>
         /// Runs the selected step on the test set stand-in; fnWaiting is done while the step waits
         /// for the user (the Details editor shown usable, the others not), then the user goes on

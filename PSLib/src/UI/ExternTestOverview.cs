@@ -960,11 +960,13 @@ namespace Obsaro.PSLib.UI
 				m_oTest = oTest;
 				m_ixPosition = ixPosition;
 			}
+			// An add or drop changes the grid's rows, so undo and redo rebuild it as CellChanged does.
+			public override bool RequiresFullResync { get { return true; } }
 			protected override void InsertEntry(int ixPosition, EnvironmentVar oEntry, UndoRedoAction.EUndoRedoAction eAction)
 			{
-				// On Undo the model list is not changed here. Only the other actions insert at the
-				// recorded position.
-				if (eAction != UndoRedoAction.EUndoRedoAction.Undo)
+				// On Execute an add's entry is already in the list, placed there by NewEntry, so only
+				// undo (of a drop) or redo (of an add) inserts it again at the recorded position.
+				if (eAction != UndoRedoAction.EUndoRedoAction.Execute)
 				{
 					m_oTest.EnvironmentVars.Insert(m_ixPosition, oEntry);
 				}
