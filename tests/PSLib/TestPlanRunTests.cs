@@ -373,6 +373,24 @@ namespace Obsaro.Tests.PSLib
             Assert.True(string.IsNullOrEmpty(cVTs[1].Label), cVTs[1].Label);
         }
 
+        [Fact]
+        public void TheAdvancedWizardsOvercurrentGroupsPageOffersThePhaseGroupItsPhaseSources()
+        {
+            string sPhase = null;
+            FinishTheAdvancedWizard(oModel => { }, oSteps =>
+            {
+                if (oSteps.SelectedWizardPage.Name != "wpOcGroupDetails")
+                    return;
+                // the Phase group's row: its source shown, then the sources its list offers
+                Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
+                List<Obsaro.Util.DataSourceElement> cSources = ((IEnumerable<Obsaro.Util.DataSourceElement>)oGrid[4, 3].DataSource).ToList();
+                sPhase = oGrid[4, 1].Text + ":" + cSources.SingleOrDefault(d => d.Value.ToString() == oGrid[4, 3].Text)?.Display + ":" + string.Join(",", cSources.Select(d => d.Display));
+            });
+
+            // its three phases, among the phase sources (before: the ground group's list, IA IB IC IN and IN, and no source shown)
+            Assert.Equal("Phase:IA IB IC:IA,IA IB,IA IB IC,IA IB IC IN", sPhase);
+        }
+
         /// <summary>The grid of the wizard's shown page (of its shown tab, where it has tabs).</summary>
         private static Obsaro.UI.Grid.BoundGrid ShownPageGrid(WizardControl oSteps)
         {

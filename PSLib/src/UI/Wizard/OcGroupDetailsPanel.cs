@@ -412,14 +412,14 @@ namespace Obsaro.PSLib.UI.Wizard
         }
 
         /// <summary>
-        /// PhaseToPhase and LooProt groups get the two-entry Type 2 list. All other groups get the
+        /// Ground and LooProt groups get the two-entry Type 2 list. All other groups get the
         /// four-entry Type 1 list.
         /// </summary>
         void SetupSourceConfigBinding(int ixRow,WizGroupBase oGrp)
         {
             // Phase-to-gnd groups las like a Type 2 source config list
             // ================================================================================
-            if( oGrp.Group == EWizGroup.Phase || oGrp.Group == EWizGroup.LooProt )
+            if( oGrp.Group == EWizGroup.Ground || oGrp.Group == EWizGroup.LooProt )
 			{
                 // The binding stores the position in the list. The order of the names in
                 // RebuildSrcConfigChoices must therefore match the values of
