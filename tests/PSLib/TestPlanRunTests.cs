@@ -391,6 +391,30 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal("Phase:IA IB IC:IA,IA IB,IA IB IC,IA IB IC IN", sPhase);
         }
 
+        [Fact]
+        public void TheAdvancedWizardsUnderfrequencyInverseTimePageOffersUnderfrequencyCurves()
+        {
+            List<string> cCurves = null;
+            FinishTheAdvancedWizard(oModel => oModel.IncludeUfElements = true, oSteps =>
+            {
+                if (oSteps.SelectedWizardPage.Name != "wpUfDetailsInverse" || cCurves != null)
+                    return;
+                // the characteristic cell's drop-down opened, as a user clicks its button: the menu of curves it shows
+                Obsaro.UI.Grid.BoundGrid oGrid = ShownPageGrid(oSteps);
+                oGrid.CurrentCell.MoveTo(6, 2);
+                oGrid.CurrentCell.BeginEdit();
+                ((ComboBox)oGrid.CurrentCell.Renderer.Control).DroppedDown = true;
+                Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu oMenu = Obsaro.Tests.F6UI.F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oGrid.Parent, "m_oMenuTimeCharacteristics");
+                oMenu.ShownMenu.Close();
+                Func<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem, IEnumerable<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>> fnAll = null;
+                fnAll = i => new[] { i }.Concat(i is Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem p ? p.Items.Cast<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>().SelectMany(fnAll) : Enumerable.Empty<Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>());
+                cCurves = fnAll(oMenu.ParentBarItem).Select(i => i.Tag).OfType<TimeCharacteristic>().Select(c => c.Name).ToList();
+            });
+
+            // the underfrequency curves (before: the overcurrent ones, ANSI, IEC and the rest)
+            Assert.Equal(new[] { "Definite Time", "Underfrequency Inverse" }, cCurves);
+        }
+
         /// <summary>The grid of the wizard's shown page (of its shown tab, where it has tabs).</summary>
         private static Obsaro.UI.Grid.BoundGrid ShownPageGrid(WizardControl oSteps)
         {

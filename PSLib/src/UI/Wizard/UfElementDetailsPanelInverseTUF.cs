@@ -109,7 +109,7 @@ namespace Obsaro.PSLib.UI.Wizard
                     EventHandler oEH = new EventHandler(MenuTimeCharacteristics_Clicked);
 
 					m_oMenuTimeCharacteristics = PSMenuHelper.BuildMenuTimeCharacteristics(
-						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.Overcurrent), 
+						DeviceFunctionBase.CharacteristicsLibrary.FindTimeCharacteristicsOfType(ETimeFunction.UnderFrequency), 
 						oEH, null, true);
                 }
 
