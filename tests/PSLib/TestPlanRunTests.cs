@@ -415,6 +415,32 @@ namespace Obsaro.Tests.PSLib
             Assert.Equal(new[] { "Definite Time", "Underfrequency Inverse" }, cCurves);
         }
 
+        [Fact]
+        public void TheAdvancedWizardsUnderfrequencyInverseTimeCustomTolerancesStartFromTheFrequencyOnes()
+        {
+            string sMeasurement = null;
+            // the tolerances dialog: its measurement column's heading read, then OK
+            Timer oDialogUser = new Timer { Interval = 200 };
+            oDialogUser.Tick += (s, e) =>
+            {
+                Form oDialog = Application.OpenForms.OfType<global::Obsaro.PSLib.UI.Wizard.TolerancesDialog>().FirstOrDefault(f => f.Visible);
+                if (oDialog == null)
+                    return;
+                sMeasurement = oDialog.Controls[0].Controls.OfType<Label>().Select(l => l.Text).First(t => t.StartsWith("Measurement"));
+                oDialog.Controls[0].Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            };
+            oDialogUser.Start();
+            FinishTheAdvancedWizard(oModel => oModel.IncludeUfElements = true, oSteps =>
+            {
+                if (oSteps.SelectedWizardPage.Name == "wpUfDetailsInverse" && sMeasurement == null)
+                    ((Button)oSteps.SelectedWizardPage.Controls.Find("btnTolerances", true).First(b => b.Visible)).PerformClick();
+            });
+            oDialogUser.Dispose();
+
+            // the underfrequency element's own tolerances start as the frequency ones (before: the voltage ones)
+            Assert.Equal("Measurement (Hz)", sMeasurement);
+        }
+
         /// <summary>The grid of the wizard's shown page (of its shown tab, where it has tabs).</summary>
         private static Obsaro.UI.Grid.BoundGrid ShownPageGrid(WizardControl oSteps)
         {

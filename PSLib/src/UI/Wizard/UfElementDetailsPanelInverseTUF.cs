@@ -179,7 +179,7 @@ namespace Obsaro.PSLib.UI.Wizard
 			// Create it.
 			if (m_oElement.LocalToleranceInfo == null) 
 			{
-				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.UndervoltageOvervoltage);
+				m_oElement.LocalToleranceInfo = Model.DefaultTolerances.CopyFromDefaultTolerance(EWizTolerance.Frequency);
 			}
 
 			using (TolerancesDialog tolDialog = new TolerancesDialog (m_oElement.LocalToleranceInfo)) 
