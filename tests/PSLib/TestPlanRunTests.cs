@@ -272,6 +272,29 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TheAdvancedWizardsInverseUndervoltageDropOffInTripSenseWaitsOnItsResetTime()
+        {
+            // the undervoltage function ticked, its phase inverse-time element (TUV1Ph) tested for drop-off in trip sense,
+            // its reset time 0.5 s
+            FinishTheAdvancedWizard(oModel =>
+            {
+                oModel.IncludeUvElements = true;
+                global::Obsaro.F6.Model.Wizard.WizElementBase oInverse = oModel.UvGroups[global::Obsaro.F6.Model.Wizard.EWizGroup.Phase].Elements[0];
+                oInverse.TestInfo.IsRampDropOffTest = true;
+                oInverse.PickupInfo.Sense = global::Obsaro.F6.Model.Wizard.EWizSense.Trip;
+                oInverse.TestInfo.ResetTime.Value = 0.5;
+            }, oSteps => { });
+            Dispatcher.SelectTestPlanAt(Dispatcher.Relay.IOHelper.TestPlanCount - 1);
+            GenericResponseTest oStep = Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().Single(t => t.Label == "A Ph TUV1Ph Drop off");
+            ResponseTestBinarySearch oSearch = Assert.IsType<ResponseTestBinarySearch>(oStep.ResponseTest);
+
+            // the wait and offset time: 0.5 s x Max(1.1, Min(4, 1 + 5 / (0.5 x 25))) = 0.7 s (before: no value, the
+            // operate time they named being set for definite-time elements only)
+            Assert.Equal(0.7, oSearch.Wait.CurrentValueInSeconds, 6);
+            Assert.Equal(0.7, oSearch.OffsetDuration.CurrentValueInSeconds, 6);
+        }
+
+        [Fact]
         public void TheAdvancedWizardsSeveralPointsPlotDrawsTheCurveAgainAfterATimeDialChange()
         {
             Iocomp.Classes.PlotChannelBase oCurve = null;

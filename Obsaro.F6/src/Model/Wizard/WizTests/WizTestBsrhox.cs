@@ -311,7 +311,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             else //drop off
             {
                 // In drop-off tests the wait must cover the relay operating again, so it follows
-                // the operate time or starter duration, using the pulse factor of at most 3.
+                // the operate time or starter duration, using the pulse factor of at most 3; an
+                // inverse element, which has no operate time, waits on its reset time instead.
                 switch (ProtectionFunction)
                 {
                     case EWizProtectionFunction.Overcurrent:
@@ -342,6 +343,11 @@ namespace Obsaro.F6.Model.Wizard.WizTests
                                 formula = string.Format("Round({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})",
                                         GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement), GetTimeRoundupValue(), GetValueByTimeUnits(5));
 
+                            }
+                            else if (WizardHelper.IsInverseElementType(CurrentWizElement))
+                            {
+                                formula = string.Format("Roundup(Max({0}*Max(1.1,Min(4,1+{1}/({0}*25))),{2}),{3})",
+                                        GetSymbolByTimeUnits(oTestInfo.ResetTime, CurrentWizElement), GetValueByTimeUnits(5), GetValueByTimeUnits(0.3), GetTimeRoundupValue());
                             }
                             else
                             {

@@ -385,6 +385,12 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 							// time unit, and rounds with the resolution constant.
 							sFormula = String.Format("Roundup({0}*Max(1.1,Min(3,1+5/({0}*50))),{1})", GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement), sResolution);
 						}
+						else if (WizardHelper.IsInverseElementType(CurrentWizElement))
+						{
+							const string sMax3Sec = "Max({0}*Max(1.1,Min(4,1+{1}/({0}*25))),{2})";
+							sFormula = String.Format("Roundup(" + sMax3Sec + "," + GetTimeRoundupValue() + ")", GetSymbolByTimeUnits(oTestInfo.ResetTime, CurrentWizElement),
+								GetValueByTimeUnits(5), GetValueByTimeUnits(0.3));
+						}
 						else
 						{
 							sFormula = String.Format("Roundup({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})", Sym_OpTime, GetTimeRoundupValue(),
