@@ -295,6 +295,24 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TheAdvancedWizardsCombinedUndervoltageTimingTestsItsElementsBelowTheirPickup()
+        {
+            // the undervoltage function ticked, its phase group's timing tests combined
+            FinishTheAdvancedWizard(oModel =>
+            {
+                oModel.IncludeUvElements = true;
+                oModel.UvGroups[global::Obsaro.F6.Model.Wizard.EWizGroup.Phase].IsTimeTestsCombined = true;
+            }, oSteps => { });
+            Dispatcher.SelectTestPlanAt(Dispatcher.Relay.IOHelper.TestPlanCount - 1);
+            ResponseTestMultiple oMultiple = Assert.IsType<ResponseTestMultiple>(Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>()
+                .Single(t => t.Label == "A Ph TUV1Ph, DTUV2Ph Combined curve timing").ResponseTest);
+
+            // its point at 0.8 x pickup, where the undervoltage elements operate (before: 1.2 x, where they never do)
+            TestPoint oPoint = (TestPoint)Assert.Single(oMultiple.MultipleTestPoints);
+            Assert.Equal(0.8 * oMultiple.RelayFunctionTapValue.CurrentValue, oMultiple.GetTestPointValue(oPoint), 3);
+        }
+
+        [Fact]
         public void TheAdvancedWizardsSeveralPointsPlotDrawsTheCurveAgainAfterATimeDialChange()
         {
             Iocomp.Classes.PlotChannelBase oCurve = null;

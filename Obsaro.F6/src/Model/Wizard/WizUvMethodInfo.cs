@@ -24,15 +24,15 @@ namespace Obsaro.F6.Model.Wizard
                 switch (RawTest)
                 {
                     case EWizardTest.TIMEV:
-                        // A Definite element gets 0.95. A null parent element still gets 1.2, the
-                        // same value the overvoltage class uses.
+                        // A Definite element gets 0.95. A null parent element gets 0.8, as far
+                        // below pickup as the overvoltage class's 1.2 is above it.
                         if (oParentElement != null && oParentElement.ElementType == EWizElementType.DefiniteTime)
                         {
                             TestPoints.Add(new WizTestPoint() { Value = 0.95 });
                         }
                         else
                         {
-                            TestPoints.Add(new WizTestPoint() { Value = 1.2 });
+                            TestPoints.Add(new WizTestPoint() { Value = 0.8 });
                         }
                         break;
                     case EWizardTest.TOVPLT:
