@@ -126,6 +126,34 @@ namespace Obsaro.Tests.F6Model
         }
 
         [Fact]
+        public void ACompoundZoneOfTwoCrossingMhoZonesOpensAndBuildsItsBounds()
+        {
+            // a distance fault with two mho zones of reach 2 at 75 and 45 degrees, whose circles cross twice, and a compound of both
+            Relay oRelay = Relay.CreateNewRelay();
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            RelayFunctionImpedance oFunction = RelayFunctionImpedance.Create("21");
+            oRelay.InsertFunction(-1, oFunction);
+            ImpedanceFaultSpec oFault = new ImpedanceFaultSpec();
+            oFunction.InsertFault(0, oFault);
+            ZoneElementMho oFirst = new ZoneElementMho(), oSecond = new ZoneElementMho();
+            oFirst.Reach.CurrentValue = oSecond.Reach.CurrentValue = 2;
+            oFirst.Angle.CurrentValue = 75;
+            oSecond.Angle.CurrentValue = 45;
+            ZoneElementCompound oBoth = new ZoneElementCompound { Zone1 = oFirst, Zone2 = oSecond };
+            oBoth.Zone1Enabled.CurrentValue = oBoth.Zone2Enabled.CurrentValue = true;
+            foreach (ZoneElementBase oZone in new ZoneElementBase[] { oFirst, oSecond, oBoth })
+                oFault.AddNewZone(oZone);
+            string sPath = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sPath, false, true, false));
+
+            Relay oOpened = RelayIOHelper.OpenRelayFile(sPath, true, true);
+            ZoneElementCompound oCompound = oOpened.Functions.OfType<RelayFunctionImpedance>().Single().ImpedanceFaults[0].Zones.OfType<ZoneElementCompound>().Single();
+            // the first zone's circle, kept whole (before: InvalidCastException, the circle taken for a line)
+            Assert.IsType<BoundaryArc>(Assert.Single(oCompound.Bounds));
+            oOpened.IOHelper.ClosePackage();
+        }
+
+        [Fact]
         public void AFileThatIsNoPackageHasNoDescriptor()
         {
             string sPath = Path.Combine(m_sFolder, "text.psx");

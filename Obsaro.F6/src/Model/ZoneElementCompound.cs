@@ -137,9 +137,9 @@ namespace Obsaro.F6.Model
                     if (oSeg1 == null || oSeg2 == null)
                         continue;
                     List<CartesianPoint> cIntersections = oSeg1.IntersectionsWith(oSeg2);
-                    // Two intersections are treated as a line segment crossing a circle or arc,
-                    // and the casts throw if the pair is anything else.
-                    if (cIntersections.Count == 2)
+                    // Only a line segment crossing a circle or arc twice is cut; a first segment
+                    // that is an arc is kept whole, as one that is not cut.
+                    if (cIntersections.Count == 2 && oSeg1 is BoundaryLineSegment)
                         {
                         // They intersect, so we need to break up the first segment into two segments.
                         BoundaryLineSegment oSeg1Line = (BoundaryLineSegment)oSeg1;
