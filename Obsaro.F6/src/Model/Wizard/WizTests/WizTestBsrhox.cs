@@ -312,7 +312,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             {
                 // In drop-off tests the wait must cover the relay operating again, so it follows
                 // the operate time or starter duration, using the pulse factor of at most 3; an
-                // inverse element, which has no operate time, waits on its reset time instead.
+                // inverse element in trip sense (any inverse overcurrent or overvoltage one), which has no
+                // operate time, waits on its reset time instead.
                 switch (ProtectionFunction)
                 {
                     case EWizProtectionFunction.Overcurrent:
