@@ -25,7 +25,7 @@ namespace Obsaro.F6.Reporting.Services
             if (historicSelection.Count > 0)
             {
                 // The query cannot change a parameter that it captures, so it advances a local
-                // copy instead.
+                // copy instead, which is read back once AddRange has run the query.
                 var localTestId = testResultId;
                 var historicResults = from item in
                                (from t in identifiedTests
@@ -63,8 +63,8 @@ namespace Obsaro.F6.Reporting.Services
                            item.TestId,
                            i);
 
-                testResultId = localTestId;
                 result.AddRange(historicResults);
+                testResultId = localTestId;
             }
 
             return testResultId;

@@ -276,6 +276,40 @@ namespace Obsaro.Tests.F6Reporting
         }
 
         [Fact]
+        public void ResultRowsOfAGenericTestsPastRunAndOfTheStepsAfterItGetIdsOfTheirOwn()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            ProtectionSuiteTestPlan oPlan = new ProtectionSuiteTestPlan { Label = "Commissioning", Relay = oRelay };
+            GenericResponseTest oTest = new GenericResponseTest { CreatedAsResponseTest = true, ProtestMacro = EProtestGRT.LRAMPI, ParentPlan = oPlan };
+            oTest.InitializeNewTest(oRelay, null);
+            oPlan.InsertNewTest(oTest, 0);
+            TestRun oRun = new TestRun { TimeStamp_utc = new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc) };
+            oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoValue { Actual = 5.1, Expected = 5 } });
+            oTest.TestRuns.Add(oRun);
+            ExternStep oStep = new ExternStep { Label = "Breaker check" };
+            TestRun oStepRun = new TestRun { TimeStamp_utc = new DateTime(2026, 3, 1, 9, 0, 0, DateTimeKind.Utc) };
+            oStepRun.TestPointResults.Add(new TestPointResult { PrimaryResult = new ResultInfoExternStep { PassFail = EPassFail.Pass, ExePath = "check.exe" } });
+            oStep.TestRuns.Add(oStepRun);
+            oPlan.Tests.Add(oStep);
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            oHelper.InsertTestPlan(oPlan, -1);
+            string sRelayFile = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sRelayFile, false, true, false));
+            F6ReportParameters oParms = MakeParameters(new TestDetailsReportType(), sRelayFile, oTest.Id, Path.Combine(m_sFolder, "details.html"));
+            oParms.Selection.Add(new SelectedItem(oParms.Sources[0], oStep.Id, null));
+            oParms.Selection.Add(new SelectedItem(oParms.Sources[0], oStep.Id, 0));
+
+            Type oQueryEngine = typeof(F6ReportParameters).Assembly.GetType("Obsaro.F6.Reporting.Services.QueryEngine");
+            Obsaro.F6.Reporting.Services.Data.ReportData oData = (Obsaro.F6.Reporting.Services.Data.ReportData)oQueryEngine
+                .GetMethod("BuildReportData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Activator.CreateInstance(oQueryEngine, true), new object[] { oParms });
+
+            // the generic test's run now and as a past run, then the step's: four rows, four ids
+            int[] aiIds = oData.TestDatas.Values.SelectMany(d => d.TestResults).Select(r => r.Id).OrderBy(i => i).ToArray();
+            Assert.Equal(Enumerable.Range(aiIds[0], 4), aiIds);
+        }
+
+        [Fact]
         public void DetailsPrintAStateTypedAs500msAs500ms()
         {
             Relay oRelay = Relay.CreateNewRelay();
