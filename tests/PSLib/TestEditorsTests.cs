@@ -574,6 +574,9 @@ namespace Obsaro.Tests.PSLib
                 Assert.IsType<TransformerOuterHistoryPanel>(oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Results));
                 // Magnetic inrush picked in the transformer overview: its model, computed and run
                 object oXfmrOverview = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EPowerModelTabs.Overview, true);
+                // the configurations offered are the ones the transformer overview builds a model for
+                Assert.Equal(new object[] { EPsmDiagramType.Undefined, EPsmDiagramType.MagneticInrush, EPsmDiagramType.TwoWindingTransformer, EPsmDiagramType.ThreeWindingTransformer, EPsmDiagramType.FourBusTransformer },
+                    ((System.Collections.IEnumerable)F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oXfmrOverview, "cmbModel").DataSource).Cast<Obsaro.Util.DataSourceElement>().Select(o => o.Value));
                 F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.ComboBoxAdv>(oXfmrOverview, "cmbModel").SelectedValue = EPsmDiagramType.MagneticInrush;
                 Pump();
                 PowerModelPlaybackTest oXfmr = (PowerModelPlaybackTest)oMainForm.PSDispatcher.Test;

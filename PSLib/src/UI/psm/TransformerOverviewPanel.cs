@@ -153,7 +153,8 @@ namespace Obsaro.PSLib.UI.psm
                     EPsmDiagramType.CoupledLineRemote,
                     EPsmDiagramType.SingleLineRemoteTap,
                     EPsmDiagramType.ParallelLineRemoteTap,
-                    EPsmDiagramType.BusDifferential);
+                    EPsmDiagramType.BusDifferential,
+                    EPsmDiagramType.GeneratorSingleLine);
 
             // The handlers are attached only after the combo is filled. Otherwise filling it could
             // run cmbModel_SelectedValueChanged before any test is bound, and that handler writes
