@@ -10,7 +10,7 @@ namespace Obsaro.FControl.PowerSystemModelControls {
     public sealed class VectorCalculation {
         #region constants
         /// <summary>
-        /// In degrees. NormalizeAngle returns 0 for any angle below this value.
+        /// In degrees. NormalizeAngle returns 0 for any angle whose size is below this value.
         /// </summary>
         private const double ANGLE_THRESHOLD = .0001;
         #endregion
@@ -248,10 +248,10 @@ namespace Obsaro.FControl.PowerSystemModelControls {
             int count = (int)angle / 360;
             // The C# remainder keeps the sign of the input, so -400 becomes -40.
             angle %= 360;
-            // Input inside (-360, 360) only has small values reduced to 0. Because the check is
-            // not on the absolute value, negative angles also return 0, for example -30 returns 0.
+            // Input inside (-360, 360) only has values near 0, on either side, reduced to 0; for
+            // example -30 returns -30.
             if (count == 0) {
-                if (angle < ANGLE_THRESHOLD) {
+                if (Math.Abs(angle) < ANGLE_THRESHOLD) {
                     return 0;
                 } else {
                     return angle;

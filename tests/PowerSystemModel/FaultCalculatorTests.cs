@@ -132,6 +132,12 @@ namespace Obsaro.Tests.PowerSystemModel
                 Assert.Equal(atBusT[i], Abs(result.relays.relayLocationList[i].sourceList[3]), 3);
         }
 
+        [Fact]
+        public void ANegativeAngleOfLessThanOneTurnKeepsItsValueWhenNormalized()
+        {
+            Assert.Equal(-30, VectorCalculation.NormalizeAngle(-30));
+        }
+
         /// <summary>
         /// The tapped parallel line (3) with its load flow, a three-phase fault on the element at
         /// the location, calculated.
