@@ -81,11 +81,9 @@ namespace Obsaro.Converter.Library
             }
             catch (ObsaroException e)
             {
-                // The rethrow only happens when a data set was already obtained; a failed query
-                // leaves it null, so the error is swallowed and the method returns with the empty
-                // collections created above.
-                if (dsIVFCommonChar != null)
-                    throw e;
+                // A failed query is rethrown and stops the conversion, as the element-data read
+                // does, so the test is not converted without its points and results.
+                throw e;
             }
 
             if (dsIVFCommonChar == null)
@@ -143,7 +141,7 @@ namespace Obsaro.Converter.Library
             }
             catch (ObsaroException e)
             {
-                // Unlike the common-characteristic read, a failure reading element data is always
+                // As with the common-characteristic read, a failure reading element data is
                 // rethrown and stops the conversion.
                 throw e;
             }

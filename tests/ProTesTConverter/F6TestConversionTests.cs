@@ -175,6 +175,56 @@ namespace Obsaro.Tests.ProTesTConverter
             }
         }
 
+        /// <summary>
+        /// A current characteristic test whose common characteristic points can't be read (the
+        /// database has no IVF_Common_Char table) stops the conversion with the database's error,
+        /// as a failed read of its other tables does, in place of a relay whose test has no points.
+        /// </summary>
+        [Fact]
+        public void ACurrentCharacteristicTestWhosePointsCantBeReadStopsTheConversionWithTheError()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "f6ivf-" + Guid.NewGuid().ToString("N"));
+            string sDest = Path.Combine(sRoot, "out");
+            Directory.CreateDirectory(sDest);
+            string sDb = Path.Combine(sRoot, "f6.mdb");
+            MakeDatabase(sDb, s_asDatabase.Concat(new[]
+            {
+                "insert into Test values (2, 1, 2, 'Pickup', 2, '', '2020-01-01', '', '', '', 'me', 'me')",
+                "insert into Test_Definition_Main values (2, 2, 0, 'Pickup', '', '2020-01-01', -1, 1, '', '', 0, 1, '', 0, 0, 0, '', '', 'me', '', '', 'me', 'me', '', '', '', '', '')",
+                "create table Test_Common_Char (Test_Definition_ID integer)",
+                "create table GraphScale (Test_Definition_ID integer)",
+                "create table Test_Definition_Tested_Faults (Test_Definition_Id integer)",
+                "create table IVF_Elements (Test_Definition_ID integer, Elements_Diff_ID integer)",
+                "create table Elements (Element_ID integer, Relay_Fn_ID integer, Fault_Type integer, Element_Type integer)",
+                "create table IChar (Test_Definition_ID integer)",
+                "create table Sources (Test_Definition_ID integer)",
+            }));
+            try
+            {
+                ProtSuite.SessionF6Preferences.DefaultCharacteristicsName = Path.GetFileName(Obsaro.F6.UI.F6Dispatcher.DefaultCharacteristicsPath);
+                ProtSuite.SessionF6Preferences.ConverterDBPath = sDb;
+                ProtSuite.SessionF6Preferences.ConverterF6tRelayOutFolder = sDest;
+                using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional))
+                {
+                    oMainForm.Show();
+                    var oPanel = (F6TestConverterPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Tools, EToolsTabs.F6testConverter, true, true);
+                    UiHost.Pump(100);
+                    // Convert pressed, as ConvertInPanel does, up to the worker's end.
+                    F6PanelHost.Field<Button>(oPanel, "btnConvertDB").PerformClick();
+                    var oWorker = F6PanelHost.Field<System.ComponentModel.BackgroundWorker>(oPanel, "thrDbConversion");
+                    Assert.True(UiHost.PumpUntil(() => !oWorker.IsBusy, 120000));
+                    UiHost.Pump(100);
+                    SuiteHost.WindowWorkEnded(oMainForm);
+                    Assert.Contains("IVF_Common_Char", F6PanelHost.Field<RichTextBox>(oPanel, "rtxtProgress").Text);
+                }
+            }
+            finally
+            {
+                Directory.Delete(sRoot, true);
+            }
+        }
+
         [Fact]
         public void AnF6TestDatabaseWithAStateSimulationTestBecomesARelayFile()
         {
