@@ -990,16 +990,16 @@ namespace Obsaro.Converter.Library
 			}
 
 			osNodeList = Test.XML.GetElementsByTagName("wsTestPoint");
+			List<string> resultList = new List<string>();
 			foreach (XmlElement tpElement in osNodeList)
 			{
 				XmlNodeList cellNodes = tpElement.GetElementsByTagName("wsTestPointColumn");
-				List<string> resultList = new List<string>();
 				foreach (XmlElement colNode in cellNodes)
 				{
 					resultList.Add(ReadXmlString(colNode, "expValue"));
 				}
-				// Each wsTestPoint element replaces the array, so only the last one's columns
-				// remain.
+				// Each wsTestPoint element adds its columns after the previous one's, so the
+				// array holds every row in order, as the database's expected result does.
 				_wsExpectedResultArray = resultList.ToArray();
 			}
 		}

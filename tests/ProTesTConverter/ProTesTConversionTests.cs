@@ -241,6 +241,47 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         /// <summary>
+        /// A relay from a ProTesT XML export whose time plot test has its worksheet's twelve
+        /// expected rows as twelve wsTestPoint elements: the converted test has a point for each
+        /// row that has a test value.
+        /// </summary>
+        [Fact]
+        public void AnXmlTimePlotTestKeepsEveryWorksheetTestPointRow()
+        {
+            // Rows 1 to 3 test at 2, 3 and 4 A with an expected time; rows 4 to 12 are empty.
+            string sRows = string.Concat(Enumerable.Range(1, 12).Select(i => "<wsTestPoint>" + string.Concat(
+                (i <= 3 ? new[] { (i + 1).ToString(), (10 / i).ToString(), "", "" } : new[] { "", "", "", "" })
+                .Select(v => "<wsTestPointColumn expValue='" + v + "'/>")) + "</wsTestPoint>"));
+            var oXml = new System.Xml.XmlDocument();
+            oXml.LoadXml("<relay relayId='1' locationId='1' label='Feeder 1' manufacturer='Maker' userName='me'>"
+                + "<location locationId='1' locationName='Substation'/>"
+                + "<testPlan testPlanId='1' relayId='1' orderNumber='1' testPlanName='Commissioning' userName='me'>"
+                + "<test testId='1' testPlanId='1' orderNumber='1' testName='Time curve' macroType='TOCPLT' userName='me'>"
+                + "<macro macroId='1' testId='1' orderNumber='1' source1Name='IA' source1Amplitude='0' source1Phase='0' source1Frequency='50' timeUnits='Seconds'/>"
+                + string.Concat(Enumerable.Range(1, 6).Select(i => "<actionCondition acLabel='C" + i + "' acValue='0' acUnits='s'/>"))
+                + "<worksheetWorktable autoApply='Y'><charName charNameLabel='' charNameValue='' charNameComments=''/></worksheetWorktable>"
+                + "<worksheetMacro source1Name='IA' source1Amplitude='2' source1Phase='0' source1Frequency='50'/>"
+                + sRows + "</test></testPlan></relay>");
+            string sRoot = Path.Combine(Path.GetTempPath(), "ptxml-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sRoot);
+            try
+            {
+                using (new Obsaro.Tests.F6Model.F6PreferencesScope())
+                {
+                    var oConverter = new PtDataConverter { XmlPath = sRoot, TestOrWorksheetType = ETestOrWorksheetType.WorksheetInTest, AdvancedNamePlateConversionOptions = new PtAdvancedNameplateConversionOptions() };
+                    Relay oRelay = oConverter.ConvertXML(oXml.DocumentElement);
+                    TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
+                    var oTest = (ResponseTestMultiple)((GenericResponseTest)oPlan.Tests.Single()).ResponseTest;
+                    Assert.Equal(new[] { 2.0, 3.0, 4.0 }, oTest.TestPoints.Select(o => o.Value.CurrentValue).ToArray());
+                }
+            }
+            finally
+            {
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
         /// A linear ramp whose action conditions hold fewer entries than the ramp's full layout
         /// (nine: no sense transition value) is converted with the plan's other test.
         /// </summary>
