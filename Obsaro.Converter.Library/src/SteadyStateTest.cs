@@ -1514,6 +1514,8 @@ namespace Obsaro.Converter.Library
 				return;
 
 			_wsWorktableData = new WsWorktableData(oXML);
+			// Auto-apply is taken from the flag character, ignoring case, as from the database.
+			IsWsAutoApply = (_wsWorktableData.AutoApply == 'Y') || (_wsWorktableData.AutoApply == 'y');
 
 			XmlNodeList osNodeList = oXML.GetElementsByTagName("preCharName");
 			foreach (XmlElement element in osNodeList)

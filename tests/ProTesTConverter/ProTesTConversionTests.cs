@@ -243,10 +243,13 @@ namespace Obsaro.Tests.ProTesTConverter
         /// <summary>
         /// A relay from a ProTesT XML export whose time plot test has its worksheet's twelve
         /// expected rows as twelve wsTestPoint elements: the converted test has a point for each
-        /// row that has a test value.
+        /// row that has a test value, converted as worksheet in test or, the worksheet being set
+        /// to auto-apply, as test in worksheet.
         /// </summary>
-        [Fact]
-        public void AnXmlTimePlotTestKeepsEveryWorksheetTestPointRow()
+        [Theory]
+        [InlineData(ETestOrWorksheetType.WorksheetInTest)]
+        [InlineData(ETestOrWorksheetType.TestInWs)]
+        public void AnXmlTimePlotTestKeepsEveryWorksheetTestPointRow(ETestOrWorksheetType eType)
         {
             // Rows 1 to 3 test at 2, 3 and 4 A with an expected time; rows 4 to 12 are empty.
             string sRows = string.Concat(Enumerable.Range(1, 12).Select(i => "<wsTestPoint>" + string.Concat(
@@ -268,7 +271,7 @@ namespace Obsaro.Tests.ProTesTConverter
             {
                 using (new Obsaro.Tests.F6Model.F6PreferencesScope())
                 {
-                    var oConverter = new PtDataConverter { XmlPath = sRoot, TestOrWorksheetType = ETestOrWorksheetType.WorksheetInTest, AdvancedNamePlateConversionOptions = new PtAdvancedNameplateConversionOptions() };
+                    var oConverter = new PtDataConverter { XmlPath = sRoot, TestOrWorksheetType = eType, AdvancedNamePlateConversionOptions = new PtAdvancedNameplateConversionOptions() };
                     Relay oRelay = oConverter.ConvertXML(oXml.DocumentElement);
                     TestPlanBase oPlan = oRelay.IOHelper.OpenTestPlanAt(0);
                     var oTest = (ResponseTestMultiple)((GenericResponseTest)oPlan.Tests.Single()).ResponseTest;
