@@ -1148,5 +1148,31 @@ namespace Obsaro.Tests.PSLib
             }
             ProtSuite.SessionF6Preferences.F6Metadata.BatteryInfos.Remove(oInfo);
         }
+
+        [Fact]
+        public void ElectriciansChargerDeletedWithItsButtonComesBackOnUndo()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+                ((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).SelectInnerTabPageBySelector(EDeviceTabs.BattParameters);
+                Pump();
+                BatteryParametersPanel oPanel = (BatteryParametersPanel)oMainForm.CurrentLeaf;
+                BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oPanel, "gridChrg");
+                System.Collections.Generic.List<ChargerInfo> cChargers = oMainForm.PSDispatcher.Relay.StationBattery.ChargerInfos;
+                // the header's add button, the new charger's delete button (row 3, column 7), then Undo
+                PointsHost.ClickButton(oGrid, 2, 1);
+                ChargerInfo oCharger = Assert.Single(cChargers);
+                PointsHost.ClickButton(oGrid, 3, 7);
+                Assert.Empty(cChargers);
+                oPanel.Undo();
+                Pump();
+
+                Assert.Same(oCharger, Assert.Single(cChargers));
+                Assert.Equal(3, oGrid.RowCount);
+            }
+        }
     }
 }

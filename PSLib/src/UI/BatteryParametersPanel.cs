@@ -859,9 +859,9 @@ namespace Obsaro.PSLib.UI
 
 			protected override void InsertEntry(int ixPosition, ChargerInfo oEntry, UndoRedoAction.EUndoRedoAction eAction)
 			{
-				// On undo the base class is expected to remove the entry itself, so the list is
-				// only changed on do/redo; on delete the item goes back at its saved position.
-				if (eAction != UndoRedoAction.EUndoRedoAction.Undo)
+				// On do an added charger is already in the list, placed there by NewEntry, so only
+				// undo (of a delete) or redo (of an add) puts the item back at its saved position.
+				if (eAction != UndoRedoAction.EUndoRedoAction.Execute)
 					this.m_oRelay.StationBattery.ChargerInfos.Insert(this.m_ixPosition, oEntry);
 			}
 
