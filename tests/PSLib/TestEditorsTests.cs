@@ -265,6 +265,39 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ADifferentialTestsUpperPlotShowsItsOwnResultsWhenThePlotsHoldDifferentCounts()
+        {
+            using (PSMainForm oMainForm = WithDifferentialTest())
+            {
+                F6tDifferentialCharTest oTest = (F6tDifferentialCharTest)oMainForm.PSDispatcher.Test;
+                oTest.TestMethod = EDiffTestMethod.Method5;
+                oTest.PlotType = EDiffPlot.IpVsIs;
+                // two points of the lower plot and their twins of the upper, the last twin dropped
+                oTest.AddSingleTestPoint(1.0, 0.5, 0, false);
+                oTest.AddSingleTestPoint(2.0, 0.5, 1, false);
+                oTest.TestPoints.RemoveAt(oTest.TestPoints.Count - 1);
+                TestRun oRun = new TestRun();
+                foreach (F6tTestPointDifferential oPoint in oTest.TestPoints)
+                {
+                    // each point measured at its own expected value: the lower ones below 1, the upper above 2
+                    double dExpected = (oPoint.PointGrid == EDiffPointGrid.Upper ? 2.0 : 0.5) + 0.1 * oRun.TestPointResults.Count;
+                    oPoint.Expected.Value.CurrentValue = dExpected;
+                    F6tResultInfoDifferential oResult = new F6tResultInfoDifferential { FaultType = EFaultType.eFaultTypeA };
+                    oResult.Set(EResultOperation.Operation, dExpected, oPoint.Expected, ETolerance.Percent);
+                    oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = oResult });
+                }
+                oTest.InterimTestRun = oRun;
+                ShowDetails(oMainForm);
+                object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.TestPoints, true);
+                Pump();
+                BoundGrid oUpper = F6PanelHost.Field<BoundGrid>(F6PanelHost.Field<DiffPointsGrid>(oPanel, "diffPointsGrid1"), "gridUpper");
+                F6tTestPointDifferential oFirstUpper = oTest.TestPoints.First(o => o.PointGrid == EDiffPointGrid.Upper);
+                // the actual column of the upper plot's first point
+                Assert.Equal(oFirstUpper.Expected.Value.CurrentValue, Convert.ToDouble(oUpper[4, 5].CellValue), 3);
+            }
+        }
+
+        [Fact]
         public void PlaybackSwingSourceAmplitudeTypedInItsModelGridReachesTheTest()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.TransientPlayback))

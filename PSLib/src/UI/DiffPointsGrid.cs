@@ -288,14 +288,14 @@ namespace Obsaro.PSLib.UI
       private void ResyncActuals(EPlotType ePlot, BoundGrid oGrid)
       {
          int planned = PointCount(ePlot);
-         // Results are read as one block per phase tab. A block holds `planned` entries, or two
-         // runs of `planned` when the upper grid is visible. The lower plot's run comes first.
-         // Example: 5 points, upper grid visible, tab B (index 1): lower rows read from 1*5*2 =
-         // 10, upper rows from 10+5 = 15.
-         int resultsPerPhase = tctrlPhase.SelectedIndex * planned * (gridUpper.Visible ? 2 : 1);
+         // Results are read as one block per phase tab. A block holds the lower plot's run, and
+         // the upper plot's run after it when the upper grid is visible.
+         // Example: 5 lower and 4 upper points, upper grid visible, tab B (index 1): lower rows
+         // read from 1*(5+4) = 9, upper rows from 9+5 = 14.
+         int resultsPerPhase = tctrlPhase.SelectedIndex * (PointCount(EPlotType.Lower) + (gridUpper.Visible ? PointCount(EPlotType.Upper) : 0));
          // The upper plot's run follows the lower one inside the same phase block, so it is offset
-         // by one run of `planned`.
-         resultsPerPhase = ePlot == EPlotType.Upper ? resultsPerPhase + planned : resultsPerPhase;
+         // by the lower plot's run.
+         resultsPerPhase = ePlot == EPlotType.Upper ? resultsPerPhase + PointCount(EPlotType.Lower) : resultsPerPhase;
          // A null list means no result carries the selected fault type, and every row's actual
          // columns are cleared instead.
          List<TestPointResult> results = GetResults(m_eFaultType);
