@@ -869,6 +869,32 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void AnExternStepsCompletionOptionUndoneShowsItsFormerDetail()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.ExternalProgram))
+            {
+                ExternStep oStep = (ExternStep)oMainForm.PSDispatcher.Test;
+                ShowDetails(oMainForm);
+                ExternTestOverview oOverview = (ExternTestOverview)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EExternTestTabs.Details);
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<BoundGrid>(oOverview, "gridEX");
+                ECompletion eFormer = oStep.OnCompletion;
+                Assert.NotEqual(ECompletion.ExternManual, eFormer);
+                Assert.Equal("*", oGrid[8, 5].Text);
+
+                // Upon Completion (row 8, column 4) set to a manual verdict, then Undo
+                ((GridCellBinding)oGrid[8, 4].Tag).SaveValue(oGrid[8, 4], ECompletion.ExternManual);
+                Assert.Equal(ECompletion.ExternManual, oStep.OnCompletion);
+                Assert.NotEqual("*", oGrid[8, 5].Text);
+                oOverview.Undo();
+                Pump();
+
+                Assert.Equal(eFormer, oStep.OnCompletion);
+                Assert.Equal("*", oGrid[8, 5].Text);
+            }
+        }
+
         /// <summary>
         /// Runs the selected step on the test set stand-in; fnWaiting is done while the step waits
         /// for the user (the Details editor shown usable, the others not), then the user goes on

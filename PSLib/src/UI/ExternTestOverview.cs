@@ -1013,8 +1013,9 @@ namespace Obsaro.PSLib.UI
 			public override void Act(UndoRedoAction.EUndoRedoAction eAction)
 			{
 				base.Act(eAction);
-                // The detail cell is rebuilt for every action except Undo.
-                if (eAction != UndoRedoAction.EUndoRedoAction.Undo)
+                // On Execute CellChanged has already rebuilt the detail cell, so only undo and redo
+                // rebuild it for the value they put back.
+                if (eAction != UndoRedoAction.EUndoRedoAction.Execute)
 				{
 					m_oPanel.SetCompletionDetail(m_ixRow, m_ixCompletionCol, m_oTest);
 				}
