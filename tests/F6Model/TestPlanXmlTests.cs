@@ -140,5 +140,26 @@ namespace Obsaro.Tests.F6Model
             Assert.DoesNotContain("<function-name>", sSaved);
             Assert.DoesNotContain("function-id=", sSaved);
         }
+
+        [Fact]
+        public void AnOlderRelaysVoltageFunctionSavedAsATimeFunctionKeepsItsElementsVoltageCharacteristic()
+        {
+            Relay oRelay = Relay.CreateNewRelay();
+            RelayFunctionVoltage oFunction = RelayFunctionVoltage.Create("59");
+            oRelay.InsertFunction(-1, oFunction);
+            TimeFaultSpec oFault = new TimeFaultSpec { FaultType = EFaultType.PhaseToNeutral, Label = "F1" };
+            oFunction.AddNewFault(oFault);
+            oFault.OverTimeElements.Add(new TimeCharacteristicElement());
+            // older files hold every time-graded function as a <time-function>, its kind in the function-type attribute
+            string sXml = XmlSerializerHelper.SerializeToString(oRelay).Replace("voltage-function", "time-function");
+
+            Relay oRead = Relay.DeserializeFromString(sXml);
+            oRead.PostProcessDeserialization();
+
+            RelayFunctionVoltage oReadFunction = oRead.Functions.OfType<RelayFunctionVoltage>().Single();
+            // before: the fault kept the dropped time function as its parent, whose type reads None, so the element was overcurrent
+            Assert.Same(oReadFunction, oReadFunction.TimeFaults[0].ParentFunction);
+            Assert.Equal(ECharacteristic.OverVoltage, oReadFunction.TimeFaults[0].OverTimeElements[0].CharacteristicFunction);
+        }
     }
 }

@@ -115,9 +115,10 @@ namespace Obsaro.F6.Model
             NominalVoltagePhN.CopyFrom(oSource.NominalVoltagePhN);
             NominalVoltagePhPh.CopyFrom(oSource.NominalVoltagePhPh);
             NominalCurrent.CopyFrom(oSource.NominalCurrent);
-            // The collection adds the same fault objects as the source, not copies of them.
-            // Editing a fault through either function affects both.
-            TimeFaults.AddRange(oSource.TimeFaults);
+            // The same fault objects move across, not copies of them, and take this function as
+            // their parent; the source is dropped once copied.
+            foreach (TimeFaultSpec oFault in oSource.TimeFaults)
+                AddNewFault(oFault);
             InherentOperatingTime.CopyFrom(oSource.InherentOperatingTime);
             // The tolerance properties are assigned by reference. The holders below are copied by
             // value, so their own formula context is kept.
