@@ -154,6 +154,33 @@ namespace Obsaro.Tests.F6Model
         }
 
         [Fact]
+        public void ACompoundZoneOfTwoQuadZonesHasEachSideOfItsFirstZoneOnce()
+        {
+            // a distance fault with a cartesian and a polar quad, whose sides cross at most once each, and a compound of both
+            Relay oRelay = Relay.CreateNewRelay();
+            RelayIOHelper oHelper = new RelayIOHelper(oRelay);
+            RelayFunctionImpedance oFunction = RelayFunctionImpedance.Create("21");
+            oRelay.InsertFunction(-1, oFunction);
+            ImpedanceFaultSpec oFault = new ImpedanceFaultSpec();
+            oFunction.AddNewFault(oFault);
+            ZoneElementQuad oFirst = new ZoneElementQuad(ECoordinateType.Cartesian), oSecond = new ZoneElementQuad(ECoordinateType.Polar);
+            ZoneElementCompound oBoth = new ZoneElementCompound { Zone1 = oFirst, Zone2 = oSecond };
+            oBoth.Zone1Enabled.CurrentValue = oBoth.Zone2Enabled.CurrentValue = true;
+            foreach (ZoneElementBase oZone in new ZoneElementBase[] { oFirst, oSecond, oBoth })
+                oFault.AddNewZone(oZone);
+            oFirst.InitializeNewZoneElements();
+            oSecond.InitializeNewZoneElements();
+            string sPath = Path.Combine(m_sFolder, "relay.psx");
+            Assert.NotNull(oHelper.SaveRelay(sPath, false, true, false));
+
+            Relay oOpened = RelayIOHelper.OpenRelayFile(sPath, true, true);
+            ZoneElementCompound oCompound = oOpened.Functions.OfType<RelayFunctionImpedance>().Single().ImpedanceFaults[0].Zones.OfType<ZoneElementCompound>().Single();
+            // the first zone's four sides, none cut (before: each once per side of the second zone, 16)
+            Assert.Equal(4, oCompound.Bounds.Count);
+            oOpened.IOHelper.ClosePackage();
+        }
+
+        [Fact]
         public void AFileThatIsNoPackageHasNoDescriptor()
         {
             string sPath = Path.Combine(m_sFolder, "text.psx");

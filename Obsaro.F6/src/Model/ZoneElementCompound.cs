@@ -128,10 +128,12 @@ namespace Obsaro.F6.Model
                 return;
                 }
 
-            // Every pair of drawing segments is compared, so a segment of Zone1 is added once per
-            // Zone2 segment it does not cut in two; Zone2's own segments are never added here.
+            // Each drawing segment of Zone1 is compared with Zone2's: the first Zone2 segment that
+            // cuts it in two puts its pieces in its place, and one that none cuts is added once;
+            // Zone2's own segments are never added here.
             foreach (BoundarySegment oSeg1 in Zone1.DrawingBounds)
                 {
+                bool bCut = false;
                 foreach (BoundarySegment oSeg2 in Zone2.DrawingBounds)
                     {
                     if (oSeg1 == null || oSeg2 == null)
@@ -199,10 +201,12 @@ namespace Obsaro.F6.Model
                         m_cBounds.Add(oAppend);
                         m_cBounds.Add(oArc);
                         m_cBounds.Add(oAppend2);
-                        continue;
+                        bCut = true;
+                        break;
                         }
-                    m_cBounds.Add(oSeg1);
                     }
+                if (!bCut && oSeg1 != null)
+                    m_cBounds.Add(oSeg1);
                 }
             }
         }
