@@ -48,10 +48,11 @@ namespace Obsaro.F6.UI
         {
             this.InitializeComponent();
 
-            // Both handlers are attached after InitializeComponent, so the designer setup never
+            // The handlers are attached after InitializeComponent, so the designer setup never
             // raises them.
             this.grid1.SizeChanged         += new EventHandler(this.grid1_SizeChanged);
             this.grid1.SelectedRowChanged  += new SelectedRowChangedEventHandler(this.grid1_SelectedRowChanged);
+            this.grid1.CellClick           += new GridCellClickEventHandler(this.grid1_CellClick);
         }
 		#endregion
 
@@ -145,7 +146,7 @@ namespace Obsaro.F6.UI
         {
             // Only a click on the value header cell sorts, and only when the test has multiple
             // points.
-            if ((e.RowIndex == HD2) && (e.ColIndex == VAL) && (m_oGRT.ResponseTest.MultipleTestPoints != null))
+            if ((e.RowIndex == HD1) && (e.ColIndex == VAL) && (m_oGRT.ResponseTest.MultipleTestPoints != null))
             {
                 m_oGRT.ResponseTest.SortTestPoints();
                 NotifyModelChanged(true);
