@@ -323,6 +323,43 @@ namespace Obsaro.Tests.TransWin
         }
 
         /// <summary>
+        /// A plan opened from this window while another window holds it with unsaved changes asks
+        /// about that window's changes: a Yes saves them to its file, which it then shows again,
+        /// and this window's own changes stay as they are.
+        /// </summary>
+        [Fact]
+        public void OpeningAPlanChangedInAnotherWindowSavesThatWindowsChangesOnYes()
+        {
+            ListTheWindowAsTheStartDoes();
+            DefaultFileDescriptor oMine = new DefaultFileDescriptor { FullPath = Path.Combine(m_sFolder, "mine.ssimul.xml"), FileType = (int)EFileType.StateSimul };
+            DefaultFileDescriptor oTheirs = new DefaultFileDescriptor { FullPath = Path.Combine(m_sFolder, "theirs.ssimul.xml"), FileType = (int)EFileType.StateSimul };
+            ((StateSimulationTestPlan)Dispatcher.TestPlan).XmlSave(Path.Combine(m_sFolder, "mine"));
+            ((StateSimulationTestPlan)Dispatcher.TestPlan).XmlSave(Path.Combine(m_sFolder, "theirs"));
+            Dispatcher.OpenTestPlan(oMine);
+            Dispatcher.IsModelChanged = true;
+            using (TransWinMainFormBase oOther = TW.SingletonInstance.CreateForm(EFileType.StateSimul, false))
+            {
+                try
+                {
+                    oOther.TWDispatcher.OpenTestPlan(oTheirs);
+                    TW.SingletonInstance.AddForm(oOther);
+                    oOther.TWDispatcher.Test.XML_OriginatorNotesRTF = "Relay 21, bench B";
+                    oOther.TWDispatcher.IsModelChanged = true;
+                    Answer(oDialog => oDialog.DialogResult = DialogResult.Yes);
+
+                    Dispatcher.OpenFiles(new IFileDescriptor[] { oTheirs }, EFileOpenType.NewWindow, true);
+
+                    Assert.Contains("Relay 21, bench B", oOther.TWDispatcher.Test.XML_OriginatorNotesRTF);
+                    Assert.True(Dispatcher.IsModelChanged);
+                }
+                finally
+                {
+                    m_oWindows.Remove(oOther);
+                }
+            }
+        }
+
+        /// <summary>
         /// An output toggled in a state on the wired outputs tab is a change: closing the window
         /// asks to save, and Cancel keeps it open.
         /// </summary>

@@ -1172,13 +1172,12 @@ namespace Obsaro.TransWin.Shared
             {
                 oDispatcher = oForm.TWDispatcher;
 
-                // Note that this checks this dispatcher's pending changes, not those of the found
-                // form.
-                if (IsModelChanged)
+                // The found form's pending changes are checked, and saved on the user's Yes.
+                if (oDispatcher.IsModelChanged)
                 {
                     if (!bUserDeclinedSave)
                     {
-                        DialogResult eRenewSave = CheckSave();
+                        DialogResult eRenewSave = oDispatcher.CheckSave();
 
                         if (DialogResult.Cancel == eRenewSave)
                             return EFileLoaded.Cancel;
