@@ -895,6 +895,36 @@ namespace Obsaro.Tests.PSLib
             }
         }
 
+        [Fact]
+        public void APlaybackStateRemovedWithItsButtonComesBackOnUndo()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.TransientPlayback))
+            {
+                TransientPlaybackTest oTest = (TransientPlaybackTest)oMainForm.PSDispatcher.Test;
+                oTest.StateAt(0).EndSample = 100;
+                PlaybackState oFault = new PlaybackState { Label = "Fault", StartSample = 101, EndSample = 200 };
+                oTest.InsertStateAt(1, oFault);
+                oTest.InsertStateAt(2, new PlaybackState { Label = "Postfault", StartSample = 201, EndSample = 300 });
+                ShowDetails(oMainForm);
+                PlaybackStatesPanel oPanel = (PlaybackStatesPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ETransTabs.States, true);
+                Pump();
+
+                // the second state's remove button (row 3, column 6; its tag the state's index), OK
+                // to the question, then Undo
+                new DialogDriver().On("MessageBoxForm", f => f.DialogResult = DialogResult.OK).Run(() =>
+                {
+                    oPanel.CellChanged(F6PanelHost.Field<BoundGrid>(oPanel, "grid1"), 3, 6, null, "RemoveState", 1, null, null);
+                    return true;
+                });
+                Assert.Equal(2, oTest.States.Count);
+                oPanel.Undo();
+
+                Assert.Same(oFault, oTest.States[1]);
+                Assert.Equal("101", F6PanelHost.Field<BoundGrid>(oPanel, "grid1")[4, 6].Text);
+                Assert.Equal(new[] { 1, 100, 101, 200, 201, 300 }, oTest.States.Cast<PlaybackState>().SelectMany(o => new[] { o.StartSample, o.EndSample }));
+            }
+        }
+
         /// <summary>
         /// Runs the selected step on the test set stand-in; fnWaiting is done while the step waits
         /// for the user (the Details editor shown usable, the others not), then the user goes on

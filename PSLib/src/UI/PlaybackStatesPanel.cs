@@ -59,6 +59,9 @@ namespace Obsaro.PSLib.UI
 				m_iPos   = iPos;
 			}
 
+			// An add or remove changes the grid's state columns, so undo and redo rebuild it.
+			public override bool RequiresFullResync { get { return true; } }
+
 
 			protected override void InsertEntry( int ixPosition, PlaybackState oState, UndoRedoAction.EUndoRedoAction eAction )
 			{
@@ -871,12 +874,16 @@ namespace Obsaro.PSLib.UI
 
 		private void InsertState( int iPos, PlaybackState oState )
 		{
-			// When the state is still in the list, nothing is inserted. Otherwise a new state is
-			// created at the position.
+			// When the state is still in the list, nothing is inserted. Otherwise the state goes
+			// back at the position and takes back the samples its removal gave to its neighbour.
 			if ( m_oTest.States.Contains( oState ) )
 				return;
 			
-			InsertNewPlaybackStateAt( iPos );
+			PlaybackTest.InsertStateAt( iPos, oState );
+			if ( iPos > 0 )
+				PlaybackTest.MoveEndSampleOfStateTo( iPos - 1, oState.StartSample - 1 );
+			else
+				PlaybackTest.MoveEndSampleOfStateTo( 0, oState.EndSample );
 		}
 	}
 }
