@@ -869,7 +869,7 @@ namespace Obsaro.F6.Model
 			// A phase-to-phase relay limit is divided by √3 to give a per-source limit. For
 			// example, 120 becomes about 69.28. In this code, a limit of 0 means the source range
 			// alone applies.
-			double dMaxVoltage = m_oRelay.MaxTestVoltOrientation == EVoltOrientation.LineLine
+			double dMaxVoltage = m_oRelay.MaxTestVoltOrientation == EVoltOrientation.LineNeutral
 				? m_oRelay.MaxTestVoltage.CurrentValue
 				: m_oRelay.MaxTestVoltage.CurrentValue / Math.Sqrt(3);
 			double dRangeMaxVoltage = GetMinOfAllowableSourceRanges(true, out bIsSVSource);
