@@ -161,11 +161,11 @@ namespace Obsaro.F6.Model
         {
             if (oTolerance != null)
             {
-                // Bounds are built around the magnitude of the expected value; for example
-                // expected -50 with 10 percent gives min 45 and max 55, so the sign of the
-                // expected value is lost.
-                Minus.CurrentValue = Math.Round(Math.Abs(dExpectedValue) * (1.0 - oTolerance.Minus.CurrentValue * 0.01), 4);
-                Plus.CurrentValue = Math.Round(Math.Abs(dExpectedValue) * (1.0 + oTolerance.Plus.CurrentValue * 0.01), 4);
+                // Bounds are the percents of the magnitude of the expected value, taken around
+                // the signed value; for example expected -50 with 10 percent gives min -55 and
+                // max -45.
+                Minus.CurrentValue = Math.Round(dExpectedValue - Math.Abs(dExpectedValue) * oTolerance.Minus.CurrentValue * 0.01, 4);
+                Plus.CurrentValue = Math.Round(dExpectedValue + Math.Abs(dExpectedValue) * oTolerance.Plus.CurrentValue * 0.01, 4);
             }
         }
 
@@ -184,7 +184,7 @@ namespace Obsaro.F6.Model
         {
             if (oTolerance != null)
             {
-                // The signed expected value is used here, unlike the percent conversion; for
+                // The signed expected value is used here, as in the percent conversion; for
                 // example expected 10 with minus 1 and plus 2 gives 9 to 12.
                 Minus.CurrentValue = Math.Round((dExpectedValue - oTolerance.Minus.CurrentValue), 4);
                 Plus.CurrentValue = Math.Round((dExpectedValue + oTolerance.Plus.CurrentValue), 4);
