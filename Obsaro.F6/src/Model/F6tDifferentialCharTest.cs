@@ -623,12 +623,12 @@ namespace Obsaro.F6.Model
                 if (dTime < dSimMaxDurTime)
                 {
                     bSense = true;
-                    bLowerMax = false;
+                    bReqMin = false;
                 }
                 else
                 {
                     bSense = false;
-                    bReqMin = false;
+                    bLowerMax = false;
                 }
 
                 dLimit = dResult * CharSearchAccuracy.CurrentValue / 100;
