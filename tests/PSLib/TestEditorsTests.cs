@@ -902,8 +902,9 @@ namespace Obsaro.Tests.PSLib
             {
                 TransientPlaybackTest oTest = (TransientPlaybackTest)oMainForm.PSDispatcher.Test;
                 oTest.StateAt(0).EndSample = 100;
-                PlaybackState oFault = new PlaybackState { Label = "Fault", StartSample = 101, EndSample = 200 };
+                PlaybackState oFault = new PlaybackState { StartSample = 101, EndSample = 200 };
                 oTest.InsertStateAt(1, oFault);
+                oFault.Label = "Fault";
                 oTest.InsertStateAt(2, new PlaybackState { Label = "Postfault", StartSample = 201, EndSample = 300 });
                 ShowDetails(oMainForm);
                 PlaybackStatesPanel oPanel = (PlaybackStatesPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ETransTabs.States, true);
@@ -920,6 +921,7 @@ namespace Obsaro.Tests.PSLib
                 oPanel.Undo();
 
                 Assert.Same(oFault, oTest.States[1]);
+                Assert.Equal("Fault", oFault.Label);
                 Assert.Equal("101", F6PanelHost.Field<BoundGrid>(oPanel, "grid1")[4, 6].Text);
                 Assert.Equal(new[] { 1, 100, 101, 200, 201, 300 }, oTest.States.Cast<PlaybackState>().SelectMany(o => new[] { o.StartSample, o.EndSample }));
             }

@@ -875,11 +875,14 @@ namespace Obsaro.PSLib.UI
 		private void InsertState( int iPos, PlaybackState oState )
 		{
 			// When the state is still in the list, nothing is inserted. Otherwise the state goes
-			// back at the position and takes back the samples its removal gave to its neighbour.
+			// back at the position with its label, which the insert renames, and takes back the
+			// samples its removal gave to its neighbour.
 			if ( m_oTest.States.Contains( oState ) )
 				return;
 			
+			string sLabel = oState.Label;
 			PlaybackTest.InsertStateAt( iPos, oState );
+			oState.Label = sLabel;
 			if ( iPos > 0 )
 				PlaybackTest.MoveEndSampleOfStateTo( iPos - 1, oState.StartSample - 1 );
 			else
