@@ -311,9 +311,10 @@ namespace Obsaro.F6.Model.Wizard.WizTests
             else //drop off
             {
                 // In drop-off tests the wait must cover the relay operating again, so it follows
-                // the operate time or starter duration, using the pulse factor of at most 3; an
-                // inverse element in trip sense (any inverse overcurrent or overvoltage one), which has no
-                // operate time, waits on its reset time instead.
+                // the operate time or starter duration, using the pulse factor of at most 3. An
+                // inverse element has no operate time and waits on its reset time instead: any
+                // inverse overcurrent or overvoltage one, and an inverse undervoltage one in trip
+                // sense.
                 switch (ProtectionFunction)
                 {
                     case EWizProtectionFunction.Overcurrent:
