@@ -810,6 +810,25 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void AnAsynchronousTestsParametersInResultsHistoryCannotBeTypedInto()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EProtestGRT.ASYNCH))
+            {
+                GenericResponseTest oTest = (GenericResponseTest)oMainForm.PSDispatcher.Test;
+                oTest.AddTestRunToHistory(new TestRun { TimeStamp_utc = DateTime.UtcNow });
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, ECommonInnerTabs.Overview, true);
+                Pump();
+                // the run's initial phase offset (parameter rows from row 3, value column 3)
+                ResponseTestBase oRunTest = ((GenericResponseTest)oTest.TestRuns.Single().TestConditions.Test).ResponseTest;
+                int ixRow = 3 + oRunTest.ActionParameterPropertyNames.IndexOf("InitialPhaseOffset");
+                double dOffset = ((ResponseTestAsynch)oRunTest).InitialPhaseOffset.CurrentValue;
+                PointsHost.Type(F6PanelHost.Field<BoundGrid>(oPanel, "gridParameters"), ixRow, 3, "45");
+                Assert.Equal(dOffset, ((ResponseTestAsynch)oRunTest).InitialPhaseOffset.CurrentValue);
+            }
+        }
+
+        [Fact]
         public void BatteryStepsVoltageTypedInItsGridReachesTheStep()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.BatteryStep))

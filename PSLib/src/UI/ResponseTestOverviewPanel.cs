@@ -950,10 +950,11 @@ namespace Obsaro.PSLib.UI
 				string sPropertyName = cResponseTest.ActionParameterPropertyNames[ix];
 				bool bReadOnly = PanelReadOnly;
 
-				// asynchronous tests decide read only by the parameter itself
+				// asynchronous tests also make some parameters read only by the parameter itself, in the
+				// editor as in history
 				if (cResponseTest is ResponseTestAsynch)
 				{
-					bReadOnly = cHolder.Symbol == "SlipFrequency" || cHolder.Symbol == "MaxOnTime";
+					bReadOnly = bReadOnly || cHolder.Symbol == "SlipFrequency" || cHolder.Symbol == "MaxOnTime";
 				}
 				// add the character marker for the parameter
 				gridParameters.SetCellValue(ixRow, CHR, ALPHA[ix]);
