@@ -810,6 +810,37 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void UndoAndRedoOfSenseInputTwosNewTriggerChangeOnlyThatInput()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EProtestGRT.TOCPLT))
+            {
+                GenericResponseTest oTest = (GenericResponseTest)oMainForm.PSDispatcher.Test;
+                WiredInput oInput1Trigger = oTest.SenseInput1.Trigger;
+                oTest.SenseInputType = ESenseType.Delta;
+                oMainForm.PSDispatcher.NotifyModelChanged(true);
+                // sense input 2's Channel ID (row 5, column 2): its menu's last entry adds a wired input as its trigger
+                BoundGrid oGrid = GridOf(oMainForm, ECommonInnerTabs.Overview, "gridSense");
+                ResponseTestOverviewPanel oPanel = (ResponseTestOverviewPanel)oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true);
+                ((GridCellBinding)oGrid[5, 2].Tag).Clicked(oGrid[5, 2], 0);
+                ToolStripItemCollection cItems = ((Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu)typeof(F6LeafPanelBase).GetField("m_oTriggerMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPanel)).ShownMenu.Items;
+                cItems[cItems.Count - 1].PerformClick();
+                WiredInput oAdded = oTest.SenseInput2.Trigger;
+                Assert.Same(oTest.WiredInputs.Last(), oAdded);
+                // the stand-in's menu returns before the pick, so its undo step is recorded as the panel records it once the menu closes
+                oPanel.DoAction((Obsaro.Util.UndoRedoAction)Activator.CreateInstance(typeof(ResponseTestOverviewPanel).GetNestedType("ResponseTestTriggerSwapAction", BindingFlags.NonPublic),
+                    BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, true, oPanel, oTest.SenseInput2 }, null));
+
+                oPanel.Undo();
+                Assert.Null(oTest.SenseInput2.Trigger);
+                Assert.Same(oInput1Trigger, oTest.SenseInput1.Trigger);
+                Assert.DoesNotContain(oAdded, oTest.WiredInputs);
+                oPanel.Redo();
+                Assert.Same(oTest.WiredInputs.Last(), oTest.SenseInput2.Trigger);
+                Assert.Same(oInput1Trigger, oTest.SenseInput1.Trigger);
+            }
+        }
+
+        [Fact]
         public void AnAsynchronousTestsParametersInResultsHistoryCannotBeTypedInto()
         {
             using (PSMainForm oMainForm = WithNewTest(EProtestGRT.ASYNCH))

@@ -830,7 +830,7 @@ namespace Obsaro.PSLib.UI
 						// Recorded only when a trigger is set and its label changed.
 						if (oInput2.Trigger != null && sOldTriggerLbl != oInput2.Trigger.Label)
 						{
-							UndoRedoAction oAction2 = new ResponseTestTriggerSwapAction(sOldTriggerLbl, m_oInnerGRT.WiredInputs.Count > iCount, this);
+							UndoRedoAction oAction2 = new ResponseTestTriggerSwapAction(sOldTriggerLbl, m_oInnerGRT.WiredInputs.Count > iCount, this, oInput2);
 							DoAction(oAction2);
 						}
 						return; // we already recorded the action, do not record it again
@@ -1737,7 +1737,7 @@ namespace Obsaro.PSLib.UI
 		/// Undoes or redoes the wired input a trigger menu added; on Do the change is already in
 		/// place and nothing happens.
 		/// </summary>
-		internal void TriggerCleanup(bool bInputAdded, UndoRedoAction.EUndoRedoAction eAction)
+		internal void TriggerCleanup(SenseInput oSenseInput, bool bInputAdded, UndoRedoAction.EUndoRedoAction eAction)
 		{
 			// A Sense Trigger was just changed and the author is trying to undo it
 			if (eAction != UndoRedoAction.EUndoRedoAction.Do)
@@ -1751,9 +1751,10 @@ namespace Obsaro.PSLib.UI
 				{
 					if (bInputAdded)
 					{
-						// Redo recreates the input and assigns it to sense input 1.
+						// Redo recreates the input and assigns it to the sense input whose trigger
+						// changed.
 						WiredInput cInput = m_oInnerGRT.AddNewWiredInput();
-						m_oInnerGRT.SenseInput1.Trigger = cInput;
+						oSenseInput.Trigger = cInput;
 					}
 				}
 				NotifyModelChanged(true);
@@ -1895,12 +1896,13 @@ namespace Obsaro.PSLib.UI
 		#endregion
 		#region Undo/Redo Classes
 		/// <summary>
-		/// Undo step for a trigger change; stores the previous label, and the bool says whether a
-		/// wired input was added.
+		/// Undo step for a trigger change of one sense input; stores the previous label, and the
+		/// bool says whether a wired input was added.
 		/// </summary>
 		private class ResponseTestTriggerSwapAction : ValueAction<string, bool>
 		{
 			private readonly ResponseTestOverviewPanel m_oPanel;
+			private readonly SenseInput m_oSenseInput;
 
 			public override bool SuppressNotify
 			{
@@ -1909,10 +1911,11 @@ namespace Obsaro.PSLib.UI
 				get { return true; }
 			}
 
-			internal ResponseTestTriggerSwapAction(string sLabel, bool bInputAdded, ResponseTestOverviewPanel oPanel)
+			internal ResponseTestTriggerSwapAction(string sLabel, bool bInputAdded, ResponseTestOverviewPanel oPanel, SenseInput oSenseInput)
 				: base(sLabel, bInputAdded)
 			{
 				m_oPanel = oPanel;
+				m_oSenseInput = oSenseInput;
 			}
 
 			public override string Description
@@ -1922,13 +1925,16 @@ namespace Obsaro.PSLib.UI
 
 			protected override string SwapValue(bool bInputAdded, string sLabel)
 			{
-				string sOldLabel = m_oPanel.m_oInnerGRT.SenseInput1.Trigger.Label;
-				// With no wired input of that label the trigger stays unchanged.
+				string sOldLabel = m_oSenseInput.Trigger == null ? null : m_oSenseInput.Trigger.Label;
+				// No label gives back no trigger; with no wired input of a label the trigger stays
+				// unchanged.
+				if (sLabel == null)
+					m_oSenseInput.Trigger = null;
 				foreach (var oInput in m_oPanel.m_oInnerGRT.WiredInputs)
 				{
 					if (oInput.Label == sLabel)
 					{
-						m_oPanel.m_oInnerGRT.SenseInput1.Trigger = oInput;
+						m_oSenseInput.Trigger = oInput;
 						break;
 					}
 				}
@@ -1938,7 +1944,7 @@ namespace Obsaro.PSLib.UI
 			{
 				base.Act(eAction);
 				// The label is swapped first, then the added wired input is removed or recreated.
-				m_oPanel.TriggerCleanup(m_oProperty, eAction);
+				m_oPanel.TriggerCleanup(m_oSenseInput, m_oProperty, eAction);
 			}
 
 		}
