@@ -1291,6 +1291,27 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ElectriciansBatteryManufacturerTypedInItsCellStaysAndUndoPutsBackTheFormer()
+        {
+            using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))
+            {
+                oMainForm.Show();
+                oMainForm.PSDispatcher.CreateNewStationBattery(false);
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Device);
+                ((OuterTabPanelBase)oMainForm.FindOuterTabPanelBySelector(EPSMainTabs.Device)).SelectInnerTabPageBySelector(EDeviceTabs.BattParameters);
+                Pump();
+                BatteryParametersPanel oPanel = (BatteryParametersPanel)oMainForm.CurrentLeaf;
+                RelayNameplateAdapter oNameplate = oMainForm.PSDispatcher.Relay.OldNameplates.Relay;
+                string sMfr = oNameplate.Manufacturer;
+                // the manufacturer typed into its cell (row 2, column 2), then Undo
+                Assert.True(PointsHost.Type(F6PanelHost.Field<BoundGrid>(oPanel, "grid1"), 2, 2, "Acme"));
+                Assert.Equal("Acme", oNameplate.Manufacturer);
+                oPanel.Undo();
+                Assert.Equal(sMfr, oNameplate.Manufacturer);
+            }
+        }
+
+        [Fact]
         public void ElectriciansChargerDeletedWithItsButtonComesBackOnUndo()
         {
             using (PSMainForm oMainForm = SuiteHost.MainWindow(SuiteHost.Professional | 32))

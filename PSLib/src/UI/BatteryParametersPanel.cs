@@ -297,10 +297,11 @@ namespace Obsaro.PSLib.UI
 
 			if (oSrcGrid == this.grid1)
 			{
-				// Column 4 is the popup button column and rows MFR/MOD are bound to the nameplate,
-				// so any change there opens the make/model menu instead of recording an edit; the
-				// method returns before DoAction and NotifyModelChanged.
-				if (ixCol == 4 || ixRow == MFR || ixRow == MOD)
+				// Column 4 is the popup button column: its button on the MFR/MOD rows opens the
+				// make/model menu instead of recording an edit, and the method returns before
+				// DoAction and NotifyModelChanged. A name typed into the MFR/MOD text cells is an
+				// edit like any other.
+				if (ixCol == 4 && (ixRow == MFR || ixRow == MOD))
 				{
 					if (this.m_oMenuMakeModel == null)
 					{
