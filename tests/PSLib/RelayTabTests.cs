@@ -560,6 +560,23 @@ namespace Obsaro.Tests.PSLib
             Dispose(oForm);
         }
 
+        [Fact]
+        public void APmusSerialPortCellOffersTheComputersSerialPortsWhenFirstOpened()
+        {
+            PSMainForm oForm = MainWindow();
+            oForm.Show();
+            DeviceParametersPanel oPanel = DeviceLeaf<DeviceParametersPanel>(oForm, EDeviceTabs.DevParameters);
+            // PMU ticked, then the serial port's cell (row 13, column 3) opened
+            Field<CheckBox>(Field<Obsaro.F6.UI.DeviceCapabilitySelector>(oPanel, "ctrlDeviceCaps"), "chkPmu").Checked = true;
+            Application.DoEvents();
+            BoundGrid oGrid = Field<BoundGrid>(oPanel, "gridPmu");
+            oGrid.CurrentCell.MoveTo(13, 3);
+            oGrid.CurrentCell.BeginEdit();
+            ComboBox oPorts = Assert.IsType<ComboBox>(oGrid.CurrentCell.Renderer.Control);
+            Assert.Equal(System.IO.Ports.SerialPort.GetPortNames(), oPorts.Items.Cast<object>().Select(o => o.ToString()));
+            Dispose(oForm);
+        }
+
         private static PSDispatcher s_oDispatcher;
     }
 }

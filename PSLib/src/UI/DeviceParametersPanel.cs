@@ -564,8 +564,11 @@ namespace Obsaro.PSLib.UI
 
             gridPmu.SetIntegerBinding(POR, PDC, this, null, oPmu, "Port", "0");
 
-            // m_cComPorts is filled only when the COM dropdown opens. Until then it is empty, so
-            // the COM cell is blanked and disabled.
+            // The port list is read here and again each time the COM dropdown opens. With no
+            // ports the COM cell is blanked; UpdateVisualComCues below then enables it or not by
+            // the preferred connection.
+            this.m_cComPorts.Clear();
+            this.m_cComPorts.AddRange(SerialPort.GetPortNames());
             bool bHaveCommPorts = m_cComPorts.Count > 0;
 
             // A stored port that is no longer present is replaced by the first available port.
@@ -812,7 +815,7 @@ namespace Obsaro.PSLib.UI
             gridPmu.SetBaseStyle(PDC, PDC, EGridBaseStyle.VIntTextBoxValue);
             gridPmu.SetBaseStyle(USE, PDC, EGridBaseStyle.VIntTextBoxValue);
             gridPmu.SetBaseStyle(PRO, PDC, EGridBaseStyle.VIntTextBoxValue);
-            gridPmu.SetBaseStyle(COM, PDC, EGridBaseStyle.VIntTextBoxValue);
+            gridPmu.SetBaseStyle(COM, PDC, EGridBaseStyle.VComboValue);
             gridPmu.SetBaseStyle(VEC, PDC, EGridBaseStyle.VBtnCentered);
 
             gridPmu.MakeImageCell(USE, IMG, GeneralImagesHelper.IkkaCheckmarkImageList, -1);
