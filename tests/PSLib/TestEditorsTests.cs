@@ -298,6 +298,35 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ADifferentialTestsOverviewKeepsItsActualsEmptyWhenAPhaseTabIsPickedWithoutTheOverlay()
+        {
+            using (PSMainForm oMainForm = WithDifferentialTest())
+            {
+                F6tDifferentialCharTest oTest = (F6tDifferentialCharTest)oMainForm.PSDispatcher.Test;
+                oTest.AddSingleTestPoint(1.0, 0.5, 0, false);
+                TestRun oRun = new TestRun();
+                foreach (F6tTestPointDifferential oPoint in oTest.TestPoints)
+                {
+                    F6tResultInfoDifferential oResult = new F6tResultInfoDifferential { FaultType = EFaultType.eFaultTypeA };
+                    oResult.Set(EResultOperation.Operation, 0.5, oPoint.Expected, ETolerance.Percent);
+                    oRun.TestPointResults.Add(new TestPointResult { PrimaryResult = oResult });
+                }
+                oTest.InterimTestRun = oRun;
+                ShowDetails(oMainForm);
+                object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true);
+                Pump();
+                DiffPointsGrid oPoints = F6PanelHost.Field<DiffPointsGrid>(oPanel, "diffPointsGrid1");
+                Assert.False(ProtSuite.SessionF6Preferences.OverlayLatestResult);
+                // phase B's tab picked, then phase A's again
+                Syncfusion.Windows.Forms.Tools.TabControlAdv oPhases = F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.TabControlAdv>(oPoints, "tctrlPhase");
+                oPhases.SelectedIndex = 1;
+                oPhases.SelectedIndex = 0;
+                // the actual column of the first point
+                Assert.Equal(string.Empty, F6PanelHost.Field<BoundGrid>(oPoints, "gridLower")[4, 5].Text);
+            }
+        }
+
+        [Fact]
         public void PlaybackSwingSourceAmplitudeTypedInItsModelGridReachesTheTest()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.TransientPlayback))

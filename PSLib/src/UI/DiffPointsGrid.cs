@@ -166,10 +166,15 @@ namespace Obsaro.PSLib.UI
          // fault type and both plots change.
          StyledGrid.BeginUpdate(this.gridUpper, this.gridLower);
          SetFaultType();
-         // The upper plot is resynced only when it is shown, because its rows exist only then.
-         ResyncActuals(EPlotType.Lower, this.gridLower);
-         if (this.gridUpper.Visible)
-            ResyncActuals(EPlotType.Upper, this.gridUpper);
+         // As in a full resync, the overview fills actuals only in history or with the overlay
+         // preference on. The upper plot is resynced only when it is shown, because its rows
+         // exist only then.
+         if (m_bIsHistoryUsage || m_bIsOverviewUsage && ProtSuite.SessionF6Preferences.OverlayLatestResult || !m_bIsOverviewUsage)
+         {
+            ResyncActuals(EPlotType.Lower, this.gridLower);
+            if (this.gridUpper.Visible)
+               ResyncActuals(EPlotType.Upper, this.gridUpper);
+         }
          StyledGrid.EndUpdate(this.gridUpper, this.gridLower);
       }
 
