@@ -1073,6 +1073,32 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void PdfStepsItemDescriptionTypedInItsFieldsGridBecomesItsFieldsTooltip()
+        {
+            string sForm = Path.Combine(Path.GetTempPath(), "ps-pdftip-" + Guid.NewGuid().ToString("N") + ".pdf");
+            using (Stream oIn = typeof(PdfStep).Assembly.GetManifestResourceStream("Obsaro.F6.Calibration.CalCert.pdf"))
+            using (Stream oOut = File.Create(sForm))
+                oIn.CopyTo(oOut);
+            using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.PDFStep))
+            {
+                ShowDetails(oMainForm);
+                object oViewer = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, ECommonInnerTabs.Overview, true);
+                Pump();
+                oViewer.GetType().GetMethod("ctrlPdfFormViewer_FileOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oViewer, new object[] { null, new PdfOpeningCancelEventArgs(sForm) });
+                object oFields = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Details, EDataEntryTabs.TabularData, true);
+                Pump();
+                BoundGrid oGrid = F6PanelHost.Field<DataEntryDetailsControl>(oFields, "ctrlDetails").Grid;
+                // the description (column 4) of the company name's row
+                int ixRow = Enumerable.Range(1, oGrid.RowCount).Single(r => (oGrid[r, 0].Tag as DataEntryItem)?.Label == "txtCompanyName");
+                Assert.True(PointsHost.Type(oGrid, ixRow, 4, "Customer"));
+                PdfStep oStep = (PdfStep)oMainForm.PSDispatcher.Test;
+                Assert.Equal("Customer", oStep.FindPdfFieldByName("txtCompanyName").Tooltip);
+                oMainForm.PSDispatcher.ModelNeedsSave = false;
+            }
+            File.Delete(sForm);
+        }
+
+        [Fact]
         public void ASpreadsheetStepsCellsFilledAndRunShowInItsResults()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.Spreadsheet))

@@ -725,19 +725,20 @@ namespace Obsaro.PSLib.UI
 
                     bResync = true;
                     break;
-                // On a PDF step the change goes straight to the form field found under the old
-                // value, and no undo action is recorded.
+                // On a PDF step the description is the tooltip of the form field named by the
+                // item's label; the change goes straight to that field, and no undo action is
+                // recorded.
                 case "Text":
 
                     // If it's Pdf we don't have a delete action
                     // because we can't delete that pdf field - simply overwrite it back.
                     if (isPDFTakeStep)
                     {
-                        PDFField oField = oPdfStep.FindPdfFieldByName((string) oOldValue);
+                        PDFField oField = oPdfStep.FindPdfFieldByName(((DataEntryItem) oDataSource).Label);
 
                         if (oField != null)
                         {
-                            oField.Name = (string) oNewValue;
+                            oField.Tooltip = (string) oNewValue;
                             bPDFModified = true;
                         }
                     }
