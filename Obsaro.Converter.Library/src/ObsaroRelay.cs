@@ -1007,11 +1007,12 @@ namespace Obsaro.Converter.Library
                 TimeFaultSpec protSuiteTime = new TimeFaultSpec();
                 timeFunction.InsertNewFault(0, protSuiteTime, charCurveData.CtName, EFaultType.LogicCheck, false);
 
-                AddCharacteristicEntries(protSuiteTime.Worksheet, charCurveData.CharData.CharDataLabelValueFormulaList, ConverterHelper.TimeLabels);
+                if (charCurveData.CharData != null)
+                    AddCharacteristicEntries(protSuiteTime.Worksheet, charCurveData.CharData.CharDataLabelValueFormulaList, ConverterHelper.TimeLabels);
 
                 _protSuiteRelay.InsertFunction(-1, timeFunction);
 
-                if (charCurveData.CharData.CharDataLabelValueFormulaList.Count > 0)
+                if (charCurveData.CharData != null && charCurveData.CharData.CharDataLabelValueFormulaList.Count > 0)
                 {
                     TimeCharacteristicElement newElement = new TimeCharacteristicElement();
 
@@ -1076,7 +1077,7 @@ namespace Obsaro.Converter.Library
 
                 string[] charDataLabelsExclude = null;
 
-                if (charCurveData.CharData.CharDataLabelValueFormulaList.Count > 0)
+                if (charCurveData.CharData != null && charCurveData.CharData.CharDataLabelValueFormulaList.Count > 0)
                 {
                     switch (charCurveData.CtCurve)
                     {
@@ -1206,8 +1207,8 @@ namespace Obsaro.Converter.Library
                     }
                     zoneElementBase.NominalOpTime.FormulaUnits = newDbTimeUnits;
                     zoneElementBase.NominalOpTime.CurrentValue *= dTimeUnits;
+                    AddCharacteristicEntries(zoneElementBase.Worksheet, charCurveData.CharData.CharDataLabelValueFormulaList, charDataLabelsExclude);
                 }
-                AddCharacteristicEntries(zoneElementBase.Worksheet, charCurveData.CharData.CharDataLabelValueFormulaList, charDataLabelsExclude);
             }
         }
         private void AddCharacteristicEntries(Worksheet oWorksheet, List<CharDataLabelValueFormula> labelValueList, string[] asExcludeList)

@@ -314,6 +314,27 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         /// <summary>
+        /// A relay whose settings name an impedance characteristic (a Mho zone) with no
+        /// characteristic data entries, either a data row that holds none or no data row at all,
+        /// is converted with the zone's impedance function.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void AnImpedanceCharacteristicWithoutDataEntriesIsConverted(bool bEmptyDataRow)
+        {
+            var asRows = new List<string>
+            {
+                "update Settings set Characteristic_Table_Type = 'Impedance', Characteristic_Table_Name = 'Zone 1', Characteristic_Curve = 'Mho' where Setting_Id = 1",
+                "create table Characteristic_Data (Setting_Id integer, Relay_Id integer, Characteristic_Table_Row integer, Order_Number real, Characteristic_Data_Label text, Characteristic_Data_Value text, User_Name text, Time_Stamp text)",
+            };
+            if (bEmptyDataRow)
+                asRows.Add("insert into Characteristic_Data values (1, 1, 0, 1, '', '', 'me', '2020-01-01')");
+            ConvertAndOpenFeeder1(asRows.ToArray(), CultureInfo.CurrentCulture, oRelay =>
+                Assert.IsType<RelayFunctionImpedance>(oRelay.FindRelayFunction("Zone 1", Guid.Empty)));
+        }
+
+        /// <summary>
         /// Converts the class's database with asExtraRows added, in the suite's ProTesT panel, while
         /// the culture is oCulture, then hands the converted "Feeder 1.psx" to fnCheck.
         /// </summary>
