@@ -128,7 +128,7 @@ namespace Obsaro.Converter.Library
 
             // The reference frequency is a process-wide singleton. It is set to the converter's
             // base frequency while this relay is built and put back before formulas are
-            // reconnected.
+            // reconnected, or when the build is cancelled or fails.
             double dPreviousFrequency = TimeUnitsConverter.Instance.ReferenceFrequency;
             TimeUnitsConverter.Instance.ReferenceFrequency = _baseFrequency;
 
@@ -261,6 +261,7 @@ namespace Obsaro.Converter.Library
                     // are not inserted.
                     if (ConverterHelper.IsWorkerCancelled(_worker))
                     {
+                        TimeUnitsConverter.Instance.ReferenceFrequency = dPreviousFrequency;
                         return null;
                     }
 
@@ -405,6 +406,7 @@ namespace Obsaro.Converter.Library
             }
             catch (Exception Exp)
             {
+                TimeUnitsConverter.Instance.ReferenceFrequency = dPreviousFrequency;
                 throw Exp;
             }
 

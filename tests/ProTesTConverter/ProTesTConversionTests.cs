@@ -177,6 +177,48 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         /// <summary>
+        /// A relay conversion at 50 Hz that its user cancels gives the process back its 60 Hz
+        /// reference frequency, which later conversions and the suite's cycle times go by.
+        /// </summary>
+        [Fact]
+        public void ACancelledConversionPutsBackTheReferenceFrequency()
+        {
+            LegacyOdbcDrivers.Register();
+            string sRoot = Path.Combine(Path.GetTempPath(), "pt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sRoot);
+            string sDb = Path.Combine(sRoot, "pt.db");
+            OdbcDb oDb = new OdbcDb("Driver={SQLite3};Database=" + sDb);
+            oDb.OpenDbConnection();
+            foreach (string sSql in s_asDatabase)
+                oDb.ExecuteScalar(sSql);
+            oDb.CloseDbConnection();
+            oDb = new OdbcDb(ConverterConstants.DB_CONNECT_DRVR_STR_12 + sDb);
+            oDb.OpenDbConnection();
+            double dSaved = Obsaro.Units.TimeUnitsConverter.Instance.ReferenceFrequency;
+            try
+            {
+                using (new Obsaro.Tests.F6Model.F6PreferencesScope())
+                {
+                    Obsaro.Units.TimeUnitsConverter.Instance.ReferenceFrequency = 60.0;
+                    var oWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+                    oWorker.CancelAsync();
+                    var oConverter = new PtObsaroRelay(oWorker, oDb, Path.Combine(sRoot, "out"), PtDbConstants.DB_SCHEMA_VERSION_43, 50, sRoot,
+                        ETestOrWorksheetType.WorksheetInTest, "pt", "pt", ELegacyDb.None, Obsaro.Infrastructure.ERotation.Normal);
+                    oConverter.RelayAttributes = new RelayAttributes();
+                    System.Data.DataTable oRelays = oDb.ExecuteDataSet("select * from ProTesT.Relay order by Location_Id, Order_Number").Tables[0];
+                    Assert.Null(oConverter.ConvertData(new PtRelayData(oRelays.Rows[0]), new PtAdvancedNameplateConversionOptions(), false));
+                    Assert.Equal(60.0, Obsaro.Units.TimeUnitsConverter.Instance.ReferenceFrequency);
+                }
+            }
+            finally
+            {
+                Obsaro.Units.TimeUnitsConverter.Instance.ReferenceFrequency = dSaved;
+                oDb.CloseDbConnection();
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
         /// A passed GONGOI run whose first expected value is nonzero (Greater: it must operate) is
         /// stored as operated (Equals), not as the LessEqual of a run that must not operate.
         /// </summary>
