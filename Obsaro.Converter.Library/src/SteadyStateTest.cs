@@ -1301,7 +1301,7 @@ namespace Obsaro.Converter.Library
 						{
 							ProtectionSuiteTest.SenseDelay.InvariantFormula = senseDelay.FormulaItem;
 							// Worksheet delay formulas are in cycles and duration formulas in
-							// seconds, matching the unit of each literal value.
+							// milliseconds, matching the unit of each literal value.
 							ProtectionSuiteTest.SenseDelay.FormulaUnits = EDisplayUnitsTime.Cycles;
 							if (!string.IsNullOrEmpty(senseDelay.ValueItem))
 							{
@@ -1312,7 +1312,7 @@ namespace Obsaro.Converter.Library
 						if (senseDuration != null)
 						{
 							ProtectionSuiteTest.SenseDuration.InvariantFormula = senseDuration.FormulaItem;
-							ProtectionSuiteTest.SenseDuration.FormulaUnits = EDisplayUnitsTime.Seconds;
+							ProtectionSuiteTest.SenseDuration.FormulaUnits = EDisplayUnitsTime.Milliseconds;
 							if (!string.IsNullOrEmpty(senseDuration.ValueItem))
 							{
 								if (StringHelper.IsInvariantNumeric(senseDuration.ValueItem))

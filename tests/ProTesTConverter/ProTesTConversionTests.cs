@@ -327,6 +327,45 @@ namespace Obsaro.Tests.ProTesTConverter
         }
 
         /// <summary>
+        /// A time plot test from a ProTesT XML export whose auto-applied worksheet gives the sense
+        /// duration as a formula, which like a typed duration is in milliseconds: 250*2 is 0.5 s.
+        /// </summary>
+        [Fact]
+        public void AWorksheetSenseDurationFormulaIsReadInMilliseconds()
+        {
+            string sRows = string.Concat(Enumerable.Range(1, 12).Select(i => "<wsTestPoint>" + string.Concat(
+                (i == 1 ? new[] { "2", "10", "", "" } : new[] { "", "", "", "" })
+                .Select(v => "<wsTestPointColumn expValue='" + v + "'/>")) + "</wsTestPoint>"));
+            var oXml = new System.Xml.XmlDocument();
+            oXml.LoadXml("<relay relayId='1' locationId='1' label='Feeder 1' manufacturer='Maker' userName='me'>"
+                + "<location locationId='1' locationName='Substation'/>"
+                + "<testPlan testPlanId='1' relayId='1' orderNumber='1' testPlanName='Commissioning' userName='me'>"
+                + "<test testId='1' testPlanId='1' orderNumber='1' testName='Time curve' macroType='TOCPLT' userName='me'>"
+                + "<macro macroId='1' testId='1' orderNumber='1' source1Name='IA' source1Amplitude='0' source1Phase='0' source1Frequency='50' timeUnits='Seconds'/>"
+                + string.Concat(Enumerable.Range(1, 6).Select(i => "<actionCondition acLabel='C" + i + "' acValue='0' acUnits='s'/>"))
+                + "<worksheetWorktable autoApply='Y'><senseParameter senseParametersLabel='Sense Duration' senseParametersFormula='250*2'/>"
+                + "<charName charNameLabel='' charNameValue='' charNameComments=''/></worksheetWorktable>"
+                + "<worksheetMacro source1Name='IA' source1Amplitude='2' source1Phase='0' source1Frequency='50'/>"
+                + sRows + "</test></testPlan></relay>");
+            string sRoot = Path.Combine(Path.GetTempPath(), "ptxml-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sRoot);
+            try
+            {
+                using (new Obsaro.Tests.F6Model.F6PreferencesScope())
+                {
+                    var oConverter = new PtDataConverter { XmlPath = sRoot, TestOrWorksheetType = ETestOrWorksheetType.TestInWs, AdvancedNamePlateConversionOptions = new PtAdvancedNameplateConversionOptions() };
+                    Relay oRelay = oConverter.ConvertXML(oXml.DocumentElement);
+                    var oTest = (GenericResponseTest)oRelay.IOHelper.OpenTestPlanAt(0).Tests.Single();
+                    Assert.Equal(0.5, oTest.SenseDuration.CurrentValue, 6);
+                }
+            }
+            finally
+            {
+                Directory.Delete(sRoot, true);
+            }
+        }
+
+        /// <summary>
         /// A linear ramp whose action conditions hold fewer entries than the ramp's full layout
         /// (nine: no sense transition value) is converted with the plan's other test.
         /// </summary>
