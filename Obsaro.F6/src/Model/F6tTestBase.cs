@@ -1598,10 +1598,9 @@ namespace Obsaro.F6.Model
 				{
 					PtOutputSetting oLogicOut = new PtOutputSetting();
 					oLogicOut.FrontPanelLabel = oWire.F6LogicIOChannelID;
-					// ActiveStates is indexed by the protocol state index. This assumes that every
-					// state up to ixState is active. If the prefault duration is zero, Prefault is
-					// dropped and the indexes shift by one.
-					var eState = ActiveStates[ixState];
+					// All four states are sent, a zero-duration one too, so the protocol state index
+					// is the state itself, as the outputs grid stores it.
+					var eState = (ETestState)ixState;
 					// A logic output is energised in a state only when its stored state is Closed.
 					oLogicOut.OutputSetting = oFaultInfo.OutputInfo[j].GetOutputState((int)eState) == ELogicOut.Closed;
 					oStateMsg.OutputSettings.Add(oLogicOut);
