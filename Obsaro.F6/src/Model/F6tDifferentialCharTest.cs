@@ -234,7 +234,7 @@ namespace Obsaro.F6.Model
                     dMax = dIdiffIn - dMaxToleranceMinus / 4;
                     dMin = dIdiffIn + dMaxTolerancePlus / 4;
                     dIdiffGuess = dIdiffIn;
-                    dIdiffIn = dIdiffGuess > dVoltIdMaxGuess ?
+                    dIdiffIn = dIdiffGuess = dIdiffGuess > dVoltIdMaxGuess ?
                                dVoltIdMaxGuess :
                                dIdiffGuess < dVoltIdMinGuess ?
                                    dVoltIdMinGuess :
