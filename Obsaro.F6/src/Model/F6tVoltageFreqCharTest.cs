@@ -333,9 +333,11 @@ namespace Obsaro.F6.Model
             oStateMsg.NotTransitionState = -1;
             oStateMsg.SenseCheckState = -1;
             oStateMsg.NotSenseCheckState = -1;
-            // Frequencies are sent in millionths of a hertz, e.g. 50 Hz becomes 50000000. Both
-            // base and alternate frequency are nominal for every state.
-            oStateMsg.BaseFrequency.Set((int)(1.0e6 * RelayNominalFrequency));
+            // Frequencies are sent in millionths of a hertz, e.g. 50 Hz becomes 50000000. The
+            // vary-frequency method runs the states after prefault at the fault frequency; the
+            // alternate frequency, and every other state and method, stay nominal.
+            oStateMsg.BaseFrequency.Set((int)(1.0e6 * (TestMethod == EVFCharTestMethod.VaryFrequency && ixState != ixPreFaultState ?
+                FaultFrequency.CurrentValue : RelayNominalFrequency)));
             oStateMsg.AlternateFrequency.Set((int)(1.0e6 * RelayNominalFrequency));
             oStateMsg.ActionDefinitions.Clear();
             oStateMsg.OutputSettings.Clear();
