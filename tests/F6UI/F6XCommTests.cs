@@ -1,4 +1,5 @@
 using System;
+using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -121,6 +122,34 @@ namespace Obsaro.Tests.F6UI
                     Exception oError = Record.Exception(() => oComm.Ping());
                     oAnswer.Wait();
                     Assert.Equal(bThrows, oError != null);
+                }
+                finally
+                {
+                    oComm.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The serial transport on a pseudo-terminal (Mono can't open one itself, see
+        /// PseudoTerminal.Attach), with an instrument that never answers.
+        /// </summary>
+        [Fact]
+        public void ASerialWriteTheInstrumentNeverAnswersFailsWithATimeout()
+        {
+            using (Obsaro.Tests.F2KIO.PseudoTerminal oInstrument = new Obsaro.Tests.F2KIO.PseudoTerminal())
+            {
+                F6XComm oComm = new F6XComm();
+                object oSerial = Activator.CreateInstance(typeof(F6XComm).Assembly.GetType("Obsaro.F6.FPGAProgrammer.F6XCommFP2"), new object[] { false });
+                SerialPort oPort = new SerialPort(oInstrument.SlavePath, 57600) { ReadTimeout = 500 };
+                oInstrument.Attach(oPort);
+                oSerial.GetType().GetField("sp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(oSerial, oPort);
+                typeof(F6XComm).GetField("comm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(oComm, oSerial);
+                try
+                {
+                    // a register write (before: it returned as if written)
+                    Exception oError = Record.Exception(() => oComm.RegWrite(0x5010, 1, 2));
+                    Assert.Equal(Obsaro.F6.LocalizedStrings.SR.FPGAProg_CommTimeout, oError?.Message);
                 }
                 finally
                 {

@@ -427,7 +427,7 @@ namespace Obsaro.F6.FPGAProgrammer
 
             byte[] data = comm.SendReceive(0x11, args);
 
-            // The serial transport returns null when the read failed.
+            // Neither transport returns null: a failed read throws.
             if (data == null)
                 return 0;
 

@@ -39,7 +39,7 @@ namespace Obsaro.F6.FPGAProgrammer
                 }
                 sp = new SerialPort(port, 57600);
                 sp.Open();
-                // 2 s read timeout. A timeout in ReadPacket makes SendReceive return null.
+                // 2 s read timeout. A timeout in ReadPacket makes SendReceive throw.
                 sp.ReadTimeout = 2000;
             }
             catch
@@ -86,13 +86,13 @@ namespace Obsaro.F6.FPGAProgrammer
 
             try
             {
-                // Any read failure, including a timeout or a bad checksum, yields null instead of
-                // an exception.
+                // A read timeout is reported as the UDP transport reports it; a bad checksum or a
+                // malformed packet throws its own exception.
                 opcode2 = ReadPacket(out data3);
             }
-            catch
+            catch (TimeoutException)
             {
-                return null;
+                throw new Exception(SR.FPGAProg_CommTimeout);
             }
 
             // Bit 15 of the reply opcode flags a device error. The opcode comparison below ignores
