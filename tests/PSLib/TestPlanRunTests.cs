@@ -295,6 +295,28 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void TheAdvancedWizardsPulsedUndervoltageDropOffInPickupSenseWaitsOnItsStarterDurationInMilliseconds()
+        {
+            // the undervoltage function ticked, the wizard's times in milliseconds, its phase inverse-time element (TUV1Ph)
+            // tested for drop-off in pickup sense by a pulsed ramp, its starter duration 0.05 s
+            FinishTheAdvancedWizard(oModel =>
+            {
+                oModel.IncludeUvElements = true;
+                oModel.TimeUnits = Obsaro.Infrastructure.EDisplayUnitsTime.Milliseconds;
+                global::Obsaro.F6.Model.Wizard.WizElementBase oInverse = oModel.UvGroups[global::Obsaro.F6.Model.Wizard.EWizGroup.Phase].Elements[0];
+                oInverse.PickupInfo.RawTest = global::Obsaro.F6.Model.Wizard.EWizardTest.PRAMPV;
+                oInverse.PickupInfo.Sense = global::Obsaro.F6.Model.Wizard.EWizSense.Start;
+                oInverse.TestInfo.IsRampDropOffTest = true;
+            }, oSteps => { });
+            Dispatcher.SelectTestPlanAt(Dispatcher.Relay.IOHelper.TestPlanCount - 1);
+            GenericResponseTest oStep = Dispatcher.TestPlan.Tests.OfType<GenericResponseTest>().Single(t => t.Label == "A Ph TUV1Ph Drop off");
+            ResponseTestRampPulsed oRamp = Assert.IsType<ResponseTestRampPulsed>(oStep.ResponseTest);
+
+            // 50 ms x Max(1.1, Min(3, 1 + 5000 / (50 x 50))) = 150 ms (before: 55.01 ms, its 5 s taken as 5 ms)
+            Assert.Equal(0.15, oRamp.Wait.CurrentValueInSeconds, 6);
+        }
+
+        [Fact]
         public void TheAdvancedWizardsCombinedUndervoltageTimingTestsItsElementsBelowTheirPickup()
         {
             // the undervoltage function ticked, its phase group's timing tests combined

@@ -381,9 +381,8 @@ namespace Obsaro.F6.Model.Wizard.WizTests
 					case EWizProtectionFunction.Undervoltage:
                         if (CurrentWizElement.PickupInfo.Sense == EWizSense.Start)
 						{
-							// This formula uses a literal 5 rather than a value converted to the
-							// time unit, and rounds with the resolution constant.
-							sFormula = String.Format("Roundup({0}*Max(1.1,Min(3,1+5/({0}*50))),{1})", GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement), sResolution);
+							sFormula = String.Format("Roundup({0}*Max(1.1,Min(3,1+{2}/({0}*50))),{1})", GetSymbolByTimeUnits(oTestInfo.StarterDuration, CurrentWizElement),
+								GetTimeRoundupValue(), GetValueByTimeUnits(5));
 						}
 						else if (WizardHelper.IsInverseElementType(CurrentWizElement))
 						{
