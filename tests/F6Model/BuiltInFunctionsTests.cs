@@ -24,5 +24,14 @@ namespace Obsaro.Tests.F6Model
             Assert.Equal("FALSE", oFunctions.isnontext("VA"));
             Assert.Equal("TRUE", oFunctions.isnontext("67"));
         }
+
+        [Fact]
+        public void ModOfANegativeMultipleOfTheDivisorIsZero()
+        {
+            BuiltInFunctions oFunctions = new BuiltInFunctions();
+
+            // (before: 3, the divisor added to a zero remainder)
+            Assert.Equal(0, oFunctions.mod(-6, 3));
+        }
     }
 }

@@ -154,11 +154,11 @@ namespace Obsaro.F6.Scripting
         public double mod( double d1, double d2 )
         {
             double ret = d1 % d2;
-            int n1 = Math.Sign( d1 );
+            int n1 = ret == 0 ? 0 : Math.Sign( d1 );
             int n2 = Math.Sign( d2 );
 
-            // A zero operand has sign 0, so this adjustment is skipped and the plain remainder is
-            // kept.
+            // A zero remainder or divisor has sign 0, so this adjustment is skipped and the plain
+            // remainder is kept.
             if( n1 != 0 && n2 != 0 && n1 != n2 )
                 ret += d2;
 
