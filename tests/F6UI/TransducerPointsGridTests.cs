@@ -140,6 +140,42 @@ namespace Obsaro.Tests.F6UI
             }
         }
 
+        [Fact]
+        public void LogPickedFromTheInputAxisMenuPutsThePlotsInputAxisOnALogScale()
+        {
+            var oSaved = TabPanelBase.SessionPreferences;
+            var oScope = new F6PreferencesScope();
+            try
+            {
+                TabPanelBase.SessionPreferences = oScope.Preferences;
+                TransducerTestBase oTest = NewTest(ETransducerFunction.Current);
+                using (PointsHost oHost = new PointsHost("Transducer plot", new Size(800, 500)))
+                {
+                    TransducerPointsPlot oPlot = new TransducerPointsPlot { Dock = DockStyle.Fill };
+                    oHost.Leaf.Controls.Add(oPlot);
+                    oHost.StartUI();
+                    UiHost.Pump(200);
+                    oPlot.BuildNewPlot(null, null, oTest, oTest.MeteringInfo, ETransducerPlot.OutputVsInput);
+
+                    // a right click on the input axis, then its menu's first entry (Log)
+                    Control oChart = oPlot.Controls.OfType<Iocomp.Instrumentation.Plotting.Plot>().Single();
+                    Rectangle oBounds = (Rectangle)typeof(Iocomp.Classes.PlotAxis).GetField("m_oBounds", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(oPlot.XAxis);
+                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(oChart, new object[] { new MouseEventArgs(MouseButtons.Right, 1, oBounds.X + oBounds.Width / 2, oBounds.Y + oBounds.Height / 2, 0) });
+                    Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu oMenu = F6PanelHost.Field<Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu>(oPlot, "m_oAxisPopupMenu");
+                    oMenu.ParentBarItem.Items[0].PerformClick();
+                    oMenu.ShownMenu.Close();
+
+                    Assert.Equal(Iocomp.Types.ScaleType.Log10, oPlot.XAxis.ScaleType);
+                }
+            }
+            finally
+            {
+                TabPanelBase.SessionPreferences = oSaved;
+                oScope.Dispose();
+            }
+        }
+
         private static void SetField(Form oDialog, string sName, double dValue)
         {
             var oBox = (Syncfusion.Windows.Forms.Tools.DoubleTextBox)oDialog.Controls.Find(sName, true).Single();

@@ -496,8 +496,8 @@ namespace Obsaro.F6.UI {
 		}
 
 		/// <summary>
-		/// Every rebuild resets both axes to a linear scale before applying the range, then
-		/// rebuilds or clears the manual tick list.
+		/// Every rebuild sets both axes to the scale type of the local settings before applying
+		/// the range, then rebuilds or clears the manual tick list.
 		/// </summary>
 		private void UpdateAxes() {
 			SetAxis(m_oXAxis, m_oLocalSettings.XAxisInfo, m_dAxisXMin, m_dAxisXMax);
@@ -512,11 +512,16 @@ namespace Obsaro.F6.UI {
 		/// </summary>
 		private void SetAxis(PlotAxis oAxis, LocalPlotAxisInfo oLocalInfo, double dMin, double dMax) {
 			m_bIgnoreScaleChange = true;
-			this.SetAxisScaleType(oAxis, /*bIsLog*/false);
+			this.SetAxisScaleType(oAxis, oLocalInfo.IsLogScale);
 			if (!oLocalInfo.IsAutoRange) {
 				dMin = oLocalInfo.Min;
 				dMax = oLocalInfo.Max;
 			}
+			// Log axes need positive bounds. Min is held at 0.01 or above and Max at 0.02 or above.
+			if (oLocalInfo.IsLogScale && dMin <= 0)
+				dMin = 0.01;
+			if (oLocalInfo.IsLogScale && dMax <= 0.01)
+				dMax = 0.02;
 			oAxis.ScaleRange.SetMinMax(dMin, dMax);
 			m_bIgnoreScaleChange = false;
 		}
@@ -1239,9 +1244,10 @@ namespace Obsaro.F6.UI {
 		/// <summary>Place ticks manually for a log plot</summary>
 		private static void SetLogAxisTicks(PlotAxis oAxis) {
 			// Clearing first means an axis that is no longer log keeps no manual ticks from an
-			// earlier log layout.
+			// earlier log layout. A log axis whose Min is zero or less (a manual range typed so)
+			// gets none either: the decades below would be endless.
 			oAxis.ScaleDisplay.TickList.Clear();
-			if (oAxis.ScaleType != ScaleType.Log10)
+			if (oAxis.ScaleType != ScaleType.Log10 || oAxis.Min <= 0)
 				return;
 			// Span in decades. Max equal to Min gives zero, and no ticks are placed.
 			double dSpan = Math.Log10(oAxis.Max/oAxis.Min);
