@@ -889,6 +889,24 @@ namespace Obsaro.Tests.PSLib
         }
 
         [Fact]
+        public void ADifferentialTestsPlottingDetailsInResultsHistoryCannotBeTypedInto()
+        {
+            using (PSMainForm oMainForm = WithNewTest(EProtestGRT.PLOTII))
+            {
+                GenericResponseTest oTest = (GenericResponseTest)oMainForm.PSDispatcher.Test;
+                oTest.AddTestRunToHistory(new TestRun { TimeStamp_utc = DateTime.UtcNow });
+                oMainForm.SelectOuterTabPageBySelector(EPSMainTabs.Results);
+                object oPanel = oMainForm.FindInnerTabPanelBySelectors(EPSMainTabs.Results, ECommonInnerTabs.Overview, true);
+                Pump();
+                // the run's preset tap (row 6, column 2)
+                DifferentialInfo oRunInfo = ((ResponseTestSearchBase)((GenericResponseTest)oTest.TestRuns.Single().TestConditions.Test).ResponseTest).DifferentialInfo;
+                double dTap = oRunInfo.PresetTap.CurrentValue;
+                PointsHost.Type(F6PanelHost.Field<BoundGrid>(oPanel, "gridDiffDetails"), 6, 2, "2.5");
+                Assert.Equal(dTap, oRunInfo.PresetTap.CurrentValue);
+            }
+        }
+
+        [Fact]
         public void BatteryStepsVoltageTypedInItsGridReachesTheStep()
         {
             using (PSMainForm oMainForm = WithNewTest(EPSTestStepType.BatteryStep))

@@ -1372,6 +1372,15 @@ namespace Obsaro.PSLib.UI
 			gridDiffDetails.SetCellTipText(4, 2, oSearch.DifferentialInfo.XAxisFormula);
 			gridDiffDetails.SetDecimalBinding(6, 2, this, null, oSearch.DifferentialInfo, "PresetTap", "0.00");
 			gridDiffDetails.SetDecimalBinding(6, 4, this, null, oSearch.DifferentialInfo, "ActionTap", "0.00");
+
+			// In history the run's values are read only and its Select button is off.
+			if (PanelReadOnly)
+			{
+				gridDiffDetails.SetCellReadOnly(GridRangeInfo.Cells(SHDR, 2, 4, 2), true);
+				gridDiffDetails.SetCellReadOnly(6, 2, true);
+				gridDiffDetails.SetCellReadOnly(6, 4, true);
+				gridDiffDetails.SetCellDisabled(SHDR, 4, true);
+			}
 		}
 
 		/// <summary>
